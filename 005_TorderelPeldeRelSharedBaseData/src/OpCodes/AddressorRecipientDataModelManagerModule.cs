@@ -1,0 +1,27 @@
+/*
+ * Supplies trace codes for the addressor-recipient data model manager. Single read, list read,
+ * insert, update and delete are numbered 1 to 5, and each is built once when the type initializes.
+ */
+namespace Torderel.PeldeRel.Shared.Base.Data.OpCodes
+{
+  using Torderel.Framework.Diagnostics.RealTimeTracing;
+
+  public sealed class AddressorRecipientDataModelManagerModule : SharedLayerDataComponent
+  {
+    private const SharedLayerDataComponent.Module MODULE = SharedLayerDataComponent.Module.AddressorRecipientDataModelManager;
+
+    public static readonly OPCode ReadSingle = Create(1);
+    public static readonly OPCode Read = Create(2);
+    public static readonly OPCode Insert = Create(3);
+    public static readonly OPCode Update = Create(4);
+    public static readonly OPCode Delete = Create(5);
+
+    /// <summary>
+    /// Every field here uses the default tags, because no call passes a second argument.
+    /// </summary>
+    private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.Default)
+    {
+      return new OPCode(OPDomain.DMS_APPLICATION, 9, (int)COMPONENT, (int)MODULE, code, tags);
+    }
+  }
+}

@@ -1,0 +1,28 @@
+/*
+ * Supplies trace codes for the company contract state data model manager. Single read, list read,
+ * insert, update and delete take numbers 1 to 5, each created once as a static readonly field.
+ */
+namespace Torderel.PeldeRel.Shared.Base.Data.OpCodes
+{
+  using Torderel.Framework.Diagnostics.RealTimeTracing;
+
+  public sealed class CompanyContractStateDataModelManagerModule : SharedLayerDataComponent
+  {
+    private const SharedLayerDataComponent.Module MODULE = SharedLayerDataComponent.Module.CompanyContractStateDataModelManager;
+
+    public static readonly OPCode ReadSingle = Create(1);
+    public static readonly OPCode Read = Create(2);
+    public static readonly OPCode Insert = Create(3);
+    public static readonly OPCode Update = Create(4);
+    public static readonly OPCode Delete = Create(5);
+
+    /// <summary>
+    /// Only the code number varies between fields. Domain, the number 9, the inherited COMPONENT
+    /// and MODULE stay fixed for this class.
+    /// </summary>
+    private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.Default)
+    {
+      return new OPCode(OPDomain.DMS_APPLICATION, 9, (int)COMPONENT, (int)MODULE, code, tags);
+    }
+  }
+}

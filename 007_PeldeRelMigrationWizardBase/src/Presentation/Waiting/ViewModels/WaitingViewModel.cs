@@ -1,0 +1,43 @@
+/*
+ * Holds the configuration last given to the waiting screen, with its text and image copied into
+ * separate properties for binding.
+ */
+using System.Drawing;
+
+using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
+
+namespace PeldeRel.Migration.Wizard.Base.Presentation.Waiting.ViewModels;
+/// <summary>
+/// Does view stuff. View Models are the direct source of information for the views.
+/// </summary>
+public class WaitingViewModel
+{
+    /// <summary>
+    /// Gets the configuration.
+    /// </summary>
+    public WaitingConfiguration? Configuration { get; private set; }
+
+    /// <summary>
+    /// Gets the waiting text.
+    /// </summary>
+    public string? WaitingText { get; private set; }
+
+    /// <summary>
+    /// Gets the waiting image.
+    /// </summary>
+    public Image? WaitingImage { get; private set; }
+
+    /// <summary>
+    /// Sets the waiting configuration.
+    /// </summary>
+    /// <param name="waitingConfiguration"></param>
+    public void SetConfiguration(WaitingConfiguration waitingConfiguration)
+    {
+        // Reads both members directly from the argument, so a non-null configuration is expected;
+        // no change event is raised, so bound controls pick up the new values only when they next
+        // read the source.
+        Configuration = waitingConfiguration;
+        WaitingText = waitingConfiguration.WaitingText;
+        WaitingImage = waitingConfiguration.WaitingImage;
+    }
+}

@@ -1,0 +1,23 @@
+namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
+{
+    /// <summary>
+    /// results of check migration results
+    /// </summary>
+    public enum RemoteCheckMigrationResult
+    {
+        /// <summary>
+        /// Successful
+        /// </summary>
+        Success,
+
+        /// <summary>
+        /// More documents in DMS than migrated
+        /// </summary>
+        TooManyDocumentsInDms,
+
+        /// <summary>
+        /// Not all documents of Classic in DMS
+        /// </summary>
+        MissingDocumentsInDms
+    }
+}

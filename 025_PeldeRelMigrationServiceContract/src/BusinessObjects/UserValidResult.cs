@@ -1,0 +1,38 @@
+namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
+{
+    /// <summary>
+    /// result for checking user and environment
+    /// </summary>
+    public enum UserValidResult
+    {
+        /// <summary>
+        /// Ok
+        /// </summary>
+        Ok,
+
+        /// <summary>
+        /// database not available
+        /// </summary>
+        DatabaseNotAvailable,
+
+        /// <summary>
+        /// database version is not compatible
+        /// </summary>
+        DatabaseVersionError,
+
+        /// <summary>
+        /// DMS User is not synchronized or coreserver is not started
+        /// </summary>
+        DmsUserNotSynchronizedOrCoreserverNotStarted,
+
+        /// <summary>
+        /// User is not an administrator of DMS
+        /// </summary>
+        DmsUserNotAdmin,
+
+        /// <summary>
+        /// Service fails because of unsuited environment (e.g. missing system components)
+        /// </summary>
+        EnvironmentNotSupported
+    }
+}

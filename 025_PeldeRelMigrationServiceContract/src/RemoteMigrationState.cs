@@ -1,0 +1,73 @@
+namespace PeldeRel.Migration.ServiceContracts
+{
+    /// <summary>
+    /// Die Zustände der Migration.
+    /// </summary>
+    public enum RemoteMigrationState
+    {
+        /// <summary>
+        /// No contact with server
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// The migration is ready to be executed.
+        /// </summary>
+        Ready,
+
+        /// <summary>
+        /// Pruefung der Anforderungen.
+        /// </summary>
+        RequirementsCheck,
+
+        /// <summary>
+        /// Start der Migration ist geplant.
+        /// </summary>
+        StartPlanned,
+
+        /// <summary>
+        /// Migration wird gestartet.
+        /// </summary>
+        Starting,
+
+        /// <summary>
+        /// Migration wurde gestartet.
+        /// </summary>
+        Running,
+
+        /// <summary>
+        /// Migration wird angehalten.
+        /// </summary>
+        PauseRequested,
+
+        /// <summary>
+        /// Migration angehalten.
+        /// </summary>
+        Paused,
+
+        /// <summary>
+        /// Fortsetzung der Migration ist geplant.
+        /// </summary>
+        PausedPlanned,
+
+        /// <summary>
+        /// Migration wurde unterbrochen.
+        /// </summary>
+        Interrupted,
+
+        /// <summary>
+        /// Migration ist fehlgeschlagen.
+        /// </summary>
+        Error,
+
+        /// <summary>
+        /// Migration ist fehlgeschlagen; Anforderungen nicht erfüllt.
+        /// </summary>
+        RequirementsError,
+
+        /// <summary>
+        /// Migration wurde abgeschlossen.
+        /// </summary>
+        Finished
+    }
+}

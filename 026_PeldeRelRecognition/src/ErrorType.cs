@@ -1,0 +1,25 @@
+/*
+ * Error codes numbered from None as 0 through OcrFailed as 13 in declaration order. Unknown is
+ * fixed at 99, so inserted members leave its value unchanged.
+ */
+namespace PeldeRel.Recognition
+{
+    public enum ErrorType
+    {
+        None = 0,
+        LoginFailed,
+        ServiceBusy,
+        DocumentNotValid,
+        NoDatabaseConnection,
+        ValidationFailed,
+        RecognitionFailed,
+        InsidersNotAvailable,
+        ListenerCallFailed,
+        PreProcessorCallFailed,
+        QueueNotAvailable,
+        ServiceNotAvailable,
+        AnalyserMaxSelfCalls,
+        OcrFailed,
+        Unknown = 99
+    }
+}

@@ -1,0 +1,22 @@
+/*
+ * Activation steps, where each of the first three steps has its own error member. Values run from
+ * None as 0 to Finished as 11.
+ */
+namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
+{
+    public enum ActivationState
+    {
+        None,
+        CheckRequirements,
+        ErrorCheckRequirements,
+        DeltaMigration,
+        ErrorDeltaMigration,
+        CheckMigrationResult,
+        ErrorCheckMigrationResult,
+        Running,
+        Error,
+        Manual,
+        Ignored,
+        Finished
+    }
+}

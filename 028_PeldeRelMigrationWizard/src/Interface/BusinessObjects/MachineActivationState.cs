@@ -1,0 +1,13 @@
+/*
+ * Holds a machine name with its current and original ActivationState, so a change shows by
+ * comparing the two.
+ */
+namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
+{
+    public class MachineActivationState
+    {
+        public string Name { get; set; }
+        public ActivationState State { get; set; }
+        public ActivationState OriginalState { get; set; }
+    }
+}

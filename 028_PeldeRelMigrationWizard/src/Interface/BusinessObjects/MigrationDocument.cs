@@ -1,0 +1,21 @@
+/*
+ * Identifies a document to migrate by an identifier and its classic GUID and id, with the chosen
+ * MigrationAction and an excluded flag. MigrationError extends it.
+ */
+using System;
+
+namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
+{
+    public class MigrationDocument
+    {
+        public string Identifier { get; set; }
+
+        public Guid DocumentGuidClassic { get; set; }
+
+        public int DocumentIdClassic { get; set; }
+
+        public MigrationAction Action { get; set; }
+
+        public bool IsExcluded { get; set; }
+    }
+}

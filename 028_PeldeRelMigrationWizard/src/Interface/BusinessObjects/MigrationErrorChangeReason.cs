@@ -1,0 +1,47 @@
+/*
+ * Reasons recorded when a document was taken over with something changed or left out. Members get
+ * values from 0 upward in declaration order, so inserting one in the middle shifts every later
+ * value.
+ */
+namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
+{
+    public enum MigrationErrorChangeReason
+    {
+        None,
+        AnnotationNichtUebernommen,
+        RevisionNichtUebernommen,
+        RevisionNichtUebernommenAltRevision,
+        KenntnisnehmerNichtUebernommen,
+        PersonalnummerNichtUebernommen,
+        DokumentLinkNichtUebernommen,
+        StrukturElementNichtUebernommen,
+        StempelNichtUebernommen,
+        EigenschaftGeaendert,
+        OrdnerNichtUebernommen,
+        RegisterNichtUebernommen,
+        KniggeNichtUebernommen,
+        JahrGeaendert,
+        ArbeitnehmerNichtUebernommen,
+        MonatGeaendert,
+        DokumentStatusGeaendert,
+        WiedervorlageNichtUebernommen,
+        BemerkungGekuerzt,
+        StrukturElementNichtExportiert,
+        StrukturElementNichtExportiertAltRevision,
+        VolltextAutoAktionenNichtErstellt,
+    
+        /// <summary>
+        /// The blank line does not restart numbering: DokumentInBereichMandantUebernommen is 22,
+        /// and the last member, FundstelleNichtUebernommen, is 30.
+        /// </summary>
+        DokumentInBereichMandantUebernommen,
+        DokumentInBereichAktenUebernommen,
+        FristNichtUebernommen,
+        VorgangsmappenLinkNichtUebernommen,
+        PersonNichtUebernommen,
+        SeminarNichtUebernommen,
+        EreignisNichtUebernommen,
+        AktenzeichenNichtUebernommen,
+        FundstelleNichtUebernommen
+    }
+}

@@ -1,0 +1,24 @@
+/*
+ * Migration states, from None as 0 and Ready as 1, through start, pause, interruption and error
+ * states, to Finished as 12.
+ */
+namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
+{
+    public enum MigrationState
+    {
+        None,
+
+        Ready,
+        RequirementsCheck,
+        StartPlanned,
+        Starting,
+        Running,
+        PauseRequested,
+        Paused,
+        PausedPlanned,
+        Interrupted,
+        Error,
+        RequirementsError,
+        Finished
+    }
+}

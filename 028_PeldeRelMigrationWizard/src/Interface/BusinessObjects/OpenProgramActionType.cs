@@ -1,0 +1,12 @@
+/*
+ * None, a link or a button as the form of an open-program action.
+ */
+namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
+{
+    public enum OpenProgramActionType
+    {
+        None,
+        Link,
+        Button
+    }
+}

@@ -1,0 +1,83 @@
+/*
+ * Drives the post-migration tile of the overview, which offers a single navigation item for
+ * optional follow-up work. The constructor sets a disabled start state with the caption and that
+ * item. SetMigrationReport refreshes the enabled flag from the navigation state on every call.
+ * Only for a finished migration does it pass the report on to UpdateTopText. The item list is
+ * never rebuilt after construction.
+ */
+using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl;
+using PeldeRel.Migration.Wizard.Base.Presentation.Common;
+using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
+using PeldeRel.Migration.Wizard.Interface.Presentation.Overview;
+using PeldeRel.Migration.Wizard.Interface.Workflow;
+using Torderel.Framework.Diagnostics;
+using Torderel.Framework.ResourceDataModel;
+
+namespace PeldeRel.Migration.Wizard.Presentation.Overview
+{
+    [TileViewModel(typeof(PostMigrationViewModel), TileViewModelIndex.Tile3)]
+    public class PostMigrationViewModel : TileViewModelBase
+    {
+        private const string OptionalPostMigrationWorkKey = "PeldeRel.Migration.Wizard.Presentation.OptionalPostMigrationWorkView";
+
+        public PostMigrationViewModel(IResourceDataManager resourceDataManager, INavigationStateWorkItem navigationStateWorkItem) : base(resourceDataManager, navigationStateWorkItem)
+        {
+            Guard.ArgumentNotNull(resourceDataManager, nameof(resourceDataManager));
+            Guard.ArgumentNotNull(navigationStateWorkItem, nameof(navigationStateWorkItem));
+
+            SetInitialState();
+        }
+
+        public override void SetMigrationReport(MigrationReport migrationReport)
+        {
+            UpdateEnabledState();
+            // A null report counts as not finished because of the null-conditional comparison, so
+            // both null and unfinished reports only refresh the enabled flag.
+            if (migrationReport?.State != MigrationState.Finished)
+            {
+                return;
+            }
+
+            UpdateTopText(migrationReport);
+        }
+
+        public override void UpdateEnabledState()
+        {
+            Enabled = NavigationStateWorkItem.PostMigrationCategoryEnabled;
+        }
+
+        private void SetInitialState()
+        {
+            // The tile stays disabled until a SetMigrationReport call applies
+            // PostMigrationCategoryEnabled through UpdateEnabledState.
+            Enabled = false;
+            Caption = ResourceDataManager.Get<string>("OverviewFinishingCaptionText",
+                "PeldeRel.Migration.Wizard.Resources");
+            Text = null;
+            TextImage = null;
+            TextFont = GuiHelper.Font;
+
+            TileItems.Clear();
+            TileItems.Add(CreateOptionalPostMigrationWorkTileItem());
+        }
+
+        /// <summary>
+        /// Built without an explicit enabled flag, unlike the migration tile's items, and never
+        /// rebuilt afterward, so its appearance does not follow the migration state.
+        /// </summary>
+        private TileItem CreateOptionalPostMigrationWorkTileItem()
+        {
+            return (new TileItemBuilder(OptionalPostMigrationWorkKey)).WithText(ResourceDataManager.Get<string>("OverviewFinishingOptionalPostMigrationWorkText",
+                "PeldeRel.Migration.Wizard.Resources")).Build();
+        }
+
+        private void UpdateTopText(MigrationReport migrationReport)
+        {
+            if (migrationReport?.State != MigrationState.Finished)
+            {
+                Text = ResourceDataManager.Get<string>("BeforeMigrationPostMigrationWorkText",
+                    "PeldeRel.Migration.Wizard.Resources");
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+/*
+ * Passes the parameter to the requirements report work item as its confirmation state; a null
+ * parameter or one of another type arrives as null.
+ */
+using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;
+using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
+using PeldeRel.Migration.Wizard.Workflow.Extensions;
+using Torderel.Framework.WorkItemModel;
+
+namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
+{
+  public class SaveRequirementsConfirmationStateActionExecuter : ActionExecuterBase
+  {
+    public override void Execute(WorkItem parentWorkItem, object parameter)
+    {
+      parentWorkItem.As<WorkItemBase>().RequirementsReportWorkItem.SaveConfirmation(parameter as ConfirmationState);
+    }
+  }
+}

@@ -1,0 +1,129 @@
+/*
+ * Service front end that hands out dispatch-object collections. It gets an empty collection from
+ * the business object manager, then asks the data controller to fill it for a domain, optionally
+ * narrowed by a guid or a last-synchronisation time. Both helpers come from the injected work
+ * item's services: the business object manager is resolved once and cached, and the controller is
+ * resolved on every access.
+ */
+namespace PeldeRel.Pea.PlugIn.Sdd.Business
+{
+    #region Using Directives
+
+    using System;
+	using PeldeRel.Pea.PlugIn.Sdd.Data;
+    using PeldeRel.Pea.PlugIn.Sdd.Interface;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.WorkItemModel;
+	using Torderel.Framework.ObjectBuilder;
+    using Torderel.Framework.ServiceModel;
+
+    #endregion
+
+    [Service(typeof(ISddManager))]
+	public class SddManager : ISddManager
+    {
+        #region Members
+
+		/// <summary>
+		/// Null until first use unless set through the setter; a value assigned from outside
+		/// replaces the work-item lookup.
+		/// </summary>
+		private ISddBusinessObjectManager sddBusinessObjectManager;
+        private WorkItem workItem;
+
+        #endregion
+
+        #region Properties
+
+        public ISddBusinessObjectManager SddBusinessObjectManager
+        {
+            get
+            {
+                // Resolved from the work item's services on the first read and reused afterwards.
+                if (this.sddBusinessObjectManager == null)
+                    this.sddBusinessObjectManager = this.workItem.Services.Get<ISddBusinessObjectManager>();
+                return this.sddBusinessObjectManager;
+            }
+            set
+            {
+				this.sddBusinessObjectManager = value;
+            }
+        }
+
+        public ISddController SddController
+        {
+            get
+            {
+                // Looked up on every access and never cached, so each call asks the work item
+                // again.
+                return this.workItem.Services.Get<ISddController>(true); 
+            }
+		}
+
+        #endregion
+
+		[InjectionConstructor]
+        public SddManager([ServiceDependency] WorkItem workItem)
+        {
+            this.workItem = workItem;
+        }
+
+        #region Methods
+
+        #region ISddManager Members
+
+        public ISddObjectCollection NewSddObjectCollection()
+        {
+            return this.SddBusinessObjectManager.NewSddObjectCollection();
+        }
+
+        public void GetRecipients(int domainId, ISddObjectCollection sddObjectCollection)
+        {
+            // Fills the caller's existing collection in place; no new collection is created and
+            // nothing is returned.
+            this.SddController.FillRecipientsOfSddObject(domainId, sddObjectCollection);
+        }
+
+        #endregion 
+        #endregion
+
+		#region "Unverändert übernommen"
+        #region ISddManager Members
+
+
+        public ISddObjectCollection GetSddObjectCollection(int domainId)
+        {
+            var sddObjectCollection = this.SddBusinessObjectManager.NewSddObjectCollection();
+
+            // All three Get methods use this call shape: only the guid (second argument) or the
+            // time (fifth) varies, while the third argument is always empty and the fourth always
+            // zero.
+            this.SddController.FillSddObject(domainId, "", "", 0, DateTime.MinValue, sddObjectCollection);
+
+			return sddObjectCollection;
+		}
+
+        public ISddObjectCollection GetSddObjectByGuid(int domainId, string guid)
+        {
+            var sddObjectCollection = this.SddBusinessObjectManager.NewSddObjectCollection();
+
+            this.SddController.FillSddObject(domainId, guid, "", 0, DateTime.MinValue, sddObjectCollection);
+
+			return sddObjectCollection;
+		}
+
+        public ISddObjectCollection GetSddObjectCollection(int domainId, DateTime lastSynchTime)
+        {
+            var sddObjectCollection = this.SddBusinessObjectManager.NewSddObjectCollection();
+
+            // Differs from the domain-only overload solely by passing lastSynchTime instead of
+            // DateTime.MinValue.
+            this.SddController.FillSddObject(domainId, "", "", 0, lastSynchTime, sddObjectCollection);
+
+			return sddObjectCollection;
+        }
+
+        #endregion 
+		#endregion
+    }
+}

@@ -1,0 +1,16 @@
+/*
+ * Outcome of IImageFileManager.Merge. Negative values are failures, zero means nothing to merge,
+ * and positive values are successes.
+ */
+namespace PeldeRel.Imaging.ImageProcessing
+{
+    public enum MergeResult
+    {
+        MergeFailedBecauseOfNotSupportedFileType = -3,
+        MergeFailedBecauseOfDifferentFileTypes = -2,
+        MergeFailed = -1,
+        NothingToMerge = 0,
+        MergeSuccessful = 1,
+        MergeSuccessfullWithOldJpeg = 2,
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Log category enum; its only member is 1, so the default value 0 matches none.
+ */
+namespace PeldeRel.Migration.Service.Interface.BusinessObjects
+{
+    public enum MigrationLogCategory
+    {
+        /// <summary>
+        /// The migration category.
+        /// </summary>
+        Migration = 1
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+
+namespace PeldeRel.Pea.Client.Base.InternalInterface.Business
+{
+    /// <summary>
+    /// Mögliche Fehler beim Laden der PEA-Settings
+    /// </summary>
+    [Flags]
+    public enum SettingsLoadError
+    {
+        /// <summary>
+        /// Kein Fehler
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Fehler bei Datenbankzugriff
+        /// </summary>
+        Database = 1,
+
+        /// <summary>
+        /// Fehler bei Serviceaufruf
+        /// </summary>
+        Services = 2, 
+
+        /// <summary>
+        /// Sonstiger Fehler
+        /// </summary>
+        Other = 4
+    }
+
+    /// <summary>
+    /// Mögliche Fehler beim Speichern der PEA-Settings
+    /// </summary>
+    [Flags]
+    public enum SettingsSaveError
+    {
+        /// <summary>
+        /// Kein Fehler
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Fehler beim Speichern des PEA-Setups
+        /// </summary>
+        Setup = 1,
+
+        /// <summary>
+        /// Ausschlussliste
+        /// </summary>
+        ExclusionList = 2,
+        
+        /// <summary>
+        /// Sachgebiet-Mapping
+        /// </summary>
+        SubjectMapping = 4,
+
+        /// <summary>
+        /// Auftrag/Leistung-Mapping
+        /// </summary>
+        AssignmentMapping = 8,
+
+        /// <summary>
+        /// Konfiguration
+        /// </summary>
+        Configuration = 16,
+
+        /// <summary>
+        /// Sonstiger Fehler
+        /// </summary>
+        Other = 32
+    }
+}

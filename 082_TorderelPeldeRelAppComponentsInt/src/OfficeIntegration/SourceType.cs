@@ -1,0 +1,15 @@
+/*
+ * Kinds of value source: Const, Field, Property or Special; Const comes first and is the default
+ * value 0.
+ */
+namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
+{
+    public enum
+        SourceType
+    {
+        Const,
+        Field,
+        Property,
+        Special
+    }
+}

@@ -1,0 +1,33 @@
+/*
+ * Runs the requirement checks again through the parent's communication work item, ignoring the
+ * parameter. It is also created directly, with a null parameter, after a successful data path
+ * upgrade.
+ */
+using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;
+using PeldeRel.Migration.Wizard.Export.Workflow.Extensions;
+using Torderel.Framework.Diagnostics;
+using Torderel.Framework.WorkItemModel;
+
+namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
+{
+	/// <summary>
+	/// A <see cref="ActionExecuterBase"/> implementation which allows to update the requirements report.
+	/// </summary>
+	public class UpdateInspectionsActionExecuter : ActionExecuterBase
+	{
+		/// <summary>
+		/// Execute the workflow action.
+		/// </summary>
+		/// <param name="parentWorkItem">The parent work item.</param>
+		/// <param name="parameter">A parameter for the workflow action execution.</param>
+		public override void Execute(WorkItem parentWorkItem, object parameter)
+		{
+			Guard.ArgumentNotNull(parentWorkItem, nameof(parentWorkItem));
+
+			parentWorkItem
+				.As<WorkItemBase>()
+				.CommunicationWorkItem
+				.CheckRequirements();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel
+{
+    /// <summary>
+    /// Combines all possible ways to format employees or partners names
+    /// </summary>
+    public enum FormatTypeResponsibleEmployeeOrPartner
+    {
+        /// <summary>
+        /// Format firstname and lastname
+        /// </summary>
+        FirstNameLastName,
+        /// <summary>
+        /// Format lastname and firstname
+        /// </summary>
+        LastNameFirstName
+    }
+}

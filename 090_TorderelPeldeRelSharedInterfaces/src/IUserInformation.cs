@@ -1,0 +1,16 @@
+/*
+ * Read-only view of a user: long, full and login name and a numeric id.
+ */
+using PeldeRelShared.DomainModelConstants;
+
+
+namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel
+{
+  public interface IUserInformation : IDmsBaseDto
+  {
+    string LongName { get; }
+    string FullName { get; }
+    string LoginName { get; }
+    int UserId { get; }
+  }
+}

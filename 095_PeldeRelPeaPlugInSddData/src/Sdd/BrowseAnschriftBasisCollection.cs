@@ -1,0 +1,184 @@
+namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+    
+    
+    /// <summary>
+    /// Represents a strongly typed collection of objects.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdGenerator", "1.1.0.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasisCollection")]
+    public partial class BrowseAnschriftBasisCollection : BindingList<PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis>, IDataObject {
+        
+		
+		private Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject _parent;   
+		
+        /// <summary>
+        /// Returns the type of the collection elements.
+        /// </summary>
+        public Type ElementType {
+            get {
+                return typeof(PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis);
+            }
+        }
+		
+		/// <summary>
+        /// Retrieves the item at the specified index.
+		/// If the item is set to a not null value, the Parent property of the new element will be set to the current instance.
+        /// </summary>
+        /// <param name='idx' type='int'>Zero-based index of the element to get or set.</param>
+        /// <returns>The element at the specified index.</returns>
+        public new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis this[int idx] {
+            get {
+                return this.Items[idx];
+            }
+			set { 
+                    this.Items[idx] = value;
+					if (value != null) value.Parent = this;
+				}
+        }
+		
+		/// <summary>
+		/// Marked as <see cref="XmlIgnoreAttribute"/> so the property will not be serialized with the DTO.
+		/// </summary>
+		[XmlIgnore]
+		[Browsable(false)]
+		public virtual Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject Parent {
+			get {
+				return _parent;
+			}
+			set {
+				_parent = value; 
+				_parent.AddCollection(ElementType.ToString(), this);
+			}
+		}
+		
+		/// <summary>
+        /// Retrieves the collection for the specified key.
+        /// </summary>
+		
+		/// <param name='key' type='string'>The key for which the IList object should be retrieved.</param>
+        public virtual System.Collections.IList GetCollection(string key) {
+			return SddHelper.GetCollection(this, collectionDictionary, key);
+		}
+		
+		private System.Collections.Generic.Dictionary<string, System.Collections.IList> collectionDictionary = new System.Collections.Generic.Dictionary<string, System.Collections.IList>();
+		
+		/// <summary>
+        /// Adds an IList instance to collection dictionary.
+		/// This method is used only by the set accessor of the Parent property.
+        /// </summary>
+		/// <param name='key' type='string'>The key associated with the IList object.</param>
+		/// <param name='collection' type='System.Collections.IList'>The IList object to be added.</param>        
+		public virtual void AddCollection(string key, System.Collections.IList collection) {
+			if (!collectionDictionary.ContainsKey(key)) {
+				collectionDictionary.Add(key, collection);
+			}
+		}
+
+		/// <summary>
+		/// BrowseAnschriftBasis Verwendungszweck (Anschrifttyp).
+		/// Returns the first element which contains the specified Anschrifttyp.
+		/// </summary>
+		public PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis GetAnschriftVerwendungszweck(System.Byte AnschriftVerwendungszweck) {
+			for (int i = 0; i < this.Count; i++) {
+                if (this[i].Verwendungszwecke != null) {
+                    for (int y = 0; y < this[i].Verwendungszwecke.Count; y++) {
+                        if ((AnschriftVerwendungszweck == this[i].Verwendungszwecke[y].Art)) {
+                            return this[i];
+                        }
+                    }
+                }
+			}
+			return null;
+        }
+
+		/// <summary>
+		/// Rechnungsanschrift.
+		/// Returns the first element which contains the specified Anschrifttyp.
+		/// </summary>
+		public PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis GetRechnungsanschrift() {
+			for (int i = 0; i < this.Count; i++) {
+                if (this[i].Verwendungszwecke != null) {
+                    for (int y = 0; y < this[i].Verwendungszwecke.Count; y++) {
+                        if ((System.Byte.Parse("1") == this[i].Verwendungszwecke[y].Art)) {
+                            return this[i];
+                        }
+                    }
+                }
+			}
+			return null;
+        }
+
+		/// <summary>
+		/// Liefert die Hauptstrassenadresse.
+		/// </summary>
+		public PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis GetHauptstrassenadresse() {
+			for (int i = 0; i < this.Count; i++) {
+                if (this[i].Verwendungszwecke != null) {
+                    for (int y = 0; y < this[i].Verwendungszwecke.Count; y++) {
+                        if ((System.Byte.Parse("2") == this[i].Verwendungszwecke[y].Art)) {
+                            return this[i];
+                        }
+                    }
+                }
+			}
+			return null;
+        }
+
+		/// <summary>
+		/// Liefert die Hauptpostfachadresse.
+		/// </summary>
+		public PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis GetHauptpostfachadresse() {
+			for (int i = 0; i < this.Count; i++) {
+                if (this[i].Verwendungszwecke != null) {
+                    for (int y = 0; y < this[i].Verwendungszwecke.Count; y++) {
+                        if ((System.Byte.Parse("3") == this[i].Verwendungszwecke[y].Art)) {
+                            return this[i];
+                        }
+                    }
+                }
+			}
+			return null;
+        }
+
+		/// <summary>
+		/// Korrespondenzadresse.
+		/// Returns the first element which contains the specified Anschrifttyp.
+		/// </summary>
+		public PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis GetKorrespondenzadresse() {
+			for (int i = 0; i < this.Count; i++) {
+                if (this[i].Verwendungszwecke != null) {
+                    for (int y = 0; y < this[i].Verwendungszwecke.Count; y++) {
+                        if ((System.Byte.Parse("5") == this[i].Verwendungszwecke[y].Art)) {
+                            return this[i];
+                        }
+                    }
+                }
+			}
+			return null;
+        }
+
+		/// <summary>
+		/// Anschrift der Geschäftsleitung.
+		/// Returns the first element which contains the specified Anschrifttyp.
+		/// </summary>
+		public PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseAnschriftBasis GetAnschriftderGeschäftsleitung() {
+			for (int i = 0; i < this.Count; i++) {
+                if (this[i].Verwendungszwecke != null) {
+                    for (int y = 0; y < this[i].Verwendungszwecke.Count; y++) {
+                        if ((System.Byte.Parse("4") == this[i].Verwendungszwecke[y].Art)) {
+                            return this[i];
+                        }
+                    }
+                }
+			}
+			return null;
+        }
+	}
+}

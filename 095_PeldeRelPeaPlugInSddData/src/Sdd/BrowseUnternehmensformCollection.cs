@@ -1,0 +1,62 @@
+namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Runtime.CompilerServices;
+    using System.Xml.Serialization;
+    using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+
+    [GeneratedCode("XsdGenerator", "1.1.0.0")]
+    [XmlType(TypeName = "PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseUnternehmensformCollection")]
+    public class BrowseUnternehmensformCollection : BindingList<BrowseUnternehmensform>, IDataObject
+    {
+        private Dictionary<string, IList> collectionDictionary = new Dictionary<string, IList>();
+        private IDataObject _parent;
+
+        public virtual IList GetCollection(string key) =>
+            SddHelper.GetCollection(this, collectionDictionary, key);
+
+        public virtual void AddCollection(string key, IList collection)
+        {
+            if (!collectionDictionary.ContainsKey(key))
+                collectionDictionary.Add(key, collection);
+        }
+
+        [SddMethodInfo(Style = SddMethodStyleEnum.Default, PrimaryKey = "ID")]
+        public BrowseUnternehmensform GetByID(string ID)
+        {
+            for (int i = 0; i < base.Count; i++)
+            {
+                if (ID == base[i].ID)
+                    return base[i];
+            }
+            return null;
+        }
+
+        [XmlIgnore, Browsable(false)]
+        public virtual IDataObject Parent
+        {
+            get => _parent;
+            set
+            {
+                _parent = value;
+                _parent.AddCollection(ElementType.ToString(), this);
+            }
+        }
+
+        public Type ElementType => typeof(BrowseUnternehmensform);
+
+        public BrowseUnternehmensform this[int idx]
+        {
+            get => base.Items[idx];
+            set
+            {
+                base.Items[idx] = value;
+                if (value != null) value.Parent = this;
+            }
+        }
+    }
+}

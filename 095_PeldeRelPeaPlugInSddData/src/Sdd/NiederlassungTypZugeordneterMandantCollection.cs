@@ -1,0 +1,109 @@
+using Torderel.Framework.Validation;
+using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+using System;
+using System.CodeDom.Compiler;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
+{
+[GeneratedCode("XsdGenerator", "1.1.0.0")]
+[ValidationKey("PeldeRel.Pea.PlugIn.Sdd.Data.NiederlassungTypZugeordneterMandantCollection")]
+[XmlType(TypeName="PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.NiederlassungTypZugeordneterMandantCollection")]
+public class NiederlassungTypZugeordneterMandantCollection : BindingList<NiederlassungTypZugeordneterMandant>, IDataObject
+{
+  public new Type ElementType { get { return typeof(NiederlassungTypZugeordneterMandant); } }
+  public new NiederlassungTypZugeordneterMandant this[int idx]
+  {
+    get
+    {
+      return base.Items[idx];
+    }
+    set
+    {
+      base.Items[idx] = value;
+      if (value != null) value.Parent = this;
+    }
+  }
+  private IDataObject _parent;
+  [XmlIgnore]
+  [Browsable(false)]
+  public virtual IDataObject Parent
+  {
+    get
+    {
+      return _parent;
+    }
+    set
+    {
+      this._parent = value;
+      this._parent.AddCollection(this.ElementType.ToString(), this);
+    }
+  }
+/// <summary>
+/// Log: 77192: DELETE + CANCEL
+/// </summary>
+  private bool _cancelNewHasBeenCalled;
+  public override void CancelNew(int itemIndex)
+  {
+    _cancelNewHasBeenCalled = true;
+    base.CancelNew(itemIndex);
+  }
+  public void CancelNew(NiederlassungTypZugeordneterMandant item)
+  {
+    this.CancelNew(base.IndexOf(item));
+  }
+  public override void EndNew(int itemIndex)
+  {
+    base.EndNew(itemIndex);
+    if (!_cancelNewHasBeenCalled && (itemIndex >= 0) && (base.Items[itemIndex].GetType().GetInterface("IEditableObject") != null))
+    {
+      base.Items[itemIndex].EndEdit();
+    }
+    _cancelNewHasBeenCalled = false;
+  }
+  public void EndNew(NiederlassungTypZugeordneterMandant item)
+  {
+    this.EndNew(base.IndexOf(item));
+  }
+  protected override void InsertItem(int index, NiederlassungTypZugeordneterMandant item)
+  {
+    _cancelNewHasBeenCalled = false;
+    item.Parent = this;
+    base.InsertItem(index, item);
+    item.ManageObjectState(AktionArt.Einfuegen, false);
+  }
+  protected override void RemoveItem(int index)
+  {
+    this[index].ManageObjectState(AktionArt.Loeschen, false);
+    base.RemoveItem(index);
+  }
+  protected virtual void ApplySortCore(PropertyDescriptor prop, ListSortDescription direction)
+  {
+  }
+  protected override void RemoveSortCore()
+  {
+  }
+  private Dictionary<string, IList> collectionDictionary = new Dictionary<string, IList>();
+  public virtual IList GetCollection(string key)
+  {
+    return SddHelper.GetCollection(this, collectionDictionary, key);
+  }
+  public virtual void AddCollection(string key, IList collection)
+  {
+    if (!collectionDictionary.ContainsKey(key)) collectionDictionary.Add(key, collection);
+  }
+  public NiederlassungTypZugeordneterMandant GetByID(Guid ID)
+  {
+    for (int i = 0; i < Count; i++)
+    {
+      if (ID == this[i].ID)
+      {
+        return this[i];
+      }
+    }
+    return null;
+  }
+}
+}
