@@ -1,0 +1,94 @@
+// Stand-in for the vendor framework's connection manager. Builds each SqlConnection from its ConnectionConfiguration,
+// pointed at the SQL Server of this machine: the appSetting or environment variable "Torderel.Framework.SqlServer"
+// gives the data source (default "127.0.0.1", the SQL Server stand-in). The database (Initial Catalog) is the
+// configuration's DatabaseFileName or DatabasePathName.
+namespace Torderel.Framework.Data
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data.SqlClient;
+    using Torderel.Framework.Diagnostics;
+
+    internal sealed class ConnectionManager : IConnectionManager
+    {
+        private readonly Dictionary<string, TorderelSqlConnection> connections = new Dictionary<string, TorderelSqlConnection>(StringComparer.OrdinalIgnoreCase);
+
+        public bool ContainsKey(string key)
+        {
+            lock (this.connections)
+            {
+                return key != null && this.connections.ContainsKey(key);
+            }
+        }
+
+        public ITorderelSqlConnection AddNew(ConnectionConfiguration configuration)
+        {
+            Guard.ArgumentNotNull(configuration, nameof(configuration));
+            Guard.ArgumentNotNullOrEmptyString(configuration.Key, "configuration.Key");
+            var connection = new TorderelSqlConnection(configuration, BuildConnectionString(configuration));
+            lock (this.connections)
+            {
+                this.connections[configuration.Key] = connection;
+            }
+
+            return connection;
+        }
+
+        public ITorderelSqlConnection Get(string key)
+        {
+            lock (this.connections)
+            {
+                if (key == null || !this.connections.TryGetValue(key, out var connection))
+                {
+                    throw new KeyNotFoundException("No connection is registered under the key " + key + ".");
+                }
+
+                return connection;
+            }
+        }
+
+        public void Remove(string key)
+        {
+            TorderelSqlConnection connection;
+            lock (this.connections)
+            {
+                if (key == null || !this.connections.TryGetValue(key, out connection))
+                {
+                    return;
+                }
+
+                this.connections.Remove(key);
+            }
+
+            connection.Dispose();
+        }
+
+        internal static string BuildConnectionString(ConnectionConfiguration configuration)
+        {
+            if (configuration.DatabaseIsDefinedBy == DatabaseDefinition.ConnectionString && !string.IsNullOrEmpty(configuration.ConnectionString))
+            {
+                return configuration.ConnectionString;
+            }
+
+            var builder = new SqlConnectionStringBuilder
+            {
+                DataSource = Tracer.Setting("Torderel.Framework.SqlServer") ?? "127.0.0.1",
+                InitialCatalog = configuration.DatabaseFileName ?? configuration.DatabasePathName ?? string.Empty,
+                ApplicationName = configuration.ApplicationName ?? "Torderel.Framework",
+                MultipleActiveResultSets = configuration.MultipleActiveResultSets,
+                Pooling = false,
+            };
+            if (!string.IsNullOrEmpty(configuration.DatabaseUserName))
+            {
+                builder.UserID = configuration.DatabaseUserName;
+                builder.Password = string.Empty;
+            }
+            else
+            {
+                builder.IntegratedSecurity = true;
+            }
+
+            return builder.ConnectionString;
+        }
+    }
+}

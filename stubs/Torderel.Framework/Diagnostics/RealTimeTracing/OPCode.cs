@@ -1,0 +1,45 @@
+// Stand-in for the vendor framework's real-time tracing operation code: domain, application, component, module and
+// code number, written as "domain.application.component.module.code".
+namespace Torderel.Framework.Diagnostics.RealTimeTracing
+{
+    using System;
+    using System.Globalization;
+
+    public class OPCode : IEquatable<OPCode>
+    {
+        public OPCode(OPDomain domain, long application, long component, long module, long code, OPCodeTags tags = OPCodeTags.None)
+        {
+            this.Domain = domain;
+            this.Application = application;
+            this.Component = component;
+            this.Module = module;
+            this.Code = code;
+            this.Tags = tags;
+        }
+
+        public OPDomain Domain { get; }
+
+        public long Application { get; }
+
+        public long Component { get; }
+
+        public long Module { get; }
+
+        public long Code { get; }
+
+        public long Identifier => this.Code;
+
+        public OPCodeTags Tags { get; }
+
+        /// <summary>Starts a timed trace event of this code; Done (or Dispose) writes its end.</summary>
+        public TraceEvent TraceEvent(params object[] parameters) => new TraceEvent(this, parameters);
+
+        public bool Equals(OPCode other) => other != null && other.ToString() == this.ToString();
+
+        public override bool Equals(object obj) => this.Equals(obj as OPCode);
+
+        public override int GetHashCode() => this.ToString().GetHashCode();
+
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}.{3}.{4}", this.Domain, this.Application, this.Component, this.Module, this.Code);
+    }
+}

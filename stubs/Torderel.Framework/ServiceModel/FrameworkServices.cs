@@ -1,0 +1,31 @@
+// Stand-in for the vendor framework's own services: the root work item of every tree answers these, built on first use.
+namespace Torderel.Framework.ServiceModel
+{
+    using System;
+    using System.Collections.Generic;
+    using Torderel.Framework.WorkItemModel;
+
+    internal static class FrameworkServices
+    {
+        private static readonly Dictionary<Type, Type> Implementations = new Dictionary<Type, Type>
+        {
+            { typeof(Torderel.Framework.PlugInModel.IPlugInManager), typeof(Torderel.Framework.PlugInModel.PlugInManager) },
+            { typeof(Torderel.Framework.Collections.ITypeCatalog), typeof(Torderel.Framework.Collections.TypeCatalog) },
+            { typeof(IWorkItemManager), typeof(WorkItemManager) },
+            { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },
+            { typeof(Torderel.Framework.Data.IConnectionManager), typeof(Torderel.Framework.Data.ConnectionManager) },
+        };
+
+        /// <summary>Registers the framework's implementation of the service in the root (once) and gives it.</summary>
+        public static object Get(WorkItem root, Type serviceType)
+        {
+            if (!Implementations.TryGetValue(serviceType, out var implementation))
+            {
+                return null;
+            }
+
+            root.Services.AddOnDemand(implementation, serviceType);
+            return root.Services.Get(serviceType, false);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the vendor framework's work item manager: creates the work items registered with [WorkItem].
+namespace Torderel.Framework.WorkItemModel
+{
+    public interface IWorkItemManager
+    {
+        /// <summary>A new child of parent of the class registered for T (the one instance, where it is a singleton).</summary>
+        T GetWorkItem<T>(WorkItem parent) where T : class;
+
+        object GetWorkItem(WorkItem parent, string key);
+
+        void Register(string key, System.Type workItemType, bool singleton);
+    }
+}

@@ -1,0 +1,190 @@
+// Stand-in for the vendor framework's work item: a node of the program's work-item tree with its services, items,
+// child work items and state. Objects built through a work item get their [ServiceDependency], [Dependency],
+// [CreateNew] and [State] members filled from the work item and its parent chain, and their [EventPublication],
+// [EventSubscription] and [StateChanged] members wired to the tree's event broker.
+namespace Torderel.Framework.WorkItemModel
+{
+    using System;
+    using System.Threading;
+    using Torderel.Framework.EventModel;
+    using Torderel.Framework.ObjectBuilder;
+    using Torderel.Framework.ServiceModel;
+    using Torderel.Framework.StateModel;
+
+    public class WorkItem : IDisposable
+    {
+        private readonly EventTopicCollection eventTopics = new EventTopicCollection();
+        private readonly EventTopicCollection stateTopics = new EventTopicCollection();
+        private SynchronizationContext mainSynchronizationContext;
+        private bool runStarted;
+
+        public WorkItem()
+        {
+            this.Services = new ServiceCollection(this);
+            this.Items = new ManagedObjectCollection<object>(this);
+            this.WorkItems = new ManagedObjectCollection<WorkItem>(this);
+            this.State = new State();
+            this.State.StateChanged += this.OnStateValueChanged;
+            this.mainSynchronizationContext = SynchronizationContext.Current;
+        }
+
+        public event EventHandler RunStarted;
+
+        public event EventHandler Activated;
+
+        public event EventHandler Deactivated;
+
+        public event EventHandler Terminating;
+
+        public event EventHandler Terminated;
+
+        public string ID { get; set; }
+
+        public WorkItem Parent { get; set; }
+
+        public WorkItem RootWorkItem => this.Parent == null ? this : this.Parent.RootWorkItem;
+
+        public ServiceCollection Services { get; }
+
+        public ManagedObjectCollection<object> Items { get; }
+
+        public ManagedObjectCollection<WorkItem> WorkItems { get; }
+
+        public State State { get; }
+
+        public WorkItemStatus Status { get; private set; } = WorkItemStatus.Inactive;
+
+        /// <summary>The event broker's topics; one set for the whole tree, kept at the root.</summary>
+        public EventTopicCollection EventTopics => this.RootWorkItem.eventTopics;
+
+        /// <summary>The UI thread's context that ThreadOption.UserInterface handlers run on.</summary>
+        public SynchronizationContext MainSynchronizationContext
+        {
+            get => this.Parent == null ? this.mainSynchronizationContext : this.RootWorkItem.MainSynchronizationContext;
+            set => this.RootWorkItem.mainSynchronizationContext = value;
+        }
+
+        public void Run()
+        {
+            this.ThrowIfTerminated();
+            if (this.Status == WorkItemStatus.Inactive)
+            {
+                this.Status = WorkItemStatus.Active;
+            }
+
+            if (!this.runStarted)
+            {
+                this.runStarted = true;
+                this.OnRunStarted();
+            }
+        }
+
+        public void Activate()
+        {
+            this.ThrowIfTerminated();
+            this.Status = WorkItemStatus.Active;
+            this.OnActivated();
+        }
+
+        public void Deactivate()
+        {
+            if (this.Status != WorkItemStatus.Active)
+            {
+                return;
+            }
+
+            this.Status = WorkItemStatus.Inactive;
+            this.OnDeactivated();
+        }
+
+        /// <summary>Terminates the child work items, unwires the items' events, and leaves the parent.</summary>
+        public void Terminate()
+        {
+            if (this.Status == WorkItemStatus.Terminated)
+            {
+                return;
+            }
+
+            this.OnTerminating();
+            foreach (var child in this.WorkItems)
+            {
+                child.Value.Terminate();
+            }
+
+            foreach (var item in this.Items)
+            {
+                this.TearDown(item.Value);
+            }
+
+            foreach (var service in this.Services.RegisteredTypes)
+            {
+                if (this.Services.ContainsLocal(service))
+                {
+                    var instance = this.Services.Get(service);
+                    if (instance != null)
+                    {
+                        this.TearDown(instance);
+                    }
+                }
+            }
+
+            Builder.TearDown(this, this);
+            this.Status = WorkItemStatus.Terminated;
+            this.Parent?.WorkItems.Remove(this);
+            this.OnTerminated();
+        }
+
+        public void Dispose()
+        {
+            this.Terminate();
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Builds an object of the type through this work item (constructor and member injection, events).</summary>
+        public object BuildNew(Type typeToBuild) => Builder.BuildNew(this, typeToBuild);
+
+        /// <summary>Injects the dependencies of an existing object and wires its events (once per object).</summary>
+        public object BuildUp(object item) => Builder.BuildUp(this, item);
+
+        internal void TearDown(object item)
+        {
+            if (item is WorkItem child && child != this)
+            {
+                child.Terminate();
+                return;
+            }
+
+            Builder.TearDown(this, item);
+        }
+
+        internal void SetParent(WorkItem parent) => this.Parent = parent;
+
+        internal EventTopicCollection StateTopics => this.stateTopics;
+
+        protected virtual void OnRunStarted() => this.RunStarted?.Invoke(this, EventArgs.Empty);
+
+        protected virtual void OnActivated() => this.Activated?.Invoke(this, EventArgs.Empty);
+
+        protected virtual void OnDeactivated() => this.Deactivated?.Invoke(this, EventArgs.Empty);
+
+        protected virtual void OnTerminating() => this.Terminating?.Invoke(this, EventArgs.Empty);
+
+        protected virtual void OnTerminated() => this.Terminated?.Invoke(this, EventArgs.Empty);
+
+        private void ThrowIfTerminated()
+        {
+            if (this.Status == WorkItemStatus.Terminated)
+            {
+                throw new InvalidOperationException("The work item " + this.ID + " is terminated.");
+            }
+        }
+
+        private void OnStateValueChanged(object sender, StateChangedEventArgs e)
+        {
+            if (e.Key != null && this.stateTopics.Contains(e.Key))
+            {
+                this.stateTopics.Get(e.Key).Fire(this, e, this, PublicationScope.Global);
+            }
+        }
+    }
+}

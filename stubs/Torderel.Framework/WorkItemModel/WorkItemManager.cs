@@ -1,0 +1,65 @@
+// Stand-in for the vendor framework's work item manager.
+namespace Torderel.Framework.WorkItemModel
+{
+    using System;
+    using System.Collections.Generic;
+
+    internal sealed class WorkItemManager : IWorkItemManager
+    {
+        private readonly Dictionary<string, Registration> registrations = new Dictionary<string, Registration>(StringComparer.Ordinal);
+
+        public T GetWorkItem<T>(WorkItem parent) where T : class => (T)this.GetWorkItem(parent, typeof(T).FullName, typeof(T));
+
+        public object GetWorkItem(WorkItem parent, string key) => this.GetWorkItem(parent, key, null);
+
+        public void Register(string key, Type workItemType, bool singleton)
+        {
+            lock (this.registrations)
+            {
+                this.registrations[key] = new Registration { Type = workItemType, Singleton = singleton };
+            }
+        }
+
+        private object GetWorkItem(WorkItem parent, string key, Type requested)
+        {
+            Registration registration;
+            lock (this.registrations)
+            {
+                this.registrations.TryGetValue(key, out registration);
+            }
+
+            if (registration == null)
+            {
+                if (requested == null || requested.IsAbstract || !typeof(WorkItem).IsAssignableFrom(requested))
+                {
+                    throw new InvalidOperationException("No work item is registered for " + key + ".");
+                }
+
+                registration = new Registration { Type = requested };
+            }
+
+            lock (registration)
+            {
+                if (registration.Singleton && registration.Instance != null && registration.Instance.Status != WorkItemStatus.Terminated)
+                {
+                    return registration.Instance;
+                }
+
+                var workItem = parent.WorkItems.AddNew(registration.Type);
+                if (registration.Singleton)
+                {
+                    registration.Instance = workItem;
+                }
+
+                return workItem;
+            }
+        }
+
+        private sealed class Registration
+        {
+            public Type Type;
+            public bool Singleton;
+            public WorkItem Instance;
+        }
+    }
+}
