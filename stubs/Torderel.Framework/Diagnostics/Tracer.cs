@@ -1,6 +1,7 @@
-// Stand-in for the vendor framework's tracer (Torderel.Framework.Diagnostics.Tracer).
-// Writes lines to a trace file: the appSetting or environment variable "Torderel.Framework.TraceFile" names it
-// (no file: tracing is off); "Torderel.Framework.TraceLevel" gives the highest level written (default Verbose).
+// Stand-in for the vendor framework's tracer (Torderel.Framework.Diagnostics.Tracer). Whether and how much is traced
+// is TraceManager's (appSettings "Tracing.Enabled", "Tracing.Level"). Lines go to System.Diagnostics.Trace (listeners
+// from the program's configuration) and, where the appSetting or environment variable "Torderel.Framework.TraceFile"
+// names one, to that file (which also turns tracing on, at "Torderel.Framework.TraceLevel" or Verbose).
 namespace Torderel.Framework.Diagnostics
 {
     using System;
@@ -14,25 +15,30 @@ namespace Torderel.Framework.Diagnostics
     {
         private static readonly object Sync = new object();
         private static string traceFile;
-        private static Level maxLevel = Level.Verbose;
-        private static bool configured;
 
-        /// <summary>The trace file the lines go to; null when tracing is off.</summary>
+        static Tracer()
+        {
+            traceFile = Setting("Torderel.Framework.TraceFile");
+            if (!string.IsNullOrEmpty(traceFile))
+            {
+                TraceManager.TracingEnabled = true;
+                var level = Setting("Torderel.Framework.TraceLevel");
+                TraceManager.TraceLevel = !string.IsNullOrEmpty(level) && Enum.TryParse(level, true, out Level parsed) ? parsed : Level.Verbose;
+            }
+        }
+
+        public static TraceManager TraceManager { get; } = new TraceManager();
+
+        /// <summary>The trace file the lines also go to; null for none.</summary>
         public static string TraceFile
         {
-            get { Configure(); return traceFile; }
-            set { Configure(); traceFile = value; }
+            get => traceFile;
+            set => traceFile = value;
         }
 
-        public static Level TraceLevel
-        {
-            get { Configure(); return maxLevel; }
-            set { Configure(); maxLevel = value; }
-        }
+        public static bool IsTracingEnabled() => TraceManager.TracingEnabled;
 
-        public static bool IsTracingEnabled() => !string.IsNullOrEmpty(TraceFile);
-
-        public static bool ShouldTrace(Level level) => IsTracingEnabled() && level <= TraceLevel;
+        public static bool ShouldTrace(Level level) => TraceManager.IsTraced(level);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IMethodTrace TraceMethod() => new MethodTrace(Level.Method, null, CallerName(), null);
@@ -101,9 +107,15 @@ namespace Torderel.Framework.Diagnostics
 
             var message = Format(format, args);
             var line = string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2} {3}: {4}", DateTime.Now, Process.GetCurrentProcess().Id, level, category, message);
-            lock (Sync)
+            Trace.WriteLine(line);
+            Trace.Flush();
+            var file = TraceFile;
+            if (!string.IsNullOrEmpty(file))
             {
-                File.AppendAllText(TraceFile, line + System.Environment.NewLine);
+                lock (Sync)
+                {
+                    File.AppendAllText(file, line + System.Environment.NewLine);
+                }
             }
         }
 
@@ -134,22 +146,6 @@ namespace Torderel.Framework.Diagnostics
         {
             var method = new StackFrame(2, false).GetMethod();
             return method == null ? "?" : method.DeclaringType?.FullName + "." + method.Name;
-        }
-
-        private static void Configure()
-        {
-            if (configured)
-            {
-                return;
-            }
-
-            configured = true;
-            traceFile = Setting("Torderel.Framework.TraceFile");
-            var level = Setting("Torderel.Framework.TraceLevel");
-            if (!string.IsNullOrEmpty(level) && Enum.TryParse(level, true, out Level parsed))
-            {
-                maxLevel = parsed;
-            }
         }
 
         internal static string Setting(string name)
