@@ -113,6 +113,14 @@ namespace Torderel.Framework.PlugInModel
                 return LoadableTypes(configured).Where(configuration.Includes).ToList();
             }
 
+            // The framework's own plug-ins ("Torderel.Framework.Licensing"): that namespace of the framework stand-in.
+            var framework = typeof(PlugInManager).Assembly;
+            if (plugIn.PlugInName.StartsWith("Torderel.Framework.", StringComparison.Ordinal) && LoadableTypes(framework).Any(t => t.IsPublic && t.Namespace == plugIn.PlugInName))
+            {
+                SetAssembly(plugIn, framework);
+                return LoadableTypes(framework).Where(t => t.Namespace == plugIn.PlugInName).ToList();
+            }
+
             var assemblySetting = Tracer.Setting(SettingPrefix + plugIn.PlugInName);
             if (!string.IsNullOrEmpty(assemblySetting))
             {

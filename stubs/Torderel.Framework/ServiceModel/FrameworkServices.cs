@@ -14,6 +14,10 @@ namespace Torderel.Framework.ServiceModel
             { typeof(IWorkItemManager), typeof(WorkItemManager) },
             { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },
             { typeof(Torderel.Framework.Data.IConnectionManager), typeof(Torderel.Framework.Data.ConnectionManager) },
+            { typeof(Torderel.Framework.Environment.IEnvironmentManager), typeof(Torderel.Framework.Environment.EnvironmentManager) },
+            { typeof(Torderel.Framework.ResourceDataModel.IResourceDataManager), typeof(Torderel.Framework.ResourceDataModel.ResourceDataManager) },
+            { typeof(Torderel.Framework.Messages.IMessageManager), typeof(Torderel.Framework.Messages.MessageManager) },
+            { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
         };
 
         /// <summary>Registers the framework's implementation of the service in the root (once) and gives it.</summary>

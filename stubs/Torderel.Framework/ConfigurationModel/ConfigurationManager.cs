@@ -1,0 +1,114 @@
+// Stand-in for the vendor framework's configuration manager. A context K is read from the file
+// "<configuration folder>\K.xml" where there is one (folder: appSetting or environment variable
+// "Torderel.Framework.ConfigurationFolder", default "Configuration" beside the program), else from the program's
+// configuration (see XmlConfigProfile): its <context key="K"> element. The object of type T is the element named as
+// T's XML root (or its class name) in there, read with XmlSerializer.
+namespace Torderel.Framework.ConfigurationModel
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Xml.Linq;
+    using System.Xml.Serialization;
+    using Torderel.Framework.Diagnostics;
+
+    public class ConfigurationManager : IConfigurationManager
+    {
+        internal static string Folder
+        {
+            get
+            {
+                var folder = Tracer.Setting("Torderel.Framework.ConfigurationFolder");
+                return string.IsNullOrEmpty(folder) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configuration") : folder;
+            }
+        }
+
+        /// <summary>The program's configuration file and the context files of the configuration folder.</summary>
+        public IEnumerable<IConfigurationContext> ConfigurationContexts
+        {
+            get
+            {
+                var contexts = new List<IConfigurationContext>
+                {
+                    new ConfigurationContext(AppDomain.CurrentDomain.FriendlyName, AppDomain.CurrentDomain.SetupInformation.ConfigurationFile),
+                };
+                if (Directory.Exists(Folder))
+                {
+                    contexts.AddRange(Directory.GetFiles(Folder, "*.xml").Select(f => (IConfigurationContext)new ConfigurationContext(Path.GetFileNameWithoutExtension(f), f)));
+                }
+
+                var profile = new AppConfigProfile();
+                var document = profile.LoadConfiguration();
+                contexts.AddRange(document.Descendants("context").Select(c => (string)c.Attribute("key")).Where(k => k != null && contexts.All(x => x.Key != k))
+                    .Select(k => (IConfigurationContext)new ConfigurationContext(k, profile)));
+                return contexts;
+            }
+        }
+
+        public IConfigurationContext GetConfigurationContext(string key)
+        {
+            Guard.ArgumentNotNullOrEmptyString(key, nameof(key));
+            var file = Path.Combine(Folder, key + ".xml");
+            return File.Exists(file) ? new ConfigurationContext(key, file) : new ConfigurationContext(key, new AppConfigProfile());
+        }
+
+        public T Read<T>(IConfigurationContext context)
+        {
+            if (!this.TryRead(out T configuration, context))
+            {
+                throw new FrameworkException("The configuration context " + context?.Key + " holds no " + typeof(T).Name + ".");
+            }
+
+            return configuration;
+        }
+
+        public bool TryRead<T>(out T configuration, string contextKey) => this.TryRead(out configuration, this.GetConfigurationContext(contextKey));
+
+        public bool TryRead<T>(out T configuration, IConfigurationContext context)
+        {
+            configuration = default(T);
+            if (context == null)
+            {
+                return false;
+            }
+
+            XDocument document;
+            if (context.Profile != null)
+            {
+                document = context.Profile.LoadConfiguration();
+            }
+            else if (context.Location != null && File.Exists(context.Location))
+            {
+                document = XDocument.Load(context.Location);
+            }
+            else
+            {
+                return false;
+            }
+
+            var container = document.Descendants("context").FirstOrDefault(c => (string)c.Attribute("key") == context.Key)
+                ?? (context.Profile == null ? document.Root : null);
+            if (container == null)
+            {
+                return false;
+            }
+
+            var rootName = ((XmlRootAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(XmlRootAttribute)))?.ElementName;
+            var names = new[] { rootName, typeof(T).Name }.Where(n => !string.IsNullOrEmpty(n)).ToList();
+            var element = names.Contains(container.Name.LocalName) ? container : container.Descendants().FirstOrDefault(e => names.Contains(e.Name.LocalName));
+            if (element == null)
+            {
+                return false;
+            }
+
+            var serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(element.Name.LocalName) { Namespace = element.Name.NamespaceName });
+            using (var reader = element.CreateReader())
+            {
+                configuration = (T)serializer.Deserialize(reader);
+            }
+
+            return true;
+        }
+    }
+}

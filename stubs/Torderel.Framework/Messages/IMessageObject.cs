@@ -1,0 +1,18 @@
+// Stand-in for the vendor framework's message: id, caption and text (with its {0}.. parameters) of a message.
+namespace Torderel.Framework.Messages
+{
+    public interface IMessageObject
+    {
+        string MessageId { get; }
+
+        string Caption { get; }
+
+        string Text { get; }
+
+        object[] Parameters { get; set; }
+
+        string TextWithReplacedParameters { get; }
+
+        MessageAnswerSet AnswerSet { get; set; }
+    }
+}
