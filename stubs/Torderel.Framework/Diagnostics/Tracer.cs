@@ -80,6 +80,8 @@ namespace Torderel.Framework.Diagnostics
 
         public static void Error(Exception exception) => Write(Level.Error, null, exception?.ToString());
 
+        public static void Error(object value) => Write(Level.Error, null, System.Convert.ToString(value, CultureInfo.InvariantCulture));
+
         public static Exception ErrorException(string category, Exception exception)
         {
             Error(category, exception);

@@ -208,7 +208,13 @@ namespace Torderel.Framework.EventModel
                         ThreadPool.QueueUserWorkItem(_ => this.Call(args));
                         break;
                     case ThreadOption.UserInterface:
-                        if (this.context == null || this.context == SynchronizationContext.Current)
+                        var form = this.context == null && System.Windows.Forms.Application.OpenForms.Count > 0 ? System.Windows.Forms.Application.OpenForms[0] : null;
+                        if (form != null && form.InvokeRequired)
+                        {
+                            // No context was current at subscription: the UI thread is the one of the program's open form.
+                            form.Invoke(new Action(() => this.Call(args)));
+                        }
+                        else if (this.context == null || this.context == SynchronizationContext.Current)
                         {
                             this.Call(args);
                         }

@@ -17,7 +17,7 @@ namespace Torderel.Framework.ObjectBuilder
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly ConditionalWeakTable<object, WorkItem> Built = new ConditionalWeakTable<object, WorkItem>();
 
-        public static object BuildNew(WorkItem context, Type type)
+        public static object BuildNew(WorkItem context, Type type, string id = null)
         {
             if (type == null)
             {
@@ -45,13 +45,13 @@ namespace Torderel.Framework.ObjectBuilder
             if (item is WorkItem child && child.Parent == null && child != context)
             {
                 child.SetParent(context);
-                return BuildUp(child, child);
+                return BuildUp(child, child, id);
             }
 
-            return BuildUp(context, item);
+            return BuildUp(context, item, id);
         }
 
-        public static object BuildUp(WorkItem context, object item)
+        public static object BuildUp(WorkItem context, object item, string id = null)
         {
             if (item == null)
             {
@@ -122,6 +122,12 @@ namespace Torderel.Framework.ObjectBuilder
                 }
             }
 
+            if (item is WorkItem built)
+            {
+                built.ID = built.ID ?? id ?? Guid.NewGuid().ToString();
+                built.NotifyBuiltUp();
+            }
+
             return item;
         }
 
@@ -152,10 +158,18 @@ namespace Torderel.Framework.ObjectBuilder
 
         private static IEnumerable<Type> Hierarchy(Type type)
         {
-            for (var current = type; current != null && current != typeof(object); current = current.BaseType)
+            // The classes of .NET itself (Control, Component, ...) carry no injection points: they are not searched.
+            for (var current = type; current != null && !IsFrameworkClass(current); current = current.BaseType)
             {
                 yield return current;
             }
+        }
+
+        private static bool IsFrameworkClass(Type type)
+        {
+            var name = type.Assembly.GetName().Name;
+            return type == typeof(object) || name == "mscorlib" || name == "netstandard" || name.StartsWith("System", StringComparison.Ordinal)
+                || name.StartsWith("Microsoft.", StringComparison.Ordinal) || name.StartsWith("Presentation", StringComparison.Ordinal) || name == "WindowsBase";
         }
 
         private static ConstructorInfo ChooseConstructor(Type type)

@@ -62,11 +62,7 @@ namespace Torderel.Framework.WorkItemModel
                 child.SetParent(this.owner);
             }
 
-            this.owner.BuildUp(item);
-            if (item is WorkItem workItem)
-            {
-                workItem.ID = workItem.ID ?? id;
-            }
+            this.owner.BuildUp(item, id);
 
             lock (this.sync)
             {
@@ -93,13 +89,8 @@ namespace Torderel.Framework.WorkItemModel
 
         public TItem AddNew(Type typeToBuild, string id)
         {
-            var item = (TItem)this.owner.BuildNew(typeToBuild);
-            if (item is WorkItem workItem && id != null)
-            {
-                workItem.ID = id;
-            }
-
-            return this.Add(item, id);
+            id = id ?? Guid.NewGuid().ToString();
+            return this.Add((TItem)this.owner.BuildNew(typeToBuild, id), id);
         }
 
         public TItem Get(string id)

@@ -80,6 +80,21 @@ namespace Torderel.Framework.WorkItemModel
             {
                 this.runStarted = true;
                 this.OnRunStarted();
+                if (this.GetType().GetMethod(nameof(this.OnRunStartedAsync), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).DeclaringType != typeof(WorkItem))
+                {
+                    // The work of OnRunStartedAsync runs on a thread-pool thread once Run has returned.
+                    System.Threading.Tasks.Task.Run(() =>
+                    {
+                        try
+                        {
+                            this.OnRunStartedAsync();
+                        }
+                        catch (Exception ex) when (Torderel.Framework.Diagnostics.ExceptionExtensions.IsCatchingAllowed(ex))
+                        {
+                            Torderel.Framework.Diagnostics.Tracer.Error("Torderel.Framework.WorkItem", ex);
+                        }
+                    });
+                }
             }
         }
 
@@ -147,8 +162,17 @@ namespace Torderel.Framework.WorkItemModel
         /// <summary>Builds an object of the type through this work item (constructor and member injection, events).</summary>
         public object BuildNew(Type typeToBuild) => Builder.BuildNew(this, typeToBuild);
 
+        public object BuildNew(Type typeToBuild, string id) => Builder.BuildNew(this, typeToBuild, id);
+
         /// <summary>Injects the dependencies of an existing object and wires its events (once per object).</summary>
         public object BuildUp(object item) => Builder.BuildUp(this, item);
+
+        public object BuildUp(object item, string id) => Builder.BuildUp(this, item, id);
+
+        /// <summary>Called once the work item's dependencies are in place (after it was built up under its id).</summary>
+        public virtual void OnBuiltUp(string id)
+        {
+        }
 
         internal void TearDown(object item)
         {
@@ -165,7 +189,23 @@ namespace Torderel.Framework.WorkItemModel
 
         internal EventTopicCollection StateTopics => this.stateTopics;
 
+        internal void NotifyBuiltUp()
+        {
+            this.OnBuiltUp(this.ID);
+            this.OnInitialized();
+        }
+
+        /// <summary>Called after OnBuiltUp.</summary>
+        protected virtual void OnInitialized()
+        {
+        }
+
         protected virtual void OnRunStarted() => this.RunStarted?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>Runs on a thread-pool thread after OnRunStarted, where a work item overrides it.</summary>
+        protected virtual void OnRunStartedAsync()
+        {
+        }
 
         protected virtual void OnActivated() => this.Activated?.Invoke(this, EventArgs.Empty);
 
