@@ -3,10 +3,18 @@ namespace Torderel.Framework.WorkItemModel
 {
     using System;
     using System.Collections.Generic;
+    using Torderel.Framework.Collections;
+    using Torderel.Framework.ServiceModel;
 
     internal sealed class WorkItemManager : IWorkItemManager
     {
         private readonly Dictionary<string, Registration> registrations = new Dictionary<string, Registration>(StringComparer.Ordinal);
+        private readonly ITypeCatalog typeCatalog;
+
+        public WorkItemManager([ServiceDependency] ITypeCatalog typeCatalog)
+        {
+            this.typeCatalog = typeCatalog;
+        }
 
         public T GetWorkItem<T>(WorkItem parent) where T : class => (T)this.GetWorkItem(parent, typeof(T).FullName, typeof(T));
 
@@ -30,6 +38,8 @@ namespace Torderel.Framework.WorkItemModel
 
             if (registration == null)
             {
+                // Not registered with [WorkItem]: a work item class of that name in the type catalog.
+                requested = requested ?? this.typeCatalog?.GetRegisteredType(key);
                 if (requested == null || requested.IsAbstract || !typeof(WorkItem).IsAssignableFrom(requested))
                 {
                     throw new InvalidOperationException("No work item is registered for " + key + ".");
