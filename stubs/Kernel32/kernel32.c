@@ -1,0 +1,138 @@
+/*
+ * Stands in for the Windows kernel32 call WritePrivateProfileString, which Mono lacks. Programs
+ * map "kernel32" to this library with a dllmap in their .config. It writes the INI file at once
+ * (so the flush call with three nulls has nothing left to do): a value replaces the key in its
+ * section or is added at the section's end, a missing section is appended, a null value deletes
+ * the key and a null key deletes the section. Names compare without case; the file's line
+ * endings are kept.
+ */
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <ctype.h>
+
+typedef struct { char **items; size_t count, cap; } lines_t;
+
+static void add_line(lines_t *l, size_t at, char *text) {
+    if (l->count == l->cap) {
+        l->cap = l->cap ? l->cap * 2 : 32;
+        l->items = realloc(l->items, l->cap * sizeof(char *));
+    }
+    memmove(l->items + at + 1, l->items + at, (l->count - at) * sizeof(char *));
+    l->items[at] = text;
+    l->count++;
+}
+
+static void remove_line(lines_t *l, size_t at) {
+    free(l->items[at]);
+    memmove(l->items + at, l->items + at + 1, (l->count - at - 1) * sizeof(char *));
+    l->count--;
+}
+
+/* Copies text[from, to) without surrounding blanks. */
+static char *trimmed(const char *from, const char *to) {
+    while (from < to && isspace((unsigned char)*from)) from++;
+    while (to > from && isspace((unsigned char)to[-1])) to--;
+    return strndup(from, (size_t)(to - from));
+}
+
+/* The section name of a "[name]" line, or NULL. */
+static char *section_of(const char *line) {
+    const char *start = line, *end;
+    while (isspace((unsigned char)*start)) start++;
+    if (*start != '[' || (end = strchr(start, ']')) == NULL) return NULL;
+    return trimmed(start + 1, end);
+}
+
+/* The key of a "key=value" line, or NULL. */
+static char *key_of(const char *line) {
+    const char *eq = strchr(line, '=');
+    return eq ? trimmed(line, eq) : NULL;
+}
+
+static int same(char *owned, const char *name) {
+    int result = owned != NULL && strcasecmp(owned, name) == 0;
+    free(owned);
+    return result;
+}
+
+static int is_blank(const char *line) {
+    while (*line && isspace((unsigned char)*line)) line++;
+    return *line == '\0';
+}
+
+long WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path) {
+    lines_t lines = { 0 };
+    const char *newline = "\r\n";
+    size_t i, start, end;
+    FILE *file;
+    long ok = 1;
+
+    if (section == NULL) return key == NULL && value == NULL;
+    if (path == NULL) return 0;
+
+    file = fopen(path, "rb");
+    if (file != NULL) {
+        char *buffer = NULL;
+        size_t size = 0;
+        ssize_t read;
+        int first = 1;
+        while ((read = getline(&buffer, &size, file)) != -1) {
+            if (first && read >= 1 && buffer[read - 1] == '\n' && (read < 2 || buffer[read - 2] != '\r')) newline = "\n";
+            first = 0;
+            while (read > 0 && (buffer[read - 1] == '\n' || buffer[read - 1] == '\r')) buffer[--read] = '\0';
+            add_line(&lines, lines.count, strdup(buffer));
+        }
+        free(buffer);
+        fclose(file);
+    }
+
+    /* The section runs from its header to the next header. */
+    for (start = 0; start < lines.count && !same(section_of(lines.items[start]), section); start++) {}
+    if (start == lines.count) {
+        size_t length = strlen(section) + 3;
+        char *header;
+        if (key == NULL || value == NULL) goto done; /* nothing to delete */
+        header = malloc(length);
+        snprintf(header, length, "[%s]", section);
+        add_line(&lines, lines.count, header);
+    }
+    for (end = start + 1; end < lines.count; end++) {
+        char *other = section_of(lines.items[end]);
+        int is_header = other != NULL;
+        free(other);
+        if (is_header) break;
+    }
+
+    if (key == NULL) {
+        while (end-- > start) remove_line(&lines, start);
+    } else {
+        for (i = start + 1; i < end && !same(key_of(lines.items[i]), key); i++) {}
+        if (i < end) {
+            remove_line(&lines, i);
+        } else {
+            /* A new key goes after the section's last non-blank line. */
+            while (i > start + 1 && is_blank(lines.items[i - 1])) i--;
+        }
+        if (value != NULL) {
+            size_t length = strlen(key) + strlen(value) + 2;
+            char *entry = malloc(length);
+            snprintf(entry, length, "%s=%s", key, value);
+            add_line(&lines, i, entry);
+        }
+    }
+
+    file = fopen(path, "wb");
+    if (file == NULL) {
+        ok = 0;
+        goto done;
+    }
+    for (i = 0; i < lines.count; i++) fprintf(file, "%s%s", lines.items[i], newline);
+    if (fclose(file) != 0) ok = 0;
+
+done:
+    for (i = 0; i < lines.count; i++) free(lines.items[i]);
+    free(lines.items);
+    return ok;
+}
