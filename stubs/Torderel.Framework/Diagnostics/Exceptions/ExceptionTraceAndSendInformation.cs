@@ -1,0 +1,12 @@
+// Stand-in for the vendor framework's Diagnostics.Exceptions: what Tracer.ForceDefaultExceptionTraceAndSend reports.
+using System;
+
+namespace Torderel.Framework.Diagnostics.Exceptions
+{
+    public class ExceptionTraceAndSendInformation
+    {
+        public Exception Exception { get; set; }
+        public TriggerForSendingExceptionInformation Trigger { get; set; }
+        public bool IncludeInformationNotToBeSent { get; set; }
+    }
+}

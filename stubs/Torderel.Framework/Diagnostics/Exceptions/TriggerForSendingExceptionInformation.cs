@@ -1,0 +1,8 @@
+// Stand-in for the vendor framework's Diagnostics.Exceptions: why exception information is sent.
+namespace Torderel.Framework.Diagnostics.Exceptions
+{
+    public enum TriggerForSendingExceptionInformation
+    {
+        CaughtException,
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the vendor framework's RealTimeTracing: marks a class that defines operation codes.
+namespace Torderel.Framework.Diagnostics.RealTimeTracing
+{
+    public interface IOPCodeDefinition
+    {
+    }
+}
