@@ -15,6 +15,8 @@ using OpCodes = Torderel.DocumentViewer.OpCodes.BitmapExtensionsModule;
 
 namespace Torderel.DocumentViewer.Utils.Extensions
 {
+    using OpCodes = Torderel.DocumentViewer.OpCodes.BitmapExtensionsModule;
+
     public static class BitmapExtensions
     {
         public static byte[] ToBytes(this Bitmap bitmap)

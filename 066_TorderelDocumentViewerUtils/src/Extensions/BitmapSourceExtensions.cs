@@ -20,6 +20,8 @@ using OpCodes = Torderel.DocumentViewer.OpCodes.BitmapSourceExtensionsModule;
 
 namespace Torderel.DocumentViewer.Utils.Extensions
 {
+    using OpCodes = Torderel.DocumentViewer.OpCodes.BitmapSourceExtensionsModule;
+
     public static class BitmapSourceExtensions
     {
         /// <summary>

@@ -53,7 +53,7 @@ namespace Torderel.DocumentViewer.Utils.FileManagement
 
             FileDefinition fileDefinition = documentPart.FileDefinition;
 
-            if (fileDefinition.FileSourceType == FileSourceType.File)
+            if (fileDefinition.FileSourceType == FileSourceType.Filesystem)
             {
                 // File sources are used in place, with no copy into the temp directory.
                 pathToFile = fileDefinition.FileUrl.LocalPath;

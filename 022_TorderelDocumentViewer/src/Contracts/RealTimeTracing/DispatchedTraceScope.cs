@@ -32,7 +32,7 @@ namespace Torderel.DocumentViewer.Contracts.RealTimeTracing
         /// the disposal happens in the queued dispatcher action.
         /// </summary>
         [SuppressMessage("Usage", "CA2213:Disposable fields should be disposed. Dispose called asynchronously in the Dispatcher.", Justification = "")]
-        public DispatchedTraceScope( OPCode opCode, string traceText, params int[] values )
+        public DispatchedTraceScope( OPCode opCode, string traceText = "", params int[] values )
         {
             traceScope = new TraceScope( opCode, traceText, values );
         }
