@@ -64,7 +64,7 @@ namespace Torderel.DocumentViewer.Converting
         /// Base pipe address; the connection id is appended directly to form the endpoint of one
         /// host process.
         /// </summary>
-        private const string NetPipeConverterserviceAdress = "net.pipe://127.0.0.1/ConverterService";
+        private static readonly string NetPipeConverterserviceAdress = WcfBindingFactory.BaseAddress;
         private readonly IServiceHostProcessManager _serviceHostProcessManager;
         private readonly Binding _binding;
 

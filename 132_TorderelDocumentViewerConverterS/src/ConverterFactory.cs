@@ -33,7 +33,7 @@ namespace Torderel.DocumentViewer.ConverterService
 		#region Ctor
 
 		public ConverterFactory(bool officeConverterForPdfConversion = false)
-			: this(new PrefixFilepathGenerator(FileNameManagerPrefix.Value), officeConverterForPdfConversion)
+			: this(new PrefixFilepathGenerator(FileNameManagerPrefix.Value).Generate, officeConverterForPdfConversion)
 		{
 		}
 

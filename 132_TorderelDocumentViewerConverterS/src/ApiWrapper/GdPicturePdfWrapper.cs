@@ -73,7 +73,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 gdPictureWrapper.CheckStat("MergeDocuments", status);
                 // The snapshot's return value is discarded, so whatever SaveFileToTemp reports
                 // never changes what this factory returns.
-                _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromMerge");
+                ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromMerge");
                 traceScope.Done();
                 return gdPictureWrapper;
             }
@@ -93,7 +93,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 var status = pdf.NewPDF();
                 var gdPictureWrapper = new GdPicturePdfWrapper(pdf);
                 gdPictureWrapper.CheckStat("NewPDF", status);
-                _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromEmpty", "NewPDF");
+                ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromEmpty", "NewPDF");
                 traceScope.Done();
                 return gdPictureWrapper;
             }
@@ -114,7 +114,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 var status = gdPicturePdf.LoadFromFile(filename, false);
                 var gdPictureWrapper = new GdPicturePdfWrapper(gdPicturePdf);
                 gdPictureWrapper.CheckStat("LoadFromFile", status);
-                _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromFile");
+                ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromFile");
                 traceScope.Done();
                 return gdPictureWrapper;
             }
@@ -157,7 +157,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 // Only the image ID is handed on: the returned imaging wrapper carries it, and
                 // this class keeps no reference to the rendered image.
                 var gdPictureImagingWrapper = GdPictureImagingWrapper.FromImageId(imageId);
-                _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureImagingWrapper, "GdPicturePdfWrapper.RenderPageToGdPictureImage");
+                ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureImagingWrapper, "GdPicturePdfWrapper.RenderPageToGdPictureImage");
                 return gdPictureImagingWrapper;
             }
         }
@@ -239,7 +239,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
             {
                 var status = _gdPicturePdf.ClonePage(gdPicturePdfWrapper.GetGdPicturePdf(), pageNumber);
                 CheckStat("ClonePage", status);
-                _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.ClonePage");
+                ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.ClonePage");
                 traceScope.Done();
                 return this;
             }
@@ -267,7 +267,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 CheckStat("SaveToFile", status);
                 // Unlike the other steps, this snapshot copies the saved file by its path, so it
                 // shows what SaveToFile wrote to disk.
-                _ = ConversionProcessProblemAnalyzerInService.CopyConvertedFileToTemp(filename, "GdPicturePdfWrapper.SaveToFile");
+                ConversionProcessProblemAnalyzerInService.CopyConvertedFileToTemp(filename, "GdPicturePdfWrapper.SaveToFile");
                 traceScope.Done();
                 return this;
             }
@@ -435,7 +435,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 var data = new byte[0];
                 var status = _gdPicturePdf.ExtractEmbeddedFile(i, ref data);
                 CheckStat("ExtractEmbeddedFile", status);
-                _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(data, "GdPicturePdfWrapper.ExtractEmbeddedFile", "bytes of pdf");
+                ConversionProcessProblemAnalyzerInService.SaveFileToTemp(data, "GdPicturePdfWrapper.ExtractEmbeddedFile", "bytes of pdf");
                 traceScope.Done();
                 return data;
             }
@@ -541,7 +541,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 // return value is ignored and the outcome is checked through GetStat.
                 _gdPicturePdf.AddImageFromGdPictureImage(gdPictureImagingWrapper.GetImageId(), false, true);
                 CheckStat("AddImageFromGdPictureImage");
-                _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.AddImageFromGdPictureImage");
+                ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.AddImageFromGdPictureImage");
                 traceScope.Done();
                 return this;
             }
@@ -606,7 +606,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                     _gdPicturePdf.NormalizePage();
                     // Snapshots are taken after normalizing, after adding the image and after
                     // drawing, so the document at each stage can be inspected separately.
-                    _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.DrawImage", "bitmap to pdf");
+                    ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.DrawImage", "bitmap to pdf");
 
                     using (new TraceScope(OpCodes.GdPicturePdfWrapperModule.DrawImage, $"#Analyze GdPicturePdfWrapper  _gdPicturePdf.AddImageFromGdPictureImage", Array.Empty<int>()))
                     {
@@ -614,13 +614,13 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                         // returned identifier is what the following DrawImage places on the page.
                         var drawImageId = _gdPicturePdf.AddImageFromGdPictureImage(gdImage.GetImageId(), false, false);
                         CheckStat("AddImageFromGdPictureImage");
-                        _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.DrawImage", "AddImageFromGdPictureImage");
+                        ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.DrawImage", "AddImageFromGdPictureImage");
 
                         using (new TraceScope(OpCodes.GdPicturePdfWrapperModule.DrawImage, "#Analyze GdPicturePdfWrapper  _gdPicturePdf.DrawImage", Array.Empty<int>()))
                         {
                             _gdPicturePdf.DrawImage(drawImageId, dstX, dstY, width, height);
                             CheckStat("DrawImage");
-                            _ = ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.DrawImage", "DrawImage");
+                            ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPicturePdf, "GdPicturePdfWrapper.DrawImage", "DrawImage");
                         }
                     }
                 }

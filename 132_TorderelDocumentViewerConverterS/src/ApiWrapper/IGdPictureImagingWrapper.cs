@@ -8,7 +8,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Torderel.DocumentViewer.Utils.ExceptionHandling.Exceptions;
 
 namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
 {

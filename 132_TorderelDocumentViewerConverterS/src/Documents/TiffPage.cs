@@ -46,39 +46,39 @@ namespace Torderel.DocumentViewer.ConverterService.Documents
                 new Dictionary<ConfigurationSubOptionKeys, Func<object, IGdPictureImagingWrapper>>
                 {
                     {
-                        ConfigurationSubOptionKeys.Brightness,
+                        ConfigurationSubOptionKeys.GdPicture_Brightness,
                         o => o is int i ? gdPictureImaging.SetBrightness(i) : null
                     },
                     {
-                        ConfigurationSubOptionKeys.Contrast,
+                        ConfigurationSubOptionKeys.GdPicture_Contrast,
                         o => o is int i ? gdPictureImaging.SetContrast(i) : null
                     },
                     {
-                        ConfigurationSubOptionKeys.Saturation,
+                        ConfigurationSubOptionKeys.GdPicture_Saturation,
                         o => o is int i ? gdPictureImaging.SetSaturation(i) : null
                     },
                     {
-                        ConfigurationSubOptionKeys.GammaCorrection,
+                        ConfigurationSubOptionKeys.GdPicture_Gamma_Correction,
                         o => o is int i ? gdPictureImaging.SetGammaCorrection(i) : null
                     },
                     {
-                        ConfigurationSubOptionKeys.Sharpen,
+                        ConfigurationSubOptionKeys.GdPicture_Sharpen_Filter,
                         o => o is true ? gdPictureImaging.ApplyFxSharpen() : null
                     },
                     {
-                        ConfigurationSubOptionKeys.SharpenMore,
+                        ConfigurationSubOptionKeys.GdPicture_Sharpen_More_Filter,
                         o => o is true ? gdPictureImaging.ApplyFxSharpenMore() : null
                     },
                     {
-                        ConfigurationSubOptionKeys.Contour,
+                        ConfigurationSubOptionKeys.GdPicture_Contour_Filter,
                         o => o is true ? gdPictureImaging.ApplyFxContour() : null
                     },
                     {
-                        ConfigurationSubOptionKeys.ConnectedContour,
+                        ConfigurationSubOptionKeys.GdPicture_Connected_Contour_Filter,
                         o => o is true ? gdPictureImaging.ApplyFxConnectedContour() : null
                     },
                     {
-                        ConfigurationSubOptionKeys.EdgeEnhance,
+                        ConfigurationSubOptionKeys.GdPicture_Edge_Enhance_Filter,
                         o => o is true ? gdPictureImaging.ApplyFxEdgeEnhance() : null
                     }
                 };
@@ -102,7 +102,7 @@ namespace Torderel.DocumentViewer.ConverterService.Documents
                     // After an image with fewer than 8 bits per pixel is sharpened, it becomes
                     // 8-bit grayscale, and options later in the sequence work on the grayscale
                     // image.
-                    if (isBlackWhiteTiff && optimization.Key == ConfigurationSubOptionKeys.Sharpen &&
+                    if (isBlackWhiteTiff && optimization.Key == ConfigurationSubOptionKeys.GdPicture_Sharpen_Filter &&
                         optimization.Value is true)
                     {
                         _gdPictureImagingWrapper.ConvertTo8BppGrayScale();

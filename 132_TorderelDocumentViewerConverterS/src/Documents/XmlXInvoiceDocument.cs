@@ -11,6 +11,7 @@ using System.Text;
 using Torderel.DocumentViewer.ConverterService.ApiWrapper.Xsl;
 using Torderel.DocumentViewer.IConverterService;
 using Torderel.DocumentViewer.Utils;
+using Torderel.DocumentViewer.ConverterService.Extensions;
 
 namespace Torderel.DocumentViewer.ConverterService.Documents
 {

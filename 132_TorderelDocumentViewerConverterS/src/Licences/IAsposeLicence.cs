@@ -2,7 +2,6 @@
  * Contract for setting up the Aspose licence. AsposePdfWrapper does this through
  * AsposeLicence.Instance in its constructor.
  */
-using Torderel.DocumentViewer.Utils.Licences;
 
 namespace Torderel.DocumentViewer.ConverterService.Licences
 {

@@ -7,7 +7,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     {
         private readonly OPCode _opCode;
 
-        public TraceScope(OPCode opCode, string traceText, params int[] values)
+        public TraceScope(OPCode opCode, string traceText = "", params int[] values)
         {
             _opCode = opCode;
             Text = traceText;

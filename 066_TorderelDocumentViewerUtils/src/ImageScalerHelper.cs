@@ -6,7 +6,7 @@
 using System;
 using System.Windows;
 
-namespace Torderel.DocumentViewer.Utils.Extensions
+namespace Torderel.DocumentViewer.Utils
 {
     public class ImageScalerHelper
     {

@@ -1,0 +1,13 @@
+// Stand-in for Aspose.Cells.Rendering.ImageOrPrintOptions.
+using Aspose.Cells.Drawing;
+
+namespace Aspose.Cells.Rendering
+{
+    public class ImageOrPrintOptions
+    {
+        public ImageType ImageType { get; set; }
+        public TiffCompression TiffCompression { get; set; }
+        public int HorizontalResolution { get; set; }
+        public int VerticalResolution { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Aspose.Cells.Worksheet.
+namespace Aspose.Cells
+{
+    public class Worksheet
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Aspose.Email.EmlLoadOptions.
+namespace Aspose.Email
+{
+    public class EmlLoadOptions : LoadOptions
+    {
+    }
+}

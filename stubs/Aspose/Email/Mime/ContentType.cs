@@ -1,0 +1,8 @@
+// Stand-in for Aspose.Email.Mime.ContentType.
+namespace Aspose.Email.Mime
+{
+    public class ContentType
+    {
+        public string MediaType { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Aspose.Email.MsgLoadOptions.
+namespace Aspose.Email
+{
+    public class MsgLoadOptions : LoadOptions
+    {
+    }
+}

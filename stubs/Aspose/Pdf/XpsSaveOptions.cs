@@ -1,0 +1,7 @@
+// Stand-in for Aspose.Pdf.XpsSaveOptions.
+namespace Aspose.Pdf
+{
+    public class XpsSaveOptions : SaveOptions
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for Aspose.Words.Saving.TiffCompression.
+namespace Aspose.Words.Saving
+{
+    public enum TiffCompression
+    {
+        None,
+        Lzw,
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for GdPicture.NET: the status every call reports.
+namespace TorderelGdPicture
+{
+    public enum GdPictureStatus
+    {
+        OK = 0,
+        GenericError = 1,
+        InvalidParameter = 2,
+        FileNotFound = 10,
+        UnsupportedFeature = 20,
+        LicenseError = 30,
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for GdPicture.NET's licence manager: no key is valid here, so RegisterKEY rejects every key.
+namespace TorderelGdPicture
+{
+    public class LicenseManager
+    {
+        public bool RegisterKEY(string key)
+        {
+            return false;
+        }
+    }
+}

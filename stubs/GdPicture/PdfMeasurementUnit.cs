@@ -1,0 +1,8 @@
+// Stand-in for GdPicture.NET: units of PDF coordinates.
+namespace TorderelGdPicture
+{
+    public enum PdfMeasurementUnit
+    {
+        PdfMeasurementUnitPoint,
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for GdPicture.NET: origin of PDF coordinates.
+namespace TorderelGdPicture
+{
+    public enum PdfOrigin
+    {
+        PdfOriginTopLeft,
+        PdfOriginBottomLeft,
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for GdPicture.NET: PDF permission flags.
+namespace TorderelGdPicture
+{
+    public enum PdfRight
+    {
+        PDFRightsNONE = 0,
+    }
+}
