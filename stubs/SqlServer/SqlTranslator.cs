@@ -1,0 +1,506 @@
+// Stand-in for SQL Server: rewrites one T-SQL statement (as tokens) into SQLite's dialect: [names], schema
+// prefixes, TOP, OFFSET/FETCH, table hints, INSERT without INTO, CREATE TABLE types and IDENTITY, CAST/CONVERT,
+// the date, string and system functions, and + between strings.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace SqlServer
+{
+    internal sealed class SqlTranslator
+    {
+        private static readonly HashSet<string> TablePositions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "FROM", "JOIN", "INTO", "UPDATE", "TABLE", "MERGE", "USING", "DELETE", "INSERT", "REFERENCES" };
+        private static readonly HashSet<string> Hints = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "NOLOCK", "UPDLOCK", "ROWLOCK", "HOLDLOCK", "READPAST", "TABLOCK", "TABLOCKX", "XLOCK", "READUNCOMMITTED", "READCOMMITTED", "PAGLOCK", "NOWAIT", "SERIALIZABLE", "REPEATABLEREAD", "INDEX" };
+        private static readonly HashSet<string> TextFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "ltrim", "rtrim", "trim", "upper", "lower", "substr", "substring", "replace", "tsql_left", "tsql_right", "left", "right", "concat", "tsql_text", "space", "replicate", "char", "nchar", "newid" };
+
+        private readonly HashSet<string> _schemas;
+        private readonly IDictionary<string, object> _variables;
+
+        public SqlTranslator(HashSet<string> schemas, IDictionary<string, object> variables)
+        {
+            _schemas = schemas;
+            _variables = variables;
+        }
+
+        /// <summary>The schema names this translation met in table positions (CREATE TABLE and others).</summary>
+        public readonly List<string> NewSchemas = new List<string>();
+
+        public string Translate(List<SqlToken> input)
+        {
+            var t = new List<SqlToken>(input);
+            if (t.Count == 0) return "";
+            LearnSchemas(t);
+            if (t[0].Is("CREATE") && t.Count > 2 && t[1].Is("TABLE")) return TranslateCreateTable(t);
+            if (t[0].Is("CREATE") && (t.Skip(1).Take(3).Any(x => x.Is("INDEX")))) t.RemoveAll(x => x.Is("CLUSTERED") || x.Is("NONCLUSTERED"));
+            if (t[0].Is("CREATE") && t.Count > 1 && t[1].Is("DATABASE")) return "";
+            if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string a = TranslateAlterTable(t); if (a != null) return a; }
+            if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
+            return Render(Rewrite(t));
+        }
+
+        private static SqlToken W(string text) => new SqlToken(SqlTokenKind.Word, text);
+        private static SqlToken S(string text) => new SqlToken(SqlTokenKind.String, text);
+
+        private void LearnSchemas(List<SqlToken> t)
+        {
+            for (int i = 1; i + 2 < t.Count; i++)
+            {
+                if (!(t[i - 1].Kind == SqlTokenKind.Word && TablePositions.Contains(t[i - 1].Text))) continue;
+                int parts = ChainLength(t, i);
+                if (parts < 2) continue;
+                string schema = t[i + 2 * (parts - 2)].Text;
+                if (parts == 2 || parts == 3)
+                {
+                    if (string.Equals(schema, "sys", StringComparison.OrdinalIgnoreCase) || string.Equals(schema, "INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)) continue;
+                    if (_schemas.Add(schema)) NewSchemas.Add(schema);
+                }
+            }
+        }
+
+        /// <summary>How many names a.b.c start at i (0 when none).</summary>
+        private static int ChainLength(List<SqlToken> t, int i)
+        {
+            if (i >= t.Count || !t[i].IsName) return 0;
+            int parts = 1;
+            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot && (t[i + 2].IsName || (t[i + 2].Kind == SqlTokenKind.Dot)))
+            {
+                if (t[i + 2].Kind == SqlTokenKind.Dot) { i += 1; continue; }
+                i += 2; parts++;
+            }
+            return parts;
+        }
+
+        private static int MatchClose(List<SqlToken> t, int open)
+        {
+            int depth = 0;
+            for (int i = open; i < t.Count; i++)
+            {
+                if (t[i].Kind == SqlTokenKind.Open) depth++;
+                else if (t[i].Kind == SqlTokenKind.Close && --depth == 0) return i;
+            }
+            throw new TsqlException(102, "Incorrect syntax: missing ')'.", 15);
+        }
+
+        private List<SqlToken> Rewrite(List<SqlToken> t)
+        {
+            var o = new List<SqlToken>();
+            var limits = new List<KeyValuePair<int, List<SqlToken>>>();
+            int depth = 0;
+            bool inUpdateSet = false;
+            for (int i = 0; i < t.Count; i++)
+            {
+                var k = t[i];
+                var prev = o.Count > 0 ? o[o.Count - 1] : null;
+                var next = i + 1 < t.Count ? t[i + 1] : null;
+                if (k.Kind == SqlTokenKind.Open && prev != null && prev.IsName && IsHintList(t, i)) { i = MatchClose(t, i); continue; }
+                if (k.Kind == SqlTokenKind.Open) { depth++; o.Add(k); continue; }
+                if (k.Kind == SqlTokenKind.Close)
+                {
+                    CloseLimits(o, limits, depth);
+                    depth--;
+                    o.Add(k);
+                    continue;
+                }
+                if (k.Kind == SqlTokenKind.Semicolon) { CloseLimits(o, limits, 0); o.Add(k); continue; }
+                if (k.Kind == SqlTokenKind.Variable && k.Text.StartsWith("@@"))
+                {
+                    switch (k.Text.ToUpperInvariant())
+                    {
+                        case "@@IDENTITY": o.Add(W("last_insert_rowid")); o.Add(new SqlToken(SqlTokenKind.Open, "(")); o.Add(new SqlToken(SqlTokenKind.Close, ")")); break;
+                        case "@@ROWCOUNT": o.Add(new SqlToken(SqlTokenKind.Variable, "@__rowcount")); break;
+                        case "@@SPID": o.Add(new SqlToken(SqlTokenKind.Variable, "@__spid")); break;
+                        case "@@TRANCOUNT": o.Add(new SqlToken(SqlTokenKind.Variable, "@__trancount")); break;
+                        case "@@ERROR": o.Add(new SqlToken(SqlTokenKind.Number, "0")); break;
+                        case "@@VERSION": o.Add(S("Microsoft SQL Server 2012 (stand-in on SQLite)")); break;
+                        case "@@SERVERNAME": o.Add(S(Environment.MachineName)); break;
+                        default: throw new TsqlException(137, "Must declare the scalar variable \"" + k.Text + "\".", 15);
+                    }
+                    continue;
+                }
+                if (k.Kind == SqlTokenKind.Operator && k.Text == "+" && (IsText(prev, o, true) || IsText(next, t, false, i + 1)))
+                {
+                    o.Add(new SqlToken(SqlTokenKind.Operator, "||"));
+                    continue;
+                }
+                if (k.IsName && next != null && next.Kind == SqlTokenKind.Dot)
+                {
+                    int parts = ChainLength(t, i);
+                    var names = new List<SqlToken>();
+                    int j = i;
+                    while (true)
+                    {
+                        names.Add(t[j]);
+                        if (j + 2 < t.Count && t[j + 1].Kind == SqlTokenKind.Dot && t[j + 2].Kind == SqlTokenKind.Dot) { j += 2; }
+                        if (j + 2 < t.Count && t[j + 1].Kind == SqlTokenKind.Dot && t[j + 2].IsName) { j += 2; continue; }
+                        break;
+                    }
+                    i = j;
+                    bool tablePosition = prev != null && prev.Kind == SqlTokenKind.Word && TablePositions.Contains(prev.Text);
+                    if (names.Count == 2 && (names[0].Text.Equals("sys", StringComparison.OrdinalIgnoreCase) || names[0].Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        o.Add(new SqlToken(SqlTokenKind.Identifier, names[0].Text.ToLowerInvariant() == "sys" ? "sys." + names[1].Text.ToLowerInvariant() : "INFORMATION_SCHEMA." + names[1].Text.ToUpperInvariant()));
+                        continue;
+                    }
+                    while (names.Count > 1 && (tablePosition || _schemas.Contains(names[0].Text) || names.Count > 3)) names.RemoveAt(0);
+                    if (inUpdateSet && depth == 0 && i + 1 < t.Count && t[i + 1].Kind == SqlTokenKind.Operator && t[i + 1].Text == "=") names.RemoveRange(0, names.Count - 1);
+                    for (int n = 0; n < names.Count; n++)
+                    {
+                        if (n > 0) o.Add(new SqlToken(SqlTokenKind.Dot, "."));
+                        o.Add(names[n].Kind == SqlTokenKind.Word && !names[n].Text.StartsWith("#") ? new SqlToken(SqlTokenKind.Identifier, names[n].Text) : names[n]);
+                    }
+                    if (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot && t[i + 2].Kind == SqlTokenKind.Operator && t[i + 2].Text == "*")
+                    {
+                        o.Add(t[i + 1]); o.Add(t[i + 2]); i += 2;
+                    }
+                    continue;
+                }
+                if (k.Kind != SqlTokenKind.Word) { o.Add(k); continue; }
+
+                string u = k.Upper;
+                bool call = next != null && next.Kind == SqlTokenKind.Open;
+                if (u == "SET" && depth == 0) inUpdateSet = true;
+                if ((u == "WHERE" || u == "FROM" || u == "OUTPUT" || u == "WHEN") && depth == 0) inUpdateSet = false;
+                if (u == "TOP" && prev != null && (prev.Is("SELECT") || prev.Is("DISTINCT") || prev.Is("ALL") || prev.Is("UPDATE") || prev.Is("DELETE") || prev.Is("MERGE")))
+                {
+                    var limit = new List<SqlToken>();
+                    if (call) { int close = MatchClose(t, i + 1); limit.AddRange(t.GetRange(i + 1, close - i)); i = close; }
+                    else { limit.Add(t[i + 1]); i++; }
+                    if (i + 1 < t.Count && t[i + 1].Is("PERCENT")) i++;
+                    if (i + 2 < t.Count && t[i + 1].Is("WITH") && t[i + 2].Is("TIES")) i += 2;
+                    if (prev.Is("SELECT") || prev.Is("DISTINCT") || prev.Is("ALL")) limits.Add(new KeyValuePair<int, List<SqlToken>>(depth, Rewrite(limit)));
+                    continue;
+                }
+                if (u == "WITH" && call && IsHintList(t, i + 1)) { i = MatchClose(t, i + 1); continue; }
+                if (u == "INSERT" && next != null && !next.Is("INTO")) { o.Add(k); o.Add(W("INTO")); continue; }
+                if (u == "DELETE" && next != null && !next.Is("FROM") && !next.Is("TOP")) { o.Add(k); o.Add(W("FROM")); continue; }
+                if (u == "OFFSET" && depth >= 0 && next != null && i + 2 < t.Count && (t[i + 2].Is("ROWS") || t[i + 2].Is("ROW")))
+                {
+                    var offset = Rewrite(new List<SqlToken> { next });
+                    i += 2;
+                    var fetch = new List<SqlToken> { new SqlToken(SqlTokenKind.Number, "-1") };
+                    if (i + 3 < t.Count && t[i + 1].Is("FETCH"))
+                    {
+                        fetch = Rewrite(new List<SqlToken> { t[i + 3] });
+                        i += 5;
+                        if (i + 1 < t.Count && t[i + 1].Is("ONLY")) i++;
+                        else if (i < t.Count && t[i].Is("ONLY")) { } 
+                    }
+                    o.Add(W("LIMIT")); o.AddRange(fetch); o.Add(W("OFFSET")); o.AddRange(offset);
+                    continue;
+                }
+                if (u == "COLLATE" && next != null)
+                {
+                    o.Add(k);
+                    o.Add(W(next.Text.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "NOCASE" : "BINARY"));
+                    i++;
+                    continue;
+                }
+                if (u == "CURRENT_TIMESTAMP" && !call) { Call(o, "tsql_getdate"); o.Add(new SqlToken(SqlTokenKind.Close, ")")); continue; }
+                if (call)
+                {
+                    switch (u)
+                    {
+                        case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP": o.Add(W("tsql_getdate")); continue;
+                        case "GETUTCDATE": case "SYSUTCDATETIME": o.Add(W("tsql_getutcdate")); continue;
+                        case "ISNULL": o.Add(W("ifnull")); continue;
+                        case "SUBSTRING": o.Add(W("substr")); continue;
+                        case "LEFT": o.Add(W("tsql_left")); continue;
+                        case "RIGHT": o.Add(W("tsql_right")); continue;
+                        case "SCOPE_IDENTITY": case "IDENT_CURRENT":
+                            o.Add(W("last_insert_rowid")); o.Add(t[i + 1]);
+                            i = MatchClose(t, i + 1);
+                            o.Add(t[i]);
+                            continue;
+                        case "DATEADD": case "DATEDIFF": case "DATEPART":
+                            Call(o, "tsql_" + u.ToLowerInvariant());
+                            o.Add(S(t[i + 2].Text));
+                            i += 2;
+                            continue;
+                        case "YEAR": case "MONTH": case "DAY":
+                            Call(o, "tsql_datepart");
+                            o.Add(S(u.ToLowerInvariant())); o.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                            i += 1;
+                            continue;
+                        case "OBJECT_ID":
+                            {
+                                int close = MatchClose(t, i + 1);
+                                string name = t[i + 2].Kind == SqlTokenKind.String ? t[i + 2].Text : TdsType.ToText(t[i + 2].Kind == SqlTokenKind.Variable && _variables.TryGetValue(t[i + 2].Text, out object v) ? v : "");
+                                string last = name.Split('.').Last().Trim('[', ']', '"');
+                                bool temp = last.StartsWith("#");
+                                o.AddRange(SqlLexer.Tokenize("(SELECT rowid FROM " + (temp ? "sqlite_temp_master" : "sqlite_master") + " WHERE type IN ('table','view') AND name = '" + last.Replace("'", "''") + "' COLLATE NOCASE)"));
+                                i = close;
+                                continue;
+                            }
+                        case "CAST":
+                            {
+                                int close = MatchClose(t, i + 1);
+                                int d = 0, asAt = -1;
+                                for (int j = i + 1; j < close; j++)
+                                {
+                                    if (t[j].Kind == SqlTokenKind.Open) d++;
+                                    else if (t[j].Kind == SqlTokenKind.Close) d--;
+                                    else if (d == 1 && t[j].Is("AS")) asAt = j;
+                                }
+                                var expr = t.GetRange(i + 2, asAt - i - 2);
+                                var type = t.GetRange(asAt + 1, close - asAt - 1);
+                                if (type.Count == 1 && (type[0].Text == "INTEGER" || type[0].Text == "REAL" || type[0].Text == "BLOB")) { o.Add(k); continue; }
+                                var replaced = Converted(type, expr, null);
+                                t.RemoveRange(i, close - i + 1);
+                                t.InsertRange(i, replaced);
+                                i--;
+                                continue;
+                            }
+                        case "CONVERT":
+                            {
+                                int close = MatchClose(t, i + 1);
+                                var args = SplitArgs(t, i + 1, close);
+                                var replaced = Converted(args[0], args[1], args.Count > 2 ? args[2] : null);
+                                t.RemoveRange(i, close - i + 1);
+                                t.InsertRange(i, replaced);
+                                i--;
+                                continue;
+                            }
+                    }
+                }
+                if (k.Text.StartsWith("#")) { o.Add(k); continue; }
+                o.Add(k);
+            }
+            CloseLimits(o, limits, 0);
+            return o;
+        }
+
+        private static void Call(List<SqlToken> o, string name) { o.Add(W(name)); o.Add(new SqlToken(SqlTokenKind.Open, "(")); }
+
+        private static void CloseLimits(List<SqlToken> o, List<KeyValuePair<int, List<SqlToken>>> limits, int depth)
+        {
+            for (int n = limits.Count - 1; n >= 0; n--)
+            {
+                if (limits[n].Key < depth) break;
+                o.Add(W("LIMIT"));
+                o.AddRange(limits[n].Value);
+                limits.RemoveAt(n);
+            }
+        }
+
+        private static bool IsHintList(List<SqlToken> t, int open)
+        {
+            int close = MatchClose(t, open);
+            for (int j = open + 1; j < close; j++)
+                if (!(t[j].Kind == SqlTokenKind.Comma || (t[j].Kind == SqlTokenKind.Word && Hints.Contains(t[j].Text)))) return false;
+            return close > open + 1;
+        }
+
+        /// <summary>Whether a token next to + is text: a string literal, a variable holding text, or a text function's call.</summary>
+        private bool IsText(SqlToken k, List<SqlToken> list, bool before, int index = 0)
+        {
+            if (k == null) return false;
+            if (k.Kind == SqlTokenKind.String) return true;
+            if (k.Kind == SqlTokenKind.Variable) return _variables.TryGetValue(k.Text, out object v) && v is string;
+            if (before && k.Kind == SqlTokenKind.Close)
+            {
+                int depth = 0;
+                for (int j = list.Count - 1; j >= 0; j--)
+                {
+                    if (list[j].Kind == SqlTokenKind.Close) depth++;
+                    else if (list[j].Kind == SqlTokenKind.Open && --depth == 0)
+                        return j > 0 && list[j - 1].Kind == SqlTokenKind.Word && TextFunctions.Contains(list[j - 1].Text)
+                            || (j > 0 && list[j - 1].Is("CAST") && list.Count > 2 && list[list.Count - 2].Is("TEXT"));
+                }
+                return false;
+            }
+            if (!before && k.Kind == SqlTokenKind.Word && index + 1 < list.Count && list[index + 1].Kind == SqlTokenKind.Open)
+                return TextFunctions.Contains(k.Text) || k.Is("CONVERT") && index + 2 < list.Count && IsTextType(list[index + 2].Text)
+                    || k.Is("CAST") && IsCastToText(list, index + 1);
+            return false;
+        }
+
+        private static bool IsCastToText(List<SqlToken> t, int open)
+        {
+            int close = MatchClose(t, open);
+            return close > 0 && IsTextType(t[close - 1].Kind == SqlTokenKind.Close ? t[close - 4 < 0 ? 0 : close - 4].Text : t[close - 1].Text);
+        }
+
+        private static bool IsTextType(string name)
+        {
+            switch (name.ToLowerInvariant())
+            {
+                case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "sysname": return true;
+                default: return false;
+            }
+        }
+
+        private static List<List<SqlToken>> SplitArgs(List<SqlToken> t, int open, int close)
+        {
+            var args = new List<List<SqlToken>> { new List<SqlToken>() };
+            int depth = 0;
+            for (int j = open + 1; j < close; j++)
+            {
+                if (t[j].Kind == SqlTokenKind.Open) depth++;
+                if (t[j].Kind == SqlTokenKind.Close) depth--;
+                if (depth == 0 && t[j].Kind == SqlTokenKind.Comma) { args.Add(new List<SqlToken>()); continue; }
+                args[args.Count - 1].Add(t[j]);
+            }
+            return args;
+        }
+
+        /// <summary>CAST/CONVERT of an expression to a T-SQL type, as a SQLite expression (still to be rewritten).</summary>
+        private static List<SqlToken> Converted(List<SqlToken> type, List<SqlToken> expr, List<SqlToken> style)
+        {
+            string name = type[0].Text.ToLowerInvariant();
+            var r = new List<SqlToken>();
+            void Fn(string fn, params List<SqlToken>[] args)
+            {
+                r.Add(W(fn)); r.Add(new SqlToken(SqlTokenKind.Open, "("));
+                for (int a = 0; a < args.Length; a++) { if (a > 0) r.Add(new SqlToken(SqlTokenKind.Comma, ",")); r.AddRange(args[a]); }
+                r.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            }
+            void Cast(string to)
+            {
+                r.Add(W("CAST")); r.Add(new SqlToken(SqlTokenKind.Open, "(")); r.AddRange(expr); r.Add(W("AS")); r.Add(W(to)); r.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            }
+            switch (name)
+            {
+                case "datetime": case "datetime2": case "smalldatetime": case "datetimeoffset": Fn("tsql_datetime", expr); break;
+                case "date": Fn("tsql_date", expr); break;
+                case "uniqueidentifier": Fn("tsql_guid", expr); break;
+                case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "sysname": case "xml":
+                    Fn("tsql_text", expr, style ?? new List<SqlToken> { new SqlToken(SqlTokenKind.Number, "-1") });
+                    break;
+                case "int": case "bigint": case "smallint": case "tinyint": case "bit": Cast("INTEGER"); break;
+                case "binary": case "varbinary": case "image": Cast("BLOB"); break;
+                default: Cast("REAL"); break;
+            }
+            return r;
+        }
+
+        private static string Render(List<SqlToken> tokens)
+        {
+            var sb = new StringBuilder();
+            foreach (var k in tokens)
+            {
+                if (sb.Length > 0) sb.Append(' ');
+                sb.Append(k.Render());
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>CREATE TABLE with T-SQL types kept as declared types; IDENTITY as SQLite's autoincrement key.</summary>
+        private string TranslateCreateTable(List<SqlToken> t)
+        {
+            int i = 2;
+            int parts = ChainLength(t, i);
+            var name = t[i + 2 * (parts - 1)];
+            bool temp = name.Text.StartsWith("#");
+            int open = i + 2 * (parts - 1) + 1;
+            int close = MatchClose(t, open);
+            var items = SplitArgs(t, open, close);
+            var defs = new List<List<SqlToken>>();
+            string identity = null;
+            var primaryKeys = new List<List<SqlToken>>();
+            foreach (var item in items)
+            {
+                if (item.Count == 0) continue;
+                var c = StripStorage(item);
+                if (c[0].Is("CONSTRAINT") || c[0].Is("PRIMARY") || c[0].Is("UNIQUE") || c[0].Is("FOREIGN") || c[0].Is("CHECK") || c[0].Is("INDEX"))
+                {
+                    if (c[0].Is("INDEX")) continue;
+                    if (c.Any(x => x.Is("PRIMARY"))) primaryKeys.Add(c);
+                    else defs.Add(c);
+                    continue;
+                }
+                var def = new List<SqlToken> { c[0].Kind == SqlTokenKind.Word ? new SqlToken(SqlTokenKind.Identifier, c[0].Text) : c[0] };
+                int j = 1;
+                string typeName = c.Count > 1 && c[1].IsName ? c[1].Text : "";
+                if (typeName.Length > 0 && c[1].Kind == SqlTokenKind.Identifier && c.Count > 3 && c[2].Kind == SqlTokenKind.Dot) { typeName = c[3].Text; j = 3; }
+                var type = new StringBuilder(typeName);
+                if (typeName.Length > 0) j++;
+                if (j < c.Count && c[j].Kind == SqlTokenKind.Open && typeName.Length > 0)
+                {
+                    int tc = MatchClose(c, j);
+                    type.Append('(');
+                    for (int m = j + 1; m < tc; m++) type.Append(c[m].Is("max") ? "-1" : c[m].Text);
+                    type.Append(')');
+                    j = tc + 1;
+                }
+                var rest = c.Skip(j).ToList();
+                int id = rest.FindIndex(x => x.Is("IDENTITY"));
+                if (id >= 0)
+                {
+                    int end = id + 1 < rest.Count && rest[id + 1].Kind == SqlTokenKind.Open ? MatchClose(rest, id + 1) : id;
+                    rest.RemoveRange(id, end - id + 1);
+                    int pk = rest.FindIndex(x => x.Is("PRIMARY"));
+                    if (pk >= 0) rest.RemoveRange(pk, pk + 1 < rest.Count && rest[pk + 1].Is("KEY") ? 2 : 1);
+                    identity = c[0].Text;
+                    def.Add(W("INTEGER")); def.Add(W("PRIMARY")); def.Add(W("KEY")); def.Add(W("AUTOINCREMENT"));
+                }
+                else if (type.Length > 0) def.Add(W(type.ToString()));
+                def.AddRange(rest);
+                if (IsTextType(typeName) || typeName.Equals("uniqueidentifier", StringComparison.OrdinalIgnoreCase))
+                    if (!rest.Any(x => x.Is("COLLATE"))) { def.Add(W("COLLATE")); def.Add(W("NOCASE")); }
+                defs.Add(def);
+            }
+            foreach (var pk in primaryKeys)
+            {
+                int open2 = pk.FindIndex(x => x.Kind == SqlTokenKind.Open);
+                var cols = open2 < 0 ? new List<SqlToken>() : pk.GetRange(open2 + 1, MatchClose(pk, open2) - open2 - 1);
+                var names = cols.Where(x => x.IsName && !x.Is("ASC") && !x.Is("DESC")).Select(x => x.Text).ToList();
+                if (identity != null && names.Count == 1 && names[0].Equals(identity, StringComparison.OrdinalIgnoreCase)) continue;
+                if (identity != null) { int at = pk.FindIndex(x => x.Is("PRIMARY")); pk.RemoveAt(at + 1); pk[at] = W("UNIQUE"); }
+                defs.Add(pk);
+            }
+            var body = new List<SqlToken>();
+            foreach (var d in defs)
+            {
+                if (body.Count > 0) body.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                body.AddRange(d);
+            }
+            var table = name.Kind == SqlTokenKind.Word && !temp ? new SqlToken(SqlTokenKind.Identifier, name.Text) : name;
+            return (temp ? "CREATE TEMP TABLE " : "CREATE TABLE ") + table.Render() + " ( " + Render(Rewrite(body)) + " )";
+        }
+
+        /// <summary>Drops the parts of a column or constraint definition that only say where SQL Server stores it.</summary>
+        private static List<SqlToken> StripStorage(List<SqlToken> item)
+        {
+            var c = new List<SqlToken>();
+            for (int j = 0; j < item.Count; j++)
+            {
+                var k = item[j];
+                if (k.Is("CLUSTERED") || k.Is("NONCLUSTERED") || k.Is("ROWGUIDCOL") || k.Is("SPARSE") || k.Is("FILESTREAM")) continue;
+                if (k.Is("NOT") && j + 2 < item.Count && item[j + 1].Is("FOR") && item[j + 2].Is("REPLICATION")) { j += 2; continue; }
+                if (k.Is("WITH") && j + 1 < item.Count && item[j + 1].Kind == SqlTokenKind.Open) { j = MatchClose(item, j + 1); continue; }
+                if (k.Is("ON") && j + 1 < item.Count && item[j + 1].IsName) { j++; continue; }
+                c.Add(k);
+            }
+            return c;
+        }
+
+        private string TranslateAlterTable(List<SqlToken> t)
+        {
+            int parts = ChainLength(t, 2);
+            int at = 2 + 2 * (parts - 1) + 1;
+            if (at >= t.Count) return null;
+            var table = t[at - 1];
+            if (t[at].Is("ADD") && at + 1 < t.Count && !(t[at + 1].Is("CONSTRAINT") || t[at + 1].Is("PRIMARY") || t[at + 1].Is("FOREIGN") || t[at + 1].Is("UNIQUE") || t[at + 1].Is("CHECK") || t[at + 1].Is("COLUMN")))
+            {
+                var statements = new List<string>();
+                var columns = SplitArgs(new List<SqlToken> { new SqlToken(SqlTokenKind.Open, "(") }.Concat(t.Skip(at + 1)).Concat(new[] { new SqlToken(SqlTokenKind.Close, ")") }).ToList(), 0, t.Count - at);
+                foreach (var col in columns)
+                {
+                    var create = new List<SqlToken> { W("CREATE"), W("TABLE"), W("x"), new SqlToken(SqlTokenKind.Open, "(") };
+                    create.AddRange(col);
+                    create.Add(new SqlToken(SqlTokenKind.Close, ")"));
+                    string def = TranslateCreateTable(create);
+                    def = def.Substring(def.IndexOf('(') + 1).TrimEnd(')', ' ');
+                    statements.Add("ALTER TABLE " + new SqlToken(SqlTokenKind.Identifier, table.Text).Render() + " ADD COLUMN " + def);
+                }
+                return string.Join("; ", statements);
+            }
+            if (t[at].Is("ADD") || t[at].Is("ALTER") || (t[at].Is("DROP") && at + 1 < t.Count && t[at + 1].Is("CONSTRAINT")) || t[at].Is("NOCHECK") || t[at].Is("CHECK") || t[at].Is("WITH")) return "";
+            return null;
+        }
+    }
+}

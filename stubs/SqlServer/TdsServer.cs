@@ -1,0 +1,77 @@
+// Stand-in for SQL Server: listens on 127.0.0.1 and keeps each database as <DataDirectory>/<name>.db
+// (the name from Initial Catalog, or the file name of an attached .mdf without folder and extension).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace SqlServer
+{
+    internal sealed class TdsServer
+    {
+        private readonly TcpListener _listener;
+        private readonly string _dataDirectory;
+        private readonly string _schemaDirectory;
+        private readonly object _createLock = new object();
+        public long LastTransaction;
+
+        public TdsServer(int port, string dataDirectory, string schemaDirectory)
+        {
+            _dataDirectory = Path.GetFullPath(dataDirectory);
+            _schemaDirectory = string.IsNullOrEmpty(schemaDirectory) ? null : Path.GetFullPath(schemaDirectory);
+            Directory.CreateDirectory(_dataDirectory);
+            _listener = new TcpListener(IPAddress.Loopback, port);
+        }
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+        public string DataDirectory => _dataDirectory;
+
+        public void Start()
+        {
+            _listener.Start();
+            var thread = new Thread(Accept) { IsBackground = true, Name = "accept" };
+            thread.Start();
+        }
+
+        private void Accept()
+        {
+            while (true)
+            {
+                var client = _listener.AcceptTcpClient();
+                client.NoDelay = true;
+                var session = new TdsSession(client, this);
+                new Thread(session.Run) { IsBackground = true, Name = "session " + session.Spid }.Start();
+            }
+        }
+
+        /// <summary>The database a login or USE names: a plain name, or the path of a database file (its name without folder and extension).</summary>
+        public string DatabaseName(string catalog)
+        {
+            string name = (catalog ?? "").Trim().Trim('[', ']');
+            int slash = Math.Max(name.LastIndexOf('\\'), name.LastIndexOf('/'));
+            if (slash >= 0) name = name.Substring(slash + 1);
+            if (name.EndsWith(".mdf", StringComparison.OrdinalIgnoreCase) || name.EndsWith(".ldf", StringComparison.OrdinalIgnoreCase)) name = name.Substring(0, name.Length - 4);
+            name = new string(name.Where(c => char.IsLetterOrDigit(c) || c == '_' || c == '-' || c == '.' || c == ' ').ToArray()).Trim();
+            return name.Length == 0 ? "master" : name;
+        }
+
+        /// <summary>Opens a database for a session; a new one first runs &lt;SchemaDirectory&gt;/&lt;name&gt;.sql when there is one.</summary>
+        public SqliteDatabase Open(string name, TdsSession session)
+        {
+            string path = Path.Combine(_dataDirectory, name.ToLowerInvariant() + ".db");
+            lock (_createLock)
+            {
+                var database = new SqliteDatabase(name, path);
+                if (database.IsNew && _schemaDirectory != null && Directory.Exists(_schemaDirectory))
+                {
+                    var script = Directory.GetFiles(_schemaDirectory, "*.sql").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase));
+                    if (script != null) database.RunScript(File.ReadAllText(script));
+                }
+                return database;
+            }
+        }
+    }
+}

@@ -1,0 +1,383 @@
+// Stand-in for SQL Server: the TDS type of a column or parameter, its TYPE_INFO and its values on the wire,
+// and the form each value takes in the SQLite file (integers, reals, text, blobs; dates as
+// "yyyy-MM-dd HH:mm:ss.fff", uniqueidentifiers as upper-case text).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace SqlServer
+{
+    internal enum TdsKind { Int, Bit, Float, Decimal, DateTime, Date, Guid, NVarChar, VarBinary }
+
+    internal sealed class TdsType
+    {
+        public const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
+        private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+        private static readonly DateTime SqlEpoch = new DateTime(1900, 1, 1);
+        private static readonly Regex CanonicalDate = new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}$");
+
+        public TdsKind Kind;
+        /// <summary>Bytes of Int and Float; characters of NVarChar and bytes of VarBinary (-1: max).</summary>
+        public int Size;
+        public byte Precision = 18, Scale;
+
+        public TdsType(TdsKind kind, int size = 0) { Kind = kind; Size = size; }
+
+        private bool IsPlp => (Kind == TdsKind.NVarChar && (Size < 0 || Size > 4000)) || (Kind == TdsKind.VarBinary && (Size < 0 || Size > 8000));
+
+        /// <summary>The type of a column as its table declares it (T-SQL type names), or null when unknown.</summary>
+        public static TdsType FromDeclared(string declared)
+        {
+            if (string.IsNullOrWhiteSpace(declared)) return null;
+            var m = Regex.Match(declared.Trim().ToLowerInvariant(), @"^([a-z_ ]+?)\s*(\(\s*(-?\d+|max)\s*(,\s*(\d+)\s*)?\))?(\s|$)");
+            if (!m.Success) return null;
+            string name = m.Groups[1].Value.Trim();
+            int length = !m.Groups[3].Success ? 0 : m.Groups[3].Value == "max" ? -1 : int.Parse(m.Groups[3].Value);
+            switch (name)
+            {
+                case "int": case "integer": return new TdsType(TdsKind.Int, 4);
+                case "bigint": return new TdsType(TdsKind.Int, 8);
+                case "smallint": return new TdsType(TdsKind.Int, 2);
+                case "tinyint": return new TdsType(TdsKind.Int, 1);
+                case "bit": case "boolean": return new TdsType(TdsKind.Bit, 1);
+                case "float": case "double": return new TdsType(TdsKind.Float, 8);
+                case "real": return new TdsType(TdsKind.Float, 4);
+                case "decimal": case "numeric": case "dec":
+                    return new TdsType(TdsKind.Decimal, 17)
+                    {
+                        Precision = (byte)(m.Groups[3].Success ? Math.Min(38, Math.Max(1, length)) : 18),
+                        Scale = (byte)(m.Groups[5].Success ? int.Parse(m.Groups[5].Value) : 0)
+                    };
+                case "money": return new TdsType(TdsKind.Decimal, 17) { Precision = 19, Scale = 4 };
+                case "smallmoney": return new TdsType(TdsKind.Decimal, 17) { Precision = 10, Scale = 4 };
+                case "datetime": case "smalldatetime": case "datetime2": case "datetimeoffset": return new TdsType(TdsKind.DateTime, 8);
+                case "date": return new TdsType(TdsKind.Date, 3);
+                case "uniqueidentifier": return new TdsType(TdsKind.Guid, 16);
+                case "char": case "varchar": case "nchar": case "nvarchar":
+                    return new TdsType(TdsKind.NVarChar, m.Groups[3].Success ? length : 1);
+                case "sysname": return new TdsType(TdsKind.NVarChar, 128);
+                case "text": case "ntext": case "xml": case "time": return new TdsType(TdsKind.NVarChar, -1);
+                case "binary": case "varbinary": return new TdsType(TdsKind.VarBinary, m.Groups[3].Success ? length : 1);
+                case "image": case "blob": return new TdsType(TdsKind.VarBinary, -1);
+                case "timestamp": case "rowversion": return new TdsType(TdsKind.VarBinary, 8);
+                default: return null;
+            }
+        }
+
+        /// <summary>The type of a computed column, from the values SQLite gave for it.</summary>
+        public static TdsType Infer(IEnumerable<object> values)
+        {
+            bool any = false, isLong = false, isDouble = false, isText = false, isBlob = false, allDates = true, wide = false;
+            foreach (var v in values)
+            {
+                if (v == null) continue;
+                any = true;
+                if (v is long l) { if (l > int.MaxValue || l < int.MinValue) isLong = true; allDates = false; }
+                else if (v is double) { isDouble = true; allDates = false; }
+                else if (v is string s) { isText = true; if (s.Length > 4000) wide = true; if (!CanonicalDate.IsMatch(s)) allDates = false; }
+                else { isBlob = true; allDates = false; }
+            }
+            if (!any) return new TdsType(TdsKind.Int, 4);
+            if (isText && allDates && !isBlob) return new TdsType(TdsKind.DateTime, 8);
+            if (isText) return new TdsType(TdsKind.NVarChar, wide ? -1 : 4000);
+            if (isBlob) return new TdsType(TdsKind.VarBinary, -1);
+            if (isDouble) return new TdsType(TdsKind.Float, 8);
+            return new TdsType(TdsKind.Int, isLong ? 8 : 4);
+        }
+
+        public void WriteTypeInfo(TdsWriter w)
+        {
+            switch (Kind)
+            {
+                case TdsKind.Int: w.Byte(0x26); w.Byte(Size); break;
+                case TdsKind.Bit: w.Byte(0x68); w.Byte(1); break;
+                case TdsKind.Float: w.Byte(0x6D); w.Byte(Size); break;
+                case TdsKind.Decimal: w.Byte(0x6A); w.Byte(17); w.Byte(Precision); w.Byte(Scale); break;
+                case TdsKind.DateTime: w.Byte(0x6F); w.Byte(8); break;
+                case TdsKind.Date: w.Byte(0x28); break;
+                case TdsKind.Guid: w.Byte(0x24); w.Byte(16); break;
+                case TdsKind.NVarChar: w.Byte(0xE7); w.UInt16(IsPlp ? 0xFFFF : Math.Max(1, Size) * 2); w.Bytes(Collation); break;
+                case TdsKind.VarBinary: w.Byte(0xA5); w.UInt16(IsPlp ? 0xFFFF : Math.Max(1, Size)); break;
+            }
+        }
+
+        /// <summary>Writes a value read from SQLite (long, double, string, byte[] or null) in this type.</summary>
+        public void WriteValue(TdsWriter w, object value)
+        {
+            if (value == null)
+            {
+                if (IsPlp) w.Int64(-1);
+                else if (Kind == TdsKind.NVarChar || Kind == TdsKind.VarBinary) w.UInt16(0xFFFF);
+                else w.Byte(0);
+                return;
+            }
+            switch (Kind)
+            {
+                case TdsKind.Int:
+                    long l = ToLong(value);
+                    w.Byte(Size);
+                    if (Size == 1) w.Byte((int)l); else if (Size == 2) w.UInt16((int)l); else if (Size == 4) w.Int32((int)l); else w.Int64(l);
+                    break;
+                case TdsKind.Bit: w.Byte(1); w.Byte(ToLong(value) != 0 ? 1 : 0); break;
+                case TdsKind.Float:
+                    double d = ToDouble(value);
+                    w.Byte(Size);
+                    if (Size == 4) w.Bytes(BitConverter.GetBytes((float)d)); else w.Bytes(BitConverter.GetBytes(d));
+                    break;
+                case TdsKind.Decimal:
+                    {
+                        decimal m = decimal.Round(ToDecimal(value), Scale, MidpointRounding.AwayFromZero);
+                        for (int i = 0; i < Scale; i++) m *= 10;
+                        int[] bits = decimal.GetBits(decimal.Truncate(m));
+                        w.Byte(17); w.Byte(m >= 0 ? 1 : 0); w.Int32(bits[0]); w.Int32(bits[1]); w.Int32(bits[2]); w.Int32(0);
+                        break;
+                    }
+                case TdsKind.DateTime:
+                    {
+                        DateTime t = ToDateTime(value);
+                        int days = (t.Date - SqlEpoch).Days;
+                        long ticks = (long)Math.Round(t.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond);
+                        if (ticks >= 300L * 86400) { days++; ticks = 0; }
+                        w.Byte(8); w.Int32(days); w.UInt32((uint)ticks);
+                        break;
+                    }
+                case TdsKind.Date:
+                    {
+                        int days = (ToDateTime(value).Date - DateTime.MinValue).Days;
+                        w.Byte(3); w.Byte(days & 0xFF); w.Byte((days >> 8) & 0xFF); w.Byte((days >> 16) & 0xFF);
+                        break;
+                    }
+                case TdsKind.Guid: w.Byte(16); w.Bytes(ToGuid(value).ToByteArray()); break;
+                case TdsKind.NVarChar: WriteBytes(w, Encoding.Unicode.GetBytes(ToText(value))); break;
+                case TdsKind.VarBinary: WriteBytes(w, value as byte[] ?? Encoding.UTF8.GetBytes(ToText(value))); break;
+            }
+        }
+
+        private void WriteBytes(TdsWriter w, byte[] bytes)
+        {
+            if (!IsPlp) { w.UInt16(bytes.Length); w.Bytes(bytes); return; }
+            w.Int64(bytes.Length);
+            if (bytes.Length > 0) { w.Int32(bytes.Length); w.Bytes(bytes); }
+            w.Int32(0);
+        }
+
+        public static long ToLong(object v)
+        {
+            switch (v)
+            {
+                case long l: return l;
+                case double d: return (long)d;
+                case string s:
+                    if (long.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out long r)) return r;
+                    if (bool.TryParse(s, out bool b)) return b ? 1 : 0;
+                    return (long)double.Parse(s, CultureInfo.InvariantCulture);
+                default: throw new TsqlException(245, "Conversion failed when converting a binary value to int.");
+            }
+        }
+
+        public static double ToDouble(object v) => v is long l ? l : v is double d ? d : double.Parse(ToText(v), CultureInfo.InvariantCulture);
+
+        public static decimal ToDecimal(object v) => v is long l ? l : v is double d ? (decimal)d : decimal.Parse(ToText(v), NumberStyles.Float, CultureInfo.InvariantCulture);
+
+        private static readonly string[] DateFormats =
+        {
+            DateFormat, "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd", "yyyy-MM-ddTHH:mm:ss.FFFFFFF", "yyyyMMdd", "yyyyMMdd HH:mm:ss",
+            "yyyy-MM-dd HH:mm:ss.FFFFFFF", "dd.MM.yyyy", "dd.MM.yyyy HH:mm:ss", "yyyy-MM-ddTHH:mm:ss"
+        };
+
+        public static DateTime ToDateTime(object v)
+        {
+            string s = ToText(v).Trim();
+            if (DateTime.TryParseExact(s, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime t)) return t;
+            if (DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.None, out t)) return t;
+            throw new TsqlException(241, "Conversion failed when converting date and/or time from character string.");
+        }
+
+        public static Guid ToGuid(object v)
+        {
+            if (v is byte[] b && b.Length == 16) return new Guid(b);
+            if (Guid.TryParse(ToText(v), out Guid g)) return g;
+            throw new TsqlException(8169, "Conversion failed when converting from a character string to uniqueidentifier.");
+        }
+
+        public static string ToText(object v)
+        {
+            switch (v)
+            {
+                case string s: return s;
+                case long l: return l.ToString(CultureInfo.InvariantCulture);
+                case double d: return d.ToString("R", CultureInfo.InvariantCulture);
+                case byte[] b: return Encoding.UTF8.GetString(b);
+                default: return Convert.ToString(v, CultureInfo.InvariantCulture);
+            }
+        }
+
+        /// <summary>Reads a parameter's TYPE_INFO and value from an RPC request; returns the value as SQLite stores it.</summary>
+        public static object ReadValue(TdsReader r, out TdsType type)
+        {
+            byte token = r.Byte();
+            type = null;
+            switch (token)
+            {
+                case 0x1F: return null;
+                case 0x30: type = new TdsType(TdsKind.Int, 1); return (long)r.Byte();
+                case 0x32: type = new TdsType(TdsKind.Bit, 1); return (long)r.Byte();
+                case 0x34: type = new TdsType(TdsKind.Int, 2); return (long)(short)r.UInt16();
+                case 0x38: type = new TdsType(TdsKind.Int, 4); return (long)r.Int32();
+                case 0x7F: type = new TdsType(TdsKind.Int, 8); return r.Int64();
+                case 0x3B: type = new TdsType(TdsKind.Float, 4); return (double)BitConverter.ToSingle(r.Bytes(4), 0);
+                case 0x3E: type = new TdsType(TdsKind.Float, 8); return BitConverter.ToDouble(r.Bytes(8), 0);
+                case 0x3D: type = new TdsType(TdsKind.DateTime, 8); return ReadDateTime(r, 8);
+                case 0x3A: type = new TdsType(TdsKind.DateTime, 8); return ReadDateTime(r, 4);
+                case 0x3C: type = new TdsType(TdsKind.Decimal) { Precision = 19, Scale = 4 }; return ReadMoney(r, 8);
+                case 0x7A: type = new TdsType(TdsKind.Decimal) { Precision = 10, Scale = 4 }; return ReadMoney(r, 4);
+                case 0x26:
+                    {
+                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Int, 8);
+                        if (len == 0) return null;
+                        type.Size = len;
+                        return len == 1 ? (long)r.Byte() : len == 2 ? (long)(short)r.UInt16() : len == 4 ? (long)r.Int32() : r.Int64();
+                    }
+                case 0x68: { r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Bit, 1); return len == 0 ? null : (object)(long)r.Byte(); }
+                case 0x6D:
+                    {
+                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Float, 8);
+                        if (len == 0) return null;
+                        return len == 4 ? (double)BitConverter.ToSingle(r.Bytes(4), 0) : BitConverter.ToDouble(r.Bytes(8), 0);
+                    }
+                case 0x6E:
+                    {
+                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Decimal) { Precision = 19, Scale = 4 };
+                        return len == 0 ? null : ReadMoney(r, len);
+                    }
+                case 0x6F:
+                    {
+                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.DateTime, 8);
+                        return len == 0 ? null : ReadDateTime(r, len);
+                    }
+                case 0x37: case 0x3F: case 0x6A: case 0x6C:
+                    {
+                        r.Byte(); byte precision = r.Byte(), scale = r.Byte();
+                        type = new TdsType(TdsKind.Decimal, 17) { Precision = precision, Scale = scale };
+                        int len = r.Byte();
+                        if (len == 0) return null;
+                        bool positive = r.Byte() == 1;
+                        var mag = new byte[16];
+                        Array.Copy(r.Bytes(len - 1), mag, len - 1);
+                        var d = new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), !positive, scale);
+                        return (double)d;
+                    }
+                case 0x24:
+                    {
+                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Guid, 16);
+                        return len == 0 ? null : new Guid(r.Bytes(16)).ToString("D").ToUpperInvariant();
+                    }
+                case 0x28: { int len = r.Byte(); type = new TdsType(TdsKind.Date, 3); return len == 0 ? null : ReadDate(r).ToString(DateFormat, CultureInfo.InvariantCulture); }
+                case 0x29:
+                    {
+                        int scale = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.NVarChar, 16);
+                        return len == 0 ? null : new TimeSpan(ReadTime(r, len, scale)).ToString("c");
+                    }
+                case 0x2A: case 0x2B:
+                    {
+                        int scale = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.DateTime, 8);
+                        if (len == 0) return null;
+                        long ticks = ReadTime(r, len - (token == 0x2B ? 5 : 3), scale);
+                        var t = ReadDate(r).AddTicks(ticks);
+                        if (token == 0x2B) t = t.AddMinutes((short)r.UInt16());
+                        return t.ToString(DateFormat, CultureInfo.InvariantCulture);
+                    }
+                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0x27: case 0x2F:
+                    {
+                        bool unicode = token == 0xE7 || token == 0xEF;
+                        bool shortLen = token == 0x27 || token == 0x2F;
+                        int max = shortLen ? r.Byte() : r.UInt16();
+                        r.Bytes(5);
+                        type = new TdsType(TdsKind.NVarChar, max == 0xFFFF ? -1 : unicode ? max / 2 : max);
+                        byte[] bytes = max == 0xFFFF ? ReadPlp(r) : ReadShort(r, shortLen);
+                        if (bytes == null) return null;
+                        return unicode ? Encoding.Unicode.GetString(bytes) : Encoding.GetEncoding(1252).GetString(bytes);
+                    }
+                case 0xA5: case 0xAD: case 0x25: case 0x2D:
+                    {
+                        bool shortLen = token == 0x25 || token == 0x2D;
+                        int max = shortLen ? r.Byte() : r.UInt16();
+                        type = new TdsType(TdsKind.VarBinary, max == 0xFFFF ? -1 : max);
+                        return max == 0xFFFF ? ReadPlp(r) : ReadShort(r, shortLen);
+                    }
+                case 0x63: case 0x23: case 0x22:
+                    {
+                        r.Int32();
+                        if (token != 0x22) r.Bytes(5);
+                        type = token == 0x22 ? new TdsType(TdsKind.VarBinary, -1) : new TdsType(TdsKind.NVarChar, -1);
+                        int len = r.Int32();
+                        if (len == -1) return null;
+                        byte[] bytes = r.Bytes(len);
+                        if (token == 0x22) return bytes;
+                        return token == 0x63 ? Encoding.Unicode.GetString(bytes) : Encoding.GetEncoding(1252).GetString(bytes);
+                    }
+                case 0xF1:
+                    {
+                        if (r.Byte() != 0) { r.BVarChar(); r.BVarChar(); r.UsVarChar(); }
+                        type = new TdsType(TdsKind.NVarChar, -1);
+                        byte[] bytes = ReadPlp(r);
+                        return bytes == null ? null : Encoding.Unicode.GetString(bytes);
+                    }
+                default:
+                    throw new TsqlException(8009, "The incoming TDS RPC stream has a parameter of type 0x" + token.ToString("X2") + " that this server does not take.");
+            }
+        }
+
+        private static byte[] ReadShort(TdsReader r, bool byteLength)
+        {
+            int len = byteLength ? r.Byte() : r.UInt16();
+            if (len == 0xFFFF || (byteLength && len == 0xFF)) return null;
+            return r.Bytes(len);
+        }
+
+        private static byte[] ReadPlp(TdsReader r)
+        {
+            ulong total = r.UInt64();
+            if (total == ulong.MaxValue) return null;
+            var ms = new System.IO.MemoryStream();
+            while (true)
+            {
+                int chunk = r.Int32();
+                if (chunk == 0) break;
+                var b = r.Bytes(chunk);
+                ms.Write(b, 0, b.Length);
+            }
+            return ms.ToArray();
+        }
+
+        private static string ReadDateTime(TdsReader r, int len)
+        {
+            DateTime t;
+            if (len == 4) { int days = r.UInt16(); int minutes = r.UInt16(); t = SqlEpoch.AddDays(days).AddMinutes(minutes); }
+            else { int days = r.Int32(); uint ticks = r.UInt32(); t = SqlEpoch.AddDays(days).AddTicks((long)Math.Round(ticks * (double)TimeSpan.TicksPerSecond / 300)); }
+            return t.ToString(DateFormat, CultureInfo.InvariantCulture);
+        }
+
+        private static double ReadMoney(TdsReader r, int len)
+        {
+            long v = len == 4 ? r.Int32() : ((long)r.Int32() << 32) | r.UInt32();
+            return v / 10000.0;
+        }
+
+        private static DateTime ReadDate(TdsReader r)
+        {
+            int days = r.Byte() | (r.Byte() << 8) | (r.Byte() << 16);
+            return DateTime.MinValue.AddDays(days);
+        }
+
+        private static long ReadTime(TdsReader r, int len, int scale)
+        {
+            long v = 0;
+            for (int i = 0; i < len; i++) v |= (long)r.Byte() << (8 * i);
+            for (int i = scale; i < 7; i++) v *= 10;
+            return v;
+        }
+    }
+}
