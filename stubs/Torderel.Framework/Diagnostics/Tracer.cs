@@ -100,6 +100,9 @@ namespace Torderel.Framework.Diagnostics
 
         public static void Error(string category, object value) => Write(Level.Error, category, System.Convert.ToString(value, CultureInfo.InvariantCulture));
 
+        /// <summary>Exception reports go to the trace (nothing is sent anywhere).</summary>
+        public static void ForceDefaultExceptionTraceAndSend(Exceptions.ExceptionTraceAndSendInformation information) => Write(Level.Error, null, "[{0}] {1}", information.Trigger, information.Exception);
+
         public static void Write(Level level, string category, string format, params object[] args)
         {
             if (!ShouldTrace(level))
