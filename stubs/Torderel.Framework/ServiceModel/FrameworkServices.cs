@@ -18,6 +18,8 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.ResourceDataModel.IResourceDataManager), typeof(Torderel.Framework.ResourceDataModel.ResourceDataManager) },
             { typeof(Torderel.Framework.Messages.IMessageManager), typeof(Torderel.Framework.Messages.MessageManager) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
+            { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingClient), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingClient) },
+            { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingServer), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingServer) },
         };
 
         /// <summary>Registers the framework's implementation of the service in the root (once) and gives it.</summary>
