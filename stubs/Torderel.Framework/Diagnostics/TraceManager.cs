@@ -1,6 +1,6 @@
 // Stand-in for the framework's trace settings. They start from appSettings "Tracing.Enabled", "Tracing.Level" and
 // "Tracing.Categories" (names separated by ';'); a category not named there is still traced, but TryGetTraceCategory
-// reports only the named ones.
+// reports only the named ones. Trace listeners added by key also receive every traced line (System.Diagnostics.Trace).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -8,9 +8,10 @@ using System.Linq;
 
 namespace Torderel.Framework.Diagnostics
 {
-    public class TraceManager
+    public class TraceManager : ITraceManager
     {
         private readonly HashSet<string> categories;
+        private readonly Dictionary<string, System.Diagnostics.TraceListener> listeners = new Dictionary<string, System.Diagnostics.TraceListener>();
 
         public TraceManager()
         {
@@ -34,6 +35,36 @@ namespace Torderel.Framework.Diagnostics
         public bool IsTraced(Level level)
         {
             return TracingEnabled && level != Level.None && level <= TraceLevel;
+        }
+
+        public void AddTraceListener(string key, System.Diagnostics.TraceListener listener)
+        {
+            lock (listeners)
+            {
+                RemoveTraceListener(key);
+                listeners[key] = listener;
+                System.Diagnostics.Trace.Listeners.Add(listener);
+            }
+        }
+
+        public void RemoveTraceListener(string key)
+        {
+            lock (listeners)
+            {
+                if (listeners.TryGetValue(key, out var listener))
+                {
+                    listeners.Remove(key);
+                    System.Diagnostics.Trace.Listeners.Remove(listener);
+                }
+            }
+        }
+
+        public bool TryGetTraceListener(string key, out System.Diagnostics.TraceListener listener)
+        {
+            lock (listeners)
+            {
+                return listeners.TryGetValue(key, out listener);
+            }
         }
     }
 }

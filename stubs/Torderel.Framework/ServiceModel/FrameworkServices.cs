@@ -25,6 +25,12 @@ namespace Torderel.Framework.ServiceModel
         /// <summary>Registers the framework's implementation of the service in the root (once) and gives it.</summary>
         public static object Get(WorkItem root, Type serviceType)
         {
+            if (serviceType == typeof(Torderel.Framework.Diagnostics.ITraceManager))
+            {
+                // One trace manager per process: the one the Tracer follows.
+                return Torderel.Framework.Diagnostics.Tracer.TraceManager;
+            }
+
             if (!Implementations.TryGetValue(serviceType, out var implementation))
             {
                 return null;
