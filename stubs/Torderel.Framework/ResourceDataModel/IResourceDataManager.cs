@@ -13,5 +13,12 @@ namespace Torderel.Framework.ResourceDataModel
         object Get(string key);
 
         object Get(string key, string resourceName);
+
+        /// <summary>The handler registered under the name; null where none is.</summary>
+        IResourceDataHandler GetResourceDataHandler(string name);
+
+        /// <summary>Registers a handler of the named type (e.g. "Torderel.Framework.ResourceDataModel.AssemblyResourceDataHandler")
+        /// under the name; Get(key, name) then reads from it.</summary>
+        IResourceDataHandler AddNewResourceDataHandler(string name, string handlerTypeName, System.Collections.Generic.IDictionary<string, object> parameters, object configuration);
     }
 }

@@ -14,6 +14,27 @@ namespace Torderel.Framework.ResourceDataModel
     {
         private const string Extension = ".resources";
         private readonly Dictionary<string, ResourceManager> managers = new Dictionary<string, ResourceManager>();
+        private readonly Dictionary<string, IResourceDataHandler> handlers = new Dictionary<string, IResourceDataHandler>(StringComparer.Ordinal);
+
+        public IResourceDataHandler GetResourceDataHandler(string name)
+        {
+            lock (this.handlers)
+            {
+                return name != null && this.handlers.TryGetValue(name, out var handler) ? handler : null;
+            }
+        }
+
+        public IResourceDataHandler AddNewResourceDataHandler(string name, string handlerTypeName, IDictionary<string, object> parameters, object configuration)
+        {
+            var type = Type.GetType(handlerTypeName) ?? typeof(ResourceDataManager).Assembly.GetType(handlerTypeName, true);
+            var handler = (IResourceDataHandler)Activator.CreateInstance(type, name, parameters);
+            lock (this.handlers)
+            {
+                this.handlers[name] = handler;
+            }
+
+            return handler;
+        }
 
         public T Get<T>(string key) => Convert<T>(this.Get(key));
 
@@ -26,6 +47,21 @@ namespace Torderel.Framework.ResourceDataModel
             if (string.IsNullOrEmpty(key))
             {
                 return null;
+            }
+
+            List<IResourceDataHandler> sources;
+            lock (this.handlers)
+            {
+                sources = this.handlers.Values.Where(h => resourceName == null || h.Name == resourceName).ToList();
+            }
+
+            foreach (var handler in sources)
+            {
+                var handled = handler.Get(key);
+                if (handled != null)
+                {
+                    return handled;
+                }
             }
 
             foreach (var manager in this.Managers(resourceName))
