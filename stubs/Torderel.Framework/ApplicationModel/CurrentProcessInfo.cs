@@ -1,0 +1,10 @@
+// Stand-in for the framework's current-process information.
+namespace Torderel.Framework.ApplicationModel
+{
+    public static class CurrentProcessInfo
+    {
+        public static System.Diagnostics.Process Process => System.Diagnostics.Process.GetCurrentProcess();
+
+        public static int SessionId => Process.SessionId;
+    }
+}

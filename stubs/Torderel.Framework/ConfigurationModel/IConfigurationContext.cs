@@ -1,0 +1,8 @@
+// Stand-in for the framework's configuration context: one configuration source and where it lies.
+namespace Torderel.Framework.ConfigurationModel
+{
+    public interface IConfigurationContext
+    {
+        string Location { get; }
+    }
+}

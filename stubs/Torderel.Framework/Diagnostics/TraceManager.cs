@@ -1,0 +1,39 @@
+// Stand-in for the framework's trace settings. They start from appSettings "Tracing.Enabled", "Tracing.Level" and
+// "Tracing.Categories" (names separated by ';'); a category not named there is still traced, but TryGetTraceCategory
+// reports only the named ones.
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+
+namespace Torderel.Framework.Diagnostics
+{
+    public class TraceManager
+    {
+        private readonly HashSet<string> categories;
+
+        public TraceManager()
+        {
+            var settings = ConfigurationManager.AppSettings;
+            TracingEnabled = string.Equals(settings["Tracing.Enabled"], "true", StringComparison.OrdinalIgnoreCase);
+            TraceLevel = Enum.TryParse(settings["Tracing.Level"], out Level level) ? level : Level.Information;
+            categories = new HashSet<string>((settings["Tracing.Categories"] ?? string.Empty)
+                .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(c => c.Trim()));
+        }
+
+        public bool TracingEnabled { get; set; }
+
+        public Level TraceLevel { get; set; }
+
+        public bool TryGetTraceCategory(string name, out string category)
+        {
+            category = categories.Contains(name) ? name : null;
+            return category != null;
+        }
+
+        public bool IsTraced(Level level)
+        {
+            return TracingEnabled && level != Level.None && level <= TraceLevel;
+        }
+    }
+}
