@@ -15,7 +15,7 @@ using System.Reflection;
 using System.Xml;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
-using Torderel.ZUGFeRD.Interface;
+using OpCodes = Torderel.ZUGFeRD.Interface.OpCodes;
 using Torderel.ZUGFeRD.Interface.BusinessObjects;
 using Saxon.Api;
 

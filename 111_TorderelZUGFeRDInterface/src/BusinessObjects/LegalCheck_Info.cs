@@ -68,7 +68,17 @@ namespace Torderel.ZUGFeRD.Interface.BusinessObjects
         /// <summary>
         /// Missing invoice amount.
         /// </summary>
-        InvoiceAmount
+        InvoiceAmount,
+
+        SellerAddress = Address,
+
+        TaxNumber = SellerTaxRegistration,
+
+        TaxBasisAmount = TaxBasisTotalAmount,
+
+        TaxInformation = TradeTax,
+
+        TradeItemInformation = TradeItems
     }
     
     /// <summary>

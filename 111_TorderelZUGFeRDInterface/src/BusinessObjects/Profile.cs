@@ -15,7 +15,9 @@ namespace Torderel.ZUGFeRD.Interface.BusinessObjects
         Basic,
         Comfort,
         En16931,
-        Extended
+        Extended,
+        Unknown = None,
+        BasicWithoutLines = BasicWl
     }
 
     /// <summary>
@@ -28,7 +30,11 @@ namespace Torderel.ZUGFeRD.Interface.BusinessObjects
         IBAN,
         Address,
         MaskedIban,
-        Name
+        Name,
+        FinancialAccount = IBAN,
+        Adress = Address,
+        FilteredByIban = MaskedIban,
+        AdresseeName = Name
     }
 
     /// <summary>
@@ -40,7 +46,10 @@ namespace Torderel.ZUGFeRD.Interface.BusinessObjects
         /// ZugFerd is 0, so an unset InvoiceInfo.XmlInvoiceType reads as ZugFerd.
         /// </summary>
         ZugFerd,
-        XInvoice
+        XInvoice,
+        ZUGFeRD = ZugFerd,
+        Zugferd = ZugFerd,
+        XRechnung = XInvoice
     }
 
 }

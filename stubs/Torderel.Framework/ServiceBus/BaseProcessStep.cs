@@ -2,9 +2,10 @@
 // request's repository and result list.
 using System;
 using Torderel.Framework.Diagnostics;
+using Torderel.Framework.ServiceBus.Crosscut;
 using Torderel.Framework.WorkItemModel;
 
-namespace Torderel.Framework.ServiceBus.Crosscut
+namespace Torderel.Framework.ServiceBus
 {
     public abstract class BaseProcessStep : IDisposable
     {
@@ -28,14 +29,16 @@ namespace Torderel.Framework.ServiceBus.Crosscut
 
         protected abstract void RollbackInternal(Acknowledgement ticket);
 
-        protected void TraceInformation(string format, params object[] args)
+        public ServiceCollection Services => RootWorkItem.Services;
+
+        protected static void TraceInformation(string format, params object[] args)
         {
-            Tracer.Information(GetType().Namespace, format, args);
+            Tracer.Information(typeof(BaseProcessStep).Namespace, format, args);
         }
 
-        protected void TraceError(string format, params object[] args)
+        protected static void TraceError(string format, params object[] args)
         {
-            Tracer.Error(GetType().Namespace, format, args);
+            Tracer.Error(typeof(BaseProcessStep).Namespace, format, args);
         }
 
         public virtual void Dispose()

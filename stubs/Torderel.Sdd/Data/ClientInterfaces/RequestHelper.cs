@@ -1,0 +1,11 @@
+// Stand-in for the Sdd client's request builder.
+namespace Torderel.Sdd.Data.ClientInterfaces
+{
+    public class RequestHelper : IRequestHelper
+    {
+        public IRequest CreateDataObjectCollectionAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression)
+        {
+            return new BrowseRequest { Browsing = browsing, Contract = contract, DataEnvironment = dataEnvironment, FilterExpression = filterExpression };
+        }
+    }
+}
