@@ -1,4 +1,5 @@
-// Stand-in for the Sdd client's response: holds the answer document.
+// Stand-in for the Sdd client's response: the answer document as the service sends it, indented XML text.
+using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -6,16 +7,16 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 {
     public class XmlResponse : IResponse
     {
-        private readonly XDocument document;
+        private readonly string text;
 
         public XmlResponse(XDocument document)
         {
-            this.document = document;
+            text = document.ToString(SaveOptions.None);
         }
 
         public XmlReader CreateReader()
         {
-            return document.CreateReader();
+            return XmlReader.Create(new StringReader(text));
         }
 
         public void Dispose()
