@@ -20,5 +20,18 @@ namespace PeldeRel.Imaging.ImageProcessing
         PdfVt = 11,
         PdfUa = 12,
         Pdfa = 13,
+        // The names ImageFileManager's PDF check uses for the same reasons.
+        NO_ERROR = None,
+        DEFAULT = Unkown,
+        IS_SECURED = Secured,
+        HAS_EMBEDDED_FILES = EmbeddedFiles,
+        IS_SIGNED = Signed,
+        IS_PDF_FORM = Form,
+        IS_PDF_PORTFOLIO = Portfolio,
+        IS_PDF_E = PdfE,
+        IS_PDF_X = PdfX,
+        IS_PDF_VT = PdfVt,
+        IS_PDF_UA = PdfUa,
+        IS_PDF_A = Pdfa,
     }
 }

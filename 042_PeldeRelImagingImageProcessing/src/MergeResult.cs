@@ -12,5 +12,12 @@ namespace PeldeRel.Imaging.ImageProcessing
         NothingToMerge = 0,
         MergeSuccessful = 1,
         MergeSuccessfullWithOldJpeg = 2,
+        // The names ImageFileManager and ImageFile use for the same outcomes.
+        None = NothingToMerge,
+        ToFewFiles = NothingToMerge,
+        Success = MergeSuccessful,
+        JpegWithSmoothing = MergeSuccessfullWithOldJpeg,
+        WrongArgument = MergeFailedBecauseOfDifferentFileTypes,
+        UnknownError = MergeFailed,
     }
 }

@@ -10,5 +10,9 @@ namespace PeldeRel.Imaging.ImageProcessing
         Tif = 2,
         Gif = 3,
         Bmp = 4,
+        // The names ViewerImageRotate uses.
+        UNBEKANNT = NotSpecified,
+        JPG = Jpg,
+        TIF = Tif,
     }
 }
