@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace PeldeRel.Suite.Tests {
+    /// <summary>
+    /// E-invoices: the ZUGFeRD test console (114) started from its exe, loading the plug-in "Torderel.ZUGFeRD.ServiceBus"
+    /// and running the invoices in tests/ZugferdInvoices through the service bus.
+    /// </summary>
+    [TestClass]
+    public class ZugferdTests {
+        private static Dictionary<string, string> output;
+
+        private static string RepositoryRoot() {
+            var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(directory.FullName, "Suite.sln"))) {
+                directory = directory.Parent;
+            }
+            return directory.FullName;
+        }
+
+        /// <summary>Runs the console once over all sample invoices and splits its output per file.</summary>
+        [ClassInitialize]
+        public static void RunConsole(TestContext context) {
+            var root = RepositoryRoot();
+            var config = Path.Combine(Path.GetTempPath(), "zugferd-" + Guid.NewGuid());
+            var input = Path.Combine(config, "ZUGFeRD");
+            Directory.CreateDirectory(input);
+            foreach (var file in Directory.GetFiles(Path.Combine(root, "tests", "ZugferdInvoices"))) {
+                File.Copy(file, Path.Combine(input, Path.GetFileName(file)));
+            }
+            var exe = Path.Combine(root, "114_TorderelZUGFeRDTestConsole", "bin", "Debug", "net48", "Torderel.ZUGFeRD.TestConsole.exe");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            // 1 pass, no information trace, result details and criteria history shown.
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + "1 false true true") {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = config;
+            start.EnvironmentVariables["APPDATA"] = config;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            string text;
+            using (var process = Process.Start(start)) {
+                var error = process.StandardError.ReadToEndAsync();
+                text = process.StandardOutput.ReadToEnd() + error.Result;
+                process.WaitForExit();
+            }
+            Directory.Delete(config, true);
+            // Each file's block starts with its timing line "... ms : Execute <file>".
+            output = new Dictionary<string, string>();
+            var lines = text.Split('\n');
+            string current = null;
+            foreach (var line in lines) {
+                var marker = line.IndexOf(" ms : Execute ", StringComparison.Ordinal);
+                if (marker >= 0) {
+                    current = line.Substring(marker + " ms : Execute ".Length).Trim();
+                    output[current] = string.Empty;
+                } else if (current != null) {
+                    output[current] += line.TrimEnd('\r') + "\n";
+                }
+            }
+            // The licence warnings of the PDF come before its timing line; keep the whole output for it.
+            output["(all)"] = text;
+        }
+
+        [TestMethod]
+        public void CiiInvoice_IsMappedCheckedAndItsBuyerFoundInTheMasterData() {
+            var block = output["cii-invoice.xml"];
+            StringAssert.Contains(block, "Version: urn:cen.eu:en16931:2017#conformant#urn:torderel.de:1p0:dcii");
+            StringAssert.Contains(block, "Invoice Number: RE-2026-0815");
+            StringAssert.Contains(block, "Invoice Amount: 595.00");
+            StringAssert.Contains(block, "Tax Registration (Buyer): DE123456789");
+            StringAssert.Contains(block, "Payment note: Zahlbar innerhalb von 30 Tagen ohne Abzug");
+            StringAssert.Contains(block, "Legal check (§14): True");
+            StringAssert.Contains(block, "Company Name: Muster Bau GmbH");
+            StringAssert.Contains(block, "==> TaxRegistration-Criteria");
+        }
+
+        [TestMethod]
+        public void UblInvoice_IsTransformedToTheInternalCii_AndTwoCandidateCompaniesGiveNoMatch() {
+            var block = output["ubl-invoice.xml"];
+            StringAssert.Contains(block, "Invoice Number: UBL-4711");
+            StringAssert.Contains(block, "Invoice Amount: 238.00");
+            StringAssert.Contains(block, "Tax Registration (Seller): DE444555666");
+            StringAssert.Contains(block, "Legal check (§14): True");
+            StringAssert.Contains(block, "Address-Criteria Companies found:");
+            Assert.IsFalse(block.Contains("Final match"), block);
+        }
+
+        [TestMethod]
+        public void FaultyInputs_StopWithTheirMessages() {
+            StringAssert.Contains(output["broken.xml"], "ResultMessage: Die angegebende Datei ist keine XRechnung.");
+            StringAssert.Contains(output["invoice.pdf"], "ResultMessage: Die angegebende Datei ist kein PDF/A.");
+            StringAssert.Contains(output["(all)"], "GdPicture: licence key \"LICENSE-KEY-PLACEHOLDER\" rejected");
+            var incomplete = output["cii-invoice-incomplete.xml"];
+            StringAssert.Contains(incomplete, "Legal check (§14): False");
+            StringAssert.Contains(incomplete, "In den Rechnungsinformationen fehlen relevante Daten.");
+        }
+    }
+}
