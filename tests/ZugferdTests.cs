@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.Composition.Hosting;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -97,6 +98,34 @@ namespace PeldeRel.Suite.Tests {
             var incomplete = output["cii-invoice-incomplete.xml"];
             StringAssert.Contains(incomplete, "Legal check (§14): False");
             StringAssert.Contains(incomplete, "In den Rechnungsinformationen fehlen relevante Daten.");
+        }
+    
+        /// <summary>
+        /// The XSLT exports the viewer's converter imports through MEF (as its XslWrapper does): the stylesheet chain for a
+        /// UBL invoice, the HTML it writes, and the attachments of the invoice.
+        /// </summary>
+        [TestMethod]
+        public void XslExports_TurnAUblInvoiceIntoHtml() {
+            var invoice = Path.Combine(RepositoryRoot(), "tests", "ZugferdInvoices", "ubl-invoice.xml");
+            var html = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".html");
+            using (var container = new CompositionContainer(new AssemblyCatalog(typeof(Torderel.ZUGFeRD.ServiceBus.PlugIns.XInvoiceXslTransformerPlugIn).Assembly))) {
+                var getXsl = container.GetExportedValue<Func<string, string, string[]>>("Torderel.Extensions.XmlTransformer.XslResolverContract");
+                var executeXslt = container.GetExportedValue<Func<string, string[], string, bool>>("Torderel.Extensions.XmlTransformer.XslExecuterContract");
+                var getAttachments = container.GetExportedValue<Func<string, object>>("Torderel.Extensions.XmlTransformer.XmlAttachmentsContract");
+
+                var xslFiles = getXsl(invoice, "html");
+                CollectionAssert.AreEqual(new[] { "XInvoice\\visualize\\ubl-invoice-xr.xsl", "XInvoice\\visualize\\xrechnung-html.xsl" }, xslFiles);
+                Assert.IsNull(getXsl(invoice, "pdf"));
+                Assert.IsTrue(executeXslt(invoice, xslFiles, html));
+                var page = File.ReadAllText(html);
+                File.Delete(html);
+                StringAssert.Contains(page, "<h1>Rechnung UBL-4711</h1>");
+                StringAssert.Contains(page, "Kopierpapier A4, 500 Blatt");
+                var attachment = ((System.Collections.IEnumerable)getAttachments(invoice)).Cast<Torderel.ZUGFeRD.ServiceBus.BusinessObjects.XmlAttachment>().Single();
+                Assert.AreEqual("lieferschein.txt", attachment.FileName);
+                Assert.AreEqual("text/plain", attachment.MimeType);
+                Assert.AreEqual("TGllZmVyc2NoZWluIExTLTc3", attachment.FileContent);
+            }
         }
     }
 }
