@@ -102,13 +102,14 @@ namespace PeldeRel.Suite.Tests {
     
         /// <summary>
         /// The XSLT exports the viewer's converter imports through MEF (as its XslWrapper does): the stylesheet chain for a
-        /// UBL invoice, the HTML it writes, and the attachments of the invoice.
+        /// UBL invoice, the HTML it writes, and the attachments of the invoice. (The catalog holds the exporting class alone:
+        /// the suite assembly also holds WPF parts, which Mono cannot load.)
         /// </summary>
         [TestMethod]
         public void XslExports_TurnAUblInvoiceIntoHtml() {
             var invoice = Path.Combine(RepositoryRoot(), "tests", "ZugferdInvoices", "ubl-invoice.xml");
             var html = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".html");
-            using (var container = new CompositionContainer(new AssemblyCatalog(typeof(Torderel.ZUGFeRD.ServiceBus.PlugIns.XInvoiceXslTransformerPlugIn).Assembly))) {
+            using (var container = new CompositionContainer(new TypeCatalog(typeof(Torderel.ZUGFeRD.ServiceBus.PlugIns.XInvoiceXslTransformerPlugIn)))) {
                 var getXsl = container.GetExportedValue<Func<string, string, string[]>>("Torderel.Extensions.XmlTransformer.XslResolverContract");
                 var executeXslt = container.GetExportedValue<Func<string, string[], string, bool>>("Torderel.Extensions.XmlTransformer.XslExecuterContract");
                 var getAttachments = container.GetExportedValue<Func<string, object>>("Torderel.Extensions.XmlTransformer.XmlAttachmentsContract");

@@ -1,11 +1,12 @@
-// Stand-in for GdPicture's document formats.
+// Stand-in for GdPicture.NET: formats an image can be saved in.
 namespace TorderelGdPicture
 {
     public enum DocumentFormat
     {
-        DocumentFormatUNKNOWN = 0,
-        DocumentFormatJPEG = 1,
-        DocumentFormatTIFF = 2,
-        DocumentFormatPDF = 3
+        DocumentFormatBMP,
+        DocumentFormatJPEG,
+        DocumentFormatPNG,
+        DocumentFormatTIFF,
+        DocumentFormatGIF,
     }
 }

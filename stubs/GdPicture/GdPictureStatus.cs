@@ -1,4 +1,4 @@
-// Stand-in for GdPicture's status codes.
+// Stand-in for GdPicture.NET: the status every call reports.
 namespace TorderelGdPicture
 {
     public enum GdPictureStatus
@@ -6,6 +6,8 @@ namespace TorderelGdPicture
         OK = 0,
         GenericError = 1,
         InvalidParameter = 2,
-        InvalidLicense = 3
+        FileNotFound = 10,
+        UnsupportedFeature = 20,
+        LicenseError = 30,
     }
 }

@@ -1,9 +1,8 @@
-// Stand-in for GdPicture's PDF measurement units.
+// Stand-in for GdPicture.NET: units of PDF coordinates.
 namespace TorderelGdPicture
 {
     public enum PdfMeasurementUnit
     {
-        PdfMeasurementUnitUndefined = 0,
-        PdfMeasurementUnitPoint = 1
+        PdfMeasurementUnitPoint,
     }
 }

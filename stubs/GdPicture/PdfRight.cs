@@ -1,11 +1,10 @@
-// Stand-in for GdPicture's PDF permission flags (the code's own spellings).
-using System;
-
+// Stand-in for GdPicture.NET: PDF permission flags.
 namespace TorderelGdPicture
 {
-    [Flags]
+    [System.Flags]
     public enum PdfRight
     {
+        PDFRightsNONE = 0,
         PdfRighPRINT = 4,
         PdfRightEDITCONTENT = 8,
         PdfRightEXTRACT = 16,
@@ -14,6 +13,6 @@ namespace TorderelGdPicture
         PdfRightEXTRACTACCESSIBILITY = 512,
         PdfRightASSEMBLE = 1024,
         PdfRighDEGRADEDPRINT = 2048,
-        PdfRightEDITANNOTFORM = 4096
+        PdfRightEDITANNOTFORM = 4096,
     }
 }

@@ -1,13 +1,17 @@
-// Stand-in for GdPicture's TIFF compressions (TIFF codes: 6 old-style JPEG, 7 JPEG), under both spellings the wrapper offers.
+// Stand-in for GdPicture.NET: TIFF compression choices.
 namespace TorderelGdPicture
 {
     public enum TiffCompression
     {
-        TiffCompressionDefault = -1,
+        TiffCompressionAUTO = 0,
         TiffCompressionNONE = 1,
+        TiffCompressionCCITT4 = 4,
+        TiffCompressionLZW = 5,
         TiffCompressionJPEG = 6,
         TiffCompressionNewJPEG = 7,
+        TiffCompressionDefault = -1,
+        // The wrapper's other spellings: 7 is JPEG, 6 old-style JPEG.
         TIFF_COMPRESSION_JPEG = TiffCompressionNewJPEG,
-        TIFF_COMPRESSION_JPEG_OBJECT = TiffCompressionJPEG
+        TIFF_COMPRESSION_JPEG_OBJECT = TiffCompressionJPEG,
     }
 }

@@ -1,8 +1,6 @@
-// Stand-in for the framework's application: Run builds the root work item with the framework services and those of the
-// configuration profile, then calls Start.
+// Stand-in for the framework's application: Run builds the root work item (which answers the framework's services, see
+// FrameworkServices) with the services of the configuration profile, then calls Start.
 using Torderel.Framework.ConfigurationModel;
-using Torderel.Framework.PlugInModel;
-using Torderel.Framework.ServiceBus.Crosscut;
 using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.Framework.ApplicationModel
@@ -16,9 +14,6 @@ namespace Torderel.Framework.ApplicationModel
         public void Run()
         {
             RootWorkItem = new TWorkItem();
-            RootWorkItem.Services.Add<IConfigurationManager>(new ConfigurationModel.ConfigurationManager());
-            RootWorkItem.Services.Add<IPlugInManager>(new PlugInManager(RootWorkItem));
-            RootWorkItem.Services.Add<ICrosscutService>(new CrosscutService(RootWorkItem));
             ConfigurationProfile?.AddServices(RootWorkItem);
             Start();
         }

@@ -1,9 +1,9 @@
-// Stand-in for the framework's base exception.
-using System;
-using System.Runtime.Serialization;
-
+// Stand-in for the vendor framework's base exception (Torderel.Framework.Diagnostics.FrameworkException).
 namespace Torderel.Framework.Diagnostics
 {
+    using System;
+    using System.Runtime.Serialization;
+
     [Serializable]
     public class FrameworkException : Exception
     {

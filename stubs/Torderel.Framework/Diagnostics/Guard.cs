@@ -1,41 +1,69 @@
-// Stand-in for the framework's argument guards: each throws when its check fails.
-using System;
-using System.Collections;
-
+// Stand-in for the vendor framework's argument guard (Torderel.Framework.Diagnostics.Guard).
 namespace Torderel.Framework.Diagnostics
 {
+    using System;
+    using System.Collections;
+
     public static class Guard
     {
-        public static void ArgumentNotNull(object value, string name)
+        public static void ArgumentNotNull(object argumentValue, string argumentName)
         {
-            if (value == null)
+            if (argumentValue == null)
             {
-                throw new ArgumentNullException(name);
+                throw new ArgumentNullException(argumentName);
             }
         }
 
-        public static void ArgumentNotNullOrEmptyString(string value, string name)
+        public static void ArgumentNotNullOrEmptyString(string argumentValue, string argumentName)
         {
-            if (string.IsNullOrEmpty(value))
+            ArgumentNotNull(argumentValue, argumentName);
+            if (argumentValue.Length == 0)
             {
-                throw new ArgumentException($"{name} must not be null or empty.", name);
+                throw new ArgumentException("The string must not be empty.", argumentName);
             }
         }
 
-        public static void ArgumentNotNullOrEmpty(IEnumerable value, string name)
+        public static void ArgumentNotNullOrEmpty(string argumentValue, string argumentName) => ArgumentNotNullOrEmptyString(argumentValue, argumentName);
+
+        public static void ArgumentNotNullOrEmpty(IEnumerable argumentValue, string argumentName)
         {
-            ArgumentNotNull(value, name);
-            if (!value.GetEnumerator().MoveNext())
+            ArgumentNotNull(argumentValue, argumentName);
+            if (!argumentValue.GetEnumerator().MoveNext())
             {
-                throw new ArgumentException($"{name} must not be empty.", name);
+                throw new ArgumentException("The collection must not be empty.", argumentName);
             }
         }
 
-        public static void MemberNotNull(object value, string name)
+        public static void ArgumentNotNullOrWhiteSpace(string argumentValue, string argumentName)
         {
-            if (value == null)
+            ArgumentNotNull(argumentValue, argumentName);
+            if (argumentValue.Trim().Length == 0)
             {
-                throw new InvalidOperationException($"The member {name} is not set.");
+                throw new ArgumentException("The string must not be empty or white space.", argumentName);
+            }
+        }
+
+        public static void ArgumentMatchesCondition(bool condition, string argumentName)
+        {
+            if (!condition)
+            {
+                throw new ArgumentException("The argument does not meet its condition.", argumentName);
+            }
+        }
+
+        public static void ArgumentMemberNotNull(object memberValue, string memberName)
+        {
+            if (memberValue == null)
+            {
+                throw new ArgumentException("The member must not be null.", memberName);
+            }
+        }
+
+        public static void MemberNotNull(object memberValue, string memberName)
+        {
+            if (memberValue == null)
+            {
+                throw new InvalidOperationException("The member " + memberName + " must not be null.");
             }
         }
     }

@@ -1,16 +1,23 @@
-// Stand-in for the framework's work-item marker: names the work item type a class is created as.
-using System;
-
+// Stand-in for the vendor framework: registers a work item class under an interface or key when its plug-in is
+// loaded; IWorkItemManager.GetWorkItem creates it (once, where Singleton).
 namespace Torderel.Framework.WorkItemModel
 {
-    [AttributeUsage(AttributeTargets.Class)]
-    public class WorkItemAttribute : Attribute
+    using System;
+    using Torderel.Framework.Collections;
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class WorkItemAttribute : TypeCatalogEntryAttribute
     {
-        public WorkItemAttribute(Type workItemType)
+        public WorkItemAttribute(Type registrationType) : base(registrationType)
         {
-            WorkItemType = workItemType;
         }
 
-        public Type WorkItemType { get; }
+        public WorkItemAttribute(string registrationKey) : base(registrationKey)
+        {
+        }
+
+        public bool Singleton { get; set; }
+
+        public Type WorkItemType => this.RegistrationType;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the framework's marker of classes that define real-time tracing codes.
+// Stand-in for the vendor framework's real-time tracing: marks a class that defines operation codes.
 namespace Torderel.Framework.Diagnostics.RealTimeTracing
 {
     public interface IOPCodeDefinition

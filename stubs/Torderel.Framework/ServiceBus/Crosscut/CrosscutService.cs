@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Torderel.Framework.Diagnostics;
+using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.Framework.ServiceBus.Crosscut
@@ -14,9 +15,9 @@ namespace Torderel.Framework.ServiceBus.Crosscut
     {
         private readonly WorkItem rootWorkItem;
 
-        public CrosscutService(WorkItem rootWorkItem)
+        public CrosscutService([ServiceDependency] WorkItem rootWorkItem)
         {
-            this.rootWorkItem = rootWorkItem;
+            this.rootWorkItem = rootWorkItem.RootWorkItem;
         }
 
         public string ProcessDirectory { get; set; } = AppDomain.CurrentDomain.BaseDirectory;
