@@ -128,5 +128,40 @@ namespace PeldeRel.Suite.Tests {
                 Assert.AreEqual("TGllZmVyc2NoZWluIExTLTc3", attachment.FileContent);
             }
         }
+    
+        /// <summary>
+        /// The plug-in's benchmark tracing, built as the plug-in registers it: with tracing on at level Information and
+        /// both categories configured (tests/App.config), a timing writes its duration line to the Benchmark category and
+        /// the process's module list to ModuleBenchmark, linked by one id.
+        /// </summary>
+        [TestMethod]
+        public void BenchmarkTracing_WritesDurationAndModuleLines() {
+            var manager = Torderel.Framework.Diagnostics.Tracer.TraceManager;
+            var enabled = manager.TracingEnabled;
+            var level = manager.TraceLevel;
+            var lines = new StringWriter();
+            var listener = new TextWriterTraceListener(lines);
+            Trace.Listeners.Add(listener);
+            try {
+                manager.TracingEnabled = true;
+                manager.TraceLevel = Torderel.Framework.Diagnostics.Level.Information;
+                var root = new Torderel.Framework.WorkItemModel.WorkItem();
+                var service = (Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService)root.Services.AddNew(
+                    typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.BenchmarkTraceService), typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService));
+                var ticket = service.PrepareTrace();
+                Assert.IsTrue(service.DoTrace(ticket, "Execute {0}", "sample.xml"));
+                Assert.IsFalse(service.DoTrace(ticket, "again"));
+            } finally {
+                Trace.Listeners.Remove(listener);
+                manager.TracingEnabled = enabled;
+                manager.TraceLevel = level;
+            }
+            listener.Flush();
+            var text = lines.ToString();
+            var benchmark = text.Split('\n').Single(l => l.Contains(" Torderel.ZUGFeRD.ServiceBus.Benchmark: "));
+            StringAssert.Contains(benchmark, "Execute sample.xml - [");
+            var link = benchmark.Substring(benchmark.LastIndexOf('[') + 1).TrimEnd(']', '\r');
+            StringAssert.Contains(text, " Torderel.ZUGFeRD.ServiceBus.Benchmark.Modules: [" + link + "]");
+        }
     }
 }
