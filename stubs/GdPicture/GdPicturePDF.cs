@@ -20,6 +20,20 @@ namespace TorderelGdPicture
         }
 
         public GdPictureStatus LoadFromFile(string filePath, bool loadInMemory) => Unsupported();
+        public GdPictureStatus LoadFromStream(System.IO.Stream stream) => Unsupported();
+        public GdPictureStatus SaveToStream(System.IO.Stream stream) => Unsupported();
+        public GdPictureStatus RotatePage(int angle) => Unsupported();
+        public string GetMetadata() => Unsupported(string.Empty);
+        public PdfAFormat GetPDFAConformance() => Unsupported(PdfAFormat.PdfAFormat_None);
+        public int GetEmbeddedFileSize(int index) => Unsupported(0);
+        public bool IsPageImage() => Unsupported(false);
+        public GdPictureStatus GetPageImageSize(int imageIndex, ref int width, ref int height) => Unsupported();
+        public GdPictureStatus GetPageImageResolution(int imageIndex, ref float horizontal, ref float vertical) => Unsupported();
+        public bool IsEncrypted() => Unsupported(false);
+        public int GetSignatureCount() => Unsupported(0);
+        public int GetFormFieldsCount() => Unsupported(0);
+        public bool GetRight(PdfRight rights) => Unsupported(false);
+        public GdPictureStatus IsPortFolio(ref bool isPortFolio, ref int defaultObjectIndex, ref PdfPortFolioType type) => Unsupported();
         public GdPictureStatus NewPDF() => Unsupported();
         public GdPictureStatus MergeDocuments(string[] inputFiles, string outputFile) => Unsupported();
         public GdPictureStatus SaveToFile(string filePath) => Unsupported();
