@@ -46,11 +46,42 @@ namespace Torderel.Framework.PlugInModel
             this.Activate(this.PlugIns[plugInName]);
         }
 
+        public void LoadPlugIn(Torderel.Framework.ConfigurationModel.IConfigurationContext configurationContext, string plugInName, bool activate)
+        {
+            Guard.ArgumentNotNullOrEmptyString(plugInName, nameof(plugInName));
+            if (activate)
+            {
+                this.LoadPlugIn(plugInName);
+                return;
+            }
+
+            this.PlugIns.Add(new AssemblyPlugIn(plugInName));
+        }
+
+        public void LoadPlugInPackage(Torderel.Framework.ConfigurationModel.IConfigurationContext configurationContext, string packageKey)
+            => this.LoadPlugIn(configurationContext, packageKey, false);
+
         public void ActivatePlugIns()
         {
             foreach (var plugIn in this.PlugIns.ToList())
             {
                 this.Activate(plugIn);
+            }
+        }
+
+        /// <summary>Activates the added plug-ins; with throwOnError false a plug-in that fails is traced and skipped.</summary>
+        public void ActivatePlugIns(bool throwOnError)
+        {
+            foreach (var plugIn in this.PlugIns.ToList())
+            {
+                try
+                {
+                    this.Activate(plugIn);
+                }
+                catch (Exception ex) when (!throwOnError && ex.IsCatchingAllowed())
+                {
+                    Tracer.Error("Torderel.Framework.PlugInModel", ex);
+                }
             }
         }
 
