@@ -34,6 +34,18 @@ namespace Torderel.Framework.WorkItemModel
             }
         }
 
+        /// <summary>The service objects of this work item built so far (not its parents').</summary>
+        internal IEnumerable<object> BuiltServices
+        {
+            get
+            {
+                lock (this.sync)
+                {
+                    return new List<object>(this.services.Values);
+                }
+            }
+        }
+
         public TService Get<TService>() => (TService)this.Get(typeof(TService), false);
 
         public TService Get<TService>(bool throwException) => (TService)this.Get(typeof(TService), throwException);

@@ -135,16 +135,9 @@ namespace Torderel.Framework.WorkItemModel
                 this.TearDown(item.Value);
             }
 
-            foreach (var service in this.Services.RegisteredTypes)
+            foreach (var service in this.Services.BuiltServices)
             {
-                if (this.Services.ContainsLocal(service))
-                {
-                    var instance = this.Services.Get(service);
-                    if (instance != null)
-                    {
-                        this.TearDown(instance);
-                    }
-                }
+                this.TearDown(service);
             }
 
             Builder.TearDown(this, this);
