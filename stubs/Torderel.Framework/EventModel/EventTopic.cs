@@ -205,7 +205,18 @@ namespace Torderel.Framework.EventModel
                 switch (this.ThreadOption)
                 {
                     case ThreadOption.BackgroundThread:
-                        ThreadPool.QueueUserWorkItem(_ => this.Call(args));
+                        ThreadPool.QueueUserWorkItem(_ =>
+                        {
+                            try
+                            {
+                                this.Call(args);
+                            }
+                            catch (Exception ex) when (Torderel.Framework.Diagnostics.ExceptionExtensions.IsCatchingAllowed(ex))
+                            {
+                                // No publisher waits for a background subscriber: its failure is traced.
+                                Torderel.Framework.Diagnostics.Tracer.Error("Torderel.Framework.EventModel", ex);
+                            }
+                        });
                         break;
                     case ThreadOption.UserInterface:
                         var form = this.context == null && System.Windows.Forms.Application.OpenForms.Count > 0 ? System.Windows.Forms.Application.OpenForms[0] : null;
