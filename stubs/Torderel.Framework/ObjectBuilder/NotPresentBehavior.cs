@@ -1,4 +1,5 @@
-// Stand-in for the vendor framework's object builder: what a [Dependency] does when nothing is registered.
+// Stand-in for the vendor framework's object builder: what a [Dependency] (and ISettingsManager.ReadSettings) does when nothing is
+// registered (kept).
 namespace Torderel.Framework.ObjectBuilder
 {
     public enum NotPresentBehavior

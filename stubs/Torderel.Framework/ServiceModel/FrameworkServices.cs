@@ -19,6 +19,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.Messages.IMessageManager), typeof(Torderel.Framework.Messages.MessageManager) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
             { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
+            { typeof(Torderel.Framework.SettingsModel.ISettingsManager), typeof(Torderel.Framework.SettingsModel.SettingsManager) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingClient), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingClient) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingServer), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingServer) },
         };
