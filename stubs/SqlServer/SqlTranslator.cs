@@ -29,6 +29,20 @@ namespace SqlServer
         /// <summary>The schema names this translation met in table positions (CREATE TABLE and others).</summary>
         public readonly List<string> NewSchemas = new List<string>();
 
+        private bool _inCreateTable;
+
+        /// <summary>
+        /// A text literal or a variable holding text compares as T-SQL's case-insensitive default collation does, also
+        /// against computed columns (which SQLite would compare binary).
+        /// </summary>
+        private void AddWithCollation(List<SqlToken> o, SqlToken k)
+        {
+            o.Add(k);
+            if (_inCreateTable) return;
+            o.Add(W("COLLATE"));
+            o.Add(W("NOCASE"));
+        }
+
         public string Translate(List<SqlToken> input)
         {
             var t = new List<SqlToken>(input);
@@ -156,6 +170,11 @@ namespace SqlServer
                     {
                         o.Add(t[i + 1]); o.Add(t[i + 2]); i += 2;
                     }
+                    continue;
+                }
+                if (k.Kind == SqlTokenKind.String || (k.Kind == SqlTokenKind.Variable && _variables.TryGetValue(k.Text, out object held) && held is string))
+                {
+                    AddWithCollation(o, k);
                     continue;
                 }
                 if (k.Kind != SqlTokenKind.Word) { o.Add(k); continue; }
@@ -459,6 +478,7 @@ namespace SqlServer
                 body.AddRange(d);
             }
             var table = name.Kind == SqlTokenKind.Word && !temp ? new SqlToken(SqlTokenKind.Identifier, name.Text) : name;
+            _inCreateTable = true;
             return (temp ? "CREATE TEMP TABLE " : "CREATE TABLE ") + table.Render() + " ( " + Render(Rewrite(body)) + " )";
         }
 

@@ -10,6 +10,7 @@ namespace SqlServer
     internal sealed class SqliteDatabase : IDisposable
     {
         private static readonly object InitLock = new object();
+        private static readonly char[] ExpressionChars = { '(', ' ', '\'', '*', '+', '-', '/', '|', '@' };
         private static bool _initialized;
         private readonly sqlite3 _db;
 
@@ -90,7 +91,10 @@ namespace SqlServer
                         result = new ResultSet();
                         for (int i = 0; i < columns; i++)
                         {
-                            result.Names.Add(raw.sqlite3_column_name(stmt, i).utf8_to_string());
+                            string name = raw.sqlite3_column_name(stmt, i).utf8_to_string() ?? "";
+                            // T-SQL names no column for an expression without alias; SQLite names it by its text.
+                            if (raw.sqlite3_column_origin_name(stmt, i).utf8_to_string() == null && name.IndexOfAny(ExpressionChars) >= 0) name = "";
+                            result.Names.Add(name);
                             result.Declared.Add(raw.sqlite3_column_decltype(stmt, i).utf8_to_string());
                         }
                     }

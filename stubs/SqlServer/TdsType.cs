@@ -235,15 +235,14 @@ namespace SqlServer
                 case 0x7A: type = new TdsType(TdsKind.Decimal) { Precision = 10, Scale = 4 }; return ReadMoney(r, 4);
                 case 0x26:
                     {
-                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Int, 8);
+                        int max = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Int, max);
                         if (len == 0) return null;
-                        type.Size = len;
                         return len == 1 ? (long)r.Byte() : len == 2 ? (long)(short)r.UInt16() : len == 4 ? (long)r.Int32() : r.Int64();
                     }
                 case 0x68: { r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Bit, 1); return len == 0 ? null : (object)(long)r.Byte(); }
                 case 0x6D:
                     {
-                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Float, 8);
+                        int max = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Float, max);
                         if (len == 0) return null;
                         return len == 4 ? (double)BitConverter.ToSingle(r.Bytes(4), 0) : BitConverter.ToDouble(r.Bytes(8), 0);
                     }
