@@ -289,7 +289,41 @@ namespace SqlServer
                 o.Add(k);
             }
             CloseLimits(o, limits, 0);
+            DateArithmetic(o);
             return o;
+        }
+
+        private static readonly HashSet<string> DateFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "tsql_datetime", "tsql_date", "tsql_getdate", "tsql_getutcdate", "tsql_dateadd", "tsql_dateplus" };
+
+        /// <summary>datetime + time, datetime + n and datetime - n (days), as T-SQL adds them, where the datetime is a call.</summary>
+        private static void DateArithmetic(List<SqlToken> o)
+        {
+            for (int i = 1; i + 1 < o.Count; i++)
+            {
+                if (o[i].Kind != SqlTokenKind.Operator || (o[i].Text != "+" && o[i].Text != "-") || o[i - 1].Kind != SqlTokenKind.Close) continue;
+                int depth = 0, open = -1;
+                for (int j = i - 1; j >= 0; j--)
+                {
+                    if (o[j].Kind == SqlTokenKind.Close) depth++;
+                    else if (o[j].Kind == SqlTokenKind.Open && --depth == 0) { open = j; break; }
+                }
+                if (open < 1 || !DateFunctions.Contains(o[open - 1].Text)) continue;
+                int end;
+                var right = o[i + 1];
+                if (right.Kind == SqlTokenKind.Number) end = i + 1;
+                else if (o[i].Text == "+" && (DateFunctions.Contains(right.Text) || right.Text == "tsql_time") && i + 2 < o.Count && o[i + 2].Kind == SqlTokenKind.Open) end = MatchClose(o, i + 2);
+                else continue;
+                var call = new List<SqlToken> { W("tsql_dateplus"), new SqlToken(SqlTokenKind.Open, "(") };
+                call.AddRange(o.GetRange(open - 1, i - open + 1));
+                call.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                if (o[i].Text == "-") call.Add(new SqlToken(SqlTokenKind.Operator, "-"));
+                call.AddRange(o.GetRange(i + 1, end - i));
+                call.Add(new SqlToken(SqlTokenKind.Close, ")"));
+                o.RemoveRange(open - 1, end - open + 2);
+                o.InsertRange(open - 1, call);
+                i = open - 1;
+            }
         }
 
         private static void Call(List<SqlToken> o, string name) { o.Add(W(name)); o.Add(new SqlToken(SqlTokenKind.Open, "(")); }
@@ -385,6 +419,7 @@ namespace SqlServer
             {
                 case "datetime": case "datetime2": case "smalldatetime": case "datetimeoffset": Fn("tsql_datetime", expr); break;
                 case "date": Fn("tsql_date", expr); break;
+                case "time": Fn("tsql_time", expr); break;
                 case "uniqueidentifier": Fn("tsql_guid", expr); break;
                 case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "sysname": case "xml":
                     Fn("tsql_text", expr, style ?? new List<SqlToken> { new SqlToken(SqlTokenKind.Number, "-1") });

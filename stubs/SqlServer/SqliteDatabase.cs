@@ -195,6 +195,8 @@ namespace SqlServer
             Function("isnumeric", 1, a => a[0] is long || a[0] is double || (a[0] is string s && double.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out _)) ? 1L : 0L);
             Function("tsql_datetime", 1, a => a[0] == null ? null : (a[0] is long || a[0] is double ? new DateTime(1900, 1, 1).AddDays(TdsType.ToDouble(a[0])) : TdsType.ToDateTime(a[0])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_date", 1, a => a[0] == null ? null : TdsType.ToDateTime(a[0]).Date.ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
+            Function("tsql_time", 1, a => a[0] == null ? null : TdsType.ToDateTime(a[0]).TimeOfDay.ToString("hh\\:mm\\:ss\\.fff", CultureInfo.InvariantCulture));
+            Function("tsql_dateplus", 2, a => a[0] == null || a[1] == null ? null : DatePlus(TdsType.ToDateTime(a[0]), a[1]).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_guid", 1, a => a[0] == null ? null : TdsType.ToGuid(a[0]).ToString("D").ToUpperInvariant());
             Function("tsql_text", 2, a => a[0] == null ? null : ConvertText(a[0], a[1] == null ? -1 : TdsType.ToLong(a[1])));
             Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : DateAdd(TdsType.ToText(a[0]), TdsType.ToDouble(a[1]), TdsType.ToDateTime(a[2])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
@@ -243,6 +245,15 @@ namespace SqlServer
                 case byte[] b: raw.sqlite3_result_blob(ctx, b); break;
                 default: raw.sqlite3_result_text(ctx, TdsType.ToText(value)); break;
             }
+        }
+
+        /// <summary>datetime + days, + a time of day, or + a datetime (counted from 1900-01-01).</summary>
+        private static DateTime DatePlus(DateTime t, object add)
+        {
+            if (add is long || add is double) return t.AddDays(TdsType.ToDouble(add));
+            string s = TdsType.ToText(add);
+            if (TimeSpan.TryParse(s, CultureInfo.InvariantCulture, out TimeSpan span)) return t + span;
+            return t + (TdsType.ToDateTime(add) - new DateTime(1900, 1, 1));
         }
 
         private static string Left(string s, int n) => n >= s.Length ? s : s.Substring(0, Math.Max(0, n));
