@@ -106,21 +106,23 @@ namespace PeldeRel.Suite.Tests {
         public void ParameterizedInsertAndSelect_OnSchemaQualifiedTable_KeepTheTypes() {
             var when = new DateTime(2021, 3, 4, 5, 6, 7, 123);
             var guid = Guid.NewGuid();
+            var longText = new string('ä', 70000) + "end";
             using (var c = Open("TYPES")) {
                 Execute(c, @"CREATE TABLE [smartfix].[MANDANT] ([ID] int IDENTITY(1,1) NOT NULL, [NAME] nvarchar(50) NULL, [WANN] datetime NULL,
-                    [G] uniqueidentifier NULL, [AKTIV] bit NOT NULL, [DATEN] varbinary(max) NULL, [BETRAG] decimal(18,2) NULL,
+                    [G] uniqueidentifier NULL, [AKTIV] bit NOT NULL, [DATEN] varbinary(max) NULL, [BETRAG] decimal(18,2) NULL, [TEXT] nvarchar(max) NULL,
                     CONSTRAINT [PK_MANDANT] PRIMARY KEY CLUSTERED ([ID] ASC)) ON [PRIMARY]");
                 int id;
-                using (var insert = new SqlCommand("INSERT INTO smartfix.MANDANT (NAME, WANN, G, AKTIV, DATEN, BETRAG) VALUES (@n, @w, @g, @a, @d, @b); SELECT CAST(SCOPE_IDENTITY() AS int)", c)) {
+                using (var insert = new SqlCommand("INSERT INTO smartfix.MANDANT (NAME, WANN, G, AKTIV, DATEN, BETRAG, TEXT) VALUES (@n, @w, @g, @a, @d, @b, @t); SELECT CAST(SCOPE_IDENTITY() AS int)", c)) {
                     insert.Parameters.AddWithValue("@n", "Müller & Söhne");
                     insert.Parameters.AddWithValue("@w", when);
                     insert.Parameters.AddWithValue("@g", guid);
                     insert.Parameters.AddWithValue("@a", true);
                     insert.Parameters.AddWithValue("@d", new byte[] { 0, 1, 254, 255 });
                     insert.Parameters.AddWithValue("@b", 1234.56m);
+                    insert.Parameters.AddWithValue("@t", longText);
                     id = (int)insert.ExecuteScalar();
                 }
-                using (var select = new SqlCommand("SELECT ID, NAME, WANN, G, AKTIV, DATEN, BETRAG FROM [smartfix].[MANDANT] WITH (NOLOCK) WHERE G = @g", c)) {
+                using (var select = new SqlCommand("SELECT ID, NAME, WANN, G, AKTIV, DATEN, BETRAG, TEXT FROM [smartfix].[MANDANT] WITH (NOLOCK) WHERE G = @g", c)) {
                     select.Parameters.AddWithValue("@g", guid);
                     using (var r = select.ExecuteReader()) {
                         Assert.IsTrue(r.Read());
@@ -131,6 +133,7 @@ namespace PeldeRel.Suite.Tests {
                         Assert.IsTrue(r.GetBoolean(4));
                         CollectionAssert.AreEqual(new byte[] { 0, 1, 254, 255 }, (byte[])r.GetValue(5));
                         Assert.AreEqual(1234.56m, r.GetDecimal(6));
+                        Assert.AreEqual(longText, r.GetString(7));
                         Assert.IsFalse(r.Read());
                     }
                 }

@@ -52,7 +52,8 @@ namespace SqlServer
                     var message = ReadMessage(out byte type, out byte status);
                     if (message == null) break;
                     if (Trace) Console.Error.WriteLine("spid " + Spid + " request type " + type + " status " + status + " length " + message.Length);
-                    if ((status & 0x18) != 0 && Database != null) ResetConnection();
+                    // 0x08: reset of a pooled connection (its transaction ends); 0x10: reset keeping the transaction.
+                    if ((status & 0x18) != 0 && Database != null) ResetConnection((status & 0x08) != 0);
                     switch (type)
                     {
                         case 0x12: PreLogin(); break;
@@ -180,9 +181,9 @@ namespace SqlServer
             Done(null, false);
         }
 
-        private void ResetConnection()
+        private void ResetConnection(bool endTransaction)
         {
-            if (TransactionCount > 0) { Database.Run("ROLLBACK", null, null, null); TransactionCount = 0; }
+            if (endTransaction && TransactionCount > 0) { Database.Run("ROLLBACK", null, null, null); TransactionCount = 0; }
             if (!string.Equals(Database.Name, _loginDatabase, StringComparison.OrdinalIgnoreCase)) Open(_loginDatabase);
             NoCount = false;
         }
@@ -402,7 +403,7 @@ namespace SqlServer
             {
                 case 5: BeginTransaction(); break;
                 case 7: CommitTransaction(); if (r.Length - r.Position > 2) { r.BVarChar(); if ((r.Byte() & 0x01) != 0) BeginTransaction(); } break;
-                case 8: RollbackTransaction(); if (r.Length - r.Position > 2) { r.BVarChar(); if ((r.Byte() & 0x01) != 0) BeginTransaction(); } break;
+                case 8: if (TransactionCount > 0) RollbackTransaction(); if (r.Length - r.Position > 2) { r.BVarChar(); if ((r.Byte() & 0x01) != 0) BeginTransaction(); } break;
                 case 9: break;
                 default: throw new TsqlException(8509, "Distributed transactions are not supported by this server.");
             }
