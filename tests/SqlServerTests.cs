@@ -15,10 +15,13 @@ namespace PeldeRel.Suite.Tests {
         public string DataDirectory { get; }
         public int Port { get; private set; }
 
-        private SqlServerStandIn(string dataDirectory) { DataDirectory = dataDirectory; }
+        /// <summary>Folder of &lt;database&gt;.sql files a new database runs first (null: none).</summary>
+        public string SchemaDirectory { get; }
 
-        public static SqlServerStandIn Start(string dataDirectory = null) {
-            var server = new SqlServerStandIn(dataDirectory ?? Path.Combine(Path.GetTempPath(), "sqlserver-" + Guid.NewGuid().ToString("N")));
+        private SqlServerStandIn(string dataDirectory, string schemaDirectory) { DataDirectory = dataDirectory; SchemaDirectory = schemaDirectory; }
+
+        public static SqlServerStandIn Start(string dataDirectory = null, string schemaDirectory = null) {
+            var server = new SqlServerStandIn(dataDirectory ?? Path.Combine(Path.GetTempPath(), "sqlserver-" + Guid.NewGuid().ToString("N")), schemaDirectory);
             server.Launch();
             return server;
         }
@@ -35,7 +38,7 @@ namespace PeldeRel.Suite.Tests {
 
         private void Launch() {
             var path = ProgramPath();
-            var args = "-port 0 -data \"" + DataDirectory + "\"";
+            var args = "-port 0 -data \"" + DataDirectory + "\"" + (SchemaDirectory == null ? "" : " -schemas \"" + SchemaDirectory + "\"");
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : path, mono ? "\"" + path + "\" " + args : args) {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = true,
@@ -188,6 +191,67 @@ namespace PeldeRel.Suite.Tests {
                 Assert.AreEqual(2, Scalar(c, "SELECT COUNT(*) FROM torderel.u_dok_absender"));
                 Assert.AreEqual("Frau", Scalar(c, "SELECT anrede FROM torderel.u_dok_absender WHERE absenderid = 1"));
                 Assert.AreEqual(3, Scalar(c, "SELECT max(absenderid) as maxabsenderid FROM torderel.u_dok_absender"));
+            }
+        }
+
+        [TestMethod]
+        public void InsertBatchOfTheDataModelManagers_RunsTheDatabasesFunctionAndProcedure_FromItsSchemaScript() {
+            var schemas = Path.Combine(_server.DataDirectory, "schemas");
+            Directory.CreateDirectory(schemas);
+            File.WriteAllText(Path.Combine(schemas, "KANZLEI.sql"), @"
+CREATE TABLE [dbo].[N_KZL_KST] ([KZL_KST_ID] varchar(10) NOT NULL PRIMARY KEY, [KZL_KST_BEZ] nvarchar(50) NULL)
+CREATE TABLE [dbo].[N_ARP_ORDNER] ([ARP_ORDNER_ID] int NOT NULL PRIMARY KEY, [ARP_ORDNER_BEZ] nvarchar(50) NULL)
+GO
+CREATE FUNCTION [TORDEREL].[fn_dms_GenerateId] (@guid uniqueidentifier) RETURNS varchar(10)
+AS
+BEGIN
+    RETURN LEFT(REPLACE(CONVERT(varchar(36), @guid), '-', ''), 10)
+END
+GO
+CREATE PROCEDURE [TORDEREL].[p_dms_GetNextFreeARP_ORDNER_ID]
+AS
+BEGIN
+    DECLARE @id int
+    SELECT @id = ISNULL(MAX(ARP_ORDNER_ID), 0) + 1 FROM [dbo].[N_ARP_ORDNER]
+    RETURN @id
+END
+GO");
+            using (var server = SqlServerStandIn.Start(Path.Combine(_server.DataDirectory, "withschemas"), schemas))
+            using (var c = new SqlConnection(server.ConnectionString("KANZLEI"))) {
+                c.Open();
+                using (var insert = new SqlCommand(@"
+                    DECLARE @NEW_ID varchar(10);
+                    SET @NEW_ID = @KZL_KST_ID;
+                    IF @NEW_ID is NULL
+                    BEGIN
+                        SET @NEW_ID = [TORDEREL].fn_dms_GenerateId(newid());
+                        WHILE(EXISTS(SELECT 1 FROM [dbo].[N_KZL_KST] WHERE [KZL_KST_ID] = @NEW_ID))
+                        BEGIN
+                            SET @NEW_ID = [TORDEREL].fn_dms_GenerateId(newid());
+                        END;
+                    END;
+                    INSERT INTO [dbo].[N_KZL_KST] ([KZL_KST_ID], [KZL_KST_BEZ]) VALUES (@NEW_ID, @KZL_KST_BEZ);
+                    SELECT @NEW_ID;", c)) {
+                    insert.Parameters.AddWithValue("@KZL_KST_ID", DBNull.Value);
+                    insert.Parameters.AddWithValue("@KZL_KST_BEZ", "Kostenstelle");
+                    var id = (string)insert.ExecuteScalar();
+                    Assert.AreEqual(10, id.Length);
+                    Assert.AreEqual("Kostenstelle", Scalar(c, "SELECT KZL_KST_BEZ FROM N_KZL_KST WHERE KZL_KST_ID = '" + id + "'"));
+                }
+                foreach (var expected in new[] { 1, 2 }) {
+                    using (var insert = new SqlCommand(@"
+                        DECLARE @NEW_ID INT;
+                        SET @NEW_ID = @ARP_ORDNER_ID;
+                        IF @NEW_ID IS NULL OR @NEW_ID = 0
+                        BEGIN
+                            EXEC @NEW_ID = [TORDEREL].p_dms_GetNextFreeARP_ORDNER_ID
+                        END;
+                        INSERT INTO [dbo].[N_ARP_ORDNER] ([ARP_ORDNER_ID], [ARP_ORDNER_BEZ]) VALUES (@NEW_ID, N'Ordner');
+                        SELECT @NEW_ID;", c)) {
+                        insert.Parameters.AddWithValue("@ARP_ORDNER_ID", 0);
+                        Assert.AreEqual(expected, insert.ExecuteScalar());
+                    }
+                }
             }
         }
 

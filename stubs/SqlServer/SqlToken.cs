@@ -20,6 +20,18 @@ namespace SqlServer
 
         public override string ToString() => Render();
 
+        /// <summary>The token as T-SQL writes it (to keep a routine's text).</summary>
+        public string RenderTsql()
+        {
+            switch (Kind)
+            {
+                case SqlTokenKind.Identifier: return "[" + Text.Replace("]", "]]") + "]";
+                case SqlTokenKind.String: return "N'" + Text.Replace("'", "''") + "'";
+                case SqlTokenKind.Binary: return "0x" + Text;
+                default: return Text;
+            }
+        }
+
         /// <summary>The token as SQLite reads it.</summary>
         public string Render()
         {

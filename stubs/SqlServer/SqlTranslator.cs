@@ -152,6 +152,16 @@ namespace SqlServer
                         if (j + 2 < t.Count && t[j + 1].Kind == SqlTokenKind.Dot && t[j + 2].IsName) { j += 2; continue; }
                         break;
                     }
+                    if (inUpdateSet && depth == 0 && names.Count >= 2 && names[names.Count - 1].Text.Equals("WRITE", StringComparison.OrdinalIgnoreCase) && j + 1 < t.Count && t[j + 1].Kind == SqlTokenKind.Open)
+                    {
+                        // col.WRITE(expr, offset, length): col = tsql_write(col, expr, offset, length)
+                        var column = new SqlToken(SqlTokenKind.Identifier, names[names.Count - 2].Text);
+                        o.Add(column); o.Add(new SqlToken(SqlTokenKind.Operator, "="));
+                        o.Add(W("tsql_write")); o.Add(new SqlToken(SqlTokenKind.Open, "(")); o.Add(column); o.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                        depth++;
+                        i = j + 1;
+                        continue;
+                    }
                     i = j;
                     bool tablePosition = prev != null && prev.Kind == SqlTokenKind.Word && TablePositions.Contains(prev.Text);
                     if (names.Count == 2 && (names[0].Text.Equals("sys", StringComparison.OrdinalIgnoreCase) || names[0].Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)))
@@ -290,7 +300,52 @@ namespace SqlServer
             }
             CloseLimits(o, limits, 0);
             DateArithmetic(o);
+            Bitwise(o);
             return o;
+        }
+
+        /// <summary>
+        /// T-SQL's ^ (exclusive or), which SQLite lacks, as (a | b) - (a &amp; b); a binary constant next to a bitwise
+        /// operator counts as the integer it spells, as in T-SQL.
+        /// </summary>
+        private static void Bitwise(List<SqlToken> o)
+        {
+            for (int i = 0; i < o.Count; i++)
+            {
+                if (o[i].Kind != SqlTokenKind.Binary) continue;
+                bool left = i > 0 && o[i - 1].Kind == SqlTokenKind.Operator && (o[i - 1].Text == "^" || o[i - 1].Text == "&" || o[i - 1].Text == "|");
+                bool right = i + 1 < o.Count && o[i + 1].Kind == SqlTokenKind.Operator && (o[i + 1].Text == "^" || o[i + 1].Text == "&" || o[i + 1].Text == "|");
+                if ((left || right) && o[i].Text.Length <= 16) o[i] = new SqlToken(SqlTokenKind.Number, Convert.ToInt64(o[i].Text, 16).ToString());
+            }
+            for (int i = 1; i + 1 < o.Count; i++)
+            {
+                if (o[i].Kind != SqlTokenKind.Operator || o[i].Text != "^") continue;
+                int start = i - 1;
+                if (o[start].Kind == SqlTokenKind.Close)
+                {
+                    int depth = 0;
+                    for (int j = start; j >= 0; j--)
+                    {
+                        if (o[j].Kind == SqlTokenKind.Close) depth++;
+                        else if (o[j].Kind == SqlTokenKind.Open && --depth == 0) { start = j; break; }
+                    }
+                    if (start > 0 && o[start - 1].Kind == SqlTokenKind.Word) start--;
+                }
+                else if (start >= 2 && o[start - 1].Kind == SqlTokenKind.Dot) start -= 2;
+                int end = i + 1;
+                if (o[end].Kind == SqlTokenKind.Operator && o[end].Text == "-") end++;
+                if (o[end].Kind == SqlTokenKind.Word && end + 1 < o.Count && o[end + 1].Kind == SqlTokenKind.Open) end = MatchClose(o, end + 1);
+                else if (o[end].Kind == SqlTokenKind.Open) end = MatchClose(o, end);
+                else if (end + 2 < o.Count && o[end + 1].Kind == SqlTokenKind.Dot) end += 2;
+                var a = o.GetRange(start, i - start);
+                var b = o.GetRange(i + 1, end - i);
+                var x = new List<SqlToken>();
+                void Add(string text) => x.AddRange(SqlLexer.Tokenize(text));
+                Add("( ( ("); x.AddRange(a); Add(") | ("); x.AddRange(b); Add(") ) - ( ("); x.AddRange(a); Add(") & ("); x.AddRange(b); Add(") ) )");
+                o.RemoveRange(start, end - start + 1);
+                o.InsertRange(start, x);
+                i = start + x.Count - 1;
+            }
         }
 
         private static readonly HashSet<string> DateFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)

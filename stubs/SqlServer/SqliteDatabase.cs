@@ -34,11 +34,31 @@ namespace SqlServer
             Run("PRAGMA journal_mode=WAL", null, null, null);
             Run("CREATE TABLE IF NOT EXISTS __schemas (name TEXT PRIMARY KEY COLLATE NOCASE)", null, null, null);
             Run("SELECT name FROM __schemas", null, rs => { foreach (var row in rs.Rows) Schemas.Add((string)row[0]); }, null);
+            Run("CREATE TABLE IF NOT EXISTS __routines (name TEXT PRIMARY KEY COLLATE NOCASE, kind TEXT, parameters TEXT, body TEXT)", null, null, null);
             Run(SystemViews, null, null, null);
         }
 
         /// <summary>The schema names (dbo, torderel, smartfix, ...) that prefix table names; SQLite keeps the tables without them.</summary>
         public readonly HashSet<string> Schemas = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "dbo" };
+
+        /// <summary>Keeps a procedure's or function's T-SQL (parameter list and body) under its name without schema.</summary>
+        public void SaveRoutine(string name, string kind, string parameters, string body)
+        {
+            Run("INSERT OR REPLACE INTO __routines (name, kind, parameters, body) VALUES (@n, @k, @p, @b)",
+                new Dictionary<string, object> { { "@n", name }, { "@k", kind }, { "@p", parameters }, { "@b", body } }, null, null);
+        }
+
+        /// <summary>The stored routines: name, kind (PROCEDURE or FUNCTION), parameter list, body.</summary>
+        public List<string[]> Routines(string name = null)
+        {
+            var list = new List<string[]>();
+            Run("SELECT name, kind, parameters, body FROM __routines WHERE @n IS NULL OR name = @n", new Dictionary<string, object> { { "@n", name } },
+                rs => { foreach (var row in rs.Rows) list.Add(row.Select(v => (string)v).ToArray()); }, null);
+            return list;
+        }
+
+        /// <summary>Makes a T-SQL function callable from SQLite statements on this connection.</summary>
+        public void RegisterFunction(string name, int args, Func<object[], object> body) => Function(name, args, body, false);
 
         public void RememberSchema(string schema)
         {
@@ -53,18 +73,6 @@ namespace SqlServer
             "CREATE TEMP VIEW IF NOT EXISTS \"sys.columns\" AS SELECT m.rowid AS object_id, p.name AS name, p.cid + 1 AS column_id, 1 - p.\"notnull\" AS is_nullable FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type IN ('table','view');" +
             "CREATE TEMP VIEW IF NOT EXISTS \"INFORMATION_SCHEMA.TABLES\" AS SELECT 'dbo' AS TABLE_SCHEMA, name AS TABLE_NAME, CASE type WHEN 'table' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM main.sqlite_master WHERE type IN ('table','view') AND name NOT LIKE '\\_\\_%' ESCAPE '\\' AND name NOT LIKE 'sqlite%';" +
             "CREATE TEMP VIEW IF NOT EXISTS \"INFORMATION_SCHEMA.COLUMNS\" AS SELECT 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, p.name AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, lower(p.type) AS DATA_TYPE, CASE p.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type IN ('table','view');";
-
-        /// <summary>Runs a T-SQL script of plain statements (batches split by GO lines), as the schema files hold them.</summary>
-        public void RunScript(string script)
-        {
-            foreach (var statement in TsqlParser.Parse(script))
-            {
-                if (statement.Kind != TsqlStatementKind.Plain) continue;
-                var translator = new SqlTranslator(Schemas, new Dictionary<string, object>());
-                Run(translator.Translate(statement.Tokens), null, null, null);
-                foreach (var schema in translator.NewSchemas) RememberSchema(schema);
-            }
-        }
 
         public long LastInsertRowId => raw.sqlite3_last_insert_rowid(_db);
 
@@ -197,6 +205,7 @@ namespace SqlServer
             Function("tsql_date", 1, a => a[0] == null ? null : TdsType.ToDateTime(a[0]).Date.ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_time", 1, a => a[0] == null ? null : TdsType.ToDateTime(a[0]).TimeOfDay.ToString("hh\\:mm\\:ss\\.fff", CultureInfo.InvariantCulture));
             Function("tsql_dateplus", 2, a => a[0] == null || a[1] == null ? null : DatePlus(TdsType.ToDateTime(a[0]), a[1]).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
+            Function("tsql_write", 4, a => Write(a[0], a[1], a[2], a[3]));
             Function("tsql_guid", 1, a => a[0] == null ? null : TdsType.ToGuid(a[0]).ToString("D").ToUpperInvariant());
             Function("tsql_text", 2, a => a[0] == null ? null : ConvertText(a[0], a[1] == null ? -1 : TdsType.ToLong(a[1])));
             Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : DateAdd(TdsType.ToText(a[0]), TdsType.ToDouble(a[1]), TdsType.ToDateTime(a[2])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
@@ -254,6 +263,20 @@ namespace SqlServer
             string s = TdsType.ToText(add);
             if (TimeSpan.TryParse(s, CultureInfo.InvariantCulture, out TimeSpan span)) return t + span;
             return t + (TdsType.ToDateTime(add) - new DateTime(1900, 1, 1));
+        }
+
+        /// <summary>column.WRITE(chunk, offset, length): replaces length bytes at offset (offset NULL: appends).</summary>
+        private static object Write(object column, object chunk, object offset, object length)
+        {
+            byte[] old = column as byte[] ?? (column == null ? new byte[0] : System.Text.Encoding.UTF8.GetBytes(TdsType.ToText(column)));
+            byte[] add = chunk as byte[] ?? (chunk == null ? new byte[0] : System.Text.Encoding.UTF8.GetBytes(TdsType.ToText(chunk)));
+            int at = offset == null ? old.Length : (int)Math.Min(old.Length, TdsType.ToLong(offset));
+            int cut = length == null ? old.Length - at : (int)Math.Min(old.Length - at, TdsType.ToLong(length));
+            var result = new byte[old.Length - cut + add.Length];
+            Array.Copy(old, 0, result, 0, at);
+            Array.Copy(add, 0, result, at, add.Length);
+            Array.Copy(old, at + cut, result, at + add.Length, old.Length - at - cut);
+            return result;
         }
 
         private static string Left(string s, int n) => n >= s.Length ? s : s.Substring(0, Math.Max(0, n));

@@ -15,7 +15,6 @@ namespace SqlServer
         private readonly TcpListener _listener;
         private readonly string _dataDirectory;
         private readonly string _schemaDirectory;
-        private readonly object _createLock = new object();
         public long LastTransaction;
 
         public TdsServer(int port, string dataDirectory, string schemaDirectory)
@@ -58,20 +57,18 @@ namespace SqlServer
             return name.Length == 0 ? "master" : name;
         }
 
-        /// <summary>Opens a database for a session; a new one first runs &lt;SchemaDirectory&gt;/&lt;name&gt;.sql when there is one.</summary>
-        public SqliteDatabase Open(string name, TdsSession session)
+        /// <summary>Serializes the opening of databases, so that a new one's schema script runs once.</summary>
+        public readonly object CreateLock = new object();
+
+        /// <summary>The database file of a name: &lt;DataDirectory&gt;/&lt;name&gt;.db.</summary>
+        public SqliteDatabase Open(string name) => new SqliteDatabase(name, Path.Combine(_dataDirectory, name.ToLowerInvariant() + ".db"));
+
+        /// <summary>The T-SQL script a new database runs first: &lt;SchemaDirectory&gt;/&lt;name&gt;.sql, or null.</summary>
+        public string SchemaScript(string name)
         {
-            string path = Path.Combine(_dataDirectory, name.ToLowerInvariant() + ".db");
-            lock (_createLock)
-            {
-                var database = new SqliteDatabase(name, path);
-                if (database.IsNew && _schemaDirectory != null && Directory.Exists(_schemaDirectory))
-                {
-                    var script = Directory.GetFiles(_schemaDirectory, "*.sql").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase));
-                    if (script != null) database.RunScript(File.ReadAllText(script));
-                }
-                return database;
-            }
+            if (_schemaDirectory == null || !Directory.Exists(_schemaDirectory)) return null;
+            var script = Directory.GetFiles(_schemaDirectory, "*.sql").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase));
+            return script == null ? null : File.ReadAllText(script);
         }
     }
 }

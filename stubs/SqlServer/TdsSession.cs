@@ -168,9 +168,26 @@ namespace SqlServer
 
         private void Open(string name)
         {
-            var database = _server.Open(name, this);
-            Database?.Dispose();
-            Database = database;
+            lock (_server.CreateLock)
+            {
+                var database = _server.Open(name);
+                Database?.Dispose();
+                Database = database;
+                string script = database.IsNew ? _server.SchemaScript(name) : null;
+                if (script != null) new TsqlExecutor(this, NewVariables()) { Silent = true }.Execute(script);
+            }
+            RegisterFunctions();
+        }
+
+        /// <summary>Makes the database's T-SQL functions (CREATE FUNCTION) callable in this session's statements.</summary>
+        public void RegisterFunctions()
+        {
+            foreach (var routine in Database.Routines().Where(r => r[1] == "FUNCTION"))
+            {
+                var names = TsqlExecutor.ParameterNames(routine[2]);
+                Database.RegisterFunction(routine[0], names.Count, args =>
+                    new TsqlExecutor(this, NewVariables()) { Silent = true }.CallRoutine(routine, names.Select(n => (string)null).ToList(), args, out _));
+            }
         }
 
         public void UseDatabase(string name)
@@ -373,7 +390,23 @@ namespace SqlServer
                     first = parameters.Count;
                     break;
                 default:
-                    throw new TsqlException(2812, "Could not find stored procedure '" + name + "'.");
+                    {
+                        string bare = proc.Substring(proc.LastIndexOf('.') + 1);
+                        var routine = Database.Routines(bare).FirstOrDefault(x => x[1] == "PROCEDURE");
+                        if (routine == null) throw new TsqlException(2812, "Could not find stored procedure '" + name + "'.");
+                        object status = new TsqlExecutor(this, NewVariables()).CallRoutine(routine, parameters.Select(x => x.Name).ToList(), parameters.Select(x => x.Value).ToList(), out var final);
+                        _w.Byte(0x79); _w.Int32((int)TdsType.ToLong(status ?? 0L));
+                        for (int i = 0; i < parameters.Count; i++)
+                        {
+                            var p = parameters[i];
+                            if (!p.Output || p.Type == null) continue;
+                            final.TryGetValue(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, out object value);
+                            ReturnValue(i, p, value);
+                        }
+                        DoneToken(TokenDoneProc, DoneMore, 0xE0, 0);
+                        _inProc = false;
+                        return;
+                    }
             }
             for (int i = first; i < parameters.Count; i++)
             {
@@ -387,12 +420,17 @@ namespace SqlServer
                 var p = parameters[i];
                 if (!p.Output || p.Type == null) continue;
                 object value = i < first ? p.Value : variables[p.Name.StartsWith("@") ? p.Name : "@" + p.Name];
-                _w.Byte(0xAC); _w.UInt16(i); _w.BVarChar(p.Name); _w.Byte(1); _w.UInt32(0); _w.UInt16(0x0001);
-                p.Type.WriteTypeInfo(_w);
-                p.Type.WriteValue(_w, value);
+                ReturnValue(i, p, value);
             }
             DoneToken(TokenDoneProc, DoneMore, 0xE0, 0);
             _inProc = false;
+        }
+
+        private void ReturnValue(int ordinal, RpcParameter p, object value)
+        {
+            _w.Byte(0xAC); _w.UInt16(ordinal); _w.BVarChar(p.Name); _w.Byte(1); _w.UInt32(0); _w.UInt16(0x0001);
+            p.Type.WriteTypeInfo(_w);
+            p.Type.WriteValue(_w, value);
         }
 
         private void TransactionRequest(byte[] message)

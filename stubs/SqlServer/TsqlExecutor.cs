@@ -10,11 +10,17 @@ namespace SqlServer
     {
         private sealed class BreakSignal : Exception { }
         private sealed class ContinueSignal : Exception { }
-        private sealed class ReturnSignal : Exception { }
+        private sealed class ReturnSignal : Exception { public object Value; }
 
         private readonly TdsSession _session;
         private readonly IDictionary<string, object> _variables;
         private TsqlException _lastError;
+
+        /// <summary>A function's body: no result sets, no row counts to the client.</summary>
+        public bool Silent;
+
+        /// <summary>What RETURN gave (a procedure's status, a function's value).</summary>
+        public object ReturnValue;
 
         public TsqlExecutor(TdsSession session, IDictionary<string, object> variables)
         {
@@ -26,7 +32,7 @@ namespace SqlServer
         {
             var statements = TsqlParser.Parse(sql);
             try { foreach (var s in statements) Run(s); }
-            catch (ReturnSignal) { }
+            catch (ReturnSignal r) { ReturnValue = r.Value; }
         }
 
         private void Run(TsqlStatement s)
@@ -58,7 +64,7 @@ namespace SqlServer
                 case TsqlStatementKind.Begin: _session.BeginTransaction(); break;
                 case TsqlStatementKind.Commit: _session.CommitTransaction(); break;
                 case TsqlStatementKind.Rollback: _session.RollbackTransaction(); break;
-                case TsqlStatementKind.Return: throw new ReturnSignal();
+                case TsqlStatementKind.Return: throw new ReturnSignal { Value = s.Tokens.Count > 0 ? Evaluate(s.Tokens) : null };
                 case TsqlStatementKind.Break: throw new BreakSignal();
                 case TsqlStatementKind.Continue: throw new ContinueSignal();
                 case TsqlStatementKind.RaiseError: RaiseError(s.Tokens); break;
@@ -66,6 +72,9 @@ namespace SqlServer
                 case TsqlStatementKind.Plain: Plain(s.Tokens); break;
             }
         }
+
+        private void Done(long? count, bool select) { if (!Silent) _session.Done(count, select); }
+        private void Result(ResultSet rs) { if (!Silent) _session.Result(rs); }
 
         private IDictionary<string, object> Bound()
         {
@@ -191,27 +200,31 @@ namespace SqlServer
         private void Plain(List<SqlToken> tokens)
         {
             string first = tokens[0].Upper;
-            if (first == "EXEC" || first == "EXECUTE")
-                throw new TsqlException(2812, "Could not find stored procedure '" + (tokens.Count > 1 ? tokens[1].Text : "") + "'.");
+            if (first == "EXEC" || first == "EXECUTE") { Exec(tokens); return; }
+            if ((first == "CREATE" || first == "ALTER") && tokens.Count > 2 && (tokens[1].Is("PROC") || tokens[1].Is("PROCEDURE") || tokens[1].Is("FUNCTION") || tokens[1].Is("OR")))
+            {
+                DefineRoutine(tokens);
+                return;
+            }
             if (first == "MERGE") { Merge(tokens); return; }
             if (first == "SELECT" && AssignsVariables(tokens)) { SelectIntoVariables(tokens); return; }
             bool counts = first == "INSERT" || first == "UPDATE" || first == "DELETE" || first == "WITH" || first == "TRUNCATE";
             string sql = Translate(tokens);
-            if (sql.Length == 0) { _session.Done(null, false); return; }
+            if (sql.Length == 0) { Done(null, false); return; }
             bool any = false;
             _session.Database.Run(sql, Bound(), rs =>
             {
                 any = true;
-                _session.Result(rs);
+                Result(rs);
                 _variables["@__rowcount"] = (long)rs.Rows.Count;
-                _session.Done(rs.Rows.Count, true);
+                Done(rs.Rows.Count, true);
             }, count =>
             {
                 any = true;
                 _variables["@__rowcount"] = (long)count;
-                _session.Done(counts ? count : (long?)null, false);
+                Done(counts ? count : (long?)null, false);
             });
-            if (!any) _session.Done(null, false);
+            if (!any) Done(null, false);
         }
 
         private static bool AssignsVariables(List<SqlToken> tokens)
@@ -242,7 +255,7 @@ namespace SqlServer
             _session.Database.Run(Translate(select), Bound(), rs => { rows = rs.Rows.Count; if (rows > 0) last = rs.Rows[rows - 1]; }, null);
             if (last != null) for (int i = 0; i < names.Count; i++) Assign(names[i], last[i]);
             _variables["@__rowcount"] = (long)rows;
-            _session.Done(null, false);
+            Done(null, false);
         }
 
         /// <summary>
@@ -346,7 +359,129 @@ namespace SqlServer
             foreach (var s in statements.Concat(inserts))
                 _session.Database.Run(Translate(s), Bound(), null, n => total += n);
             _variables["@__rowcount"] = total;
-            _session.Done(total, false);
+            Done(total, false);
+        }
+
+        private static string Tsql(IEnumerable<SqlToken> tokens) => string.Join(" ", tokens.Select(k => k.RenderTsql()));
+
+        /// <summary>CREATE [OR ALTER] PROCEDURE|FUNCTION name params AS body: kept in the database, functions made callable.</summary>
+        private void DefineRoutine(List<SqlToken> t)
+        {
+            int i = 1;
+            if (t[i].Is("OR")) i += 2;
+            string kind = t[i].Is("FUNCTION") ? "FUNCTION" : "PROCEDURE";
+            i++;
+            var name = t[i];
+            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot)
+            {
+                if (_session.Schemas.Add(name.Text)) _session.RememberSchema(name.Text);
+                i += 2; name = t[i];
+            }
+            i++;
+            var parameters = new List<SqlToken>();
+            int depth = 0;
+            while (i < t.Count && !(depth == 0 && (t[i].Is("AS") || t[i].Is("RETURNS") || t[i].Is("WITH"))))
+            {
+                if (t[i].Kind == SqlTokenKind.Open) depth++;
+                if (t[i].Kind == SqlTokenKind.Close) depth--;
+                parameters.Add(t[i++]);
+            }
+            if (parameters.Count > 0 && parameters[0].Kind == SqlTokenKind.Open && Close(parameters, 0) == parameters.Count - 1)
+                parameters = parameters.GetRange(1, parameters.Count - 2);
+            while (i < t.Count && !t[i].Is("AS")) i++;
+            if (i < t.Count && t[i].Is("RETURNS") == false) i++;
+            _session.Database.SaveRoutine(name.Text, kind, Tsql(parameters), Tsql(t.Skip(i)));
+            if (kind == "FUNCTION") _session.RegisterFunctions();
+            Done(null, false);
+        }
+
+        private sealed class RoutineParameter
+        {
+            public string Name;
+            public List<SqlToken> Type = new List<SqlToken>();
+            public List<SqlToken> Default;
+            public bool Output;
+        }
+
+        public static List<string> ParameterNames(string parameters) => Parameters(parameters).Select(p => p.Name).ToList();
+
+        private static List<RoutineParameter> Parameters(string parameters)
+        {
+            var list = new List<RoutineParameter>();
+            foreach (var item in SplitTop(SqlLexer.Tokenize(parameters ?? ""), null, out _))
+            {
+                if (item.Count == 0 || item[0].Kind != SqlTokenKind.Variable) continue;
+                var p = new RoutineParameter { Name = item[0].Text };
+                var target = p.Type;
+                for (int j = 1; j < item.Count; j++)
+                {
+                    if (item[j].Is("OUT") || item[j].Is("OUTPUT")) { p.Output = true; continue; }
+                    if (item[j].Is("READONLY") || (j == 1 && item[j].Is("AS"))) continue;
+                    if (item[j].Kind == SqlTokenKind.Operator && item[j].Text == "=" && p.Default == null) { target = p.Default = new List<SqlToken>(); continue; }
+                    target.Add(item[j]);
+                }
+                list.Add(p);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Runs a stored procedure or function with arguments by name (null: by position); gives back its RETURN value
+        /// and its parameters' last values.
+        /// </summary>
+        public object CallRoutine(string[] routine, IList<string> names, IList<object> values, out IDictionary<string, object> final)
+        {
+            var parameters = Parameters(routine[2]);
+            var variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            var inner = new TsqlExecutor(_session, variables) { Silent = Silent || routine[1] == "FUNCTION" };
+            for (int k = 0; k < parameters.Count; k++)
+            {
+                var p = parameters[k];
+                int at = names.Select((n, index) => new { n, index }).Where(x => x.n != null && string.Equals(x.n.TrimStart('@'), p.Name.TrimStart('@'), StringComparison.OrdinalIgnoreCase)).Select(x => x.index).DefaultIfEmpty(-1).First();
+                if (at < 0 && k < names.Count && names[k] == null) at = k;
+                object value = at >= 0 ? values[at] : p.Default != null ? Evaluate(p.Default) : null;
+                variables[p.Name] = Typed(p.Type, value);
+                inner._declared[p.Name] = p.Type;
+            }
+            inner.Execute(routine[3]);
+            final = variables;
+            return inner.ReturnValue;
+        }
+
+        /// <summary>EXEC [@status =] name [@p =] value [OUTPUT], ...</summary>
+        private void Exec(List<SqlToken> t)
+        {
+            int i = 1;
+            string status = null;
+            if (i + 1 < t.Count && t[i].Kind == SqlTokenKind.Variable && t[i + 1].Text == "=") { status = t[i].Text; i += 2; }
+            var name = t[i];
+            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot) { i += 2; name = t[i]; }
+            i++;
+            var routine = _session.Database.Routines(name.Text).FirstOrDefault(r => r[1] == "PROCEDURE");
+            if (routine == null) throw new TsqlException(2812, "Could not find stored procedure '" + name.Text + "'.");
+            var names = new List<string>();
+            var values = new List<object>();
+            var outputs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var arg in SplitTop(t.Skip(i).ToList(), null, out _))
+            {
+                if (arg.Count == 0) continue;
+                var a = new List<SqlToken>(arg);
+                string argName = null;
+                if (a.Count > 2 && a[0].Kind == SqlTokenKind.Variable && a[1].Text == "=") { argName = a[0].Text; a.RemoveRange(0, 2); }
+                bool output = a.Count > 1 && (a[a.Count - 1].Is("OUTPUT") || a[a.Count - 1].Is("OUT"));
+                if (output) a.RemoveAt(a.Count - 1);
+                if (output && a.Count == 1 && a[0].Kind == SqlTokenKind.Variable) outputs[argName ?? "#" + names.Count] = a[0].Text;
+                names.Add(argName);
+                values.Add(a.Count == 1 && a[0].Is("DEFAULT") ? null : Evaluate(a));
+            }
+            object result = CallRoutine(routine, names, values, out var final);
+            var declared = Parameters(routine[2]);
+            foreach (var o in outputs)
+            {
+                string parameter = o.Key.StartsWith("#") ? declared[int.Parse(o.Key.Substring(1))].Name : o.Key;
+                if (final.TryGetValue(parameter, out object v)) Assign(o.Value, v);
+            }
+            if (status != null) Assign(status, result ?? 0L);
         }
 
         private static int Close(List<SqlToken> t, int open)

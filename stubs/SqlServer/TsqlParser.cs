@@ -10,7 +10,8 @@ namespace SqlServer
         private static readonly HashSet<string> Starters = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
             "BEGIN", "END", "ELSE", "DECLARE", "IF", "WHILE", "RETURN", "PRINT", "RAISERROR", "THROW", "EXEC", "EXECUTE", "COMMIT", "ROLLBACK",
-            "CREATE", "DROP", "ALTER", "TRUNCATE", "USE", "MERGE", "GO", "BREAK", "CONTINUE", "SET", "INSERT", "UPDATE", "DELETE", "SELECT", "SAVE"
+            "CREATE", "DROP", "ALTER", "TRUNCATE", "USE", "MERGE", "GO", "BREAK", "CONTINUE", "SET", "INSERT", "UPDATE", "DELETE", "SELECT", "SAVE",
+            "GRANT", "REVOKE", "DENY"
         };
 
         private readonly List<SqlToken> _t;
@@ -83,7 +84,7 @@ namespace SqlServer
                     SkipName();
                     return new TsqlStatement(k.Upper == "COMMIT" ? TsqlStatementKind.Commit : TsqlStatementKind.Rollback);
                 case "SAVE": _p++; Rest("SAVE"); return new TsqlStatement(TsqlStatementKind.Nothing);
-                case "RETURN": _p++; Rest("RETURN"); return new TsqlStatement(TsqlStatementKind.Return);
+                case "RETURN": _p++; return new TsqlStatement(TsqlStatementKind.Return) { Tokens = Rest("RETURN") };
                 case "BREAK": _p++; return new TsqlStatement(TsqlStatementKind.Break);
                 case "CONTINUE": _p++; return new TsqlStatement(TsqlStatementKind.Continue);
                 case "PRINT": _p++; return new TsqlStatement(TsqlStatementKind.Print) { Tokens = Rest("PRINT") };
@@ -96,6 +97,20 @@ namespace SqlServer
                     }
                 case "USE": _p++; return new TsqlStatement(TsqlStatementKind.Use) { Tokens = Rest("USE") };
                 case "GO": _p++; return new TsqlStatement(TsqlStatementKind.Nothing);
+                case "CREATE": case "ALTER":
+                    {
+                        int at = _p + 1;
+                        if (at + 1 < _t.Count && _t[at].Is("OR") && _t[at + 1].Is("ALTER")) at += 2;
+                        if (at < _t.Count && (_t[at].Is("PROC") || _t[at].Is("PROCEDURE") || _t[at].Is("FUNCTION")))
+                        {
+                            // CREATE PROCEDURE/FUNCTION is the whole batch (up to GO).
+                            var s = new TsqlStatement(TsqlStatementKind.Plain);
+                            while (Tok != null && !At("GO")) { s.Tokens.Add(Tok); _p++; }
+                            return s;
+                        }
+                        return Plain();
+                    }
+                case "GRANT": case "REVOKE": case "DENY": _p++; Rest(k.Upper); return new TsqlStatement(TsqlStatementKind.Nothing);
                 default: return Plain();
             }
         }
@@ -147,7 +162,7 @@ namespace SqlServer
             var list = new List<SqlToken>();
             int depth = 0, caseDepth = 0;
             bool setSeen = false, selectSeen = first == "SELECT", valuesSeen = false;
-            SqlToken prev = null;
+            SqlToken prev = _p > 0 ? _t[_p - 1] : null;
             while (Tok != null)
             {
                 var k = Tok;
@@ -160,7 +175,9 @@ namespace SqlServer
                 {
                     string u = k.Upper;
                     bool belongs = false;
-                    if (u == "SET") belongs = (first == "UPDATE" && !setSeen) || (prev != null && prev.Is("UPDATE"));
+                    if (first == "GRANT" || first == "REVOKE" || first == "DENY")
+                        belongs = u != "GRANT" && u != "REVOKE" && u != "DENY" && prev != null && (prev.Is(first) || prev.Kind == SqlTokenKind.Comma);
+                    else if (u == "SET") belongs = (first == "UPDATE" && !setSeen) || (prev != null && prev.Is("UPDATE"));
                     else if (u == "INSERT" || u == "UPDATE" || u == "DELETE") belongs = prev != null && prev.Is("THEN");
                     else if (u == "SELECT")
                         belongs = prev != null && (prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT"))
