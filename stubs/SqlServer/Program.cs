@@ -12,7 +12,7 @@ namespace SqlServer
     {
         public static int Main(string[] args)
         {
-            int port = int.Parse(ConfigurationManager.AppSettings["Port"] ?? "14330");
+            int port = int.Parse(ConfigurationManager.AppSettings["Port"] ?? "1433");
             // Folders set in the config file are taken relative to the program's folder, those given as arguments relative to the current one.
             string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DataDirectory"] ?? "data");
             string schemas = ConfigurationManager.AppSettings["SchemaDirectory"];
