@@ -256,6 +256,31 @@ GO");
         }
 
         [TestMethod]
+        public void XmlBatchOfTheConsistencyManagers_UpdatesTheRowsWhoseKeyMatchesIgnoringCase() {
+            using (var c = Open("MANDANTEN")) {
+                Execute(c, "CREATE TABLE [dbo].[N_MANDANT] ([MANDANT_ID] nvarchar(10) NOT NULL, [MANDANT_GUID] nvarchar(128) NULL, [SYSMODIFYUSER] nvarchar(50) NULL)");
+                Execute(c, "INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID]) VALUES ('M1'), ('M2'), ('M3')");
+                using (var update = new SqlCommand(@"DECLARE @hdoc int
+                            EXEC sp_xml_preparedocument @hdoc OUTPUT, @doc;
+                            UPDATE [dbo].[N_MANDANT]
+                                SET [MANDANT_GUID] = mapping.Guid, [SYSMODIFYUSER] = @SYSMODIFYUSER
+                            FROM [dbo].[N_MANDANT] mdt
+                                INNER JOIN OPENXML (@hdoc, 'ArrayOfGuidIdMapping/GuidIdMapping', 2)
+                                    WITH (Id nvarchar(10), Guid nvarchar(128)) as mapping
+                                ON mdt.MANDANT_ID = mapping.Id;
+                            EXEC sp_xml_removedocument @hdoc", c)) {
+                    update.Parameters.AddWithValue("@SYSMODIFYUSER", "dq");
+                    update.Parameters.AddWithValue("@doc", "<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfGuidIdMapping>" +
+                        "<GuidIdMapping><Id>M1</Id><Guid>g1</Guid></GuidIdMapping><GuidIdMapping><Id>m3</Id><Guid>g3</Guid></GuidIdMapping></ArrayOfGuidIdMapping>");
+                    Assert.AreEqual(2, update.ExecuteNonQuery());
+                }
+                Assert.AreEqual("g1", Scalar(c, "SELECT MANDANT_GUID FROM N_MANDANT WHERE MANDANT_ID = 'M1'"));
+                Assert.AreEqual(DBNull.Value, Scalar(c, "SELECT MANDANT_GUID FROM N_MANDANT WHERE MANDANT_ID = 'M2'"));
+                Assert.AreEqual("g3", Scalar(c, "SELECT MANDANT_GUID FROM N_MANDANT WHERE MANDANT_ID = 'M3'"));
+            }
+        }
+
+        [TestMethod]
         public void Data_PersistsAcrossARestartOfTheStandIn() {
             using (var c = Open("DMSDB")) {
                 Execute(c, "CREATE TABLE dbo.N_KZL_KST (KZL_KST_ID varchar(10) NOT NULL, KZL_KST_BEZ nvarchar(100) NULL)");

@@ -53,10 +53,86 @@ namespace SqlServer
             if (t[0].Is("CREATE") && t.Count > 1 && t[1].Is("DATABASE")) return "";
             if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string a = TranslateAlterTable(t); if (a != null) return a; }
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
+            if (t[0].Is("UPDATE")) t = UpdateFrom(t);
             return Render(Rewrite(t));
         }
 
         private static SqlToken W(string text) => new SqlToken(SqlTokenKind.Word, text);
+
+        private static readonly HashSet<string> Clauses = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "JOIN", "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "OUTER", "WHERE", "ON", "SET", "FROM", "GROUP", "ORDER", "OPTION", "WITH" };
+
+        /// <summary>The index after the names a.b.c at i, and the last name.</summary>
+        private static int ChainEnd(List<SqlToken> t, int i, out string last)
+        {
+            last = t[i].Text;
+            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot && t[i + 2].IsName) { i += 2; last = t[i].Text; }
+            return i + 1;
+        }
+
+        private static int FindTop(List<SqlToken> t, int from, Func<SqlToken, bool> match)
+        {
+            int depth = 0;
+            for (int i = from; i < t.Count; i++)
+            {
+                if (t[i].Kind == SqlTokenKind.Open) depth++;
+                else if (t[i].Kind == SqlTokenKind.Close) depth--;
+                else if (depth == 0 && match(t[i])) return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// UPDATE t SET ... FROM t [alias] [INNER] JOIN x ON c ... WHERE w, where FROM names the target again (T-SQL), as
+        /// SQLite's UPDATE t AS alias SET ... FROM x ... WHERE c AND w.
+        /// </summary>
+        private static List<SqlToken> UpdateFrom(List<SqlToken> t)
+        {
+            if (t.Count < 4 || !t[1].IsName) return t;
+            int set = ChainEnd(t, 1, out string target);
+            if (set >= t.Count || !t[set].Is("SET")) return t;
+            int from = FindTop(t, set, k => k.Is("FROM"));
+            if (from < 0 || from + 1 >= t.Count || !t[from + 1].IsName) return t;
+            int where = FindTop(t, from, k => k.Is("WHERE"));
+            int end = where < 0 ? t.Count : where;
+            int j = ChainEnd(t, from + 1, out string first);
+            var table = t.GetRange(from + 1, j - from - 1);
+            if (j < end && t[j].Is("AS")) j++;
+            SqlToken alias = j < end && t[j].IsName && !Clauses.Contains(t[j].Text) ? t[j++] : null;
+            bool same = string.Equals(first, target, StringComparison.OrdinalIgnoreCase) || (alias != null && string.Equals(alias.Text, target, StringComparison.OrdinalIgnoreCase));
+            if (!same) return t;
+            var rest = new List<SqlToken>();
+            var condition = new List<SqlToken>();
+            if (j < end && t[j].Kind == SqlTokenKind.Comma) rest = t.GetRange(j + 1, end - j - 1);
+            else if (j < end && (t[j].Is("JOIN") || (t[j].Is("INNER") && j + 1 < end && t[j + 1].Is("JOIN"))))
+            {
+                int k = t[j].Is("JOIN") ? j + 1 : j + 2;
+                int on = FindTop(t, k, x => x.Is("ON"));
+                if (on < 0 || on > end) return t;
+                int next = FindTop(t, on + 1, x => x.Is("JOIN") || x.Is("INNER") || x.Is("LEFT") || x.Is("RIGHT") || x.Is("CROSS") || x.Is("FULL") || x.Is("WHERE"));
+                if (next < 0 || next > end) next = end;
+                rest = t.GetRange(k, on - k);
+                condition = t.GetRange(on + 1, next - on - 1);
+                rest.AddRange(t.GetRange(next, end - next));
+            }
+            else if (j < end) return t;
+            var r = new List<SqlToken> { W("UPDATE") };
+            r.AddRange(table);
+            if (alias != null) { r.Add(W("AS")); r.Add(alias); }
+            r.AddRange(t.GetRange(set, from - set));
+            if (rest.Count > 0) { r.Add(W("FROM")); r.AddRange(rest); }
+            var conditions = new List<List<SqlToken>>();
+            if (condition.Count > 0) conditions.Add(condition);
+            if (where >= 0) conditions.Add(t.GetRange(where + 1, t.Count - where - 1));
+            for (int c = 0; c < conditions.Count; c++)
+            {
+                r.Add(W(c == 0 ? "WHERE" : "AND"));
+                r.Add(new SqlToken(SqlTokenKind.Open, "("));
+                r.AddRange(conditions[c]);
+                r.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            }
+            return r;
+        }
         private static SqlToken S(string text) => new SqlToken(SqlTokenKind.String, text);
 
         private void LearnSchemas(List<SqlToken> t)
@@ -224,7 +300,8 @@ namespace SqlServer
                 if (u == "COLLATE" && next != null)
                 {
                     o.Add(k);
-                    o.Add(W(next.Text.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "NOCASE" : "BINARY"));
+                    bool sqlite = next.Is("NOCASE") || next.Is("BINARY") || next.Is("RTRIM");
+                    o.Add(W(sqlite ? next.Text : next.Text.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "NOCASE" : "BINARY"));
                     i++;
                     continue;
                 }

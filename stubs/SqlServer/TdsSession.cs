@@ -28,12 +28,15 @@ namespace SqlServer
         private long _transactionId;
         private readonly Dictionary<int, KeyValuePair<string, string>> _prepared = new Dictionary<int, KeyValuePair<string, string>>();
 
-        private static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_TRACE") == "1";
+        public static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_TRACE") == "1";
         public int Spid { get; }
         public SqliteDatabase Database { get; private set; }
         public HashSet<string> Schemas => Database.Schemas;
         public int TransactionCount { get; private set; }
         public bool NoCount { get; set; }
+
+        /// <summary>The XML documents sp_xml_preparedocument read, by handle.</summary>
+        public readonly Dictionary<long, System.Xml.XmlDocument> XmlDocuments = new Dictionary<long, System.Xml.XmlDocument>();
 
         public TdsSession(TcpClient client, TdsServer server)
         {

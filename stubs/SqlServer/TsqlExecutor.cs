@@ -88,6 +88,7 @@ namespace SqlServer
         {
             var translator = new SqlTranslator(_session.Schemas, _variables);
             string sql = translator.Translate(tokens);
+            if (TdsSession.Trace) Console.Error.WriteLine("spid " + _session.Spid + " sqlite: " + sql);
             foreach (var schema in translator.NewSchemas) _session.RememberSchema(schema);
             return sql;
         }
@@ -209,6 +210,17 @@ namespace SqlServer
             if (first == "MERGE") { Merge(tokens); return; }
             if (first == "SELECT" && AssignsVariables(tokens)) { SelectIntoVariables(tokens); return; }
             bool counts = first == "INSERT" || first == "UPDATE" || first == "DELETE" || first == "WITH" || first == "TRUNCATE";
+            tokens = OpenXml(tokens);
+            try { PlainTranslated(tokens, counts); }
+            finally
+            {
+                foreach (var table in tokens.Where(k => k.Kind == SqlTokenKind.Word && k.Text.StartsWith("#openxml")))
+                    _session.Database.Run("DROP TABLE IF EXISTS temp.\"" + table.Text + "\"", null, null, null);
+            }
+        }
+
+        private void PlainTranslated(List<SqlToken> tokens, bool counts)
+        {
             string sql = Translate(tokens);
             if (sql.Length == 0) { Done(null, false); return; }
             bool any = false;
@@ -362,6 +374,65 @@ namespace SqlServer
             Done(total, false);
         }
 
+        private static int _openXmlTables;
+
+        /// <summary>
+        /// OPENXML(@hdoc, 'rowpattern', flags) WITH (column type ['pattern'], ...): the rows of a document that
+        /// sp_xml_preparedocument read, put into a temporary table that takes its place in the statement.
+        /// </summary>
+        private List<SqlToken> OpenXml(List<SqlToken> t)
+        {
+            for (int i = 0; i + 1 < t.Count; i++)
+            {
+                if (!t[i].Is("OPENXML") || t[i + 1].Kind != SqlTokenKind.Open) continue;
+                int close = Close(t, i + 1);
+                var args = SplitTop(t.GetRange(i + 2, close - i - 2), null, out _);
+                if (!_session.XmlDocuments.TryGetValue(TdsType.ToLong(Evaluate(args[0]) ?? 0L), out var document))
+                    throw new TsqlException(6607, "sp_xml_querydocument: The value supplied for parameter number 1 is invalid.");
+                string rowPattern = TdsType.ToText(Evaluate(args[1]));
+                long flags = args.Count > 2 ? TdsType.ToLong(Evaluate(args[2]) ?? 0L) : 0;
+                int end = close;
+                var columns = new List<List<SqlToken>>();
+                if (close + 2 < t.Count && t[close + 1].Is("WITH") && t[close + 2].Kind == SqlTokenKind.Open)
+                {
+                    end = Close(t, close + 2);
+                    columns = SplitTop(t.GetRange(close + 3, end - close - 3), null, out _);
+                }
+                string table = "#openxml" + System.Threading.Interlocked.Increment(ref _openXmlTables);
+                var create = new List<SqlToken> { new SqlToken(SqlTokenKind.Word, "CREATE"), new SqlToken(SqlTokenKind.Word, "TABLE"), new SqlToken(SqlTokenKind.Word, table), new SqlToken(SqlTokenKind.Open, "(") };
+                var patterns = new List<string>();
+                var names = new List<string>();
+                foreach (var column in columns)
+                {
+                    if (create.Count > 4) create.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                    var pattern = column.LastOrDefault(x => x.Kind == SqlTokenKind.String);
+                    create.AddRange(column.Where(x => x != pattern));
+                    names.Add(column[0].Text);
+                    patterns.Add(pattern?.Text);
+                }
+                create.Add(new SqlToken(SqlTokenKind.Close, ")"));
+                _session.Database.Run("DROP TABLE IF EXISTS temp.\"" + table + "\"", null, null, null);
+                _session.Database.Run(Translate(create), null, null, null);
+                string insert = "INSERT INTO temp.\"" + table + "\" VALUES (" + string.Join(", ", names.Select((n, k) => "@c" + k)) + ")";
+                foreach (System.Xml.XmlNode node in document.SelectNodes(rowPattern.StartsWith("/") ? rowPattern : "/" + rowPattern))
+                {
+                    var values = new Dictionary<string, object>();
+                    for (int k = 0; k < names.Count; k++)
+                    {
+                        System.Xml.XmlNode value = patterns[k] != null ? node.SelectSingleNode(patterns[k])
+                            : (flags & 2) != 0 && (flags & 1) == 0 ? node.SelectSingleNode(names[k])
+                            : (System.Xml.XmlNode)node.Attributes?[names[k]] ?? ((flags & 2) != 0 ? node.SelectSingleNode(names[k]) : null);
+                        values["@c" + k] = value?.InnerText;
+                    }
+                    _session.Database.Run(insert, values, null, null);
+                }
+                t = new List<SqlToken>(t);
+                t.RemoveRange(i, end - i + 1);
+                t.Insert(i, new SqlToken(SqlTokenKind.Word, table));
+            }
+            return t;
+        }
+
         private static string Tsql(IEnumerable<SqlToken> tokens) => string.Join(" ", tokens.Select(k => k.RenderTsql()));
 
         /// <summary>CREATE [OR ALTER] PROCEDURE|FUNCTION name params AS body: kept in the database, functions made callable.</summary>
@@ -457,6 +528,19 @@ namespace SqlServer
             var name = t[i];
             while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot) { i += 2; name = t[i]; }
             i++;
+            if (name.Text.Equals("sp_xml_preparedocument", StringComparison.OrdinalIgnoreCase) || name.Text.Equals("sp_xml_removedocument", StringComparison.OrdinalIgnoreCase))
+            {
+                var args = SplitTop(t.Skip(i).ToList(), null, out _);
+                if (name.Text.Equals("sp_xml_removedocument", StringComparison.OrdinalIgnoreCase)) { _session.XmlDocuments.Remove(TdsType.ToLong(Evaluate(args[0]) ?? 0L)); Done(null, false); return; }
+                var document = new System.Xml.XmlDocument();
+                try { document.LoadXml(TdsType.ToText(Evaluate(args[1]))); }
+                catch (System.Xml.XmlException e) { throw new TsqlException(6602, "The error description is '" + e.Message + "'."); }
+                long handle = _session.XmlDocuments.Count == 0 ? 1 : _session.XmlDocuments.Keys.Max() + 1;
+                _session.XmlDocuments[handle] = document;
+                Assign(args[0][0].Text, handle);
+                Done(null, false);
+                return;
+            }
             var routine = _session.Database.Routines(name.Text).FirstOrDefault(r => r[1] == "PROCEDURE");
             if (routine == null) throw new TsqlException(2812, "Could not find stored procedure '" + name.Text + "'.");
             var names = new List<string>();
