@@ -281,6 +281,38 @@ GO");
         }
 
         [TestMethod]
+        public void BulkCopyOfTheMigrationActions_InsertsTheRowsInTheTransaction_AndNumbersTheIdentity() {
+            using (var c = Open("DMS_MIGRATION")) {
+                Execute(c, "CREATE TABLE [Torderel].[u_dmsmig_document_actions] ([id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [uniqueDokId] uniqueidentifier NOT NULL, [datapathId] int NOT NULL, [action] nvarchar(50) NULL, [created] datetime NULL)");
+                var table = new DataTable();
+                table.Columns.Add("id", typeof(int));
+                table.Columns.Add("uniqueDokId", typeof(Guid));
+                table.Columns.Add("datapathId", typeof(int));
+                table.Columns.Add("action", typeof(string));
+                table.Columns.Add("created", typeof(DateTime));
+                var first = Guid.NewGuid();
+                table.Rows.Add(0, first, 7, "Export", new DateTime(2020, 1, 2, 3, 4, 5));
+                table.Rows.Add(0, Guid.NewGuid(), 7, null, null);
+                using (var tx = c.BeginTransaction()) {
+                    using (var bulk = new SqlBulkCopy(c, SqlBulkCopyOptions.Default, tx) { DestinationTableName = "[Torderel].[u_dmsmig_document_actions]" })
+                        bulk.WriteToServer(table);
+                    tx.Commit();
+                }
+                using (var r = new SqlCommand("SELECT id, uniqueDokId, action, created FROM torderel.u_dmsmig_document_actions ORDER BY id", c).ExecuteReader()) {
+                    Assert.IsTrue(r.Read());
+                    Assert.AreEqual(1, r.GetInt32(0));
+                    Assert.AreEqual(first, r.GetGuid(1));
+                    Assert.AreEqual("Export", r.GetString(2));
+                    Assert.AreEqual(new DateTime(2020, 1, 2, 3, 4, 5), r.GetDateTime(3));
+                    Assert.IsTrue(r.Read());
+                    Assert.AreEqual(2, r.GetInt32(0));
+                    Assert.IsTrue(r.IsDBNull(2));
+                    Assert.IsFalse(r.Read());
+                }
+            }
+        }
+
+        [TestMethod]
         public void Data_PersistsAcrossARestartOfTheStandIn() {
             using (var c = Open("DMSDB")) {
                 Execute(c, "CREATE TABLE dbo.N_KZL_KST (KZL_KST_ID varchar(10) NOT NULL, KZL_KST_BEZ nvarchar(100) NULL)");

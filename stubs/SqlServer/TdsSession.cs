@@ -35,6 +35,15 @@ namespace SqlServer
         public int TransactionCount { get; private set; }
         public bool NoCount { get; set; }
 
+        /// <summary>SET FMTONLY ON: result sets carry their columns only.</summary>
+        public bool FormatOnly { get; set; }
+
+        /// <summary>The table an "insert bulk" named; the next bulk load message fills it.</summary>
+        public string BulkTable { get; set; }
+
+        /// <summary>"insert bulk ... with (KEEP_IDENTITY)": the rows' identity values are kept, else the table numbers them.</summary>
+        public bool BulkKeepIdentity { get; set; }
+
         /// <summary>The XML documents sp_xml_preparedocument read, by handle.</summary>
         public readonly Dictionary<long, System.Xml.XmlDocument> XmlDocuments = new Dictionary<long, System.Xml.XmlDocument>();
 
@@ -64,6 +73,7 @@ namespace SqlServer
                         case 0x01: Respond(() => Batch(message)); break;
                         case 0x03: Respond(() => Rpc(message)); break;
                         case 0x0E: Respond(() => TransactionRequest(message)); break;
+                        case 0x07: Respond(() => BulkLoad(message)); break;
                         case 0x06: DoneToken(TokenDone, DoneAttention, 0, 0); Send(); break;
                         default: throw new InvalidDataException("TDS packet type " + type + " is not handled.");
                     }
@@ -434,6 +444,59 @@ namespace SqlServer
             _w.Byte(0xAC); _w.UInt16(ordinal); _w.BVarChar(p.Name); _w.Byte(1); _w.UInt32(0); _w.UInt16(0x0001);
             p.Type.WriteTypeInfo(_w);
             p.Type.WriteValue(_w, value);
+        }
+
+        /// <summary>The rows of SqlBulkCopy: COLMETADATA, ROW tokens and DONE, inserted into the table "insert bulk" named.</summary>
+        private void BulkLoad(byte[] message)
+        {
+            string table = BulkTable ?? throw new TsqlException(4804, "While reading current row from host, a premature end-of-message was encountered.");
+            BulkTable = null;
+            var r = new TdsReader(message);
+            if (Trace) Console.Error.WriteLine("bulk load " + BitConverter.ToString(message));
+            var columns = new List<TdsWireType>();
+            var names = new List<string>();
+            long count = 0;
+            string insert = null;
+            string identity = null;
+            if (!BulkKeepIdentity)
+                Database.Run("SELECT name FROM pragma_table_info(@t) WHERE pk = 1 AND upper(type) = 'INTEGER'", new Dictionary<string, object> { { "@t", table } },
+                    rs => { if (rs.Rows.Count == 1) identity = (string)rs.Rows[0][0]; }, null);
+            var skip = new List<bool>();
+            while (!r.AtEnd)
+            {
+                byte token = r.Byte();
+                if (token == 0x81)
+                {
+                    int n = r.UInt16();
+                    for (int i = 0; i < n && n != 0xFFFF; i++)
+                    {
+                        r.UInt32(); r.UInt16();
+                        var wire = TdsWireType.Read(r);
+                        if (wire.Token == 0x22 || wire.Token == 0x23 || wire.Token == 0x63) { int parts = r.Byte(); for (int k = 0; k < parts; k++) r.UsVarChar(); }
+                        columns.Add(wire);
+                        names.Add(r.BVarChar());
+                        skip.Add(string.Equals(names[i], identity, StringComparison.OrdinalIgnoreCase));
+                    }
+                    var kept = Enumerable.Range(0, names.Count).Where(k => !skip[k]).ToList();
+                    insert = "INSERT INTO \"" + table.Replace("\"", "\"\"") + "\" (" + string.Join(", ", kept.Select(k => "\"" + names[k].Replace("\"", "\"\"") + "\"")) +
+                        ") VALUES (" + string.Join(", ", kept.Select(k => "@c" + k)) + ")";
+                }
+                else if (token == 0xD1)
+                {
+                    var values = new Dictionary<string, object>();
+                    for (int k = 0; k < columns.Count; k++)
+                    {
+                        if ((columns[k].Token == 0x22 || columns[k].Token == 0x23 || columns[k].Token == 0x63) && r.Byte() == 0x10) r.Bytes(24);
+                        object value = columns[k].ReadData(r);
+                        if (!skip[k]) values["@c" + k] = value;
+                    }
+                    Database.Run(insert, values, null, null);
+                    count++;
+                }
+                else if (token == 0xFD) break;
+                else throw new TsqlException(4804, "The bulk load stream has token 0x" + token.ToString("X2") + " that this server does not take.");
+            }
+            DoneToken(TokenDone, DoneMore | DoneCount, 0xC3, count);
         }
 
         private void TransactionRequest(byte[] message)

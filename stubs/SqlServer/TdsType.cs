@@ -217,117 +217,17 @@ namespace SqlServer
         /// <summary>Reads a parameter's TYPE_INFO and value from an RPC request; returns the value as SQLite stores it.</summary>
         public static object ReadValue(TdsReader r, out TdsType type)
         {
-            byte token = r.Byte();
-            type = null;
-            switch (token)
-            {
-                case 0x1F: return null;
-                case 0x30: type = new TdsType(TdsKind.Int, 1); return (long)r.Byte();
-                case 0x32: type = new TdsType(TdsKind.Bit, 1); return (long)r.Byte();
-                case 0x34: type = new TdsType(TdsKind.Int, 2); return (long)(short)r.UInt16();
-                case 0x38: type = new TdsType(TdsKind.Int, 4); return (long)r.Int32();
-                case 0x7F: type = new TdsType(TdsKind.Int, 8); return r.Int64();
-                case 0x3B: type = new TdsType(TdsKind.Float, 4); return (double)BitConverter.ToSingle(r.Bytes(4), 0);
-                case 0x3E: type = new TdsType(TdsKind.Float, 8); return BitConverter.ToDouble(r.Bytes(8), 0);
-                case 0x3D: type = new TdsType(TdsKind.DateTime, 8); return ReadDateTime(r, 8);
-                case 0x3A: type = new TdsType(TdsKind.DateTime, 8); return ReadDateTime(r, 4);
-                case 0x3C: type = new TdsType(TdsKind.Decimal) { Precision = 19, Scale = 4 }; return ReadMoney(r, 8);
-                case 0x7A: type = new TdsType(TdsKind.Decimal) { Precision = 10, Scale = 4 }; return ReadMoney(r, 4);
-                case 0x26:
-                    {
-                        int max = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Int, max);
-                        if (len == 0) return null;
-                        return len == 1 ? (long)r.Byte() : len == 2 ? (long)(short)r.UInt16() : len == 4 ? (long)r.Int32() : r.Int64();
-                    }
-                case 0x68: { r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Bit, 1); return len == 0 ? null : (object)(long)r.Byte(); }
-                case 0x6D:
-                    {
-                        int max = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Float, max);
-                        if (len == 0) return null;
-                        return len == 4 ? (double)BitConverter.ToSingle(r.Bytes(4), 0) : BitConverter.ToDouble(r.Bytes(8), 0);
-                    }
-                case 0x6E:
-                    {
-                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Decimal) { Precision = 19, Scale = 4 };
-                        return len == 0 ? null : ReadMoney(r, len);
-                    }
-                case 0x6F:
-                    {
-                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.DateTime, 8);
-                        return len == 0 ? null : ReadDateTime(r, len);
-                    }
-                case 0x37: case 0x3F: case 0x6A: case 0x6C:
-                    {
-                        r.Byte(); byte precision = r.Byte(), scale = r.Byte();
-                        type = new TdsType(TdsKind.Decimal, 17) { Precision = precision, Scale = scale };
-                        int len = r.Byte();
-                        if (len == 0) return null;
-                        bool positive = r.Byte() == 1;
-                        var mag = new byte[16];
-                        Array.Copy(r.Bytes(len - 1), mag, len - 1);
-                        var d = new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), !positive, scale);
-                        return (double)d;
-                    }
-                case 0x24:
-                    {
-                        r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.Guid, 16);
-                        return len == 0 ? null : new Guid(r.Bytes(16)).ToString("D").ToUpperInvariant();
-                    }
-                case 0x28: { int len = r.Byte(); type = new TdsType(TdsKind.Date, 3); return len == 0 ? null : ReadDate(r).ToString(DateFormat, CultureInfo.InvariantCulture); }
-                case 0x29:
-                    {
-                        int scale = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.NVarChar, 16);
-                        return len == 0 ? null : new TimeSpan(ReadTime(r, len, scale)).ToString("c");
-                    }
-                case 0x2A: case 0x2B:
-                    {
-                        int scale = r.Byte(); int len = r.Byte(); type = new TdsType(TdsKind.DateTime, 8);
-                        if (len == 0) return null;
-                        long ticks = ReadTime(r, len - (token == 0x2B ? 5 : 3), scale);
-                        var t = ReadDate(r).AddTicks(ticks);
-                        if (token == 0x2B) t = t.AddMinutes((short)r.UInt16());
-                        return t.ToString(DateFormat, CultureInfo.InvariantCulture);
-                    }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0x27: case 0x2F:
-                    {
-                        bool unicode = token == 0xE7 || token == 0xEF;
-                        bool shortLen = token == 0x27 || token == 0x2F;
-                        int max = shortLen ? r.Byte() : r.UInt16();
-                        r.Bytes(5);
-                        type = new TdsType(TdsKind.NVarChar, max == 0xFFFF ? -1 : unicode ? max / 2 : max);
-                        byte[] bytes = max == 0xFFFF ? ReadPlp(r) : ReadShort(r, shortLen);
-                        if (bytes == null) return null;
-                        return unicode ? Encoding.Unicode.GetString(bytes) : Encoding.GetEncoding(1252).GetString(bytes);
-                    }
-                case 0xA5: case 0xAD: case 0x25: case 0x2D:
-                    {
-                        bool shortLen = token == 0x25 || token == 0x2D;
-                        int max = shortLen ? r.Byte() : r.UInt16();
-                        type = new TdsType(TdsKind.VarBinary, max == 0xFFFF ? -1 : max);
-                        return max == 0xFFFF ? ReadPlp(r) : ReadShort(r, shortLen);
-                    }
-                case 0x63: case 0x23: case 0x22:
-                    {
-                        r.Int32();
-                        if (token != 0x22) r.Bytes(5);
-                        type = token == 0x22 ? new TdsType(TdsKind.VarBinary, -1) : new TdsType(TdsKind.NVarChar, -1);
-                        int len = r.Int32();
-                        if (len == -1) return null;
-                        byte[] bytes = r.Bytes(len);
-                        if (token == 0x22) return bytes;
-                        return token == 0x63 ? Encoding.Unicode.GetString(bytes) : Encoding.GetEncoding(1252).GetString(bytes);
-                    }
-                case 0xF1:
-                    {
-                        if (r.Byte() != 0) { r.BVarChar(); r.BVarChar(); r.UsVarChar(); }
-                        type = new TdsType(TdsKind.NVarChar, -1);
-                        byte[] bytes = ReadPlp(r);
-                        return bytes == null ? null : Encoding.Unicode.GetString(bytes);
-                    }
-                default:
-                    throw new TsqlException(8009, "The incoming TDS RPC stream has a parameter of type 0x" + token.ToString("X2") + " that this server does not take.");
-            }
+            var wire = TdsWireType.Read(r);
+            type = wire.Type;
+            return wire.ReadData(r);
         }
+
+        internal static string ReadDateTimeText(TdsReader r, int len) => ReadDateTime(r, len);
+        internal static double ReadMoneyValue(TdsReader r, int len) => ReadMoney(r, len);
+        internal static DateTime ReadDateValue(TdsReader r) => ReadDate(r);
+        internal static long ReadTimeTicks(TdsReader r, int len, int scale) => ReadTime(r, len, scale);
+        internal static byte[] ReadShortBytes(TdsReader r, bool byteLength) => ReadShort(r, byteLength);
+        internal static byte[] ReadPlpBytes(TdsReader r) => ReadPlp(r);
 
         private static byte[] ReadShort(TdsReader r, bool byteLength)
         {

@@ -60,6 +60,7 @@ namespace SqlServer
                 case TsqlStatementKind.SetVariable: SetVariable(s.Tokens); break;
                 case TsqlStatementKind.SetOption:
                     if (s.Tokens.Count >= 2 && s.Tokens[0].Is("NOCOUNT")) _session.NoCount = s.Tokens[1].Is("ON");
+                    if (s.Tokens.Count >= 2 && s.Tokens[0].Is("FMTONLY")) _session.FormatOnly = s.Tokens[1].Is("ON");
                     break;
                 case TsqlStatementKind.Begin: _session.BeginTransaction(); break;
                 case TsqlStatementKind.Commit: _session.CommitTransaction(); break;
@@ -74,7 +75,12 @@ namespace SqlServer
         }
 
         private void Done(long? count, bool select) { if (!Silent) _session.Done(count, select); }
-        private void Result(ResultSet rs) { if (!Silent) _session.Result(rs); }
+        private void Result(ResultSet rs)
+        {
+            if (Silent) return;
+            if (_session.FormatOnly) { var unused = rs.Types; rs.Rows.Clear(); }
+            _session.Result(rs);
+        }
 
         private IDictionary<string, object> Bound()
         {
@@ -208,6 +214,15 @@ namespace SqlServer
                 return;
             }
             if (first == "MERGE") { Merge(tokens); return; }
+            if (first == "INSERT" && tokens.Count > 2 && tokens[1].Is("BULK"))
+            {
+                // insert bulk <table> (columns) [with (...)]: the rows follow in a bulk load message.
+                ChainEnd(tokens, 2, out string table);
+                _session.BulkTable = table;
+                _session.BulkKeepIdentity = tokens.Any(k => k.Is("KEEP_IDENTITY"));
+                Done(null, false);
+                return;
+            }
             if (first == "SELECT" && AssignsVariables(tokens)) { SelectIntoVariables(tokens); return; }
             bool counts = first == "INSERT" || first == "UPDATE" || first == "DELETE" || first == "WITH" || first == "TRUNCATE";
             tokens = OpenXml(tokens);
@@ -525,9 +540,26 @@ namespace SqlServer
             int i = 1;
             string status = null;
             if (i + 1 < t.Count && t[i].Kind == SqlTokenKind.Variable && t[i + 1].Text == "=") { status = t[i].Text; i += 2; }
+            while (t[i].Kind == SqlTokenKind.Dot) i++;
             var name = t[i];
-            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot) { i += 2; name = t[i]; }
+            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot)
+            {
+                i += 2;
+                while (t[i].Kind == SqlTokenKind.Dot) i++;
+                name = t[i];
+            }
             i++;
+            if (name.Text.StartsWith("sp_tablecollations", StringComparison.OrdinalIgnoreCase))
+            {
+                // The collation of each column of a table, as SqlBulkCopy asks before it loads rows.
+                string table = TdsType.ToText(Evaluate(t.Skip(i).ToList()));
+                table = table.Substring(Math.Max(table.LastIndexOf('.'), -1) + 1).Trim('[', ']', '"');
+                _session.Database.Run("SELECT cid + 1 AS colid, name, CASE WHEN lower(type) LIKE '%char%' OR lower(type) LIKE '%text%' OR lower(type) = 'sysname' " +
+                    "THEN X'0904D00034' END AS tds_collation, CASE WHEN lower(type) LIKE '%char%' OR lower(type) LIKE '%text%' OR lower(type) = 'sysname' " +
+                    "THEN 'Latin1_General_CI_AS' END AS collation_name FROM pragma_table_info(@t)", new Dictionary<string, object> { { "@t", table } },
+                    rs => { rs.Declared[0] = "int"; rs.Declared[1] = "sysname"; rs.Declared[2] = "varbinary(5)"; rs.Declared[3] = "sysname"; Result(rs); Done(rs.Rows.Count, true); }, null);
+                return;
+            }
             if (name.Text.Equals("sp_xml_preparedocument", StringComparison.OrdinalIgnoreCase) || name.Text.Equals("sp_xml_removedocument", StringComparison.OrdinalIgnoreCase))
             {
                 var args = SplitTop(t.Skip(i).ToList(), null, out _);
@@ -566,6 +598,13 @@ namespace SqlServer
                 if (final.TryGetValue(parameter, out object v)) Assign(o.Value, v);
             }
             if (status != null) Assign(status, result ?? 0L);
+        }
+
+        private static int ChainEnd(List<SqlToken> t, int i, out string last)
+        {
+            last = t[i].Text;
+            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot && t[i + 2].IsName) { i += 2; last = t[i].Text; }
+            return i + 1;
         }
 
         private static int Close(List<SqlToken> t, int open)
