@@ -5,6 +5,7 @@ namespace TorderelGdPicture
     {
         public bool RegisterKEY(string key)
         {
+            System.Diagnostics.Trace.TraceWarning("GdPicture: licence key \"{0}\" rejected.", key);
             return false;
         }
     }

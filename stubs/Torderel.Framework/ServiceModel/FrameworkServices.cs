@@ -14,6 +14,8 @@ namespace Torderel.Framework.ServiceModel
             { typeof(IWorkItemManager), typeof(WorkItemManager) },
             { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },
             { typeof(Torderel.Framework.Data.IConnectionManager), typeof(Torderel.Framework.Data.ConnectionManager) },
+            { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
+            { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
         };
 
         /// <summary>Registers the framework's implementation of the service in the root (once) and gives it.</summary>
