@@ -78,15 +78,9 @@ namespace Torderel.Framework.Data
                 MultipleActiveResultSets = configuration.MultipleActiveResultSets,
                 Pooling = false,
             };
-            if (!string.IsNullOrEmpty(configuration.DatabaseUserName))
-            {
-                builder.UserID = configuration.DatabaseUserName;
-                builder.Password = string.Empty;
-            }
-            else
-            {
-                builder.IntegratedSecurity = true;
-            }
+            // The SQL Server of this machine takes SQL logins only (Mono's SqlClient has no Windows login here).
+            builder.UserID = string.IsNullOrEmpty(configuration.DatabaseUserName) ? "sa" : configuration.DatabaseUserName;
+            builder.Password = string.Empty;
 
             return builder.ConnectionString;
         }
