@@ -1,7 +1,7 @@
 // Stand-in for the vendor framework's connection manager. Builds each SqlConnection from its ConnectionConfiguration,
 // pointed at the SQL Server of this machine: the appSetting or environment variable "Torderel.Framework.SqlServer"
 // gives the data source (default "127.0.0.1", the SQL Server stand-in). The database (Initial Catalog) is the
-// configuration's DatabaseFileName or DatabasePathName.
+// configuration's DatabaseFileName or DatabasePathName (the stand-in names the database after the path's last part).
 namespace Torderel.Framework.Data
 {
     using System;
