@@ -1,0 +1,26 @@
+// Stand-in for the Sdd client's response: the answer document as the service sends it, indented XML text.
+using System.IO;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace Torderel.Sdd.Data.ClientInterfaces
+{
+    public class XmlResponse : IResponse
+    {
+        private readonly string text;
+
+        public XmlResponse(XDocument document)
+        {
+            text = document.ToString(SaveOptions.None);
+        }
+
+        public XmlReader CreateReader()
+        {
+            return XmlReader.Create(new StringReader(text));
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
