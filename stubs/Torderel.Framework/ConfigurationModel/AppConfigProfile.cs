@@ -1,23 +1,14 @@
-// Stand-in for the framework's app.config profile: registers the services the program's app.config names
-// (appSettings "Service:<type registered as>" = "<implementing type>", both assembly-qualified).
-using System;
-using System.Linq;
-using Torderel.Framework.WorkItemModel;
-
+// Stand-in for the vendor framework's app.config profile: the program's configuration file (see XmlConfigProfile).
 namespace Torderel.Framework.ConfigurationModel
 {
-    public class AppConfigProfile : IConfigurationProfile
-    {
-        public const string SettingPrefix = "Service:";
+    using System;
+    using System.IO;
+    using System.Xml.Linq;
 
-        public void AddServices(WorkItem rootWorkItem)
-        {
-            var settings = System.Configuration.ConfigurationManager.AppSettings;
-            foreach (var key in settings.AllKeys.Where(k => k.StartsWith(SettingPrefix)))
-            {
-                var registerAs = Type.GetType(key.Substring(SettingPrefix.Length), true);
-                rootWorkItem.Services.AddNew(Type.GetType(settings[key], true), registerAs);
-            }
-        }
+    public class AppConfigProfile : XmlConfigProfile
+    {
+        public override string Location => AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+
+        public override XDocument LoadConfiguration() => File.Exists(this.Location) ? XDocument.Load(this.Location) : new XDocument(new XElement("configuration"));
     }
 }
