@@ -15,7 +15,6 @@ namespace Torderel.DocumentViewer.ConverterService.Test
    using Torderel.DocumentViewer.ConverterService.Converter;
    using Torderel.DocumentViewer.Contracts.Enums;
    using Torderel.DocumentViewer.IConverterService;
-   using Torderel.DocumentViewer.Utils.Managed;
 
    using Microsoft.VisualStudio.TestTools.UnitTesting;
 

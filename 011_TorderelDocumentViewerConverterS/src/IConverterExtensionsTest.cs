@@ -14,7 +14,6 @@ namespace Torderel.DocumentViewer.ConverterService.Test
    using Torderel.DocumentViewer.IConverterService;
    using Torderel.DocumentViewer.TestFramework.ReverseEngeneeredToolkit;
    using Torderel.DocumentViewer.TestFramework.StubGenerators;
-   using Torderel.DocumentViewer.Utils.Managed;
 
    using Microsoft.VisualStudio.TestTools.UnitTesting;
 

@@ -14,11 +14,9 @@ namespace Torderel.DocumentViewer.ConverterService.Test
    using Torderel.DocumentViewer.ConverterService.Converter;
    using Torderel.DocumentViewer.Contracts.Enums;
    using Torderel.DocumentViewer.IConverterService;
-   using Torderel.DocumentViewer.IConverterService.Factory;
    using Torderel.DocumentViewer.TestFramework;
    using Torderel.DocumentViewer.TestFramework.ReverseEngeneeredToolkit;
    using Torderel.DocumentViewer.TestFramework.StubGenerators;
-   using Torderel.DocumentViewer.Utils.Managed;
 
    using Microsoft.VisualStudio.TestTools.UnitTesting;
 

@@ -20,7 +20,7 @@ using Assert = Microsoft.VisualStudio.TestTools.UnitTesting.Assert;
 
 namespace Torderel.DocumentViewer.ConverterService.Test.StoryActions
 {
-    public class OfficeConverterStoryActions : StoryActionBase
+    public partial class OfficeConverterStoryActions : StoryActionBase
     {
         private OfficeConverterWithCacheForImageConversion _officeConverter;
         private ConvertParameter _givenConvertParameter;
