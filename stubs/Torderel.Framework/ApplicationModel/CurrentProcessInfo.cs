@@ -15,5 +15,9 @@ namespace Torderel.Framework.ApplicationModel
                 }
             }
         }
+
+        public static Process Process => Process.GetCurrentProcess();
+
+        public static int SessionId => Process.SessionId;
     }
 }

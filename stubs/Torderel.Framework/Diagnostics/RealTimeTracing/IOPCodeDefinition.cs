@@ -1,4 +1,4 @@
-// Stand-in for the vendor framework's RealTimeTracing: marks a class that defines operation codes.
+// Stand-in for the vendor framework's real-time tracing: marks a class that defines operation codes.
 namespace Torderel.Framework.Diagnostics.RealTimeTracing
 {
     public interface IOPCodeDefinition

@@ -1,72 +1,58 @@
-// Stand-in for the vendor framework's RealTimeTracing: a scope around one operation; its events go to System.Diagnostics.Trace.
-using System;
-
+// Stand-in for the vendor framework's real-time trace scope: a timed trace event around an operation, with its
+// information lines, errors and return value (see TraceEvent).
 namespace Torderel.Framework.Diagnostics.RealTimeTracing
 {
-    public class TraceScope : IDisposable
+    using System;
+
+    public class TraceScope : TraceEvent
     {
-        private readonly OPCode _opCode;
-
-        public TraceScope(OPCode opCode, string traceText = "", params int[] values)
+        public TraceScope(OPCode opCode, string text = null, params object[] values)
+            : base(opCode, text)
         {
-            _opCode = opCode;
-            Text = traceText;
-            Write("begin " + traceText);
+            this.Text = text;
         }
-
-        public TraceState State { get; } = new TraceState();
 
         public string Text { get; private set; }
 
         public int IntVal0 { get; private set; }
 
-        public void Done()
+        public object ReturnValue { get; private set; }
+
+        public void SetScopeReturnValue(object returnValue)
         {
-            State.IsDone = true;
-            Write("done");
+            this.ReturnValue = returnValue;
+            this.Write("= " + Convert.ToString(returnValue));
         }
 
-        public void TraceInfo(string text)
-        {
-            Write(text);
-        }
+        public void RecordInformation(string information, params object[] values) => this.Write(Tracer.Format(information, values));
 
-        public Exception TraceError(Exception exception)
-        {
-            return Error(exception);
-        }
+        public void TraceInfo(string text, params object[] values) => this.Write(Tracer.Format(text, values));
 
-        public Exception Error(Exception exception)
-        {
-            State.IsError = true;
-            Write("error " + exception);
-            return exception;
-        }
+        public void ExtraTrace(string text) => this.Write(text);
 
         public void SetText(string text)
         {
-            Text = text;
-            Write(text);
+            this.Text = text;
+            this.Write(text);
         }
 
-        public void ExtraTrace(string text)
+        public void SetIntVal0(int value) => this.IntVal0 = value;
+
+        public Exception Error(Exception exception)
         {
-            Write(text);
+            this.State.IsError = true;
+            this.Write("error " + exception);
+            return exception;
         }
 
-        public void SetIntVal0(int value)
+        public Exception TraceError(Exception exception) => this.Error(exception);
+
+        public void Error(string message, params object[] values)
         {
-            IntVal0 = value;
+            this.State.IsError = true;
+            this.Write("error " + Tracer.Format(message, values));
         }
 
-        public void Dispose()
-        {
-            Write("end");
-        }
-
-        private void Write(string text)
-        {
-            System.Diagnostics.Trace.WriteLine($"[{_opCode}] {text}");
-        }
+        public void TraceError(string message, params object[] values) => this.Error(message, values);
     }
 }
