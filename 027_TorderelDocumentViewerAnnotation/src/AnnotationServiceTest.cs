@@ -486,9 +486,9 @@ namespace Torderel.DocumentViewer.AnnotationService.Test
             var annotationServicePrivateObject = new PrivateObject(
                 typeof(AnnotationService),
                 new object[] { annotationFactories, new Func<string, IGdPicturePdfWrapper>(x => _gdPicturePdfWrapperMock.Object), new Func<string, IGdPictureImagingWrapper>(x => _gdPictureImagingWrapperMock.Object) });
-            // Model, file type and flag. FileType.JPEG selects the JPEG save branch verified
+            // Model, file type and flag. FileType.Jpeg selects the JPEG save branch verified
             // below.
-            var parameters = new object[] { fileWithAnnotationModel, FileType.JPEG, false };
+            var parameters = new object[] { fileWithAnnotationModel, FileType.Jpeg, false };
 
             // The image wrapper comes from the factory lambda, so the input path is never opened.
             annotationServicePrivateObject.Invoke("SaveAnnotationsOnImage", parameters);
@@ -561,9 +561,9 @@ namespace Torderel.DocumentViewer.AnnotationService.Test
                                                                y => _gdPictureImagingWrapperMock.Object)
                                                        });
 
-            // FileType.JPEG again, this time with annotations, so the drawing steps run before the
+            // FileType.Jpeg again, this time with annotations, so the drawing steps run before the
             // save.
-            var parameters = new object[] { fileWithAnnotationModel, FileType.JPEG, false };
+            var parameters = new object[] { fileWithAnnotationModel, FileType.Jpeg, false };
 
             // Fixed 500×300 image dimensions that the service reads once each before placing the
             // note.
@@ -660,8 +660,8 @@ namespace Torderel.DocumentViewer.AnnotationService.Test
                                                            new Func<string, IGdPictureImagingWrapper>(
                                                                y => _gdPictureImagingWrapperMock.Object)
                                                        });
-            // FileType.BMP must route the save to SaveAsBmp rather than any other format.
-            var parameters = new object[] { fileWithAnnotationModel, FileType.BMP, false };
+            // FileType.Bmp must route the save to SaveAsBmp rather than any other format.
+            var parameters = new object[] { fileWithAnnotationModel, FileType.Bmp, false };
             
             // Same 500×300 dimensions as the JPEG test, so only the format differs.
             _gdPictureImagingWrapperMock.Setup(x => x.GetWidth()).Returns(500);
@@ -749,8 +749,8 @@ namespace Torderel.DocumentViewer.AnnotationService.Test
                                                            new Func<string, IGdPictureImagingWrapper>(
                                                                y => _gdPictureImagingWrapperMock.Object)
                                                        });
-            // FileType.GIF selects the GIF save branch.
-            var parameters = new object[] { fileWithAnnotationModel, FileType.GIF, false };
+            // FileType.Gif selects the GIF save branch.
+            var parameters = new object[] { fileWithAnnotationModel, FileType.Gif, false };
 
             _gdPictureImagingWrapperMock.Setup(x => x.GetWidth()).Returns(500);
             _gdPictureImagingWrapperMock.Setup(x => x.GetHeight()).Returns(300);
@@ -836,8 +836,8 @@ namespace Torderel.DocumentViewer.AnnotationService.Test
                                                            new Func<string, IGdPictureImagingWrapper>(
                                                                y => _gdPictureImagingWrapperMock.Object)
                                                        });
-            // FileType.PNG selects the PNG save branch.
-            var parameters = new object[] { fileWithAnnotationModel, FileType.PNG, false };
+            // FileType.Png selects the PNG save branch.
+            var parameters = new object[] { fileWithAnnotationModel, FileType.Png, false };
             
             _gdPictureImagingWrapperMock.Setup(x => x.GetWidth()).Returns(500);
             _gdPictureImagingWrapperMock.Setup(x => x.GetHeight()).Returns(300);

@@ -112,7 +112,7 @@ namespace Torderel.DocumentViewer.AnnotationService
                         }
 
                         break;
-                    case FileType.Jpg:
+                    case FileType.Jpeg:
                     case FileType.Png:
                     case FileType.Bmp:
                     case FileType.Gif:
@@ -120,7 +120,7 @@ namespace Torderel.DocumentViewer.AnnotationService
                         // SaveAnnotationsOnImage, which owns the wrapper's lifetime.
                         SaveAnnotationsOnImage(deserializedAnnotation, fileType, printAdditionalInformation);
                         break;
-                    case FileType.Tif:
+                    case FileType.Tiff:
                          using (var gdPictureImagingWrapper = _gdPictureImagingWrapperFromFileFactory(deserializedAnnotation.InputFilePath))
                          {
                              if (deserializedAnnotation.SerializedAnnotations != null)
@@ -337,7 +337,7 @@ namespace Torderel.DocumentViewer.AnnotationService
                     // OutputFilePath.
                     switch (fileType)
                     {
-                        case FileType.Jpg:
+                        case FileType.Jpeg:
                             using (var scope = new TraceScope(OpCodes.AnnotationServiceModule.GdPictureImagingSaveAsJpeg, "GdPictureImaging SaveAsJpeg"))
                             {
                                 gdPictureImagingWrapper.SaveAsJpeg(deserializedAnnotation.OutputFilePath, 100);

@@ -14,7 +14,6 @@ namespace Torderel.DocumentViewer.Utils
         public static StreamReader GetTextReader(string fileName)
         {
             var reader = new StreamReader(fileName, DefaultEncoding, true);
-            reader.Peek();
             return reader;
         }
     }

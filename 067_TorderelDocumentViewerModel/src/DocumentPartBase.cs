@@ -192,9 +192,9 @@ namespace Torderel.DocumentViewer.Model
 			return new List<FileType>(
 				new[]
 				{
-				FileType.Tif,
 				FileType.Tiff,
-				FileType.Jpg,
+				FileType.Tiff,
+				FileType.Jpeg,
 				FileType.Jpeg
 		});
 		}
@@ -1237,9 +1237,9 @@ namespace Torderel.DocumentViewer.Model
 			switch (FileDefinition.FileType)
 			{
 				case FileType.Tiff:
-				case FileType.Tif:
+				case FileType.Tiff:
 				case FileType.Jpeg:
-				case FileType.Jpg:
+				case FileType.Jpeg:
 					page = new BitmapPage(OnPageRotated, FileDefinition, RequestedDpi)
 					{
 						PageNumber = FirstPageNumber,

@@ -36,7 +36,7 @@ namespace Torderel.DocumentViewer.Libs.Test
 					new KeyValuePair<ConfigurationSubOptionKeys, object>(ConfigurationSubOptionKeys.Cleanup, 20),
 				},
 				PageNumber = 1,
-				PageParameter = new PageParameter { FileName = file, SourceFileType = FileType.PdfType },
+				PageParameter = new PageParameter { FileName = file, SourceFileType = FileType.Pdf },
 				TargetType = FileType.Jpeg,
 			};
 		}
@@ -53,7 +53,7 @@ namespace Torderel.DocumentViewer.Libs.Test
 					new KeyValuePair<ConfigurationSubOptionKeys, object>(ConfigurationSubOptionKeys.Cleanup, 20),
 				},
 				PageNumber = 1,
-				PageParameter = new PageParameter { FileName = file, SourceFileType = FileType.PdfType },
+				PageParameter = new PageParameter { FileName = file, SourceFileType = FileType.Pdf },
 				TargetType = FileType.Jpeg,
 			};
 		}
@@ -70,7 +70,7 @@ namespace Torderel.DocumentViewer.Libs.Test
 					new KeyValuePair<ConfigurationSubOptionKeys, object>(ConfigurationSubOptionKeys.Cleanup, 20),
 				},
 				PageNumber = 1,
-				PageParameter = new PageParameter { FileName = file, SourceFileType = FileType.PdfType },
+				PageParameter = new PageParameter { FileName = file, SourceFileType = FileType.Pdf },
 				TargetType = FileType.Jpeg,
 			};
 		}

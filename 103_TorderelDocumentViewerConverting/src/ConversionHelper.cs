@@ -151,11 +151,11 @@ namespace Torderel.DocumentViewer.Converting
             // The page number matters only for XPS and engine-converted types; None yields null.
             switch (fileType)
             {
-                case FileType.None:
+                case FileType.Unknown:
                     return null;
 
-                case FileType.Tif:
-                case FileType.Jpg:
+                case FileType.Tiff:
+                case FileType.Jpeg:
                 case FileType.Bmp:
                 case FileType.Png:
                     return BitmapWrapper.FromBitmap(GetBitmapSource(document, dpi).ToBitmap());
@@ -182,7 +182,7 @@ namespace Torderel.DocumentViewer.Converting
                         PageNumber = pagenumber,
                         PageParameter = pageParams,
                         JpegQuality = 90,
-                        TargetType = FileType.Jpg,
+                        TargetType = FileType.Jpeg,
                         Optimizations = Enumerable.Empty<KeyValuePair<ConfigurationSubOptionKeys, object>>(),
                         QualityFactorForScaling = 5
                     };
@@ -216,11 +216,11 @@ namespace Torderel.DocumentViewer.Converting
             var targetType = FileTypeHelper.GetFileType("." + FileDefinition.ConvertUrlToExtension(document));
             switch (targetType)
             {
-                case FileType.None:
+                case FileType.Unknown:
                     return null;
 
-                case FileType.Tif:
-                case FileType.Jpg:
+                case FileType.Tiff:
+                case FileType.Jpeg:
                 case FileType.Bmp:
                 case FileType.Png:
                     return BitmapWrapper.FromBitmap(GetBitmapSource(document, dpi).ToBitmap());
@@ -241,7 +241,7 @@ namespace Torderel.DocumentViewer.Converting
                         PageNumber = pagenumber,
                         PageParameter = pageParams,
                         JpegQuality = 90,
-                        TargetType = FileType.Jpg,
+                        TargetType = FileType.Jpeg,
                         Optimizations = Enumerable.Empty<KeyValuePair<ConfigurationSubOptionKeys, object>>(),
                     };
                     return new BitmapWrapper(convertingEngine.ConvertToImage(convertParams).JpegBytes);

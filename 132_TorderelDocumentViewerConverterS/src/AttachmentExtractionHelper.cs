@@ -60,12 +60,12 @@ namespace Torderel.DocumentViewer.ConverterService
 
 		private static bool IsEmailType(FileType fileType)
 		{
-			return fileType == FileType.EmailEml || fileType == FileType.EmailMsg || fileType == FileType.EmailNewOutlook;
+			return fileType == FileType.Eml || fileType == FileType.Msg || fileType == FileType.EmailNewOutlook;
 		}
 
 		private static bool IsPdfType(FileType fileType)
 		{
-			return fileType == FileType.PDF;
+			return fileType == FileType.Pdf;
 		}
 
 		private static bool IsXmlType(FileType fileType)

@@ -177,7 +177,7 @@ namespace Torderel.DocumentViewer.Controls.Test.FileDialogs
         {
             SubjectReturnsSaveFileDialogForFile(new FileDefinition
                 {
-                    FileType = FileType.Jpg,
+                    FileType = FileType.Jpeg,
                     FileUrl = new Uri("http://files.example/foobar.jpg")
                 });
 

@@ -48,7 +48,7 @@ namespace Torderel.DocumentViewer.Model.Pages
             // PdfConversionFormat and TiffConversionMethod keep their enum defaults.
             ConversionQuality = 90;
             ConvertingOptimizations = Enumerable.Empty<KeyValuePair<ConfigurationSubOptionKeys, object>>();
-            ConversionFormat = FileType.Jpg;
+            ConversionFormat = FileType.Jpeg;
             _convertEngine = convertEngine;
             _fileName = fileName;
             // CancelAsync only sets CancellationPending, and Convert never reads it. Early exit

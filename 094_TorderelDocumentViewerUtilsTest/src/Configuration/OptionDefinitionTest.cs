@@ -6,6 +6,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Torderel.DocumentViewer.TestFramework;
+using Category = Torderel.DocumentViewer.TestFramework.DmsTestCategories;
 using Torderel.DocumentViewer.Utils.Configuration;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 

@@ -11,6 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Torderel.DocumentViewer.TestFramework;
+using Category = Torderel.DocumentViewer.TestFramework.DmsTestCategories;
 using Torderel.DocumentViewer.Utils.Configuration;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Moq;

@@ -28,7 +28,7 @@ namespace Torderel.DocumentViewer.Utils.Test.FileManagement
         public void If__Extension_Is_Pdf__Pdf_Filename_Is_Created()
         {
             // ARRANGE
-            PrefixFilenameGenerator generator = CreatePrefixFilenameGenerator(string.Empty);
+            var generator = CreatePrefixFilenameGenerator(string.Empty);
 
             // ACT
             string filename = generator.Generate(".pdf");
@@ -46,7 +46,7 @@ namespace Torderel.DocumentViewer.Utils.Test.FileManagement
         public void If__Prefix_Is_Set__Filename_With_Prefix_Is_Created()
         {
             // ARRANGE
-            PrefixFilenameGenerator generator = CreatePrefixFilenameGenerator("test");
+            var generator = CreatePrefixFilenameGenerator("test");
 
             // ACT
             string filename = generator.Generate(string.Empty);
@@ -64,7 +64,7 @@ namespace Torderel.DocumentViewer.Utils.Test.FileManagement
         public void If__Without_Prefix_And_Extension__Filename_Has_Length_Twenty()
         {
             // ARRANGE
-            PrefixFilenameGenerator generator = CreatePrefixFilenameGenerator(string.Empty);
+            var generator = CreatePrefixFilenameGenerator(string.Empty);
 
             // ACT
             string filename = generator.Generate(string.Empty);
@@ -78,7 +78,7 @@ namespace Torderel.DocumentViewer.Utils.Test.FileManagement
         public void If__Prefix_And_Extension_Are_Set__Filename_With_Absolute_Path_is_Created()
         {
             // ARRANGE
-            PrefixFilenameGenerator generator = CreatePrefixFilenameGenerator(string.Empty);
+            var generator = CreatePrefixFilenameGenerator(string.Empty);
 
             // ACT
             string filename = generator.Generate(string.Empty);

@@ -13,7 +13,7 @@ namespace Torderel.DocumentViewer.TestFramework.StubGenerators
         {
             // Tif maps to the extension "tif", and every other type uses its enum name in lower
             // case as the extension.
-            return CreateInstance("TestFileName." + (sourceFileType == FileType.Tif ? "tif" : sourceFileType.ToString().ToLowerInvariant()), sourceFileType);
+            return CreateInstance("TestFileName." + (sourceFileType == FileType.Tiff ? "tif" : sourceFileType.ToString().ToLowerInvariant()), sourceFileType);
         }
 
         private static PageParameter CreateInstance(string fileNameWithExtension, FileType sourceFileType)

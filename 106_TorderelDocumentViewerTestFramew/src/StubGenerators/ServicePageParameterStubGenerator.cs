@@ -13,7 +13,7 @@ namespace Torderel.DocumentViewer.TestFramework.StubGenerators
     {
         public static ConvertParameter CreateConvertParameterInstance(FileType sourceFileType)
         {
-            return CreateConvertParameterInstance("TestFileName." + (sourceFileType == FileType.Tif ? "tif" : sourceFileType.ToString().ToLowerInvariant()), sourceFileType);
+            return CreateConvertParameterInstance("TestFileName." + (sourceFileType == FileType.Tiff ? "tif" : sourceFileType.ToString().ToLowerInvariant()), sourceFileType);
         }
 
         private static ConvertParameter CreateConvertParameterInstance(string fileNameWithExtension, FileType sourceFileType)
@@ -27,7 +27,7 @@ namespace Torderel.DocumentViewer.TestFramework.StubGenerators
 
         public static PageParameter CreatePageParameterInstance(FileType sourceFileType)
         {
-            return CreatePageParameterInstance("TestFileName." + (sourceFileType == FileType.Tif ? "tif" : sourceFileType.ToString().ToLowerInvariant()), sourceFileType);
+            return CreatePageParameterInstance("TestFileName." + (sourceFileType == FileType.Tiff ? "tif" : sourceFileType.ToString().ToLowerInvariant()), sourceFileType);
         }
 
         private static PageParameter CreatePageParameterInstance(string fileNameWithExtension, FileType sourceFileType)

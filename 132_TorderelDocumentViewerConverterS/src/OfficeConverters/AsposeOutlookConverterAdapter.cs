@@ -43,7 +43,7 @@ namespace Torderel.DocumentViewer.ConverterService.OfficeConverters
             {
                 case FileType.Eml:
                     return new EmlLoadOptions();
-                case FileType.Mhtml:
+                case FileType.Mht:
                     return new MhtmlLoadOptions { PreserveTnefAttachments = true };
                 default:
                     return new MsgLoadOptions();

@@ -31,7 +31,7 @@ namespace Torderel.DocumentViewer.Integration.Test.Contracts.FileTypeHelperTest
                 {"te?st.txt", FileType.Txt},
                 {"txt", FileType.Unknown},
                 {".dnote", FileType.Dnote},
-                {".xlsm", FileType.Excel},
+                {".xlsm", FileType.Xls},
                 {".csv", FileType.Csv},
                 {".odsx", FileType.Unknown},
                 {".t1xt", FileType.Unknown},

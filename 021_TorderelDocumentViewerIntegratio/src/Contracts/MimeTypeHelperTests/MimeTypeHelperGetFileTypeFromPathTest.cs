@@ -33,7 +33,7 @@ namespace Torderel.DocumentViewer.Integration.Test.Contracts.MimeTypeHelperTests
                 {"te?st.txt", FileType.Txt},
                 {"txt", FileType.Unknown},
                 {".dnote", FileType.Html},
-                {".xlsm", FileType.Excel},
+                {".xlsm", FileType.Xls},
                 {".csv", FileType.Xls},
                 {".odsx", FileType.Unknown},
                 {".t1xt", FileType.Unknown},

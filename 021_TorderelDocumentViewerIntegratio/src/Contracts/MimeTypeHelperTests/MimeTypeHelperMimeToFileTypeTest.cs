@@ -95,7 +95,7 @@ namespace Torderel.DocumentViewer.Integration.Test.Contracts.MimeTypeHelperTests
         [TestMethod]
         public void TestXlsm()
         {
-            Assert.AreEqual(FileType.Excel, MimeTypeHelper.MimeToFileType("application/vnd.ms-excel.sheet.macroEnabled.12"));
+            Assert.AreEqual(FileType.Xls, MimeTypeHelper.MimeToFileType("application/vnd.ms-excel.sheet.macroEnabled.12"));
         }
 
         [TestMethod]
@@ -103,7 +103,7 @@ namespace Torderel.DocumentViewer.Integration.Test.Contracts.MimeTypeHelperTests
         {
             // The lowercase and mixed-case spellings both give Excel, so the type is compared
             // without regard to case.
-            Assert.AreEqual(FileType.Excel, MimeTypeHelper.MimeToFileType("application/vnd.ms-excel.sheet.macroenabled.12"));
+            Assert.AreEqual(FileType.Xls, MimeTypeHelper.MimeToFileType("application/vnd.ms-excel.sheet.macroenabled.12"));
         }
 
         [TestMethod]
