@@ -12,6 +12,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel
         /// <summary>
         /// Format lastname and firstname
         /// </summary>
-        LastNameFirstName
+        LastNameFirstName,
+        LastnameFirstName = LastNameFirstName
     }
 }

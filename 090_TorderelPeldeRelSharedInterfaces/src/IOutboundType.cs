@@ -2,7 +2,6 @@
  * Describes a named record with a text active flag, a Guid held as text and the common Sys
  * bookkeeping fields.
  */
-using PeldeRelShared.DomainModelConstants;
 
 
 namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel

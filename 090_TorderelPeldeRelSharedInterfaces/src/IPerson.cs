@@ -2,7 +2,6 @@
  * Describes a person record with text number, name, type, address and flag fields, a deletion date
  * and the common Sys bookkeeping fields.
  */
-using PeldeRelShared.DomainModelConstants;
 
 
 namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel

@@ -2,7 +2,6 @@
  * Holds a setting as a name and a value, both as text, so callers must parse numeric settings
  * themselves.
  */
-using PeldeRelShared.DomainModelConstants;
 
 
 namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel

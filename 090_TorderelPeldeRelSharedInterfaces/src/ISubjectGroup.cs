@@ -2,7 +2,6 @@
  * Holds the Acl and Guid text, identifier, number and name of a subject group, its ICompany
  * reference and the common Sys fields.
  */
-using PeldeRelShared.DomainModelConstants;
 
 
 namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel

@@ -5,7 +5,6 @@
  */
 using System;
 
-using PeldeRelShared.DomainModelConstants;
 
 
 namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel

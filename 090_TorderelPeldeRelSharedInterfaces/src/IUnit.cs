@@ -4,7 +4,6 @@
  */
 using System;
 
-using PeldeRelShared.DomainModelConstants;
 
 
 namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel

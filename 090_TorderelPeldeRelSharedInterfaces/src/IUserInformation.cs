@@ -1,7 +1,6 @@
 /*
  * Read-only view of a user: long, full and login name and a numeric id.
  */
-using PeldeRelShared.DomainModelConstants;
 
 
 namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel

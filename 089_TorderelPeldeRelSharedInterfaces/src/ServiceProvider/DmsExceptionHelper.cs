@@ -1,0 +1,37 @@
+/*
+ * Tells apart the exceptions the DMS code must never swallow (system exceptions: out of memory, stack overflow,
+ * thread abort, access violation, invalid program, SEH) and whether an exception or one it wraps is of a given type.
+ */
+using System;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+namespace Torderel.PeldeRel.Shared.Interfaces
+{
+    public static class DmsExceptionHelper
+    {
+        public static bool IsSystemException(Exception exception)
+        {
+            return exception is OutOfMemoryException
+                || exception is StackOverflowException
+                || exception is ThreadAbortException
+                || exception is AccessViolationException
+                || exception is InvalidProgramException
+                || exception is SEHException;
+        }
+
+        public static bool IsOfType<TException>(Exception exception)
+            where TException : Exception
+        {
+            for (var current = exception; current != null; current = current.InnerException)
+            {
+                if (current is TException)
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+    }
+}

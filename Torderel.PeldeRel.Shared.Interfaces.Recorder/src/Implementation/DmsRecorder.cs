@@ -1,0 +1,146 @@
+/*
+ * The DMS recorder: records scopes, information, warnings and errors under an op code and a reason, and hands each
+ * to the tracers of the environments switched on in Environment (Dms, the framework tracer, by default; a host adds
+ * its own with AddEnvironmentTracer). The op code is the configuration (category) of every line, the reason leads
+ * its text.
+ */
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Torderel.Framework.Diagnostics.RealTimeTracing;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder.EnvironmentTracing;
+
+namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
+{
+    public static class DmsRecorder
+    {
+        private static readonly object Sync = new object();
+
+        private static readonly Dictionary<RecorderEnvironment, IEnvironmentTraceAdapter> EnvironmentTracers =
+            new Dictionary<RecorderEnvironment, IEnvironmentTraceAdapter> { { RecorderEnvironment.Dms, new DmsTraceAdapter() } };
+
+        /// <summary>Reason of the data-consistency managers' transactions.</summary>
+        public static readonly Reasons TA = Reasons.DataAccess;
+
+        /// <summary>Reason of the data-consistency managers' service-call lines.</summary>
+        public static readonly Reasons ServiceCall = Reasons.InterfaceCall;
+
+        public static RecorderEnvironment Environment { get; set; } = RecorderEnvironment.Dms;
+
+        public static void AddEnvironmentTracer(RecorderEnvironment environment, IEnvironmentTraceAdapter tracer)
+        {
+            lock (Sync)
+            {
+                EnvironmentTracers[environment] = tracer;
+            }
+        }
+
+        internal static IList<IEnvironmentTraceAdapter> ActiveTracers
+        {
+            get
+            {
+                lock (Sync)
+                {
+                    var environment = Environment;
+                    return EnvironmentTracers.Where(entry => (environment & entry.Key) != 0).Select(entry => entry.Value).ToList();
+                }
+            }
+        }
+
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string text = null, params object[] arguments)
+        {
+            return new RecorderScope(reason, Configuration(opCode), Format(text, arguments));
+        }
+
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object value)
+        {
+            return new RecorderScope(reason, Configuration(opCode), Convert.ToString(value, CultureInfo.InvariantCulture));
+        }
+
+        public static void Record(Reasons reason, OPCode opCode, string text, params object[] arguments)
+        {
+            Write(RecordLevel.Info, reason, opCode, text, arguments);
+        }
+
+        public static void RecordInformation(Reasons reason, OPCode opCode, string text, params object[] arguments)
+        {
+            Write(RecordLevel.Info, reason, opCode, text, arguments);
+        }
+
+        public static void RecordDebug(Reasons reason, OPCode opCode, string text, params object[] arguments)
+        {
+            Write(RecordLevel.Verbose, reason, opCode, text, arguments);
+        }
+
+        public static void RecordWarning(Reasons reason, OPCode opCode, string text, params object[] arguments)
+        {
+            Write(RecordLevel.Warning, reason, opCode, text, arguments);
+        }
+
+        public static void RecordError(Reasons reason, OPCode opCode, string text, params object[] arguments)
+        {
+            Write(RecordLevel.Error, reason, opCode, text, arguments);
+        }
+
+        public static void RecordError(OPCode opCode, string text, params object[] arguments)
+        {
+            Write(RecordLevel.Error, Reasons.Error, opCode, text, arguments);
+        }
+
+        public static void RecordError(OPCode opCode, Exception exception)
+        {
+            RecordError(Reasons.Exception, opCode, exception);
+        }
+
+        public static void RecordError(OPCode opCode, Exception exception, string text, params object[] arguments)
+        {
+            Write(RecordLevel.Error, Reasons.Exception, opCode, text, arguments);
+            RecordError(Reasons.Exception, opCode, exception);
+        }
+
+        public static void RecordError(Reasons reason, OPCode opCode, Exception exception)
+        {
+            foreach (var tracer in ActiveTracers)
+            {
+                tracer.Trace(RecordLevel.Error, Configuration(opCode), exception);
+            }
+        }
+
+        private static void Write(RecordLevel level, Reasons reason, OPCode opCode, string text, object[] arguments)
+        {
+            string line = reason + ": " + Format(text, arguments);
+            foreach (var tracer in ActiveTracers)
+            {
+                tracer.Trace(level, Configuration(opCode), "{0}", line);
+            }
+        }
+
+        internal static string Configuration(OPCode opCode)
+        {
+            return opCode != null ? opCode.ToString() : "Dms";
+        }
+
+        internal static string Format(string text, object[] arguments)
+        {
+            if (text == null)
+            {
+                return string.Empty;
+            }
+
+            if (arguments == null || arguments.Length == 0)
+            {
+                return text;
+            }
+
+            try
+            {
+                return string.Format(CultureInfo.InvariantCulture, text, arguments);
+            }
+            catch (FormatException)
+            {
+                return text + " " + string.Join(", ", arguments);
+            }
+        }
+    }
+}
