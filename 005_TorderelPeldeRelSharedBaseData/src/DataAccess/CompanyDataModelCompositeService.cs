@@ -9,6 +9,7 @@
 namespace Torderel.PeldeRel.Shared.Base.Data.DataAccess
 {
     using Torderel.PeldeRel.Shared.Interfaces;
+    using OpCodes = global::Torderel.PeldeRel.Shared.Base.Data.OpCodes;
     using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     using Torderel.PeldeRel.Shared.Interfaces.Services.Data;

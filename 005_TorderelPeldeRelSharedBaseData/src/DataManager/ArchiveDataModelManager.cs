@@ -35,7 +35,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
         /// The base receives schema dbo and view I_ARCHIV, the only inputs this class gives it.
         /// </summary>
         public ArchiveDataModelManager()
-            : base(schemaName: "dbo", viewOrTableName: "I_ARCHIV")
+            : base(dbSchemaName: "dbo", tableName: "I_ARCHIV")
         {
         }
 

@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 
-using Torderel.PeldeRel.Shared.Base.Data.MsSql;
-using Torderel.PeldeRel.Shared.Base.Data.MsSql.Component;
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;

@@ -11,6 +11,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
     using System.Linq;
 
     using global::Torderel.PeldeRel.Shared.Interfaces;
+
+    using OpCodes = global::Torderel.PeldeRel.Shared.Base.Data.OpCodes;
     using global::Torderel.PeldeRel.Shared.Interfaces.DomainModel;
     using global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     using global::Torderel.PeldeRel.Shared.Interfaces.Services.Data;

@@ -34,7 +34,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
         /// manager passes I_ARCHIV instead.
         /// </summary>
         public RecordDataModelManager()
-            : base(schemaName: "dbo", viewOrTableName: "I_BELEG")
+            : base(dbSchemaName: "dbo", tableName: "I_BELEG")
         {
         }
 

@@ -1,3 +1,4 @@
+using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Base.Data.OpCodes
@@ -11,6 +12,9 @@ namespace Torderel.PeldeRel.Shared.Base.Data.OpCodes
         /// Represents the origin/component of the executed operation.
         /// </summary>
         protected const Component COMPONENT = Component.Data;
+        protected const OPDomain Framework = DOMAIN;
+        protected const int SharedLayer = (int)APPLICATION;
+        protected const int SharedLayerBase = (int)COMPONENT;
 
         /// <summary>
         /// Defines the different modules of the shared-layer-code.

@@ -16,6 +16,7 @@ using System.Threading;
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+using OpCodes = Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes;
 using Torderel.PeldeRel.Shared.PrivateInterfaces;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.ApplicationModel;

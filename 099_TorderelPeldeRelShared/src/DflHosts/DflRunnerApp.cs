@@ -27,6 +27,7 @@ using Torderel.Framework.Security;
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+using OpCodes = Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes;
 using Torderel.PeldeRel.Shared.PrivateInterfaces;
 
 

@@ -58,6 +58,26 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             return new RecorderScope(reason, Configuration(opCode), Convert.ToString(value, CultureInfo.InvariantCulture));
         }
 
+        public static IRecorderScope RecordScope(OPCode opCode)
+        {
+            return RecordScope(Reasons.Default, opCode);
+        }
+
+        public static IRecorderScope RecordScope(OPCode opCode, object recordActivityId)
+        {
+            return RecordScope(Reasons.Default, opCode, recordActivityId);
+        }
+
+        public static IRecorderScope RecordScope(OPCode opCode, string activityId)
+        {
+            return RecordScope(Reasons.Default, opCode, activityId);
+        }
+
+        public static void RecordWarning(string text, string details)
+        {
+            Write(RecordLevel.Warning, Reasons.Warning, null, string.IsNullOrEmpty(details) ? text : text + " " + details, null);
+        }
+
         public static void Record(Reasons reason, OPCode opCode, string text, params object[] arguments)
         {
             Write(RecordLevel.Info, reason, opCode, text, arguments);

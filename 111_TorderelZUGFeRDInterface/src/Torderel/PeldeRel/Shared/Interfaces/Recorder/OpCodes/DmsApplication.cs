@@ -64,7 +64,9 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
             /// fixed regardless of member order.
             /// </summary>
             DQTool = 62,
-            Test = 63
+            Test = 63,
+            Data = SharedLayerData,
+            SHARED_LAYER_DATA_EXTS = SharedLayerExts
         } // enum Component
     } // class DmsApplication
 } // namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes

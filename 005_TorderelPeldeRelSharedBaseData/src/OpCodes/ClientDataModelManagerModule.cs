@@ -1,0 +1,25 @@
+/*
+ * Trace codes of the ClientDataModelManager module: one per operation its callers record, numbered in the order they appear.
+ */
+using Torderel.Framework.Diagnostics.RealTimeTracing;
+
+namespace Torderel.PeldeRel.Shared.Base.Data.OpCodes
+{
+    public sealed class ClientDataModelManagerModule : SharedLayerDataComponent
+    {
+        private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
+        {
+            return new OPCode(DOMAIN, (int)APPLICATION, (int)COMPONENT, (int)(Module.ClientDataModelManager), code, tags);
+        }
+
+        public static readonly OPCode QueryOperator = Create(1);
+
+        public static readonly OPCode Read = Create(2);
+
+        public static readonly OPCode Insert = Create(3);
+
+        public static readonly OPCode Update = Create(4);
+
+        public static readonly OPCode Delete = Create(5);
+    }
+}

@@ -1,0 +1,31 @@
+/*
+ * An error while reading or writing the DMS database.
+ */
+using System;
+using System.Runtime.Serialization;
+
+namespace Torderel.PeldeRel.Shared.Interfaces
+{
+    [Serializable]
+    public class DmsDataAccessException : Exception
+    {
+        public DmsDataAccessException()
+        {
+        }
+
+        public DmsDataAccessException(string message)
+            : base(message)
+        {
+        }
+
+        public DmsDataAccessException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        protected DmsDataAccessException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}
