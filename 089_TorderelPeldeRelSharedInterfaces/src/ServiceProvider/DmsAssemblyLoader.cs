@@ -1,6 +1,7 @@
 /*
  * Loads an assembly by name: from the given folder (name.dll there) when one is given and holds it, else through
- * the normal probing of the application.
+ * the normal probing of the application. The suite's own parts (Torderel.PeldeRel.*) are built into one library:
+ * a part's assembly name that is found nowhere else is that library.
  */
 using System.IO;
 using System.Reflection;
@@ -21,7 +22,19 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 }
             }
 
-            return Assembly.Load(assemblyName);
+            try
+            {
+                return Assembly.Load(assemblyName);
+            }
+            catch (FileNotFoundException)
+            {
+                if (new AssemblyName(assemblyName).Name.StartsWith("Torderel.PeldeRel.", System.StringComparison.OrdinalIgnoreCase))
+                {
+                    return typeof(DmsAssemblyLoader).Assembly;
+                }
+
+                throw;
+            }
         }
     }
 }

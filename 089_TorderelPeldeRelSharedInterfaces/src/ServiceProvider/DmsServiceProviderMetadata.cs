@@ -1,10 +1,15 @@
 /*
  * The service provider's metadata: which service key and argument is served from which assembly or DFL plug-in.
- * Read once from the XML resource DmsServiceProviderMetadata.xml embedded beside this class, and from the file of
- * that name beside the program where one is present (its entries come first).
+ * Read once: first the entries of the file DmsServiceProviderMetadata.xml beside the program, where one is present
+ * (<serviceMetadata><service key=".." argument=".." environment="NET|DFL" assemblyName=".." assemblyLocation=".."
+ * plugInName=".." plugInLocation=".." plugInType=".." nukoRequired="false" /></serviceMetadata>), then one NET entry
+ * per [DmsService] registration of the assembly that holds the suite's parts. The first entry for a key and
+ * argument stands.
  */
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace Torderel.PeldeRel.Shared.Interfaces
@@ -12,8 +17,6 @@ namespace Torderel.PeldeRel.Shared.Interfaces
     [XmlRoot("serviceMetadata")]
     public class DmsServiceProviderMetadata
     {
-        public const string ResourceName = "Torderel.PeldeRel.Shared.Interfaces.DmsServiceProviderMetadata.xml";
-
         public DmsServiceProviderMetadata()
         {
             TypeInfos = new List<DmsServiceProviderTypeInfo>();
@@ -36,14 +39,24 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 }
             }
 
-            using (var stream = typeof(DmsServiceProviderMetadata).Assembly.GetManifestResourceStream(ResourceName))
+            var suiteAssembly = typeof(DmsServiceProviderMetadata).Assembly;
+            foreach (Type type in suiteAssembly.GetExportedTypes())
             {
-                if (stream != null)
+                foreach (DmsServiceAttribute attribute in type.GetCustomAttributes(typeof(DmsServiceAttribute), false))
                 {
-                    result.TypeInfos.AddRange(((DmsServiceProviderMetadata)serializer.Deserialize(stream)).TypeInfos);
+                    result.TypeInfos.Add(new DmsServiceProviderTypeInfo
+                    {
+                        Key = attribute.Key,
+                        Argument = attribute.Argument,
+                        AssemblyName = suiteAssembly.FullName
+                    });
                 }
             }
 
+            result.TypeInfos = result.TypeInfos
+                .GroupBy(typeInfo => typeInfo.Key + "\u0001" + typeInfo.Argument)
+                .Select(group => group.First())
+                .ToList();
             return result;
         }
     }
