@@ -13,6 +13,8 @@ namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel
         /// Format lastname and firstname
         /// </summary>
         LastNameFirstName,
-        LastnameFirstName = LastNameFirstName
+        LastnameFirstName = LastNameFirstName,
+        Vorname_Nachname = FirstNameLastName,
+        Nachname_Komma_Vorname = LastNameFirstName
     }
 }

@@ -9,6 +9,9 @@ namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel
     Zmsd = 1,
     Sdv = 2,
     Phantasy = 3,
-    Undefined = 9
+    Undefined = 9,
+    ZMSD = Zmsd,
+    SDV = Sdv,
+    A9_03_59 = Phantasy
   }
 }

@@ -116,7 +116,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Services.Data
         /// Number of elements affected by this delete operation.
         /// Be aware that this count may differ from the count derived from an prior <see cref="Read(System.Linq.Expressions.Expression{System.Func{TDto,bool}}[])"/>-Call.
         /// </returns>
-        int Delete(Expression<Func<TDto, bool>> filterExpression);
+        int Delete(Expression<Func<TDto, bool>> filterExpression = null);
     }
 
     /// <summary>

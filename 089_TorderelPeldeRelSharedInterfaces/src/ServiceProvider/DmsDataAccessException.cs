@@ -1,5 +1,5 @@
 /*
- * An error while reading or writing the DMS database.
+ * An error while reading or writing the DMS database; LastError is the DMS error code where the store gave one.
  */
 using System;
 using System.Runtime.Serialization;
@@ -22,6 +22,8 @@ namespace Torderel.PeldeRel.Shared.Interfaces
             : base(message, innerException)
         {
         }
+
+        public int LastError { get; set; }
 
         protected DmsDataAccessException(SerializationInfo info, StreamingContext context)
             : base(info, context)

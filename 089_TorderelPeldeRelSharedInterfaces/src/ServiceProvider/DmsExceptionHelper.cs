@@ -1,6 +1,7 @@
 /*
  * Tells apart the exceptions the DMS code must never swallow (system exceptions: out of memory, stack overflow,
- * thread abort, access violation, invalid program, SEH) and whether an exception or one it wraps is of a given type.
+ * thread abort, access violation, invalid program, SEH), whether an exception or one it wraps is of a given type, and
+ * an exception as the DMS data-access error it may be.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -10,7 +11,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
 {
     public static class DmsExceptionHelper
     {
-        public static bool IsSystemException(Exception exception)
+        public static bool IsSystemException(this Exception exception)
         {
             return exception is OutOfMemoryException
                 || exception is StackOverflowException
@@ -20,7 +21,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 || exception is SEHException;
         }
 
-        public static bool IsOfType<TException>(Exception exception)
+        public static bool IsOfType<TException>(this Exception exception)
             where TException : Exception
         {
             for (var current = exception; current != null; current = current.InnerException)
@@ -32,6 +33,11 @@ namespace Torderel.PeldeRel.Shared.Interfaces
             }
 
             return false;
+        }
+
+        public static DmsDataAccessException AsDmsException(this Exception exception)
+        {
+            return exception as DmsDataAccessException;
         }
     }
 }

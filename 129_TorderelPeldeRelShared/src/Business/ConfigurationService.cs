@@ -9,6 +9,7 @@
  */
 using Torderel.PeldeRel.Shared.Base.Business;
 using Torderel.PeldeRel.Shared.Interfaces;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Business.OpCodes;
 using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Services;

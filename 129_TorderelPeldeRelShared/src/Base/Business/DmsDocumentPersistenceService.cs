@@ -21,7 +21,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
   using Framework.WorkItemModel;
   using Interfaces;
   using Interfaces.DomainModel;
-  using Interfaces.DomainModel.ContextInfo;
+  using static Interfaces.DomainModel.ContextInfo;
   using Interfaces.Recorder.Implementation;
   using Interfaces.Services;
   using Interfaces.Services.Data;

@@ -13,7 +13,6 @@ using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.PeldeRel.Shared.Interfaces;
-using Torderel.PeldeRel.Shared.Interfaces.Data;
 using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Services;

@@ -66,7 +66,8 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
             DQTool = 62,
             Test = 63,
             Data = SharedLayerData,
-            SHARED_LAYER_DATA_EXTS = SharedLayerExts
+            SHARED_LAYER_DATA_EXTS = SharedLayerExts,
+            SharedBusinessLayer = SharedLayerBusiness
         } // enum Component
     } // class DmsApplication
 } // namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
