@@ -1,4 +1,5 @@
-// Stand-in for the vendor framework's method trace handle: written to the trace file when disposed.
+// Stand-in for the vendor framework's method trace handle: written to the trace file when disposed (with
+// its return value, where one was set).
 namespace Torderel.Framework.Diagnostics
 {
     using System;
@@ -8,5 +9,7 @@ namespace Torderel.Framework.Diagnostics
         string MethodName { get; }
 
         object ReturnValue { get; set; }
+
+        bool HasReturnValue { get; }
     }
 }

@@ -32,7 +32,19 @@ namespace Torderel.Framework.Diagnostics
 
         public string MethodName { get; }
 
-        public object ReturnValue { get; set; }
+        private object returnValue;
+
+        public object ReturnValue
+        {
+            get => this.returnValue;
+            set
+            {
+                this.returnValue = value;
+                this.HasReturnValue = true;
+            }
+        }
+
+        public bool HasReturnValue { get; private set; }
 
         public void Dispose()
         {

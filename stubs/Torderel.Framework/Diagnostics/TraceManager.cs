@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Torderel.Framework.Diagnostics
 {
-    public class TraceManager
+    public class TraceManager : ITraceManager
     {
         private readonly HashSet<string> categories;
 
