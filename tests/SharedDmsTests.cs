@@ -4,10 +4,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Torderel.Framework.PlugInModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.PeldeRel.Shared.Base.Data.DataAccess;
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
+using Torderel.PeldeRel.Shared.Interfaces.Services;
 using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
 
 namespace PeldeRel.Suite.Tests
@@ -107,6 +109,48 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual("W", Execute("SELECT [MANDANT_GRUPPE_ACL] FROM [dbo].[N_MANDANT_GRUPPE] WHERE [MANDANT_GRUPPE] = 'West'"));
             Assert.AreEqual(west.SysRowId, Execute("SELECT [SYSROWID] FROM [dbo].[N_MANDANT_GRUPPE] WHERE [MANDANT_GRUPPE] = 'West'"));
+        }
+
+        [TestMethod]
+        public void PersistenceService_FromItsPlugInKey_FindsTheClientGroupByName()
+        {
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Base.Business");
+
+            var group = root.Services.Get<IClientGroupPersistenceService>(true).GetClientGroupByName("Sued");
+
+            Assert.AreEqual("GF", group.Acl);
+            Assert.AreEqual("A2", group.SysRowId);
+        }
+
+        [TestMethod]
+        public void ProtocolComponent_WritesTheProtocolIntoTheUserConfigFolderOfTheInstalledDmsComponent()
+        {
+            var userConfig = Path.Combine(_dataDirectory, "SpDms");
+            Directory.CreateDirectory(userConfig);
+            var configDb = Path.Combine(_dataDirectory, "ConfigDb.xml");
+            File.WriteAllText(configDb, "<configDb><component id=\"SpDms\" userConfigPath=\"" + userConfig + "\" /></configDb>");
+            Environment.SetEnvironmentVariable("Torderel.ConfigDb.File", configDb);
+            try
+            {
+                using (var protocol = new Torderel.PeldeRel.Shared.Base.DmsProtocolComponent())
+                {
+                    protocol.InitializeProtocol("Migration");
+                    protocol.WriteLine("Mandant 4711 übernommen");
+                    var store = protocol.GetProtocolStoreInformation();
+
+                    Assert.AreEqual(userConfig, store.Location);
+                    StringAssert.StartsWith(store.Name, "Migration_");
+                    protocol.Dispose();
+                    var text = File.ReadAllText(Path.Combine(store.Location, store.Name));
+                    StringAssert.Contains(text, "Application: Migration");
+                    StringAssert.Contains(text, "| Mandant 4711 übernommen");
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.ConfigDb.File", null);
+            }
         }
     }
 }
