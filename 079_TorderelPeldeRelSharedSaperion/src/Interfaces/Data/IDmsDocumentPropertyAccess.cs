@@ -12,7 +12,7 @@ namespace Torderel.PeldeRel.Shared.Saperion.Interfaces.Data
 {
     public interface IDmsDocumentPropertyAccess
     {
-        DocumentType GetDocumentType(IDmsDocument document);
+        Torderel.PeldeRel.Shared.Interfaces.Services.DmsDocumentType GetDocumentType(IDmsDocument document);
         string GetIndexForm(IDmsDocument document);
         string GetArchiveTableName(string xhDoc);
         string GetArchiveTableName(IDmsDocument document);

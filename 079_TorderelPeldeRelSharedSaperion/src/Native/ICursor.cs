@@ -1,0 +1,16 @@
+/*
+ * A native Saperion cursor over the documents a mask or query selected.
+ */
+using System;
+
+namespace Torderel.PeldeRel.Shared.Saperion
+{
+    public interface ICursor : IDisposable
+    {
+        IDocument Document { get; }
+
+        void First();
+
+        void Next();
+    }
+}

@@ -1,0 +1,10 @@
+/*
+ * A native Saperion index mask (input form) and the cursor of its current selection.
+ */
+namespace Torderel.PeldeRel.Shared.Saperion
+{
+    public interface IMask
+    {
+        ICursor Cursor { get; }
+    }
+}
