@@ -13,6 +13,8 @@ namespace TorderelGdPicture
     {
         private readonly Dictionary<int, Bitmap> _images = new Dictionary<int, Bitmap>();
         private readonly Dictionary<int, List<Bitmap>> _multiPages = new Dictionary<int, List<Bitmap>>();
+        private readonly Dictionary<int, TiffCompression> _compressions = new Dictionary<int, TiffCompression>();
+        private readonly Dictionary<int, KeyValuePair<string, List<Bitmap>>> _openTiffFiles = new Dictionary<int, KeyValuePair<string, List<Bitmap>>>();
         private int _nextId = 1;
         private GdPictureStatus _stat = GdPictureStatus.OK;
 
@@ -41,10 +43,27 @@ namespace TorderelGdPicture
             }
             try
             {
-                using (var image = Image.FromFile(fileName))
+                using (var stream = File.OpenRead(fileName))
+                {
+                    return CreateGdPictureImageFromStream(stream);
+                }
+            }
+            catch (Exception)
+            {
+                Set(GdPictureStatus.GenericError);
+                return 0;
+            }
+        }
+
+        public int CreateGdPictureImageFromStream(Stream stream)
+        {
+            try
+            {
+                using (var image = Image.FromStream(stream))
                 {
                     Set(GdPictureStatus.OK);
                     var id = Add(new Bitmap(image));
+                    _compressions[id] = ReadTiffCompression(image);
                     var frames = image.GetFrameCount(FrameDimension.Page);
                     if (frames > 1)
                     {
@@ -66,6 +85,101 @@ namespace TorderelGdPicture
             }
         }
 
+        /// <summary>The TIFF compression tag (259) of an image; Default for other formats.</summary>
+        private static TiffCompression ReadTiffCompression(Image image)
+        {
+            var item = image.PropertyIdList.Contains(0x0103) ? image.GetPropertyItem(0x0103) : null;
+            if (item == null || item.Value.Length < 2)
+            {
+                return TiffCompression.TiffCompressionDefault;
+            }
+            var code = BitConverter.ToUInt16(item.Value, 0);
+            return Enum.IsDefined(typeof(TiffCompression), (int)code) ? (TiffCompression)code : TiffCompression.TiffCompressionDefault;
+        }
+
+        public int CreateClonedGdPictureImage(int imageId)
+        {
+            var bitmap = Get(imageId);
+            if (bitmap == null)
+            {
+                Set(GdPictureStatus.InvalidParameter);
+                return 0;
+            }
+            var id = Add(new Bitmap(bitmap));
+            _compressions[id] = GetTiffCompression(imageId);
+            if (_multiPages.TryGetValue(imageId, out var pages))
+            {
+                _multiPages[id] = pages.Select(p => new Bitmap(p)).ToList();
+            }
+            Set(GdPictureStatus.OK);
+            return id;
+        }
+
+        public TiffCompression GetTiffCompression(int imageId) => _compressions.TryGetValue(imageId, out var compression) ? compression : TiffCompression.TiffCompressionDefault;
+
+        public GdPictureStatus Rotate(int imageId, RotateFlipType rotation)
+        {
+            var bitmap = Get(imageId);
+            if (bitmap == null) return Set(GdPictureStatus.InvalidParameter);
+            bitmap.RotateFlip(rotation);
+            return Set(GdPictureStatus.OK);
+        }
+
+        public GdPictureStatus SaveAsStream(int imageId, Stream stream, DocumentFormat format, int encoderParameter)
+        {
+            byte[] data = null;
+            var length = 0;
+            var status = SaveAsByteArray(imageId, ref data, ref length, format, encoderParameter);
+            if (status == GdPictureStatus.OK)
+            {
+                stream.Write(data, 0, length);
+            }
+            return status;
+        }
+
+        /// <summary>Starts a multi-page TIFF file with the image as its first page; it is written on TiffCloseMultiPageFile.</summary>
+        public GdPictureStatus TiffSaveAsMultiPageFile(int imageId, string filePath, TiffCompression compression)
+        {
+            var bitmap = Get(imageId);
+            if (bitmap == null) return Set(GdPictureStatus.InvalidParameter);
+            _openTiffFiles[imageId] = new KeyValuePair<string, List<Bitmap>>(filePath, new List<Bitmap> { new Bitmap(bitmap) });
+            return Set(GdPictureStatus.OK);
+        }
+
+        public GdPictureStatus TiffAddToMultiPageFile(int multiPageImageId, int imageId)
+        {
+            var bitmap = Get(imageId);
+            if (bitmap == null || !_openTiffFiles.TryGetValue(multiPageImageId, out var file)) return Set(GdPictureStatus.InvalidParameter);
+            file.Value.Add(new Bitmap(bitmap));
+            return Set(GdPictureStatus.OK);
+        }
+
+        /// <summary>Writes the pages of a file begun with TiffSaveAsMultiPageFile; for any other image there is nothing to close.</summary>
+        public GdPictureStatus TiffCloseMultiPageFile(int imageId)
+        {
+            if (!_openTiffFiles.TryGetValue(imageId, out var file))
+            {
+                return Set(GdPictureStatus.OK);
+            }
+            _openTiffFiles.Remove(imageId);
+            var codec = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Tiff.Guid);
+            using (var parameters = new EncoderParameters(1))
+            {
+                var first = file.Value[0];
+                parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.MultiFrame);
+                first.Save(file.Key, codec, parameters);
+                parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
+                foreach (var page in file.Value.Skip(1))
+                {
+                    first.SaveAdd(page, parameters);
+                }
+                parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
+                first.SaveAdd(parameters);
+            }
+            file.Value.ForEach(page => page.Dispose());
+            return Set(GdPictureStatus.OK);
+        }
+
         public int CreateGdPictureImageFromBitmap(Bitmap bitmap)
         {
             Set(GdPictureStatus.OK);
@@ -78,6 +192,7 @@ namespace TorderelGdPicture
             {
                 bitmap.Dispose();
                 _images.Remove(imageId);
+                _compressions.Remove(imageId);
                 if (_multiPages.TryGetValue(imageId, out var pages))
                 {
                     pages.ForEach(p => p.Dispose());
@@ -189,6 +304,9 @@ namespace TorderelGdPicture
         public GdPictureStatus SaveAsPNG(int imageId, string filePath) => Save(imageId, filePath, ImageFormat.Png);
 
         public GdPictureStatus SaveAsTIFF(int imageId, string filePath, TiffCompression compression, int quality = 100) => Save(imageId, filePath, ImageFormat.Tiff);
+
+        /// <summary>JPEG at quality 75, GdPicture's default.</summary>
+        public GdPictureStatus SaveAsJPEG(int imageId, string filePath) => SaveAsJPEG(imageId, filePath, 75);
 
         public GdPictureStatus SaveAsJPEG(int imageId, string filePath, int quality)
         {

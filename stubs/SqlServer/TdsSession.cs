@@ -28,12 +28,24 @@ namespace SqlServer
         private long _transactionId;
         private readonly Dictionary<int, KeyValuePair<string, string>> _prepared = new Dictionary<int, KeyValuePair<string, string>>();
 
-        private static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_TRACE") == "1";
+        public static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_TRACE") == "1";
         public int Spid { get; }
         public SqliteDatabase Database { get; private set; }
         public HashSet<string> Schemas => Database.Schemas;
         public int TransactionCount { get; private set; }
         public bool NoCount { get; set; }
+
+        /// <summary>SET FMTONLY ON: result sets carry their columns only.</summary>
+        public bool FormatOnly { get; set; }
+
+        /// <summary>The table an "insert bulk" named; the next bulk load message fills it.</summary>
+        public string BulkTable { get; set; }
+
+        /// <summary>"insert bulk ... with (KEEP_IDENTITY)": the rows' identity values are kept, else the table numbers them.</summary>
+        public bool BulkKeepIdentity { get; set; }
+
+        /// <summary>The XML documents sp_xml_preparedocument read, by handle.</summary>
+        public readonly Dictionary<long, System.Xml.XmlDocument> XmlDocuments = new Dictionary<long, System.Xml.XmlDocument>();
 
         public TdsSession(TcpClient client, TdsServer server)
         {
@@ -52,7 +64,8 @@ namespace SqlServer
                     var message = ReadMessage(out byte type, out byte status);
                     if (message == null) break;
                     if (Trace) Console.Error.WriteLine("spid " + Spid + " request type " + type + " status " + status + " length " + message.Length);
-                    if ((status & 0x18) != 0 && Database != null) ResetConnection();
+                    // 0x08: reset of a pooled connection (its transaction ends); 0x10: reset keeping the transaction.
+                    if ((status & 0x18) != 0 && Database != null) ResetConnection((status & 0x08) != 0);
                     switch (type)
                     {
                         case 0x12: PreLogin(); break;
@@ -60,6 +73,7 @@ namespace SqlServer
                         case 0x01: Respond(() => Batch(message)); break;
                         case 0x03: Respond(() => Rpc(message)); break;
                         case 0x0E: Respond(() => TransactionRequest(message)); break;
+                        case 0x07: Respond(() => BulkLoad(message)); break;
                         case 0x06: DoneToken(TokenDone, DoneAttention, 0, 0); Send(); break;
                         default: throw new InvalidDataException("TDS packet type " + type + " is not handled.");
                     }
@@ -167,9 +181,26 @@ namespace SqlServer
 
         private void Open(string name)
         {
-            var database = _server.Open(name, this);
-            Database?.Dispose();
-            Database = database;
+            lock (_server.CreateLock)
+            {
+                var database = _server.Open(name);
+                Database?.Dispose();
+                Database = database;
+                string script = database.IsNew ? _server.SchemaScript(name) : null;
+                if (script != null) new TsqlExecutor(this, NewVariables()) { Silent = true }.Execute(script);
+            }
+            RegisterFunctions();
+        }
+
+        /// <summary>Makes the database's T-SQL functions (CREATE FUNCTION) callable in this session's statements.</summary>
+        public void RegisterFunctions()
+        {
+            foreach (var routine in Database.Routines().Where(r => r[1] == "FUNCTION"))
+            {
+                var names = TsqlExecutor.ParameterNames(routine[2]);
+                Database.RegisterFunction(routine[0], names.Count, args =>
+                    new TsqlExecutor(this, NewVariables()) { Silent = true }.CallRoutine(routine, names.Select(n => (string)null).ToList(), args, out _));
+            }
         }
 
         public void UseDatabase(string name)
@@ -180,9 +211,9 @@ namespace SqlServer
             Done(null, false);
         }
 
-        private void ResetConnection()
+        private void ResetConnection(bool endTransaction)
         {
-            if (TransactionCount > 0) { Database.Run("ROLLBACK", null, null, null); TransactionCount = 0; }
+            if (endTransaction && TransactionCount > 0) { Database.Run("ROLLBACK", null, null, null); TransactionCount = 0; }
             if (!string.Equals(Database.Name, _loginDatabase, StringComparison.OrdinalIgnoreCase)) Open(_loginDatabase);
             NoCount = false;
         }
@@ -372,7 +403,23 @@ namespace SqlServer
                     first = parameters.Count;
                     break;
                 default:
-                    throw new TsqlException(2812, "Could not find stored procedure '" + name + "'.");
+                    {
+                        string bare = proc.Substring(proc.LastIndexOf('.') + 1);
+                        var routine = Database.Routines(bare).FirstOrDefault(x => x[1] == "PROCEDURE");
+                        if (routine == null) throw new TsqlException(2812, "Could not find stored procedure '" + name + "'.");
+                        object status = new TsqlExecutor(this, NewVariables()).CallRoutine(routine, parameters.Select(x => x.Name).ToList(), parameters.Select(x => x.Value).ToList(), out var final);
+                        _w.Byte(0x79); _w.Int32((int)TdsType.ToLong(status ?? 0L));
+                        for (int i = 0; i < parameters.Count; i++)
+                        {
+                            var p = parameters[i];
+                            if (!p.Output || p.Type == null) continue;
+                            final.TryGetValue(p.Name.StartsWith("@") ? p.Name : "@" + p.Name, out object value);
+                            ReturnValue(i, p, value);
+                        }
+                        DoneToken(TokenDoneProc, DoneMore, 0xE0, 0);
+                        _inProc = false;
+                        return;
+                    }
             }
             for (int i = first; i < parameters.Count; i++)
             {
@@ -386,12 +433,70 @@ namespace SqlServer
                 var p = parameters[i];
                 if (!p.Output || p.Type == null) continue;
                 object value = i < first ? p.Value : variables[p.Name.StartsWith("@") ? p.Name : "@" + p.Name];
-                _w.Byte(0xAC); _w.UInt16(i); _w.BVarChar(p.Name); _w.Byte(1); _w.UInt32(0); _w.UInt16(0x0001);
-                p.Type.WriteTypeInfo(_w);
-                p.Type.WriteValue(_w, value);
+                ReturnValue(i, p, value);
             }
             DoneToken(TokenDoneProc, DoneMore, 0xE0, 0);
             _inProc = false;
+        }
+
+        private void ReturnValue(int ordinal, RpcParameter p, object value)
+        {
+            _w.Byte(0xAC); _w.UInt16(ordinal); _w.BVarChar(p.Name); _w.Byte(1); _w.UInt32(0); _w.UInt16(0x0001);
+            p.Type.WriteTypeInfo(_w);
+            p.Type.WriteValue(_w, value);
+        }
+
+        /// <summary>The rows of SqlBulkCopy: COLMETADATA, ROW tokens and DONE, inserted into the table "insert bulk" named.</summary>
+        private void BulkLoad(byte[] message)
+        {
+            string table = BulkTable ?? throw new TsqlException(4804, "While reading current row from host, a premature end-of-message was encountered.");
+            BulkTable = null;
+            var r = new TdsReader(message);
+            if (Trace) Console.Error.WriteLine("bulk load " + BitConverter.ToString(message));
+            var columns = new List<TdsWireType>();
+            var names = new List<string>();
+            long count = 0;
+            string insert = null;
+            string identity = null;
+            if (!BulkKeepIdentity)
+                Database.Run("SELECT name FROM pragma_table_info(@t) WHERE pk = 1 AND upper(type) = 'INTEGER'", new Dictionary<string, object> { { "@t", table } },
+                    rs => { if (rs.Rows.Count == 1) identity = (string)rs.Rows[0][0]; }, null);
+            var skip = new List<bool>();
+            while (!r.AtEnd)
+            {
+                byte token = r.Byte();
+                if (token == 0x81)
+                {
+                    int n = r.UInt16();
+                    for (int i = 0; i < n && n != 0xFFFF; i++)
+                    {
+                        r.UInt32(); r.UInt16();
+                        var wire = TdsWireType.Read(r);
+                        if (wire.Token == 0x22 || wire.Token == 0x23 || wire.Token == 0x63) { int parts = r.Byte(); for (int k = 0; k < parts; k++) r.UsVarChar(); }
+                        columns.Add(wire);
+                        names.Add(r.BVarChar());
+                        skip.Add(string.Equals(names[i], identity, StringComparison.OrdinalIgnoreCase));
+                    }
+                    var kept = Enumerable.Range(0, names.Count).Where(k => !skip[k]).ToList();
+                    insert = "INSERT INTO \"" + table.Replace("\"", "\"\"") + "\" (" + string.Join(", ", kept.Select(k => "\"" + names[k].Replace("\"", "\"\"") + "\"")) +
+                        ") VALUES (" + string.Join(", ", kept.Select(k => "@c" + k)) + ")";
+                }
+                else if (token == 0xD1)
+                {
+                    var values = new Dictionary<string, object>();
+                    for (int k = 0; k < columns.Count; k++)
+                    {
+                        if ((columns[k].Token == 0x22 || columns[k].Token == 0x23 || columns[k].Token == 0x63) && r.Byte() == 0x10) r.Bytes(24);
+                        object value = columns[k].ReadData(r);
+                        if (!skip[k]) values["@c" + k] = value;
+                    }
+                    Database.Run(insert, values, null, null);
+                    count++;
+                }
+                else if (token == 0xFD) break;
+                else throw new TsqlException(4804, "The bulk load stream has token 0x" + token.ToString("X2") + " that this server does not take.");
+            }
+            DoneToken(TokenDone, DoneMore | DoneCount, 0xC3, count);
         }
 
         private void TransactionRequest(byte[] message)
@@ -402,7 +507,7 @@ namespace SqlServer
             {
                 case 5: BeginTransaction(); break;
                 case 7: CommitTransaction(); if (r.Length - r.Position > 2) { r.BVarChar(); if ((r.Byte() & 0x01) != 0) BeginTransaction(); } break;
-                case 8: RollbackTransaction(); if (r.Length - r.Position > 2) { r.BVarChar(); if ((r.Byte() & 0x01) != 0) BeginTransaction(); } break;
+                case 8: if (TransactionCount > 0) RollbackTransaction(); if (r.Length - r.Position > 2) { r.BVarChar(); if ((r.Byte() & 0x01) != 0) BeginTransaction(); } break;
                 case 9: break;
                 default: throw new TsqlException(8509, "Distributed transactions are not supported by this server.");
             }
