@@ -1,0 +1,28 @@
+/*
+ * A document a plug-in found an issue on: its keys in the archive, the issue keys and the validation item.
+ */
+using System.Collections.Generic;
+
+namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
+{
+    public class DQToolDocumentResult
+    {
+        public int PlugInId { get; set; }
+
+        public int XXSysId { get; set; }
+
+        public string XHDoc { get; set; }
+
+        public string DDCName { get; set; }
+
+        public string UniqueDocId { get; set; }
+
+        public int DocumentNumber { get; set; }
+
+        public IList<string> IssueKeys { get; set; } = new List<string>();
+
+        public IDictionary<string, string> CustomValues { get; set; } = new Dictionary<string, string>();
+
+        public DQToolValidationItem Validation { get; set; } = new DQToolValidationItem();
+    }
+}

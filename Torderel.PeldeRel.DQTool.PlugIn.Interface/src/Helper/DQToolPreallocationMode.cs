@@ -1,0 +1,21 @@
+/*
+ * How the host fills a field of the cleansing grid.
+ */
+namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
+{
+    public enum DQToolPreallocationMode
+    {
+        Unset,
+        None,
+        NONE = None,
+        Full,
+        Manual,
+        ManualCleansingValue,
+        OnClick,
+        FromType,
+        ByName,
+        Autocomplete,
+        RequiresAnyValue,
+        RequiresSpecifiedSetOfValues
+    }
+}

@@ -1,0 +1,43 @@
+/*
+ * One field of an issue as the host shows it: the value found and how the user may change it.
+ */
+using System.Collections.Generic;
+
+namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
+{
+    public class DQToolPropertyItem
+    {
+        public string DisplayName { get; set; }
+
+        public string Value { get; set; }
+
+        public bool IsModifiableByUser { get; set; }
+
+        public DQToolPreallocationMode PreallocationMode { get; set; }
+
+        public bool IsMandatoryField { get; set; }
+
+        public int DisplayOrder { get; set; }
+
+        public bool ShowInModifiedView { get; set; }
+
+        public bool IsUsedForGroupKey { get; set; }
+
+        public bool IsBrowsable { get; set; }
+
+        public string ValueColumn { get; set; }
+
+        public IList<string> VisibleColumnsInManualCleansingDropDown { get; set; } = new List<string>();
+
+        public static DQToolPropertyItem CreatePropertyItem(string displayName, string value, bool isModifiableByUser, DQToolPreallocationMode preallocationMode,
+            bool isMandatoryField, int displayOrder, bool showInModifiedView, bool isUsedForGroupKey, bool isBrowsable = false)
+        {
+            return new DQToolPropertyItem
+            {
+                DisplayName = displayName, Value = value, IsModifiableByUser = isModifiableByUser, PreallocationMode = preallocationMode,
+                IsMandatoryField = isMandatoryField, DisplayOrder = displayOrder, ShowInModifiedView = showInModifiedView,
+                IsUsedForGroupKey = isUsedForGroupKey, IsBrowsable = isBrowsable
+            };
+        }
+    }
+}
