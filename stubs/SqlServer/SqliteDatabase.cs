@@ -211,6 +211,33 @@ namespace SqlServer
             Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : DateAdd(TdsType.ToText(a[0]), TdsType.ToDouble(a[1]), TdsType.ToDateTime(a[2])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_datediff", 3, a => a[1] == null || a[2] == null ? null : (object)DateDiff(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1]), TdsType.ToDateTime(a[2])));
             Function("tsql_datepart", 2, a => a[1] == null ? null : (object)DatePart(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1])));
+            // x LIKE p [ESCAPE e] as T-SQL has it: SQLite calls like(p, x[, e]); T-SQL adds the classes [a-f] and [^a].
+            Function("like", 2, a => a[0] == null || a[1] == null ? null : (object)(TsqlLike(TdsType.ToText(a[1]), TdsType.ToText(a[0]), null) ? 1L : 0L));
+            Function("like", 3, a => a[0] == null || a[1] == null ? null : (object)(TsqlLike(TdsType.ToText(a[1]), TdsType.ToText(a[0]), a[2] == null ? null : TdsType.ToText(a[2])) ? 1L : 0L));
+        }
+
+        /// <summary>T-SQL LIKE without case: % any text, _ one character, [abc] [a-f] one of, [^a] none of, escape character.</summary>
+        private static bool TsqlLike(string value, string pattern, string escape)
+        {
+            var regex = new System.Text.StringBuilder("^");
+            for (int i = 0; i < pattern.Length; i++)
+            {
+                char c = pattern[i];
+                if (escape != null && escape.Length == 1 && c == escape[0] && i + 1 < pattern.Length) regex.Append(System.Text.RegularExpressions.Regex.Escape(pattern[++i].ToString()));
+                else if (c == '%') regex.Append(".*");
+                else if (c == '_') regex.Append('.');
+                else if (c == '[' && pattern.IndexOf(']', i + 1) > i + 1)
+                {
+                    int end = pattern.IndexOf(']', i + 1);
+                    string set = pattern.Substring(i + 1, end - i - 1);
+                    regex.Append('[').Append(set.Replace("\\", "\\\\")).Append(']');
+                    i = end;
+                }
+                else regex.Append(System.Text.RegularExpressions.Regex.Escape(c.ToString()));
+            }
+
+            return System.Text.RegularExpressions.Regex.IsMatch(value, regex.Append('$').ToString(),
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
         }
 
         private void Function(string name, int args, Func<object[], object> body, bool deterministic = true)

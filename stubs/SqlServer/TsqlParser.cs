@@ -101,9 +101,9 @@ namespace SqlServer
                     {
                         int at = _p + 1;
                         if (at + 1 < _t.Count && _t[at].Is("OR") && _t[at + 1].Is("ALTER")) at += 2;
-                        if (at < _t.Count && (_t[at].Is("PROC") || _t[at].Is("PROCEDURE") || _t[at].Is("FUNCTION")))
+                        if (at < _t.Count && (_t[at].Is("PROC") || _t[at].Is("PROCEDURE") || _t[at].Is("FUNCTION") || _t[at].Is("VIEW")))
                         {
-                            // CREATE PROCEDURE/FUNCTION is the whole batch (up to GO).
+                            // CREATE PROCEDURE/FUNCTION/VIEW is the whole batch (up to GO).
                             var s = new TsqlStatement(TsqlStatementKind.Plain);
                             while (Tok != null && !At("GO")) { s.Tokens.Add(Tok); _p++; }
                             return s;
