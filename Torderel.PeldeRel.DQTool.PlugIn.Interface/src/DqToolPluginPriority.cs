@@ -7,9 +7,10 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface
     {
         Verification = 0,
         ToolFinancialAccounting = 1,
-        High = 2,
-        Medium = 3,
-        Normal = 4,
-        Low = 5
+        Medium = 2,
+        Normal = 3,
+        Default = Normal,
+        DEFAULT_PRIORITY = Normal,
+        Low = 4
     }
 }

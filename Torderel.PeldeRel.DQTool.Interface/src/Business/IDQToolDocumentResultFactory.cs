@@ -4,7 +4,7 @@
 using Torderel.PeldeRel.DQTool.Interface.DataModel;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
 
-namespace Torderel.PeldeRel.DQTool.PlugIn.Interface
+namespace Torderel.PeldeRel.DQTool.Interface.Business
 {
     public interface IDQToolDocumentResultFactory
     {

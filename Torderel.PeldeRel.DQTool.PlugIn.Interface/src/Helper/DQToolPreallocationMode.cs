@@ -8,6 +8,7 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
         Unset,
         None,
         NONE = None,
+        NoPreAllocation = None,
         Full,
         Manual,
         ManualCleansingValue,
@@ -15,6 +16,7 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
         FromType,
         ByName,
         Autocomplete,
+        ReadWithAutoComplete,
         RequiresAnyValue,
         RequiresSpecifiedSetOfValues
     }

@@ -60,6 +60,18 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
             /// </summary>
             Zugferd = 27,
             /// <summary>
+            /// The DQ tool plug-ins name their component under these names; each is the DQ tool's.
+            /// </summary>
+            doc20 = 62,
+            DQToolPlugIn = 62,
+            DQToolPluginMandant = 62,
+            PlugInErledigerComponent = 62,
+            PlugIn_ARP = 62,
+            PlugIn_ARP_Consolidation = 62,
+            DQTool_Bo_PlugIn_Person = 62,
+            DeletedMandantData = 62,
+            RebuildAuftragAjNr = 62,
+            /// <summary>
             /// Numbering jumps from 27 to 62. The explicit values keep each component's number
             /// fixed regardless of member order.
             /// </summary>
