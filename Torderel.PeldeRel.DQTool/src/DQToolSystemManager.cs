@@ -1,0 +1,40 @@
+/*
+ * The DQ host example's view of the archive system: which tables the DMS database holds (asked over the DMS
+ * connection), whether the filing plan's three tables are there, and which products are installed (settings
+ * DQ.EoComfortInstalled and DQ.PhantasyInstalled, false when unset).
+ */
+using System.Configuration;
+using System.Data.SqlClient;
+using Torderel.PeldeRel.DQTool.PlugIn.Interface;
+using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
+
+namespace Torderel.PeldeRel.DQTool.Host
+{
+    public class DQToolSystemManager : IDQToolSystemManager
+    {
+        private readonly IDmsDataModelConnectionManager _connectionManager;
+
+        public DQToolSystemManager(IDmsDataModelConnectionManager connectionManager)
+        {
+            _connectionManager = connectionManager;
+        }
+
+        public bool ExistsTable(string tableName)
+        {
+            var handler = _connectionManager.GetConnectionHandler();
+            using (var command = new SqlCommand("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @name", handler.SqlConnection, handler.SqlTransaction))
+            {
+                command.Parameters.AddWithValue("@name", tableName);
+                return System.Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
+        }
+
+        public bool IsAblagerahmenplanOk() => ExistsTable("N_ARP_BEREICH") && ExistsTable("N_ARP_ORDNER") && ExistsTable("N_ARP_REGISTER");
+
+        public bool IsEoComfortInstalled() => Setting("DQ.EoComfortInstalled");
+
+        public bool IsPhantasyInstalled() => Setting("DQ.PhantasyInstalled");
+
+        private static bool Setting(string key) => bool.TryParse(ConfigurationManager.AppSettings[key], out var value) && value;
+    }
+}
