@@ -6,6 +6,7 @@ namespace Torderel.Framework.Diagnostics
     public abstract class FormattedTraceListenerBase : TraceListener
     {
         protected FormattedTraceListenerBase(string key, string formatterRef, ITraceManager traceManager)
+            : base(key)
         {
             this.Key = key;
             this.FormatterRef = formatterRef;
