@@ -101,7 +101,7 @@ namespace Torderel.Framework.Diagnostics
         public static void Error(string category, object value) => Write(Level.Error, category, System.Convert.ToString(value, CultureInfo.InvariantCulture));
 
         /// <summary>Exception reports go to the trace (nothing is sent anywhere).</summary>
-        public static void ForceDefaultExceptionTraceAndSend(Exceptions.ExceptionTraceAndSendInformation information) => Write(Level.Error, null, "[{0}] {1}", information.Trigger, information.Exception);
+        public static void ForceDefaultExceptionTraceAndSend(Exceptions.ExceptionTraceAndSendInformation information) => Write(Level.Error, null, "[{0}] {1}{2}", information.Trigger, information.Exception, string.IsNullOrEmpty(information.ExceptionReportAppendix) ? string.Empty : System.Environment.NewLine + information.ExceptionReportAppendix);
 
         public static void Write(Level level, string category, string format, params object[] args)
         {

@@ -10,6 +10,8 @@ namespace Torderel.Framework.ServiceModel
         private static readonly Dictionary<Type, Type> Implementations = new Dictionary<Type, Type>
         {
             { typeof(Torderel.Framework.PlugInModel.IPlugInManager), typeof(Torderel.Framework.PlugInModel.PlugInManager) },
+            { typeof(Torderel.Framework.PresentationModel.Workspaces.IWorkspaceManager), typeof(Torderel.Framework.PresentationModel.Workspaces.WorkspaceManager) },
+            { typeof(Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager), typeof(Torderel.Framework.PresentationModel.SmartParts.SmartPartManager) },
             { typeof(Torderel.Framework.Collections.ITypeCatalog), typeof(Torderel.Framework.Collections.TypeCatalog) },
             { typeof(IWorkItemManager), typeof(WorkItemManager) },
             { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },

@@ -124,6 +124,7 @@ namespace Torderel.Framework.WorkItemModel
                 return;
             }
 
+            this.Status = WorkItemStatus.Terminating;
             this.OnTerminating();
             foreach (var child in this.WorkItems)
             {

@@ -9,7 +9,7 @@ namespace Torderel.PeldeRel.AppComponents.Associations.OpCodes
 {
 	public sealed class AssociationsModule: AppComponentsComponent
 	{
-		private const Module MODULE = Module.ASSOCIATIONS;
+		private const Module MODULE = Module.Associations;
 
 		public static readonly OPCode MaskControl = Create(1);
 

@@ -7,11 +7,12 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
 
     public class OPCode : IEquatable<OPCode>
     {
-        public OPCode(OPDomain domain, long application, long component, long module, long code, OPCodeTags tags = OPCodeTags.None)
+        /// <summary>appSys is the application, appSubSys the component (the names 123's module passes them by).</summary>
+        public OPCode(OPDomain domain, long appSys, long appSubSys, long module, long code, OPCodeTags tags = OPCodeTags.None)
         {
             this.Domain = domain;
-            this.Application = application;
-            this.Component = component;
+            this.Application = appSys;
+            this.Component = appSubSys;
             this.Module = module;
             this.Code = code;
             this.Tags = tags;

@@ -79,7 +79,17 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
             Test = 63,
             Data = SharedLayerData,
             SHARED_LAYER_DATA_EXTS = SharedLayerExts,
-            SharedBusinessLayer = SharedLayerBusiness
+            SharedBusinessLayer = SharedLayerBusiness,
+            /// <summary>
+            /// The application components' names: the master-data transfer and its proxy, the microparts, and the
+            /// tools that have no number above (28 to 30).
+            /// </summary>
+            BulkDataTransferWorkItemComponent = MasterDataTransfer,
+            BulkDataTransferManager = MasterDataTransferProxy,
+            AppComponentsServices = Microparts,
+            PurgeTool = 28,
+            DmsStatistic = 29,
+            AnalyseDocumentReferences = 30
         } // enum Component
     } // class DmsApplication
 } // namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
