@@ -2,7 +2,6 @@
  * Contract for finding where DMS-Classic exports to and where the user chose to import from, and
  * for reading and saving the remote service mode.
  */
-using PeldeRel.Base.Interface.Org;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 
 namespace PeldeRel.Migration.Interface

@@ -14,6 +14,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(IWorkItemManager), typeof(WorkItemManager) },
             { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },
             { typeof(Torderel.Framework.Data.IConnectionManager), typeof(Torderel.Framework.Data.ConnectionManager) },
+            { typeof(Torderel.Framework.Environment.IEnvironmentManager), typeof(Torderel.Framework.Environment.EnvironmentManager) },
             { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
         };

@@ -24,6 +24,7 @@ namespace Torderel.Framework.WorkItemModel
             this.Items = new ManagedObjectCollection<object>(this);
             this.WorkItems = new ManagedObjectCollection<WorkItem>(this);
             this.State = new State();
+            this.RemoteServices = new Torderel.Framework.RemoteServiceModel.RemoteServiceCollection(this);
             this.State.StateChanged += this.OnStateValueChanged;
             this.mainSynchronizationContext = SynchronizationContext.Current;
         }
@@ -51,6 +52,9 @@ namespace Torderel.Framework.WorkItemModel
         public ManagedObjectCollection<WorkItem> WorkItems { get; }
 
         public State State { get; }
+
+        /// <summary>Services of other processes (or of this one, where registered with [RemoteService]).</summary>
+        public Torderel.Framework.RemoteServiceModel.RemoteServiceCollection RemoteServices { get; }
 
         public WorkItemStatus Status { get; private set; } = WorkItemStatus.Inactive;
 

@@ -1,0 +1,14 @@
+/*
+ * WCF service contract of the windows service side of MigrationControlService: the same operations, served by
+ * the migration Windows service (100) and called by the broker (135) and the wizards.
+ */
+using System.ServiceModel;
+
+// ReSharper disable once CheckNamespace
+namespace PeldeRel.Migration.ServiceContracts
+{
+    [ServiceContract(Namespace = "http://schemas.example/Dms/Migration/ServiceContracts/Dms/MigrationWindows/v01")]
+    public interface IMigrationControlWindowsService : IMigrationControlService
+    {
+    }
+}

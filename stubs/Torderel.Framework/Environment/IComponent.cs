@@ -1,0 +1,35 @@
+// Stand-in for the vendor framework's installed component: its folders and data paths on this machine.
+namespace Torderel.Framework.Environment
+{
+    public interface IComponent
+    {
+        string Id { get; }
+
+        string Name { get; }
+
+        string Version { get; }
+
+        string NameWithVersion { get; }
+
+        string ProgPath { get; }
+
+        string ProgPathLocal { get; }
+
+        string ConfigPath { get; }
+
+        string LogPath { get; }
+
+        string LogPathLocal { get; }
+
+        /// <summary>The active directory of the data category "DATA".</summary>
+        string ActiveDataPathData { get; }
+
+        bool IsSuccessfullyInstalled();
+
+        string GetActiveDataPath();
+
+        string GetActiveDataPath(string dataCategory);
+
+        IDataCategory GetDataCategory(string dataCategory);
+    }
+}

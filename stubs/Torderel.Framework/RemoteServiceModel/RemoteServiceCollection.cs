@@ -1,0 +1,87 @@
+// Stand-in for the vendor framework's remote services of a work item. A contract registered with [RemoteService] in
+// this process is handed out directly (the service instance); otherwise a WCF channel is made from the client
+// endpoint the program's configuration gives for the contract (system.serviceModel/client, contract = the interface's
+// full name), or from a named template endpoint whose address has its template keys replaced by their values.
+namespace Torderel.Framework.RemoteServiceModel
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Configuration;
+    using System.Linq;
+    using System.ServiceModel;
+    using System.ServiceModel.Configuration;
+    using Torderel.Framework.WorkItemModel;
+
+    public class RemoteServiceCollection
+    {
+        private readonly WorkItem owner;
+
+        public RemoteServiceCollection(WorkItem owner)
+        {
+            this.owner = owner;
+        }
+
+        public T Get<T>() where T : class => this.Get<T>(false);
+
+        public T Get<T>(bool throwException) where T : class
+        {
+            var local = this.owner.Services.Get(typeof(T), false) as T;
+            if (local != null)
+            {
+                return local;
+            }
+
+            var endpoint = ClientEndpoints().FirstOrDefault(e => e.Contract == typeof(T).FullName || e.Contract == typeof(T).Name);
+            if (endpoint != null)
+            {
+                return new ChannelFactory<T>(endpoint.Name).CreateChannel();
+            }
+
+            if (throwException)
+            {
+                throw new RemoteServiceException("The remote service " + typeof(T) + " is neither registered in this process nor configured.");
+            }
+
+            return null;
+        }
+
+        public T Get<T>(string serverName, string templateEndpointName, IDictionary<string, string> templateParameters, bool throwException) where T : class
+        {
+            var endpoint = ClientEndpoints().FirstOrDefault(e => e.Name == templateEndpointName);
+            if (endpoint == null)
+            {
+                if (throwException)
+                {
+                    throw new RemoteServiceException("The template endpoint " + templateEndpointName + " is not configured.");
+                }
+
+                return null;
+            }
+
+            var address = endpoint.Address.OriginalString;
+            foreach (var parameter in templateParameters ?? new Dictionary<string, string>())
+            {
+                address = address.Replace("{" + parameter.Key + "}", parameter.Value).Replace(parameter.Key, parameter.Value);
+            }
+
+            var factory = new ChannelFactory<T>(templateEndpointName);
+            factory.Endpoint.Address = new EndpointAddress(address);
+            return factory.CreateChannel();
+        }
+
+        private static IEnumerable<ChannelEndpointElement> ClientEndpoints()
+        {
+            ClientSection section;
+            try
+            {
+                section = ConfigurationManager.GetSection("system.serviceModel/client") as ClientSection;
+            }
+            catch (ConfigurationErrorsException)
+            {
+                return Enumerable.Empty<ChannelEndpointElement>();
+            }
+
+            return section == null ? Enumerable.Empty<ChannelEndpointElement>() : section.Endpoints.Cast<ChannelEndpointElement>().ToList();
+        }
+    }
+}
