@@ -47,7 +47,29 @@ namespace PeldeRel.Migration.Workflow
         /// <summary>
         /// Die Migration wurde abgebrochen
         /// </summary>
-        Break2
+        Break2,
+
+        // Values the workflow (031) and the service (055) use as well.
+        Aborted,
+        Broken,
+        Completed,
+        DataProcessing,
+        Failed,
+        Idle,
+        Initialized,
+        Inspecting,
+        InspectionComplete,
+        MigrationBreak,
+        MigrationFinished,
+        MigrationPause,
+        MigrationStop,
+        NotStarted,
+        Paused,
+        Prepared,
+        Start,
+        UnexpectedCancel,
+        UserCondition
+
     }
 
     /// <summary>
@@ -61,7 +83,23 @@ namespace PeldeRel.Migration.Workflow
         KillExportDocumentsFailed,
         AccessDenied,
         DeltaMigrationNotAllowed,
-        CoreserverNotAvailable
+        CoreserverNotAvailable,
+
+        // Values the workflow (031) and the service (055) use as well.
+        ApplicationIsLocked,
+        CouldNotLock,
+        Datenbanksperrung,
+        InvalidDateDelta,
+        MetadataDeltaNotAllowed,
+        MigrationLockFail,
+        NoStarttime,
+        OtherException,
+        ProcessWouldNotClose,
+        Programmablauf,
+        Success,
+        UndefinedError,
+        UnknownError
+
     }
 
     /// <summary>
@@ -98,6 +136,59 @@ namespace PeldeRel.Migration.Workflow
         ExportBuchungsvorschlaege,
         StarteMigrationUnternehmen,
         ImportUnternehmen,
+
+        // Values the workflow (031) and the service (055) use as well.
+        AutomatischerNachtrafo,
+        Clients,
+        DeletingFilingPlans,
+        ExportAfrFromOldServer,
+        ExportArp,
+        ExportBoucherProposal,
+        ExportClientsProgress,
+        ExportDatenqualitaetProgress,
+        ExportDeletedProgress,
+        ExportDocLinks,
+        ExportDocumentsRuns,
+        ExportFiles,
+        ExportMetadata,
+        ExportUsersProgress,
+        ExportXmlPackets,
+        FilingPlan,
+        ImportDatenqualitaetProgress,
+        ImportDeletedProgress,
+        ImportDocumentsArchiveRuns,
+        ImportDocumentsRuns,
+        ImportDokumenteBO,
+        ImportDokumenteKammer,
+        ImportSystemwideImportSettings,
+        Knigge,
+        LADE_IMPORTVERZEICHNIS_EINSTELLUNGEN,
+        MigrateBoDocuments,
+        MigrateCompanyFileCabinetDocuments,
+        MigrateMissingDocumentsProgress,
+        MigratingDocument,
+        MigrationArchiveRuns,
+        MigrationBenutzerExport,
+        MigrationDatenqualitaetEintragExport,
+        MigrationDeleteAfrExportData,
+        MigrationDeleteTableExport,
+        MigrationDeleteTableImport,
+        MigrationDetenqualitaetImport,
+        MigrationDocumentsRuns,
+        MigrationImportAfrExportData,
+        MigrationImportabkData,
+        MigrationMandantenExport,
+        MigrationMandantenImport,
+        MigrationMigrateBelege,
+        MigrationMigrateDokumente,
+        MigrationStartenNachtrafo,
+        MigrationstartNotStarted,
+        ProcessMixedDomains,
+        ProcessingClassicArchiveDocumentsProgress,
+        ProcessingClassicBelegDocumentsProgress,
+        ProcessingClassicKammerDocumentsProgress,
+        VbsAbfragen
+
     }
 
     /// <summary>
@@ -113,7 +204,28 @@ namespace PeldeRel.Migration.Workflow
         Archiv,
         Beleg,
         Kammer,
-        Unternehmen
+        Unternehmen,
+
+        // Values the workflow (031) and the service (055) use as well.
+        Archive,
+        BelegArchive,
+        Chamber,
+        CompanyFileCabinet,
+        CustomerClassic,
+        CustomerClassicArchive,
+        DmsArchiv,
+        DmsBeleg,
+        DmsImportUnternehmen,
+        DmsKammer,
+        I_ARCHIV,
+        I_BELEG,
+        I_KAMMER,
+        I_UNTERNEHMEN,
+        Temp,
+        Unknown,
+        Voucher,
+        iBelege
+
     }
 
     /// <summary>
