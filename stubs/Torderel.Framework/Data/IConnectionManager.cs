@@ -5,7 +5,7 @@ namespace Torderel.Framework.Data
     {
         bool ContainsKey(string key);
 
-        ITorderelSqlConnection AddNew(ConnectionConfiguration configuration);
+        ITorderelSqlConnection AddNew(ConnectionConfiguration connection);
 
         ITorderelSqlConnection Get(string key);
 

@@ -1,0 +1,11 @@
+// Stand-in for the vendor's config DB: the roles a machine of the inventory has.
+namespace Torderel.ConfigDB.CentralConfiguration
+{
+    public enum ConfigInventoryMachineRole
+    {
+        DMSServer,
+        DmsServer = DMSServer,
+        Dms,
+        Dmsstation,
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the vendor's config DB: the inventory of machines of the installation.
+namespace Torderel.ConfigDB.CentralConfiguration
+{
+    using System.Collections.Generic;
+
+    public interface IConfigInventory
+    {
+        IEnumerable<IConfigInventoryMachineConfigurationCentral> GetMachines(ConfigInventoryMachineRole role);
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the vendor's config DB: this installation's machines and their roles.
+namespace Torderel.ConfigDB
+{
+    using Torderel.ConfigDB.CentralConfiguration;
+
+    public interface IConfigDB
+    {
+        ICentralConfiguration GetCentralConfiguration();
+
+        IConfigInventoryMachineConfigurationCentral GetCurrentMachineConfiguration();
+    }
+}
