@@ -15,6 +15,8 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },
             { typeof(Torderel.Framework.Data.IConnectionManager), typeof(Torderel.Framework.Data.ConnectionManager) },
             { typeof(Torderel.Framework.Environment.IEnvironmentManager), typeof(Torderel.Framework.Environment.EnvironmentManager) },
+            { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingServer), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingService) },
+            { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingClient), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingService) },
             { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
         };
