@@ -63,6 +63,25 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// Finished state
         /// </summary>
-        Finished
+        Finished,
+
+        // Values the service (055), the activation service (092) and the wizards use as well.
+        Activated,
+        Activating,
+        ActivationAborted,
+        Cancelled,
+        CheckFailed,
+        CheckResult,
+        CsActive,
+        DeactivationSuccess,
+        Failed,
+        FinishedWithErrors,
+        Maintenance,
+        ManualActionRequired,
+        MigrationFailed,
+        MustBeDeactivated,
+        NotStarted,
+        RunningMigration,
+        Success
     }
 }

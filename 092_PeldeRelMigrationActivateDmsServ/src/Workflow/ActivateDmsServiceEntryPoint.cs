@@ -20,7 +20,7 @@ namespace PeldeRel.Migration.ActivateDmsService.Workflow
     /// <summary>
     /// Workflow entry point.
     /// </summary>
-    public class ActivateDmsServiceEntryPoint : Framework.PlugInModel.IPlugIn
+    public class ActivateDmsServiceEntryPoint : Torderel.Framework.PlugInModel.IPlugIn
     {
         /// <summary>
         /// Injected by the framework; every lazy property below resolves its service from it, so it
@@ -52,10 +52,10 @@ namespace PeldeRel.Migration.ActivateDmsService.Workflow
             get { return this._activateDmsManager ?? (this._activateDmsManager = this.WorkItem.Services.Get<IActivateDmsManager>(true)); }
         }
 
-        private ConfigDB.IConfigDBManager _configDbManager;
-        private ConfigDB.IConfigDBManager ConfigDbManager
+        private Torderel.ConfigDB.IConfigDBManager _configDbManager;
+        private Torderel.ConfigDB.IConfigDBManager ConfigDbManager
         {
-            get { return this._configDbManager ?? (this._configDbManager = this.WorkItem.Services.Get<ConfigDB.IConfigDBManager>(true)); }
+            get { return this._configDbManager ?? (this._configDbManager = this.WorkItem.Services.Get<Torderel.ConfigDB.IConfigDBManager>(true)); }
         }
 
         /// <summary>
@@ -126,8 +126,8 @@ namespace PeldeRel.Migration.ActivateDmsService.Workflow
             // Connect treats the machine as not a server.
             var configuration = this.ConfigDbManager.ConfigDB?.GetCurrentMachineConfiguration();
             return configuration != null &&
-                   (configuration.IsInRole(ConfigDB.CentralConfiguration.ConfigInventoryMachineRole.DmsServer) ||
-                    configuration.IsInRole(ConfigDB.CentralConfiguration.ConfigInventoryMachineRole.Dms));
+                   (configuration.IsInRole(Torderel.ConfigDB.CentralConfiguration.ConfigInventoryMachineRole.DmsServer) ||
+                    configuration.IsInRole(Torderel.ConfigDB.CentralConfiguration.ConfigInventoryMachineRole.Dms));
         }
 
         private void OnActivateMessageReceived(object sender, EventArgs e)

@@ -170,6 +170,11 @@ namespace Torderel.Framework.PlugInModel
                 foreach (ServiceAttribute service in type.GetCustomAttributes(typeof(ServiceAttribute), false))
                 {
                     var registerAs = service.RegisterAs ?? type;
+                    if (service is Torderel.Framework.RemoteServiceModel.RemoteServiceAttribute)
+                    {
+                        Torderel.Framework.RemoteServiceModel.RemoteServiceHost.Register(registerAs, type);
+                    }
+
                     this.rootWorkItem.Services.AddOnDemand(type, registerAs);
                     if (!service.AddOnDemand && Subscribes(type))
                     {

@@ -17,6 +17,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.Environment.IEnvironmentManager), typeof(Torderel.Framework.Environment.EnvironmentManager) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingServer), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingService) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingClient), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingService) },
+            { typeof(Torderel.Framework.RemoteServiceModel.IRemoteServiceContextService), typeof(Torderel.Framework.RemoteServiceModel.RemoteServiceContextService) },
             { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
         };
