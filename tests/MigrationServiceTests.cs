@@ -1,0 +1,130 @@
+// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the activation service's
+// database bookkeeping (092) against the SQL Server stand-in.
+namespace PeldeRel.Suite.Tests
+{
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Threading;
+    using Microsoft.VisualStudio.TestTools.UnitTesting;
+    using Moq;
+    using PeldeRel.Migration.ActivateDmsService.Interface.Data;
+    using PeldeRel.Migration.ServiceContracts;
+    using PeldeRel.Migration.ServiceContracts.BusinessObjects;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.RemoteServiceModel;
+    using Torderel.Framework.WorkItemModel;
+
+    [TestClass]
+    public class MigrationServiceTests
+    {
+        private static WorkItem LoadPlugIns(params string[] keys)
+        {
+            var root = new WorkItem();
+            foreach (var key in keys)
+            {
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            return root;
+        }
+
+        [TestMethod]
+        public void BrokerForwardsConfirmationsToTheMigrationWindowsService()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationBrokerService");
+            var windowsService = new Mock<IConfirmationWindowsService>();
+            var confirmation = new RemoteExtendedConfirmation { UserId = 7 };
+            windowsService.Setup(s => s.GetConfirmationUserSpecific("ActivatePeldeRel")).Returns(confirmation);
+            root.Services.Add(windowsService.Object);
+
+            var broker = root.RemoteServices.Get<IConfirmationBrokerService>(true);
+            broker.SaveConfirmation("ActivatePeldeRel", true);
+
+            Assert.AreSame(confirmation, broker.GetConfirmationUserSpecific("ActivatePeldeRel"));
+            windowsService.Verify(s => s.SaveConfirmation("ActivatePeldeRel", true));
+        }
+
+        [TestMethod]
+        public void BrokerShutdownStopsTheWindowsServiceAndClosesTheBrokerHost()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationBrokerService");
+            var host = new RemoteServiceHost(root, false);
+            var windowsService = new Mock<IMigrationConfigurationWindowsService>();
+            root.Services.Add(windowsService.Object);
+            var run = new Thread(host.Run);
+            run.Start();
+
+            root.RemoteServices.Get<IMigrationConfigurationBrokerService>(true).ShutdownService();
+
+            Assert.IsTrue(run.Join(5000), "the broker host did not close");
+            windowsService.Verify(s => s.ShutdownService());
+        }
+
+        [TestMethod]
+        public void ActivationServiceRecordsItsResultAsRequestedForThisMachine()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
+            File.WriteAllText(Path.Combine(folder, "Components.xml"),
+                "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component></components>");
+            using (var sqlServer = SqlServerStandIn.Start(folder))
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(folder, "Components.xml"));
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                try
+                {
+                    var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.ActivateDmsService");
+                    var database = root.Services.Get<IDatabaseController>(true);
+                    Assert.IsFalse(database.IsActivateRequested());
+
+                    database.SaveResult(RemoteActivationState.Failed);
+                    database.SaveResult(RemoteActivationState.Activated);
+
+                    Assert.IsTrue(database.IsActivateRequested());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+            }
+        }
+
+        /// <summary>The SQL Server stand-in on a free port, with the migration database's schema.</summary>
+        private sealed class SqlServerStandIn : IDisposable
+        {
+            private readonly Process process;
+
+            private SqlServerStandIn(Process process, int port)
+            {
+                this.process = process;
+                this.Port = port;
+            }
+
+            public int Port { get; }
+
+            public static SqlServerStandIn Start(string folder)
+            {
+                var root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+                var start = new ProcessStartInfo("mono")
+                {
+                    Arguments = "\"" + Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net48", "SqlServer.exe") + "\" -port 0 -data \"" + Path.Combine(folder, "sql")
+                                + "\" -schemas \"" + Path.Combine(root, "055_PeldeRelMigrationService", "src", "Schema") + "\"",
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                };
+                var process = Process.Start(start);
+                var line = process.StandardOutput.ReadLine() ?? string.Empty;
+                var port = int.Parse(line.Split(' ')[2].Split(',')[1]);
+                return new SqlServerStandIn(process, port);
+            }
+
+            public void Dispose()
+            {
+                this.process.Kill();
+                this.process.Dispose();
+            }
+        }
+    }
+}
