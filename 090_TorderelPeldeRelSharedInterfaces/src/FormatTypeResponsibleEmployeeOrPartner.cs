@@ -12,6 +12,9 @@ namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel
         /// <summary>
         /// Format lastname and firstname
         /// </summary>
-        LastNameFirstName
+        LastNameFirstName,
+        LastnameFirstName = LastNameFirstName,
+        Vorname_Nachname = FirstNameLastName,
+        Nachname_Komma_Vorname = LastNameFirstName
     }
 }

@@ -1,8 +1,9 @@
-// Stand-in for the vendor framework's streaming client: opens a named pipe that a server created.
+// Stand-in for the vendor framework's streaming pipes: the client side.
 namespace Torderel.Framework.RemoteServiceModel.Streaming
 {
     public interface IStreamingClient
     {
-        PipeStream OpenPipe(StreamingEndpointConfiguration configuration, string pipeId, int timeout);
+        /// <summary>Connects to the server pipe of the id (waiting up to timeoutMilliseconds for it).</summary>
+        PipeStream OpenPipe(StreamingEndpointConfiguration endpointConfiguration, string pipeId, int timeoutMilliseconds);
     }
 }

@@ -1,12 +1,11 @@
-// Stand-in for the vendor framework's streaming: which way a pipe carries data, seen from the side that creates it.
+// Stand-in for the vendor framework's streaming pipes: what a server pipe is for.
 namespace Torderel.Framework.RemoteServiceModel.Streaming
 {
     public enum PipeConfiguration
     {
-        /// <summary>The creating side writes; the other side downloads.</summary>
+        /// <summary>The server writes, the client reads.</summary>
         Download,
-
-        /// <summary>The creating side reads; the other side uploads.</summary>
+        /// <summary>The client writes, the server reads.</summary>
         Upload,
     }
 }

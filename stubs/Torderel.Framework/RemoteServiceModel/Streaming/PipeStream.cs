@@ -1,16 +1,15 @@
-// Stand-in for the vendor framework's streaming pipe: a stream over a named pipe of this machine (System.IO.Pipes).
-// A server's pipe waits for its client on first read or write, so the creator may hand it to a writer at once.
+// Stand-in for the vendor framework's streaming pipe: the stream of a server or client pipe (a named pipe of
+// System.IO.Pipes, see StreamingServer and StreamingClient), handed to the callers as this namespace's PipeStream.
 namespace Torderel.Framework.RemoteServiceModel.Streaming
 {
     using System;
     using System.IO;
-    using System.IO.Pipes;
 
     public class PipeStream : Stream
     {
-        private readonly System.IO.Pipes.PipeStream inner;
+        private readonly Stream inner;
 
-        internal PipeStream(System.IO.Pipes.PipeStream inner)
+        internal PipeStream(Stream inner)
         {
             this.inner = inner;
         }
@@ -29,25 +28,11 @@ namespace Torderel.Framework.RemoteServiceModel.Streaming
             set => throw new NotSupportedException();
         }
 
-        public override int Read(byte[] buffer, int offset, int count)
-        {
-            this.Connect();
-            return this.inner.Read(buffer, offset, count);
-        }
+        public override int Read(byte[] buffer, int offset, int count) => this.inner.Read(buffer, offset, count);
 
-        public override void Write(byte[] buffer, int offset, int count)
-        {
-            this.Connect();
-            this.inner.Write(buffer, offset, count);
-        }
+        public override void Write(byte[] buffer, int offset, int count) => this.inner.Write(buffer, offset, count);
 
-        public override void Flush()
-        {
-            if (this.inner.IsConnected)
-            {
-                this.inner.Flush();
-            }
-        }
+        public override void Flush() => this.inner.Flush();
 
         public override long Seek(long offset, SeekOrigin origin) => throw new NotSupportedException();
 
@@ -61,14 +46,6 @@ namespace Torderel.Framework.RemoteServiceModel.Streaming
             }
 
             base.Dispose(disposing);
-        }
-
-        private void Connect()
-        {
-            if (this.inner is NamedPipeServerStream server && !server.IsConnected)
-            {
-                server.WaitForConnection();
-            }
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the vendor framework's streaming endpoint: the host application serving the pipe and its machine.
+// Stand-in for the vendor framework's streaming pipes: the program (and server) a client pipe connects to.
 namespace Torderel.Framework.RemoteServiceModel.Streaming
 {
     public class StreamingEndpointConfiguration
@@ -16,7 +16,7 @@ namespace Torderel.Framework.RemoteServiceModel.Streaming
 
         public string HostApplicationKey { get; }
 
-        /// <summary>The machine of the pipe; empty: this machine.</summary>
+        /// <summary>The machine of the server pipe; null, "localhost" or this machine's name: this machine.</summary>
         public string ServerName { get; }
     }
 }
