@@ -93,8 +93,8 @@ public class MainViewController : Controller
     {
         // Dictionary.Add throws ArgumentException for an existing key, so this method succeeds
         // only once per instance; the constructor makes that single call.
-        XmlLabelImages.Add("FI_Datei_LEXinform_ImageIcon", Framework.Windows.Forms.DpiDrawUtil.GetScaledImageFromIcon(_resourceDataManager.Get<System.Drawing.Icon>("FI_Datei_LEXinform_ImageIcon")));
-        XmlLabelImages.Add("FI_Internet_ImageIcon", Framework.Windows.Forms.DpiDrawUtil.GetScaledImageFromIcon(_resourceDataManager.Get<System.Drawing.Icon>("FI_Internet_ImageIcon")));
+        XmlLabelImages.Add("FI_Datei_LEXinform_ImageIcon", Torderel.Framework.Windows.Forms.DpiDrawUtil.GetScaledImageFromIcon(_resourceDataManager.Get<System.Drawing.Icon>("FI_Datei_LEXinform_ImageIcon")));
+        XmlLabelImages.Add("FI_Internet_ImageIcon", Torderel.Framework.Windows.Forms.DpiDrawUtil.GetScaledImageFromIcon(_resourceDataManager.Get<System.Drawing.Icon>("FI_Internet_ImageIcon")));
         return XmlLabelImages;
     }
 }

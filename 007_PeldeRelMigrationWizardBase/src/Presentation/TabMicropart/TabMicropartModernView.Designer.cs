@@ -5,7 +5,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart
         private System.ComponentModel.IContainer components = null;
 
         private System.Windows.Forms.TableLayoutPanel _tableLayoutPanel;
-        private Framework.Windows.Forms.DeckWorkspace _deckWorkspace;
+        private Torderel.Framework.Windows.Forms.DeckWorkspace _deckWorkspace;
         private System.Windows.Forms.TableLayoutPanel _tableLayoutPanelButtons;
         private Common.RoundedButtonFlowControl _buttonsFlowControlLeft;
         private Common.RoundedButtonFlowControl _buttonsFlowControlRight;
@@ -44,7 +44,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart
         {
             this._tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this._dividingLineTop = new HelperLibrary.Controls.Winforms.Presentation.Common.DividingLine();
-            this._deckWorkspace = new Framework.Windows.Forms.DeckWorkspace();
+            this._deckWorkspace = new Torderel.Framework.Windows.Forms.DeckWorkspace();
             this._dividingLineBottom = new HelperLibrary.Controls.Winforms.Presentation.Common.DividingLine();
             this._tableLayoutPanelButtons = new System.Windows.Forms.TableLayoutPanel();
             this._tableLayoutPanelTop = new System.Windows.Forms.TableLayoutPanel();

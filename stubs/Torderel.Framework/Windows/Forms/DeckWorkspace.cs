@@ -11,13 +11,20 @@ namespace Torderel.Framework.Windows.Forms
     {
         private readonly List<Control> deck = new List<Control>();
 
+        /// <summary>The work item whose views the workspace shows.</summary>
+        [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        public Torderel.Framework.WorkItemModel.WorkItem WorkItem { get; set; }
+
+        [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        public IWorkspaceManager WorkspaceManager { get; set; }
+
         public object ActiveSmartPart => this.deck.Count == 0 ? null : this.deck[this.deck.Count - 1];
 
         public void Show(object smartPart) => this.Show(smartPart, null);
 
         public void Show(object smartPart, ISmartPartInfo smartPartInfo)
         {
-            var control = (Control)smartPart;
+            var control = (Control)((smartPart as ISmartPart)?.PlatformObject ?? smartPart);
             this.deck.Remove(control);
             this.deck.Add(control);
             if (!this.Controls.Contains(control))
@@ -32,7 +39,7 @@ namespace Torderel.Framework.Windows.Forms
 
         public void Close(object smartPart)
         {
-            var control = smartPart as Control;
+            var control = (smartPart as ISmartPart)?.PlatformObject as Control ?? smartPart as Control;
             if (control == null || !this.deck.Remove(control))
             {
                 return;

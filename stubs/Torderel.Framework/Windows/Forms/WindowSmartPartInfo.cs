@@ -38,5 +38,17 @@ namespace Torderel.Framework.Windows.Forms
         public IButtonControl AcceptButton { get; set; }
 
         public IButtonControl CancelButton { get; set; }
+
+        /// <summary>Whether the user may close the window (false: only the program closes it).</summary>
+        public bool AllowClose { get; set; } = true;
+
+        public bool ControlBox { get; set; } = true;
+
+        public bool HelpButton { get; set; }
+
+        public bool ShowInTaskbar { get; set; } = true;
+
+        /// <summary>Whether Size is the window's client size (else its outer size).</summary>
+        public bool SizeIsClientSize { get; set; } = true;
     }
 }

@@ -10,13 +10,18 @@ namespace Torderel.Framework.Windows.Forms
     public class WindowWorkspace : IWorkspace
     {
         private readonly Dictionary<object, Form> windows = new Dictionary<object, Form>();
+        private bool closing;
 
         public object ActiveSmartPart { get; private set; }
 
-        public void Show(object smartPart) => this.Show(smartPart, (smartPart as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
+        public void Show(object smartPart) => this.Show(smartPart, (Unwrap(smartPart) as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
+
+        // A smart part made by the smart-part manager is shown through its control.
+        private static object Unwrap(object smartPart) => (smartPart as ISmartPart)?.PlatformObject ?? smartPart;
 
         public void Show(object smartPart, ISmartPartInfo smartPartInfo)
         {
+            smartPart = Unwrap(smartPart);
             var control = (Control)smartPart;
             var info = smartPartInfo as WindowSmartPartInfo ?? new WindowSmartPartInfo { Title = smartPartInfo?.Title };
             if (!this.windows.TryGetValue(smartPart, out var form))
@@ -33,15 +38,27 @@ namespace Torderel.Framework.Windows.Forms
                     CancelButton = info.CancelButton,
                     MinimumSize = info.MinimumSize,
                     MaximumSize = info.MaximumSize,
+                    ControlBox = info.ControlBox,
+                    HelpButton = info.HelpButton,
+                    ShowInTaskbar = info.ShowInTaskbar,
                 };
+                if (!info.AllowClose)
+                {
+                    form.FormClosing += (sender, e) => e.Cancel = e.CloseReason == CloseReason.UserClosing && !this.closing;
+                }
+
                 if (info.Icon != null)
                 {
                     form.Icon = info.Icon;
                 }
 
-                if (!info.Size.IsEmpty)
+                if (!info.Size.IsEmpty && info.SizeIsClientSize)
                 {
                     form.ClientSize = info.Size;
+                }
+                else if (!info.Size.IsEmpty)
+                {
+                    form.Size = info.Size;
                 }
                 else if (!control.Size.IsEmpty)
                 {
@@ -72,9 +89,26 @@ namespace Torderel.Framework.Windows.Forms
 
         public void Close(object smartPart)
         {
+            smartPart = Unwrap(smartPart);
             if (smartPart != null && this.windows.TryGetValue(smartPart, out var form))
             {
-                form.Close();
+                // Closed by the program: a window the user may not close closes here.
+                this.closing = true;
+                try
+                {
+                    if (form.InvokeRequired)
+                    {
+                        form.Invoke((MethodInvoker)form.Close);
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                }
+                finally
+                {
+                    this.closing = false;
+                }
             }
         }
     }

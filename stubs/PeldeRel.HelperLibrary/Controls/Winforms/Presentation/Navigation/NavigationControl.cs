@@ -1,0 +1,114 @@
+// Stand-in for the helper library's navigation pane: one header per category with the active category's entries as
+// buttons below. Clicking an entry raises SelectionChanging (which may cancel) and then SelectionChanged; setting
+// Selection marks the entry without raising events.
+namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common;
+    using Torderel.Framework.WorkItemModel;
+
+    public class NavigationControl : UserControl
+    {
+        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+        private BindingList<NavigationCategory> categories;
+        private NavigationSelection selection;
+
+        public NavigationControl()
+        {
+            this.Controls.Add(this.panel);
+            this.Width = 230;
+        }
+
+        public event CancelEventHandler SelectionChanging;
+
+        public event EventHandler<NavigationSelectionEventArgs> SelectionChanged;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public WorkItem WorkItem { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public BindingList<NavigationCategory> NavigationCategories
+        {
+            get => this.categories ?? (this.categories = new BindingList<NavigationCategory>());
+            set
+            {
+                if (this.categories != null)
+                {
+                    this.categories.ListChanged -= this.OnListChanged;
+                }
+
+                this.categories = value;
+                if (this.categories != null)
+                {
+                    this.categories.ListChanged += this.OnListChanged;
+                }
+
+                this.Rebuild();
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public NavigationSelection Selection
+        {
+            get => this.selection;
+            set
+            {
+                this.selection = value;
+                this.Rebuild();
+            }
+        }
+
+        private void OnListChanged(object sender, ListChangedEventArgs e) => this.Rebuild();
+
+        private void Rebuild()
+        {
+            this.panel.SuspendLayout();
+            foreach (Control control in this.panel.Controls)
+            {
+                control.Dispose();
+            }
+
+            this.panel.Controls.Clear();
+            foreach (var category in this.NavigationCategories)
+            {
+                var header = new Label { Text = category.Text, AutoSize = true, Enabled = category.Enabled, Font = new Font(this.Font, FontStyle.Bold), ForeColor = TorderelColors.Petrol, Tag = category };
+                this.panel.Controls.Add(header);
+                if (category.Items == null)
+                {
+                    continue;
+                }
+
+                category.Items.ListChanged -= this.OnListChanged;
+                category.Items.ListChanged += this.OnListChanged;
+                foreach (var item in category.Items)
+                {
+                    var selected = this.selection != null && this.selection.Category == category.Key && this.selection.Entry == item.Key;
+                    var button = new Button { Text = item.Text, Image = item.Image, Enabled = item.Enabled && category.Enabled, Visible = item.Visible, AutoSize = true, FlatStyle = FlatStyle.Flat, TextImageRelation = TextImageRelation.ImageBeforeText, BackColor = selected ? TorderelColors.Petrol : TorderelColors.LightGray, ForeColor = selected ? Color.White : TorderelColors.TextColor };
+                    var target = new NavigationSelection { Category = category.Key, Entry = item.Key };
+                    button.Click += (sender, e) => this.Select(target);
+                    this.panel.Controls.Add(button);
+                }
+            }
+
+            this.panel.ResumeLayout();
+        }
+
+        /// <summary>Selects the entry as a click does: asks SelectionChanging, then sets it and raises SelectionChanged.</summary>
+        public bool Select(NavigationSelection target)
+        {
+            var cancel = new CancelEventArgs();
+            this.SelectionChanging?.Invoke(this, cancel);
+            if (cancel.Cancel)
+            {
+                return false;
+            }
+
+            this.Selection = target;
+            this.SelectionChanged?.Invoke(this, new NavigationSelectionEventArgs(target));
+            return true;
+        }
+    }
+}

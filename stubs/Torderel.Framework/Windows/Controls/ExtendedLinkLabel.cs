@@ -1,0 +1,45 @@
+// Stand-in for the framework's extended link label: a link label showing TextContent with ImageContent before it;
+// TextContentForeColor and TextContentActiveLinkColor colour the link.
+namespace Torderel.Framework.Windows.Controls
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    public class ExtendedLinkLabel : LinkLabel
+    {
+        public ExtendedLinkLabel()
+        {
+            this.AutoSize = true;
+            this.ImageAlign = ContentAlignment.MiddleLeft;
+            this.TextAlign = ContentAlignment.MiddleRight;
+        }
+
+        public string TextContent
+        {
+            get => this.Text;
+            set => this.Text = value;
+        }
+
+        public Image ImageContent
+        {
+            get => this.Image;
+            set
+            {
+                this.Image = value;
+                this.Padding = new Padding(value == null ? 0 : value.Width + 2, 0, 0, 0);
+            }
+        }
+
+        public Color TextContentForeColor
+        {
+            get => this.LinkColor;
+            set => this.LinkColor = value;
+        }
+
+        public Color TextContentActiveLinkColor
+        {
+            get => this.ActiveLinkColor;
+            set => this.ActiveLinkColor = value;
+        }
+    }
+}
