@@ -29,10 +29,18 @@ public class TabMicropartWorkItem : UIWorkItem, ITabMicropartWorkItemHandler
 
     public TabMicropartConfiguration TabMicropartConfiguration { get; private set; }
 
-    public ISmartPart SmartPart => _smartPart ??= Services.Get<ISmartPartManager>(true)
-        .AddNewSmartPart(SmartPartKeys.TabMicropartModernView, SmartPartKeys.TabMicropartModernView, this);
+    public ISmartPart SmartPart => _smartPart ??= CreateSmartPart();
 
     public ISmartPart ActiveSmartPart => State[StateKeys.TabMicropartView.ActiveSmartPart] as ISmartPart;
+
+    private ISmartPart CreateSmartPart()
+    {
+        // The view's controller takes the selection from the state when it is built: until a tab is
+        // selected, the selection names none.
+        State[StateKeys.TabMicropartView.NavigationSelection] ??= new NavigationSelection();
+
+        return Services.Get<ISmartPartManager>(true).AddNewSmartPart(SmartPartKeys.TabMicropartModernView, SmartPartKeys.TabMicropartModernView, this);
+    }
 
     public void Configure(TabMicropartConfiguration configuration)
     {

@@ -18,5 +18,5 @@ public class TabMicropartCategory
 
     public bool IsActive { get; set; }
 
-    public IList<TabMicropartItem> Items { get; set; } = new List<TabMicropartItem>();
+    public IList<TabMicropartItem> Items { get; set; }
 }
