@@ -1,19 +1,12 @@
-// Stand-in for the vendor framework's ApplicationModel.CurrentProcessInfo: facts about the running process.
-using System.Diagnostics;
-
+// Stand-in for the vendor framework's current-process information.
 namespace Torderel.Framework.ApplicationModel
 {
     public static class CurrentProcessInfo
     {
-        public static int Id
-        {
-            get
-            {
-                using (var process = Process.GetCurrentProcess())
-                {
-                    return process.Id;
-                }
-            }
-        }
+        public static System.Diagnostics.Process Process => System.Diagnostics.Process.GetCurrentProcess();
+
+        public static int Id => Process.Id;
+
+        public static int SessionId => Process.SessionId;
     }
 }
