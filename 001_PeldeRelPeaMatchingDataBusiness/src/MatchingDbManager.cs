@@ -2,8 +2,8 @@
  * Keeps the matching database's client and institution tables in step with the directory and can
  * ask the recognition server to reload them. Public entry points choose tables by the names
  * "MANDANT" and "INSTITUTION". They run HandleClients or HandleInstitutions and then, if asked,
- * ReinitializeMatchingServer. Failures while writing come back as RefillState.Error and failures
- * while reloading as RefillState.Pending. Both handlers send their objects through
+ * ReinitializeMatchingServer. Failures while writing come back as RefillState.Failed and failures
+ * while reloading as RefillState.SucceededFollowingFailure. Both handlers send their objects through
  * WriteRecipientsToMatchingDb, which fills in recipients, writes them and reports counts through
  * the output helper. Client writes are wrapped by saving the controller's client exclusion list
  * first and writing it back afterwards.
@@ -102,10 +102,10 @@ namespace PeldeRel.Pea.MatchingData.Business
                 {
                     Tracer.Error(Namespace.TraceCategory, ex);
 
-                    return RefillState.Error;
+                    return RefillState.Failed;
                 }
 
-                return reinitializeMatchingServer ? ReinitializeMatchingServer(tables) : RefillState.Default;
+                return reinitializeMatchingServer ? ReinitializeMatchingServer(tables) : RefillState.Succeeded;
             }
         }
 
@@ -171,10 +171,10 @@ namespace PeldeRel.Pea.MatchingData.Business
                 {
                     Tracer.Error(Namespace.TraceCategory, ex);
 
-                    return RefillState.Error;
+                    return RefillState.Failed;
                 }
 
-                return reinitializeMatchingServer ? ReinitializeMatchingServer(tables) : RefillState.Default;
+                return reinitializeMatchingServer ? ReinitializeMatchingServer(tables) : RefillState.Succeeded;
             }
         }
 
@@ -194,10 +194,10 @@ namespace PeldeRel.Pea.MatchingData.Business
                 {
                     Tracer.Error(Namespace.TraceCategory, ex);
 
-                    return RefillState.Error;
+                    return RefillState.Failed;
                 }
 
-                return reinitializeMatchingServer ? ReinitializeMatchingServer(new List<string>() { "MANDANT" }) : RefillState.Default;
+                return reinitializeMatchingServer ? ReinitializeMatchingServer(new List<string>() { "MANDANT" }) : RefillState.Succeeded;
             }
         }
 
@@ -443,7 +443,7 @@ namespace PeldeRel.Pea.MatchingData.Business
                     if (diagnosticService == null)
                     {
                         Tracer.Error(Namespace.TraceCategory, "Diagnostic services not availaible!");
-                        return RefillState.Pending;
+                        return RefillState.SucceededFollowingFailure;
                     }
 
                     foreach (var table in tables)
@@ -455,7 +455,7 @@ namespace PeldeRel.Pea.MatchingData.Business
                         else
                         {
                             Tracer.Error(Namespace.TraceCategory, "Reinitialization of table {0} failed", table);
-                            return RefillState.Pending;
+                            return RefillState.SucceededFollowingFailure;
                         }
                     }
                 }
@@ -463,10 +463,10 @@ namespace PeldeRel.Pea.MatchingData.Business
                 {
                     Tracer.Error(Namespace.TraceCategory, ex);
 
-                    return RefillState.Pending;
+                    return RefillState.SucceededFollowingFailure;
                 }
 
-                return RefillState.Default;
+                return RefillState.Succeeded;
             }
         }
     }

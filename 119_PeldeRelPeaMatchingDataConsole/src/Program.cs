@@ -330,28 +330,28 @@ namespace PeldeRel.Pea.MatchingData.Console
         private void UpdateClientTable(IMatchingDbManager matchingDbManager)
         {
             this.WriteLog(RefillState.Started, "Aktualisieren der Tabelle MANDANT");
-            this.refillState = matchingDbManager.UpdateClientTable(logging: true);
+            this.refillState = matchingDbManager.UpdateClientTable(reinitializeMatchingServer: true);
             this.WriteLog(this.refillState, "Aktualisierung");
         }
 
         private void DeleteTable(IMatchingDbManager matchingDbManager, List<string> tables)
         {
             this.WriteLog(RefillState.Started, "Leeren der Tabelle " + tables[0]);
-            this.refillState = matchingDbManager.DeleteContent(tables, logging: true);
+            this.refillState = matchingDbManager.DeleteContent(tables, reinitializeMatchingServer: true);
             this.WriteLog(this.refillState, "Leeren");
         }
 
         private void RefillingTable(IMatchingDbManager matchingDbManager, List<string> tables)
         {
             this.WriteLog(RefillState.Started, "Neubefüllung der Tabelle " + tables[0]);
-            this.refillState = matchingDbManager.HandleDataByTables(saveOld: true, tables: tables, logging: true);
+            this.refillState = matchingDbManager.HandleDataByTables(refill: true, tables: tables, reinitializeMatchingServer: true);
             this.WriteLog(this.refillState, "Neubefüllungs");
         }
 
         private void UpdateInstitutionTable(IMatchingDbManager matchingDbManager)
         {
             this.WriteLog(RefillState.Started, "Aktualisierung der Tabelle INSTITUTION");
-            this.refillState = matchingDbManager.HandleDataByTables(saveOld: false, tables: new List<string> { "INSTITUTION" }, logging: true);
+            this.refillState = matchingDbManager.HandleDataByTables(refill: false, tables: new List<string> { "INSTITUTION" }, reinitializeMatchingServer: true);
             this.WriteLog(this.refillState, "Aktualisierungs");
         }
 

@@ -26,11 +26,11 @@ namespace PeldeRel.Pea.MatchingData.Business
         /// <summary>
         /// Handles the refill or update given by the update flag.
         /// </summary>
-        /// <param name="update">A flag whether it's an update or refill process.</param>
+        /// <param name="refill">A flag whether it's a refill or update process.</param>
         /// <param name="tables">The tables to refill or to update</param>
         /// <param name="reinitializeMatchingServer">Whether to reinitialize the MatchingServer</param>
         /// <returns>A <see cref="RefillState"/></returns>
-        RefillState HandleDataByTables(bool update, List<string> tables, bool reinitializeMatchingServer);
+        RefillState HandleDataByTables(bool refill, List<string> tables, bool reinitializeMatchingServer);
 
         /// <summary>
         /// Updates an object by a given table name and a guid

@@ -12,18 +12,20 @@ namespace PeldeRel.Pea.MatchingData.Business
         /// <summary>
         /// The tables were refilled successfully.
         /// </summary>
-        Success = 0,
+        Succeeded = 0,
 
         /// <summary>
         /// Refilling the tables failed.
         /// </summary>
-        RefillError = 1,
+        Failed = 1,
 
         /// <summary>
         /// Reinitializing after refilling failed.
         /// </summary>
-        ReinitializeError = 2,
+        SucceededFollowingFailure = 2,
 
-        Start = 4
+        Started = 4,
+
+        PartlySucceded = 8
     }
 }

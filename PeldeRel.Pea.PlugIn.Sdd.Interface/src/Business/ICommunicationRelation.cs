@@ -1,0 +1,16 @@
+// PeldeRel.Pea.PlugIn.Sdd.Interface: the Sdd master-data plug-in's contracts (the assembly is missing from the repo).
+using System;
+using System.Collections.Generic;
+
+using PeldeRel.Pea.PlugIn.Sdd.Interface;
+
+namespace PeldeRel.Pea.PlugIn.Sdd.Business
+{
+    public interface ICommunicationRelation : ICloneable
+    {
+        EnumCommunicationMedia Media { get; set; }
+        string Number { get; set; }
+        List<EnumUsage> Usages { get; set; }
+        bool Equals(ICommunicationRelation other);
+    }
+}

@@ -1,0 +1,8 @@
+// PeldeRel.Pea.PlugIn.Sdd.Interface: the Sdd master-data plug-in's contracts (the assembly is missing from the repo).
+namespace PeldeRel.Pea.PlugIn.Sdd.Business
+{
+    public interface ICompanyStructureCollection : System.Collections.Generic.IList<ICompanyStructure>
+    {
+        ICompanyStructure AddNew();
+    }
+}
