@@ -1,5 +1,5 @@
 /*
- * Keys for the service's configuration dictionary, with explicit values 0 to 6.
+ * Keys for the service's configuration dictionary, with explicit values 0 to 7.
  */
 namespace PeldeRel.Recognition
 {
@@ -11,6 +11,7 @@ namespace PeldeRel.Recognition
         MinPort = 3,
         MaxPort = 4,
         StartMatchingData = 5,
-        MatchingDataExecution = 6
+        MatchingDataExecution = 6,
+        FocusMatickLockTimestamp = 7
     }
 }

@@ -136,3 +136,25 @@ done:
     free(lines.items);
     return ok;
 }
+
+/* SetConsoleCtrlHandler: keeps the list of handlers a program registers (add) or removes (!add), as Windows does.
+   This machine sends no console control events (Ctrl+C ends a Mono program as a signal), so none is ever called. */
+typedef int (*console_ctrl_handler_t)(unsigned int ctrl_type);
+static console_ctrl_handler_t console_ctrl_handlers[64];
+static int console_ctrl_handler_count;
+
+int SetConsoleCtrlHandler(console_ctrl_handler_t handler, int add) {
+    int i;
+    if (add) {
+        if (console_ctrl_handler_count == 64) return 0;
+        console_ctrl_handlers[console_ctrl_handler_count++] = handler;
+        return 1;
+    }
+    for (i = console_ctrl_handler_count - 1; i >= 0; i--) {
+        if (console_ctrl_handlers[i] == handler) {
+            console_ctrl_handlers[i] = console_ctrl_handlers[--console_ctrl_handler_count];
+            return 1;
+        }
+    }
+    return 0;
+}
