@@ -189,6 +189,9 @@ namespace SqlServer
 
         public static DateTime ToDateTime(object v)
         {
+            // A number converts as T-SQL does: days since 1900-01-01 (datediff(day, 0, GETDATE()) counts from there).
+            if (v is long days) return new DateTime(1900, 1, 1).AddDays(days);
+            if (v is double fraction) return new DateTime(1900, 1, 1).AddDays(fraction);
             string s = ToText(v).Trim();
             if (DateTime.TryParseExact(s, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime t)) return t;
             if (DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.None, out t)) return t;

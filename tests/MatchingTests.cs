@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Moq;
+using PeldeRel.Pea.MatchingData.Business;
+using PeldeRel.Pea.MatchingData.Data;
+using PeldeRel.Pea.PlugIn.Sdd.Business;
+using PeldeRel.Pea.PlugIn.Sdd.Interface;
+using PeldeRel.Recognition;
+using PeldeRel.Recognition.ServiceContracts.Interfaces;
+using Torderel.Framework.Data;
+
+namespace PeldeRel.Suite.Tests {
+    /// <summary>
+    /// Starts the recognition server stand-in (stubs/RecognitionServer) on a free loopback port; its output lines are the
+    /// requests it recorded. Dispose stops it.
+    /// </summary>
+    public sealed class RecognitionServerStandIn : IDisposable {
+        private readonly Process _process;
+        private readonly List<string> _lines = new List<string>();
+        public int Port { get; }
+
+        private RecognitionServerStandIn() {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var path = Program("stubs/RecognitionServer", "RecognitionServer.exe");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var args = "-port " + Port;
+            _process = Process.Start(new ProcessStartInfo(mono ? "mono" : path, mono ? "\"" + path + "\" " + args : args) {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true, RedirectStandardError = true
+            });
+            _process.BeginErrorReadLine();
+            var line = _process.StandardOutput.ReadLine();
+            if (line == null || !line.StartsWith("listening on ")) throw new InvalidOperationException("RecognitionServer stand-in did not start: " + line);
+            new System.Threading.Thread(() => {
+                string recorded;
+                while ((recorded = _process.StandardOutput.ReadLine()) != null) lock (_lines) _lines.Add(recorded);
+            }) { IsBackground = true }.Start();
+        }
+
+        public static RecognitionServerStandIn Start() => new RecognitionServerStandIn();
+
+        public string[] Recorded { get { lock (_lines) return _lines.ToArray(); } }
+
+        /// <summary>A program of this checkout: &lt;folder&gt;/bin/&lt;configuration&gt;/net48/&lt;exe&gt;.</summary>
+        public static string Program(string folder, string exe) {
+            var configuration = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent?.Name ?? "Debug";
+            var path = Path.Combine(Root(), folder, "bin", configuration, "net48", exe);
+            return File.Exists(path) ? path : Path.Combine(Root(), folder, "bin", "Debug", "net48", exe);
+        }
+
+        /// <summary>The checkout: the folder of Suite.sln above the tests.</summary>
+        public static string Root() {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
+            if (dir == null) throw new FileNotFoundException("Suite.sln above " + AppDomain.CurrentDomain.BaseDirectory);
+            return dir.FullName;
+        }
+
+        public void Dispose() {
+            if (!_process.HasExited) { _process.Kill(); _process.WaitForExit(10000); }
+            _process.Dispose();
+        }
+    }
+
+    /// <summary>Master-data matching (issue 11): 119's console, 001's matching DB manager, 009's controller.</summary>
+    [TestClass]
+    public class MatchingTests {
+        private static SqlServerStandIn _sql;
+        private static RecognitionServerStandIn _recognition;
+
+        [ClassInitialize]
+        public static void StartServers(TestContext context) {
+            _sql = SqlServerStandIn.Start();
+            _recognition = RecognitionServerStandIn.Start();
+            var schema = File.ReadAllText(Path.Combine(RecognitionServerStandIn.Root(), "009_PeldeRelPeaMatchingDataData", "Database", "PEA.sql"));
+            using (var c = Open()) {
+                foreach (var batch in Regex.Split(schema, @"^GO\s*$", RegexOptions.Multiline).Where(b => b.Contains("CREATE")))
+                    using (var command = new SqlCommand(batch, c)) command.ExecuteNonQuery();
+            }
+        }
+
+        [ClassCleanup]
+        public static void StopServers() {
+            _recognition.Dispose();
+            _sql.Dispose();
+            _sql.DeleteData();
+        }
+
+        private static SqlConnection Open() {
+            var c = new SqlConnection(_sql.ConnectionString("PEA"));
+            c.Open();
+            return c;
+        }
+
+        private static object Scalar(string sql) {
+            using (var c = Open()) using (var command = new SqlCommand(sql, c)) return command.ExecuteScalar();
+        }
+
+        private static void Execute(string sql) {
+            using (var c = Open()) using (var command = new SqlCommand(sql, c)) command.ExecuteNonQuery();
+        }
+
+        [TestMethod]
+        public void Console_DeleteArgument_EmptiesTheTable_AndHasTheRecognitionServerReloadIt_UnderTheSyncLock() {
+            Execute("DELETE FROM smartfix.MANDANT; DELETE FROM smartfix.INSTITUTION");
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, NUMMER, IGNORE) VALUES ('a', '1', 'False'), ('b', '2', 'False')");
+            Execute("INSERT INTO smartfix.INSTITUTION (INST_ID, NUMMER) VALUES ('i', '3')");
+
+            var exe = RecognitionServerStandIn.Program("119_PeldeRelPeaMatchingDataConsole", "PeldeRel.Pea.MatchingData.Console.exe");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + "\"MANDANT;delete\"") {
+                UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Path.GetDirectoryName(exe)
+            };
+            start.EnvironmentVariables["Torderel.Framework.SqlServer"] = "127.0.0.1," + _sql.Port;
+            start.EnvironmentVariables["PeldeRel.Recognition.Port"] = _recognition.Port.ToString();
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            string output;
+            using (var process = Process.Start(start)) {
+                output = process.StandardOutput.ReadToEnd();
+                Assert.IsTrue(process.WaitForExit(120000));
+            }
+
+            StringAssert.Contains(output, "Starte Leeren der Tabelle MANDANT");
+            StringAssert.Contains(output, "Leeren-Vorgang");
+            StringAssert.Contains(output, "erfolgreich abgeschlossen.");
+            Assert.AreEqual(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT")));
+            Assert.AreEqual(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
+            var recorded = _recognition.Recorded;
+            var locked = Array.FindIndex(recorded, l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|"));
+            var reloaded = Array.IndexOf(recorded, "ReinitializeMatchingTable MANDANT");
+            var unlocked = Array.IndexOf(recorded, "DeleteConfigDictionaryEntry FocusMatickLockTimestamp");
+            Assert.IsTrue(locked >= 0 && reloaded > locked && unlocked > reloaded, string.Join("\n", recorded));
+        }
+
+        // 001: the matching DB manager over its collaborators.
+
+        private sealed class Manager {
+            public readonly Mock<ISddManager> Sdd = new Mock<ISddManager>();
+            public readonly Mock<IMatchingDbController> Db = new Mock<IMatchingDbController>();
+            public readonly Mock<IClientHelper> ClientHelper = new Mock<IClientHelper>();
+            public readonly Mock<IDiagnosticServices> Diagnostic = new Mock<IDiagnosticServices>();
+            public readonly List<string> Output = new List<string>();
+            public readonly List<int> Writes = new List<int>();
+            public readonly MatchingDbManager Target;
+
+            public Manager(params ISddObject[] clients) {
+                var output = new Mock<IOutputHelper>();
+                output.Setup(o => o.Information(It.IsAny<string>(), It.IsAny<object[]>())).Callback((string f, object[] a) => Output.Add(string.Format(f, a)));
+                Sdd.Setup(s => s.NewSddObjectCollection()).Returns(() => new SddObjectCollection(null));
+                Sdd.Setup(s => s.GetSddObjectCollection((int)EnumDomains.Client, DateTime.MinValue)).Returns(() => Collection(clients));
+                Db.Setup(d => d.GetClientsOnExclusionList()).Returns(new List<string> { "excluded" });
+                Db.Setup(d => d.WriteToMatchingDb(EnumDomains.Client, It.IsAny<ISddObjectCollection>(), It.IsAny<bool>()))
+                    .Callback((EnumDomains d, ISddObjectCollection c, bool r) => { Writes.Add(c.Count); Db.Setup(x => x.InsertedRows).Returns(2 * c.Count); });
+                ClientHelper.Setup(h => h.GetDiagnosticService()).Returns(Diagnostic.Object);
+                Diagnostic.Setup(s => s.ReinitializeMatchingTable(It.IsAny<string>())).Returns(true);
+                Target = new MatchingDbManager(Sdd.Object, Db.Object, ClientHelper.Object, output.Object);
+            }
+        }
+
+        private static ISddObjectCollection Collection(IEnumerable<ISddObject> items) {
+            var collection = new SddObjectCollection(null);
+            foreach (var item in items) collection.Add(item);
+            return collection;
+        }
+
+        private static ISddObject Client(string id, bool active = true) =>
+            new SddObject(null) { Id = id, IsActive = active, Number = "1" + id.Length, Name = id };
+
+        [TestMethod]
+        public void Refill_WritesTheActiveClientsInBatchesOfHundred_CountsTheRows_AndRestoresTheExclusionList() {
+            var clients = Enumerable.Range(0, 250).Select(i => Client("c" + i)).Concat(new[] { Client("inactive", false) }).ToArray();
+            var m = new Manager(clients);
+
+            var state = m.Target.HandleDataByTables(refill: true, tables: new List<string> { "MANDANT" }, reinitializeMatchingServer: true);
+
+            Assert.AreEqual(RefillState.Succeeded, state);
+            CollectionAssert.AreEqual(new[] { 100, 100, 50 }, m.Writes);
+            m.Db.Verify(d => d.ResetClientTable(), Times.Once());
+            m.Db.Verify(d => d.WriteToMatchingDb(EnumDomains.Client, It.IsAny<ISddObjectCollection>(), true), Times.Exactly(3));
+            CollectionAssert.Contains(m.Output, "Number of inserted Recipients of Client: 500");
+            m.Db.Verify(d => d.SetClientsOnExclusionList(It.Is<List<string>>(l => l.Single() == "excluded")), Times.Once());
+            m.Diagnostic.Verify(s => s.ReinitializeMatchingTable("MANDANT"), Times.Once());
+        }
+
+        [TestMethod]
+        public void Refill_WhenAWriteFails_ReturnsFailed_SkipsTheReload_AndStillRestoresTheExclusionList() {
+            var m = new Manager(Client("c1"));
+            m.Db.Setup(d => d.WriteToMatchingDb(EnumDomains.Client, It.IsAny<ISddObjectCollection>(), true)).Throws(new InvalidOperationException("disk full"));
+
+            var state = m.Target.HandleDataByTables(refill: true, tables: new List<string> { "MANDANT" }, reinitializeMatchingServer: true);
+
+            Assert.AreEqual(RefillState.Failed, state);
+            m.Db.Verify(d => d.SetClientsOnExclusionList(It.Is<List<string>>(l => l.Single() == "excluded")), Times.Once());
+            m.Diagnostic.Verify(s => s.ReinitializeMatchingTable(It.IsAny<string>()), Times.Never());
+        }
+
+        [TestMethod]
+        public void UpdateClientTable_WritesOnlyClientsTheDatabaseMarksUpdatable_OrDoesNotKnow() {
+            var m = new Manager(Client(Guid.Empty.ToString().Replace('0', '1')), Client(Guid.Empty.ToString().Replace('0', '2')), Client(Guid.Empty.ToString().Replace('0', '3')));
+            m.Db.Setup(d => d.GetClientsByIds(It.IsAny<List<string>>())).Returns(new Dictionary<Guid, bool> {
+                { new Guid(Guid.Empty.ToString().Replace('0', '1')), true }, { new Guid(Guid.Empty.ToString().Replace('0', '2')), false } });
+            ISddObjectCollection written = null;
+            m.Db.Setup(d => d.WriteToMatchingDb(EnumDomains.Client, It.IsAny<ISddObjectCollection>(), false))
+                .Callback((EnumDomains d, ISddObjectCollection c, bool r) => written = Collection(c.ToList()));
+
+            Assert.AreEqual(RefillState.Succeeded, m.Target.UpdateClientTable(reinitializeMatchingServer: false));
+
+            m.Db.Verify(d => d.ResetClientTable(), Times.Never());
+            CollectionAssert.AreEqual(new[] { Guid.Empty.ToString().Replace('0', '1'), Guid.Empty.ToString().Replace('0', '3') }, written.Select(c => c.Id).ToArray());
+        }
+
+        [TestMethod]
+        public void Reload_StopsAtTheFirstTableTheServerRefuses_OrWithoutServer_AndReportsSucceededFollowingFailure() {
+            var m = new Manager();
+            m.Diagnostic.Setup(s => s.ReinitializeMatchingTable("MANDANT")).Returns(false);
+            Assert.AreEqual(RefillState.SucceededFollowingFailure, m.Target.DeleteContent(new List<string> { "MANDANT", "INSTITUTION" }, reinitializeMatchingServer: true));
+            m.Db.Verify(d => d.ResetClientTable(), Times.Once());
+            m.Db.Verify(d => d.ResetInstitutionTable(), Times.Once());
+            m.Diagnostic.Verify(s => s.ReinitializeMatchingTable("INSTITUTION"), Times.Never());
+
+            var withoutServer = new Manager();
+            withoutServer.ClientHelper.Setup(h => h.GetDiagnosticService()).Returns((IDiagnosticServices)null);
+            Assert.AreEqual(RefillState.SucceededFollowingFailure, withoutServer.Target.DeleteContent(new List<string> { "MANDANT" }, reinitializeMatchingServer: true));
+        }
+
+        // 009: the matching DB controller on the PEA database of the SQL Server stand-in.
+
+        private static MatchingDbController Controller() {
+            var connections = new Mock<IConnectionManager>();
+            var connection = new Mock<ITorderelSqlConnection>();
+            connection.Setup(c => c.Connection).Returns(() => new SqlConnection(_sql.ConnectionString("PEA")));
+            connections.Setup(c => c.ContainsKey(It.IsAny<string>())).Returns(true);
+            connections.Setup(c => c.Get("PeldeRel.Pea.MatchingData.Connection")).Returns(connection.Object);
+            return new MatchingDbController(new DbConnectionManager(connections.Object));
+        }
+
+        private static ISddObject ClientWithAddresses(string id, string number, params string[] cities) {
+            var client = new SddObject(null) { Id = id, Number = number, Name = "Mandant " + number, IsActive = true };
+            var recipient = client.Recipients.AddNew();
+            recipient.Id = id;
+            recipient.CompanyDetail.Name = "Firma " + number;
+            foreach (var city in cities) {
+                var address = recipient.Addresses.AddNew();
+                address.Type = EnumAddressType.Street;
+                address.City = city;
+                address.Street = "Hauptstr. 1";
+            }
+            return client;
+        }
+
+        [TestMethod]
+        public void WriteClients_OneRowPerAddress_UpdateReplacesTheRows_TaxOfficeNumbersAreSkipped_AndTheExclusionListRoundTrips() {
+            Execute("DELETE FROM smartfix.MANDANT");
+            var controller = Controller();
+            var id = Guid.NewGuid().ToString();
+
+            controller.WriteToMatchingDb(EnumDomains.Client, Collection(new[] { ClientWithAddresses(id, "100", "Nürnberg", "Fürth"), ClientWithAddresses("tax", "1234567890", "Amt") }), true);
+            Assert.AreEqual(2, controller.InsertedRows);
+            controller.WriteToMatchingDb(EnumDomains.Client, Collection(new[] { ClientWithAddresses(id, "100", "Erlangen") }), false);
+
+            Assert.AreEqual(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT")));
+            Assert.AreEqual("Erlangen", Scalar("SELECT ORT FROM smartfix.MANDANT WHERE MANDANT_ID = '" + id + "'"));
+            Assert.AreEqual("Firma 100", Scalar("SELECT NACHNAME FROM smartfix.MANDANT"));
+
+            controller.SetClientsOnExclusionList(new List<string> { id });
+            CollectionAssert.AreEqual(new[] { id }, controller.GetClientsOnExclusionList());
+            // Written today: not yet due for an update.
+            Assert.IsFalse(controller.GetClientsByIds(new List<string> { id, "unknown" })[new Guid(id)]);
+        }
+    }
+}
