@@ -7,7 +7,7 @@
  * lists of items carrying from/to dates for the valid value, overlaps and gap-free sequences. Both
  * static fields are shared by every call in the process, not kept per object.
  */
-namespace PeldeRel.Pea.PlugIn.Sdd.Data.Employee
+namespace PeldeRel.Pea.PlugIn.Sdd.Data
 {
     using System;
     using System.Reflection;

@@ -516,7 +516,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
         
         /// <remarks/>
         public virtual System.Collections.IList GetCollection(string key) {
-            return PeldeRel.Pea.PlugIn.Sdd.Interface.SddHelper.GetCollection(this, this.collectionDictionary, key);
+            return PeldeRel.Pea.PlugIn.Sdd.Data.SddHelper.GetCollection(this, this.collectionDictionary, key);
         }
         
         /// <remarks/>

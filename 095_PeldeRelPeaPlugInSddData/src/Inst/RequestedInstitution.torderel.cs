@@ -73,7 +73,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
         
         /// <remarks/>
         public virtual System.Collections.IList GetCollection(string key) {
-            return PeldeRel.Pea.PlugIn.Sdd.Interface.SddHelper.GetCollection(this, this.collectionDictionary, key);
+            return PeldeRel.Pea.PlugIn.Sdd.Data.SddHelper.GetCollection(this, this.collectionDictionary, key);
         }
         
         /// <remarks/>
@@ -86,7 +86,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
         /// <remarks/>
         public virtual object Clone() {
             if ((this._clone == null)) {
-                return PeldeRel.Pea.PlugIn.Sdd.Interface.SddHelper.Clone(this);
+                return PeldeRel.Pea.PlugIn.Sdd.Data.SddHelper.Clone(this);
             }
             else {
                 return this._clone;
@@ -107,7 +107,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
         
         /// <remarks/>
         public virtual void CancelEdit() {
-            PeldeRel.Pea.PlugIn.Sdd.Interface.SddHelper.Copy(this._clone, this);
+            PeldeRel.Pea.PlugIn.Sdd.Data.SddHelper.Copy(this._clone, this);
             this._clone = null;
         }
     }

@@ -1,0 +1,99 @@
+// Stand-in for the Sdd service: answers browse requests from a local data file instead of the central service. The file
+// (appSettings "Sdd.DataFile", default Sdd.Data.xml beside the program) holds records <Record ID="guid"><Field>value</Field>...
+// </Record>; every record the filter expression matches comes back as <{browsing} ID="guid"> with its fields. A record
+// with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">).
+// Filters: FilterExpression (its parts joined by AND; ShowColumns, the columns to show, selects no rows), an empty
+// filter (every record), <filter>ID</filter> (the record of that ID), BooleanExpression AND/OR, ComparisonExpression
+// Equals/Like (SQL % wildcard, case-insensitive) and Greater (dates and numbers by value, else text), InExpression;
+// Field "@ID" is the record's ID, "@X" its attribute X (or field X).
+using System;
+using System.Configuration;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+
+namespace Torderel.Sdd.Data.ClientInterfaces
+{
+    public class FileRequestHandler : IRequestHandler
+    {
+        public Response Execute(Request request)
+        {
+            var browse = request;
+            var file = ConfigurationManager.AppSettings["Sdd.DataFile"] ?? "Sdd.Data.xml";
+            if (!Path.IsPathRooted(file))
+            {
+                file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+            }
+            var filter = string.IsNullOrWhiteSpace(browse.FilterExpression) ? new XElement("FilterExpression") : XElement.Parse(browse.FilterExpression);
+            var matches = XDocument.Load(file).Root.Elements("Record")
+                .Where(record => record.Attribute("Browsing") == null || (string)record.Attribute("Browsing") == browse.Browsing)
+                .Where(record => Matches(filter, record))
+                .Select(record => new XElement(browse.Browsing, record.Attributes().Where(a => a.Name != "Browsing"), record.Elements()));
+            return new XmlResponse(new XDocument(new XElement("Response", matches)));
+        }
+
+        private static bool Matches(XElement expression, XElement record)
+        {
+            switch (expression.Name.LocalName)
+            {
+                case "FilterExpression":
+                    return expression.Elements().Where(e => e.Name.LocalName != "ShowColumns").All(e => Matches(e, record));
+                case "filter":
+                    return string.Equals((string)record.Attribute("ID"), expression.Value.Trim(), StringComparison.OrdinalIgnoreCase);
+                case "BooleanExpression":
+                    return string.Equals((string)expression.Attribute("operator"), "OR", StringComparison.OrdinalIgnoreCase)
+                        ? expression.Elements().Any(e => Matches(e, record))
+                        : expression.Elements().All(e => Matches(e, record));
+                case "ComparisonExpression":
+                    var left = Value(expression.Element("LeftOperand").Elements().First(), record) ?? string.Empty;
+                    var right = Value(expression.Element("RightOperand").Elements().First(), record) ?? string.Empty;
+                    var comparison = ((string)expression.Attribute("operator") ?? string.Empty).ToUpperInvariant();
+                    if (comparison == "GREATER")
+                    {
+                        if (DateTime.TryParse(left, CultureInfo.InvariantCulture, DateTimeStyles.None, out var leftDate) && DateTime.TryParse(right, CultureInfo.InvariantCulture, DateTimeStyles.None, out var rightDate))
+                        {
+                            return leftDate > rightDate;
+                        }
+
+                        if (decimal.TryParse(left, NumberStyles.Any, CultureInfo.InvariantCulture, out var leftNumber) && decimal.TryParse(right, NumberStyles.Any, CultureInfo.InvariantCulture, out var rightNumber))
+                        {
+                            return leftNumber > rightNumber;
+                        }
+
+                        return string.Compare(left, right, StringComparison.OrdinalIgnoreCase) > 0;
+                    }
+
+                    if (comparison == "LIKE")
+                    {
+                        var pattern = "^" + Regex.Escape(right).Replace("%", ".*") + "$";
+                        return Regex.IsMatch(left, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    }
+                    return string.Equals(left, right, StringComparison.OrdinalIgnoreCase);
+                case "InExpression":
+                    var value = Value(expression.Element("Value").Elements().First(), record);
+                    return expression.Element("In").Elements().Any(e => string.Equals(Value(e, record), value, StringComparison.OrdinalIgnoreCase));
+                default:
+                    throw new NotSupportedException($"Filter element {expression.Name} is not supported.");
+            }
+        }
+
+        private static string Value(XElement operand, XElement record)
+        {
+            if (operand.Name.LocalName == "Literal")
+            {
+                return (string)operand.Attribute("value");
+            }
+            var name = (string)operand.Attribute("name");
+            if (name == "@ID")
+            {
+                return (string)record.Attribute("ID");
+            }
+
+            return name.StartsWith("@", StringComparison.Ordinal)
+                ? (string)record.Attribute(name.Substring(1)) ?? (string)record.Element(name.Substring(1))
+                : (string)record.Element(name);
+        }
+    }
+}
