@@ -110,32 +110,57 @@ namespace PeldeRel.Suite.Tests {
             using (var c = Open()) using (var command = new SqlCommand(sql, c)) command.ExecuteNonQuery();
         }
 
-        [TestMethod]
-        public void Console_DeleteArgument_EmptiesTheTable_AndHasTheRecognitionServerReloadIt_UnderTheSyncLock() {
-            Execute("DELETE FROM smartfix.MANDANT; DELETE FROM smartfix.INSTITUTION");
-            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, NUMMER, IGNORE) VALUES ('a', '1', 'False'), ('b', '2', 'False')");
-            Execute("INSERT INTO smartfix.INSTITUTION (INST_ID, NUMMER) VALUES ('i', '3')");
-
+        /// <summary>Runs 119's console from its output folder (with its app.config and Sdd data file) against the stand-ins.</summary>
+        private static string RunConsole(string arguments) {
             var exe = RecognitionServerStandIn.Program("119_PeldeRelPeaMatchingDataConsole", "PeldeRel.Pea.MatchingData.Console.exe");
             var mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + "\"MANDANT;delete\"") {
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments) {
                 UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Path.GetDirectoryName(exe)
             };
             start.EnvironmentVariables["Torderel.Framework.SqlServer"] = "127.0.0.1," + _sql.Port;
             start.EnvironmentVariables["PeldeRel.Recognition.Port"] = _recognition.Port.ToString();
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            string output;
             using (var process = Process.Start(start)) {
-                output = process.StandardOutput.ReadToEnd();
+                var output = process.StandardOutput.ReadToEnd();
                 Assert.IsTrue(process.WaitForExit(120000));
+                return output;
             }
+        }
+
+        [TestMethod]
+        public void Console_WithoutArguments_RefillsClientsAndUpdatesInstitutionsFromTheMasterData_PrintsTheCounts_AndHasThemReloaded() {
+            Execute("DELETE FROM smartfix.MANDANT; DELETE FROM smartfix.INSTITUTION");
+            var before = _recognition.Recorded.Length;
+
+            var output = RunConsole("");
+
+            StringAssert.Contains(output, "Number of inserted Recipients of Client: 3");
+            StringAssert.Contains(output, "Number of inserted Recipients of Finanzamt: 3");
+            StringAssert.Contains(output, "Aktualisierungs-Vorgang");
+            Assert.IsFalse(output.Contains("Fehler"), output);
+            // Two clients with three addresses; the inactive client is left out.
+            Assert.AreEqual(3, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT")));
+            Assert.AreEqual("Anna", Scalar("SELECT VORNAME FROM smartfix.MANDANT WHERE NUMMER = '10002'"));
+            Assert.AreEqual("0911 3998-0", Scalar("SELECT TELEFON FROM smartfix.INSTITUTION WHERE INST_ID = '9241,DE' AND STRASSE_POSTFACH = 'Kirchenweg 10'"));
+            Assert.AreEqual(4, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
+            CollectionAssert.IsSubsetOf(new[] { "ReinitializeMatchingTable MANDANT", "ReinitializeMatchingTable INSTITUTION" }, _recognition.Recorded.Skip(before).ToArray());
+        }
+
+        [TestMethod]
+        public void Console_DeleteArgument_EmptiesTheTable_AndHasTheRecognitionServerReloadIt_UnderTheSyncLock() {
+            Execute("DELETE FROM smartfix.MANDANT; DELETE FROM smartfix.INSTITUTION");
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, NUMMER, IGNORE) VALUES ('a', '1', 'False'), ('b', '2', 'False')");
+            Execute("INSERT INTO smartfix.INSTITUTION (INST_ID, NUMMER) VALUES ('i', '3')");
+            var before = _recognition.Recorded.Length;
+
+            var output = RunConsole("\"MANDANT;delete\"");
 
             StringAssert.Contains(output, "Starte Leeren der Tabelle MANDANT");
             StringAssert.Contains(output, "Leeren-Vorgang");
             StringAssert.Contains(output, "erfolgreich abgeschlossen.");
             Assert.AreEqual(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT")));
             Assert.AreEqual(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
-            var recorded = _recognition.Recorded;
+            var recorded = _recognition.Recorded.Skip(before).ToArray();
             var locked = Array.FindIndex(recorded, l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|"));
             var reloaded = Array.IndexOf(recorded, "ReinitializeMatchingTable MANDANT");
             var unlocked = Array.IndexOf(recorded, "DeleteConfigDictionaryEntry FocusMatickLockTimestamp");

@@ -6,7 +6,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
     public enum EnumOptional
     {
         bJa = 1,
-        kStatusMandant = 1,
+        kStatusMandant = 2,
         AvkArtAllgemein = 1,
         AvkArtGeschaeftlich = 2,
         AvkArtPrivat = 3,

@@ -1,11 +1,14 @@
 // Stand-in for the Sdd service: answers browse requests from a local data file instead of the central service. The file
 // (appSettings "Sdd.DataFile", default Sdd.Data.xml beside the program) holds records <Record ID="guid"><Field>value</Field>...
 // </Record>; every record the filter expression matches comes back as <{browsing} ID="guid"> with its fields. A record
-// with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">).
+// with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">), one with
+// Request="Browse" or "Read" only collection reads or only single-object reads, and one with Element="X" comes back as
+// <X> (a single-object read of the institution contract answers the institution's full form).
 // Filters: FilterExpression (its parts joined by AND; ShowColumns, the columns to show, selects no rows), an empty
 // filter (every record), <filter>ID</filter> (the record of that ID), BooleanExpression AND/OR, ComparisonExpression
 // Equals/Like (SQL % wildcard, case-insensitive) and Greater (dates and numbers by value, else text), InExpression;
-// Field "@ID" is the record's ID, "@X" its attribute X (or field X).
+// Field "@ID" is the record's ID, "@X" its attribute X (or field X), "T.X" (a column of a table) its attribute or field X,
+// in any case.
 using System;
 using System.Configuration;
 using System.Globalization;
@@ -18,6 +21,8 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 {
     public class FileRequestHandler : IRequestHandler
     {
+        private static readonly string[] Markers = { "Browsing", "Request", "Element" };
+
         public Response Execute(Request request)
         {
             var browse = request;
@@ -29,8 +34,9 @@ namespace Torderel.Sdd.Data.ClientInterfaces
             var filter = string.IsNullOrWhiteSpace(browse.FilterExpression) ? new XElement("FilterExpression") : XElement.Parse(browse.FilterExpression);
             var matches = XDocument.Load(file).Root.Elements("Record")
                 .Where(record => record.Attribute("Browsing") == null || (string)record.Attribute("Browsing") == browse.Browsing)
+                .Where(record => record.Attribute("Request") == null || (string)record.Attribute("Request") == (request is ReadRequest ? "Read" : "Browse"))
                 .Where(record => Matches(filter, record))
-                .Select(record => new XElement(browse.Browsing, record.Attributes().Where(a => a.Name != "Browsing"), record.Elements()));
+                .Select(record => new XElement((string)record.Attribute("Element") ?? browse.Browsing, record.Attributes().Where(a => !Markers.Contains(a.Name.LocalName)), record.Elements()));
             return new XmlResponse(new XDocument(new XElement("Response", matches)));
         }
 
@@ -91,9 +97,19 @@ namespace Torderel.Sdd.Data.ClientInterfaces
                 return (string)record.Attribute("ID");
             }
 
-            return name.StartsWith("@", StringComparison.Ordinal)
-                ? (string)record.Attribute(name.Substring(1)) ?? (string)record.Element(name.Substring(1))
-                : (string)record.Element(name);
+            if (name.StartsWith("@", StringComparison.Ordinal))
+            {
+                return (string)record.Attribute(name.Substring(1)) ?? (string)record.Element(name.Substring(1));
+            }
+
+            if (name.Contains("."))
+            {
+                var column = name.Substring(name.LastIndexOf('.') + 1);
+                return (string)record.Attributes().FirstOrDefault(a => string.Equals(a.Name.LocalName, column, StringComparison.OrdinalIgnoreCase))
+                    ?? (string)record.Elements().FirstOrDefault(e => string.Equals(e.Name.LocalName, column, StringComparison.OrdinalIgnoreCase));
+            }
+
+            return (string)record.Element(name);
         }
     }
 }

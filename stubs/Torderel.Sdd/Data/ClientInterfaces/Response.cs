@@ -14,6 +14,8 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 
     public abstract class Response : IResponse
     {
+        private static readonly System.Collections.Generic.Dictionary<Type, XmlSerializer> Serializers = new System.Collections.Generic.Dictionary<Type, XmlSerializer>();
+
         public bool HasData
         {
             get
@@ -63,7 +65,25 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 
             using (var reader = document.CreateReader())
             {
-                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+                return (T)Serializer(typeof(T)).Deserialize(reader);
+            }
+        }
+
+        /// <summary>
+        /// A serializer built from the class's attributes (one per class): the contract classes name a pre-generated
+        /// serializer assembly ([XmlSerializerAssembly]), which their build made and this one does not.
+        /// </summary>
+        private static XmlSerializer Serializer(Type type)
+        {
+            lock (Serializers)
+            {
+                if (!Serializers.TryGetValue(type, out var serializer))
+                {
+                    serializer = new XmlSerializer(type, new XmlAttributeOverrides());
+                    Serializers.Add(type, serializer);
+                }
+
+                return serializer;
             }
         }
 
