@@ -11,7 +11,7 @@ namespace SqlServer
     internal sealed class SqlTranslator
     {
         private static readonly HashSet<string> TablePositions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-            { "FROM", "JOIN", "INTO", "UPDATE", "TABLE", "MERGE", "USING", "DELETE", "INSERT", "REFERENCES" };
+            { "FROM", "JOIN", "INTO", "UPDATE", "TABLE", "MERGE", "USING", "DELETE", "INSERT", "REFERENCES", "VIEW" };
         private static readonly HashSet<string> Hints = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
             { "NOLOCK", "UPDLOCK", "ROWLOCK", "HOLDLOCK", "READPAST", "TABLOCK", "TABLOCKX", "XLOCK", "READUNCOMMITTED", "READCOMMITTED", "PAGLOCK", "NOWAIT", "SERIALIZABLE", "REPEATABLEREAD", "INDEX" };
         private static readonly HashSet<string> TextFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
@@ -53,10 +53,86 @@ namespace SqlServer
             if (t[0].Is("CREATE") && t.Count > 1 && t[1].Is("DATABASE")) return "";
             if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string a = TranslateAlterTable(t); if (a != null) return a; }
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
+            if (t[0].Is("UPDATE")) t = UpdateFrom(t);
             return Render(Rewrite(t));
         }
 
         private static SqlToken W(string text) => new SqlToken(SqlTokenKind.Word, text);
+
+        private static readonly HashSet<string> Clauses = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "JOIN", "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "OUTER", "WHERE", "ON", "SET", "FROM", "GROUP", "ORDER", "OPTION", "WITH" };
+
+        /// <summary>The index after the names a.b.c at i, and the last name.</summary>
+        private static int ChainEnd(List<SqlToken> t, int i, out string last)
+        {
+            last = t[i].Text;
+            while (i + 2 < t.Count && t[i + 1].Kind == SqlTokenKind.Dot && t[i + 2].IsName) { i += 2; last = t[i].Text; }
+            return i + 1;
+        }
+
+        private static int FindTop(List<SqlToken> t, int from, Func<SqlToken, bool> match)
+        {
+            int depth = 0;
+            for (int i = from; i < t.Count; i++)
+            {
+                if (t[i].Kind == SqlTokenKind.Open) depth++;
+                else if (t[i].Kind == SqlTokenKind.Close) depth--;
+                else if (depth == 0 && match(t[i])) return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// UPDATE t SET ... FROM t [alias] [INNER] JOIN x ON c ... WHERE w, where FROM names the target again (T-SQL), as
+        /// SQLite's UPDATE t AS alias SET ... FROM x ... WHERE c AND w.
+        /// </summary>
+        private static List<SqlToken> UpdateFrom(List<SqlToken> t)
+        {
+            if (t.Count < 4 || !t[1].IsName) return t;
+            int set = ChainEnd(t, 1, out string target);
+            if (set >= t.Count || !t[set].Is("SET")) return t;
+            int from = FindTop(t, set, k => k.Is("FROM"));
+            if (from < 0 || from + 1 >= t.Count || !t[from + 1].IsName) return t;
+            int where = FindTop(t, from, k => k.Is("WHERE"));
+            int end = where < 0 ? t.Count : where;
+            int j = ChainEnd(t, from + 1, out string first);
+            var table = t.GetRange(from + 1, j - from - 1);
+            if (j < end && t[j].Is("AS")) j++;
+            SqlToken alias = j < end && t[j].IsName && !Clauses.Contains(t[j].Text) ? t[j++] : null;
+            bool same = string.Equals(first, target, StringComparison.OrdinalIgnoreCase) || (alias != null && string.Equals(alias.Text, target, StringComparison.OrdinalIgnoreCase));
+            if (!same) return t;
+            var rest = new List<SqlToken>();
+            var condition = new List<SqlToken>();
+            if (j < end && t[j].Kind == SqlTokenKind.Comma) rest = t.GetRange(j + 1, end - j - 1);
+            else if (j < end && (t[j].Is("JOIN") || (t[j].Is("INNER") && j + 1 < end && t[j + 1].Is("JOIN"))))
+            {
+                int k = t[j].Is("JOIN") ? j + 1 : j + 2;
+                int on = FindTop(t, k, x => x.Is("ON"));
+                if (on < 0 || on > end) return t;
+                int next = FindTop(t, on + 1, x => x.Is("JOIN") || x.Is("INNER") || x.Is("LEFT") || x.Is("RIGHT") || x.Is("CROSS") || x.Is("FULL") || x.Is("WHERE"));
+                if (next < 0 || next > end) next = end;
+                rest = t.GetRange(k, on - k);
+                condition = t.GetRange(on + 1, next - on - 1);
+                rest.AddRange(t.GetRange(next, end - next));
+            }
+            else if (j < end) return t;
+            var r = new List<SqlToken> { W("UPDATE") };
+            r.AddRange(table);
+            if (alias != null) { r.Add(W("AS")); r.Add(alias); }
+            r.AddRange(t.GetRange(set, from - set));
+            if (rest.Count > 0) { r.Add(W("FROM")); r.AddRange(rest); }
+            var conditions = new List<List<SqlToken>>();
+            if (condition.Count > 0) conditions.Add(condition);
+            if (where >= 0) conditions.Add(t.GetRange(where + 1, t.Count - where - 1));
+            for (int c = 0; c < conditions.Count; c++)
+            {
+                r.Add(W(c == 0 ? "WHERE" : "AND"));
+                r.Add(new SqlToken(SqlTokenKind.Open, "("));
+                r.AddRange(conditions[c]);
+                r.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            }
+            return r;
+        }
         private static SqlToken S(string text) => new SqlToken(SqlTokenKind.String, text);
 
         private void LearnSchemas(List<SqlToken> t)
@@ -152,6 +228,16 @@ namespace SqlServer
                         if (j + 2 < t.Count && t[j + 1].Kind == SqlTokenKind.Dot && t[j + 2].IsName) { j += 2; continue; }
                         break;
                     }
+                    if (inUpdateSet && depth == 0 && names.Count >= 2 && names[names.Count - 1].Text.Equals("WRITE", StringComparison.OrdinalIgnoreCase) && j + 1 < t.Count && t[j + 1].Kind == SqlTokenKind.Open)
+                    {
+                        // col.WRITE(expr, offset, length): col = tsql_write(col, expr, offset, length)
+                        var column = new SqlToken(SqlTokenKind.Identifier, names[names.Count - 2].Text);
+                        o.Add(column); o.Add(new SqlToken(SqlTokenKind.Operator, "="));
+                        o.Add(W("tsql_write")); o.Add(new SqlToken(SqlTokenKind.Open, "(")); o.Add(column); o.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                        depth++;
+                        i = j + 1;
+                        continue;
+                    }
                     i = j;
                     bool tablePosition = prev != null && prev.Kind == SqlTokenKind.Word && TablePositions.Contains(prev.Text);
                     if (names.Count == 2 && (names[0].Text.Equals("sys", StringComparison.OrdinalIgnoreCase) || names[0].Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)))
@@ -214,7 +300,8 @@ namespace SqlServer
                 if (u == "COLLATE" && next != null)
                 {
                     o.Add(k);
-                    o.Add(W(next.Text.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "NOCASE" : "BINARY"));
+                    bool sqlite = next.Is("NOCASE") || next.Is("BINARY") || next.Is("RTRIM");
+                    o.Add(W(sqlite ? next.Text : next.Text.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "NOCASE" : "BINARY"));
                     i++;
                     continue;
                 }
@@ -290,7 +377,52 @@ namespace SqlServer
             }
             CloseLimits(o, limits, 0);
             DateArithmetic(o);
+            Bitwise(o);
             return o;
+        }
+
+        /// <summary>
+        /// T-SQL's ^ (exclusive or), which SQLite lacks, as (a | b) - (a &amp; b); a binary constant next to a bitwise
+        /// operator counts as the integer it spells, as in T-SQL.
+        /// </summary>
+        private static void Bitwise(List<SqlToken> o)
+        {
+            for (int i = 0; i < o.Count; i++)
+            {
+                if (o[i].Kind != SqlTokenKind.Binary) continue;
+                bool left = i > 0 && o[i - 1].Kind == SqlTokenKind.Operator && (o[i - 1].Text == "^" || o[i - 1].Text == "&" || o[i - 1].Text == "|");
+                bool right = i + 1 < o.Count && o[i + 1].Kind == SqlTokenKind.Operator && (o[i + 1].Text == "^" || o[i + 1].Text == "&" || o[i + 1].Text == "|");
+                if ((left || right) && o[i].Text.Length <= 16) o[i] = new SqlToken(SqlTokenKind.Number, Convert.ToInt64(o[i].Text, 16).ToString());
+            }
+            for (int i = 1; i + 1 < o.Count; i++)
+            {
+                if (o[i].Kind != SqlTokenKind.Operator || o[i].Text != "^") continue;
+                int start = i - 1;
+                if (o[start].Kind == SqlTokenKind.Close)
+                {
+                    int depth = 0;
+                    for (int j = start; j >= 0; j--)
+                    {
+                        if (o[j].Kind == SqlTokenKind.Close) depth++;
+                        else if (o[j].Kind == SqlTokenKind.Open && --depth == 0) { start = j; break; }
+                    }
+                    if (start > 0 && o[start - 1].Kind == SqlTokenKind.Word) start--;
+                }
+                else if (start >= 2 && o[start - 1].Kind == SqlTokenKind.Dot) start -= 2;
+                int end = i + 1;
+                if (o[end].Kind == SqlTokenKind.Operator && o[end].Text == "-") end++;
+                if (o[end].Kind == SqlTokenKind.Word && end + 1 < o.Count && o[end + 1].Kind == SqlTokenKind.Open) end = MatchClose(o, end + 1);
+                else if (o[end].Kind == SqlTokenKind.Open) end = MatchClose(o, end);
+                else if (end + 2 < o.Count && o[end + 1].Kind == SqlTokenKind.Dot) end += 2;
+                var a = o.GetRange(start, i - start);
+                var b = o.GetRange(i + 1, end - i);
+                var x = new List<SqlToken>();
+                void Add(string text) => x.AddRange(SqlLexer.Tokenize(text));
+                Add("( ( ("); x.AddRange(a); Add(") | ("); x.AddRange(b); Add(") ) - ( ("); x.AddRange(a); Add(") & ("); x.AddRange(b); Add(") ) )");
+                o.RemoveRange(start, end - start + 1);
+                o.InsertRange(start, x);
+                i = start + x.Count - 1;
+            }
         }
 
         private static readonly HashSet<string> DateFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
