@@ -16,6 +16,9 @@ using PeldeRel.Pea.PlugIn.Sdd.Interface;
 using PeldeRel.Recognition;
 using PeldeRel.Recognition.ServiceContracts.Interfaces;
 using Torderel.Framework.Data;
+using Torderel.Framework.PlugInModel;
+using Torderel.Framework.WorkItemModel;
+using Torderel.Sdd.Data.ClientInterfaces;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
@@ -165,6 +168,33 @@ namespace PeldeRel.Suite.Tests {
             var reloaded = Array.IndexOf(recorded, "ReinitializeMatchingTable MANDANT");
             var unlocked = Array.IndexOf(recorded, "DeleteConfigDictionaryEntry FocusMatickLockTimestamp");
             Assert.IsTrue(locked >= 0 && reloaded > locked && unlocked > reloaded, string.Join("\n", recorded));
+        }
+
+        [TestMethod]
+        public void UpdateObjectByGuid_ReplacesTheClientsRowsFromTheMasterData_AndKeepsItOnTheExclusionList() {
+            const string client = "6f1c2a10-0000-4000-8000-000000000001";
+            Execute("DELETE FROM smartfix.MANDANT");
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, NUMMER, ORT, IGNORE) VALUES ('" + client + "', '10001', 'Altstadt', 'True'), ('other', '20000', 'Fürth', 'False')");
+            var settings = new Dictionary<string, string> {
+                { "Sdd.DataFile", Path.Combine(RecognitionServerStandIn.Root(), "119_PeldeRelPeaMatchingDataConsole", "Sdd.Data.xml") },
+                { "Torderel.Framework.SqlServer", "127.0.0.1," + _sql.Port },
+                { "PeldeRel.Recognition.Port", _recognition.Port.ToString() } };
+            foreach (var setting in settings) Environment.SetEnvironmentVariable(setting.Key, setting.Value);
+            try {
+                // The caller's part (053's SmartfixManager): the plug-in's manager from the work item, the Sdd client as services.
+                var root = new WorkItem();
+                root.Services.AddNew(typeof(FileRequestHandler), typeof(IRequestHandler));
+                root.Services.AddNew(typeof(RequestHelper), typeof(IRequestHelper));
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Pea.MatchingData");
+
+                Assert.IsTrue(root.Services.Get<IMatchingDbManager>(true).UpdateObjectByGuid("MANDANT", new Guid(client)));
+            } finally {
+                foreach (var setting in settings) Environment.SetEnvironmentVariable(setting.Key, null);
+            }
+
+            Assert.AreEqual(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT WHERE MANDANT_ID = '" + client + "' AND ORT = 'Nürnberg' AND IGNORE = 'True'")));
+            Assert.AreEqual(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT WHERE ORT = 'Altstadt'")));
+            Assert.AreEqual("False", Scalar("SELECT IGNORE FROM smartfix.MANDANT WHERE MANDANT_ID = 'other'"));
         }
 
         // 001: the matching DB manager over its collaborators.

@@ -1,5 +1,5 @@
 // Stand-in for the Sdd service: answers browse requests from a local data file instead of the central service. The file
-// (appSettings "Sdd.DataFile", default Sdd.Data.xml beside the program) holds records <Record ID="guid"><Field>value</Field>...
+// (appSettings or environment variable "Sdd.DataFile", default Sdd.Data.xml beside the program) holds records <Record ID="guid"><Field>value</Field>...
 // </Record>; every record the filter expression matches comes back as <{browsing} ID="guid"> with its fields. A record
 // with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">), one with
 // Request="Browse" or "Read" only collection reads or only single-object reads, and one with Element="X" comes back as
@@ -26,7 +26,7 @@ namespace Torderel.Sdd.Data.ClientInterfaces
         public Response Execute(Request request)
         {
             var browse = request;
-            var file = ConfigurationManager.AppSettings["Sdd.DataFile"] ?? "Sdd.Data.xml";
+            var file = ConfigurationManager.AppSettings["Sdd.DataFile"] ?? Environment.GetEnvironmentVariable("Sdd.DataFile") ?? "Sdd.Data.xml";
             if (!Path.IsPathRooted(file))
             {
                 file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
