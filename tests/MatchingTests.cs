@@ -14,6 +14,7 @@ using PeldeRel.Pea.MatchingData.Data;
 using PeldeRel.Pea.PlugIn.Sdd.Business;
 using PeldeRel.Pea.PlugIn.Sdd.Interface;
 using PeldeRel.Recognition;
+using PeldeRel.Recognition.ClientHelperPlugIn;
 using PeldeRel.Recognition.ServiceContracts.Interfaces;
 using Torderel.Framework.Data;
 using Torderel.Framework.PlugInModel;
@@ -124,9 +125,12 @@ namespace PeldeRel.Suite.Tests {
             start.EnvironmentVariables["PeldeRel.Recognition.Port"] = _recognition.Port.ToString();
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (var process = Process.Start(start)) {
-                var output = process.StandardOutput.ReadToEnd();
-                Assert.IsTrue(process.WaitForExit(120000));
-                return output;
+                var output = process.StandardOutput.ReadToEndAsync();
+                if (!process.WaitForExit(120000)) {
+                    process.Kill();
+                    Assert.Fail("The console did not end within two minutes: " + output.Result);
+                }
+                return output.Result;
             }
         }
 
@@ -168,6 +172,26 @@ namespace PeldeRel.Suite.Tests {
             var reloaded = Array.IndexOf(recorded, "ReinitializeMatchingTable MANDANT");
             var unlocked = Array.IndexOf(recorded, "DeleteConfigDictionaryEntry FocusMatickLockTimestamp");
             Assert.IsTrue(locked >= 0 && reloaded > locked && unlocked > reloaded, string.Join("\n", recorded));
+        }
+
+        [TestMethod]
+        public void Console_TakesOverAnotherUsersLockOlderThanAnHour_WithoutWaiting() {
+            Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", _recognition.Port.ToString());
+            IDiagnosticServices diagnostic;
+            try {
+                diagnostic = new ClientHelper(new WorkItem()).GetDiagnosticService("127.0.0.1");
+            } finally {
+                Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", null);
+            }
+            diagnostic.SetConfigDictionaryValue(ConfigDictionaryKey.FocusMatickLockTimestamp, "otherpc|someoneelse|" + DateTime.Now.AddHours(-2));
+            var before = _recognition.Recorded.Length;
+
+            var output = RunConsole("\"INSTITUTION;delete\"");
+
+            Assert.IsFalse(output.Contains("Es läuft bereits eine Stammdatenübernahme"), output);
+            StringAssert.Contains(output, "Leeren-Vorgang");
+            Assert.IsTrue(_recognition.Recorded.Skip(before).Any(l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|")));
+            Assert.IsNull(diagnostic.GetConfigDictionaryValue(ConfigDictionaryKey.FocusMatickLockTimestamp));
         }
 
         [TestMethod]
