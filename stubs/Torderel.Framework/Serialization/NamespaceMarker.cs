@@ -1,8 +1,0 @@
-// Stand-in for the namespace of the vendor framework's serialization helpers: the generated Sdd data classes (095) import it and use none of
-// its types, so it holds only this marker, which makes the namespace exist.
-namespace Torderel.Framework.Serialization
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

@@ -1,8 +1,0 @@
-// Stand-in for the namespace of the Sdd business core's common data object types: the generated Sdd data classes (095) import it and use none of
-// its types, so it holds only this marker, which makes the namespace exist.
-namespace Torderel.Sdd.BusinessCore.Interfaces.DataObjects.Common
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
