@@ -8,7 +8,7 @@ namespace Torderel.DocumentViewer.TestFramework
 {
     public static class MockHelper
     {
-        public static void SetMockedReturnValue<TMockType, TMockResult>(Mock<TMockType> mockObject,
+        public static void SetMockedReturnValue<TMockType, TMockResult>(this Mock<TMockType> mockObject,
             Expression<System.Func<TMockType, TMockResult>> methodExpression,
             TMockResult returnValue) where TMockType : class
         {

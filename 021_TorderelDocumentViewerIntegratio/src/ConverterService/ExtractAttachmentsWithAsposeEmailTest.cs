@@ -8,11 +8,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Torderel.DocumentViewer.ConverterService.DirectiveFiles;
 using Torderel.DocumentViewer.ConverterService.Licences;
 using Torderel.DocumentViewer.ConverterService.OfficeConverters;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using Torderel.DocumentViewer.ConverterService.SpecializedFileAccess;
 using Torderel.DocumentViewer.Contracts;
 using Torderel.DocumentViewer.Contracts.Enums;
 using System.IO;

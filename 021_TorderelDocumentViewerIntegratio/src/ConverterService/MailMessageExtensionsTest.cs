@@ -5,7 +5,6 @@
  * the bracketed address.
  */
 using Aspose.Email;
-using Torderel.DocumentViewer.ConverterService.DirectiveFiles;
 using Torderel.DocumentViewer.ConverterService.Extensions;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using System.Text;

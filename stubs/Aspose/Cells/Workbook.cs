@@ -1,9 +1,10 @@
 // Stand-in for Aspose.Cells.Workbook: no spreadsheet reader is present, so opening a file fails.
+using System;
 using System.Collections.Generic;
 
 namespace Aspose.Cells
 {
-    public class Workbook
+    public class Workbook : IDisposable
     {
         public Workbook(string fileName)
         {
@@ -15,6 +16,10 @@ namespace Aspose.Cells
         public void Save(string fileName, PdfSaveOptions saveOptions)
         {
             throw StandInRenderer.NotAvailable("Aspose.Cells.Workbook.Save");
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

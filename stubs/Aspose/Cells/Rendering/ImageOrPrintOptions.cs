@@ -5,6 +5,7 @@ namespace Aspose.Cells.Rendering
 {
     public class ImageOrPrintOptions
     {
+        public SaveFormat SaveFormat { get; set; }
         public ImageType ImageType { get; set; }
         public TiffCompression TiffCompression { get; set; }
         public int HorizontalResolution { get; set; }

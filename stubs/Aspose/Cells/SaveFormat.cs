@@ -1,0 +1,9 @@
+// Stand-in for Aspose.Cells.SaveFormat.
+namespace Aspose.Cells
+{
+    public enum SaveFormat
+    {
+        TIFF,
+        Pdf,
+    }
+}
