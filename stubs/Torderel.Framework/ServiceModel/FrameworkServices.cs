@@ -14,13 +14,25 @@ namespace Torderel.Framework.ServiceModel
             { typeof(IWorkItemManager), typeof(WorkItemManager) },
             { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },
             { typeof(Torderel.Framework.Data.IConnectionManager), typeof(Torderel.Framework.Data.ConnectionManager) },
-            { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
+            { typeof(Torderel.Framework.Environment.IEnvironmentManager), typeof(Torderel.Framework.Environment.EnvironmentManager) },
+            { typeof(Torderel.Framework.ResourceDataModel.IResourceDataManager), typeof(Torderel.Framework.ResourceDataModel.ResourceDataManager) },
+            { typeof(Torderel.Framework.Messages.IMessageManager), typeof(Torderel.Framework.Messages.MessageManager) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
+            { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
+            { typeof(Torderel.Framework.SettingsModel.ISettingsManager), typeof(Torderel.Framework.SettingsModel.SettingsManager) },
+            { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingClient), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingClient) },
+            { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingServer), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingServer) },
         };
 
         /// <summary>Registers the framework's implementation of the service in the root (once) and gives it.</summary>
         public static object Get(WorkItem root, Type serviceType)
         {
+            if (serviceType == typeof(Torderel.Framework.Diagnostics.ITraceManager))
+            {
+                // One trace manager per process: the one the Tracer follows.
+                return Torderel.Framework.Diagnostics.Tracer.TraceManager;
+            }
+
             if (!Implementations.TryGetValue(serviceType, out var implementation))
             {
                 return null;
