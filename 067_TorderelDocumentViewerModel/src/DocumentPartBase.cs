@@ -124,10 +124,10 @@ namespace Torderel.DocumentViewer.Model
 			FullTextMarkers = new Dictionary<int, IEnumerable<IMarker>>();
 			_filepathGenerator = new DirectoryFilepathGenerator();
 
-			ConversionQuality = ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.ConversionQuality);
-			ConversionFormat = ConfigurationFile.GetOptionValue<FileType>(ConfigurationOptionKeys.ConversionFormat);
-			TiffConversionMethod = ConfigurationFile.GetOptionValue<TiffConversionMethod>(ConfigurationOptionKeys.TiffConversionMethod);
-			PdfConversionFormat = ConfigurationFile.GetOptionValue<FileType>(ConfigurationOptionKeys.PdfConversionFormat);
+			ConversionQuality = ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.Conversion_Format_Jpeg_Quality);
+			ConversionFormat = ConfigurationFile.GetOptionValue<FileType>(ConfigurationOptionKeys.Conversion_Format);
+			TiffConversionMethod = ConfigurationFile.GetOptionValue<TiffConversionMethod>(ConfigurationOptionKeys.Tiff_Conversion_Method);
+			PdfConversionFormat = ConfigurationFile.GetOptionValue<FileType>(ConfigurationOptionKeys.Pdf_Conversion_Format);
 
 			ConvertingOptimizations = Enumerable.Empty<KeyValuePair<ConfigurationSubOptionKeys, object>>();
 			IsSecondImageOverlayActivated = false;
@@ -149,7 +149,7 @@ namespace Torderel.DocumentViewer.Model
 			{
 				FileUrl = new Uri(filePath),
 				FileType = FileTypeHelper.GetFileType(filePath),
-				FileSourceType = FileSourceType.File
+				FileSourceType = FileSourceType.Filesystem
 			}, ownerDocument);
 			documentPart.IsAttachment = true;
 
@@ -1214,7 +1214,7 @@ namespace Torderel.DocumentViewer.Model
 				}
 			}
 
-			if (FileDefinition.FileSourceType == FileSourceType.File)
+			if (FileDefinition.FileSourceType == FileSourceType.Filesystem)
 			{
 				return File.OpenRead(FileDefinition.FileUrl.OriginalString);
 			}
@@ -1237,8 +1237,6 @@ namespace Torderel.DocumentViewer.Model
 			switch (FileDefinition.FileType)
 			{
 				case FileType.Tiff:
-				case FileType.Tiff:
-				case FileType.Jpeg:
 				case FileType.Jpeg:
 					page = new BitmapPage(OnPageRotated, FileDefinition, RequestedDpi)
 					{

@@ -19,7 +19,6 @@ namespace Torderel.DocumentViewer.Model
     using System.Windows.Input;
 
     using Torderel.DocumentViewer.Contracts.Enums;
-    using Torderel.DocumentViewer.Contracts.Helpers;
 
     /// <summary>
     /// Owns a timer, so Dispose is needed to close it. The marker objects passed in get their Row,

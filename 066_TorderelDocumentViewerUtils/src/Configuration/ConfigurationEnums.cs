@@ -49,6 +49,7 @@ namespace Torderel.DocumentViewer.Utils.Configuration
   public enum TiffConversionMethod
   {
     GdPicture = 0,
-    Native = 1
+    Native = 1,
+    External = 2
   }
 }

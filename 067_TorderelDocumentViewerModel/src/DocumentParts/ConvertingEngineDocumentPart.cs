@@ -25,7 +25,7 @@ namespace Torderel.DocumentViewer.Model.DocumentParts
     /// <summary>
     /// Defines a part of a document.
     /// </summary>
-    public abstract class ConvertingEngineDocumentPart : DownloadableDocumentPart
+    public abstract partial class ConvertingEngineDocumentPart : DownloadableDocumentPart
     {
     	#region Fields
         private readonly IConvertingEngine _convertEngine;

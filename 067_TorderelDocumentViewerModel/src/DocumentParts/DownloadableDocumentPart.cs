@@ -136,7 +136,7 @@ namespace Torderel.DocumentViewer.Model.DocumentParts
         {
             // For address sources the downloaded file's stream is returned once downloading is
             // done; before that, and for every other source, the base implementation decides.
-            if (FileDefinition.FileSourceType == FileSourceType.Uri && DocumentDownloader.IsDownloaded)
+            if (FileDefinition.FileSourceType == FileSourceType.Url && DocumentDownloader.IsDownloaded)
             {
                 return DocumentDownloader.GetFileStream();
             }
@@ -163,10 +163,10 @@ namespace Torderel.DocumentViewer.Model.DocumentParts
                 case FileSourceType.Stream:
                     LoadDocumentFromStream(fileDefinition.InputStream, TempFilePath);
                     break;
-                case FileSourceType.File:
+                case FileSourceType.Filesystem:
                     LoadDocumentFromFile(fileDefinition.FileUrl.OriginalString);
                     break;
-                case FileSourceType.Uri:
+                case FileSourceType.Url:
                     LoadDocumentFromUri(fileDefinition.FileUrl);
                     break;
                 default:

@@ -57,12 +57,12 @@ namespace Torderel.DocumentViewer.Model.Pages
                 return;
             }
 
-            // The order matters: FileSourceType.File wins over everything, then a URL containing
+            // The order matters: FileSourceType.Filesystem wins over everything, then a URL containing
             // ";component" (matched case-insensitively) is read as an application resource, and
             // any other URL goes to the web loader.
             if (FileDefinition.FileUrl != null)
             {
-                if (FileDefinition.FileSourceType == FileSourceType.File)
+                if (FileDefinition.FileSourceType == FileSourceType.Filesystem)
                 {
                     TryCatchHelper.TryCatch(LoadFromFile, errorAction);
                     return;

@@ -11,7 +11,6 @@
 using Torderel.DocumentViewer.Contracts.Enums;
 using Torderel.DocumentViewer.Contracts.RealTimeTracing;
 using Torderel.DocumentViewer.IConverterService;
-using Torderel.DocumentViewer.Model.Extensions;
 using Torderel.DocumentViewer.Utils;
 using Torderel.DocumentViewer.Utils.Configuration;
 using Torderel.DocumentViewer.Utils.Extensions;

@@ -4,9 +4,7 @@
  */
 using System.Runtime.CompilerServices;
 using Torderel.DocumentViewer.Contracts;
-using Torderel.DocumentViewer.Contracts.Annotations;
 using Torderel.DocumentViewer.Contracts.Enums;
-using Torderel.DocumentViewer.Model.Utils;
 
 namespace Torderel.DocumentViewer.Model.Pages
 {
@@ -43,7 +41,7 @@ namespace Torderel.DocumentViewer.Model.Pages
             : base(null, 0)
         {
             OriginalFile = fileDefinition;
-            IsStream = OriginalFile.FileSourceType == FileSourceType.FromStream;
+            IsStream = OriginalFile.FileSourceType == FileSourceType.Stream;
         }
     }
 }

@@ -67,6 +67,10 @@ namespace Torderel.DocumentViewer.Contracts.Enums
         /// <summary>
         /// Aus der E-Rechnungs-Validierung mitgeschickte Originalmeldung 
         /// </summary>
-        Originalmeldung = 100
+        Originalmeldung = 100,
+        // Further states the model tells apart.
+        MachineReadable = 101,
+        SigniertAngezeigt = 102,
+        SigniertZugestellt = 103
     }
 }

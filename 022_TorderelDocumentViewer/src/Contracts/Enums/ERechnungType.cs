@@ -16,6 +16,10 @@ namespace Torderel.DocumentViewer.Contracts.Enums
         /// <summary>
         /// Fehlermeldung
         /// </summary>
-        Fehlermeldung
+        Fehlermeldung,
+        // Types the model derives from the status.
+        MachineReadable,
+        Signiert,
+        Unsigniert
     }
 }

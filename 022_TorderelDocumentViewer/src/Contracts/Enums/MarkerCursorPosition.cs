@@ -12,6 +12,18 @@ namespace Torderel.DocumentViewer.Contracts.Enums
         Left = 1,
         LeftFlash = 2,
         Right = 3,
-        RightFlash = 4
+        RightFlash = 4,
+        // Positions the model's full-text selection and the controls use.
+        TopLeft,
+        BottomLeft,
+        TopRight,
+        BottomRight,
+        Focus,
+        FocusLeft,
+        NoFocusLeft,
+        FocusRight,
+        NoFocusRight,
+        Focused,
+        Middle
     }
 }

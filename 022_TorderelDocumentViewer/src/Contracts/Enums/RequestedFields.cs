@@ -33,7 +33,16 @@ namespace Torderel.DocumentViewer.Contracts.Enums
         /// <summary>
         /// Marker
         /// </summary>
-        Marker = 4
+        Marker = 4,
+        // Names the model uses for these requests, and further parts of a page it asks for.
+        None = Canceled,
+        ThumbnailOnly = Thumbnail,
+        MarkerArea = Marker,
+        PreviewOnly = 8,
+        Container = 16,
+        Source = 32,
+        Ocr = 64,
+        PageContentAndThumbnail = FullImage | Thumbnail | Marker
     }
 
     /// <summary>
