@@ -10,7 +10,6 @@ namespace Torderel.DocumentViewer.Model.Test
     using System.Linq;
 
     using Torderel.DocumentViewer.Contracts.Enums;
-    using Torderel.DocumentViewer.Contracts.Helper;
     using Torderel.DocumentViewer.Model;
     using Torderel.DocumentViewer.Model.DocumentParts;
 
