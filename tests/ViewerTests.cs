@@ -14,6 +14,9 @@ using Torderel.DocumentViewer.Contracts.Enums;
 using Torderel.DocumentViewer.Converting;
 using Torderel.DocumentViewer.IConverterService;
 using Torderel.DocumentViewer.Utils;
+using Torderel.DocumentViewer.Contracts.Controls.Enums;
+using Torderel.DocumentViewer.Interface.ViewerSettings;
+using Torderel.DocumentViewer.Model;
 
 namespace PeldeRel.Suite.Tests
 {
@@ -106,6 +109,26 @@ namespace PeldeRel.Suite.Tests
             for (var i = 0; i < 100 && HostRuns(connectionId); i++) Thread.Sleep(100);
             Assert.IsFalse(HostRuns(connectionId));
             StopHost(host, connectionId);
+        }
+
+        [TestMethod]
+        public void ViewerSettingsBuilder_FixesTheHostsChoicesInACopy()
+        {
+            var settings = new ViewerSettings();
+            var built = new ViewerSettingsBuilder(settings)
+                .SetFeinAufloesung(true)
+                .SetOcrTabPlacement(TabPlacement.Left)
+                .Build();
+
+            Assert.AreNotSame(settings, built);
+            Assert.IsTrue(built.IsFeinAufloesungEnabled.Value);
+            Assert.IsFalse(built.IsFeinAufloesungEnabled.CanOverrideRegistry);
+            Assert.IsFalse(built.IsMittelAufloesungEnabled.Value);
+            Assert.IsFalse(built.IsGrobAufloesungEnabled.Value);
+            Assert.AreEqual(TabPlacement.Left, built.OcrTabPlacement.Value);
+            // no display optimisation chosen: Build sets "none"
+            Assert.IsTrue(built.IsKeineAnzeigeOptimierungEnabled.Value);
+            Assert.IsTrue(built.ThumbnailTabPlacement.CanOverrideRegistry);
         }
     }
 }

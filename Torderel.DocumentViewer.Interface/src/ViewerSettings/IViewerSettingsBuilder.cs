@@ -67,5 +67,7 @@ namespace Torderel.DocumentViewer.Interface.ViewerSettings
         IViewerSettingsBuilder SetShowPagesOfAttachmentEnabled(bool enabled);
 
         IViewerSettingsBuilder SetMainZoomLevel(double value);
+
+        IViewerSettings Build();
     }
 }
