@@ -2,14 +2,7 @@
 // the filter expression.
 namespace Torderel.Sdd.Data.ClientInterfaces
 {
-    public class BrowseRequest : IRequest
+    public class BrowseRequest : Request
     {
-        public string Browsing { get; set; }
-
-        public string Contract { get; set; }
-
-        public string DataEnvironment { get; set; }
-
-        public string FilterExpression { get; set; }
     }
 }

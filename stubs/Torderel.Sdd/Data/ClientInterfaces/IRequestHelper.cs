@@ -3,6 +3,8 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 {
     public interface IRequestHelper
     {
-        IRequest CreateDataObjectCollectionAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression);
+        Request CreateDataObjectCollectionAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression);
+
+        Request CreateDataObjectAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression);
     }
 }
