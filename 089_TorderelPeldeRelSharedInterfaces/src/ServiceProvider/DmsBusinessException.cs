@@ -8,7 +8,7 @@ using System.Runtime.Serialization;
 namespace Torderel.PeldeRel.Shared.Interfaces
 {
     [Serializable]
-    public class DmsBusinessException : Exception
+    public class DmsBusinessException : DmsBaseException
     {
         public DmsBusinessException()
         {

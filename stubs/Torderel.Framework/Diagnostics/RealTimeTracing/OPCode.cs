@@ -18,6 +18,11 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
             this.Tags = tags;
         }
 
+        /// <summary>A code packed in 32 bits: domain, application, component, module and code 6 bits each from the top,
+        /// then 2 bits of tags.</summary>
+        public static OPCode FromUInt32(uint value)
+            => new OPCode((OPDomain)((value >> 26) & 63), (value >> 20) & 63, (value >> 14) & 63, (value >> 8) & 63, (value >> 2) & 63, (OPCodeTags)(value & 3));
+
         public OPDomain Domain { get; }
 
         public long Application { get; }

@@ -1,0 +1,20 @@
+/*
+ * The protocol names of an inbound document type ("<kind> <number> <name>") and of an outbound type ("<kind> <name>"),
+ * as MasterDataBezExtensions builds them.
+ */
+using System.Globalization;
+using Torderel.Framework.ResourceDataModel;
+using Torderel.PeldeRel.AppComponents.Business.Extensions.DataContract;
+using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
+
+namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
+{
+    public static class MasterDataTransferBezExtensions
+    {
+        public static string GetBez(this IInboundDocumentType item, IResourceDataManager resources)
+            => MasterDataBezExtensions.Bez(resources, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_InboundDocumentType", item.Number.ToString(CultureInfo.InvariantCulture) + " " + item.Name);
+
+        public static string GetBez(this IOutboundType item, IResourceDataManager resources)
+            => MasterDataBezExtensions.Bez(resources, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_OutboundType", item.Name);
+    }
+}
