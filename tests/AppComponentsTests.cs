@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace PeldeRel.Suite.Tests
+{
+    /// <summary>
+    /// The application components (issue 9): MasterDataTransfer.exe's batch transfer and its proxy launcher, run as
+    /// programs against the SQL Server stand-in (a fresh DMS database per test from tests/AppComponents/DMSDB.sql, with
+    /// one outdated inbound document type) and the IRW stand-in's data file tests/AppComponents/Irw.MasterData.xml.
+    /// </summary>
+    [TestClass]
+    public class AppComponentsTests
+    {
+        private const string DatabasePath = @"C:\TORDEREL\DATEN\DMS\DMSDB.mdf";
+        private SqlServerStandIn server;
+        private string work;
+        private string protocolFolder;
+        private Dictionary<string, string> environment;
+
+        private static string Root
+        {
+            get
+            {
+                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
+                return dir.FullName;
+            }
+        }
+
+        [TestInitialize]
+        public void StartServer()
+        {
+            this.work = Path.Combine(Path.GetTempPath(), "appcomp-" + Guid.NewGuid().ToString("N"));
+            this.protocolFolder = Path.Combine(this.work, "userconfig");
+            Directory.CreateDirectory(this.protocolFolder);
+            this.server = SqlServerStandIn.Start(Path.Combine(this.work, "data"), Path.Combine(Root, "tests", "AppComponents"));
+            var ini = Path.Combine(this.work, "PeldeRel.ini");
+            File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=" + DatabasePath + "\r\n");
+            var configDb = Path.Combine(this.work, "ConfigDb.xml");
+            File.WriteAllText(configDb, "<configDb><component id=\"SpDms\" userConfigPath=\"" + this.protocolFolder + "\" /></configDb>");
+            this.environment = new Dictionary<string, string>
+            {
+                { "MONO_IOMAP", "all" },
+                { "Torderel.Framework.SqlServer", "127.0.0.1," + this.server.Port },
+                { "Torderel.PeldeRel.DmsConfigurationFile", ini },
+                { "Torderel.ConfigDb.File", configDb },
+                { "Torderel.Irw.DataFile", Path.Combine(Root, "tests", "AppComponents", "Irw.MasterData.xml") },
+            };
+        }
+
+        [TestCleanup]
+        public void StopServer()
+        {
+            this.server.Dispose();
+            Directory.Delete(this.work, true);
+        }
+
+        [TestMethod]
+        public void MasterDataTransfer_BatchGesamt_ReplacesTheDocumentTypesOfTheDmsWithTheAccountingSystemsAndWritesTheProtocol()
+        {
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/BATCH GESAMT"));
+
+            CollectionAssert.AreEqual(new[] { "1 Rechnung J", "2 Gutschrift N", "3 Lieferschein J" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART] ORDER BY [PE_DOKUART_NR]"));
+            CollectionAssert.AreEqual(new[] { "Brief J", "E-Mail N" }, this.Rows("SELECT [PA_ART_BEZ], [PA_ART_AKTIV] FROM [dbo].[N_PA_ART] ORDER BY [PA_ART_BEZ]"));
+            CollectionAssert.AreEqual(new[] { "10 Mahnung transfer" }, this.Rows("SELECT [PA_DOKUART_NR], [PA_DOKUART_BEZ], [SYSMODIFYUSER] FROM [dbo].[N_PA_DOKUART]"));
+            StringAssert.Contains(this.Protocol(), "3 / 3 Eingangsdokumentarten übernommen");
+        }
+
+        [TestMethod]
+        public void MasterDataTransfer_NewModeSwitch_RunsTheBatchWithoutTheDocumentTypes()
+        {
+            // /MANDANTEN is a switch of the new mode (clients only): the batch runs and ends, the document types stay.
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN GESAMT"));
+
+            CollectionAssert.AreEqual(new[] { "99 Veraltet N" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART]"));
+        }
+
+        [TestMethod]
+        public void Proxy_StartsMasterDataTransferFromTheComponentFolderWithItsArguments()
+        {
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "060_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransferProxy.exe"), "/BATCH GESAMT"));
+
+            // The proxy does not wait for the program it starts: wait for that program's protocol.
+            var deadline = DateTime.UtcNow.AddSeconds(90);
+            while (!this.Protocol().Contains("Eingangsdokumentarten übernommen") && DateTime.UtcNow < deadline)
+            {
+                Thread.Sleep(500);
+            }
+
+            StringAssert.Contains(this.Protocol(), "3 / 3 Eingangsdokumentarten übernommen");
+        }
+
+        private int Run(string program, string arguments)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + program + "\" " + arguments)
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Path.GetDirectoryName(program),
+            };
+            foreach (var pair in this.environment)
+            {
+                start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+
+            using (var process = Process.Start(start))
+            {
+                if (!process.WaitForExit(120000))
+                {
+                    process.Kill();
+                    Assert.Fail(Path.GetFileName(program) + " did not end.");
+                }
+
+                return process.ExitCode;
+            }
+        }
+
+        private string Protocol()
+            => string.Join(Environment.NewLine, Directory.GetFiles(this.protocolFolder, "*.log").Select(f =>
+            {
+                using (var stream = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
+            }));
+
+        private List<string> Rows(string sql)
+        {
+            var rows = new List<string>();
+            using (var connection = new SqlConnection(this.server.ConnectionString(DatabasePath)))
+            {
+                connection.Open();
+                using (var command = new SqlCommand(sql, connection))
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        rows.Add(string.Join(" ", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader.GetValue(i)))));
+                    }
+                }
+            }
+
+            return rows;
+        }
+    }
+}
