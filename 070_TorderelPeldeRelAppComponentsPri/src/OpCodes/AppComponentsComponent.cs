@@ -19,6 +19,7 @@ public class AppComponentsComponent : DmsApplication
             DiagnosticsCockpit = 4,
             BaseServices = 5,
             Associations = 6,
-            DocumentActions = 7
+            DocumentActions = 7,
+            PRESENTATION_WIZARD_EMPTY_PAGE = WizardEmptyPageView
         }
 }

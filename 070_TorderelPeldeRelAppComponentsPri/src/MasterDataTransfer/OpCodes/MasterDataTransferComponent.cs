@@ -83,6 +83,13 @@ public class MasterDataTransferComponent : DmsApplication
             /// may use.
             /// </summary>
             DownstreamArchivingMasterDataTransferService = 45,
-            BusinessMasterDataTransferHelper = 46
+            BusinessMasterDataTransferHelper = 46,
+
+            // The names the presentation's op-code modules use.
+            START_PAGE_CONTROLLER = StartPageController,
+            START_PAGE_VIEW = StartPageView,
+            COMMAND_LINE_HELP_CONTROLLER = CommandLineHelpController,
+            COMMAND_LINE_HELP_VIEW = CommandLineHelpView,
+            WIZARD_MASTER_DATA_SELECTION_CONTROLLER = WizardMasterDataSelectionController
         }
     }

@@ -11,6 +11,11 @@ namespace Torderel.Framework.Windows.Forms
     {
         private readonly List<Control> deck = new List<Control>();
 
+        /// <summary>The work item and workspace manager a designer may give the workspace (not needed to show parts).</summary>
+        public Torderel.Framework.WorkItemModel.WorkItem WorkItem { get; set; }
+
+        public IWorkspaceManager WorkspaceManager { get; set; }
+
         public object ActiveSmartPart => this.deck.Count == 0 ? null : this.deck[this.deck.Count - 1];
 
         public void Show(object smartPart) => this.Show(smartPart, null);

@@ -25,9 +25,9 @@ namespace Torderel.Framework.Windows.Forms
 
         public Size Size { get; set; }
 
-        public Size MinimumSize { get; set; }
+        public Size? MinimumSize { get; set; }
 
-        public Size MaximumSize { get; set; }
+        public Size? MaximumSize { get; set; }
 
         public Point Location { get; set; }
 

@@ -31,8 +31,8 @@ namespace Torderel.Framework.Windows.Forms
                     FormBorderStyle = info.BorderStyle,
                     AcceptButton = info.AcceptButton,
                     CancelButton = info.CancelButton,
-                    MinimumSize = info.MinimumSize,
-                    MaximumSize = info.MaximumSize,
+                    MinimumSize = info.MinimumSize ?? System.Drawing.Size.Empty,
+                    MaximumSize = info.MaximumSize ?? System.Drawing.Size.Empty,
                 };
                 if (info.Icon != null)
                 {

@@ -1,0 +1,23 @@
+/*
+ * Which case files a master-data transfer takes: all, only the active ones, those changed since the last transfer, or
+ * one specific case file (by GUID or register number).
+ */
+using System;
+
+namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer
+{
+    public class FilterCaseFiles
+    {
+        public bool NoFilter { get; set; } = true;
+
+        public bool ChangesSinceLastTransfer { get; set; }
+
+        public bool OnlyActiveCaseFiles { get; set; }
+
+        public bool SpecificCaseFile { get; set; }
+
+        public Guid SearchGuid { get; set; }
+
+        public string SearchRegisterNr { get; set; }
+    }
+}

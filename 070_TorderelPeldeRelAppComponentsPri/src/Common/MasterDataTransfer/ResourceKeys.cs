@@ -1,0 +1,10 @@
+/*
+ * Keys of the master-data transfer's images in the AppComponents resources.
+ */
+namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Common.MasterDataTransfer
+{
+    public static class ResourceKeys
+    {
+        public const string IconInformation = "Torderel_PeldeRel_AppComponents_MasterDataTransfer_IconInformation";
+    }
+}
