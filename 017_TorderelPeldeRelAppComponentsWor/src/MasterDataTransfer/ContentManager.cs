@@ -1,6 +1,7 @@
 /*
  * Fills the start page's workspace: the command-line help (a CommandLineHelpWorkItem with its view) or the wizard's
- * first page, each made through the smart-part manager in a work item below the root.
+ * selection page (a MasterDataTransferWizardWorkItem with its view), each made through the smart-part manager in a
+ * work item below the root.
  */
 namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer
 {
@@ -41,7 +42,9 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer
         {
             using (DmsRecorder.RecordScope(Reasons.StartUp, ContentWorkItemModule.StartMasterDataTransferWizard, null, Namespace.TraceCategory, this))
             {
-                this.Show(this.rootWorkItem, WizardMasterDataSelectionViewKey, workspace);
+                var workItem = this.rootWorkItem.WorkItems.AddNew<MasterDataTransferWizardWorkItem>();
+                workItem.Run();
+                this.Show(workItem, WizardMasterDataSelectionViewKey, workspace);
             }
         }
 
