@@ -1,16 +1,15 @@
-// Stand-in for the framework's MVC controller: the object builder fills its WorkItem (the work item the view was built
-// in), its [State] properties and its [StateChanged] handlers; State is that work item's state.
+// Stand-in for the vendor framework's controller of a view: the UI work item it was built in (filled by the object
+// builder) and that work item's state.
 namespace Torderel.Framework.PresentationModel
 {
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.StateModel;
-    using Torderel.Framework.WorkItemModel;
 
     public class Controller
     {
         [ServiceDependency]
-        public WorkItem WorkItem { get; set; }
+        public UIWorkItem WorkItem { get; set; }
 
-        public State State => this.WorkItem?.State;
+        protected State State => this.WorkItem?.State;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the framework's extended check box: a WinForms check box.
+// Stand-in for the vendor framework's extended check box: a WinForms CheckBox.
 namespace Torderel.Framework.Windows.Controls
 {
     using System.Windows.Forms;

@@ -1,30 +1,18 @@
-// Stand-in for the framework's DPI helper: scales values and icons by the screen's DPI against 96.
+// Stand-in for the vendor framework's DPI drawing helper: an icon as a bitmap of the icon size scaled to the screen's DPI.
 namespace Torderel.Framework.Windows.Forms
 {
-    using System;
     using System.Drawing;
 
     public static class DpiDrawUtil
     {
-        public static float Factor
+        /// <summary>The value scaled from 96 DPI to the screen's DPI.</summary>
+        public static int GetScaledValue(int value)
         {
-            get
+            using (var graphics = Graphics.FromHwnd(System.IntPtr.Zero))
             {
-                try
-                {
-                    using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
-                    {
-                        return graphics.DpiX / 96F;
-                    }
-                }
-                catch (Exception)
-                {
-                    return 1F;
-                }
+                return (int)System.Math.Round(value * graphics.DpiX / 96f);
             }
         }
-
-        public static int GetScaledValue(int value) => (int)Math.Round(value * Factor);
 
         public static Image GetScaledImageFromIcon(Icon icon)
         {
@@ -33,8 +21,14 @@ namespace Torderel.Framework.Windows.Forms
                 return null;
             }
 
-            var size = GetScaledValue(16);
-            using (var sized = new Icon(icon, size, size))
+            float dpi;
+            using (var graphics = Graphics.FromHwnd(System.IntPtr.Zero))
+            {
+                dpi = graphics.DpiX;
+            }
+
+            var side = (int)(icon.Width * dpi / 96f);
+            using (var sized = new Icon(icon, side, side))
             {
                 return sized.ToBitmap();
             }
