@@ -1,5 +1,5 @@
-// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the activation service's
-// database bookkeeping (092) against the SQL Server stand-in.
+// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the Windows service's single
+// worker (100), the activation service's database bookkeeping (092) against the SQL Server stand-in.
 namespace PeldeRel.Suite.Tests
 {
     using System;
@@ -9,6 +9,8 @@ namespace PeldeRel.Suite.Tests
     using Microsoft.VisualStudio.TestTools.UnitTesting;
     using Moq;
     using PeldeRel.Migration.ActivateDmsService.Interface.Data;
+    using PeldeRel.Migration.Service.Interface.Business;
+    using PeldeRel.Migration.Service.Interface.BusinessObjects;
     using PeldeRel.Migration.ServiceContracts;
     using PeldeRel.Migration.ServiceContracts.BusinessObjects;
     using Torderel.Framework.PlugInModel;
@@ -59,6 +61,30 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsTrue(run.Join(5000), "the broker host did not close");
             windowsService.Verify(s => s.ShutdownService());
+        }
+
+        [TestMethod]
+        public void WindowsServiceRunsEachCallOnItsWorkerUnderTheCallersMigrationUser()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationService");
+            var caller = new MigrationUser { TorderelUserId = "4711", TorderelUserName = "Admin" };
+            var users = new Mock<IUserManager>();
+            users.Setup(u => u.GetCurrentMigrationUser()).Returns(caller);
+            var confirmations = new Mock<IConfirmationService>();
+            var confirmation = new RemoteExtendedConfirmation { UserId = 4711 };
+            var callerThread = Thread.CurrentThread.ManagedThreadId;
+            var workerThread = 0;
+            confirmations.Setup(c => c.GetConfirmation("MigrationFinished")).Returns(confirmation).Callback(() => workerThread = Thread.CurrentThread.ManagedThreadId);
+            root.Services.Add(users.Object);
+            root.Services.Add(confirmations.Object);
+
+            var windowsService = root.RemoteServices.Get<IConfirmationWindowsService>(true);
+            var call = System.Threading.Tasks.Task.Run(() => windowsService.GetConfirmation("MigrationFinished"));
+
+            Assert.IsTrue(call.Wait(5000), "the worker did not run the call");
+            Assert.AreSame(confirmation, call.Result);
+            Assert.AreNotEqual(callerThread, workerThread);
+            users.Verify(u => u.SetCurrentMigrationUser(caller));
         }
 
         [TestMethod]

@@ -20,7 +20,7 @@ namespace PeldeRel.Migration.MigrationBrokerService
             rootWorkItem.Run();
             foreach (var address in host.Open())
             {
-                Console.WriteLine("serving " + address);
+                Console.WriteLine(address);
             }
 
             Console.Out.Flush();

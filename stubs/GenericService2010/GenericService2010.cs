@@ -28,7 +28,7 @@ namespace Torderel.Framework.RemoteServiceModel
             rootWorkItem.Run();
             foreach (var address in host.Open())
             {
-                Console.WriteLine("serving " + address);
+                Console.WriteLine(address);
             }
 
             Console.WriteLine("started " + string.Join(" ", plugIns));

@@ -9,7 +9,7 @@
  */
 using PeldeRel.Migration.MigrationService.Interfaces.Workflow;
 using PeldeRel.Migration.Service.Interface.Business;
-using PeldeRel.Migration.Service.Interface.DataAccess;
+using PeldeRel.Migration.Service.Interface.Data;
 using PeldeRel.Migration.Service.Interface.Workflow;
 using Torderel.Framework;
 using Torderel.Framework.Collections;
@@ -109,7 +109,7 @@ namespace PeldeRel.Migration.MigrationService.Workflow
 		        var schedule = ScheduleManager.GetSchedule();
 		        if (!schedule.IsActive) return;
 
-		        InitializationWorkItem.Init(useOriginalAccessors:false); //needs to run in order to overwrite the nuko service objects of the UserWorkItem set with SetCurrentUser
+		        InitializationWorkItem.Init(readOnly: false); //needs to run in order to overwrite the nuko service objects of the UserWorkItem set with SetCurrentUser
             
                 MigrationControlService.ContinueMigrationWithRequirementsCheck();
             }

@@ -13,6 +13,7 @@ namespace Torderel.Framework.RemoteServiceModel
     using System.ServiceModel;
     using System.ServiceModel.Configuration;
     using System.Threading;
+    using Torderel.Framework.Diagnostics;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.WorkItemModel;
 
@@ -46,7 +47,8 @@ namespace Torderel.Framework.RemoteServiceModel
             }
         }
 
-        /// <summary>Serves every registered remote service that the configuration names; gives their addresses.</summary>
+        /// <summary>Serves every registered remote service that the configuration names; gives their addresses (and the
+        /// services that could not be built).</summary>
         public IList<string> Open()
         {
             var configured = ConfiguredServices();
@@ -58,7 +60,19 @@ namespace Torderel.Framework.RemoteServiceModel
                     continue;
                 }
 
-                var instance = this.rootWorkItem.Services.Get(registration.Key, true);
+                object instance;
+                try
+                {
+                    instance = this.rootWorkItem.Services.Get(registration.Key, true);
+                }
+                catch (Exception ex) when (ex.IsCatchingAllowed())
+                {
+                    // A service whose own dependencies are missing is not served; the others are.
+                    Tracer.Error("Torderel.Framework.RemoteServiceModel", ex);
+                    addresses.Add(registration.Key.FullName + " not served: " + (ex.InnerException ?? ex).Message);
+                    continue;
+                }
+
                 var host = new ServiceHost(instance);
                 var behavior = host.Description.Behaviors.Find<ServiceBehaviorAttribute>();
                 behavior.InstanceContextMode = InstanceContextMode.Single;
@@ -66,7 +80,7 @@ namespace Torderel.Framework.RemoteServiceModel
                 behavior.IncludeExceptionDetailInFaults = true;
                 host.Open();
                 this.hosts.Add(host);
-                addresses.AddRange(host.Description.Endpoints.Select(e => e.Contract.ContractType.FullName + " " + e.Address.Uri));
+                addresses.AddRange(host.Description.Endpoints.Select(e => "serving " + e.Contract.ContractType.FullName + " " + e.Address.Uri));
             }
 
             return addresses;

@@ -16,6 +16,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.Data.IConnectionManager), typeof(Torderel.Framework.Data.ConnectionManager) },
             { typeof(Torderel.Framework.Environment.IEnvironmentManager), typeof(Torderel.Framework.Environment.EnvironmentManager) },
             { typeof(Torderel.Framework.RemoteServiceModel.IRemoteServiceContextService), typeof(Torderel.Framework.RemoteServiceModel.RemoteServiceContextService) },
+            { typeof(Torderel.Framework.Security.IAuthenticationService), typeof(Torderel.Framework.Security.AuthenticationService) },
             { typeof(Torderel.Framework.ResourceDataModel.IResourceDataManager), typeof(Torderel.Framework.ResourceDataModel.ResourceDataManager) },
             { typeof(Torderel.Framework.Messages.IMessageManager), typeof(Torderel.Framework.Messages.MessageManager) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },

@@ -58,6 +58,10 @@ namespace Torderel.Framework.WorkItemModel
 
         public WorkItemStatus Status { get; private set; } = WorkItemStatus.Inactive;
 
+        /// <summary>A work item whose run goes on in OnRunStartedAsync: Run makes it Running (Activate keeps that) until
+        /// it is terminated.</summary>
+        public bool SupportsAsyncRun { get; set; }
+
         /// <summary>The event broker's topics; one set for the whole tree, kept at the root.</summary>
         public EventTopicCollection EventTopics => this.RootWorkItem.eventTopics;
 
@@ -73,7 +77,7 @@ namespace Torderel.Framework.WorkItemModel
             this.ThrowIfTerminated();
             if (this.Status == WorkItemStatus.Inactive)
             {
-                this.Status = WorkItemStatus.Active;
+                this.Status = this.SupportsAsyncRun ? WorkItemStatus.Running : WorkItemStatus.Active;
             }
 
             if (!this.runStarted)
@@ -101,7 +105,11 @@ namespace Torderel.Framework.WorkItemModel
         public void Activate()
         {
             this.ThrowIfTerminated();
-            this.Status = WorkItemStatus.Active;
+            if (this.Status != WorkItemStatus.Running)
+            {
+                this.Status = WorkItemStatus.Active;
+            }
+
             this.OnActivated();
         }
 

@@ -6,5 +6,6 @@ namespace Torderel.Framework.WorkItemModel
         Inactive,
         Active,
         Terminated,
+        Running,
     }
 }
