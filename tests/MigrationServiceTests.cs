@@ -1,18 +1,23 @@
 // Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the Windows service's single
-// worker (100), the activation service's database bookkeeping (092) against the SQL Server stand-in.
+// worker (100), the activation service's database bookkeeping (092) and the export of the classic DMS's saved searches
+// (124) against the SQL Server stand-in.
 namespace PeldeRel.Suite.Tests
 {
     using System;
+    using System.Data.SqlClient;
     using System.Diagnostics;
     using System.IO;
+    using System.Linq;
     using System.Threading;
     using Microsoft.VisualStudio.TestTools.UnitTesting;
     using Moq;
     using PeldeRel.Migration.ActivateDmsService.Interface.Data;
+    using PeldeRel.Migration.Interface;
     using PeldeRel.Migration.Service.Interface.Business;
     using PeldeRel.Migration.Service.Interface.BusinessObjects;
     using PeldeRel.Migration.ServiceContracts;
     using PeldeRel.Migration.ServiceContracts.BusinessObjects;
+    using PeldeRel.Migration.ServiceContracts.BusinessObjects.DmsClassicQueries;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.RemoteServiceModel;
     using Torderel.Framework.WorkItemModel;
@@ -114,6 +119,49 @@ namespace PeldeRel.Suite.Tests
                     Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
                     Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
                 }
+            }
+        }
+
+        [TestMethod]
+        public void SavedSearchesOfTheClassicDmsAreExportedAsReadableConditions()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+            using (var sqlServer = SqlServerStandIn.Start(folder))
+            {
+                var connectionString = "Data Source=127.0.0.1," + sqlServer.Port + ";Initial Catalog=DMSDB;User ID=D_A_DMSDB;Password=";
+                using (var connection = new SqlConnection(connectionString))
+                {
+                    connection.Open();
+                    new SqlCommand(
+                        "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);" +
+                        "CREATE TABLE u_dms_filterbedingungen (filter int, reihenfolge int, bedingungstyp smallint, klammertyp smallint, operator smallint, bedingung smallint, werttyp smallint, wertvon nvarchar(100), spalte nvarchar(50));" +
+                        "CREATE TABLE u_dms_spalten (name nvarchar(50), ueberschrift nvarchar(100));" +
+                        "INSERT INTO u_dms_filter VALUES (1, 'Offene Belege', 'je Mandant', NULL, 0), (2, 'Standard', '', NULL, 1), (3, 'Meine', '', 5, 0);" +
+                        "INSERT INTO u_dms_spalten VALUES ('MANDANT', 'Mandant'), ('ERLEDIGT', 'Erledigt');" +
+                        "INSERT INTO u_dms_filterbedingungen VALUES (1, 3, 3, 0, 0, 9, 5, 'True', 'ERLEDIGT'), (1, 1, 3, 0, 0, 1, 1, '(UserInput)', 'MANDANT'), (1, 2, 2, 0, 2, 0, 0, '', NULL);",
+                        connection).ExecuteNonQuery();
+                }
+
+                var root = LoadPlugIns("PeldeRel.Migration.ExportBase");
+                var classicConnection = new Mock<IDmsClassicConnectionController>();
+                classicConnection.Setup(c => c.OpenDmsDbConnection()).Returns(() =>
+                {
+                    var connection = new SqlConnection(connectionString);
+                    connection.Open();
+                    return connection;
+                });
+                root.Services.Add(classicConnection.Object);
+
+                var query = root.Services.Get<IDmsClassicQueryController>(true).GetIndividualGlobalQueries().Single();
+
+                Assert.AreEqual("Offene Belege", query.Name);
+                var parts = query.QueryParts;
+                Assert.AreEqual(3, parts.Count);
+                var first = (DmsClassicQueryCondition)parts[0];
+                Assert.AreEqual("Mandant gleich Nachträgliche Eingabe", first.Field + " " + first.Condition + " " + first.Value);
+                Assert.AreEqual("ODER", ((DmsClassicQueryOperator)parts[1]).Operator);
+                var last = (DmsClassicQueryCondition)parts[2];
+                Assert.AreEqual("Erledigt ungleich Ja", last.Field + " " + last.Condition + " " + last.Value);
             }
         }
 
