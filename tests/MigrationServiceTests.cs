@@ -123,7 +123,7 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void SavedSearchesOfTheClassicDmsAreExportedAsReadableConditions()
+        public void SavedSearchesOfTheClassicDatabaseTheIniNamesAreExportedAsReadableConditions()
         {
             var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
             using (var sqlServer = SqlServerStandIn.Start(folder))
@@ -142,17 +142,22 @@ namespace PeldeRel.Suite.Tests
                         connection).ExecuteNonQuery();
                 }
 
-                var root = LoadPlugIns("PeldeRel.Migration.ExportBase");
-                var classicConnection = new Mock<IDmsClassicConnectionController>();
-                classicConnection.Setup(c => c.OpenDmsDbConnection()).Returns(() =>
+                // The classic database is named in the user's SYS1.ini (there is no machine-wide Program.ini here).
+                var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
+                Directory.CreateDirectory(Path.GetDirectoryName(ini));
+                File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                DmsClassicQuery query;
+                try
                 {
-                    var connection = new SqlConnection(connectionString);
-                    connection.Open();
-                    return connection;
-                });
-                root.Services.Add(classicConnection.Object);
-
-                var query = root.Services.Get<IDmsClassicQueryController>(true).GetIndividualGlobalQueries().Single();
+                    var root = LoadPlugIns("PeldeRel.Migration.ExportBase");
+                    query = root.Services.Get<IDmsClassicQueryController>(true).GetIndividualGlobalQueries().Single();
+                }
+                finally
+                {
+                    File.Delete(ini);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
 
                 Assert.AreEqual("Offene Belege", query.Name);
                 var parts = query.QueryParts;

@@ -136,3 +136,82 @@ done:
     free(lines.items);
     return ok;
 }
+
+/* GetPrivateProfileStringW (CharSet.Unicode callers): the value of the key in the section of the INI file (names
+   without case, the text after '=' trimmed), else the default; copied into the caller's buffer of size characters
+   (cut to size - 1 and terminated), returning the number of characters copied. Backslashes in the path are folder
+   separators. UTF-16 strings go to and from UTF-8. */
+#include <stdint.h>
+
+static char *utf8_of(const uint16_t *w) {
+    size_t n = 0, i, j = 0;
+    char *s;
+    if (w == NULL) return NULL;
+    while (w[n]) n++;
+    s = malloc(n * 3 + 1);
+    for (i = 0; i < n; i++) {
+        uint16_t c = w[i];
+        if (c < 0x80) s[j++] = (char)c;
+        else if (c < 0x800) { s[j++] = (char)(0xC0 | (c >> 6)); s[j++] = (char)(0x80 | (c & 0x3F)); }
+        else { s[j++] = (char)(0xE0 | (c >> 12)); s[j++] = (char)(0x80 | ((c >> 6) & 0x3F)); s[j++] = (char)(0x80 | (c & 0x3F)); }
+    }
+    s[j] = '\0';
+    return s;
+}
+
+static uint32_t copy_utf16(const char *s, uint16_t *buffer, uint32_t size) {
+    const unsigned char *p = (const unsigned char *)s;
+    uint32_t n = 0;
+    if (buffer == NULL || size == 0) return 0;
+    while (*p && n + 1 < size) {
+        uint16_t c;
+        if (*p < 0x80) c = *p++;
+        else if ((*p & 0xE0) == 0xC0 && p[1]) { c = (uint16_t)(((p[0] & 0x1F) << 6) | (p[1] & 0x3F)); p += 2; }
+        else if ((*p & 0xF0) == 0xE0 && p[1] && p[2]) { c = (uint16_t)(((p[0] & 0x0F) << 12) | ((p[1] & 0x3F) << 6) | (p[2] & 0x3F)); p += 3; }
+        else { c = '?'; p++; }
+        buffer[n++] = c;
+    }
+    buffer[n] = 0;
+    return n;
+}
+
+uint32_t GetPrivateProfileStringW(const uint16_t *section, const uint16_t *key, const uint16_t *fallback,
+                                  uint16_t *buffer, uint32_t size, const uint16_t *path) {
+    char *section8 = utf8_of(section), *key8 = utf8_of(key), *path8 = utf8_of(path), *value = NULL, *p;
+    char *line = NULL;
+    size_t capacity = 0;
+    int in_section = 0;
+    uint32_t copied;
+    FILE *file;
+
+    for (p = path8; p != NULL && *p; p++) if (*p == '\\') *p = '/';
+    file = (section8 != NULL && key8 != NULL && path8 != NULL) ? fopen(path8, "rb") : NULL;
+    if (file != NULL) {
+        ssize_t read;
+        while (value == NULL && (read = getline(&line, &capacity, file)) != -1) {
+            char *header, *name;
+            while (read > 0 && (line[read - 1] == '\n' || line[read - 1] == '\r')) line[--read] = '\0';
+            header = section_of(line);
+            if (header != NULL) {
+                in_section = same(header, section8);
+                continue;
+            }
+            name = key_of(line);
+            if (same(name, key8) && in_section) value = trimmed(strchr(line, '=') + 1, line + read);
+        }
+        free(line);
+        fclose(file);
+    }
+
+    if (value != NULL) copied = copy_utf16(value, buffer, size);
+    else {
+        char *fallback8 = utf8_of(fallback);
+        copied = copy_utf16(fallback8 != NULL ? fallback8 : "", buffer, size);
+        free(fallback8);
+    }
+    free(value);
+    free(section8);
+    free(key8);
+    free(path8);
+    return copied;
+}
