@@ -1,16 +1,23 @@
-// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the activation service's
-// database bookkeeping (092) against the SQL Server stand-in.
+// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the Windows service's single
+// worker (100), the activation service's database bookkeeping (092) and the export of the classic DMS's saved searches
+// (124) against the SQL Server stand-in.
 namespace PeldeRel.Suite.Tests
 {
     using System;
+    using System.Data.SqlClient;
     using System.Diagnostics;
     using System.IO;
+    using System.Linq;
     using System.Threading;
     using Microsoft.VisualStudio.TestTools.UnitTesting;
     using Moq;
     using PeldeRel.Migration.ActivateDmsService.Interface.Data;
+    using PeldeRel.Migration.Interface;
+    using PeldeRel.Migration.Service.Interface.Business;
+    using PeldeRel.Migration.Service.Interface.BusinessObjects;
     using PeldeRel.Migration.ServiceContracts;
     using PeldeRel.Migration.ServiceContracts.BusinessObjects;
+    using PeldeRel.Migration.ServiceContracts.BusinessObjects.DmsClassicQueries;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.RemoteServiceModel;
     using Torderel.Framework.WorkItemModel;
@@ -62,6 +69,30 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void WindowsServiceRunsEachCallOnItsWorkerUnderTheCallersMigrationUser()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationService");
+            var caller = new MigrationUser { TorderelUserId = "4711", TorderelUserName = "Admin" };
+            var users = new Mock<IUserManager>();
+            users.Setup(u => u.GetCurrentMigrationUser()).Returns(caller);
+            var confirmations = new Mock<IConfirmationService>();
+            var confirmation = new RemoteExtendedConfirmation { UserId = 4711 };
+            var callerThread = Thread.CurrentThread.ManagedThreadId;
+            var workerThread = 0;
+            confirmations.Setup(c => c.GetConfirmation("MigrationFinished")).Returns(confirmation).Callback(() => workerThread = Thread.CurrentThread.ManagedThreadId);
+            root.Services.Add(users.Object);
+            root.Services.Add(confirmations.Object);
+
+            var windowsService = root.RemoteServices.Get<IConfirmationWindowsService>(true);
+            var call = System.Threading.Tasks.Task.Run(() => windowsService.GetConfirmation("MigrationFinished"));
+
+            Assert.IsTrue(call.Wait(5000), "the worker did not run the call");
+            Assert.AreSame(confirmation, call.Result);
+            Assert.AreNotEqual(callerThread, workerThread);
+            users.Verify(u => u.SetCurrentMigrationUser(caller));
+        }
+
+        [TestMethod]
         public void ActivationServiceRecordsItsResultAsRequestedForThisMachine()
         {
             var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
@@ -88,6 +119,54 @@ namespace PeldeRel.Suite.Tests
                     Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
                     Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
                 }
+            }
+        }
+
+        [TestMethod]
+        public void SavedSearchesOfTheClassicDatabaseTheIniNamesAreExportedAsReadableConditions()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+            using (var sqlServer = SqlServerStandIn.Start(folder))
+            {
+                var connectionString = "Data Source=127.0.0.1," + sqlServer.Port + ";Initial Catalog=DMSDB;User ID=D_A_DMSDB;Password=";
+                using (var connection = new SqlConnection(connectionString))
+                {
+                    connection.Open();
+                    new SqlCommand(
+                        "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);" +
+                        "CREATE TABLE u_dms_filterbedingungen (filter int, reihenfolge int, bedingungstyp smallint, klammertyp smallint, operator smallint, bedingung smallint, werttyp smallint, wertvon nvarchar(100), spalte nvarchar(50));" +
+                        "CREATE TABLE u_dms_spalten (name nvarchar(50), ueberschrift nvarchar(100));" +
+                        "INSERT INTO u_dms_filter VALUES (1, 'Offene Belege', 'je Mandant', NULL, 0), (2, 'Standard', '', NULL, 1), (3, 'Meine', '', 5, 0);" +
+                        "INSERT INTO u_dms_spalten VALUES ('MANDANT', 'Mandant'), ('ERLEDIGT', 'Erledigt');" +
+                        "INSERT INTO u_dms_filterbedingungen VALUES (1, 3, 3, 0, 0, 9, 5, 'True', 'ERLEDIGT'), (1, 1, 3, 0, 0, 1, 1, '(UserInput)', 'MANDANT'), (1, 2, 2, 0, 2, 0, 0, '', NULL);",
+                        connection).ExecuteNonQuery();
+                }
+
+                // The classic database is named in the user's SYS1.ini (there is no machine-wide Program.ini here).
+                var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
+                Directory.CreateDirectory(Path.GetDirectoryName(ini));
+                File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                DmsClassicQuery query;
+                try
+                {
+                    var root = LoadPlugIns("PeldeRel.Migration.ExportBase");
+                    query = root.Services.Get<IDmsClassicQueryController>(true).GetIndividualGlobalQueries().Single();
+                }
+                finally
+                {
+                    File.Delete(ini);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+
+                Assert.AreEqual("Offene Belege", query.Name);
+                var parts = query.QueryParts;
+                Assert.AreEqual(3, parts.Count);
+                var first = (DmsClassicQueryCondition)parts[0];
+                Assert.AreEqual("Mandant gleich Nachträgliche Eingabe", first.Field + " " + first.Condition + " " + first.Value);
+                Assert.AreEqual("ODER", ((DmsClassicQueryOperator)parts[1]).Operator);
+                var last = (DmsClassicQueryCondition)parts[2];
+                Assert.AreEqual("Erledigt ungleich Ja", last.Field + " " + last.Condition + " " + last.Value);
             }
         }
 
