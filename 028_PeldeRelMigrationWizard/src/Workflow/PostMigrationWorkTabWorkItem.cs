@@ -74,7 +74,7 @@ namespace PeldeRel.Migration.Wizard.Workflow
         }
 
         /// <inheritdoc/>
-        protected override void OnButtonClicked(object sender, Framework.EventModel.DataEventArgs<string> e)
+        protected override void OnButtonClicked(object sender, Torderel.Framework.EventModel.DataEventArgs<string> e)
         {
             Guard.ArgumentNotNull(e, nameof(e));
 

@@ -37,7 +37,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
     /// CommunicationWorkItem.
     /// </summary>
     [Service(typeof(ICommunicationWorkItem))]
-    public class CommunicationWorkItem : Framework.WorkItemModel.WorkItem, ICommunicationWorkItem
+    public class CommunicationWorkItem : Torderel.Framework.WorkItemModel.WorkItem, ICommunicationWorkItem
     {
         #region Private properties
 

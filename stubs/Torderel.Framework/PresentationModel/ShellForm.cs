@@ -30,6 +30,14 @@ namespace Torderel.Framework.PresentationModel
             }
 
             public IShellWindow MainWindow { get; }
+
+            public string Title
+            {
+                get => ((Form)this.MainWindow.PlatformObject).Text;
+                set => ((Form)this.MainWindow.PlatformObject).Text = value;
+            }
+
+            public Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; } = new Torderel.Framework.ActionModel.ActionSourceHost();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.CheckMigration
         private XmlLabel _headlineSummary;
         private XmlLabel _xmlLabelInstructionText;
         private RoundedButton _roundedButtonShowMigrationState;
-        private Framework.Windows.Forms.WindowSmartPartInfo _windowSmartPartInfo;
+        private Torderel.Framework.Windows.Forms.WindowSmartPartInfo _windowSmartPartInfo;
         private TableLayoutPanel _tableLayoutPanelHeadline;
         private PictureBox _pictureBoxHeadline;
         private XmlLabel _labelDocumentCountMissingText;
@@ -50,7 +50,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.CheckMigration
             this._headlineTop = new Headline2();
             this._pictureBoxHeadline = new PictureBox();
             this._xmlLabelGetHelpText = new XmlLabel();
-            this._windowSmartPartInfo = new Framework.Windows.Forms.WindowSmartPartInfo();
+            this._windowSmartPartInfo = new Torderel.Framework.Windows.Forms.WindowSmartPartInfo();
             this._tableLayoutPanelOuter.SuspendLayout();
             this._tableLayoutPanelInner.SuspendLayout();
             this._tableLayoutPanelHeadline.SuspendLayout();

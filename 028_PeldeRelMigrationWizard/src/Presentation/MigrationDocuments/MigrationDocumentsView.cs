@@ -25,8 +25,8 @@ namespace PeldeRel.Migration.Wizard.Presentation.MigrationDocuments
         private IContainer components;
         private TableLayoutPanel _tableLayoutPanelOuter;
         private ErrorDetailsView _errorDetailsView;
-        private Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelTopHint;
-        private Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelHeadline;
+        private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelTopHint;
+        private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelHeadline;
 
         #region Constructors
 
@@ -101,7 +101,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.MigrationDocuments
             AddLexInformHandling(_xmlLabelTopHint);
         }
 
-        private void AddLexInformHandling(Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel xmlLabel)
+        private void AddLexInformHandling(PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel xmlLabel)
         {
             xmlLabel.LinkClicked += Controller.OnActionLinkClicked;
             // The label's inline images come from the shared GuiHelper set.
@@ -119,8 +119,8 @@ namespace PeldeRel.Migration.Wizard.Presentation.MigrationDocuments
         {
             _tableLayoutPanelOuter = new TableLayoutPanel();
             _errorDetailsView = new ErrorDetailsView();
-            _xmlLabelTopHint = new Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
-            _xmlLabelHeadline = new Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
+            _xmlLabelTopHint = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
+            _xmlLabelHeadline = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
             _tableLayoutPanelOuter.SuspendLayout();
             SuspendLayout();
             _tableLayoutPanelOuter.ColumnCount = 1;

@@ -456,7 +456,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.MigrationSummary
 		HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelSummaryChangedValue;
 		HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelSummaryExcludedText;
 		HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelSummaryExcludedValue;
-		Framework.Windows.Controls.Headline2 _headlineSuccessful;
+		Torderel.Framework.Windows.Controls.Headline2 _headlineSuccessful;
 		System.Windows.Forms.TableLayoutPanel _tableLayoutPanelDeltaMigration;
 		HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelDocumentDifferenceHint;
 

@@ -138,17 +138,17 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationExpertConfigura
 		private void InitializeComponent()
 		{
 			_windowSmartPartInfo = new WindowSmartPartInfo();
-			_roundedButtonCancel = new Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
+			_roundedButtonCancel = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
 			_tableLayoutPanel = new TableLayoutPanel();
 			this._tableLayoutPanelInner = new System.Windows.Forms.TableLayoutPanel();
 			this._textBoxBlockSize = new Torderel.Framework.Windows.Controls.ExtendedTextBox();
-			this._labelBlockSize = new Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
-			this._xmlLabelDiskSpaceFactorMedias = new Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
+			this._labelBlockSize = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
+			this._xmlLabelDiskSpaceFactorMedias = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
 			this._textBoxDiskSpaceFactorMedias = new Torderel.Framework.Windows.Controls.ExtendedTextBox();
-			this._xmlLabelTimeout = new Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
+			this._xmlLabelTimeout = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel();
 			this._textBoxTimeout = new Torderel.Framework.Windows.Controls.ExtendedTextBox();
-			_roundedButtonRestoreLogs = new Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
-			_roundedButtonRestoreMigrationSettings = new Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
+			_roundedButtonRestoreLogs = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
+			_roundedButtonRestoreMigrationSettings = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
 			_checkBoxAnnotations = new Torderel.Framework.Windows.Controls.ExtendedCheckBox();
 			_checkBoxRevisions = new Torderel.Framework.Windows.Controls.ExtendedCheckBox();
 			_checkBoxActivateWithoutMissingDocuments = new Torderel.Framework.Windows.Controls.ExtendedCheckBox();
@@ -162,8 +162,8 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationExpertConfigura
 			_checkBoxDeactivateCheckAclRightsInspection = new Torderel.Framework.Windows.Controls.ExtendedCheckBox();
 			_checkBoxDeactivateDocuAclInpsection = new Torderel.Framework.Windows.Controls.ExtendedCheckBox();
 			_tableLayoutPanelButtons = new TableLayoutPanel();
-			_roundedButtonSetConfiguration = new Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
-			_roundedButtonResetConfiguration = new Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
+			_roundedButtonSetConfiguration = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
+			_roundedButtonResetConfiguration = new PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton();
 			_tableLayoutPanel.SuspendLayout();
 			this._tableLayoutPanelInner.SuspendLayout();
 			_tableLayoutPanelButtons.SuspendLayout();
@@ -549,16 +549,16 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationExpertConfigura
 		/// Sits in column 0 of the button row. Because that column takes the 100 percent width,
 		/// reset and set are pushed to the right-hand columns 2 and 3.
 		/// </summary>
-		private Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonCancel;
-		private Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonSetConfiguration;
-        private Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonResetConfiguration;
+		private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonCancel;
+		private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonSetConfiguration;
+        private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonResetConfiguration;
 		private System.Windows.Forms.TableLayoutPanel _tableLayoutPanelInner;
 		private ExtendedTextBox _textBoxTimeout;
-		private Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelDiskSpaceFactorMedias;
+		private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelDiskSpaceFactorMedias;
 		private ExtendedTextBox _textBoxDiskSpaceFactorMedias;
-		private Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelTimeout;
-        private Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonRestoreLogs;
-		private Dms.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonRestoreMigrationSettings;
+		private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _xmlLabelTimeout;
+        private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonRestoreLogs;
+		private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.RoundedButton _roundedButtonRestoreMigrationSettings;
 		private ExtendedCheckBox _checkBoxAnnotations;
 		private ExtendedCheckBox _checkBoxRevisions;
         /// <summary>
@@ -566,7 +566,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationExpertConfigura
         /// _textBoxTimeout.
         /// </summary>
         private ExtendedTextBox _textBoxBlockSize;
-        private Dms.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _labelBlockSize;
+        private PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel _labelBlockSize;
 		private ExtendedCheckBox _checkBoxActivateWithoutMissingDocuments;
 		/// <summary>
 		/// Bound to SkipMediaInspection rather than to a property named after the check box.

@@ -271,8 +271,8 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.Overview
 		protected IResourceDataManager ResourceDataManager { get; }
 		protected INavigationStateWorkItem NavigationStateWorkItem { get; }
 
-		private Framework.PresentationModel.SmartParts.ISmartPart _activeSmartPart;
-		public Framework.PresentationModel.SmartParts.ISmartPart ActiveSmartPart
+		private Torderel.Framework.PresentationModel.SmartParts.ISmartPart _activeSmartPart;
+		public Torderel.Framework.PresentationModel.SmartParts.ISmartPart ActiveSmartPart
 		{
 			get { return _activeSmartPart; }
 			set

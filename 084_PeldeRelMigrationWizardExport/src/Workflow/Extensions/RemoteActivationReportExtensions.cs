@@ -55,7 +55,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.Extensions
         {
             // Unlike ConvertToActivationReport, this method does not map null to a null result, so
             // the argument must be set.
-            Framework.Diagnostics.Guard.ArgumentNotNull(remoteCheckMigrationReport, nameof(remoteCheckMigrationReport));
+            Torderel.Framework.Diagnostics.Guard.ArgumentNotNull(remoteCheckMigrationReport, nameof(remoteCheckMigrationReport));
 
             // Counts and the activation time are copied unchanged. Both document lists go through
             // ConvertToDmsClassicRepositoryList, so a null list from the service becomes an empty

@@ -5,6 +5,9 @@ namespace Torderel.Framework.PresentationModel.Workspaces
 
     public interface IWorkspace
     {
+        /// <summary>Raised when a smart part shown in the workspace is closed.</summary>
+        event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
+
         object ActiveSmartPart { get; }
 
         void Show(object smartPart);

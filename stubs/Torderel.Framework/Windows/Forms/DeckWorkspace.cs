@@ -16,6 +16,8 @@ namespace Torderel.Framework.Windows.Forms
 
         public IWorkspaceManager WorkspaceManager { get; set; }
 
+        public event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
+
         public object ActiveSmartPart => this.deck.Count == 0 ? null : this.deck[this.deck.Count - 1];
 
         public void Show(object smartPart) => this.Show(smartPart, null);
@@ -48,6 +50,8 @@ namespace Torderel.Framework.Windows.Forms
             {
                 top.BringToFront();
             }
+
+            this.SmartPartClosed?.Invoke(this, new WorkspaceEventArgs(smartPart));
         }
     }
 }

@@ -12,6 +12,8 @@ namespace Torderel.Framework.Windows.Forms
         private readonly Dictionary<object, Form> windows = new Dictionary<object, Form>();
         private bool closing;
 
+        public event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
+
         public object ActiveSmartPart { get; private set; }
 
         public void Show(object smartPart) => this.Show(smartPart, (Unwrap(smartPart) as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
@@ -71,6 +73,7 @@ namespace Torderel.Framework.Windows.Forms
                 {
                     form.Controls.Remove(control);
                     this.windows.Remove(smartPart);
+                    this.SmartPartClosed?.Invoke(this, new WorkspaceEventArgs(smartPart));
                 };
                 this.windows[smartPart] = form;
             }
