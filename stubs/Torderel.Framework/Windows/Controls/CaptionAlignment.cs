@@ -1,4 +1,4 @@
-// Stand-in for the vendor framework's caption alignment of its extended controls.
+// Stand-in for the vendor framework's caption position of an extended text box.
 namespace Torderel.Framework.Windows.Controls
 {
     public enum CaptionAlignment

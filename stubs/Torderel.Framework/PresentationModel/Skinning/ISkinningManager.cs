@@ -1,0 +1,8 @@
+// Stand-in for the vendor framework's skinning manager: gives a control the application's look.
+namespace Torderel.Framework.PresentationModel.Skinning
+{
+    public interface ISkinningManager
+    {
+        void ApplySkin(object control);
+    }
+}

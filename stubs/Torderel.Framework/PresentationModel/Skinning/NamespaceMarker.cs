@@ -1,7 +1,0 @@
-// Stand-in for the vendor framework's namespace Torderel.Framework.PresentationModel.Skinning (the wizards import it).
-namespace Torderel.Framework.PresentationModel.Skinning
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

@@ -1,0 +1,30 @@
+// Stand-in for the vendor framework's grid settings the wizards set (kept; the stand-in grid sorts and sizes as WinForms
+// does).
+namespace Torderel.Framework.Windows.Controls
+{
+    public enum AlphaNumericComparisonMode
+    {
+        Default,
+        NumbersPreferred,
+    }
+
+    public enum CalcFrequency
+    {
+        RecalcAlways,
+        RecalcManual,
+    }
+
+    public enum AutoFitStyle
+    {
+        None,
+        OnDropDown,
+        ResizeAllColumns,
+    }
+
+    public enum PerformAutoSizeType
+    {
+        AllRows,
+        NamedColumn,
+        VisibleRows,
+    }
+}
