@@ -1,7 +1,7 @@
 // Stand-in for the helper library's list-to-panel connector: keeps one row control per item of a binding list in a
 // table layout panel (made by the create callback, refreshed by the update callback when the item changes, released
 // by the dispose callback when the item goes), in the list's order.
-namespace PeldeRel.HelperLibrary.Controls.Winforms
+namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
 {
     using System;
     using System.Collections.Generic;
