@@ -152,6 +152,7 @@ namespace Torderel.Framework.WorkItemModel
             Builder.TearDown(this, this);
             this.Status = WorkItemStatus.Terminated;
             this.Parent?.WorkItems.Remove(this);
+            this.Dispose(true);
             this.OnTerminated();
         }
 
@@ -159,6 +160,11 @@ namespace Torderel.Framework.WorkItemModel
         {
             this.Terminate();
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Releases what a derived work item holds; called once, when the work item is terminated.</summary>
+        protected virtual void Dispose(bool disposing)
+        {
         }
 
         /// <summary>Builds an object of the type through this work item (constructor and member injection, events).</summary>

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using PeldeRel.Migration.ServiceContracts;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
+using MissingAclRightsEntry = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MissingAclRightsEntry;
 using Torderel.Framework.Diagnostics;
 
 namespace PeldeRel.Migration.Wizard.Workflow.Extensions

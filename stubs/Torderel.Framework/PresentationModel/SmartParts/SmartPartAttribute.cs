@@ -4,7 +4,7 @@ namespace Torderel.Framework.PresentationModel.SmartParts
 {
     using System;
 
-    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
     public sealed class SmartPartAttribute : Attribute
     {
         public SmartPartAttribute()
