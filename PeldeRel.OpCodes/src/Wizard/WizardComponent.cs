@@ -16,7 +16,10 @@ namespace PeldeRel.OpCodes
             ActivateDmsPresentation = 3,
             CommunicationWorkItem = 4,
             ListMicropartWorkItem = 5,
-            WizardTelemetry = 6,
+            MigrationExpertConfigurationViewModel = 6,
+            MigrationExpertConfigurationView = 7,
+            OverviewView = 8,
+            WizardTelemetry = 9,
         }
     }
 }

@@ -1,0 +1,31 @@
+/*
+ * Backs the access protection requirements view. When the work item is built up, and again on
+ * every report change, it puts the current requirements report into State under the view's key;
+ * the view's confirmations and links reach the shared action handler.
+ */
+using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
+
+namespace PeldeRel.Migration.Wizard.Workflow;
+
+public class AccessProtectionWorkItem : SmartPartWorkItemBase
+{
+    protected override string SmartPartKey => "PeldeRel.Migration.Wizard.Presentation.Requirements.RequirementsAccessProtectionView";
+
+    public override void OnBuiltUp(string id)
+    {
+        base.OnBuiltUp(id);
+        UpdateRequirementsReport(RequirementsReportWorkItem.Report);
+        SubscribeToReportChanges(RequirementsReportWorkItem);
+    }
+
+    protected override void OnRequirementsReportChanged(RequirementsReport requirementsReport)
+    {
+        base.OnRequirementsReportChanged(requirementsReport);
+        UpdateRequirementsReport(requirementsReport);
+    }
+
+    private void UpdateRequirementsReport(RequirementsReport requirementsReport)
+    {
+        State["PeldeRel.Migration.Wizard.Presentation.StateKeys.AccessProtectionView.RequirementsReport"] = requirementsReport;
+    }
+}
