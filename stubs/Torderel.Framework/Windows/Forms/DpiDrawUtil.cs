@@ -14,6 +14,24 @@ namespace Torderel.Framework.Windows.Forms
             }
         }
 
+        /// <summary>The icon in the given size (at 96 DPI) scaled to the screen's DPI.</summary>
+        public static Image GetScaledImageFromIcon(Icon icon, Size size)
+        {
+            if (icon == null)
+            {
+                return null;
+            }
+
+            var scaled = GetScaledSize(size);
+            using (var sized = new Icon(icon, scaled.Width, scaled.Height))
+            {
+                return sized.ToBitmap();
+            }
+        }
+
+        /// <summary>The size scaled from 96 DPI to the screen's DPI.</summary>
+        public static Size GetScaledSize(Size size) => new Size(GetScaledValue(size.Width), GetScaledValue(size.Height));
+
         public static Image GetScaledImageFromIcon(Icon icon)
         {
             if (icon == null)

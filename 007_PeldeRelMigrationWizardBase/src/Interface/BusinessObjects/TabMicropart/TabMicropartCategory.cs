@@ -1,21 +1,13 @@
 /*
- * A category of a tabbed section with its tabs; the active category shows its tabs.
+ * A category of a tabbed section: an item (key, text, image, state) with its tabs; the active
+ * category shows its tabs.
  */
 using System.Collections.Generic;
-using System.Drawing;
 
 namespace PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.TabMicropart;
 
-public class TabMicropartCategory
+public class TabMicropartCategory : TabMicropartItem
 {
-    public string Key { get; set; }
-
-    public string Text { get; set; }
-
-    public Image Image { get; set; }
-
-    public bool Enabled { get; set; } = true;
-
     public bool IsActive { get; set; }
 
     public IList<TabMicropartItem> Items { get; set; }
