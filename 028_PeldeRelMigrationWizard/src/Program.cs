@@ -1,0 +1,27 @@
+/*
+ * The migration assistant's start: the framework shell program the wizard's main work item is
+ * written for. It creates the shell, runs the wizard's MainWorkItem (registered as the shell work
+ * item) in the shell workspace and shows the shell window until it closes.
+ */
+using System;
+using PeldeRel.Migration.Wizard.Workflow;
+using Torderel.Framework.PresentationModel;
+using Torderel.Framework.PresentationModel.Workspaces;
+
+namespace PeldeRel.Migration.Wizard
+{
+    public class Program : ShellApplication<UIWorkItem>
+    {
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            new Program { Arguments = args }.Run();
+        }
+
+        protected override void Start()
+        {
+            IShellWorkItem shellWorkItem = RootWorkItem.WorkItems.AddNew<MainWorkItem>();
+            shellWorkItem.Run(RootWorkItem.Services.Get<IShellWorkspace>());
+        }
+    }
+}
