@@ -22,6 +22,9 @@ namespace Torderel.Framework.SettingsModel
 
         void WriteSettings(string contextKey, object settings, string settingsKey);
 
+        /// <summary>Writes every settings object kept in memory to its file.</summary>
+        void WriteAllSettings();
+
         void RemoveSettings(string contextKey, string settingsKey, Type settingsType, bool onDisk);
     }
 }

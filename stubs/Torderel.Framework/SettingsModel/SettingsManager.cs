@@ -92,6 +92,21 @@ namespace Torderel.Framework.SettingsModel
             this.Keep(Id(contextKey, settingsKey), settings);
         }
 
+        public void WriteAllSettings()
+        {
+            KeyValuePair<string, object>[] all;
+            lock (this.kept)
+            {
+                all = new List<KeyValuePair<string, object>>(this.kept).ToArray();
+            }
+
+            foreach (var entry in all)
+            {
+                var names = entry.Key.Split(new[] { '|' }, 2);
+                this.WriteSettings(names[0], entry.Value, names[1]);
+            }
+        }
+
         public void RemoveSettings(string contextKey, string settingsKey, Type settingsType, bool onDisk)
         {
             lock (this.kept)

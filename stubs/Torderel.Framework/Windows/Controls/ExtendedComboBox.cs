@@ -12,7 +12,20 @@ namespace Torderel.Framework.Windows.Controls
             DropDownList,
         }
 
+        public ExtendedComboBox()
+        {
+            this.SelectedIndexChanged += (sender, e) => this.SelectedItemChanged?.Invoke(this, e);
+        }
+
+        /// <summary>Raised when the selected entry changed.</summary>
+        public event System.EventHandler SelectedItemChanged;
+
         public CaptionAlignment CaptionAlign { get; set; }
+
+        public int CaptionWidth { get; set; }
+
+        [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        public Torderel.Framework.WorkItemModel.WorkItem OwnerWorkItem { get; set; }
 
         public new ExtendedComboBoxStyle DropDownStyle
         {

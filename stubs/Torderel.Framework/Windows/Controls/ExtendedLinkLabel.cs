@@ -30,6 +30,15 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        public Font TextContentFont
+        {
+            get => this.Font;
+            set => this.Font = value;
+        }
+
+        /// <summary>A hint shown as the link's tool tip.</summary>
+        public string HintContent { get; set; }
+
         public Color TextContentForeColor
         {
             get => this.LinkColor;

@@ -9,6 +9,23 @@ namespace Torderel.Framework.Windows.Controls
 
     public class ExtendedTextBox : TextBox
     {
+        public enum TextBoxTypes
+        {
+            Normal,
+            Password,
+            MultiLine,
+        }
+
+        public TextBoxTypes TextBoxType
+        {
+            get => this.UseSystemPasswordChar ? TextBoxTypes.Password : this.Multiline ? TextBoxTypes.MultiLine : TextBoxTypes.Normal;
+            set
+            {
+                this.UseSystemPasswordChar = value == TextBoxTypes.Password;
+                this.Multiline = value == TextBoxTypes.MultiLine;
+            }
+        }
+
         public CaptionAlignment CaptionAlign { get; set; }
 
         public string InputMask { get; set; }

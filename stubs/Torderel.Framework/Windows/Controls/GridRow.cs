@@ -14,6 +14,9 @@ namespace Torderel.Framework.Windows.Controls
 
         internal DataGridViewRow Row { get; }
 
+        /// <summary>The row's cells in column order.</summary>
+        public DataGridViewCellCollection GridCells => this.Row.Cells;
+
         public bool Selected
         {
             get => this.Row.Selected;

@@ -5,6 +5,30 @@ namespace Torderel.Framework.Windows.Forms
 
     public static class DpiDrawUtil
     {
+        /// <summary>The screen's DPI against 96.</summary>
+        public static double DpiScaleFactor
+        {
+            get
+            {
+                using (var graphics = Graphics.FromHwnd(System.IntPtr.Zero))
+                {
+                    return graphics.DpiX / 96d;
+                }
+            }
+        }
+
+        /// <summary>The icon's image of the given size (at 96 DPI) scaled to the screen's DPI, as an icon.</summary>
+        public static Icon GetScaledSingleFrameIconFromIcon(Icon icon, Size size)
+        {
+            if (icon == null)
+            {
+                return null;
+            }
+
+            var scaled = GetScaledSize(size);
+            return new Icon(icon, scaled.Width, scaled.Height);
+        }
+
         /// <summary>The value scaled from 96 DPI to the screen's DPI.</summary>
         public static int GetScaledValue(int value)
         {

@@ -43,6 +43,16 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
             Tracer.Information(Category(opCode), "{0}: {1} {2}", reason, text, string.Join(";", values ?? new object[0]));
         }
 
+        public static void RecordInformation(Reasons reason, OPCode opCode, string text)
+        {
+            Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
+        }
+
+        public static void RecordError(OPCode opCode, Exception exception)
+        {
+            Tracer.Error(Category(opCode), exception);
+        }
+
         public static void Record(Reasons reason, OPCode opCode, string text)
         {
             Tracer.Information(Category(opCode), "{0}: {1}", reason, text);

@@ -16,7 +16,15 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
         private readonly Action<TControl> dispose;
         private readonly Action<TItem, TControl> update;
         private readonly List<TControl> controls = new List<TControl>();
+        private readonly Control noItems;
         private BindingList<TItem> items;
+
+        /// <summary>With a control shown in the panel in place of the rows while the list is empty.</summary>
+        public BindingListToTableLayoutPanelConnector(TableLayoutPanel panel, Func<TItem, TControl> create, Action<TControl> dispose, Action<TItem, TControl> update, Control noItems)
+            : this(panel, create, dispose, update)
+        {
+            this.noItems = noItems;
+        }
 
         public BindingListToTableLayoutPanelConnector(TableLayoutPanel panel, Func<TItem, TControl> create, Action<TControl> dispose, Action<TItem, TControl> update)
         {
@@ -90,6 +98,17 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
                     this.panel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                     this.panel.Controls.Add(control, 0, this.panel.RowCount - 1);
                     this.controls.Add(control);
+                }
+            }
+
+            if (this.noItems != null)
+            {
+                this.panel.Controls.Remove(this.noItems);
+                if (this.controls.Count == 0)
+                {
+                    this.panel.RowCount++;
+                    this.panel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+                    this.panel.Controls.Add(this.noItems, 0, this.panel.RowCount - 1);
                 }
             }
 

@@ -5,6 +5,9 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
 
     public class ProgressBar : System.Windows.Forms.ProgressBar
     {
+        /// <summary>The colour of the bar's outline.</summary>
+        public Color ContourColor { get; set; } = TorderelColors.MediumGrayA;
+
         public Color ProgressColor
         {
             get => this.ForeColor;

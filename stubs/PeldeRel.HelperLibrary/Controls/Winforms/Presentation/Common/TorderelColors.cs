@@ -12,6 +12,9 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
         public static Color MediumGreen { get; } = Color.FromArgb(0, 150, 80);
         public static Color MediumGrayA { get; } = Color.FromArgb(190, 190, 190);
         public static Color White { get; } = Color.White;
+        public static Color Blue { get; } = Color.FromArgb(0, 84, 159);
+        public static Color BackgroundGrayC { get; } = Color.FromArgb(236, 236, 234);
+        public static Color BackgroundBlueC { get; } = Color.FromArgb(225, 236, 246);
         public static Color WhiteA { get; } = Color.FromArgb(251, 251, 250);
         public static Color YellowHints { get; } = Color.FromArgb(255, 248, 220);
         public static Color PastelGreen { get; } = Color.FromArgb(220, 240, 225);

@@ -14,6 +14,9 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
             this.BackColor = Color.Transparent;
         }
 
+        /// <summary>The direction the arrow points in, in degrees clockwise from right (90: down).</summary>
+        public float Angle { get; set; }
+
         public AutoSizeMode AutoSizeMode
         {
             get => this.GetAutoSizeMode();
@@ -23,8 +26,12 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            var h = this.Height;
-            var w = this.Width;
+            e.Graphics.TranslateTransform(this.Width / 2f, this.Height / 2f);
+            e.Graphics.RotateTransform(this.Angle);
+            var square = this.Angle % 180 == 0;
+            var w = square ? this.Width : this.Height;
+            var h = square ? this.Height : this.Width;
+            e.Graphics.TranslateTransform(-w / 2f, -h / 2f);
             using (var brush = new SolidBrush(this.Enabled ? TorderelColors.Petrol : TorderelColors.MediumGrayA))
             {
                 e.Graphics.FillPolygon(brush, new[] { new Point(0, h / 3), new Point(w * 2 / 3, h / 3), new Point(w * 2 / 3, h / 6), new Point(w, h / 2), new Point(w * 2 / 3, h * 5 / 6), new Point(w * 2 / 3, h * 2 / 3), new Point(0, h * 2 / 3) });

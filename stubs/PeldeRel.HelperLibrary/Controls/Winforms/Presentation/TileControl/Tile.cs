@@ -6,6 +6,7 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
     using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common;
     using Torderel.Framework.PresentationModel;
@@ -160,7 +161,8 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
             {
                 foreach (var item in this.tileItems)
                 {
-                    var link = new LinkLabel { Text = item.Text, AutoSize = true, Enabled = item.Enabled && this.Enabled, LinkColor = TorderelColors.TextColor, Tag = item.Key };
+                    var color = item.Contents.FirstOrDefault(c => c.Color.HasValue)?.Color ?? TorderelColors.TextColor;
+                    var link = new LinkLabel { Text = item.Text, AutoSize = true, Enabled = item.Enabled && this.Enabled, LinkColor = color, Tag = item.Key };
                     foreach (var content in item.Contents)
                     {
                         if (content.Image != null)

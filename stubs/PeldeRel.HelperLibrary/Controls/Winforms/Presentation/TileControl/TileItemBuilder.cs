@@ -22,6 +22,16 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
             return this;
         }
 
+        /// <summary>A text in a colour, small or not, kept on the line before it (noBreak) or not, at a position.</summary>
+        public TileItemBuilder WithText(string text, Color color, bool small, bool noBreak, TileItemContentPosition position)
+        {
+            this.contents.Add(new TileItemContent { Text = text, Color = color, Small = small, NoBreak = noBreak, Position = position });
+            return this;
+        }
+
+        /// <summary>An image at the start of the line.</summary>
+        public TileItemBuilder WithImage(Image image) => this.WithImage(image, TileItemContentPosition.Left);
+
         public TileItemBuilder WithImage(Image image, TileItemContentPosition position)
         {
             this.contents.Add(new TileItemContent { Image = image, Position = position });

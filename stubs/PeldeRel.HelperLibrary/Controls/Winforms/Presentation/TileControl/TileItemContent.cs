@@ -10,5 +10,11 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
         public Image Image { get; set; }
 
         public TileItemContentPosition Position { get; set; }
+
+        public Color? Color { get; set; }
+
+        public bool Small { get; set; }
+
+        public bool NoBreak { get; set; }
     }
 }
