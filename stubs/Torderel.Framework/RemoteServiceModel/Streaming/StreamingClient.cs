@@ -29,7 +29,7 @@ namespace Torderel.Framework.RemoteServiceModel.Streaming
                 throw new RemoteServiceCommunicationException("The pipe " + pipeId + " of " + endpointConfiguration.HostApplicationKey + " did not answer.", ex);
             }
 
-            return client;
+            return new PipeStream(client);
         }
     }
 }
