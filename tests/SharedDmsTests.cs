@@ -56,6 +56,14 @@ namespace PeldeRel.Suite.Tests
                 [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
             Execute(@"INSERT INTO [dbo].[N_MANDANT_GRUPPE] ([MANDANT_GRUPPE_ACL], [MANDANT_GRUPPE], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
                 VALUES ('ALLE', 'Nord', '2024-05-06 07:08:09', 'ADMIN', 0, 'A1'), ('GF', 'Sued', '2024-05-06 07:08:09', 'ADMIN', 0, 'A2')");
+            Execute(@"CREATE TABLE [dbo].[N_ARP_BEREICH] ([ARP_BEREICH_ID] int NOT NULL, [ARP_BEREICH_ACL] nvarchar(255) NULL, [ARP_BEREICH_BEZ] nvarchar(50) NULL,
+                [ARP_BEREICH_BEZ_DMS] nvarchar(50) NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
+            Execute(@"CREATE TABLE [dbo].[N_ARP_ORDNER] ([ARP_ORDNER_ID] int NOT NULL, [ARP_ORDNER_ACL] nvarchar(255) NULL, [ARP_ORDNER_BEZ] nvarchar(50) NULL,
+                [ARP_BEREICH_LINK] int NULL, [ARP_BEREICH_BEZ] nvarchar(50) NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
+            Execute(@"INSERT INTO [dbo].[N_ARP_BEREICH] ([ARP_BEREICH_ID], [ARP_BEREICH_ACL], [ARP_BEREICH_BEZ], [ARP_BEREICH_BEZ_DMS], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
+                VALUES (1, NULL, 'Steuern', 'Steuerakten', '2024-05-06 07:08:09', 'ADMIN', 0, 'B1'), (2, NULL, 'Lohn', 'Lohnakten', '2024-05-06 07:08:09', 'ADMIN', 0, 'B2')");
+            Execute(@"INSERT INTO [dbo].[N_ARP_ORDNER] ([ARP_ORDNER_ID], [ARP_ORDNER_ACL], [ARP_ORDNER_BEZ], [ARP_BEREICH_LINK], [ARP_BEREICH_BEZ], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
+                VALUES (10, NULL, 'Bescheide', 1, 'Steuern', '2024-05-06 07:08:09', 'ADMIN', 0, 'C1')");
         }
 
         [ClassCleanup]
@@ -109,6 +117,24 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual("W", Execute("SELECT [MANDANT_GRUPPE_ACL] FROM [dbo].[N_MANDANT_GRUPPE] WHERE [MANDANT_GRUPPE] = 'West'"));
             Assert.AreEqual(west.SysRowId, Execute("SELECT [SYSROWID] FROM [dbo].[N_MANDANT_GRUPPE] WHERE [MANDANT_GRUPPE] = 'West'"));
+        }
+
+        [TestMethod]
+        public void AreaCompositeService_DeletesOnlyAreasWithoutFolders()
+        {
+            var service = CreateAccessService();
+            var areas = service.AsDataModelAccess<IArea>();
+
+            var folders = service.AsDataModelAccess<IFolder>().Read(folder => folder.Area.Identifier == 1).ToList();
+            Assert.AreEqual(1, folders.Count);
+            Assert.AreEqual("Bescheide", folders[0].Name);
+            Assert.AreEqual("Steuern", folders[0].Area.Name);
+
+            Assert.ThrowsException<DmsDataAccessException>(() => areas.Delete(area => area.Identifier == 1));
+            Assert.AreEqual(1, Convert.ToInt32(Execute("SELECT COUNT(*) FROM [dbo].[N_ARP_BEREICH] WHERE [ARP_BEREICH_ID] = 1")));
+
+            Assert.AreEqual(1, areas.Delete(area => area.Identifier == 2));
+            Assert.AreEqual(0, Convert.ToInt32(Execute("SELECT COUNT(*) FROM [dbo].[N_ARP_BEREICH] WHERE [ARP_BEREICH_ID] = 2")));
         }
 
         [TestMethod]
