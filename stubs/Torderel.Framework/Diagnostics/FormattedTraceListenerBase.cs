@@ -1,5 +1,4 @@
-// Stand-in for the vendor framework's base of configured trace listeners: a System.Diagnostics trace listener with the
-// key it is declared under, the formatter it names and the trace manager.
+// Stand-in for the vendor framework's formatted trace listener: a trace listener with a key and a formatter.
 namespace Torderel.Framework.Diagnostics
 {
     using System.Diagnostics;
@@ -19,5 +18,7 @@ namespace Torderel.Framework.Diagnostics
         public string FormatterRef { get; }
 
         public ITraceManager TraceManager { get; }
+
+        public ITraceFormatter TraceFormatter { get; set; } = new TraceFormatter();
     }
 }

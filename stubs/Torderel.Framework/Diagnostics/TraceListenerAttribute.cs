@@ -1,16 +1,15 @@
-// Stand-in for the vendor framework's mark of a trace listener type that trace configuration can declare.
+// Stand-in for the vendor framework: registers a trace listener class in the type catalog (under its full name) when
+// its plug-in is loaded.
 namespace Torderel.Framework.Diagnostics
 {
     using System;
+    using Torderel.Framework.Collections;
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
-    public sealed class TraceListenerAttribute : Attribute
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class TraceListenerAttribute : TypeCatalogEntryAttribute
     {
-        public TraceListenerAttribute(Type listenerType)
+        public TraceListenerAttribute(Type listenerType) : base(listenerType)
         {
-            this.ListenerType = listenerType;
         }
-
-        public Type ListenerType { get; }
     }
 }

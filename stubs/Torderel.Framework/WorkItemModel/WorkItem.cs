@@ -24,6 +24,7 @@ namespace Torderel.Framework.WorkItemModel
             this.Items = new ManagedObjectCollection<object>(this);
             this.WorkItems = new ManagedObjectCollection<WorkItem>(this);
             this.State = new State();
+            this.RemoteServices = new Torderel.Framework.RemoteServiceModel.RemoteServiceCollection(this);
             this.State.StateChanged += this.OnStateValueChanged;
             this.mainSynchronizationContext = SynchronizationContext.Current;
         }
@@ -52,6 +53,9 @@ namespace Torderel.Framework.WorkItemModel
 
         public State State { get; }
 
+        /// <summary>Services of other processes (or of this one, where registered with [RemoteService]).</summary>
+        public Torderel.Framework.RemoteServiceModel.RemoteServiceCollection RemoteServices { get; }
+
         public WorkItemStatus Status { get; private set; } = WorkItemStatus.Inactive;
 
         /// <summary>The event broker's topics; one set for the whole tree, kept at the root.</summary>
@@ -76,6 +80,21 @@ namespace Torderel.Framework.WorkItemModel
             {
                 this.runStarted = true;
                 this.OnRunStarted();
+                if (this.GetType().GetMethod(nameof(this.OnRunStartedAsync), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).DeclaringType != typeof(WorkItem))
+                {
+                    // The work of OnRunStartedAsync runs on a thread-pool thread once Run has returned.
+                    System.Threading.Tasks.Task.Run(() =>
+                    {
+                        try
+                        {
+                            this.OnRunStartedAsync();
+                        }
+                        catch (Exception ex) when (Torderel.Framework.Diagnostics.ExceptionExtensions.IsCatchingAllowed(ex))
+                        {
+                            Torderel.Framework.Diagnostics.Tracer.Error("Torderel.Framework.WorkItem", ex);
+                        }
+                    });
+                }
             }
         }
 
@@ -116,16 +135,9 @@ namespace Torderel.Framework.WorkItemModel
                 this.TearDown(item.Value);
             }
 
-            foreach (var service in this.Services.RegisteredTypes)
+            foreach (var service in this.Services.BuiltServices)
             {
-                if (this.Services.ContainsLocal(service))
-                {
-                    var instance = this.Services.Get(service);
-                    if (instance != null)
-                    {
-                        this.TearDown(instance);
-                    }
-                }
+                this.TearDown(service);
             }
 
             Builder.TearDown(this, this);
@@ -143,8 +155,17 @@ namespace Torderel.Framework.WorkItemModel
         /// <summary>Builds an object of the type through this work item (constructor and member injection, events).</summary>
         public object BuildNew(Type typeToBuild) => Builder.BuildNew(this, typeToBuild);
 
+        public object BuildNew(Type typeToBuild, string id) => Builder.BuildNew(this, typeToBuild, id);
+
         /// <summary>Injects the dependencies of an existing object and wires its events (once per object).</summary>
         public object BuildUp(object item) => Builder.BuildUp(this, item);
+
+        public object BuildUp(object item, string id) => Builder.BuildUp(this, item, id);
+
+        /// <summary>Called once the work item's dependencies are in place (after it was built up under its id).</summary>
+        public virtual void OnBuiltUp(string id)
+        {
+        }
 
         internal void TearDown(object item)
         {
@@ -161,7 +182,23 @@ namespace Torderel.Framework.WorkItemModel
 
         internal EventTopicCollection StateTopics => this.stateTopics;
 
+        internal void NotifyBuiltUp()
+        {
+            this.OnBuiltUp(this.ID);
+            this.OnInitialized();
+        }
+
+        /// <summary>Called after OnBuiltUp.</summary>
+        protected virtual void OnInitialized()
+        {
+        }
+
         protected virtual void OnRunStarted() => this.RunStarted?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>Runs on a thread-pool thread after OnRunStarted, where a work item overrides it.</summary>
+        protected virtual void OnRunStartedAsync()
+        {
+        }
 
         protected virtual void OnActivated() => this.Activated?.Invoke(this, EventArgs.Empty);
 
