@@ -69,6 +69,8 @@ namespace PeldeRel.Suite.Tests
         [ClassCleanup]
         public static void StopServer()
         {
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+            Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", null);
             if (_server != null && !_server.HasExited)
             {
                 _server.Kill();
