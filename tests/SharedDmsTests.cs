@@ -152,13 +152,37 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void EnvironmentService_AnswersFromTheInstalledComponentsAndEditions()
+        {
+            var components = Path.Combine(_dataDirectory, "Components.xml");
+            File.WriteAllText(components, "<components><component id=\"K0000009\" installed=\"true\"><dataCategory name=\"Data\" active=\"/daten/zmsd\">"
+                + "<directory path=\"/daten/zmsd\" /></dataCategory></component><component id=\"K0005000\" installed=\"false\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try
+            {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Base.Business");
+                var environment = root.Services.Get<IEnvironmentService>(true);
+
+                Assert.IsTrue(environment.IsZmsdMainKomponentInstalled());
+                Assert.AreEqual("/daten/zmsd", environment.GetZmsdActiveDataPath());
+                Assert.IsFalse(environment.IsEoInstalled());
+                Assert.IsFalse(environment.NukoActive());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
+        }
+
+        [TestMethod]
         public void ProtocolComponent_WritesTheProtocolIntoTheUserConfigFolderOfTheInstalledDmsComponent()
         {
             var userConfig = Path.Combine(_dataDirectory, "SpDms");
             Directory.CreateDirectory(userConfig);
-            var configDb = Path.Combine(_dataDirectory, "ConfigDb.xml");
-            File.WriteAllText(configDb, "<configDb><component id=\"SpDms\" userConfigPath=\"" + userConfig + "\" /></configDb>");
-            Environment.SetEnvironmentVariable("Torderel.ConfigDb.File", configDb);
+            var components = Path.Combine(_dataDirectory, "Components.xml");
+            File.WriteAllText(components, "<components><component id=\"SpDms\" installed=\"true\" userConfigPath=\"" + userConfig + "\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
             try
             {
                 using (var protocol = new Torderel.PeldeRel.Shared.Base.DmsProtocolComponent())
@@ -177,7 +201,7 @@ namespace PeldeRel.Suite.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("Torderel.ConfigDb.File", null);
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
             }
         }
     }

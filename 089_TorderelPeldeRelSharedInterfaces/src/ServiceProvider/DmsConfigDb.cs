@@ -1,9 +1,9 @@
 /*
  * The DMS code's view of the config DB: whether a component is installed and its program, configuration and user
- * configuration paths. The config DB here is the XML file named by the appSetting or environment variable
- * "Torderel.ConfigDb.File" (default ConfigDb.xml beside the program):
- * <configDb><component id="K0005199" progPath="..." configPath="..." userConfigPath="..." /></configDb>.
- * A component without an entry is not installed and has no paths.
+ * configuration paths. It reads the same installed-components file as the framework's environment manager (appSetting
+ * or environment variable "Torderel.Framework.ComponentsFile", default Components.xml beside the program):
+ * <components><component id="K0005199" installed="true" progPath="..." configPath="..." userConfigPath="..." /></components>.
+ * A component without an entry, or with installed="false", is not installed; paths are read from its entry.
  */
 using System;
 using System.Configuration;
@@ -22,7 +22,8 @@ namespace Torderel.PeldeRel.Shared.Interfaces
 
         public static bool IsComponentInstalled(string componentId)
         {
-            return FindComponent(componentId) != null;
+            var component = FindComponent(componentId);
+            return component != null && !string.Equals((string)component.Attribute("installed"), "false", StringComparison.OrdinalIgnoreCase);
         }
 
         public static string GetComponentProgPath(string componentId)
@@ -49,7 +50,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
 
         private static XElement FindComponent(string componentId)
         {
-            string file = ConfigDbFile;
+            string file = ComponentsFile;
             if (string.IsNullOrEmpty(componentId) || !File.Exists(file))
             {
                 return null;
@@ -59,17 +60,17 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 .FirstOrDefault(element => string.Equals((string)element.Attribute("id"), componentId, StringComparison.OrdinalIgnoreCase));
         }
 
-        private static string ConfigDbFile
+        private static string ComponentsFile
         {
             get
             {
-                string file = ConfigurationManager.AppSettings["Torderel.ConfigDb.File"];
+                string file = ConfigurationManager.AppSettings["Torderel.Framework.ComponentsFile"];
                 if (string.IsNullOrEmpty(file))
                 {
-                    file = Environment.GetEnvironmentVariable("Torderel.ConfigDb.File");
+                    file = Environment.GetEnvironmentVariable("Torderel.Framework.ComponentsFile");
                 }
 
-                return string.IsNullOrEmpty(file) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigDb.xml") : file;
+                return string.IsNullOrEmpty(file) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Components.xml") : file;
             }
         }
     }

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Threading;
 using Torderel.PeldeRel.Shared.Base.Business;
 using Torderel.PeldeRel.Shared.Interfaces;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Business.OpCodes;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Services;
 using Torderel.Framework.ConfigurationModel;
