@@ -56,6 +56,10 @@ namespace PeldeRel.Suite.Tests
                 [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
             Execute(@"INSERT INTO [dbo].[N_MANDANT_GRUPPE] ([MANDANT_GRUPPE_ACL], [MANDANT_GRUPPE], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
                 VALUES ('ALLE', 'Nord', '2024-05-06 07:08:09', 'ADMIN', 0, 'A1'), ('GF', 'Sued', '2024-05-06 07:08:09', 'ADMIN', 0, 'A2')");
+            Execute(@"CREATE TABLE [dbo].[N_MANDANT] ([MANDANT_ID] nvarchar(10) NOT NULL, [MANDANT_GUID] nvarchar(128) NULL,
+                [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL)");
+            Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_GUID], [SYSTIMESTAMP], [SYSMODIFYUSER])
+                VALUES ('000004711', 'alt-1', '2024-05-06 07:08:09', 'ADMIN'), ('000004712', 'alt-2', '2024-05-06 07:08:09', 'ADMIN')");
             Execute(@"CREATE TABLE [dbo].[N_ARP_BEREICH] ([ARP_BEREICH_ID] int NOT NULL, [ARP_BEREICH_ACL] nvarchar(255) NULL, [ARP_BEREICH_BEZ] nvarchar(50) NULL,
                 [ARP_BEREICH_BEZ_DMS] nvarchar(50) NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
             Execute(@"CREATE TABLE [dbo].[N_ARP_ORDNER] ([ARP_ORDNER_ID] int NOT NULL, [ARP_ORDNER_ACL] nvarchar(255) NULL, [ARP_ORDNER_BEZ] nvarchar(50) NULL,
@@ -137,6 +141,20 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual(1, areas.Delete(area => area.Identifier == 2));
             Assert.AreEqual(0, Convert.ToInt32(Execute("SELECT COUNT(*) FROM [dbo].[N_ARP_BEREICH] WHERE [ARP_BEREICH_ID] = 2")));
+        }
+
+        [TestMethod]
+        public void ClientConsistencyManager_ReplacesAllClientGuidsFromTheMappingXml()
+        {
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Base.Data");
+            var manager = root.Services.Get<Torderel.PeldeRel.Shared.Base.Data.PlugIn.IClientDataConsistencyManager>(true);
+
+            manager.UpdateAllClientGuids("<ArrayOfGuidIdMapping><GuidIdMapping><Id>000004711</Id><Guid>neu-1</Guid></GuidIdMapping></ArrayOfGuidIdMapping>", "TEST");
+
+            Assert.AreEqual("neu-1", Execute("SELECT [MANDANT_GUID] FROM [dbo].[N_MANDANT] WHERE [MANDANT_ID] = '000004711'"));
+            Assert.AreEqual(DBNull.Value, Execute("SELECT [MANDANT_GUID] FROM [dbo].[N_MANDANT] WHERE [MANDANT_ID] = '000004712'"));
+            Assert.AreEqual("TEST", Execute("SELECT [SYSMODIFYUSER] FROM [dbo].[N_MANDANT] WHERE [MANDANT_ID] = '000004712'"));
         }
 
         [TestMethod]
