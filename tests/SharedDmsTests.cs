@@ -194,6 +194,25 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void ShellService_RunsTheHiddenMessageLoopAndHandsOnItsContextUntilClosed()
+        {
+            var root = new WorkItem();
+            var shell = root.Services.AddNew<Torderel.PeldeRel.Shared.Presentation.DmsShellService, Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
+            System.Threading.SynchronizationContext handedOn = null;
+            var loop = new System.Threading.Thread(() => shell.RunShell(context =>
+            {
+                handedOn = context;
+                context.Post(state => shell.CloseShell(), null);
+            }));
+            loop.SetApartmentState(System.Threading.ApartmentState.STA);
+            loop.Start();
+
+            Assert.IsTrue(loop.Join(30000), "the shell's message loop did not end after CloseShell");
+            Assert.IsInstanceOfType(handedOn, typeof(System.Windows.Forms.WindowsFormsSynchronizationContext));
+            Assert.AreSame(handedOn, root.MainSynchronizationContext);
+        }
+
+        [TestMethod]
         public void ProtocolComponent_WritesTheProtocolIntoTheUserConfigFolderOfTheInstalledDmsComponent()
         {
             var userConfig = Path.Combine(_dataDirectory, "SpDms");
