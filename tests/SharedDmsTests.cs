@@ -212,6 +212,55 @@ namespace PeldeRel.Suite.Tests
             Assert.AreSame(handedOn, root.MainSynchronizationContext);
         }
 
+        private sealed class CapturingTraceListener : TraceListener
+        {
+            public readonly System.Text.StringBuilder Text = new System.Text.StringBuilder();
+
+            public override void Write(string message) { lock (Text) Text.Append(message); }
+
+            public override void WriteLine(string message) { lock (Text) Text.AppendLine(message); }
+        }
+
+        [TestMethod]
+        public void DflAdapterPlugIn_RoutesRecorderScopesAndMessagesToTheFrameworkTracer()
+        {
+            var listener = new CapturingTraceListener();
+            var tracing = Torderel.Framework.Diagnostics.Tracer.TraceManager;
+            bool wasEnabled = tracing.TracingEnabled;
+            var wasLevel = tracing.TraceLevel;
+            var plugIn = new Torderel.PeldeRel.Shared.Base.Dfl.Environment.Adapter.AdapterPlugInType();
+            Trace.Listeners.Add(listener);
+            tracing.TracingEnabled = true;
+            tracing.TraceLevel = Torderel.Framework.Diagnostics.Level.Verbose;
+            try
+            {
+                plugIn.Connect();
+                var opCode = Torderel.PeldeRel.Shared.Interfaces.OpCodes.InfrastructureModule.DflEnvironmentAdapterConnect;
+                using (var scope = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(
+                    Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.Information, opCode))
+                {
+                    scope.SetScopeReturnValue(5);
+                }
+
+                Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordWarning(
+                    Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.Warning, opCode, "Mandant {0} fehlt", 4711);
+            }
+            finally
+            {
+                Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.Environment &=
+                    ~Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.RecorderEnvironment.DmsDfl;
+                plugIn.Disconnect();
+                tracing.TracingEnabled = wasEnabled;
+                tracing.TraceLevel = wasLevel;
+                Trace.Listeners.Remove(listener);
+            }
+
+            var text = listener.Text.ToString();
+            StringAssert.Contains(text, ">> ENTER SharedDmsTests.DflAdapterPlugIn_RoutesRecorderScopesAndMessagesToTheFrameworkTracer");
+            StringAssert.Contains(text, ">> EXIT: SharedDmsTests.DflAdapterPlugIn_RoutesRecorderScopesAndMessagesToTheFrameworkTracer(\"5\")");
+            StringAssert.Contains(text, "Mandant 4711 fehlt");
+        }
+
         [TestMethod]
         public void ProtocolComponent_WritesTheProtocolIntoTheUserConfigFolderOfTheInstalledDmsComponent()
         {
