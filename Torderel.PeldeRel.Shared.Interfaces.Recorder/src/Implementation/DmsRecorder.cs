@@ -2,7 +2,7 @@
  * The DMS recorder: records scopes, information, warnings and errors under an op code and a reason, and hands each
  * to the tracers of the environments switched on in Environment (Dms, the framework tracer, by default; a host adds
  * its own with AddEnvironmentTracer). The op code is the configuration (category) of every line, the reason leads
- * its text.
+ * its text; a caller may name the trace category itself.
  */
 using System;
 using System.Collections.Generic;
@@ -101,6 +101,23 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
         public static void RecordError(Reasons reason, OPCode opCode, string text, params object[] arguments)
         {
             Write(RecordLevel.Error, reason, opCode, text, arguments);
+        }
+
+        public static void RecordError(Reasons reason, OPCode opCode, string category, string text, params object[] arguments)
+        {
+            string line = reason + ": " + Format(text, arguments);
+            foreach (var tracer in ActiveTracers)
+            {
+                tracer.Trace(RecordLevel.Error, category ?? Configuration(opCode), "{0}", line);
+            }
+        }
+
+        public static void RecordError(Reasons reason, OPCode opCode, string category, Exception exception)
+        {
+            foreach (var tracer in ActiveTracers)
+            {
+                tracer.Trace(RecordLevel.Error, category ?? Configuration(opCode), exception);
+            }
         }
 
         public static void RecordError(OPCode opCode, string text, params object[] arguments)

@@ -35,6 +35,9 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
             LegacyStammdaten = 22,
             LegacyTools = 23,
             LegacyVbaCollection = 24,
+            Session = 25,
+            Queries = 26,
+            Administration = 27,
             DflHosts = 33
         }
     }
