@@ -3,9 +3,14 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 {
     public class RequestHelper : IRequestHelper
     {
-        public IRequest CreateDataObjectCollectionAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression)
+        public Request CreateDataObjectCollectionAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression)
         {
             return new BrowseRequest { Browsing = browsing, Contract = contract, DataEnvironment = dataEnvironment, FilterExpression = filterExpression };
+        }
+
+        public Request CreateDataObjectAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression)
+        {
+            return new ReadRequest { Browsing = browsing, Contract = contract, DataEnvironment = dataEnvironment, FilterExpression = filterExpression };
         }
     }
 }
