@@ -7,5 +7,6 @@ namespace Torderel.Framework.WorkItemModel
         Active,
         Terminating,
         Terminated,
+        Running,
     }
 }

@@ -1,10 +1,17 @@
 // Stand-in for the Sdd service: answers browse requests from a local data file instead of the central service. The file
-// (appSettings "Sdd.DataFile", default Sdd.Data.xml beside the program) holds records <Record ID="guid"><Field>value</Field>...
-// </Record>; every record the filter expression matches comes back as <{browsing} ID="guid"> with its fields.
-// Filters: FilterExpression (its parts joined by AND), BooleanExpression AND/OR, ComparisonExpression Equals/Like (SQL
-// % wildcard, case-insensitive), InExpression; Field "@ID" is the record's ID.
+// (appSettings or environment variable "Sdd.DataFile", default Sdd.Data.xml beside the program) holds records <Record ID="guid"><Field>value</Field>...
+// </Record>; every record the filter expression matches comes back as <{browsing} ID="guid"> with its fields. A record
+// with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">), one with
+// Request="Browse" or "Read" only collection reads or only single-object reads, and one with Element="X" comes back as
+// <X> (a single-object read of the institution contract answers the institution's full form).
+// Filters: FilterExpression (its parts joined by AND; ShowColumns, the columns to show, selects no rows), an empty
+// filter (every record), <filter>ID</filter> (the record of that ID), BooleanExpression AND/OR, ComparisonExpression
+// Equals/Like (SQL % wildcard, case-insensitive) and Greater (dates and numbers by value, else text), InExpression;
+// Field "@ID" is the record's ID, "@X" its attribute X (or field X), "T.X" (a column of a table) its attribute or field X,
+// in any case.
 using System;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -14,18 +21,22 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 {
     public class FileRequestHandler : IRequestHandler
     {
-        public IResponse Execute(IRequest request)
+        private static readonly string[] Markers = { "Browsing", "Request", "Element" };
+
+        public Response Execute(Request request)
         {
-            var browse = (BrowseRequest)request;
-            var file = ConfigurationManager.AppSettings["Sdd.DataFile"] ?? "Sdd.Data.xml";
+            var browse = request;
+            var file = ConfigurationManager.AppSettings["Sdd.DataFile"] ?? Environment.GetEnvironmentVariable("Sdd.DataFile") ?? "Sdd.Data.xml";
             if (!Path.IsPathRooted(file))
             {
                 file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
             }
-            var filter = XElement.Parse(browse.FilterExpression);
+            var filter = string.IsNullOrWhiteSpace(browse.FilterExpression) ? new XElement("FilterExpression") : XElement.Parse(browse.FilterExpression);
             var matches = XDocument.Load(file).Root.Elements("Record")
+                .Where(record => record.Attribute("Browsing") == null || (string)record.Attribute("Browsing") == browse.Browsing)
+                .Where(record => record.Attribute("Request") == null || (string)record.Attribute("Request") == (request is ReadRequest ? "Read" : "Browse"))
                 .Where(record => Matches(filter, record))
-                .Select(record => new XElement(browse.Browsing, record.Attributes(), record.Elements()));
+                .Select(record => new XElement((string)record.Attribute("Element") ?? browse.Browsing, record.Attributes().Where(a => !Markers.Contains(a.Name.LocalName)), record.Elements()));
             return new XmlResponse(new XDocument(new XElement("Response", matches)));
         }
 
@@ -34,15 +45,33 @@ namespace Torderel.Sdd.Data.ClientInterfaces
             switch (expression.Name.LocalName)
             {
                 case "FilterExpression":
-                    return expression.Elements().All(e => Matches(e, record));
+                    return expression.Elements().Where(e => e.Name.LocalName != "ShowColumns").All(e => Matches(e, record));
+                case "filter":
+                    return string.Equals((string)record.Attribute("ID"), expression.Value.Trim(), StringComparison.OrdinalIgnoreCase);
                 case "BooleanExpression":
-                    return (string)expression.Attribute("operator") == "OR"
+                    return string.Equals((string)expression.Attribute("operator"), "OR", StringComparison.OrdinalIgnoreCase)
                         ? expression.Elements().Any(e => Matches(e, record))
                         : expression.Elements().All(e => Matches(e, record));
                 case "ComparisonExpression":
                     var left = Value(expression.Element("LeftOperand").Elements().First(), record) ?? string.Empty;
                     var right = Value(expression.Element("RightOperand").Elements().First(), record) ?? string.Empty;
-                    if ((string)expression.Attribute("operator") == "Like")
+                    var comparison = ((string)expression.Attribute("operator") ?? string.Empty).ToUpperInvariant();
+                    if (comparison == "GREATER")
+                    {
+                        if (DateTime.TryParse(left, CultureInfo.InvariantCulture, DateTimeStyles.None, out var leftDate) && DateTime.TryParse(right, CultureInfo.InvariantCulture, DateTimeStyles.None, out var rightDate))
+                        {
+                            return leftDate > rightDate;
+                        }
+
+                        if (decimal.TryParse(left, NumberStyles.Any, CultureInfo.InvariantCulture, out var leftNumber) && decimal.TryParse(right, NumberStyles.Any, CultureInfo.InvariantCulture, out var rightNumber))
+                        {
+                            return leftNumber > rightNumber;
+                        }
+
+                        return string.Compare(left, right, StringComparison.OrdinalIgnoreCase) > 0;
+                    }
+
+                    if (comparison == "LIKE")
                     {
                         var pattern = "^" + Regex.Escape(right).Replace("%", ".*") + "$";
                         return Regex.IsMatch(left, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
@@ -63,7 +92,24 @@ namespace Torderel.Sdd.Data.ClientInterfaces
                 return (string)operand.Attribute("value");
             }
             var name = (string)operand.Attribute("name");
-            return name == "@ID" ? (string)record.Attribute("ID") : (string)record.Element(name);
+            if (name == "@ID")
+            {
+                return (string)record.Attribute("ID");
+            }
+
+            if (name.StartsWith("@", StringComparison.Ordinal))
+            {
+                return (string)record.Attribute(name.Substring(1)) ?? (string)record.Element(name.Substring(1));
+            }
+
+            if (name.Contains("."))
+            {
+                var column = name.Substring(name.LastIndexOf('.') + 1);
+                return (string)record.Attributes().FirstOrDefault(a => string.Equals(a.Name.LocalName, column, StringComparison.OrdinalIgnoreCase))
+                    ?? (string)record.Elements().FirstOrDefault(e => string.Equals(e.Name.LocalName, column, StringComparison.OrdinalIgnoreCase));
+            }
+
+            return (string)record.Element(name);
         }
     }
 }
