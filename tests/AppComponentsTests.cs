@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Torderel.PeldeRel.AppComponents.Base.Services;
+using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
 
 namespace PeldeRel.Suite.Tests
 {
@@ -42,14 +44,17 @@ namespace PeldeRel.Suite.Tests
             this.server = SqlServerStandIn.Start(Path.Combine(this.work, "data"), Path.Combine(Root, "tests", "AppComponents"));
             var ini = Path.Combine(this.work, "PeldeRel.ini");
             File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=" + DatabasePath + "\r\n");
-            var configDb = Path.Combine(this.work, "ConfigDb.xml");
-            File.WriteAllText(configDb, "<configDb><component id=\"SpDms\" userConfigPath=\"" + this.protocolFolder + "\" /></configDb>");
+            // The installed components: the DMS (SpDms, its user configuration folder takes the protocol) and the
+            // application components (K0005198, where the proxy finds MasterDataTransfer.exe).
+            var components = Path.Combine(this.work, "Components.xml");
+            File.WriteAllText(components, "<components><component id=\"SpDms\" userConfigPath=\"" + this.protocolFolder + "\" />"
+                + "<component id=\"K0005198\" installed=\"true\" progPath=\"" + Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48") + "\" /></components>");
             this.environment = new Dictionary<string, string>
             {
                 { "MONO_IOMAP", "all" },
                 { "Torderel.Framework.SqlServer", "127.0.0.1," + this.server.Port },
                 { "Torderel.PeldeRel.DmsConfigurationFile", ini },
-                { "Torderel.ConfigDb.File", configDb },
+                { "Torderel.Framework.ComponentsFile", components },
                 { "Torderel.Irw.DataFile", Path.Combine(Root, "tests", "AppComponents", "Irw.MasterData.xml") },
             };
         }
@@ -94,6 +99,30 @@ namespace PeldeRel.Suite.Tests
             }
 
             StringAssert.Contains(this.Protocol(), "3 / 3 Eingangsdokumentarten übernommen");
+        }
+
+        [TestMethod]
+        public void OiSettingsService_WritesTheSettingsIntoTheUserConfigFolderAndFindsTheOfficeComponentInThem()
+        {
+            var userConfig = Path.Combine(this.work, "oi");
+            var components = Path.Combine(this.work, "OiComponents.xml");
+            File.WriteAllText(components, "<components><component id=\"AppComponents_OfficeIntegration\" userConfigPath=\"" + userConfig + "\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try
+            {
+                var settings = new OiSettings();
+                settings.OfficeComponents.Add(new OfficeComponent { ApplicationName = OiApplication.MSWord });
+                new OiSettingsService().WriteOiSettings(settings);
+
+                Assert.IsTrue(File.Exists(Path.Combine(userConfig, "DMSClassicOISettings.xml")));
+                var service = new OiSettingsService();
+                Assert.IsNotNull(service.GetOfficeComponent(OiApplication.Word));
+                Assert.IsNull(service.GetOfficeComponent(OiApplication.Outlook));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
         }
 
         private int Run(string program, string arguments)

@@ -45,7 +45,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
     public OiSettings ReadOiSettings()
     {
       OiSettings oiSettings = null;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.ReadOiSettings, sender: ((object) this), senderParams: Array.Empty<object>()))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.ReadOiSettings, null, ((object) this)))
       {
         string existingOiSettingsFileName = GetExistingOiSettingsFileName();
         // GetOiSettingsReader throws ArgumentException for a missing file, so this check stops
@@ -79,7 +79,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       // The null check runs before any scope or file is opened, so nothing is written.
       if (settings == null)
         throw new ArgumentNullException(nameof (settings), "NO OI-settings given!");
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.WriteOiSettings, sender: ((object) this), senderParams: Array.Empty<object>()))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.WriteOiSettings, null, ((object) this)))
       {
         // The writer is null only when no user configuration path is known. The call then returns
         // normally and only records the failure.
@@ -106,7 +106,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       // Undefined is rejected before the lookup, so it never reaches the search.
       if (application == OiApplication.Undefined)
         throw new ArgumentException("NO OI-application specified!", nameof (application));
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOfficeComponent, paramString: application.ToString(), sender: ((object) this), senderParams: Array.Empty<object>()))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOfficeComponent, application.ToString(), ((object) this)))
       {
         // Passing settings bypasses the cache. Without them, the first call may trigger a disk
         // read through the OiSettings property.
@@ -126,7 +126,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
     private XmlTextWriter GetOiSettingsWriter()
     {
       XmlTextWriter xmlTextWriter = (XmlTextWriter) null;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsWriter, sender: ((object) this), senderParams: Array.Empty<object>()))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsWriter, null, ((object) this)))
       {
         string configOiSettingsPath = GetUserConfigOiSettingsPath();
         if (!string.IsNullOrEmpty(configOiSettingsPath))
@@ -164,7 +164,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       if (!File.Exists(oiSettingsFile))
         throw new ArgumentException("OI-settings-file " + oiSettingsFile + " does NOT exist!");
       XmlTextReader xmlTextReader;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsReader, oiSettingsFile, sender: ((object) this), senderParams: Array.Empty<object>()))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsReader, oiSettingsFile, ((object) this)))
       {
         // The reader is returned open, and the caller must dispose it, as ReadOiSettings does.
         // WhitespaceHandling.All keeps whitespace nodes, and a null XmlResolver stops external
@@ -224,7 +224,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
     private string GetExistingOiSettingsFileName()
     {
       string oiSettingsFile;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetExistingOiSettingsFileName, sender: ((object) this), senderParams: Array.Empty<object>()))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetExistingOiSettingsFileName, null, ((object) this)))
       {
         oiSettingsFile = GetUserConfigOiSettingsFile();
         if (string.IsNullOrEmpty(oiSettingsFile))

@@ -9,6 +9,8 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         None,
         All,
         PositiveList,
-        NegativeList
+        NegativeList,
+        /// <summary>The name 108 gives the positive list.</summary>
+        IncludeList = PositiveList
     }
 }

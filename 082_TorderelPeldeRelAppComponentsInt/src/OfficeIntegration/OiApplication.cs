@@ -18,6 +18,12 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         [ApplicationName("Microsoft Powerpoint")]
         PowerPoint = 3,
         [ApplicationName("Microsoft Outlook")]
-        Outlook = 4
+        Outlook = 4,
+        // The names 108 uses.
+        Undefined = None,
+        MSWord = Word,
+        MSExcel = Excel,
+        MSPowerPoint = PowerPoint,
+        MSOutlook = Outlook
     }
 }

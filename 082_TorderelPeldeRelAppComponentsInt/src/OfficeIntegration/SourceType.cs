@@ -10,6 +10,8 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         Const,
         Field,
         Property,
-        Special
+        Special,
+        /// <summary>The value the mask filler gives (108 reads it when the configuration names no source type).</summary>
+        MaskFiller
     }
 }

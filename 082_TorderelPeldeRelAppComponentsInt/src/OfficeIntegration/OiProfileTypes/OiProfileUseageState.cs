@@ -9,6 +9,8 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfile
         None,
         Normal = None,
         Error,
-        Inactiv
+        Inactiv,
+        /// <summary>A profile whose mandatory fields are not all mapped (set by 108's validation).</summary>
+        RequiredFieldsNotFullfilled
     }
 }

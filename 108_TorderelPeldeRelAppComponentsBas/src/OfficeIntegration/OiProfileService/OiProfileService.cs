@@ -22,6 +22,7 @@ using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
 using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.MetaData;
 using Torderel.PeldeRel.Shared.Saperion;
 using Torderel.PeldeRel.Shared.Saperion.Data;
+using Torderel.PeldeRel.Shared.Saperion.LowLevel.Api;
 
 namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProfileService
 {
