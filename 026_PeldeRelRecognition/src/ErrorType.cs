@@ -20,6 +20,9 @@ namespace PeldeRel.Recognition
         ServiceNotAvailable,
         AnalyserMaxSelfCalls,
         OcrFailed,
+        AnalyseError,
+        AnalyseIndiError,
+        NoError = None,
         Unknown = 99
     }
 }

@@ -145,6 +145,14 @@ namespace SqlServer
                         o.Add(new SqlToken(SqlTokenKind.Identifier, names[0].Text.ToLowerInvariant() == "sys" ? "sys." + names[1].Text.ToLowerInvariant() : "INFORMATION_SCHEMA." + names[1].Text.ToUpperInvariant()));
                         continue;
                     }
+                    if (names.Count > 1 && names[names.Count - 1].Is("WRITE") && i + 1 < t.Count && t[i + 1].Kind == SqlTokenKind.Open)
+                    {
+                        // column.WRITE(chunk, offset, length) in UPDATE ... SET: column = tsql_write(column, chunk, offset, length)
+                        var column = new SqlToken(SqlTokenKind.Identifier, names[names.Count - 2].Text);
+                        o.Add(column); o.Add(new SqlToken(SqlTokenKind.Operator, "=")); o.Add(W("tsql_write")); o.Add(t[i + 1]); o.Add(column); o.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                        i++; depth++;
+                        continue;
+                    }
                     while (names.Count > 1 && (tablePosition || _schemas.Contains(names[0].Text) || names.Count > 3)) names.RemoveAt(0);
                     if (inUpdateSet && depth == 0 && i + 1 < t.Count && t[i + 1].Kind == SqlTokenKind.Operator && t[i + 1].Text == "=") names.RemoveRange(0, names.Count - 1);
                     for (int n = 0; n < names.Count; n++)

@@ -34,6 +34,50 @@ namespace SqlServer
             Run("CREATE TABLE IF NOT EXISTS __schemas (name TEXT PRIMARY KEY COLLATE NOCASE)", null, null, null);
             Run("SELECT name FROM __schemas", null, rs => { foreach (var row in rs.Rows) Schemas.Add((string)row[0]); }, null);
             Run(SystemViews, null, null, null);
+            Run("CREATE TABLE IF NOT EXISTS __functions (name TEXT PRIMARY KEY COLLATE NOCASE, parameters TEXT, body TEXT)", null, null, null);
+            Run("SELECT name, parameters, body FROM __functions", null, rs => { foreach (var row in rs.Rows) UserFunction((string)row[0], (string)row[1], (string)row[2]); }, null);
+        }
+
+        private static readonly System.Text.RegularExpressions.Regex CreateFunctionPattern = new System.Text.RegularExpressions.Regex(
+            @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+FUNCTION\s+(?:\[?\w+\]?\.)?\[?(?<name>\w+)\]?\s*\((?<params>[^)]*(?:\([^)]*\)[^)]*)*)\)\s*RETURNS\s+\w+(?:\s*\([^)]*\))?\s+AS\s+BEGIN\s+RETURN\s+(?<body>.*)\s+END\s*;?\s*$",
+            System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+
+        /// <summary>
+        /// A scalar user function of the form CREATE FUNCTION [schema.]name(@p type, ...) RETURNS type AS BEGIN RETURN expr END:
+        /// kept in __functions and registered as a SQLite function that evaluates the translated expr with the arguments.
+        /// </summary>
+        private bool CreateFunction(string batch)
+        {
+            var m = CreateFunctionPattern.Match(batch);
+            if (!m.Success) return false;
+            var parameters = string.Join(",", System.Text.RegularExpressions.Regex.Matches(m.Groups["params"].Value, @"@\w+").Cast<System.Text.RegularExpressions.Match>().Select(p => p.Value));
+            var body = new SqlTranslator(Schemas, new Dictionary<string, object>()).Translate(SqlLexer.Tokenize("SELECT " + m.Groups["body"].Value.Trim()));
+            Run("INSERT OR REPLACE INTO __functions (name, parameters, body) VALUES (@name, @parameters, @body)",
+                new Dictionary<string, object> { { "@name", m.Groups["name"].Value }, { "@parameters", parameters }, { "@body", body } }, null, null);
+            UserFunction(m.Groups["name"].Value, parameters, body);
+            return true;
+        }
+
+        private void UserFunction(string name, string parameters, string body)
+        {
+            var names = parameters.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            Function(name, names.Length, a =>
+            {
+                var variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                for (int i = 0; i < names.Length; i++) variables[names[i]] = a[i];
+                return Scalar(body, variables);
+            }, false);
+        }
+
+        /// <summary>T-SQL's column.WRITE(chunk, offset, length): replaces length bytes at offset (all after it where length is
+        /// NULL; appends where offset is NULL). A non-binary value (the 0 placeholder of an insert) counts as its 4 bytes.</summary>
+        private static byte[] WriteChunk(object current, object chunk, object offset, object length)
+        {
+            byte[] value = current as byte[] ?? (current == null ? new byte[0] : Enumerable.Reverse(BitConverter.GetBytes((int)TdsType.ToLong(current))).ToArray());
+            byte[] data = chunk as byte[] ?? (chunk == null ? new byte[0] : System.Text.Encoding.Unicode.GetBytes(TdsType.ToText(chunk)));
+            int at = offset == null ? value.Length : (int)Math.Min(TdsType.ToLong(offset), value.Length);
+            int end = length == null ? value.Length : (int)Math.Min(value.Length, at + TdsType.ToLong(length));
+            return value.Take(at).Concat(data).Concat(value.Skip(Math.Max(end, at))).ToArray();
         }
 
         /// <summary>The schema names (dbo, torderel, smartfix, ...) that prefix table names; SQLite keeps the tables without them.</summary>
@@ -56,7 +100,13 @@ namespace SqlServer
         /// <summary>Runs a T-SQL script of plain statements (batches split by GO lines), as the schema files hold them.</summary>
         public void RunScript(string script)
         {
-            foreach (var statement in TsqlParser.Parse(script))
+            var plain = new System.Text.StringBuilder();
+            foreach (var batch in System.Text.RegularExpressions.Regex.Split(script, @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                if (!CreateFunction(batch)) plain.AppendLine(batch).AppendLine("GO");
+            }
+
+            foreach (var statement in TsqlParser.Parse(plain.ToString()))
             {
                 if (statement.Kind != TsqlStatementKind.Plain) continue;
                 var translator = new SqlTranslator(Schemas, new Dictionary<string, object>());
@@ -195,6 +245,7 @@ namespace SqlServer
             Function("tsql_text", 2, a => a[0] == null ? null : ConvertText(a[0], a[1] == null ? -1 : TdsType.ToLong(a[1])));
             Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : DateAdd(TdsType.ToText(a[0]), TdsType.ToDouble(a[1]), TdsType.ToDateTime(a[2])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_datediff", 3, a => a[1] == null || a[2] == null ? null : (object)DateDiff(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1]), TdsType.ToDateTime(a[2])));
+            Function("tsql_write", 4, a => WriteChunk(a[0], a[1], a[2], a[3]), false);
             Function("tsql_datepart", 2, a => a[1] == null ? null : (object)DatePart(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1])));
         }
 

@@ -8,5 +8,7 @@ namespace Torderel.Framework.Diagnostics
         string MethodName { get; }
 
         object ReturnValue { get; set; }
+
+        void SetMethodReturnValue(object returnValue);
     }
 }

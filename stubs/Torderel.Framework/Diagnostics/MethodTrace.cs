@@ -34,6 +34,8 @@ namespace Torderel.Framework.Diagnostics
 
         public object ReturnValue { get; set; }
 
+        public void SetMethodReturnValue(object returnValue) => this.ReturnValue = returnValue;
+
         public void Dispose()
         {
             if (this.disposed)

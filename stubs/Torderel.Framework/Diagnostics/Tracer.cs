@@ -94,6 +94,8 @@ namespace Torderel.Framework.Diagnostics
 
         public static void Verbose(string category, string format, params object[] args) => Write(Level.Verbose, category, Format(format, args));
 
+        public static void Verbose(string category, Exception exception) => Write(Level.Verbose, category, exception?.ToString());
+
         public static void Information(string category, object value) => Write(Level.Information, category, System.Convert.ToString(value, CultureInfo.InvariantCulture));
 
         public static void Error(string category, object value) => Write(Level.Error, category, System.Convert.ToString(value, CultureInfo.InvariantCulture));

@@ -46,6 +46,9 @@ namespace Torderel.Framework.WorkItemModel
 
         public ServiceCollection Services { get; }
 
+        /// <summary>The remote services reachable from this work item (those loaded in this process).</summary>
+        public Torderel.Framework.RemoteServiceModel.RemoteServiceCollection RemoteServices => new Torderel.Framework.RemoteServiceModel.RemoteServiceCollection(this);
+
         public ManagedObjectCollection<object> Items { get; }
 
         public ManagedObjectCollection<WorkItem> WorkItems { get; }

@@ -36,6 +36,8 @@ namespace PeldeRel.Recognition.ServiceContracts.Interfaces
         /// <summary>
         /// Processing failed in some pipeline step.
         /// </summary>
-        Error
+        Error,
+        NoDocumentType,
+        AnalysingError
     }
 }
