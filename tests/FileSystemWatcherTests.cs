@@ -1,0 +1,199 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace PeldeRel.Suite.Tests {
+    /// <summary>
+    /// The import-folder watcher PeldeRel.Pea.FileSystemWatcher.exe (056 with the plug-in 136), started from its exe
+    /// against the SQL Server stand-in, which creates the tray database from 107's schema.
+    /// </summary>
+    [TestClass]
+    public class FileSystemWatcherTests {
+        private static string _root;
+        private static Process _sqlServer;
+        private static int _sqlPort;
+        private string _work;
+
+        private static string Configuration => new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent?.Name ?? "Debug";
+
+        private static string Program(string folder, string exe) {
+            var path = Path.Combine(_root, folder, "bin", Configuration, "net48", exe);
+            return File.Exists(path) ? path : Path.Combine(_root, folder, "bin", "Debug", "net48", exe);
+        }
+
+        private static Process Start(string path, string args, Action<ProcessStartInfo> environment = null) {
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : path, mono ? "\"" + path + "\" " + args : args) {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
+                WorkingDirectory = Path.GetDirectoryName(path)
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            environment?.Invoke(start);
+            return Process.Start(start);
+        }
+
+        [ClassInitialize]
+        public static void StartSqlServer(TestContext context) {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
+            _root = dir?.FullName ?? throw new FileNotFoundException("Suite.sln above " + AppDomain.CurrentDomain.BaseDirectory);
+            var data = Path.Combine(Path.GetTempPath(), "fsw-sql-" + Guid.NewGuid().ToString("N"));
+            var schemas = Path.Combine(_root, "107_PeldeRelPeaDocTrayData", "src", "Schema");
+            _sqlServer = Start(Program(Path.Combine("stubs", "SqlServer"), "SqlServer.exe"), "-port 0 -data \"" + data + "\" -schemas \"" + schemas + "\"");
+            var line = _sqlServer.StandardOutput.ReadLine();
+            if (line == null || !line.StartsWith("listening on 127.0.0.1,")) throw new InvalidOperationException("SqlServer stand-in did not start: " + line);
+            _sqlPort = int.Parse(line.Substring("listening on 127.0.0.1,".Length).Split(' ')[0]);
+        }
+
+        [ClassCleanup]
+        public static void StopSqlServer() {
+            if (_sqlServer != null && !_sqlServer.HasExited) { _sqlServer.Kill(); _sqlServer.WaitForExit(10000); }
+        }
+
+        [TestInitialize]
+        public void MakeFolders() {
+            _work = Path.Combine(Path.GetTempPath(), "fsw-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(_work, "in"));
+        }
+
+        private string Inbox => Path.Combine(_work, "in");
+
+        private string TraceFile => Path.Combine(_work, "trace.log");
+
+        /// <summary>Starts the watcher on the inbox, polling every second, with the tray database of this test.</summary>
+        private Process StartWatcher(int sqlPort, string database, string more = "") => StartWatcher(sqlPort, database, Process.GetCurrentProcess().Id, more);
+
+        /// <summary>As above, watched over by the given parent process (checked every second).</summary>
+        private Process StartWatcher(int sqlPort, string database, int parentProcessId, string more) =>
+            Start(Program("056_PeldeRelPeaFileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
+                "-observeddirectory:" + Inbox + " -databasefilename:" + Path.Combine(_work, database) + ".MDF -username:tester" +
+                " -forcepolling:true -pollinginterval:1 -minfileagebeforeanalyzing:0 -waittimebetweendocuments:100 -analysefiletypes:.pdf" +
+                " -parentprocessid:" + parentProcessId + " -parentcheckinterval:1 " + more,
+                s => {
+                    s.EnvironmentVariables["Torderel.Framework.SqlServer"] = "127.0.0.1," + sqlPort;
+                    s.EnvironmentVariables["Torderel.Framework.MessagingFolder"] = Path.Combine(_work, "bus");
+                    s.EnvironmentVariables["Torderel.Framework.TraceFile"] = TraceFile;
+                    s.EnvironmentVariables["Torderel.Framework.TraceLevel"] = "Information";
+                });
+
+        private static bool WaitFor(Func<bool> condition, int seconds) {
+            var until = DateTime.UtcNow.AddSeconds(seconds);
+            while (!condition()) {
+                if (DateTime.UtcNow > until) return false;
+                Thread.Sleep(200);
+            }
+            return true;
+        }
+
+        private static void Stop(Process watcher) {
+            if (!watcher.HasExited) { watcher.Kill(); watcher.WaitForExit(10000); }
+        }
+
+        private string Trace() {
+            using (var stream = new FileStream(TraceFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream)) return reader.ReadToEnd();
+        }
+
+        [TestMethod]
+        public void ArrivingFile_IsStoredInTheTrayDatabase_InAContainer_AndDeleted() {
+            // DOCTRAY: the stand-in creates it from 107's schema file DOCTRAY.sql.
+            var database = "DOCTRAY";
+            var watcher = StartWatcher(_sqlPort, database);
+            try {
+                File.WriteAllText(Path.Combine(Inbox, "letter.txt"), "hello tray");
+
+                Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "letter.txt")), 60), "the file was not taken; the watcher " + (watcher.HasExited ? "ended: " + watcher.StandardError.ReadToEnd() : "runs"));
+                using (var connection = new SqlConnection("Data Source=127.0.0.1," + _sqlPort + ";Initial Catalog=" + database + ";User ID=sa;Password=stand-in;Pooling=false")) {
+                    connection.Open();
+                    var sql = "SELECT d.Name, d.Application, d.UserId, d.FileLength, c.Name, f.Content FROM TORDEREL.u_dot_Document d " +
+                              "JOIN TORDEREL.u_dot_Container c ON c.Id = d.ContainerId JOIN TORDEREL.u_dot_FileContent f ON f.Id = d.FileContentId";
+                    using (var reader = new SqlCommand(sql, connection).ExecuteReader()) {
+                        Assert.IsTrue(reader.Read(), "no document row");
+                        Assert.AreEqual("letter", reader.GetString(0));
+                        Assert.AreEqual(".txt", reader.GetString(1));
+                        Assert.AreEqual("tester", reader.GetString(2));
+                        Assert.AreEqual(10, reader.GetInt32(3));
+                        Assert.AreEqual("letter", reader.GetString(4));
+                        CollectionAssert.AreEqual(System.Text.Encoding.ASCII.GetBytes("hello tray"), (byte[])reader[5]);
+                        Assert.IsFalse(reader.Read(), "more than one document row");
+                    }
+                }
+            }
+            finally {
+                Stop(watcher);
+            }
+        }
+
+        [TestMethod]
+        public void StopFlag_InTheWatchedFolder_EndsTheWatcher_AndIsDeleted() {
+            var watcher = StartWatcher(_sqlPort, "TRAYSTOP");
+            try {
+                Assert.IsTrue(WaitFor(() => File.Exists(TraceFile) && Trace().Contains("Get files from"), 60), "the watcher did not start polling");
+                File.WriteAllText(Path.Combine(Inbox, "StopFileSystemWatcher.flg"), "");
+
+                Assert.IsTrue(watcher.WaitForExit(30000), "the watcher did not stop");
+                Assert.IsFalse(File.Exists(Path.Combine(Inbox, "StopFileSystemWatcher.flg")));
+            }
+            finally {
+                Stop(watcher);
+            }
+        }
+
+        [TestMethod]
+        public void EndedParentProcess_StopsTheWatcher() {
+            // The parent: a process that has ended, reaped by the shell that started it (a child of the test host, or an
+            // orphan here, would stay a zombie and so a process). It ends before the watcher starts: Mono keeps the handle
+            // of a process it has once found, so a parent that ends while watched is still found.
+            int parentId;
+            using (var shell = Process.Start(new ProcessStartInfo("sh", "-c \"sleep 0 & echo $!; wait\"") { UseShellExecute = false, RedirectStandardOutput = true })) {
+                parentId = int.Parse(shell.StandardOutput.ReadLine());
+                shell.WaitForExit();
+            }
+            var watcher = StartWatcher(_sqlPort, "TRAYPARENT", parentId, "");
+            try {
+                Assert.IsTrue(watcher.WaitForExit(30000), "the watcher outlived its parent");
+                StringAssert.Contains(Trace(), "Program.ParentObservationTimerElapsed(", "the watcher did not look for its parent");
+            }
+            finally {
+                Stop(watcher);
+            }
+        }
+
+        [TestMethod]
+        public void FreshStopFlag_AtStartUp_PreventsTheStart_AndIsDeleted() {
+            File.WriteAllText(Path.Combine(Inbox, "StopFileSystemWatcher.flg"), "");
+            var watcher = StartWatcher(_sqlPort, "TRAYSTART");
+            try {
+                Assert.IsTrue(watcher.WaitForExit(30000), "the watcher started");
+                Assert.IsFalse(File.Exists(Path.Combine(Inbox, "StopFileSystemWatcher.flg")));
+                StringAssert.Contains(Trace(), "Stop FileSystemWatcher because stop flag was found");
+            }
+            finally {
+                Stop(watcher);
+            }
+        }
+
+        [TestMethod]
+        public void FailedTransfer_KeepsTheFile_AndCountsItTowardsTheBlacklist() {
+            // No SQL Server listens on this port: every store fails.
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var deadPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var watcher = StartWatcher(deadPort, "TRAYDEAD", "-waittimeafterfailure:100");
+            try {
+                File.WriteAllText(Path.Combine(Inbox, "letter.txt"), "hello tray");
+
+                Assert.IsTrue(WaitFor(() => File.Exists(TraceFile) && Trace().Contains("Increase blacklist entry for"), 60), "no failure was counted");
+                Assert.IsTrue(File.Exists(Path.Combine(Inbox, "letter.txt")), "the file was deleted though it was not stored");
+                Assert.IsFalse(watcher.HasExited, "the watcher ended");
+            }
+            finally {
+                Stop(watcher);
+            }
+        }
+    }
+}
