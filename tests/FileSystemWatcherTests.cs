@@ -13,44 +13,41 @@ namespace PeldeRel.Suite.Tests {
     [TestClass]
     public class FileSystemWatcherTests {
         private static string _root;
-        private static Process _sqlServer;
+        private static SqlServerStandIn _sqlServer;
         private static int _sqlPort;
         private string _work;
 
-        private static string Configuration => new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent?.Name ?? "Debug";
-
         private static string Program(string folder, string exe) {
-            var path = Path.Combine(_root, folder, "bin", Configuration, "net48", exe);
+            var configuration = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent?.Name ?? "Debug";
+            var path = Path.Combine(_root, folder, "bin", configuration, "net48", exe);
             return File.Exists(path) ? path : Path.Combine(_root, folder, "bin", "Debug", "net48", exe);
         }
 
-        private static Process Start(string path, string args, Action<ProcessStartInfo> environment = null) {
+        private static Process Start(string path, string args, Action<ProcessStartInfo> environment) {
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : path, mono ? "\"" + path + "\" " + args : args) {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
                 WorkingDirectory = Path.GetDirectoryName(path)
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            environment?.Invoke(start);
+            environment(start);
             return Process.Start(start);
         }
 
+        /// <summary>The SQL Server stand-in, making new databases from 107's schema folder (DOCTRAY.sql).</summary>
         [ClassInitialize]
         public static void StartSqlServer(TestContext context) {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
             _root = dir?.FullName ?? throw new FileNotFoundException("Suite.sln above " + AppDomain.CurrentDomain.BaseDirectory);
-            var data = Path.Combine(Path.GetTempPath(), "fsw-sql-" + Guid.NewGuid().ToString("N"));
-            var schemas = Path.Combine(_root, "107_PeldeRelPeaDocTrayData", "src", "Schema");
-            _sqlServer = Start(Program(Path.Combine("stubs", "SqlServer"), "SqlServer.exe"), "-port 0 -data \"" + data + "\" -schemas \"" + schemas + "\"");
-            var line = _sqlServer.StandardOutput.ReadLine();
-            if (line == null || !line.StartsWith("listening on 127.0.0.1,")) throw new InvalidOperationException("SqlServer stand-in did not start: " + line);
-            _sqlPort = int.Parse(line.Substring("listening on 127.0.0.1,".Length).Split(' ')[0]);
+            _sqlServer = SqlServerStandIn.Start(schemaDirectory: Path.Combine(_root, "107_PeldeRelPeaDocTrayData", "src", "Schema"));
+            _sqlPort = _sqlServer.Port;
         }
 
         [ClassCleanup]
         public static void StopSqlServer() {
-            if (_sqlServer != null && !_sqlServer.HasExited) { _sqlServer.Kill(); _sqlServer.WaitForExit(10000); }
+            _sqlServer.Dispose();
+            _sqlServer.DeleteData();
         }
 
         [TestInitialize]
@@ -106,7 +103,7 @@ namespace PeldeRel.Suite.Tests {
                 File.WriteAllText(Path.Combine(Inbox, "letter.txt"), "hello tray");
 
                 Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "letter.txt")), 60), "the file was not taken; the watcher " + (watcher.HasExited ? "ended: " + watcher.StandardError.ReadToEnd() : "runs"));
-                using (var connection = new SqlConnection("Data Source=127.0.0.1," + _sqlPort + ";Initial Catalog=" + database + ";User ID=sa;Password=stand-in;Pooling=false")) {
+                using (var connection = new SqlConnection(_sqlServer.ConnectionString(database))) {
                     connection.Open();
                     var sql = "SELECT d.Name, d.Application, d.UserId, d.FileLength, c.Name, f.Content FROM TORDEREL.u_dot_Document d " +
                               "JOIN TORDEREL.u_dot_Container c ON c.Id = d.ContainerId JOIN TORDEREL.u_dot_FileContent f ON f.Id = d.FileContentId";

@@ -10,6 +10,7 @@ namespace SqlServer
     internal sealed class SqliteDatabase : IDisposable
     {
         private static readonly object InitLock = new object();
+        private static readonly char[] ExpressionChars = { '(', ' ', '\'', '*', '+', '-', '/', '|', '@' };
         private static bool _initialized;
         private readonly sqlite3 _db;
 
@@ -33,55 +34,31 @@ namespace SqlServer
             Run("PRAGMA journal_mode=WAL", null, null, null);
             Run("CREATE TABLE IF NOT EXISTS __schemas (name TEXT PRIMARY KEY COLLATE NOCASE)", null, null, null);
             Run("SELECT name FROM __schemas", null, rs => { foreach (var row in rs.Rows) Schemas.Add((string)row[0]); }, null);
+            Run("CREATE TABLE IF NOT EXISTS __routines (name TEXT PRIMARY KEY COLLATE NOCASE, kind TEXT, parameters TEXT, body TEXT)", null, null, null);
             Run(SystemViews, null, null, null);
-            Run("CREATE TABLE IF NOT EXISTS __functions (name TEXT PRIMARY KEY COLLATE NOCASE, parameters TEXT, body TEXT)", null, null, null);
-            Run("SELECT name, parameters, body FROM __functions", null, rs => { foreach (var row in rs.Rows) UserFunction((string)row[0], (string)row[1], (string)row[2]); }, null);
-        }
-
-        private static readonly System.Text.RegularExpressions.Regex CreateFunctionPattern = new System.Text.RegularExpressions.Regex(
-            @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+FUNCTION\s+(?:\[?\w+\]?\.)?\[?(?<name>\w+)\]?\s*\((?<params>[^)]*(?:\([^)]*\)[^)]*)*)\)\s*RETURNS\s+\w+(?:\s*\([^)]*\))?\s+AS\s+BEGIN\s+RETURN\s+(?<body>.*)\s+END\s*;?\s*$",
-            System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-
-        /// <summary>
-        /// A scalar user function of the form CREATE FUNCTION [schema.]name(@p type, ...) RETURNS type AS BEGIN RETURN expr END:
-        /// kept in __functions and registered as a SQLite function that evaluates the translated expr with the arguments.
-        /// </summary>
-        private bool CreateFunction(string batch)
-        {
-            var m = CreateFunctionPattern.Match(batch);
-            if (!m.Success) return false;
-            var parameters = string.Join(",", System.Text.RegularExpressions.Regex.Matches(m.Groups["params"].Value, @"@\w+").Cast<System.Text.RegularExpressions.Match>().Select(p => p.Value));
-            var body = new SqlTranslator(Schemas, new Dictionary<string, object>()).Translate(SqlLexer.Tokenize("SELECT " + m.Groups["body"].Value.Trim()));
-            Run("INSERT OR REPLACE INTO __functions (name, parameters, body) VALUES (@name, @parameters, @body)",
-                new Dictionary<string, object> { { "@name", m.Groups["name"].Value }, { "@parameters", parameters }, { "@body", body } }, null, null);
-            UserFunction(m.Groups["name"].Value, parameters, body);
-            return true;
-        }
-
-        private void UserFunction(string name, string parameters, string body)
-        {
-            var names = parameters.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            Function(name, names.Length, a =>
-            {
-                var variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                for (int i = 0; i < names.Length; i++) variables[names[i]] = a[i];
-                return Scalar(body, variables);
-            }, false);
-        }
-
-        /// <summary>T-SQL's column.WRITE(chunk, offset, length): replaces length bytes at offset (all after it where length is
-        /// NULL; appends where offset is NULL). A non-binary value (the 0 placeholder of an insert) counts as its 4 bytes.</summary>
-        private static byte[] WriteChunk(object current, object chunk, object offset, object length)
-        {
-            byte[] value = current as byte[] ?? (current == null ? new byte[0] : Enumerable.Reverse(BitConverter.GetBytes((int)TdsType.ToLong(current))).ToArray());
-            byte[] data = chunk as byte[] ?? (chunk == null ? new byte[0] : System.Text.Encoding.Unicode.GetBytes(TdsType.ToText(chunk)));
-            int at = offset == null ? value.Length : (int)Math.Min(TdsType.ToLong(offset), value.Length);
-            int end = length == null ? value.Length : (int)Math.Min(value.Length, at + TdsType.ToLong(length));
-            return value.Take(at).Concat(data).Concat(value.Skip(Math.Max(end, at))).ToArray();
         }
 
         /// <summary>The schema names (dbo, torderel, smartfix, ...) that prefix table names; SQLite keeps the tables without them.</summary>
         public readonly HashSet<string> Schemas = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "dbo" };
+
+        /// <summary>Keeps a procedure's or function's T-SQL (parameter list and body) under its name without schema.</summary>
+        public void SaveRoutine(string name, string kind, string parameters, string body)
+        {
+            Run("INSERT OR REPLACE INTO __routines (name, kind, parameters, body) VALUES (@n, @k, @p, @b)",
+                new Dictionary<string, object> { { "@n", name }, { "@k", kind }, { "@p", parameters }, { "@b", body } }, null, null);
+        }
+
+        /// <summary>The stored routines: name, kind (PROCEDURE or FUNCTION), parameter list, body.</summary>
+        public List<string[]> Routines(string name = null)
+        {
+            var list = new List<string[]>();
+            Run("SELECT name, kind, parameters, body FROM __routines WHERE @n IS NULL OR name = @n", new Dictionary<string, object> { { "@n", name } },
+                rs => { foreach (var row in rs.Rows) list.Add(row.Select(v => (string)v).ToArray()); }, null);
+            return list;
+        }
+
+        /// <summary>Makes a T-SQL function callable from SQLite statements on this connection.</summary>
+        public void RegisterFunction(string name, int args, Func<object[], object> body) => Function(name, args, body, false);
 
         public void RememberSchema(string schema)
         {
@@ -96,24 +73,6 @@ namespace SqlServer
             "CREATE TEMP VIEW IF NOT EXISTS \"sys.columns\" AS SELECT m.rowid AS object_id, p.name AS name, p.cid + 1 AS column_id, 1 - p.\"notnull\" AS is_nullable FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type IN ('table','view');" +
             "CREATE TEMP VIEW IF NOT EXISTS \"INFORMATION_SCHEMA.TABLES\" AS SELECT 'dbo' AS TABLE_SCHEMA, name AS TABLE_NAME, CASE type WHEN 'table' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM main.sqlite_master WHERE type IN ('table','view') AND name NOT LIKE '\\_\\_%' ESCAPE '\\' AND name NOT LIKE 'sqlite%';" +
             "CREATE TEMP VIEW IF NOT EXISTS \"INFORMATION_SCHEMA.COLUMNS\" AS SELECT 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, p.name AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, lower(p.type) AS DATA_TYPE, CASE p.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type IN ('table','view');";
-
-        /// <summary>Runs a T-SQL script of plain statements (batches split by GO lines), as the schema files hold them.</summary>
-        public void RunScript(string script)
-        {
-            var plain = new System.Text.StringBuilder();
-            foreach (var batch in System.Text.RegularExpressions.Regex.Split(script, @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-            {
-                if (!CreateFunction(batch)) plain.AppendLine(batch).AppendLine("GO");
-            }
-
-            foreach (var statement in TsqlParser.Parse(plain.ToString()))
-            {
-                if (statement.Kind != TsqlStatementKind.Plain) continue;
-                var translator = new SqlTranslator(Schemas, new Dictionary<string, object>());
-                Run(translator.Translate(statement.Tokens), null, null, null);
-                foreach (var schema in translator.NewSchemas) RememberSchema(schema);
-            }
-        }
 
         public long LastInsertRowId => raw.sqlite3_last_insert_rowid(_db);
 
@@ -140,7 +99,10 @@ namespace SqlServer
                         result = new ResultSet();
                         for (int i = 0; i < columns; i++)
                         {
-                            result.Names.Add(raw.sqlite3_column_name(stmt, i).utf8_to_string());
+                            string name = raw.sqlite3_column_name(stmt, i).utf8_to_string() ?? "";
+                            // T-SQL names no column for an expression without alias; SQLite names it by its text.
+                            if (raw.sqlite3_column_origin_name(stmt, i).utf8_to_string() == null && name.IndexOfAny(ExpressionChars) >= 0) name = "";
+                            result.Names.Add(name);
                             result.Declared.Add(raw.sqlite3_column_decltype(stmt, i).utf8_to_string());
                         }
                     }
@@ -241,12 +203,41 @@ namespace SqlServer
             Function("isnumeric", 1, a => a[0] is long || a[0] is double || (a[0] is string s && double.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out _)) ? 1L : 0L);
             Function("tsql_datetime", 1, a => a[0] == null ? null : (a[0] is long || a[0] is double ? new DateTime(1900, 1, 1).AddDays(TdsType.ToDouble(a[0])) : TdsType.ToDateTime(a[0])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_date", 1, a => a[0] == null ? null : TdsType.ToDateTime(a[0]).Date.ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
+            Function("tsql_time", 1, a => a[0] == null ? null : TdsType.ToDateTime(a[0]).TimeOfDay.ToString("hh\\:mm\\:ss\\.fff", CultureInfo.InvariantCulture));
+            Function("tsql_dateplus", 2, a => a[0] == null || a[1] == null ? null : DatePlus(TdsType.ToDateTime(a[0]), a[1]).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
+            Function("tsql_write", 4, a => Write(a[0], a[1], a[2], a[3]));
             Function("tsql_guid", 1, a => a[0] == null ? null : TdsType.ToGuid(a[0]).ToString("D").ToUpperInvariant());
             Function("tsql_text", 2, a => a[0] == null ? null : ConvertText(a[0], a[1] == null ? -1 : TdsType.ToLong(a[1])));
             Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : DateAdd(TdsType.ToText(a[0]), TdsType.ToDouble(a[1]), TdsType.ToDateTime(a[2])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_datediff", 3, a => a[1] == null || a[2] == null ? null : (object)DateDiff(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1]), TdsType.ToDateTime(a[2])));
-            Function("tsql_write", 4, a => WriteChunk(a[0], a[1], a[2], a[3]), false);
             Function("tsql_datepart", 2, a => a[1] == null ? null : (object)DatePart(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1])));
+            // x LIKE p [ESCAPE e] as T-SQL has it: SQLite calls like(p, x[, e]); T-SQL adds the classes [a-f] and [^a].
+            Function("like", 2, a => a[0] == null || a[1] == null ? null : (object)(TsqlLike(TdsType.ToText(a[1]), TdsType.ToText(a[0]), null) ? 1L : 0L));
+            Function("like", 3, a => a[0] == null || a[1] == null ? null : (object)(TsqlLike(TdsType.ToText(a[1]), TdsType.ToText(a[0]), a[2] == null ? null : TdsType.ToText(a[2])) ? 1L : 0L));
+        }
+
+        /// <summary>T-SQL LIKE without case: % any text, _ one character, [abc] [a-f] one of, [^a] none of, escape character.</summary>
+        private static bool TsqlLike(string value, string pattern, string escape)
+        {
+            var regex = new System.Text.StringBuilder("^");
+            for (int i = 0; i < pattern.Length; i++)
+            {
+                char c = pattern[i];
+                if (escape != null && escape.Length == 1 && c == escape[0] && i + 1 < pattern.Length) regex.Append(System.Text.RegularExpressions.Regex.Escape(pattern[++i].ToString()));
+                else if (c == '%') regex.Append(".*");
+                else if (c == '_') regex.Append('.');
+                else if (c == '[' && pattern.IndexOf(']', i + 1) > i + 1)
+                {
+                    int end = pattern.IndexOf(']', i + 1);
+                    string set = pattern.Substring(i + 1, end - i - 1);
+                    regex.Append('[').Append(set.Replace("\\", "\\\\")).Append(']');
+                    i = end;
+                }
+                else regex.Append(System.Text.RegularExpressions.Regex.Escape(c.ToString()));
+            }
+
+            return System.Text.RegularExpressions.Regex.IsMatch(value, regex.Append('$').ToString(),
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
         }
 
         private void Function(string name, int args, Func<object[], object> body, bool deterministic = true)
@@ -290,6 +281,29 @@ namespace SqlServer
                 case byte[] b: raw.sqlite3_result_blob(ctx, b); break;
                 default: raw.sqlite3_result_text(ctx, TdsType.ToText(value)); break;
             }
+        }
+
+        /// <summary>datetime + days, + a time of day, or + a datetime (counted from 1900-01-01).</summary>
+        private static DateTime DatePlus(DateTime t, object add)
+        {
+            if (add is long || add is double) return t.AddDays(TdsType.ToDouble(add));
+            string s = TdsType.ToText(add);
+            if (TimeSpan.TryParse(s, CultureInfo.InvariantCulture, out TimeSpan span)) return t + span;
+            return t + (TdsType.ToDateTime(add) - new DateTime(1900, 1, 1));
+        }
+
+        /// <summary>column.WRITE(chunk, offset, length): replaces length bytes at offset (offset NULL: appends).</summary>
+        private static object Write(object column, object chunk, object offset, object length)
+        {
+            byte[] old = column as byte[] ?? (column == null ? new byte[0] : System.Text.Encoding.UTF8.GetBytes(TdsType.ToText(column)));
+            byte[] add = chunk as byte[] ?? (chunk == null ? new byte[0] : System.Text.Encoding.UTF8.GetBytes(TdsType.ToText(chunk)));
+            int at = offset == null ? old.Length : (int)Math.Min(old.Length, TdsType.ToLong(offset));
+            int cut = length == null ? old.Length - at : (int)Math.Min(old.Length - at, TdsType.ToLong(length));
+            var result = new byte[old.Length - cut + add.Length];
+            Array.Copy(old, 0, result, 0, at);
+            Array.Copy(add, 0, result, at, add.Length);
+            Array.Copy(old, at + cut, result, at + add.Length, old.Length - at - cut);
+            return result;
         }
 
         private static string Left(string s, int n) => n >= s.Length ? s : s.Substring(0, Math.Max(0, n));

@@ -1,39 +1,114 @@
-// Stand-in for the framework's configuration manager: the application's configuration file is its one context; a key's
-// context is the section of that name in the file, holding one XML-serialized settings object.
-using System;
-using System.Collections.Generic;
-using System.Configuration;
-using System.Linq;
-using System.Xml.Linq;
-using System.Xml.Serialization;
-
+// Stand-in for the vendor framework's configuration manager. A context K is read from the file
+// "<configuration folder>\K.xml" where there is one (folder: appSetting or environment variable
+// "Torderel.Framework.ConfigurationFolder", default "Configuration" beside the program), else from the program's
+// configuration (see XmlConfigProfile): its <context key="K"> element. The object of type T is the element named as
+// T's XML root (or its class name) in there, read with XmlSerializer.
 namespace Torderel.Framework.ConfigurationModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Xml.Linq;
+    using System.Xml.Serialization;
+    using Torderel.Framework.Diagnostics;
+
     public class ConfigurationManager : IConfigurationManager
     {
-        public IEnumerable<IConfigurationContext> ConfigurationContexts { get; } = new List<IConfigurationContext>
+        internal static string Folder
         {
-            new ConfigurationContext(AppDomain.CurrentDomain.FriendlyName, AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
-        };
+            get
+            {
+                var folder = Tracer.Setting("Torderel.Framework.ConfigurationFolder");
+                return string.IsNullOrEmpty(folder) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configuration") : folder;
+            }
+        }
+
+        /// <summary>The program's configuration file and the context files of the configuration folder.</summary>
+        public IEnumerable<IConfigurationContext> ConfigurationContexts
+        {
+            get
+            {
+                var contexts = new List<IConfigurationContext>
+                {
+                    new ConfigurationContext(AppDomain.CurrentDomain.FriendlyName, AppDomain.CurrentDomain.SetupInformation.ConfigurationFile),
+                };
+                if (Directory.Exists(Folder))
+                {
+                    contexts.AddRange(Directory.GetFiles(Folder, "*.xml").Select(f => (IConfigurationContext)new ConfigurationContext(Path.GetFileNameWithoutExtension(f), f)));
+                }
+
+                var profile = new AppConfigProfile();
+                var document = profile.LoadConfiguration();
+                contexts.AddRange(document.Descendants("context").Select(c => (string)c.Attribute("key")).Where(k => k != null && contexts.All(x => x.Key != k))
+                    .Select(k => (IConfigurationContext)new ConfigurationContext(k, profile)));
+                return contexts;
+            }
+        }
 
         public IConfigurationContext GetConfigurationContext(string key)
         {
-            return new ConfigurationContext(key, AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            Guard.ArgumentNotNullOrEmptyString(key, nameof(key));
+            var file = Path.Combine(Folder, key + ".xml");
+            return File.Exists(file) ? new ConfigurationContext(key, file) : new ConfigurationContext(key, new AppConfigProfile());
         }
 
         public T Read<T>(IConfigurationContext context)
         {
-            var section = XDocument.Load(context.Location).Root?.Element(context.Key);
-            var value = section?.Elements().FirstOrDefault();
-            if (value == null)
+            if (!this.TryRead(out T configuration, context))
             {
-                throw new ConfigurationErrorsException("The configuration " + context.Location + " has no section " + context.Key + " holding a " + typeof(T).Name + ".");
+                throw new FrameworkException("The configuration context " + context?.Key + " holds no " + typeof(T).Name + ".");
             }
 
-            using (var reader = value.CreateReader())
+            return configuration;
+        }
+
+        public bool TryRead<T>(out T configuration, string contextKey) => this.TryRead(out configuration, this.GetConfigurationContext(contextKey));
+
+        public bool TryRead<T>(out T configuration, IConfigurationContext context)
+        {
+            configuration = default(T);
+            if (context == null)
             {
-                return (T)new XmlSerializer(typeof(T), new XmlRootAttribute(value.Name.LocalName)).Deserialize(reader);
+                return false;
             }
+
+            XDocument document;
+            if (context.Profile != null)
+            {
+                document = context.Profile.LoadConfiguration();
+            }
+            else if (context.Location != null && File.Exists(context.Location))
+            {
+                document = XDocument.Load(context.Location);
+            }
+            else
+            {
+                return false;
+            }
+
+            var container = document.Descendants("context").FirstOrDefault(c => (string)c.Attribute("key") == context.Key)
+                ?? (context.Profile == null ? document.Root : null);
+            if (container == null)
+            {
+                return false;
+            }
+
+            var rootName = ((XmlRootAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(XmlRootAttribute)))?.ElementName;
+            var names = new[] { rootName, typeof(T).Name }.Where(n => !string.IsNullOrEmpty(n)).ToList();
+            var element = names.Contains(container.Name.LocalName) ? container : container.Descendants().FirstOrDefault(e => names.Contains(e.Name.LocalName));
+            if (element == null)
+            {
+                return false;
+            }
+
+            var serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(element.Name.LocalName) { Namespace = element.Name.NamespaceName });
+            using (var reader = element.CreateReader())
+            {
+                configuration = (T)serializer.Deserialize(reader);
+            }
+
+            return true;
         }
     }
 }

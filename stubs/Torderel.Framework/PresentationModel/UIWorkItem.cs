@@ -1,9 +1,10 @@
-// Stand-in for the framework's UI work item: a work item whose run can go on on a thread of its own
-// (SupportsAsyncRun: OnRunStartedAsync runs there after OnRunStarted) and that is told when it is disposed.
+// Stand-in for the vendor framework's UI work item: a work item of a program with a user interface. Made on the UI
+// thread, it gives the work-item tree that thread's context for ThreadOption.UserInterface where the tree has none.
+// With SupportsAsyncRun its run goes on in OnRunStartedAsync on a thread of its own; OnDisposed is called as it ends.
 namespace Torderel.Framework.PresentationModel
 {
-    using System;
     using System.Threading;
+    using System.Windows.Forms;
     using Torderel.Framework.WorkItemModel;
 
     public class UIWorkItem : WorkItem
@@ -17,6 +18,11 @@ namespace Torderel.Framework.PresentationModel
 
         protected override void OnRunStarted()
         {
+            if (this.MainSynchronizationContext == null && SynchronizationContext.Current is WindowsFormsSynchronizationContext context)
+            {
+                this.MainSynchronizationContext = context;
+            }
+
             base.OnRunStarted();
             if (this.SupportsAsyncRun)
             {

@@ -1,14 +1,14 @@
-// Stand-in for the framework: registers a class as the remote service of the given type when its plug-in is loaded;
-// in the process that loads it, it is also a service of the work items (RemoteServices.Get finds it there).
+// Stand-in for the vendor framework: registers a class as the remote service of a contract when its plug-in is loaded;
+// in the same process RemoteServices.Get hands out this instance (it is a service of the contract as well).
 namespace Torderel.Framework.RemoteServiceModel
 {
     using System;
     using Torderel.Framework.PlugInModel;
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public class RemoteServiceAttribute : ServiceAttribute
+    public sealed class RemoteServiceAttribute : ServiceAttribute
     {
-        public RemoteServiceAttribute(Type registerAs) : base(registerAs)
+        public RemoteServiceAttribute(Type contract) : base(contract)
         {
         }
     }
