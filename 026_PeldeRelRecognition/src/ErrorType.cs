@@ -22,6 +22,7 @@ namespace PeldeRel.Recognition
         OcrFailed,
         AnalyseError,
         AnalyseIndiError,
+        ValueReturnError,
         NoError = None,
         Unknown = 99
     }

@@ -1,0 +1,12 @@
+namespace PeldeRel.Dokumentekorb.Public
+{
+    /// <summary>
+    /// One import folder of the document tray: its path and what becomes of the INDI files found there.
+    /// </summary>
+    public class ImportFolderDefinition
+    {
+        public string Path { get; set; }
+
+        public ImportBehavior ImportBehavior { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the vendor framework's token replacer: replaces {tokens} in a text.
+namespace Torderel.Framework.Utility
+{
+    using System.Collections.Generic;
+
+    public interface ITokenReplacer
+    {
+        /// <summary>The text with each {token} replaced; throws TokenReplacerException for a token it cannot replace.</summary>
+        string ReplaceTokens(string text, IDictionary<string, string> values);
+    }
+}
