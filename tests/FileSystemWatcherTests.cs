@@ -67,7 +67,7 @@ namespace PeldeRel.Suite.Tests {
         private Process StartWatcher(int sqlPort, string database, int parentProcessId, string more) =>
             Start(Program("056_PeldeRelPeaFileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
                 "-observeddirectory:" + Inbox + " -databasefilename:" + Path.Combine(_work, database) + ".MDF -username:tester" +
-                " -forcepolling:true -pollinginterval:1 -minfileagebeforeanalyzing:0 -waittimebetweendocuments:100 -analysefiletypes:.pdf" +
+                " -forcepolling:true -pollinginterval:1 -minfileagebeforeanalyzing:0 -waittimebetweendocuments:100 -analysefiletypes:.tif" +
                 " -parentprocessid:" + parentProcessId + " -parentcheckinterval:1 " + more,
                 s => {
                     s.EnvironmentVariables["Torderel.Framework.SqlServer"] = "127.0.0.1," + sqlPort;
@@ -106,7 +106,8 @@ namespace PeldeRel.Suite.Tests {
                 using (var connection = new SqlConnection(_sqlServer.ConnectionString(database))) {
                     connection.Open();
                     var sql = "SELECT d.Name, d.Application, d.UserId, d.FileLength, c.Name, f.Content FROM TORDEREL.u_dot_Document d " +
-                              "JOIN TORDEREL.u_dot_Container c ON c.Id = d.ContainerId JOIN TORDEREL.u_dot_FileContent f ON f.Id = d.FileContentId";
+                              "JOIN TORDEREL.u_dot_Container c ON c.Id = d.ContainerId JOIN TORDEREL.u_dot_FileContent f ON f.Id = d.FileContentId " +
+                              "WHERE d.Name = 'letter'";
                     using (var reader = new SqlCommand(sql, connection).ExecuteReader()) {
                         Assert.IsTrue(reader.Read(), "no document row");
                         Assert.AreEqual("letter", reader.GetString(0));
@@ -118,6 +119,23 @@ namespace PeldeRel.Suite.Tests {
                         Assert.IsFalse(reader.Read(), "more than one document row");
                     }
                 }
+            }
+            finally {
+                Stop(watcher);
+            }
+        }
+
+        [TestMethod]
+        public void FileMasks_OfTheTray_LimitTheImportToTheirTypes() {
+            // 053 starts the watcher with the import folder's masks joined by '&'.
+            var watcher = StartWatcher(_sqlPort, "DOCTRAY", "-FileMasks:*.pdf&*.tif");
+            try {
+                File.WriteAllText(Path.Combine(Inbox, "letter.txt"), "hello tray");
+                File.WriteAllText(Path.Combine(Inbox, "scan.pdf"), "%PDF-1.4");
+
+                Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "scan.pdf")), 60), "the PDF was not taken");
+                Thread.Sleep(2000);
+                Assert.IsTrue(File.Exists(Path.Combine(Inbox, "letter.txt")), "a file outside the masks was taken");
             }
             finally {
                 Stop(watcher);

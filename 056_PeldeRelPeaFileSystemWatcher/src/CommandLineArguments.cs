@@ -24,6 +24,7 @@ namespace PeldeRel.Pea.FileSystemWatcher
     public const string ObservedDirectory               = "-observeddirectory";
     public const string ExcludedFileTypes               = "-excludedfiletypes";
     public const string IncludedFileTypes               = "-includedfiletypes";
+    public const string FileMasks                       = "-filemasks";
     public const string RecognitionCategory             = "-recognitioncategory";
     public const string PreProcessor                    = "-preprocessor";
     public const string PreProcessorBreakOnError        = "-preprocessorbreakonerror";

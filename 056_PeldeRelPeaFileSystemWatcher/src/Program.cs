@@ -98,6 +98,10 @@ namespace PeldeRel.Pea.FileSystemWatcher
                 parameter.IncludedFileTypes = strings[1];
                 break;
 
+              case CommandLineArguments.FileMasks:
+                parameter.IncludedFileTypes = strings[1].Replace('&', ';');
+                break;
+
               case CommandLineArguments.RecognitionCategory:
                 parameter.RecognitionCategory = strings[1];
                 break;
