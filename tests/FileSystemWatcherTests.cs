@@ -1,9 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Moq;
+using PeldeRel.Dokumentekorb.Public;
+using PeldeRel.Pea.FileSystemWatcher.Interface;
+using PeldeRel.Recognition.ServiceContracts.Business;
+using PeldeRel.Recognition.ServiceContracts.BusinessObjects;
+using PeldeRel.Recognition.ServiceContracts.Interfaces;
+using Torderel.Framework.EventModel;
+using Torderel.Framework.PlugInModel;
+using Torderel.Framework.WorkItemModel;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
@@ -122,6 +133,73 @@ namespace PeldeRel.Suite.Tests {
             }
             finally {
                 Stop(watcher);
+            }
+        }
+
+        /// <summary>A subscriber of the tray's global event that the watcher raises per page stored with INDI data.</summary>
+        public class TrayInformationSubscriber {
+            public int Received;
+
+            [EventSubscription("topics://PeldeRel.Dokumentekorb.Business.OnNewDocTrayInformation")]
+            public void OnNewDocTrayInformation(object sender, EventArgs e) => Interlocked.Increment(ref Received);
+        }
+
+        [TestMethod]
+        public void InProcess_FileWithIndiData_IsStoredWithIt_AndAnnouncedToTheTray() {
+            // The document tray's part as host: its import folders, the INDI importer configuration, the watcher's
+            // settings; then the plug-ins by their keys and the watcher's work item from the work-item manager.
+            var configuration = Path.Combine(_work, "configuration");
+            Directory.CreateDirectory(configuration);
+            File.WriteAllText(Path.Combine(configuration, "PeldeRel.Indi.Interface.Data.xml"),
+                "<ImporterConfiguration><Data><Importers><Importer key=\"PeldeRel.Indi.AutomationExtender.Data.XmlImporter\" enabled=\"true\" order=\"1\" /></Importers></Data></ImporterConfiguration>");
+            File.WriteAllText(Path.Combine(configuration, "PeldeRel.Pea.FileSystemWatcher.PlugIn.xml"),
+                "<ApplicationSettings><DatabaseFilename>" + Path.Combine(_work, "DOCTRAY.MDF") + "</DatabaseFilename></ApplicationSettings>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", configuration);
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + _sqlPort);
+            Environment.SetEnvironmentVariable("Torderel.Framework.MessagingFolder", Path.Combine(_work, "bus"));
+            var root = new WorkItem();
+            try {
+                var folders = new Mock<IImportFolderManager>();
+                folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = Inbox, ImportBehavior = ImportBehavior.DeleteIndiFiles } });
+                root.Services.Add(folders.Object);
+                var subscriber = root.Items.AddNew<TrayInformationSubscriber>();
+                var plugIns = root.Services.Get<IPlugInManager>(true);
+                plugIns.LoadPlugIn("PeldeRel.Indi.AutomationExtender");
+                plugIns.LoadPlugIn("PeldeRel.Pea.FileSystemWatcher.PlugIn");
+                var watcher = root.Services.Get<IWorkItemManager>(true).GetWorkItem<IFileSystemWatcherWorkItem>(root);
+
+                File.WriteAllText(Path.Combine(Inbox, "invoice.indi"), AnalyserDataManager.SerializeAnalyserData(new AnalyserData {
+                    State = DocumentState.AnalysisCompleted,
+                    Item = new List<AnalyserDataItem> { new AnalyserDataItem { Key = "Sender", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "ACME" } } } }
+                }));
+                File.WriteAllText(Path.Combine(Inbox, "invoice.txt"), "invoice");
+                watcher.StartAsync(new FileSystemWatcherParameter {
+                    ObservedDirectory = Inbox, UserName = "tester", ForcePolling = true, PollingInterval = 1, MinFileAgeInSeconds = 0,
+                    WaitTimeBetweenDocuments = 100, MaxTriesBeforeBlacklisting = 10, IncludedFileTypes = "*.*", ExcludedFileTypes = ".indi",
+                    AnalyseFileTypes = ".tif", StopFile = Path.Combine(Inbox, "StopFileSystemWatcher.flg")
+                });
+                try {
+                    Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "invoice.txt")), 60), "the file was not taken");
+                }
+                finally {
+                    watcher.Stop();
+                }
+
+                Assert.IsFalse(File.Exists(Path.Combine(Inbox, "invoice.indi")), "the INDI file was kept");
+                Assert.AreEqual(1, subscriber.Received);
+                using (var connection = new SqlConnection(_sqlServer.ConnectionString("DOCTRAY"))) {
+                    connection.Open();
+                    var analyserData = (string)new SqlCommand("SELECT AnalyzerData FROM TORDEREL.u_dot_Document WHERE Name = 'invoice'", connection).ExecuteScalar();
+                    var stored = AnalyserDataManager.DeserializeAnalyserData(analyserData, false);
+                    Assert.AreEqual(DocumentState.AnalysisCompleted, stored.State);
+                    Assert.AreEqual("ACME", stored.Item.Single(i => i.Key == "Sender").Alternative.Single().Value);
+                }
+            }
+            finally {
+                root.Terminate();
+                Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", null);
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                Environment.SetEnvironmentVariable("Torderel.Framework.MessagingFolder", null);
             }
         }
 
