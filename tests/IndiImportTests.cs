@@ -92,6 +92,13 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void IndiXmlFile_OutsideTheAnalyserSchema_ThrowsXmlSchemaException() {
+            File.WriteAllText(Path.Combine(Inbox, "letter.indi"), "<AnalyserData version=\"3\"><State>Unknown</State></AnalyserData>");
+
+            Assert.ThrowsException<System.Xml.Schema.XmlSchemaValidationException>(() => _importManager.ImportAnalyserData("letter", Inbox, true, string.Empty));
+        }
+
+        [TestMethod]
         public void ReadOnlyIndiFile_ToBeDeleted_ThrowsReadOnlyException() {
             var indi = Path.Combine(Inbox, "letter.indi");
             File.WriteAllText(indi, Serialized("Sender", "ACME"));

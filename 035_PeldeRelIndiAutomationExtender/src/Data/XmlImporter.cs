@@ -25,7 +25,7 @@ namespace PeldeRel.Indi.AutomationExtender.Data
                 return false;
             }
 
-            AnalyserData imported = AnalyserDataManager.DeserializeAnalyserData(File.ReadAllText(indiFile), false);
+            AnalyserData imported = AnalyserDataManager.DeserializeAnalyserData(File.ReadAllText(indiFile), true);
             analyserData.State = imported.State;
             analyserData.Error = imported.Error;
             if (imported.Item != null)
