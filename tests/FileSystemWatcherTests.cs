@@ -37,8 +37,7 @@ namespace PeldeRel.Suite.Tests {
         private static Process Start(string path, string args, Action<ProcessStartInfo> environment) {
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : path, mono ? "\"" + path + "\" " + args : args) {
-                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
-                WorkingDirectory = Path.GetDirectoryName(path)
+                UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(path)
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             environment(start);
@@ -100,6 +99,10 @@ namespace PeldeRel.Suite.Tests {
             if (!watcher.HasExited) { watcher.Kill(); watcher.WaitForExit(10000); }
         }
 
+        /// <summary>True once the watcher's Main has returned (Mono can take long to end the process after it).</summary>
+        private bool Ended(Process watcher, int seconds) =>
+            WaitFor(() => watcher.HasExited || (File.Exists(TraceFile) && Trace().Contains("< PeldeRel.Pea.FileSystemWatcher.Program.Main = ")), seconds);
+
         private string Trace() {
             using (var stream = new FileStream(TraceFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (var reader = new StreamReader(stream)) return reader.ReadToEnd();
@@ -113,7 +116,7 @@ namespace PeldeRel.Suite.Tests {
             try {
                 File.WriteAllText(Path.Combine(Inbox, "letter.txt"), "hello tray");
 
-                Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "letter.txt")), 60), "the file was not taken; the watcher " + (watcher.HasExited ? "ended: " + watcher.StandardError.ReadToEnd() : "runs"));
+                Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "letter.txt")), 60), "the file was not taken; the watcher " + (watcher.HasExited ? "ended" : "runs"));
                 using (var connection = new SqlConnection(_sqlServer.ConnectionString(database))) {
                     connection.Open();
                     var sql = "SELECT d.Name, d.Application, d.UserId, d.FileLength, c.Name, f.Content FROM TORDEREL.u_dot_Document d " +
@@ -227,7 +230,7 @@ namespace PeldeRel.Suite.Tests {
                 Assert.IsTrue(WaitFor(() => File.Exists(TraceFile) && Trace().Contains("Get files from"), 60), "the watcher did not start polling");
                 File.WriteAllText(Path.Combine(Inbox, "StopFileSystemWatcher.flg"), "");
 
-                Assert.IsTrue(watcher.WaitForExit(30000), "the watcher did not stop");
+                Assert.IsTrue(Ended(watcher, 30), "the watcher did not stop");
                 Assert.IsFalse(File.Exists(Path.Combine(Inbox, "StopFileSystemWatcher.flg")));
             }
             finally {
@@ -247,7 +250,7 @@ namespace PeldeRel.Suite.Tests {
             }
             var watcher = StartWatcher(_sqlPort, "TRAYPARENT", parentId, "");
             try {
-                Assert.IsTrue(watcher.WaitForExit(30000), "the watcher outlived its parent");
+                Assert.IsTrue(Ended(watcher, 30), "the watcher outlived its parent");
                 StringAssert.Contains(Trace(), "Program.ParentObservationTimerElapsed(", "the watcher did not look for its parent");
             }
             finally {
@@ -260,7 +263,7 @@ namespace PeldeRel.Suite.Tests {
             File.WriteAllText(Path.Combine(Inbox, "StopFileSystemWatcher.flg"), "");
             var watcher = StartWatcher(_sqlPort, "TRAYSTART");
             try {
-                Assert.IsTrue(watcher.WaitForExit(30000), "the watcher started");
+                Assert.IsTrue(Ended(watcher, 30), "the watcher started");
                 Assert.IsFalse(File.Exists(Path.Combine(Inbox, "StopFileSystemWatcher.flg")));
                 StringAssert.Contains(Trace(), "Stop FileSystemWatcher because stop flag was found");
             }

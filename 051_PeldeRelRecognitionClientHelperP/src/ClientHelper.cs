@@ -1,114 +1,105 @@
 /*
- * The client helper that reaches the recognition server: WCF channels to its recognition and
- * diagnostic services, the user, UNC paths and component data paths. The server and the service
- * addresses come from appSettings (or environment variables) of the program, so that the server
- * is a machine the configuration names:
- *   PeldeRel.Recognition.Server                (default: this machine)
- *   PeldeRel.Recognition.RecognitionAddress    ({0} = server; default http://{0}:8733/Recognition/RecognitionServices)
- *   PeldeRel.Recognition.DiagnosticAddress     ({0} = server; default http://{0}:8733/Recognition/DiagnosticServices)
- *   PeldeRel.Recognition.DataPath.<component>  (the data path of a component, e.g. K0005210)
+ * The recognition client helper: reaches the recognition server's WCF services (diagnostics, recognition) on the
+ * server this machine is set to use, and answers path questions about it. The server's name comes from the setting
+ * "PeldeRel.Recognition.Server" (appSettings or environment; default: this machine), its port from
+ * "PeldeRel.Recognition.Port" (default 8735); the services listen at http://<server>:<port>/PeldeRel.Recognition/<name>.
  */
 namespace PeldeRel.Recognition.ClientHelperPlugIn
 {
     using System;
     using System.Configuration;
-    using System.IO;
     using System.ServiceModel;
-    using PeldeRel.Recognition.ServiceContracts.Business;
     using PeldeRel.Recognition.ServiceContracts.Interfaces;
-    using Torderel.Framework.RemoteServiceModel;
+    using Torderel.Framework.Environment;
+    using Torderel.Framework.ObjectBuilder;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.ServiceModel;
+    using Torderel.Framework.WorkItemModel;
 
-    [RemoteService(typeof(IClientHelper))]
+    [Service(typeof(IClientHelper))]
     public class ClientHelper : IClientHelper
     {
+        private readonly WorkItem workItem;
+
+        [InjectionConstructor]
+        public ClientHelper([ServiceDependency] WorkItem workItem)
+        {
+            this.workItem = workItem;
+        }
+
         public string GetServerName()
         {
-            return Setting("PeldeRel.Recognition.Server") ?? Environment.MachineName;
+            return Setting("PeldeRel.Recognition.Server") ?? "localhost";
         }
 
         public IRecognitionServices GetRecognitionService()
         {
-            return GetRecognitionService(GetServerName());
+            return this.GetRecognitionService(this.GetServerName());
         }
 
         public IRecognitionServices GetRecognitionService(string serverName)
         {
-            return Channel<IRecognitionServices>("PeldeRel.Recognition.RecognitionAddress", "http://{0}:8733/Recognition/RecognitionServices", serverName);
+            return CreateChannel<IRecognitionServices>(serverName, "RecognitionServices");
         }
 
         public IDiagnosticServices GetDiagnosticService()
         {
-            return GetDiagnosticService(GetServerName());
+            return this.GetDiagnosticService(this.GetServerName());
         }
 
         public IDiagnosticServices GetDiagnosticService(string serverName)
         {
-            return Channel<IDiagnosticServices>("PeldeRel.Recognition.DiagnosticAddress", "http://{0}:8733/Recognition/DiagnosticServices", serverName);
+            return CreateChannel<IDiagnosticServices>(serverName, "DiagnosticServices");
         }
 
         /// <summary>
-        /// A path on a local drive becomes the administrative share of this machine
-        /// ("C:\Daten\DOCTRAY.MDF" -> "\\HOST\C$\Daten\DOCTRAY.MDF"); other paths stay as they are.
+        /// A local path (C:\DATA\x) as the server's administrative share (\\server\C$\DATA\x); UNC paths and relative
+        /// paths stay as they are.
         /// </summary>
         public string ConvertToUncPath(string path)
         {
-            if (string.IsNullOrEmpty(path) || path.Length < 2 || path[1] != ':' || !char.IsLetter(path[0]))
+            if (string.IsNullOrEmpty(path) || path.StartsWith(@"\\", StringComparison.Ordinal) || path.Length < 2 || path[1] != ':')
             {
                 return path;
             }
 
-            return @"\\" + Environment.MachineName + @"\" + path[0] + "$" + path.Substring(2);
+            return $@"\\{this.GetServerName()}\{path[0]}$" + path.Substring(2);
         }
 
         public string GetDataPathOfComponent(string componentId)
         {
-            var dataPath = Setting("PeldeRel.Recognition.DataPath." + componentId);
-            if (string.IsNullOrEmpty(dataPath))
-            {
-                throw new ConfigurationErrorsException("No data path is configured for the component " + componentId + " (PeldeRel.Recognition.DataPath." + componentId + ").");
-            }
-
-            return dataPath;
+            var component = this.workItem.Services.Get<IEnvironmentManager>()?.GetComponent(componentId);
+            return component != null && component.IsSuccessfullyInstalled() ? component.GetActiveDataPath() : null;
         }
 
         public string GetUser()
         {
-            return Environment.UserName;
+            return Environment.UserDomainName + "\\" + Environment.UserName;
         }
 
-        /// <summary>
-        /// The schema version the recognition database must have is not known to this helper yet (the PEA
-        /// clients, issue 13, call this); it says so rather than answer.
-        /// </summary>
+        /// <summary>No caller in the build yet (053 and 122 call it); their issues bring it in.</summary>
         public bool CheckDbVersion()
         {
-            throw new NotSupportedException("The expected schema version of the recognition database is not known to this client helper.");
+            throw new NotSupportedException("CheckDbVersion has no implementation yet.");
         }
 
+        /// <summary>No caller in the build yet (053 and 122 call it); their issues bring it in.</summary>
         public DetailedDocumentState FillDocumentState(string analyzerData, bool isAnalysisPossible)
         {
-            DocumentState state;
-            if (!string.IsNullOrWhiteSpace(analyzerData))
-            {
-                state = AnalyserDataManager.DeserializeAnalyserData(analyzerData, false).State;
-            }
-            else
-            {
-                state = isAnalysisPossible ? DocumentState.AnalysisPossible : DocumentState.AnalysisNotPossible;
-            }
-
-            return new DetailedDocumentState { State = state, StateText = state.ToString() };
-        }
-
-        private static T Channel<T>(string addressSetting, string defaultAddress, string serverName)
-        {
-            var address = string.Format(Setting(addressSetting) ?? defaultAddress, serverName);
-            return new ChannelFactory<T>(new BasicHttpBinding(), new EndpointAddress(address)).CreateChannel();
+            throw new NotSupportedException("FillDocumentState has no implementation yet.");
         }
 
         private static string Setting(string name)
         {
             return ConfigurationManager.AppSettings[name] ?? Environment.GetEnvironmentVariable(name);
+        }
+
+        private static T CreateChannel<T>(string serverName, string serviceName)
+        {
+            var port = Setting("PeldeRel.Recognition.Port") ?? "8735";
+            var address = new EndpointAddress($"http://{serverName}:{port}/PeldeRel.Recognition/{serviceName}");
+            var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, SendTimeout = TimeSpan.FromMinutes(10) };
+            return new ChannelFactory<T>(binding, address).CreateChannel();
         }
     }
 }
