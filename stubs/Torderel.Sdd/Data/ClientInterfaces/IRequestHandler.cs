@@ -3,6 +3,6 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 {
     public interface IRequestHandler
     {
-        IResponse Execute(IRequest request);
+        Response Execute(Request request);
     }
 }
