@@ -11,5 +11,7 @@ namespace Torderel.Framework.Diagnostics
         object ReturnValue { get; set; }
 
         bool HasReturnValue { get; }
+
+        void SetMethodReturnValue(object returnValue);
     }
 }
