@@ -6,7 +6,13 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using System.Windows.Forms;
+using Torderel.Framework.PresentationModel;
+using Torderel.Framework.Windows.Forms;
 using Torderel.PeldeRel.AppComponents.Base.Services;
+using Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer;
+using Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer;
+using Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer;
 using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
 
 namespace PeldeRel.Suite.Tests
@@ -122,6 +128,28 @@ namespace PeldeRel.Suite.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void WizardSelectionPage_HandsThePickedKindsToTheWizardWorkItem()
+        {
+            var root = new UIWorkItem();
+            root.Services.AddNew<MasterDataTransferEnvironmentService, IMasterDataTransferEnvironmentService>();
+            using (var form = new Form())
+            {
+                var deck = new DeckWorkspace { Dock = DockStyle.Fill };
+                form.Controls.Add(deck);
+                form.Show();
+                new ContentManager(root).StartMasterDataTransferWizard(deck);
+                Application.DoEvents();
+
+                ((CheckBox)deck.Controls.Find("CheckBoxOrders", true).Single()).Checked = true;
+
+                var wizard = root.WorkItems.Select(w => w.Value).OfType<MasterDataTransferWizardWorkItem>().Single();
+                var options = (DataTransferOptions)wizard.State["Torderel.PeldeRel.AppComponents.MasterDataTransfer.StateKeys.MasterDataTransferWizardWorkItem.SelectedOptions"];
+                Assert.IsTrue(options.Orders);
+                Assert.IsFalse(options.Clients);
             }
         }
 
