@@ -11,6 +11,7 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.Windows.Forms;
 using Torderel.PeldeRel.AppComponents.Base.Services;
 using Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer;
+using Torderel.PeldeRel.AppComponents.Presentation;
 using Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer;
 using Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer;
 using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
@@ -151,6 +152,21 @@ namespace PeldeRel.Suite.Tests
                 Assert.IsTrue(options.Orders);
                 Assert.IsFalse(options.Clients);
             }
+        }
+
+        [TestMethod]
+        public void WaitDialogInOwnThread_IsActiveFromShowUntilClose()
+        {
+            var manager = new WaitDialogManager();
+            var dialog = manager.CreateWaitDialogInOwnThread(new UIWorkItem(), false, false, null, "Stammdatenübernahme", 3);
+
+            dialog.Show();
+            Assert.IsTrue(manager.WaitingDialogIsActive);
+            dialog.CurrentStep = 2;
+            dialog.StatusText = "Mandanten werden übernommen";
+            dialog.Close();
+
+            Assert.IsFalse(manager.WaitingDialogIsActive);
         }
 
         private int Run(string program, string arguments)

@@ -32,7 +32,22 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.WaitDialog
         /// Displays a progress bar.
         /// Use this style if it is desired to show the WaitDialog modal while a background thread is active.
         /// </summary>
-        Continuous = 3
+        Continuous = 3,
+        /// <summary>
+        /// The names and styles another version of the wait dialogs (008) uses: the wait form shows Segmented as a
+        /// bar of blocks, Marquee and Continuous as such, and hides the bar for every other style.
+        /// </summary>
+        Segmented = Blocks,
+        NoProgressStyle = None,
+        Undefined = 4,
+        Unknown = 5,
+        Normal = 6,
+        Regular = 7,
+        ContinuousBlocks = 8,
+        Density = 9,
+        Increment = 10,
+        Steps = 11,
+        Procedures = 12
     }
 
     /// <summary>

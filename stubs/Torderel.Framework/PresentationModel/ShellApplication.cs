@@ -1,6 +1,6 @@
 // Stand-in for the vendor framework's shell application: a WinForms program whose main window is a shell form holding
 // the deck workspace "ShellWorkspace". Run makes the root work item on the UI thread, gives it the shell workspace (as
-// the named workspace and as IShellWorkspace), lets the configuration profile (the app.config unless set) register its
+// the named workspace, as IShellWorkspace and, through the shell form, as IShellWorkItem), lets the configuration profile (the app.config unless set) register its
 // services and load its plug-ins, which put their views into the shell workspace, runs the root work item, calls Start,
 // and shows the shell form until it closes. The form's title is appSettings "ShellTitle" (else the product name).
 namespace Torderel.Framework.PresentationModel
@@ -30,6 +30,7 @@ namespace Torderel.Framework.PresentationModel
             this.RootWorkItem.MainSynchronizationContext = SynchronizationContext.Current;
             this.RootWorkItem.Workspaces.Add(this.Shell.Workspace, ShellWorkspaceName);
             this.RootWorkItem.Services.Add<IShellWorkspace>(this.Shell.Workspace);
+            this.RootWorkItem.Services.Add<IShellWorkItem>(this.Shell);
             (this.ConfigurationProfile ?? (this.ConfigurationProfile = new AppConfigProfile())).AddServices(this.RootWorkItem);
             this.OnRootWorkItemInitialized();
             this.RootWorkItem.Run();

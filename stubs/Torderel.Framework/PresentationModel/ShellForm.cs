@@ -7,7 +7,7 @@ namespace Torderel.Framework.PresentationModel
     using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.Framework.Windows.Forms;
 
-    public class ShellForm : Form, IShellWindow
+    public class ShellForm : Form, IShellWindow, IShellWorkItem
     {
         public ShellForm()
         {
@@ -19,6 +19,8 @@ namespace Torderel.Framework.PresentationModel
         }
 
         public IShellWorkspace Workspace { get; }
+
+        public IShellWorkspace Shell => this.Workspace;
 
         public object PlatformObject => this;
 

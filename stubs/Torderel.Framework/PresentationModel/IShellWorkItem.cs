@@ -1,0 +1,10 @@
+// Stand-in for the vendor framework's shell work item: the program's shell (its main window's workspace).
+namespace Torderel.Framework.PresentationModel
+{
+    using Torderel.Framework.PresentationModel.Workspaces;
+
+    public interface IShellWorkItem
+    {
+        IShellWorkspace Shell { get; }
+    }
+}
