@@ -24,6 +24,7 @@ namespace Torderel.PeldeRel.DQTool.Host
         {
             RootWorkItem = new WorkItem();
             ConnectionManager = RootWorkItem.Services.AddNew<DmsDataModelConnectionManager, IDmsDataModelConnectionManager>();
+            RootWorkItem.Services.AddNew<DmsDataModelAccessService, IDmsDataModelAccessService>();
             IssueDocumentHolder = new DQToolIssueDocumentHolderService();
             RootWorkItem.Services.Add<IDQToolIssueDocumentHolderService>(IssueDocumentHolder);
             RootWorkItem.Services.Add<IDQToolDocumentResultFactory>(new DQToolDocumentResultFactory());

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
+using Torderel.PeldeRel.DQTool.Host;
+using Torderel.PeldeRel.DQTool.PlugIn.Interface;
+using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
+using Torderel.PeldeRel.DQTool.PlugIn.RebuildAuftragAjNr;
+
+namespace PeldeRel.Suite.Tests
+{
+    /// <summary>
+    /// The DQ tool's checks, each run by the DQ host example against the classic archive database DMSDB on the SQL
+    /// Server stand-in (schema: stubs/SqlServer/schemas/DMSDB.sql), with rows each check must find and rows it must pass.
+    /// </summary>
+    [TestClass]
+    public class DQToolTests
+    {
+        private static SqlServerStandIn _server;
+
+        [ClassInitialize]
+        public static void StartServer(TestContext context)
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
+            _server = SqlServerStandIn.Start(schemaDirectory: Path.Combine(dir.FullName, "stubs", "SqlServer", "schemas"));
+            Directory.CreateDirectory(_server.DataDirectory);
+            var ini = Path.Combine(_server.DataDirectory, "PeldeRel.ini");
+            File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+            Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", ini);
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + _server.Port);
+        }
+
+        [ClassCleanup]
+        public static void StopServer()
+        {
+            _server?.Dispose();
+            _server?.DeleteData();
+        }
+
+        private static void Execute(string sql)
+        {
+            using (var connection = new SqlConnection(_server.ConnectionString("DMSDB")))
+            {
+                connection.Open();
+                new SqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        private static IList<DQToolDocumentResult> Run(IDQToolPlugIn plugIn, out DQToolPlugInStatus status)
+        {
+            var host = new DQToolHost();
+            status = host.Run(plugIn);
+            return host.IssueDocumentHolder.GetIssueDocuments(plugIn.PlugInId);
+        }
+
+        [TestMethod]
+        public void UniqueDocId_FindsMalformedEmptyAndSharedIdsOfActiveChamberDocuments()
+        {
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, SYSINDEXSTATE) VALUES
+                (101, 'U1', '0EC20177-D3E5-4C6A-9123-2165F73C789D', 101, 0),
+                (102, 'U2', 'kein-guid', 102, 0),
+                (103, 'U3', '', 103, 0),
+                (104, 'U4', '5A3C1E2F-0000-4C6A-9123-2165F73C7890', 104, 0),
+                (105, 'U5', '5a3c1e2f-0000-4c6a-9123-2165f73c7890', 105, 0),
+                (106, 'U6', '7B3C1E2F-0000-4C6A-9123-2165F73C7890', 106, 65000),
+                (107, 'U7', '7B3C1E2F-0000-4C6A-9123-2165F73C7890', 107, 0)");
+
+            var issues = Run(new UidEntryPoint(), out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 102, 103, 104, 105 }, issues.Select(i => i.XXSysId).ToList());
+            var wrong = issues.Single(i => i.XXSysId == 102);
+            Assert.AreEqual(DQToolValidationType.AutomaticRepair, wrong.Validation.ValidationType);
+            Assert.AreEqual("kein-guid", wrong.Validation.IncorrectData["UNIQUE_DOK_ID"].Value);
+            Assert.IsTrue(Guid.TryParse(wrong.Validation.ProposedData["UNIQUE_DOK_ID"], out _));
+            StringAssert.StartsWith(issues.Single(i => i.XXSysId == 104).IssueKeys.Single(), "Der Datensatz ist mehreren Kammermitgliedern zugeordnet.");
+        }
+
+        [TestMethod]
+        public void RebuildAuftragAjNr_ProposesTheYearNumberFormOfOrderNumbersWithASlash()
+        {
+            Execute(@"INSERT INTO I_ARCHIV (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, AUFTRAG_AJ_NR, SYSINDEXSTATE) VALUES
+                (201, 'A1', '1EC20177-D3E5-4C6A-9123-2165F73C789D', 201, '2023/15', 0),
+                (202, 'A2', '2EC20177-D3E5-4C6A-9123-2165F73C789D', 202, '2023 - 000015', 0),
+                (203, 'A3', '3EC20177-D3E5-4C6A-9123-2165F73C789D', 203, '2024/7', 70000),
+                (204, 'A4', '4EC20177-D3E5-4C6A-9123-2165F73C789D', 204, '2024 / ', 0)");
+
+            var issues = Run(new RebuildAuftragAjNrEntryPoint(), out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 201, 204 }, issues.Select(i => i.XXSysId).ToList());
+            Assert.AreEqual("2023 - 000015", issues.Single(i => i.XXSysId == 201).Validation.ProposedData["AUFTRAG_AJ_NR"]);
+            Assert.AreEqual("2024 / ", issues.Single(i => i.XXSysId == 204).Validation.ProposedData["AUFTRAG_AJ_NR"]);
+            Assert.AreEqual(DQToolValidationType.Warning, issues[0].Validation.ValidationType);
+        }
+    }
+}
