@@ -19,7 +19,9 @@ namespace PeldeRel.Suite.Tests
     [TestClass]
     public class DQToolTests
     {
+        private static readonly string[] Settings = { "Torderel.PeldeRel.DmsConfigurationFile", "Torderel.Framework.SqlServer" };
         private static SqlServerStandIn _server;
+        private Dictionary<string, string> _settings;
 
         [ClassInitialize]
         public static void StartServer(TestContext context)
@@ -28,10 +30,22 @@ namespace PeldeRel.Suite.Tests
             while (!File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
             _server = SqlServerStandIn.Start(schemaDirectory: Path.Combine(dir.FullName, "stubs", "SqlServer", "schemas"));
             Directory.CreateDirectory(_server.DataDirectory);
-            var ini = Path.Combine(_server.DataDirectory, "PeldeRel.ini");
-            File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
-            Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", ini);
-            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + _server.Port);
+            File.WriteAllText(Path.Combine(_server.DataDirectory, "PeldeRel.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+        }
+
+        /// <summary>The DMS connection settings point at this class's stand-in during each test (other classes set their own).</summary>
+        [TestInitialize]
+        public void PointAtServer()
+        {
+            _settings = Settings.ToDictionary(s => s, Environment.GetEnvironmentVariable);
+            Environment.SetEnvironmentVariable(Settings[0], Path.Combine(_server.DataDirectory, "PeldeRel.ini"));
+            Environment.SetEnvironmentVariable(Settings[1], "127.0.0.1," + _server.Port);
+        }
+
+        [TestCleanup]
+        public void RestoreSettings()
+        {
+            foreach (var setting in _settings) Environment.SetEnvironmentVariable(setting.Key, setting.Value);
         }
 
         [ClassCleanup]

@@ -48,18 +48,22 @@ namespace Torderel.PeldeRel.DQTool.Host
         /// <summary>Initializes and runs one plug-in over all document windows; returns its status.</summary>
         public DQToolPlugInStatus Run(IDQToolPlugIn plugIn)
         {
-            plugIn.Initialize(RootWorkItem);
-            DQToolPlugInStatus status = plugIn.GetPlugInStatus();
-            int lastNumber = HighestDocumentNumber();
-            status.CurrentDocumentPosition = 0;
-            do
+            // The run's own handler opens the DMS connection the plug-ins' handlers share on this thread, and closes it.
+            using (ConnectionManager.GetConnectionHandler())
             {
-                status = plugIn.Execute() ?? status;
-                status.CurrentDocumentPosition += status.PackageSize;
-            }
-            while (status.CurrentDocumentPosition < lastNumber);
+                plugIn.Initialize(RootWorkItem);
+                DQToolPlugInStatus status = plugIn.GetPlugInStatus();
+                int lastNumber = HighestDocumentNumber();
+                status.CurrentDocumentPosition = 0;
+                do
+                {
+                    status = plugIn.Execute() ?? status;
+                    status.CurrentDocumentPosition += status.PackageSize;
+                }
+                while (status.CurrentDocumentPosition < lastNumber);
 
-            return status;
+                return status;
+            }
         }
 
         private int HighestDocumentNumber()
