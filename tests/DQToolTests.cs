@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
 using Torderel.PeldeRel.DQTool.Host;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
@@ -64,11 +65,12 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
-        private static IList<DQToolDocumentResult> Run(IDQToolPlugIn plugIn, out DQToolPlugInStatus status)
+        /// <summary>Runs the plug-in through the host; gives the issue documents among the rows XXSYSID from .. from + 99 (each test's own rows).</summary>
+        private static IList<DQToolDocumentResult> Run(IDQToolPlugIn plugIn, int from, out DQToolPlugInStatus status)
         {
             var host = new DQToolHost();
             status = host.Run(plugIn);
-            return host.IssueDocumentHolder.GetIssueDocuments(plugIn.PlugInId);
+            return host.IssueDocumentHolder.GetIssueDocuments(plugIn.PlugInId).Where(i => i.XXSysId >= from && i.XXSysId < from + 100).ToList();
         }
 
         [TestMethod]
@@ -83,7 +85,7 @@ namespace PeldeRel.Suite.Tests
                 (106, 'U6', '7B3C1E2F-0000-4C6A-9123-2165F73C7890', 106, 65000),
                 (107, 'U7', '7B3C1E2F-0000-4C6A-9123-2165F73C7890', 107, 0)");
 
-            var issues = Run(new UidEntryPoint(), out var status);
+            var issues = Run(new UidEntryPoint(), 100, out var status);
 
             Assert.IsFalse(status.HasErrors);
             CollectionAssert.AreEquivalent(new[] { 102, 103, 104, 105 }, issues.Select(i => i.XXSysId).ToList());
@@ -103,13 +105,34 @@ namespace PeldeRel.Suite.Tests
                 (203, 'A3', '3EC20177-D3E5-4C6A-9123-2165F73C789D', 203, '2024/7', 70000),
                 (204, 'A4', '4EC20177-D3E5-4C6A-9123-2165F73C789D', 204, '2024 / ', 0)");
 
-            var issues = Run(new RebuildAuftragAjNrEntryPoint(), out var status);
+            var issues = Run(new RebuildAuftragAjNrEntryPoint(), 200, out var status);
 
             Assert.IsFalse(status.HasErrors);
             CollectionAssert.AreEquivalent(new[] { 201, 204 }, issues.Select(i => i.XXSysId).ToList());
             Assert.AreEqual("2023 - 000015", issues.Single(i => i.XXSysId == 201).Validation.ProposedData["AUFTRAG_AJ_NR"]);
             Assert.AreEqual("2024 / ", issues.Single(i => i.XXSysId == 204).Validation.ProposedData["AUFTRAG_AJ_NR"]);
             Assert.AreEqual(DQToolValidationType.Warning, issues[0].Validation.ValidationType);
+        }
+    
+        [TestMethod]
+        public void Erlediger_FindsCompletedByNamesThatAreAmbiguousEmptyOrNoActiveUser()
+        {
+            Execute(@"INSERT INTO XSUSR_SCHEMA (ID, LANGNAME, SYSINDEXSTATE, SYSROWID) VALUES
+                (301, 'Anna Berg', 0, 'X301'), (302, 'Anna Berg', 0, 'X302'), (303, 'Carl Dorn', 0, 'X303'), (304, 'Ex Mitarbeiter', 65000, 'X304')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, ERLEDIGUNG_BEZ, SYSINDEXSTATE) VALUES
+                (301, 'E1', '31C20177-D3E5-4C6A-9123-2165F73C789D', 301, 'Carl Dorn', 0),
+                (302, 'E2', '32C20177-D3E5-4C6A-9123-2165F73C789D', 302, 'Anna Berg', 0),
+                (303, 'E3', '33C20177-D3E5-4C6A-9123-2165F73C789D', 303, '', 0),
+                (304, 'E4', '34C20177-D3E5-4C6A-9123-2165F73C789D', 304, '0', 0),
+                (305, 'E5', '35C20177-D3E5-4C6A-9123-2165F73C789D', 305, 'Ex Mitarbeiter', 0),
+                (306, 'E6', '36C20177-D3E5-4C6A-9123-2165F73C789D', 306, 'Niemand', 65000)");
+
+            var issues = Run(new ErledigerEntryPoint(), 300, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 302, 303, 304, 305 }, issues.Select(i => i.XXSysId).ToList());
+            CollectionAssert.Contains(issues.Single(i => i.XXSysId == 302).IssueKeys.ToList(), "Erlediger: BEZ ist nicht aktuell");
+            CollectionAssert.Contains(issues.Single(i => i.XXSysId == 305).IssueKeys.ToList(), "Erlediger: BEZ nicht vorhanden");
         }
     }
 }

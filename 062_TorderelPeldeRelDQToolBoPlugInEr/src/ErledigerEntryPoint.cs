@@ -9,7 +9,6 @@
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger.OpCodes;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
-using Torderel.PeldeRel.Shared.Interfaces.Constants;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.Framework.WorkItemModel;
 using System;

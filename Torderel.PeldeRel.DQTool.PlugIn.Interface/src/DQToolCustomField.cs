@@ -19,5 +19,10 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface
         {
             return new DQToolCustomField { DisplayName = displayName, FieldName = fieldName, ArchiveType = argArchiveType, FieldType = fieldType ?? typeof(string) };
         }
+
+        public static DQToolCustomField CreateNewDQToolCustomField(string displayName, string fieldName, Type fieldType)
+        {
+            return CreateNewDQToolCustomField(displayName, fieldName, DQToolArchiveType.All, fieldType);
+        }
     }
 }

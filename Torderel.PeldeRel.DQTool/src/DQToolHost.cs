@@ -24,12 +24,13 @@ namespace Torderel.PeldeRel.DQTool.Host
         {
             RootWorkItem = new WorkItem();
             ConnectionManager = RootWorkItem.Services.AddNew<DmsDataModelConnectionManager, IDmsDataModelConnectionManager>();
-            RootWorkItem.Services.AddNew<DmsDataModelAccessService, IDmsDataModelAccessService>();
+            var accessService = RootWorkItem.Services.AddNew<DmsDataModelAccessService, IDmsDataModelAccessService>();
             IssueDocumentHolder = new DQToolIssueDocumentHolderService();
             RootWorkItem.Services.Add<IDQToolIssueDocumentHolderService>(IssueDocumentHolder);
             RootWorkItem.Services.Add<IDQToolDocumentResultFactory>(new DQToolDocumentResultFactory());
             RootWorkItem.Services.Add<IDQToolSystemManager>(new DQToolSystemManager(ConnectionManager));
             RootWorkItem.Services.Add<IDQToolConfigurationManager>(new DQToolConfigurationManager());
+            RootWorkItem.Services.Add<IDQToolUserManager>(new DQToolUserManager(accessService));
         }
 
         public WorkItem RootWorkItem { get; }

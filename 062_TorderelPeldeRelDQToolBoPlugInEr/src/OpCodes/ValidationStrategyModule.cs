@@ -15,7 +15,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger.OpCodes
 
         private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
         {
-            return new OPCode(OPDomain.BusinessObject, (int)Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.DmsApplication.OPCode.Delegation, (int)COMPONENT, (int)MODULE, code, tags);
+            return new OPCode(OPDomain.BusinessObject, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
         }
 
         /// <summary>
