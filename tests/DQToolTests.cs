@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
 using Torderel.PeldeRel.DQTool.Host;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
@@ -133,6 +134,27 @@ namespace PeldeRel.Suite.Tests
             CollectionAssert.AreEquivalent(new[] { 302, 303, 304, 305 }, issues.Select(i => i.XXSysId).ToList());
             CollectionAssert.Contains(issues.Single(i => i.XXSysId == 302).IssueKeys.ToList(), "Erlediger: BEZ ist nicht aktuell");
             CollectionAssert.Contains(issues.Single(i => i.XXSysId == 305).IssueKeys.ToList(), "Erlediger: BEZ nicht vorhanden");
+        }
+
+        [TestMethod]
+        public void Person_FindsChamberDocumentsWhosePersonDisagreesWithThePersonMasterData()
+        {
+            Execute(@"INSERT INTO N_PERSON (PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE, SYSROWID) VALUES
+                ('P401', '4001', 'Anna', 0, 'NP401'), ('P402', '4002', 'Bert', 0, 'NP402')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE) VALUES
+                (401, 'P1', '41D20177-D3E5-4C6A-9123-2165F73C789D', 401, 'P401', '4001', 'Anna', 0),
+                (402, 'P2', '42D20177-D3E5-4C6A-9123-2165F73C789D', 402, 'P401', '4001', 'Anne', 0),
+                (403, 'P3', '43D20177-D3E5-4C6A-9123-2165F73C789D', 403, 'P402', '4999', 'Bert', 0),
+                (404, 'P4', '44D20177-D3E5-4C6A-9123-2165F73C789D', 404, 'PX', '4998', 'Bert', 0),
+                (405, 'P5', '45D20177-D3E5-4C6A-9123-2165F73C789D', 405, 'P401', '4001', 'Anne', 65000)");
+
+            var issues = Run(new PersonEntryPoint(), 400, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 402, 403, 404 }, issues.Select(i => i.XXSysId).ToList());
+            Assert.AreEqual("Anna", issues.Single(i => i.XXSysId == 402).Validation.ProposedData["PERSON_KURZNAME"]);
+            Assert.AreEqual("4002", issues.Single(i => i.XXSysId == 403).Validation.ProposedData["PERSON_KENNUMMER"]);
+            Assert.AreEqual(DQToolValidationType.IncorrectPerson, issues.Single(i => i.XXSysId == 404).Validation.ValidationType);
         }
     }
 }

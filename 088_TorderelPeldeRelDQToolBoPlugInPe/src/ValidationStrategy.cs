@@ -11,7 +11,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using Torderel.Framework.WorkItemModel;
-using Torderel.Framework.Extension;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
 using Torderel.PeldeRel.DQTool.Interface.Business;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;

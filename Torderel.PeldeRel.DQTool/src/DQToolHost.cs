@@ -31,6 +31,7 @@ namespace Torderel.PeldeRel.DQTool.Host
             RootWorkItem.Services.Add<IDQToolSystemManager>(new DQToolSystemManager(ConnectionManager));
             RootWorkItem.Services.Add<IDQToolConfigurationManager>(new DQToolConfigurationManager());
             RootWorkItem.Services.Add<IDQToolUserManager>(new DQToolUserManager(accessService));
+            RootWorkItem.Services.Add<IDQToolPersonSharedLayerAccess>(new DQToolPersonSharedLayerAccess(ConnectionManager));
         }
 
         public WorkItem RootWorkItem { get; }

@@ -6,8 +6,6 @@
  * plus its per-operation code.
  */
 using Torderel.Framework.Diagnostics.RealTimeTracing;
-using Torderel.Framework.Diagnostics.RealTimeTracing.Contract;
-using Torderel.Framework.Diagnostics.RealTimeTracing.Generator;
 
 namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.OpCodes
 {

@@ -7,6 +7,9 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
 {
     public class DQToolDocumentResult
     {
+        /// <summary>Tells this issue document from every other, also from one of the same archive row.</summary>
+        public System.Guid Guid { get; } = System.Guid.NewGuid();
+
         public int PlugInId { get; set; }
 
         public int XXSysId { get; set; }

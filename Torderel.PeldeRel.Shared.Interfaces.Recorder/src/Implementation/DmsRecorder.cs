@@ -53,9 +53,9 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             return new RecorderScope(reason, Configuration(opCode), Format(text, arguments));
         }
 
-        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object value)
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object m_properties)
         {
-            return new RecorderScope(reason, Configuration(opCode), Convert.ToString(value, CultureInfo.InvariantCulture));
+            return new RecorderScope(reason, Configuration(opCode), Convert.ToString(m_properties, CultureInfo.InvariantCulture));
         }
 
         public static IRecorderScope RecordScope(OPCode opCode)
