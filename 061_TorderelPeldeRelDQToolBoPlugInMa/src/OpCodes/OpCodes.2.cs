@@ -63,7 +63,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.OpCodes
          // Worked example: for GetStatus, Create(2) becomes new OPCode(OPDomain.Dms,
          // ApplicationMap.DQToolOffMandant, (int)Component.DQToolPluginMandant, 1, 2, 0). That is
          // the shared domain, application and component, module 1 and operation number 2.
-         return new Torderel.Framework.Diagnostics.RealTimeTracing.OPCode(Torderel.Framework.Diagnostics.RealTimeTracing.OPDomain.Dms, ApplicationMap.DQToolOffMandant, (int)COMPONENT, (int)MODULE, code, tags);
+         return new Torderel.Framework.Diagnostics.RealTimeTracing.OPCode(Torderel.Framework.Diagnostics.RealTimeTracing.OPDomain.Dms, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
       }
 
       /// <summary>
@@ -100,7 +100,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.OpCodes
       /// </summary>
       static Torderel.Framework.Diagnostics.RealTimeTracing.OPCode Create(int code, Torderel.Framework.Diagnostics.RealTimeTracing.OPCodeTags tags = 0)
       {
-         return new Torderel.Framework.Diagnostics.RealTimeTracing.OPCode(Torderel.Framework.Diagnostics.RealTimeTracing.OPDomain.Dms, ApplicationMap.DQToolOffMandant, (int)COMPONENT, (int)MODULE, code, tags);
+         return new Torderel.Framework.Diagnostics.RealTimeTracing.OPCode(Torderel.Framework.Diagnostics.RealTimeTracing.OPDomain.Dms, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
       }
 
       //Issue manager methods
@@ -173,7 +173,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.OpCodes
       /// </summary>
       static Torderel.Framework.Diagnostics.RealTimeTracing.OPCode Create(int code, Torderel.Framework.Diagnostics.RealTimeTracing.OPCodeTags tags = 0)
       {
-         return new Torderel.Framework.Diagnostics.RealTimeTracing.OPCode(Torderel.Framework.Diagnostics.RealTimeTracing.OPDomain.Dms, ApplicationMap.DQToolOffMandant, (int)COMPONENT, (int)MODULE, code, tags);
+         return new Torderel.Framework.Diagnostics.RealTimeTracing.OPCode(Torderel.Framework.Diagnostics.RealTimeTracing.OPDomain.Dms, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
       }
       //SharedLayerAccessMethods
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode ReadAuftragAjNrPlatzhalter = MandantSharedLayerAccessModule.Create(1);

@@ -20,7 +20,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.OpCodes
 		static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
 		{
 			// Tags default to None, and no field here passes any other tags.
-			return new OPCode(OpDomains.PlugIn, APPLICATION_ID, (int)AREA, (int)MODULE, code, tags);
+			return new OPCode(OPDomain.Dms, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.OpCodes
 		const Module MODULE = Module.MandantDataProvider;
 		static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
 		{
-			return new OPCode(OpDomains.PlugIn, APPLICATION_ID, (int)AREA, (int)MODULE, code, tags);
+			return new OPCode(OPDomain.Dms, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
 		}
 
 		/// <summary>

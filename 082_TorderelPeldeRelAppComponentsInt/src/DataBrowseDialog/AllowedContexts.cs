@@ -28,6 +28,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog
         // Aktenzeichen manuell, Vorgangsmerkmal 'FILENUMBER' (hkom)  
         FileNumber,
         // Termin, Vorgangsmerkmal 'EVENT' (hkom)
-        Event
+        Event,
+        Responsibility
     }
 }

@@ -73,6 +73,11 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             return RecordScope(Reasons.Default, opCode, activityId);
         }
 
+        public static IRecorderScope RecordScope(OPCode opCode, string text, params object[] arguments)
+        {
+            return RecordScope(Reasons.Default, opCode, text, arguments);
+        }
+
         public static void RecordWarning(string text, string details)
         {
             Write(RecordLevel.Warning, Reasons.Warning, null, string.IsNullOrEmpty(details) ? text : text + " " + details, null);
