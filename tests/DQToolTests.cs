@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
@@ -155,6 +156,26 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("Anna", issues.Single(i => i.XXSysId == 402).Validation.ProposedData["PERSON_KURZNAME"]);
             Assert.AreEqual("4002", issues.Single(i => i.XXSysId == 403).Validation.ProposedData["PERSON_KENNUMMER"]);
             Assert.AreEqual(DQToolValidationType.IncorrectPerson, issues.Single(i => i.XXSysId == 404).Validation.ValidationType);
+        }
+
+        [TestMethod]
+        public void Arp_FindsChamberDocumentsFiledOutsideTheFilingPlan()
+        {
+            Execute(@"INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSROWID) VALUES (601, 'Recht', 0, 'B601'), (602, 'Bildung', 0, 'B602')");
+            Execute(@"INSERT INTO N_ARP_ORDNER (ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_BEREICH_LINK, SYSINDEXSTATE, SYSROWID) VALUES (611, 'Satzung', 601, 0, 'O611'), (612, 'Kurse', 602, 0, 'O612')");
+            Execute(@"INSERT INTO N_ARP_REGISTER (ARP_REGISTER_ID, ARP_REGISTER_BEZ, ARP_ORDNER_LINK, SYSINDEXSTATE, SYSROWID) VALUES (621, 'Fassung', 611, 0, 'R621'), (622, 'Termine', 612, 0, 'R622')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_REGISTER_ID, ARP_REGISTER_BEZ, SYSINDEXSTATE) VALUES
+                (601, 'R1', '61D20177-D3E5-4C6A-9123-2165F73C789D', 601, 601, 'Recht', 611, 'Satzung', 621, 'Fassung', 0),
+                (602, 'R2', '62D20177-D3E5-4C6A-9123-2165F73C789D', 602, 601, 'Rechte', 611, 'Satzung', 621, 'Fassung', 0),
+                (603, 'R3', '63D20177-D3E5-4C6A-9123-2165F73C789D', 603, 601, 'Recht', 611, 'Satzung', 622, 'Termine', 0),
+                (604, 'R4', '64D20177-D3E5-4C6A-9123-2165F73C789D', 604, 601, 'Rechte', 611, 'Satzung', 621, 'Fassung', 65000)");
+
+            var issues = Run(new ARPEntryPoint(), 600, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 602, 603 }, issues.Select(i => i.XXSysId).ToList());
+            StringAssert.Contains(issues.Single(i => i.XXSysId == 602).Validation.ErrorText, "Bereich 'Rechte'");
+            StringAssert.Contains(issues.Single(i => i.XXSysId == 603).Validation.ErrorText, "Register 'Termine' gehört nicht zu Ordner 'Satzung'");
         }
     }
 }

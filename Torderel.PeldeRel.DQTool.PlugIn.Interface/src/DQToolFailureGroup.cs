@@ -11,5 +11,8 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface
         public string GroupKey { get; set; }
 
         public IList<DQToolDocumentResult> Documents { get; } = new List<DQToolDocumentResult>();
+
+        /// <summary>The issue keys of the group's documents.</summary>
+        public IList<string> IssueKeys { get; } = new List<string>();
     }
 }

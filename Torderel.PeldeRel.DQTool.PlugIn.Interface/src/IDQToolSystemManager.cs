@@ -7,7 +7,8 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface
     {
         bool ExistsTable(string tableName);
 
-        bool IsAblagerahmenplanOk();
+        /// <summary>Whether the filing plan can be checked; tells the cabinet object and a description of what is wrong.</summary>
+        bool IsAblagerahmenplanOk(ref int cabinetObjId, ref string description);
 
         bool IsEoComfortInstalled();
 

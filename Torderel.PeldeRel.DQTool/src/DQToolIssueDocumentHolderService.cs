@@ -36,6 +36,7 @@ namespace Torderel.PeldeRel.DQTool.Host
                 {
                     var group = new DQToolFailureGroup { GroupKey = g.Key };
                     foreach (var document in g) group.Documents.Add(document);
+                    foreach (var key in g.SelectMany(d => d.IssueKeys).Distinct()) group.IssueKeys.Add(key);
                     return group;
                 })
                 .ToList();

@@ -4,6 +4,7 @@
  * DQ.EoComfortInstalled and DQ.PhantasyInstalled, false when unset).
  */
 using System.Configuration;
+using System.Linq;
 using System.Data.SqlClient;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
 using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
@@ -29,7 +30,12 @@ namespace Torderel.PeldeRel.DQTool.Host
             }
         }
 
-        public bool IsAblagerahmenplanOk() => ExistsTable("N_ARP_BEREICH") && ExistsTable("N_ARP_ORDNER") && ExistsTable("N_ARP_REGISTER");
+        public bool IsAblagerahmenplanOk(ref int cabinetObjId, ref string description)
+        {
+            var missing = new[] { "N_ARP_BEREICH", "N_ARP_ORDNER", "N_ARP_REGISTER" }.Where(t => !ExistsTable(t)).ToList();
+            description = missing.Count == 0 ? string.Empty : "missing: " + string.Join(", ", missing);
+            return missing.Count == 0;
+        }
 
         public bool IsEoComfortInstalled() => Setting("DQ.EoComfortInstalled");
 

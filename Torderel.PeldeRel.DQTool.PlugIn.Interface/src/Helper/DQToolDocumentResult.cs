@@ -27,5 +27,20 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
         public IDictionary<string, string> CustomValues { get; set; } = new Dictionary<string, string>();
 
         public DQToolValidationItem Validation { get; set; } = new DQToolValidationItem();
+
+        /// <summary>Whether the document's issue has been dealt with.</summary>
+        public bool IsProcessed { get; set; }
+
+        public static DQToolDocumentResult CreateNewDocumentResult(int xxSysId, string xhDoc, string ddcName, string uniqueDocId, bool isProcessed,
+            DQToolValidationItem validation, int plugInId, string issueKey)
+        {
+            var result = new DQToolDocumentResult
+            {
+                XXSysId = xxSysId, XHDoc = xhDoc, DDCName = ddcName, UniqueDocId = uniqueDocId, IsProcessed = isProcessed, Validation = validation,
+                PlugInId = plugInId
+            };
+            result.IssueKeys.Add(issueKey);
+            return result;
+        }
     }
 }
