@@ -9,6 +9,7 @@ using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
 using Torderel.PeldeRel.DQTool.Host;
+using Torderel.PeldeRel.DQTool.PlugIn.DeletedMandantData;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
 using Torderel.PeldeRel.DQTool.PlugIn.RebuildAuftragAjNr;
@@ -176,6 +177,27 @@ namespace PeldeRel.Suite.Tests
             CollectionAssert.AreEquivalent(new[] { 602, 603 }, issues.Select(i => i.XXSysId).ToList());
             StringAssert.Contains(issues.Single(i => i.XXSysId == 602).Validation.ErrorText, "Bereich 'Rechte'");
             StringAssert.Contains(issues.Single(i => i.XXSysId == 603).Validation.ErrorText, "Register 'Termine' gehört nicht zu Ordner 'Satzung'");
+        }
+
+        [TestMethod]
+        public void DeletedMandant_FindsDocumentsAndReceiptsOfDeletedOrMissingClients()
+        {
+            Execute(@"INSERT INTO N_MANDANT (MANDANT_ID, MANDANT_NR, MANDANT_BEZ, SYSINDEXSTATE, SYSROWID) VALUES
+                ('000000701', '701', 'Muster GmbH', 0, 'M701'), ('000000702', '702', 'Alt KG', 65000, 'M702')");
+            Execute(@"INSERT INTO I_ARCHIV (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, MANDANT_ID, MANDANT_NR, SYSINDEXSTATE) VALUES
+                (701, 'D1', '71E20177-D3E5-4C6A-9123-2165F73C789D', 701, '000000701', '701', 0),
+                (702, 'D2', '72E20177-D3E5-4C6A-9123-2165F73C789D', 702, '000000799', '799', 0),
+                (703, 'D3', '73E20177-D3E5-4C6A-9123-2165F73C789D', 703, '000000799', '799', 65000)");
+            Execute(@"INSERT INTO I_BELEG (XXSYSID, XHDOC, UNIQUE_DOK_ID, BELEG_NR, MANDANT_ID, MANDANT_NR, SYSINDEXSTATE) VALUES
+                (751, 'B1', '75E20177-D3E5-4C6A-9123-2165F73C789D', 751, '000000702', '702', 0),
+                (752, 'B2', '76E20177-D3E5-4C6A-9123-2165F73C789D', 752, '000000701', '701', 0)");
+
+            var issues = Run(new DeletedMandantDataEntryPoint(), 700, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 702, 751 }, issues.Select(i => i.XXSysId).ToList());
+            Assert.AreEqual("I_BELEG", issues.Single(i => i.XXSysId == 751).DDCName);
+            Assert.AreEqual(DQToolValidationType.Warning, issues.Single(i => i.XXSysId == 702).Validation.ValidationType);
         }
     }
 }

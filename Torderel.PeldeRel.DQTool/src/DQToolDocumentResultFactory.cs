@@ -1,6 +1,7 @@
 /*
  * The DQ host example's factory of issue documents: the keys of an index row (XXSYSID, XHDOC, UID, DOKU_NR), its table,
- * and one grid field per property its class marks [DqToolPropertyItem], under the property's column name.
+ * the values of the properties its class marks [DqToolPropertyItem] (CustomValues) and a grid field for each that is no
+ * system column, under the property's column name.
  */
 using System.Collections.Generic;
 using Torderel.PeldeRel.DQTool.Interface.Business;
@@ -28,6 +29,11 @@ namespace Torderel.PeldeRel.DQTool.Host
                 string value = field.Key.GetValue(document)?.ToString();
                 DqToolPropertyItemAttribute item = field.Value.Value;
                 result.CustomValues[field.Value.Key] = value;
+                if (item.IsSystemColumn)
+                {
+                    continue;
+                }
+
                 result.Validation.IncorrectData[field.Value.Key] = DQToolPropertyItem.CreatePropertyItem(item.DisplayName ?? field.Key.Name, value,
                     item.IsModifialbeByUser, DQToolPreallocationMode.None, item.IsMandantoryField, item.DisplayOrder, item.ShowInModifiedView,
                     item.IsUsedForGroupKey);

@@ -29,6 +29,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog
         FileNumber,
         // Termin, Vorgangsmerkmal 'EVENT' (hkom)
         Event,
-        Responsibility
+        Responsibility,
+        FileCase = Casefile
     }
 }

@@ -19,7 +19,7 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.DeletedMandantData.OpCodes
         {
             // Codes are unique only within one module, so the same number also appears in sibling
             // module classes.
-            return new OPCode(OPDomain.Torderel, ApplicationId, (int)DmsApplication.Component.DeletedMandantData, (int)MODULE, code, tags);
+            return new OPCode(OPDomain.Torderel, (int)APPLICATION, (int)DmsApplication.Component.DeletedMandantData, (int)MODULE, code, tags);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.DeletedMandantData.OpCodes
 
         static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
         {
-            return new OPCode(OPDomain.Torderel, ApplicationId, (int)DmsApplication.Component.DeletedMandantData, (int)MODULE, code, tags);
+            return new OPCode(OPDomain.Torderel, (int)APPLICATION, (int)DmsApplication.Component.DeletedMandantData, (int)MODULE, code, tags);
         }
 
         /// <summary>

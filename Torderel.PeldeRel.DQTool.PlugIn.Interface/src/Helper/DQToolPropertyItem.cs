@@ -11,7 +11,7 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
 
         public string Value { get; set; }
 
-        public bool IsModifiableByUser { get; set; }
+        public bool IsModifialbeByUser { get; set; }
 
         public DQToolPreallocationMode PreallocationMode { get; set; }
 
@@ -34,7 +34,7 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
         {
             return new DQToolPropertyItem
             {
-                DisplayName = displayName, Value = value, IsModifiableByUser = isModifiableByUser, PreallocationMode = preallocationMode,
+                DisplayName = displayName, Value = value, IsModifialbeByUser = isModifiableByUser, PreallocationMode = preallocationMode,
                 IsMandatoryField = isMandatoryField, DisplayOrder = displayOrder, ShowInModifiedView = showInModifiedView,
                 IsUsedForGroupKey = isUsedForGroupKey, IsBrowsable = isBrowsable
             };

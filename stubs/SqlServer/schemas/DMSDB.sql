@@ -148,6 +148,7 @@ CREATE TABLE [dbo].[I_BELEG] (
     [MANDANT_ID] nvarchar(50) NULL,
     [MANDANT_NR] nvarchar(50) NULL,
     [MANDANT_BEZ] nvarchar(100) NULL,
+    [MANDANT_GRUPPE] nvarchar(50) NULL,
     [AUFTRAG_AJ_NR] nvarchar(50) NULL,
     [AUFTRAG_BEZ] nvarchar(100) NULL,
     [RA_AKTEN_NR] nvarchar(50) NULL,
