@@ -10,6 +10,7 @@ using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
 using Torderel.PeldeRel.DQTool.Host;
 using Torderel.PeldeRel.DQTool.PlugIn.DeletedMandantData;
+using Torderel.PeldeRel.DQTool.PlugIn.FillZerosInMandantId;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
 using Torderel.PeldeRel.DQTool.PlugIn.RebuildAuftragAjNr;
@@ -198,6 +199,24 @@ namespace PeldeRel.Suite.Tests
             CollectionAssert.AreEquivalent(new[] { 702, 751 }, issues.Select(i => i.XXSysId).ToList());
             Assert.AreEqual("I_BELEG", issues.Single(i => i.XXSysId == 751).DDCName);
             Assert.AreEqual(DQToolValidationType.Warning, issues.Single(i => i.XXSysId == 702).Validation.ValidationType);
+        }
+
+        [TestMethod]
+        public void FillZerosInMandantId_ProposesShortClientIdsPaddedToNineDigits()
+        {
+            Execute(@"INSERT INTO I_ARCHIV (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, MANDANT_ID, SYSINDEXSTATE) VALUES
+                (801, 'Z1', '81E20177-D3E5-4C6A-9123-2165F73C789D', 801, '4711', 0),
+                (802, 'Z2', '82E20177-D3E5-4C6A-9123-2165F73C789D', 802, '000004711', 0),
+                (803, 'Z3', '83E20177-D3E5-4C6A-9123-2165F73C789D', 803, '4711', 65000)");
+            Execute(@"INSERT INTO I_BELEG (XXSYSID, XHDOC, UNIQUE_DOK_ID, BELEG_NR, MANDANT_ID, SYSINDEXSTATE) VALUES
+                (851, 'B1', '85E20177-D3E5-4C6A-9123-2165F73C789D', 851, '12', 0)");
+
+            var issues = Run(new FillZerosInMandantIdEntryPoint(), 800, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 801, 851 }, issues.Select(i => i.XXSysId).ToList());
+            Assert.AreEqual("000004711", issues.Single(i => i.XXSysId == 801).Validation.ProposedData["MANDANT_ID"]);
+            Assert.AreEqual("000000012", issues.Single(i => i.XXSysId == 851).Validation.ProposedData["MANDANT_ID"]);
         }
     }
 }
