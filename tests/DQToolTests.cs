@@ -6,6 +6,7 @@ using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
 using Torderel.PeldeRel.DQTool.Host;
@@ -217,6 +218,24 @@ namespace PeldeRel.Suite.Tests
             CollectionAssert.AreEquivalent(new[] { 801, 851 }, issues.Select(i => i.XXSysId).ToList());
             Assert.AreEqual("000004711", issues.Single(i => i.XXSysId == 801).Validation.ProposedData["MANDANT_ID"]);
             Assert.AreEqual("000000012", issues.Single(i => i.XXSysId == 851).Validation.ProposedData["MANDANT_ID"]);
+        }
+
+        [TestMethod]
+        public void ErstellDatum_ProposesTheDocumentDateWhereTheCreationDateIsMissingOrOther()
+        {
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, DOKU_DATUM, ERSTELL_DATUM, SYSINDEXSTATE) VALUES
+                (901, 'T1', '91E20177-D3E5-4C6A-9123-2165F73C789D', 901, '2024-03-01', '2024-03-01', 0),
+                (902, 'T2', '92E20177-D3E5-4C6A-9123-2165F73C789D', 902, '2024-03-02', '2024-05-01', 0),
+                (903, 'T3', '93E20177-D3E5-4C6A-9123-2165F73C789D', 903, '2024-03-03', NULL, 0),
+                (904, 'T4', '94E20177-D3E5-4C6A-9123-2165F73C789D', 904, '2024-03-04', NULL, 65000)");
+
+            var issues = Run(new ErstellDatumEntryPoint(), 900, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 902, 903 }, issues.Select(i => i.XXSysId).ToList());
+            Assert.AreEqual(DQToolValidationType.Retype, issues[0].Validation.ValidationType);
+            Assert.AreEqual("2024-05-01", issues.Single(i => i.XXSysId == 902).Validation.IncorrectData["ERSTELL_DATUM"].Value);
+            Assert.AreEqual("2024-03-03", issues.Single(i => i.XXSysId == 903).Validation.ProposedData["ERSTELL_DATUM"]);
         }
     }
 }

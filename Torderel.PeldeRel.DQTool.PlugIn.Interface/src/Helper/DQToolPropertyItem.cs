@@ -23,20 +23,21 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
 
         public bool IsUsedForGroupKey { get; set; }
 
-        public bool IsBrowsable { get; set; }
+        public bool ShowButton { get; set; }
 
         public string ValueColumn { get; set; }
 
         public IList<string> VisibleColumnsInManualCleansingDropDown { get; set; } = new List<string>();
 
-        public static DQToolPropertyItem CreatePropertyItem(string displayName, string value, bool isModifiableByUser, DQToolPreallocationMode preallocationMode,
-            bool isMandatoryField, int displayOrder, bool showInModifiedView, bool isUsedForGroupKey, bool isBrowsable = false)
+        public static DQToolPropertyItem CreatePropertyItem(string displayName, string value, bool isModifiableByUser = false,
+            DQToolPreallocationMode preallocationMode = DQToolPreallocationMode.None, bool isMandatoryField = false, int displayOrder = 0,
+            bool showInModifiedView = false, bool isUsedForGroupKey = false, bool showButton = false)
         {
             return new DQToolPropertyItem
             {
                 DisplayName = displayName, Value = value, IsModifialbeByUser = isModifiableByUser, PreallocationMode = preallocationMode,
                 IsMandatoryField = isMandatoryField, DisplayOrder = displayOrder, ShowInModifiedView = showInModifiedView,
-                IsUsedForGroupKey = isUsedForGroupKey, IsBrowsable = isBrowsable
+                IsUsedForGroupKey = isUsedForGroupKey, ShowButton = showButton
             };
         }
     }

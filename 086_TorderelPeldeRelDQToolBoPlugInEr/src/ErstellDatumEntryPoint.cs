@@ -1,0 +1,89 @@
+/*
+ * The plug-in's entry for the DQ tool host: Execute reads the chamber documents of the current batch whose creation
+ * date is missing or differs from the document date, lets the principles propose the document date, hands the issues
+ * to the issue holder and groups them. The cleansing grid gets nothing more than those proposals.
+ */
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Torderel.Framework.WorkItemModel;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum.Business;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum.Data;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum.OpCodes;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum.Properties;
+using Torderel.PeldeRel.DQTool.PlugIn.Interface;
+using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+
+namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum
+{
+    [DQToolPlugIn("Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum")]
+    public class ErstellDatumEntryPoint : IDQToolPlugIn
+    {
+        private WorkItem _workItem;
+        private DQToolPlugInStatus _status;
+
+        public string Description => Resources.DescriptionText;
+
+        public string DisplayName => Resources.DisplayNameText;
+
+        public int PlugInId => int.Parse(Resources.PlugInId);
+
+        public string PlugInName => Resources.PlugInNameText;
+
+        public bool IsAdminPlugIn => true;
+
+        public bool IsClearingValuesAllowed => false;
+
+        public DqToolPluginPriority Priority => DqToolPluginPriority.Medium;
+
+        public IList<DQToolPlugInDependency> Dependencies => new List<DQToolPlugInDependency>();
+
+        public IList<DQToolCustomField> CustomGridFields => new List<DQToolCustomField>();
+
+        public Func<string, string, IDictionary<string, string>, DataSet> DmsDataProvider { get => (p, c, f) => new DataSet(); set { } }
+
+        public Func<string, string, IDictionary<string, string>, bool> IsDmsProviderDataToLarge { get => (p, c, f) => false; set { } }
+
+        public Func<string, IDictionary<string, string>, DataSet> OnBrowsingRequested { get => (p, f) => null; set { } }
+
+        public Action<DQToolDocumentResult, IDictionary<string, string>> ProposedDataProvider { get => (d, f) => { }; set { } }
+
+        public Func<string, string, IDictionary<string, string>, string> TryGetPreallocationData { get => (p, c, f) => null; set { } }
+
+        public void Initialize(WorkItem workItem)
+        {
+            _workItem = workItem;
+            _status = new DQToolPlugInStatus(Resources.PlugInId);
+        }
+
+        public DQToolPlugInStatus Execute()
+        {
+            using (DmsRecorder.RecordScope(PrinciplesModule.Execute))
+            {
+                try
+                {
+                    var holder = _workItem.Services.Get<IDQToolIssueDocumentHolderService>();
+                    var dataAccess = new ErstellDatumDataAccess(_workItem);
+                    foreach (var document in new DokuBelegNummerPrinciples(dataAccess).CreateValidationItems(dataAccess.ReadIssueDocuments(_status, PlugInId)))
+                    {
+                        holder.AddIssueDocument(PlugInId, document);
+                    }
+
+                    holder.CreateIssueGroups(PlugInId);
+                    return _status;
+                }
+                catch (Exception exception)
+                {
+                    _status.PlugInExceptions.Add(exception);
+                    _status.HasErrors = true;
+                    throw exception as DQPlugInException ?? new DQPlugInException(Resources.EXC00001, exception);
+                }
+            }
+        }
+
+        public DQToolPlugInStatus GetPlugInStatus() => _status;
+
+        public bool IsPreallocationValid(string propertyName, string value) => true;
+    }
+}
