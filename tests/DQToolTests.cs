@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
@@ -236,6 +238,38 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(DQToolValidationType.Retype, issues[0].Validation.ValidationType);
             Assert.AreEqual("2024-05-01", issues.Single(i => i.XXSysId == 902).Validation.IncorrectData["ERSTELL_DATUM"].Value);
             Assert.AreEqual("2024-03-03", issues.Single(i => i.XXSysId == 903).Validation.ProposedData["ERSTELL_DATUM"]);
+        }
+
+        [TestMethod]
+        public void DeletedPerson_FindsChamberDocumentsOfPersonsNoLongerInThePersonMasterData()
+        {
+            Execute(@"INSERT INTO N_PERSON (PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE, SYSROWID) VALUES ('P1001', '10001', 'Ida', 0, 'NP1001')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE) VALUES
+                (1001, 'Q1', 'A1E20177-D3E5-4C6A-9123-2165F73C789D', 1001, 'P1001', '10001', 'Ida', 0),
+                (1002, 'Q2', 'A2E20177-D3E5-4C6A-9123-2165F73C789D', 1002, 'P1099', '10099', 'Weg', 0),
+                (1003, 'Q3', 'A3E20177-D3E5-4C6A-9123-2165F73C789D', 1003, 'P1099', '10099', 'Weg', 65000)");
+
+            var issues = Run(new DeletedPersonEntryPoint(), 1000, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1002 }, issues.Select(i => i.XXSysId).ToList());
+            StringAssert.Contains(issues[0].Validation.ErrorText, "Weg");
+        }
+
+        [TestMethod]
+        public void DeletedEreignis_FindsChamberDocumentsOfEventsNoLongerInTheEventMasterData()
+        {
+            Execute(@"INSERT INTO N_KAMMER_EREIGNIS (EREIGNIS_KÜRZEL, EREIGNIS_TYP, EREIGNIS_GREMIUM, EREIGNIS_JAHR, SYSROWID) VALUES ('VV1101', 'VV', 'Vollversammlung', 2024, 'E1101')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, EREIGNIS_KÜRZEL, EREIGNIS_TYP, EREIGNIS_GREMIUM, SYSINDEXSTATE) VALUES
+                (1101, 'V1', 'B1E20177-D3E5-4C6A-9123-2165F73C789D', 1101, 'VV1101', 'VV', 'Vollversammlung', 0),
+                (1102, 'V2', 'B2E20177-D3E5-4C6A-9123-2165F73C789D', 1102, 'XX1199', 'VV', 'Vollversammlung', 0),
+                (1103, 'V3', 'B3E20177-D3E5-4C6A-9123-2165F73C789D', 1103, 'XX1199', 'VV', 'Vollversammlung', 65000)");
+
+            var issues = Run(new DeletedEreignisEntryPoint(), 1100, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1102 }, issues.Select(i => i.XXSysId).ToList());
+            StringAssert.Contains(issues[0].Validation.ErrorText, "XX1199");
         }
     }
 }

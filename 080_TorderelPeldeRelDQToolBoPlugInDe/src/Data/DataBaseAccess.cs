@@ -53,7 +53,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
         /// <returns> The IList of IDictionary Objects. </returns>
         internal IList<IDictionary<string, string>> ReadSzenarioDeletedPerson(DQToolPlugInStatus status)
         {
-            using (IRecorderScope scope = DmsRecorder.RecordScope(DmsRecorder.Reasons.Debug, DeletedPersonDataBaseAccessModule.ReadSzenarioDeletedPerson))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Debug, DeletedPersonDataBaseAccessModule.ReadSzenarioDeletedPerson))
             {
                 // A document row qualifies only when its person id, number and short name are all
                 // non-null and non-empty, none of the three occurs in N_PERSON, its index state is
@@ -106,7 +106,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
         /// <returns> The IList of IDictionary Objects. </returns>
         internal IList<IDictionary<string, string>> Read(string sqlCommand, string ddcName, DQToolPlugInStatus status)
         {
-            using (IRecorderScope scope = DmsRecorder.RecordScope(DmsRecorder.Reasons.Debug, DeletedPersonDataBaseAccessModule.Read))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Debug, DeletedPersonDataBaseAccessModule.Read))
             {
                 IList<IDictionary<string, string>> queryResult = new List<IDictionary<string, string>>();
 
@@ -157,7 +157,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
         /// <param name="archive">The archive.</param>
         private IDictionary<string, string> MapFromDataRecord(IDataReader reader, string archive)
         {
-            using (IRecorderScope scope = DmsRecorder.RecordScope(DmsRecorder.Reasons.Debug, DeletedPersonDataBaseAccessModule.MapFromDataRecord))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Debug, DeletedPersonDataBaseAccessModule.MapFromDataRecord))
             {
                 IDictionary<string, string> dataRow = new Dictionary<string, string>();
 

@@ -59,7 +59,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
 
         public IList<IndexTable> ReadPersonRelation(DQToolPlugInStatus status)
         {
-            using (IRecorderScope scope = DmsRecorder.RecordScope(DmsRecorder.Reasons.Debug, DeletedPersonDataBaseAccessModule.ReadPersonRelation))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Debug, DeletedPersonDataBaseAccessModule.ReadPersonRelation))
             {
                 using (DataContext dbContext = new DataContext(DataModelConnectionManager.GetConnectionHandler().SqlConnection))
                 {
@@ -67,7 +67,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
                     // connection holding an open transaction are refused unless they carry it.
                     dbContext.Transaction = DataModelConnectionManager.GetConnectionHandler().SqlTransaction;
                     Table<Document> documents = dbContext.GetTable<Document>();
-                    Table<Person> persons = dbContext.GetTable<Person>();
+                    Table<DataModel.Person> persons = dbContext.GetTable<DataModel.Person>();
 
                     // The query is only composed here; the index-state, batch-range and
                     // person-join conditions are translated into one SQL statement when ToList
@@ -91,12 +91,12 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
 
         internal void FillPersonDataSetLinq(DataSet result)
         {
-            using (IRecorderScope scope = DmsRecorder.RecordScope(DmsRecorder.Reasons.Debug, DeletedPersonDataBaseAccessModule.FillPersonDataSetLinq))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Debug, DeletedPersonDataBaseAccessModule.FillPersonDataSetLinq))
             {
                 using (DataContext dbContext = new DataContext(DataModelConnectionManager.GetConnectionHandler().SqlConnection))
                 {
                     dbContext.Transaction = DataModelConnectionManager.GetConnectionHandler().SqlTransaction;
-                    Table<Person> persons = dbContext.GetTable<Person>();
+                    Table<DataModel.Person> persons = dbContext.GetTable<DataModel.Person>();
                     // select all valid personsID's and notations
                     var queryResult = persons.Where(x => x.SysIndexState < DeleteNumber)
                                              .OrderBy(person => person.PersonNumber)
@@ -124,7 +124,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
         /// <param name="chosenValue">The value that got chosen by user.</param>
         internal DQToolDocumentResult FillDocumentValues(DQToolDocumentResult result, string chosenValue)
         {
-            using (IRecorderScope scope = DmsRecorder.RecordScope(DmsRecorder.Reasons.Debug, DeletedPersonDataBaseAccessModule.FillDocumentValues))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Debug, DeletedPersonDataBaseAccessModule.FillDocumentValues))
             {
                 // Earlier proposals are cleared first so the result holds only the three person
                 // keys for the current choice.
@@ -152,7 +152,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
         /// <returns></returns>
         internal MetaType ReadMetaType(Type type)
         {
-            using (IRecorderScope scope = DmsRecorder.RecordScope(DmsRecorder.Reasons.Debug, DeletedPersonDataBaseAccessModule.ReadMetaType))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Debug, DeletedPersonDataBaseAccessModule.ReadMetaType))
             {
                 using (DataContext dbContext = new DataContext(this.DataModelConnectionManager.GetConnectionHandler().SqlConnection))
                 {

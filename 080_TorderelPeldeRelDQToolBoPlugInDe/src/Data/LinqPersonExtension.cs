@@ -22,7 +22,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
             return documents.Where(document => document.ItemNumber >= currentPosition+1 && document.ItemNumber <= currentPosition + packageSize);
         }
 
-        internal static IQueryable<Document> FilterNoPersonCondition(this IQueryable<Document> documents, IQueryable<Person> persons)
+        internal static IQueryable<Document> FilterNoPersonCondition(this IQueryable<Document> documents, IQueryable<DataModel.Person> persons)
         {
             // DefaultIfEmpty keeps documents without a matching person; projecting back to the
             // document yields one row per matching person, or one row when there is none.

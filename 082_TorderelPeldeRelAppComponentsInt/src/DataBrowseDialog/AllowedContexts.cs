@@ -30,6 +30,8 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog
         // Termin, Vorgangsmerkmal 'EVENT' (hkom)
         Event,
         Responsibility,
-        FileCase = Casefile
+        FileCase = Casefile,
+        DataContext,
+        KeyContext
     }
 }

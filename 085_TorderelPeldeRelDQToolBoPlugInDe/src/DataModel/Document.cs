@@ -14,7 +14,6 @@ using System.Data.Linq.Mapping;
 using Torderel.PeldeRel.DQTool.Interface.DataModel;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.DataModel;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
-using Torderel.Framework.MicroKernel.Entities;
 
 namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.DataModel
 {

@@ -58,6 +58,14 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             return new RecorderScope(reason, Configuration(opCode), Convert.ToString(m_properties, CultureInfo.InvariantCulture));
         }
 
+        /// <summary>A scope named by the method the expression calls (its arguments are not evaluated).</summary>
+        public static IRecorderScope RecordScope(Reasons reason, System.Linq.Expressions.Expression<Action> call, string text = null)
+        {
+            var method = (call.Body as System.Linq.Expressions.MethodCallExpression)?.Method;
+            var name = method == null ? call.ToString() : method.DeclaringType?.Name + "." + method.Name;
+            return new RecorderScope(reason, Configuration(null), string.IsNullOrEmpty(text) ? name : name + " " + text);
+        }
+
         public static IRecorderScope RecordScope(OPCode opCode)
         {
             return RecordScope(Reasons.Default, opCode);
