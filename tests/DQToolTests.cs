@@ -8,6 +8,7 @@ using Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
@@ -270,6 +271,24 @@ namespace PeldeRel.Suite.Tests
             Assert.IsFalse(status.HasErrors);
             CollectionAssert.AreEquivalent(new[] { 1102 }, issues.Select(i => i.XXSysId).ToList());
             StringAssert.Contains(issues[0].Validation.ErrorText, "XX1199");
+        }
+
+        [TestMethod]
+        public void FileNumber_FindsFileNumbersWhoseFieldsDisagreeOrThatDoNotExist()
+        {
+            Execute(@"INSERT INTO N_KAMMER_AKTENZEICHEN (AKTENZEICHEN, BEREICH, BEREICHNR, JAHR, BEZEICHNUNG, SYSINDEXSTATE, SYSROWID) VALUES ('B/1207/2023', 'B', '1207', '2023', 'Akte B', 0, 'AZ1207')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, AKTENZEICHEN, AZ_BEREICH, AZ_BEREICHNR, AZ_JAHR, AZ_BEZEICHNUNG, SYSINDEXSTATE) VALUES
+                (1201, 'F1', 'C1E20177-D3E5-4C6A-9123-2165F73C789D', 1201, 'B/1207/2023', 'B', '1207', '2023', 'Akte B', 0),
+                (1202, 'F2', 'C2E20177-D3E5-4C6A-9123-2165F73C789D', 1202, 'B/1207/2023', 'C', '1207', '2023', 'Akte B', 0),
+                (1203, 'F3', 'C3E20177-D3E5-4C6A-9123-2165F73C789D', 1203, 'Z/1209/2020', 'Z', '1209', '2020', '', 0),
+                (1204, 'F4', 'C4E20177-D3E5-4C6A-9123-2165F73C789D', 1204, 'Z/1209/2020', 'Z', '1209', '2020', '', 65001)");
+
+            var issues = Run(new FileNumberEntryPoint(), 1200, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1202, 1203 }, issues.Select(i => i.XXSysId).ToList());
+            CollectionAssert.Contains(issues.Single(i => i.XXSysId == 1202).IssueKeys.ToList(), "FileNumberKeysAreDifferent");
+            CollectionAssert.Contains(issues.Single(i => i.XXSysId == 1203).IssueKeys.ToList(), "FileNumberNotFound");
         }
     }
 }

@@ -493,15 +493,20 @@ namespace SqlServer
                     if (list[j].Kind == SqlTokenKind.Close) depth++;
                     else if (list[j].Kind == SqlTokenKind.Open && --depth == 0)
                         return j > 0 && list[j - 1].Kind == SqlTokenKind.Word && TextFunctions.Contains(list[j - 1].Text)
-                            || (j > 0 && list[j - 1].Is("CAST") && list.Count > 2 && list[list.Count - 2].Is("TEXT"));
+                            || (j > 0 && list[j - 1].Is("CAST") && list.Count > 2 && list[list.Count - 2].Is("TEXT"))
+                            || (j > 0 && IsNullFunction(list[j - 1]) && list.Count > 2 && list[list.Count - 2].Kind == SqlTokenKind.String);
                 }
                 return false;
             }
             if (!before && k.Kind == SqlTokenKind.Word && index + 1 < list.Count && list[index + 1].Kind == SqlTokenKind.Open)
                 return TextFunctions.Contains(k.Text) || k.Is("CONVERT") && index + 2 < list.Count && IsTextType(list[index + 2].Text)
-                    || k.Is("CAST") && IsCastToText(list, index + 1);
+                    || k.Is("CAST") && IsCastToText(list, index + 1)
+                    || IsNullFunction(k) && MatchClose(list, index + 1) > index + 2 && list[MatchClose(list, index + 1) - 1].Kind == SqlTokenKind.String;
             return false;
         }
+
+        /// <summary>ISNULL/COALESCE with a text default (ISNULL(x, '')) gives text, so + next to it joins text.</summary>
+        private static bool IsNullFunction(SqlToken k) => k.Is("ISNULL") || k.Is("IFNULL") || k.Is("COALESCE");
 
         private static bool IsCastToText(List<SqlToken> t, int open)
         {

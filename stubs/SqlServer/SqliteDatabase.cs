@@ -211,9 +211,17 @@ namespace SqlServer
             Function("tsql_dateadd", 3, a => a[1] == null || a[2] == null ? null : DateAdd(TdsType.ToText(a[0]), TdsType.ToDouble(a[1]), TdsType.ToDateTime(a[2])).ToString(TdsType.DateFormat, CultureInfo.InvariantCulture));
             Function("tsql_datediff", 3, a => a[1] == null || a[2] == null ? null : (object)DateDiff(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1]), TdsType.ToDateTime(a[2])));
             Function("tsql_datepart", 2, a => a[1] == null ? null : (object)DatePart(TdsType.ToText(a[0]), TdsType.ToDateTime(a[1])));
+            // PARSENAME(name, part): part 1 is the last of at most four dot-separated parts.
+            Function("parsename", 2, a => a[0] == null || a[1] == null ? null : ParseName(TdsType.ToText(a[0]), (int)TdsType.ToLong(a[1])));
             // x LIKE p [ESCAPE e] as T-SQL has it: SQLite calls like(p, x[, e]); T-SQL adds the classes [a-f] and [^a].
             Function("like", 2, a => a[0] == null || a[1] == null ? null : (object)(TsqlLike(TdsType.ToText(a[1]), TdsType.ToText(a[0]), null) ? 1L : 0L));
             Function("like", 3, a => a[0] == null || a[1] == null ? null : (object)(TsqlLike(TdsType.ToText(a[1]), TdsType.ToText(a[0]), a[2] == null ? null : TdsType.ToText(a[2])) ? 1L : 0L));
+        }
+
+        private static string ParseName(string name, int part)
+        {
+            var parts = name.Split('.');
+            return parts.Length > 4 || part < 1 || part > parts.Length ? null : parts[parts.Length - part];
         }
 
         /// <summary>T-SQL LIKE without case: % any text, _ one character, [abc] [a-f] one of, [^a] none of, escape character.</summary>

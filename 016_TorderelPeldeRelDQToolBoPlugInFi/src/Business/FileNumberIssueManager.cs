@@ -100,7 +100,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
             {
                 // Each row is a column-name-to-value map that must carry at least ERRORCODE,
                 // AKTENZEICHEN and XXSYSID for mapping and texts to succeed.
-                List<IDictionary<string, string>> issues = this.DataBaseAccess.ReadAllSingleKeyFieldsAreEmptyDocuments(this.PlugInStatus);
+                IList<IDictionary<string, string>> issues = this.DataBaseAccess.ReadAllSingleKeyFieldsAreEmptyDocuments(this.PlugInStatus);
 
                 foreach (IDictionary<string, string> issue in issues)
                 {
@@ -161,7 +161,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
         {
             using (DmsRecorder.RecordScope(Reasons.MethodActivity, FileNumberIssueManagerModule.ExecuteSomeSingleKeyFieldsAreEmptyScenario, string.Empty, "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
-                List<IDictionary<string, string>> issues = this.DataBaseAccess.ReadSomeSingleKeyFieldsAreEmptyDocuments(this.PlugInStatus);
+                IList<IDictionary<string, string>> issues = this.DataBaseAccess.ReadSomeSingleKeyFieldsAreEmptyDocuments(this.PlugInStatus);
 
                 foreach (IDictionary<string, string> issue in issues)
                 {
@@ -202,7 +202,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
         {
             using (DmsRecorder.RecordScope(Reasons.MethodActivity, FileNumberIssueManagerModule.ExecuteOnlyDescriptionIsDifferentScenario, string.Empty, "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
-                List<IDictionary<string, string>> issues = this.DataBaseAccess.ReadOnlyDescriptionIsDifferentDocuments(this.PlugInStatus);
+                IList<IDictionary<string, string>> issues = this.DataBaseAccess.ReadOnlyDescriptionIsDifferentDocuments(this.PlugInStatus);
 
                 foreach (IDictionary<string, string> issue in issues)
                 {
@@ -236,7 +236,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
         {
             using (DmsRecorder.RecordScope(Reasons.MethodActivity, FileNumberIssueManagerModule.ExecuteAdditionIsDifferentScenario, string.Empty, "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
-                List<IDictionary<string, string>> issues = this.DataBaseAccess.ReadAdditionIsDifferentDocuments(this.PlugInStatus);
+                IList<IDictionary<string, string>> issues = this.DataBaseAccess.ReadAdditionIsDifferentDocuments(this.PlugInStatus);
 
                 foreach (IDictionary<string, string> issue in issues)
                 {
@@ -272,7 +272,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
         {
             using (DmsRecorder.RecordScope(Reasons.MethodActivity, FileNumberIssueManagerModule.ExecuteSingleKeyFieldsAreDifferentToCombinedField, string.Empty, "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
-                List<IDictionary<string, string>> issueDocuments = DataBaseAccess.ReadSingleKeyFieldsAreDifferentToCombinedFieldDocuments(this.PlugInStatus);
+                IList<IDictionary<string, string>> issueDocuments = DataBaseAccess.ReadSingleKeyFieldsAreDifferentToCombinedFieldDocuments(this.PlugInStatus);
                 foreach (IDictionary<string, string> issueDocument in issueDocuments)
                 {
                     DQToolDocumentResult documentResult = null;
@@ -307,7 +307,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
         {
             using (DmsRecorder.RecordScope(Reasons.MethodActivity, FileNumberIssueManagerModule.ExecuteFileNumberNotFoundScenario, string.Empty, "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
-                List<IDictionary<string, string>> issueDocuments = DataBaseAccess.ReadNotFoundFileNumberDocuments(this.PlugInStatus);
+                IList<IDictionary<string, string>> issueDocuments = DataBaseAccess.ReadNotFoundFileNumberDocuments(this.PlugInStatus);
                 foreach (IDictionary<string, string> issueDocument in issueDocuments)
                 {
                     DQToolDocumentResult documentResult = null;

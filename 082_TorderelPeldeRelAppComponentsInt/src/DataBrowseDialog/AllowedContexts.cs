@@ -32,6 +32,9 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog
         Responsibility,
         FileCase = Casefile,
         DataContext,
-        KeyContext
+        KeyContext,
+        Nummernkreise,
+        AcDq,
+        SeminarSearch
     }
 }
