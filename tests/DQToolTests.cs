@@ -7,6 +7,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedSeminarData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum;
@@ -289,6 +290,22 @@ namespace PeldeRel.Suite.Tests
             CollectionAssert.AreEquivalent(new[] { 1202, 1203 }, issues.Select(i => i.XXSysId).ToList());
             CollectionAssert.Contains(issues.Single(i => i.XXSysId == 1202).IssueKeys.ToList(), "FileNumberKeysAreDifferent");
             CollectionAssert.Contains(issues.Single(i => i.XXSysId == 1203).IssueKeys.ToList(), "FileNumberNotFound");
+        }
+
+        [TestMethod]
+        public void DeletedSeminar_FindsChamberDocumentsOfSeminarsNoLongerInTheSeminarMasterData()
+        {
+            Execute(@"INSERT INTO N_LEHRGANG (LEHRGANG_ID, LEHRGANG_SCHLUESSEL, LEHRGANG_KURZNAME, LEHRGANG_JAHR, SYSINDEXSTATE, SYSROWID) VALUES ('L1301', 'K1301', 'Meisterkurs', 2024, 0, 'NL1301')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, LEHRGANG_ID, LEHRGANG_SCHLUESSEL, LEHRGANG_KURZNAME, LEHRGANG_JAHR, SYSINDEXSTATE) VALUES
+                (1301, 'S1', 'D1E20177-D3E5-4C6A-9123-2165F73C789D', 1301, 'L1301', 'K1301', 'Meisterkurs', 2024, 0),
+                (1302, 'S2', 'D2E20177-D3E5-4C6A-9123-2165F73C789D', 1302, 'L1399', 'K1399', 'Alter Kurs', 2020, 0),
+                (1303, 'S3', 'D3E20177-D3E5-4C6A-9123-2165F73C789D', 1303, 'L1399', 'K1399', 'Alter Kurs', 2020, 65000)");
+
+            var issues = Run(new DeletedSeminarEntryPoint(), 1300, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1302 }, issues.Select(i => i.XXSysId).ToList());
+            StringAssert.Contains(issues[0].Validation.ErrorText, "Alter Kurs");
         }
     }
 }

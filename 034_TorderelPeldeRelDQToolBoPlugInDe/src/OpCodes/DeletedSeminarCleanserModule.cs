@@ -24,5 +24,6 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedSeminarData.OpCodes
         public static OPCode<DeletedSeminarCleanserModule> UpdateDocumentMetaData = Register(170);
         public static OPCode<DeletedSeminarCleanserModule> UpdateDocumentProperties = Register(180);
         public static OPCode<DeletedSeminarCleanserModule> DoFixIssues = Register(190);
+        public static OPCode<DeletedSeminarCleanserModule> CleanDeletedSeminarIssues = Register(200);
     }
 }
