@@ -56,11 +56,25 @@ namespace PeldeRel.Suite.Tests
                 [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
             Execute(@"INSERT INTO [dbo].[N_MANDANT_GRUPPE] ([MANDANT_GRUPPE_ACL], [MANDANT_GRUPPE], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
                 VALUES ('ALLE', 'Nord', '2024-05-06 07:08:09', 'ADMIN', 0, 'A1'), ('GF', 'Sued', '2024-05-06 07:08:09', 'ADMIN', 0, 'A2')");
+            Execute(@"CREATE TABLE [dbo].[N_MANDANT] ([MANDANT_ID] nvarchar(10) NOT NULL, [MANDANT_GUID] nvarchar(128) NULL,
+                [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL)");
+            Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_GUID], [SYSTIMESTAMP], [SYSMODIFYUSER])
+                VALUES ('000004711', 'alt-1', '2024-05-06 07:08:09', 'ADMIN'), ('000004712', 'alt-2', '2024-05-06 07:08:09', 'ADMIN')");
+            Execute(@"CREATE TABLE [dbo].[N_ARP_BEREICH] ([ARP_BEREICH_ID] int NOT NULL, [ARP_BEREICH_ACL] nvarchar(255) NULL, [ARP_BEREICH_BEZ] nvarchar(50) NULL,
+                [ARP_BEREICH_BEZ_DMS] nvarchar(50) NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
+            Execute(@"CREATE TABLE [dbo].[N_ARP_ORDNER] ([ARP_ORDNER_ID] int NOT NULL, [ARP_ORDNER_ACL] nvarchar(255) NULL, [ARP_ORDNER_BEZ] nvarchar(50) NULL,
+                [ARP_BEREICH_LINK] int NULL, [ARP_BEREICH_BEZ] nvarchar(50) NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL)");
+            Execute(@"INSERT INTO [dbo].[N_ARP_BEREICH] ([ARP_BEREICH_ID], [ARP_BEREICH_ACL], [ARP_BEREICH_BEZ], [ARP_BEREICH_BEZ_DMS], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
+                VALUES (1, NULL, 'Steuern', 'Steuerakten', '2024-05-06 07:08:09', 'ADMIN', 0, 'B1'), (2, NULL, 'Lohn', 'Lohnakten', '2024-05-06 07:08:09', 'ADMIN', 0, 'B2')");
+            Execute(@"INSERT INTO [dbo].[N_ARP_ORDNER] ([ARP_ORDNER_ID], [ARP_ORDNER_ACL], [ARP_ORDNER_BEZ], [ARP_BEREICH_LINK], [ARP_BEREICH_BEZ], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
+                VALUES (10, NULL, 'Bescheide', 1, 'Steuern', '2024-05-06 07:08:09', 'ADMIN', 0, 'C1')");
         }
 
         [ClassCleanup]
         public static void StopServer()
         {
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+            Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", null);
             if (_server != null && !_server.HasExited)
             {
                 _server.Kill();
@@ -112,6 +126,38 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void AreaCompositeService_DeletesOnlyAreasWithoutFolders()
+        {
+            var service = CreateAccessService();
+            var areas = service.AsDataModelAccess<IArea>();
+
+            var folders = service.AsDataModelAccess<IFolder>().Read(folder => folder.Area.Identifier == 1).ToList();
+            Assert.AreEqual(1, folders.Count);
+            Assert.AreEqual("Bescheide", folders[0].Name);
+            Assert.AreEqual("Steuern", folders[0].Area.Name);
+
+            Assert.ThrowsException<DmsDataAccessException>(() => areas.Delete(area => area.Identifier == 1));
+            Assert.AreEqual(1, Convert.ToInt32(Execute("SELECT COUNT(*) FROM [dbo].[N_ARP_BEREICH] WHERE [ARP_BEREICH_ID] = 1")));
+
+            Assert.AreEqual(1, areas.Delete(area => area.Identifier == 2));
+            Assert.AreEqual(0, Convert.ToInt32(Execute("SELECT COUNT(*) FROM [dbo].[N_ARP_BEREICH] WHERE [ARP_BEREICH_ID] = 2")));
+        }
+
+        [TestMethod]
+        public void ClientConsistencyManager_ReplacesAllClientGuidsFromTheMappingXml()
+        {
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Base.Data");
+            var manager = root.Services.Get<Torderel.PeldeRel.Shared.Base.Data.PlugIn.IClientDataConsistencyManager>(true);
+
+            manager.UpdateAllClientGuids("<ArrayOfGuidIdMapping><GuidIdMapping><Id>000004711</Id><Guid>neu-1</Guid></GuidIdMapping></ArrayOfGuidIdMapping>", "TEST");
+
+            Assert.AreEqual("neu-1", Execute("SELECT [MANDANT_GUID] FROM [dbo].[N_MANDANT] WHERE [MANDANT_ID] = '000004711'"));
+            Assert.AreEqual(DBNull.Value, Execute("SELECT [MANDANT_GUID] FROM [dbo].[N_MANDANT] WHERE [MANDANT_ID] = '000004712'"));
+            Assert.AreEqual("TEST", Execute("SELECT [SYSMODIFYUSER] FROM [dbo].[N_MANDANT] WHERE [MANDANT_ID] = '000004712'"));
+        }
+
+        [TestMethod]
         public void PersistenceService_FromItsPlugInKey_FindsTheClientGroupByName()
         {
             var root = new WorkItem();
@@ -124,13 +170,105 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void EnvironmentService_AnswersFromTheInstalledComponentsAndEditions()
+        {
+            var components = Path.Combine(_dataDirectory, "Components.xml");
+            File.WriteAllText(components, "<components><component id=\"K0000009\" installed=\"true\"><dataCategory name=\"Data\" active=\"/daten/zmsd\">"
+                + "<directory path=\"/daten/zmsd\" /></dataCategory></component><component id=\"K0005000\" installed=\"false\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try
+            {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Base.Business");
+                var environment = root.Services.Get<IEnvironmentService>(true);
+
+                Assert.IsTrue(environment.IsZmsdMainKomponentInstalled());
+                Assert.AreEqual("/daten/zmsd", environment.GetZmsdActiveDataPath());
+                Assert.IsFalse(environment.IsEoInstalled());
+                Assert.IsFalse(environment.NukoActive());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void ShellService_RunsTheHiddenMessageLoopAndHandsOnItsContextUntilClosed()
+        {
+            var root = new WorkItem();
+            var shell = root.Services.AddNew<Torderel.PeldeRel.Shared.Presentation.DmsShellService, Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
+            System.Threading.SynchronizationContext handedOn = null;
+            var loop = new System.Threading.Thread(() => shell.RunShell(context =>
+            {
+                handedOn = context;
+                context.Post(state => shell.CloseShell(), null);
+            }));
+            loop.SetApartmentState(System.Threading.ApartmentState.STA);
+            loop.Start();
+
+            Assert.IsTrue(loop.Join(30000), "the shell's message loop did not end after CloseShell");
+            Assert.IsInstanceOfType(handedOn, typeof(System.Windows.Forms.WindowsFormsSynchronizationContext));
+            Assert.AreSame(handedOn, root.MainSynchronizationContext);
+        }
+
+        private sealed class CapturingTraceListener : TraceListener
+        {
+            public readonly System.Text.StringBuilder Text = new System.Text.StringBuilder();
+
+            public override void Write(string message) { lock (Text) Text.Append(message); }
+
+            public override void WriteLine(string message) { lock (Text) Text.AppendLine(message); }
+        }
+
+        [TestMethod]
+        public void DflAdapterPlugIn_RoutesRecorderScopesAndMessagesToTheFrameworkTracer()
+        {
+            var listener = new CapturingTraceListener();
+            var tracing = Torderel.Framework.Diagnostics.Tracer.TraceManager;
+            bool wasEnabled = tracing.TracingEnabled;
+            var wasLevel = tracing.TraceLevel;
+            var plugIn = new Torderel.PeldeRel.Shared.Base.Dfl.Environment.Adapter.AdapterPlugInType();
+            Trace.Listeners.Add(listener);
+            tracing.TracingEnabled = true;
+            tracing.TraceLevel = Torderel.Framework.Diagnostics.Level.Verbose;
+            try
+            {
+                plugIn.Connect();
+                var opCode = Torderel.PeldeRel.Shared.Interfaces.OpCodes.InfrastructureModule.DflEnvironmentAdapterConnect;
+                using (var scope = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(
+                    Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.Information, opCode))
+                {
+                    scope.SetScopeReturnValue(5);
+                }
+
+                Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordWarning(
+                    Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.Warning, opCode, "Mandant {0} fehlt", 4711);
+            }
+            finally
+            {
+                Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.Environment &=
+                    ~Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.RecorderEnvironment.DmsDfl;
+                plugIn.Disconnect();
+                tracing.TracingEnabled = wasEnabled;
+                tracing.TraceLevel = wasLevel;
+                Trace.Listeners.Remove(listener);
+            }
+
+            var text = listener.Text.ToString();
+            StringAssert.Contains(text, ">> ENTER SharedDmsTests.DflAdapterPlugIn_RoutesRecorderScopesAndMessagesToTheFrameworkTracer");
+            StringAssert.Contains(text, ">> EXIT: SharedDmsTests.DflAdapterPlugIn_RoutesRecorderScopesAndMessagesToTheFrameworkTracer(\"5\")");
+            StringAssert.Contains(text, "Mandant 4711 fehlt");
+        }
+
+        [TestMethod]
         public void ProtocolComponent_WritesTheProtocolIntoTheUserConfigFolderOfTheInstalledDmsComponent()
         {
             var userConfig = Path.Combine(_dataDirectory, "SpDms");
             Directory.CreateDirectory(userConfig);
-            var configDb = Path.Combine(_dataDirectory, "ConfigDb.xml");
-            File.WriteAllText(configDb, "<configDb><component id=\"SpDms\" userConfigPath=\"" + userConfig + "\" /></configDb>");
-            Environment.SetEnvironmentVariable("Torderel.ConfigDb.File", configDb);
+            var components = Path.Combine(_dataDirectory, "Components.xml");
+            File.WriteAllText(components, "<components><component id=\"SpDms\" installed=\"true\" userConfigPath=\"" + userConfig + "\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
             try
             {
                 using (var protocol = new Torderel.PeldeRel.Shared.Base.DmsProtocolComponent())
@@ -149,7 +287,7 @@ namespace PeldeRel.Suite.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("Torderel.ConfigDb.File", null);
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
             }
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the vendor framework's streaming server: a named pipe server of System.IO.Pipes that waits for its
-// client in the background; reading or writing waits until the client is connected.
+// client in the background; reading or writing waits until the client is connected. The framework's PipeStream wraps it.
 namespace Torderel.Framework.RemoteServiceModel.Streaming
 {
     using System;
@@ -12,10 +12,10 @@ namespace Torderel.Framework.RemoteServiceModel.Streaming
         public PipeStream CreatePipe(string pipeId, PipeConfiguration configuration)
         {
             Guard.ArgumentNotNullOrEmptyString(pipeId, nameof(pipeId));
-            return new ServerPipe(new NamedPipeServerStream(pipeId, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous));
+            return new PipeStream(new ServerPipe(new NamedPipeServerStream(pipeId, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous)));
         }
 
-        private sealed class ServerPipe : PipeStream
+        private sealed class ServerPipe : System.IO.Pipes.PipeStream
         {
             private readonly NamedPipeServerStream inner;
             private readonly Task connected;

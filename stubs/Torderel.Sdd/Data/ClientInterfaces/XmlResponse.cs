@@ -5,7 +5,7 @@ using System.Xml.Linq;
 
 namespace Torderel.Sdd.Data.ClientInterfaces
 {
-    public class XmlResponse : IResponse
+    public class XmlResponse : Response
     {
         private readonly string text;
 
@@ -14,13 +14,9 @@ namespace Torderel.Sdd.Data.ClientInterfaces
             text = document.ToString(SaveOptions.None);
         }
 
-        public XmlReader CreateReader()
+        public override XmlReader CreateReader()
         {
             return XmlReader.Create(new StringReader(text));
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

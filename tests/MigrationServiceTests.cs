@@ -1,0 +1,209 @@
+// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the Windows service's single
+// worker (100), the activation service's database bookkeeping (092) and the export of the classic DMS's saved searches
+// (124) against the SQL Server stand-in.
+namespace PeldeRel.Suite.Tests
+{
+    using System;
+    using System.Data.SqlClient;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Linq;
+    using System.Threading;
+    using Microsoft.VisualStudio.TestTools.UnitTesting;
+    using Moq;
+    using PeldeRel.Migration.ActivateDmsService.Interface.Data;
+    using PeldeRel.Migration.Interface;
+    using PeldeRel.Migration.Service.Interface.Business;
+    using PeldeRel.Migration.Service.Interface.BusinessObjects;
+    using PeldeRel.Migration.ServiceContracts;
+    using PeldeRel.Migration.ServiceContracts.BusinessObjects;
+    using PeldeRel.Migration.ServiceContracts.BusinessObjects.DmsClassicQueries;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.RemoteServiceModel;
+    using Torderel.Framework.WorkItemModel;
+
+    [TestClass]
+    public class MigrationServiceTests
+    {
+        private static WorkItem LoadPlugIns(params string[] keys)
+        {
+            var root = new WorkItem();
+            foreach (var key in keys)
+            {
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            return root;
+        }
+
+        [TestMethod]
+        public void BrokerForwardsConfirmationsToTheMigrationWindowsService()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationBrokerService");
+            var windowsService = new Mock<IConfirmationWindowsService>();
+            var confirmation = new RemoteExtendedConfirmation { UserId = 7 };
+            windowsService.Setup(s => s.GetConfirmationUserSpecific("ActivatePeldeRel")).Returns(confirmation);
+            root.Services.Add(windowsService.Object);
+
+            var broker = root.RemoteServices.Get<IConfirmationBrokerService>(true);
+            broker.SaveConfirmation("ActivatePeldeRel", true);
+
+            Assert.AreSame(confirmation, broker.GetConfirmationUserSpecific("ActivatePeldeRel"));
+            windowsService.Verify(s => s.SaveConfirmation("ActivatePeldeRel", true));
+        }
+
+        [TestMethod]
+        public void BrokerShutdownStopsTheWindowsServiceAndClosesTheBrokerHost()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationBrokerService");
+            var host = new RemoteServiceHost(root, false);
+            var windowsService = new Mock<IMigrationConfigurationWindowsService>();
+            root.Services.Add(windowsService.Object);
+            var run = new Thread(host.Run);
+            run.Start();
+
+            root.RemoteServices.Get<IMigrationConfigurationBrokerService>(true).ShutdownService();
+
+            Assert.IsTrue(run.Join(5000), "the broker host did not close");
+            windowsService.Verify(s => s.ShutdownService());
+        }
+
+        [TestMethod]
+        public void WindowsServiceRunsEachCallOnItsWorkerUnderTheCallersMigrationUser()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationService");
+            var caller = new MigrationUser { TorderelUserId = "4711", TorderelUserName = "Admin" };
+            var users = new Mock<IUserManager>();
+            users.Setup(u => u.GetCurrentMigrationUser()).Returns(caller);
+            var confirmations = new Mock<IConfirmationService>();
+            var confirmation = new RemoteExtendedConfirmation { UserId = 4711 };
+            var callerThread = Thread.CurrentThread.ManagedThreadId;
+            var workerThread = 0;
+            confirmations.Setup(c => c.GetConfirmation("MigrationFinished")).Returns(confirmation).Callback(() => workerThread = Thread.CurrentThread.ManagedThreadId);
+            root.Services.Add(users.Object);
+            root.Services.Add(confirmations.Object);
+
+            var windowsService = root.RemoteServices.Get<IConfirmationWindowsService>(true);
+            var call = System.Threading.Tasks.Task.Run(() => windowsService.GetConfirmation("MigrationFinished"));
+
+            Assert.IsTrue(call.Wait(5000), "the worker did not run the call");
+            Assert.AreSame(confirmation, call.Result);
+            Assert.AreNotEqual(callerThread, workerThread);
+            users.Verify(u => u.SetCurrentMigrationUser(caller));
+        }
+
+        [TestMethod]
+        public void ActivationServiceRecordsItsResultAsRequestedForThisMachine()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
+            File.WriteAllText(Path.Combine(folder, "Components.xml"),
+                "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component></components>");
+            using (var sqlServer = SqlServerStandIn.Start(folder))
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(folder, "Components.xml"));
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                try
+                {
+                    var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.ActivateDmsService");
+                    var database = root.Services.Get<IDatabaseController>(true);
+                    Assert.IsFalse(database.IsActivateRequested());
+
+                    database.SaveResult(RemoteActivationState.Failed);
+                    database.SaveResult(RemoteActivationState.Activated);
+
+                    Assert.IsTrue(database.IsActivateRequested());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void SavedSearchesOfTheClassicDatabaseTheIniNamesAreExportedAsReadableConditions()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+            using (var sqlServer = SqlServerStandIn.Start(folder))
+            {
+                var connectionString = "Data Source=127.0.0.1," + sqlServer.Port + ";Initial Catalog=DMSDB;User ID=D_A_DMSDB;Password=";
+                using (var connection = new SqlConnection(connectionString))
+                {
+                    connection.Open();
+                    new SqlCommand(
+                        "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);" +
+                        "CREATE TABLE u_dms_filterbedingungen (filter int, reihenfolge int, bedingungstyp smallint, klammertyp smallint, operator smallint, bedingung smallint, werttyp smallint, wertvon nvarchar(100), spalte nvarchar(50));" +
+                        "CREATE TABLE u_dms_spalten (name nvarchar(50), ueberschrift nvarchar(100));" +
+                        "INSERT INTO u_dms_filter VALUES (1, 'Offene Belege', 'je Mandant', NULL, 0), (2, 'Standard', '', NULL, 1), (3, 'Meine', '', 5, 0);" +
+                        "INSERT INTO u_dms_spalten VALUES ('MANDANT', 'Mandant'), ('ERLEDIGT', 'Erledigt');" +
+                        "INSERT INTO u_dms_filterbedingungen VALUES (1, 3, 3, 0, 0, 9, 5, 'True', 'ERLEDIGT'), (1, 1, 3, 0, 0, 1, 1, '(UserInput)', 'MANDANT'), (1, 2, 2, 0, 2, 0, 0, '', NULL);",
+                        connection).ExecuteNonQuery();
+                }
+
+                // The classic database is named in the user's SYS1.ini (there is no machine-wide Program.ini here).
+                var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
+                Directory.CreateDirectory(Path.GetDirectoryName(ini));
+                File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                DmsClassicQuery query;
+                try
+                {
+                    var root = LoadPlugIns("PeldeRel.Migration.ExportBase");
+                    query = root.Services.Get<IDmsClassicQueryController>(true).GetIndividualGlobalQueries().Single();
+                }
+                finally
+                {
+                    File.Delete(ini);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+
+                Assert.AreEqual("Offene Belege", query.Name);
+                var parts = query.QueryParts;
+                Assert.AreEqual(3, parts.Count);
+                var first = (DmsClassicQueryCondition)parts[0];
+                Assert.AreEqual("Mandant gleich Nachträgliche Eingabe", first.Field + " " + first.Condition + " " + first.Value);
+                Assert.AreEqual("ODER", ((DmsClassicQueryOperator)parts[1]).Operator);
+                var last = (DmsClassicQueryCondition)parts[2];
+                Assert.AreEqual("Erledigt ungleich Ja", last.Field + " " + last.Condition + " " + last.Value);
+            }
+        }
+
+        /// <summary>The SQL Server stand-in on a free port, with the migration database's schema.</summary>
+        private sealed class SqlServerStandIn : IDisposable
+        {
+            private readonly Process process;
+
+            private SqlServerStandIn(Process process, int port)
+            {
+                this.process = process;
+                this.Port = port;
+            }
+
+            public int Port { get; }
+
+            public static SqlServerStandIn Start(string folder)
+            {
+                var root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+                var start = new ProcessStartInfo("mono")
+                {
+                    Arguments = "\"" + Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net48", "SqlServer.exe") + "\" -port 0 -data \"" + Path.Combine(folder, "sql")
+                                + "\" -schemas \"" + Path.Combine(root, "055_PeldeRelMigrationService", "src", "Schema") + "\"",
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                };
+                var process = Process.Start(start);
+                var line = process.StandardOutput.ReadLine() ?? string.Empty;
+                var port = int.Parse(line.Split(' ')[2].Split(',')[1]);
+                return new SqlServerStandIn(process, port);
+            }
+
+            public void Dispose()
+            {
+                this.process.Kill();
+                this.process.Dispose();
+            }
+        }
+    }
+}
