@@ -24,11 +24,14 @@ namespace Torderel.PeldeRel.DQTool.Host
         {
             RootWorkItem = new WorkItem();
             ConnectionManager = RootWorkItem.Services.AddNew<DmsDataModelConnectionManager, IDmsDataModelConnectionManager>();
+            var accessService = RootWorkItem.Services.AddNew<DmsDataModelAccessService, IDmsDataModelAccessService>();
             IssueDocumentHolder = new DQToolIssueDocumentHolderService();
             RootWorkItem.Services.Add<IDQToolIssueDocumentHolderService>(IssueDocumentHolder);
             RootWorkItem.Services.Add<IDQToolDocumentResultFactory>(new DQToolDocumentResultFactory());
             RootWorkItem.Services.Add<IDQToolSystemManager>(new DQToolSystemManager(ConnectionManager));
             RootWorkItem.Services.Add<IDQToolConfigurationManager>(new DQToolConfigurationManager());
+            RootWorkItem.Services.Add<IDQToolUserManager>(new DQToolUserManager(accessService));
+            RootWorkItem.Services.Add<IDQToolPersonSharedLayerAccess>(new DQToolPersonSharedLayerAccess(ConnectionManager));
         }
 
         public WorkItem RootWorkItem { get; }
@@ -47,18 +50,22 @@ namespace Torderel.PeldeRel.DQTool.Host
         /// <summary>Initializes and runs one plug-in over all document windows; returns its status.</summary>
         public DQToolPlugInStatus Run(IDQToolPlugIn plugIn)
         {
-            plugIn.Initialize(RootWorkItem);
-            DQToolPlugInStatus status = plugIn.GetPlugInStatus();
-            int lastNumber = HighestDocumentNumber();
-            status.CurrentDocumentPosition = 0;
-            do
+            // The run's own handler opens the DMS connection the plug-ins' handlers share on this thread, and closes it.
+            using (ConnectionManager.GetConnectionHandler())
             {
-                status = plugIn.Execute() ?? status;
-                status.CurrentDocumentPosition += status.PackageSize;
-            }
-            while (status.CurrentDocumentPosition < lastNumber);
+                plugIn.Initialize(RootWorkItem);
+                DQToolPlugInStatus status = plugIn.GetPlugInStatus();
+                int lastNumber = HighestDocumentNumber();
+                status.CurrentDocumentPosition = 0;
+                do
+                {
+                    status = plugIn.Execute() ?? status;
+                    status.CurrentDocumentPosition += status.PackageSize;
+                }
+                while (status.CurrentDocumentPosition < lastNumber);
 
-            return status;
+                return status;
+            }
         }
 
         private int HighestDocumentNumber()
