@@ -6,6 +6,15 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using System.Windows.Forms;
+using Torderel.Framework.PresentationModel;
+using Torderel.Framework.Windows.Forms;
+using Torderel.PeldeRel.AppComponents.Base.Services;
+using Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer;
+using Torderel.PeldeRel.AppComponents.Presentation;
+using Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer;
+using Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer;
+using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
 
 namespace PeldeRel.Suite.Tests
 {
@@ -42,14 +51,17 @@ namespace PeldeRel.Suite.Tests
             this.server = SqlServerStandIn.Start(Path.Combine(this.work, "data"), Path.Combine(Root, "tests", "AppComponents"));
             var ini = Path.Combine(this.work, "PeldeRel.ini");
             File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=" + DatabasePath + "\r\n");
-            var configDb = Path.Combine(this.work, "ConfigDb.xml");
-            File.WriteAllText(configDb, "<configDb><component id=\"SpDms\" userConfigPath=\"" + this.protocolFolder + "\" /></configDb>");
+            // The installed components: the DMS (SpDms, its user configuration folder takes the protocol) and the
+            // application components (K0005198, where the proxy finds MasterDataTransfer.exe).
+            var components = Path.Combine(this.work, "Components.xml");
+            File.WriteAllText(components, "<components><component id=\"SpDms\" userConfigPath=\"" + this.protocolFolder + "\" />"
+                + "<component id=\"K0005198\" installed=\"true\" progPath=\"" + Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48") + "\" /></components>");
             this.environment = new Dictionary<string, string>
             {
                 { "MONO_IOMAP", "all" },
                 { "Torderel.Framework.SqlServer", "127.0.0.1," + this.server.Port },
                 { "Torderel.PeldeRel.DmsConfigurationFile", ini },
-                { "Torderel.ConfigDb.File", configDb },
+                { "Torderel.Framework.ComponentsFile", components },
                 { "Torderel.Irw.DataFile", Path.Combine(Root, "tests", "AppComponents", "Irw.MasterData.xml") },
             };
         }
@@ -94,6 +106,67 @@ namespace PeldeRel.Suite.Tests
             }
 
             StringAssert.Contains(this.Protocol(), "3 / 3 Eingangsdokumentarten übernommen");
+        }
+
+        [TestMethod]
+        public void OiSettingsService_WritesTheSettingsIntoTheUserConfigFolderAndFindsTheOfficeComponentInThem()
+        {
+            var userConfig = Path.Combine(this.work, "oi");
+            var components = Path.Combine(this.work, "OiComponents.xml");
+            File.WriteAllText(components, "<components><component id=\"AppComponents_OfficeIntegration\" userConfigPath=\"" + userConfig + "\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try
+            {
+                var settings = new OiSettings();
+                settings.OfficeComponents.Add(new OfficeComponent { ApplicationName = OiApplication.MSWord });
+                new OiSettingsService().WriteOiSettings(settings);
+
+                Assert.IsTrue(File.Exists(Path.Combine(userConfig, "DMSClassicOISettings.xml")));
+                var service = new OiSettingsService();
+                Assert.IsNotNull(service.GetOfficeComponent(OiApplication.Word));
+                Assert.IsNull(service.GetOfficeComponent(OiApplication.Outlook));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void WizardSelectionPage_HandsThePickedKindsToTheWizardWorkItem()
+        {
+            var root = new UIWorkItem();
+            root.Services.AddNew<MasterDataTransferEnvironmentService, IMasterDataTransferEnvironmentService>();
+            using (var form = new Form())
+            {
+                var deck = new DeckWorkspace { Dock = DockStyle.Fill };
+                form.Controls.Add(deck);
+                form.Show();
+                new ContentManager(root).StartMasterDataTransferWizard(deck);
+                Application.DoEvents();
+
+                ((CheckBox)deck.Controls.Find("CheckBoxOrders", true).Single()).Checked = true;
+
+                var wizard = root.WorkItems.Select(w => w.Value).OfType<MasterDataTransferWizardWorkItem>().Single();
+                var options = (DataTransferOptions)wizard.State["Torderel.PeldeRel.AppComponents.MasterDataTransfer.StateKeys.MasterDataTransferWizardWorkItem.SelectedOptions"];
+                Assert.IsTrue(options.Orders);
+                Assert.IsFalse(options.Clients);
+            }
+        }
+
+        [TestMethod]
+        public void WaitDialogInOwnThread_IsActiveFromShowUntilClose()
+        {
+            var manager = new WaitDialogManager();
+            var dialog = manager.CreateWaitDialogInOwnThread(new UIWorkItem(), false, false, null, "Stammdatenübernahme", 3);
+
+            dialog.Show();
+            Assert.IsTrue(manager.WaitingDialogIsActive);
+            dialog.CurrentStep = 2;
+            dialog.StatusText = "Mandanten werden übernommen";
+            dialog.Close();
+
+            Assert.IsFalse(manager.WaitingDialogIsActive);
         }
 
         private int Run(string program, string arguments)

@@ -46,6 +46,8 @@ namespace Torderel.Framework.Diagnostics
 
         public bool HasReturnValue { get; private set; }
 
+        public void SetMethodReturnValue(object returnValue) => this.ReturnValue = returnValue;
+
         public void Dispose()
         {
             if (this.disposed)

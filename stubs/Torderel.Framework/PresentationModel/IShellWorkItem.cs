@@ -1,4 +1,4 @@
-// Stand-in for the vendor framework's shell work item: the main work item a shell program runs in its shell workspace.
+// Stand-in for the vendor framework's shell work item: the program's shell (its main window's workspace).
 namespace Torderel.Framework.PresentationModel
 {
     using Torderel.Framework.PresentationModel.Workspaces;
@@ -7,6 +7,7 @@ namespace Torderel.Framework.PresentationModel
     {
         IShellWorkspace Shell { get; }
 
+        /// <summary>Runs the work item in the shell workspace.</summary>
         void Run(IShellWorkspace shell);
 
         void Activate();

@@ -7,7 +7,7 @@ namespace Torderel.Framework.PresentationModel
     using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.Framework.Windows.Forms;
 
-    public class ShellForm : Form, IShellWindow
+    public class ShellForm : Form, IShellWindow, IShellWorkItem
     {
         public ShellForm()
         {
@@ -19,6 +19,13 @@ namespace Torderel.Framework.PresentationModel
         }
 
         public IShellWorkspace Workspace { get; }
+
+        public IShellWorkspace Shell => this.Workspace;
+
+        /// <summary>The shell form runs as its own shell: it is shown.</summary>
+        void IShellWorkItem.Run(IShellWorkspace shell) => this.Show();
+
+        void IShellWorkItem.Activate() => this.Activate();
 
         public object PlatformObject => this;
 
