@@ -1,5 +1,6 @@
 /*
- * Gives the name of the property a lambda selects (x => x.Name gives "Name").
+ * Gives the name of the property a lambda selects (x => x.Name gives "Name"), and sets a property
+ * of an object by its name.
  */
 using System;
 using System.Linq.Expressions;
@@ -16,6 +17,19 @@ namespace Torderel.DocumentViewer.Utils
                 throw new ArgumentException("The expression does not select a property.", nameof(propertySelector));
             }
             return body.Member.Name;
+        }
+
+        /// <summary>
+        /// Sets the public instance property of that name on the target; throws where there is none.
+        /// </summary>
+        public static void SetPropertyValue(object target, string propertyName, object value)
+        {
+            var property = target.GetType().GetProperty(propertyName);
+            if (property == null)
+            {
+                throw new ArgumentException($"{target.GetType().Name} has no property {propertyName}.", nameof(propertyName));
+            }
+            property.SetValue(target, value);
         }
     }
 }

@@ -30,10 +30,8 @@ using Torderel.DocumentViewer.Contracts.Model.Annotations;
 using Torderel.DocumentViewer.Contracts.RealTimeTracing;
 using Torderel.DocumentViewer.Contracts.SharedInterfaces;
 using Torderel.DocumentViewer.Controls.Behavior;
-using Torderel.DocumentViewer.Controls.PageViewer.Behavior;
 using Torderel.DocumentViewer.Controls.Menu.ContextMenu;
 using Torderel.DocumentViewer.Controls.Menu.ContextMenu.ToolTips;
-using Torderel.DocumentViewer.Controls.SelectionBehavior;
 using Torderel.DocumentViewer.Controls.Utils;
 using Torderel.DocumentViewer.Controls.Utils.KeyMapper;
 using Torderel.DocumentViewer.Controls.Utils.TextMarkup;
@@ -49,12 +47,9 @@ using Torderel.DocumentViewer.Model.Annotations;
 using Torderel.DocumentViewer.Utils;
 using Torderel.DocumentViewer.Utils.TextMarkup;
 using Microsoft.Xaml.Behaviors;
-using Localized = Torderel.DocumentViewer.Controls.Resources.Localized;
 using System.Windows.Automation;
 using OpCodes = Torderel.DocumentViewer.OpCodes;
-using StringResources = Torderel.DocumentViewer.Controls.Resources.RegularText;
 using DataTemplateSelector = Torderel.DocumentViewer.Controls.Utils.DataTemplateSelector;
-using Torderel.DocumentViewer.Controls.PageViewer;
 
 namespace Torderel.DocumentViewer.Controls
 {
@@ -762,7 +757,7 @@ namespace Torderel.DocumentViewer.Controls
                 SetAreOptimizationOptionsAvailable();
 
                 //make sure attachment tab is always at last position in sidebar - might have been changed by pages loner previously
-                _tabPlacementHelper.SetTabItemPlacement(nameof(AttachmentTab), TabPlacement.BottomRight);
+                _tabPlacementHelper.SetTabItemPlacement("AttachmentTab", TabPlacement.BottomRight);
 
                 // remove pages from the old document
                 if (oldValue is IVirtualizedItem oldVirtualizedDocument)

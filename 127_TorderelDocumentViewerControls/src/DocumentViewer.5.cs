@@ -53,7 +53,7 @@ namespace Torderel.DocumentViewer.Controls
                 var contextMenuEntryToAdd = MenuItemFactory.BuildContextMenuItem(
                     contextMenuEntry.DisplayText,
                     (sender, args) => contextMenuEntry.ClickCallback((UIElement)sender),
-                    icon);
+                    icon, null, true);
 
                 contextMenuEntries.Add(contextMenuEntryToAdd);
             }
@@ -415,9 +415,9 @@ namespace Torderel.DocumentViewer.Controls
         {
             // Each key is read as a list of sub-option pairs. A missing option may come back as
             // null.
-            var grobOptions = ConfigurationFile.GetOptionValue<IEnumerable<KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.ANZEIGE_OPTIMIERUNG_GROB);
-            var mittelOptions = ConfigurationFile.GetOptionValue<IEnumerable<KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.ANZEIGE_OPTIMIERUNG_MITTEL);
-            var feinOptions = ConfigurationFile.GetOptionValue<IEnumerable<KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.ANZEIGE_OPTIMIERUNG_FEIN);
+            var grobOptions = ConfigurationFile.GetOptionValue<IEnumerable<KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.Strong_Optimization);
+            var mittelOptions = ConfigurationFile.GetOptionValue<IEnumerable<KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.Light_Optimization);
+            var feinOptions = ConfigurationFile.GetOptionValue<IEnumerable<KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.No_Optimization);
 
             // A null list counts as empty. Example: grob null, mittel empty, fein with one entry
             // gives false, false, true, so the result is true.

@@ -40,12 +40,10 @@ using Torderel.DocumentViewer.Model.Annotations;
 using Torderel.DocumentViewer.Model.Pages;
 using Torderel.DocumentViewer.Utils.Drawing;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
-using Torderel.Framework.MicroKernel;
 using Microsoft.Xaml.Behaviors;
 using Size = System.Windows.Size;
 using Torderel.DocumentViewer.Contracts.Model.Annotations;
 using Torderel.DocumentViewer.Contracts.Model.Markers;
-using Torderel.DocumentViewer.Controls.Adorner;
 using Torderel.DocumentViewer.Controls.EventArgsClass;
 
 namespace Torderel.DocumentViewer.Controls

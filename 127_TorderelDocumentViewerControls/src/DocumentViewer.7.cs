@@ -37,6 +37,7 @@ using Torderel.DocumentViewer.Utils.FileManagement;
 using Label = Torderel.DocumentViewer.Contracts.Enums.Label;
 using MessageBox = System.Windows.MessageBox;
 using Timer = System.Threading.Timer;
+using RealTimeTracing = Torderel.DocumentViewer.Contracts.RealTimeTracing;
 
 namespace Torderel.DocumentViewer.Controls
 {
@@ -463,7 +464,7 @@ namespace Torderel.DocumentViewer.Controls
 		{
 			// The configured EmailSendMethod chooses the transport. Mapi takes a callback shown
 			// when attachments fail, and every other value falls back to EmlHelper.
-			switch (ConfigurationFile.GetOptionValue<EmailSendMethod>(ConfigurationOptionKeys.EmailSendMethod))
+			switch (ConfigurationFile.GetOptionValue<EmailSendMethod>(ConfigurationOptionKeys.Email_Send_Method))
 			{
 				case EmailSendMethod.Mapi:
 					MapiHelper.SendDocumentAsEmail(ActiveDocument, () => { MessageBox.Show("Einige Dokumente können nicht an die E-Mail angehängt werden.", "Fehler beim Anhängen der Dokumente"); });

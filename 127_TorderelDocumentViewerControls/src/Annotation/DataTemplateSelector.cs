@@ -3,7 +3,7 @@
  */
 using System.Windows;
 
-namespace Torderel.DocumentViewer.Controls.Annotation
+namespace Torderel.DocumentViewer.Controls.Utils
 {
     public abstract class DataTemplateSelector
     {

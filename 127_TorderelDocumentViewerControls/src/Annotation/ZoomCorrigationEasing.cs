@@ -6,7 +6,7 @@ using System;
 using System.Windows;
 using System.Windows.Media.Animation;
 
-namespace Torderel.DocumentViewer.Controls.Annotation
+namespace Torderel.DocumentViewer.Controls.Utils
 {
     internal class ZoomCorrigationEasing : IEasingFunction
     {

@@ -10,6 +10,8 @@ using System.Linq;
 using Torderel.DocumentViewer.Contracts.Interfaces;
 using Torderel.DocumentViewer.Contracts.RealTimeTracing;
 using Torderel.DocumentViewer.Utils;
+using Torderel.DocumentViewer.Contracts;
+using Torderel.DocumentViewer.Utils.FileManagement;
 
 namespace Torderel.DocumentViewer.Controls.Mailing
 {
@@ -22,6 +24,21 @@ namespace Torderel.DocumentViewer.Controls.Mailing
         private readonly Func<IDocumentPart, string> _getDocumentFilename;
         private readonly Func<string, string> _getMimeType;
         
+        /// <summary>
+        /// The viewer's own wiring: a temp .eml path, the EML writer, the default application,
+        /// a message box on errors, the part's file and the MIME type of its name.
+        /// </summary>
+        internal EmlHelper()
+            : this(
+                PrefixFilepathGenerator.FromEmptyPrefix().Generate,
+                EmlWriter.WriteToFile,
+                path => System.Diagnostics.Process.Start(path),
+                DefaultOnErrorAction,
+                FileManagerBase.GetPathToFileFromActiveDocumentPart,
+                MimeTypeHelper.GetMimeType)
+        {
+        }
+
         internal EmlHelper(
             Func<string, string> filepathGenerator, 
             Action<string, ICollection<Attachment>> emailWriter, 

@@ -14,6 +14,7 @@ namespace Torderel.DocumentViewer.Controls.Utils
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
+    using DocumentViewer = Torderel.DocumentViewer.Controls.DocumentViewer;
     using System.Windows.Media;
 
     using Contracts;

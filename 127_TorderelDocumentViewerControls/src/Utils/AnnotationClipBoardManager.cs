@@ -14,6 +14,7 @@ namespace Torderel.DocumentViewer.Controls.Utils
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using DocumentViewer = Torderel.DocumentViewer.Controls.DocumentViewer;
     using System.Windows.Documents;
     using System.Windows.Input;
     using System.Windows.Media;

@@ -31,8 +31,8 @@ namespace Torderel.DocumentViewer.Controls.Utils
         {
             var optimierungen = anzeigeOptimierung.ToOptimierungen();
             documentPartBase.ConvertingOptimizations = optimierungen.Where(OnlyGdPictureOptionsPredicate).ToList();
-            documentPartBase.IsSecondImageOverlayActivated = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.SecondImageOverlay).Value as bool? ?? false;
-            documentPartBase.SecondImageOverlayOpacity = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.SecondImageOverlayOpacity).Value as double? ?? 0.7;
+            documentPartBase.IsSecondImageOverlayActivated = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.Second_Image_Overlay_With_Opacity).Value as bool? ?? false;
+            documentPartBase.SecondImageOverlayOpacity = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.Second_Image_Overlay_Opacity).Value as double? ?? 0.7;
         }
 
         /// <summary>
@@ -51,8 +51,8 @@ namespace Torderel.DocumentViewer.Controls.Utils
         public static void SetPropertiesOnPageBase(this PageBase pageBase, AnzeigeOptimierung anzeigeOptimierung)
         {
             var optimierungen = anzeigeOptimierung.ToOptimierungen();
-            pageBase.IsSecondImageOverlayActivated = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.SecondImageOverlay).Value as bool? ?? false;
-            pageBase.SecondImageOverlayOpacity = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.SecondImageOverlayOpacity).Value as double? ?? 0.7;
+            pageBase.IsSecondImageOverlayActivated = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.Second_Image_Overlay_With_Opacity).Value as bool? ?? false;
+            pageBase.SecondImageOverlayOpacity = optimierungen.FirstOrDefault(pair => pair.Key == ConfigurationSubOptionKeys.Second_Image_Overlay_Opacity).Value as double? ?? 0.7;
         }
 
         /// <summary>
@@ -64,13 +64,13 @@ namespace Torderel.DocumentViewer.Controls.Utils
             switch (anzeigeOptimierung)
             {
                 case AnzeigeOptimierung.Keine:
-                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.NoOptimizationSettings);
+                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.No_Optimization);
                 case AnzeigeOptimierung.Leicht:
-                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.LightOptimizationSettings);
+                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.Light_Optimization);
                 case AnzeigeOptimierung.Stark:
-                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.StrongOptimizationSettings);
+                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.Strong_Optimization);
                 default:
-                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.NoOptimizationSettings);
+                    return ConfigurationFile.GetOptionValue<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.No_Optimization);
             }
         }
 
@@ -80,8 +80,8 @@ namespace Torderel.DocumentViewer.Controls.Utils
         /// </summary>
         private static bool OnlyGdPictureOptionsPredicate(System.Collections.Generic.KeyValuePair<ConfigurationSubOptionKeys, object> option)
         {
-            return option.Key != ConfigurationSubOptionKeys.SecondImageOverlay &&
-                option.Key != ConfigurationSubOptionKeys.SecondImageOverlayOpacity;
+            return option.Key != ConfigurationSubOptionKeys.Second_Image_Overlay_With_Opacity &&
+                option.Key != ConfigurationSubOptionKeys.Second_Image_Overlay_Opacity;
         }
 
         /// <summary>

@@ -23,11 +23,11 @@ namespace Torderel.DocumentViewer.Controls.Utils
             switch (aufloesungsstufe)
             {
                 case Aufloesungsstufe.Grob:
-                    return ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.DefaultResolutionGrob);
+                    return ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.Dpi_Aufloesungsstufe_Grob);
                 case Aufloesungsstufe.Fein:
-                    return ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.DefaultResolutionFein);
+                    return ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.Dpi_Aufloesungsstufe_Fein);
                 default:
-                    return ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.DefaultResolutionMittel);
+                    return ConfigurationFile.GetOptionValue<int>(ConfigurationOptionKeys.Dpi_Aufloesungsstufe_Mittel);
             }
         }
 

@@ -13,6 +13,15 @@ namespace Torderel.DocumentViewer.Controls.Utils
     public static class VisualTreeExtensions
     {
         /// <summary>
+        /// For event sources typed as object (RoutedEventArgs.OriginalSource): the nearest visual
+        /// ancestor of type T, or null when the source is no dependency object.
+        /// </summary>
+        public static T GetVisualAncestor<T>(this object source) where T : class
+        {
+            return (source as DependencyObject)?.GetVisualAncestor<T>();
+        }
+
+        /// <summary>
         /// Starts at the parent, so the element itself is never returned. Matches T or any
         /// subclass, and gives null when the root is reached.
         /// </summary>

@@ -1,6 +1,7 @@
 /*
  * A GDI+ bitmap handed between the viewer and its hosts (selections, live OCR): built from encoded
- * image bytes or from a bitmap, and rotated in place in steps of 90 degrees.
+ * image bytes or from a bitmap, rotated in place in steps of 90 degrees, read back as JPEG bytes;
+ * disposing it releases the bitmap.
  */
 using System;
 using System.Drawing;
@@ -9,7 +10,7 @@ using System.IO;
 
 namespace Torderel.DocumentViewer.Contracts.Controls
 {
-    public class BitmapWrapper
+    public class BitmapWrapper : IDisposable
     {
         public BitmapWrapper(byte[] imageBytes)
         {
@@ -33,6 +34,23 @@ namespace Torderel.DocumentViewer.Contracts.Controls
         public Bitmap Bitmap { get; }
 
         public PixelFormat PixelFormat => Bitmap.PixelFormat;
+
+        public byte[] JpegBytes
+        {
+            get
+            {
+                using (var stream = new MemoryStream())
+                {
+                    Bitmap.Save(stream, ImageFormat.Jpeg);
+                    return stream.ToArray();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Bitmap.Dispose();
+        }
 
         public void Rotate(int angle)
         {

@@ -12,6 +12,11 @@ namespace Torderel.DocumentViewer.Contracts.Enums
 
         ToolBar = 2,
 
-        SecondToolBar = 4
+        SecondToolBar = 4,
+
+        // Names the viewer controls use for the two toolbars.
+        ToolbarFirst = ToolBar,
+
+        ToolbarSecond = SecondToolBar
     }
 }

@@ -42,7 +42,11 @@ namespace Torderel.DocumentViewer.Contracts.Enums
         Container = 16,
         Source = 32,
         Ocr = 64,
-        PageContentAndThumbnail = FullImage | Thumbnail | Marker
+        PageContentAndThumbnail = FullImage | Thumbnail | Marker,
+        // Names the viewer controls use for the same requests.
+        Image = FullImage,
+        Thumbnails = Thumbnail,
+        All = FullImage | Thumbnail | Marker | PreviewOnly | Container | Source | Ocr
     }
 
     /// <summary>

@@ -14,5 +14,7 @@ namespace Torderel.DocumentViewer.Contracts.Controls.Enums
         Links = Left,
         Rechts = Right,
         Lower = Bottom,
+        // The right sidebar (its last place), where the viewer puts the attachment tab back.
+        BottomRight = Right,
     }
 }
