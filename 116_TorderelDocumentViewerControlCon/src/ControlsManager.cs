@@ -157,7 +157,7 @@ namespace Torderel.DocumentViewer.ControlContainer
                                                                                                tooltipText, icon,
                                                                                                isEnabled,
                                                                                                onClickCallback,
-                                                                                               menuType, docViewer.View.DocumentViewer);
+                                                                                               menuType, (Torderel.DocumentViewer.Controls.DocumentViewer)docViewer.View.DocumentViewer);
         }
 
         #endregion addMenuEntry()
