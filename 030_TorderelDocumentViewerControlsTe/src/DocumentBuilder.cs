@@ -20,7 +20,7 @@ namespace Torderel.DocumentViewer.Controls.Test
             return this;
         }
 
-        public DocumentBuilder WithNumPages(int[] numPages)
+        public DocumentBuilder WithNumPages(params int[] numPages)
         {
             this._numPagesArray = numPages;
             return this;

@@ -15,7 +15,7 @@ namespace Torderel.DocumentViewer.Controls.Test
     using Contracts.Interfaces;
     using Mailing;
     using Moq;
-    using Utils.FileManagement;
+    using Torderel.DocumentViewer.Utils.FileManagement;
     using Microsoft.VisualStudio.TestTools.UnitTesting;
 
     [TestClass]
@@ -108,7 +108,7 @@ namespace Torderel.DocumentViewer.Controls.Test
                     new FileDefinition
                     {
                         FileUrl = new Uri(@"c:\test.test", UriKind.RelativeOrAbsolute),
-                        FileSourceType = FileSourceType.ExecutableDirectory
+                        FileSourceType = FileSourceType.Filesystem
                     });
                 docParts.Add(docPart.Object);
             }

@@ -86,7 +86,7 @@ namespace Torderel.DocumentViewer.Controls.Test
                     .Returns(new FileDefinition
                     {
                         FileUrl = new Uri(@"c:\test.test", UriKind.RelativeOrAbsolute),
-                        FileSourceType = FileSourceType.LocalFileSource
+                        FileSourceType = FileSourceType.Filesystem
                     })
                 ;
                 docParts.Add(docPartMock.Object);

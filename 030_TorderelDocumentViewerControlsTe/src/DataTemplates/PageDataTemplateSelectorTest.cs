@@ -37,7 +37,7 @@ namespace Torderel.DocumentViewer.Controls.Test.DataTemplates
         {
             get
             {
-                return new BitmapPage(delegate { }, new FileDefinition());
+                return new BitmapPage(delegate { }, new FileDefinition(), 0);
             }
         }
 
@@ -45,7 +45,7 @@ namespace Torderel.DocumentViewer.Controls.Test.DataTemplates
         {
             get
             {
-                return new XpsPage(delegate { });
+                return new XpsPage(delegate { }, 0);
             }
         }
 
