@@ -7,6 +7,9 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
 {
     public class DQToolDocumentResult
     {
+        /// <summary>Tells this issue document from every other, also from one of the same archive row.</summary>
+        public System.Guid Guid { get; } = System.Guid.NewGuid();
+
         public int PlugInId { get; set; }
 
         public int XXSysId { get; set; }
@@ -24,5 +27,20 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper
         public IDictionary<string, string> CustomValues { get; set; } = new Dictionary<string, string>();
 
         public DQToolValidationItem Validation { get; set; } = new DQToolValidationItem();
+
+        /// <summary>Whether the document's issue has been dealt with.</summary>
+        public bool IsProcessed { get; set; }
+
+        public static DQToolDocumentResult CreateNewDocumentResult(int xxSysId, string xhDoc, string ddcName, string uniqueDocId, bool isProcessed,
+            DQToolValidationItem validation, int plugInId, string issueKey)
+        {
+            var result = new DQToolDocumentResult
+            {
+                XXSysId = xxSysId, XHDoc = xhDoc, DDCName = ddcName, UniqueDocId = uniqueDocId, IsProcessed = isProcessed, Validation = validation,
+                PlugInId = plugInId
+            };
+            result.IssueKeys.Add(issueKey);
+            return result;
+        }
     }
 }

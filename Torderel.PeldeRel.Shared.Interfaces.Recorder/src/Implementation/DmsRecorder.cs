@@ -2,7 +2,7 @@
  * The DMS recorder: records scopes, information, warnings and errors under an op code and a reason, and hands each
  * to the tracers of the environments switched on in Environment (Dms, the framework tracer, by default; a host adds
  * its own with AddEnvironmentTracer). The op code is the configuration (category) of every line, the reason leads
- * its text.
+ * its text; a caller may name the trace category itself.
  */
 using System;
 using System.Collections.Generic;
@@ -53,9 +53,17 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             return new RecorderScope(reason, Configuration(opCode), Format(text, arguments));
         }
 
-        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object value)
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object m_properties)
         {
-            return new RecorderScope(reason, Configuration(opCode), Convert.ToString(value, CultureInfo.InvariantCulture));
+            return new RecorderScope(reason, Configuration(opCode), Convert.ToString(m_properties, CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>A scope named by the method the expression calls (its arguments are not evaluated).</summary>
+        public static IRecorderScope RecordScope(Reasons reason, System.Linq.Expressions.Expression<Action> call, string text = null)
+        {
+            var method = (call.Body as System.Linq.Expressions.MethodCallExpression)?.Method;
+            var name = method == null ? call.ToString() : method.DeclaringType?.Name + "." + method.Name;
+            return new RecorderScope(reason, Configuration(null), string.IsNullOrEmpty(text) ? name : name + " " + text);
         }
 
         public static IRecorderScope RecordScope(OPCode opCode)
@@ -71,6 +79,11 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
         public static IRecorderScope RecordScope(OPCode opCode, string activityId)
         {
             return RecordScope(Reasons.Default, opCode, activityId);
+        }
+
+        public static IRecorderScope RecordScope(OPCode opCode, string text, params object[] arguments)
+        {
+            return RecordScope(Reasons.Default, opCode, text, arguments);
         }
 
         public static void RecordWarning(string text, string details)
@@ -101,6 +114,23 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
         public static void RecordError(Reasons reason, OPCode opCode, string text, params object[] arguments)
         {
             Write(RecordLevel.Error, reason, opCode, text, arguments);
+        }
+
+        public static void RecordError(Reasons reason, OPCode opCode, string category, string text, params object[] arguments)
+        {
+            string line = reason + ": " + Format(text, arguments);
+            foreach (var tracer in ActiveTracers)
+            {
+                tracer.Trace(RecordLevel.Error, category ?? Configuration(opCode), "{0}", line);
+            }
+        }
+
+        public static void RecordError(Reasons reason, OPCode opCode, string category, Exception exception)
+        {
+            foreach (var tracer in ActiveTracers)
+            {
+                tracer.Trace(RecordLevel.Error, category ?? Configuration(opCode), exception);
+            }
         }
 
         public static void RecordError(OPCode opCode, string text, params object[] arguments)
