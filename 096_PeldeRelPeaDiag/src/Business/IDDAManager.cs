@@ -27,7 +27,7 @@ namespace PeldeRel.Pea.Diag.Business
         /// All four filters are optional; a call without arguments passes null and the three
         /// Unknown values.
         /// </summary>
-        List<ExtendedQueueEntry> GetQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.Unknown, RecognitionProgress progress = RecognitionProgress.Unknown, ErrorType errorType = ErrorType.Unknown);
+        List<ExtendedQueueEntry> GetQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.None, RecognitionProgress progress = RecognitionProgress.None, ErrorType errorType = ErrorType.Unknown);
         void ResetStatus(List<Guid> guids);
         void DeleteFromQueue(List<Guid> guids);
         AnalyseResult GetAnalyseResult(Guid guid);

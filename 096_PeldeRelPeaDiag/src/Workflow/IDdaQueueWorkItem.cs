@@ -11,7 +11,7 @@ namespace PeldeRel.Pea.Diag.Workflow
 {
     public interface IDdaQueueWorkItem
     {
-        void SetQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.Unknown, RecognitionProgress progress = RecognitionProgress.Unknown, ErrorType errorType = ErrorType.Unknown);
+        void SetQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.None, RecognitionProgress progress = RecognitionProgress.None, ErrorType errorType = ErrorType.Unknown);
         void ResetStatus(List<Guid> guids);
         void DeleteFromQueue(List<Guid> guids);
         void GetAnalyseResult(Guid guid);

@@ -19,6 +19,11 @@ namespace Torderel.Framework.Diagnostics
         {
         }
 
+        /// <summary>An exception under the framework error key <paramref name="exceptionId"/>, which is its message.</summary>
+        public FrameworkException(Exception innerException, string exceptionId) : base(exceptionId, innerException)
+        {
+        }
+
         protected FrameworkException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
         }
