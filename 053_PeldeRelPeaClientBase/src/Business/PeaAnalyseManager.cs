@@ -142,7 +142,7 @@ namespace PeldeRel.Pea.Client.Base.Business
             // Analyse document
             return ((RecognitionServices != null) &&
                     (RecognitionServices.AnalyseDocumentAsync(analyseInstruction) ==
-                     DocumentAnalyseState.DataServiceAccepted));
+                     DocumentAnalyseState.Success));
         }
 
         public bool IsDocumentAnalysable(string fileExtension)

@@ -96,7 +96,7 @@ namespace PeldeRel.Pea.Client.Base.Business
                 return true;
             }
 
-            var shouldStart = DiagnosticServices.GetConfigDictionaryValue(ConfigDictionaryKey.DontStartUpInstances);
+            var shouldStart = DiagnosticServices.GetConfigDictionaryValue(ConfigDictionaryKey.StartMatchingData);
             // Only a stored "false", in any letter case, stops the start; a missing service, an
             // empty value or any other text gives true.
             return string.Compare(shouldStart, "false", StringComparison.OrdinalIgnoreCase) != 0;

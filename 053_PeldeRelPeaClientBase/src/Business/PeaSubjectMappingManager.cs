@@ -15,6 +15,7 @@ using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.Messages;
 using Torderel.Framework.ObjectBuilder;
+using Torderel.Framework.PlugInModel;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.ServiceModel;
 using System;

@@ -14,6 +14,7 @@ using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ServiceModel;
 using System.Data;
 using System.Data.SqlClient;
+using MappingType = PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects.MappingType;
 
 namespace PeldeRel.Pea.Client.Base.Data
 {

@@ -68,6 +68,12 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.Business
         /// <summary>
         /// Sonstiger Fehler
         /// </summary>
-        Other = 32
+        Other = 32,
+
+        // The names the client base's save manager (053) uses for the same failures.
+        ExcludedClients = ExclusionList,
+        SubjectMappings = SubjectMapping,
+        AssignmentMappings = AssignmentMapping,
+        FileTimeWaitingForProcessing = Configuration
     }
 }

@@ -13,6 +13,10 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects
         /// <summary>
         /// Leistungsart
         /// </summary>
-        Service
+        Service,
+
+        // The names the client base (053) uses for the same two types.
+        AssignmentType = Assignment,
+        ServiceType = Service
     }
 }

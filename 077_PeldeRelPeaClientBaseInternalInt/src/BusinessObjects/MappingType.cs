@@ -18,7 +18,17 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects
         /// <summary>
         /// Automatisch generiert
         /// </summary>
-        AutomationDefined = 2
+        AutomationDefined = 2,
+
+        /// <summary>
+        /// Standard-Sachgebiet (the client base's subject mapping, 053)
+        /// </summary>
+        Std = 3,
+
+        /// <summary>
+        /// Automatically selected: the client base's name (053) for AutomationDefined
+        /// </summary>
+        SelectedStd = AutomationDefined
     }
 
 }

@@ -7,6 +7,8 @@
 //       <dataCategory name="DATA" active="C:\...\STANDARD"><directory path="C:\...\STANDARD" /></dataCategory>
 //     </component>
 //   </components>
+// Detail information of a component: <detailInfo location="Executable" section="AdditionalInfo" name="Configuration">
+//   <entry key="Context" value="PeaIndi" /></detailInfo> inside its <component>.
 // A component not in the file is not installed (its paths are null).
 namespace Torderel.Framework.Environment
 {
@@ -81,6 +83,21 @@ namespace Torderel.Framework.Environment
             {
                 var category = this.element?.Elements("dataCategory").FirstOrDefault(c => string.Equals((string)c.Attribute("name"), dataCategory, StringComparison.OrdinalIgnoreCase));
                 return new DataCategory(dataCategory, category);
+            }
+
+            public IDictionary<string, string> GetDetailInfo(DetailInfoLocation location, DetailInfoSection section, string name)
+            {
+                var info = this.element?.Elements("detailInfo").FirstOrDefault(d =>
+                    string.Equals((string)d.Attribute("location"), location.ToString(), StringComparison.OrdinalIgnoreCase) &&
+                    string.Equals((string)d.Attribute("section"), section.ToString(), StringComparison.OrdinalIgnoreCase) &&
+                    string.Equals((string)d.Attribute("name"), name, StringComparison.OrdinalIgnoreCase));
+                var entries = new Dictionary<string, string>();
+                foreach (var entry in info?.Elements("entry") ?? Enumerable.Empty<XElement>())
+                {
+                    entries[(string)entry.Attribute("key")] = (string)entry.Attribute("value");
+                }
+
+                return entries;
             }
 
             private string Attribute(string name) => (string)this.element?.Attribute(name);

@@ -31,5 +31,8 @@ namespace Torderel.Framework.Environment
         string GetActiveDataPath(string dataCategory);
 
         IDataCategory GetDataCategory(string dataCategory);
+
+        /// <summary>The entries of a named block of the component's detail information (empty where it has none).</summary>
+        System.Collections.Generic.IDictionary<string, string> GetDetailInfo(DetailInfoLocation location, DetailInfoSection section, string name);
     }
 }
