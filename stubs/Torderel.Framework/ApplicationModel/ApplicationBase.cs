@@ -17,12 +17,24 @@ namespace Torderel.Framework.ApplicationModel
 
         public virtual void Run()
         {
+            this.Init();
+            this.Start();
+        }
+
+        /// <summary>Makes and runs the root work item with the profile's services and plug-ins (Run without Start).</summary>
+        protected void Init()
+        {
             this.RootWorkItem = new TWorkItem();
             this.RootWorkItem.MainSynchronizationContext = SynchronizationContext.Current;
             this.ConfigurationProfile?.AddServices(this.RootWorkItem);
             this.OnRootWorkItemInitialized();
             this.RootWorkItem.Run();
-            this.Start();
+        }
+
+        /// <summary>Ends the root work item and its services.</summary>
+        protected void Terminate()
+        {
+            this.RootWorkItem?.Terminate();
         }
 
         protected virtual void OnRootWorkItemInitialized()

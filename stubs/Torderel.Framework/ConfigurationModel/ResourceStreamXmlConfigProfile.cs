@@ -28,7 +28,7 @@ namespace Torderel.Framework.ConfigurationModel
 
         public override XDocument LoadConfiguration()
         {
-            var assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == this.AssemblyName)
+            var assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => (a.GetName().Name == this.AssemblyName || a.FullName == this.AssemblyName))
                 ?? (string.IsNullOrEmpty(this.AssemblyCodeBase) ? Assembly.Load(this.AssemblyName) : Assembly.LoadFrom(new Uri(this.AssemblyCodeBase).LocalPath));
             using (var stream = assembly.GetManifestResourceStream(this.ResourceName))
             {

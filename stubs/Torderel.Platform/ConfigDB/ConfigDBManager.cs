@@ -1,6 +1,6 @@
 // Stand-in for the vendor's config DB client. Reads the inventory from an XML file named by the appSetting or
 // environment variable "Torderel.ConfigDB.File" (default: ConfigDB.xml beside the program):
-//   <configDB><machine name="HOST" roles="DMSServer,Dms" /></configDB>
+//   <configDB><machine name="HOST" roles="DMSServer,Dms" /><component id="K0008031" configPath="..." /></configDB>
 // A machine not in the file has no roles; with no file there is no config DB (ConfigDB is null).
 namespace Torderel.ConfigDB
 {
@@ -29,8 +29,11 @@ namespace Torderel.ConfigDB
         {
             private readonly List<Machine> machines;
 
+            private readonly XElement root;
+
             public XmlConfigDB(XElement root)
             {
+                this.root = root;
                 this.machines = root.Elements("machine").Select(m => new Machine((string)m.Attribute("name"), (string)m.Attribute("roles"))).ToList();
             }
 
@@ -42,8 +45,32 @@ namespace Torderel.ConfigDB
                 this.machines.FirstOrDefault(m => string.Equals(m.MachineName, System.Environment.MachineName, StringComparison.OrdinalIgnoreCase))
                 ?? new Machine(System.Environment.MachineName, null);
 
+            public IConfigDBComponent GetComponent(string componentId)
+            {
+                var element = this.root.Elements("component").FirstOrDefault(c => string.Equals((string)c.Attribute("id"), componentId, StringComparison.OrdinalIgnoreCase));
+                if (element == null)
+                {
+                    throw new InvalidOperationException("The config DB has no component " + componentId + ".");
+                }
+
+                return new Component(componentId, (string)element.Attribute("configPath"));
+            }
+
             public IEnumerable<IConfigInventoryMachineConfigurationCentral> GetMachines(ConfigInventoryMachineRole role) =>
                 this.machines.Where(m => m.IsInRole(role)).ToList();
+        }
+
+        private sealed class Component : IConfigDBComponent
+        {
+            public Component(string id, string configPath)
+            {
+                this.Id = id;
+                this.ConfigPath = configPath;
+            }
+
+            public string Id { get; }
+
+            public string ConfigPath { get; }
         }
 
         private sealed class Machine : IConfigInventoryMachineConfigurationCentral

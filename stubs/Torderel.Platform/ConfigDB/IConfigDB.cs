@@ -8,5 +8,8 @@ namespace Torderel.ConfigDB
         ICentralConfiguration GetCentralConfiguration();
 
         IConfigInventoryMachineConfigurationCentral GetCurrentMachineConfiguration();
+
+        /// <summary>A component registered in the config DB; throws where it has none.</summary>
+        IConfigDBComponent GetComponent(string componentId);
     }
 }
