@@ -1,0 +1,179 @@
+// PEA clients (issue 13): the client base's licence check and PEA database access (053), the PEA database version
+// check and upgrade in the app and for the data-adaption console over its COM interface (126).
+namespace PeldeRel.Suite.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data.SqlClient;
+    using System.IO;
+    using System.Linq;
+    using System.Text.RegularExpressions;
+    using Microsoft.VisualStudio.TestTools.UnitTesting;
+    using PeldeRel.Pea.Client.Base.Business;
+    using PeldeRel.Pea.Client.Base.Data;
+    using PeldeRel.Pea.Client.Base.InternalInterface.Business;
+    using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
+    using PeldeRel.Pea.Client.Base.InternalInterface.Data;
+    using PeldeRel.Pea.DtConfigComponent;
+    using Torderel.DataAdaption.Interop;
+    using Torderel.Framework.Messages;
+    using Torderel.Framework.WorkItemModel;
+
+    [TestClass]
+    public class PeaClientTests
+    {
+        private static SqlServerStandIn sql;
+        private static string folder;
+        private static string dataPath;
+
+        [ClassInitialize]
+        public static void Start(TestContext context)
+        {
+            folder = Path.Combine(Path.GetTempPath(), "pea-" + Guid.NewGuid().ToString("N"));
+            dataPath = Path.Combine(folder, "data");
+            var configPath = Path.Combine(folder, "config");
+            var progPath = Path.Combine(folder, "prog");
+            Directory.CreateDirectory(dataPath);
+            Directory.CreateDirectory(configPath);
+            Directory.CreateDirectory(progPath);
+            File.WriteAllText(Path.Combine(configPath, "DBVersion.ver"), "12.3B (456)");
+            File.WriteAllText(Path.Combine(progPath, "DimitraData.xml"), "<dimitra />");
+            File.WriteAllText(Path.Combine(folder, "Components.xml"),
+                "<components><component id=\"K0008031\" progPath=\"" + progPath + "\" configPath=\"" + configPath + "\">"
+                + "<dataCategory name=\"DATA\" active=\"" + dataPath + "\" /></component></components>");
+            File.WriteAllText(Path.Combine(folder, "ConfigDB.xml"), "<configDB><component id=\"K0008031\" configPath=\"" + configPath + "\" /></configDB>");
+
+            sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"));
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sql.Port);
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(folder, "Components.xml"));
+            Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(folder, "ConfigDB.xml"));
+
+            var root = Root();
+            RunScript(Path.Combine(root, "009_PeldeRelPeaMatchingDataData", "Database", "PEA.sql"));
+            RunScript(Path.Combine(root, "053_PeldeRelPeaClientBase", "Database", "PEA.sql"));
+            RunScript(Path.Combine(root, "126_PeldeRel", "Database", "PEA.sql"));
+        }
+
+        [ClassCleanup]
+        public static void Stop()
+        {
+            foreach (var name in new[] { "Torderel.Framework.SqlServer", "Torderel.Framework.ComponentsFile", "Torderel.ConfigDB.File" })
+            {
+                Environment.SetEnvironmentVariable(name, null);
+            }
+
+            sql.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static string Root()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Suite.sln")))
+            {
+                dir = dir.Parent;
+            }
+
+            return dir.FullName;
+        }
+
+        private static void RunScript(string file)
+        {
+            foreach (var batch in Regex.Split(File.ReadAllText(file), @"^GO\s*$", RegexOptions.Multiline).Where(b => b.Contains("CREATE")))
+            {
+                Execute(batch);
+            }
+        }
+
+        private static void Execute(string statement)
+        {
+            using (var connection = new SqlConnection(sql.ConnectionString("PEA")))
+            using (var command = new SqlCommand(statement, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        // 053: the licence check stays in force; the framework's run-licence provider refuses K0000256.
+        [TestMethod]
+        public void LicenseManager_PeaIsNotAllowedWithoutK0000256_AndTheRunLicenceIsRefusedWithTheFrameworksMessage()
+        {
+            var workItem = new WorkItem();
+            var manager = workItem.Services.AddNew<PeaLicenseManager, IPeaLicenseManager>();
+
+            Assert.IsFalse(manager.IsPeaAllowed);
+            Assert.IsFalse(manager.TryAllocatePeaLicense(out IMessageObject message));
+            StringAssert.Contains(message.Text, "K0000256");
+            manager.FreeAllocatedPeaLicense();
+        }
+
+        // 053: the assignment mapping of the settings page, kept in the PEA database through the typed DataSet.
+        [TestMethod]
+        public void AssignmentMappings_UserRowsAreWrittenAndReadBack_DefaultsServeUntilThen()
+        {
+            Execute("INSERT INTO smartfix.DOKTYP (Id, Bezeichnung, DisplayName, GroupId, IsBaseType) VALUES (7, 'Rechnung', 'Rechnung', 1, 0)");
+            Execute("INSERT INTO smartfix.AUFTRAG (Doktyp_ID, Art, Art_ID, Origin) VALUES (7, 0, 'default-order', 0)");
+            var workItem = new WorkItem();
+            workItem.Services.AddNew<DbConnectionManager, IDbConnectionController>();
+            var controller = workItem.Services.AddNew<AssignmentMappingController, IAssignmentMappingController>();
+
+            var defaults = controller.GetMappings(false);
+            Assert.AreEqual("default-order", defaults[7].Assignments.Values.Single().Guid);
+
+            Assert.IsTrue(controller.SetMapping(7, new Assignment { Id = 0, Type = AssignmentMappingType.ServiceType, Guid = "user-service" }));
+            var mappings = controller.GetMappings(false);
+            var assignment = mappings[7].Assignments.Values.Single();
+            Assert.AreEqual("user-service", assignment.Guid);
+            Assert.AreEqual(AssignmentMappingType.Service, assignment.Type);
+        }
+
+        // 126: the app's check of the PEA database version and its upgrade through the data-adaption tool.
+        [TestMethod]
+        public void CheckVersionManager_OlderDatabaseIsUpgraded_ThenItsVersionIsOk()
+        {
+            File.WriteAllText(Path.Combine(dataPath, "PEA.mdf"), string.Empty);
+            Execute("DELETE FROM TORDEREL.u_dgp_verwaltung_komponente");
+            Execute("INSERT INTO TORDEREL.u_dgp_verwaltung_komponente (name, version, status) VALUES ('KERN_PEA', '12.2 (7)', 'FERTIG')");
+            var root = new WorkItem();
+            root.Services.AddNew<Torderel.ConfigDB.Interfaces.Dimitra, Torderel.ConfigDB.Interfaces.IDimitra>();
+            var manager = root.Services.AddNew<CheckVersionManager, ICheckVersionManager>();
+
+            Assert.IsFalse(manager.IsDbVersionOk());
+            manager.UpdateDatabase();
+
+            Assert.IsTrue(manager.IsDbVersionOk());
+            Assert.IsTrue(File.Exists(Path.Combine(dataPath, "DBVersion 12.3B (456).trf")));
+            StringAssert.Contains(File.ReadAllText(Path.Combine(dataPath, "Dimitra.log")), "condition '12.2 7;12.3B 456'");
+            File.Delete(Path.Combine(dataPath, "DBVersion 12.3B (456).trf"));
+        }
+
+        // 126: the data-adaption console's calls over COM (initialize, getDPState, getDPRuntimeMinutes, destroy).
+        [TestMethod]
+        public void ConfigComponent_ReportsAnObsoleteDataPathToTheConsole_WithCurrentAndExpectedVersion()
+        {
+            var path = Path.Combine(folder, "console");
+            Directory.CreateDirectory(path);
+            Execute("DELETE FROM TORDEREL.u_dgp_verwaltung_komponente");
+            Execute("INSERT INTO TORDEREL.u_dgp_verwaltung_komponente (name, version, status) VALUES ('KERN_PEA', '12.1 (3)', 'FERTIG')");
+            var console = new Console();
+            IDvDTConfig component = new ConfigComponent();
+
+            component.initialize(console, "12.3", "456");
+            var state = component.getDPState(Environment.MachineName, path, "DATA", default(DPLocation));
+            var minutes = component.getDPRuntimeMinutes(Environment.MachineName, path, "DATA", default(DPLocation));
+            component.destroy();
+
+            Assert.AreEqual(DPState.state_obsolete, state);
+            CollectionAssert.AreEqual(new[] { "12.1 3;12.3B 456" }, console.Conditions);
+            Assert.IsTrue(minutes >= 1 && minutes <= 4);
+        }
+
+        private sealed class Console : IDvDTConsole
+        {
+            public List<string> Conditions { get; } = new List<string>();
+
+            public void setConditionString(string wszConditionString) => this.Conditions.Add(wszConditionString);
+        }
+    }
+}
