@@ -15,8 +15,10 @@ namespace PeldeRel.Suite.Tests
     using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
     using PeldeRel.Pea.Client.Base.InternalInterface.Data;
     using PeldeRel.Pea.DtConfigComponent;
+    using PeldeRel.Recognition.ServiceContracts.Interfaces;
     using Torderel.DataAdaption.Interop;
     using Torderel.Framework.Messages;
+    using Torderel.Framework.PlugInModel;
     using Torderel.Framework.WorkItemModel;
 
     [TestClass]
@@ -128,7 +130,8 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(AssignmentMappingType.Service, assignment.Type);
         }
 
-        // 126: the app's check of the PEA database version and its upgrade through the data-adaption tool.
+        // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask
+        // before they start) and its upgrade through the data-adaption tool.
         [TestMethod]
         public void CheckVersionManager_OlderDatabaseIsUpgraded_ThenItsVersionIsOk()
         {
@@ -136,13 +139,13 @@ namespace PeldeRel.Suite.Tests
             Execute("DELETE FROM TORDEREL.u_dgp_verwaltung_komponente");
             Execute("INSERT INTO TORDEREL.u_dgp_verwaltung_komponente (name, version, status) VALUES ('KERN_PEA', '12.2 (7)', 'FERTIG')");
             var root = new WorkItem();
-            root.Services.AddNew<Torderel.ConfigDB.Interfaces.Dimitra, Torderel.ConfigDB.Interfaces.IDimitra>();
-            var manager = root.Services.AddNew<CheckVersionManager, ICheckVersionManager>();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+            var clientHelper = root.Services.Get<IClientHelper>(true);
 
-            Assert.IsFalse(manager.IsDbVersionOk());
-            manager.UpdateDatabase();
+            Assert.IsFalse(clientHelper.CheckDbVersion());
+            root.Services.Get<ICheckVersionManager>(true).UpdateDatabase();
 
-            Assert.IsTrue(manager.IsDbVersionOk());
+            Assert.IsTrue(clientHelper.CheckDbVersion());
             Assert.IsTrue(File.Exists(Path.Combine(dataPath, "DBVersion 12.3B (456).trf")));
             StringAssert.Contains(File.ReadAllText(Path.Combine(dataPath, "Dimitra.log")), "condition '12.2 7;12.3B 456'");
             File.Delete(Path.Combine(dataPath, "DBVersion 12.3B (456).trf"));

@@ -77,10 +77,14 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn
             return Environment.UserDomainName + "\\" + Environment.UserName;
         }
 
-        /// <summary>No caller in the build yet (053 and 122 call it); their issues bring it in.</summary>
+        /// <summary>
+        /// Whether the PEA database of the active data path has the version the installed component expects: 126's
+        /// version check (plug-in key PeldeRel.Pea.DtConfigComponent, loaded with this one); false where it is not loaded.
+        /// </summary>
         public bool CheckDbVersion()
         {
-            throw new NotSupportedException("CheckDbVersion has no implementation yet.");
+            var checkVersionManager = this.workItem.Services.Get<PeldeRel.Pea.DtConfigComponent.ICheckVersionManager>();
+            return checkVersionManager != null && checkVersionManager.IsDbVersionOk();
         }
 
         /// <summary>No caller in the build yet (053 and 122 call it); their issues bring it in.</summary>
