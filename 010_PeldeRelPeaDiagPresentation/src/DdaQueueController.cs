@@ -97,7 +97,7 @@ namespace PeldeRel.Pea.Diag.Presentation
 		/// Calling with no arguments passes a null userId and the All value for status, progress
 		/// and error type. Each argument narrows the request on its own.
 		/// </summary>
-		public void ShowQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.All, RecognitionProgress progress = RecognitionProgress.All, ErrorType errorType = ErrorType.All)
+		public void ShowQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.None, RecognitionProgress progress = RecognitionProgress.None, ErrorType errorType = ErrorType.None)
 		{
 			this.DdaQueueWorkItem.SetQueueEntries(userId, status, progress, errorType);
 		}

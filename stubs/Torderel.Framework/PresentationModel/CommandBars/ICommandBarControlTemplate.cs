@@ -1,0 +1,21 @@
+// Stand-in for the vendor framework's command bar template: a menu item (triggering the action of its action key) or
+// a popup holding item templates.
+namespace Torderel.Framework.PresentationModel.CommandBars
+{
+    using System.Collections.Generic;
+
+    public interface ICommandBarControlTemplate
+    {
+        string Key { get; }
+
+        string ActionKey { get; }
+
+        CommandBarControlTemplateStyle Style { get; }
+
+        string Text { get; set; }
+
+        IList<ICommandBarControlTemplate> ControlTemplates { get; }
+
+        void AddControlTemplate(ICommandBarControlTemplate controlTemplate);
+    }
+}

@@ -1,0 +1,197 @@
+// Stand-in for the vendor framework's grid: a WinForms DataGridView over the data source (one band: band 0) with
+// row selection (SelectionChanged), grouping columns (sorted first), auto-sizing, prompts for no data, and the context
+// menu of the command bar template BodyContextMenuKey, whose items run the actions of the owner work item.
+namespace Torderel.Framework.Windows.Controls
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Torderel.Framework.PresentationModel.CommandBars;
+    using Torderel.Framework.WorkItemModel;
+
+    public class ExtendedGrid : UserControl
+    {
+        private readonly DataGridView grid = new DataGridView
+        {
+            Dock = DockStyle.Fill,
+            ReadOnly = true,
+            AllowUserToAddRows = false,
+            AllowUserToDeleteRows = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+            RowHeadersVisible = false,
+            AutoGenerateColumns = true,
+        };
+
+        private string bodyContextMenuKey;
+
+        public ExtendedGrid()
+        {
+            this.Controls.Add(this.grid);
+            this.grid.SelectionChanged += (sender, e) => this.SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(new GridSelection(this.grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => new GridRow(r)).ToList())));
+            this.grid.DataBindingComplete += (sender, e) => this.ShowPrompt();
+            this.grid.CellMouseDown += (sender, e) =>
+            {
+                // A right click selects the clicked row first (unless it is already among the selected ones).
+                if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && !this.grid.Rows[e.RowIndex].Selected)
+                {
+                    this.grid.ClearSelection();
+                    this.grid.Rows[e.RowIndex].Selected = true;
+                }
+            };
+        }
+
+        public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object DataSource
+        {
+            get => this.grid.DataSource;
+            set => this.grid.DataSource = value;
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public WorkItem OwnerWorkItem { get; set; }
+
+        private ICommandBarHost commandBarHost = new CommandBarHost();
+
+        /// <summary>The host of the grid's menus; set to null (as the designer does), the grid keeps its own.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ICommandBarHost CommandBarHost
+        {
+            get => this.commandBarHost;
+            set => this.commandBarHost = value ?? this.commandBarHost;
+        }
+
+        public string BodyContextMenuKey
+        {
+            get => this.bodyContextMenuKey;
+            set
+            {
+                this.bodyContextMenuKey = value;
+                this.grid.ContextMenuStrip = value == null ? null : (this.CommandBarHost as CommandBarHost)?.CreateContextMenu(value, this.OwnerWorkItem);
+            }
+        }
+
+        public string HeaderContextMenuKey { get; set; }
+
+        public string GroupByRowContextMenuKey { get; set; }
+
+        public bool MultiSelect
+        {
+            get => this.grid.MultiSelect;
+            set => this.grid.MultiSelect = value;
+        }
+
+        public string NoDataPrompt { get; set; }
+
+        public string InputDataPrompt { get; set; }
+
+        public string Key { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object ActiveCell { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public GridRow ActiveRow
+        {
+            get => this.grid.CurrentRow == null ? null : new GridRow(this.grid.CurrentRow);
+            set
+            {
+                if (value != null)
+                {
+                    this.grid.CurrentCell = value.Row.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+                }
+            }
+        }
+
+        public AlphaNumericComparisonMode AlphaNumericComparisonMode { get; set; }
+
+        public CalcFrequency CalcFrequency { get; set; }
+
+        public bool DeferredCalculationsEnabled { get; set; }
+
+        public bool UseCalcManager { get; set; }
+
+        public object DefaultSettings { get; set; }
+
+        public string DefaultSettingsContextKey { get; set; }
+
+        public object GotoSearchStrategy { get; set; }
+
+        public object SimpleSearchProvider { get; set; }
+
+        public bool GridSettingsChanged { get; set; }
+
+        public object UniversalLayoutGridSettings { get; set; }
+
+        public object UniversalLayoutGridSettingsContext { get; set; }
+
+        public bool PrintTorderelIcon { get; set; }
+
+        public bool PrintFooter { get; set; }
+
+        public bool PrintHeader { get; set; }
+
+        public bool PrintOrientationLandscape { get; set; }
+
+        public bool ResetColumnCaption { get; set; }
+
+        public bool UseDefaultColors { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object SelectedValue { get; set; }
+
+        public string ValueMember { get; set; }
+
+        public bool PerformAutoSizeIncludeHeaders { get; set; }
+
+        public PerformAutoSizeType PerformAutoSizeType { get; set; }
+
+        public AutoFitStyle AutoFitStyle
+        {
+            get => this.grid.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill ? AutoFitStyle.ResizeAllColumns : AutoFitStyle.None;
+            set => this.grid.AutoSizeColumnsMode = value == AutoFitStyle.None ? DataGridViewAutoSizeColumnsMode.None : DataGridViewAutoSizeColumnsMode.Fill;
+        }
+
+        public IEnumerable<GridRow> GetRows() => this.GetRows(0);
+
+        public IEnumerable<GridRow> GetRows(int band) => this.grid.Rows.Cast<DataGridViewRow>().Select(r => new GridRow(r)).ToList();
+
+        public GridRow GetActiveRow(int band) => this.ActiveRow;
+
+        public IEnumerable<GridColumn> GetColumns(int band) => this.grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => new GridColumn(c)).ToList();
+
+        public GridColumn GetColumn(int band, int index) => this.GetColumns(band).ElementAt(index);
+
+        public GridColumn GetColumn(int band, string key) => this.GetColumns(band).FirstOrDefault(c => c.Key == key);
+
+        /// <summary>Groups band 0 by the named columns: the rows are sorted by the first of them.</summary>
+        public void AddGroupByColumns(int band, IEnumerable<string> columns)
+        {
+            var first = columns?.FirstOrDefault();
+            var column = first == null ? null : this.grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == first || c.Name == first);
+            if (column != null && this.grid.DataSource != null)
+            {
+                this.grid.Sort(column, ListSortDirection.Ascending);
+            }
+        }
+
+        /// <summary>The selected rows, in their order in the grid.</summary>
+        public GridSelection Selection => new GridSelection(this.grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => new GridRow(r)).ToList());
+
+        /// <summary>Whether the area for grouping columns shows (kept; the stand-in grid groups by sorting).</summary>
+        public bool GroupByBoxVisible { get; set; }
+
+        public void PerformAutoSize(int band)
+        {
+            this.grid.AutoResizeColumns(this.PerformAutoSizeIncludeHeaders ? DataGridViewAutoSizeColumnsMode.AllCells : DataGridViewAutoSizeColumnsMode.AllCellsExceptHeader);
+        }
+
+        private void ShowPrompt()
+        {
+            this.grid.BackgroundColor = this.grid.Rows.Count == 0 ? System.Drawing.SystemColors.Control : System.Drawing.SystemColors.Window;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in for the vendor framework's grid settings the wizards set (kept; the stand-in grid sorts and sizes as WinForms
+// does).
+namespace Torderel.Framework.Windows.Controls
+{
+    public enum AlphaNumericComparisonMode
+    {
+        None,
+        Default,
+        NumbersPreferred,
+    }
+
+    public enum CalcFrequency
+    {
+        RecalcAlways,
+        RecalcManual,
+        RecalcOnEachValueChanged,
+    }
+
+    public enum AutoFitStyle
+    {
+        None,
+        OnDropDown,
+        ResizeAllColumns,
+    }
+
+    public enum PerformAutoSizeType
+    {
+        AllRows,
+        NamedColumn,
+        VisibleRows,
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for the vendor framework's grid row: a row of the grid, its bound object and its look.
+namespace Torderel.Framework.Windows.Controls
+{
+    using System.Data;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    public class GridRow
+    {
+        internal GridRow(DataGridViewRow row)
+        {
+            this.Row = row;
+        }
+
+        internal DataGridViewRow Row { get; }
+
+        public bool Selected
+        {
+            get => this.Row.Selected;
+            set => this.Row.Selected = value;
+        }
+
+        /// <summary>The object the row shows (a DataRowView for a table).</summary>
+        public object BindedObject => this.Row.DataBoundItem;
+
+        /// <summary>The object the row shows, a table row's DataRow in place of its view.</summary>
+        public object ResolvedBindedObject => this.Row.DataBoundItem is DataRowView view ? view.Row : this.Row.DataBoundItem;
+
+        /// <summary>The value of the row's cell in the column.</summary>
+        public object GetCellValue(GridColumn column) => column == null ? null : this.Row.Cells[column.Column.Index].Value;
+
+        public bool Bold
+        {
+            get => this.Row.DefaultCellStyle.Font?.Bold ?? false;
+            set
+            {
+                var font = this.Row.DataGridView?.Font ?? Control.DefaultFont;
+                this.Row.DefaultCellStyle.Font = new Font(font, value ? FontStyle.Bold : FontStyle.Regular);
+            }
+        }
+    }
+}
