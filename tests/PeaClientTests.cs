@@ -14,11 +14,15 @@ namespace PeldeRel.Suite.Tests
     using PeldeRel.Pea.Client.Base.InternalInterface.Business;
     using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
     using PeldeRel.Pea.Client.Base.InternalInterface.Data;
+    using PeldeRel.Pea.Client.Base.InternalInterface.Globals;
     using PeldeRel.Pea.DtConfigComponent;
+    using PeldeRel.Recognition;
+    using PeldeRel.Recognition.ServiceContracts.BusinessObjects;
     using PeldeRel.Recognition.ServiceContracts.Interfaces;
     using Torderel.DataAdaption.Interop;
     using Torderel.Framework.Messages;
     using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
 
     [TestClass]
@@ -42,7 +46,8 @@ namespace PeldeRel.Suite.Tests
             File.WriteAllText(Path.Combine(progPath, "DimitraData.xml"), "<dimitra />");
             File.WriteAllText(Path.Combine(folder, "Components.xml"),
                 "<components><component id=\"K0008031\" progPath=\"" + progPath + "\" configPath=\"" + configPath + "\">"
-                + "<dataCategory name=\"DATA\" active=\"" + dataPath + "\" /></component></components>");
+                + "<dataCategory name=\"DATA\" active=\"" + dataPath + "\" /></component>"
+                + "<component id=\"K0005210\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "tray") + "\" /></component></components>");
             File.WriteAllText(Path.Combine(folder, "ConfigDB.xml"), "<configDB><component id=\"K0008031\" configPath=\"" + configPath + "\" /></configDB>");
 
             sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"));
@@ -128,6 +133,43 @@ namespace PeldeRel.Suite.Tests
             var assignment = mappings[7].Assignments.Values.Single();
             Assert.AreEqual("user-service", assignment.Guid);
             Assert.AreEqual(AssignmentMappingType.Service, assignment.Type);
+        }
+
+        // 053: a tray document sent to recognition: the request names the tray database on the UNC path and the DDA steps,
+        // and it counts as sent when the recognition server accepts it.
+        [TestMethod]
+        public void AnalyseManager_SendsTheTrayDocumentWithTheTrayDatabaseAndTheDdaSteps_AndTheServerAcceptsIt()
+        {
+            using (var recognition = RecognitionServerStandIn.Start())
+            {
+                Environment.SetEnvironmentVariable("PeldeRel.Recognition.Server", "127.0.0.1");
+                Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", recognition.Port.ToString());
+                try
+                {
+                    var workItem = new UIWorkItem();
+                    var manager = workItem.Services.AddNew<PeaAnalyseManager, IPeaAnalyseManager>();
+                    var guid = Guid.NewGuid();
+
+                    Assert.IsTrue(manager.IsDocumentAnalysable(".TIF"));
+                    Assert.IsFalse(manager.IsDocumentAnalysable(".docx"));
+                    Assert.IsTrue(manager.AnalyseDocument(new AnalyseParameter
+                    {
+                        ComponentId = "K0005210",
+                        DataBaseName = "DOCTRAY.MDF",
+                        DocumentMetaData = new DocumentMetaData { Guid = guid, UserId = "me" }
+                    }));
+
+                    var line = recognition.Recorded.Single(l => l.StartsWith("AnalyseDocumentAsync " + guid));
+                    StringAssert.Contains(line, "sync " + PeaSteps.SetWaitingStateInDoctrayDbStep + " async " + string.Join(",",
+                        PeaSteps.LoadDocumentFromDoctrayDb, DdaSteps.AnalyseWithInsiders, PeaSteps.ConvertDdaResultToDoctrayResult, PeaSteps.SaveDoctrayResultToDoctrayDb));
+                    StringAssert.Contains(line, "DB: " + Path.Combine(folder, "tray", "DOCTRAY.MDF") + ", User: D_DOT_PGM");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PeldeRel.Recognition.Server", null);
+                    Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", null);
+                }
+            }
         }
 
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask

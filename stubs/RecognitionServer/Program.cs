@@ -1,5 +1,6 @@
 // Stand-in for the recognition server ("TORDEREL Dokumentenanalyse"): hosts its diagnostic service (IDiagnosticServices)
-// over basic HTTP at http://127.0.0.1:<port>/PeldeRel.Recognition/DiagnosticServices, as the client helper reaches it.
+// over basic HTTP at http://127.0.0.1:<port>/PeldeRel.Recognition/DiagnosticServices, as the client helper reaches it,
+// and its recognition service (IRecognitionServices) at .../PeldeRel.Recognition/RecognitionServices.
 // Start: RecognitionServer.exe [-port N] (default 8735). It prints "listening on <address>" once it accepts calls, and
 // one line per request it records (see DiagnosticServices); it stops at the end of its input or on Ctrl+C.
 namespace RecognitionServer
@@ -23,9 +24,13 @@ namespace RecognitionServer
 
             var address = new Uri($"http://127.0.0.1:{port}/PeldeRel.Recognition/DiagnosticServices");
             using (var host = new ServiceHost(new DiagnosticServices(Console.Out)))
+            using (var recognitionHost = new ServiceHost(new RecognitionServices(Console.Out)))
             {
                 host.AddServiceEndpoint(typeof(IDiagnosticServices), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, address);
+                recognitionHost.AddServiceEndpoint(typeof(IRecognitionServices), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
+                    new Uri($"http://127.0.0.1:{port}/PeldeRel.Recognition/RecognitionServices"));
                 host.Open();
+                recognitionHost.Open();
                 Console.WriteLine("listening on " + address);
                 Console.Out.Flush();
                 while (Console.In.ReadLine() != null)
