@@ -28,6 +28,13 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog
         // Aktenzeichen manuell, Vorgangsmerkmal 'FILENUMBER' (hkom)  
         FileNumber,
         // Termin, Vorgangsmerkmal 'EVENT' (hkom)
-        Event
+        Event,
+        Responsibility,
+        FileCase = Casefile,
+        DataContext,
+        KeyContext,
+        Nummernkreise,
+        AcDq,
+        SeminarSearch
     }
 }
