@@ -8,6 +8,9 @@ namespace Torderel.Framework.WorkItemModel
 
         object GetWorkItem(WorkItem parent, string key);
 
+        /// <summary>The work item registered as <paramref name="workItemType"/> (by its full name).</summary>
+        WorkItem GetWorkItem(WorkItem parent, System.Type workItemType);
+
         void Register(string key, System.Type workItemType, bool singleton);
     }
 }

@@ -20,6 +20,8 @@ namespace Torderel.Framework.WorkItemModel
 
         public object GetWorkItem(WorkItem parent, string key) => this.GetWorkItem(parent, key, null);
 
+        public WorkItem GetWorkItem(WorkItem parent, Type workItemType) => (WorkItem)this.GetWorkItem(parent, workItemType.FullName, workItemType);
+
         public void Register(string key, Type workItemType, bool singleton)
         {
             lock (this.registrations)
