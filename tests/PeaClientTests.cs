@@ -61,7 +61,8 @@ namespace PeldeRel.Suite.Tests
             RunScript(Path.Combine(root, "126_PeldeRel", "Database", "PEA.sql"));
         }
 
-        [ClassCleanup]
+        // At the end of this class, not of the run: the settings it sets must not reach the other classes' tests.
+        [ClassCleanup(ClassCleanupBehavior.EndOfClass)]
         public static void Stop()
         {
             foreach (var name in new[] { "Torderel.Framework.SqlServer", "Torderel.Framework.ComponentsFile", "Torderel.ConfigDB.File" })
