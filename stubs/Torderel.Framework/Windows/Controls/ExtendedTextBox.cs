@@ -57,5 +57,10 @@ namespace Torderel.Framework.Windows.Controls
                 this.Text = value.ToString(this.FormatString, CultureInfo.CurrentCulture);
             }
         }
+
+        /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
+        public string Caption { get; set; }
+
+        public int CaptionWidth { get; set; }
     }
 }
