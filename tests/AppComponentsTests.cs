@@ -15,6 +15,10 @@ using Torderel.PeldeRel.AppComponents.Presentation;
 using Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer;
 using Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer;
 using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
+using Torderel.PeldeRel.AppComponents.Business.DataBrowseDialog;
+using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
+using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
+using Moq;
 
 namespace PeldeRel.Suite.Tests
 {
@@ -167,6 +171,42 @@ namespace PeldeRel.Suite.Tests
             dialog.Close();
 
             Assert.IsFalse(manager.WaitingDialogIsActive);
+        }
+
+        [TestMethod]
+        public void CasefileBrowseReader_ListsTheOrdersCaseFilesMatchingTheTextAndLeavesOutRemovedOnes()
+        {
+            var caseFiles = new List<ICaseFile>
+            {
+                CaseFile("G1", "A-1", "Meier ./. Huber", "1042", "2024/7", 0),
+                CaseFile("G2", "A-2", "Meier ./. Schulz", "1042", "2024/7", SysIndexState.WfTransformCaseFileToDoc),
+                CaseFile("G3", "A-3", "Meier ./. Berg", "1042", "2024/8", 0),
+                CaseFile("G4", "B-4", "Kunz ./. Lang", "1042", "2024/7", 0),
+            };
+            var access = new Mock<IDmsDataModelAccess<ICaseFile>>();
+            access.Setup(a => a.Read(It.IsAny<System.Linq.Expressions.Expression<Func<ICaseFile, bool>>[]>()))
+                .Returns((System.Linq.Expressions.Expression<Func<ICaseFile, bool>>[] filters) => caseFiles.Where(filters.Single().Compile()).ToList());
+            var service = new Mock<IDmsDataModelAccessService>();
+            service.Setup(s => s.AsDataModelAccess<ICaseFile>(null)).Returns(access.Object);
+            var reader = new DataBrowseCasefileReader();
+            // The reader takes its data-model service from the DMS service provider; hand it the one over the rows above.
+            typeof(DataBrowseCasefileReader).GetField("_dmsDataModelAccessService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(reader, service.Object);
+
+            var rows = reader.ReadBrowseCasefiles("Meier", Mock.Of<IOrder>(o => o.YearNumber == "2024/7"));
+
+            Assert.AreEqual(1, rows.Count);
+            Assert.AreEqual("G1", rows[0].Id);
+            Assert.AreEqual("A-1", rows[0].Number);
+            Assert.AreEqual(1042, rows[0].ClientNumber);
+            Assert.AreEqual("2024/7", rows[0].OrderNumber);
+        }
+
+        private static ICaseFile CaseFile(string guid, string number, string rubrum, string client, string order, int indexState)
+        {
+            return Mock.Of<ICaseFile>(c => c.Guid == guid && c.SysIndexState == indexState
+                && c.CaseFileReference == Mock.Of<ICaseFileReference>(r => r.Number == number && r.Rubrum == rubrum)
+                && c.Client == Mock.Of<IClient>(k => k.Number == client)
+                && c.Order == Mock.Of<IOrder>(o => o.YearNumber == order));
         }
 
         private int Run(string program, string arguments)
