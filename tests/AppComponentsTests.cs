@@ -209,6 +209,36 @@ namespace PeldeRel.Suite.Tests
                 && c.Order == Mock.Of<IOrder>(o => o.YearNumber == order));
         }
 
+        [TestMethod]
+        public void LawyerTransfer_RunsTheCaseFilesAfterTheUnitsUnlessTheUnitTransferFailed()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var unitResult = new TransferResult { ResultCode = ResultCode.Warning, ItemCount = 4, SaveCount = 4 };
+            var units = new Mock<IUnitMasterDataTransferManager>();
+            units.Setup(u => u.ExecuteMasterDataTransfer(null, It.IsAny<DataTransferOptions>())).Returns(() => unitResult);
+            var caseFiles = new Mock<ICaseFileMasterDataTransferManager>();
+            caseFiles.Setup(c => c.ExecuteMasterDataTransfer(null, It.IsAny<DataTransferOptions>(), It.IsAny<DataTransferResult>()))
+                .Returns(new TransferResult { ItemCount = 3, SaveCount = 2 });
+            root.Services.Add(units.Object);
+            root.Services.Add(caseFiles.Object);
+            root.Services.Add(Mock.Of<IProtocolMasterDataTransferManager>());
+            var lawyers = new LawyerMasterDataTransferManager(root);
+            var options = new DataTransferOptions { CaseFiles = true };
+
+            var result = lawyers.ExecuteMasterDataTransfer(null, options, new DataTransferResult());
+
+            Assert.AreEqual(ResultCode.Warning, result.ResultCode);
+            Assert.AreEqual(2, result.SaveCount);
+            Assert.AreSame(unitResult, result.SubResults.Single());
+
+            unitResult = new TransferResult { ResultCode = ResultCode.Error };
+            result = lawyers.ExecuteMasterDataTransfer(null, options, new DataTransferResult());
+
+            Assert.AreEqual(ResultCode.Error, result.ResultCode);
+            Assert.AreEqual(0, result.SaveCount);
+            caseFiles.Verify(c => c.ExecuteMasterDataTransfer(null, options, It.IsAny<DataTransferResult>()), Times.Once());
+        }
+
         private int Run(string program, string arguments)
         {
             var start = new ProcessStartInfo("mono", "\"" + program + "\" " + arguments)

@@ -58,6 +58,12 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             return new RecorderScope(reason, Configuration(opCode), Convert.ToString(m_properties, CultureInfo.InvariantCulture));
         }
 
+        /// <summary>A scope under a trace category, for the object named (callers name it instance, theObject or senderObj).</summary>
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object instance = null, object theObject = null, object senderObj = null, object traceCategory = null)
+        {
+            return RecordScope(reason, opCode, (string)traceCategory, new object[0]);
+        }
+
         /// <summary>A scope named by the method the expression calls (its arguments are not evaluated).</summary>
         public static IRecorderScope RecordScope(Reasons reason, System.Linq.Expressions.Expression<Action> call, string text = null)
         {

@@ -1,7 +1,8 @@
 /*
  * The result of one master-data transfer step: its result code, the warnings and errors the protocol manager recorded,
  * and how many items were read and saved. CheckContinueWorkAllowed says whether the transfer may go on (not after an
- * error or a cancel).
+ * error or a cancel). AddResult merges another step's outcome into this one (worst code, messages, counts);
+ * AddSubResult keeps a preceding step's result beside this one and takes over its code and messages, not its counts.
  */
 using System.Collections.Generic;
 
@@ -18,6 +19,32 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
         public int ItemCount { get; set; }
 
         public int SaveCount { get; set; }
+
+        public List<TransferResult> SubResults { get; } = new List<TransferResult>();
+
+        public void AddResult(TransferResult result)
+        {
+            this.AddSubResultCode(result);
+            this.ItemCount += result.ItemCount;
+            this.SaveCount += result.SaveCount;
+        }
+
+        public void AddSubResult(TransferResult result)
+        {
+            this.SubResults.Add(result);
+            this.AddSubResultCode(result);
+        }
+
+        private void AddSubResultCode(TransferResult result)
+        {
+            if (result.ResultCode > this.ResultCode)
+            {
+                this.ResultCode = result.ResultCode;
+            }
+
+            this.Warnings.AddRange(result.Warnings);
+            this.Errors.AddRange(result.Errors);
+        }
 
         public bool CheckContinueWorkAllowed() => this.ResultCode != ResultCode.Error && this.ResultCode != ResultCode.Canceled;
     }
