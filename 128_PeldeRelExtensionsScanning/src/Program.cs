@@ -76,7 +76,7 @@ namespace PeldeRel.Extensions.Scanning
 
             var docTrayStartWorkItem = RootWorkItem.Services.Get<Workflow.IDocTrayStartWorkItem>();
 
-            docTrayStartWorkItem.RunDocTrayAsApplication(true);
+            docTrayStartWorkItem.RunDocTrayAsApplication(true, null, null, null);
 
             Tracer.Verbose(Namespace.TraceCategory, "<-- Program::Start");
        }

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace TorderelGdPicture
 {
-    public class GdPictureImaging : IDisposable
+    public partial class GdPictureImaging : IDisposable
     {
         private readonly Dictionary<int, Bitmap> _images = new Dictionary<int, Bitmap>();
         private readonly Dictionary<int, List<Bitmap>> _multiPages = new Dictionary<int, List<Bitmap>>();

@@ -37,6 +37,9 @@ namespace TorderelGdPicture
         public GdPictureStatus NewPDF() => Unsupported();
         public GdPictureStatus MergeDocuments(string[] inputFiles, string outputFile) => Unsupported();
         public GdPictureStatus SaveToFile(string filePath) => Unsupported();
+        public GdPictureStatus SaveToFile(string filePath, bool packDocument) => Unsupported();
+        public GdPictureStatus NewPDF(PdfConformance conformance) => Unsupported();
+        public GdPictureStatus AddImageFromGdPictureImage(int imageId, PdfAdvancedImageCompression compression) => Unsupported();
         public GdPictureStatus CloseDocument() => _stat = GdPictureStatus.OK;
         public GdPictureStatus SelectPage(int pageNumber) => Unsupported();
         public int GetPageCount() => Unsupported(0);

@@ -5,6 +5,7 @@ namespace TorderelGdPicture
     {
         OK = 0,
         GenericError = 1,
+        Aborted = 3,
         InvalidParameter = 2,
         FileNotFound = 10,
         UnsupportedFeature = 20,

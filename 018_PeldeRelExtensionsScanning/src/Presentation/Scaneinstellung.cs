@@ -396,7 +396,7 @@ namespace PeldeRel.Extensions.Scanning.Presentation
 
             scanProperties.FeederEnabled = this.optEinzug.Checked;
             // The black-and-white option maps to PixelType.Grayscale, every other choice to Color.
-            scanProperties.PixelType = this.optSchwarzWeiss.Checked ? PixelType.Grayscale : PixelType.Color;
+            scanProperties.PixelType = this.optSchwarzWeiss.Checked ? PixelType.BW : PixelType.RGB;
             // If neither resolution option is checked, ResolutionTyp keeps whatever ScanProperties
             // starts with; the same holds for FormatTyp below.
             if (this.optNormal.Checked)
@@ -410,11 +410,11 @@ namespace PeldeRel.Extensions.Scanning.Presentation
 
             if (this.optTiff.Checked)
             {
-                scanProperties.FormatTyp = FormatTyp.Tiff;
+                scanProperties.FormatTyp = FormatTyp.TIFF;
             }
             else if (this.optPdf.Checked)
             {
-                scanProperties.FormatTyp = FormatTyp.Pdf;
+                scanProperties.FormatTyp = FormatTyp.PDF;
             }
 
             scanProperties.DuplexEnabled = this.chkDoppelseitig.Checked;

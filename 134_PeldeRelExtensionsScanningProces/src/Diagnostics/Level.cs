@@ -10,6 +10,8 @@ namespace PeldeRel.Extensions.Scanning.Processing.Diagnostics
         Error = 2,
         Warning = 4,
         Information = 8,
-        Verbose = 16
+        Verbose = 16,
+        Info = 32,
+        Debug = 64
     }
 }

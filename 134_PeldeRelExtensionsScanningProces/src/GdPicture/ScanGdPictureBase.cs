@@ -90,7 +90,7 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
             scanPropertiesDestination.PixelType = scanPropertiesSource.PixelType;
 
             // Resolution (150 - RGB; 200 - BW/ Grayscale ; Fine: 300- RGB, 400-BW/Grayscale)
-            if (scanPropertiesSource.ResolutionTyp == ResolutionTyp.Standard)
+            if (scanPropertiesSource.ResolutionTyp == ResolutionTyp.Normal)
             {
                 // At Standard quality RGB gets 150 dpi, while BW and any other pixel type get 200;
                 // for example Standard with BW sets Resolution to 200.

@@ -208,7 +208,7 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                 SetScanProperties(scanProperties, this);
                 Imaging.TwainSetHideUI(scanProperties.HideSetupDialog);
 
-                if (scanProperties.FormatTyp == FormatTyp.Tiff)
+                if (scanProperties.FormatTyp == FormatTyp.TIFF)
                 {
                     this.AcquireTiff(scanProperties);
                 }

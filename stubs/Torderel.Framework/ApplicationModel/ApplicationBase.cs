@@ -9,7 +9,7 @@ namespace Torderel.Framework.ApplicationModel
     public abstract class ApplicationBase<TWorkItem>
         where TWorkItem : WorkItem, new()
     {
-        public TWorkItem RootWorkItem { get; private set; }
+        public TWorkItem RootWorkItem { get; protected set; }
 
         public IConfigurationProfile ConfigurationProfile { get; set; }
 

@@ -10,6 +10,6 @@ namespace Torderel.Framework.Diagnostics
 
         object ReturnValue { get; set; }
 
-        bool HasReturnValue { get; }
+        bool HasReturnValue { get; set; }
     }
 }

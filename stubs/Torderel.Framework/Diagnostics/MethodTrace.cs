@@ -44,7 +44,7 @@ namespace Torderel.Framework.Diagnostics
             }
         }
 
-        public bool HasReturnValue { get; private set; }
+        public bool HasReturnValue { get; set; }
 
         public void Dispose()
         {

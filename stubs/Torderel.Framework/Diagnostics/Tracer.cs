@@ -40,6 +40,9 @@ namespace Torderel.Framework.Diagnostics
 
         public static bool ShouldTrace(Level level) => TraceManager.IsTraced(level);
 
+        /// <summary>Whether the level is traced; every category shares the one configured level.</summary>
+        public static bool ShouldTrace(Level level, string category) => TraceManager.IsTraced(level);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IMethodTrace TraceMethod() => new MethodTrace(Level.Method, null, CallerName(), null);
 
@@ -101,7 +104,15 @@ namespace Torderel.Framework.Diagnostics
         public static void Error(string category, object value) => Write(Level.Error, category, System.Convert.ToString(value, CultureInfo.InvariantCulture));
 
         /// <summary>Exception reports go to the trace (nothing is sent anywhere).</summary>
-        public static void ForceDefaultExceptionTraceAndSend(Exceptions.ExceptionTraceAndSendInformation information) => Write(Level.Error, null, "[{0}] {1}", information.Trigger, information.Exception);
+        public static void ForceDefaultExceptionTraceAndSend(Exceptions.ExceptionTraceAndSendInformation information) => Write(Level.Error, null, "[{0}] {1}{2}", information.Trigger, information.Exception, string.IsNullOrEmpty(information.ExceptionReportAppendix) ? string.Empty : System.Environment.NewLine + information.ExceptionReportAppendix);
+
+        public static void Write(Level level, string category, object message) => Write(level, category, "{0}", message);
+
+        public static void Write(Level level, string category, Exception exception) => Write(level, category, "{0}", exception);
+
+        public static void Write(Level level, string category, Exception exception, object additionalMessage) => Write(level, category, "{0}{1}{2}", additionalMessage, System.Environment.NewLine, exception);
+
+        public static void Write(Level level, string category, Exception exception, string format, params object[] args) => Write(level, category, "{0}{1}{2}", Format(format, args), System.Environment.NewLine, exception);
 
         public static void Write(Level level, string category, string format, params object[] args)
         {

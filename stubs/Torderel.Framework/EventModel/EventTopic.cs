@@ -153,7 +153,7 @@ namespace Torderel.Framework.EventModel
 
             if (errors.Count > 1)
             {
-                throw new AggregateException("Subscribers of topic " + this.Name + " failed.", errors);
+                throw new EventTopicException("Subscribers of topic " + this.Name + " failed.", errors);
             }
         }
 

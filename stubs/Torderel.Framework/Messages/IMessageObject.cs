@@ -13,6 +13,9 @@ namespace Torderel.Framework.Messages
 
         string TextWithReplacedParameters { get; }
 
+        /// <summary>The message as shown: caption, a line break, the text with its parameters.</summary>
+        string FormattedTextWithReplacedParameters { get; }
+
         MessageAnswerSet AnswerSet { get; set; }
     }
 }

@@ -43,6 +43,9 @@ namespace Torderel.Framework.Messages
             }
         }
 
+        public string FormattedTextWithReplacedParameters
+            => string.IsNullOrEmpty(this.Caption) ? this.TextWithReplacedParameters : this.Caption + System.Environment.NewLine + this.TextWithReplacedParameters;
+
         public override string ToString() => this.MessageId + ": " + this.TextWithReplacedParameters;
     }
 }

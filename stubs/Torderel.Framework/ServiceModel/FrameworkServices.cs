@@ -10,6 +10,8 @@ namespace Torderel.Framework.ServiceModel
         private static readonly Dictionary<Type, Type> Implementations = new Dictionary<Type, Type>
         {
             { typeof(Torderel.Framework.PlugInModel.IPlugInManager), typeof(Torderel.Framework.PlugInModel.PlugInManager) },
+            { typeof(Torderel.Framework.PresentationModel.Workspaces.IWorkspaceManager), typeof(Torderel.Framework.PresentationModel.Workspaces.WorkspaceManager) },
+            { typeof(Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager), typeof(Torderel.Framework.PresentationModel.SmartParts.SmartPartManager) },
             { typeof(Torderel.Framework.Collections.ITypeCatalog), typeof(Torderel.Framework.Collections.TypeCatalog) },
             { typeof(IWorkItemManager), typeof(WorkItemManager) },
             { typeof(Torderel.Framework.RemoteServices.Messaging.IMessagingService), typeof(Torderel.Framework.RemoteServices.Messaging.MessagingService) },
@@ -21,6 +23,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.Messages.IMessageManager), typeof(Torderel.Framework.Messages.MessageManager) },
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
             { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
+            { typeof(Torderel.Framework.ServiceBus.ITorderelServiceBus), typeof(Torderel.Framework.ServiceBus.TorderelServiceBus) },
             { typeof(Torderel.Framework.SettingsModel.ISettingsManager), typeof(Torderel.Framework.SettingsModel.SettingsManager) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingClient), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingClient) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingServer), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingServer) },

@@ -132,6 +132,7 @@ namespace Torderel.Framework.WorkItemModel
                 return;
             }
 
+            this.Status = WorkItemStatus.Terminating;
             this.OnTerminating();
             foreach (var child in this.WorkItems)
             {

@@ -5,6 +5,7 @@ namespace Torderel.Framework.WorkItemModel
     {
         Inactive,
         Active,
+        Terminating,
         Terminated,
         Running,
     }

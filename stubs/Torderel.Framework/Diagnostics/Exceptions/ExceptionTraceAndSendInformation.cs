@@ -8,5 +8,8 @@ namespace Torderel.Framework.Diagnostics.Exceptions
         public Exception Exception { get; set; }
         public TriggerForSendingExceptionInformation Trigger { get; set; }
         public bool IncludeInformationNotToBeSent { get; set; }
+        public bool AllowGuiOnSendError { get; set; }
+        public string ExceptionReportAppendix { get; set; }
+        public bool IncludeExpensiveInformation { get; set; }
     }
 }

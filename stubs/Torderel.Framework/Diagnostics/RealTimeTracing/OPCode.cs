@@ -7,15 +7,21 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
 
     public class OPCode : IEquatable<OPCode>
     {
-        public OPCode(OPDomain domain, long application, long component, long module, long code, OPCodeTags tags = OPCodeTags.None)
+        /// <summary>appSys is the application, appSubSys the component (the names 123's module passes them by).</summary>
+        public OPCode(OPDomain domain, long appSys, long appSubSys, long module, long code, OPCodeTags tags = OPCodeTags.None)
         {
             this.Domain = domain;
-            this.Application = application;
-            this.Component = component;
+            this.Application = appSys;
+            this.Component = appSubSys;
             this.Module = module;
             this.Code = code;
             this.Tags = tags;
         }
+
+        /// <summary>A code packed in 32 bits: domain, application, component, module and code 6 bits each from the top,
+        /// then 2 bits of tags.</summary>
+        public static OPCode FromUInt32(uint value)
+            => new OPCode((OPDomain)((value >> 26) & 63), (value >> 20) & 63, (value >> 14) & 63, (value >> 8) & 63, (value >> 2) & 63, (OPCodeTags)(value & 3));
 
         public OPDomain Domain { get; }
 

@@ -1,0 +1,7 @@
+// ScanGdPicture imports this namespace of the scanning layer and uses none of its types; this marker makes it exist.
+namespace PeldeRel.Extensions.Scanning.Processing.Memory
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for the vendor framework's shell application: a WinForms program whose main window is a shell form holding
+// the deck workspace "ShellWorkspace". Run makes the root work item on the UI thread, gives it the shell workspace (as
+// the named workspace and as IShellWorkspace), lets the configuration profile (the app.config unless set) register its
+// services and load its plug-ins, which put their views into the shell workspace, runs the root work item, calls Start,
+// and shows the shell form until it closes. The form's title is appSettings "ShellTitle" (else the product name).
+namespace Torderel.Framework.PresentationModel
+{
+    using System.Threading;
+    using System.Windows.Forms;
+    using Torderel.Framework.ApplicationModel;
+    using Torderel.Framework.ConfigurationModel;
+    using Torderel.Framework.PresentationModel.Workspaces;
+
+    public abstract class ShellApplication<TWorkItem> : ApplicationBase<TWorkItem>
+        where TWorkItem : UIWorkItem, new()
+    {
+        public const string ShellWorkspaceName = "ShellWorkspace";
+
+        public ShellForm Shell { get; private set; }
+
+        public override void Run()
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
+
+            this.Shell = new ShellForm { Text = System.Configuration.ConfigurationManager.AppSettings["ShellTitle"] ?? Application.ProductName };
+            this.RootWorkItem = new TWorkItem();
+            this.RootWorkItem.MainSynchronizationContext = SynchronizationContext.Current;
+            this.RootWorkItem.Workspaces.Add(this.Shell.Workspace, ShellWorkspaceName);
+            this.RootWorkItem.Services.Add<IShellWorkspace>(this.Shell.Workspace);
+            (this.ConfigurationProfile ?? (this.ConfigurationProfile = new AppConfigProfile())).AddServices(this.RootWorkItem);
+            this.OnRootWorkItemInitialized();
+            this.RootWorkItem.Run();
+            this.Start();
+            if (!this.Shell.IsDisposed)
+            {
+                Application.Run(this.Shell);
+            }
+
+            this.RootWorkItem.Terminate();
+        }
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for the vendor framework's shell form: the main window of a shell application, filled by its deck
+// workspace; the workspace is the IShellWorkspace whose main window is this form.
+namespace Torderel.Framework.PresentationModel
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+    using Torderel.Framework.PresentationModel.Workspaces;
+    using Torderel.Framework.Windows.Forms;
+
+    public class ShellForm : Form, IShellWindow
+    {
+        public ShellForm()
+        {
+            var workspace = new ShellDeckWorkspace(this) { Dock = DockStyle.Fill };
+            this.Workspace = workspace;
+            this.Controls.Add(workspace);
+            this.ClientSize = new Size(800, 600);
+            this.StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        public IShellWorkspace Workspace { get; }
+
+        public object PlatformObject => this;
+
+        private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace
+        {
+            public ShellDeckWorkspace(ShellForm form)
+            {
+                this.MainWindow = form;
+            }
+
+            public IShellWindow MainWindow { get; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the vendor framework's smart part: a view made by the smart-part manager; PlatformObject is the control.
+namespace Torderel.Framework.PresentationModel.SmartParts
+{
+    public interface ISmartPart
+    {
+        string Key { get; }
+
+        object PlatformObject { get; }
+    }
+}

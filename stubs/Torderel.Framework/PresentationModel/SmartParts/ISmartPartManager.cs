@@ -1,0 +1,12 @@
+// Stand-in for the vendor framework's smart-part manager.
+namespace Torderel.Framework.PresentationModel.SmartParts
+{
+    using Torderel.Framework.WorkItemModel;
+
+    public interface ISmartPartManager
+    {
+        ISmartPart AddNewSmartPart(string key, string typeKey, WorkItem workItem);
+
+        void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem);
+    }
+}

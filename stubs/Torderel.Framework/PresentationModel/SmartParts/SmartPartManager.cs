@@ -1,0 +1,55 @@
+// Stand-in for the vendor framework's smart-part manager: AddNewSmartPart builds the type marked [SmartPart(typeKey)]
+// (or the type of that full name) through the work item, so its [CreateNew] controller and dependencies are filled, and
+// keeps it among the work item's items under the key; RemoveSmartPart takes it out and disposes it.
+namespace Torderel.Framework.PresentationModel.SmartParts
+{
+    using System;
+    using System.Linq;
+    using Torderel.Framework.WorkItemModel;
+
+    public class SmartPartManager : ISmartPartManager
+    {
+        public ISmartPart AddNewSmartPart(string key, string typeKey, WorkItem workItem)
+        {
+            var type = FindType(typeKey) ?? throw new ArgumentException("No smart part is registered as " + typeKey, nameof(typeKey));
+            var view = workItem.Items.AddNew(type, key);
+            return new SmartPart(key, view);
+        }
+
+        public void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem)
+        {
+            if (smartPart?.PlatformObject == null)
+            {
+                return;
+            }
+
+            workItem.Items.Remove(smartPart.PlatformObject);
+            (smartPart.PlatformObject as IDisposable)?.Dispose();
+        }
+
+        internal static Type FindType(string typeKey)
+        {
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
+            {
+                Type[] types;
+                try
+                {
+                    types = assembly.GetTypes();
+                }
+                catch (System.Reflection.ReflectionTypeLoadException ex)
+                {
+                    types = ex.Types.Where(t => t != null).ToArray();
+                }
+
+                var found = types.FirstOrDefault(t => t.FullName == typeKey)
+                    ?? types.FirstOrDefault(t => t.GetCustomAttributes(typeof(SmartPartAttribute), false).Cast<SmartPartAttribute>().Any(a => a.TypeKey == typeKey));
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+
+            return null;
+        }
+    }
+}
