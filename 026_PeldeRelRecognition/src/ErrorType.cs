@@ -20,6 +20,10 @@ namespace PeldeRel.Recognition
         ServiceNotAvailable,
         AnalyserMaxSelfCalls,
         OcrFailed,
+        AnalyseError,
+        AnalyseIndiError,
+        ValueReturnError,
+        NoError = None,
         Unknown = 99
     }
 }

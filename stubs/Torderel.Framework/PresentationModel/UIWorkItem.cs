@@ -1,7 +1,7 @@
-// Stand-in for the framework's UI work item: a work item whose run can go on on a thread of its own (an overridden
-// OnRunStartedAsync runs there after OnRunStarted, see WorkItem) and that is told when it is disposed.
-// Made on the UI thread, it gives the work-item tree that thread's context for ThreadOption.UserInterface where the tree
-// has none. Its workspaces are found by name here or in its parents.
+// Stand-in for the vendor framework's UI work item: a work item of a program with a user interface. Made on the UI
+// thread, it gives the work-item tree that thread's context for ThreadOption.UserInterface where the tree has none.
+// With SupportsAsyncRun its run goes on in OnRunStartedAsync on a thread of its own; OnDisposed is called as it ends.
+// Its workspaces are found by name here or in its parents.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Threading;
@@ -29,6 +29,14 @@ namespace Torderel.Framework.PresentationModel
             }
 
             base.OnRunStarted();
+            if (this.SupportsAsyncRun)
+            {
+                new Thread(this.OnRunStartedAsync) { IsBackground = true, Name = this.GetType().Name }.Start();
+            }
+        }
+
+        protected virtual void OnRunStartedAsync()
+        {
         }
 
         protected virtual void OnDisposed()
