@@ -63,6 +63,8 @@ namespace Torderel.Framework.ConfigurationModel
             return configuration;
         }
 
+        public T Read<T>() => this.Read<T>(new ConfigurationContext(AppDomain.CurrentDomain.FriendlyName, AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
+
         public bool TryRead<T>(out T configuration, string contextKey) => this.TryRead(out configuration, this.GetConfigurationContext(contextKey));
 
         public bool TryRead<T>(out T configuration, IConfigurationContext context)

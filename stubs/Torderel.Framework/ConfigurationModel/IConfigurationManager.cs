@@ -12,6 +12,9 @@ namespace Torderel.Framework.ConfigurationModel
         /// <summary>The configuration object of type T in the context; throws where there is none.</summary>
         T Read<T>(IConfigurationContext context);
 
+        /// <summary>The configuration object of type T in the program's configuration; throws where there is none.</summary>
+        T Read<T>();
+
         bool TryRead<T>(out T configuration, IConfigurationContext context);
 
         bool TryRead<T>(out T configuration, string contextKey);

@@ -24,6 +24,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager), typeof(Torderel.Framework.ConfigurationModel.ConfigurationManager) },
             { typeof(Torderel.Framework.ServiceBus.Crosscut.ICrosscutService), typeof(Torderel.Framework.ServiceBus.Crosscut.CrosscutService) },
             { typeof(Torderel.Framework.ServiceBus.ITorderelServiceBus), typeof(Torderel.Framework.ServiceBus.TorderelServiceBus) },
+            { typeof(Torderel.Framework.RemoteServiceModel.IRestClientFactory), typeof(Torderel.Framework.RemoteServiceModel.RestClientFactory) },
             { typeof(Torderel.Framework.SettingsModel.ISettingsManager), typeof(Torderel.Framework.SettingsModel.SettingsManager) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingClient), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingClient) },
             { typeof(Torderel.Framework.RemoteServiceModel.Streaming.IStreamingServer), typeof(Torderel.Framework.RemoteServiceModel.Streaming.StreamingServer) },

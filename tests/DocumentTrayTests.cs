@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Moq;
+using PeldeRel.Dokumentekorb.Communication.Diva2.Interface;
+using PeldeRel.Dokumentekorb.Communication.Diva2.Business.Utilities;
+using PeldeRel.Dokumentekorb.Public;
+using PeldeRel.Extensions.Scanning.Processing.GdPicture;
+using PeldeRel.Extensions.Scanning.Workflow;
+using Torderel.Framework.PlugInModel;
+using Torderel.Framework.PresentationModel;
+using Torderel.Framework.ServiceBus;
+using Torderel.Framework.ServiceBus.Contracts;
+using Torderel.Framework.WorkItemModel;
+
+namespace PeldeRel.Suite.Tests {
+    /// <summary>
+    /// The document tray's parts (issue 14): the scan add-on (018/134) and the Diva2 mailbox (013), each loaded by its
+    /// plug-in key into a root work item that does the host's part.
+    /// </summary>
+    [TestClass]
+    public class DocumentTrayTests {
+        /// <summary>The tray start in scan mode asks the app launcher for program 710 with the scan switch and the
+        /// enterprise number; a firm number of 0 is left out.</summary>
+        [TestMethod]
+        public void DocTrayStartAsksTheAppLauncherForTheTrayInScanMode() {
+            var root = new UIWorkItem();
+            VGSInfo request = null;
+            string process = null;
+            var bus = new Mock<ITorderelServiceBus>();
+            bus.Setup(b => b.ExecuteProcessSynchron(It.IsAny<string>(), It.IsAny<object>()))
+               .Callback<string, object>((p, d) => { process = p; request = (VGSInfo)d; })
+               .Returns(new Acknowledgement { MessageType = AcknowledgeType.Success });
+            root.Services.Add(bus.Object);
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Extensions.Scanning");
+
+            root.Services.Get<IWorkItemManager>(true).GetWorkItem<IDocTrayStartWorkItem>(root).RunDocTrayAsApplication(true, 0, 5, null);
+
+            Assert.AreEqual(typeof(AppLauncherWorkItem).FullName, process);
+            Assert.AreEqual("K0005210", request.Productivity.TargetProductivities.Single().CompId);
+            CollectionAssert.AreEquivalent(new[] { "AdditionalInfo=/ScanStart=1", "EnterpriseNumber=5" },
+                request.Parameters.Select(p => p.Key + "=" + p.Value).ToList());
+        }
+
+        /// <summary>Without a scanner (TWAIN or WIA) the scan layer lists no source and opens none.</summary>
+        [TestMethod]
+        public void ScanLayerFindsNoScannerOnThisMachine() {
+            using (var scan = new ScanGdPicture()) {
+                Assert.AreEqual(0, scan.GetSources().Count);
+                Assert.IsFalse(scan.Open());
+            }
+        }
+
+        /// <summary>The Diva2 data provider reads the offline test mailbox (a Diva2_* folder with metatData.json and the
+        /// file it names) into the tray's import folder.</summary>
+        [TestMethod]
+        public void DivaDataProviderBringsTheTestMailboxDocumentIntoTheImportFolder() {
+            var sample = Path.Combine(OfflineTestHelper.TestResourcesDirectoryPath, "Diva2_" + Guid.NewGuid().ToString("N"));
+            var inbox = Path.Combine(Path.GetTempPath(), "diva-in-" + Guid.NewGuid().ToString("N"));
+            var createdRoot = !Directory.Exists(OfflineTestHelper.TestResourcesDirectoryPath);
+            try {
+                Directory.CreateDirectory(sample);
+                File.WriteAllText(Path.Combine(sample, "metatData.json"),
+                    "{\"tax-type\":\"ESt\",\"type\":\"Bescheid\",\"year\":2025,\"master-client-number\":\"10001\",\"date\":\"2026-03-01\",\"filename\":\"Bescheid.pdf\"}");
+                File.WriteAllBytes(Path.Combine(sample, "Bescheid.pdf"), new byte[] { 37, 80, 68, 70, 45 });
+                var root = new WorkItem();
+                var folders = new Mock<IImportFolderManager>();
+                folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox } });
+                root.Services.Add(folders.Object);
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Dokumentekorb.Communication.Diva2.Business");
+
+                var result = root.Services.Get<IDivaDataProviderExtender>(true).ProvideData(null);
+
+                var file = result.TransferredFiles.Single(f => Path.GetFileName(f).StartsWith("Bescheid", StringComparison.Ordinal));
+                CollectionAssert.AreEqual(new byte[] { 37, 80, 68, 70, 45 }, File.ReadAllBytes(file));
+            }
+            finally {
+                Directory.Delete(createdRoot ? OfflineTestHelper.TestResourcesDirectoryPath : sample, true);
+                if (Directory.Exists(inbox)) {
+                    Directory.Delete(inbox, true);
+                }
+            }
+        }
+    }
+}
