@@ -62,6 +62,9 @@ namespace Torderel.Framework.Diagnostics
         public static IMethodTrace TraceMethod(Level level, string category, object instance, params object[] args) => new MethodTrace(level, category, CallerName(), args);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>A method trace of the category without an instance (callers pass null for it).</summary>
+        public static IMethodTrace TraceMethod(Level level, string category, object[] args) => new MethodTrace(level, category, CallerName(), args);
+
         public static IMethodTrace TraceMethod(Level level, object instance, params object[] args) => new MethodTrace(level, instance?.GetType().Namespace, CallerName(), args);
 
         public static void SetMethodReturnValue(IMethodTrace methodTrace, object returnValue)

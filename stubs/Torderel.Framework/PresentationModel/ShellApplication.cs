@@ -3,6 +3,9 @@
 // the named workspace and as IShellWorkspace), lets the configuration profile (the app.config unless set) register its
 // services and load its plug-ins, which put their views into the shell workspace, runs the root work item, calls Start,
 // and shows the shell form until it closes. The form's title is appSettings "ShellTitle" (else the product name).
+// A shell work item registered as the service IShellWorkItem is run with the shell workspace before Start. Where the
+// program set a VisualizerType (a form taking the VisualizerImage), it is shown while the program loads and closed
+// when the shell form is shown.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Threading;
@@ -18,6 +21,10 @@ namespace Torderel.Framework.PresentationModel
 
         public ShellForm Shell { get; private set; }
 
+        public System.Drawing.Image VisualizerImage { get; set; }
+
+        public System.Type VisualizerType { get; set; }
+
         public override void Run()
         {
             if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
@@ -32,7 +39,15 @@ namespace Torderel.Framework.PresentationModel
             this.RootWorkItem.Services.Add<IShellWorkspace>(this.Shell.Workspace);
             (this.ConfigurationProfile ?? (this.ConfigurationProfile = new AppConfigProfile())).AddServices(this.RootWorkItem);
             this.OnRootWorkItemInitialized();
+            var visualizer = this.VisualizerType == null ? null : (Form)System.Activator.CreateInstance(this.VisualizerType, this.VisualizerImage);
+            if (visualizer != null)
+            {
+                visualizer.Show();
+                this.Shell.Shown += (sender, e) => visualizer.Close();
+            }
+
             this.RootWorkItem.Run();
+            this.RootWorkItem.Services.Get<IShellWorkItem>()?.Run(this.Shell.Workspace);
             this.Start();
             if (!this.Shell.IsDisposed)
             {

@@ -27,7 +27,10 @@ namespace Torderel.Framework.PresentationModel
             public ShellDeckWorkspace(ShellForm form)
             {
                 this.MainWindow = form;
+                form.Shown += (sender, e) => this.ShellWorkspaceShown?.Invoke(this, new WorkspaceEventArgs(this.ActiveSmartPart));
             }
+
+            public event System.EventHandler<WorkspaceEventArgs> ShellWorkspaceShown;
 
             public IShellWindow MainWindow { get; }
         }

@@ -1,8 +1,11 @@
-// Stand-in for the vendor framework's shell workspace: the workspace of the program's main window.
+// Stand-in for the vendor framework's shell workspace: the workspace of the program's main window; ShellWorkspaceShown
+// is raised when that window is first shown.
 namespace Torderel.Framework.PresentationModel.Workspaces
 {
     public interface IShellWorkspace : IWorkspace
     {
         IShellWindow MainWindow { get; }
+
+        event System.EventHandler<WorkspaceEventArgs> ShellWorkspaceShown;
     }
 }

@@ -31,6 +31,8 @@ namespace Torderel.Framework.PresentationModel.Workspaces
             }
         }
 
+        public IWorkspace Get(string name) => this[name];
+
         /// <summary>This work item's workspaces of the given type.</summary>
         public ICollection<T> FindByType<T>()
         {

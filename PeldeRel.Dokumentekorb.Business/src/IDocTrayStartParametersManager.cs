@@ -1,0 +1,14 @@
+/*
+ * Takes over the start parameters the app launcher gave the document tray (the target productivity and the parameters,
+ * AppId among them). Written from its caller in 047.
+ */
+namespace PeldeRel.Dokumentekorb.Business
+{
+    using System.Collections.Generic;
+    using Torderel.Framework.ServiceBus.Contracts;
+
+    public interface IDocTrayStartParametersManager
+    {
+        void Init(TargetProductivity targetProductivity, Dictionary<string, string> parameters);
+    }
+}

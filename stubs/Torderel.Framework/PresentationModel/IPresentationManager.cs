@@ -1,0 +1,8 @@
+// Stand-in for the vendor framework's presentation manager: redraws the open windows after their presentation changed.
+namespace Torderel.Framework.PresentationModel
+{
+    public interface IPresentationManager
+    {
+        void UpdatePresentations();
+    }
+}
