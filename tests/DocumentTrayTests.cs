@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Moq;
 using PeldeRel.Dokumentekorb.Communication.Diva2.Interface;
@@ -80,6 +82,43 @@ namespace PeldeRel.Suite.Tests {
                 Directory.Delete(createdRoot ? OfflineTestHelper.TestResourcesDirectoryPath : sample, true);
                 if (Directory.Exists(inbox)) {
                     Directory.Delete(inbox, true);
+                }
+            }
+        }
+
+        /// <summary>Dokumentenkorb.exe (047) started from its exe: its shell work item finds the tray's main work item by
+        /// name and runs it, which sets the Diva2 data provider going.</summary>
+        [TestMethod]
+        public void DokumentenkorbExeRunsTheTrayWorkItemInItsShell() {
+            var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (root != null && !File.Exists(Path.Combine(root.FullName, "Suite.sln"))) {
+                root = root.Parent;
+            }
+
+            var exe = Path.Combine(root.FullName, "047_PeldeRelDokumentekorb", "bin", "Debug", "net48", "Dokumentenkorb.exe");
+            var log = Path.Combine(Path.GetTempPath(), "dko-" + Guid.NewGuid().ToString("N") + ".log");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : string.Empty) + "-splash:no") {
+                UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe)
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["Torderel.Framework.TraceFile"] = log;
+            start.EnvironmentVariables["Torderel.Framework.TraceLevel"] = "Information";
+            using (var tray = Process.Start(start)) {
+                try {
+                    // The provider ends its read with "ProvideData: Ende ..." or, where it failed, "ProvideData: Exception...".
+                    for (var i = 0; i < 60 && !(File.Exists(log) && File.ReadAllText(log).Contains("ProvideData: E")); i++) {
+                        Thread.Sleep(500);
+                    }
+
+                    StringAssert.Contains(File.ReadAllText(log), "ProvideData: Starte ExecuteWorkflowRead");
+                }
+                finally {
+                    if (!tray.HasExited) {
+                        tray.Kill();
+                    }
+
+                    File.Delete(log);
                 }
             }
         }
