@@ -7,7 +7,7 @@ namespace Torderel.Framework.PresentationModel
     using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.Framework.Windows.Forms;
 
-    public class ShellForm : Form, IShellWindow
+    public class ShellForm : Form, IShellWindow, IShellWorkItem
     {
         public ShellForm()
         {
@@ -20,7 +20,14 @@ namespace Torderel.Framework.PresentationModel
 
         public IShellWorkspace Workspace { get; }
 
+        public IShellWorkspace Shell => this.Workspace;
+
         public object PlatformObject => this;
+
+        /// <summary>The shell form is the shell: it is shown when the application runs it, so there is nothing more to run.</summary>
+        void IShellWorkItem.Run(IShellWorkspace shell)
+        {
+        }
 
         private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace
         {
