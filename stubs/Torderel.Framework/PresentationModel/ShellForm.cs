@@ -22,12 +22,12 @@ namespace Torderel.Framework.PresentationModel
 
         public IShellWorkspace Shell => this.Workspace;
 
-        public object PlatformObject => this;
+        /// <summary>The shell form runs as its own shell: it is shown.</summary>
+        void IShellWorkItem.Run(IShellWorkspace shell) => this.Show();
 
-        /// <summary>The shell form is the shell: it is shown when the application runs it, so there is nothing more to run.</summary>
-        void IShellWorkItem.Run(IShellWorkspace shell)
-        {
-        }
+        void IShellWorkItem.Activate() => this.Activate();
+
+        public object PlatformObject => this;
 
         private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace
         {
@@ -40,6 +40,14 @@ namespace Torderel.Framework.PresentationModel
             public event System.EventHandler<WorkspaceEventArgs> ShellWorkspaceShown;
 
             public IShellWindow MainWindow { get; }
+
+            public string Title
+            {
+                get => ((Form)this.MainWindow.PlatformObject).Text;
+                set => ((Form)this.MainWindow.PlatformObject).Text = value;
+            }
+
+            public Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; } = new Torderel.Framework.ActionModel.ActionSourceHost();
         }
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the framework's process work item: a work item the service bus reaches by its type name, whose subclass
-// chains the process steps (AddProcessSteps) behind the first step; AppendStep links one step after another.
+// Stand-in for the vendor framework's process work item: a work item whose process is a chain of steps that the
+// derived class assembles (AddProcessSteps, AppendStep); ExecuteProcess runs them in order with the request data.
 namespace Torderel.Framework.ServiceBus
 {
     using Torderel.Framework.Collections;
@@ -7,28 +7,41 @@ namespace Torderel.Framework.ServiceBus
 
     public abstract class BaseProcessWorkItem : WorkItem
     {
-        protected ITypeCatalog TypeCatalog => this.Services.Get<ITypeCatalog>(true);
-
-        /// <summary>The chain's first step after BuildProcess; the subclass appends its steps behind it.</summary>
-        public IProcessStep FirstStep { get; private set; }
-
-        public IProcessStep BuildProcess(IProcessStep firstStep)
-        {
-            this.FirstStep = firstStep;
-            this.AddProcessSteps(firstStep);
-            return firstStep;
-        }
+        protected ITypeCatalog TypeCatalog => this.Services.Get<ITypeCatalog>();
 
         protected abstract IProcessStep AddProcessSteps(IProcessStep firstStep);
 
-        protected IProcessStep AppendStep(IProcessStep previousStep, IProcessStep nextStep)
+        /// <summary>Appends the step after the last step of the chain beginning with firstStep; returns the appended step.</summary>
+        protected IProcessStep AppendStep(IProcessStep firstStep, IProcessStep step)
         {
-            if (previousStep != null)
+            var last = firstStep;
+            while (last.Next != null)
             {
-                previousStep.NextStep = nextStep;
+                last = last.Next;
             }
 
-            return nextStep;
+            last.Next = step;
+            return step;
+        }
+
+        /// <summary>Runs the steps the derived class appends to the process's start, in order.</summary>
+        public void ExecuteProcess(object data)
+        {
+            var start = new StartStep();
+            this.AddProcessSteps(start);
+            for (var step = start.Next; step != null; step = step.Next)
+            {
+                step.Execute(data);
+            }
+        }
+
+        private sealed class StartStep : IProcessStep
+        {
+            public IProcessStep Next { get; set; }
+
+            public void Execute(object data)
+            {
+            }
         }
     }
 }

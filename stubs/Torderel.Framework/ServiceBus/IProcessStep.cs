@@ -1,8 +1,11 @@
-// Stand-in for the framework's service-bus process step as a process work item chains it: each step names the next.
+// Stand-in for the vendor framework's process step of a process work item: one step of a chain; Next is the step run
+// after it.
 namespace Torderel.Framework.ServiceBus
 {
     public interface IProcessStep
     {
-        IProcessStep NextStep { get; set; }
+        IProcessStep Next { get; set; }
+
+        void Execute(object data);
     }
 }

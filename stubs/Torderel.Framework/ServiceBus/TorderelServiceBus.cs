@@ -1,6 +1,6 @@
 // Stand-in for the framework's service bus. A process is a BaseProcessWorkItem registered in the type catalog under the
-// process name: the bus builds it as a child of the root work item with the request data in its state ("Data"), lets
-// it chain its steps and answers Success when every step was there; a process or step that is not registered here
+// process name: the bus builds it as a child of the root work item, runs its steps with the request data and answers
+// Success when they ran; a process or step that is not registered here
 // (the app launcher's steps belong to the app launcher, which this machine lacks) is answered with Failure and its reason.
 namespace Torderel.Framework.ServiceBus
 {
@@ -33,8 +33,7 @@ namespace Torderel.Framework.ServiceBus
                 }
 
                 var process = (BaseProcessWorkItem)this.rootWorkItem.WorkItems.AddNew(processType);
-                process.State["Data"] = data;
-                process.BuildProcess(null);
+                process.ExecuteProcess(data);
             }
             catch (Exception ex)
             {

@@ -35,7 +35,7 @@ namespace Torderel.Framework.AppLauncher.Utilities
             Guard.ArgumentNotNull(info, nameof(info));
             Directory.CreateDirectory(Folder);
             var lines = new List<string> { "PID=" + info.PID, "Handle=" + info.Handle.ToInt64() };
-            lines.AddRange((info.Productivity?.TargetProductivities ?? new List<TargetProductivity>()).Select(t => "Productivity=" + t.ProductivityNumber + ";" + t.CompId + ";" + t.StartInfo));
+            lines.AddRange((info.Productivity?.TargetProductivities ?? new List<TargetProductivity>()).Select(t => "Productivity=" + t.ProgramNumber + ";" + t.CompId + ";" + t.StartInfo));
             lines.AddRange((info.StartParameters?.Parameters ?? new Dictionary<string, string>()).Select(p => "Parameter." + p.Key + "=" + p.Value));
             File.WriteAllLines(Path.Combine(Folder, info.AppID + ".txt"), lines);
             this.applicationInfo = info;

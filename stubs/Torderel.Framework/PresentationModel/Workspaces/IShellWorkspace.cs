@@ -7,5 +7,11 @@ namespace Torderel.Framework.PresentationModel.Workspaces
         IShellWindow MainWindow { get; }
 
         event System.EventHandler<WorkspaceEventArgs> ShellWorkspaceShown;
+
+        /// <summary>The main window's title.</summary>
+        string Title { get; set; }
+
+        /// <summary>The sources (menu entries, buttons) of the shell's actions.</summary>
+        Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; }
     }
 }

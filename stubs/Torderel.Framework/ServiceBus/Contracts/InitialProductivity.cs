@@ -1,14 +1,14 @@
-// Stand-in for the framework's service-bus productivity: the calling component and the target productivities to start.
+// Stand-in for the vendor framework's launch contract: the component and program to start first, and the targets.
 namespace Torderel.Framework.ServiceBus.Contracts
 {
-    using System;
     using System.Collections.Generic;
 
-    [Serializable]
     public class InitialProductivity
     {
         public string CompId { get; set; }
 
-        public List<TargetProductivity> TargetProductivities { get; } = new List<TargetProductivity>();
+        public string ProgramNumber { get; set; }
+
+        public IList<TargetProductivity> TargetProductivities { get; } = new List<TargetProductivity>();
     }
 }

@@ -1,17 +1,14 @@
-// Stand-in for the framework's service-bus target productivity: a program number, its component and its start info.
+// Stand-in for the vendor framework's launch contract: a program number of a component and its start information.
 namespace Torderel.Framework.ServiceBus.Contracts
 {
-    using System;
-
-    [Serializable]
     public class TargetProductivity
     {
-        public TargetProductivity(string productivityNumber)
+        public TargetProductivity(string programNumber)
         {
-            this.ProductivityNumber = productivityNumber;
+            this.ProgramNumber = programNumber;
         }
 
-        public string ProductivityNumber { get; }
+        public string ProgramNumber { get; }
 
         public string CompId { get; set; }
 

@@ -1,14 +1,13 @@
-// Stand-in for the framework's service-bus start request of a program (VGS): the productivity to start and its parameters.
+// Stand-in for the vendor framework's service-bus contract of an application launch: the productivity to start and
+// the launcher's parameters.
 namespace Torderel.Framework.ServiceBus.Contracts
 {
-    using System;
     using System.Collections.Generic;
 
-    [Serializable]
     public class VGSInfo
     {
         public InitialProductivity Productivity { get; set; }
 
-        public IDictionary<string, string> Parameters { get; set; }
+        public IDictionary<string, string> Parameters { get; set; } = new Dictionary<string, string>();
     }
 }
