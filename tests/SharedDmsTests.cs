@@ -290,5 +290,58 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
             }
         }
+        [TestMethod]
+        public void LawyerDataProvider_FromItsPlugInKey_ReadsTheUnitOfANumberFromTheMasterData()
+        {
+            var data = Path.Combine(_dataDirectory, "Sdd.Data.xml");
+            File.WriteAllText(data, "<Records>"
+                + "<Record Browsing=\"Referat\" ID=\"r1\"><Nr>7</Nr><Bezeichnung>Steuerrecht</Bezeichnung><Referat_GUID>0f0e0d0c-0000-4000-8000-000000000007</Referat_GUID></Record>"
+                + "<Record Browsing=\"Referat\" ID=\"r2\"><Nr>8</Nr><Bezeichnung>Arbeitsrecht</Bezeichnung><Referat_GUID>0f0e0d0c-0000-4000-8000-000000000008</Referat_GUID></Record>"
+                + "</Records>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", data);
+            try
+            {
+                var root = new WorkItem();
+                root.Services.AddNew(typeof(Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler), typeof(Torderel.Sdd.Data.ClientInterfaces.IRequestHandler));
+                root.Services.AddNew(typeof(Torderel.Sdd.Data.ClientInterfaces.RequestHelper), typeof(Torderel.Sdd.Data.ClientInterfaces.IRequestHelper));
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Data.DataProvider");
+
+                var unit = root.Services.Get<ILawyerDataProvider>(true).GetUnitByNumber(8);
+
+                Assert.AreEqual("Arbeitsrecht", unit.Name);
+                Assert.AreEqual("0f0e0d0c-0000-4000-8000-000000000008", unit.Guid);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void LueDataProvider_GivesEachClientOfTheLatestLawyerServiceOnce()
+        {
+            var data = Path.Combine(_dataDirectory, "Leistungen.xml");
+            File.WriteAllText(data, "<Leistungen>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000001</MandantenID><ProgrammNummer>601</ProgrammNummer><AktuellsteLeistung>1</AktuellsteLeistung></Dienstleistung>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000001</MandantenID><ProgrammNummer>601</ProgrammNummer><AktuellsteLeistung>1</AktuellsteLeistung></Dienstleistung>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000002</MandantenID><ProgrammNummer>601</ProgrammNummer><AktuellsteLeistung>0</AktuellsteLeistung></Dienstleistung>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000003</MandantenID><ProgrammNummer>602</ProgrammNummer><AktuellsteLeistung>1</AktuellsteLeistung></Dienstleistung>"
+                + "</Leistungen>");
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.LeistungenServer.DataFile", data);
+            try
+            {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.Arbeitsplatz.LeistungenServer.ClientPlugIn");
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Data.DataProvider");
+
+                var clients = root.Services.Get<ILueDataProvider>(true).GetClientGuidsHavingPerformanceLawyer().ToList();
+
+                CollectionAssert.AreEqual(new[] { new Guid("6f1c2a10-0000-4000-8000-000000000001") }, clients);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.LeistungenServer.DataFile", null);
+            }
+        }
     }
 }

@@ -15,6 +15,10 @@ namespace Torderel.PeldeRel.Shared.Interfaces.DomainModel
         LastNameFirstName,
         LastnameFirstName = LastNameFirstName,
         Vorname_Nachname = FirstNameLastName,
-        Nachname_Komma_Vorname = LastNameFirstName
+        Nachname_Komma_Vorname = LastNameFirstName,
+        /// <summary>
+        /// No names are formatted (readers that read no employee or partner names)
+        /// </summary>
+        None = -1
     }
 }

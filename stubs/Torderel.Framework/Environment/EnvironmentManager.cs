@@ -57,6 +57,8 @@ namespace Torderel.Framework.Environment
 
             public string Version => this.Attribute("version");
 
+            public string CompVersion => this.Attribute("compVersion") ?? this.Version;
+
             public string NameWithVersion => this.Version == null ? this.Name : this.Name + " " + this.Version;
 
             public string ProgPath => this.Attribute("progPath");

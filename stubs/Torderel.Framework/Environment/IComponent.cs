@@ -9,6 +9,9 @@ namespace Torderel.Framework.Environment
 
         string Version { get; }
 
+        /// <summary>The installed build's version (e.g. 13.4.2): the components file's compVersion, else version.</summary>
+        string CompVersion { get; }
+
         string NameWithVersion { get; }
 
         string ProgPath { get; }

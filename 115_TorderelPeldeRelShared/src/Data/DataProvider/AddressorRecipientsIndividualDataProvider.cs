@@ -19,6 +19,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
     using Torderel.Framework.WorkItemModel;
     using System.Xml;
     using Torderel.Sdd.Data.ClientInterfaces;
+    using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
     /// <summary>
     /// The individual Addressor/Recipient data provider.
     /// </summary>

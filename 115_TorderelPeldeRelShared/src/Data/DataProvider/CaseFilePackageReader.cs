@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Xml;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {

@@ -33,6 +33,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
     using Request = Torderel.Sdd.Data.ClientInterfaces.Request;
     using Response = Torderel.Sdd.Data.ClientInterfaces.Response;
+    using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
     /// <summary>
     /// ClientDataProvider

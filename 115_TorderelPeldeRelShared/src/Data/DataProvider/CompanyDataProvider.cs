@@ -26,6 +26,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.WorkItemModel;
     using Torderel.Sdd.Data.ClientInterfaces;
+    using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
     /// <summary>
     /// CompanyDataProvider for all company data objects

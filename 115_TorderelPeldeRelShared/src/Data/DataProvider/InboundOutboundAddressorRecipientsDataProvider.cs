@@ -20,6 +20,7 @@ using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Sdd.Data.ClientInterfaces;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {

@@ -13,6 +13,7 @@ using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Services;
 using System;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {
@@ -60,7 +61,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public void SetFilter(int companyId)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.SetFilter, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.SetFilter, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -98,7 +99,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public long GetCount()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetCount, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetCount, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -128,7 +129,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public IBranch GetFirst()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetFirst, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetFirst, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -161,7 +162,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public IBranch GetNext()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetNext, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetNext, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -195,7 +196,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 		/// </summary>
 		public bool GetTextValue(string feldName, bool errorAsException, bool trimWhiteSpace, out string textValue)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetTextValue, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetTextValue, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -223,7 +224,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 		/// </summary>
 		public bool GetIntValue(string feldName, bool errorAsException, out int? intValue)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetIntValue, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisBranchDataReaderModule.GetIntValue, null, Namespace.TraceCategory, this))
 			{
 				try
 				{

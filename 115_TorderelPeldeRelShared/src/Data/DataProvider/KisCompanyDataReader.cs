@@ -13,6 +13,7 @@ using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Services;
 using System;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {
@@ -59,7 +60,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public long GetCount()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetCount, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetCount, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -88,7 +89,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public ICompany GetFirst()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetFirst, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetFirst, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -120,7 +121,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public ICompany GetNext()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetNext, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetNext, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -154,7 +155,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 		/// </summary>
 		public bool GetTextValue(string feldName, bool errorAsException, bool trimWhiteSpace, out string textValue)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetTextValue, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetTextValue, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -182,7 +183,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 		/// </summary>
 		public bool GetIntValue(string feldName, bool errorAsException, out int? intValue)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetIntValue, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCompanyDataReaderModule.GetIntValue, null, Namespace.TraceCategory, this))
 			{
 				try
 				{

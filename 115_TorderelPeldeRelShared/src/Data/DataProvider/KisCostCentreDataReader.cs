@@ -13,6 +13,7 @@ using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Services;
 using System;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {
@@ -61,7 +62,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public void SetFilter(int companyId)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.SetFilter, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.SetFilter, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -99,7 +100,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public long GetCount()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetCount, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetCount, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -129,7 +130,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public ICostCentre GetFirst()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetFirst, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetFirst, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -162,7 +163,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
 		public ICostCentre GetNext()
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetNext, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetNext, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -196,7 +197,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 		/// </summary>
 		public bool GetTextValue(string feldName, bool errorAsException, bool trimWhiteSpace, out string textValue)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetTextValue, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetTextValue, null, Namespace.TraceCategory, this))
 			{
 				try
 				{
@@ -224,7 +225,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 		/// </summary>
 		public bool GetIntValue(string feldName, bool errorAsException, out int? intValue)
 		{
-			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetIntValue, traceCategory: Namespace.TraceCategory, theObject: this))
+			using (DmsRecorder.RecordScope(Reasons.RestApi, OpCodes.KisCostCentreDataReaderModule.GetIntValue, null, Namespace.TraceCategory, this))
 			{
 				try
 				{

@@ -14,6 +14,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
     using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     using Torderel.PeldeRel.Shared.Interfaces.Services;
+    using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
     /// <summary>
     /// Data Reader for KIS subject groups.

@@ -15,6 +15,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
     using Torderel.PeldeRel.Shared.Interfaces.Services;
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.WorkItemModel;
+    using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
     /// <summary>
     /// LUE Data Provider access implementation to LUE (Leistungs und Einnahmeerfassung)
     /// </summary>
@@ -40,7 +41,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
             {
                 // Requested with throwIfMissing set, and cached in lueClient after the first
                 // access.
-                return this.lueClient ?? (this.lueClient = this.workItem.Services.Get<ILUEClient>(throwIfMissing: true));
+                return this.lueClient ?? (this.lueClient = this.workItem.Services.Get<ILUEClient>(throwException: true));
             }
         }
         /// <summary>

@@ -20,6 +20,7 @@ using Torderel.Framework.WorkItemModel;
 using Torderel.PeldeRel.Shared.Interfaces.Services;
 
 using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {

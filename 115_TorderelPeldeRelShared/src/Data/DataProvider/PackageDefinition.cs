@@ -8,6 +8,7 @@ using Torderel.PeldeRel.Shared.Base.Data.DataProvider;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using System;
 using System.Collections.Generic;
+using OpCodes = Torderel.PeldeRel.Shared.Base.Data.DataProvider.OpCodes;
 
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {

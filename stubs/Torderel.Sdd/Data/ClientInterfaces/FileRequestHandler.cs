@@ -40,6 +40,12 @@ namespace Torderel.Sdd.Data.ClientInterfaces
             return new XmlResponse(new XDocument(new XElement("Response", matches)));
         }
 
+        // A failing read raises its exception whether or not the caller asks for it, as the one-argument form does.
+        public Response Execute(Request request, bool throwOnError)
+        {
+            return this.Execute(request);
+        }
+
         private static bool Matches(XElement expression, XElement record)
         {
             switch (expression.Name.LocalName)

@@ -4,5 +4,7 @@ namespace Torderel.Sdd.Data.ClientInterfaces
     public interface IRequestHandler
     {
         Response Execute(Request request);
+
+        Response Execute(Request request, bool throwOnError);
     }
 }

@@ -4,6 +4,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 	using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription; 
     using SCT = Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
     using Torderel.Framework.Dataelements;
+    using System.ComponentModel;
 	
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("XsdGenerator", "1.1.0.1")]
 	[System.SerializableAttribute()]

@@ -81,7 +81,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
                 new global::System.Collections.Generic.Dictionary<string, global::System.Collections.IList>();
 
         public virtual global::System.Collections.IList GetCollection(string key) {
-            return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetCollection(this, this.collectionDictionary, key);
+            return SddHelper.GetCollection(this, this.collectionDictionary, key);
         }
 
         public virtual void AddCollection(string key, global::System.Collections.IList collection) {
@@ -441,7 +441,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
                 new global::System.Collections.Generic.Dictionary<string, global::System.Collections.IList>();
 
         public virtual global::System.Collections.IList GetCollection(string key) {
-            return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetCollection(this, this.collectionDictionary, key);
+            return SddHelper.GetCollection(this, this.collectionDictionary, key);
         }
 
         public virtual void AddCollection(string key, global::System.Collections.IList collection) {

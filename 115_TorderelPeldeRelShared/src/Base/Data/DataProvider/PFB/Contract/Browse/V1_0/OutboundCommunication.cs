@@ -1313,7 +1313,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         public virtual System.Collections.IList GetCollection(string key) {
-            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetCollection(this, collectionDictionary, key);
+            return SddHelper.GetCollection(this, collectionDictionary, key);
         }
         
         public virtual void AddCollection(string key, System.Collections.IList collection) {

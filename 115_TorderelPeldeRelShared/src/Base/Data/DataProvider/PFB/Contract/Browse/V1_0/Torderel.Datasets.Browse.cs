@@ -63,7 +63,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -142,7 +142,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -221,7 +221,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -300,7 +300,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -379,7 +379,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -458,7 +458,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -537,7 +537,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -616,7 +616,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -695,7 +695,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -774,7 +774,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -853,7 +853,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -932,7 +932,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1011,7 +1011,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1090,7 +1090,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1169,7 +1169,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1248,7 +1248,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1327,7 +1327,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1406,7 +1406,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1485,7 +1485,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>
@@ -1560,7 +1560,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 		/// <returns>Sub collection depending on name</returns>
 		public virtual System.Collections.IList GetCollection(string key)
 			{
-			return Torderel.Framework.Toolbox.SddHelper.GetCollection(this, collectionDictionary, key);
+			return SddHelper.GetCollection(this, collectionDictionary, key);
 			}
 
 		/// <summary>

@@ -1,0 +1,32 @@
+/*
+ * The base of the DMS layers' own exceptions (the application components' business, workflow, presentation and
+ * private-interface exceptions derive from it): message, inner exception and serialized state, as Exception keeps them.
+ */
+using System;
+using System.Runtime.Serialization;
+
+namespace Torderel.PeldeRel.Shared.Interfaces
+{
+    [Serializable]
+    public class DmsBaseException : Exception
+    {
+        public DmsBaseException()
+        {
+        }
+
+        public DmsBaseException(string message)
+            : base(message)
+        {
+        }
+
+        public DmsBaseException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        protected DmsBaseException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}
