@@ -1,5 +1,6 @@
 // Stand-in for the vendor framework's UI work item: a work item of a program with a user interface. Made on the UI
 // thread, it gives the work-item tree that thread's context for ThreadOption.UserInterface where the tree has none.
+// With SupportsAsyncRun its run goes on in OnRunStartedAsync on a thread of its own; OnDisposed is called as it ends.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Threading;
@@ -8,6 +9,13 @@ namespace Torderel.Framework.PresentationModel
 
     public class UIWorkItem : WorkItem
     {
+        public UIWorkItem()
+        {
+            this.Terminating += (sender, e) => this.OnDisposed();
+        }
+
+        public bool SupportsAsyncRun { get; set; }
+
         protected override void OnRunStarted()
         {
             if (this.MainSynchronizationContext == null && SynchronizationContext.Current is WindowsFormsSynchronizationContext context)
@@ -16,6 +24,18 @@ namespace Torderel.Framework.PresentationModel
             }
 
             base.OnRunStarted();
+            if (this.SupportsAsyncRun)
+            {
+                new Thread(this.OnRunStartedAsync) { IsBackground = true, Name = this.GetType().Name }.Start();
+            }
+        }
+
+        protected virtual void OnRunStartedAsync()
+        {
+        }
+
+        protected virtual void OnDisposed()
+        {
         }
     }
 }
