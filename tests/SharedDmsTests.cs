@@ -343,5 +343,31 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.LeistungenServer.DataFile", null);
             }
         }
+
+        [TestMethod]
+        public void ApplicationManager_StartsItsOwnDflApplication_AndGivesItsServicesByKey()
+        {
+            // No host application runs in this process: the manager starts its DFL runner from the embedded configuration.
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication = null;
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
+            var manager = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.PrivateInterfaces.IApplicationManager>();
+            try
+            {
+                bool continueSearch = true;
+                var shell = manager.GetDflServiceFromKey("Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService", ref continueSearch);
+
+                Assert.IsInstanceOfType(shell, typeof(Torderel.PeldeRel.Shared.Presentation.DmsShellService));
+                Assert.IsTrue(continueSearch);
+                var root = (WorkItem)Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem;
+                Assert.AreEqual(1, root.WorkItems.FindByType<Torderel.Framework.PresentationModel.IShellWorkItem>().Count, "no shell work item");
+                Assert.IsNotNull(root.Services.Get<Torderel.Framework.ActionModel.IActionSourceHost>(), "no action source host");
+            }
+            finally
+            {
+                manager.Terminate();
+            }
+
+            Assert.IsNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
+        }
     }
 }

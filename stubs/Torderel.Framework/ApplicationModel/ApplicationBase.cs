@@ -1,5 +1,6 @@
 // Stand-in for the vendor framework's application: Run makes the root work item, lets the configuration profile
-// register its services and load its plug-ins, then calls OnRootWorkItemInitialized and Start.
+// register its services and load its plug-ins, then calls OnRootWorkItemInitialized and Start. Init does the same
+// without Start, Terminate ends the root work item; while an application is initialised, EnvironmentSupport names it.
 namespace Torderel.Framework.ApplicationModel
 {
     using System.Threading;
@@ -9,20 +10,39 @@ namespace Torderel.Framework.ApplicationModel
     public abstract class ApplicationBase<TWorkItem>
         where TWorkItem : WorkItem, new()
     {
-        public TWorkItem RootWorkItem { get; private set; }
+        public TWorkItem RootWorkItem { get; protected set; }
 
         public IConfigurationProfile ConfigurationProfile { get; set; }
 
         public string[] Arguments { get; set; } = new string[0];
 
+        public ApplicationSetup Setup { get; } = new ApplicationSetup();
+
         public virtual void Run()
+        {
+            this.Init();
+            this.Start();
+        }
+
+        protected void Init()
         {
             this.RootWorkItem = new TWorkItem();
             this.RootWorkItem.MainSynchronizationContext = SynchronizationContext.Current;
+            EnvironmentSupport.DflApplication = this;
+            EnvironmentSupport.WorkItem = this.RootWorkItem;
             this.ConfigurationProfile?.AddServices(this.RootWorkItem);
             this.OnRootWorkItemInitialized();
             this.RootWorkItem.Run();
-            this.Start();
+        }
+
+        protected void Terminate()
+        {
+            this.RootWorkItem?.Terminate();
+            if (EnvironmentSupport.DflApplication == this)
+            {
+                EnvironmentSupport.DflApplication = null;
+                EnvironmentSupport.WorkItem = null;
+            }
         }
 
         protected virtual void OnRootWorkItemInitialized()

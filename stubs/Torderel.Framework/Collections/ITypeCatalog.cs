@@ -15,5 +15,8 @@ namespace Torderel.Framework.Collections
         IEnumerable<Type> GetRegisteredTypes();
 
         void Register(string key, Type type);
+
+        /// <summary>The registered types the predicate (key, type) accepts, in the order they were registered.</summary>
+        System.Collections.ObjectModel.ReadOnlyCollection<Type> FindAll(Func<string, Type, bool> predicate);
     }
 }

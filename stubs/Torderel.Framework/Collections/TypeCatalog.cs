@@ -33,6 +33,15 @@ namespace Torderel.Framework.Collections
             }
         }
 
+        public System.Collections.ObjectModel.ReadOnlyCollection<Type> FindAll(Func<string, Type, bool> predicate)
+        {
+            lock (this.types)
+            {
+                var keys = this.types.ToLookup(entry => entry.Value, entry => entry.Key);
+                return this.all.Where(type => keys[type].DefaultIfEmpty(type.FullName).Any(key => predicate(key, type))).ToList().AsReadOnly();
+            }
+        }
+
         public void Register(string key, Type type)
         {
             lock (this.types)

@@ -14,7 +14,7 @@ namespace Torderel.Framework.ConfigurationModel
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.WorkItemModel;
 
-    public abstract class XmlConfigProfile : IConfigurationProfile
+    public abstract class XmlConfigProfile : IConfigurationManagerProfile
     {
         public const string SettingPrefix = "Service:";
 

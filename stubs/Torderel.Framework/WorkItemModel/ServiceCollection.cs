@@ -1,14 +1,15 @@
 // Stand-in for the vendor framework's service collection of a work item: services registered by type, looked up in
 // the work item and then up its parent chain. Types registered "on demand" (the plug-in manager's [Service] types)
 // are built through the owning work item the first time they are asked for. The root work item answers the framework's
-// own services (messaging, plug-ins, type catalog, work items, connections, ...) from FrameworkServices.
+// own services (messaging, plug-ins, type catalog, work items, connections, ...) from FrameworkServices. Enumerated, it
+// gives this work item's registrations: the service type and its object (null for an on-demand one not yet built).
 namespace Torderel.Framework.WorkItemModel
 {
     using System;
     using System.Collections.Generic;
     using Torderel.Framework.ServiceModel;
 
-    public class ServiceCollection
+    public class ServiceCollection : IEnumerable<KeyValuePair<Type, object>>
     {
         private readonly object sync = new object();
         private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
@@ -19,6 +20,26 @@ namespace Torderel.Framework.WorkItemModel
         {
             this.owner = owner;
         }
+
+        public IEnumerator<KeyValuePair<Type, object>> GetEnumerator()
+        {
+            var registrations = new List<KeyValuePair<Type, object>>();
+            lock (this.sync)
+            {
+                registrations.AddRange(this.services);
+                foreach (var type in this.onDemand.Keys)
+                {
+                    if (!this.services.ContainsKey(type))
+                    {
+                        registrations.Add(new KeyValuePair<Type, object>(type, null));
+                    }
+                }
+            }
+
+            return registrations.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => this.GetEnumerator();
 
         /// <summary>The registered service types of this work item (not its parents).</summary>
         public IEnumerable<Type> RegisteredTypes

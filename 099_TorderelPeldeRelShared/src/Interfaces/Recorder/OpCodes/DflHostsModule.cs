@@ -42,7 +42,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
             // declaration order during type initialisation, which works because it reads only the
             // compile-time constant MODULE and no other static field; a factory that read a static
             // field declared further down would see that field still at its default value.
-            return new OPCode((OPDomain)15, RecorderSeverity.DEBUG, RecorderState.OFF, MODULE, code, tags);
+            return new OPCode((OPDomain)15, (long)RecorderSeverity.DEBUG, (long)RecorderState.OFF, (int)MODULE, code, tags);
         }
 
         #endregion

@@ -1,0 +1,12 @@
+// Stand-in for the vendor framework's command status: what a status query answers for an action (visible, enabled).
+namespace Torderel.Framework.ActionModel
+{
+    public class CommandStatusQueryResult
+    {
+        public bool Visible { get; set; } = true;
+
+        public bool Enabled { get; set; } = true;
+
+        public bool Checked { get; set; }
+    }
+}

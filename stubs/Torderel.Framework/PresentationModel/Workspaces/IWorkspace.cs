@@ -1,0 +1,16 @@
+// Stand-in for the vendor framework's workspace: a place that shows smart parts.
+namespace Torderel.Framework.PresentationModel.Workspaces
+{
+    using Torderel.Framework.PresentationModel.SmartParts;
+
+    public interface IWorkspace
+    {
+        object ActiveSmartPart { get; }
+
+        void Show(object smartPart);
+
+        void Show(object smartPart, ISmartPartInfo smartPartInfo);
+
+        void Close(object smartPart);
+    }
+}
