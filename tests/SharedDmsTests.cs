@@ -369,5 +369,26 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
         }
+
+        [TestMethod]
+        public void DocumentLinkData_NamesADocumentWithoutDescriptionByItsPath()
+        {
+            // The DDMA server's document as the COM server would hand it over.
+            var area = new Moq.Mock<TORDEREL.DMS.Interop.DVBSTDDDMA001.DvBereich>();
+            var document = new Moq.Mock<TORDEREL.DMS.Interop.DVBSTDDDMA001.DvDMSDokument>();
+            document.SetupGet(d => d.UniqueDokID).Returns("DOK-0815");
+            document.SetupGet(d => d.Dokumentbeschreibung).Returns(string.Empty);
+            document.SetupGet(d => d.Pfad).Returns(@"C:\DMS\0815.pdf");
+            document.SetupGet(d => d.ObjektNummer).Returns("10001");
+            document.SetupGet(d => d.lDokumentId).Returns(815);
+            document.SetupGet(d => d.DMSBereichParam).Returns(area.Object);
+
+            var link = new Torderel.Ddma.Links.Interface.DocumentLinkData(document.Object);
+
+            Assert.AreEqual("DOK-0815", link.Identification);
+            Assert.AreEqual(@"C:\DMS\0815.pdf", link.DisplayName);
+            Assert.AreEqual("815", link.Parameters["DocumentId"]);
+            Assert.AreEqual("DDMA_BER_UNDEFINED", link.Parameters["Bereich"]);
+        }
     }
 }

@@ -74,6 +74,9 @@ namespace Torderel.Framework.Diagnostics
 
         public static void Error(string category, Exception exception) => Write(Level.Error, category, exception?.ToString());
 
+        /// <summary>An exception that ends what the caller was doing: written at the highest level.</summary>
+        public static void CriticalException(string category, Exception exception) => Write(Level.Critical, category, exception?.ToString());
+
         public static void Error(string category, Exception exception, string format, params object[] args) => Write(Level.Error, category, Format(format, args) + System.Environment.NewLine + exception);
 
         public static void Error(string category, string format, params object[] args) => Write(Level.Error, category, Format(format, args));
