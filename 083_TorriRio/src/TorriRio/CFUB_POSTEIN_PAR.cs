@@ -1,0 +1,18 @@
+/*
+ * The COM interface CFUB_POSTEIN_PAR of CFUB_POSTEIN_PARClass, written from its implementation (the type library is not in
+ * the repo): the members and dispatch ids the class implements. Its interface id is not in the repo either, so it
+ * carries no [Guid].
+ */
+using System.Collections;
+using System.Runtime.InteropServices;
+using System;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+
+namespace TorriRio
+{
+    [ComVisible(true)]
+    public interface CFUB_POSTEIN_PAR : _CFUB_POSTEIN_PAR
+    {
+    }
+}

@@ -1,0 +1,25 @@
+/*
+ * The COM interface CMaskControl of CMaskControlClass, written from its implementation (the type library is not in
+ * the repo): the members and dispatch ids the class implements. Its interface id is not in the repo either, so it
+ * carries no [Guid].
+ */
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System;
+using Torderel.PeldeRel.Shared.Interfaces.Presentation;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+using Torderel.PeldeRel.Shared.Interfaces;
+using Torderel.PeldeRel.Shared.Interop.Adapter;
+using Torderel.PeldeRel.Shared.Saperion.Presentation;
+using Torderel.PeldeRel.Shared.Saperion;
+
+namespace TorriRio
+{
+    [ComVisible(true)]
+    public interface CMaskControl : _CMaskControl
+    {
+    }
+}

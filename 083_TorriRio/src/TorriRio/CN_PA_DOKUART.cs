@@ -1,0 +1,18 @@
+/*
+ * The COM interface CN_PA_DOKUART of CN_PA_DOKUARTClass, written from its implementation (the type library is not in
+ * the repo): the members and dispatch ids the class implements. Its interface id is not in the repo either, so it
+ * carries no [Guid].
+ */
+using System.Collections;
+using System.Runtime.InteropServices;
+using System;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+
+namespace TorriRio
+{
+    [ComVisible(true)]
+    public interface CN_PA_DOKUART : _CN_PA_DOKUART
+    {
+    }
+}

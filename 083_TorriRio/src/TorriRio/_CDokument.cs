@@ -1,0 +1,27 @@
+/*
+ * The COM interface _CDokument of CDokumentClass, written from its implementation (the type library is not in
+ * the repo): the members and dispatch ids the class implements. Its interface id is not in the repo either, so it
+ * carries no [Guid].
+ */
+using System.Collections;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+using Torderel.PeldeRel.Shared.Interfaces;
+using Torderel.PeldeRel.Shared.Interop.Adapter;
+using Torderel.PeldeRel.Shared.Saperion.Presentation.Services;
+using Torderel.PeldeRel.Shared.Saperion;
+
+namespace TorriRio
+{
+    [ComVisible(true)]
+    public interface _CDokument
+    {
+        [DispId(1610809346)] bool SaveChangesEx(ref object oDocument, ref bool bSilent);
+    }
+}

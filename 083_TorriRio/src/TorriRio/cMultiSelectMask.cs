@@ -1,0 +1,19 @@
+/*
+ * The COM interface cMultiSelectMask of cMultiSelectMaskClass, written from its implementation (the type library is not in
+ * the repo): the members and dispatch ids the class implements. Its interface id is not in the repo either, so it
+ * carries no [Guid].
+ */
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System;
+using Torderel.PeldeRel.Shared.Interfaces;
+using Torderel.PeldeRel.Shared.Interop.Adapter;
+
+namespace TorriRio
+{
+    [ComVisible(true)]
+    public interface cMultiSelectMask : _cMultiSelectMask
+    {
+    }
+}
