@@ -50,6 +50,14 @@ namespace Torderel.Framework.ActionModel
             }
         }
 
+        public IActionSourceHost AddNewActionSourceHost(string key, WorkItem workItem)
+        {
+            var host = new ActionSourceHost();
+            workItem.Items.Add(host, key);
+            workItem.Services.Add<IActionSourceHost>(host);
+            return host;
+        }
+
         private IEnumerable<IActionContext> ActiveContexts => this.levels.Values.SelectMany(l => l.ActionContexts).Where(c => c.IsActive);
 
         private sealed class Action : IAction

@@ -1,5 +1,6 @@
 // Stand-in for the vendor framework's application: Run makes the root work item, lets the configuration profile
-// register its services and load its plug-ins, then calls OnRootWorkItemInitialized and Start.
+// register its services and load its plug-ins, then calls OnRootWorkItemInitialized and Start. Init does the same
+// without Start, Terminate ends the root work item; while an application is initialised, EnvironmentSupport names it.
 namespace Torderel.Framework.ApplicationModel
 {
     using System.Threading;
@@ -15,6 +16,8 @@ namespace Torderel.Framework.ApplicationModel
 
         public string[] Arguments { get; set; } = new string[0];
 
+        public ApplicationSetup Setup { get; } = new ApplicationSetup();
+
         public virtual void Run()
         {
             this.Init();
@@ -26,15 +29,21 @@ namespace Torderel.Framework.ApplicationModel
         {
             this.RootWorkItem = new TWorkItem();
             this.RootWorkItem.MainSynchronizationContext = SynchronizationContext.Current;
+            EnvironmentSupport.DflApplication = this;
+            EnvironmentSupport.WorkItem = this.RootWorkItem;
             this.ConfigurationProfile?.AddServices(this.RootWorkItem);
             this.OnRootWorkItemInitialized();
             this.RootWorkItem.Run();
         }
 
-        /// <summary>Ends the root work item and its services.</summary>
         protected void Terminate()
         {
             this.RootWorkItem?.Terminate();
+            if (EnvironmentSupport.DflApplication == this)
+            {
+                EnvironmentSupport.DflApplication = null;
+                EnvironmentSupport.WorkItem = null;
+            }
         }
 
         protected virtual void OnRootWorkItemInitialized()

@@ -22,8 +22,8 @@ namespace Torderel.Framework.PresentationModel
 
         public IShellWorkspace Shell => this.Workspace;
 
-        /// <summary>The shell form runs as its own shell: it is shown.</summary>
-        void IShellWorkItem.Run(IShellWorkspace shell) => this.Show();
+        /// <summary>Shows the shell (the given workspace is its own).</summary>
+        public void Run(IShellWorkspace shell) => this.Show();
 
         void IShellWorkItem.Activate() => this.Activate();
 
