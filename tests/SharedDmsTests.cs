@@ -196,20 +196,38 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void ShellService_RunsTheHiddenMessageLoopAndHandsOnItsContextUntilClosed()
         {
-            var root = new WorkItem();
-            var shell = root.Services.AddNew<Torderel.PeldeRel.Shared.Presentation.DmsShellService, Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
-            System.Threading.SynchronizationContext handedOn = null;
-            var loop = new System.Threading.Thread(() => shell.RunShell(context =>
+            // Mono's Windows Forms keeps one UI thread per application domain, and other tests have made theirs here.
+            var domain = AppDomain.CreateDomain("ShellService", null, AppDomain.CurrentDomain.SetupInformation);
+            try
             {
-                handedOn = context;
-                context.Post(state => shell.CloseShell(), null);
-            }));
-            loop.SetApartmentState(System.Threading.ApartmentState.STA);
-            loop.Start();
+                var run = (ShellServiceRun)domain.CreateInstanceAndUnwrap(typeof(ShellServiceRun).Assembly.FullName, typeof(ShellServiceRun).FullName);
+                Assert.AreEqual(string.Empty, run.Run());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
 
-            Assert.IsTrue(loop.Join(30000), "the shell's message loop did not end after CloseShell");
-            Assert.IsInstanceOfType(handedOn, typeof(System.Windows.Forms.WindowsFormsSynchronizationContext));
-            Assert.AreSame(handedOn, root.MainSynchronizationContext);
+        public sealed class ShellServiceRun : MarshalByRefObject
+        {
+            public string Run()
+            {
+                var root = new WorkItem();
+                var shell = root.Services.AddNew<Torderel.PeldeRel.Shared.Presentation.DmsShellService, Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
+                System.Threading.SynchronizationContext handedOn = null;
+                var loop = new System.Threading.Thread(() => shell.RunShell(context =>
+                {
+                    handedOn = context;
+                    context.Post(state => shell.CloseShell(), null);
+                }));
+                loop.SetApartmentState(System.Threading.ApartmentState.STA);
+                loop.Start();
+
+                if (!loop.Join(30000)) return "the shell's message loop did not end after CloseShell";
+                if (!(handedOn is System.Windows.Forms.WindowsFormsSynchronizationContext)) return "no Windows Forms context was handed on";
+                return ReferenceEquals(handedOn, root.MainSynchronizationContext) ? string.Empty : "the root work item holds another context";
+            }
         }
 
         private sealed class CapturingTraceListener : TraceListener
