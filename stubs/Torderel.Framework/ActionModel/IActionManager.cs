@@ -21,6 +21,9 @@ namespace Torderel.Framework.ActionModel
         /// <summary>Asks the status of every action; raises StatusChanged for each.</summary>
         void QueryStatus();
 
+        /// <summary>Makes an action source host under the key and registers it in the work item (items and services).</summary>
+        IActionSourceHost AddNewActionSourceHost(string key, WorkItem workItem);
+
         event System.EventHandler<ActionStatusEventArgs> StatusChanged;
     }
 }

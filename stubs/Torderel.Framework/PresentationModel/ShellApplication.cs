@@ -3,6 +3,9 @@
 // the named workspace, as IShellWorkspace and, through the shell form, as IShellWorkItem), lets the configuration profile (the app.config unless set) register its
 // services and load its plug-ins, which put their views into the shell workspace, runs the root work item, calls Start,
 // and shows the shell form until it closes. The form's title is appSettings "ShellTitle" (else the product name).
+// A shell work item the program registered as the service IShellWorkItem (in place of the shell form) is run with the
+// shell workspace before Start. Where the program set a VisualizerType (a form taking the VisualizerImage), it is shown
+// while the program loads and closed when the shell form is shown.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Threading;
@@ -17,6 +20,10 @@ namespace Torderel.Framework.PresentationModel
         public const string ShellWorkspaceName = "ShellWorkspace";
 
         public ShellForm Shell { get; private set; }
+
+        public System.Drawing.Image VisualizerImage { get; set; }
+
+        public System.Type VisualizerType { get; set; }
 
         public override void Run()
         {
@@ -33,7 +40,20 @@ namespace Torderel.Framework.PresentationModel
             this.RootWorkItem.Services.Add<IShellWorkItem>(this.Shell);
             (this.ConfigurationProfile ?? (this.ConfigurationProfile = new AppConfigProfile())).AddServices(this.RootWorkItem);
             this.OnRootWorkItemInitialized();
+            var visualizer = this.VisualizerType == null ? null : (Form)System.Activator.CreateInstance(this.VisualizerType, this.VisualizerImage);
+            if (visualizer != null)
+            {
+                visualizer.Show();
+                this.Shell.Shown += (sender, e) => visualizer.Close();
+            }
+
             this.RootWorkItem.Run();
+            var shellWorkItem = this.RootWorkItem.Services.Get<IShellWorkItem>();
+            if (shellWorkItem != null && shellWorkItem != this.Shell)
+            {
+                shellWorkItem.Run(this.Shell.Workspace);
+            }
+
             this.Start();
             if (!this.Shell.IsDisposed)
             {

@@ -6,6 +6,17 @@ namespace Torderel.Framework.PresentationModel.Skinning
 
     public class SkinningManager : ISkinningManager
     {
+        private readonly System.Collections.Generic.List<ISkinBuilder> skinBuilders = new System.Collections.Generic.List<ISkinBuilder>();
+
+        public System.Collections.Generic.IList<ISkinBuilder> SkinBuilders => this.skinBuilders.AsReadOnly();
+
+        public ISkinBuilder AddNewSkinBuilder(System.Type skinBuilderType)
+        {
+            var builder = (ISkinBuilder)System.Activator.CreateInstance(skinBuilderType);
+            this.skinBuilders.Add(builder);
+            return builder;
+        }
+
         public void ApplySkin(object control)
         {
             if (control is Control target && Application.OpenForms.Count > 0)
