@@ -18,6 +18,7 @@ using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
 using Torderel.PeldeRel.AppComponents.Business.DataBrowseDialog;
 using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
+using Torderel.PeldeRel.Shared.Interfaces.Services;
 using Moq;
 
 namespace PeldeRel.Suite.Tests
@@ -237,6 +238,46 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(ResultCode.Error, result.ResultCode);
             Assert.AreEqual(0, result.SaveCount);
             caseFiles.Verify(c => c.ExecuteMasterDataTransfer(null, options, It.IsAny<DataTransferResult>()), Times.Once());
+        }
+
+        [TestMethod]
+        public void UnitTransfer_UpdatesChangedUnitsInsertsNewOnesAndLeavesEqualOnes()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var source = new[] { Unit(1, "Neu", "a"), Unit(2, "Zwei", "b"), Unit(3, "Drei", "c") };
+            var stored1 = Unit(1, "Alt", "a");
+            var stored3 = Unit(3, "Drei", "C");
+            var lawyers = new Mock<ILawyerDataProvider>();
+            lawyers.Setup(l => l.GetAllUnits(It.IsAny<CancellationToken>())).Returns(source);
+            var persistence = new Mock<IUnitPersistenceService>();
+            persistence.Setup(p => p.GetUnitByNumber(1)).Returns(stored1);
+            persistence.Setup(p => p.GetUnitByNumber(3)).Returns(stored3);
+            var inserted = new List<IUnit>();
+            persistence.Setup(p => p.InsertUnit(It.IsAny<IUnit>())).Returns((IUnit u) => u).Callback((IUnit u) => inserted.Add(u));
+            root.Services.Add(lawyers.Object);
+            root.Services.Add(persistence.Object);
+            root.Services.Add(Mock.Of<IProtocolMasterDataTransferManager>());
+
+            var result = new UnitMasterDataTransferManager(root).ExecuteMasterDataTransfer(null, new DataTransferOptions { CaseFiles = true });
+
+            Assert.IsTrue(result.CheckContinueWorkAllowed());
+            persistence.Verify(p => p.DeleteDuplicateUnitsByNumber(), Times.Once());
+            persistence.Verify(p => p.UpdateUnit(stored1), Times.Once());
+            persistence.Verify(p => p.UpdateUnit(stored3), Times.Never());
+            Assert.AreEqual("Neu", stored1.Name);
+            Assert.AreEqual("transfer", stored1.SysModifyUser);
+            Assert.AreEqual(2, inserted.Single().Number);
+            Assert.AreEqual("b", inserted.Single().Guid);
+        }
+
+        private static IUnit Unit(int number, string name, string guid)
+        {
+            var unit = new Mock<IUnit>();
+            unit.SetupAllProperties();
+            unit.Object.Number = number;
+            unit.Object.Name = name;
+            unit.Object.Guid = guid;
+            return unit.Object;
         }
 
         private int Run(string program, string arguments)

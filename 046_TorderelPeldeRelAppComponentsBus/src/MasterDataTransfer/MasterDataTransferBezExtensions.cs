@@ -1,6 +1,6 @@
 /*
  * The protocol names of an inbound document type ("<kind> <number> <name>") and of an outbound type ("<kind> <name>"),
- * as MasterDataBezExtensions builds them.
+ * and of a unit ("<kind> <number> <name>"), as MasterDataBezExtensions builds them.
  */
 using System.Globalization;
 using Torderel.Framework.ResourceDataModel;
@@ -16,5 +16,8 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
 
         public static string GetBez(this IOutboundType item, IResourceDataManager resources)
             => MasterDataBezExtensions.Bez(resources, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_OutboundType", item.Name);
+
+        public static string GetBez(this IUnit item, IResourceDataManager resources)
+            => MasterDataBezExtensions.Bez(resources, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_Unit", item.Number.ToString(CultureInfo.InvariantCulture) + " " + item.Name);
     }
 }

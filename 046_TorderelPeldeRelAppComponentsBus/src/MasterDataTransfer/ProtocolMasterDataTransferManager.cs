@@ -90,6 +90,15 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
             this.Protocol.WriteLine(text);
         }
 
+        public void ProtokollAndSetCountsSingleTransfer(OPCode opCode, string traceCategory, TransferResult result, bool saved, string objectName)
+        {
+            result.SaveCount = saved ? 1 : 0;
+            result.ItemCount = 1;
+            var text = string.Format(CultureInfo.CurrentCulture, "{0} / {1} {2}", result.SaveCount, result.ItemCount, objectName);
+            DmsRecorder.RecordInformation(Reasons.Information, opCode, traceCategory, text);
+            this.Protocol.WriteLine(text);
+        }
+
         public void Dispose() => (this.protocol as IDisposable)?.Dispose();
 
         private string Text(string resourceKey)

@@ -28,6 +28,8 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
 
         public FilterCaseFiles FilterCaseFiles { get; } = new FilterCaseFiles();
 
+        public FilterUnits FilterUnits { get; } = new FilterUnits();
+
         private void Set(ref bool field, bool value, [CallerMemberName] string name = null)
         {
             if (field != value)

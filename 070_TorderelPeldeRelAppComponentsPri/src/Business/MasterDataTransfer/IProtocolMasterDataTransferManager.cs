@@ -18,6 +18,8 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
 
         void ProtokollAndSetCounts(OPCode opCode, string traceCategory, TransferResult result, int saveCount, int itemCount, string itemNameResourceKey);
 
+        void ProtokollAndSetCountsSingleTransfer(OPCode opCode, string traceCategory, TransferResult result, bool saved, string objectName);
+
         /// <summary>Where the protocol is written (the result page's log link).</summary>
         string ProtocolLocation { get; }
     }
