@@ -1,0 +1,74 @@
+// Stands in for Saperion's UBI client application (Com.Saperion.UBI.Application). The real client loads its native
+// libraries through PATH; this one finds the archive's user list "ubiusers.txt" in the first PATH folder that holds
+// it (one user a line: "<name>" or "<name>;admin") and logs the Windows user (empty name) or the named user in.
+using System;
+using System.IO;
+using System.Linq;
+
+namespace Com.Saperion.UBI
+{
+  public class Application : IDisposable
+  {
+    public const string UsersFileName = "ubiusers.txt";
+
+    private readonly string[] _users;
+    private string            _loggedInUser;
+    private bool              _errorsEnabled = true;
+
+    public Application()
+    {
+      string folder = ( Environment.GetEnvironmentVariable( "PATH" ) ?? "" )
+        .Split( ';', Path.PathSeparator )
+        .FirstOrDefault( p => p.Length > 0 && File.Exists( Path.Combine( p, UsersFileName ) ) );
+      if ( folder == null )
+      {
+        throw new DllNotFoundException( "UBI client libraries not found on PATH" );
+      }
+      _users = File.ReadAllLines( Path.Combine( folder, UsersFileName ) ).Where( l => l.Trim().Length > 0 ).ToArray();
+    }
+
+    public void SetErrorsEnabled( bool enabled )
+    {
+      _errorsEnabled = enabled;
+    }
+
+    public void Login( string user, string password, int loginMode, int sessionType )
+    {
+      string name = string.IsNullOrEmpty( user ) ? Environment.UserName : user;
+      if ( FindUser( name ) == null )
+      {
+        throw new UBIException( $"3 user {name} unknown" );
+      }
+      _loggedInUser = name;
+    }
+
+    public void Logout()
+    {
+      _loggedInUser = null;
+    }
+
+    /// <summary>Searches the access list of the given id; only admins may read access lists.</summary>
+    public void SearchACL( string aclId )
+    {
+      if ( _loggedInUser == null )
+      {
+        throw new UBIException( "2 not logged in" );
+      }
+      string[] entry = FindUser( _loggedInUser );
+      if ( entry.Length < 2 || ! entry[ 1 ].Trim().Equals( "admin", StringComparison.OrdinalIgnoreCase ) )
+      {
+        throw new UBIException( $"10 no right to read ACL {aclId}" );
+      }
+    }
+
+    private string[] FindUser( string name )
+    {
+      return _users.Select( l => l.Split( ';' ) ).FirstOrDefault( e => e[ 0 ].Trim().Equals( name, StringComparison.OrdinalIgnoreCase ) );
+    }
+
+    public void Dispose()
+    {
+      _loggedInUser = null;
+    }
+  }
+}

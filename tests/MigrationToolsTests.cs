@@ -1,0 +1,102 @@
+using System;
+using System.Diagnostics;
+using System.Data.SqlClient;
+using System.IO;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace PeldeRel.Suite.Tests {
+    /// <summary>
+    /// The migration tools (issue 17), each started from its own output folder as its callers start it, on input made
+    /// in a temp folder.
+    /// </summary>
+    [TestClass]
+    public class MigrationToolsTests {
+        private static string Root => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+
+        private static string NewFolder() {
+            var folder = Path.Combine(Path.GetTempPath(), "migtools-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>Runs a tool, its environment extended by the given name=value pairs; returns the exit code.</summary>
+        private static int Run(string folder, string exe, string args, out string output, params string[] environment) {
+            var path = Path.Combine(Root, folder, "bin", "Debug", "net48", exe);
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : path, mono ? "\"" + path + "\" " + args : args) {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            foreach (var pair in environment) {
+                var i = pair.IndexOf('=');
+                start.EnvironmentVariables[pair.Substring(0, i)] = pair.Substring(i + 1);
+            }
+            using (var process = Process.Start(start)) {
+                var error = process.StandardError.ReadToEndAsync();
+                output = process.StandardOutput.ReadToEnd() + error.Result;
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        /// <summary>020: the classic archive knows the Windows user but not as admin, so /Admin gives exit code 4.</summary>
+        [TestMethod]
+        public void CheckDmsClassicUser_KnownUserWithoutAdminRight_IsNotAdmin() {
+            var folder = NewFolder();
+            var prog = Directory.CreateDirectory(Path.Combine(folder, "prog")).FullName;
+            File.WriteAllText(Path.Combine(prog, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000128' installed='true' progPath='{prog}' /></components>");
+
+            var code = Run("020_PeldeRelMigrationCheckDmsClassic", "PeldeRel.Migration.CheckDmsClassicUser.exe", "/Admin", out var output,
+                "Torderel.Framework.ComponentsFile=" + components);
+
+            Assert.AreEqual(4, code, output);
+            StringAssert.Contains(output, "Result: UserIsNotAdmin");
+        }
+
+        /// <summary>038: a user's saved query in the classic database becomes one CSV row per condition, linked by ODER.</summary>
+        [TestMethod]
+        public void ReadIndividualUserFilter_UserQuery_IsSavedAsCsvRows() {
+            var folder = NewFolder();
+            var sql = Path.Combine(Root, "stubs", "SqlServer", "bin", "Debug", "net48", "SqlServer.exe");
+            var server = Process.Start(new ProcessStartInfo(Type.GetType("Mono.Runtime") != null ? "mono" : sql,
+                (Type.GetType("Mono.Runtime") != null ? "\"" + sql + "\" " : "") + "-port 0 -data \"" + Path.Combine(folder, "sql") + "\"") {
+                UseShellExecute = false, RedirectStandardOutput = true });
+            var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
+            try {
+                var port = server.StandardOutput.ReadLine().Split(' ')[2].Split(',')[1];
+                using (var connection = new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=DMSDB;User ID=D_A_DMSDB;Password=")) {
+                    connection.Open();
+                    new SqlCommand(
+                        "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);" +
+                        "CREATE TABLE xsusr_schema (id int, anmeldename nvarchar(50), vollname nvarchar(100));" +
+                        "CREATE TABLE u_dms_filterbedingungen (filter int, reihenfolge int, bedingungstyp smallint, klammertyp smallint, operator smallint, bedingung smallint, werttyp smallint, wertvon nvarchar(100), spalte nvarchar(50));" +
+                        "CREATE TABLE u_dms_spalten (name nvarchar(50), ueberschrift nvarchar(100));" +
+                        "INSERT INTO u_dms_filter VALUES (1, 'Global', '', NULL, 0), (3, 'Meine', 'offen; eigene', 5, 0);" +
+                        "INSERT INTO xsusr_schema VALUES (5, 'mmuster', 'Max Muster');" +
+                        "INSERT INTO u_dms_spalten VALUES ('MANDANT', 'Mandant'), ('ERLEDIGT', 'Erledigt');" +
+                        "INSERT INTO u_dms_filterbedingungen VALUES (3, 3, 3, 0, 0, 9, 5, 'True', 'ERLEDIGT'), (3, 1, 3, 0, 0, 1, 1, '(UserInput)', 'MANDANT'), (3, 2, 2, 0, 2, 0, 0, '', NULL);",
+                        connection).ExecuteNonQuery();
+                }
+                Directory.CreateDirectory(Path.GetDirectoryName(ini));
+                File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                var csv = Path.Combine(folder, "filter.csv");
+
+                var code = Run("038_PeldeRelMigrationReadIndividualU", "PeldeRel.Migration.ReadIndividualUserFilter.exe", "\"" + csv + "\"", out var output,
+                    "Torderel.Framework.SqlServer=127.0.0.1," + port);
+
+                Assert.AreEqual(0, code, output);
+                CollectionAssert.AreEqual(new[] {
+                    "ID;Bezeichnung;Beschreibung;Vollständiger Name;Anmeldename;Feld;Operator;Wert;Und/Oder",
+                    "3;Meine;\"offen; eigene\";Max Muster;mmuster;Mandant;gleich;Nachträgliche Eingabe;ODER",
+                    "3;Meine;\"offen; eigene\";Max Muster;mmuster;Erledigt;ungleich;Ja;",
+                }, File.ReadAllLines(csv), output);
+            } finally {
+                File.Delete(ini);
+                server.Kill();
+            }
+        }
+    }
+}
