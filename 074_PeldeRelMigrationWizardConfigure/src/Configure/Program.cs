@@ -317,25 +317,25 @@ namespace Configure
 
 			switch (executionResult.ExecutionResult)
 			{
-				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.TypeNotFound:
+				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.NoRegisteredTypeFound:
 					Console.WriteLine("Registered type not found");
 					break;
-				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.NoTypeImplementation:
+				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.NoInterfaceImplementationFound:
 					Console.WriteLine("No interface implementation found");
 					break;
-				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.Canceled:
+				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.Cancel:
 					Console.WriteLine("Cancel");
 					break;
-				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.MappingFileMissing:
+				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.MappingXmlFileNotFound:
 					Console.WriteLine("Mapping XML file not found");
 					break;
-				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.NoPlugIns:
+				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.NoPlugInsFound:
 					Console.WriteLine("No PlugIns found");
 					break;
-				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.PlugInNotLoadable:
+				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.LoadPlugInFailed:
 					Console.WriteLine("Loading PlugIn failed");
 					break;
-				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.Succeeded:
+				case PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDdmaMigrationExecutionResult.PlugInExecuted:
 					Console.WriteLine("PlugIn executed");
 					PrintDdmaMigrationPlugInResult(executionResult.PlugInResult);
 					break;

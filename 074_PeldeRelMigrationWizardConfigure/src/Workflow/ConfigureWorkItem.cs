@@ -417,7 +417,7 @@ namespace PeldeRel.Migration.Wizard.Configure.Workflow
 
             // Tells ConfigDB the profile type and the handler by full type name, and names the
             // config file used as the plug-in's source.
-            plugIn.ConfigProfileTypeRef = typeof(Framework.ConfigurationModel.XmlConfigProfile).FullName;
+            plugIn.ConfigProfileTypeRef = typeof(Torderel.Framework.ConfigurationModel.XmlConfigProfile).FullName;
             plugIn.Handler = typeof(ComponentPlugIn).FullName;
             plugIn.SourceName = "PeldeRel.Migration.MigrationService.config";
 

@@ -7,5 +7,12 @@ namespace Torderel.ConfigDB.CentralConfiguration
         DmsServer = DMSServer,
         Dms,
         Dmsstation,
+
+        // Roles the migration engine asks about.
+        Server,
+        Faststation,
+
+        // The hosting server that runs the global migration service (074).
+        MigrationHostingServer,
     }
 }
