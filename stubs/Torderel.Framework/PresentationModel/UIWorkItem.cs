@@ -1,10 +1,12 @@
 // Stand-in for the vendor framework's UI work item: a work item of a program with a user interface. Made on the UI
 // thread, it gives the work-item tree that thread's context for ThreadOption.UserInterface where the tree has none.
 // With SupportsAsyncRun its run goes on in OnRunStartedAsync on a thread of its own; OnDisposed is called as it ends.
+// Its workspaces are found by name here or in its parents.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Threading;
     using System.Windows.Forms;
+    using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.Framework.WorkItemModel;
 
     public class UIWorkItem : WorkItem
@@ -12,9 +14,12 @@ namespace Torderel.Framework.PresentationModel
         public UIWorkItem()
         {
             this.Terminating += (sender, e) => this.OnDisposed();
+            this.Workspaces = new WorkspaceCollection(this);
         }
 
         public bool SupportsAsyncRun { get; set; }
+
+        public WorkspaceCollection Workspaces { get; }
 
         protected override void OnRunStarted()
         {
