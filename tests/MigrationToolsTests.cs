@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Data.SqlClient;
 using System.IO;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using PeldeRel.Migration.Wizard.ChangeServiceUser.Business.LSA;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
@@ -96,6 +97,25 @@ namespace PeldeRel.Suite.Tests {
             } finally {
                 File.Delete(ini);
                 server.Kill();
+            }
+        }
+
+        /// <summary>110: granting the service logon right records it once for the account; an account without user
+        /// name maps to none (Win32 error 1332).</summary>
+        [TestMethod]
+        public void ChangeServiceUser_GrantServiceLogonRight_IsRecordedOnce() {
+            var file = Path.Combine(NewFolder(), "lsa-rights.txt");
+            Environment.SetEnvironmentVariable("LSA_RIGHTS_FILE", file);
+            try {
+                var manager = new LocalSecurityAuthorityRightsManager();
+                manager.AddPrivileges(@"DOM\svcmig", "SeServiceLogonRight");
+                manager.AddPrivileges(@"DOM\svcmig", "SeServiceLogonRight");
+                var error = Assert.ThrowsException<System.ComponentModel.Win32Exception>(() => manager.AddPrivileges(@"DOM\", "SeServiceLogonRight"));
+
+                CollectionAssert.AreEqual(new[] { "DOM\\svcmig\tSeServiceLogonRight" }, File.ReadAllLines(file));
+                Assert.AreEqual(1332, error.NativeErrorCode);
+            } finally {
+                Environment.SetEnvironmentVariable("LSA_RIGHTS_FILE", null);
             }
         }
     }

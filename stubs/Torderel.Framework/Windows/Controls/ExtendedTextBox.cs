@@ -1,0 +1,71 @@
+// Stand-in for the vendor framework's extended text box: a text box that, for the number formats, accepts only the
+// characters of a number (digits; a sign and a decimal separator where the format allows them) and shows its value
+// with FormatString when it loses the focus.
+namespace Torderel.Framework.Windows.Controls
+{
+    using System;
+    using System.Globalization;
+    using System.Windows.Forms;
+
+    public class ExtendedTextBox : TextBox
+    {
+        public enum TextBoxTypes
+        {
+            Normal,
+            Password,
+            MultiLine,
+        }
+
+        public TextBoxTypes TextBoxType
+        {
+            get => this.UseSystemPasswordChar ? TextBoxTypes.Password : this.Multiline ? TextBoxTypes.MultiLine : TextBoxTypes.Normal;
+            set
+            {
+                this.UseSystemPasswordChar = value == TextBoxTypes.Password;
+                this.Multiline = value == TextBoxTypes.MultiLine;
+            }
+        }
+
+        public CaptionAlignment CaptionAlign { get; set; }
+
+        public string InputMask { get; set; }
+
+        public string FormatString { get; set; }
+
+        public FormatType TorderelFormatType { get; set; }
+
+        /// <summary>Shows the password character instead of the text.</summary>
+        public bool UsePasswordChar
+        {
+            get => this.UseSystemPasswordChar;
+            set => this.UseSystemPasswordChar = value;
+        }
+
+        /// <summary>The work item the box belongs to.</summary>
+        public Torderel.Framework.WorkItemModel.WorkItem OwnerWorkItem { get; set; }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (char.IsControl(e.KeyChar) || this.TorderelFormatType == FormatType.AlphaNumeric)
+            {
+                return;
+            }
+
+            var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            var allowed = char.IsDigit(e.KeyChar) || e.KeyChar == '-'
+                || (this.TorderelFormatType != FormatType.Integer && separator.IndexOf(e.KeyChar) >= 0);
+            e.Handled = !allowed;
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            if (this.TorderelFormatType != FormatType.AlphaNumeric && !string.IsNullOrEmpty(this.FormatString)
+                && decimal.TryParse(this.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out var value))
+            {
+                this.Text = value.ToString(this.FormatString, CultureInfo.CurrentCulture);
+            }
+        }
+    }
+}
