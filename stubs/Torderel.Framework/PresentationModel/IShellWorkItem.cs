@@ -6,5 +6,10 @@ namespace Torderel.Framework.PresentationModel
     public interface IShellWorkItem
     {
         IShellWorkspace Shell { get; }
+
+        /// <summary>Runs the work item in the shell workspace.</summary>
+        void Run(IShellWorkspace shell);
+
+        void Activate();
     }
 }

@@ -22,6 +22,11 @@ namespace Torderel.Framework.PresentationModel
 
         public IShellWorkspace Shell => this.Workspace;
 
+        /// <summary>The shell form runs as its own shell: it is shown.</summary>
+        void IShellWorkItem.Run(IShellWorkspace shell) => this.Show();
+
+        void IShellWorkItem.Activate() => this.Activate();
+
         public object PlatformObject => this;
 
         private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace
@@ -32,6 +37,14 @@ namespace Torderel.Framework.PresentationModel
             }
 
             public IShellWindow MainWindow { get; }
+
+            public string Title
+            {
+                get => ((Form)this.MainWindow.PlatformObject).Text;
+                set => ((Form)this.MainWindow.PlatformObject).Text = value;
+            }
+
+            public Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; } = new Torderel.Framework.ActionModel.ActionSourceHost();
         }
     }
 }

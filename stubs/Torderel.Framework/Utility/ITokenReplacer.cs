@@ -7,5 +7,8 @@ namespace Torderel.Framework.Utility
     {
         /// <summary>The text with each {token} replaced; throws TokenReplacerException for a token it cannot replace.</summary>
         string ReplaceTokens(string text, IDictionary<string, string> values);
+
+        /// <summary>Adds the token provider of the type registered under typeKey (type catalog, else the type's full name).</summary>
+        void AddNewTokenProvider(string key, string typeKey);
     }
 }

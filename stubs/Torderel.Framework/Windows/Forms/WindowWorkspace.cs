@@ -10,13 +10,20 @@ namespace Torderel.Framework.Windows.Forms
     public class WindowWorkspace : IWorkspace
     {
         private readonly Dictionary<object, Form> windows = new Dictionary<object, Form>();
+        private bool closing;
+
+        public event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
 
         public object ActiveSmartPart { get; private set; }
 
-        public void Show(object smartPart) => this.Show(smartPart, (smartPart as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
+        public void Show(object smartPart) => this.Show(smartPart, (Unwrap(smartPart) as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
+
+        // A smart part made by the smart-part manager is shown through its control.
+        private static object Unwrap(object smartPart) => (smartPart as ISmartPart)?.PlatformObject ?? smartPart;
 
         public void Show(object smartPart, ISmartPartInfo smartPartInfo)
         {
+            smartPart = Unwrap(smartPart);
             var control = (Control)smartPart;
             var info = smartPartInfo as WindowSmartPartInfo ?? new WindowSmartPartInfo { Title = smartPartInfo?.Title };
             if (!this.windows.TryGetValue(smartPart, out var form))
@@ -33,15 +40,27 @@ namespace Torderel.Framework.Windows.Forms
                     CancelButton = info.CancelButton,
                     MinimumSize = info.MinimumSize ?? System.Drawing.Size.Empty,
                     MaximumSize = info.MaximumSize ?? System.Drawing.Size.Empty,
+                    ControlBox = info.ControlBox,
+                    HelpButton = info.HelpButton,
+                    ShowInTaskbar = info.ShowInTaskbar,
                 };
+                if (!info.AllowClose)
+                {
+                    form.FormClosing += (sender, e) => e.Cancel = e.CloseReason == CloseReason.UserClosing && !this.closing;
+                }
+
                 if (info.Icon != null)
                 {
                     form.Icon = info.Icon;
                 }
 
-                if (!info.Size.IsEmpty)
+                if (!info.Size.IsEmpty && info.SizeIsClientSize)
                 {
                     form.ClientSize = info.Size;
+                }
+                else if (!info.Size.IsEmpty)
+                {
+                    form.Size = info.Size;
                 }
                 else if (!control.Size.IsEmpty)
                 {
@@ -54,6 +73,7 @@ namespace Torderel.Framework.Windows.Forms
                 {
                     form.Controls.Remove(control);
                     this.windows.Remove(smartPart);
+                    this.SmartPartClosed?.Invoke(this, new WorkspaceEventArgs(smartPart));
                 };
                 this.windows[smartPart] = form;
             }
@@ -72,9 +92,26 @@ namespace Torderel.Framework.Windows.Forms
 
         public void Close(object smartPart)
         {
+            smartPart = Unwrap(smartPart);
             if (smartPart != null && this.windows.TryGetValue(smartPart, out var form))
             {
-                form.Close();
+                // Closed by the program: a window the user may not close closes here.
+                this.closing = true;
+                try
+                {
+                    if (form.InvokeRequired)
+                    {
+                        form.Invoke((MethodInvoker)form.Close);
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                }
+                finally
+                {
+                    this.closing = false;
+                }
             }
         }
     }
