@@ -3,7 +3,13 @@ using System.Diagnostics;
 using System.Data.SqlClient;
 using System.IO;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using System.Linq;
+using PeldeRel.Migration.CustomFieldMapper.Interface.Business;
+using PeldeRel.Migration.CustomFieldMapper.Interface.BusinessObjects;
+using PeldeRel.Migration.CustomFieldMapper.Interface.Data;
 using PeldeRel.Migration.Wizard.ChangeServiceUser.Business.LSA;
+using Torderel.Framework.PlugInModel;
+using Torderel.Framework.WorkItemModel;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
@@ -116,6 +122,40 @@ namespace PeldeRel.Suite.Tests {
                 Assert.AreEqual(1332, error.NativeErrorCode);
             } finally {
                 Environment.SetEnvironmentVariable("LSA_RIGHTS_FILE", null);
+            }
+        }
+
+        /// <summary>040: a custom index field of the classic archive (read through the UBI client) mapped to a custom DMS
+        /// field is saved in IndFieldsMapping.xml of the migration's data folder.</summary>
+        [TestMethod]
+        public void CustomFieldMapper_MappingOfArchiveField_IsSavedForTheMigration() {
+            var folder = NewFolder();
+            var prog = Directory.CreateDirectory(Path.Combine(folder, "prog")).FullName;
+            var config = Directory.CreateDirectory(Path.Combine(folder, "cfg")).FullName;
+            var data = Directory.CreateDirectory(Path.Combine(folder, "data")).FullName;
+            File.WriteAllText(Path.Combine(prog, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(prog, "I_ARCHIV.ddc"), "[IndexFields]\r\nCount=2\r\nField1=KUNDE,A,12\r\nField2=BETRAG,N,3\r\n");
+            File.WriteAllText(Path.Combine(config, "PeldeRel.Migration.CustomFieldMapper.CustomDmsFields.config"),
+                "<DmsFieldList><DmsField><Name>Kundennummer</Name><CompatibleSaperionTypes><SaperionType>12</SaperionType></CompatibleSaperionTypes>" +
+                "<IsMultiValueField>false</IsMultiValueField><IsLookupField>false</IsLookupField></DmsField></DmsFieldList>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000150' installed='true' progPath='{prog}' />" +
+                $"<component id='K0005198' installed='true' progPath='{prog}' />" +
+                $"<component id='K0000264' installed='true' configPath='{config}'><dataCategory name='DATA' active='{data}' /></component></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Migration.CustomFieldMapper");
+                var classicField = root.Services.Get<IClassicFieldManager>(true).GetCustomClassicFields().Single(f => f.Name == "KUNDE");
+                var dmsField = root.Services.Get<IDmsFieldManager>(true).GetCustomDmsFields().Single();
+
+                root.Services.Get<IMappingController>(true).SaveFieldMappings(new[] { new FieldMapping(classicField, dmsField, string.Empty) });
+
+                var saved = File.ReadAllText(Path.Combine(data, "IndFieldsMapping.xml"));
+                StringAssert.Contains(saved, "<Key>KUNDE</Key>");
+                StringAssert.Contains(saved, "Kundennummer");
+            } finally {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace PeldeRel.Migration.CustomFieldMapper.Presentation
         /// Gets the resource manager instance.
         /// </summary>
         /// <value>The resource data manager instance.</value>
-        private IResourceDataManager ResourceDataManager => this._resourceDataManager ?? (this._resourceDataManager = this.WorkItem.Services.Get<IResourceDataManager>(throwIfNotFound: true));
+        private IResourceDataManager ResourceDataManager => this._resourceDataManager ?? (this._resourceDataManager = this.WorkItem.Services.Get<IResourceDataManager>(throwException: true));
 
         /// <summary>
         /// Gets the error text.

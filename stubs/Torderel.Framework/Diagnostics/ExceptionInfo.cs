@@ -7,7 +7,7 @@ namespace Torderel.Framework.Diagnostics
 
     public static class ExceptionInfo
     {
-        public static void ShowException(string title, Exception exception) => ShowException(null, title, exception);
+        public static void ShowException(string productName, Exception exception) => ShowException(null, productName, exception);
 
         public static void ShowException(WorkItem workItem, Exception exception) => ShowException(workItem, exception, null);
 

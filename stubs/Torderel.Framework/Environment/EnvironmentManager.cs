@@ -3,7 +3,7 @@
 // the program):
 //   <components>
 //     <component id="K0005210" name="..." version="..." installed="true" progPath="..." progPathLocal="..."
-//                configPath="..." logPath="..." logPathLocal="...">
+//                configPath="..." configPathLocal="..." logPath="..." logPathLocal="...">
 //       <dataCategory name="DATA" active="C:\...\STANDARD"><directory path="C:\...\STANDARD" /></dataCategory>
 //     </component>
 //   </components>
@@ -64,6 +64,8 @@ namespace Torderel.Framework.Environment
             public string ProgPathLocal => this.Attribute("progPathLocal") ?? this.ProgPath;
 
             public string ConfigPath => this.Attribute("configPath");
+
+            public string ConfigPathLocal => this.Attribute("configPathLocal") ?? this.ConfigPath;
 
             public string LogPath => this.Attribute("logPath");
 

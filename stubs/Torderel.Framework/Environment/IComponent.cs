@@ -17,6 +17,8 @@ namespace Torderel.Framework.Environment
 
         string ConfigPath { get; }
 
+        string ConfigPathLocal { get; }
+
         string LogPath { get; }
 
         string LogPathLocal { get; }

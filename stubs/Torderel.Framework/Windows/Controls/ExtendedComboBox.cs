@@ -24,6 +24,13 @@ namespace Torderel.Framework.Windows.Controls
 
         public int CaptionWidth { get; set; }
 
+        /// <summary>The caption shown with the control (AutoSetCaption: taken from the resources).</summary>
+        public string Caption { get; set; }
+
+        public bool AutoSetCaption { get; set; }
+
+        public int CaptionPaddingY { get; set; }
+
         [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Torderel.Framework.WorkItemModel.WorkItem OwnerWorkItem { get; set; }
 

@@ -140,6 +140,26 @@ namespace Torderel.Framework.Windows.Controls
 
         public bool UseDefaultColors { get; set; }
 
+        public AddNewRowArea AddNewRowArea { get; set; }
+
+        public bool AllowColMoving
+        {
+            get => this.grid.AllowUserToOrderColumns;
+            set => this.grid.AllowUserToOrderColumns = value;
+        }
+
+        public bool AllowGroupBy { get; set; }
+
+        public string ClipboardCaption { get; set; }
+
+        public DataSourceChangedOptions DataSourceChangedOption { get; set; }
+
+        /// <summary>The grid never edits here; the setting is kept.</summary>
+        public bool ReadOnly { get; set; }
+
+        /// <summary>Whether rows are selected.</summary>
+        public bool HasSelectedData => this.grid.SelectedRows.Count > 0;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object SelectedValue { get; set; }
 

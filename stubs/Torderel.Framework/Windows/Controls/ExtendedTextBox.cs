@@ -28,6 +28,15 @@ namespace Torderel.Framework.Windows.Controls
 
         public CaptionAlignment CaptionAlign { get; set; }
 
+        public int CaptionWidth { get; set; }
+
+        /// <summary>The caption shown with the control (AutoSetCaption: taken from the resources).</summary>
+        public string Caption { get; set; }
+
+        public bool AutoSetCaption { get; set; }
+
+        public int CaptionPaddingY { get; set; }
+
         public string InputMask { get; set; }
 
         public string FormatString { get; set; }

@@ -12,6 +12,7 @@ namespace Torderel.Framework.Windows.Controls
     {
         RecalcAlways,
         RecalcManual,
+        Asynchronous,
     }
 
     public enum AutoFitStyle
@@ -26,5 +27,18 @@ namespace Torderel.Framework.Windows.Controls
         AllRows,
         NamedColumn,
         VisibleRows,
+    }
+
+    public enum AddNewRowArea
+    {
+        None,
+        Top,
+        Bottom,
+    }
+
+    public enum DataSourceChangedOptions
+    {
+        KeepSettings,
+        ResetSettings,
     }
 }

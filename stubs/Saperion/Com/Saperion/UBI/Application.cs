@@ -1,6 +1,8 @@
 // Stands in for Saperion's UBI client application (Com.Saperion.UBI.Application). The real client loads its native
 // libraries through PATH; this one finds the archive's user list "ubiusers.txt" in the first PATH folder that holds
 // it (one user a line: "<name>" or "<name>;admin") and logs the Windows user (empty name) or the named user in.
+// The archive's document definitions (DDC) lie beside it as "<name>.ddc" ([IndexFields] Count, FieldN=name,kind,type,
+// FieldN.Join for a lookup field).
 using System;
 using System.IO;
 using System.Linq;
@@ -11,6 +13,7 @@ namespace Com.Saperion.UBI
   {
     public const string UsersFileName = "ubiusers.txt";
 
+    private readonly string   _folder;
     private readonly string[] _users;
     private string            _loggedInUser;
     private bool              _errorsEnabled = true;
@@ -24,6 +27,7 @@ namespace Com.Saperion.UBI
       {
         throw new DllNotFoundException( "UBI client libraries not found on PATH" );
       }
+      _folder = folder;
       _users = File.ReadAllLines( Path.Combine( folder, UsersFileName ) ).Where( l => l.Trim().Length > 0 ).ToArray();
     }
 
@@ -59,6 +63,40 @@ namespace Com.Saperion.UBI
       {
         throw new UBIException( $"10 no right to read ACL {aclId}" );
       }
+    }
+
+    /// <summary>The index fields of a document definition.</summary>
+    public DDCField[] GetDDCFields( string ddcName )
+    {
+      if ( _loggedInUser == null )
+      {
+        throw new UBIException( "2 not logged in" );
+      }
+      string file = Path.Combine( _folder, ddcName + ".ddc" );
+      if ( ! File.Exists( file ) )
+      {
+        throw new UBIException( $"4 definition {ddcName} not found" );
+      }
+      var values = new System.Collections.Generic.Dictionary<string, string>( StringComparer.OrdinalIgnoreCase );
+      bool inSection = false;
+      foreach ( string raw in File.ReadAllLines( file ) )
+      {
+        string line = raw.Trim();
+        if ( line.StartsWith( "[" ) )
+        {
+          inSection = line.Equals( "[IndexFields]", StringComparison.OrdinalIgnoreCase );
+        }
+        else if ( inSection && line.Contains( "=" ) )
+        {
+          values[ line.Substring( 0, line.IndexOf( '=' ) ).Trim() ] = line.Substring( line.IndexOf( '=' ) + 1 ).Trim();
+        }
+      }
+      int count = values.TryGetValue( "Count", out string c ) ? int.Parse( c ) : 0;
+      return Enumerable.Range( 1, count ).Select( i =>
+      {
+        string[] parts = values[ "Field" + i ].Split( ',' );
+        return new DDCField( parts[ 0 ], int.Parse( parts[ 2 ] ), values.TryGetValue( $"Field{i}.Join", out string join ) && join.Length > 0 );
+      } ).ToArray();
     }
 
     private string[] FindUser( string name )
