@@ -1,4 +1,4 @@
-// Stand-in for the vendor framework's shell work item: the program's shell (its main window's workspace).
+// Stand-in for the vendor framework's shell work item: the main work item a shell program runs in its shell workspace.
 namespace Torderel.Framework.PresentationModel
 {
     using Torderel.Framework.PresentationModel.Workspaces;

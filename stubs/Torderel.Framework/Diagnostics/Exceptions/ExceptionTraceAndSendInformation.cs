@@ -11,5 +11,6 @@ namespace Torderel.Framework.Diagnostics.Exceptions
         public bool AllowGuiOnSendError { get; set; }
         public string ExceptionReportAppendix { get; set; }
         public bool IncludeExpensiveInformation { get; set; }
+        public string ApplicationName { get; set; }
     }
 }

@@ -4,5 +4,8 @@ namespace Torderel.Framework.PresentationModel.Skinning
     public interface ISkinningManager
     {
         void ApplySkin(object control);
+
+        /// <summary>Makes a skin builder of the type (an ISkinBuilder) and keeps it.</summary>
+        ISkinBuilder AddNewSkinBuilder(System.Type skinBuilderType);
     }
 }

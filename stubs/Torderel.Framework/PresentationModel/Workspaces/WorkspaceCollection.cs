@@ -31,6 +31,26 @@ namespace Torderel.Framework.PresentationModel.Workspaces
             }
         }
 
+        public IWorkspace Get(string name) => this[name];
+
+        /// <summary>This work item's workspaces of the given type.</summary>
+        public ICollection<T> FindByType<T>()
+        {
+            var found = new List<T>();
+            lock (this.workspaces)
+            {
+                foreach (var workspace in this.workspaces.Values)
+                {
+                    if (workspace is T typed)
+                    {
+                        found.Add(typed);
+                    }
+                }
+            }
+
+            return found;
+        }
+
         public void Add(IWorkspace workspace, string name)
         {
             lock (this.workspaces)

@@ -24,9 +24,6 @@ namespace Torderel.Framework.Windows.Controls
 
         public int CaptionWidth { get; set; }
 
-        /// <summary>The caption shown with the control (AutoSetCaption: taken from the resources).</summary>
-        public string Caption { get; set; }
-
         public bool AutoSetCaption { get; set; }
 
         public int CaptionPaddingY { get; set; }
@@ -39,5 +36,8 @@ namespace Torderel.Framework.Windows.Controls
             get => base.DropDownStyle == ComboBoxStyle.DropDownList ? ExtendedComboBoxStyle.DropDownList : ExtendedComboBoxStyle.DropDown;
             set => base.DropDownStyle = value == ExtendedComboBoxStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
         }
+
+        /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
+        public string Caption { get; set; }
     }
 }

@@ -28,11 +28,6 @@ namespace Torderel.Framework.Windows.Controls
 
         public CaptionAlignment CaptionAlign { get; set; }
 
-        public int CaptionWidth { get; set; }
-
-        /// <summary>The caption shown with the control (AutoSetCaption: taken from the resources).</summary>
-        public string Caption { get; set; }
-
         public bool AutoSetCaption { get; set; }
 
         public int CaptionPaddingY { get; set; }
@@ -76,5 +71,10 @@ namespace Torderel.Framework.Windows.Controls
                 this.Text = value.ToString(this.FormatString, CultureInfo.CurrentCulture);
             }
         }
+
+        /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
+        public string Caption { get; set; }
+
+        public int CaptionWidth { get; set; }
     }
 }

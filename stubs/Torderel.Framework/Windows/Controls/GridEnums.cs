@@ -4,6 +4,7 @@ namespace Torderel.Framework.Windows.Controls
 {
     public enum AlphaNumericComparisonMode
     {
+        None,
         Default,
         NumbersPreferred,
     }
@@ -13,6 +14,7 @@ namespace Torderel.Framework.Windows.Controls
         RecalcAlways,
         RecalcManual,
         Asynchronous,
+        RecalcOnEachValueChanged,
     }
 
     public enum AutoFitStyle
