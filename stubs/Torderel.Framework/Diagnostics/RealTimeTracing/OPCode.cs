@@ -18,6 +18,13 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
             this.Tags = tags;
         }
 
+        /// <summary>The form that names component, module (any enum of the caller's modules) and sub-module; the
+        /// sub-module is kept in the module number's upper digits.</summary>
+        public OPCode(OPDomain domain, long component, System.Enum module, OPSubModule submodule, long code, OPCodeTags tags = OPCodeTags.None)
+            : this(domain, 0, component, System.Convert.ToInt64(module, CultureInfo.InvariantCulture) + ((long)submodule * 1000), code, tags)
+        {
+        }
+
         /// <summary>A code packed in 32 bits: domain, application, component, module and code 6 bits each from the top,
         /// then 2 bits of tags.</summary>
         public static OPCode FromUInt32(uint value)

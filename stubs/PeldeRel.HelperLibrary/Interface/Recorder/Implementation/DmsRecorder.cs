@@ -15,6 +15,44 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
             return new Scope(() => Tracer.Verbose(category, "{0}: leave", reason));
         }
 
+        /// <summary>A scope with a context text.</summary>
+        public static IDisposable RecordScope(Reasons reason, OPCode opCode, string context)
+        {
+            var category = Category(opCode);
+            Tracer.Verbose(category, "{0}: enter {1}", reason, context);
+            return new Scope(() => Tracer.Verbose(category, "{0}: leave {1}", reason, context));
+        }
+
+        /// <summary>A timed scope: IfSlow records its end only where it took longer than a second.</summary>
+        public static IDisposable RecordScope(StopWatch stopWatch, OPCode opCode, string context)
+        {
+            var category = Category(opCode);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            return new Scope(() =>
+            {
+                if (stopWatch == StopWatch.Always || watch.ElapsedMilliseconds > 1000)
+                {
+                    Tracer.Information(category, "{0} took {1} ms", context, watch.ElapsedMilliseconds);
+                }
+            });
+        }
+
+        /// <summary>A line with values (counts, flags) after the text.</summary>
+        public static void Record(Reasons reason, OPCode opCode, string text, params object[] values)
+        {
+            Tracer.Information(Category(opCode), "{0}: {1} {2}", reason, text, string.Join(";", values ?? new object[0]));
+        }
+
+        public static void RecordInformation(Reasons reason, OPCode opCode, string text)
+        {
+            Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
+        }
+
+        public static void RecordError(OPCode opCode, Exception exception)
+        {
+            Tracer.Error(Category(opCode), exception);
+        }
+
         public static void Record(Reasons reason, OPCode opCode, string text)
         {
             Tracer.Information(Category(opCode), "{0}: {1}", reason, text);

@@ -10,5 +10,8 @@ namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
         bool IsEOComfort { get; }
 
         bool IsEOComfortPro { get; }
+
+        /// <summary>The DMS that leads on this machine ("NoActiveDMS" where none).</summary>
+        string MasterActiveDMS { get; }
     }
 }

@@ -16,18 +16,23 @@ namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
 
         public bool IsEOComfortPro => IsSet(nameof(IsEOComfortPro));
 
+        /// <summary>From "Torderel.Arbeitsplatz.IEO.MasterActiveDMS" like the editions; "NoActiveDMS" where not set.</summary>
+        public string MasterActiveDMS => Read(nameof(MasterActiveDMS)) ?? "NoActiveDMS";
+
         public IInstalledEnvironment GetInstalledEnvironment() => this;
 
-        private static bool IsSet(string edition)
+        private static bool IsSet(string edition) => string.Equals(Read(edition), "true", StringComparison.OrdinalIgnoreCase);
+
+        private static string Read(string key)
         {
-            var name = "Torderel.Arbeitsplatz.IEO." + edition;
+            var name = "Torderel.Arbeitsplatz.IEO." + key;
             var value = ConfigurationManager.AppSettings[name];
             if (string.IsNullOrEmpty(value))
             {
                 value = Environment.GetEnvironmentVariable(name);
             }
 
-            return string.Equals(value, "true", StringComparison.OrdinalIgnoreCase);
+            return string.IsNullOrEmpty(value) ? null : value;
         }
     }
 }
