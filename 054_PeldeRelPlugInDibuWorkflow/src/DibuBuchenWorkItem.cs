@@ -347,7 +347,7 @@ namespace PeldeRel.PlugIn.Dibu.Workflow
     {
       using (DmsRecorder.RecordScope(OpCodes.DibuBuchenWorkItemOpCodes.ShowSettingsDialog))
       {
-        DocumentManagement.ShowSettingsDialog(DibuSettingsType.Buchungsstapel);
+        DocumentManagement.ShowSettingsDialog(DibuSettingsType.Accounting);
       }
     }
 

@@ -47,6 +47,9 @@ namespace Torderel.Framework.WorkItemModel
 
         public ServiceCollection Services { get; }
 
+        /// <summary>The services, for lookups that fail where a service is missing (Get&lt;T&gt;(true)).</summary>
+        public ServiceCollection ServicesOrFail => this.Services;
+
         public ManagedObjectCollection<object> Items { get; }
 
         public ManagedObjectCollection<WorkItem> WorkItems { get; }
@@ -127,6 +130,16 @@ namespace Torderel.Framework.WorkItemModel
         /// <summary>Terminates the child work items, unwires the items' events, and leaves the parent.</summary>
         public void Terminate()
         {
+            var terminating = new System.ComponentModel.CancelEventArgs();
+            if (this.Status != WorkItemStatus.Terminated)
+            {
+                this.OnTerminating(terminating);
+                if (terminating.Cancel)
+                {
+                    return;
+                }
+            }
+
             if (this.Status == WorkItemStatus.Terminated)
             {
                 return;
@@ -159,6 +172,11 @@ namespace Torderel.Framework.WorkItemModel
         {
             this.Terminate();
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Called first when the work item terminates; setting Cancel keeps it running.</summary>
+        protected virtual void OnTerminating(System.ComponentModel.CancelEventArgs args)
+        {
         }
 
         /// <summary>Builds an object of the type through this work item (constructor and member injection, events).</summary>

@@ -8,20 +8,19 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
 
     public static class DmsRecorder
     {
-        public static IDisposable RecordScope(Reasons reason, OPCode opCode)
-        {
-            var category = Category(opCode);
-            Tracer.Verbose(category, "{0}: enter", reason);
-            return new Scope(() => Tracer.Verbose(category, "{0}: leave", reason));
-        }
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode) => new RecorderScope(reason, opCode);
+
+        public static IRecorderScope RecordScope(OPCode opCode) => new RecorderScope(Reasons.Default, opCode);
 
         /// <summary>A scope with a context text.</summary>
-        public static IDisposable RecordScope(Reasons reason, OPCode opCode, string context)
-        {
-            var category = Category(opCode);
-            Tracer.Verbose(category, "{0}: enter {1}", reason, context);
-            return new Scope(() => Tracer.Verbose(category, "{0}: leave {1}", reason, context));
-        }
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string context) => new RecorderScope(reason, opCode, context);
+
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string text, params object[] arguments) =>
+            new RecorderScope(reason, opCode, Format(text, arguments));
+
+        /// <summary>A scope with a formatted context text and no reason.</summary>
+        public static IRecorderScope RecordScope(OPCode opCode, string text, params object[] arguments) =>
+            new RecorderScope(Reasons.Default, opCode, Format(text, arguments));
 
         /// <summary>A timed scope: IfSlow records its end only where it took longer than a second.</summary>
         public static IDisposable RecordScope(StopWatch stopWatch, OPCode opCode, string context)
@@ -48,6 +47,17 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
             Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
         }
 
+        /// <summary>A formatted line with no reason.</summary>
+        public static void RecordInformation(OPCode opCode, string text, params object[] arguments)
+        {
+            Tracer.Information(Category(opCode), "{0}", Format(text, arguments));
+        }
+
+        public static void RecordWarning(OPCode opCode, string text, params object[] arguments)
+        {
+            Tracer.Warning(Category(opCode), "{0}", Format(text, arguments));
+        }
+
         public static void RecordError(OPCode opCode, Exception exception)
         {
             Tracer.Error(Category(opCode), exception);
@@ -58,8 +68,26 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
             Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
         }
 
-        private static string Category(OPCode opCode) =>
+        public static void RecordError(Reasons reason, OPCode opCode, string text, Exception exception)
+        {
+            Tracer.Error(Category(opCode), "{0}: {1}: {2}", reason, text, exception);
+        }
+
+        public static void RecordError(string category, Exception exception)
+        {
+            Tracer.Error(category, exception);
+        }
+
+        public static void RecordError(string category, string text, params object[] arguments)
+        {
+            Tracer.Error(category, "{0}", Format(text, arguments));
+        }
+
+        internal static string Category(OPCode opCode) =>
             opCode == null ? null : string.Join(".", opCode.Domain, opCode.Application, opCode.Component, opCode.Module, opCode.Code);
+
+        internal static string Format(string text, object[] arguments) =>
+            arguments == null || arguments.Length == 0 || text == null ? text : string.Format(text, arguments);
 
         private sealed class Scope : IDisposable
         {
