@@ -1,0 +1,166 @@
+// Tests of issue 18: DIBU receipt posting (125, 049, 054). The test plays the accounting program's posting interface
+// (the host): it loads the DIBU plug-ins, resolves the work items by the names the host uses and calls them. The
+// external DIBU document package is the small recording work item below, registered under its plug-in key.
+namespace PeldeRel.Suite.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using Microsoft.VisualStudio.TestTools.UnitTesting;
+    using PeldeRel.PlugIn.Dibu;
+    using PeldeRel.PlugIn.Dibu.Documents.Test;
+    using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.PresentationModel;
+    using Torderel.Framework.WorkItemModel;
+    using Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface;
+
+    [TestClass]
+    public class ConfigurationTests
+    {
+        private const string ImportKey = "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Import.DDMS";
+        private const string BuchenKey = "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Buchen.DDMS";
+        private string work;
+
+        [TestInitialize]
+        public void SetUp()
+        {
+            work = Path.Combine(Path.GetTempPath(), "dibu-" + Guid.NewGuid().ToString("N"));
+            var plugIns = Directory.CreateDirectory(Path.Combine(work, "PlugIns")).FullName;
+            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Business.xml"),
+                "<plugIn><namespace>PeldeRel.PlugIn.Dibu.Business</namespace><namespace>PeldeRel.PlugIn.Dibu.Workflow</namespace></plugIn>");
+            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Documents.Test.xml"),
+                "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Documents.Test</namespace></plugIn>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", plugIns);
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", "Test");
+            RecordingDocumentManagement.Last = null;
+        }
+
+        [TestCleanup]
+        public void TearDown()
+        {
+            Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", null);
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", null);
+            Directory.Delete(work, true);
+        }
+
+        private static WorkItem HostRoot()
+        {
+            var root = new WorkItem();
+            root.Services.Add<IInstalledEnvironmentManager>(new InstalledEnvironmentManager());
+            root.Services.Add<IPresentationManager>(new PresentationManager());
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.PlugIn.Dibu.Business");
+            return root;
+        }
+
+        [TestMethod]
+        public void ImportWorkItemHandsTheIndexEntriesToTheDocumentPackageOldestFileFirst()
+        {
+            File.WriteAllText(Path.Combine(work, "b.pdf"), "b");
+            File.WriteAllText(Path.Combine(work, "a.pdf"), "a");
+            var index = Path.Combine(work, "index.xml");
+            File.WriteAllText(index, "<dokumente>"
+                + "<dokument><uuid>11111111-1111-1111-1111-111111111111</uuid><belegnr>R-2</belegnr><betragbrutto>20,50</betragbrutto>"
+                + "<datei><name>b.pdf</name><erstelltam>02.03.2026 10:00:00</erstelltam></datei></dokument>"
+                + "<dokument><uuid>22222222-2222-2222-2222-222222222222</uuid><belegnr>R-1</belegnr><belegdatum>01.03.2026</belegdatum>"
+                + "<datei><name>a.pdf</name><erstelltam>01.03.2026 09:00:00</erstelltam></datei></dokument>"
+                + "</dokumente>");
+            var root = HostRoot();
+
+            var import = (IDibuImport)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, ImportKey);
+            ((WorkItem)import).Run();
+            import.Import(index, "Mandant=1");
+
+            var received = RecordingDocumentManagement.Last;
+            Assert.AreEqual("Mandant=1", received.Settings);
+            CollectionAssert.AreEqual(new[] { "R-1", "R-2" }, received.Imported.Select(d => d.IndexData.Belegnummer).ToList());
+            Assert.AreEqual(Path.Combine(work, "a.pdf"), received.Imported[0].Files.Single().Path);
+            Assert.AreEqual(20.50m, received.Imported[1].IndexData.Betrag);
+        }
+
+        [TestMethod]
+        public void BuchenWorkItemTurnsTheSelectedReceiptIntoPostingData()
+        {
+            var root = HostRoot();
+            var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
+            buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+            IDocumentData selected = null;
+            buchen.SelectedDocumentChanged += (sender, args) => selected = args.Data;
+            ((WorkItem)buchen).Run();
+
+            RecordingDocumentManagement.Last.Select(new DibuIndexData
+            {
+                Id = "33333333-3333-3333-3333-333333333333", Belegnummer = "RE-77", Betrag = 119.00m, Belegdatum = new DateTime(2026, 3, 4),
+            });
+
+            Assert.IsNotNull(selected, "no posting data reached the host");
+            Assert.AreEqual("RE-77", selected.Belegfeld1);
+            Assert.AreEqual(119.00m, selected.RechBetrag);
+            Assert.AreEqual(new DateTime(2026, 3, 4), selected.Datum);
+        }
+    }
+}
+
+namespace PeldeRel.PlugIn.Dibu.Documents.Test
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Torderel.Framework.PresentationModel.Workspaces;
+    using Torderel.Framework.WorkItemModel;
+
+    /// <summary>The external DIBU document package of the active DMS "Test": records what the DIBU work items hand it.</summary>
+    [WorkItem("PeldeRel.PlugIn.Dibu.IDibuDocumentManagement")]
+    public class RecordingDocumentManagement : WorkItem, IDibuDocumentManagement
+    {
+        public RecordingDocumentManagement()
+        {
+            Last = this;
+        }
+
+        public static RecordingDocumentManagement Last { get; set; }
+
+        public string Settings { get; private set; }
+
+        public List<DibuImportData> Imported { get; private set; }
+
+        public event EventHandler<DibuSelectionChangedEventArgs> SelectionChanged;
+
+        public event EventHandler DoubleClicked;
+
+        public void Select(DibuIndexData data) => SelectionChanged?.Invoke(this, new DibuSelectionChangedEventArgs(data));
+
+        public void ShowList(IWorkspace workspace, int clientNumber) => DoubleClicked?.Invoke(this, EventArgs.Empty);
+
+        public void SelectNext()
+        {
+        }
+
+        public void SelectPrevious()
+        {
+        }
+
+        public DibuIndexData GetIndexData(string id) => null;
+
+        public DibuDialogResult ShowIndexDialog(string id) => default(DibuDialogResult);
+
+        public DibuDialogResult ShowSettingsDialog(DibuSettingsType type) => default(DibuDialogResult);
+
+        public string GetImportSettingsData(int clientNumber) => "Mandant=" + clientNumber;
+
+        public bool? ExistsDocument(string id) => null;
+
+        public void ImportDocuments(string settings, IEnumerable<DibuImportData> importData)
+        {
+            Settings = settings;
+            Imported = importData.ToList();
+        }
+
+        public IEnumerable<string> ProvideFiles(string id) => Enumerable.Empty<string>();
+
+        public void MarkDocuments(IEnumerable<string> ids)
+        {
+        }
+    }
+}
