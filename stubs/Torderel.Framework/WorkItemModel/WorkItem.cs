@@ -165,6 +165,7 @@ namespace Torderel.Framework.WorkItemModel
             Builder.TearDown(this, this);
             this.Status = WorkItemStatus.Terminated;
             this.Parent?.WorkItems.Remove(this);
+            this.Dispose(true);
             this.OnTerminated();
         }
 
@@ -176,6 +177,11 @@ namespace Torderel.Framework.WorkItemModel
 
         /// <summary>Called first when the work item terminates; setting Cancel keeps it running.</summary>
         protected virtual void OnTerminating(System.ComponentModel.CancelEventArgs args)
+        {
+        }
+
+        /// <summary>Releases what a derived work item holds; called once, when the work item is terminated.</summary>
+        protected virtual void Dispose(bool disposing)
         {
         }
 

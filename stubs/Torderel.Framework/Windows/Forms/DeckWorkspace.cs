@@ -16,13 +16,15 @@ namespace Torderel.Framework.Windows.Forms
 
         public IWorkspaceManager WorkspaceManager { get; set; }
 
+        public event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
+
         public object ActiveSmartPart => this.deck.Count == 0 ? null : this.deck[this.deck.Count - 1];
 
         public void Show(object smartPart) => this.Show(smartPart, null);
 
         public void Show(object smartPart, ISmartPartInfo smartPartInfo)
         {
-            var control = (Control)smartPart;
+            var control = (Control)((smartPart as ISmartPart)?.PlatformObject ?? smartPart);
             this.deck.Remove(control);
             this.deck.Add(control);
             if (!this.Controls.Contains(control))
@@ -37,7 +39,7 @@ namespace Torderel.Framework.Windows.Forms
 
         public void Close(object smartPart)
         {
-            var control = smartPart as Control;
+            var control = (smartPart as ISmartPart)?.PlatformObject as Control ?? smartPart as Control;
             if (control == null || !this.deck.Remove(control))
             {
                 return;
@@ -48,6 +50,8 @@ namespace Torderel.Framework.Windows.Forms
             {
                 top.BringToFront();
             }
+
+            this.SmartPartClosed?.Invoke(this, new WorkspaceEventArgs(smartPart));
         }
     }
 }
