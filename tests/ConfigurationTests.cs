@@ -99,6 +99,38 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(119.00m, selected.RechBetrag);
             Assert.AreEqual(new DateTime(2026, 3, 4), selected.Datum);
         }
+
+        [TestMethod]
+        public void SubjectSettingsPageReadsTheMaskControlSettingsIntoTheSharedCollection()
+        {
+            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "SaveBETREFF", "")).Returns("TRUE");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "UseoldFormattingRule", "")).Returns("FALSE");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "AlternativeFormattingRule", "")).Returns("BELEGNR+\"-\"+");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "DisableBETREFF", "")).Returns("");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "ValidateBetreffOnSave", "")).Returns("");
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+
+            // The configuration tool's part: a work item with the data services that shows the page by its key.
+            var root = new WorkItem();
+            var tool = root.WorkItems.AddNew<UIWorkItem>();
+            tool.Services.Add(saperion.Object);
+            tool.Services.Add(data.Object);
+            var smartPart = root.Services.Get<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(true)
+                .AddNewSmartPart("Betreff", "PeldeRel.Configuration.Presentation.VerschlagwortungskniggeEinstellungenView", tool);
+            var view = (PeldeRel.Configuration.Presentation.SettingsViewBase)smartPart.PlatformObject;
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+
+                var settings = view.Controller.DmsSettingsCollection;
+                Assert.IsTrue(bool.Parse(settings["TORDEREL MaskControlSetting.SaveBETREFF"].Value));
+                Assert.AreEqual("BELEGNR+\"-\"+", settings["TORDEREL MaskControlSetting.AlternativeFormattingRule"].OriginalValue);
+                Assert.IsTrue(settings.ContainsKey("TORDEREL MaskControlSetting.ValidateBetreffOnSave"));
+                Assert.AreEqual(0, settings["TORDEREL MaskControlSetting.SaveBETREFF"].IniFile);
+            }
+        }
     }
 }
 

@@ -77,11 +77,11 @@ namespace PeldeRel.Configuration.Presentation.Allgemein
             // Lookups below use path + '.' + Tag, e.g. 'TORDEREL MaskControlSetting.SaveBETREFF'.
             // ValidateBetreffOnSave has no control and is written only together with
             // DisableBETREFF.
-            Controller.ReadSetting(pfad, chkSaveBetreff.Tag.ToString());
-            Controller.ReadSetting(pfad, chkDisableBetreff.Tag.ToString());
-            Controller.ReadSetting(pfad, optAlteStandardFormatvorlage.Tag.ToString());
-            Controller.ReadSetting(pfad, txtFormatvorlage.Tag.ToString());
-            Controller.ReadSetting(pfad, "ValidateBetreffOnSave");
+            Controller.ReadSetting(pfad, chkSaveBetreff.Tag.ToString(), 0);
+            Controller.ReadSetting(pfad, chkDisableBetreff.Tag.ToString(), 0);
+            Controller.ReadSetting(pfad, optAlteStandardFormatvorlage.Tag.ToString(), 0);
+            Controller.ReadSetting(pfad, txtFormatvorlage.Tag.ToString(), 0);
+            Controller.ReadSetting(pfad, "ValidateBetreffOnSave", 0);
 
             // This binding is the only link for the save-subject box; OnPropertyChanged writes
             // each click straight into Value.

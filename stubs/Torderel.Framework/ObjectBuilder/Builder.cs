@@ -127,6 +127,10 @@ namespace Torderel.Framework.ObjectBuilder
                 built.ID = built.ID ?? id ?? Guid.NewGuid().ToString();
                 built.NotifyBuiltUp();
             }
+            else if (item is IBuilderAware aware)
+            {
+                aware.OnBuiltUp(id);
+            }
 
             return item;
         }
@@ -149,6 +153,8 @@ namespace Torderel.Framework.ObjectBuilder
 
                 Built.Remove(item);
             }
+
+            (item as IBuilderAware)?.OnTearingDown();
 
             foreach (var topic in owner.StateTopics.All)
             {

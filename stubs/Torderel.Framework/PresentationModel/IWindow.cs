@@ -1,0 +1,9 @@
+// Stand-in for the vendor framework's window contract: a view that may wrap (adapt) a platform window.
+namespace Torderel.Framework.PresentationModel
+{
+    public interface IWindow
+    {
+        /// <summary>Whether the object is an adapter around the platform object rather than the window itself.</summary>
+        bool IsAdapter { get; }
+    }
+}
