@@ -101,6 +101,28 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void AnzeigeWorkItemPutsTheReceiptWithItsRecognisedFieldsIntoTheViewerState()
+        {
+            var voucher = new PeldeRel.PlugIn.Dibu.Business.VoucherInfo();
+            voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegtyp, "Rechnung");
+            voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegnummer, "RE-9");
+            voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.PositionBelegnummer, "1;10;20;110;40");
+            RecordingDocumentManagement.IndexData = new DibuIndexData { Id = "44444444-4444-4444-4444-444444444444", Notiz = "bitte buchen", TorderelInfo = voucher.ToString() };
+            var root = HostRoot();
+
+            var anzeige = (IDibuAnzeige)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Anzeige.DDMS");
+            ((WorkItem)anzeige).Run();
+            anzeige.ShowBeleg("44444444-4444-4444-4444-444444444444");
+
+            var viewerData = (IDibuViewerData)((WorkItem)anzeige).State["PeldeRel.Dibu.ViewerData"];
+            Assert.AreEqual("bitte buchen", viewerData.Notiz);
+            var belegnummer = viewerData.OcrElements.Single(e => e.Value == "RE-9");
+            Assert.AreEqual(OcrConfidence.Safe, belegnummer.Confidence);
+            Assert.AreEqual(1, belegnummer.Position.Page);
+            Assert.AreEqual(110, belegnummer.Position.Right);
+        }
+
+        [TestMethod]
         public void SubjectSettingsPageReadsTheMaskControlSettingsIntoTheSharedCollection()
         {
             var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
@@ -173,7 +195,9 @@ namespace PeldeRel.PlugIn.Dibu.Documents.Test
         {
         }
 
-        public DibuIndexData GetIndexData(string id) => null;
+        public static DibuIndexData IndexData { get; set; }
+
+        public DibuIndexData GetIndexData(string id) => IndexData != null && IndexData.Id == id ? IndexData : null;
 
         public DibuDialogResult ShowIndexDialog(string id) => default(DibuDialogResult);
 
