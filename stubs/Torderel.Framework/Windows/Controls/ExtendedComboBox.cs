@@ -32,5 +32,8 @@ namespace Torderel.Framework.Windows.Controls
             get => base.DropDownStyle == ComboBoxStyle.DropDownList ? ExtendedComboBoxStyle.DropDownList : ExtendedComboBoxStyle.DropDown;
             set => base.DropDownStyle = value == ExtendedComboBoxStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
         }
+
+        /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
+        public string Caption { get; set; }
     }
 }

@@ -187,5 +187,11 @@ namespace Torderel.Framework.Windows.Controls
         {
             this.grid.BackgroundColor = this.grid.Rows.Count == 0 ? System.Drawing.SystemColors.Control : System.Drawing.SystemColors.Window;
         }
+
+        /// <summary>The selected rows, in their order in the grid.</summary>
+        public GridSelection Selection => new GridSelection(this.grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => new GridRow(r)).ToList());
+
+        /// <summary>Whether the area for grouping columns shows (kept; the stand-in grid groups by sorting).</summary>
+        public bool GroupByBoxVisible { get; set; }
     }
 }

@@ -38,5 +38,8 @@ namespace Torderel.Framework.Windows.Controls
                 this.Row.DefaultCellStyle.Font = new Font(font, value ? FontStyle.Bold : FontStyle.Regular);
             }
         }
+
+        /// <summary>The value of the row's cell in the column.</summary>
+        public object GetCellValue(GridColumn column) => column == null ? null : this.Row.Cells[column.Column.Index].Value;
     }
 }
