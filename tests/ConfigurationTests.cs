@@ -153,6 +153,49 @@ namespace PeldeRel.Suite.Tests
                 Assert.AreEqual(0, settings["TORDEREL MaskControlSetting.SaveBETREFF"].IniFile);
             }
         }
+
+        [TestMethod]
+        public void ProDiagGlobalSettingsPageSavesTheSubjectSwitchThroughItsSaveAction()
+        {
+            var plugIns = Path.Combine(work, "PlugIns");
+            File.WriteAllText(Path.Combine(plugIns, "Torderel.PeldeRel.DiagPro.PlugIn.xml"), "<plugIn><namespace>Torderel.PeldeRel.DiagPro.PlugIn</namespace></plugIn>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", Path.Combine(work, "Settings"));
+            try
+            {
+                // The admin tool's part: its action manager and toolbar (the save source), a workspace, the page by name.
+                var root = new UIWorkItem();
+                var actions = root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+                var toolbar = root.Items.AddNew<Torderel.Framework.ActionModel.ActionSourceHost>();
+                toolbar.AddNewActionSource("PeldeRel.Dokumentekorb.DiagPro.PlugIn.ActionKey.SaveGlobalSettings");
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DiagPro.PlugIn");
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    var deck = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(deck);
+                    form.Show();
+                    root.Workspaces.Add(deck, "ProDiag.ToolPage");
+                    var page = (Torderel.ProDiag.PlugInInterfaces.IToolPageEntry)root.Services.Get<IWorkItemManager>(true)
+                        .GetWorkItem(root, "Torderel.PeldeRel.DiagPro.PlugIn.Workflow.GlobalSettings.GlobalSettingsWorkItem");
+                    page.SetWorkspace("ProDiag.ToolPage");
+                    page.ActivateEntryPoint();
+                    System.Windows.Forms.Application.DoEvents();
+
+                    ((System.Windows.Forms.CheckBox)deck.Controls.Find("chkUseBetreffAuswahl", true).Single()).Checked = true;
+                    Descendants(deck).OfType<System.Windows.Forms.Button>().Single().PerformClick();
+                }
+
+                var saved = new UIWorkItem().Services.Get<Torderel.Framework.SettingsModel.ISettingsManager>(true).ReadSettings<PeldeRel.Dokumentekorb.Common.GlobalSettings>(
+                    "PeldeRel.Dokumentekorb.SettingsContext.Enterprise", "PeldeRel.Settings.GlobalSettings", true);
+                Assert.IsTrue(saved.UseLegacyBetreff);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", null);
+            }
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
+            => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
 }
 

@@ -12,6 +12,7 @@ namespace Torderel.Framework.ActionModel
     {
         private readonly Dictionary<string, Action> actions = new Dictionary<string, Action>();
         private readonly Dictionary<string, ActionContextLevel> levels = new Dictionary<string, ActionContextLevel>();
+        private readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, IActionContext> contextsOf = new System.Runtime.CompilerServices.ConditionalWeakTable<object, IActionContext>();
 
         public event EventHandler<ActionStatusEventArgs> StatusChanged;
 
@@ -56,6 +57,58 @@ namespace Torderel.Framework.ActionModel
             workItem.Items.Add(host, key);
             workItem.Services.Add<IActionSourceHost>(host);
             return host;
+        }
+
+        /// <summary>Activates (or deactivates) an object marked [ActionContext]: on first use its [ActionTarget] and
+        /// [ActionStatus] methods become a context of its level, with the sender as their work item.</summary>
+        [Torderel.Framework.EventModel.EventSubscription("topic://IActionManager/ActivateActionContext")]
+        public void OnActivateActionContext(object sender, ActionContextEventArgs e)
+        {
+            var owner = e?.ActionContext;
+            var marker = owner?.GetType().GetCustomAttributes(typeof(ActionContextAttribute), true).Cast<ActionContextAttribute>().FirstOrDefault();
+            if (marker == null)
+            {
+                return;
+            }
+
+            var level = this.GetActionContextLevel(marker.Level) ?? this.AddNewActionContextLevel(marker.Level);
+            if (!this.contextsOf.TryGetValue(owner, out var context))
+            {
+                context = level.AddNewActionContext(owner.GetType().FullName + "#" + System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(owner));
+                var workItem = sender as WorkItem;
+                foreach (var method in owner.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+                {
+                    foreach (ActionTargetAttribute target in method.GetCustomAttributes(typeof(ActionTargetAttribute), true))
+                    {
+                        var invoked = method;
+                        context.AddNewActionTarget(method.Name + ":" + target.ActionKey, target.ActionKey, workItem).AddNewCommand(() => invoked.Invoke(owner, null));
+                    }
+
+                    foreach (ActionStatusAttribute status in method.GetCustomAttributes(typeof(ActionStatusAttribute), true))
+                    {
+                        var invoked = method;
+                        context.AddNewActionStatus(method.Name + ":" + status.ActionKey, status.ActionKey, workItem).AddNewCommandStatus(r => invoked.Invoke(owner, new object[] { r }));
+                    }
+                }
+
+                this.contextsOf.Add(owner, context);
+            }
+
+            if (!e.Activate)
+            {
+                context.Deactivate();
+                return;
+            }
+
+            if (e.Exclusive)
+            {
+                foreach (var other in level.ActionContexts.Where(c => c != context).ToList())
+                {
+                    other.Deactivate();
+                }
+            }
+
+            context.Activate();
         }
 
         private IEnumerable<IActionContext> ActiveContexts => this.levels.Values.SelectMany(l => l.ActionContexts).Where(c => c.IsActive);

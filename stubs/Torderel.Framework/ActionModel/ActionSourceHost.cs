@@ -10,11 +10,15 @@ namespace Torderel.Framework.ActionModel
 
         public bool IsActive { get; set; }
 
+        /// <summary>The action manager the sources' bindings run and query actions through.</summary>
+        [Torderel.Framework.ServiceModel.ServiceDependency]
+        public IActionManager ActionManager { get; set; }
+
         public IActionSource GetActionSource(string key) => key != null && this.sources.TryGetValue(key, out var source) ? source : null;
 
         public IActionSource AddNewActionSource(string key)
         {
-            var source = new Source { Key = key, ActionKey = key };
+            var source = new Source { Key = key, ActionKey = key, Host = this };
             this.sources[key] = source;
             return source;
         }
@@ -24,6 +28,29 @@ namespace Torderel.Framework.ActionModel
             public string Key { get; set; }
 
             public string ActionKey { get; set; }
+
+            public ActionSourceHost Host { get; set; }
+
+            public void AddNewActionStatusBinding(object control, string controlProperty, string statusProperty)
+            {
+                var manager = this.Host.ActionManager;
+                var target = control.GetType().GetProperty(controlProperty);
+                var source = typeof(CommandStatusQueryResult).GetProperty(statusProperty);
+                manager.StatusChanged += (sender, e) =>
+                {
+                    if (e.ActionKey == this.ActionKey)
+                    {
+                        target.SetValue(control, source.GetValue(e.Status, null), null);
+                    }
+                };
+            }
+
+            public void AddNewActionTargetBinding(object control, string eventName)
+            {
+                var raised = control.GetType().GetEvent(eventName);
+                System.EventHandler run = (sender, e) => (this.Host.ActionManager.GetAction(this.ActionKey) ?? this.Host.ActionManager.AddNewAction(this.ActionKey)).Execute();
+                raised.AddEventHandler(control, System.Delegate.CreateDelegate(raised.EventHandlerType, run.Target, run.Method));
+            }
         }
     }
 }

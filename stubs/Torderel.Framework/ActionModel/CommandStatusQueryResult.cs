@@ -8,5 +8,12 @@ namespace Torderel.Framework.ActionModel
         public bool Enabled { get; set; } = true;
 
         public bool Checked { get; set; }
+
+        /// <summary>Whether the action can run now (the enabled state under the name views bind to).</summary>
+        public bool Executable
+        {
+            get => this.Enabled;
+            set => this.Enabled = value;
+        }
     }
 }

@@ -6,5 +6,11 @@ namespace Torderel.Framework.ActionModel
         string Key { get; }
 
         string ActionKey { get; set; }
+
+        /// <summary>Keeps the control's property set to the named property of the action's status.</summary>
+        void AddNewActionStatusBinding(object control, string controlProperty, string statusProperty);
+
+        /// <summary>Runs the action whenever the control raises the event.</summary>
+        void AddNewActionTargetBinding(object control, string eventName);
     }
 }

@@ -5,6 +5,7 @@
  * really changes. Save writes the whole object back under the same key.
  */
 using Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow;
+using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.SettingsModel;
 using System.ComponentModel;
@@ -14,16 +15,16 @@ namespace Torderel.PeldeRel.DiagPro.PlugIn.Workflow.GlobalSettings;
 public sealed class GlobalSettingsPresentation : IGlobalSettingsPresentation, INotifyPropertyChanged
 {
     private readonly ISettingsManager settingsManager;
-    private PeldeRel.Dokumentekorb.Common.GlobalSettings settings;
+    private global::PeldeRel.Dokumentekorb.Common.GlobalSettings settings;
 
-    internal PeldeRel.Dokumentekorb.Common.GlobalSettings Settings
+    internal global::PeldeRel.Dokumentekorb.Common.GlobalSettings Settings
     {
         get
         {
             // Lazy read: later calls reuse the same object, so edits made through the properties
             // stay in it until Save. NotPresentBehavior.Standard decides what is returned when
             // nothing is stored.
-            return settings ?? (settings = settingsManager.ReadSettings<PeldeRel.Dokumentekorb.Common.GlobalSettings>("PeldeRel.Dokumentekorb.SettingsContext.Enterprise", "PeldeRel.Settings.GlobalSettings", false, NotPresentBehavior.Standard));
+            return settings ?? (settings = settingsManager.ReadSettings<global::PeldeRel.Dokumentekorb.Common.GlobalSettings>("PeldeRel.Dokumentekorb.SettingsContext.Enterprise", "PeldeRel.Settings.GlobalSettings", false, NotPresentBehavior.Standard));
         }
     }
 
