@@ -24,6 +24,10 @@ namespace Torderel.Framework.Windows.Controls
 
         public int CaptionWidth { get; set; }
 
+        public bool AutoSetCaption { get; set; }
+
+        public int CaptionPaddingY { get; set; }
+
         [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Torderel.Framework.WorkItemModel.WorkItem OwnerWorkItem { get; set; }
 

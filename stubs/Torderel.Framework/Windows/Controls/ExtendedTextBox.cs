@@ -28,11 +28,25 @@ namespace Torderel.Framework.Windows.Controls
 
         public CaptionAlignment CaptionAlign { get; set; }
 
+        public bool AutoSetCaption { get; set; }
+
+        public int CaptionPaddingY { get; set; }
+
         public string InputMask { get; set; }
 
         public string FormatString { get; set; }
 
         public FormatType TorderelFormatType { get; set; }
+
+        /// <summary>Shows the password character instead of the text.</summary>
+        public bool UsePasswordChar
+        {
+            get => this.UseSystemPasswordChar;
+            set => this.UseSystemPasswordChar = value;
+        }
+
+        /// <summary>The work item the box belongs to.</summary>
+        public Torderel.Framework.WorkItemModel.WorkItem OwnerWorkItem { get; set; }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
