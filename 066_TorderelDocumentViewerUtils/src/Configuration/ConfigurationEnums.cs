@@ -37,7 +37,9 @@ namespace Torderel.DocumentViewer.Utils.Configuration
     GdPicture_Connected_Contour_Filter = 7,
     GdPicture_Edge_Enhance_Filter = 8,
     Second_Image_Overlay_With_Opacity = 9,
-    Second_Image_Overlay_Opacity = 10
+    Second_Image_Overlay_Opacity = 10,
+    StopOnWarning = 11,
+    Cleanup = 12
   }
 
   public enum EmailSendMethod
