@@ -33,6 +33,21 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// Service fails because of unsuited environment (e.g. missing system components)
         /// </summary>
-        EnvironmentNotSupported
+        EnvironmentNotSupported,
+
+        // Results the wizards (028, 084) read, from other versions of this contract.
+        NotAuthorized,
+        NotAssociatedWithTorderel,
+        NotAssociatedWithDms,
+        NotAssociatedWithApo,
+        DuplicateWithSameRights,
+        SqlServerUnreachable,
+        Valid = Ok,
+        NoPermissionForExport,
+        NoPermissionForTimeConfig,
+        FreeUserLicenseExceeded,
+        PurchasedUserLicenseExceeded,
+        UserWithoutUserAccount,
+        OtherOperationsRunning
     }
 }

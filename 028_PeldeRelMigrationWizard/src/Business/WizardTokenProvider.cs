@@ -5,6 +5,7 @@
 using System;
 using Torderel.ConfigDB;
 using PeldeRel.ExtensionTypes;
+using Torderel.Framework.Diagnostics;
 using PeldeRel.FeatureToggle;
 using Torderel.Framework.Utility;
 

@@ -95,5 +95,11 @@ namespace PeldeRel.Migration.Wizard.Interface
         /// Button to open the activate dms page
         /// </summary>
         public const string OpenActivateDms = "PeldeRel.Migration.Wizard.Presentation.Buttons.OpenActivateDms";
+
+        public const string OpenBrv = "PeldeRel.Migration.Wizard.Presentation.Buttons.OpenBrv";
+
+        public const string OpenGroupOverviewDmsClassic = "PeldeRel.Migration.Wizard.Presentation.Buttons.OpenGroupOverviewDmsClassic";
+
+        public const string CloseDialog = "PeldeRel.Migration.Wizard.Presentation.Buttons.CloseDialog";
     }
 }

@@ -140,5 +140,22 @@ namespace PeldeRel.Migration.Wizard.Interface
             public const string RequiredPostMigrationWorkContent = "PeldeRel.Migration.Wizard.Presentation.StateKeys.RequiredPostMigrationWorkView.RequiredPostMigrationWorkContent";
             public const string PostMigrationReport = "PeldeRel.Migration.Wizard.Presentation.StateKeys.RequiredPostMigrationWorkView.PostMigrationReport";
         }
+        public static class HelpLinks
+        {
+            public const string TransferArpInfoDbDocument = "MigrationWizard.HelpLinks.TransferArpInfoDbDocument";
+        }
+        public static class ButtonKeys
+        {
+            public const string OpenActivateDms = Interface.ButtonKeys.OpenActivateDms;
+        }
+        public static class PostMigrationWorkView
+        {
+            public const string PostMigrationCategory = CategoryKeys.PostMigration;
+        }
+        public static class TabMicropartWorkItem
+        {
+            public const string OptionalPostMigrationWorkView = SmartPartKeys.OptionalPostMigrationWorkView;
+            public const string ActivatePeldeRelView = SmartPartKeys.ActivatePeldeRelView;
+        }
     }
 }

@@ -135,7 +135,7 @@ public class ActivateDmsTabWorkItem : TabWorkItemBase
         // and disable changes can be applied to it again later.
         _tabMicropartConfiguration = new TabMicropartConfiguration
         {
-            Categories = CreateCategoryConfiguration(update: false, export: false, agent: false, activateDms: true),
+            Categories = CreateCategoryConfiguration(false, false, false, true),
             ButtonsRight = CreateRightButtonConfiguration()
         };
         return _tabMicropartConfiguration;

@@ -6,6 +6,7 @@
 using System;
 using System.Threading;
 using PeldeRel.ExtensionTypes;
+using Torderel.Framework.Diagnostics;
 using PeldeRel.Migration.Wizard.Interface.Business;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
 using Torderel.Framework.Diagnostics.Tracing;

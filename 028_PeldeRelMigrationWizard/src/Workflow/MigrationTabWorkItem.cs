@@ -24,6 +24,7 @@ namespace PeldeRel.Migration.Wizard.Workflow
   using Torderel.Framework.Messages;
   using Torderel.Framework.PresentationModel;
   using Torderel.Framework.Windows.Forms;
+  using RequirementsReportState = Interface.BusinessObjects.RequirementsState;
   using Interface.BusinessObjects;
   using Interface.Extensions;
 

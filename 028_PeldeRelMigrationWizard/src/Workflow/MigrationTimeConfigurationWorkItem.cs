@@ -10,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Interface.Workflow;
 using Torderel.Framework.Diagnostics;

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Base.Interface.Presentation;
 using PeldeRel.Migration.Wizard.Interface.Workflow;

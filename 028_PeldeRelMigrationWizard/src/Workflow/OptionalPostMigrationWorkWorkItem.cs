@@ -6,6 +6,7 @@
  */
 namespace PeldeRel.Migration.Wizard.Workflow
 {
+    using PeldeRel.Migration.Wizard.Interface;
     using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
     using PeldeRel.Migration.Wizard.Interface.Business;
 

@@ -6,6 +6,7 @@
  * requirements report arrives in any state other than Undefined, the first tile shows the
  * requirements progress part.
  */
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Interface.Workflow;
 using Torderel.Framework.Diagnostics;

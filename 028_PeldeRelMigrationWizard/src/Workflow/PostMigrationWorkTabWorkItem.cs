@@ -9,6 +9,7 @@
  * tab is selected.
  */
 using System.Collections.Generic;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.TabMicropart;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;

@@ -6,6 +6,7 @@
  * message only if the count is at least one. For transfer-failed it always shows a message. It
  * also answers one help link request by opening a document through the LexInform manager.
  */
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Interface.Business;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Events.Messages;

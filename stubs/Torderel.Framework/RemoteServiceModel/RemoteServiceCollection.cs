@@ -21,14 +21,14 @@ namespace Torderel.Framework.RemoteServiceModel
             this.owner = owner;
         }
 
-        public T Get<T>() where T : class => this.Get<T>(false);
+        public T Get<T>() => this.Get<T>(false);
 
-        public T Get<T>(bool throwException) where T : class
+        public T Get<T>(bool throwException)
         {
-            var local = this.owner.Services.Get(typeof(T), false) as T;
-            if (local != null)
+            var local = this.owner.Services.Get(typeof(T), false);
+            if (local is T service)
             {
-                return local;
+                return service;
             }
 
             var endpoint = ClientEndpoints().FirstOrDefault(e => e.Contract == typeof(T).FullName || e.Contract == typeof(T).Name);
@@ -42,10 +42,10 @@ namespace Torderel.Framework.RemoteServiceModel
                 throw new RemoteServiceException("The remote service " + typeof(T) + " is neither registered in this process nor configured.");
             }
 
-            return null;
+            return default(T);
         }
 
-        public T Get<T>(string serverName, string templateEndpointName, IDictionary<string, string> templateParameters, bool throwException) where T : class
+        public T Get<T>(string serverName, string templateEndpointName, IDictionary<string, string> templateParameters, bool throwException)
         {
             var endpoint = ClientEndpoints().FirstOrDefault(e => e.Name == templateEndpointName);
             if (endpoint == null)
@@ -55,7 +55,7 @@ namespace Torderel.Framework.RemoteServiceModel
                     throw new RemoteServiceException("The template endpoint " + templateEndpointName + " is not configured.");
                 }
 
-                return null;
+                return default(T);
             }
 
             var address = endpoint.Address.OriginalString;

@@ -1,6 +1,6 @@
 // Stand-in for the vendor's config DB client. Reads the inventory from an XML file named by the appSetting or
 // environment variable "Torderel.ConfigDB.File" (default: ConfigDB.xml beside the program):
-//   <configDB><machine name="HOST" roles="DMSServer,Dms" /></configDB>
+//   <configDB><machine name="HOST" roles="DMSServer,Dms" /><product id="K0000264" productVersion="1.0" /></configDB>
 // A machine not in the file has no roles; with no file there is no config DB (ConfigDB is null).
 namespace Torderel.ConfigDB
 {
@@ -25,16 +25,22 @@ namespace Torderel.ConfigDB
             }
         }
 
-        private sealed class XmlConfigDB : IConfigDB, ICentralConfiguration, IConfigInventory
+        private sealed class XmlConfigDB : IConfigDB, IConfigDBBase, ICentralConfiguration, IConfigInventory
         {
             private readonly List<Machine> machines;
 
+            private readonly XElement root;
+
             public XmlConfigDB(XElement root)
             {
+                this.root = root;
                 this.machines = root.Elements("machine").Select(m => new Machine((string)m.Attribute("name"), (string)m.Attribute("roles"))).ToList();
             }
 
             public IConfigInventory Inventory => this;
+
+            public object GetComponent(string componentId) =>
+                this.root.Elements("product").Where(p => (string)p.Attribute("id") == componentId).Select(p => new Product((string)p.Attribute("productVersion"))).FirstOrDefault();
 
             public ICentralConfiguration GetCentralConfiguration() => this;
 
@@ -44,6 +50,13 @@ namespace Torderel.ConfigDB
 
             public IEnumerable<IConfigInventoryMachineConfigurationCentral> GetMachines(ConfigInventoryMachineRole role) =>
                 this.machines.Where(m => m.IsInRole(role)).ToList();
+        }
+
+        private sealed class Product : IConfigProduct
+        {
+            public Product(string productVersion) => this.ProductVersion = productVersion;
+
+            public string ProductVersion { get; }
         }
 
         private sealed class Machine : IConfigInventoryMachineConfigurationCentral

@@ -52,7 +52,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common
 
     public static Color CheckedBackgroundColor { get; } = TorderelColors.PastelGreen;
 
-    public static void SetFontSize(Control control)
+    public static void SetFontSize(this Control control)
     {
       // A null control is ignored rather than rejected.
       if (control == null)
@@ -68,7 +68,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common
     /// Use this method to enable DoubleBuffering where you can't set properties in the constructor.
     /// </summary>
     /// <param name="parentControl">The parent control.</param>
-    public static void SetDoubleBufferedIncludingChildControls(Control parentControl)
+    public static void SetDoubleBufferedIncludingChildControls(this Control parentControl)
     {
       // Recurses depth-first, so descendants at every nesting level are covered.
       parentControl.SetDoubleBuffered();

@@ -17,6 +17,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         Error,
         Manual,
         Ignored,
-        Finished
+        Finished,
+        Undefined = None
     }
 }

@@ -7,6 +7,10 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
     {
         MainMigration,
         ErrorMigration,
-        DeltaMigration
+        DeltaMigration,
+        Undefined,
+        Default = MainMigration,
+        MigrationWithDataTransfer,
+        None = Undefined
     }
 }

@@ -19,6 +19,9 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         Interrupted,
         Error,
         RequirementsError,
-        Finished
+        Finished,
+        Undefined = None,
+        Unset = None,
+        Unknown = None
     }
 }

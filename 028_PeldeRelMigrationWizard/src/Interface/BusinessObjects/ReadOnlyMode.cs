@@ -8,6 +8,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
     {
         ReadWrite,
         ConfirmationsDisabled,
-        ButtonsDisabled
+        ButtonsDisabled,
+        None = ReadWrite
     }
 }

@@ -32,6 +32,11 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         CheckDocumentsWithAkten,
         CheckAreasDmsClassicCount,
         CheckNirvanaDocuments,
-        CheckBoAreasDmsClassic
+        CheckBoAreasDmsClassic,
+        Waiting,
+        Undefined,
+        Ready,
+        None = Undefined,
+        AllRequirementsFullfilled = Finished
     }
 }

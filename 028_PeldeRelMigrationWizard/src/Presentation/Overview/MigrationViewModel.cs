@@ -19,6 +19,7 @@ using Torderel.Framework.ResourceDataModel;
 
 namespace PeldeRel.Migration.Wizard.Presentation.Overview
 {
+    using MigrationState = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState;
     [TileViewModel(typeof(MigrationViewModel), TileViewModelIndex.Tile2)]
     public class MigrationViewModel : TileViewModelBase
     {

@@ -21,6 +21,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.Overview
    using PeldeRel.Migration.Wizard.Interface.Presentation.Overview;
 
    using PeldeRel.ExtensionTypes;
+   using Torderel.Framework.Diagnostics;
    using PeldeRel.OpCodes;
 
    using Torderel.Framework.ObjectBuilder;

@@ -15,6 +15,7 @@ using Torderel.Framework.ResourceDataModel;
 
 namespace PeldeRel.Migration.Wizard.Presentation.Overview
 {
+    using MigrationState = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState;
     [TileViewModel(typeof(PostMigrationViewModel), TileViewModelIndex.Tile3)]
     public class PostMigrationViewModel : TileViewModelBase
     {

@@ -18,6 +18,7 @@
     using PeldeRel.Migration.Wizard.Interface.Extensions;
     using PeldeRel.Migration.Wizard.Interface.Presentation.Overview;
     using PeldeRel.Migration.Wizard.Interface.Workflow;
+    using ReportState = PeldeRel.Migration.Wizard.Interface.BusinessObjects.RequirementsState;
     using Torderel.Framework.ResourceDataModel;
     using Torderel.Framework.Windows.Forms;
 

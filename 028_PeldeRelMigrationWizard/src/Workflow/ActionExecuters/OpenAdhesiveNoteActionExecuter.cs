@@ -12,6 +12,7 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
   using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
   using PeldeRel.Migration.Wizard.Base.Interface.Resources;
   using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;
+  using PeldeRel.Migration.Wizard.Interface;
   using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
   using PeldeRel.Migration.Wizard.Workflow.Extensions;
   using Torderel.Framework.Diagnostics;

@@ -16,6 +16,7 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
   using PeldeRel.Migration.Wizard.Base.Interface.Resources;
   using PeldeRel.Migration.Wizard.Base.Workflow;
   using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;
+  using PeldeRel.Migration.Wizard.Interface;
   using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
   using PeldeRel.Migration.Wizard.Resources;
   using Torderel.Framework.Diagnostics;

@@ -10,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Base.Workflow;
 using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;

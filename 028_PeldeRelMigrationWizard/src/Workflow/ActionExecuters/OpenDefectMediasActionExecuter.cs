@@ -6,6 +6,7 @@
  */
 using System.Collections.Generic;
 using System.Linq;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;

@@ -6,6 +6,7 @@
  * carries the same label in the first column, and that column is the one grouped on.
  */
 using System.Collections.Generic;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects.DmsClassicQueries;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;

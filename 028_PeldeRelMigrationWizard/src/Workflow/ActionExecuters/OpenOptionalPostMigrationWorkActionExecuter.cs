@@ -22,7 +22,7 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
         {
             var activatePeldeRelWorkItem = parentWorkItem.As<ActivatePeldeRelWorkItem>();
             parentWorkItem.As<WorkItemBase>().MainWorkItem.ShowPostMigrationWorkSmartPartInMainSmartPart("PeldeRel.Migration.Wizard.Presentation.OptionalPostMigrationWorkView");
-            activatePeldeRelWorkItem.ExecuteAction("CloseDialog");
+            activatePeldeRelWorkItem.ExecuteAction("CloseDialog", null);
         }
 
         #endregion

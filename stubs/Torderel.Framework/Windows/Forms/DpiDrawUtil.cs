@@ -39,7 +39,7 @@ namespace Torderel.Framework.Windows.Forms
         }
 
         /// <summary>The icon in the given size (at 96 DPI) scaled to the screen's DPI.</summary>
-        public static Image GetScaledImageFromIcon(Icon icon, Size size)
+        public static Bitmap GetScaledImageFromIcon(Icon icon, Size size)
         {
             if (icon == null)
             {
@@ -56,7 +56,7 @@ namespace Torderel.Framework.Windows.Forms
         /// <summary>The size scaled from 96 DPI to the screen's DPI.</summary>
         public static Size GetScaledSize(Size size) => new Size(GetScaledValue(size.Width), GetScaledValue(size.Height));
 
-        public static Image GetScaledImageFromIcon(Icon icon)
+        public static Bitmap GetScaledImageFromIcon(this Icon icon)
         {
             if (icon == null)
             {

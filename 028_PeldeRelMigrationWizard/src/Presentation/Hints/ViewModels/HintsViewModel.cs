@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Linq;
 using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
+using MandantReadonlyCode = PeldeRel.Migration.Wizard.Interface.BusinessObjects.ReadOnlyMode;
 using PeldeRel.Migration.Wizard.Interface.Mandant;
 using PeldeRel.Migration.Wizard.Interface.Workflow;
 using PeldeRel.Migration.Wizard.Presentation.Common;

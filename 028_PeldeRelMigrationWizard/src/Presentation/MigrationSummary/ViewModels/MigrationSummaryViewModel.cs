@@ -11,6 +11,7 @@ using System.Globalization;
 
 using PeldeRel.Migration.Wizard.Base.Presentation.Common;
 using PeldeRel.Migration.Wizard.Interface.BusinessObjects;
+using MigrationRequirementsErrorContext = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationContext;
 using PeldeRel.Migration.Wizard.Interface.Workflow;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ResourceDataModel;

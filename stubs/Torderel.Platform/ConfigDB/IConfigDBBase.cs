@@ -1,0 +1,8 @@
+// Stand-in for the vendor's config DB: the base view of the config DB that hands out a component (product) by id.
+namespace Torderel.ConfigDB
+{
+    public interface IConfigDBBase
+    {
+        object GetComponent(string componentId);
+    }
+}
