@@ -10,7 +10,7 @@ namespace Torderel.Framework.Diagnostics
 
         object ReturnValue { get; set; }
 
-        bool HasReturnValue { get; }
+        bool HasReturnValue { get; set; }
 
         void SetMethodReturnValue(object returnValue);
     }

@@ -1,6 +1,6 @@
 // Stand-in for the vendor's config DB client. Reads the inventory from an XML file named by the appSetting or
 // environment variable "Torderel.ConfigDB.File" (default: ConfigDB.xml beside the program):
-//   <configDB><machine name="HOST" roles="DMSServer,Dms" /><product id="K0000264" productVersion="1.0" /></configDB>
+//   <configDB><machine name="HOST" roles="DMSServer,Dms" /><component id="K0008031" configPath="..." productVersion="..." /></configDB>
 // A machine not in the file has no roles; with no file there is no config DB (ConfigDB is null).
 namespace Torderel.ConfigDB
 {
@@ -39,24 +39,40 @@ namespace Torderel.ConfigDB
 
             public IConfigInventory Inventory => this;
 
-            public object GetComponent(string componentId) =>
-                this.root.Elements("product").Where(p => (string)p.Attribute("id") == componentId).Select(p => new Product((string)p.Attribute("productVersion"))).FirstOrDefault();
-
             public ICentralConfiguration GetCentralConfiguration() => this;
 
             public IConfigInventoryMachineConfigurationCentral GetCurrentMachineConfiguration() =>
                 this.machines.FirstOrDefault(m => string.Equals(m.MachineName, System.Environment.MachineName, StringComparison.OrdinalIgnoreCase))
                 ?? new Machine(System.Environment.MachineName, null);
 
+            public IConfigDBComponent GetComponent(string componentId)
+            {
+                var element = this.root.Elements("component").FirstOrDefault(c => string.Equals((string)c.Attribute("id"), componentId, StringComparison.OrdinalIgnoreCase));
+                if (element == null)
+                {
+                    throw new InvalidOperationException("The config DB has no component " + componentId + ".");
+                }
+
+                return new Component(componentId, (string)element.Attribute("configPath")) { ProductVersion = (string)element.Attribute("productVersion") };
+            }
+
             public IEnumerable<IConfigInventoryMachineConfigurationCentral> GetMachines(ConfigInventoryMachineRole role) =>
                 this.machines.Where(m => m.IsInRole(role)).ToList();
         }
 
-        private sealed class Product : IConfigProduct
+        private sealed class Component : IConfigDBComponent, IConfigProduct
         {
-            public Product(string productVersion) => this.ProductVersion = productVersion;
+            public Component(string id, string configPath)
+            {
+                this.Id = id;
+                this.ConfigPath = configPath;
+            }
 
-            public string ProductVersion { get; }
+            public string Id { get; }
+
+            public string ConfigPath { get; }
+
+            public string ProductVersion { get; set; }
         }
 
         private sealed class Machine : IConfigInventoryMachineConfigurationCentral

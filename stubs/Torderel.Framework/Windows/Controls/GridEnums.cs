@@ -4,6 +4,7 @@ namespace Torderel.Framework.Windows.Controls
 {
     public enum AlphaNumericComparisonMode
     {
+        None,
         Default,
         NumbersPreferred,
     }
@@ -12,6 +13,7 @@ namespace Torderel.Framework.Windows.Controls
     {
         RecalcAlways,
         RecalcManual,
+        RecalcOnEachValueChanged,
     }
 
     public enum AutoFitStyle
