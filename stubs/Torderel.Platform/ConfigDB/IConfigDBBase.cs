@@ -3,6 +3,6 @@ namespace Torderel.ConfigDB
 {
     public interface IConfigDBBase
     {
-        object GetComponent(string componentId);
+        IConfigDBComponent GetComponent(string componentId);
     }
 }
