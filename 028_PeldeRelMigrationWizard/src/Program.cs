@@ -4,7 +4,10 @@
  * item) in the shell workspace and shows the shell window until it closes.
  */
 using System;
+using PeldeRel.Migration.Wizard.Business;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Workflow;
+using Torderel.Framework.Collections;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.Workspaces;
 
@@ -20,6 +23,7 @@ namespace PeldeRel.Migration.Wizard
 
         protected override void Start()
         {
+            RootWorkItem.Services.Get<ITypeCatalog>(true).Register(TokenProviders.WizardTokenProvider, typeof(WizardTokenProvider));
             IShellWorkItem shellWorkItem = RootWorkItem.WorkItems.AddNew<MainWorkItem>();
             shellWorkItem.Run(RootWorkItem.Services.Get<IShellWorkspace>());
         }
