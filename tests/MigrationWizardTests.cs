@@ -4,11 +4,15 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Moq;
+using PeldeRel.Base.Business.ServiceWrappers;
+using PeldeRel.Migration.Wizard.Workflow.ActionExecuters;
 using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.TabMicropart;
 using PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart;
 using PeldeRel.Migration.Wizard.Base.Workflow;
+using Torderel.Framework.PresentationModel;
 using Torderel.Framework.WorkItemModel;
 
 namespace PeldeRel.Suite.Tests
@@ -124,6 +128,24 @@ namespace PeldeRel.Suite.Tests
                 Find<RoundedButton>(view).Single(b => b.Text == "Weiter").PerformClick();
                 Assert.AreEqual("Next", clicked);
             }
+        }
+
+        /// <summary>028: creating and upgrading the DMS data path stop at the licence check (component K0005300 is
+        /// not installed here) with message DOK50012 and start no helper program.</summary>
+        [TestMethod]
+        public void DataPathActionsAreRefusedWhileTheLicenceComponentIsNotInstalled()
+        {
+            var root = new UIWorkItem();
+            var messages = new Mock<IDmsMessageManager>();
+            root.Services.Add(messages.Object);
+            var page = root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.WorkItemBase>();
+            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+            new CreateDmsDataPathActionExecuter(root).Execute(page, path);
+            new UpgradeDmsDataPathActionExecuter(root).Execute(page, path);
+
+            messages.Verify(m => m.Show(root, "DOK50012", It.IsAny<object[]>()), Times.Exactly(2));
+            messages.VerifyNoOtherCalls();
         }
     }
 }
