@@ -4,6 +4,7 @@
  * on its work item.
  */
 using System.Windows.Forms;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Base.Interface.Workflow;
 using PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Export.Presentation.CheckMigration.ViewModels;

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common;
 using PeldeRel.Migration.Wizard.Base.Interface.Presentation;
 using PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects;
@@ -70,14 +71,14 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ListMicropart
             DataEntries = args?.NewValue as IList<ListMicropartDataEntry>;
         }
 
-        [State(StateKeys.SelectedAction)]
+        [State(StateKeys.ListMicropartView.SelectedAction)]
         public MigrationAction? SelectedAction
         {
             get => ListMicropartViewModel.SelectedAction;
             set => ListMicropartViewModel.SelectedAction = value;
         }
 
-        [StateChanged(StateKeys.SelectedAction, ThreadOption.UserInterface)]
+        [StateChanged(StateKeys.ListMicropartView.SelectedAction, ThreadOption.UserInterface)]
         public void OnSelectedActionChanged(object sender, StateChangedEventArgs args)
         {
             // Null args or a null new value give a null action; a boxed value of another type

@@ -6,6 +6,7 @@
  * leave the work to the handler.
  */
 using System;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.ResourceDataModel;

@@ -13,6 +13,7 @@ using PeldeRel.Migration.Wizard.Base.Workflow.ActionExecuters;
 using PeldeRel.Migration.Wizard.Export.Workflow.Extensions;
 using Torderel.Framework.Environment;
 using Torderel.Framework.PresentationModel;
+using Torderel.Framework.WorkItemModel;
 
 namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 {

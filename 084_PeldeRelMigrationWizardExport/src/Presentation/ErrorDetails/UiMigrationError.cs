@@ -1,0 +1,19 @@
+// The export wizard's own copy of 028's UiMigrationError.cs (the export wizard has no file of it; each wizard builds its own).
+/*
+ * Plain data for one problem row: what MigrationErrorControl displays, the key its button reports,
+ * and the error type attached to every click event from that row.
+ */
+using System.Drawing;
+
+namespace PeldeRel.Migration.Wizard.Export.Presentation.ErrorDetails
+{
+    public class UiMigrationError
+    {
+        public Image Icon { get; set; }
+        public string Text { get; set; }
+        public string ChosenActionsText { get; set; }
+        public string ButtonText { get; set; }
+        public string ButtonActionKey { get; set; }
+        public Interface.BusinessObjects.MigrationErrorType ErrorType { get; set; }
+    }
+}
