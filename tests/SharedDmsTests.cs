@@ -196,20 +196,38 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void ShellService_RunsTheHiddenMessageLoopAndHandsOnItsContextUntilClosed()
         {
-            var root = new WorkItem();
-            var shell = root.Services.AddNew<Torderel.PeldeRel.Shared.Presentation.DmsShellService, Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
-            System.Threading.SynchronizationContext handedOn = null;
-            var loop = new System.Threading.Thread(() => shell.RunShell(context =>
+            // Mono's Windows Forms keeps one UI thread per application domain, and other tests have made theirs here.
+            var domain = AppDomain.CreateDomain("ShellService", null, AppDomain.CurrentDomain.SetupInformation);
+            try
             {
-                handedOn = context;
-                context.Post(state => shell.CloseShell(), null);
-            }));
-            loop.SetApartmentState(System.Threading.ApartmentState.STA);
-            loop.Start();
+                var run = (ShellServiceRun)domain.CreateInstanceAndUnwrap(typeof(ShellServiceRun).Assembly.FullName, typeof(ShellServiceRun).FullName);
+                Assert.AreEqual(string.Empty, run.Run());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
 
-            Assert.IsTrue(loop.Join(30000), "the shell's message loop did not end after CloseShell");
-            Assert.IsInstanceOfType(handedOn, typeof(System.Windows.Forms.WindowsFormsSynchronizationContext));
-            Assert.AreSame(handedOn, root.MainSynchronizationContext);
+        public sealed class ShellServiceRun : MarshalByRefObject
+        {
+            public string Run()
+            {
+                var root = new WorkItem();
+                var shell = root.Services.AddNew<Torderel.PeldeRel.Shared.Presentation.DmsShellService, Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
+                System.Threading.SynchronizationContext handedOn = null;
+                var loop = new System.Threading.Thread(() => shell.RunShell(context =>
+                {
+                    handedOn = context;
+                    context.Post(state => shell.CloseShell(), null);
+                }));
+                loop.SetApartmentState(System.Threading.ApartmentState.STA);
+                loop.Start();
+
+                if (!loop.Join(30000)) return "the shell's message loop did not end after CloseShell";
+                if (!(handedOn is System.Windows.Forms.WindowsFormsSynchronizationContext)) return "no Windows Forms context was handed on";
+                return ReferenceEquals(handedOn, root.MainSynchronizationContext) ? string.Empty : "the root work item holds another context";
+            }
         }
 
         private sealed class CapturingTraceListener : TraceListener
@@ -289,6 +307,106 @@ namespace PeldeRel.Suite.Tests
             {
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
             }
+        }
+        [TestMethod]
+        public void LawyerDataProvider_FromItsPlugInKey_ReadsTheUnitOfANumberFromTheMasterData()
+        {
+            var data = Path.Combine(_dataDirectory, "Sdd.Data.xml");
+            File.WriteAllText(data, "<Records>"
+                + "<Record Browsing=\"Referat\" ID=\"r1\"><Nr>7</Nr><Bezeichnung>Steuerrecht</Bezeichnung><Referat_GUID>0f0e0d0c-0000-4000-8000-000000000007</Referat_GUID></Record>"
+                + "<Record Browsing=\"Referat\" ID=\"r2\"><Nr>8</Nr><Bezeichnung>Arbeitsrecht</Bezeichnung><Referat_GUID>0f0e0d0c-0000-4000-8000-000000000008</Referat_GUID></Record>"
+                + "</Records>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", data);
+            try
+            {
+                var root = new WorkItem();
+                root.Services.AddNew(typeof(Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler), typeof(Torderel.Sdd.Data.ClientInterfaces.IRequestHandler));
+                root.Services.AddNew(typeof(Torderel.Sdd.Data.ClientInterfaces.RequestHelper), typeof(Torderel.Sdd.Data.ClientInterfaces.IRequestHelper));
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Data.DataProvider");
+
+                var unit = root.Services.Get<ILawyerDataProvider>(true).GetUnitByNumber(8);
+
+                Assert.AreEqual("Arbeitsrecht", unit.Name);
+                Assert.AreEqual("0f0e0d0c-0000-4000-8000-000000000008", unit.Guid);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void LueDataProvider_GivesEachClientOfTheLatestLawyerServiceOnce()
+        {
+            var data = Path.Combine(_dataDirectory, "Leistungen.xml");
+            File.WriteAllText(data, "<Leistungen>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000001</MandantenID><ProgrammNummer>601</ProgrammNummer><AktuellsteLeistung>1</AktuellsteLeistung></Dienstleistung>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000001</MandantenID><ProgrammNummer>601</ProgrammNummer><AktuellsteLeistung>1</AktuellsteLeistung></Dienstleistung>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000002</MandantenID><ProgrammNummer>601</ProgrammNummer><AktuellsteLeistung>0</AktuellsteLeistung></Dienstleistung>"
+                + "<Dienstleistung><MandantenID>6f1c2a10-0000-4000-8000-000000000003</MandantenID><ProgrammNummer>602</ProgrammNummer><AktuellsteLeistung>1</AktuellsteLeistung></Dienstleistung>"
+                + "</Leistungen>");
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.LeistungenServer.DataFile", data);
+            try
+            {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.Arbeitsplatz.LeistungenServer.ClientPlugIn");
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Data.DataProvider");
+
+                var clients = root.Services.Get<ILueDataProvider>(true).GetClientGuidsHavingPerformanceLawyer().ToList();
+
+                CollectionAssert.AreEqual(new[] { new Guid("6f1c2a10-0000-4000-8000-000000000001") }, clients);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.LeistungenServer.DataFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void ApplicationManager_StartsItsOwnDflApplication_AndGivesItsServicesByKey()
+        {
+            // No host application runs in this process: the manager starts its DFL runner from the embedded configuration.
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication = null;
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
+            var manager = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.PrivateInterfaces.IApplicationManager>();
+            try
+            {
+                bool continueSearch = true;
+                var shell = manager.GetDflServiceFromKey("Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService", ref continueSearch);
+
+                Assert.IsInstanceOfType(shell, typeof(Torderel.PeldeRel.Shared.Presentation.DmsShellService));
+                Assert.IsTrue(continueSearch);
+                var root = (WorkItem)Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem;
+                Assert.AreEqual(1, root.WorkItems.FindByType<Torderel.Framework.PresentationModel.IShellWorkItem>().Count, "no shell work item");
+                Assert.IsNotNull(root.Services.Get<Torderel.Framework.ActionModel.IActionSourceHost>(), "no action source host");
+            }
+            finally
+            {
+                manager.Terminate();
+            }
+
+            Assert.IsNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
+        }
+
+        [TestMethod]
+        public void DocumentLinkData_NamesADocumentWithoutDescriptionByItsPath()
+        {
+            // The DDMA server's document as the COM server would hand it over.
+            var area = new Moq.Mock<TORDEREL.DMS.Interop.DVBSTDDDMA001.DvBereich>();
+            var document = new Moq.Mock<TORDEREL.DMS.Interop.DVBSTDDDMA001.DvDMSDokument>();
+            document.SetupGet(d => d.UniqueDokID).Returns("DOK-0815");
+            document.SetupGet(d => d.Dokumentbeschreibung).Returns(string.Empty);
+            document.SetupGet(d => d.Pfad).Returns(@"C:\DMS\0815.pdf");
+            document.SetupGet(d => d.ObjektNummer).Returns("10001");
+            document.SetupGet(d => d.lDokumentId).Returns(815);
+            document.SetupGet(d => d.DMSBereichParam).Returns(area.Object);
+
+            var link = new Torderel.Ddma.Links.Interface.DocumentLinkData(document.Object);
+
+            Assert.AreEqual("DOK-0815", link.Identification);
+            Assert.AreEqual(@"C:\DMS\0815.pdf", link.DisplayName);
+            Assert.AreEqual("815", link.Parameters["DocumentId"]);
+            Assert.AreEqual("DDMA_BER_UNDEFINED", link.Parameters["Bereich"]);
         }
     }
 }

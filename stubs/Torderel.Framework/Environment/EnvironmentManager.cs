@@ -3,7 +3,7 @@
 // the program):
 //   <components>
 //     <component id="K0005210" name="..." version="..." installed="true" progPath="..." progPathLocal="..."
-//                configPath="..." logPath="..." logPathLocal="...">
+//                configPath="..." configPathLocal="..." logPath="..." logPathLocal="...">
 //       <dataCategory name="DATA" active="C:\...\STANDARD"><directory path="C:\...\STANDARD" /></dataCategory>
 //     </component>
 //   </components>
@@ -59,6 +59,8 @@ namespace Torderel.Framework.Environment
 
             public string Version => this.Attribute("version");
 
+            public string CompVersion => this.Attribute("compVersion") ?? this.Version;
+
             public string NameWithVersion => this.Version == null ? this.Name : this.Name + " " + this.Version;
 
             public string ProgPath => this.Attribute("progPath");
@@ -66,6 +68,8 @@ namespace Torderel.Framework.Environment
             public string ProgPathLocal => this.Attribute("progPathLocal") ?? this.ProgPath;
 
             public string ConfigPath => this.Attribute("configPath");
+
+            public string ConfigPathLocal => this.Attribute("configPathLocal") ?? this.ConfigPath;
 
             public string LogPath => this.Attribute("logPath");
 

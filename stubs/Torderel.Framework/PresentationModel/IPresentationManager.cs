@@ -4,5 +4,8 @@ namespace Torderel.Framework.PresentationModel
     public interface IPresentationManager
     {
         void UpdatePresentations();
+
+        /// <summary>Merges the named resource set into the presentation, then redraws.</summary>
+        void UpdatePresentations(string resourceName, bool replace);
     }
 }

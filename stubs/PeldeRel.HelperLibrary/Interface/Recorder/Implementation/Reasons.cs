@@ -30,6 +30,7 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
         Part,
         Performance,
         PresentationLayer,
+        RealtimeTrace,
         RequestResponse,
         ShowInformation,
         SmartPart,
