@@ -7,6 +7,7 @@
  */
 using System.Globalization;
 using System.Linq;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Export.Business;
 using PeldeRel.Migration.Wizard.Export.Presentation;
 using PeldeRel.Migration.Wizard.Export.Interface.Business;

@@ -7,6 +7,7 @@
  * resolved from Services on first use and cached.
  */
 using System.Globalization;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Export.Business;
 using PeldeRel.Migration.Wizard.Export.Interface.Business;
 using PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects;

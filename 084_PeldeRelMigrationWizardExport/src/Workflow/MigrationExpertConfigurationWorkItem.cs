@@ -8,6 +8,7 @@
  * files ends with a message that receives the restore folder path.
  */
 using System.IO;
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Export.Interface;
 using PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects;
 using Torderel.Framework.ObjectBuilder;

@@ -4,6 +4,7 @@
  * State; each later push replaces only the report entry. The errors content is fetched from
  * ITextsManager once and cached, as is the service itself.
  */
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Export.Business;
 using PeldeRel.Migration.Wizard.Export.Presentation;
 using PeldeRel.Migration.Wizard.Export.Interface.Business;

@@ -7,6 +7,7 @@
  * delta check refreshes the delta report first and uses its document count to choose between the
  * delta dialog and a one-button information dialog.
  */
+using PeldeRel.Migration.Wizard.Interface;
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
 using PeldeRel.Migration.Wizard.Base.Workflow;
 using PeldeRel.Migration.Wizard.Export.Business;

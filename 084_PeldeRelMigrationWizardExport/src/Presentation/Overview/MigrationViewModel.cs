@@ -20,6 +20,7 @@ using Torderel.Framework.ResourceDataModel;
 
 namespace PeldeRel.Migration.Wizard.Export.Presentation.Overview
 {
+    using MigrationState = PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationState;
     [TileViewModel(typeof(MigrationViewModel), TileViewModelIndex.Tile2)]
     public class MigrationViewModel : TileViewModelBase
     {

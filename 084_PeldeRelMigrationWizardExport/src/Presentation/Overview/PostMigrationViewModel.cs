@@ -14,6 +14,7 @@ using Torderel.Framework.ResourceDataModel;
 
 namespace PeldeRel.Migration.Wizard.Export.Presentation.Overview
 {
+    using MigrationState = PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationState;
     [TileViewModel(typeof(PostMigrationViewModel), TileViewModelIndex.Tile3)]
     public class PostMigrationViewModel : TileViewModelBase
     {

@@ -17,6 +17,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Torderel.Framework.Extensions;
 using PeldeRel.Migration.ServiceContracts;
+using MissingAclRightsEntry = PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MissingAclRightsEntry;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 using PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects;
 using Torderel.Framework.Diagnostics;

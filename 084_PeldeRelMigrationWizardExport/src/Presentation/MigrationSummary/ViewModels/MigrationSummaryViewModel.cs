@@ -16,6 +16,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationSummary.ViewModels
 {
+    using MigrationState = PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationState;
     public class MigrationSummaryViewModel : ViewModelBase
     {
         #region "Fields"

@@ -1,0 +1,19 @@
+// The export wizard's own copy of 028's InspectionCheckAclGroups (each wizard builds with its own business objects).
+/*
+ * Extends InspectionState with a read-only list of ACL group members, created empty on first read.
+ */
+using System.Collections.Generic;
+
+namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
+{
+    public class InspectionCheckAclGroups : InspectionState
+    {
+        public IReadOnlyList<AclGroupMember> AclGroups
+        {
+            get => _aclGroups ?? (_aclGroups = new List<AclGroupMember>());
+            set => _aclGroups = value;
+        }
+
+        private IReadOnlyList<AclGroupMember> _aclGroups;
+    }
+}
