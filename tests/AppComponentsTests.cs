@@ -15,6 +15,11 @@ using Torderel.PeldeRel.AppComponents.Presentation;
 using Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer;
 using Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer;
 using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration;
+using Torderel.PeldeRel.AppComponents.Business.DataBrowseDialog;
+using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
+using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
+using Torderel.PeldeRel.Shared.Interfaces.Services;
+using Moq;
 
 namespace PeldeRel.Suite.Tests
 {
@@ -167,6 +172,112 @@ namespace PeldeRel.Suite.Tests
             dialog.Close();
 
             Assert.IsFalse(manager.WaitingDialogIsActive);
+        }
+
+        [TestMethod]
+        public void CasefileBrowseReader_ListsTheOrdersCaseFilesMatchingTheTextAndLeavesOutRemovedOnes()
+        {
+            var caseFiles = new List<ICaseFile>
+            {
+                CaseFile("G1", "A-1", "Meier ./. Huber", "1042", "2024/7", 0),
+                CaseFile("G2", "A-2", "Meier ./. Schulz", "1042", "2024/7", SysIndexState.WfTransformCaseFileToDoc),
+                CaseFile("G3", "A-3", "Meier ./. Berg", "1042", "2024/8", 0),
+                CaseFile("G4", "B-4", "Kunz ./. Lang", "1042", "2024/7", 0),
+            };
+            var access = new Mock<IDmsDataModelAccess<ICaseFile>>();
+            access.Setup(a => a.Read(It.IsAny<System.Linq.Expressions.Expression<Func<ICaseFile, bool>>[]>()))
+                .Returns((System.Linq.Expressions.Expression<Func<ICaseFile, bool>>[] filters) => caseFiles.Where(filters.Single().Compile()).ToList());
+            var service = new Mock<IDmsDataModelAccessService>();
+            service.Setup(s => s.AsDataModelAccess<ICaseFile>(null)).Returns(access.Object);
+            var reader = new DataBrowseCasefileReader();
+            // The reader takes its data-model service from the DMS service provider; hand it the one over the rows above.
+            typeof(DataBrowseCasefileReader).GetField("_dmsDataModelAccessService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(reader, service.Object);
+
+            var rows = reader.ReadBrowseCasefiles("Meier", Mock.Of<IOrder>(o => o.YearNumber == "2024/7"));
+
+            Assert.AreEqual(1, rows.Count);
+            Assert.AreEqual("G1", rows[0].Id);
+            Assert.AreEqual("A-1", rows[0].Number);
+            Assert.AreEqual(1042, rows[0].ClientNumber);
+            Assert.AreEqual("2024/7", rows[0].OrderNumber);
+        }
+
+        private static ICaseFile CaseFile(string guid, string number, string rubrum, string client, string order, int indexState)
+        {
+            return Mock.Of<ICaseFile>(c => c.Guid == guid && c.SysIndexState == indexState
+                && c.CaseFileReference == Mock.Of<ICaseFileReference>(r => r.Number == number && r.Rubrum == rubrum)
+                && c.Client == Mock.Of<IClient>(k => k.Number == client)
+                && c.Order == Mock.Of<IOrder>(o => o.YearNumber == order));
+        }
+
+        [TestMethod]
+        public void LawyerTransfer_RunsTheCaseFilesAfterTheUnitsUnlessTheUnitTransferFailed()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var unitResult = new TransferResult { ResultCode = ResultCode.Warning, ItemCount = 4, SaveCount = 4 };
+            var units = new Mock<IUnitMasterDataTransferManager>();
+            units.Setup(u => u.ExecuteMasterDataTransfer(null, It.IsAny<DataTransferOptions>())).Returns(() => unitResult);
+            var caseFiles = new Mock<ICaseFileMasterDataTransferManager>();
+            caseFiles.Setup(c => c.ExecuteMasterDataTransfer(null, It.IsAny<DataTransferOptions>(), It.IsAny<DataTransferResult>()))
+                .Returns(new TransferResult { ItemCount = 3, SaveCount = 2 });
+            root.Services.Add(units.Object);
+            root.Services.Add(caseFiles.Object);
+            root.Services.Add(Mock.Of<IProtocolMasterDataTransferManager>());
+            var lawyers = new LawyerMasterDataTransferManager(root);
+            var options = new DataTransferOptions { CaseFiles = true };
+
+            var result = lawyers.ExecuteMasterDataTransfer(null, options, new DataTransferResult());
+
+            Assert.AreEqual(ResultCode.Warning, result.ResultCode);
+            Assert.AreEqual(2, result.SaveCount);
+            Assert.AreSame(unitResult, result.SubResults.Single());
+
+            unitResult = new TransferResult { ResultCode = ResultCode.Error };
+            result = lawyers.ExecuteMasterDataTransfer(null, options, new DataTransferResult());
+
+            Assert.AreEqual(ResultCode.Error, result.ResultCode);
+            Assert.AreEqual(0, result.SaveCount);
+            caseFiles.Verify(c => c.ExecuteMasterDataTransfer(null, options, It.IsAny<DataTransferResult>()), Times.Once());
+        }
+
+        [TestMethod]
+        public void UnitTransfer_UpdatesChangedUnitsInsertsNewOnesAndLeavesEqualOnes()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var source = new[] { Unit(1, "Neu", "a"), Unit(2, "Zwei", "b"), Unit(3, "Drei", "c") };
+            var stored1 = Unit(1, "Alt", "a");
+            var stored3 = Unit(3, "Drei", "C");
+            var lawyers = new Mock<ILawyerDataProvider>();
+            lawyers.Setup(l => l.GetAllUnits(It.IsAny<CancellationToken>())).Returns(source);
+            var persistence = new Mock<IUnitPersistenceService>();
+            persistence.Setup(p => p.GetUnitByNumber(1)).Returns(stored1);
+            persistence.Setup(p => p.GetUnitByNumber(3)).Returns(stored3);
+            var inserted = new List<IUnit>();
+            persistence.Setup(p => p.InsertUnit(It.IsAny<IUnit>())).Returns((IUnit u) => u).Callback((IUnit u) => inserted.Add(u));
+            root.Services.Add(lawyers.Object);
+            root.Services.Add(persistence.Object);
+            root.Services.Add(Mock.Of<IProtocolMasterDataTransferManager>());
+
+            var result = new UnitMasterDataTransferManager(root).ExecuteMasterDataTransfer(null, new DataTransferOptions { CaseFiles = true });
+
+            Assert.IsTrue(result.CheckContinueWorkAllowed());
+            persistence.Verify(p => p.DeleteDuplicateUnitsByNumber(), Times.Once());
+            persistence.Verify(p => p.UpdateUnit(stored1), Times.Once());
+            persistence.Verify(p => p.UpdateUnit(stored3), Times.Never());
+            Assert.AreEqual("Neu", stored1.Name);
+            Assert.AreEqual("transfer", stored1.SysModifyUser);
+            Assert.AreEqual(2, inserted.Single().Number);
+            Assert.AreEqual("b", inserted.Single().Guid);
+        }
+
+        private static IUnit Unit(int number, string name, string guid)
+        {
+            var unit = new Mock<IUnit>();
+            unit.SetupAllProperties();
+            unit.Object.Number = number;
+            unit.Object.Name = name;
+            unit.Object.Guid = guid;
+            return unit.Object;
         }
 
         private int Run(string program, string arguments)
