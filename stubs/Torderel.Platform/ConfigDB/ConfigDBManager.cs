@@ -1,6 +1,6 @@
 // Stand-in for the vendor's config DB client. Reads the inventory from an XML file named by the appSetting or
 // environment variable "Torderel.ConfigDB.File" (default: ConfigDB.xml beside the program):
-//   <configDB><machine name="HOST" roles="DMSServer,Dms" /><component id="K0008031" configPath="..." /></configDB>
+//   <configDB><machine name="HOST" roles="DMSServer,Dms" /><component id="K0008031" configPath="..." productVersion="..." /></configDB>
 // A machine not in the file has no roles; with no file there is no config DB (ConfigDB is null).
 namespace Torderel.ConfigDB
 {
@@ -25,7 +25,7 @@ namespace Torderel.ConfigDB
             }
         }
 
-        private sealed class XmlConfigDB : IConfigDB, ICentralConfiguration, IConfigInventory
+        private sealed class XmlConfigDB : IConfigDB, IConfigDBBase, ICentralConfiguration, IConfigInventory
         {
             private readonly List<Machine> machines;
 
@@ -55,7 +55,7 @@ namespace Torderel.ConfigDB
                     throw new InvalidOperationException("The config DB has no component " + componentId + ".");
                 }
 
-                return new Component(componentId, (string)element.Attribute("configPath")) { Root = this.root, Element = element };
+                return new Component(componentId, (string)element.Attribute("configPath")) { Root = this.root, Element = element, ProductVersion = (string)element.Attribute("productVersion") };
             }
 
             public IEnumerable<IConfigAvailableDirectory> GetAvailableDirectories(string componentId, string category, AvailableDirectorySearchRange searchRange, AvailableDirectoryVisibility visibility) =>
@@ -72,7 +72,7 @@ namespace Torderel.ConfigDB
                 this.machines.Where(m => m.IsInRole(role)).ToArray<IConfigInventoryMachineConfigurationCentral>();
         }
 
-        private sealed class Component : IConfigDBComponent
+        private sealed class Component : IConfigDBComponent, IConfigProduct
         {
             public Component(string id, string configPath)
             {
@@ -83,6 +83,8 @@ namespace Torderel.ConfigDB
             public string Id { get; }
 
             public string ConfigPath { get; }
+
+            public string ProductVersion { get; set; }
 
             internal XElement Root { get; set; }
 
