@@ -13,5 +13,11 @@ namespace PeldeRel.Migration.ServiceContracts
         /// All areas, except Mandant and Mandantengruppe, are migrated as casefile areas in the target DMS
         /// </summary>
         CaseFileRelated = 1,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        Client = ClientRelated,
+        Cases = CaseFileRelated,
+        Documents = 2,
+        DocumentsClientRelated = 3,
     }
 }

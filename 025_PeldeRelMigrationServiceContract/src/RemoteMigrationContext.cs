@@ -16,6 +16,13 @@ namespace PeldeRel.Migration.ServiceContracts
         /// <summary>
         /// Delta migration
         /// </summary>
-        DeltaMigration
+        DeltaMigration,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        Full = MainMigration,
+        ErrorDocuments = ErrorMigration,
+        Delta = DeltaMigration,
+        PartialFull,
+        ProductionDelta,
     }
 }

@@ -68,6 +68,32 @@ namespace PeldeRel.Migration.ServiceContracts
         /// <summary>
         /// Migration wurde abgeschlossen.
         /// </summary>
-        Finished
+        Finished,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        ReadyToStart = Ready,
+        Inspecting = RequirementsCheck,
+        Scheduled = StartPlanned,
+        Pausing = PauseRequested,
+        PausedScheduled = PausedPlanned,
+        Aborted = Interrupted,
+        RequirementFailed = RequirementsError,
+        MigrationFinished = Finished,
+        AbortWhilePaused = Finished + 1,
+        ActionBlocked,
+        Completed,
+        DataProcessing,
+        Initialized,
+        InspectionComplete,
+        NotAllRequirementsFulfilled,
+        NotReady,
+        NotStarted,
+        PauseAutomatic,
+        PauseManual,
+        PausedAutomatically,
+        Preparing,
+        Prepared,
+        UserCondition,
+        WaitingForMigrationLock,
     }
 }

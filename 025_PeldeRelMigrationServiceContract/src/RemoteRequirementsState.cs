@@ -134,5 +134,33 @@ namespace PeldeRel.Migration.ServiceContracts
         /// Prüft, ob es BO Bereiche mit BV Tabelle gibt
         /// </summary>
         CheckBoAreasDmsClassic = 25,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        None = 26,
+        Ok = 27,
+        Running = 28,
+        Relocating = 29,
+        AtConfig = 30,
+        AtArchive = 31,
+        AtDataTransferWizard = 32,
+        AclGroupsUnknown = 33,
+        AclRulesUnknown = 34,
+        AreasDmsClassic = 35,
+        BoAreaDmsClassicIncorrect = 36,
+        BrvHauptadmin = 37,
+        DmsClassicAdminRights = 38,
+        DmsVersion = 39,
+        DocuAclsUnknown = 40,
+        DoxSync = 41,
+        HasDocumentsWithAkte = 42,
+        HasEnoughDiskSpace = 43,
+        HasMediaAccess = 44,
+        IsArchivePropertyMaildocIdAvailable = 45,
+        IsMailActive = 46,
+        IsMailRetrieveServiceAccessible = 47,
+        MaxAreasViolation = 48,
+        MissingAclRights = 49,
+        NirvanaDocumentsFound = 50,
+        SystemWideImportPath = 51,
     }
 }

@@ -44,6 +44,9 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// Type Unternehmen.
         /// </summary>
-        Unternehmen = 7
+        Unternehmen = 7,
+
+        // The engine (055) names this entry type (an Akten query rule).
+        LawyerFileQuery,
     }
 }

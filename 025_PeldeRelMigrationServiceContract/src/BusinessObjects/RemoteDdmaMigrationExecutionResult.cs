@@ -49,5 +49,14 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// Execution was Cancel
         /// </summary>
         Cancel,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        MigrationSucceeded = PlugInExecuted,
+        PlugInExecutionFailed = ExecutionFailed,
+        TypeNotFound = NoRegisteredTypeFound,
+        TypeNotAssignableToIDdmaMigrationPlugIn = NoInterfaceImplementationFound,
+        NoPlugInFounds = NoPlugInsFound,
+        NoMigrationFile = MappingXmlFileNotFound,
+        UnhandledException = Cancel + 1,
     }
 }

@@ -28,6 +28,14 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// No inspection result
         /// </summary>
-        None
+        None,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        Ok = Success,
+        Succeded = Success,
+        NotEnough,
+        NotExecuted,
+        NotExecutable,
+        InspectionDataFound,
     }
 }

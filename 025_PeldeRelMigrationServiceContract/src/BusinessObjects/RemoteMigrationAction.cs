@@ -33,6 +33,15 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// Only migrate current revision
         /// </summary>
-        MigrateOnlyCurrentRevision
+        MigrateOnlyCurrentRevision,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        NONE = None,
+        Exclude = ExcludeFromMigration,
+        DocumentWithBlackMarker = MigrateWithBlackmarker,
+        DocumentWithoutMailRetrieve = MigrateWithoutRetrieve,
+        DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision,
+        SUCCESS = MigrateOnlyCurrentRevision + 1,
+        Leave,
     }
 }

@@ -133,6 +133,10 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// import Unternehmen state
         /// </summary>
-        ImportUnternehmen
+        ImportUnternehmen,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        Undetermined,
+        ReadOnlyMode,
     }
 }

@@ -19,5 +19,9 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// buttons disabled mode
         /// </summary>
         ButtonsDisabled,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        NoneOrOnlyRead,
+        ReadOnlyByEnvironment,
     }
 }

@@ -13,6 +13,13 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         ///  Export context.
         /// </summary>
-        Export = 1
+        Export = 1,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        PreMigration = 2,
+        Ela = 3,
+        ServiceClientExport = 4,
+        StandaloneServer = 5,
+        BusinessOnline = 6,
     }
 }

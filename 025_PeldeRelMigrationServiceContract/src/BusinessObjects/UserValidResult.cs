@@ -33,6 +33,13 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// Service fails because of unsuited environment (e.g. missing system components)
         /// </summary>
-        EnvironmentNotSupported
+        EnvironmentNotSupported,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        Valid = Ok,
+        DatabaseUnavailable = DatabaseNotAvailable,
+        DatabaseWrongVersion = DatabaseVersionError,
+        UserNotSynchronized = DmsUserNotSynchronizedOrCoreserverNotStarted,
+        UserNotAdmin = DmsUserNotAdmin,
     }
 }

@@ -179,7 +179,7 @@ namespace PeldeRel.Migration.Service.Business
             RemoteInspectionAreasDmsClassic inspectionAreasDmsClassic, bool isAnwaltLicenseAvailable, 
             bool isBo, bool isMittelstand)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.Update))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.Update))
             {
                 var areaMappingConfigurationUpdater = new AreaMappingConfigurationUpdater(areaMappingConfiguration, 
                     inspectionAreasDmsClassic, isAnwaltLicenseAvailable, isBo, isMittelstand);
@@ -216,7 +216,7 @@ namespace PeldeRel.Migration.Service.Business
 
         private void UpdateAreasDmsClassic()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.UpdateAreasDmsClassic))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.UpdateAreasDmsClassic))
             {
                 // Every stored area starts at zero, so an area the inspection no longer reports
                 // shows no counts even before it is removed.
@@ -282,7 +282,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private bool IsStandardDmsClassicArea(RemoteArea area)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.IsStandardDmsClassicArea))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.IsStandardDmsClassicArea))
             {
                 if (_isBo)
                 {
@@ -312,7 +312,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private void UpdateAreaMappings()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.UpdateAreaMappings))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.UpdateAreaMappings))
             {
                 foreach (var areaClassic in _areaMappingConfiguration.AreasDmsClassic)
                 {
@@ -372,7 +372,7 @@ namespace PeldeRel.Migration.Service.Business
         private RemoteAreaMapping CreateDefaultMappingForAreaAndDoAutoMapping(RemoteAreaClassic areaClassic, 
             RemoteAreaMappingType primaryAreaMappingType)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.CreateDefaultMappingForAreaAndDoAutoMapping))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.CreateDefaultMappingForAreaAndDoAutoMapping))
             {
                 var areaMapping = CreateDefaultMappingForArea(areaClassic, primaryAreaMappingType);
                 _areaMappingConfiguration.AreaMappings.Add(areaMapping);
@@ -399,7 +399,7 @@ namespace PeldeRel.Migration.Service.Business
         private RemoteAreaMapping CreateDefaultMappingForArea(RemoteAreaClassic areaClassic, 
             RemoteAreaMappingType primaryAreaMappingType)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.CreateDefaultMappingForArea))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.CreateDefaultMappingForArea))
             {
                 // The Mittelstand edition skips all name matching and always uses the generic
                 // rule.
@@ -564,7 +564,7 @@ namespace PeldeRel.Migration.Service.Business
         private static RemoteAreaMappingChoice CreateAreaMappingChoice(RemoteAreaMappingType areaMappingType, 
             RemoteAreaClassic areaClassic, int? areaIdDms, bool isStandardAreaDms)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.CreateAreaMappingChoice))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.CreateAreaMappingChoice))
             {
                 return new RemoteAreaMappingChoice
                 {
@@ -584,7 +584,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private void CreateAutoMapping(RemoteArea areaClassic, RemoteAreaMappingChoice areaMappingChoice)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.CreateAutoMapping))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.CreateAutoMapping))
             {
                 if (areaMappingChoice.AreaDms != null)
                 {
@@ -667,7 +667,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private bool IsStandardDmsClassicAreaId(RemoteArea areaClassic)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.IsStandardDmsClassicAreaId))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.IsStandardDmsClassicAreaId))
             {
                 // There are no standard DMS areas for Mittelstand
                 if (_isMittelstand)
@@ -684,7 +684,7 @@ namespace PeldeRel.Migration.Service.Business
 
         private RemoteAreaDms GetNextFreeIndividualArea()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.GetNextFreeIndividualArea))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.GetNextFreeIndividualArea))
             {
                 foreach (var areaDms in _areaMappingConfiguration.AreasDms)
                 {
@@ -738,7 +738,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private RemoteAreaMappingType GetPrimaryAreaMappingType(RemoteAreaClassic areaClassic)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.GetPrimaryAreaMappingType))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.GetPrimaryAreaMappingType))
             {
                 // If license is not available, all documents must be handled as client related
                 if (_isAnwaltLicenseAvailable && IsStandardAreaRa(areaClassic))
@@ -775,7 +775,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private RemoteAreaMapping UpdatePrimaryAreaMappingType(RemoteAreaMapping areaMapping, RemoteAreaMappingType primaryAreaMappingType, RemoteAreaClassic areaClassic)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.UpdatePrimaryAreaMappingType))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.UpdatePrimaryAreaMappingType))
             {
                 if (IsStandardDmsClassicArea(areaClassic))
                 {
@@ -800,7 +800,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private void UpdateSecondaryAreaMapping(RemoteAreaMapping areaMapping, RemoteAreaMappingType primaryAreaMappingType, RemoteArea area)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.UpdateSecondaryAreaMapping))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.UpdateSecondaryAreaMapping))
             {
                 if (IsStandardDmsClassicArea(area))
                 {
@@ -829,7 +829,7 @@ namespace PeldeRel.Migration.Service.Business
         private void UpdateAreaMappingEnabledAndVisible(RemoteAreaMappingChoice areaMappingChoice, 
             RemoteAreaMappingType primaryAreaMappingType, RemoteAreaClassic areaClassic)
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.UpdateAreaMappingEnabledAndVisible))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.UpdateAreaMappingEnabledAndVisible))
             {
                 areaMappingChoice.Enabled = !areaMappingChoice.AreaDms.HasValue
                                             || (!IsStandardDmsClassicArea(areaClassic) && IsStandardDmsClassicAreaId(areaClassic) && primaryAreaMappingType == areaMappingChoice.Type);
@@ -873,7 +873,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private RemoteAreaDmsCollection CreateDefaultAreasDms()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.CreateDefaultAreasDms))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.CreateDefaultAreasDms))
             {
                 if (!_isBo)
                 {
@@ -1084,7 +1084,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private void RemoveNotExistingAreasAndMappings()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.RemoveNotExistingAreasAndMappings))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.RemoveNotExistingAreasAndMappings))
             {
                 var areasToRemove = _areaMappingConfiguration.AreasDmsClassic.Where(x =>
                     _newAreasDmsClassic.FirstOrDefault(y => y.Id == x.Id && y.Name == x.Name) == null).ToList();
@@ -1106,7 +1106,7 @@ namespace PeldeRel.Migration.Service.Business
 
         private void DisableUnusedIndividualAreas()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.DisableUnusedIndividualAreas))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.DisableUnusedIndividualAreas))
             {
                 foreach (var areaDms in _areaMappingConfiguration.AreasDms)
                 {
@@ -1127,7 +1127,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private void RemoveInvalidAreaMappings()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.RemoveInvalidAreaMappings))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.RemoveInvalidAreaMappings))
             {
                 IList<int> mappedClientRelatedAreas = new List<int>();
                 IList<int> mappedCaseFileRelatedAreas = new List<int>();
@@ -1174,7 +1174,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private void UpdateIsUsedFlagOfAreasDms()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.UpdateIsUsedFlagOfAreasDms))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.UpdateIsUsedFlagOfAreasDms))
             {
                 foreach (var areaDms in _areaMappingConfiguration.AreasDms)
                 {
@@ -1192,7 +1192,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private void UpdateSpecialCaseFileAreaMapping()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.UpdateSpecialCaseFileAreaMapping))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.UpdateSpecialCaseFileAreaMapping))
             {
                 if (_areaMappingConfiguration.AreaMappings.FirstOrDefault(x => x.AreaDmsClassicId == AreaIdClassicRa) != null)
                 {
@@ -1257,7 +1257,7 @@ namespace PeldeRel.Migration.Service.Business
         /// </summary>
         private bool IsAreaMappingConfigurationValid()
         {
-            using (DmsRecorder.RecordScope(Reasons.Part, Dms.OpCodes.AreaMappingConfigurationUpdaterModule.IsAreaMappingConfigurationValid))
+            using (DmsRecorder.RecordScope(Reasons.Part, OpCodes.AreaMappingConfigurationUpdaterModule.IsAreaMappingConfigurationValid))
             {
                 if (_areaMappingConfiguration?.AreaMappings?.Any() != true || _areaMappingConfiguration.Confirmation.IsChecked == false)
                 {

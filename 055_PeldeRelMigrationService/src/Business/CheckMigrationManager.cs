@@ -47,7 +47,7 @@ namespace PeldeRel.Migration.Service.Business
         private ICheckMigrationDmsController _checkMigrationDmsController;
         private ICheckMigrationDmsClassicController _checkMigrationDmsClassicController;
         private IMigrationActionsManager _migrationActionsManager;
-        private IDataPathManager _dataPathManager;
+        private PeldeRel.Data.IDataPathManager _dataPathManager;
         private IPlatformManager _platformManager;
 
         private ICheckMigrationDmsController CheckMigrationDmsController
@@ -72,9 +72,9 @@ namespace PeldeRel.Migration.Service.Business
             get { return _migrationActionsManager ?? (_migrationActionsManager = _workItem.Services.Get<IMigrationActionsManager>(true)); }
         }
 
-        private IDataPathManager DataPathManager
+        private PeldeRel.Data.IDataPathManager DataPathManager
         {
-            get { return _dataPathManager ?? (_dataPathManager = _workItem.Services.Get<IDataPathManager>(true)); }
+            get { return _dataPathManager ?? (_dataPathManager = _workItem.Services.Get<PeldeRel.Data.IDataPathManager>(true)); }
         }
         
         /// <summary>

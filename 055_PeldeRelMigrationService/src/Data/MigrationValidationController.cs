@@ -100,7 +100,7 @@ namespace PeldeRel.Migration.Service.Data
         public int IsBrvEncoded()
         {
             // Returns the raw count, and callers treat any value above zero as encoded.
-            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsDbConnection())
+            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsClassicConnection())
             {
                 using (SqlCommand statement = new SqlCommand(IsBrvEncodedStatement, connectionHandler.SqlConnection, connectionHandler.SqlTransaction))
                 {
@@ -112,7 +112,7 @@ namespace PeldeRel.Migration.Service.Data
         /// <inheritdoc />
         public int GetCountOfDmsClassicActivatedSystems()
         {
-            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsDbConnection())
+            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsClassicConnection())
             {
                 // The check runs again on every call, through its own connection handler, while
                 // this method's handler is already open; its answer picks the statement.
@@ -136,7 +136,7 @@ namespace PeldeRel.Migration.Service.Data
         /// <inheritdoc />
         public int GetCountOfDmsClassicIArchivDocuments()
         {
-            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsDbConnection())
+            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsClassicConnection())
             {
                 // The same check decides here, so the XOR on user and group IDs is applied only
                 // when the user table reports encoding.
@@ -160,7 +160,7 @@ namespace PeldeRel.Migration.Service.Data
         /// <inheritdoc />
         public int GetCountOfDmsClassicIBelegDocuments()
         {
-            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsDbConnection())
+            using (IConnectionHandler connectionHandler = ConnectionController.CreateDmsClassicConnection())
             {
                 // The choice between the two I_BELEG statements follows the same check.
                 if (IsBrvEncoded() > 0)
@@ -185,7 +185,7 @@ namespace PeldeRel.Migration.Service.Data
         {
             // The only query that runs on the new system's connection, so no encoding check
             // applies.
-            using (var connectionHandler = ConnectionController.CreateDokorgDbConnection())
+            using (var connectionHandler = ConnectionController.CreateDokorgConnection())
             {
                 using (var statement = new SqlCommand(GetCountOfPeldeRelDocumentsStatement, connectionHandler.SqlConnection, connectionHandler.SqlTransaction))
                 {
@@ -199,7 +199,7 @@ namespace PeldeRel.Migration.Service.Data
         {
             // Reads from the legacy DMS connection, and the scalar is cast to int in the same way
             // as the counts.
-            using (var connectionHandler = ConnectionController.CreateDmsDbConnection())
+            using (var connectionHandler = ConnectionController.CreateDmsClassicConnection())
             {
                 using (var statement = new SqlCommand(GetDatenbestandsIdFromDmsClassicStatement, connectionHandler.SqlConnection, connectionHandler.SqlTransaction))
                 {

@@ -17,6 +17,7 @@ using Torderel.Framework.WorkItemModel;
 using PeldeRel.ExtensionTypes;
 using PeldeRel.HelperLibrary.Interface.Recorder.Implementation;
 using PeldeRel.MessageIds;
+using MigrationExceptions = PeldeRel.MessageIds.MigrationExceptions;
 using PeldeRel.Migration.Service.Extensions;
 using PeldeRel.Migration.Service.Interface;
 using PeldeRel.Migration.Service.Interface.Business;
@@ -214,7 +215,7 @@ namespace PeldeRel.Migration.Service.Services
                 }
                 catch (Exception ex) when (!ex.IsSystemException())
                 {
-                    Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
+                    Torderel.Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
                     throw new RemoteServiceException(MigrationExceptions.Dox50001.ExceptionId, ex);
                 }
             }
@@ -236,7 +237,7 @@ namespace PeldeRel.Migration.Service.Services
                 }
                 catch (Exception ex) when (!ex.IsSystemException())
                 {
-                    Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
+                    Torderel.Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
                     throw new RemoteServiceException(MigrationExceptions.Dox50014.ExceptionId, ex);
                 }
             }
@@ -254,7 +255,7 @@ namespace PeldeRel.Migration.Service.Services
                 }
                 catch (Exception ex)
                 {
-                    Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
+                    Torderel.Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
                     throw new RemoteServiceException(MigrationExceptions.Dox50010.ExceptionId, ex);
                 }
             }
@@ -285,7 +286,7 @@ namespace PeldeRel.Migration.Service.Services
                 }
                 catch (Exception ex) when (!ex.IsSystemException())
                 {
-                    Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
+                    Torderel.Framework.Diagnostics.Tracer.Error("PeldeRel.Migration.Service", ex);
                     throw new RemoteServiceException(MigrationExceptions.Dox50009.ExceptionId, ex);
                 }
             }

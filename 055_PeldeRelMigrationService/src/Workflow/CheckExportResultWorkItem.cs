@@ -18,7 +18,7 @@ using Torderel.Framework.WorkItemModel;
 namespace PeldeRel.Migration.Service.Workflow
 {
     [WorkItem(typeof(ICheckExportResultWorkItem))]
-    public class CheckExportResultWorkItem : Framework.WorkItemModel.WorkItem, ICheckExportResultWorkItem
+    public class CheckExportResultWorkItem : Torderel.Framework.WorkItemModel.WorkItem, ICheckExportResultWorkItem
     {
         /// <summary>
         /// Batch size for both fills: the number-range step for the archives and the GUID batch

@@ -72,7 +72,7 @@ public class ClientObserverWorkItem : WorkItem, IClientObserverWorkItem
 			var migrationLock = this.MigrationLockManager.GetExistingMigrationLock();
 			// A migration lock held by another process refuses the client, though the client is
 			// still recorded.
-			if (migrationLock is not null && !this.MigrationLockManager.IsOwnMigrationLock(migrationLock, ApplicationModel.CurrentProcessInfo.Id))
+			if (migrationLock is not null && !this.MigrationLockManager.IsOwnMigrationLock(migrationLock, Torderel.Framework.ApplicationModel.CurrentProcessInfo.Id))
 			{
 				return this.SaveUserAndCreateClientRegistrationResult(false, migrationLock, process, userId);
 			}

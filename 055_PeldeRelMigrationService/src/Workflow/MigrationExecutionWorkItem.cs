@@ -18,6 +18,7 @@ using PeldeRel.Migration.Service.Interface.Workflow;
 using PeldeRel.Migration.ServiceContracts;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 using PeldeRel.MessageIds;
+using MigrationExceptions = PeldeRel.MessageIds.MigrationExceptions;
 using PeldeRel.OpCodes;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PlugInModel;

@@ -68,7 +68,7 @@ namespace PeldeRel.Migration.Service.Workflow
         /// IDataPathManager type from the one above and is used only to reset the component's
         /// active data path.
         /// </summary>
-        private Dms.Base.Interface.Infrastructure.Environment.IDataPathManager DataPathManagerDokorg { get { return this.Services.Get<Dms.Base.Interface.Infrastructure.Environment.IDataPathManager>(true); } }
+        private PeldeRel.Data.IDataPathManager DataPathManagerDokorg { get { return this.Services.Get<PeldeRel.Data.IDataPathManager>(true); } }
 
         #endregion
 

@@ -359,7 +359,7 @@ namespace PeldeRel.Migration.Service.Workflow
 
         private bool SetMigrationLock()
         {
-            var currentMachineProcessId = ApplicationModel.CurrentProcessInfo.Id;
+            var currentMachineProcessId = Torderel.Framework.ApplicationModel.CurrentProcessInfo.Id;
             var existingLock = MigrationLockManager.GetExistingMigrationLock();
             // A lock this process already holds counts as acquired, so a repeated Start does not
             // block itself.

@@ -13,7 +13,7 @@ namespace Torderel.Framework.ConfigurationModel
     using System.Xml.Serialization;
     using Torderel.Framework.Diagnostics;
 
-    public class ConfigurationManager : IConfigurationManager
+    public class ConfigurationManager : IConfigurationManager, IConfigurationContextManager
     {
         internal static string Folder
         {
@@ -65,7 +65,10 @@ namespace Torderel.Framework.ConfigurationModel
 
         public bool TryRead<T>(out T configuration, string contextKey) => this.TryRead(out configuration, this.GetConfigurationContext(contextKey));
 
-        public bool TryRead<T>(out T configuration, IConfigurationContext context)
+        public bool TryRead<T>(out T configuration, IConfigurationContext context) => this.TryRead(out configuration, null, context);
+
+        /// <summary>Reads the element of the given name (else T's root name or type name) of the context as T.</summary>
+        public bool TryRead<T>(out T configuration, string elementName, IConfigurationContext context)
         {
             configuration = default(T);
             if (context == null)
@@ -95,7 +98,7 @@ namespace Torderel.Framework.ConfigurationModel
             }
 
             var rootName = ((XmlRootAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(XmlRootAttribute)))?.ElementName;
-            var names = new[] { rootName, typeof(T).Name }.Where(n => !string.IsNullOrEmpty(n)).ToList();
+            var names = new[] { elementName, rootName, typeof(T).Name }.Where(n => !string.IsNullOrEmpty(n)).ToList();
             var element = names.Contains(container.Name.LocalName) ? container : container.Descendants().FirstOrDefault(e => names.Contains(e.Name.LocalName));
             if (element == null)
             {

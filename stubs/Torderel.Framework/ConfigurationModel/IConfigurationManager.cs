@@ -14,6 +14,8 @@ namespace Torderel.Framework.ConfigurationModel
 
         bool TryRead<T>(out T configuration, IConfigurationContext context);
 
+        bool TryRead<T>(out T configuration, string elementName, IConfigurationContext context);
+
         bool TryRead<T>(out T configuration, string contextKey);
     }
 }

@@ -127,6 +127,16 @@ namespace Torderel.Framework.WorkItemModel
         /// <summary>Terminates the child work items, unwires the items' events, and leaves the parent.</summary>
         public void Terminate()
         {
+            var terminating = new System.ComponentModel.CancelEventArgs();
+            if (this.Status != WorkItemStatus.Terminated)
+            {
+                this.OnTerminating(terminating);
+                if (terminating.Cancel)
+                {
+                    return;
+                }
+            }
+
             if (this.Status == WorkItemStatus.Terminated)
             {
                 return;
@@ -156,8 +166,27 @@ namespace Torderel.Framework.WorkItemModel
 
         public void Dispose()
         {
-            this.Terminate();
+            this.Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Terminates the work item (when disposing), then calls OnDisposed.</summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.Terminate();
+                this.OnDisposed();
+            }
+        }
+
+        protected virtual void OnDisposed()
+        {
+        }
+
+        /// <summary>Called first when the work item terminates; setting Cancel keeps it running.</summary>
+        protected virtual void OnTerminating(System.ComponentModel.CancelEventArgs args)
+        {
         }
 
         /// <summary>Builds an object of the type through this work item (constructor and member injection, events).</summary>

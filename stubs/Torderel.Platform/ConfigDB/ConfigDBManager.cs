@@ -1,6 +1,6 @@
 // Stand-in for the vendor's config DB client. Reads the inventory from an XML file named by the appSetting or
 // environment variable "Torderel.ConfigDB.File" (default: ConfigDB.xml beside the program):
-//   <configDB><machine name="HOST" roles="DMSServer,Dms" /></configDB>
+//   <configDB><machine name="HOST" roles="DMSServer,Dms" /><component id="K0008031" configPath="..." /></configDB>
 // A machine not in the file has no roles; with no file there is no config DB (ConfigDB is null).
 namespace Torderel.ConfigDB
 {
@@ -29,12 +29,17 @@ namespace Torderel.ConfigDB
         {
             private readonly List<Machine> machines;
 
+            private readonly XElement root;
+
             public XmlConfigDB(XElement root)
             {
+                this.root = root;
                 this.machines = root.Elements("machine").Select(m => new Machine((string)m.Attribute("name"), (string)m.Attribute("roles"))).ToList();
             }
 
             public IConfigInventory Inventory => this;
+
+            public string SystemPath => (string)this.root.Attribute("systemPath") ?? AppDomain.CurrentDomain.BaseDirectory;
 
             public ICentralConfiguration GetCentralConfiguration() => this;
 
@@ -42,8 +47,71 @@ namespace Torderel.ConfigDB
                 this.machines.FirstOrDefault(m => string.Equals(m.MachineName, System.Environment.MachineName, StringComparison.OrdinalIgnoreCase))
                 ?? new Machine(System.Environment.MachineName, null);
 
-            public IEnumerable<IConfigInventoryMachineConfigurationCentral> GetMachines(ConfigInventoryMachineRole role) =>
-                this.machines.Where(m => m.IsInRole(role)).ToList();
+            public IConfigDBComponent GetComponent(string componentId)
+            {
+                var element = this.root.Elements("component").FirstOrDefault(c => string.Equals((string)c.Attribute("id"), componentId, StringComparison.OrdinalIgnoreCase));
+                if (element == null)
+                {
+                    throw new InvalidOperationException("The config DB has no component " + componentId + ".");
+                }
+
+                return new Component(componentId, (string)element.Attribute("configPath"));
+            }
+
+            public IEnumerable<IConfigAvailableDirectory> GetAvailableDirectories(string componentId, string category, AvailableDirectorySearchRange searchRange, AvailableDirectoryVisibility visibility) =>
+                this.root.Elements("directory")
+                    .Where(d => string.Equals((string)d.Attribute("component"), componentId, StringComparison.OrdinalIgnoreCase)
+                                && string.Equals((string)d.Attribute("category"), category, StringComparison.OrdinalIgnoreCase))
+                    .Select(d => (IConfigAvailableDirectory)new AvailableDirectory(this.root, d)).ToList();
+
+            public IConfigAvailableDirectory GetAvailableDirectory(string path, string componentId, string category) =>
+                this.GetAvailableDirectories(componentId, category, AvailableDirectorySearchRange.ConfigsAndBackendDirectory, AvailableDirectoryVisibility.VisibleForAll)
+                    .FirstOrDefault(d => string.Equals(d.Path, path, StringComparison.OrdinalIgnoreCase));
+
+            public IConfigInventoryMachineConfigurationCentral[] GetMachines(ConfigInventoryMachineRole role) =>
+                this.machines.Where(m => m.IsInRole(role)).ToArray<IConfigInventoryMachineConfigurationCentral>();
+        }
+
+        private sealed class Component : IConfigDBComponent
+        {
+            public Component(string id, string configPath)
+            {
+                this.Id = id;
+                this.ConfigPath = configPath;
+            }
+
+            public string Id { get; }
+
+            public string ConfigPath { get; }
+        }
+
+        /// <summary>A directory entry, <c>&lt;directory component=".." category="DATA" path=".." active="true" /&gt;</c>;
+        /// Activate makes it the active one of its component and category and saves the file.</summary>
+        private sealed class AvailableDirectory : IConfigAvailableDirectory
+        {
+            private readonly XElement root;
+            private readonly XElement element;
+
+            public AvailableDirectory(XElement root, XElement element)
+            {
+                this.root = root;
+                this.element = element;
+            }
+
+            public string Path => (string)this.element.Attribute("path");
+
+            public bool IsActive => (bool?)this.element.Attribute("active") ?? false;
+
+            public void Activate()
+            {
+                foreach (var directory in this.root.Elements("directory").Where(d => (string)d.Attribute("component") == (string)this.element.Attribute("component") && (string)d.Attribute("category") == (string)this.element.Attribute("category")))
+                {
+                    directory.SetAttributeValue("active", directory == this.element ? "true" : "false");
+                }
+
+                var file = System.Configuration.ConfigurationManager.AppSettings["Torderel.ConfigDB.File"] ?? System.Environment.GetEnvironmentVariable("Torderel.ConfigDB.File");
+                this.root.Save(string.IsNullOrEmpty(file) ? System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigDB.xml") : file);
+            }
         }
 
         private sealed class Machine : IConfigInventoryMachineConfigurationCentral

@@ -8,5 +8,17 @@ namespace Torderel.ConfigDB
         ICentralConfiguration GetCentralConfiguration();
 
         IConfigInventoryMachineConfigurationCentral GetCurrentMachineConfiguration();
+
+        /// <summary>A component registered in the config DB; throws where it has none.</summary>
+        IConfigDBComponent GetComponent(string componentId);
+
+        /// <summary>The installation's system folder (the config DB's systemPath attribute, else the program's folder).</summary>
+        string SystemPath { get; }
+
+        /// <summary>The data directories of a component's category (the config DB's directory entries).</summary>
+        System.Collections.Generic.IEnumerable<IConfigAvailableDirectory> GetAvailableDirectories(string componentId, string category, AvailableDirectorySearchRange searchRange, AvailableDirectoryVisibility visibility);
+
+        /// <summary>The directory entry of a path, or null.</summary>
+        IConfigAvailableDirectory GetAvailableDirectory(string path, string componentId, string category);
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects.DmsClassicQueries;
-using XmlDocument = PeldeRel.Business.Indexing.XmlDocument;
+using XmlDocument = PeldeRel.Business.XmlDocument;
 
 namespace PeldeRel.Migration.Interface.Workflow
 {

@@ -38,7 +38,7 @@ public static class SerializeHelper
         serializer.WriteObject(stream, objectToSerialize);
     }
 
-    public static string Serialize(object objectToSerialize)
+    public static string Serialize(this object objectToSerialize)
     {
         var result = string.Empty;
 
@@ -69,7 +69,7 @@ public static class SerializeHelper
     /// <typeparam name="T">Result type</typeparam>
     /// <param name="serializedObject">String to deserialize</param>
     /// <returns>Deserialized instance </returns>
-    public static T Deserialize<T>(string serializedObject) where T : class
+    public static T Deserialize<T>(this string serializedObject) where T : class
     {
         if (string.IsNullOrWhiteSpace(serializedObject))
         {

@@ -11,7 +11,7 @@ using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 
 namespace PeldeRel.Migration.Service.Interface.Workflow
 {
-    public interface IMigrationWorkItemAdapter
+    public interface IMigrationWorkItemAdapter : IDisposable
     {
         #region members
 

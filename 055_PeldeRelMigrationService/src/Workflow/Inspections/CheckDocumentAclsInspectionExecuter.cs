@@ -24,7 +24,7 @@ namespace PeldeRel.Migration.Service.Workflow.Inspections
             get { return RemoteRequirementsState.DocuAclsUnknown; }
         }
 
-        public override Framework.Diagnostics.RealTimeTracing.OPCode OpCodeExecuteMethod => InspectionExecuterWorkItemModule.ExecuteCheckDocumentAclsInspection;
+        public override Torderel.Framework.Diagnostics.RealTimeTracing.OPCode OpCodeExecuteMethod => InspectionExecuterWorkItemModule.ExecuteCheckDocumentAclsInspection;
 
         public override bool ShouldBeExecuted(RemoteInspectionsCollection alreadyExecutedInspections)
         {

@@ -187,7 +187,7 @@ namespace PeldeRel.Migration.Service.Workflow.Inspections
             // between calls is seen at once. Any state other than None counts as started, whatever
             // its outcome.
             var lastState = MigrationLogManager.GetLastMigrationState();
-            return lastState != RemoteMigrationResultState.None;
+            return lastState != RemoteMigrationState.None;
          }
       }
 

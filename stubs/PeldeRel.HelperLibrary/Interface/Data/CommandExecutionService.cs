@@ -15,5 +15,18 @@ namespace PeldeRel.HelperLibrary.Interface.Data
         }
 
         public int ExecuteNonQuery(SqlCommand command) => command.ExecuteNonQuery();
+
+        public System.Data.DataTable ExecuteDataTable(SqlCommand command)
+        {
+            var table = new System.Data.DataTable();
+            using (var reader = command.ExecuteReader())
+            {
+                table.Load(reader);
+            }
+
+            return table;
+        }
+
+        public void ExecuteWriteToServer(SqlBulkCopy bulkCopy, System.Data.DataTable dataTable) => bulkCopy.WriteToServer(dataTable);
     }
 }

@@ -8,5 +8,9 @@ namespace PeldeRel.HelperLibrary.Interface.Data
         object ExecuteScalar(SqlCommand command);
 
         int ExecuteNonQuery(SqlCommand command);
+
+        System.Data.DataTable ExecuteDataTable(SqlCommand command);
+
+        void ExecuteWriteToServer(SqlBulkCopy bulkCopy, System.Data.DataTable dataTable);
     }
 }

@@ -1,7 +1,32 @@
-// Stand-in for the new DMS: the migration log of the business layer (per-document results of a migration run).
+// Stand-in for the new DMS: the migration log of the business layer (per-document results of a migration run:
+// the error list and the change list, kept as files below the import path).
 namespace PeldeRel.Business.Indexing
 {
+    using System.Collections.Generic;
+    using PeldeRel.Business;
+
     public interface IMigrationLogger
     {
+        string ImportPath { get; set; }
+
+        string LogErrorFileName { get; }
+
+        string LogChangedFileName { get; }
+
+        List<MigrationLog> DocumentErrorList { get; }
+
+        List<MigrationLog> DocumentErrorListTemp { get; }
+
+        List<MigrationLog> DocumentChangedList { get; }
+
+        void InitialReadLists();
+
+        void ReadListsFromFile();
+
+        List<MigrationLog> GetDocumentChangedListFilteredForUi();
+
+        void CreateAndInsertNewErrorLog(EnumFehlerNummer fehlerNummer, string fehlerText, XmlDocument xmlDocument);
+
+        void CreateAndInsertNewErrorLogRange(EnumFehlerNummer fehlerNummer, string fehlerText, IReadOnlyList<XmlDocument> xmlDocuments);
     }
 }

@@ -8,5 +8,8 @@ namespace Torderel.Framework.Diagnostics.Exceptions
         public Exception Exception { get; set; }
         public TriggerForSendingExceptionInformation Trigger { get; set; }
         public bool IncludeInformationNotToBeSent { get; set; }
+
+        /// <summary>The application the exception is sent for.</summary>
+        public string ApplicationName { get; set; }
     }
 }

@@ -4,5 +4,8 @@ namespace Torderel.Framework.Diagnostics.Exceptions
     public enum TriggerForSendingExceptionInformation
     {
         CaughtException,
+
+        // Sent at once (the migration engine).
+        ImmediateSending,
     }
 }

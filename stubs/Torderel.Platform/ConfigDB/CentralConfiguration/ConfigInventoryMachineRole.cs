@@ -7,5 +7,9 @@ namespace Torderel.ConfigDB.CentralConfiguration
         DmsServer = DMSServer,
         Dms,
         Dmsstation,
+
+        // Roles the migration engine asks about.
+        Server,
+        Faststation,
     }
 }

@@ -5,6 +5,6 @@ namespace Torderel.ConfigDB.CentralConfiguration
 
     public interface IConfigInventory
     {
-        IEnumerable<IConfigInventoryMachineConfigurationCentral> GetMachines(ConfigInventoryMachineRole role);
+        IConfigInventoryMachineConfigurationCentral[] GetMachines(ConfigInventoryMachineRole role);
     }
 }

@@ -8,35 +8,42 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
 
     public static class DmsRecorder
     {
-        public static IDisposable RecordScope(Reasons reason, OPCode opCode)
-        {
-            var category = Category(opCode);
-            Tracer.Verbose(category, "{0}: enter", reason);
-            return new Scope(() => Tracer.Verbose(category, "{0}: leave", reason));
-        }
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode) => new RecorderScope(reason, opCode);
+
+        public static IRecorderScope RecordScope(OPCode opCode) => new RecorderScope(Reasons.Default, opCode);
+
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string text, params object[] arguments) =>
+            new RecorderScope(reason, opCode, Format(text, arguments));
 
         public static void Record(Reasons reason, OPCode opCode, string text)
         {
             Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
         }
 
-        private static string Category(OPCode opCode) =>
+        public static void Record(Reasons reason, OPCode opCode, string text, params object[] arguments)
+        {
+            Tracer.Information(Category(opCode), "{0}: {1}", reason, Format(text, arguments));
+        }
+
+        public static void RecordError(Reasons reason, OPCode opCode, string text, Exception exception)
+        {
+            Tracer.Error(Category(opCode), "{0}: {1}: {2}", reason, text, exception);
+        }
+
+        public static void RecordError(string category, Exception exception)
+        {
+            Tracer.Error(category, exception);
+        }
+
+        public static void RecordError(string category, string text, params object[] arguments)
+        {
+            Tracer.Error(category, "{0}", Format(text, arguments));
+        }
+
+        internal static string Category(OPCode opCode) =>
             opCode == null ? null : string.Join(".", opCode.Domain, opCode.Application, opCode.Component, opCode.Module, opCode.Code);
 
-        private sealed class Scope : IDisposable
-        {
-            private Action leave;
-
-            public Scope(Action leave)
-            {
-                this.leave = leave;
-            }
-
-            public void Dispose()
-            {
-                this.leave?.Invoke();
-                this.leave = null;
-            }
-        }
+        internal static string Format(string text, object[] arguments) =>
+            arguments == null || arguments.Length == 0 || text == null ? text : string.Format(text, arguments);
     }
 }

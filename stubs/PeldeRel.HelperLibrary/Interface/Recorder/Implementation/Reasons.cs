@@ -29,6 +29,7 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
         Support,
         Trace,
         UICommand,
+        UiInteraction,
         UsageUserInterface,
         Work,
         WorkItem,

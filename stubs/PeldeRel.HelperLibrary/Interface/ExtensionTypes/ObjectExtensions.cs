@@ -1,0 +1,44 @@
+// Stand-in for the helper library's extension types: conversions of database values (DBNull and null give the
+// type's default) and invariant text.
+namespace PeldeRel.HelperLibrary.Interface.ExtensionTypes
+{
+    using System;
+    using System.Globalization;
+
+    public static class ObjectExtensions
+    {
+        public static T ConvertTo<T>(this object value)
+        {
+            if (value == null || value == DBNull.Value)
+            {
+                return default(T);
+            }
+
+            if (value is T typed)
+            {
+                return typed;
+            }
+
+            var target = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (target == typeof(Guid))
+            {
+                return (T)(object)Guid.Parse(Convert.ToString(value, CultureInfo.InvariantCulture));
+            }
+
+            return (T)Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
+        }
+
+        public static T ConvertToEnum<T>(this object value) where T : struct
+        {
+            if (value == null || value == DBNull.Value)
+            {
+                return default(T);
+            }
+
+            var text = Convert.ToString(value, CultureInfo.InvariantCulture);
+            return (T)Enum.Parse(typeof(T), text, true);
+        }
+
+        public static string ToStringInvariant(this bool value) => value.ToString(CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the new DMS: the system settings of the business layer.
+namespace PeldeRel.Business
+{
+    public interface ISystemManager
+    {
+        /// <summary>The data path the DMS works on.</summary>
+        string ActiveDataPath { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the new DMS's retrieval layer (namespace the migration imports).
+namespace PeldeRel.Business.Retrieval
+{
+    public static class RetrievalNamespace
+    {
+    }
+}

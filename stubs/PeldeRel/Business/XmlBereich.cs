@@ -1,0 +1,8 @@
+// Stand-in for the new DMS: the area (Bereich) of a document in the classic export XML.
+namespace PeldeRel.Business
+{
+    public class XmlBereich
+    {
+        public string Bezeichnung { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the new DMS: a document's metadata as read from the classic export XML.
+namespace PeldeRel.Business
+{
+    using System;
+
+    public class XmlDocument
+    {
+        public Guid Uniquedokid { get; set; }
+
+        public int Externedokid { get; set; }
+
+        public DateTime Aenderungsdatum { get; set; }
+
+        public string Beschreibung { get; set; }
+
+        public XmlBereich XmlBereich { get; set; }
+
+        public XmlProbject XmlProbject { get; set; }
+    }
+}

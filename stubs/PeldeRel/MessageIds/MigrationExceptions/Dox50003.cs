@@ -1,0 +1,9 @@
+// Stand-in for the new DMS's message ids: the migration service's exception Dox50003 (its id travels to the client in
+// the remote-service exception).
+namespace PeldeRel.MessageIds.MigrationExceptions
+{
+    public static class Dox50003
+    {
+        public const string ExceptionId = "DOX50003";
+    }
+}

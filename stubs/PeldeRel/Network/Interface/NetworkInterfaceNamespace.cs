@@ -1,0 +1,7 @@
+// Stand-in for the new DMS's network interface (namespace the migration imports).
+namespace PeldeRel.Network.Interface
+{
+    public static class NetworkInterfaceNamespace
+    {
+    }
+}

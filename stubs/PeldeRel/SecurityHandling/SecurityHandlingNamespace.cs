@@ -1,0 +1,7 @@
+// Stand-in for the new DMS's security handling (namespace the migration imports).
+namespace PeldeRel.SecurityHandling
+{
+    public static class SecurityHandlingNamespace
+    {
+    }
+}
