@@ -123,6 +123,40 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void ConfigurationServiceKeepsTheServiceConfigurationInTheMigrationDatabase()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
+            File.WriteAllText(Path.Combine(folder, "Components.xml"),
+                "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component></components>");
+            using (var sqlServer = SqlServerStandIn.Start(folder))
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(folder, "Components.xml"));
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                try
+                {
+                    var service = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
+                    service.SetMigrationConfiguration(new RemoteMigrationServiceConfiguration { DiskSpaceFactorMedias = 2.5, SkipMediaInspection = true });
+
+                    var service2 = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
+                    var read = service2.GetMigrationConfiguration();
+                    Assert.AreEqual(2.5, read.DiskSpaceFactorMedias);
+                    Assert.IsTrue(read.SkipMediaInspection);
+
+                    service2.ResetMigrationConfiguration();
+                    read = service.GetMigrationConfiguration();
+                    Assert.AreEqual(1.0, read.DiskSpaceFactorMedias);
+                    Assert.IsFalse(read.SkipMediaInspection);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+            }
+        }
+
+        [TestMethod]
         public void SavedSearchesOfTheClassicDatabaseTheIniNamesAreExportedAsReadableConditions()
         {
             var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));

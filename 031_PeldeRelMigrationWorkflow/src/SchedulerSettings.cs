@@ -13,9 +13,9 @@ namespace PeldeRel.Migration.Workflow
 {
     public class SchedulerSettings : ISchedulerSettings
     {
-        private const int StandardBlockSize = 100;
+        private const int StandardBlockSize = 200;
         private const int StandardThreadCount = 2;
-        private const int StandardTimeoutExportProcess = 600;
+        private const int StandardTimeoutExportProcess = 5;
 
         private IMigrationLogger _migrationLogger;
 
@@ -104,7 +104,7 @@ namespace PeldeRel.Migration.Workflow
 
         public bool DatenqualitaetAndLogbook { get; set; }
 
-        /// <summary>Seconds an export process may run.</summary>
+        /// <summary>Minutes an export process may run.</summary>
         public int TimeoutExportProcess { get; set; }
 
         /// <summary>A single document of a repair run may take twice the normal export time.</summary>
