@@ -1,6 +1,6 @@
 // Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the Windows service's single
 // worker (100), the activation service's database bookkeeping (092) and the export of the classic DMS's saved searches
-// (124) against the SQL Server stand-in.
+// (124) against the SQL Server stand-in, the engine's configuration service and migration log (055, 031).
 namespace PeldeRel.Suite.Tests
 {
     using System;
@@ -154,6 +154,28 @@ namespace PeldeRel.Suite.Tests
                     Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
                 }
             }
+        }
+
+        [TestMethod]
+        public void MigrationErrorsLoggedInOneRunAreReportedWithTheirReasonAfterReading()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+            var guid = Guid.NewGuid();
+            var logger = new PeldeRel.Migration.Workflow.MigrationLogger { ImportPath = folder };
+            logger.CreateAndInsertNewErrorLog(PeldeRel.Business.Indexing.EnumFehlerNummer.FileNotFound, "Datei fehlt",
+                new PeldeRel.Business.XmlDocument { Uniquedokid = guid, Externedokid = 4711, XmlProbject = new PeldeRel.Business.XmlProbject { Bezeichnung = "10001", Bezeichnung2 = "Muster GmbH" } });
+            logger.CommitLogging();
+
+            var reader = new PeldeRel.Migration.Workflow.MigrationLogger { ImportPath = folder };
+            reader.ReadListsFromFile();
+            var error = PeldeRel.Migration.Service.Extensions.MigrationLoggerExtensions.ConvertToRemoteMigrationErrorCollection(reader.DocumentErrorList).Single();
+
+            Assert.AreEqual(RemoteMigrationErrorReason.FileNotFound, error.Type.ErrorReason);
+            Assert.AreEqual(RemoteMigrationErrorChangeReason.None, error.Type.ChangeReason);
+            Assert.AreEqual(guid, error.Identifier.DocumentGuidClassic);
+            Assert.AreEqual(4711, error.Identifier.DocumentIdClassic);
+            Assert.AreEqual("Muster GmbH", error.ClientName);
+            Directory.Delete(folder, true);
         }
 
         [TestMethod]

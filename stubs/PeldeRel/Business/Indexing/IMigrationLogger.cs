@@ -28,5 +28,23 @@ namespace PeldeRel.Business.Indexing
         void CreateAndInsertNewErrorLog(EnumFehlerNummer fehlerNummer, string fehlerText, XmlDocument xmlDocument);
 
         void CreateAndInsertNewErrorLogRange(EnumFehlerNummer fehlerNummer, string fehlerText, IReadOnlyList<XmlDocument> xmlDocuments);
+
+        void InsertInErrorLogList(List<MigrationLog> migrationLogs);
+
+        void RemoveFromErrorList(MigrationLog migrationLog);
+
+        void InsertErrorLogInErrorLogTemp(MigrationLog migrationLog);
+
+        void ClearErrorListTemp();
+
+        List<MigrationLog> ReadList(string xml);
+
+        void ImportErrorLogFromPaket(int paketNr);
+
+        void ImportChangeLogFromPaket(int paketNr);
+
+        void CommitLogging();
+
+        void ResetToStandardSettings();
     }
 }
