@@ -30,6 +30,19 @@ namespace Torderel.Framework.RemoteServiceModel
             this.rootWorkItem = rootWorkItem.RootWorkItem;
             IsGenericServiceProcess = genericService;
             this.rootWorkItem.Services.Add<IHostApplicationClosingService>(this);
+
+            // the served calls run under their caller's principal (see CallerPrincipal)
+            var caller = CallerPrincipal.Create();
+            try
+            {
+                AppDomain.CurrentDomain.SetThreadPrincipal(caller);
+            }
+            catch (System.Security.Policy.PolicyException)
+            {
+                // a second host of this process: the principal is set already
+            }
+
+            System.Threading.Thread.CurrentPrincipal = caller;
         }
 
         /// <summary>Whether this process is the generic service host.</summary>
@@ -78,6 +91,7 @@ namespace Torderel.Framework.RemoteServiceModel
                 behavior.InstanceContextMode = InstanceContextMode.Single;
                 behavior.ConcurrencyMode = ConcurrencyMode.Multiple;
                 behavior.IncludeExceptionDetailInFaults = true;
+                host.Description.Behaviors.Add(new CallerPrincipalInspector());
                 host.Open();
                 this.hosts.Add(host);
                 addresses.AddRange(host.Description.Endpoints.Select(e => "serving " + e.Contract.ContractType.FullName + " " + e.Address.Uri));
