@@ -40,6 +40,9 @@ namespace Torderel.Framework.Diagnostics
 
         public static bool ShouldTrace(Level level) => TraceManager.IsTraced(level);
 
+        /// <summary>Whether the level is traced; every category shares the one configured level.</summary>
+        public static bool ShouldTrace(Level level, string category) => TraceManager.IsTraced(level);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IMethodTrace TraceMethod() => new MethodTrace(Level.Method, null, CallerName(), null);
 
@@ -59,6 +62,9 @@ namespace Torderel.Framework.Diagnostics
         public static IMethodTrace TraceMethod(Level level, string category, object instance, params object[] args) => new MethodTrace(level, category, CallerName(), args);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>A method trace of the category without an instance (callers pass null for it).</summary>
+        public static IMethodTrace TraceMethod(Level level, string category, object[] args) => new MethodTrace(level, category, CallerName(), args);
+
         public static IMethodTrace TraceMethod(Level level, object instance, params object[] args) => new MethodTrace(level, instance?.GetType().Namespace, CallerName(), args);
 
         public static void SetMethodReturnValue(IMethodTrace methodTrace, object returnValue)
@@ -73,6 +79,9 @@ namespace Torderel.Framework.Diagnostics
         public static void SetMethodReturnValue(object returnValue) => SetMethodReturnValue(MethodTrace.Current, returnValue);
 
         public static void Error(string category, Exception exception) => Write(Level.Error, category, exception?.ToString());
+
+        /// <summary>An exception that ends what the caller was doing: written at the highest level.</summary>
+        public static void CriticalException(string category, Exception exception) => Write(Level.Critical, category, exception?.ToString());
 
         public static void Error(string category, Exception exception, string format, params object[] args) => Write(Level.Error, category, Format(format, args) + System.Environment.NewLine + exception);
 
@@ -103,7 +112,15 @@ namespace Torderel.Framework.Diagnostics
         public static void Error(string category, object value) => Write(Level.Error, category, System.Convert.ToString(value, CultureInfo.InvariantCulture));
 
         /// <summary>Exception reports go to the trace (nothing is sent anywhere).</summary>
-        public static void ForceDefaultExceptionTraceAndSend(Exceptions.ExceptionTraceAndSendInformation information) => Write(Level.Error, null, "[{0}] {1}", information.Trigger, information.Exception);
+        public static void ForceDefaultExceptionTraceAndSend(Exceptions.ExceptionTraceAndSendInformation information) => Write(Level.Error, null, "[{0}] {1}{2}", information.Trigger, information.Exception, string.IsNullOrEmpty(information.ExceptionReportAppendix) ? string.Empty : System.Environment.NewLine + information.ExceptionReportAppendix);
+
+        public static void Write(Level level, string category, object message) => Write(level, category, "{0}", message);
+
+        public static void Write(Level level, string category, Exception exception) => Write(level, category, "{0}", exception);
+
+        public static void Write(Level level, string category, Exception exception, object additionalMessage) => Write(level, category, "{0}{1}{2}", additionalMessage, System.Environment.NewLine, exception);
+
+        public static void Write(Level level, string category, Exception exception, string format, params object[] args) => Write(level, category, "{0}{1}{2}", Format(format, args), System.Environment.NewLine, exception);
 
         public static void Write(Level level, string category, string format, params object[] args)
         {

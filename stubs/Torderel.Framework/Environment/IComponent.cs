@@ -9,6 +9,9 @@ namespace Torderel.Framework.Environment
 
         string Version { get; }
 
+        /// <summary>The installed build's version (e.g. 13.4.2): the components file's compVersion, else version.</summary>
+        string CompVersion { get; }
+
         string NameWithVersion { get; }
 
         string ProgPath { get; }
@@ -31,5 +34,8 @@ namespace Torderel.Framework.Environment
         string GetActiveDataPath(string dataCategory);
 
         IDataCategory GetDataCategory(string dataCategory);
+
+        /// <summary>The entries of a named block of the component's detail information (empty where it has none).</summary>
+        System.Collections.Generic.IDictionary<string, string> GetDetailInfo(DetailInfoLocation location, DetailInfoSection section, string name);
     }
 }

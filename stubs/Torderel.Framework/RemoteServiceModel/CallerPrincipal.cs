@@ -1,8 +1,8 @@
 // Stand-in for the vendor framework's remote-service security: the calls a remote-service host serves run under a
 // TorderelPrincipal of their caller. The callers of this stand-in are programs of this machine's user, so the host sets
-// that user's principal as the threads' principal when it opens: framework user id from the setting
-// "Torderel.Framework.UserId" (default: the account name), display name the account name, Windows SID the account's
-// (on Unix the Samba form S-1-22-1-<uid>).
+// that user's principal for each call: framework user id from the setting "Torderel.Framework.UserId" (a GUID;
+// default: one made from the account name), display name the account name, caller identity named by the account's
+// Windows SID (on Unix the Samba form S-1-22-1-<uid>).
 namespace Torderel.Framework.RemoteServiceModel
 {
     using System.Security.Principal;
@@ -14,15 +14,18 @@ namespace Torderel.Framework.RemoteServiceModel
         internal static TorderelPrincipal Create()
         {
             var account = System.Environment.UserName;
-            var identity = new GenericIdentity(account);
             var userId = Tracer.Setting("Torderel.Framework.UserId");
-            return new TorderelPrincipal(identity)
+            var id = System.Guid.TryParse(userId, out var parsed) ? parsed : NameBasedId(account);
+            return new TorderelPrincipal(id, account, string.Empty, new GenericIdentity(CurrentSid() ?? account));
+        }
+
+        /// <summary>A stable id for an account name (the first 16 bytes of its MD5).</summary>
+        private static System.Guid NameBasedId(string account)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
             {
-                TorderelId = string.IsNullOrEmpty(userId) ? account : userId,
-                DisplayName = account,
-                DirectRemoteCaller = identity,
-                WindowsSid = CurrentSid(),
-            };
+                return new System.Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(account)));
+            }
         }
 
         private static string CurrentSid()

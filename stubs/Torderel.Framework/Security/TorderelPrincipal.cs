@@ -1,25 +1,34 @@
-// Stand-in for the vendor framework: the principal of a remote-service call (the caller's framework user and the
-// Windows identity that made the call).
+// Stand-in for the framework's principal of a signed-in user: the user's framework id and names and the Windows
+// identity behind it (DirectRemoteCaller: the caller's Windows identity).
 namespace Torderel.Framework.Security
 {
+    using System;
     using System.Security.Principal;
 
     public class TorderelPrincipal : IPrincipal
     {
-        public TorderelPrincipal(IIdentity identity)
+        public TorderelPrincipal(Guid torderelId, string givenName, string surName, IIdentity windowsIdentity)
         {
-            this.Identity = identity;
+            this.TorderelId = torderelId;
+            this.GivenName = givenName;
+            this.SurName = surName;
+            this.DirectRemoteCaller = windowsIdentity;
+            this.Identity = windowsIdentity ?? new GenericIdentity(this.DisplayName);
         }
 
+        public Guid TorderelId { get; }
+
+        public string GivenName { get; }
+
+        public string SurName { get; }
+
+        public string DisplayName => string.Join(" ", new[] { this.GivenName, this.SurName }).Trim();
+
+        public string WindowsSid => (this.DirectRemoteCaller as WindowsIdentity)?.User?.Value ?? this.DirectRemoteCaller?.Name;
+
+        public IIdentity DirectRemoteCaller { get; }
+
         public IIdentity Identity { get; }
-
-        public string TorderelId { get; set; }
-
-        public string DisplayName { get; set; }
-
-        public string WindowsSid { get; set; }
-
-        public IIdentity DirectRemoteCaller { get; set; }
 
         public bool IsInRole(string role) => false;
     }

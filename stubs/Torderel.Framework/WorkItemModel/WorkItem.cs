@@ -142,6 +142,7 @@ namespace Torderel.Framework.WorkItemModel
                 return;
             }
 
+            this.Status = WorkItemStatus.Terminating;
             this.OnTerminating();
             foreach (var child in this.WorkItems)
             {
@@ -161,25 +162,26 @@ namespace Torderel.Framework.WorkItemModel
             Builder.TearDown(this, this);
             this.Status = WorkItemStatus.Terminated;
             this.Parent?.WorkItems.Remove(this);
+            this.Dispose(true);
             this.OnTerminated();
         }
 
         public void Dispose()
         {
-            this.Dispose(true);
+            this.Terminate();
             GC.SuppressFinalize(this);
         }
 
-        /// <summary>Terminates the work item (when disposing), then calls OnDisposed.</summary>
+        /// <summary>Releases what a derived work item holds; called once, when the work item is terminated.</summary>
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
-                this.Terminate();
                 this.OnDisposed();
             }
         }
 
+        /// <summary>Called when the work item is disposed (terminated).</summary>
         protected virtual void OnDisposed()
         {
         }

@@ -8,8 +8,9 @@ namespace Torderel.Framework.Diagnostics.Exceptions
         public Exception Exception { get; set; }
         public TriggerForSendingExceptionInformation Trigger { get; set; }
         public bool IncludeInformationNotToBeSent { get; set; }
-
-        /// <summary>The application the exception is sent for.</summary>
+        public bool AllowGuiOnSendError { get; set; }
+        public string ExceptionReportAppendix { get; set; }
+        public bool IncludeExpensiveInformation { get; set; }
         public string ApplicationName { get; set; }
     }
 }

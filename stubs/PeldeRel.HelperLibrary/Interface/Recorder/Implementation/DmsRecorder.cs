@@ -15,14 +15,42 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
         public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string text, params object[] arguments) =>
             new RecorderScope(reason, opCode, Format(text, arguments));
 
-        public static void Record(Reasons reason, OPCode opCode, string text)
+        /// <summary>A scope with a context text.</summary>
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string context) => new RecorderScope(reason, opCode, context);
+
+        /// <summary>A timed scope: IfSlow records its end only where it took longer than a second.</summary>
+        public static IDisposable RecordScope(StopWatch stopWatch, OPCode opCode, string context)
+        {
+            var category = Category(opCode);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            return new Scope(() =>
+            {
+                if (stopWatch == StopWatch.Always || watch.ElapsedMilliseconds > 1000)
+                {
+                    Tracer.Information(category, "{0} took {1} ms", context, watch.ElapsedMilliseconds);
+                }
+            });
+        }
+
+        /// <summary>A line with values (counts, flags) after the text.</summary>
+        public static void Record(Reasons reason, OPCode opCode, string text, params object[] values)
+        {
+            Tracer.Information(Category(opCode), "{0}: {1} {2}", reason, text, string.Join(";", values ?? new object[0]));
+        }
+
+        public static void RecordInformation(Reasons reason, OPCode opCode, string text)
         {
             Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
         }
 
-        public static void Record(Reasons reason, OPCode opCode, string text, params object[] arguments)
+        public static void RecordError(OPCode opCode, Exception exception)
         {
-            Tracer.Information(Category(opCode), "{0}: {1}", reason, Format(text, arguments));
+            Tracer.Error(Category(opCode), exception);
+        }
+
+        public static void Record(Reasons reason, OPCode opCode, string text)
+        {
+            Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
         }
 
         public static void RecordError(Reasons reason, OPCode opCode, string text, Exception exception)
@@ -42,6 +70,22 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
 
         internal static string Category(OPCode opCode) =>
             opCode == null ? null : string.Join(".", opCode.Domain, opCode.Application, opCode.Component, opCode.Module, opCode.Code);
+
+        private sealed class Scope : IDisposable
+        {
+            private Action leave;
+
+            public Scope(Action leave)
+            {
+                this.leave = leave;
+            }
+
+            public void Dispose()
+            {
+                this.leave?.Invoke();
+                this.leave = null;
+            }
+        }
 
         internal static string Format(string text, object[] arguments) =>
             arguments == null || arguments.Length == 0 || text == null ? text : string.Format(text, arguments);

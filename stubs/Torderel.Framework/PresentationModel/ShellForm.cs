@@ -1,0 +1,53 @@
+// Stand-in for the vendor framework's shell form: the main window of a shell application, filled by its deck
+// workspace; the workspace is the IShellWorkspace whose main window is this form.
+namespace Torderel.Framework.PresentationModel
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+    using Torderel.Framework.PresentationModel.Workspaces;
+    using Torderel.Framework.Windows.Forms;
+
+    public class ShellForm : Form, IShellWindow, IShellWorkItem
+    {
+        public ShellForm()
+        {
+            var workspace = new ShellDeckWorkspace(this) { Dock = DockStyle.Fill };
+            this.Workspace = workspace;
+            this.Controls.Add(workspace);
+            this.ClientSize = new Size(800, 600);
+            this.StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        public IShellWorkspace Workspace { get; }
+
+        public IShellWorkspace Shell => this.Workspace;
+
+        /// <summary>Shows the shell (the given workspace is its own).</summary>
+        public void Run(IShellWorkspace shell) => this.Show();
+
+        void IShellWorkItem.Activate() => this.Activate();
+
+        public object PlatformObject => this;
+
+        private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace
+        {
+            public ShellDeckWorkspace(ShellForm form)
+            {
+                this.MainWindow = form;
+                form.Shown += (sender, e) => this.ShellWorkspaceShown?.Invoke(this, new WorkspaceEventArgs(this.ActiveSmartPart));
+            }
+
+            public event System.EventHandler<WorkspaceEventArgs> ShellWorkspaceShown;
+
+            public IShellWindow MainWindow { get; }
+
+            public string Title
+            {
+                get => ((Form)this.MainWindow.PlatformObject).Text;
+                set => ((Form)this.MainWindow.PlatformObject).Text = value;
+            }
+
+            public Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; } = new Torderel.Framework.ActionModel.ActionSourceHost();
+        }
+    }
+}
