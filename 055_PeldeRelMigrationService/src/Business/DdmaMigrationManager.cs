@@ -34,7 +34,7 @@ namespace PeldeRel.Migration.Service.Business
     /// Exposed as the IDdmaMigrationManager service; every dependency is reached through the
     /// injected work item.
     /// </summary>
-    [PlugIn.Service(typeof(IDdmaMigrationManager))]
+    [PlugIn::Service(typeof(IDdmaMigrationManager))]
     public class DdmaMigrationManager : IDdmaMigrationManager
     {
         #region Services

@@ -6,6 +6,24 @@ namespace Torderel.Framework.PresentationModel
 
     public class PresentationManager : IPresentationManager
     {
+        /// <summary>The resource sets merged into the presentation, in order.</summary>
+        public System.Collections.Generic.List<string> MergedResources { get; } = new System.Collections.Generic.List<string>();
+
+        public void UpdatePresentations(string resourceName, bool replace)
+        {
+            if (replace)
+            {
+                this.MergedResources.Clear();
+            }
+
+            if (!this.MergedResources.Contains(resourceName))
+            {
+                this.MergedResources.Add(resourceName);
+            }
+
+            this.UpdatePresentations();
+        }
+
         public void UpdatePresentations()
         {
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())

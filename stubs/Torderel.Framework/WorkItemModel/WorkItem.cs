@@ -47,6 +47,9 @@ namespace Torderel.Framework.WorkItemModel
 
         public ServiceCollection Services { get; }
 
+        /// <summary>The services, for lookups that fail where a service is missing (Get&lt;T&gt;(true)).</summary>
+        public ServiceCollection ServicesOrFail => this.Services;
+
         public ManagedObjectCollection<object> Items { get; }
 
         public ManagedObjectCollection<WorkItem> WorkItems { get; }
@@ -172,6 +175,11 @@ namespace Torderel.Framework.WorkItemModel
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>Called first when the work item terminates; setting Cancel keeps it running.</summary>
+        protected virtual void OnTerminating(System.ComponentModel.CancelEventArgs args)
+        {
+        }
+
         /// <summary>Releases what a derived work item holds; called once, when the work item is terminated.</summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -183,11 +191,6 @@ namespace Torderel.Framework.WorkItemModel
 
         /// <summary>Called when the work item is disposed (terminated).</summary>
         protected virtual void OnDisposed()
-        {
-        }
-
-        /// <summary>Called first when the work item terminates; setting Cancel keeps it running.</summary>
-        protected virtual void OnTerminating(System.ComponentModel.CancelEventArgs args)
         {
         }
 

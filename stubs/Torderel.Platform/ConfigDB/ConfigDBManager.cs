@@ -55,7 +55,7 @@ namespace Torderel.ConfigDB
                     throw new InvalidOperationException("The config DB has no component " + componentId + ".");
                 }
 
-                return new Component(componentId, (string)element.Attribute("configPath"));
+                return new Component(componentId, (string)element.Attribute("configPath")) { Root = this.root, Element = element };
             }
 
             public IEnumerable<IConfigAvailableDirectory> GetAvailableDirectories(string componentId, string category, AvailableDirectorySearchRange searchRange, AvailableDirectoryVisibility visibility) =>
@@ -83,6 +83,72 @@ namespace Torderel.ConfigDB
             public string Id { get; }
 
             public string ConfigPath { get; }
+
+            internal XElement Root { get; set; }
+
+            internal XElement Element { get; set; }
+
+            /// <summary>The plug-in entries of the component: <c>&lt;plugIn name=".." version=".."&gt;&lt;category name=".." /&gt;&lt;/plugIn&gt;</c>.</summary>
+            public IConfigPlugIn AddPlugIn(string name, string version)
+            {
+                var plugIn = new XElement("plugIn", new XAttribute("name", name), new XAttribute("version", version));
+                this.Element.Add(plugIn);
+                SaveFile(this.Root);
+                return new PlugIn(this.Root, plugIn);
+            }
+
+            public IConfigPlugIn GetPlugIn(string name, string version)
+            {
+                var plugIn = this.FindPlugIn(name, version);
+                return plugIn == null ? null : new PlugIn(this.Root, plugIn);
+            }
+
+            public void RemovePlugIn(string name, string version)
+            {
+                this.FindPlugIn(name, version)?.Remove();
+                SaveFile(this.Root);
+            }
+
+            private XElement FindPlugIn(string name, string version) =>
+                this.Element.Elements("plugIn").FirstOrDefault(p => (string)p.Attribute("name") == name && (string)p.Attribute("version") == version);
+        }
+
+        private sealed class PlugIn : IConfigPlugIn
+        {
+            private readonly XElement root;
+            private readonly XElement element;
+
+            public PlugIn(XElement root, XElement element)
+            {
+                this.root = root;
+                this.element = element;
+            }
+
+            public string ConfigProfileTypeRef { get => this.Get("profileType"); set => this.Set("profileType", value); }
+
+            public string Handler { get => this.Get("handler"); set => this.Set("handler", value); }
+
+            public string SourceName { get => this.Get("source"); set => this.Set("source", value); }
+
+            public void AddCategory(string name)
+            {
+                this.element.Add(new XElement("category", new XAttribute("name", name)));
+                SaveFile(this.root);
+            }
+
+            private string Get(string attribute) => (string)this.element.Attribute(attribute);
+
+            private void Set(string attribute, string value)
+            {
+                this.element.SetAttributeValue(attribute, value);
+                SaveFile(this.root);
+            }
+        }
+
+        private static void SaveFile(XElement root)
+        {
+            var file = System.Configuration.ConfigurationManager.AppSettings["Torderel.ConfigDB.File"] ?? System.Environment.GetEnvironmentVariable("Torderel.ConfigDB.File");
+            root.Save(string.IsNullOrEmpty(file) ? System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigDB.xml") : file);
         }
 
         /// <summary>A directory entry, <c>&lt;directory component=".." category="DATA" path=".." active="true" /&gt;</c>;

@@ -13,6 +13,7 @@ namespace Torderel.Framework.Windows.Controls
     {
         RecalcAlways,
         RecalcManual,
+        Asynchronous,
         RecalcOnEachValueChanged,
     }
 
@@ -28,5 +29,18 @@ namespace Torderel.Framework.Windows.Controls
         AllRows,
         NamedColumn,
         VisibleRows,
+    }
+
+    public enum AddNewRowArea
+    {
+        None,
+        Top,
+        Bottom,
+    }
+
+    public enum DataSourceChangedOptions
+    {
+        KeepSettings,
+        ResetSettings,
     }
 }

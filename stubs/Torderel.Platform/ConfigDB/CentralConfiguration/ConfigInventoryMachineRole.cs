@@ -11,5 +11,8 @@ namespace Torderel.ConfigDB.CentralConfiguration
         // Roles the migration engine asks about.
         Server,
         Faststation,
+
+        // The hosting server that runs the global migration service (074).
+        MigrationHostingServer,
     }
 }

@@ -12,11 +12,15 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
 
         public static IRecorderScope RecordScope(OPCode opCode) => new RecorderScope(Reasons.Default, opCode);
 
+        /// <summary>A scope with a context text.</summary>
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string context) => new RecorderScope(reason, opCode, context);
+
         public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string text, params object[] arguments) =>
             new RecorderScope(reason, opCode, Format(text, arguments));
 
-        /// <summary>A scope with a context text.</summary>
-        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string context) => new RecorderScope(reason, opCode, context);
+        /// <summary>A scope with a formatted context text and no reason.</summary>
+        public static IRecorderScope RecordScope(OPCode opCode, string text, params object[] arguments) =>
+            new RecorderScope(Reasons.Default, opCode, Format(text, arguments));
 
         /// <summary>A timed scope: IfSlow records its end only where it took longer than a second.</summary>
         public static IDisposable RecordScope(StopWatch stopWatch, OPCode opCode, string context)
@@ -41,6 +45,17 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
         public static void RecordInformation(Reasons reason, OPCode opCode, string text)
         {
             Tracer.Information(Category(opCode), "{0}: {1}", reason, text);
+        }
+
+        /// <summary>A formatted line with no reason.</summary>
+        public static void RecordInformation(OPCode opCode, string text, params object[] arguments)
+        {
+            Tracer.Information(Category(opCode), "{0}", Format(text, arguments));
+        }
+
+        public static void RecordWarning(OPCode opCode, string text, params object[] arguments)
+        {
+            Tracer.Warning(Category(opCode), "{0}", Format(text, arguments));
         }
 
         public static void RecordError(OPCode opCode, Exception exception)
@@ -71,6 +86,9 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
         internal static string Category(OPCode opCode) =>
             opCode == null ? null : string.Join(".", opCode.Domain, opCode.Application, opCode.Component, opCode.Module, opCode.Code);
 
+        internal static string Format(string text, object[] arguments) =>
+            arguments == null || arguments.Length == 0 || text == null ? text : string.Format(text, arguments);
+
         private sealed class Scope : IDisposable
         {
             private Action leave;
@@ -86,8 +104,5 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
                 this.leave = null;
             }
         }
-
-        internal static string Format(string text, object[] arguments) =>
-            arguments == null || arguments.Length == 0 || text == null ? text : string.Format(text, arguments);
     }
 }

@@ -1,0 +1,265 @@
+// Tests of issue 18: DIBU receipt posting (125, 049, 054). The test plays the accounting program's posting interface
+// (the host): it loads the DIBU plug-ins, resolves the work items by the names the host uses and calls them. The
+// external DIBU document package is the small recording work item below, registered under its plug-in key.
+namespace PeldeRel.Suite.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using Microsoft.VisualStudio.TestTools.UnitTesting;
+    using PeldeRel.PlugIn.Dibu;
+    using PeldeRel.PlugIn.Dibu.Documents.Test;
+    using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.PresentationModel;
+    using Torderel.Framework.WorkItemModel;
+    using Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface;
+
+    [TestClass]
+    public class ConfigurationTests
+    {
+        private const string ImportKey = "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Import.DDMS";
+        private const string BuchenKey = "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Buchen.DDMS";
+        private string work;
+
+        [TestInitialize]
+        public void SetUp()
+        {
+            work = Path.Combine(Path.GetTempPath(), "dibu-" + Guid.NewGuid().ToString("N"));
+            var plugIns = Directory.CreateDirectory(Path.Combine(work, "PlugIns")).FullName;
+            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Business.xml"),
+                "<plugIn><namespace>PeldeRel.PlugIn.Dibu.Business</namespace><namespace>PeldeRel.PlugIn.Dibu.Workflow</namespace></plugIn>");
+            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Documents.Test.xml"),
+                "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Documents.Test</namespace></plugIn>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", plugIns);
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", "Test");
+            RecordingDocumentManagement.Last = null;
+        }
+
+        [TestCleanup]
+        public void TearDown()
+        {
+            Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", null);
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", null);
+            Directory.Delete(work, true);
+        }
+
+        private static WorkItem HostRoot()
+        {
+            var root = new WorkItem();
+            root.Services.Add<IInstalledEnvironmentManager>(new InstalledEnvironmentManager());
+            root.Services.Add<IPresentationManager>(new PresentationManager());
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.PlugIn.Dibu.Business");
+            return root;
+        }
+
+        [TestMethod]
+        public void ImportWorkItemHandsTheIndexEntriesToTheDocumentPackageOldestFileFirst()
+        {
+            File.WriteAllText(Path.Combine(work, "b.pdf"), "b");
+            File.WriteAllText(Path.Combine(work, "a.pdf"), "a");
+            var index = Path.Combine(work, "index.xml");
+            File.WriteAllText(index, "<dokumente>"
+                + "<dokument><uuid>11111111-1111-1111-1111-111111111111</uuid><belegnr>R-2</belegnr><betragbrutto>20,50</betragbrutto>"
+                + "<datei><name>b.pdf</name><erstelltam>02.03.2026 10:00:00</erstelltam></datei></dokument>"
+                + "<dokument><uuid>22222222-2222-2222-2222-222222222222</uuid><belegnr>R-1</belegnr><belegdatum>01.03.2026</belegdatum>"
+                + "<datei><name>a.pdf</name><erstelltam>01.03.2026 09:00:00</erstelltam></datei></dokument>"
+                + "</dokumente>");
+            var root = HostRoot();
+
+            var import = (IDibuImport)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, ImportKey);
+            ((WorkItem)import).Run();
+            import.Import(index, "Mandant=1");
+
+            var received = RecordingDocumentManagement.Last;
+            Assert.AreEqual("Mandant=1", received.Settings);
+            CollectionAssert.AreEqual(new[] { "R-1", "R-2" }, received.Imported.Select(d => d.IndexData.Belegnummer).ToList());
+            Assert.AreEqual(Path.Combine(work, "a.pdf"), received.Imported[0].Files.Single().Path);
+            Assert.AreEqual(20.50m, received.Imported[1].IndexData.Betrag);
+        }
+
+        [TestMethod]
+        public void BuchenWorkItemTurnsTheSelectedReceiptIntoPostingData()
+        {
+            var root = HostRoot();
+            var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
+            buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+            IDocumentData selected = null;
+            buchen.SelectedDocumentChanged += (sender, args) => selected = args.Data;
+            ((WorkItem)buchen).Run();
+
+            RecordingDocumentManagement.Last.Select(new DibuIndexData
+            {
+                Id = "33333333-3333-3333-3333-333333333333", Belegnummer = "RE-77", Betrag = 119.00m, Belegdatum = new DateTime(2026, 3, 4),
+            });
+
+            Assert.IsNotNull(selected, "no posting data reached the host");
+            Assert.AreEqual("RE-77", selected.Belegfeld1);
+            Assert.AreEqual(119.00m, selected.RechBetrag);
+            Assert.AreEqual(new DateTime(2026, 3, 4), selected.Datum);
+        }
+
+        [TestMethod]
+        public void AnzeigeWorkItemPutsTheReceiptWithItsRecognisedFieldsIntoTheViewerState()
+        {
+            var voucher = new PeldeRel.PlugIn.Dibu.Business.VoucherInfo();
+            voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegtyp, "Rechnung");
+            voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegnummer, "RE-9");
+            voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.PositionBelegnummer, "1;10;20;110;40");
+            RecordingDocumentManagement.IndexData = new DibuIndexData { Id = "44444444-4444-4444-4444-444444444444", Notiz = "bitte buchen", TorderelInfo = voucher.ToString() };
+            var root = HostRoot();
+
+            var anzeige = (IDibuAnzeige)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Anzeige.DDMS");
+            ((WorkItem)anzeige).Run();
+            anzeige.ShowBeleg("44444444-4444-4444-4444-444444444444");
+
+            var viewerData = (IDibuViewerData)((WorkItem)anzeige).State["PeldeRel.Dibu.ViewerData"];
+            Assert.AreEqual("bitte buchen", viewerData.Notiz);
+            var belegnummer = viewerData.OcrElements.Single(e => e.Value == "RE-9");
+            Assert.AreEqual(OcrConfidence.Safe, belegnummer.Confidence);
+            Assert.AreEqual(1, belegnummer.Position.Page);
+            Assert.AreEqual(110, belegnummer.Position.Right);
+        }
+
+        [TestMethod]
+        public void SubjectSettingsPageReadsTheMaskControlSettingsIntoTheSharedCollection()
+        {
+            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "SaveBETREFF", "")).Returns("TRUE");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "UseoldFormattingRule", "")).Returns("FALSE");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "AlternativeFormattingRule", "")).Returns("BELEGNR+\"-\"+");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "DisableBETREFF", "")).Returns("");
+            saperion.Setup(s => s.ReadString("TORDEREL MaskControlSetting", "ValidateBetreffOnSave", "")).Returns("");
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+
+            // The configuration tool's part: a work item with the data services that shows the page by its key.
+            var root = new WorkItem();
+            var tool = root.WorkItems.AddNew<UIWorkItem>();
+            tool.Services.Add(saperion.Object);
+            tool.Services.Add(data.Object);
+            var smartPart = root.Services.Get<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(true)
+                .AddNewSmartPart("Betreff", "PeldeRel.Configuration.Presentation.VerschlagwortungskniggeEinstellungenView", tool);
+            var view = (PeldeRel.Configuration.Presentation.SettingsViewBase)smartPart.PlatformObject;
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+
+                var settings = view.Controller.DmsSettingsCollection;
+                Assert.IsTrue(bool.Parse(settings["TORDEREL MaskControlSetting.SaveBETREFF"].Value));
+                Assert.AreEqual("BELEGNR+\"-\"+", settings["TORDEREL MaskControlSetting.AlternativeFormattingRule"].OriginalValue);
+                Assert.IsTrue(settings.ContainsKey("TORDEREL MaskControlSetting.ValidateBetreffOnSave"));
+                Assert.AreEqual(0, settings["TORDEREL MaskControlSetting.SaveBETREFF"].IniFile);
+            }
+        }
+
+        [TestMethod]
+        public void ProDiagGlobalSettingsPageSavesTheSubjectSwitchThroughItsSaveAction()
+        {
+            var plugIns = Path.Combine(work, "PlugIns");
+            File.WriteAllText(Path.Combine(plugIns, "Torderel.PeldeRel.DiagPro.PlugIn.xml"), "<plugIn><namespace>Torderel.PeldeRel.DiagPro.PlugIn</namespace></plugIn>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", Path.Combine(work, "Settings"));
+            try
+            {
+                // The admin tool's part: its action manager and toolbar (the save source), a workspace, the page by name.
+                var root = new UIWorkItem();
+                var actions = root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+                var toolbar = root.Items.AddNew<Torderel.Framework.ActionModel.ActionSourceHost>();
+                toolbar.AddNewActionSource("PeldeRel.Dokumentekorb.DiagPro.PlugIn.ActionKey.SaveGlobalSettings");
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DiagPro.PlugIn");
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    var deck = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(deck);
+                    form.Show();
+                    root.Workspaces.Add(deck, "ProDiag.ToolPage");
+                    var page = (Torderel.ProDiag.PlugInInterfaces.IToolPageEntry)root.Services.Get<IWorkItemManager>(true)
+                        .GetWorkItem(root, "Torderel.PeldeRel.DiagPro.PlugIn.Workflow.GlobalSettings.GlobalSettingsWorkItem");
+                    page.SetWorkspace("ProDiag.ToolPage");
+                    page.ActivateEntryPoint();
+                    System.Windows.Forms.Application.DoEvents();
+
+                    ((System.Windows.Forms.CheckBox)deck.Controls.Find("chkUseBetreffAuswahl", true).Single()).Checked = true;
+                    Descendants(deck).OfType<System.Windows.Forms.Button>().Single().PerformClick();
+                }
+
+                var saved = new UIWorkItem().Services.Get<Torderel.Framework.SettingsModel.ISettingsManager>(true).ReadSettings<PeldeRel.Dokumentekorb.Common.GlobalSettings>(
+                    "PeldeRel.Dokumentekorb.SettingsContext.Enterprise", "PeldeRel.Settings.GlobalSettings", true);
+                Assert.IsTrue(saved.UseLegacyBetreff);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", null);
+            }
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
+            => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+    }
+}
+
+namespace PeldeRel.PlugIn.Dibu.Documents.Test
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Torderel.Framework.PresentationModel.Workspaces;
+    using Torderel.Framework.WorkItemModel;
+
+    /// <summary>The external DIBU document package of the active DMS "Test": records what the DIBU work items hand it.</summary>
+    [WorkItem("PeldeRel.PlugIn.Dibu.IDibuDocumentManagement")]
+    public class RecordingDocumentManagement : WorkItem, IDibuDocumentManagement
+    {
+        public RecordingDocumentManagement()
+        {
+            Last = this;
+        }
+
+        public static RecordingDocumentManagement Last { get; set; }
+
+        public string Settings { get; private set; }
+
+        public List<DibuImportData> Imported { get; private set; }
+
+        public event EventHandler<DibuSelectionChangedEventArgs> SelectionChanged;
+
+        public event EventHandler DoubleClicked;
+
+        public void Select(DibuIndexData data) => SelectionChanged?.Invoke(this, new DibuSelectionChangedEventArgs(data));
+
+        public void ShowList(IWorkspace workspace, int clientNumber) => DoubleClicked?.Invoke(this, EventArgs.Empty);
+
+        public void SelectNext()
+        {
+        }
+
+        public void SelectPrevious()
+        {
+        }
+
+        public static DibuIndexData IndexData { get; set; }
+
+        public DibuIndexData GetIndexData(string id) => IndexData != null && IndexData.Id == id ? IndexData : null;
+
+        public DibuDialogResult ShowIndexDialog(string id) => default(DibuDialogResult);
+
+        public DibuDialogResult ShowSettingsDialog(DibuSettingsType type) => default(DibuDialogResult);
+
+        public string GetImportSettingsData(int clientNumber) => "Mandant=" + clientNumber;
+
+        public bool? ExistsDocument(string id) => null;
+
+        public void ImportDocuments(string settings, IEnumerable<DibuImportData> importData)
+        {
+            Settings = settings;
+            Imported = importData.ToList();
+        }
+
+        public IEnumerable<string> ProvideFiles(string id) => Enumerable.Empty<string>();
+
+        public void MarkDocuments(IEnumerable<string> ids)
+        {
+        }
+    }
+}
