@@ -42,12 +42,18 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         NotAssociatedWithApo,
         DuplicateWithSameRights,
         SqlServerUnreachable,
-        Valid = Ok,
         NoPermissionForExport,
         NoPermissionForTimeConfig,
         FreeUserLicenseExceeded,
         PurchasedUserLicenseExceeded,
         UserWithoutUserAccount,
-        OtherOperationsRunning
+        OtherOperationsRunning,
+
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
+        Valid = Ok,
+        DatabaseUnavailable = DatabaseNotAvailable,
+        DatabaseWrongVersion = DatabaseVersionError,
+        UserNotSynchronized = DmsUserNotSynchronizedOrCoreserverNotStarted,
+        UserNotAdmin = DmsUserNotAdmin,
     }
 }

@@ -31,7 +31,7 @@ using PlugIn = Torderel.Framework.PlugInModel;
 
 namespace PeldeRel.Migration.Service.Business
 {
-    [PlugIn.Service(typeof(ICheckExportManager))]
+    [PlugIn::Service(typeof(ICheckExportManager))]
     public class CheckExportManager : ICheckExportManager
     {
         #region Services

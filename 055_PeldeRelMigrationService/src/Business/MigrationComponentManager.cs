@@ -12,7 +12,7 @@ using PlugIn = Torderel.Framework.PlugInModel;
 
 namespace PeldeRel.Migration.Service.Business
 {
-    [PlugIn.Service(typeof(IMigrationComponentManager))]
+    [PlugIn::Service(typeof(IMigrationComponentManager))]
     public class MigrationComponentManager : IMigrationComponentManager
     {
         #region Services

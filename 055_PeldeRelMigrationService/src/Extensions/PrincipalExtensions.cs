@@ -24,7 +24,7 @@ namespace PeldeRel.Migration.Service.Extensions
             // WindowsUserName is null when the principal has no DirectRemoteCaller.
             var result = new MigrationUser
             {
-                TorderelUserId = torderelPrincipal.TorderelId,
+                TorderelUserId = torderelPrincipal.TorderelId.ToString(),
                 TorderelUserName = torderelPrincipal.DisplayName,
                 WindowsUserId = torderelPrincipal.WindowsSid,
                 WindowsUserName = torderelPrincipal.DirectRemoteCaller?.Name,

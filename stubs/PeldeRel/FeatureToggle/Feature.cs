@@ -25,6 +25,14 @@ namespace PeldeRel.FeatureToggle
             return bool.TryParse(setting, out var active) && active;
         }
 
+        public static bool IsActive(DmsKnownFeature feature) => IsActive(feature.ToString());
+
+        /// <summary>Sets the work item the features' callers resolve services from.</summary>
+        public static void Reset(WorkItem workItem)
+        {
+            WorkItem = workItem;
+        }
+
         public static void AddCustomFeatureIsActiveStrategy(string featureIdentity, Func<string, bool> strategy)
         {
             Strategies[featureIdentity] = strategy;

@@ -183,6 +183,15 @@ namespace Torderel.Framework.WorkItemModel
         /// <summary>Releases what a derived work item holds; called once, when the work item is terminated.</summary>
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.OnDisposed();
+            }
+        }
+
+        /// <summary>Called when the work item is disposed (terminated).</summary>
+        protected virtual void OnDisposed()
+        {
         }
 
         /// <summary>Builds an object of the type through this work item (constructor and member injection, events).</summary>

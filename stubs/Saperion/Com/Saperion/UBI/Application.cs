@@ -36,6 +36,33 @@ namespace Com.Saperion.UBI
       _errorsEnabled = enabled;
     }
 
+    /// <summary>A value of the client's configuration "saperion.ini" beside the libraries ([section] key=value); the
+    /// default where the file, the section or the key is missing.</summary>
+    public string ReadString( string section, string key, string defaultValue )
+    {
+      string file = Path.Combine( _folder, "saperion.ini" );
+      if ( ! File.Exists( file ) )
+      {
+        return defaultValue;
+      }
+      bool inSection = false;
+      foreach ( string raw in File.ReadAllLines( file ) )
+      {
+        string line = raw.Trim();
+        if ( line.StartsWith( "[" ) && line.EndsWith( "]" ) )
+        {
+          inSection = string.Equals( line.Substring( 1, line.Length - 2 ).Trim(), section, StringComparison.OrdinalIgnoreCase );
+          continue;
+        }
+        int eq = line.IndexOf( '=' );
+        if ( inSection && eq > 0 && string.Equals( line.Substring( 0, eq ).Trim(), key, StringComparison.OrdinalIgnoreCase ) )
+        {
+          return line.Substring( eq + 1 ).Trim();
+        }
+      }
+      return defaultValue;
+    }
+
     public void Login( string user, string password, int loginMode, int sessionType )
     {
       string name = string.IsNullOrEmpty( user ) ? Environment.UserName : user;

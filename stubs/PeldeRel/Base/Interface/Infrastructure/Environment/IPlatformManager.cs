@@ -4,5 +4,8 @@ namespace PeldeRel.Base.Interface.Infrastructure.Environment
     public interface IPlatformManager
     {
         bool IsComponentInstalled(string componentId);
+
+        /// <summary>True on the BO edition (the setting "PeldeRel.Platform.IsBo").</summary>
+        bool IsBo { get; }
     }
 }

@@ -16,5 +16,7 @@ namespace PeldeRel.Base.Interface.Infrastructure.Environment
         }
 
         public bool IsComponentInstalled(string componentId) => this.environment.GetComponent(componentId)?.IsSuccessfullyInstalled() ?? false;
+
+        public bool IsBo => bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["PeldeRel.Platform.IsBo"] ?? System.Environment.GetEnvironmentVariable("PeldeRel.Platform.IsBo"), out var isBo) && isBo;
     }
 }
