@@ -25,6 +25,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
             return new SddObjectCollection(this);
         }
 
+        public IMailInfoCollection NewMailInfoCollection()
+        {
+            return new MailInfoCollection();
+        }
+
         #endregion
     }
 }

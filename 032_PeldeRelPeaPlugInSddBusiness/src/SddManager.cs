@@ -84,6 +84,44 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
             this.SddController.FillRecipientsOfSddObject(domainId, sddObjectCollection);
         }
 
+        public ISddObjectCollection GetSddObjectByGuid(int domainId, string guid, string nation)
+        {
+            var sddObjectCollection = this.SddBusinessObjectManager.NewSddObjectCollection();
+
+            this.SddController.FillSddObject(domainId, guid, nation, 0, DateTime.MinValue, sddObjectCollection);
+
+            return sddObjectCollection;
+        }
+
+        public void GetMailAdresses(ISddObject partner, IMailInfoCollection mailInfoCollection)
+        {
+            // Reads the partner's recipients from the master data again and adds each e-mail link
+            // of them to the caller's collection, the first one as standard.
+            var sddObjectCollection = this.SddBusinessObjectManager.NewSddObjectCollection();
+            sddObjectCollection.Add(partner);
+            this.SddController.FillRecipientsOfSddObject((int) partner.DomainId, sddObjectCollection);
+
+            foreach (IRecipient recipient in partner.Recipients)
+            {
+                foreach (ICommunicationRelation communication in recipient.CommunicationRelations)
+                {
+                    if (communication.Media == EnumCommunicationMedia.Email)
+                    {
+                        IMailInfo mailInfo = mailInfoCollection.AddNew();
+                        mailInfo.Mail = communication.Number;
+                        mailInfo.IsStandard = mailInfoCollection.Count == 1;
+                        mailInfo.AdressType = partner.Name;
+                    }
+                }
+            }
+        }
+
+        public void WriteMailInfoToSdd(ISddObject partner, IMailInfo mailInfo, EnumSddObjectType type)
+        {
+            // The master-data service here (stubs/Torderel.Sdd) answers read requests only.
+            throw new NotSupportedException("The master-data service takes no write request for " + mailInfo.Mail + ".");
+        }
+
         #endregion 
         #endregion
 

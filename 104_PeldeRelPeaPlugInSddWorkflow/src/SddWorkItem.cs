@@ -19,6 +19,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Workflow
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Windows.Forms;
 
     using EnumSddObjectType = PeldeRel.Pea.PlugIn.Sdd.Interface.EnumSddObjectType;
 

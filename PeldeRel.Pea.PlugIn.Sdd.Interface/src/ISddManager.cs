@@ -11,6 +11,9 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Interface
         void GetRecipients(int domainId, ISddObjectCollection sddObjectCollection);
         ISddObjectCollection GetSddObjectCollection(int domainId);
         ISddObjectCollection GetSddObjectByGuid(int domainId, string guid);
+        ISddObjectCollection GetSddObjectByGuid(int domainId, string guid, string nation);
+        void GetMailAdresses(ISddObject partner, IMailInfoCollection mailInfoCollection);
+        void WriteMailInfoToSdd(ISddObject partner, IMailInfo mailInfo, EnumSddObjectType type);
         ISddObjectCollection GetSddObjectCollection(int domainId, DateTime lastSynchTime);
     }
 }
