@@ -356,5 +356,37 @@ namespace PeldeRel.Suite.Tests {
             // Written today: not yet due for an update.
             Assert.IsFalse(controller.GetClientsByIds(new List<string> { id, "unknown" })[new Guid(id)]);
         }
+
+        // 104: the Sdd plug-in's e-mail address dialog.
+
+        /// <summary>Stands in for the selection view the repo lacks: picks the second row of the table it is handed and ends with OK.</summary>
+        [Torderel.Framework.PresentationModel.SmartParts.SmartPart("PeldeRel.Pea.PlugIn.Sdd.Presentation.MailSelectionView")]
+        public sealed class PickSecondMailView : System.Windows.Forms.UserControl {
+            [Torderel.Framework.ServiceModel.ServiceDependency]
+            public PeldeRel.Pea.PlugIn.Sdd.Workflow.SddWorkItem WorkItem { get; set; }
+
+            protected override void OnLoad(EventArgs e) {
+                base.OnLoad(e);
+                var table = ((System.Data.DataSet)WorkItem.State["PeldeRel.Pea.PlugIn.Sdd.Presentation.MailSelectionDataSet"]).Tables["Mail"];
+                WorkItem.SelectedMailInfo.Add((IMailInfo)table.Rows[1]["MailInfo"]);
+                WorkItem.DialogResult = System.Windows.Forms.DialogResult.OK;
+            }
+        }
+
+        [TestMethod]
+        public void MailSelectionDialog_HandsThePartnersAddressesToTheView_AndReturnsThePickedOnes() {
+            var root = new Torderel.Framework.PresentationModel.UIWorkItem();
+            var sdd = new Mock<ISddManager>();
+            var partner = new SddObject(null) { Id = "p1", Name = "Huber" };
+            sdd.Setup(s => s.GetMailAdresses(partner, It.IsAny<IMailInfoCollection>())).Callback((ISddObject p, IMailInfoCollection c) => {
+                c.AddNew().Mail = "info@huber.example";
+                c.AddNew().Mail = "buchhaltung@huber.example";
+            });
+            root.Services.Add(sdd.Object);
+            root.Services.AddNew<SddBusinessObjectManager, ISddBusinessObjectManager>();
+            var dialog = root.WorkItems.AddNew<PeldeRel.Pea.PlugIn.Sdd.Workflow.SddWorkItem>();
+
+            CollectionAssert.AreEqual(new[] { "buchhaltung@huber.example" }, dialog.ShowMailSelectionDialog(partner).ToArray());
+        }
     }
 }

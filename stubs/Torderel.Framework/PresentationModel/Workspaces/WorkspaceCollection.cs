@@ -55,7 +55,8 @@ namespace Torderel.Framework.PresentationModel.Workspaces
         {
             lock (this.workspaces)
             {
-                this.workspaces[name] = workspace;
+                // A workspace added without a name (AddNewWorkspace(null, ...)) gets a fresh one.
+                this.workspaces[name ?? System.Guid.NewGuid().ToString()] = workspace;
             }
         }
 
