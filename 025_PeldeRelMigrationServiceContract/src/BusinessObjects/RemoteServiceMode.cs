@@ -21,5 +21,6 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         ServiceClientExport = 4,
         StandaloneServer = 5,
         BusinessOnline = 6,
+        MigrationProcedure = Migration,
     }
 }

@@ -839,9 +839,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
             // Resolves the product name and version tokens through the provider registered in
             // InitializeTokenProvider and stores them in Texts for the window title.
             Texts.ApplicationName = this.TokenReplacer.ReplaceTokens(
-                @"{MigrationWizard.ProductName}");
+                @"{MigrationWizard.ProductName}", null);
             Texts.ApplicationVersion = this.TokenReplacer.ReplaceTokens(
-                @"{MigrationWizard.ProductVersion}");
+                @"{MigrationWizard.ProductVersion}", null);
         }
 
         /// <summary>

@@ -367,7 +367,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
             // UpdateNavigationItemsEnabledState can push later changes through the same object.
             _tabMicropartConfiguration = new TabMicropartConfiguration
             {
-                Categories = CreateCategoryConfiguration(false, true),
+                Categories = CreateCategoryConfiguration(false, true, false, false),
                 ButtonsRight = CreateRightButtonConfiguration()
             };
 

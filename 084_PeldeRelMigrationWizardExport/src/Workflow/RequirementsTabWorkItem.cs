@@ -122,7 +122,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
             // UpdateTabConfiguration does nothing while this field is null.
             _tabMicropartConfiguration = new TabMicropartConfiguration
             {
-                Categories = CreateCategoryConfiguration(requirementsInfo: true),
+                Categories = CreateCategoryConfiguration(true, false, false, false),
                 ButtonsRight = CreateRightButtonConfiguration()
             };
             return _tabMicropartConfiguration;

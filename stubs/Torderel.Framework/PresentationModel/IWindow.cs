@@ -5,5 +5,8 @@ namespace Torderel.Framework.PresentationModel
     {
         /// <summary>Whether the object is an adapter around the platform object rather than the window itself.</summary>
         bool IsAdapter { get; }
+
+        /// <summary>The platform window (the object itself where it is no adapter).</summary>
+        object PlatformObject { get; }
     }
 }

@@ -164,7 +164,10 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// <summary>
         /// New reasons belong after this member so that existing numbers stay as they are.
         /// </summary>
-        VorgangsmappenLinkNichtUebernommen
+        VorgangsmappenLinkNichtUebernommen,
+        // Reasons another version of the wizard reads (new values at the end).
+        ArpNichtUebernommen,
+        ArpNichtUebernommen2
     }
 
     /// <summary>
@@ -202,7 +205,11 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// <summary>
         /// Context is a delta migration
         /// </summary>
-        DeltaMigration
+        DeltaMigration,
+        // Names another version of the wizard reads: NormalMigration is the main migration; Undefined and Manual are new values at the end.
+        NormalMigration = MainMigration,
+        Undefined,
+        Manual
     }
 
     /// <summary>

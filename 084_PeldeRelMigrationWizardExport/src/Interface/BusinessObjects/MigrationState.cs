@@ -17,6 +17,9 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     Interrupted,
     Error,
     RequirementsError,
-    Finished
+    Finished,
+    // Names of another version of the wizard for the unset state.
+    Undefined = None,
+    NotStarted = None
   }
 }

@@ -34,5 +34,9 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     CheckDocumentsWithAkten,
     CheckAreasDmsClassicCount,
     CheckNirvanaDocuments,
+    // Another version's state of no check under way (new value at the end).
+    Undefined,
+    Unknown = Undefined,
+    Ended = Finished,
   }
 }

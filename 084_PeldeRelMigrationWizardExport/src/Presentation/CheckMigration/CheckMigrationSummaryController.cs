@@ -86,14 +86,14 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.CheckMigration
 			Guard.ArgumentNotNull(e, "e");
 
 			// The link text itself is the action name passed to the work item.
-			ActionHandler.ExecuteAction(e.LinkText);
+			ActionHandler.ExecuteAction(e.LinkText, null);
 		}
 
 		public void OnShowErrorListWithMissingDocumentsClicked(object sender, System.EventArgs e)
 		{
 			// The dialog is closed before the error list is opened.
-			ActionHandler.ExecuteAction("CloseDialog");
-			ActionHandler.ExecuteAction("OpenErrorListWithMissingDocuments");
+			ActionHandler.ExecuteAction("CloseDialog", null);
+			ActionHandler.ExecuteAction("OpenErrorListWithMissingDocuments", null);
 		}
 
 		#endregion

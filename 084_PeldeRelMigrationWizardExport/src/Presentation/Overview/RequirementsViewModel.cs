@@ -22,6 +22,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Migration.Wizard.Export.Presentation.Overview
 {
+    using ProcessState = PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.RequirementsState;
 	[TileViewModel(typeof(RequirementsViewModel), TileViewModelIndex.Tile1)]
 	public sealed class RequirementsViewModel : TileViewModelBase
 	{

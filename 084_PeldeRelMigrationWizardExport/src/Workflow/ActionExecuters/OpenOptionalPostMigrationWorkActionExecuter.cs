@@ -19,7 +19,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
             var workItem = parentWorkItem.As<WorkItemBase>();
             workItem.MainWorkItem.ShowPostMigrationWorkSmartPartInMainSmartPart("PeldeRel.Migration.Wizard.Export.Presentation.OptionalPostMigrationWorkView");
 
-            activatePeldeRelWorkItem.ExecuteAction("CloseDialog");
+            activatePeldeRelWorkItem.ExecuteAction("CloseDialog", null);
         }
     }
 }

@@ -10,5 +10,8 @@ namespace Torderel.Framework.PresentationModel.StatusBars
         string ToolTipText { get; set; }
 
         bool Visible { get; set; }
+
+        /// <summary>The platform control showing the panel.</summary>
+        object PlatformObject { get; }
     }
 }

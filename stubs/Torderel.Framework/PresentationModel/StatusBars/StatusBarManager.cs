@@ -132,6 +132,8 @@ namespace Torderel.Framework.PresentationModel.StatusBars
 
             public string Key { get; }
 
+            public object PlatformObject => this.label;
+
             public string Text
             {
                 get => this.text;

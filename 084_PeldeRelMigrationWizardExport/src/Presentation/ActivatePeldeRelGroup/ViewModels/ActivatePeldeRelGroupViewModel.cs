@@ -10,6 +10,7 @@
 namespace PeldeRel.Migration.Wizard.Export.Presentation.ActivatePeldeRelGroup.ViewModels
 {
     using System.Collections.Generic;
+    using Dms = global::PeldeRel;
     using System.ComponentModel;
     using System.Drawing;
     using System.Linq;

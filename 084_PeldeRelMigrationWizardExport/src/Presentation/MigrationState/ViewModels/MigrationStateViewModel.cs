@@ -21,6 +21,7 @@ using Torderel.Framework.Windows.Forms;
 namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationState.ViewModels
 {
     using PeldeRel.Migration.Wizard.Export.Interface.Business;
+    using MigrationState = PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationState;
 
     public class MigrationStateViewModel : ViewModelBase
     {
