@@ -80,6 +80,7 @@ namespace PeldeRel.Suite.Tests
             var dialog = new WorkItem().WorkItems.AddNew<ActionWaitDialogWorkItem>();
             var actionThread = 0;
             var started = DateTime.UtcNow;
+            var openForms = Application.OpenForms.Count;
 
             dialog.ShowDialog(new ActionWaitDialogConfiguration
             {
@@ -94,7 +95,7 @@ namespace PeldeRel.Suite.Tests
             Assert.AreNotEqual(0, actionThread, "the dialog returned before its action ran");
             Assert.AreNotEqual(Thread.CurrentThread.ManagedThreadId, actionThread);
             Assert.IsTrue(DateTime.UtcNow - started < TimeSpan.FromSeconds(15), "the dialog did not close when its action was done");
-            Assert.AreEqual(0, Application.OpenForms.Count);
+            Assert.AreEqual(openForms, Application.OpenForms.Count);
         }
 
         [TestMethod]
