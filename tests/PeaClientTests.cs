@@ -9,21 +9,27 @@ namespace PeldeRel.Suite.Tests
     using System.Linq;
     using System.Text.RegularExpressions;
     using Microsoft.VisualStudio.TestTools.UnitTesting;
+    using Moq;
     using PeldeRel.Pea.Client.Base.Business;
     using PeldeRel.Pea.Client.Base.Data;
     using PeldeRel.Pea.Client.Base.InternalInterface.Business;
     using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
     using PeldeRel.Pea.Client.Base.InternalInterface.Data;
     using PeldeRel.Pea.Client.Base.InternalInterface.Globals;
+    using PeldeRel.Pea.Client.Base.InternalInterface.Workflow;
+    using PeldeRel.Pea.Client.Base.Presentation;
+    using PeldeRel.Pea.Client.Base.Workflow;
     using PeldeRel.Pea.DtConfigComponent;
     using PeldeRel.Recognition;
     using PeldeRel.Recognition.ServiceContracts.BusinessObjects;
     using PeldeRel.Recognition.ServiceContracts.Interfaces;
     using Torderel.DataAdaption.Interop;
+    using Torderel.Framework.EventModel;
     using Torderel.Framework.Messages;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
+    using Torderel.Sdd.UI.ClientInterfaces;
 
     [TestClass]
     public class PeaClientTests
@@ -93,11 +99,16 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
-        private static void Execute(string statement)
+        private static void Execute(string statement, params object[] values)
         {
             using (var connection = new SqlConnection(sql.ConnectionString("PEA")))
             using (var command = new SqlCommand(statement, connection))
             {
+                for (var i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+
                 connection.Open();
                 command.ExecuteNonQuery();
             }
@@ -134,6 +145,39 @@ namespace PeldeRel.Suite.Tests
             var assignment = mappings[7].Assignments.Values.Single();
             Assert.AreEqual("user-service", assignment.Guid);
             Assert.AreEqual(AssignmentMappingType.Service, assignment.Type);
+        }
+
+        // 053: the settings page of excluded clients (a tab the tray's PEA settings work item runs, 003/039; the user's
+        // rights come from there too): it lists the clients marked ignored, and a client deleted from the list is no
+        // longer ignored once the settings are saved.
+        [TestMethod]
+        public void ExcludedListPage_ListsTheIgnoredClients_AndADeletedOneIsNoLongerIgnoredAfterSaving()
+        {
+            var kept = Guid.NewGuid();
+            var deleted = Guid.NewGuid();
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, MANDANT_NAME, NUMMER, IGNORE) VALUES (@p0, 'Kept', '1', 'True')", kept.ToString());
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, MANDANT_NAME, NUMMER, IGNORE) VALUES (@p0, 'Deleted', '2', 'True')", deleted.ToString());
+            var root = new UIWorkItem();
+            root.Services.AddNew<DbConnectionManager, IDbConnectionController>();
+            root.Services.AddNew<ClientController, IClientController>();
+            root.Services.AddNew<ClientManager, IClientManager>();
+            var saveManager = root.Services.AddNew<PeaSaveManager, IPeaSaveManager>();
+            var rights = new Mock<IPeaAuthorizationService>();
+            rights.Setup(r => r.IsCorrespondencePartnerAllowed(It.IsAny<string>())).Returns(true);
+            rights.Setup(r => r.IsUserAllowedToChangeSettings()).Returns(true);
+            root.Services.Add(rights.Object);
+            root.Services.Add(new Mock<IWindowPresentationService>().Object);
+
+            var page = root.WorkItems.AddNew<PeaExcludedListWorkItem>();
+            ((ISettingsWorkItemBase)page).Run();
+            CollectionAssert.AreEquivalent(new[] { kept, deleted }, page.ExcludedClients.Select(c => c.Id).ToArray());
+            Assert.IsInstanceOfType(page.SmartPart.PlatformObject, typeof(SettingsPeaExclusionListView));
+
+            page.OnDeleteClientClicked(this, new DataEventArgs<List<Guid>>(new List<Guid> { deleted }));
+            Assert.IsTrue(page.IsDirty);
+            Assert.AreEqual(SettingsSaveError.None, saveManager.SaveExcludedClients(page.ExcludedClients, page.ClientsToRemove));
+
+            Assert.AreEqual(kept, root.Services.Get<IClientController>().GetIgnoredClients().Single().Id);
         }
 
         // 053: a tray document sent to recognition: the request names the tray database on the UNC path and the DDA steps,

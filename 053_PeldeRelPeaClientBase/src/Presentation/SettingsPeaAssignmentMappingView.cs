@@ -16,6 +16,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using PeldeRel.Pea.Client.Base.InternalInterface;
+using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;

@@ -10,6 +10,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PeldeRel.Pea.Client.Base.InternalInterface;
+using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;

@@ -13,6 +13,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using PeldeRel.Pea.Client.Base.InternalInterface;
+using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;

@@ -17,6 +17,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PeldeRel.Pea.Client.Base.InternalInterface;
+using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
@@ -678,7 +679,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
             // The tag holds the same SubjectMapping instance as the controller, so it is updated
             // in place; a cleared selection is stored as an empty string.
             mapping.Value.Guid = comboBox.SelectedValue != null ? comboBox.SelectedValue.ToString() : string.Empty;
-            mapping.Value.Type = MappingType.Manual;
+            mapping.Value.Type = InternalInterface.BusinessObjects.MappingType.Manual;
 
             this.Controller.SubjectMappings[key] = mapping.Value;
             this.Controller.SetChanged();

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using PeldeRel.Pea.Client.Base.InternalInterface;
+using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework;
 using Torderel.Framework.MicroParts.SettingsDialog;
 using Torderel.Framework.ObjectBuilder;

@@ -16,6 +16,7 @@ using PeldeRel.Pea.Client.Base.InternalInterface.Presentation;
 using PeldeRel.Pea.Client.Base.InternalInterface.Workflow;
 using PeldeRel.Pea.OpCodes;
 using Torderel.Framework.Diagnostics;
+using RealTimeTracing = Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.Help;
@@ -91,7 +92,7 @@ namespace PeldeRel.Pea.Client.Base.Workflow
         {
             // The key uses the same interface type and a null id, so it matches the registration
             // made in OnInitialized.
-            this.Services.UnregisterDependency(new Framework.ObjectBuilder.DependencyResolutionLocatorKey(typeof(IPeaAssignmentMappingWorkItem), null));
+            this.Services.UnregisterDependency(new Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey(typeof(IPeaAssignmentMappingWorkItem), null));
             base.OnTerminated();
         }
 

@@ -17,6 +17,7 @@ using PeldeRel.Pea.Client.Base.InternalInterface.Presentation;
 using PeldeRel.Pea.Client.Base.InternalInterface.Workflow;
 using PeldeRel.Pea.OpCodes;
 using Torderel.Framework.Diagnostics;
+using RealTimeTracing = Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;

@@ -13,6 +13,7 @@ using PeldeRel.Pea.Client.Base.InternalInterface.ExceptionHandling;
 using PeldeRel.Pea.Client.Base.InternalInterface.Workflow;
 using PeldeRel.Pea.OpCodes;
 using Torderel.Framework.Diagnostics;
+using RealTimeTracing = Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.RemoteServiceModel;
@@ -68,7 +69,7 @@ namespace PeldeRel.Pea.Client.Base.Workflow
         /// </summary>
         protected override void OnTerminated()
         {
-            this.Services.UnregisterDependency(new Framework.ObjectBuilder.DependencyResolutionLocatorKey(typeof(IPeaSilentSubjectMappingWorkItem), null));
+            this.Services.UnregisterDependency(new Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey(typeof(IPeaSilentSubjectMappingWorkItem), null));
             base.OnTerminated();
         }
         #endregion

@@ -26,5 +26,12 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects
         /// DokTypId
         /// </summary>
         public int DokTypeId { get; set; }
+
+        /// <summary>
+        /// Name and short name of the entry, the columns the assignment mapping control (053) shows and searches
+        /// </summary>
+        public string Name { get; set; }
+
+        public string ShortName { get; set; }
     }
 }

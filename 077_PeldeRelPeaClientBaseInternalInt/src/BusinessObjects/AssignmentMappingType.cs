@@ -17,6 +17,9 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects
 
         // The names the client base (053) uses for the same two types.
         AssignmentType = Assignment,
-        ServiceType = Service
+        ServiceType = Service,
+
+        // No kind chosen yet (the assignment mapping control of 053); never stored.
+        None = -1
     }
 }

@@ -28,7 +28,10 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects
         /// <summary>
         /// Automatically selected: the client base's name (053) for AutomationDefined
         /// </summary>
-        SelectedStd = AutomationDefined
+        SelectedStd = AutomationDefined,
+
+        // The name the subject mapping view (053) gives a user's choice.
+        Manual = UserDefined
     }
 
 }

@@ -16,6 +16,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(IWorkItemManager), typeof(WorkItemManager) },
             { typeof(Torderel.Framework.PresentationModel.StatusBars.IStatusBarManager), typeof(Torderel.Framework.PresentationModel.StatusBars.StatusBarManager) },
             { typeof(Torderel.Framework.PresentationModel.Skinning.ISkinningManager), typeof(Torderel.Framework.PresentationModel.Skinning.SkinningManager) },
+            { typeof(Torderel.Framework.PresentationModel.Help.IHelpManager), typeof(Torderel.Framework.PresentationModel.Help.HelpManager) },
             { typeof(Torderel.Framework.PresentationModel.IPresentationManager), typeof(Torderel.Framework.PresentationModel.PresentationManager) },
             { typeof(Torderel.Framework.Utility.ITokenReplacer), typeof(Torderel.Framework.Utility.TokenReplacer) },
             { typeof(Torderel.Framework.ActionModel.IActionManager), typeof(Torderel.Framework.ActionModel.ActionManager) },

@@ -180,6 +180,21 @@ namespace Torderel.Framework.WorkItemModel
             }
         }
 
+        /// <summary>Makes the object resolvable as a service of the type in this work item (no build-up: it is one
+        /// already); the key given back takes it out again.</summary>
+        public Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey RegisterDependency(Type type, object value)
+        {
+            lock (this.sync)
+            {
+                this.onDemand.Remove(type);
+                this.services[type] = value;
+            }
+
+            return new Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey(type, null);
+        }
+
+        public void UnregisterDependency(Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey key) => this.Remove(key.Type);
+
         public void Remove<TService>() => this.Remove(typeof(TService));
 
         public void Remove(Type serviceType)

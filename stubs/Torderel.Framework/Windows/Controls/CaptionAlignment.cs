@@ -5,5 +5,6 @@ namespace Torderel.Framework.Windows.Controls
     {
         Left,
         Top,
+        TopLeft,
     }
 }

@@ -31,6 +31,7 @@ namespace Torderel.Framework.Windows.Controls
             this.Controls.Add(this.grid);
             this.grid.SelectionChanged += (sender, e) => this.SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(new GridSelection(this.grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => new GridRow(r)).ToList())));
             this.grid.DataBindingComplete += (sender, e) => this.ShowPrompt();
+            this.grid.KeyDown += (sender, e) => this.KeyDown?.Invoke(this, e);
             this.grid.CellMouseDown += (sender, e) =>
             {
                 // A right click selects the clicked row first (unless it is already among the selected ones).
@@ -197,6 +198,38 @@ namespace Torderel.Framework.Windows.Controls
                 this.grid.Sort(column, ListSortDirection.Ascending);
             }
         }
+
+        /// <summary>Sorts band 0 by the first of the named columns, where the data source can be sorted.</summary>
+        public void AddSortedColumns(int band, params string[] columns)
+        {
+            var first = columns?.FirstOrDefault();
+            var column = first == null ? null : this.grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == first || c.Name == first);
+            if (column != null && (this.grid.DataSource as IBindingList ?? (this.grid.DataSource as IListSource)?.GetList() as IBindingList)?.SupportsSorting == true)
+            {
+                this.grid.Sort(column, ListSortDirection.Ascending);
+            }
+        }
+
+        public GridSelectionMode SelectionMode
+        {
+            get => this.grid.SelectionMode == DataGridViewSelectionMode.FullRowSelect ? GridSelectionMode.Row : GridSelectionMode.Cell;
+            set => this.grid.SelectionMode = value == GridSelectionMode.Row ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
+        }
+
+        /// <summary>How sorted columns are marked (kept; the stand-in grid shows WinForms' sort glyph).</summary>
+        public SortedColumnsEffect SortedColumnsEffect { get; set; }
+
+        /// <summary>Whether the column headers offer a context menu (kept; the stand-in grid's headers have none).</summary>
+        public bool ShowContextMenuHeaders { get; set; }
+
+        /// <summary>Raised for a key pressed in the grid.</summary>
+        public new event EventHandler<KeyEventArgs> KeyDown;
+
+        /// <summary>Whether the columns format themselves from their data types (kept; the stand-in grid does so anyway).</summary>
+        public bool AutoColumnFormatting { get; set; }
+
+        /// <summary>Whether an empty grid shows its no-data prompt.</summary>
+        public bool ShowNoDataPrompt { get; set; } = true;
 
         public void PerformAutoSize(int band)
         {

@@ -36,6 +36,36 @@ namespace Torderel.Framework.Windows.Controls
             set => this.Font = value;
         }
 
+        /// <summary>Raised when the link is clicked.</summary>
+        public new event System.EventHandler LinkClicked;
+
+        protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
+        {
+            base.OnLinkClicked(e);
+            this.LinkClicked?.Invoke(this, e);
+        }
+
+        public AutoSizeMode AutoSizeMode { get; set; }
+
+        /// <summary>The font and colours of an activated (hovered) link; the stand-in label shows its normal look.</summary>
+        public Font TextContentActivatedFont { get; set; }
+
+        public Color TextContentActivatedForeColor { get; set; }
+
+        public Font TextContentActivatedHoverFont { get; set; }
+
+        public Color TextContentActivatedHoverForeColor { get; set; }
+
+        public Color TextContentHoverForeColor { get; set; }
+
+        public Color TextContentVisitedForeColor
+        {
+            get => this.VisitedLinkColor;
+            set => this.VisitedLinkColor = value;
+        }
+
+        public Color TextContentVisitedHoverForeColor { get; set; }
+
         /// <summary>A hint shown as the link's tool tip.</summary>
         public string HintContent { get; set; }
 

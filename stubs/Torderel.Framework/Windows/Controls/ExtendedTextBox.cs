@@ -14,6 +14,7 @@ namespace Torderel.Framework.Windows.Controls
             Normal,
             Password,
             MultiLine,
+            STRING = Normal,
         }
 
         public TextBoxTypes TextBoxType
@@ -76,5 +77,17 @@ namespace Torderel.Framework.Windows.Controls
         public string Caption { get; set; }
 
         public int CaptionWidth { get; set; }
+
+        /// <summary>A label of the view that stands as the box's caption (kept; its text is the view's).</summary>
+        public Label SeparateCaptionLabel { get; set; }
+
+        /// <summary>What the value of an empty box is (kept; the stand-in box's value is its text).</summary>
+        public NullConversionType NullConversion { get; set; }
+
+        public new Alignment TextAlign
+        {
+            get => base.TextAlign == HorizontalAlignment.Right ? Alignment.Right : base.TextAlign == HorizontalAlignment.Center ? Alignment.Middle : Alignment.Left;
+            set => base.TextAlign = value == Alignment.Right ? HorizontalAlignment.Right : value == Alignment.Middle ? HorizontalAlignment.Center : HorizontalAlignment.Left;
+        }
     }
 }

@@ -7,5 +7,6 @@ namespace Torderel.Framework.Windows.Controls
         Numeric,
         Integer,
         Decimal,
+        NUMERIC = Numeric,
     }
 }

@@ -20,6 +20,42 @@ namespace Torderel.Framework.Windows.Controls
             set => this.Column.Visible = value;
         }
 
+        public string Caption
+        {
+            get => this.Column.HeaderText;
+            set => this.Column.HeaderText = value;
+        }
+
+        public Alignment DataAlignment
+        {
+            get => ToAlignment(this.Column.DefaultCellStyle.Alignment);
+            set => this.Column.DefaultCellStyle.Alignment = ToContent(value);
+        }
+
+        public Alignment CaptionAlignment
+        {
+            get => ToAlignment(this.Column.HeaderCell.Style.Alignment);
+            set => this.Column.HeaderCell.Style.Alignment = ToContent(value);
+        }
+
+        public int DisplayIndex
+        {
+            get => this.Column.DisplayIndex;
+            set => this.Column.DisplayIndex = value < this.Column.DataGridView?.Columns.Count ? value : this.Column.DisplayIndex;
+        }
+
+        public int Width
+        {
+            get => this.Column.Width;
+            set => this.Column.Width = value;
+        }
+
+        private static DataGridViewContentAlignment ToContent(Alignment alignment)
+            => alignment == Alignment.Left ? DataGridViewContentAlignment.MiddleLeft : alignment == Alignment.Right ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleCenter;
+
+        private static Alignment ToAlignment(DataGridViewContentAlignment alignment)
+            => alignment.ToString().EndsWith("Left") ? Alignment.Left : alignment.ToString().EndsWith("Right") ? Alignment.Right : Alignment.Middle;
+
         /// <summary>Whether the grid's settings dialog leaves the column out.</summary>
         public bool ExcludeFromSettingsDialog { get; set; }
 

@@ -15,6 +15,7 @@ namespace Torderel.Framework.Windows.Controls
         RecalcManual,
         Asynchronous,
         RecalcOnEachValueChanged,
+        Synchronous,
     }
 
     public enum AutoFitStyle
@@ -42,5 +43,17 @@ namespace Torderel.Framework.Windows.Controls
     {
         KeepSettings,
         ResetSettings,
+    }
+
+    public enum GridSelectionMode
+    {
+        Cell,
+        Row,
+    }
+
+    public enum SortedColumnsEffect
+    {
+        None,
+        Highlight,
     }
 }

@@ -30,7 +30,7 @@ namespace Torderel.Framework.Windows.Forms
         }
 
         /// <summary>The value scaled from 96 DPI to the screen's DPI.</summary>
-        public static int GetScaledValue(int value)
+        public static int GetScaledValue(this int value)
         {
             using (var graphics = Graphics.FromHwnd(System.IntPtr.Zero))
             {
@@ -54,6 +54,8 @@ namespace Torderel.Framework.Windows.Forms
         }
 
         /// <summary>The size scaled from 96 DPI to the screen's DPI.</summary>
+        public static Point GetScaledPoint(Point point) => new Point(GetScaledValue(point.X), GetScaledValue(point.Y));
+
         public static Size GetScaledSize(Size size) => new Size(GetScaledValue(size.Width), GetScaledValue(size.Height));
 
         public static Bitmap GetScaledImageFromIcon(this Icon icon)

@@ -1,0 +1,125 @@
+// Stand-in for the vendor framework's grid combo box: a drop-down over a data source (ValueMember as SelectedValue) whose
+// entries show the display members joined by a separator; its list is also offered as a grid (DropDownControl).
+// Controls[0] is the drop-down button, Controls[1] the box itself.
+namespace Torderel.Framework.Windows.Controls
+{
+    using System;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.Windows.Forms;
+
+    public class ExtendedGridComboBox : UserControl
+    {
+        private readonly ComboBox box = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true };
+        private readonly Button dropDownButton = new Button { Dock = DockStyle.Right, Width = 18, Text = "▾", TabStop = false };
+        private readonly ExtendedGrid dropDownControl = new ExtendedGrid();
+        private string[] displayMembers;
+        private string displaySeparator = string.Empty;
+
+        public ExtendedGridComboBox()
+        {
+            this.Controls.Add(this.dropDownButton);
+            this.Controls.Add(this.box);
+            this.Height = this.box.Height;
+            this.dropDownButton.Click += (sender, e) => this.box.DroppedDown = true;
+            this.box.SelectedIndexChanged += (sender, e) => this.SelectedItemChanged?.Invoke(this, e);
+            this.box.Format += (sender, e) =>
+            {
+                if (this.displayMembers != null && e.ListItem != null)
+                {
+                    e.Value = string.Join(this.displaySeparator, this.displayMembers.Select(m => Convert.ToString(TypeDescriptor.GetProperties(e.ListItem)[m]?.GetValue(e.ListItem))));
+                }
+            };
+        }
+
+        /// <summary>Raised when the selected entry changed.</summary>
+        public event EventHandler SelectedItemChanged;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ExtendedGrid DropDownControl => this.dropDownControl;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object DataSource
+        {
+            get => this.box.DataSource;
+            set
+            {
+                this.box.DataSource = value;
+                this.dropDownControl.DataSource = value;
+            }
+        }
+
+        public string ValueMember
+        {
+            get => this.box.ValueMember;
+            set => this.box.ValueMember = value;
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object SelectedValue
+        {
+            get => this.box.SelectedValue;
+            set
+            {
+                if (value == null)
+                {
+                    this.box.SelectedIndex = -1;
+                }
+                else
+                {
+                    this.box.SelectedValue = value;
+                }
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object SelectedItem
+        {
+            get => this.box.SelectedItem;
+            set => this.box.SelectedItem = value;
+        }
+
+        /// <summary>The grid row of the selected entry.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public GridRow SelectedRow
+        {
+            get => this.dropDownControl.GetRows(0).FirstOrDefault(r => r.BindedObject != null && Equals(r.BindedObject, this.box.SelectedItem));
+            set => this.box.SelectedItem = value?.BindedObject;
+        }
+
+        public string DisplayMember
+        {
+            get => this.box.DisplayMember;
+            set => this.box.DisplayMember = value;
+        }
+
+        public ComboBoxStyle DropDownStyle
+        {
+            get => this.box.DropDownStyle;
+            set => this.box.DropDownStyle = value;
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Torderel.Framework.WorkItemModel.WorkItem OwnerWorkItem { get; set; }
+
+        /// <summary>Whether the drop-down grid sizes its columns when it opens.</summary>
+        public bool PerformColumnsAutoResizeOnDropDown { get; set; }
+
+        /// <summary>The columns typed text is looked up in.</summary>
+        public string[] SearchColumns { get; private set; }
+
+        /// <summary>Shows each entry as the values of the given members, joined by the separator.</summary>
+        public void SetDisplayMembers(string[] members, string separator)
+        {
+            this.displayMembers = members;
+            this.displaySeparator = separator ?? string.Empty;
+            this.box.DisplayMember = members?.FirstOrDefault() ?? string.Empty;
+            this.box.Refresh();
+        }
+
+        public void SetSearchColumns(string[] columns)
+        {
+            this.SearchColumns = columns;
+        }
+    }
+}
