@@ -220,19 +220,19 @@ namespace PeldeRel.Pea.Diag.Presentation
             {
                 // The status arrives as a string and is matched against the enum member's name,
                 // for example "Running".
-                if (serviceAdminController.ActiveDdaLifetimeStatus == LifetimeStatus.Running.ToString())
+                if (serviceAdminController.ActiveDdaLifetimeStatus == LifetimeStatus.Ok.ToString())
                 {
                     SetLifetimeStateOk();
                     return;
                 }
 
-                if (serviceAdminController.ActiveDdaLifetimeStatus == LifetimeStatus.Initialized.ToString())
+                if (serviceAdminController.ActiveDdaLifetimeStatus == LifetimeStatus.Initializing.ToString())
                 {
                     SetLifetimeStateInitializing();
                     return;
                 }
 
-                if (serviceAdminController.ActiveDdaLifetimeStatus == LifetimeStatus.SmartfixFailed.ToString())
+                if (serviceAdminController.ActiveDdaLifetimeStatus == LifetimeStatus.SmartfixError.ToString())
                 {
                     SetLifetimeStateSmartfixFailure();
                     return;
