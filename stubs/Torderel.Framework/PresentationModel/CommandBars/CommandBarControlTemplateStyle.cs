@@ -5,5 +5,9 @@ namespace Torderel.Framework.PresentationModel.CommandBars
     {
         Item,
         Popup,
+        IconOnly,
+        IconAndText,
+        ImageForInlineMenu,
+        ImageAndButtonForToolStrip,
     }
 }
