@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PeldeRel.Dokumentekorb.Data;
+using AnalyserData = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData;
 using PeldeRel.Dokumentekorb.Public;
 using PeldeRel.Dokumentekorb.Public.Viewer;
 namespace Torderel.PeldeRel.DocTrayPlugIn.Business

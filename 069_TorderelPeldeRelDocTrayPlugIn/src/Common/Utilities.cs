@@ -13,6 +13,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Common
 	using Torderel.Framework.Collections;
 	using Torderel.Framework.Diagnostics;
 	using Torderel.Framework.Validation;
+	using Torderel.Framework.Windows.Controls.ExtenderProviders;
 	using Torderel.Framework.WorkItemModel;
 
 	using System;
@@ -22,7 +23,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Common
 	using System.Reflection;
 	using System.Text.RegularExpressions;
 	using System.Windows.Forms;
-    using PeldeRel.Dokumentekorb.Public;
+    using global::PeldeRel.Dokumentekorb.Public;
 
 	public static class Utilities
 	{

@@ -126,6 +126,19 @@ namespace Com.Saperion.UBI
       } ).ToArray();
     }
 
+    /// <summary>The logged-in user's name, or null.</summary>
+    public string LoggedInUser => _loggedInUser;
+
+    /// <summary>The groups of the logged-in user (the user list's fields after the name: "<name>;admin;group;...").</summary>
+    public string[] GetUserGroups()
+    {
+      if ( _loggedInUser == null )
+      {
+        throw new UBIException( "2 not logged in" );
+      }
+      return FindUser( _loggedInUser ).Skip( 1 ).Select( g => g.Trim() ).Where( g => g.Length > 0 ).ToArray();
+    }
+
     private string[] FindUser( string name )
     {
       return _users.Select( l => l.Split( ';' ) ).FirstOrDefault( e => e[ 0 ].Trim().Equals( name, StringComparison.OrdinalIgnoreCase ) );
