@@ -217,6 +217,24 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        // 051: the state a tray document shows (the tray extenders 101 and 122 ask the client helper): from the analyser
+        // data the recognition wrote, with its error's text; without data, whether the document can be analysed.
+        [TestMethod]
+        public void ClientHelper_FillsTheDocumentStateFromTheAnalyserData_OrFromWhetherItCanBeAnalysed()
+        {
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+            var clientHelper = root.Services.Get<IClientHelper>(true);
+            var failed = PeldeRel.Recognition.ServiceContracts.Business.AnalyserDataManager.SerializeAnalyserData(
+                new AnalyserData { State = DocumentState.Error, Error = ErrorType.LoginFailed, Item = new List<AnalyserDataItem>() });
+
+            var state = clientHelper.FillDocumentState(failed, true);
+            Assert.AreEqual(DocumentState.Error, state.State);
+            Assert.AreEqual("ErrorLoginFailed", state.StateText);
+            Assert.AreEqual(DocumentState.AnalysisPossible, clientHelper.FillDocumentState(null, true).State);
+            Assert.AreEqual(DocumentState.AnalysisNotPossible, clientHelper.FillDocumentState(string.Empty, false).State);
+        }
+
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask
         // before they start) and its upgrade through the data-adaption tool.
         [TestMethod]

@@ -9,6 +9,7 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn
     using System;
     using System.Configuration;
     using System.ServiceModel;
+    using PeldeRel.Recognition.ServiceContracts.Business;
     using PeldeRel.Recognition.ServiceContracts.Interfaces;
     using Torderel.Framework.Environment;
     using Torderel.Framework.ObjectBuilder;
@@ -87,10 +88,51 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn
             return checkVersionManager != null && checkVersionManager.IsDbVersionOk();
         }
 
-        /// <summary>No caller in the build yet (053 and 122 call it); their issues bring it in.</summary>
+        /// <summary>
+        /// The state a tray document shows: without analyser data (or with data of state None) whether it can be
+        /// analysed; else the state the analyser data carries, with the text of its error where it failed. Analyser data
+        /// that is no valid analyser XML gives null (the callers show their error icon).
+        /// </summary>
         public DetailedDocumentState FillDocumentState(string analyzerData, bool isAnalysisPossible)
         {
-            throw new NotSupportedException("FillDocumentState has no implementation yet.");
+            var state = DocumentState.None;
+            var error = ErrorType.None;
+            if (!string.IsNullOrEmpty(analyzerData))
+            {
+                try
+                {
+                    var data = AnalyserDataManager.DeserializeAnalyserData(analyzerData);
+                    state = data.State;
+                    error = data.Error;
+                }
+                catch (System.Xml.XmlException)
+                {
+                    return null;
+                }
+                catch (System.Xml.Schema.XmlSchemaException)
+                {
+                    return null;
+                }
+            }
+
+            switch (state)
+            {
+                case DocumentState.None:
+                case DocumentState.AnalysisPossible:
+                case DocumentState.AnalysisNotPossible:
+                    return isAnalysisPossible
+                        ? new DetailedDocumentState { State = DocumentState.AnalysisPossible, StateText = Resources.Resources.StateAnalysisPossible }
+                        : new DetailedDocumentState { State = DocumentState.AnalysisNotPossible, StateText = Resources.Resources.StateNone };
+                case DocumentState.Waiting:
+                case DocumentState.OcrCompleted:
+                case DocumentState.InsidersCompleted:
+                    return new DetailedDocumentState { State = state, StateText = Resources.Resources.StateWaiting };
+                case DocumentState.AnalysisCompleted:
+                    return new DetailedDocumentState { State = state, StateText = Resources.Resources.StateSuccess };
+                default:
+                    var text = Resources.Resources.ResourceManager.GetString("Error" + error, Resources.Resources.Culture);
+                    return new DetailedDocumentState { State = state, StateText = text ?? Resources.Resources.StateError };
+            }
         }
 
         private static string Setting(string name)
