@@ -19,6 +19,9 @@ namespace PeldeRel.Suite.Tests
     using PeldeRel.Pea.Client.Base.InternalInterface.Workflow;
     using PeldeRel.Pea.Client.Base.Presentation;
     using PeldeRel.Pea.Client.Base.Workflow;
+    using PeldeRel.Pea.Diag.Business;
+    using PeldeRel.Pea.Diag.Workflow;
+    using DiagStateKeys = PeldeRel.Pea.Diag.Globals.StateKeys;
     using PeldeRel.Pea.DtConfigComponent;
     using PeldeRel.Recognition;
     using PeldeRel.Recognition.ServiceContracts.BusinessObjects;
@@ -233,6 +236,43 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("ErrorLoginFailed", state.StateText);
             Assert.AreEqual(DocumentState.AnalysisPossible, clientHelper.FillDocumentState(null, true).State);
             Assert.AreEqual(DocumentState.AnalysisNotPossible, clientHelper.FillDocumentState(string.Empty, false).State);
+        }
+
+        // 010/096: the diagnostics tool's service page (as its start PeldeRel.Pea.Diag runs it): the local PEA database
+        // next to what the recognition server has active; the server stand-in runs without a Smartfix engine.
+        [TestMethod]
+        public void DiagnosticsServicePage_ReadsTheServersActiveConfiguration_NextToTheLocalDatabase()
+        {
+            var settings = new[] { "RecognitionServer.DataPath", "RecognitionServer.CentralConfigurationServer", "PeldeRel.Recognition.CentralConfigurationServer", "PeldeRel.Recognition.Port" };
+            Environment.SetEnvironmentVariable(settings[0], dataPath);
+            Environment.SetEnvironmentVariable(settings[1], "ccs01");
+            Environment.SetEnvironmentVariable(settings[2], "CCS01");
+            try
+            {
+                using (var recognition = RecognitionServerStandIn.Start())
+                {
+                    Environment.SetEnvironmentVariable(settings[3], recognition.Port.ToString());
+                    var root = new UIWorkItem();
+                    root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+                    root.Services.AddNew<ServiceAdminManager, IServiceAdminManager>();
+                    var page = root.WorkItems.AddNew<ServiceAdminWorkItem>();
+                    page.Run();
+                    Assert.IsInstanceOfType(page.SmartPart.PlatformObject, typeof(PeldeRel.Pea.Diag.Presentation.ServiceAdminView));
+
+                    page.ReadCurrentConfiguration("127.0.0.1");
+                    Assert.AreEqual(Path.Combine(dataPath, "PEA.mdf"), page.State[DiagStateKeys.LocalDataPath]);
+                    Assert.AreEqual(dataPath, page.State[DiagStateKeys.ActiveDdaDataPath]);
+                    Assert.AreEqual(true, page.State[DiagStateKeys.CcsAreEqual]);
+                    Assert.AreEqual(LifetimeStatus.SmartfixError.ToString(), page.State[DiagStateKeys.ActiveDdaLifetimeStatus]);
+                }
+            }
+            finally
+            {
+                foreach (var name in settings)
+                {
+                    Environment.SetEnvironmentVariable(name, null);
+                }
+            }
         }
 
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask

@@ -1,6 +1,8 @@
 // Stand-in for the recognition server's diagnostic service. It keeps the configuration dictionary (the server keeps it
 // in its database) in memory, and records each reload request of the matching server or of a matching table as a line
 // "ReinitializeMatchingTable <table>" / "ReinitializeMatchingServer" on its output, answering that the reload worked.
+// Its active data path and central configuration server are the settings RecognitionServer.DataPath and
+// RecognitionServer.CentralConfigurationServer (environment); its lifetime status says the Smartfix engine is missing.
 // Calls for the analysis queue, tracing and the Smartfix engine, which this machine has none of, are refused.
 namespace RecognitionServer
 {
@@ -61,11 +63,14 @@ namespace RecognitionServer
 
         public IList<string> ReinitializeSmartfixWithExpertLogAsync() => throw Refused();
 
-        public LifetimeStatus GetLifetimeStatus() => throw Refused();
+        /// <summary>The server runs, without a Smartfix engine (there is none on this machine).</summary>
+        public LifetimeStatus GetLifetimeStatus() => LifetimeStatus.SmartfixError;
 
-        public string GetActiveDataPath() => throw Refused();
+        /// <summary>The data path the server is started for: setting RecognitionServer.DataPath (environment).</summary>
+        public string GetActiveDataPath() => Environment.GetEnvironmentVariable("RecognitionServer.DataPath");
 
-        public string GetActiveCentralConfigurationServer() => throw Refused();
+        /// <summary>The central configuration server the server uses: setting RecognitionServer.CentralConfigurationServer.</summary>
+        public string GetActiveCentralConfigurationServer() => Environment.GetEnvironmentVariable("RecognitionServer.CentralConfigurationServer");
 
         public bool SetTracing(int traceLevel, bool includeCategories) => throw Refused();
 
