@@ -275,6 +275,21 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        // 101: a recognised field of a tray page the viewer turned by 90 degrees: it moves and turns with the page (the
+        // page after the turn is 600 wide).
+        [TestMethod]
+        public void RotationManager_TurnsARecognisedFieldWithItsPage()
+        {
+            var geometry = new Geometry { Location = new GeometryLocation { X = 10, Y = 20 }, Size = new GeometrySize { Width = 30, Height = 40 } };
+
+            new PeldeRel.Pea.Client.DocTray.Base.Business.RotationManager().RotateGeometry(geometry, 90, new System.Drawing.Size(600, 800));
+
+            Assert.AreEqual(540, geometry.Location.X);
+            Assert.AreEqual(10, geometry.Location.Y);
+            Assert.AreEqual(40, geometry.Size.Width);
+            Assert.AreEqual(30, geometry.Size.Height);
+        }
+
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask
         // before they start) and its upgrade through the data-adaption tool.
         [TestMethod]

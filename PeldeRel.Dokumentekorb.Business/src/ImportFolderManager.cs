@@ -29,5 +29,8 @@ namespace PeldeRel.Dokumentekorb.Business
 
         public IList<ImportFolderDefinition> ImportFolders =>
             this.settingsManager.ReadSettings<ImportFolderSettings>(SettingsContext, SettingsKey, false, NotPresentBehavior.CreateNew).ImportFolders;
+
+        public bool ContainsValidPath(IList<ImportFolderDefinition> importFolders) =>
+            importFolders != null && System.Linq.Enumerable.All(importFolders, f => !string.IsNullOrWhiteSpace(f?.Path) && System.IO.Directory.Exists(f.Path));
     }
 }

@@ -8,5 +8,8 @@ namespace PeldeRel.Dokumentekorb.Public
     public interface IImportFolderManager
     {
         IList<ImportFolderDefinition> ImportFolders { get; }
+
+        /// <summary>Whether every folder of the list names a folder that exists (101's watcher work item).</summary>
+        bool ContainsValidPath(IList<ImportFolderDefinition> importFolders);
     }
 }

@@ -8,5 +8,8 @@ namespace PeldeRel.Dokumentekorb.Public
         public string Path { get; set; }
 
         public ImportBehavior ImportBehavior { get; set; }
+
+        /// <summary>The file masks of the files imported from the folder (null: all; 101's watcher work item).</summary>
+        public string[] FileMasks { get; set; }
     }
 }

@@ -22,6 +22,7 @@ using PeldeRel.Recognition.ServiceContracts.BusinessObjects;
 using PeldeRel.Recognition.ServiceContracts.Interfaces;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics;
+using RealTimeTracing = Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
 using Torderel.Framework.ObjectBuilder;

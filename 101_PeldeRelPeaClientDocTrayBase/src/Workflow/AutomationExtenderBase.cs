@@ -18,6 +18,7 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using PeldeRel.Dokumentekorb.Public;
+using ImportContext = PeldeRel.Dokumentekorb.Public.ImportContext;
 using PeldeRel.Dokumentekorb.Public.Business;
 using PeldeRel.Indi.Interface.Workflow;
 using PeldeRel.Pea.Client.Base.InternalInterface.Business;
@@ -283,12 +284,12 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Workflow
                 switch (documentState.State)
                 {
                     // Epbat is displayed exactly like Analysed.
-                    case DocumentState.Analysed:
+                    case DocumentState.AnalysisCompleted:
                     case DocumentState.Epbat:
                         trayItem.AutomationState.Icon = IconManager.AnalyzedImage;
                         trayItem.AutomationState.IconText = ResourceDataManager.Get<string>("DocumentAnalysed_Text", "PeldeRel.Pea.Client.Base.Resources.Common");
                         break;
-                    case DocumentState.WaitForAnalysis:
+                    case DocumentState.Waiting:
                         trayItem.AutomationState.Icon = IconManager.WaitForAnalysisImage;
                         trayItem.AutomationState.IconText = ResourceDataManager.Get<string>("DocumentWaiting_Text", "PeldeRel.Pea.Client.Base.Resources.Common");
                         break;
@@ -299,13 +300,13 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Workflow
                         break;
                     // Only this state turns the icon into a button; clicking it analyses that
                     // single document through OnPeaButtonClicked.
-                    case DocumentState.Possible:
+                    case DocumentState.AnalysisPossible:
                         trayItem.AutomationState.Icon = IconManager.AnalysisPossibleImage;
                         trayItem.AutomationState.IsButton = true;
                         trayItem.AutomationState.ButtonClicked = OnPeaButtonClicked;
                         trayItem.AutomationState.IconText = ResourceDataManager.Get<string>("DocumentAnalysisPossible_Text", "PeldeRel.Pea.Client.Base.Resources.Common");
                         break;
-                    case DocumentState.Impossible:
+                    case DocumentState.AnalysisNotPossible:
                         trayItem.AutomationState.Icon = IconManager.AnalysisNotPossibleImage;
                         trayItem.AutomationState.IconText = ResourceDataManager.Get<string>("DocumentAnalysisNotPossible_Text", "PeldeRel.Pea.Client.Base.Resources.Common");
                         break;

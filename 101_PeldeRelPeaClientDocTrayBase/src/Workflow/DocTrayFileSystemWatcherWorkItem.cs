@@ -18,6 +18,7 @@ using PeldeRel.Pea.Client.DocTray.Base.Interface.BusinessObject;
 using PeldeRel.Pea.Client.DocTray.Base.Interface.Workflow;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics;
+using RealTimeTracing = Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.Environment;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
@@ -246,7 +247,7 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Workflow
 
     #region Event
 
-    [EventPublication(EventTopics.ShowMessage)]
+    [EventPublication(Interface.EventTopics.ShowMessage)]
     public event EventHandler<DataEventArgs<string>> ShowMessageEvent;
 
     /// <summary>
@@ -264,7 +265,7 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Workflow
     /// This class also subscribes to its own topic with the user-interface thread option, so a
     /// message raised from any thread is shown by MessageManager on the UI thread.
     /// </summary>
-    [EventSubscription(EventTopics.ShowMessage, ThreadOption.UserInterface)]
+    [EventSubscription(Interface.EventTopics.ShowMessage, ThreadOption.UserInterface)]
     public void OnShowMessage(object sender, DataEventArgs<string> e)
     {
       this.MessageManager.Show(e.Data);

@@ -7,6 +7,8 @@ namespace Torderel.Framework.EventModel
         Publisher,
         /// <summary>On a thread-pool thread.</summary>
         BackgroundThread,
+        /// <summary>The name some callers give BackgroundThread.</summary>
+        Background = BackgroundThread,
         /// <summary>On the synchronization context (UI thread) current when the subscription was made; on the
         /// publisher's thread where there is none.</summary>
         UserInterface,

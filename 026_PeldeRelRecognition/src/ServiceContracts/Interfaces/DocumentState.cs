@@ -38,6 +38,10 @@ namespace PeldeRel.Recognition.ServiceContracts.Interfaces
         /// </summary>
         Error,
         NoDocumentType,
-        AnalysingError
+        AnalysingError,
+        /// <summary>
+        /// The state of another version that the tray extender (101) shows like AnalysisCompleted; no part sets it.
+        /// </summary>
+        Epbat
     }
 }
