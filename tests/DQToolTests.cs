@@ -5,15 +5,19 @@ using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedSeminarData;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Erlediger;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.ErstellDatum;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.Person;
+using Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar;
 using Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId;
 using Torderel.PeldeRel.DQTool.Host;
+using Torderel.PeldeRel.DQTool.PlugIn.BereichToUpperCase;
 using Torderel.PeldeRel.DQTool.PlugIn.DeletedMandantData;
 using Torderel.PeldeRel.DQTool.PlugIn.FillZerosInMandantId;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface;
@@ -306,6 +310,81 @@ namespace PeldeRel.Suite.Tests
             Assert.IsFalse(status.HasErrors);
             CollectionAssert.AreEquivalent(new[] { 1302 }, issues.Select(i => i.XXSysId).ToList());
             StringAssert.Contains(issues[0].Validation.ErrorText, "Alter Kurs");
+        }
+
+        [TestMethod]
+        public void ArpConsolidation_ProposesTheActiveAreaFolderOrRegisterWhereNameAndIdHaveNoMasterRow()
+        {
+            Execute(@"INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSROWID) VALUES (1401, 'Vertrieb', 0, 'B1401')");
+            Execute(@"INSERT INTO N_ARP_ORDNER (ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_BEREICH_LINK, SYSINDEXSTATE, SYSROWID) VALUES (1411, 'Angebote', 1401, 0, 'O1411')");
+            Execute(@"INSERT INTO N_ARP_REGISTER (ARP_REGISTER_ID, ARP_REGISTER_BEZ, ARP_ORDNER_LINK, SYSINDEXSTATE, SYSROWID) VALUES (1421, 'Kunden', 1411, 0, 'R1421')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_REGISTER_ID, ARP_REGISTER_BEZ, SYSINDEXSTATE) VALUES
+                (1401, 'C1', 'E1E20177-D3E5-4C6A-9123-2165F73C789D', 1401, 1401, 'Vertrieb', 1411, 'Angebote', 1421, 'Kunden', 0),
+                (1402, 'C2', 'E2E20177-D3E5-4C6A-9123-2165F73C789D', 1402, 1401, 'Vertriebe', 1411, 'Angebote', 1421, 'Kunden', 0),
+                (1403, 'C3', 'E3E20177-D3E5-4C6A-9123-2165F73C789D', 1403, 1401, 'Vertrieb', 1411, 'Angebote', 1421, 'Kunde', 0),
+                (1404, 'C4', 'E4E20177-D3E5-4C6A-9123-2165F73C789D', 1404, 1401, 'Vertriebe', 1411, 'Angebote', 1421, 'Kunde', 65000)");
+
+            var issues = Run(new ArpConsolidationEntryPoint(), 1400, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1402, 1403 }, issues.Select(i => i.XXSysId).ToList());
+            Assert.AreEqual("Vertrieb", issues.Single(i => i.XXSysId == 1402).Validation.ProposedData["ARP_BEREICH_BEZ"]);
+            Assert.AreEqual("Kunden", issues.Single(i => i.XXSysId == 1403).Validation.ProposedData["ARP_REGISTER_BEZ"]);
+            Assert.AreEqual("1421", issues.Single(i => i.XXSysId == 1403).Validation.ProposedData["ARP_REGISTER_ID"]);
+        }
+
+        [TestMethod]
+        public void BereichToUpperCase_ProposesTheAreaDescriptionWhereTheDocumentsAreaNameDiffersOnlyInCase()
+        {
+            Execute(@"INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_BEREICH_BEZ_DMS, SYSINDEXSTATE, SYSROWID) VALUES (33, 'STEUERN', 'STEUERN', 0, 'B33')");
+            Execute(@"INSERT INTO I_ARCHIV (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, SYSINDEXSTATE) VALUES
+                (1501, 'G1', 'F1E20177-D3E5-4C6A-9123-2165F73C789D', 1501, 33, 'Steuern', 0),
+                (1502, 'G2', 'F2E20177-D3E5-4C6A-9123-2165F73C789D', 1502, 33, 'STEUERN', 0),
+                (1503, 'G3', 'F3E20177-D3E5-4C6A-9123-2165F73C789D', 1503, 33, 'Steuer', 0),
+                (1504, 'G4', 'F4E20177-D3E5-4C6A-9123-2165F73C789D', 1504, 33, 'Steuern', 65000)");
+
+            var issues = Run(new BereichToUpperCaseEntryPoint(), 1500, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            Assert.AreEqual(1501, issues.Single().XXSysId);
+            Assert.AreEqual("STEUERN", issues[0].Validation.ProposedData["ARP_BEREICH_BEZ"]);
+            Assert.AreEqual(DQToolValidationType.ProposeValueDifferently, issues[0].Validation.ValidationType);
+        }
+
+        [TestMethod]
+        public void Mandant_FindsChamberDocumentsWhoseClientDisagreesWithTheClientMasterData()
+        {
+            Execute(@"INSERT INTO N_MANDANT (MANDANT_ID, MANDANT_NR, MANDANT_BEZ, SYSINDEXSTATE, SYSROWID) VALUES ('000001601', '1601', 'Alpha GmbH', 0, 'M1601')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, MANDANT_ID, MANDANT_NR, MANDANT_BEZ, SYSINDEXSTATE) VALUES
+                (1601, 'M1', '01F20177-D3E5-4C6A-9123-2165F73C789D', 1601, '000001601', '1601', 'Alpha GmbH', 0),
+                (1602, 'M2', '02F20177-D3E5-4C6A-9123-2165F73C789D', 1602, '000001601', '1601', 'Alpha', 0),
+                (1603, 'M3', '03F20177-D3E5-4C6A-9123-2165F73C789D', 1603, '000001601', '1699', 'Alpha GmbH', 0),
+                (1604, 'M4', '04F20177-D3E5-4C6A-9123-2165F73C789D', 1604, '000001601', '1601', 'Alpha', 65000)");
+
+            var issues = Run(new MandantEntryPoint(), 1600, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1602, 1603 }, issues.Select(i => i.XXSysId).ToList());
+            var wrongName = issues.Single(i => i.XXSysId == 1602);
+            Assert.AreEqual(DQToolValidationType.Definite, wrongName.Validation.ValidationType);
+            Assert.AreEqual("Alpha GmbH", wrongName.Validation.ProposedData["MANDANT_BEZ"]);
+        }
+
+        [TestMethod]
+        public void Seminar_FindsChamberDocumentsWhoseSeminarDisagreesWithTheSeminarMasterData()
+        {
+            Execute(@"INSERT INTO N_LEHRGANG (LEHRGANG_ID, LEHRGANG_SCHLUESSEL, LEHRGANG_KURZNAME, LEHRGANG_JAHR, SYSINDEXSTATE, SYSROWID) VALUES ('L1701', 'K1701', 'Grundkurs', 2025, 0, 'NL1701')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, LEHRGANG_ID, LEHRGANG_SCHLUESSEL, LEHRGANG_KURZNAME, LEHRGANG_JAHR, SYSINDEXSTATE) VALUES
+                (1701, 'H1', '11F20177-D3E5-4C6A-9123-2165F73C789D', 1701, 'L1701', 'K1701', 'Grundkurs', 2025, 0),
+                (1702, 'H2', '12F20177-D3E5-4C6A-9123-2165F73C789D', 1702, 'L1701', 'K1701', 'Grundkurz', 2025, 0),
+                (1703, 'H3', '13F20177-D3E5-4C6A-9123-2165F73C789D', 1703, 'L1701', 'K1701', 'Grundkurz', 2025, 65000)");
+
+            var issues = Run(new SeminarEntryPoint(), 1700, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            Assert.AreEqual(1702, issues.Single().XXSysId);
+            Assert.AreEqual("Grundkurs", issues[0].Validation.ProposedData["LEHRGANG_KURZNAME"]);
+            Assert.AreEqual("2025", issues[0].Validation.ProposedData["LEHRGANG_JAHR"]);
         }
     }
 }

@@ -32,6 +32,9 @@ namespace Torderel.PeldeRel.DQTool.Host
             RootWorkItem.Services.Add<IDQToolConfigurationManager>(new DQToolConfigurationManager());
             RootWorkItem.Services.Add<IDQToolUserManager>(new DQToolUserManager(accessService));
             RootWorkItem.Services.Add<IDQToolPersonSharedLayerAccess>(new DQToolPersonSharedLayerAccess(ConnectionManager));
+            RootWorkItem.Services.Add<IDQToolMandantSharedLayerAccess>(new DQToolMandantSharedLayerAccess(ConnectionManager, accessService));
+            RootWorkItem.Services.Add<IDQToolSeminarSharedLayerAccess>(new DQToolSeminarSharedLayerAccess(accessService));
+            RootWorkItem.Services.Add<IDQToolFileNumberSharedLayerAccess>(new DQToolFileNumberSharedLayerAccess(accessService));
         }
 
         public WorkItem RootWorkItem { get; }
