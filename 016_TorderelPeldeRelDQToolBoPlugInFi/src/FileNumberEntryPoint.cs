@@ -1,7 +1,7 @@
 /*
  * The plug-in's entry for the DQ tool host (the shortest that sets its checks going): Initialize keeps the work item, a
  * status under the plug-in id and the host's file-number access, Execute runs the FileNumberIssueManager's scenarios over the current
- * batch, and the cleansing grid gets the FileNumberDataProvider's drop-down data, browse dialog and proposals.
+ * batch and groups the issues, and the cleansing grid gets the FileNumberDataProvider's drop-down data, browse dialog and proposals.
  */
 using System;
 using System.Collections.Generic;
@@ -65,6 +65,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber
         public DQToolPlugInStatus Execute()
         {
             Manager.ExecuteAllScenarios();
+            _workItem.Services.Get<IDQToolIssueDocumentHolderService>().CreateIssueGroups(PlugInId);
             return _status;
         }
 

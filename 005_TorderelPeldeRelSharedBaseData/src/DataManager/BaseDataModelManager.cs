@@ -658,6 +658,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
 			// Any other kind of info unit is ignored, leaving WorkItem as it was.
 			if (infoUnit is WorkItem)
 			{
+				// The connection manager comes from the work item's services: another work item brings its own.
+				if (!ReferenceEquals(this.WorkItem, infoUnit)) this._dataModelConnectionManager = null;
 				this.WorkItem = infoUnit as WorkItem;
 			}
 		}
