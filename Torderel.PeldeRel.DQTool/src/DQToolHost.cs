@@ -35,6 +35,7 @@ namespace Torderel.PeldeRel.DQTool.Host
             RootWorkItem.Services.Add<IDQToolMandantSharedLayerAccess>(new DQToolMandantSharedLayerAccess(ConnectionManager, accessService));
             RootWorkItem.Services.Add<IDQToolSeminarSharedLayerAccess>(new DQToolSeminarSharedLayerAccess(accessService));
             RootWorkItem.Services.Add<IDQToolFileNumberSharedLayerAccess>(new DQToolFileNumberSharedLayerAccess(accessService));
+            RootWorkItem.Services.Add<IDQToolEreignisSharedLayerAccess>(new DQToolEreignisSharedLayerAccess(accessService));
         }
 
         public WorkItem RootWorkItem { get; }
