@@ -357,24 +357,40 @@ namespace PeldeRel.Suite.Tests {
             Assert.IsFalse(controller.GetClientsByIds(new List<string> { id, "unknown" })[new Guid(id)]);
         }
 
-        // 104: the Sdd plug-in's e-mail address dialog.
+        // 104: the Sdd plug-in's e-mail address dialogs, through their views (PeldeRel.Pea.PlugIn.Sdd.Presentation).
 
-        /// <summary>Stands in for the selection view the repo lacks: picks the second row of the table it is handed and ends with OK.</summary>
-        [Torderel.Framework.PresentationModel.SmartParts.SmartPart("PeldeRel.Pea.PlugIn.Sdd.Presentation.MailSelectionView")]
-        public sealed class PickSecondMailView : System.Windows.Forms.UserControl {
-            [Torderel.Framework.ServiceModel.ServiceDependency]
-            public PeldeRel.Pea.PlugIn.Sdd.Workflow.SddWorkItem WorkItem { get; set; }
+        /// <summary>
+        /// Once the modal dialog holding a T is up, acts on that view as a user would; Dispose disposes the window.
+        /// </summary>
+        private sealed class DialogDriver<T> : IDisposable where T : System.Windows.Forms.Control {
+            private readonly Action<T> _act;
+            private System.Windows.Forms.Form _window;
 
-            protected override void OnLoad(EventArgs e) {
-                base.OnLoad(e);
-                var table = ((System.Data.DataSet)WorkItem.State["PeldeRel.Pea.PlugIn.Sdd.Presentation.MailSelectionDataSet"]).Tables["Mail"];
-                WorkItem.SelectedMailInfo.Add((IMailInfo)table.Rows[1]["MailInfo"]);
-                WorkItem.DialogResult = System.Windows.Forms.DialogResult.OK;
+            public DialogDriver(Action<T> act) {
+                _act = act;
+                System.Windows.Forms.Application.Idle += OnIdle;
+            }
+
+            private void OnIdle(object sender, EventArgs e) {
+                var view = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                    .SelectMany(f => f.Controls.OfType<T>()).FirstOrDefault(v => v.Visible);
+                if (view == null) return;
+                System.Windows.Forms.Application.Idle -= OnIdle;
+                _window = view.FindForm();
+                _act(view);
+            }
+
+            public void Dispose() {
+                System.Windows.Forms.Application.Idle -= OnIdle;
+                _window?.Dispose();
             }
         }
 
+        private static TControl Find<TControl>(System.Windows.Forms.Control view, string name) where TControl : System.Windows.Forms.Control =>
+            (TControl)view.Controls.Find(name, true).Single();
+
         [TestMethod]
-        public void MailSelectionDialog_HandsThePartnersAddressesToTheView_AndReturnsThePickedOnes() {
+        public void MailSelectionDialog_ListsThePartnersAddresses_AndReturnsThePickedOnes() {
             var root = new Torderel.Framework.PresentationModel.UIWorkItem();
             var sdd = new Mock<ISddManager>();
             var partner = new SddObject(null) { Id = "p1", Name = "Huber" };
@@ -385,8 +401,51 @@ namespace PeldeRel.Suite.Tests {
             root.Services.Add(sdd.Object);
             root.Services.AddNew<SddBusinessObjectManager, ISddBusinessObjectManager>();
             var dialog = root.WorkItems.AddNew<PeldeRel.Pea.PlugIn.Sdd.Workflow.SddWorkItem>();
+            var listed = 0;
 
-            CollectionAssert.AreEqual(new[] { "buchhaltung@huber.example" }, dialog.ShowMailSelectionDialog(partner).ToArray());
+            IList<string> picked;
+            using (new DialogDriver<PeldeRel.Pea.PlugIn.Sdd.Presentation.MailSelectionView>(view => {
+                var grid = Find<System.Windows.Forms.DataGridView>(view, "gridMail");
+                listed = grid.Rows.Count;
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                Find<System.Windows.Forms.Button>(view, "buttonOk").PerformClick();
+            })) picked = dialog.ShowMailSelectionDialog(partner);
+
+            Assert.AreEqual(2, listed);
+            CollectionAssert.AreEqual(new[] { "buchhaltung@huber.example" }, picked.ToArray());
+        }
+
+        [TestMethod]
+        public void MailEditDialog_WritesTheNewAddressToTheMasterData_WhereTheNextReadFindsIt() {
+            var dataFile = Path.GetTempFileName();
+            File.Copy(Path.Combine(RecognitionServerStandIn.Root(), "119_PeldeRelPeaMatchingDataConsole", "Sdd.Data.xml"), dataFile, true);
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                // The host's part: the Sdd client as services, the plug-in loaded, its dialog work item from the work item manager.
+                var root = new Torderel.Framework.PresentationModel.UIWorkItem();
+                root.Services.AddNew(typeof(FileRequestHandler), typeof(IRequestHandler));
+                root.Services.AddNew(typeof(RequestHelper), typeof(IRequestHelper));
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Pea.PlugIn.Sdd");
+                var sdd = root.Services.Get<ISddManager>(true);
+                var partner = sdd.GetSddObjectByGuid((int)EnumDomains.Client, "6f1c2a10-0000-4000-8000-000000000002").Single();
+                var dialog = root.Services.Get<IWorkItemManager>(true).GetWorkItem<ISddWorkItem>(root);
+
+                string mail;
+                using (new DialogDriver<PeldeRel.Pea.PlugIn.Sdd.Presentation.EditMailView>(view => {
+                    Find<System.Windows.Forms.TextBox>(view, "textBoxMail").Text = "anna@schmidt.example";
+                    Find<System.Windows.Forms.CheckBox>(view, "checkBoxWriteToSdd").Checked = true;
+                    Find<System.Windows.Forms.Button>(view, "buttonOk").PerformClick();
+                })) mail = dialog.ShowMailEditDialog(partner);
+
+                Assert.AreEqual("anna@schmidt.example", mail);
+                var read = new MailInfoCollection();
+                sdd.GetMailAdresses(partner, read);
+                CollectionAssert.AreEqual(new[] { "anna@schmidt.example" }, read.Select(m => m.Mail).ToArray());
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
         }
     }
 }

@@ -16,6 +16,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
     using Torderel.Framework.WorkItemModel;
 	using Torderel.Framework.ObjectBuilder;
     using Torderel.Framework.ServiceModel;
+    using Torderel.Sdd.Data.ClientInterfaces;
+    using System.Xml.Linq;
 
     #endregion
 
@@ -118,8 +120,28 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 
         public void WriteMailInfoToSdd(ISddObject partner, IMailInfo mailInfo, EnumSddObjectType type)
         {
-            // The master-data service here (stubs/Torderel.Sdd) answers read requests only.
-            throw new NotSupportedException("The master-data service takes no write request for " + mailInfo.Mail + ".");
+            // Adds the address as an e-mail link to the quick information of the partner's person or company (the
+            // type asked for, else the partner's own; a partner of neither kind: its company, else its person), where
+            // GetMailAdresses reads it again.
+            if (type == EnumSddObjectType.Unknown)
+                type = partner.Type;
+            string id = type == EnumSddObjectType.NATPERSON ? partner.NatuerlichePersonId
+                : type == EnumSddObjectType.Unknown && string.IsNullOrEmpty(partner.UnternehmenId) ? partner.NatuerlichePersonId
+                : partner.UnternehmenId;
+            if (string.IsNullOrEmpty(id))
+                throw new InvalidOperationException("The partner " + partner.Name + " has no person or company in the master data.");
+
+            var data = new XElement("Kommunikationsverbindungen",
+                new XElement("Kommunikationsverbindung",
+                    new XElement("Medium", (int) PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.EnumOptional.VkMediumEmail),
+                    new XElement("Nummer", mailInfo.Mail),
+                    new XElement("Notiz", mailInfo.Description)));
+            Request request = this.workItem.Services.Get<IRequestHelper>(true).CreateDataObjectAccessWriteRequest(
+                "SchnellInformation", "Torderel.Sdd.Contract.Browse.1.2", "Torderel.DataEnvironment.Default",
+                new XElement("filter", id).ToString(), data.ToString());
+            using (this.workItem.Services.Get<IRequestHandler>(true).Execute(request, true))
+            {
+            }
         }
 
         #endregion 

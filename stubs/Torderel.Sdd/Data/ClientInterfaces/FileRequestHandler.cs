@@ -1,4 +1,6 @@
-// Stand-in for the Sdd service: answers browse requests from a local data file instead of the central service. The file
+// Stand-in for the Sdd service: answers browse requests from a local data file instead of the central service and keeps
+// write requests in it (each part of the data goes into the records the filter matches, its items joining a list of the
+// same name, or, where none matches a <filter>ID</filter>, into a new record of that browsing and ID). The file
 // (appSettings or environment variable "Sdd.DataFile", default Sdd.Data.xml beside the program) holds records <Record ID="guid"><Field>value</Field>...
 // </Record>; every record the filter expression matches comes back as <{browsing} ID="guid"> with its fields. A record
 // with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">), one with
@@ -32,6 +34,11 @@ namespace Torderel.Sdd.Data.ClientInterfaces
                 file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
             }
             var filter = string.IsNullOrWhiteSpace(browse.FilterExpression) ? new XElement("FilterExpression") : XElement.Parse(browse.FilterExpression);
+            if (request is WriteRequest write)
+            {
+                return Write(file, write, filter);
+            }
+
             var matches = XDocument.Load(file).Root.Elements("Record")
                 .Where(record => record.Attribute("Browsing") == null || (string)record.Attribute("Browsing") == browse.Browsing)
                 .Where(record => record.Attribute("Request") == null || (string)record.Attribute("Request") == (request is ReadRequest ? "Read" : "Browse"))
@@ -44,6 +51,39 @@ namespace Torderel.Sdd.Data.ClientInterfaces
         public Response Execute(Request request, bool throwOnError)
         {
             return this.Execute(request);
+        }
+
+        private static Response Write(string file, WriteRequest write, XElement filter)
+        {
+            var document = XDocument.Load(file);
+            var records = document.Root.Elements("Record")
+                .Where(record => (string)record.Attribute("Browsing") == write.Browsing && Matches(filter, record))
+                .ToList();
+            if (records.Count == 0 && filter.Name.LocalName == "filter")
+            {
+                var record = new XElement("Record", new XAttribute("Browsing", write.Browsing), new XAttribute("ID", filter.Value.Trim()));
+                document.Root.Add(record);
+                records.Add(record);
+            }
+
+            foreach (var record in records)
+            {
+                foreach (var part in XElement.Parse("<Data>" + write.Data + "</Data>").Elements())
+                {
+                    var list = record.Element(part.Name);
+                    if (list != null && part.HasElements)
+                    {
+                        list.Add(part.Elements());
+                    }
+                    else
+                    {
+                        record.Add(part);
+                    }
+                }
+            }
+
+            document.Save(file);
+            return new XmlResponse(new XDocument(new XElement("Response")));
         }
 
         private static bool Matches(XElement expression, XElement record)

@@ -6,5 +6,7 @@ namespace Torderel.Sdd.Data.ClientInterfaces
         Request CreateDataObjectCollectionAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression);
 
         Request CreateDataObjectAccessReadRequest(string browsing, string contract, string dataEnvironment, string filterExpression);
+
+        Request CreateDataObjectAccessWriteRequest(string browsing, string contract, string dataEnvironment, string filterExpression, string data);
     }
 }

@@ -12,5 +12,10 @@ namespace Torderel.Sdd.Data.ClientInterfaces
         {
             return new ReadRequest { Browsing = browsing, Contract = contract, DataEnvironment = dataEnvironment, FilterExpression = filterExpression };
         }
+
+        public Request CreateDataObjectAccessWriteRequest(string browsing, string contract, string dataEnvironment, string filterExpression, string data)
+        {
+            return new WriteRequest { Browsing = browsing, Contract = contract, DataEnvironment = dataEnvironment, FilterExpression = filterExpression, Data = data };
+        }
     }
 }
