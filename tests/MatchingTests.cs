@@ -175,6 +175,20 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void Console_UpdateArgument_RewritesOnlyTheClientsLastWrittenBeforeToday() {
+            Execute("DELETE FROM smartfix.MANDANT");
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, NUMMER, ORT, IGNORE, LASTUPDATE) VALUES "
+                + "('6f1c2a10-0000-4000-8000-000000000001', '10001', 'Heute', 'False', GETDATE()), "
+                + "('6f1c2a10-0000-4000-8000-000000000002', '10002', 'Gestern', 'False', dateadd(day, -1, GETDATE()))");
+
+            var output = RunConsole("\"MANDANT;update\"");
+
+            StringAssert.Contains(output, "Number of inserted Recipients of Client: 1");
+            Assert.AreEqual("Erlangen", Scalar("SELECT ORT FROM smartfix.MANDANT WHERE NUMMER = '10002'"));
+            Assert.AreEqual("Heute", Scalar("SELECT ORT FROM smartfix.MANDANT WHERE NUMMER = '10001'"));
+        }
+
+        [TestMethod]
         public void Console_TakesOverAnotherUsersLockOlderThanAnHour_WithoutWaiting() {
             Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", _recognition.Port.ToString());
             IDiagnosticServices diagnostic;

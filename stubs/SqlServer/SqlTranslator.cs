@@ -54,6 +54,7 @@ namespace SqlServer
             if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string a = TranslateAlterTable(t); if (a != null) return a; }
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
             if (t[0].Is("UPDATE")) t = UpdateFrom(t);
+            if (t[0].Is("SELECT")) t = SelectAliases(t);
             return Render(Rewrite(t));
         }
 
@@ -80,6 +81,39 @@ namespace SqlServer
                 else if (depth == 0 && match(t[i])) return i;
             }
             return -1;
+        }
+
+        /// <summary>
+        /// The T-SQL column alias "alias = expression" in the statement's select list, as "expression AS alias" (a
+        /// "@v = expression" stays: that assigns the variable).
+        /// </summary>
+        private static List<SqlToken> SelectAliases(List<SqlToken> t)
+        {
+            int from = FindTop(t, 1, x => x.Is("FROM") || x.Is("WHERE") || x.Is("UNION") || x.Is("ORDER") || x.Is("GROUP") || x.Kind == SqlTokenKind.Semicolon);
+            int end = from < 0 ? t.Count : from;
+            var r = new List<SqlToken> { t[0] };
+            for (int i = 1; i < end; )
+            {
+                int comma = FindTop(t, i, x => x.Kind == SqlTokenKind.Comma);
+                int next = comma < 0 || comma > end ? end : comma;
+                var item = t.GetRange(i, next - i);
+                if (item.Count > 2 && item[0].IsName && !item[0].Is("DISTINCT") && !item[0].Is("TOP") && item[1].Kind == SqlTokenKind.Operator && item[1].Text == "=")
+                {
+                    r.AddRange(item.Skip(2));
+                    r.Add(W("AS"));
+                    r.Add(item[0]);
+                }
+                else
+                {
+                    r.AddRange(item);
+                }
+
+                if (next < end) r.Add(t[next]);
+                i = next + 1;
+            }
+
+            r.AddRange(t.Skip(end));
+            return r;
         }
 
         /// <summary>
