@@ -9,6 +9,8 @@ namespace Torderel.PeldeRel.Shared.Saperion
     {
         IDocument Document { get; }
 
+        int Count { get; }
+
         void First();
 
         void Next();

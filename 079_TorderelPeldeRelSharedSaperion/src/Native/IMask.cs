@@ -3,8 +3,10 @@
  */
 namespace Torderel.PeldeRel.Shared.Saperion
 {
-    public interface IMask
+    public interface IMask : System.IDisposable
     {
         ICursor Cursor { get; }
+
+        string Selected { get; }
     }
 }

@@ -12,6 +12,8 @@ namespace Torderel.PeldeRel.Shared.Saperion
     {
         string UserName { get; }
 
+        string Version { get; }
+
         string UserFullName { get; }
 
         int SysClient { get; }

@@ -12,6 +12,7 @@ namespace TorriRio
     using System.Runtime.InteropServices;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+    using Torderel.PeldeRel.Shared.Interfaces;
     
     /// <summary>
     /// `ClassInterfaceType.None` means no class interface is generated, so COM clients reach

@@ -14,7 +14,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using Torderel.PeldeRel.Shared.Interfaces.Services.v1;
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interop.Adapter;
 using System.Runtime.CompilerServices;

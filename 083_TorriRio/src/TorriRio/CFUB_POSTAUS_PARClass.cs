@@ -9,6 +9,7 @@
 #pragma warning disable
 
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using System;
 using System.Runtime.InteropServices;

@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 namespace TorriRio
 {
     using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+    using Torderel.PeldeRel.Shared.Interfaces;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 
     /// <summary>

@@ -9,6 +9,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 
 // ReSharper disable RedundantNameQualifier

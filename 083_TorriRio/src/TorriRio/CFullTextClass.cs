@@ -11,6 +11,7 @@ using System.Runtime.CompilerServices;
 namespace TorriRio
 {
     using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+    using Torderel.PeldeRel.Shared.Interfaces;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 
     [ClassInterface(ClassInterfaceType.None)]

@@ -13,6 +13,7 @@ using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
 using Torderel.PeldeRel.Shared.Interfaces.Services;
+using Torderel.PeldeRel.Shared.Interop.Adapter;
 
 namespace TorriRio
 {

@@ -21,12 +21,6 @@ using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 
 namespace TorriRio;
 
-[ComVisible(true)]
-[ClassInterface(ClassInterfaceType.AutoDispatch)]
-[TypeLibType(TypeLibTypeFlags.FCanCreate)]
-[DmsLegacyProgId("DvBStdDMSBLegacy.CGlobalVars")]
-[Guid("CD4A2480-B9F6-4A76-91AB-892D8DD12B92")]
-[ProgId("TorriRio.CGlobalVars")]
 public partial class CGlobalVarsClass : BaseCoClass, CGlobalVars, _CGlobalVars
 {
     private IDmsBackendSessionManager _backendSessionManager;

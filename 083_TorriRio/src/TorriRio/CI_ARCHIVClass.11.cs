@@ -8,7 +8,7 @@
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using static Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes;
+using Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes;
 
 namespace TorriRio
 {

@@ -8,7 +8,6 @@
  */
 namespace TorriRio
 {
-  using TorriRioExtended;
   using global::System;
   using global::System.Collections;
   using global::System.Diagnostics;

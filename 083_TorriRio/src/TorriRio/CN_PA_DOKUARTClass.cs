@@ -6,6 +6,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 
 namespace TorriRio;

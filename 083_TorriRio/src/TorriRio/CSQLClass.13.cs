@@ -21,14 +21,8 @@ namespace TorriRio{
   /// clients find the class by the fixed Guid and ProgId, so changing either breaks existing
   /// registrations.
   /// </summary>
-  [ComVisibleAttribute(true)]
-  [ClassInterface(ClassInterfaceType.AutoDispatch)]
-  [GuidAttribute("1BE8E995-B388-485D-AFEF-07A7B12ACC0A")]
-  [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-  [ProgId("TorriRio.CSQL")]
-  [DmsLegacyProgId("DvBStdDMSBLegacy.CSQL")]
   [SuppressMessage("Microsoft.Design", "CA1050:DeclareTypesInNamespaces")]
-  public class CSQLClass : BaseCoClass, CSQL, _CSQL
+  public partial class CSQLClass : BaseCoClass, CSQL, _CSQL
   {
     /// <summary>
     /// Dispatch callers may bind by these numeric ids, so each method's DispId must stay the same
@@ -59,15 +53,6 @@ namespace TorriRio{
           // unchanged.
           throw;
         }
-    }
-
-    /// <summary>
-    /// None of the methods here use this property, because each one's ref parameter of the same
-    /// name hides it inside the method body.
-    /// </summary>
-    public CGlobalVars objBasicTools
-    {
-      get; set;
     }
 
     [DispId(1610809421)]

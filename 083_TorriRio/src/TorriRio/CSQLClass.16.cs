@@ -9,6 +9,7 @@ namespace TorriRio {
     using System;
     using System.Runtime.InteropServices;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+    using Torderel.PeldeRel.Shared.Interfaces;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     
     

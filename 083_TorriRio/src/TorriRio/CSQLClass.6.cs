@@ -9,6 +9,7 @@
 namespace TorriRio
 {
     using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+    using Torderel.PeldeRel.Shared.Interfaces;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     using Torderel.PeldeRel.Shared.Interop.Adapter;
     using System;

@@ -12,6 +12,7 @@ namespace TorriRio {
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+    using Torderel.PeldeRel.Shared.Interfaces;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     
     

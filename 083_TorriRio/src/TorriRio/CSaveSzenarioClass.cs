@@ -1,4 +1,5 @@
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
+using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -9,6 +9,7 @@ using System;
 using System.Runtime.InteropServices;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
+using Torderel.PeldeRel.Shared.Interop.Adapter;
 
 namespace TorriRio
 {

@@ -12,7 +12,6 @@ using System.Threading;
 using System;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
-using Torderel.PeldeRel.Shared.Interfaces.Services.v1;
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interop.Adapter;
 using Torderel.PeldeRel.Shared.Saperion.Interfaces.Data;

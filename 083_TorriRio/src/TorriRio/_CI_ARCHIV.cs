@@ -15,7 +15,6 @@ using Torderel.PeldeRel.Shared.Interfaces.Services;
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interop.Adapter;
 using Torderel.PeldeRel.Shared.Saperion.Interfaces;
-using TorriRioExtended;
 using global::System.Collections;
 using global::System.Diagnostics.CodeAnalysis;
 using global::System.Diagnostics;

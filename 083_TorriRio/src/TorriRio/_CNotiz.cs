@@ -15,6 +15,8 @@ namespace TorriRio
     [ComVisible(true)]
     public interface _CNotiz
     {
+        [DispId(0x60030000)] bool Init(ref string in_strNotiz, ref string in_strStamp, ref short in_iMode);
+
         [DispId(0x60030001)] bool ShowNotiz(ref object blnShow);
 
         [DispId(0x60030002)] bool CloseNotiz();

@@ -7,7 +7,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
 {
     public static partial class OpCodes
     {
-        public sealed class LegacyArchivModule : Recorder.OpCodes.SharedLayerComponent
+        public class LegacyArchivModule : Recorder.OpCodes.SharedLayerComponent
         {
             private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
             {

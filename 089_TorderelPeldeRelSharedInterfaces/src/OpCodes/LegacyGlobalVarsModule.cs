@@ -7,7 +7,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
 {
     public static partial class OpCodes
     {
-        public sealed class LegacyGlobalVarsModule : Recorder.OpCodes.SharedLayerComponent
+        public class LegacyGlobalVarsModule : Recorder.OpCodes.SharedLayerComponent
         {
             private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
             {
@@ -133,6 +133,10 @@ namespace Torderel.PeldeRel.Shared.Interfaces
             public static readonly OPCode objDMS = Create(59);
 
             public static readonly OPCode CI_ARCHIV = Create(60);
+
+            public static readonly OPCode IsPhxDummyAuftrag = Create(61);
+
+            public static readonly OPCode IsPhxDummyMandantNr = Create(62);
         }
     }
 }

@@ -48,9 +48,9 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             }
         }
 
-        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string text = null, params object[] arguments)
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, string format = null, params object[] arguments)
         {
-            return new RecorderScope(reason, Configuration(opCode), Format(text, arguments));
+            return new RecorderScope(reason, Configuration(opCode), Format(format, arguments));
         }
 
         public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object m_properties)

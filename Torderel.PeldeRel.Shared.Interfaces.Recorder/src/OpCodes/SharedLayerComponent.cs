@@ -38,7 +38,11 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
             Session = 25,
             Queries = 26,
             Administration = 27,
-            DflHosts = 33
+            DflHosts = 33,
+            LegacySql2 = 34,
+            LegacyArchiv2 = 35,
+            LegacyGlobalVars2 = 36,
+            DocumentViewer = 37
         }
     }
 }

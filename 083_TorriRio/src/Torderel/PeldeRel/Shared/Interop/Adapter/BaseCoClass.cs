@@ -97,7 +97,7 @@ namespace Torderel.PeldeRel.Shared.Interop.Adapter
 		/// <value>
 		/// The instance.
 		/// </value>
-		internal object ComServerInstance
+		internal dynamic ComServerInstance
 		{
 			get
 			{

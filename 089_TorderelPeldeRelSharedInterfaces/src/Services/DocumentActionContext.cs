@@ -1,0 +1,15 @@
+/*
+ * The document actions a document-action request names.
+ */
+namespace Torderel.PeldeRel.Shared.Interfaces
+{
+    public enum DocumentActionContext
+    {
+        Purge,
+        Delete,
+        MoveToRecyclebin,
+        Restore,
+        RestoreFromRecyclebin,
+        ClearRecyclebin
+    }
+}

@@ -1,0 +1,10 @@
+/*
+ * Shows the multi-index mask for the documents of a request (TorriRio.CMask.ShowMultiIndexMaskEx).
+ */
+namespace Torderel.PeldeRel.Shared.Interfaces
+{
+    public interface IDmsMultiIndexDialogService
+    {
+        bool ShowMultiIndexMask(MultiIndexRequestData requestData);
+    }
+}
