@@ -408,5 +408,140 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("815", link.Parameters["DocumentId"]);
             Assert.AreEqual("DDMA_BER_UNDEFINED", link.Parameters["Bereich"]);
         }
+
+        // 083 (TorriRio): its COM clients (old VB6 macros, Saperion mask scripts) are outside hosts. As COM would,
+        // the example finds the class registered under a ProgId ([ProgId] on a type of the library), creates it and
+        // calls it late-bound (dynamic stands for IDispatch).
+        private static dynamic CreateByProgId(string progId)
+        {
+            Type[] types;
+            try
+            {
+                types = typeof(Torderel.PeldeRel.Shared.Interop.Adapter.BaseCoClass).Assembly.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException exception)
+            {
+                types = exception.Types.Where(type => type != null).ToArray();
+            }
+
+            var coClass = types.Single(type => type.GetCustomAttributes(typeof(System.Runtime.InteropServices.ProgIdAttribute), false)
+                .Cast<System.Runtime.InteropServices.ProgIdAttribute>().Any(attribute => attribute.Value == progId));
+            return Activator.CreateInstance(coClass);
+        }
+
+        [TestMethod]
+        public void TorriRioGlobalVars_ByProgId_GivesNewRowIdsAndAnswersFileQueriesFromItsServices()
+        {
+            var globalVars = CreateByProgId("TorriRio.CGlobalVars");
+            var file = Path.Combine(_dataDirectory, "vorlage.doc");
+            File.WriteAllText(file, "x");
+
+            string rowId = null;
+            string returned = globalVars.GetNewSYSROWID(ref rowId);
+            string secondId = null;
+            globalVars.GetNewSYSROWID(ref secondId);
+            object existing = file, missing = file + ".fehlt";
+
+            Assert.AreEqual(returned, rowId);
+            Assert.AreEqual(44, rowId.Length);
+            StringAssert.EndsWith(rowId, "000000000000");
+            Assert.AreNotEqual(rowId, secondId);
+            Assert.IsTrue(globalVars.FileExists(ref existing));
+            Assert.IsFalse(globalVars.FileExists(ref missing));
+        }
+
+        [TestMethod]
+        public void TorriRioTools_ByProgId_GivesAGuidAndCutsLikeVbMid()
+        {
+            var tools = CreateByProgId("TorriRio.CTools");
+            string guid = null;
+            string source = "Steuerakte";
+            int start = 3, length = 4, rest = -1;
+
+            Assert.IsTrue(tools.GetGUID(ref guid));
+            Assert.IsTrue(Guid.TryParse(guid, out _));
+            Assert.AreEqual("euer", tools.MidEx(ref source, ref start, ref length));
+            Assert.AreEqual("euerakte", tools.MidEx(ref source, ref start, ref rest));
+        }
+
+        [TestMethod]
+        public void VbaCollection_ByProgId_TakesOneBasedIndexesAndEnumeratesWhatIsLeft()
+        {
+            var collection = CreateByProgId("Torderel.VBA.Collection");
+            object none = Type.Missing;
+            foreach (object item in new object[] { "Mandant", "Auftrag", "Akte" })
+            {
+                object value = item;
+                collection.Add(ref value, ref none, ref none, ref none);
+            }
+
+            object second = 2, first = 1;
+            Assert.AreEqual("Auftrag", collection.Item(ref second));
+            collection.Remove(ref first);
+
+            Assert.AreEqual(2, collection.Count());
+            CollectionAssert.AreEqual(new object[] { "Auftrag", "Akte" }, ((System.Collections.IEnumerable)collection).Cast<object>().ToArray());
+        }
+
+        [TestMethod]
+        public void ContextContainer_ByProgId_SurvivesTheRoundTripThroughItsXmlSerializer()
+        {
+            var container = CreateByProgId("Torderel.PeldeRel.DmsContextContainer");
+            container.Application = ApplicationContext.ArchiveMassImport;
+            container.Workflow = WorkflowContext.None;
+            container.ResponsibleEmployee = "Huber";
+            container.ProcessId = 4711;
+            var serializer = CreateByProgId("Torderel.PeldeRel.DmsContextContainerSerializer");
+
+            string xml = serializer.Serialize(container);
+            var copy = serializer.Deserialize(xml);
+
+            Assert.AreNotSame(container, copy);
+            Assert.AreEqual(ApplicationContext.ArchiveMassImport, copy.Application);
+            Assert.AreEqual(WorkflowContext.None, copy.Workflow);
+            Assert.AreEqual("Huber", copy.ResponsibleEmployee);
+            Assert.AreEqual(4711, copy.ProcessId);
+        }
+
+        [TestMethod]
+        public void ForwardedLegacyCall_ByProgId_IsWrittenIntoTheVb6UsageProtocolOfTheDmsAdapter()
+        {
+            // No legacy server is registered: what the adapter forwards to is its usage logger.
+            var userConfig = Path.Combine(_dataDirectory, "DmsAdapter");
+            Directory.CreateDirectory(userConfig);
+            var components = Path.Combine(_dataDirectory, "AdapterComponents.xml");
+            File.WriteAllText(components, "<components><component id=\"DmsAdapter\" installed=\"true\" userConfigPath=\"" + userConfig + "\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try
+            {
+                var archive = CreateByProgId("TorriRio.CI_ARCHIV");
+                archive.m_strTableName = "AKTE";
+
+                var protocol = Directory.GetFiles(userConfig, "DMS-classic_VB6-usage_7.0E_*.log").Single();
+                using (var reader = new StreamReader(new FileStream(protocol, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    StringAssert.Contains(reader.ReadToEnd(), "CALLING property (Set) :  CI_ARCHIVClass.m_strTableName");
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void FinalizeHelperFacade_ByProgId_ShutsDownTheRunningDflApplicationThroughItsService()
+        {
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication = null;
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
+            var manager = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.PrivateInterfaces.IApplicationManager>();
+            bool continueSearch = true;
+            manager.GetDflServiceFromKey("Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService", ref continueSearch);
+            Assert.IsNotNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
+
+            CreateByProgId("Torderel.PeldeRel.DmsFinalizeHelper").TriggerGarbageCollection();
+
+            Assert.IsNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
+        }
     }
 }
