@@ -17,6 +17,7 @@ using Torderel.PeldeRel.Shared.Interfaces.Recorder;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
 using Torderel.PeldeRel.Shared.Interop.Adapter;
 using Torderel.PeldeRel.Shared.Saperion;
+using Torderel.PeldeRel.AppComponents.PrivateInterface.DocumentActions;
 using Microsoft.CSharp.RuntimeBinder;
 
 namespace TorriRio
