@@ -1,13 +1,20 @@
 /*
- * How the note dialog stamps the note (the legacy short mode 0 to 3).
+ * How the note dialog stamps the note (the legacy short mode of TorriRio.CNotiz.Init, as its documentation gives it).
  */
 namespace Torderel.PeldeRel.Shared.Interfaces
 {
     public enum NoteDialogMode : short
     {
-        NoStamp = 0,
-        StampTop = 1,
-        StampBottom = 2,
-        ReadOnly = 3
+        /// <summary>0: the stamp stays on the document.</summary>
+        StampPermanently = 0,
+
+        /// <summary>1: stamp on only; the text block is detached from the document.</summary>
+        StampOnDetached = 1,
+
+        /// <summary>2: stamp off only, the text block as one block.</summary>
+        StampOffAsBlock = 2,
+
+        /// <summary>3: stamp off only, the text block line by line.</summary>
+        StampOffByLine = 3
     }
 }

@@ -1,12 +1,17 @@
 /*
- * How the note dialog was closed (the legacy short result code).
+ * How the note dialog was closed (the legacy short result of TorriRio.CNotiz.GetResult, as its documentation gives it).
  */
 namespace Torderel.PeldeRel.Shared.Interfaces
 {
     public enum NoteDialogResult : short
     {
-        None = 0,
+        /// <summary>0: cancelled.</summary>
+        Cancel = 0,
+
+        /// <summary>1: OK, text taken over.</summary>
         Ok = 1,
-        Cancel = 2
+
+        /// <summary>2: OK with document number (text taken over, the number can be asked for).</summary>
+        OkWithDocumentNumber = 2
     }
 }
