@@ -1,5 +1,5 @@
 /*
- * Views a Saperion wrapper object (e.g. ISaperionApplication) as the supplier of its native COM object.
+ * Views the Saperion application wrapper as the supplier of its native COM object.
  */
 using Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure;
 
@@ -7,9 +7,9 @@ namespace Torderel.PeldeRel.Shared.Saperion.Interfaces.Extensions
 {
     public static class NativeObjectSupplierExtensions
     {
-        public static INativeObjectSupplier AsNativeObjectSupplier(this object wrapper)
+        public static INativeObjectSupplier AsNativeObjectSupplier(this ISaperionApplication application)
         {
-            return (INativeObjectSupplier)wrapper;
+            return (INativeObjectSupplier)application;
         }
     }
 }
