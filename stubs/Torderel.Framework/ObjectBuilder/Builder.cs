@@ -17,7 +17,11 @@ namespace Torderel.Framework.ObjectBuilder
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly ConditionalWeakTable<object, WorkItem> Built = new ConditionalWeakTable<object, WorkItem>();
 
-        public static object BuildNew(WorkItem context, Type type, string id = null)
+        public static object BuildNew(WorkItem context, Type type, string id = null) => BuildNew(context, type, id, null);
+
+        /// <summary>Builds the type; <paramref name="created"/> gets the new object before its members are injected and
+        /// it is told it is built (a service registers itself there, so that what it builds up may ask for it).</summary>
+        public static object BuildNew(WorkItem context, Type type, string id, Action<object> created)
         {
             if (type == null)
             {
@@ -42,6 +46,7 @@ namespace Torderel.Framework.ObjectBuilder
                 throw;
             }
 
+            created?.Invoke(item);
             if (item is WorkItem child && child.Parent == null && child != context)
             {
                 child.SetParent(context);

@@ -223,7 +223,31 @@ namespace Torderel.Framework.WorkItemModel
                 }
             }
 
-            built = built ?? this.owner.BuildNew(toBuild);
+            if (built == null)
+            {
+                try
+                {
+                    // registered as soon as it is made: its build-up (OnBuiltUp) may ask for it
+                    built = Torderel.Framework.ObjectBuilder.Builder.BuildNew(this.owner, toBuild, null, created =>
+                    {
+                        lock (this.sync)
+                        {
+                            this.services[serviceType] = created;
+                        }
+                    });
+                }
+                catch
+                {
+                    lock (this.sync)
+                    {
+                        this.services.Remove(serviceType);
+                        this.onDemand[serviceType] = toBuild;
+                    }
+
+                    throw;
+                }
+            }
+
             lock (this.sync)
             {
                 if (this.services.TryGetValue(serviceType, out var raced))

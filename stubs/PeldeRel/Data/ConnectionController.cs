@@ -1,0 +1,35 @@
+// Stand-in for the new DMS: the data layer's database connection, the DOKORG.mdf of the active data path, registered
+// with the framework's connection manager under one key until it is reset.
+namespace PeldeRel.Data
+{
+    using System.IO;
+    using PeldeRel.Business;
+    using Torderel.Framework.Data;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.ServiceModel;
+
+    [Service(typeof(IConnectionController))]
+    public class ConnectionController : IConnectionController
+    {
+        public const string DokorgKey = "PeldeRel.Data.Dokorg";
+
+        private readonly IConnectionManager connectionManager;
+        private readonly ISystemManager systemManager;
+
+        public ConnectionController([ServiceDependency] IConnectionManager connectionManager, [ServiceDependency] ISystemManager systemManager)
+        {
+            this.connectionManager = connectionManager;
+            this.systemManager = systemManager;
+        }
+
+        /// <summary>The DOKORG database file of the active data path.</summary>
+        public string DokorgPath => Path.Combine(this.systemManager.ActiveDataPath, "DOKORG.mdf");
+
+        /// <summary>The connection to the active data path's database (made on first use after a reset).</summary>
+        public ITorderelSqlConnection Dokorg => this.connectionManager.ContainsKey(DokorgKey)
+            ? this.connectionManager.Get(DokorgKey)
+            : this.connectionManager.AddNew(new ConnectionConfiguration { Key = DokorgKey, ApplicationName = "PeldeRel", DatabasePathName = this.DokorgPath, DatabaseIsDefinedBy = DatabaseDefinition.Path });
+
+        public void ResetConnections() => this.connectionManager.Remove(DokorgKey);
+    }
+}
