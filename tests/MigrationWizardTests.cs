@@ -148,5 +148,34 @@ namespace PeldeRel.Suite.Tests
             messages.Verify(m => m.Show(root, "DOK50012", It.IsAny<object[]>()), Times.Exactly(2));
             messages.VerifyNoOtherCalls();
         }
+
+        /// <summary>The requirements check's user inspections (issue 15): 078's readiness service reaches its work item,
+        /// which logs in to the classic client (component K0000150) as the Windows user and probes its ACL rights.</summary>
+        [TestMethod]
+        public void RequirementsServiceFindsASynchronizedClassicUserWithoutAdminRights()
+        {
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MigrationWizardTests." + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "ubiusers.txt"), Environment.UserName + ";user\n");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Components.xml"),
+                "<components><component id=\"K0000150\" installed=\"true\" progPath=\"" + folder + "\" /></components>");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", System.IO.Path.Combine(folder, "Components.xml"));
+            try
+            {
+                var root = new WorkItem();
+                root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn("PeldeRel.Migration.Requirements");
+                var requirements = root.Services.Get<PeldeRel.Migration.ServiceContracts.IMigrationRequirementsService>(true);
+
+                Assert.IsTrue(requirements.IsUserSynchronized());
+                Assert.IsFalse(requirements.HasAdminRights());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                Environment.SetEnvironmentVariable("PATH", path);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
     }
 }

@@ -39,7 +39,7 @@ CREATE TABLE [Torderel].[u_dmsmig_document_actions] (
 GO
 CREATE TABLE [Torderel].[u_dmsmig_inspections] (
     [key] nvarchar(200) NOT NULL,
-    [result] int NOT NULL,
+    [result] nvarchar(max) NOT NULL,
     [datapathId] int NOT NULL,
     [timestamp] datetime NOT NULL
 )
