@@ -158,5 +158,55 @@ namespace PeldeRel.Suite.Tests {
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
             }
         }
+
+        /// <summary>131: /CreateDataPath moves the standard data path's contents into the new path, registers it in the
+        /// config DB and raises the functional level of the (now empty) standard path. Paths are written the Windows way
+        /// (the tool compares "\STANDARD"), which MONO_IOMAP maps.</summary>
+        [TestMethod]
+        public void CreateDmsDataPath_CreateDataPath_MovesDataAndRegistersPath() {
+            var folder = NewFolder();
+            string Win(string path) => path.Replace('/', '\\');
+            var standard = Directory.CreateDirectory(Path.Combine(folder, "STANDARD")).FullName;
+            File.WriteAllText(Path.Combine(standard, "DOKORG.mdf"), "db");
+            var configDb = Path.Combine(folder, "ConfigDB.xml");
+            File.WriteAllText(configDb, $"<configDB><directory component='K0005100' category='DATA' path='{Win(standard)}' active='true' /></configDB>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0005100' installed='true'><dataCategory name='DATA' active='{Win(standard)}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"))) {
+                var code = Run("131_PeldeRelMigrationWizardCreateDms", "PeldeRel.Migration.Wizard.CreateDmsDataPath.exe",
+                    "\"/CreateDataPath:" + Win(Path.Combine(folder, "BACKUP")) + "\"", out var output,
+                    "Torderel.Framework.ComponentsFile=" + components, "Torderel.ConfigDB.File=" + configDb,
+                    "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port, "MONO_IOMAP=all");
+
+                Assert.AreEqual(0, code, output);
+            }
+            Assert.IsTrue(File.Exists(Path.Combine(folder, "BACKUP", "DOKORG.mdf")));
+            Assert.IsFalse(File.Exists(Path.Combine(standard, "DOKORG.mdf")));
+            StringAssert.Contains(File.ReadAllText(configDb), Win(Path.Combine(folder, "BACKUP")));
+            Assert.AreEqual("3", File.ReadAllText(Path.Combine(standard, "FunctionalLevel.txt")));
+        }
+
+        /// <summary>072: with /ACTIVATIONSTATE the status export writes the activation confirmation of the migration
+        /// database (who confirmed it and when) as XML.</summary>
+        [TestMethod]
+        public void Status_ActivationState_WritesTheActivationConfirmation() {
+            var folder = NewFolder();
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
+                using (var connection = new SqlConnection(sql.ConnectionString("DMS_MIGRATION"))) {
+                    connection.Open();
+                    new SqlCommand("INSERT INTO [Torderel].[u_dmsmig_users] (torderelUserId, torderelUserName, windowsUserId) VALUES ('4711', 'Admin', 'S-1');" +
+                        "INSERT INTO [Torderel].[u_dmsmig_confirmations] ([key], [checked], [userId], [timestamp]) VALUES ('IsPeldeRelActivated', 1, 1, GETDATE())", connection).ExecuteNonQuery();
+                }
+                var code = Run("072_PeldeRelMigrationWizardStatus", "Status.exe", "\"" + Path.Combine(folder, "status") + "\" /ACTIVATIONSTATE", out var output,
+                    "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port);
+
+                Assert.AreEqual(0, code, output);
+            }
+            var status = File.ReadAllText(Path.Combine(folder, "status.xml"));
+            StringAssert.Contains(status, "<IsChecked>true</IsChecked>");
+            StringAssert.Contains(status, "<TorderelUserName>Admin</TorderelUserName>");
+        }
     }
 }

@@ -173,7 +173,7 @@ namespace PeldeRel.Migration.Wizard.CreateDmsDataPath
     {
       var updateWorkItem = WorkItemManager.GetWorkItem<IUpdateAccessRightsWorkItem>(WorkItem);
       updateWorkItem.RunUpdateAccessRights();
-      ((Framework.WorkItemModel.WorkItem)updateWorkItem).Terminate();
+      ((Torderel.Framework.WorkItemModel.WorkItem)updateWorkItem).Terminate();
     }
 
     /// <summary>

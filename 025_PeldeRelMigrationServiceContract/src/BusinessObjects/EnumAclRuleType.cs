@@ -44,6 +44,14 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// Type Unternehmen.
         /// </summary>
-        Unternehmen = 7
+        Unternehmen = 7,
+
+        // The status export (072) names these types so; the same type where one exists, the others new at the end.
+        Client = Mandant,
+        Document = Dokument,
+        Logical = 8,
+        BookingGroup = 9,
+        PersonnelFile = 10,
+        DefaultRule = 11
     }
 }

@@ -33,7 +33,8 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         // The engine (055) names these states so; joined here (a name = an existing value is the same state).
         Ok = Success,
         Succeded = Success,
-        NotEnough,
+        Successful = Success,
+        NotEnough = None + 1,
         NotExecuted,
         NotExecutable,
         InspectionDataFound,

@@ -43,5 +43,12 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision,
         SUCCESS = MigrateOnlyCurrentRevision + 1,
         Leave,
+
+        // The status export (072) names these states so (the same states).
+        Processed = Migrate,
+        NotProcessed = None,
+        Excluded = ExcludeFromMigration,
+        ProcessedWithBlackmarker = MigrateWithBlackmarker,
+        ProcessedButNotExported = MigrateWithoutRetrieve,
     }
 }

@@ -28,7 +28,7 @@ namespace PeldeRel.Migration.Service.Data
         /// clock.
         /// </summary>
         private const string WriteLogStatement =
-            "INSERT INTO [TORDEREL].[u\u001F_dmsmig_log] ([category], [activity], [userId], [datapathId], [timestamp]) " +
+            "INSERT INTO [TORDEREL].[u_dmsmig_log] ([category], [activity], [userId], [datapathId], [timestamp]) " +
             @"VALUES (@category, @activity, @userId, @datapathId, @timestamp)";
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace PeldeRel.Migration.Service.Data
         /// are equal, the server chooses between them.
         /// </summary>
         private const string GetLastMigrationStateStatement =
-            "SELECT TOP 1 [activity] FROM [TORDEREL].[u\u001F_dmsmig_log] WHERE [category] = @category AND [datapathId] = @datapathId ORDER BY [timestamp] DESC";
+            "SELECT TOP 1 [activity] FROM [TORDEREL].[u_dmsmig_log] WHERE [category] = @category AND [datapathId] = @datapathId ORDER BY [timestamp] DESC";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MigrationLogController"/> class.

@@ -8,6 +8,7 @@ using PeldeRel.Migration.MigrateUsersFromDMSToDMS.Interface.Business;
 using PeldeRel.Migration.MigrateUsersFromDMSToDMS.Interface.Data;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ObjectBuilder;
+using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ServiceModel;
 
 namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Business

@@ -13,7 +13,7 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation
         /// <summary>
         /// The deck work space of the main form.
         /// </summary>
-        private Framework.Windows.Forms.DeckWorkspace _deckWorkspace;
+        private Torderel.Framework.Windows.Forms.DeckWorkspace _deckWorkspace;
 
         #region Component Designer generated code
 

@@ -10,8 +10,8 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation
     using System.Threading;
     using System.Windows.Forms;
     using Workflow;
-    using Framework.ResourceDataModel;
-    using Framework.WorkItemModel;
+    using Torderel.Framework.ResourceDataModel;
+    using Torderel.Framework.WorkItemModel;
 
     /// <summary>
     ///     Represents the main form of the smart client CheckUsersAndSenders.

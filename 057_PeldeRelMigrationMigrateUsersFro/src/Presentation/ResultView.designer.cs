@@ -162,7 +162,7 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation
         #endregion
 
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private Framework.Windows.Controls.Headline2 _headline;
+        private Torderel.Framework.Windows.Controls.Headline2 _headline;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         private System.Windows.Forms.Label lblMigratedSenders;
         private System.Windows.Forms.Label countSenderMigrated;

@@ -4,5 +4,6 @@ namespace PeldeRel.FeatureToggle
     public enum DmsKnownFeature
     {
         Reporting,
+        DmsInstallationStep2,
     }
 }

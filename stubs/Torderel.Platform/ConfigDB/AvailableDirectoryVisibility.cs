@@ -4,5 +4,6 @@ namespace Torderel.ConfigDB
     public enum AvailableDirectoryVisibility
     {
         VisibleForAll,
+        Visible,
     }
 }

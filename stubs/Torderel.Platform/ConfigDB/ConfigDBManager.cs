@@ -68,6 +68,16 @@ namespace Torderel.ConfigDB
                 this.GetAvailableDirectories(componentId, category, AvailableDirectorySearchRange.ConfigsAndBackendDirectory, AvailableDirectoryVisibility.VisibleForAll)
                     .FirstOrDefault(d => string.Equals(d.Path, path, StringComparison.OrdinalIgnoreCase));
 
+            public IConfigAvailableDirectory CreateAvailableDirectory(string componentId, string category, string path, string description)
+            {
+                var directory = new XElement("directory", new XAttribute("component", componentId), new XAttribute("category", category),
+                    new XAttribute("path", path), new XAttribute("description", description ?? string.Empty), new XAttribute("active", "false"));
+                this.root.Add(directory);
+                Directory.CreateDirectory(path);
+                SaveFile(this.root);
+                return new AvailableDirectory(this.root, directory);
+            }
+
             public IConfigInventoryMachineConfigurationCentral[] GetMachines(ConfigInventoryMachineRole role) =>
                 this.machines.Where(m => m.IsInRole(role)).ToArray<IConfigInventoryMachineConfigurationCentral>();
         }

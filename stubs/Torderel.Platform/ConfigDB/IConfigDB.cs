@@ -20,5 +20,8 @@ namespace Torderel.ConfigDB
 
         /// <summary>The directory entry of a path, or null.</summary>
         IConfigAvailableDirectory GetAvailableDirectory(string path, string componentId, string category);
+
+        /// <summary>Registers a data directory of a component's category (not active), makes the folder and saves the file.</summary>
+        IConfigAvailableDirectory CreateAvailableDirectory(string componentId, string category, string path, string description);
     }
 }

@@ -8,6 +8,9 @@ namespace PeldeRel.Migration.Service.Interface.BusinessObjects
         /// <summary>
         /// The migration category.
         /// </summary>
-        Migration = 1
+        Migration = 1,
+
+        // The status export (072) names the category so (the same category).
+        StateOfMigration = Migration
     }
 }

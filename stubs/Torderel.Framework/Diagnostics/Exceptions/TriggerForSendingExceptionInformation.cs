@@ -7,5 +7,8 @@ namespace Torderel.Framework.Diagnostics.Exceptions
 
         // Sent at once (the migration engine).
         ImmediateSending,
+
+        // Sent by the root work item (a program's own handler).
+        RootWorkitem,
     }
 }

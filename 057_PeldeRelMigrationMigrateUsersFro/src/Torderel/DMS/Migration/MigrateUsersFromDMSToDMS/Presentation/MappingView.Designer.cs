@@ -1,4 +1,4 @@
-namespace Torderel.DMS.Migration.MigrateUsersFromDMSToDMS.Presentation
+namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation
 {
   using PeldeRel.HelperLibrary.Controls.Winforms.Presentation;
   using PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation;
