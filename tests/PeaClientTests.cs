@@ -290,6 +290,24 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(30, geometry.Size.Height);
         }
 
+        // 003: the classic DMS client's setup page: switching PEA on is cancelled with the licence manager's message, the
+        // run licence K0000256 is refused.
+        [TestMethod]
+        public void ClassicSetupPage_SwitchingPeaOnIsCancelled_TheLicenceIsRefused()
+        {
+            var root = new UIWorkItem();
+            root.Services.AddNew<PeaLicenseManager, IPeaLicenseManager>();
+            var messages = new Mock<IMessageManager>();
+            root.Services.Add(messages.Object);
+            var page = root.WorkItems.AddNew<PeldeRel.Pea.Client.DmsClassic.Workflow.PeaSetupWorkItem>();
+            var switching = new System.ComponentModel.CancelEventArgs();
+
+            page.OnPeaEnablingChanging(this, switching);
+
+            Assert.IsTrue(switching.Cancel);
+            messages.Verify(m => m.Show(null, It.Is<IMessageObject>(o => o.Text.Contains("K0000256"))));
+        }
+
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask
         // before they start) and its upgrade through the data-adaption tool.
         [TestMethod]

@@ -9,6 +9,8 @@
 using System.Linq;
 using PeldeRel.Pea.Client.Base.InternalInterface.Business;
 using PeldeRel.Pea.Client.DmsClassic.InternalInterface.BusinessObjects;
+using AnalyserData = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData;
+using AnalyserDataItem = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItem;
 using Torderel.PeldeRel.DocTrayPlugIn.Business;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
 using PeldeRel.Dokumentekorb.Data;

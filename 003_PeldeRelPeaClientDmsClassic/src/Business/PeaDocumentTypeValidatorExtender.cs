@@ -9,6 +9,7 @@ using System;
 using System.Linq;
 using PeldeRel.Dokumentekorb.Data;
 using PeldeRel.Pea.Client.Base.InternalInterface.Business;
+using AnalyserData = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData;
 using Torderel.PeldeRel.DocTrayPlugIn.Business;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
 using Torderel.Framework.Extenders;

@@ -7,6 +7,7 @@
  * enabled only while the enable box is checked, a rule applied both on load and on every click.
  */
 using PeldeRel.Pea.Client.Base.InternalInterface;
+using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.Help;
 using Torderel.Framework.PresentationModel.SmartParts;

@@ -70,6 +70,11 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.Business
         /// </summary>
         Other = 32,
 
+        /// <summary>
+        /// No settings given to save (the classic DMS client, 003)
+        /// </summary>
+        MissingSettings = 64,
+
         // The names the client base's save manager (053) uses for the same failures.
         ExcludedClients = ExclusionList,
         SubjectMappings = SubjectMapping,

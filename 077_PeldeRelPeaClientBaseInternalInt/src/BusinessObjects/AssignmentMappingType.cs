@@ -19,6 +19,10 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects
         AssignmentType = Assignment,
         ServiceType = Service,
 
+        // The names the classic DMS client (003) uses for the same two types.
+        NukoAssignment = Assignment,
+        NukoService = Service,
+
         // No kind chosen yet (the assignment mapping control of 053); never stored.
         None = -1
     }

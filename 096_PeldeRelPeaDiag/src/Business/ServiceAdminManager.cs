@@ -95,11 +95,11 @@ namespace PeldeRel.Pea.Diag.Business
 
         public string GetCentralConfigurationServer() => Setting(CentralConfigurationServerSetting);
 
-        public string GetCurrentDdaDataPath(string serverName) => this.ClientHelper.GetDiagnosticService(serverName).GetActiveDataPath();
+        public string GetCurrentDdaDataPath(string serverName) => this.Ask(serverName, service => service.GetActiveDataPath());
 
-        public string GetCurrentDdaCcs(string serverName) => this.ClientHelper.GetDiagnosticService(serverName).GetActiveCentralConfigurationServer();
+        public string GetCurrentDdaCcs(string serverName) => this.Ask(serverName, service => service.GetActiveCentralConfigurationServer());
 
-        public string GetCurrentDdaLifeTimeStatus(string serverName) => this.ClientHelper.GetDiagnosticService(serverName).GetLifetimeStatus().ToString();
+        public string GetCurrentDdaLifeTimeStatus(string serverName) => this.Ask(serverName, service => service.GetLifetimeStatus().ToString());
 
         public bool IsSameMachine(string machineOne, string machineTwo) => string.Equals(Normalize(machineOne), Normalize(machineTwo), StringComparison.OrdinalIgnoreCase);
 
@@ -119,6 +119,25 @@ namespace PeldeRel.Pea.Diag.Business
             using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sc.exe", target + "config \"" + serviceName + "\" start= " + startType) { UseShellExecute = false, CreateNoWindow = true }))
             {
                 process?.WaitForExit();
+            }
+        }
+
+        /// <summary>One call to the server's diagnostic service; the channel is closed after it (its connection is
+        /// given back).</summary>
+        private T Ask<T>(string serverName, Func<PeldeRel.Recognition.IDiagnosticServices, T> call)
+        {
+            var service = this.ClientHelper.GetDiagnosticService(serverName);
+            var channel = service as System.ServiceModel.ICommunicationObject;
+            try
+            {
+                var answer = call(service);
+                channel?.Close();
+                return answer;
+            }
+            catch
+            {
+                channel?.Abort();
+                throw;
             }
         }
 

@@ -51,6 +51,12 @@ namespace Torderel.Framework.Diagnostics
             }
         }
 
+        /// <summary>A member of an argument that must not be null (the message names argument and member).</summary>
+        public static void ArgumentMemberNotNull(object memberValue, string argumentName, string memberName)
+        {
+            ArgumentMemberNotNull(memberValue, argumentName + "." + memberName);
+        }
+
         public static void ArgumentMemberNotNull(object memberValue, string memberName)
         {
             if (memberValue == null)

@@ -21,6 +21,9 @@ namespace Torderel.Framework.PresentationModel
 
         public WorkspaceCollection Workspaces { get; }
 
+        /// <summary>The smart parts (views) this work item holds, by the key they were added under.</summary>
+        public Torderel.Framework.PresentationModel.SmartParts.SmartPartCollection SmartParts => new Torderel.Framework.PresentationModel.SmartParts.SmartPartCollection(this);
+
         protected override void OnRunStarted()
         {
             if (this.MainSynchronizationContext == null && SynchronizationContext.Current is WindowsFormsSynchronizationContext context)

@@ -8,5 +8,8 @@ namespace Torderel.Framework.PresentationModel.SmartParts
         ISmartPart AddNewSmartPart(string key, string typeKey, WorkItem workItem);
 
         void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem);
+
+        /// <summary>The smart part the work item holds under the key; null where it holds none.</summary>
+        ISmartPart GetSmartPart(string key, WorkItem workItem);
     }
 }

@@ -27,6 +27,12 @@ namespace Torderel.Framework.PresentationModel.SmartParts
             (smartPart.PlatformObject as IDisposable)?.Dispose();
         }
 
+        public ISmartPart GetSmartPart(string key, WorkItem workItem)
+        {
+            var view = workItem.Items.Get(key);
+            return view == null ? null : view as ISmartPart ?? new SmartPart(key, view);
+        }
+
         internal static Type FindType(string typeKey)
         {
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
