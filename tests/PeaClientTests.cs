@@ -308,6 +308,22 @@ namespace PeldeRel.Suite.Tests
             messages.Verify(m => m.Show(null, It.Is<IMessageObject>(o => o.Text.Contains("K0000256"))));
         }
 
+        // 039: the new DMS's index mask asks the PEA extender for suggestions: the recognised year of assessment and
+        // document number of a tray document's analyser data as "Indexing.*" values.
+        [TestMethod]
+        public void DmsIndexMaskExtender_SuggestsTheRecognisedYearAndDocumentNumber()
+        {
+            var data = new AnalyserData { State = DocumentState.AnalysisCompleted, Item = new List<AnalyserDataItem>() };
+            data.Item.Add(new AnalyserDataItem { Key = "IndexMask.YearOfAssessment", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "2023" } } });
+            data.Item.Add(new AnalyserDataItem { Key = "IndexMask.DocumentNumber", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "17" } } });
+            var serialized = PeldeRel.Recognition.ServiceContracts.Business.AnalyserDataManager.SerializeAnalyserData(data);
+
+            var suggestions = new PeldeRel.Pea.Client.Dms.Business.DmsIndexMaskAutomationExtender().DeserializeAnalyzerData(serialized);
+
+            Assert.AreEqual("2023", suggestions["Indexing.YearOfAssessment"].Value);
+            Assert.AreEqual("17", suggestions["Indexing.DocumentNumber"].Value);
+        }
+
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask
         // before they start) and its upgrade through the data-adaption tool.
         [TestMethod]

@@ -9,7 +9,7 @@
  */
 using System;
 using PeldeRel.Business.Automation;
-using PeldeRel.Business.Viewer;
+using PeldeRel.Dokumentekorb.Public.Viewer;
 using PeldeRel.Pea.Client.Base;
 using PeldeRel.Pea.Client.Base.InternalInterface.Business;
 using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
@@ -80,7 +80,7 @@ namespace PeldeRel.Pea.Client.Dms.Business
 
 					itemSetMapping.Done();
 					return analyzerData.State == DocumentState.Accepted ||
-					       analyzerData.State == DocumentState.Ok
+					       analyzerData.State == DocumentState.AnalysisCompleted
 					       && analyzerData.Error == ErrorType.None
 					       && analyzerData.Item != null;
 				}

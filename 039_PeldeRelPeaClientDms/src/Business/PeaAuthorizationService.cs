@@ -42,7 +42,7 @@ namespace PeldeRel.Pea.Client.Dms.Business
 		public bool IsUserAllowedToChangeSettings()
 		{
 			// Only the Allowed state counts. Every other authorization state returns false.
-			return AccessManager.FunctionAllowed(PeaSettingsFunction) == Framework.Security.AuthorizationState.Allowed;
+			return AccessManager.FunctionAllowed(PeaSettingsFunction) == Torderel.Framework.Security.AuthorizationState.Allowed;
 		}
 
 		public bool IsCorrespondencePartnerAllowed(string guid)

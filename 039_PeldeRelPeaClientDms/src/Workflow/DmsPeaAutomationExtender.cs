@@ -26,6 +26,7 @@ using PeldeRel.Pea.Client.Dms.InternalInterface.BusinessObjects;
 using PeldeRel.Pea.OpCodes;
 using PeldeRel.Recognition.ServiceContracts.Interfaces;
 using Torderel.Framework.Diagnostics;
+using RealTimeTracing = Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Framework.Environment;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.PresentationModel;

@@ -23,6 +23,7 @@ using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.RemoteServiceModel;
 using Torderel.Framework.WorkItemModel;
 using PeldeRel.Pea.OpCodes;
+using PeaOpCodes = PeldeRel.Pea.OpCodes;
 using System;
 using System.ComponentModel;
 

@@ -79,6 +79,10 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.Business
         ExcludedClients = ExclusionList,
         SubjectMappings = SubjectMapping,
         AssignmentMappings = AssignmentMapping,
-        FileTimeWaitingForProcessing = Configuration
+        FileTimeWaitingForProcessing = Configuration,
+
+        // The names the new DMS client's settings manager (039) uses.
+        Ok = None,
+        PeaSettingsEmpty = MissingSettings
     }
 }

@@ -42,6 +42,10 @@ namespace PeldeRel.Recognition.ServiceContracts.Interfaces
         /// <summary>
         /// The state of another version that the tray extender (101) shows like AnalysisCompleted; no part sets it.
         /// </summary>
-        Epbat
+        Epbat,
+        /// <summary>
+        /// The state of another version that the new DMS client (039) counts as a successful analysis; no part sets it.
+        /// </summary>
+        Accepted
     }
 }

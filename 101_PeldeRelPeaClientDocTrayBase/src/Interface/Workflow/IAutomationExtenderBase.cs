@@ -21,6 +21,11 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Interface.Workflow
   public interface IAutomationExtenderBase
   {
     /// <summary>
+    /// Startet die Basis (the work item's run; 039 starts it so)
+    /// </summary>
+    void Run();
+
+    /// <summary>
     /// Liefert die <see cref="IDocTrayFileSystemWatcherWorkItem" />
     /// </summary>
     IDocTrayFileSystemWatcherWorkItem DocTrayFileSystemWatcherWorkItem
