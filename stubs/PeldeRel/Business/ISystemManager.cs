@@ -5,5 +5,8 @@ namespace PeldeRel.Business
     {
         /// <summary>The data path the DMS works on.</summary>
         string ActiveDataPath { get; set; }
+
+        /// <summary>The DMS's program folder (where its export programs lie).</summary>
+        string ProgPath { get; }
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in for the new DMS: the system settings of the business layer. The active data path is the one set here, else
-// the component's (IDataPathManager).
+// the component's (IDataPathManager); the program folder is component K0005100's.
 namespace PeldeRel.Business
 {
     using PeldeRel.Data;
+    using Torderel.Framework.Environment;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.ServiceModel;
 
@@ -10,12 +11,16 @@ namespace PeldeRel.Business
     public class SystemManager : ISystemManager
     {
         private readonly IDataPathManager dataPathManager;
+        private readonly IEnvironmentManager environment;
         private string activeDataPath;
 
-        public SystemManager([ServiceDependency] IDataPathManager dataPathManager)
+        public SystemManager([ServiceDependency] IDataPathManager dataPathManager, [ServiceDependency] IEnvironmentManager environment)
         {
             this.dataPathManager = dataPathManager;
+            this.environment = environment;
         }
+
+        public string ProgPath => this.environment.GetComponent("K0005100")?.ProgPath ?? string.Empty;
 
         public string ActiveDataPath
         {

@@ -11,7 +11,8 @@ namespace PeldeRel.Data
     using Torderel.Framework.ServiceModel;
 
     [Service(typeof(IConnectionController))]
-    public class ConnectionController : IConnectionController
+    [Service(typeof(PeldeRel.Base.Interface.Data.IConnectionController))]
+    public class ConnectionController : IConnectionController, PeldeRel.Base.Interface.Data.IConnectionController
     {
         public const string DokorgKey = "PeldeRel.Data.Dokorg";
 
@@ -32,6 +33,13 @@ namespace PeldeRel.Data
             ? this.connectionManager.Get(DokorgKey)
             : this.connectionManager.AddNew(new ConnectionConfiguration { Key = DokorgKey, ApplicationName = "PeldeRel", DatabasePathName = this.DokorgPath, DatabaseIsDefinedBy = DatabaseDefinition.Path });
 
+        public PeldeRel.HelperLibrary.Interface.Data.IConnectionHandler CreateDocumentConnection()
+        {
+            var connection = new SqlConnection(this.Dokorg.Connection.ConnectionString);
+            connection.Open();
+            return new DocumentConnection(connection);
+        }
+
         public void ResetConnections()
         {
             this.connectionManager.Remove(DokorgKey);
@@ -46,6 +54,20 @@ namespace PeldeRel.Data
             var connection = this.Dokorg;
             connection.Connection.Open();
             connection.Connection.Close();
+        }
+
+        private sealed class DocumentConnection : PeldeRel.HelperLibrary.Interface.Data.IConnectionHandler
+        {
+            public DocumentConnection(SqlConnection connection)
+            {
+                this.SqlConnection = connection;
+            }
+
+            public SqlConnection SqlConnection { get; }
+
+            public SqlTransaction SqlTransaction => null;
+
+            public void Dispose() => this.SqlConnection.Dispose();
         }
     }
 }

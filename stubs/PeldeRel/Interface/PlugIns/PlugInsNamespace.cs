@@ -1,0 +1,7 @@
+// Stand-in for the new DMS's plug-in interfaces (namespace the migration imports).
+namespace PeldeRel.Interface.PlugIns
+{
+    public static class PlugInsNamespace
+    {
+    }
+}
