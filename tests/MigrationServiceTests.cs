@@ -226,6 +226,111 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void SwitchingClassicOffListsItsActiveUsersThenLocksThemAndItsMailRules()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+
+                var users = root.RemoteServices.Get<IActivationService>(true).GetActiveDmsClassicUsers();
+                CollectionAssert.AreEquivalent(new[] { "meier", "schulz" }, users.Select(u => u.UserName).ToList());
+
+                root.Services.Get<PeldeRel.Migration.Interface.Workflow.IDeactivateDmsClassicWorkItem>(true).DeactivateDmsClassic();
+
+                Assert.AreEqual("admin=0 meier=16 schulz=16", archive.Query("SELECT DISPLAYNAME, FLAGS FROM XSUSR ORDER BY DISPLAYNAME"));
+                Assert.AreEqual("1", archive.Query("SELECT MIN(CHK_DEAKTIVIERT) FROM N_ELM_REGEL"));
+            }
+        }
+
+        /// <summary>
+        /// A small classic archive: the classic database DMSDB (users, mail rules, documents) on the SQL Server stand-in,
+        /// named in the user's SYS1.ini, the new DMS's data path (component K0005100, its program folder holding the
+        /// classic export program's stand-in) and the migration database's data path (K0000264).
+        /// </summary>
+        private sealed class ClassicArchive : IDisposable
+        {
+            private readonly SqlServerStandIn sqlServer;
+            private readonly string ini;
+
+            private ClassicArchive(string folder, SqlServerStandIn sqlServer, string ini)
+            {
+                this.Folder = folder;
+                this.sqlServer = sqlServer;
+                this.ini = ini;
+            }
+
+            public string Folder { get; }
+
+            public string DataPath => Path.Combine(this.Folder, "K0005100");
+
+            public string ConnectionString => "Data Source=127.0.0.1," + this.sqlServer.Port + ";Initial Catalog=DMSDB;User ID=D_A_DMSDB;Password=";
+
+            public static ClassicArchive Make()
+            {
+                var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+                var repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+                var prog = Path.Combine(repo, "stubs", "ExportXmlMetaData", "bin", "Debug", "net48");
+                Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
+                Directory.CreateDirectory(Path.Combine(folder, "K0005100", "import"));
+                File.WriteAllText(Path.Combine(folder, "Components.xml"),
+                    "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component>"
+                    + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0005100") + "\" /></component></components>");
+                var sqlServer = SqlServerStandIn.Start(folder);
+                var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
+                Directory.CreateDirectory(Path.GetDirectoryName(ini));
+                File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(folder, "Components.xml"));
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                var archive = new ClassicArchive(folder, sqlServer, ini);
+                archive.Execute(
+                    "CREATE TABLE XSUSR (DISPLAYNAME nvarchar(50), FULLNAME nvarchar(100), FLAGS int, PASSWD nvarchar(50), GROUPS nvarchar(50), SYSINDEXSTATE int);" +
+                    "CREATE TABLE XSACC (NAME nvarchar(50), ALLOWEDCMDGROUPS nvarchar(50));" +
+                    "CREATE TABLE N_ELM_REGEL (ID int, CHK_DEAKTIVIERT int);" +
+                    "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), FRIST_DATUM datetime, FRIST_CHECK int, PE_FUB_CALLED int);" +
+                    "INSERT INTO XSUSR VALUES ('admin', 'Administrator', 0, 'x', 'ADMIN', 1), ('meier', 'Anna Meier', 0, 'x', 'USER', 1), ('schulz', 'Bernd Schulz', 0, 'x', 'USER', 1);" +
+                    "INSERT INTO XSACC VALUES ('Administration', '111111111'), ('Sachbearbeitung', '111111111');" +
+                    "INSERT INTO N_ELM_REGEL VALUES (1, 0), (2, 0);");
+                return archive;
+            }
+
+            public void Execute(string sql)
+            {
+                using (var connection = new SqlConnection(this.ConnectionString))
+                {
+                    connection.Open();
+                    new SqlCommand(sql, connection).ExecuteNonQuery();
+                }
+            }
+
+            /// <summary>The rows of a query, each as its values joined by '=', rows joined by ' '.</summary>
+            public string Query(string sql)
+            {
+                using (var connection = new SqlConnection(this.ConnectionString))
+                {
+                    connection.Open();
+                    using (var reader = new SqlCommand(sql, connection).ExecuteReader())
+                    {
+                        var rows = new System.Collections.Generic.List<string>();
+                        while (reader.Read())
+                        {
+                            rows.Add(string.Join("=", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader[i], System.Globalization.CultureInfo.InvariantCulture))));
+                        }
+
+                        return string.Join(" ", rows);
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                File.Delete(this.ini);
+                this.sqlServer.Dispose();
+            }
+        }
+
         /// <summary>The SQL Server stand-in on a free port, with the migration database's schema.</summary>
         private sealed class SqlServerStandIn : IDisposable
         {

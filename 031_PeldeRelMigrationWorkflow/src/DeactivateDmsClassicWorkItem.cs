@@ -22,6 +22,7 @@ using Torderel.Framework.WorkItemModel;
 namespace PeldeRel.Migration.Workflow;
 
 [WorkItem(typeof(IDeactivateDmsClassicWorkItem))]
+[Torderel.Framework.PlugInModel.Service(typeof(IDeactivateDmsClassicWorkItem))]
 public class DeactivateDmsClassicWorkItem : WorkItem, IDeactivateDmsClassicWorkItem
 {
     private IDmsClassicConnectionController? _dmsClassicConnectionController;

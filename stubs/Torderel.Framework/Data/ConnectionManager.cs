@@ -2,6 +2,8 @@
 // pointed at the SQL Server of this machine: the appSetting or environment variable "Torderel.Framework.SqlServer"
 // gives the data source (default "127.0.0.1", the SQL Server stand-in). The database (Initial Catalog) is the
 // configuration's DatabaseFileName or DatabasePathName (the stand-in names the database after the path's last part).
+// Get hands out a new managed connection of the key's configuration on each call, so that callers may open theirs
+// while another one of the key is open.
 namespace Torderel.Framework.Data
 {
     using System;
@@ -43,7 +45,9 @@ namespace Torderel.Framework.Data
                     throw new KeyNotFoundException("No connection is registered under the key " + key + ".");
                 }
 
-                return connection;
+                // Each caller gets its own managed connection of the key (it opens and disposes it); the one AddNew
+                // returned stays with the registration.
+                return new TorderelSqlConnection(connection.Configuration, BuildConnectionString(connection.Configuration));
             }
         }
 
