@@ -243,6 +243,28 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void PostMigrationReportListsTheAclsLeftToTheImportAndTheClassicDeadlinesStillDue()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.Execute(
+                    "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', DATEADD(DAY, 3, GETDATE()), 1, 0), " +
+                    "(102, 'Mahnung', 10001, 'Muster GmbH', DATEADD(DAY, -30, GETDATE()), 1, 0), (103, 'Rechnung', 10002, 'Beispiel KG', DATEADD(DAY, 5, GETDATE()), 0, 0);");
+                using (var file = new StreamWriter(Path.Combine(archive.DataPath, "import", "DocuAcls.xml")))
+                {
+                    new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<AclRuleEntry>))
+                        .Serialize(file, new System.Collections.Generic.List<AclRuleEntry> { new AclRuleEntry { AclName = "Lohn", AclMemberName = "meier", AclRights = "RW" } });
+                }
+
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var report = root.RemoteServices.Get<IPostMigrationService>(true).GetPostMigrationReport();
+
+                Assert.AreEqual("Lohn meier", string.Join(" ", report.DocumentAclEntries.Select(a => a.Name + " " + a.AclMember)));
+                Assert.AreEqual("101 Bescheid 2025 Muster GmbH", string.Join(" ", report.FristDocumentsDms.Select(d => d.DokuNr + " " + d.Description + " " + d.MandantenName)));
+            }
+        }
+
         /// <summary>
         /// A small classic archive: the classic database DMSDB (users, mail rules, documents) on the SQL Server stand-in,
         /// named in the user's SYS1.ini, the new DMS's data path (component K0005100, its program folder holding the
@@ -287,6 +309,9 @@ namespace PeldeRel.Suite.Tests
                     "CREATE TABLE XSUSR (DISPLAYNAME nvarchar(50), FULLNAME nvarchar(100), FLAGS int, PASSWD nvarchar(50), GROUPS nvarchar(50), SYSINDEXSTATE int);" +
                     "CREATE TABLE XSACC (NAME nvarchar(50), ALLOWEDCMDGROUPS nvarchar(50));" +
                     "CREATE TABLE N_ELM_REGEL (ID int, CHK_DEAKTIVIERT int);" +
+                    "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);" +
+                    "CREATE TABLE u_dms_filterbedingungen (filter int, reihenfolge int, bedingungstyp smallint, klammertyp smallint, operator smallint, bedingung smallint, werttyp smallint, wertvon nvarchar(100), spalte nvarchar(50));" +
+                    "CREATE TABLE u_dms_spalten (name nvarchar(50), ueberschrift nvarchar(100));" +
                     "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), FRIST_DATUM datetime, FRIST_CHECK int, PE_FUB_CALLED int);" +
                     "INSERT INTO XSUSR VALUES ('admin', 'Administrator', 0, 'x', 'ADMIN', 1), ('meier', 'Anna Meier', 0, 'x', 'USER', 1), ('schulz', 'Bernd Schulz', 0, 'x', 'USER', 1);" +
                     "INSERT INTO XSACC VALUES ('Administration', '111111111'), ('Sachbearbeitung', '111111111');" +
