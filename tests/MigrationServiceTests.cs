@@ -265,6 +265,64 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void ActivationRequestedThroughTheEngineIsCarriedOutByTheActivationServiceWhichSwitchesToTheNewDms()
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            using (var archive = ClassicArchive.Make())
+            {
+                // The machine's installation as the switch program SwitchPeldeRelPro.exe (beside the library) finds it.
+                Func<string, string> folder = name => Directory.CreateDirectory(Path.Combine(archive.Folder, "machine", name)).FullName;
+                foreach (var file in Directory.GetFiles(Path.Combine(bin, "K0000018")))
+                {
+                    File.Copy(file, Path.Combine(folder("ddma-config"), Path.GetFileName(file)));
+                }
+
+                foreach (var file in Directory.GetFiles(Path.Combine(bin, "K0005100")))
+                {
+                    File.Copy(file, Path.Combine(folder("dokablage-config"), Path.GetFileName(file)));
+                }
+
+                File.WriteAllText(Path.Combine(folder("ddma-prog"), "Torderel.PeldeRel.Ddma.Api.dll"), "");
+                File.WriteAllText(Path.Combine(folder("helper"), "DDMADP32.dll"), "");
+                File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x64.dll"), "");
+                File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x86.dll"), "");
+                File.WriteAllText(Path.Combine(folder("ddma-config"), "Outproc.marker"), "");
+                Environment.SetEnvironmentVariable("STANDIN_PRINTERS_DIR", folder("printers"));
+                File.WriteAllText(Path.Combine(bin, "components.xml"), "<Components>"
+                    + $"<Component Id='K0000018' ProgPath='{folder("ddma-prog")}' ConfigPath='{folder("ddma-config")}' /><Component Id='K0005161' ProgPath='{folder("basis")}' />"
+                    + $"<Component Id='K0000150' ProgPath='{folder("sge")}' /><Component Id='K0005100' ProgPath='{folder("dokablage-prog")}' ConfigPath='{folder("dokablage-config")}' />"
+                    + $"<Component Id='K0005101' ProgPath='{folder("helper")}' /><Component Id='B0001434' ProgPath='{folder("ppp")}' /><Component Id='K0000223' ProgPath='{folder("shellext")}' />"
+                    + "<Component Id='R0000071'><AdditionalInfo Key='BUBI\\DMSC\\Server\\DORG' /></Component></Components>");
+                try
+                {
+                    // This machine is the DMS station and server of the config DB; the engine writes it as one to activate
+                    // (as its activation step does), the wizard's user keeps it ticked.
+                    File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB><machine name=\"" + Environment.MachineName + "\" roles=\"Dmsstation,Server\" /></configDB>");
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(archive.Folder, "ConfigDB.xml"));
+                    var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                    engine.Services.Get<PeldeRel.Migration.Service.Interface.Business.IActivateDmsManager>(true).WriteMachinesToActivateToDb();
+                    engine.RemoteServices.Get<IActivationService>(true).ChangeActivateRequested(Environment.MachineName, true);
+
+                    var activateDmsService = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.ActivateDmsService");
+                    activateDmsService.Services.Get<PeldeRel.Migration.ActivateDmsService.Interface.Business.IActivateDmsManager>(true).ActivatePeldeRelIfRequested();
+
+                    Assert.AreEqual(PeldeRel.Switch.DmsType.System, PeldeRel.Switch.SwitchManager.GetActiveSystem());
+                    var machine = engine.Services.Get<PeldeRel.Migration.Service.Interface.Business.IActivateDmsManager>(true).GetMachineActivationStates(false).Single();
+                    Assert.AreEqual(Environment.MachineName + " " + RemoteActivationState.Activated, machine.Name + " " + machine.State);
+                }
+                finally
+                {
+                    Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(@"ODMA32\PELDEREL", false);
+                    Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(@"AllFilesystemObjects\shell\PeldeRelPro", false);
+                    Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\PeldeRel", false);
+                    Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\RegSvr32", false);
+                    File.Delete(Path.Combine(bin, "components.xml"));
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                }
+            }
+        }
+
         /// <summary>
         /// A small classic archive: the classic database DMSDB (users, mail rules, documents) on the SQL Server stand-in,
         /// named in the user's SYS1.ini, the new DMS's data path (component K0005100, its program folder holding the

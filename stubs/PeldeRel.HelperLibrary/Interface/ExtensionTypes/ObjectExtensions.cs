@@ -25,6 +25,11 @@ namespace PeldeRel.HelperLibrary.Interface.ExtensionTypes
                 return (T)(object)Guid.Parse(Convert.ToString(value, CultureInfo.InvariantCulture));
             }
 
+            if (target.IsEnum)
+            {
+                return (T)Enum.ToObject(target, Convert.ChangeType(value, Enum.GetUnderlyingType(target), CultureInfo.InvariantCulture));
+            }
+
             return (T)Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
         }
 
