@@ -7,6 +7,7 @@
  */
 using System.IO;
 using PeldeRel.Base.Interface.OpCodes.Migration.Workflow;
+using PeldeRel.OpCodes;
 using PeldeRel.HelperLibrary.Interface.Recorder.Implementation;
 using PeldeRel.Migration.Interface;
 using PeldeRel.Migration.Interface.Setup;

@@ -224,7 +224,7 @@ namespace SqlServer
                     while (true)
                     {
                         names.Add(t[j]);
-                        if (j + 2 < t.Count && t[j + 1].Kind == SqlTokenKind.Dot && t[j + 2].Kind == SqlTokenKind.Dot) { j += 2; }
+                        if (j + 2 < t.Count && t[j + 1].Kind == SqlTokenKind.Dot && t[j + 2].Kind == SqlTokenKind.Dot) { j += 1; }
                         if (j + 2 < t.Count && t[j + 1].Kind == SqlTokenKind.Dot && t[j + 2].IsName) { j += 2; continue; }
                         break;
                     }

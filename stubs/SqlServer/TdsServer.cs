@@ -25,6 +25,13 @@ namespace SqlServer
             _listener = new TcpListener(IPAddress.Loopback, port);
         }
 
+        /// <summary>The open sessions (master..sysprocesses).</summary>
+        public readonly System.Collections.Concurrent.ConcurrentDictionary<int, TdsSession> Sessions = new System.Collections.Concurrent.ConcurrentDictionary<int, TdsSession>();
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<string, int> _databaseIds = new System.Collections.Concurrent.ConcurrentDictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The id of a database (DB_ID, sysprocesses.dbid): numbered as the databases are first met, from 5.</summary>
+        public int DatabaseId(string name) => _databaseIds.GetOrAdd(name ?? "master", n => _databaseIds.Count + 5);
+
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
         public string DataDirectory => _dataDirectory;
 
@@ -42,6 +49,7 @@ namespace SqlServer
                 var client = _listener.AcceptTcpClient();
                 client.NoDelay = true;
                 var session = new TdsSession(client, this);
+                Sessions[session.Spid] = session;
                 new Thread(session.Run) { IsBackground = true, Name = "session " + session.Spid }.Start();
             }
         }

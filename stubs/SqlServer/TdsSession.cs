@@ -30,6 +30,9 @@ namespace SqlServer
 
         public static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_TRACE") == "1";
         public int Spid { get; }
+        /// <summary>The client's application name (LOGIN7), sysprocesses.program_name.</summary>
+        public string ProgramName { get; private set; } = string.Empty;
+        public TdsServer Server => _server;
         public SqliteDatabase Database { get; private set; }
         public HashSet<string> Schemas => Database.Schemas;
         public int TransactionCount { get; private set; }
@@ -90,6 +93,7 @@ namespace SqlServer
             {
                 try { if (TransactionCount > 0) Database.Run("ROLLBACK", null, null, null); } catch (Exception) { }
                 Database?.Dispose();
+                _server.Sessions.TryRemove(Spid, out _);
                 _client.Close();
             }
         }
@@ -147,6 +151,7 @@ namespace SqlServer
             int requested = BitConverter.ToInt32(message, 8);
             if (requested >= 512 && requested <= 32767) _packetSize = requested;
             string database = r.OffsetString(68);
+            ProgramName = r.OffsetString(48) ?? string.Empty;
             string attach = r.OffsetString(82);
             bool integrated = (message[25] & 0x80) != 0;
             if (integrated)
@@ -192,9 +197,24 @@ namespace SqlServer
             RegisterFunctions();
         }
 
+        /// <summary>Fills this connection's table sysprocesses (spid, dbid, program_name) with the open sessions.</summary>
+        public void RefreshSysProcesses()
+        {
+            Database.Run("CREATE TEMP TABLE IF NOT EXISTS sysprocesses (spid INTEGER, dbid INTEGER, program_name TEXT); DELETE FROM temp.sysprocesses", null, null, null);
+            foreach (var session in _server.Sessions.Values.ToList())
+            {
+                var database = session.Database;
+                if (database == null) continue;
+                Database.Run("INSERT INTO temp.sysprocesses (spid, dbid, program_name) VALUES (@spid, @dbid, @program)",
+                    new Dictionary<string, object> { { "@spid", (long)session.Spid }, { "@dbid", (long)_server.DatabaseId(database.Name) }, { "@program", session.ProgramName } }, null, null);
+            }
+        }
+
         /// <summary>Makes the database's T-SQL functions (CREATE FUNCTION) callable in this session's statements.</summary>
         public void RegisterFunctions()
         {
+            var current = Database;
+            Database.RegisterFunction("db_id", 0, a => (long)_server.DatabaseId(current.Name));
             foreach (var routine in Database.Routines().Where(r => r[1] == "FUNCTION"))
             {
                 var names = TsqlExecutor.ParameterNames(routine[2]);

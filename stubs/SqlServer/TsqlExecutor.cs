@@ -96,6 +96,7 @@ namespace SqlServer
             string sql = translator.Translate(tokens);
             if (TdsSession.Trace) Console.Error.WriteLine("spid " + _session.Spid + " sqlite: " + sql);
             foreach (var schema in translator.NewSchemas) _session.RememberSchema(schema);
+            if (sql.IndexOf("sysprocesses", StringComparison.OrdinalIgnoreCase) >= 0) _session.RefreshSysProcesses();
             return sql;
         }
 

@@ -66,3 +66,12 @@ CREATE TABLE [Torderel].[u_dmsmig_dms_activations] (
     [timestamp] datetime NOT NULL
 )
 GO
+-- the database's component version (055's DatabaseVersionController expects KERN_DMSMIG 1.7)
+CREATE TABLE [Torderel].[u_dgp_verwaltung_komponente] (
+    [name] nvarchar(100) NOT NULL,
+    [version] nvarchar(50) NULL,
+    [status] nvarchar(20) NULL
+)
+GO
+INSERT INTO [Torderel].[u_dgp_verwaltung_komponente] ([name], [version], [status]) VALUES ('KERN_DMSMIG', '1.7', 'FERTIG')
+GO

@@ -15,6 +15,35 @@ namespace Torderel.Framework.ObjectBuilder
     internal static class Builder
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        /// <summary>Calls the object's [OnSectionAddedFilteredByType] handlers for each configuration context that holds a
+        /// section of their type (sender: the configuration manager).</summary>
+        private static void NotifySectionsAdded(WorkItem context, object item)
+        {
+            var handlers = Hierarchy(item.GetType()).SelectMany(t => t.GetMethods(Members))
+                .SelectMany(m => m.GetCustomAttributes(typeof(Torderel.Framework.ConfigurationModel.OnSectionAddedFilteredByTypeAttribute), true)
+                    .Cast<Torderel.Framework.ConfigurationModel.OnSectionAddedFilteredByTypeAttribute>().Select(a => new { Method = m, a.SectionType }))
+                .ToList();
+            if (handlers.Count == 0)
+            {
+                return;
+            }
+
+            var configuration = context.Services.Get<Torderel.Framework.ConfigurationModel.IConfigurationManager>(true);
+            var tryRead = typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager).GetMethods()
+                .Single(m => m.Name == "TryRead" && m.GetParameters().Length == 2 && m.GetParameters()[1].ParameterType == typeof(Torderel.Framework.ConfigurationModel.IConfigurationContext));
+            foreach (var configurationContext in configuration.ConfigurationContexts)
+            {
+                foreach (var handler in handlers)
+                {
+                    var arguments = new object[] { null, configurationContext };
+                    if ((bool)tryRead.MakeGenericMethod(handler.SectionType).Invoke(configuration, arguments))
+                    {
+                        handler.Method.Invoke(item, new object[] { configuration, new Torderel.Framework.ConfigurationModel.SectionAddedEventArgs(configurationContext) });
+                    }
+                }
+            }
+        }
+
         private static readonly ConditionalWeakTable<object, WorkItem> Built = new ConditionalWeakTable<object, WorkItem>();
 
         public static object BuildNew(WorkItem context, Type type, string id = null) => BuildNew(context, type, id, null);
@@ -126,6 +155,8 @@ namespace Torderel.Framework.ObjectBuilder
                     }
                 }
             }
+
+            NotifySectionsAdded(context, item);
 
             if (item is WorkItem built)
             {

@@ -2,7 +2,7 @@
 // the deck workspace "ShellWorkspace". Run makes the root work item on the UI thread, gives it the shell workspace (as
 // the named workspace, as IShellWorkspace and, through the shell form, as IShellWorkItem), lets the configuration profile (the app.config unless set) register its
 // services and load its plug-ins, which put their views into the shell workspace, runs the root work item, calls Start,
-// and shows the shell form until it closes. The form's title is appSettings "ShellTitle" (else the product name).
+// and shows the shell form until it closes. The program's threads run under its user's TorderelPrincipal. The form's title is appSettings "ShellTitle" (else the product name).
 // A shell work item the program registered as the service IShellWorkItem (in place of the shell form) is run with the
 // shell workspace before Start. Where the program set a VisualizerType (a form taking the VisualizerImage), it is shown
 // while the program loads and closed when the shell form is shown.
@@ -32,6 +32,18 @@ namespace Torderel.Framework.PresentationModel
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             }
 
+            // the framework logs on the program's user: threads run under the user's TorderelPrincipal
+            var user = Torderel.Framework.RemoteServiceModel.CallerPrincipal.Create();
+            try
+            {
+                System.AppDomain.CurrentDomain.SetThreadPrincipal(user);
+            }
+            catch (System.Security.Policy.PolicyException)
+            {
+                // set already (a second application in this process)
+            }
+
+            Thread.CurrentPrincipal = user;
             this.Shell = new ShellForm { Text = System.Configuration.ConfigurationManager.AppSettings["ShellTitle"] ?? Application.ProductName };
             this.RootWorkItem = new TWorkItem();
             this.RootWorkItem.MainSynchronizationContext = SynchronizationContext.Current;
