@@ -177,5 +177,54 @@ namespace PeldeRel.Suite.Tests
                 System.IO.Directory.Delete(folder, true);
             }
         }
+    
+
+        /// <summary>028 (wizard start): builds the wizard's communication path as MainWorkItem.Init does, with the
+        /// migration service's configuration and confirmation services in place of the host.</summary>
+        private static (UIWorkItem Root, Mock<PeldeRel.Migration.ServiceContracts.IMigrationConfigurationService> Configuration, Mock<PeldeRel.Migration.ServiceContracts.IConfirmationService> Confirmations, Mock<IDmsMessageManager> Messages, Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem> Navigation) WizardWithService()
+        {
+            var root = new UIWorkItem();
+            var configuration = new Mock<PeldeRel.Migration.ServiceContracts.IMigrationConfigurationService>();
+            var confirmations = new Mock<PeldeRel.Migration.ServiceContracts.IConfirmationService>();
+            var messages = new Mock<IDmsMessageManager>();
+            var navigation = new Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem>();
+            root.Services.Add(configuration.Object);
+            root.Services.Add(confirmations.Object);
+            root.Services.Add(messages.Object);
+            root.Services.Add(navigation.Object);
+            root.Services.Add(new Mock<PeldeRel.Migration.Wizard.Interface.Business.IMessagingManager>().Object);
+            root.Services.AddNew<PeldeRel.Migration.Wizard.Business.CommunicationManager, PeldeRel.Migration.Wizard.Interface.Business.ICommunicationManager>();
+            root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+            return (root, configuration, confirmations, messages, navigation);
+        }
+
+        /// <summary>028 (wizard start): a client registration the service refuses (another wizard holds it) is shown
+        /// with that wizard's user and machine (DOK50022), and the start goes on read-only.</summary>
+        [TestMethod]
+        public void RefusedClientRegistrationNamesTheUserAndMachineHoldingTheWizard()
+        {
+            var wizard = WizardWithService();
+            wizard.Configuration.Setup(c => c.RegisterClient(It.IsAny<int>())).Returns(new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteClientRegistrationResult { Successful = false, TorderelUserName = "Admin", System = "DMSSERVER" });
+            var initialization = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.InitializationWorkItem>();
+
+            Assert.IsFalse(initialization.RegisterClient());
+            wizard.Messages.Verify(m => m.Show(initialization, "DOK50022", "Admin", "DMSSERVER"));
+        }
+
+        /// <summary>028 (requirements hints): in read-only mode the wizard reads the service's confirmations but saves
+        /// none.</summary>
+        [TestMethod]
+        public void ReadOnlyWizardReadsConfirmationsButSavesNone()
+        {
+            var wizard = WizardWithService();
+            wizard.Navigation.Setup(n => n.IsApplicationInReadOnlyMode).Returns(true);
+            wizard.Confirmations.Setup(c => c.GetConfirmation("AcceptTerms")).Returns(new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation { Key = "AcceptTerms", IsChecked = true });
+            var communication = wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+
+            communication.SaveConfirmation(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ConfirmationState { Key = "AcceptTerms", IsChecked = false });
+
+            Assert.IsTrue(communication.GetConfirmation("AcceptTerms").IsChecked);
+            wizard.Confirmations.Verify(c => c.SaveConfirmation(It.IsAny<string>(), It.IsAny<bool>()), Times.Never());
+        }
     }
 }
