@@ -1,7 +1,9 @@
-// Stand-in for the new DMS: the data layer's database connection, the DOKORG.mdf of the active data path, registered
-// with the framework's connection manager under one key until it is reset.
+// Stand-in for the new DMS: the data layer's database connection, the DOKORG.mdf of the active data path on the SQL
+// Server of this machine, registered with the framework's connection manager under one key until it is reset; attaching
+// opens it by its file (the SQL Server stand-in makes a new database from its schema), detaching closes every connection.
 namespace PeldeRel.Data
 {
+    using System.Data.SqlClient;
     using System.IO;
     using PeldeRel.Business;
     using Torderel.Framework.Data;
@@ -30,6 +32,20 @@ namespace PeldeRel.Data
             ? this.connectionManager.Get(DokorgKey)
             : this.connectionManager.AddNew(new ConnectionConfiguration { Key = DokorgKey, ApplicationName = "PeldeRel", DatabasePathName = this.DokorgPath, DatabaseIsDefinedBy = DatabaseDefinition.Path });
 
-        public void ResetConnections() => this.connectionManager.Remove(DokorgKey);
+        public void ResetConnections()
+        {
+            this.connectionManager.Remove(DokorgKey);
+            SqlConnection.ClearAllPools();
+        }
+
+        public void DetachDatabases() => this.ResetConnections();
+
+        public void PrepareDatabases()
+        {
+            this.ResetConnections();
+            var connection = this.Dokorg;
+            connection.Connection.Open();
+            connection.Connection.Close();
+        }
     }
 }
