@@ -226,5 +226,42 @@ namespace PeldeRel.Suite.Tests
             Assert.IsTrue(communication.GetConfirmation("AcceptTerms").IsChecked);
             wizard.Confirmations.Verify(c => c.SaveConfirmation(It.IsAny<string>(), It.IsAny<bool>()), Times.Never());
         }
+    
+
+        /// <summary>The requirements check's data-path inspection (issue 15, 055): an active data path of the new DMS
+        /// without a database holds no documents, so the check proposes to prepare it there (action UpgradeDmsDataPath,
+        /// which the wizard runs behind its licence check).</summary>
+        [TestMethod]
+        public void EmptyDataPathInspectionProposesToUpgradeThatPath()
+        {
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MigrationWizardTests." + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "DATA"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Components.xml"),
+                "<components><component id=\"K0005100\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + System.IO.Path.Combine(folder, "DATA") + "\" /></component></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", System.IO.Path.Combine(folder, "Components.xml"));
+            try
+            {
+                var root = new WorkItem();
+                foreach (var key in new[] { "Torderel.ConfigDB", "PeldeRel.Base" })
+                {
+                    root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+                }
+
+                root.Services.Add(new Mock<PeldeRel.Migration.Service.Interface.Business.IInspectionsManager>().Object);
+                var executer = root.Items.AddNew<PeldeRel.Migration.Service.Workflow.Inspections.DataPathIsEmptyInspectionExecuter>();
+
+                var result = (PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionDataPath)executer.Execute();
+
+                Assert.AreEqual(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionResult.Warning, result.Result);
+                var action = result.ActionConfigurations.Single();
+                Assert.AreEqual("UpgradeDmsDataPath", action.Key);
+                Assert.AreEqual(System.IO.Path.Combine(folder, "DATA"), action.Parameter);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
     }
 }
