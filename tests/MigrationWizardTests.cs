@@ -1,3 +1,5 @@
+extern alias export;
+
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -262,6 +264,25 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
                 System.IO.Directory.Delete(folder, true);
             }
+        }
+    
+
+        /// <summary>084: the export wizard's data-path actions stop at the same licence check (K0005300 not installed
+        /// here) with DOK50012.</summary>
+        [TestMethod]
+        public void ExportWizardDataPathActionsAreRefusedWhileTheLicenceComponentIsNotInstalled()
+        {
+            var root = new UIWorkItem();
+            var messages = new Mock<IDmsMessageManager>();
+            root.Services.Add(messages.Object);
+            var page = root.WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.WorkItemBase>();
+            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+            new export::PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters.CreateDmsDataPathActionExecuter(root).Execute(page, path);
+            new export::PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters.UpgradeDmsDataPathActionExecuter(root).Execute(page, path);
+
+            messages.Verify(m => m.Show(root, "DOK50012", It.IsAny<object[]>()), Times.Exactly(2));
+            messages.VerifyNoOtherCalls();
         }
     }
 }
