@@ -2,8 +2,8 @@
  * The migration requirements work item the readiness service (MigrationRequirementsService) forwards to; written here,
  * the original is not in the repo. It answers from what this installation holds: the disk of the new DMS's data path,
  * the classic archive's files (component K0000128's data folder), the classic client's login and ACL search (as
- * CheckDmsClassicUser does), the mail retrieval service (124's client), the framework's run licences and the migration
- * settings (055). What needs the classic archive's own administration (its ACL, group, user and medium tables, its
+ * CheckDmsClassicUser does), the mail retrieval service (124's client), the framework's run licences, the global
+ * import folder settings of the configuration (029) and the migration settings (055). What needs the classic archive's own administration (its ACL, group, user and medium tables, its
  * areas, the e-mail archive, the supported version ranges) is not in the repo: those members say so with
  * NotSupportedException, which the inspection reports as its error.
  */
@@ -15,9 +15,11 @@ using Com.Saperion.UBI;
 using PeldeRel.Base.Interface.Business.Licensing;
 using PeldeRel.Business;
 using PeldeRel.Migration.Interface;
+using PeldeRel.Migration.Interface.Business;
 using PeldeRel.Migration.Service.Interface.Business;
 using PeldeRel.Migration.ServiceContracts;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
+using Torderel.Framework.ConfigurationModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Environment;
 using Torderel.Framework.Licensing;
@@ -107,7 +109,21 @@ namespace PeldeRel.Migration.RequirementsService
             }
         }
 
-        public string ReadSystemWideImportPath() => throw NotInRepo("the system-wide import path setting (SystemWideImportPathValue)");
+        /// <summary>The import path of the global import folder settings (029) of the first configuration context that
+        /// holds them, else their default (empty).</summary>
+        public string ReadSystemWideImportPath()
+        {
+            var configuration = Services.Get<IConfigurationManager>(true);
+            foreach (var context in configuration.ConfigurationContexts)
+            {
+                if (configuration.TryRead(out GlobalImportFolderSettings settings, context))
+                {
+                    return settings.ImportPath ?? string.Empty;
+                }
+            }
+
+            return GlobalImportFolderSettings.DefaultGlobalImportFolderSettings.ImportPath;
+        }
 
         public List<GroupMember> GetGroupMembers() => throw NotInRepo("the classic archive's groups");
 
