@@ -284,5 +284,31 @@ namespace PeldeRel.Suite.Tests
             messages.Verify(m => m.Show(root, "DOK50012", It.IsAny<object[]>()), Times.Exactly(2));
             messages.VerifyNoOtherCalls();
         }
+    
+
+        /// <summary>028 (talk to the migration service): a message the service publishes on one of its LAN topics (here
+        /// "initialization finished", which opens the overview) reaches the wizard's messaging manager.</summary>
+        [TestMethod]
+        public void ServiceMessagesOnTheMigrationTopicsReachTheWizard()
+        {
+            var root = new WorkItem();
+            root.Services.AddNew<PeldeRel.Migration.Wizard.Base.Business.MessagingObserver, PeldeRel.Migration.Wizard.Base.Interface.Business.IMessagingObserver>();
+            var manager = root.Services.AddNew<PeldeRel.Migration.Wizard.Business.MessagingManager, PeldeRel.Migration.Wizard.Interface.Business.IMessagingManager>();
+            var received = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            manager.MessageReceived += (sender, e) => received.Enqueue(e.Data.TopicName);
+
+            root.Services.Get<Torderel.Framework.RemoteServices.Messaging.IMessagingService>(true).PublishMessage(
+                Torderel.Framework.RemoteServices.Messaging.MessagingServiceFactory.CreateTableTopicMessage(
+                    Torderel.Framework.RemoteServices.Messaging.MessageType.Update, "LAN:/torderel/dms/migration/service/initializationFinished", null));
+
+            var until = DateTime.UtcNow.AddSeconds(15);
+            while (!received.Contains("LAN:/torderel/dms/migration/service/initializationFinished") && DateTime.UtcNow < until)
+            {
+                Thread.Sleep(100);
+            }
+
+            CollectionAssert.Contains(received.ToArray(), "LAN:/torderel/dms/migration/service/initializationFinished");
+            ((IDisposable)manager).Dispose();
+        }
     }
 }
