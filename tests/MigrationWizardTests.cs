@@ -1,3 +1,5 @@
+extern alias export;
+
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -176,6 +178,137 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
                 System.IO.Directory.Delete(folder, true);
             }
+        }
+    
+
+        /// <summary>028 (wizard start): builds the wizard's communication path as MainWorkItem.Init does, with the
+        /// migration service's configuration and confirmation services in place of the host.</summary>
+        private static (UIWorkItem Root, Mock<PeldeRel.Migration.ServiceContracts.IMigrationConfigurationService> Configuration, Mock<PeldeRel.Migration.ServiceContracts.IConfirmationService> Confirmations, Mock<IDmsMessageManager> Messages, Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem> Navigation) WizardWithService()
+        {
+            var root = new UIWorkItem();
+            var configuration = new Mock<PeldeRel.Migration.ServiceContracts.IMigrationConfigurationService>();
+            var confirmations = new Mock<PeldeRel.Migration.ServiceContracts.IConfirmationService>();
+            var messages = new Mock<IDmsMessageManager>();
+            var navigation = new Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem>();
+            root.Services.Add(configuration.Object);
+            root.Services.Add(confirmations.Object);
+            root.Services.Add(messages.Object);
+            root.Services.Add(navigation.Object);
+            root.Services.Add(new Mock<PeldeRel.Migration.Wizard.Interface.Business.IMessagingManager>().Object);
+            root.Services.AddNew<PeldeRel.Migration.Wizard.Business.CommunicationManager, PeldeRel.Migration.Wizard.Interface.Business.ICommunicationManager>();
+            root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+            return (root, configuration, confirmations, messages, navigation);
+        }
+
+        /// <summary>028 (wizard start): a client registration the service refuses (another wizard holds it) is shown
+        /// with that wizard's user and machine (DOK50022), and the start goes on read-only.</summary>
+        [TestMethod]
+        public void RefusedClientRegistrationNamesTheUserAndMachineHoldingTheWizard()
+        {
+            var wizard = WizardWithService();
+            wizard.Configuration.Setup(c => c.RegisterClient(It.IsAny<int>())).Returns(new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteClientRegistrationResult { Successful = false, TorderelUserName = "Admin", System = "DMSSERVER" });
+            var initialization = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.InitializationWorkItem>();
+
+            Assert.IsFalse(initialization.RegisterClient());
+            wizard.Messages.Verify(m => m.Show(initialization, "DOK50022", "Admin", "DMSSERVER"));
+        }
+
+        /// <summary>028 (requirements hints): in read-only mode the wizard reads the service's confirmations but saves
+        /// none.</summary>
+        [TestMethod]
+        public void ReadOnlyWizardReadsConfirmationsButSavesNone()
+        {
+            var wizard = WizardWithService();
+            wizard.Navigation.Setup(n => n.IsApplicationInReadOnlyMode).Returns(true);
+            wizard.Confirmations.Setup(c => c.GetConfirmation("AcceptTerms")).Returns(new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation { Key = "AcceptTerms", IsChecked = true });
+            var communication = wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+
+            communication.SaveConfirmation(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ConfirmationState { Key = "AcceptTerms", IsChecked = false });
+
+            Assert.IsTrue(communication.GetConfirmation("AcceptTerms").IsChecked);
+            wizard.Confirmations.Verify(c => c.SaveConfirmation(It.IsAny<string>(), It.IsAny<bool>()), Times.Never());
+        }
+    
+
+        /// <summary>The requirements check's data-path inspection (issue 15, 055): an active data path of the new DMS
+        /// without a database holds no documents, so the check proposes to prepare it there (action UpgradeDmsDataPath,
+        /// which the wizard runs behind its licence check).</summary>
+        [TestMethod]
+        public void EmptyDataPathInspectionProposesToUpgradeThatPath()
+        {
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MigrationWizardTests." + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "DATA"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Components.xml"),
+                "<components><component id=\"K0005100\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + System.IO.Path.Combine(folder, "DATA") + "\" /></component></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", System.IO.Path.Combine(folder, "Components.xml"));
+            try
+            {
+                var root = new WorkItem();
+                foreach (var key in new[] { "Torderel.ConfigDB", "PeldeRel.Base" })
+                {
+                    root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+                }
+
+                root.Services.Add(new Mock<PeldeRel.Migration.Service.Interface.Business.IInspectionsManager>().Object);
+                var executer = root.Items.AddNew<PeldeRel.Migration.Service.Workflow.Inspections.DataPathIsEmptyInspectionExecuter>();
+
+                var result = (PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionDataPath)executer.Execute();
+
+                Assert.AreEqual(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionResult.Warning, result.Result);
+                var action = result.ActionConfigurations.Single();
+                Assert.AreEqual("UpgradeDmsDataPath", action.Key);
+                Assert.AreEqual(System.IO.Path.Combine(folder, "DATA"), action.Parameter);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+    
+
+        /// <summary>084: the export wizard's data-path actions stop at the same licence check (K0005300 not installed
+        /// here) with DOK50012.</summary>
+        [TestMethod]
+        public void ExportWizardDataPathActionsAreRefusedWhileTheLicenceComponentIsNotInstalled()
+        {
+            var root = new UIWorkItem();
+            var messages = new Mock<IDmsMessageManager>();
+            root.Services.Add(messages.Object);
+            var page = root.WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.WorkItemBase>();
+            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+            new export::PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters.CreateDmsDataPathActionExecuter(root).Execute(page, path);
+            new export::PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters.UpgradeDmsDataPathActionExecuter(root).Execute(page, path);
+
+            messages.Verify(m => m.Show(root, "DOK50012", It.IsAny<object[]>()), Times.Exactly(2));
+            messages.VerifyNoOtherCalls();
+        }
+    
+
+        /// <summary>028 (talk to the migration service): a message the service publishes on one of its LAN topics (here
+        /// "initialization finished", which opens the overview) reaches the wizard's messaging manager.</summary>
+        [TestMethod]
+        public void ServiceMessagesOnTheMigrationTopicsReachTheWizard()
+        {
+            var root = new WorkItem();
+            root.Services.AddNew<PeldeRel.Migration.Wizard.Base.Business.MessagingObserver, PeldeRel.Migration.Wizard.Base.Interface.Business.IMessagingObserver>();
+            var manager = root.Services.AddNew<PeldeRel.Migration.Wizard.Business.MessagingManager, PeldeRel.Migration.Wizard.Interface.Business.IMessagingManager>();
+            var received = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            manager.MessageReceived += (sender, e) => received.Enqueue(e.Data.TopicName);
+
+            root.Services.Get<Torderel.Framework.RemoteServices.Messaging.IMessagingService>(true).PublishMessage(
+                Torderel.Framework.RemoteServices.Messaging.MessagingServiceFactory.CreateTableTopicMessage(
+                    Torderel.Framework.RemoteServices.Messaging.MessageType.Update, "LAN:/torderel/dms/migration/service/initializationFinished", null));
+
+            var until = DateTime.UtcNow.AddSeconds(15);
+            while (!received.Contains("LAN:/torderel/dms/migration/service/initializationFinished") && DateTime.UtcNow < until)
+            {
+                Thread.Sleep(100);
+            }
+
+            CollectionAssert.Contains(received.ToArray(), "LAN:/torderel/dms/migration/service/initializationFinished");
+            ((IDisposable)manager).Dispose();
         }
     }
 }
