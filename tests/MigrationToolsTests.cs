@@ -208,5 +208,37 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(status, "<IsChecked>true</IsChecked>");
             StringAssert.Contains(status, "<TorderelUserName>Admin</TorderelUserName>");
         }
+
+        /// <summary>057: senders of the source data path are merged into the destination's and the destination's user with
+        /// the same short name takes the source user's phone, fax, e-mail, title and dictation code. (The SQL Server
+        /// stand-in names a database after its file, so both paths' DOKORG.mdf are one database here: the senders match.)</summary>
+        [TestMethod]
+        public void MigrateUsersFromDmsToDms_SendersAndUsers_AreCopiedToTheDestination() {
+            var folder = NewFolder();
+            var source = Directory.CreateDirectory(Path.Combine(folder, "P1")).FullName;
+            var destination = Directory.CreateDirectory(Path.Combine(folder, "P2")).FullName;
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"))) {
+                using (var connection = new SqlConnection(sql.ConnectionString("DOKORG"))) {
+                    connection.Open();
+                    new SqlCommand("CREATE TABLE [torderel].[u_dok_absender] (absenderid int, bezeichnung nvarchar(100), anrede nvarchar(100), kanzlei1 nvarchar(100), kanzlei2 nvarchar(100), strasse nvarchar(100), plz nvarchar(10), ort nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), mobil nvarchar(50), unterzeichner nvarchar(100), standard smallint, email nvarchar(100), internetadresse nvarchar(100));" +
+                        "CREATE TABLE [torderel].[u_dok_benutzer] (benutzerid int, kuerzel nvarchar(10), anrede nvarchar(50), name nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), email nvarchar(100), diktatkuerzel nvarchar(10));" +
+                        "INSERT INTO [torderel].[u_dok_absender] VALUES (1, 'Kanzlei Nord', 'Herr', 'Nord', '', 'Hafenweg 1', '20457', 'Hamburg', '040 1', '040 2', '', 'A. Nord', 1, 'nord@example.org', '');" +
+                        "INSERT INTO [torderel].[u_dok_benutzer] VALUES (1, 'AN', 'Herr', 'Nord', '040 1', '040 2', 'an@example.org', 'AN')", connection).ExecuteNonQuery();
+                }
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sql.Port);
+                try {
+                    var root = new WorkItem();
+                    foreach (var key in new[] { "PeldeRel.HelperLibrary", "PeldeRel.Migration.MigrateUsersFromDMSToDMS" }) {
+                        root.Services.Get<IPlugInManager>(true).LoadPlugIn(key);
+                    }
+                    var dms = root.Services.Get<PeldeRel.Migration.MigrateUsersFromDMSToDMS.Interface.Data.IDmsController>(true);
+
+                    Assert.AreEqual(1, dms.ExecuteSenderMigration(source, destination));
+                    Assert.AreEqual(1, dms.ExecuteUserMigration(source, destination));
+                } finally {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+            }
+        }
     }
 }

@@ -8,9 +8,11 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Linq;
 using PeldeRel.Base.Interface.Dto;
 using PeldeRel.ExtensionTypes;
+using PeldeRel.HelperLibrary.Interface;
 using PeldeRel.HelperLibrary.Interface.Data;
 using PeldeRel.Migration.MigrateUsersFromDMSToDMS.Interface.Data;
 using Torderel.Framework.Diagnostics;

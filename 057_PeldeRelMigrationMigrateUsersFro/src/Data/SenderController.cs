@@ -7,6 +7,8 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Threading;
+using PeldeRel.HelperLibrary.Interface;
 using PeldeRel.HelperLibrary.Interface.Data;
 using PeldeRel.Migration.MigrateUsersFromDMSToDMS.Data.Extensions;
 using PeldeRel.Migration.MigrateUsersFromDMSToDMS.Interface.Data;
@@ -172,7 +174,7 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Data
          sqlCommandParamaters.Add("anrede", sender.Title);
          sqlCommandParamaters.Add("bezeichnung", sender.Description);
          sqlCommandParamaters.Add("email", sender.Email);
-         sqlCommandParamaters.Add("internetadresse", sender.Url);
+         sqlCommandParamaters.Add("internetadresse", sender.Url?.OriginalString);
          sqlCommandParamaters.Add("kanzlei1", sender.Office1);
          sqlCommandParamaters.Add("kanzlei2", sender.Office2);
          sqlCommandParamaters.Add("mobil", sender.MobilPhoneNumber);

@@ -121,8 +121,45 @@ namespace Torderel.ConfigDB
                 SaveFile(this.Root);
             }
 
+            public IConfigDataCategory GetDataCategory(string name) => new DataCategory(this.Root, this.Id, name);
+
             private XElement FindPlugIn(string name, string version) =>
                 this.Element.Elements("plugIn").FirstOrDefault(p => (string)p.Attribute("name") == name && (string)p.Attribute("version") == version);
+        }
+
+        /// <summary>A component's data category: the directory entries of that component and category (name compared
+        /// without case); a directory is available where its folder exists.</summary>
+        private sealed class DataCategory : IConfigDataCategory
+        {
+            private readonly XElement root;
+            private readonly string componentId;
+
+            public DataCategory(XElement root, string componentId, string name)
+            {
+                this.root = root;
+                this.componentId = componentId;
+                this.Name = name;
+            }
+
+            public string Name { get; }
+
+            public IEnumerable<IConfigDataDirectory> GetAvailableDirectories() =>
+                this.root.Elements("directory")
+                    .Where(d => string.Equals((string)d.Attribute("component"), this.componentId, StringComparison.OrdinalIgnoreCase)
+                                && string.Equals((string)d.Attribute("category"), this.Name, StringComparison.OrdinalIgnoreCase))
+                    .Select(d => (IConfigDataDirectory)new DataDirectory((string)d.Attribute("path"))).ToList();
+        }
+
+        private sealed class DataDirectory : IConfigDataDirectory
+        {
+            public DataDirectory(string path)
+            {
+                this.PathDnc = path;
+            }
+
+            public string PathDnc { get; }
+
+            public bool IsAvailable() => Directory.Exists(this.PathDnc);
         }
 
         private sealed class PlugIn : IConfigPlugIn

@@ -3,14 +3,14 @@ namespace Torderel.ConfigDB
 {
     using Torderel.ConfigDB.CentralConfiguration;
 
-    public interface IConfigDB
+    public interface IConfigDB : IConfigDBBase
     {
         ICentralConfiguration GetCentralConfiguration();
 
         IConfigInventoryMachineConfigurationCentral GetCurrentMachineConfiguration();
 
         /// <summary>A component registered in the config DB; throws where it has none.</summary>
-        IConfigDBComponent GetComponent(string componentId);
+        new IConfigDBComponent GetComponent(string componentId);
 
         /// <summary>The installation's system folder (the config DB's systemPath attribute, else the program's folder).</summary>
         string SystemPath { get; }

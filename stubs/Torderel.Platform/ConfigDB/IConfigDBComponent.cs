@@ -14,5 +14,8 @@ namespace Torderel.ConfigDB
         IConfigPlugIn GetPlugIn(string name, string version);
 
         void RemovePlugIn(string name, string version);
+
+        /// <summary>The data category of the component (its config DB directory entries of that category).</summary>
+        IConfigDataCategory GetDataCategory(string name);
     }
 }

@@ -15,7 +15,7 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Data.Extensions
 {
     public static class SenderDtoDataAccessExtensions
     {
-        public static IList<Sender> MapISenders(DataTable dataTable)
+        public static IList<Sender> MapISenders(this DataTable dataTable)
         {
             // The table itself is checked through Guard before any row is read.
             Guard.ArgumentNotNull(dataTable, nameof(dataTable));

@@ -1,5 +1,5 @@
 // Stand-in for the helper library's extension types: conversions of database values (DBNull and null give the
-// type's default) and invariant text.
+// type's default; text into other types through their type converter) and invariant text.
 namespace PeldeRel.HelperLibrary.Interface.ExtensionTypes
 {
     using System;
@@ -23,6 +23,13 @@ namespace PeldeRel.HelperLibrary.Interface.ExtensionTypes
             if (target == typeof(Guid))
             {
                 return (T)(object)Guid.Parse(Convert.ToString(value, CultureInfo.InvariantCulture));
+            }
+
+            // Text into types that are no IConvertible target (Uri, ...): the type's own converter.
+            var converter = System.ComponentModel.TypeDescriptor.GetConverter(target);
+            if (value is string text && !typeof(IConvertible).IsAssignableFrom(target) && converter.CanConvertFrom(typeof(string)))
+            {
+                return (T)converter.ConvertFromInvariantString(text);
             }
 
             return (T)Convert.ChangeType(value, target, CultureInfo.InvariantCulture);

@@ -7,6 +7,9 @@ namespace Torderel.Framework.PresentationModel.SmartParts
     {
         ISmartPart AddNewSmartPart(string key, string typeKey, WorkItem workItem);
 
+        /// <summary>The smart part kept in the work item under the key, or null.</summary>
+        ISmartPart GetSmartPart(string key, WorkItem workItem);
+
         void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem);
     }
 }

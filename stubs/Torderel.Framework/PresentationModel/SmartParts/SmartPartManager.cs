@@ -16,6 +16,12 @@ namespace Torderel.Framework.PresentationModel.SmartParts
             return new SmartPart(key, view);
         }
 
+        public ISmartPart GetSmartPart(string key, WorkItem workItem)
+        {
+            var view = workItem.Items.Get(key);
+            return view == null ? null : new SmartPart(key, view);
+        }
+
         public void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem)
         {
             if (smartPart?.PlatformObject == null)
