@@ -18,6 +18,10 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// Not all documents of Classic in DMS
         /// </summary>
-        MissingDocumentsInDms
+        MissingDocumentsInDms,
+
+        // The migration check (120) names these results so (the same results).
+        Successful = Success,
+        WarningDmsBigger = TooManyDocumentsInDms,
     }
 }

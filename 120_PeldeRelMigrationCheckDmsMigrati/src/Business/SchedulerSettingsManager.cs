@@ -5,6 +5,7 @@
  * absent, so callers must handle a missing report. Dependencies and the file path are resolved
  * from the work item on first use and cached.
  */
+using PeldeRel.Migration.CheckDmsMigrationResult.Interface;
 using PeldeRel.Migration.CheckDmsMigrationResult.Interface.Business;
 using PeldeRel.Migration.CheckDmsMigrationResult.Interface.BusinessObjects;
 using PeldeRel.Migration.Service.Interface.Business;

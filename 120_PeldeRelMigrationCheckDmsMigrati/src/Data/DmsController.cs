@@ -14,6 +14,7 @@ using PeldeRel.Migration.CheckDmsMigrationResult.Interface.Data;
 using PeldeRel.Migration.CheckDmsMigrationResult.Interface.Extensions;
 using PeldeRel.HelperLibrary.Interface.ExtensionTypes;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
+using RemoteExtendedMigrationActionDocument = PeldeRel.Migration.CheckDmsMigrationResult.Interface.BusinessObjects.RemoteExtendedMigrationActionDocument;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PlugInModel;

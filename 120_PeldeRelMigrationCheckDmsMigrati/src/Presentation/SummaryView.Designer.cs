@@ -292,7 +292,7 @@ namespace PeldeRel.Migration.CheckDmsMigrationResult.Presentation
         #endregion
 
         private System.Windows.Forms.TableLayoutPanel _tableLayoutPanelOuter;
-        private Framework.Windows.Controls.Headline2 _headlineTop;
+        private Torderel.Framework.Windows.Controls.Headline2 _headlineTop;
         private System.Windows.Forms.TableLayoutPanel _tableLayoutPanelInner;
         private System.Windows.Forms.Label _labelDocumentCountDmsClassicText;
         private System.Windows.Forms.Label _labelDocumentCountDmsText;

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using PeldeRel.HelperLibrary.Controls.Winforms.Presentation;
+using PeldeRel.Migration.CheckDmsMigrationResult.Interface;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;

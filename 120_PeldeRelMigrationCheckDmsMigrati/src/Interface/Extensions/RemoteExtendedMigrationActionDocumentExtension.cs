@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using PeldeRel.Migration.CheckDmsMigrationResult.Interface.BusinessObjects;
 using PeldeRel.Migration.ServiceContracts.BusinessObjects;
+using RemoteExtendedMigrationActionDocument = PeldeRel.Migration.CheckDmsMigrationResult.Interface.BusinessObjects.RemoteExtendedMigrationActionDocument;
 using Torderel.Framework.Diagnostics;
 
 namespace PeldeRel.Migration.CheckDmsMigrationResult.Interface.Extensions

@@ -198,6 +198,18 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        /// <summary>Prints the grid as shown (one page, drawn from the control) on the default printer.</summary>
+        public void Print(object printDocument, object printSettings, GridPrintMode printMode)
+        {
+            using (var image = new System.Drawing.Bitmap(Math.Max(1, this.grid.Width), Math.Max(1, this.grid.Height)))
+            using (var document = new System.Drawing.Printing.PrintDocument())
+            {
+                this.grid.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, image.Width, image.Height));
+                document.PrintPage += (sender, e) => e.Graphics.DrawImage(image, e.MarginBounds.Location);
+                document.Print();
+            }
+        }
+
         public void PerformAutoSize(int band)
         {
             this.grid.AutoResizeColumns(this.PerformAutoSizeIncludeHeaders ? DataGridViewAutoSizeColumnsMode.AllCells : DataGridViewAutoSizeColumnsMode.AllCellsExceptHeader);

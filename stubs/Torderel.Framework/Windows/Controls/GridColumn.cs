@@ -1,6 +1,9 @@
 // Stand-in for the vendor framework's grid column.
 namespace Torderel.Framework.Windows.Controls
 {
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
     using System.Windows.Forms;
 
     public class GridColumn
@@ -22,6 +25,48 @@ namespace Torderel.Framework.Windows.Controls
 
         /// <summary>Whether the grid's settings dialog leaves the column out.</summary>
         public bool ExcludeFromSettingsDialog { get; set; }
+
+        /// <summary>The display format of the column's values (e.g. "dd.MM.yyyy HH:mm").</summary>
+        public string Format
+        {
+            get => this.Column.DefaultCellStyle.Format;
+            set => this.Column.DefaultCellStyle.Format = value;
+        }
+
+        /// <summary>The horizontal alignment of the column's values.</summary>
+        public Alignment DataAlignment
+        {
+            get => this.Column.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleRight ? Alignment.Right
+                : this.Column.DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter ? Alignment.Center : Alignment.Left;
+            set => this.Column.DefaultCellStyle.Alignment = value == Alignment.Right ? DataGridViewContentAlignment.MiddleRight
+                : value == Alignment.Center ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
+        }
+
+        /// <summary>Shows each value of the column as the display text of the list item with that data value.</summary>
+        public void SetValueList(IEnumerable<ValueListItem> items)
+        {
+            var list = items.ToList();
+            this.Column.DataGridView.CellFormatting += (sender, e) =>
+            {
+                if (e.ColumnIndex != this.Column.Index || e.Value == null)
+                {
+                    return;
+                }
+
+                var item = list.FirstOrDefault(i => string.Equals(Convert.ToString(i.DataValue), Convert.ToString(e.Value), StringComparison.Ordinal));
+                if (item != null)
+                {
+                    e.Value = item.DisplayText;
+                    e.FormattingApplied = true;
+                }
+            };
+        }
+
+        /// <summary>Sizes the column to its values (and its header where includeHeader is true).</summary>
+        public void PerformAutoSize(PerformAutoSizeType type, bool includeHeader)
+        {
+            this.Column.DataGridView?.AutoResizeColumn(this.Column.Index, includeHeader ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.AllCellsExceptHeader);
+        }
 
         /// <summary>The number of text lines of the column header.</summary>
         public int ColHeaderLines

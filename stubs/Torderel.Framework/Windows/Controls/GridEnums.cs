@@ -15,6 +15,7 @@ namespace Torderel.Framework.Windows.Controls
         RecalcManual,
         Asynchronous,
         RecalcOnEachValueChanged,
+        OnCellChange,
     }
 
     public enum AutoFitStyle
@@ -29,6 +30,7 @@ namespace Torderel.Framework.Windows.Controls
         AllRows,
         NamedColumn,
         VisibleRows,
+        AllRowsInBand,
     }
 
     public enum AddNewRowArea

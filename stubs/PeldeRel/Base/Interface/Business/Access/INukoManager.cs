@@ -4,5 +4,8 @@ namespace PeldeRel.Base.Interface.Business.Access
     public interface INukoManager
     {
         System.Security.Principal.IPrincipal CurrentPrincipal { get; }
+
+        /// <summary>Whether the current user has the DMS's administrator role.</summary>
+        bool IsAdminRole();
     }
 }
