@@ -240,5 +240,48 @@ namespace PeldeRel.Suite.Tests {
                 }
             }
         }
+
+        /// <summary>120: without the classic database the check takes the counts of the migration's SchedulerSettings.xml
+        /// in the DMS data path (classic = documents + vouchers) and the activation time of the confirmation
+        /// IsPeldeRelActivated.</summary>
+        [TestMethod]
+        public void CheckDmsMigrationResult_FromSchedulerSettings_ReportsCountsAndActivationTime() {
+            var folder = NewFolder();
+            var settings = Directory.CreateDirectory(Path.Combine(folder, "STANDARD", "import", "MigrationSettings")).FullName;
+            File.WriteAllText(Path.Combine(settings, "SchedulerSettings.xml"),
+                "<SchedulerSettings><Statistics><CurrentDocumentCountDms>3</CurrentDocumentCountDms><DocumentCountClassicArchiv>2</DocumentCountClassicArchiv><BelegCountClassicArchiv>1</BelegCountClassicArchiv></Statistics></SchedulerSettings>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component>" +
+                $"<component id='K0005100' installed='true'><dataCategory name='DATA' active='{Path.Combine(folder, "STANDARD")}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
+                using (var connection = new SqlConnection(sql.ConnectionString("DMS_MIGRATION"))) {
+                    connection.Open();
+                    new SqlCommand("INSERT INTO [Torderel].[u_dmsmig_users] (torderelUserId, torderelUserName, windowsUserId) VALUES ('4711', 'Admin', 'S-1');" +
+                        "INSERT INTO [Torderel].[u_dmsmig_confirmations] ([key], [checked], [userId], [timestamp]) VALUES ('IsPeldeRelActivated', 1, 1, '2026-12-01 10:00:00')", connection).ExecuteNonQuery();
+                }
+                using (var connection = new SqlConnection(sql.ConnectionString("DOKORG"))) {
+                    connection.Open();
+                    new SqlCommand("CREATE TABLE [torderel].[u_dok_migrationinfos] (name nvarchar(200), wert nvarchar(max))", connection).ExecuteNonQuery();
+                }
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sql.Port);
+                try {
+                    var root = new WorkItem();
+                    foreach (var key in new[] { "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.CheckDmsMigrationResult" }) {
+                        root.Services.Get<IPlugInManager>(true).LoadPlugIn(key);
+                    }
+                    var manager = root.Services.Get<PeldeRel.Migration.CheckDmsMigrationResult.Interface.Business.ISchedulerSettingsManager>(true);
+
+                    var report = manager.GetMigrationResult();
+
+                    Assert.AreEqual(3, report.DmsDocumentClassicCount);
+                    Assert.AreEqual(3, report.DmsDocumentCount);
+                    Assert.AreEqual(new DateTime(2026, 12, 1, 10, 0, 0), report.DmsActivationTime);
+                } finally {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+            }
+        }
     }
 }
