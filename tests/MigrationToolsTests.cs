@@ -283,5 +283,29 @@ namespace PeldeRel.Suite.Tests {
                 }
             }
         }
+
+        /// <summary>131: /UpgradeDataPath with a path that is not the active one activates the standard path again in
+        /// the config DB, syncs its access rights and raises its functional level.</summary>
+        [TestMethod]
+        public void CreateDmsDataPath_UpgradeDataPath_ActivatesStandardPathAndRaisesLevel() {
+            var folder = NewFolder();
+            string Win(string path) => path.Replace('/', '\\');
+            var standard = Directory.CreateDirectory(Path.Combine(folder, "STANDARD")).FullName;
+            var backup = Directory.CreateDirectory(Path.Combine(folder, "BACKUP")).FullName;
+            var configDb = Path.Combine(folder, "ConfigDB.xml");
+            File.WriteAllText(configDb, $"<configDB><directory component='K0005100' category='DATA' path='{Win(standard)}' active='false' />" +
+                $"<directory component='K0005100' category='DATA' path='{Win(backup)}' active='true' /></configDB>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0005100' installed='true'><dataCategory name='DATA' active='{Win(backup)}' /></component></components>");
+
+            var code = Run("131_PeldeRelMigrationWizardCreateDms", "PeldeRel.Migration.Wizard.CreateDmsDataPath.exe",
+                "\"/UpgradeDataPath:" + Win(standard) + "\"", out var output,
+                "Torderel.Framework.ComponentsFile=" + components, "Torderel.ConfigDB.File=" + configDb, "MONO_IOMAP=all");
+
+            Assert.AreEqual(0, code, output);
+            StringAssert.Contains(File.ReadAllText(configDb), $"path=\"{Win(standard)}\" active=\"true\"");
+            Assert.IsTrue(File.Exists(Path.Combine(standard, "AccessRightsSync.log")));
+            Assert.AreEqual("3", File.ReadAllText(Path.Combine(standard, "FunctionalLevel.txt")));
+        }
     }
 }
