@@ -32,6 +32,10 @@ namespace Torderel.PeldeRel.DQTool.Host
             RootWorkItem.Services.Add<IDQToolConfigurationManager>(new DQToolConfigurationManager());
             RootWorkItem.Services.Add<IDQToolUserManager>(new DQToolUserManager(accessService));
             RootWorkItem.Services.Add<IDQToolPersonSharedLayerAccess>(new DQToolPersonSharedLayerAccess(ConnectionManager));
+            RootWorkItem.Services.Add<IDQToolMandantSharedLayerAccess>(new DQToolMandantSharedLayerAccess(ConnectionManager, accessService));
+            RootWorkItem.Services.Add<IDQToolSeminarSharedLayerAccess>(new DQToolSeminarSharedLayerAccess(accessService));
+            RootWorkItem.Services.Add<IDQToolFileNumberSharedLayerAccess>(new DQToolFileNumberSharedLayerAccess(accessService));
+            RootWorkItem.Services.Add<IDQToolEreignisSharedLayerAccess>(new DQToolEreignisSharedLayerAccess(accessService));
         }
 
         public WorkItem RootWorkItem { get; }

@@ -1,25 +1,25 @@
-// Stand-in for the new DMS's system manager: the active data path is the one set in this process, else the active DATA
-// directory of the DMS component K0005100 on this machine (the framework's installed environment).
+// Stand-in for the new DMS: the system settings of the business layer. The active data path is the one set here, else
+// the component's (IDataPathManager).
 namespace PeldeRel.Business
 {
-    using Torderel.Framework.Environment;
+    using PeldeRel.Data;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.ServiceModel;
 
     [Service(typeof(ISystemManager))]
     public class SystemManager : ISystemManager
     {
-        private readonly IEnvironmentManager environmentManager;
+        private readonly IDataPathManager dataPathManager;
         private string activeDataPath;
 
-        public SystemManager([ServiceDependency] IEnvironmentManager environmentManager)
+        public SystemManager([ServiceDependency] IDataPathManager dataPathManager)
         {
-            this.environmentManager = environmentManager;
+            this.dataPathManager = dataPathManager;
         }
 
         public string ActiveDataPath
         {
-            get => this.activeDataPath ?? this.environmentManager.GetComponent("K0005100").GetActiveDataPath();
+            get => this.activeDataPath ?? this.dataPathManager.ActiveDataPath;
             set => this.activeDataPath = value;
         }
     }

@@ -1,6 +1,6 @@
-// Stand-in for the new DMS's connection controller. The DMS database is DOKORG.mdf in the active data path, on the SQL
-// Server of this machine (the framework's connection manager, setting "Torderel.Framework.SqlServer"); attaching opens
-// it by its file (the SQL Server stand-in makes a new database from its schema), detaching closes every connection.
+// Stand-in for the new DMS: the data layer's database connection, the DOKORG.mdf of the active data path on the SQL
+// Server of this machine, registered with the framework's connection manager under one key until it is reset; attaching
+// opens it by its file (the SQL Server stand-in makes a new database from its schema), detaching closes every connection.
 namespace PeldeRel.Data
 {
     using System.Data.SqlClient;
@@ -13,7 +13,7 @@ namespace PeldeRel.Data
     [Service(typeof(IConnectionController))]
     public class ConnectionController : IConnectionController
     {
-        public const string DatabaseFile = "DOKORG.mdf";
+        public const string DokorgKey = "PeldeRel.Data.Dokorg";
 
         private readonly IConnectionManager connectionManager;
         private readonly ISystemManager systemManager;
@@ -24,9 +24,17 @@ namespace PeldeRel.Data
             this.systemManager = systemManager;
         }
 
+        /// <summary>The DOKORG database file of the active data path.</summary>
+        public string DokorgPath => Path.Combine(this.systemManager.ActiveDataPath, "DOKORG.mdf");
+
+        /// <summary>The connection to the active data path's database (made on first use after a reset).</summary>
+        public ITorderelSqlConnection Dokorg => this.connectionManager.ContainsKey(DokorgKey)
+            ? this.connectionManager.Get(DokorgKey)
+            : this.connectionManager.AddNew(new ConnectionConfiguration { Key = DokorgKey, ApplicationName = "PeldeRel", DatabasePathName = this.DokorgPath, DatabaseIsDefinedBy = DatabaseDefinition.Path });
+
         public void ResetConnections()
         {
-            this.connectionManager.Remove(DatabaseFile);
+            this.connectionManager.Remove(DokorgKey);
             SqlConnection.ClearAllPools();
         }
 
@@ -35,8 +43,7 @@ namespace PeldeRel.Data
         public void PrepareDatabases()
         {
             this.ResetConnections();
-            var configuration = new ConnectionConfiguration { Key = DatabaseFile, DatabasePathName = Path.Combine(this.systemManager.ActiveDataPath, DatabaseFile) };
-            var connection = this.connectionManager.AddNew(configuration);
+            var connection = this.Dokorg;
             connection.Connection.Open();
             connection.Connection.Close();
         }
