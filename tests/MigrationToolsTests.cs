@@ -307,5 +307,44 @@ namespace PeldeRel.Suite.Tests {
             Assert.IsTrue(File.Exists(Path.Combine(standard, "AccessRightsSync.log")));
             Assert.AreEqual("3", File.ReadAllText(Path.Combine(standard, "FunctionalLevel.txt")));
         }
+
+        /// <summary>068: one package of the classic archive (a document with two revisions and a PDF) is exported into
+        /// MediaData below the package's folder: the content file and the document's XML with both revisions.</summary>
+        [TestMethod]
+        public void ExportDocuments_Package_ExportsRevisionsAndFiles() {
+            var folder = NewFolder();
+            var ubi = Directory.CreateDirectory(Path.Combine(folder, "ubi")).FullName;
+            Directory.CreateDirectory(Path.Combine(ubi, "files"));
+            File.WriteAllText(Path.Combine(ubi, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(ubi, "files", "brief.pdf"), "%PDF-1.4 letter");
+            const string id = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+            File.WriteAllText(Path.Combine(ubi, "archive.xml"), "<archive>" +
+                $"<document table='I_ARCHIV' uid='00A1' revisionUid='00A0' type='3' name='Brief'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                "<document type='1' name='Brief' file='files/brief.pdf' format='PDF' fileDate='02.01.2026' fileTime='10:00:00' /></document>" +
+                $"<document table='I_ARCHIV' uid='00A0' type='3' name='Brief'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                "<document type='1' name='Brief' file='files/brief.pdf' format='PDF' fileDate='01.01.2026' fileTime='09:00:00' /></document></archive>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000150' installed='true' progPath='{ubi}' /></components>");
+            var import = Directory.CreateDirectory(Path.Combine(folder, "import")).FullName;
+            File.WriteAllText(Path.Combine(import, "1-Paket.xml"),
+                $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>7</Externedokid><DokumenteId>7</DokumenteId><XhDoc>00A1</XhDoc></XmlDocument></XmlDokumentliste>");
+
+            var path = Path.Combine(Root, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : path, (mono ? "\"" + path + "\" " : "") + "1-Paket.xml I_ARCHIV") {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = import };
+            start.EnvironmentVariables["Torderel.Framework.ComponentsFile"] = components;
+            using (var process = Process.Start(start)) {
+                var error = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd() + error.Result;
+                process.WaitForExit();
+                Assert.AreEqual(0, process.ExitCode, output);
+            }
+
+            var media = Path.Combine(import, "MediaData");
+            Assert.AreEqual(1, Directory.GetFiles(media, "brief.pdf", SearchOption.AllDirectories).Length);
+            var document = File.ReadAllText(Path.Combine(media, "Document_" + id + ".xml"));
+            Assert.AreEqual(2, document.Split(new[] { "<revision " }, StringSplitOptions.None).Length - 1);
+        }
     }
 }

@@ -75,6 +75,18 @@ namespace PeldeRel.Migration.Workflow
         }
 
         /// <summary>Adds the entries to the error list; an entry for a document already listed replaces the old one.</summary>
+        public void CreateAndInsertNewErrorLogForPaket(int paketNr, EnumFehlerNummer fehlerNummer, string fehlerText, XmlDocument xmlDocument)
+        {
+            AppendToPaketFile(paketNr, LogErrorFileName, CreateErrorLog(fehlerNummer, fehlerText, xmlDocument));
+        }
+
+        public void CreateAndInsertNewChangedLogForPaket(int paketNr, EnumAenderungsNummer aenderungsNummer, string text, XmlDocument xmlDocument)
+        {
+            var entry = CreateErrorLog(EnumFehlerNummer.None, text, xmlDocument);
+            entry.AenderungsNummer = aenderungsNummer;
+            AppendToPaketFile(paketNr, LogChangedFileName, entry);
+        }
+
         public void InsertInErrorLogList(List<MigrationLog> migrationLogs)
         {
             lock (DocumentErrorList)
@@ -165,6 +177,15 @@ namespace PeldeRel.Migration.Workflow
                 FehlerNummer = fehlerNummer,
                 FehlerText = fehlerText,
             };
+
+        private void AppendToPaketFile(int paketNr, string fileName, MigrationLog entry)
+        {
+            var paketFile = Path.Combine(paketNr.ToString(System.Globalization.CultureInfo.InvariantCulture), fileName);
+            var entries = ReadFile(paketFile);
+            entries.Add(entry);
+            Directory.CreateDirectory(Path.Combine(ImportPath ?? string.Empty, paketNr.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            WriteFile(paketFile, entries);
+        }
 
         private static void Replace(List<MigrationLog> list, List<MigrationLog> entries)
         {

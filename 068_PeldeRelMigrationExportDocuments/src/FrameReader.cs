@@ -63,7 +63,7 @@ namespace PeldeRel.Migration.ExportDocuments
         /// </summary>
         public static void FillFrames(Document subDoc, DocObject newSubDocObject)
         {
-            Collection<Frame> collection = subDoc.GetFrames();
+            var collection = subDoc.GetFrames();
 
             foreach (Frame frame in collection)
             {

@@ -7,6 +7,7 @@
  * document being exported; the validator uses them as fallbacks.
  */
 using System;
+using PeldeRel.Business;
 using PeldeRel.Business.Indexing;
 
 namespace PeldeRel.Migration.ExportDocuments

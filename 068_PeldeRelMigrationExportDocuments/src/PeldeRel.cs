@@ -501,7 +501,7 @@ namespace PeldeRel.Migration.ExportDocuments
 
             // The deserialized list gives typed access to each entry, while the DOM loaded below
             // is the copy that gets edited and written back.
-            PeldeRel.Business.Indexing.XmlDokumentliste xmlDokList = GetXmlDocumentsFromFile(GlobalProperties.XmlInputFilename);
+            global::PeldeRel.Business.Indexing.XmlDokumentliste xmlDokList = GetXmlDocumentsFromFile(GlobalProperties.XmlInputFilename);
 
             // now for DOM/XPath access
             var doc = new XmlDocument();
@@ -583,14 +583,14 @@ namespace PeldeRel.Migration.ExportDocuments
         /// Reads the package list as UTF-8 into the XmlDokumentliste object graph that provides the
         /// typed entry for each document.
         /// </summary>
-        private static PeldeRel.Business.Indexing.XmlDokumentliste GetXmlDocumentsFromFile(string fileName)
+        private static global::PeldeRel.Business.Indexing.XmlDokumentliste GetXmlDocumentsFromFile(string fileName)
         {
             using (var fileStream = new FileStream(fileName, FileMode.Open))
             {
                 using (var xmlFile = new StreamReader(fileStream, System.Text.Encoding.UTF8))
                 {
-                    var serializer = new XmlSerializer(typeof(PeldeRel.Business.Indexing.XmlDokumentliste));
-                    return serializer.Deserialize(xmlFile) as PeldeRel.Business.Indexing.XmlDokumentliste;
+                    var serializer = new XmlSerializer(typeof(global::PeldeRel.Business.Indexing.XmlDokumentliste));
+                    return serializer.Deserialize(xmlFile) as global::PeldeRel.Business.Indexing.XmlDokumentliste;
                 }
             }
         }
@@ -634,7 +634,7 @@ namespace PeldeRel.Migration.ExportDocuments
         /// </summary>
         private static void ProcessXmlInputFileDocument(int documentCounter, XmlNode currentDoc, string[] uniqueDokIdBlacklist)
         {
-            using var trace = DmsRecorder.RecordScope(Reasons.MethodInvocation, Base.Interface.OpCodes.Migration.ExportDocuments.PeldeRelModule.ProcessXmlInputFileDocument, null);
+            using var trace = DmsRecorder.RecordScope(Reasons.MethodInvocation, global::PeldeRel.Base.Interface.OpCodes.Migration.ExportDocuments.PeldeRelModule.ProcessXmlInputFileDocument, null);
             // Makes the counter 1-based, so the memory collection at the end runs after documents
             // 5, 10, 15 and so on.
             documentCounter++;
@@ -705,7 +705,7 @@ namespace PeldeRel.Migration.ExportDocuments
                         var rootDocObject = new DocObject(rootDocument, 0, 0)
                         {
                             IsRoot = 1,
-                            Properties = PropertyReader.ReadProperties(rootDocument, uniqueDokId, firstRevision: false),
+                            Properties = PropertyReader.ReadProperties(rootDocument, uniqueDokId, isCurrentRevision: false),
                             RevisionCollection = ScanRevisionHistory(rootDocument, uniqueDokId, tokenSource.Token)
                         };
 

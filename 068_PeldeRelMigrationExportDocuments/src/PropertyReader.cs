@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Com.Saperion.UBI;
 using PeldeRel.Base.Interface;
+using PeldeRel.ExtensionTypes;
 using PeldeRel.HelperLibrary.Interface.Recorder.Implementation;
 
 namespace PeldeRel.Migration.ExportDocuments

@@ -119,7 +119,7 @@ namespace PeldeRel.Migration.ExportDocuments
             // changelog
             GlobalServices.MigrationLogger.CreateAndInsertNewChangedLogForPaket(
                 GlobalProperties.PaketNr,
-                PeldeRel.Business.Indexing.EnumAenderungsNummer.VORGANGSMAPPE_KENNUNG_VERLOREN,
+                global::PeldeRel.Business.Indexing.EnumAenderungsNummer.VORGANGSMAPPE_KENNUNG_VERLOREN,
                 $"Link (Bezeichnung: {description}) von Vorgangsmappe {uniqueDokId} " +
                 $"ist korrupt und konnte nicht übernommen werden. RevisionCounter: {revisionCounter}",
                 GlobalProperties.XmlDocument);

@@ -10,7 +10,7 @@ using System.IO;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Xsl;
-using PeldeRel.Globals;
+using PeldeRel.Globals.XmlSettings;
 
 namespace PeldeRel.Migration.ExportDocuments
 {

@@ -44,6 +44,9 @@ namespace PeldeRel.OpCodes
             XmlExport = 31,
             MigrationWorkItem = 32,
             PostWorkWorkItem = 33,
+            StructureReader = 34,
+            PeldeRel = 35,
+            PropertyReader = 36,
         }
     }
 }

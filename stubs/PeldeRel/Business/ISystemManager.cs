@@ -5,5 +5,8 @@ namespace PeldeRel.Business
     {
         /// <summary>The data path the DMS works on.</summary>
         string ActiveDataPath { get; set; }
+
+        /// <summary>The program folder of an installed component (empty where it is not installed).</summary>
+        string GetProgPathForComponentId(string componentId);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the new DMS: the system settings of the business layer. The active data path is the one set here, else
-// the component's (IDataPathManager).
+// the component's (IDataPathManager); a component's program folder is the installed environment's.
 namespace PeldeRel.Business
 {
     using PeldeRel.Data;
@@ -10,11 +10,13 @@ namespace PeldeRel.Business
     public class SystemManager : ISystemManager
     {
         private readonly IDataPathManager dataPathManager;
+        private readonly Torderel.Framework.Environment.IEnvironmentManager environmentManager;
         private string activeDataPath;
 
-        public SystemManager([ServiceDependency] IDataPathManager dataPathManager)
+        public SystemManager([ServiceDependency] IDataPathManager dataPathManager, [ServiceDependency] Torderel.Framework.Environment.IEnvironmentManager environmentManager)
         {
             this.dataPathManager = dataPathManager;
+            this.environmentManager = environmentManager;
         }
 
         public string ActiveDataPath
@@ -22,5 +24,7 @@ namespace PeldeRel.Business
             get => this.activeDataPath ?? this.dataPathManager.ActiveDataPath;
             set => this.activeDataPath = value;
         }
+
+        public string GetProgPathForComponentId(string componentId) => this.environmentManager.GetComponent(componentId).ProgPath ?? string.Empty;
     }
 }

@@ -29,6 +29,13 @@ namespace PeldeRel.Business.Indexing
 
         void CreateAndInsertNewErrorLogRange(EnumFehlerNummer fehlerNummer, string fehlerText, IReadOnlyList<XmlDocument> xmlDocuments);
 
+        /// <summary>Adds an error entry to the error file of a packet (import\&lt;packet&gt;\), which the packet's
+        /// export program writes while it runs.</summary>
+        void CreateAndInsertNewErrorLogForPaket(int paketNr, EnumFehlerNummer fehlerNummer, string fehlerText, XmlDocument xmlDocument);
+
+        /// <summary>Adds a change entry to the change file of a packet.</summary>
+        void CreateAndInsertNewChangedLogForPaket(int paketNr, EnumAenderungsNummer aenderungsNummer, string text, XmlDocument xmlDocument);
+
         void InsertInErrorLogList(List<MigrationLog> migrationLogs);
 
         void RemoveFromErrorList(MigrationLog migrationLog);

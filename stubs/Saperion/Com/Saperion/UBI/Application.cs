@@ -2,7 +2,7 @@
 // libraries through PATH; this one finds the archive's user list "ubiusers.txt" in the first PATH folder that holds
 // it (one user a line: "<name>" or "<name>;admin") and logs the Windows user (empty name) or the named user in.
 // The archive's document definitions (DDC) lie beside it as "<name>.ddc" ([IndexFields] Count, FieldN=name,kind,type,
-// FieldN.Join for a lookup field).
+// FieldN.Join for a lookup field). Its documents lie in "archive.xml" beside it (see ArchiveStore).
 using System;
 using System.IO;
 using System.Linq;
@@ -20,6 +20,14 @@ namespace Com.Saperion.UBI
 
     public Application()
     {
+      string folder = FindClientFolder();
+      _folder = folder;
+      _users = File.ReadAllLines( Path.Combine( folder, UsersFileName ) ).Where( l => l.Trim().Length > 0 ).ToArray();
+    }
+
+    /// <summary>The first PATH folder holding the UBI client's files (its user list).</summary>
+    internal static string FindClientFolder()
+    {
       string folder = ( Environment.GetEnvironmentVariable( "PATH" ) ?? "" )
         .Split( ';', Path.PathSeparator )
         .FirstOrDefault( p => p.Length > 0 && File.Exists( Path.Combine( p, UsersFileName ) ) );
@@ -27,8 +35,7 @@ namespace Com.Saperion.UBI
       {
         throw new DllNotFoundException( "UBI client libraries not found on PATH" );
       }
-      _folder = folder;
-      _users = File.ReadAllLines( Path.Combine( folder, UsersFileName ) ).Where( l => l.Trim().Length > 0 ).ToArray();
+      return folder;
     }
 
     public void SetErrorsEnabled( bool enabled )
@@ -124,6 +131,30 @@ namespace Com.Saperion.UBI
         string[] parts = values[ "Field" + i ].Split( ',' );
         return new DDCField( parts[ 0 ], int.Parse( parts[ 2 ] ), values.TryGetValue( $"Field{i}.Join", out string join ) && join.Length > 0 );
       } ).ToArray();
+    }
+
+    /// <summary>The user who is logged in (empty where none is).</summary>
+    public string GetUserName()
+    {
+      return _loggedInUser ?? string.Empty;
+    }
+
+    /// <summary>A new document, not yet bound to a UID (SetDirectUID, then Load).</summary>
+    public Document CreateDoc()
+    {
+      return new Document( ArchiveStore.Open( _folder ), null );
+    }
+
+    /// <summary>The documents of a table (the archive file's document elements with table="..") that meet the condition:
+    /// "FIELD = value" parts (value quoted or not) joined by AND, compared with the documents' properties.</summary>
+    public Cursor SelectSQL( string table, string condition )
+    {
+      if ( _loggedInUser == null )
+      {
+        throw new UBIException( "2 not logged in" );
+      }
+      ArchiveStore store = ArchiveStore.Open( _folder );
+      return new Cursor( store.Select( table, condition ).Select( e => new Document( store, e ) ).ToList() );
     }
 
     private string[] FindUser( string name )

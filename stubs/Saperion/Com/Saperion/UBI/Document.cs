@@ -1,0 +1,223 @@
+// Stands in for Saperion's UBI document (see ArchiveStore): a stored document, found by its UID (SetDirectUID, Load)
+// or by a cursor, its properties, revision chain (revisionUid = the predecessor), sub-documents (numbered from 1),
+// links, frames and content files. A document marked corrupt="true" fails to load; one with acl="denied" refuses its
+// UID (no right).
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Com.Saperion.UBI
+{
+  public class Document : IDisposable
+  {
+    private readonly ArchiveStore _store;
+    private XElement _element;
+    private string _uid;
+
+    /// <summary>A new document of the archive of the UBI client on PATH, not yet bound to a UID.</summary>
+    public Document() : this( ArchiveStore.Open( Application.FindClientFolder() ), null )
+    {
+    }
+
+    internal Document( ArchiveStore store, XElement element )
+    {
+      _store = store;
+      _element = element;
+      _uid = (string) element?.Attribute( "uid" );
+    }
+
+    public void SetDirectUID( string uid )
+    {
+      _uid = uid;
+      _element = null;
+    }
+
+    /// <summary>Loads the document of the UID set; a sub-document (no UID of its own) is loaded with its parent.</summary>
+    public void Load()
+    {
+      if ( string.IsNullOrEmpty( _uid ) && _element != null )
+      {
+        return;
+      }
+      XElement element = _store.Find( _uid );
+      if ( element == null )
+      {
+        throw new UBIException( $"4 document {_uid} not found" );
+      }
+      if ( (bool?) element.Attribute( "corrupt" ) == true )
+      {
+        throw new UBIException( $"7 document {_uid} damaged" );
+      }
+      _element = element;
+    }
+
+    private XElement Element
+    {
+      get
+      {
+        if ( _element == null )
+        {
+          throw new UBIException( "6 document not loaded" );
+        }
+        return _element;
+      }
+    }
+
+    private string Attribute( string name )
+    {
+      return (string) Element.Attribute( name );
+    }
+
+    private XElement Root
+    {
+      get { return Element.AncestorsAndSelf( "document" ).Last(); }
+    }
+
+    public string GetHexUID()
+    {
+      if ( Attribute( "acl" ) == "denied" )
+      {
+        throw new UBIException( "10 no right to read the document" );
+      }
+      return (string) Root.Attribute( "uid" ) ?? string.Empty;
+    }
+
+    public string GetRevisionUID()
+    {
+      return Attribute( "revisionUid" ) ?? string.Empty;
+    }
+
+    public string GetRevisionUser()
+    {
+      return Attribute( "revisionUser" ) ?? string.Empty;
+    }
+
+    public string GetRevisionUserId()
+    {
+      return Attribute( "revisionUserId" ) ?? string.Empty;
+    }
+
+    /// <summary>The table (document definition) of the document.</summary>
+    public string GetDBName()
+    {
+      return (string) Root.Attribute( "table" ) ?? string.Empty;
+    }
+
+    public int GetDocType()
+    {
+      return (int?) Element.Attribute( "type" ) ?? 3;
+    }
+
+    public string GetName()
+    {
+      return Attribute( "name" );
+    }
+
+    public string GetACL()
+    {
+      return Attribute( "acl" ) ?? string.Empty;
+    }
+
+    public string GetProperty( string name )
+    {
+      return ArchiveStore.Property( Root, name ) ?? string.Empty;
+    }
+
+    public string GetPropertyU( string name )
+    {
+      return GetProperty( name );
+    }
+
+    public int GetNumElems()
+    {
+      return Element.Elements( "document" ).Count();
+    }
+
+    public int GetNumPages()
+    {
+      return (int?) Element.Attribute( "pages" ) ?? 0;
+    }
+
+    public Document SubDocument( int number )
+    {
+      XElement sub = Element.Elements( "document" ).ElementAtOrDefault( number - 1 );
+      if ( sub == null )
+      {
+        throw new UBIException( $"8 no sub-document {number}" );
+      }
+      return new Document( _store, sub );
+    }
+
+    /// <summary>The document a link element points to (its link attribute: the target's UID), loaded.</summary>
+    public Document ResolveLink()
+    {
+      var linked = new Document( _store, null );
+      linked.SetDirectUID( Attribute( "link" ) );
+      linked.Load();
+      return linked;
+    }
+
+    /// <summary>The name a link to this document shows: its name, else its table and UID.</summary>
+    public string EvalLinkName()
+    {
+      return GetName() ?? $"{GetDBName()} {GetHexUID()}";
+    }
+
+    public string GetFileName()
+    {
+      string file = Attribute( "file" );
+      return file == null ? null : Path.GetFileName( file );
+    }
+
+    public string GetFileFullName()
+    {
+      return _store.FullPath( Attribute( "file" ) );
+    }
+
+    public string GetFormatName()
+    {
+      return Attribute( "format" );
+    }
+
+    public string GetFileDate()
+    {
+      return Attribute( "fileDate" ) ?? string.Empty;
+    }
+
+    public string GetFileTime()
+    {
+      return Attribute( "fileTime" ) ?? string.Empty;
+    }
+
+    public Frames GetFrames()
+    {
+      return new Frames( Element.Elements( "frame" ).Select( f => new Frame( _store, f ) ) );
+    }
+
+    /// <summary>Writes the content file of sub-document number to the file name (making its folder).</summary>
+    public void SaveAs( int number, string fileName, int pageMode, bool withAnnotations, bool appendPages, bool overwrite )
+    {
+      SaveAs( number, fileName, withAnnotations, appendPages, overwrite );
+    }
+
+    public void SaveAs( int number, string fileName, bool withAnnotations, bool appendPages, bool overwrite )
+    {
+      using ( Document sub = SubDocument( number ) )
+      {
+        string source = sub.GetFileFullName();
+        if ( source == null || ! File.Exists( source ) )
+        {
+          throw new UBIException( $"9 sub-document {number} has no content" );
+        }
+        string folder = Path.GetDirectoryName( Path.GetFullPath( fileName ) );
+        Directory.CreateDirectory( folder );
+        File.Copy( source, fileName, overwrite );
+      }
+    }
+
+    public void Dispose()
+    {
+    }
+  }
+}
