@@ -1,8 +1,10 @@
 // Stand-in for the new DMS: the system settings of the business layer. The active data path is the one set here, else
-// the component's (IDataPathManager); a component's program folder is the installed environment's.
+// the component's (IDataPathManager); the program folder is component K0005100's, another component's is the installed
+// environment's.
 namespace PeldeRel.Business
 {
     using PeldeRel.Data;
+    using Torderel.Framework.Environment;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.ServiceModel;
 
@@ -10,14 +12,16 @@ namespace PeldeRel.Business
     public class SystemManager : ISystemManager
     {
         private readonly IDataPathManager dataPathManager;
-        private readonly Torderel.Framework.Environment.IEnvironmentManager environmentManager;
+        private readonly IEnvironmentManager environment;
         private string activeDataPath;
 
-        public SystemManager([ServiceDependency] IDataPathManager dataPathManager, [ServiceDependency] Torderel.Framework.Environment.IEnvironmentManager environmentManager)
+        public SystemManager([ServiceDependency] IDataPathManager dataPathManager, [ServiceDependency] IEnvironmentManager environment)
         {
             this.dataPathManager = dataPathManager;
-            this.environmentManager = environmentManager;
+            this.environment = environment;
         }
+
+        public string ProgPath => this.environment.GetComponent("K0005100")?.ProgPath ?? string.Empty;
 
         public string ActiveDataPath
         {
@@ -25,6 +29,6 @@ namespace PeldeRel.Business
             set => this.activeDataPath = value;
         }
 
-        public string GetProgPathForComponentId(string componentId) => this.environmentManager.GetComponent(componentId).ProgPath ?? string.Empty;
+        public string GetProgPathForComponentId(string componentId) => this.environment.GetComponent(componentId).ProgPath ?? string.Empty;
     }
 }

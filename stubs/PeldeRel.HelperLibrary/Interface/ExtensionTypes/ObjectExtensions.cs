@@ -25,6 +25,11 @@ namespace PeldeRel.HelperLibrary.Interface.ExtensionTypes
                 return (T)(object)Guid.Parse(Convert.ToString(value, CultureInfo.InvariantCulture));
             }
 
+            if (target.IsEnum)
+            {
+                return (T)Enum.ToObject(target, Convert.ChangeType(value, Enum.GetUnderlyingType(target), CultureInfo.InvariantCulture));
+            }
+
             // Text into types that are no IConvertible target (Uri, ...): the type's own converter.
             var converter = System.ComponentModel.TypeDescriptor.GetConverter(target);
             if (value is string text && !typeof(IConvertible).IsAssignableFrom(target) && converter.CanConvertFrom(typeof(string)))
