@@ -208,5 +208,143 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(status, "<IsChecked>true</IsChecked>");
             StringAssert.Contains(status, "<TorderelUserName>Admin</TorderelUserName>");
         }
+
+        /// <summary>057: senders of the source data path are merged into the destination's and the destination's user with
+        /// the same short name takes the source user's phone, fax, e-mail, title and dictation code. (The SQL Server
+        /// stand-in names a database after its file, so both paths' DOKORG.mdf are one database here: the senders match.)</summary>
+        [TestMethod]
+        public void MigrateUsersFromDmsToDms_SendersAndUsers_AreCopiedToTheDestination() {
+            var folder = NewFolder();
+            var source = Directory.CreateDirectory(Path.Combine(folder, "P1")).FullName;
+            var destination = Directory.CreateDirectory(Path.Combine(folder, "P2")).FullName;
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"))) {
+                using (var connection = new SqlConnection(sql.ConnectionString("DOKORG"))) {
+                    connection.Open();
+                    new SqlCommand("CREATE TABLE [torderel].[u_dok_absender] (absenderid int, bezeichnung nvarchar(100), anrede nvarchar(100), kanzlei1 nvarchar(100), kanzlei2 nvarchar(100), strasse nvarchar(100), plz nvarchar(10), ort nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), mobil nvarchar(50), unterzeichner nvarchar(100), standard smallint, email nvarchar(100), internetadresse nvarchar(100));" +
+                        "CREATE TABLE [torderel].[u_dok_benutzer] (benutzerid int, kuerzel nvarchar(10), anrede nvarchar(50), name nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), email nvarchar(100), diktatkuerzel nvarchar(10));" +
+                        "INSERT INTO [torderel].[u_dok_absender] VALUES (1, 'Kanzlei Nord', 'Herr', 'Nord', '', 'Hafenweg 1', '20457', 'Hamburg', '040 1', '040 2', '', 'A. Nord', 1, 'nord@example.org', '');" +
+                        "INSERT INTO [torderel].[u_dok_benutzer] VALUES (1, 'AN', 'Herr', 'Nord', '040 1', '040 2', 'an@example.org', 'AN')", connection).ExecuteNonQuery();
+                }
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sql.Port);
+                try {
+                    var root = new WorkItem();
+                    foreach (var key in new[] { "PeldeRel.HelperLibrary", "PeldeRel.Migration.MigrateUsersFromDMSToDMS" }) {
+                        root.Services.Get<IPlugInManager>(true).LoadPlugIn(key);
+                    }
+                    var dms = root.Services.Get<PeldeRel.Migration.MigrateUsersFromDMSToDMS.Interface.Data.IDmsController>(true);
+
+                    Assert.AreEqual(1, dms.ExecuteSenderMigration(source, destination));
+                    Assert.AreEqual(1, dms.ExecuteUserMigration(source, destination));
+                } finally {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+            }
+        }
+
+        /// <summary>120: without the classic database the check takes the counts of the migration's SchedulerSettings.xml
+        /// in the DMS data path (classic = documents + vouchers) and the activation time of the confirmation
+        /// IsPeldeRelActivated.</summary>
+        [TestMethod]
+        public void CheckDmsMigrationResult_FromSchedulerSettings_ReportsCountsAndActivationTime() {
+            var folder = NewFolder();
+            var settings = Directory.CreateDirectory(Path.Combine(folder, "STANDARD", "import", "MigrationSettings")).FullName;
+            File.WriteAllText(Path.Combine(settings, "SchedulerSettings.xml"),
+                "<SchedulerSettings><Statistics><CurrentDocumentCountDms>3</CurrentDocumentCountDms><DocumentCountClassicArchiv>2</DocumentCountClassicArchiv><BelegCountClassicArchiv>1</BelegCountClassicArchiv></Statistics></SchedulerSettings>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component>" +
+                $"<component id='K0005100' installed='true'><dataCategory name='DATA' active='{Path.Combine(folder, "STANDARD")}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
+                using (var connection = new SqlConnection(sql.ConnectionString("DMS_MIGRATION"))) {
+                    connection.Open();
+                    new SqlCommand("INSERT INTO [Torderel].[u_dmsmig_users] (torderelUserId, torderelUserName, windowsUserId) VALUES ('4711', 'Admin', 'S-1');" +
+                        "INSERT INTO [Torderel].[u_dmsmig_confirmations] ([key], [checked], [userId], [timestamp]) VALUES ('IsPeldeRelActivated', 1, 1, '2026-12-01 10:00:00')", connection).ExecuteNonQuery();
+                }
+                using (var connection = new SqlConnection(sql.ConnectionString("DOKORG"))) {
+                    connection.Open();
+                    new SqlCommand("CREATE TABLE [torderel].[u_dok_migrationinfos] (name nvarchar(200), wert nvarchar(max))", connection).ExecuteNonQuery();
+                }
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sql.Port);
+                try {
+                    var root = new WorkItem();
+                    foreach (var key in new[] { "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.CheckDmsMigrationResult" }) {
+                        root.Services.Get<IPlugInManager>(true).LoadPlugIn(key);
+                    }
+                    var manager = root.Services.Get<PeldeRel.Migration.CheckDmsMigrationResult.Interface.Business.ISchedulerSettingsManager>(true);
+
+                    var report = manager.GetMigrationResult();
+
+                    Assert.AreEqual(3, report.DmsDocumentClassicCount);
+                    Assert.AreEqual(3, report.DmsDocumentCount);
+                    Assert.AreEqual(new DateTime(2026, 12, 1, 10, 0, 0), report.DmsActivationTime);
+                } finally {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+            }
+        }
+
+        /// <summary>131: /UpgradeDataPath with a path that is not the active one activates the standard path again in
+        /// the config DB, syncs its access rights and raises its functional level.</summary>
+        [TestMethod]
+        public void CreateDmsDataPath_UpgradeDataPath_ActivatesStandardPathAndRaisesLevel() {
+            var folder = NewFolder();
+            string Win(string path) => path.Replace('/', '\\');
+            var standard = Directory.CreateDirectory(Path.Combine(folder, "STANDARD")).FullName;
+            var backup = Directory.CreateDirectory(Path.Combine(folder, "BACKUP")).FullName;
+            var configDb = Path.Combine(folder, "ConfigDB.xml");
+            File.WriteAllText(configDb, $"<configDB><directory component='K0005100' category='DATA' path='{Win(standard)}' active='false' />" +
+                $"<directory component='K0005100' category='DATA' path='{Win(backup)}' active='true' /></configDB>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0005100' installed='true'><dataCategory name='DATA' active='{Win(backup)}' /></component></components>");
+
+            var code = Run("131_PeldeRelMigrationWizardCreateDms", "PeldeRel.Migration.Wizard.CreateDmsDataPath.exe",
+                "\"/UpgradeDataPath:" + Win(standard) + "\"", out var output,
+                "Torderel.Framework.ComponentsFile=" + components, "Torderel.ConfigDB.File=" + configDb, "MONO_IOMAP=all");
+
+            Assert.AreEqual(0, code, output);
+            StringAssert.Contains(File.ReadAllText(configDb), $"path=\"{Win(standard)}\" active=\"true\"");
+            Assert.IsTrue(File.Exists(Path.Combine(standard, "AccessRightsSync.log")));
+            Assert.AreEqual("3", File.ReadAllText(Path.Combine(standard, "FunctionalLevel.txt")));
+        }
+
+        /// <summary>068: one package of the classic archive (a document with two revisions and a PDF) is exported into
+        /// MediaData below the package's folder: the content file and the document's XML with both revisions.</summary>
+        [TestMethod]
+        public void ExportDocuments_Package_ExportsRevisionsAndFiles() {
+            var folder = NewFolder();
+            var ubi = Directory.CreateDirectory(Path.Combine(folder, "ubi")).FullName;
+            Directory.CreateDirectory(Path.Combine(ubi, "files"));
+            File.WriteAllText(Path.Combine(ubi, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(ubi, "files", "brief.pdf"), "%PDF-1.4 letter");
+            const string id = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+            File.WriteAllText(Path.Combine(ubi, "archive.xml"), "<archive>" +
+                $"<document table='I_ARCHIV' uid='00A1' revisionUid='00A0' type='3' name='Brief'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                "<document type='1' name='Brief' file='files/brief.pdf' format='PDF' fileDate='02.01.2026' fileTime='10:00:00' /></document>" +
+                $"<document table='I_ARCHIV' uid='00A0' type='3' name='Brief'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                "<document type='1' name='Brief' file='files/brief.pdf' format='PDF' fileDate='01.01.2026' fileTime='09:00:00' /></document></archive>");
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000150' installed='true' progPath='{ubi}' /></components>");
+            var import = Directory.CreateDirectory(Path.Combine(folder, "import")).FullName;
+            File.WriteAllText(Path.Combine(import, "1-Paket.xml"),
+                $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>7</Externedokid><DokumenteId>7</DokumenteId><XhDoc>00A1</XhDoc></XmlDocument></XmlDokumentliste>");
+
+            var path = Path.Combine(Root, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : path, (mono ? "\"" + path + "\" " : "") + "1-Paket.xml I_ARCHIV") {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = import };
+            start.EnvironmentVariables["Torderel.Framework.ComponentsFile"] = components;
+            using (var process = Process.Start(start)) {
+                var error = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd() + error.Result;
+                process.WaitForExit();
+                Assert.AreEqual(0, process.ExitCode, output);
+            }
+
+            var media = Path.Combine(import, "MediaData");
+            Assert.AreEqual(1, Directory.GetFiles(media, "brief.pdf", SearchOption.AllDirectories).Length);
+            var document = File.ReadAllText(Path.Combine(media, "Document_" + id + ".xml"));
+            Assert.AreEqual(2, document.Split(new[] { "<revision " }, StringSplitOptions.None).Length - 1);
+        }
     }
 }

@@ -17,7 +17,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PeldeRel.Pea.Client.Base.InternalInterface;
-using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
@@ -32,6 +31,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	/// <summary>
 	/// View, which shows several <see cref="SubjectMapping"/> items of a <see cref="SettingsPeaSubjectMappingController">controller</see> as a user control with help capabilities.
 	/// </summary>

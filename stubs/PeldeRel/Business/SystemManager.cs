@@ -1,5 +1,6 @@
 // Stand-in for the new DMS: the system settings of the business layer. The active data path is the one set here, else
-// the component's (IDataPathManager); the program folder is component K0005100's.
+// the component's (IDataPathManager); the program folder is component K0005100's, another component's is the installed
+// environment's.
 namespace PeldeRel.Business
 {
     using PeldeRel.Data;
@@ -27,5 +28,7 @@ namespace PeldeRel.Business
             get => this.activeDataPath ?? this.dataPathManager.ActiveDataPath;
             set => this.activeDataPath = value;
         }
+
+        public string GetProgPathForComponentId(string componentId) => this.environment.GetComponent(componentId).ProgPath ?? string.Empty;
     }
 }

@@ -6,6 +6,7 @@ namespace Torderel.Framework.Windows.Controls
         Default,
         Left,
         Middle,
+        Center,
         Right,
     }
 }
