@@ -20,6 +20,7 @@ public class AppComponentsComponent : DmsApplication
             BaseServices = 5,
             Associations = 6,
             DocumentActions = 7,
+            DmsHelpProviderService = 8,
             PRESENTATION_WIZARD_EMPTY_PAGE = WizardEmptyPageView,
             Presentation = PresentationServices
         }

@@ -1,5 +1,7 @@
 /*
- * An error while reading or writing the DMS database; LastError is the DMS error code where the store gave one.
+ * An error while reading or writing the DMS database; LastError is the DMS error code where the store gave one,
+ * LastErrorText its text, ErrorCode the archive's own error code (bdmsErrorCode) and AdditionalData what it
+ * concerns (the unique document id).
  */
 using System;
 using System.Runtime.Serialization;
@@ -24,6 +26,12 @@ namespace Torderel.PeldeRel.Shared.Interfaces
         }
 
         public int LastError { get; set; }
+
+        public string LastErrorText { get; set; }
+
+        public int ErrorCode { get; set; }
+
+        public string AdditionalData { get; set; }
 
         protected DmsDataAccessException(SerializationInfo info, StreamingContext context)
             : base(info, context)
