@@ -20,6 +20,14 @@ using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
 using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
 using Torderel.PeldeRel.Shared.Interfaces.Services;
 using Moq;
+using Torderel.Framework.Messages;
+using Torderel.Framework.Collections;
+using Torderel.PeldeRel.AppComponents.Business.DocumentActions;
+using Torderel.PeldeRel.AppComponents.Interfaces.WaitDialog;
+using Torderel.PeldeRel.AppComponents.PrivateInterface.DocumentActions;
+using Torderel.PeldeRel.AppComponents.Presentation.Microparts.ReportDialog;
+using Torderel.PeldeRel.AppComponents.Workflow.DocumentActions;
+using Torderel.PeldeRel.AppComponents.Workflow.RestoreService;
 
 namespace PeldeRel.Suite.Tests
 {
@@ -36,6 +44,7 @@ namespace PeldeRel.Suite.Tests
         private string work;
         private string protocolFolder;
         private Dictionary<string, string> environment;
+        private System.Windows.Forms.Timer reportTimer;
 
         private static string Root
         {
@@ -74,6 +83,7 @@ namespace PeldeRel.Suite.Tests
         [TestCleanup]
         public void StopServer()
         {
+            this.reportTimer?.Dispose();
             this.server.Dispose();
             Directory.Delete(this.work, true);
         }
@@ -331,6 +341,199 @@ namespace PeldeRel.Suite.Tests
             }
 
             return rows;
+        }
+    
+        [TestMethod]
+        public void RecycleBinDelete_MovesTheFoundDocumentsIntoTheRecycleBinAndReportsEachOne()
+        {
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (1, 'H1', 'U1', 0), (2, 'H2', 'U2', 0)");
+            var actions = this.DocumentActions(out var reports);
+
+            Assert.IsTrue(actions.ExecuteAction(new List<string> { "U1", "U9" }, 7, "I_ARCHIV", DocumentActionContext.Delete));
+
+            CollectionAssert.AreEqual(new[] { "U1 65002 7", "U2 0 " }, this.Rows("SELECT [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSMODIFYUSER] FROM [dbo].[I_ARCHIV] ORDER BY [XXSYSID]"));
+            CollectionAssert.AreEqual(new[] { "U1 verschoben ", "U9 nicht verschoben Dokument nicht gefunden" }, reports.Single().Value);
+        }
+
+        [TestMethod]
+        public void RecycleBinRestore_AfterTheUsersYesTakesTheDocumentOutAndShowsTheRestoreReport()
+        {
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (3, 'H3', 'U3', 65002), (4, 'H4', 'U4', 65002)");
+            var actions = this.DocumentActions(out var reports);
+
+            Assert.IsTrue(actions.ExecuteAction(new List<string> { "U3" }, 7, "I_ARCHIV", DocumentActionContext.RestoreFromRecyclebin));
+
+            CollectionAssert.AreEqual(new[] { "U3 0", "U4 65002" }, this.Rows("SELECT [UNIQUE_DOK_ID], [SYSINDEXSTATE] FROM [dbo].[I_ARCHIV] ORDER BY [XXSYSID]"));
+            Assert.AreEqual("Ergebnis des Wiederherstellens aus dem Papierkorb", reports.Single().Key);
+            CollectionAssert.AreEqual(new[] { "U3 wiederhergestellt " }, reports.Single().Value);
+        }
+
+        [TestMethod]
+        public void RecycleBinPurge_DeletesOnlyDocumentsInTheRecycleBin()
+        {
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (5, 'H5', 'U5', 65002), (6, 'H6', 'U6', 0)");
+            var actions = this.DocumentActions(out var reports);
+
+            Assert.IsTrue(actions.ExecuteAction(new List<string> { "U5", "U6" }, 7, "I_ARCHIV", DocumentActionContext.Purge));
+
+            CollectionAssert.AreEqual(new[] { "U6" }, this.Rows("SELECT [UNIQUE_DOK_ID] FROM [dbo].[I_ARCHIV]"));
+            CollectionAssert.AreEqual(new[] { "U5 gelöscht ", "U6 nicht gelöscht Dokument nicht im Papierkorb" }, reports.Single().Value);
+        }
+
+        [TestMethod]
+        public void RecycleBinClear_FromTheMaskRequestPurgesTheWholeRecycleBinOfTheArchive()
+        {
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (7, 'H7', 'U7', 65002), (8, 'H8', 'U8', 0), (9, 'H9', 'U9', 65663)");
+            var actions = this.DocumentActions(out _);
+
+            Assert.IsTrue(actions.ComExecuteAction(new MultiIndexRequestData { ArchiveName = "I_ARCHIV", AllDocumentsCount = 2 }, 7, DocumentActionContext.ClearRecyclebin));
+
+            CollectionAssert.AreEqual(new[] { "U8" }, this.Rows("SELECT [UNIQUE_DOK_ID] FROM [dbo].[I_ARCHIV]"));
+        }
+
+        /// <summary>
+        /// The recycle-bin actions in a root work item as their host has them: the document action services, the work
+        /// items the actions reach by name or contract, the wait dialog, a message manager answering Yes, and the
+        /// archive documents of the DMS database (the data-model access of the shared layer lacks its document DTO,
+        /// so ArchiveTable reads and writes dbo.I_ARCHIV on the stand-in). Every report shown is closed and kept
+        /// (title, rows as "column column ...").
+        /// </summary>
+        private IDmsDocumentActionService DocumentActions(out List<KeyValuePair<string, List<string>>> reports)
+        {
+            var root = new UIWorkItem();
+            var messages = new Mock<IMessageManager>();
+            messages.Setup(m => m.Show<MessageResult>(It.IsAny<string>(), It.IsAny<object[]>())).Returns(MessageResult.Yes);
+            root.Services.Add(messages.Object);
+            root.Services.Add<IWaitDialogManager>(new WaitDialogManager());
+            ArchiveTableService.Current = new ArchiveTable(this.server.ConnectionString(DatabasePath));
+            root.Services.Add<Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService>(ArchiveTableService.Current);
+            root.Services.AddNew<DmsDeleteService, IDmsDeleteService>();
+            root.Services.AddNew<DmsRestoreService, IDmsRestoreService>();
+            root.Services.AddNew<DmsPurgeService, IDmsPurgeService>();
+            root.Services.AddNew<DmsClearRecyclebinService, IDmsClearRecyclebinService>();
+            var catalog = root.Services.Get<ITypeCatalog>(true);
+            foreach (var type in new[] { typeof(DmsDeleteServiceWorkItem), typeof(DmsRestoreServiceWorkItem), typeof(DmsPurgeServiceWorkItem), typeof(DmsDocumentActionPrerequisitesWorkItem), typeof(DmsDocumentActionReportWorkItem), typeof(DmsRestorePrerequisitesWorkItem), typeof(DmsRestoreReportWorkItem) })
+            {
+                foreach (Torderel.Framework.WorkItemModel.WorkItemAttribute entry in type.GetCustomAttributes(typeof(Torderel.Framework.WorkItemModel.WorkItemAttribute), false))
+                {
+                    catalog.Register(entry.RegistrationKey, type);
+                }
+            }
+
+            var shown = new List<KeyValuePair<string, List<string>>>();
+            reports = shown;
+            var timer = this.reportTimer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    // Mono's DataTable.AsDataView is not supported: the report list says so in a message box and
+                    // stays empty; the report is read from the list model the dialog shows.
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        form.Close();
+                        continue;
+                    }
+
+                    var dialog = Controls(form).OfType<ReportDialogView>().FirstOrDefault();
+                    var model = dialog?.Controller?.WorkItem?.Services.Get<Torderel.PeldeRel.AppComponents.PrivateInterface.Business.Microparts.IDmsReportListStateHandler>()?.ReportListModel;
+                    if (model != null)
+                    {
+                        shown.Add(new KeyValuePair<string, List<string>>(form.Text, model.ColumnValues.Select(r => string.Join(" ", r.Select(v => v.Value))).ToList()));
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return root.Services.AddNew<DocumentActionService, IDmsDocumentActionService>();
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+            => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
+        private void Execute(string sql)
+        {
+            using (var connection = new SqlConnection(this.server.ConnectionString(DatabasePath)))
+            {
+                connection.Open();
+                new SqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The data-model access the service provider gives (tests/DmsServiceProviderMetadata.xml): the current test's archive table.</summary>
+        [Torderel.PeldeRel.Shared.Interfaces.DmsService(typeof(Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService))]
+        public sealed class ArchiveTableService : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService
+        {
+            internal static Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService Current { get; set; }
+
+            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto> AsDataModelAccess<TDto>(IDictionary<string, string> contextInfos = null)
+                where TDto : class, IDmsBaseDto
+                => Current.AsDataModelAccess<TDto>(contextInfos);
+        }
+
+        /// <summary>The archive documents (dbo.I_ARCHIV) of the DMS database as the document data-model access gives them.</summary>
+        private sealed class ArchiveTable : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService, Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<IDmsDocument>
+        {
+            private readonly string connectionString;
+
+            public ArchiveTable(string connectionString)
+            {
+                this.connectionString = connectionString;
+            }
+
+            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto> AsDataModelAccess<TDto>(IDictionary<string, string> contextInfos = null)
+                where TDto : class, IDmsBaseDto
+                => contextInfos["CtxtDocument"] == "I_ARCHIV" ? (Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto>)(object)this : null;
+
+            public IEnumerable<IDmsDocument> Read(params System.Linq.Expressions.Expression<Func<IDmsDocument, bool>>[] filterExpressions)
+            {
+                var documents = new List<IDmsDocument>();
+                using (var connection = new SqlConnection(this.connectionString))
+                {
+                    connection.Open();
+                    using (var reader = new SqlCommand("SELECT [XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE] FROM [dbo].[I_ARCHIV]", connection).ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            var document = new Mock<IDmsDocument>();
+                            document.SetupAllProperties();
+                            document.Object.XxSysId = reader.GetInt32(0);
+                            document.Object.XhDoc = reader.GetString(1);
+                            document.Object.UniqueDocId = reader.GetString(2);
+                            document.Object.SysIndexState = reader.GetInt32(3);
+                            documents.Add(document.Object);
+                        }
+                    }
+                }
+
+                return documents.Where(d => filterExpressions.All(f => f.Compile()(d))).ToList();
+            }
+
+            public IDmsDocument ReadSingle(params System.Linq.Expressions.Expression<Func<IDmsDocument, bool>>[] filterExpressions) => this.Read(filterExpressions).SingleOrDefault();
+
+            public void Update(IDmsDocument dto)
+                => this.Write("UPDATE [dbo].[I_ARCHIV] SET [SYSINDEXSTATE] = @state, [SYSMODIFYUSER] = @user, [SYSTIMESTAMP] = @time WHERE [UNIQUE_DOK_ID] = @id",
+                    new SqlParameter("@state", dto.SysIndexState), new SqlParameter("@user", dto.SysModifyUser), new SqlParameter("@time", dto.SysTimeStamp), new SqlParameter("@id", dto.UniqueDocId));
+
+            public int Delete(System.Linq.Expressions.Expression<Func<IDmsDocument, bool>> filterExpression = null)
+                => this.Read(filterExpression ?? (d => true)).Sum(d => this.Write("DELETE FROM [dbo].[I_ARCHIV] WHERE [UNIQUE_DOK_ID] = @id", new SqlParameter("@id", d.UniqueDocId)));
+
+            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessResult<IDmsDocument> ReadMultiple() => throw new NotSupportedException();
+
+            public void Insert(IDmsDocument dto) => throw new NotSupportedException();
+
+            public void Save(IDmsDocument dto) => throw new NotSupportedException();
+
+            private int Write(string sql, params SqlParameter[] parameters)
+            {
+                using (var connection = new SqlConnection(this.connectionString))
+                {
+                    connection.Open();
+                    var command = new SqlCommand(sql, connection);
+                    command.Parameters.AddRange(parameters);
+                    return command.ExecuteNonQuery();
+                }
+            }
         }
     }
 }

@@ -7,3 +7,6 @@ CREATE TABLE [dbo].[N_PA_ART] ([PA_ART_BEZ] nvarchar(50) NULL, [PA_ART_AKTIV] nv
     [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NOT NULL);
 INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_GUID], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
     VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', '2020-01-01 00:00:00', 'ALT', 0, 'OLD1');
+-- The archive documents the recycle-bin actions move, restore and purge (SYSINDEXSTATE above 65000: in the recycle bin).
+CREATE TABLE [dbo].[I_ARCHIV] ([XXSYSID] int NOT NULL, [XHDOC] nvarchar(50) NULL, [UNIQUE_DOK_ID] nvarchar(36) NULL,
+    [SYSINDEXSTATE] int NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL);

@@ -40,8 +40,8 @@ namespace Torderel.Framework.WorkItemModel
 
             if (registration == null)
             {
-                // Not registered with [WorkItem]: a work item class of that name in the type catalog.
-                requested = requested ?? this.typeCatalog?.GetRegisteredType(key);
+                // Not registered with [WorkItem]: a work item class of that name (or contract) in the type catalog.
+                requested = requested == null || requested.IsAbstract ? this.typeCatalog?.GetRegisteredType(key) ?? requested : requested;
                 if (requested == null || requested.IsAbstract || !typeof(WorkItem).IsAssignableFrom(requested))
                 {
                     throw new InvalidOperationException("No work item is registered for " + key + ".");

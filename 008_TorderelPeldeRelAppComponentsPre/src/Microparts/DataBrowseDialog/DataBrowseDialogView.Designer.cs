@@ -223,7 +223,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.DataBrowseDial
             // 
             // bindingSource
             // 
-            this.bindingSource.DataSource = typeof(Torderel.PeldeRel.AppComponents.Presentation.Microparts.MultiIndexDialog.MultiIndexDialogController);
+            this.bindingSource.DataSource = typeof(Torderel.PeldeRel.AppComponents.Presentation.Microparts.DataBrowseDialog.DataBrowseDialogController);
             // 
             // DataBrowseDialogView
             // 

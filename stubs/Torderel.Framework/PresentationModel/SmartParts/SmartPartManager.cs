@@ -1,6 +1,7 @@
 // Stand-in for the vendor framework's smart-part manager: AddNewSmartPart builds the type marked [SmartPart(typeKey)]
 // (or the type of that full name) through the work item, so its [CreateNew] controller and dependencies are filled, and
-// keeps it among the work item's items under the key; RemoveSmartPart takes it out and disposes it.
+// keeps it among the work item's items under the key, and fills the view's placeholders (SmartPartPlaceholder) with
+// the smart parts they name, built the same way; RemoveSmartPart takes it out and disposes it.
 namespace Torderel.Framework.PresentationModel.SmartParts
 {
     using System;
@@ -13,6 +14,14 @@ namespace Torderel.Framework.PresentationModel.SmartParts
         {
             var type = FindType(typeKey) ?? throw new ArgumentException("No smart part is registered as " + typeKey, nameof(typeKey));
             var view = workItem.Items.AddNew(type, key);
+            if (view is System.Windows.Forms.Control control)
+            {
+                foreach (var placeholder in Placeholders(control))
+                {
+                    placeholder.Show(this.AddNewSmartPart(placeholder.SmartPartName, placeholder.SmartPartName, workItem).PlatformObject as System.Windows.Forms.Control);
+                }
+            }
+
             return new SmartPart(key, view);
         }
 
@@ -25,6 +34,24 @@ namespace Torderel.Framework.PresentationModel.SmartParts
 
             workItem.Items.Remove(smartPart.PlatformObject);
             (smartPart.PlatformObject as IDisposable)?.Dispose();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Torderel.Framework.Windows.Forms.SmartPartPlaceholder> Placeholders(System.Windows.Forms.Control control)
+        {
+            foreach (System.Windows.Forms.Control child in control.Controls)
+            {
+                if (child is Torderel.Framework.Windows.Forms.SmartPartPlaceholder placeholder && !string.IsNullOrEmpty(placeholder.SmartPartName))
+                {
+                    yield return placeholder;
+                }
+                else
+                {
+                    foreach (var inner in Placeholders(child))
+                    {
+                        yield return inner;
+                    }
+                }
+            }
         }
 
         internal static Type FindType(string typeKey)

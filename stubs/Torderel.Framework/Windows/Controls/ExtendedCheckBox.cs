@@ -5,5 +5,7 @@ namespace Torderel.Framework.Windows.Controls
 
     public class ExtendedCheckBox : CheckBox
     {
+        /// <summary>Whether the height follows the text (kept; the WinForms check box sizes itself with AutoSize).</summary>
+        public bool AutoSizeHeight { get; set; }
     }
 }

@@ -31,6 +31,21 @@ namespace Torderel.Framework.Windows.Controls
             this.Controls.Add(this.grid);
             this.grid.SelectionChanged += (sender, e) => this.SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(new GridSelection(this.grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => new GridRow(r)).ToList())));
             this.grid.DataBindingComplete += (sender, e) => this.ShowPrompt();
+            this.grid.CellDoubleClick += (sender, e) =>
+            {
+                if (e.RowIndex >= 0)
+                {
+                    this.DoubleClickSelectedRow?.Invoke(this, new DoubleClickEventArgs(new GridRow(this.grid.Rows[e.RowIndex])));
+                }
+            };
+            this.grid.KeyDown += (sender, e) =>
+            {
+                if (e.KeyCode == Keys.Enter && this.grid.CurrentRow != null)
+                {
+                    e.Handled = true;
+                    this.KeyCodeEnterSelectedRow?.Invoke(this, new KeyCodeEnterEventArgs(new GridRow(this.grid.CurrentRow)));
+                }
+            };
             this.grid.CellMouseDown += (sender, e) =>
             {
                 // A right click selects the clicked row first (unless it is already among the selected ones).
@@ -43,6 +58,12 @@ namespace Torderel.Framework.Windows.Controls
         }
 
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
+
+        /// <summary>A row was double-clicked.</summary>
+        public event EventHandler<DoubleClickEventArgs> DoubleClickSelectedRow;
+
+        /// <summary>Enter was pressed on the current row.</summary>
+        public event EventHandler<KeyCodeEnterEventArgs> KeyCodeEnterSelectedRow;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object DataSource
@@ -175,13 +196,13 @@ namespace Torderel.Framework.Windows.Controls
             set => this.grid.AutoSizeColumnsMode = value == AutoFitStyle.None ? DataGridViewAutoSizeColumnsMode.None : DataGridViewAutoSizeColumnsMode.Fill;
         }
 
-        public IEnumerable<GridRow> GetRows() => this.GetRows(0);
+        public IList<GridRow> GetRows() => this.GetRows(0);
 
-        public IEnumerable<GridRow> GetRows(int band) => this.grid.Rows.Cast<DataGridViewRow>().Select(r => new GridRow(r)).ToList();
+        public IList<GridRow> GetRows(int band) => this.grid.Rows.Cast<DataGridViewRow>().Select(r => new GridRow(r)).ToList();
 
         public GridRow GetActiveRow(int band) => this.ActiveRow;
 
-        public IEnumerable<GridColumn> GetColumns(int band) => this.grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => new GridColumn(c)).ToList();
+        public IList<GridColumn> GetColumns(int band) => this.grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => new GridColumn(c)).ToList();
 
         public GridColumn GetColumn(int band, int index) => this.GetColumns(band).ElementAt(index);
 
@@ -213,5 +234,56 @@ namespace Torderel.Framework.Windows.Controls
 
         /// <summary>Whether the area for grouping columns shows (kept; the stand-in grid groups by sorting).</summary>
         public bool GroupByBoxVisible { get; set; }
+    
+        /// <summary>Whether the filter row shows (the stand-in grid has none; as in the real grid it counts as the
+        /// first visible row while shown).</summary>
+        public bool FilterVisible { get; set; }
+
+        public bool IsCustomFilterDialogAvailable { get; set; }
+
+        public GridSelectionMode SelectionMode
+        {
+            get => this.grid.MultiSelect ? GridSelectionMode.MultiRow : GridSelectionMode.Row;
+            set => this.grid.MultiSelect = value == GridSelectionMode.MultiRow;
+        }
+
+        /// <summary>The number of bands: one while the grid has data.</summary>
+        public int BandsCount => this.grid.DataSource == null ? 0 : 1;
+
+        public IList<GridRow> GetVisibleRows(int band) => this.grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => new GridRow(r)).ToList();
+
+        public int VisibleDataRowCount => this.GetVisibleRows(0).Count;
+
+        public GridRow GetFirstVisibleRow() => this.GetVisibleRows(0).FirstOrDefault();
+
+        /// <summary>The visible row at the index, the filter row (while shown) being index 0.</summary>
+        public GridRow GetRowAtVisibleIndex(int index)
+        {
+            var rows = this.GetVisibleRows(0);
+            var dataIndex = this.FilterVisible ? index - 1 : index;
+            return dataIndex >= 0 && dataIndex < rows.Count ? rows[dataIndex] : null;
+        }
+
+        /// <summary>The stand-in grid keeps no filter-row filters, so there is none to clear.</summary>
+        public void ClearAllFilterRowFilters()
+        {
+        }
+
+        /// <summary>Shows the prompt text over the grid (an empty grid's background text).</summary>
+        public void ShowPrompt(PromptTypes promptType, string text)
+        {
+            this.PromptText = text ?? (promptType == PromptTypes.NoData ? this.NoDataPrompt : this.InputDataPrompt);
+            this.grid.Invalidate();
+        }
+
+        /// <summary>The prompt last shown.</summary>
+        public string PromptText { get; private set; }
+
+        public void PerformAutoSize(int band, PerformAutoSizeType type, bool includeHeaders)
+        {
+            this.PerformAutoSizeIncludeHeaders = includeHeaders;
+            this.PerformAutoSizeType = type;
+            this.PerformAutoSize(band);
+        }
     }
 }

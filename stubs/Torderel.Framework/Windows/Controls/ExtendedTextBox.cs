@@ -75,6 +75,14 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
         public string Caption { get; set; }
 
+        /// <summary>How an empty text converts (kept; the stand-in box gives its text as it is).</summary>
+        public NullConversionType NullConversion { get; set; }
+
+        public NullTextStyleType NullTextStyle { get; set; }
+
+        /// <summary>The text an empty box stands for (its watermark).</summary>
+        public string NullValueText { get; set; }
+
         public int CaptionWidth { get; set; }
     }
 }

@@ -20,6 +20,12 @@ namespace Torderel.Framework.Windows.Controls
             set => this.Column.Visible = value;
         }
 
+        public int DisplayIndex
+        {
+            get => this.Column.DisplayIndex;
+            set => this.Column.DisplayIndex = value;
+        }
+
         /// <summary>Whether the grid's settings dialog leaves the column out.</summary>
         public bool ExcludeFromSettingsDialog { get; set; }
 

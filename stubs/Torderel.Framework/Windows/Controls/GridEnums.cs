@@ -7,6 +7,7 @@ namespace Torderel.Framework.Windows.Controls
         None,
         Default,
         NumbersPreferred,
+        Off,
     }
 
     public enum CalcFrequency
@@ -15,6 +16,7 @@ namespace Torderel.Framework.Windows.Controls
         RecalcManual,
         Asynchronous,
         RecalcOnEachValueChanged,
+        Automatic,
     }
 
     public enum AutoFitStyle
@@ -22,6 +24,7 @@ namespace Torderel.Framework.Windows.Controls
         None,
         OnDropDown,
         ResizeAllColumns,
+        ExtendLastColumn,
     }
 
     public enum PerformAutoSizeType
@@ -29,6 +32,7 @@ namespace Torderel.Framework.Windows.Controls
         AllRows,
         NamedColumn,
         VisibleRows,
+        AllRowsInBand,
     }
 
     public enum AddNewRowArea
@@ -42,5 +46,7 @@ namespace Torderel.Framework.Windows.Controls
     {
         KeepSettings,
         ResetSettings,
+        RebindAndRest,
+        GridSettingsResetByGridStatusInfo,
     }
 }

@@ -17,6 +17,12 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>The row's cells in column order.</summary>
         public DataGridViewCellCollection GridCells => this.Row.Cells;
 
+        public bool Visible
+        {
+            get => this.Row.Visible;
+            set => this.Row.Visible = value;
+        }
+
         public bool Selected
         {
             get => this.Row.Selected;
