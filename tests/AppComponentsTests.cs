@@ -391,6 +391,50 @@ namespace PeldeRel.Suite.Tests
             CollectionAssert.AreEqual(new[] { "U8" }, this.Rows("SELECT [UNIQUE_DOK_ID] FROM [dbo].[I_ARCHIV]"));
         }
 
+        [TestMethod]
+        public void PersonBrowseDialog_ListsTheMatchingActivePersonsOfTheDmsDatabaseAndHandsTheChosenOneBack()
+        {
+            this.Execute("INSERT INTO [dbo].[N_PERSON] ([PERSON_ID], [PERSON_KENNUMMER], [PERSON_KURZNAME], [SYSINDEXSTATE], [SYSROWID]) VALUES ('P1', '100', 'Meier', 0, 'R1'), ('P2', '200', 'Huber', 0, 'R2'), ('P3', '300', 'Meierhof', 65000, 'R3')");
+            {
+                var root = new UIWorkItem();
+                // The shared layer maps no N_PERSON row to a person yet (no data mapper for IPerson): PersonTable reads them.
+                DataModelAccess.Current = new PersonTable(this.server.ConnectionString(DatabasePath));
+                root.Services.AddNew<DataBrowsePersonReader, Torderel.PeldeRel.AppComponents.PrivateInterface.Business.DataBrowseDialog.IDataBrowsePersonReader>();
+                root.Services.Get<ITypeCatalog>(true).Register("Torderel.PeldeRel.AppComponents.DataBrowseDialog.PersonDataBrowseWorkitem", typeof(Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog.DataBrowsePersonDialogWorkitem));
+                var listed = new List<string>();
+                this.reportTimer = new System.Windows.Forms.Timer { Interval = 200 };
+                this.reportTimer.Tick += (sender, e) =>
+                {
+                    var view = Application.OpenForms.Cast<Form>().SelectMany(f => Controls(f)).OfType<Torderel.PeldeRel.AppComponents.Presentation.Microparts.DataBrowseDialog.DataBrowseDialogView>().FirstOrDefault();
+                    var search = view == null ? null : Controls(view).OfType<Torderel.Framework.Windows.Controls.ExtendedTextBox>().First();
+                    var grid = view == null ? null : Controls(view).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().First();
+                    if (search == null || grid == null)
+                    {
+                        return;
+                    }
+
+                    if (search.Text != "Meier")
+                    {
+                        search.Text = "Meier";
+                    }
+                    else if (grid.GetVisibleRows(0).Count == 1)
+                    {
+                        // The user presses Enter in the search box: the one row found is chosen.
+                        listed.AddRange(grid.GetVisibleRows(0).Select(r => ((Torderel.PeldeRel.AppComponents.PrivateInterface.Business.DataBrowseDialog.IBrowsePerson)r.BindedObject).Name));
+                        typeof(Torderel.PeldeRel.AppComponents.Presentation.Microparts.DataBrowseDialog.DataBrowseDialogView).GetMethod("ExtendedTextBoxSearchInput_KeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(view, new object[] { search, new KeyEventArgs(Keys.Return) });
+                    }
+                };
+                this.reportTimer.Start();
+                var context = new Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog.BrowseDialogContextInfo { SearchContext = Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog.AllowedContexts.Person, CountThreshold = 100 };
+
+                new Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog.DataBrowseManager(root).StartBrowsing(ref context);
+
+                CollectionAssert.AreEqual(new[] { "Meier" }, listed);
+                Assert.AreEqual("P1", ((IPerson)context.ResultDto).Identifier);
+            }
+        }
+
         /// <summary>
         /// The recycle-bin actions in a root work item as their host has them: the document action services, the work
         /// items the actions reach by name or contract, the wait dialog, a message manager answering Yes, and the
@@ -405,8 +449,8 @@ namespace PeldeRel.Suite.Tests
             messages.Setup(m => m.Show<MessageResult>(It.IsAny<string>(), It.IsAny<object[]>())).Returns(MessageResult.Yes);
             root.Services.Add(messages.Object);
             root.Services.Add<IWaitDialogManager>(new WaitDialogManager());
-            ArchiveTableService.Current = new ArchiveTable(this.server.ConnectionString(DatabasePath));
-            root.Services.Add<Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService>(ArchiveTableService.Current);
+            DataModelAccess.Current = new ArchiveTable(this.server.ConnectionString(DatabasePath));
+            root.Services.Add<Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService>(DataModelAccess.Current);
             root.Services.AddNew<DmsDeleteService, IDmsDeleteService>();
             root.Services.AddNew<DmsRestoreService, IDmsRestoreService>();
             root.Services.AddNew<DmsPurgeService, IDmsPurgeService>();
@@ -460,15 +504,69 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
-        /// <summary>The data-model access the service provider gives (tests/DmsServiceProviderMetadata.xml): the current test's archive table.</summary>
+        /// <summary>The data-model access the service provider gives (tests/DmsServiceProviderMetadata.xml): the current test's.</summary>
         [Torderel.PeldeRel.Shared.Interfaces.DmsService(typeof(Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService))]
-        public sealed class ArchiveTableService : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService
+        public sealed class DataModelAccess : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService
         {
             internal static Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService Current { get; set; }
 
             public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto> AsDataModelAccess<TDto>(IDictionary<string, string> contextInfos = null)
                 where TDto : class, IDmsBaseDto
                 => Current.AsDataModelAccess<TDto>(contextInfos);
+        }
+
+        /// <summary>The persons (dbo.N_PERSON) of the DMS database as the person data-model access gives them.</summary>
+        private sealed class PersonTable : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService, Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelExtendedAccess<IPerson>, Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelOperations<IPerson>
+        {
+            private readonly string connectionString;
+            private System.Linq.Expressions.Expression<Func<IPerson, bool>>[] query;
+
+            public PersonTable(string connectionString)
+            {
+                this.connectionString = connectionString;
+            }
+
+            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto> AsDataModelAccess<TDto>(IDictionary<string, string> contextInfos = null)
+                where TDto : class, IDmsBaseDto
+                => (Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto>)(object)this;
+
+            public IEnumerable<IPerson> Read(params System.Linq.Expressions.Expression<Func<IPerson, bool>>[] filterExpressions)
+            {
+                var persons = new List<IPerson>();
+                using (var connection = new SqlConnection(this.connectionString))
+                {
+                    connection.Open();
+                    using (var reader = new SqlCommand("SELECT [PERSON_ID], [PERSON_KENNUMMER], [PERSON_KURZNAME], [SYSINDEXSTATE] FROM [dbo].[N_PERSON]", connection).ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            persons.Add(new Torderel.PeldeRel.Shared.Base.Business.DataTransferObjects.Person { Identifier = reader.GetString(0), Number = reader.GetString(1), Name = reader.GetString(2), SysIndexState = reader.GetInt32(3) });
+                        }
+                    }
+                }
+
+                return persons.Where(p => filterExpressions.All(f => f.Compile()(p))).ToList();
+            }
+
+            public IPerson ReadSingle(params System.Linq.Expressions.Expression<Func<IPerson, bool>>[] filterExpressions) => this.Read(filterExpressions).SingleOrDefault();
+
+            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelOperations<IPerson> QueryOperator(params System.Linq.Expressions.Expression<Func<IPerson, bool>>[] filterExpressions)
+            {
+                this.query = filterExpressions;
+                return this;
+            }
+
+            public int Count() => this.Read(this.query).Count();
+
+            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessResult<IPerson> ReadMultiple() => throw new NotSupportedException();
+
+            public void Update(IPerson dto) => throw new NotSupportedException();
+
+            public void Insert(IPerson dto) => throw new NotSupportedException();
+
+            public void Save(IPerson dto) => throw new NotSupportedException();
+
+            public int Delete(System.Linq.Expressions.Expression<Func<IPerson, bool>> filterExpression = null) => throw new NotSupportedException();
         }
 
         /// <summary>The archive documents (dbo.I_ARCHIV) of the DMS database as the document data-model access gives them.</summary>

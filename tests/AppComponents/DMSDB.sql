@@ -10,3 +10,21 @@ INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_D
 -- The archive documents the recycle-bin actions move, restore and purge (SYSINDEXSTATE above 65000: in the recycle bin).
 CREATE TABLE [dbo].[I_ARCHIV] ([XXSYSID] int NOT NULL, [XHDOC] nvarchar(50) NULL, [UNIQUE_DOK_ID] nvarchar(36) NULL,
     [SYSINDEXSTATE] int NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL);
+-- The persons the person browse dialog lists (the columns 005's person data manager reads).
+CREATE TABLE [dbo].[N_PERSON] (
+    [PERSON_ID] nvarchar(50) NOT NULL,
+    [PERSON_KENNUMMER] nvarchar(50) NULL,
+    [PERSON_KURZNAME] nvarchar(100) NULL,
+    [PERSON_PERSONENTYP] nvarchar(50) NULL,
+    [PERSON_MITGLIEDJN] nvarchar(1) NULL,
+    [PERSON_STRASSE] nvarchar(100) NULL,
+    [PERSON_ORT] nvarchar(100) NULL,
+    [PERSON_LOESCHDATUM] datetime NULL,
+    [PERSON_ACL] nvarchar(255) NULL,
+    [PERSON_AKTIV] nvarchar(1) NULL,
+    [PERSON_DEBITORENKONTO] nvarchar(50) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(32) NULL
+);
