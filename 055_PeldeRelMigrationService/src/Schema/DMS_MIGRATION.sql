@@ -39,7 +39,7 @@ CREATE TABLE [Torderel].[u_dmsmig_document_actions] (
 GO
 CREATE TABLE [Torderel].[u_dmsmig_inspections] (
     [key] nvarchar(200) NOT NULL,
-    [result] int NOT NULL,
+    [result] nvarchar(max) NOT NULL,
     [datapathId] int NOT NULL,
     [timestamp] datetime NOT NULL
 )
@@ -65,4 +65,13 @@ CREATE TABLE [Torderel].[u_dmsmig_dms_activations] (
     [activationState] int NOT NULL,
     [timestamp] datetime NOT NULL
 )
+GO
+-- the database's component version (055's DatabaseVersionController expects KERN_DMSMIG 1.7)
+CREATE TABLE [Torderel].[u_dgp_verwaltung_komponente] (
+    [name] nvarchar(100) NOT NULL,
+    [version] nvarchar(50) NULL,
+    [status] nvarchar(20) NULL
+)
+GO
+INSERT INTO [Torderel].[u_dgp_verwaltung_komponente] ([name], [version], [status]) VALUES ('KERN_DMSMIG', '1.7', 'FERTIG')
 GO
