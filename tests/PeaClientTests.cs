@@ -9,21 +9,30 @@ namespace PeldeRel.Suite.Tests
     using System.Linq;
     using System.Text.RegularExpressions;
     using Microsoft.VisualStudio.TestTools.UnitTesting;
+    using Moq;
     using PeldeRel.Pea.Client.Base.Business;
     using PeldeRel.Pea.Client.Base.Data;
     using PeldeRel.Pea.Client.Base.InternalInterface.Business;
     using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
     using PeldeRel.Pea.Client.Base.InternalInterface.Data;
     using PeldeRel.Pea.Client.Base.InternalInterface.Globals;
+    using PeldeRel.Pea.Client.Base.InternalInterface.Workflow;
+    using PeldeRel.Pea.Client.Base.Presentation;
+    using PeldeRel.Pea.Client.Base.Workflow;
+    using PeldeRel.Pea.Diag.Business;
+    using PeldeRel.Pea.Diag.Workflow;
+    using DiagStateKeys = PeldeRel.Pea.Diag.Globals.StateKeys;
     using PeldeRel.Pea.DtConfigComponent;
     using PeldeRel.Recognition;
     using PeldeRel.Recognition.ServiceContracts.BusinessObjects;
     using PeldeRel.Recognition.ServiceContracts.Interfaces;
     using Torderel.DataAdaption.Interop;
+    using Torderel.Framework.EventModel;
     using Torderel.Framework.Messages;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
+    using Torderel.Sdd.UI.ClientInterfaces;
 
     [TestClass]
     public class PeaClientTests
@@ -93,11 +102,16 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
-        private static void Execute(string statement)
+        private static void Execute(string statement, params object[] values)
         {
             using (var connection = new SqlConnection(sql.ConnectionString("PEA")))
             using (var command = new SqlCommand(statement, connection))
             {
+                for (var i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+
                 connection.Open();
                 command.ExecuteNonQuery();
             }
@@ -136,6 +150,39 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(AssignmentMappingType.Service, assignment.Type);
         }
 
+        // 053: the settings page of excluded clients (a tab the tray's PEA settings work item runs, 003/039; the user's
+        // rights come from there too): it lists the clients marked ignored, and a client deleted from the list is no
+        // longer ignored once the settings are saved.
+        [TestMethod]
+        public void ExcludedListPage_ListsTheIgnoredClients_AndADeletedOneIsNoLongerIgnoredAfterSaving()
+        {
+            var kept = Guid.NewGuid();
+            var deleted = Guid.NewGuid();
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, MANDANT_NAME, NUMMER, IGNORE) VALUES (@p0, 'Kept', '1', 'True')", kept.ToString());
+            Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, MANDANT_NAME, NUMMER, IGNORE) VALUES (@p0, 'Deleted', '2', 'True')", deleted.ToString());
+            var root = new UIWorkItem();
+            root.Services.AddNew<DbConnectionManager, IDbConnectionController>();
+            root.Services.AddNew<ClientController, IClientController>();
+            root.Services.AddNew<ClientManager, IClientManager>();
+            var saveManager = root.Services.AddNew<PeaSaveManager, IPeaSaveManager>();
+            var rights = new Mock<IPeaAuthorizationService>();
+            rights.Setup(r => r.IsCorrespondencePartnerAllowed(It.IsAny<string>())).Returns(true);
+            rights.Setup(r => r.IsUserAllowedToChangeSettings()).Returns(true);
+            root.Services.Add(rights.Object);
+            root.Services.Add(new Mock<IWindowPresentationService>().Object);
+
+            var page = root.WorkItems.AddNew<PeaExcludedListWorkItem>();
+            ((ISettingsWorkItemBase)page).Run();
+            CollectionAssert.AreEquivalent(new[] { kept, deleted }, page.ExcludedClients.Select(c => c.Id).ToArray());
+            Assert.IsInstanceOfType(page.SmartPart.PlatformObject, typeof(SettingsPeaExclusionListView));
+
+            page.OnDeleteClientClicked(this, new DataEventArgs<List<Guid>>(new List<Guid> { deleted }));
+            Assert.IsTrue(page.IsDirty);
+            Assert.AreEqual(SettingsSaveError.None, saveManager.SaveExcludedClients(page.ExcludedClients, page.ClientsToRemove));
+
+            Assert.AreEqual(kept, root.Services.Get<IClientController>().GetIgnoredClients().Single().Id);
+        }
+
         // 053: a tray document sent to recognition: the request names the tray database on the UNC path and the DDA steps,
         // and it counts as sent when the recognition server accepts it.
         [TestMethod]
@@ -171,6 +218,110 @@ namespace PeldeRel.Suite.Tests
                     Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", null);
                 }
             }
+        }
+
+        // 051: the state a tray document shows (the tray extenders 101 and 122 ask the client helper): from the analyser
+        // data the recognition wrote, with its error's text; without data, whether the document can be analysed.
+        [TestMethod]
+        public void ClientHelper_FillsTheDocumentStateFromTheAnalyserData_OrFromWhetherItCanBeAnalysed()
+        {
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+            var clientHelper = root.Services.Get<IClientHelper>(true);
+            var failed = PeldeRel.Recognition.ServiceContracts.Business.AnalyserDataManager.SerializeAnalyserData(
+                new AnalyserData { State = DocumentState.Error, Error = ErrorType.LoginFailed, Item = new List<AnalyserDataItem>() });
+
+            var state = clientHelper.FillDocumentState(failed, true);
+            Assert.AreEqual(DocumentState.Error, state.State);
+            Assert.AreEqual("ErrorLoginFailed", state.StateText);
+            Assert.AreEqual(DocumentState.AnalysisPossible, clientHelper.FillDocumentState(null, true).State);
+            Assert.AreEqual(DocumentState.AnalysisNotPossible, clientHelper.FillDocumentState(string.Empty, false).State);
+        }
+
+        // 010/096: the diagnostics tool's service page (as its start PeldeRel.Pea.Diag runs it): the local PEA database
+        // next to what the recognition server has active; the server stand-in runs without a Smartfix engine.
+        [TestMethod]
+        public void DiagnosticsServicePage_ReadsTheServersActiveConfiguration_NextToTheLocalDatabase()
+        {
+            var settings = new[] { "RecognitionServer.DataPath", "RecognitionServer.CentralConfigurationServer", "PeldeRel.Recognition.CentralConfigurationServer", "PeldeRel.Recognition.Port" };
+            Environment.SetEnvironmentVariable(settings[0], dataPath);
+            Environment.SetEnvironmentVariable(settings[1], "ccs01");
+            Environment.SetEnvironmentVariable(settings[2], "CCS01");
+            try
+            {
+                using (var recognition = RecognitionServerStandIn.Start())
+                {
+                    Environment.SetEnvironmentVariable(settings[3], recognition.Port.ToString());
+                    var root = new UIWorkItem();
+                    root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+                    root.Services.AddNew<ServiceAdminManager, IServiceAdminManager>();
+                    var page = root.WorkItems.AddNew<ServiceAdminWorkItem>();
+                    page.Run();
+                    Assert.IsInstanceOfType(page.SmartPart.PlatformObject, typeof(PeldeRel.Pea.Diag.Presentation.ServiceAdminView));
+
+                    page.ReadCurrentConfiguration("127.0.0.1");
+                    Assert.AreEqual(Path.Combine(dataPath, "PEA.mdf"), page.State[DiagStateKeys.LocalDataPath]);
+                    Assert.AreEqual(dataPath, page.State[DiagStateKeys.ActiveDdaDataPath]);
+                    Assert.AreEqual(true, page.State[DiagStateKeys.CcsAreEqual]);
+                    Assert.AreEqual(LifetimeStatus.SmartfixError.ToString(), page.State[DiagStateKeys.ActiveDdaLifetimeStatus]);
+                }
+            }
+            finally
+            {
+                foreach (var name in settings)
+                {
+                    Environment.SetEnvironmentVariable(name, null);
+                }
+            }
+        }
+
+        // 101: a recognised field of a tray page the viewer turned by 90 degrees: it moves and turns with the page (the
+        // page after the turn is 600 wide).
+        [TestMethod]
+        public void RotationManager_TurnsARecognisedFieldWithItsPage()
+        {
+            var geometry = new Geometry { Location = new GeometryLocation { X = 10, Y = 20 }, Size = new GeometrySize { Width = 30, Height = 40 } };
+
+            new PeldeRel.Pea.Client.DocTray.Base.Business.RotationManager().RotateGeometry(geometry, 90, new System.Drawing.Size(600, 800));
+
+            Assert.AreEqual(540, geometry.Location.X);
+            Assert.AreEqual(10, geometry.Location.Y);
+            Assert.AreEqual(40, geometry.Size.Width);
+            Assert.AreEqual(30, geometry.Size.Height);
+        }
+
+        // 003: the classic DMS client's setup page: switching PEA on is cancelled with the licence manager's message, the
+        // run licence K0000256 is refused.
+        [TestMethod]
+        public void ClassicSetupPage_SwitchingPeaOnIsCancelled_TheLicenceIsRefused()
+        {
+            var root = new UIWorkItem();
+            root.Services.AddNew<PeaLicenseManager, IPeaLicenseManager>();
+            var messages = new Mock<IMessageManager>();
+            root.Services.Add(messages.Object);
+            var page = root.WorkItems.AddNew<PeldeRel.Pea.Client.DmsClassic.Workflow.PeaSetupWorkItem>();
+            var switching = new System.ComponentModel.CancelEventArgs();
+
+            page.OnPeaEnablingChanging(this, switching);
+
+            Assert.IsTrue(switching.Cancel);
+            messages.Verify(m => m.Show(null, It.Is<IMessageObject>(o => o.Text.Contains("K0000256"))));
+        }
+
+        // 039: the new DMS's index mask asks the PEA extender for suggestions: the recognised year of assessment and
+        // document number of a tray document's analyser data as "Indexing.*" values.
+        [TestMethod]
+        public void DmsIndexMaskExtender_SuggestsTheRecognisedYearAndDocumentNumber()
+        {
+            var data = new AnalyserData { State = DocumentState.AnalysisCompleted, Item = new List<AnalyserDataItem>() };
+            data.Item.Add(new AnalyserDataItem { Key = "IndexMask.YearOfAssessment", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "2023" } } });
+            data.Item.Add(new AnalyserDataItem { Key = "IndexMask.DocumentNumber", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "17" } } });
+            var serialized = PeldeRel.Recognition.ServiceContracts.Business.AnalyserDataManager.SerializeAnalyserData(data);
+
+            var suggestions = new PeldeRel.Pea.Client.Dms.Business.DmsIndexMaskAutomationExtender().DeserializeAnalyzerData(serialized);
+
+            Assert.AreEqual("2023", suggestions["Indexing.YearOfAssessment"].Value);
+            Assert.AreEqual("17", suggestions["Indexing.DocumentNumber"].Value);
         }
 
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask

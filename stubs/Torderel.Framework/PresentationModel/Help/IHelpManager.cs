@@ -6,5 +6,12 @@ namespace Torderel.Framework.PresentationModel.Help
         IHelpProvider HelpProvider { get; }
 
         HelpLink GetHelpLink(string context);
+
+        /// <summary>Gives the control F1 help.</summary>
+        void AttachHelp(System.Windows.Forms.Control control);
+
+        /// <summary>The named help state (the values a dialog's pages set to pick its help topic); null when no
+        /// dialog made it.</summary>
+        HelpState GetHelpState(string name);
     }
 }

@@ -54,6 +54,12 @@ namespace Torderel.Framework.PresentationModel.SmartParts
             }
         }
 
+        public ISmartPart GetSmartPart(string key, WorkItem workItem)
+        {
+            var view = workItem.Items.Get(key);
+            return view == null ? null : view as ISmartPart ?? new SmartPart(key, view);
+        }
+
         internal static Type FindType(string typeKey)
         {
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))

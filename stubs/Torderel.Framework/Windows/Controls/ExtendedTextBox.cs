@@ -14,6 +14,7 @@ namespace Torderel.Framework.Windows.Controls
             Normal,
             Password,
             MultiLine,
+            STRING = Normal,
         }
 
         public TextBoxTypes TextBoxType
@@ -75,14 +76,23 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
         public string Caption { get; set; }
 
-        /// <summary>How an empty text converts (kept; the stand-in box gives its text as it is).</summary>
-        public NullConversionType NullConversion { get; set; }
-
         public NullTextStyleType NullTextStyle { get; set; }
 
         /// <summary>The text an empty box stands for (its watermark).</summary>
         public string NullValueText { get; set; }
 
         public int CaptionWidth { get; set; }
+
+        /// <summary>A label of the view that stands as the box's caption (kept; its text is the view's).</summary>
+        public Label SeparateCaptionLabel { get; set; }
+
+        /// <summary>What the value of an empty box is (kept; the stand-in box's value is its text).</summary>
+        public NullConversionType NullConversion { get; set; }
+
+        public new Alignment TextAlign
+        {
+            get => base.TextAlign == HorizontalAlignment.Right ? Alignment.Right : base.TextAlign == HorizontalAlignment.Center ? Alignment.Middle : Alignment.Left;
+            set => base.TextAlign = value == Alignment.Right ? HorizontalAlignment.Right : value == Alignment.Middle ? HorizontalAlignment.Center : HorizontalAlignment.Left;
+        }
     }
 }

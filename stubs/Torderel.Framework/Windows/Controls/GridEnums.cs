@@ -17,6 +17,7 @@ namespace Torderel.Framework.Windows.Controls
         Asynchronous,
         RecalcOnEachValueChanged,
         Automatic,
+        Synchronous,
     }
 
     public enum AutoFitStyle
@@ -48,5 +49,17 @@ namespace Torderel.Framework.Windows.Controls
         ResetSettings,
         RebindAndRest,
         GridSettingsResetByGridStatusInfo,
+    }
+
+    public enum GridSelectionMode
+    {
+        Cell,
+        Row,
+    }
+
+    public enum SortedColumnsEffect
+    {
+        None,
+        Highlight,
     }
 }
