@@ -76,6 +76,11 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
         public string Caption { get; set; }
 
+        public NullTextStyleType NullTextStyle { get; set; }
+
+        /// <summary>The text an empty box stands for (its watermark).</summary>
+        public string NullValueText { get; set; }
+
         public int CaptionWidth { get; set; }
 
         /// <summary>A label of the view that stands as the box's caption (kept; its text is the view's).</summary>
