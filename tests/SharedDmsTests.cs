@@ -465,6 +465,38 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void TorriRioGlobalVars_ByProgId_GivesTheCurrentTimeInTheSysTimeStampForm()
+        {
+            var globalVars = CreateByProgId("TorriRio.CGlobalVars");
+
+            string stamp = globalVars.GiveDateFormatForSYSTIMESTAMP();
+
+            var parsed = DateTime.ParseExact(stamp, "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            Assert.IsTrue(Math.Abs((DateTime.Now - parsed).TotalMinutes) < 1);
+        }
+
+        [TestMethod]
+        public void TorriRioFormatter_ByProgId_BringsClientAndOrderNumbersIntoTheDmsForm()
+        {
+            var formatter = CreateByProgId("TorriRio.CFormatter");
+            string client = "MANDANT_ID", order = "AUFTRAG_AJ_NR", other = "BETREFF";
+            string clientValue = "4711", orderValue = "2020/45", otherValue = "2020/45";
+
+            Assert.AreEqual("000004711", formatter.FormatValue(ref client, ref clientValue));
+            Assert.AreEqual("2020 - 000045", formatter.FormatValue(ref order, ref orderValue));
+            Assert.AreEqual("2020/45", formatter.FormatValue(ref other, ref otherValue));
+        }
+
+        [TestMethod]
+        public void TorriRioStammdaten_ByProgId_TakesTheCurrentMaskForItsDataPreset()
+        {
+            var masterData = CreateByProgId("TorriRio.CStammdaten");
+
+            Assert.IsTrue(masterData.SetActSapMask(new object()));
+            Assert.IsFalse(masterData.SetActSapMask(null));
+        }
+
+        [TestMethod]
         public void VbaCollection_ByProgId_TakesOneBasedIndexesAndEnumeratesWhatIsLeft()
         {
             var collection = CreateByProgId("Torderel.VBA.Collection");
