@@ -57,7 +57,17 @@ namespace PeldeRel.Suite.Tests
             Execute(@"INSERT INTO [dbo].[N_MANDANT_GRUPPE] ([MANDANT_GRUPPE_ACL], [MANDANT_GRUPPE], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
                 VALUES ('ALLE', 'Nord', '2024-05-06 07:08:09', 'ADMIN', 0, 'A1'), ('GF', 'Sued', '2024-05-06 07:08:09', 'ADMIN', 0, 'A2')");
             Execute(@"CREATE TABLE [dbo].[N_MANDANT] ([MANDANT_ID] nvarchar(10) NOT NULL, [MANDANT_GUID] nvarchar(128) NULL,
-                [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL)");
+                [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(44) NULL,
+                [MANDANT_ACL] nvarchar(255) NULL, [MANDANT_BEZ] nvarchar(100) NULL, [MANDANT_GRUPPE] nvarchar(50) NULL, [MANDANT_NR] nvarchar(20) NULL,
+                [MANDANT_ORT] nvarchar(50) NULL, [MANDANT_PLZ] nvarchar(10) NULL, [MANDANT_STEUER] nvarchar(30) NULL, [MANDANT_STR] nvarchar(50) NULL,
+                [MANDANT_VERANTW] nvarchar(50) NULL, [MANDANT_V_ABSCHLUSS] nvarchar(50) NULL, [MANDANT_V_ANLAGEN] nvarchar(50) NULL,
+                [MANDANT_V_BESCHEID] nvarchar(50) NULL, [MANDANT_V_BW_BER] nvarchar(50) NULL, [MANDANT_V_FIBU] nvarchar(50) NULL,
+                [MANDANT_V_LOHN] nvarchar(50) NULL, [MANDANT_V_NOTARIAT] nvarchar(50) NULL, [MANDANT_V_RECHT_BER] nvarchar(50) NULL,
+                [MANDANT_V_STEUERN] nvarchar(50) NULL, [MANDANT_V_STE_BER] nvarchar(50) NULL, [MANDANT_V_WP] nvarchar(50) NULL,
+                [MANDANT_USTID] nvarchar(30) NULL, [MANDANT_STATUS] nvarchar(10) NULL, [MANDANT_UNTERNEHMEN] nvarchar(50) NULL, [MANDANT_NL] nvarchar(50) NULL,
+                [KZL_UNT_ID] int NULL, [KZL_UNT_NR] int NULL, [KZL_NL_ID] int NULL, [KZL_NL_NR] int NULL, [KZL_SG_ID] int NULL, [KZL_SG_NR] int NULL,
+                [KZL_SG_BEZ] nvarchar(50) NULL, [MANDANT_PARTNER_NR] int NULL, [MANDANT_PARTNER_NAME] nvarchar(50) NULL,
+                [MANDANT_EMAIL] nvarchar(100) NULL, [MANDANT_FAX] nvarchar(30) NULL)");
             Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_GUID], [SYSTIMESTAMP], [SYSMODIFYUSER])
                 VALUES ('000004711', 'alt-1', '2024-05-06 07:08:09', 'ADMIN'), ('000004712', 'alt-2', '2024-05-06 07:08:09', 'ADMIN')");
             Execute(@"CREATE TABLE [dbo].[N_ARP_BEREICH] ([ARP_BEREICH_ID] int NOT NULL, [ARP_BEREICH_ACL] nvarchar(255) NULL, [ARP_BEREICH_BEZ] nvarchar(50) NULL,
@@ -494,6 +504,18 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsTrue(masterData.SetActSapMask(new object()));
             Assert.IsFalse(masterData.SetActSapMask(null));
+        }
+
+        [TestMethod]
+        public void DdmaMasterDataTransferFacade_ByProgId_FindsOnlyClientsTheDmsHolds()
+        {
+            Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID],
+                [KZL_UNT_ID], [KZL_UNT_NR], [KZL_NL_ID], [KZL_NL_NR], [KZL_SG_ID], [KZL_SG_NR], [MANDANT_PARTNER_NR])
+                VALUES ('000008150', '8150', 'Bäckerei Sommer', '2024-05-06 07:08:09', 'ADMIN', 0, 'D1', 0, 0, 0, 0, 0, 0, 0)");
+            var ddma = CreateByProgId("Torderel.PeldeRel.DdmaMasterDataTransferService");
+
+            Assert.IsTrue(ddma.GetClient("000008150"));
+            Assert.IsFalse(ddma.GetClient("000009999"));
         }
 
         [TestMethod]
