@@ -38,6 +38,14 @@ namespace PeldeRel.Recognition.ServiceContracts.Interfaces
         /// </summary>
         Error,
         NoDocumentType,
-        AnalysingError
+        AnalysingError,
+        /// <summary>
+        /// The state of another version that the tray extender (101) shows like AnalysisCompleted; no part sets it.
+        /// </summary>
+        Epbat,
+        /// <summary>
+        /// The state of another version that the new DMS client (039) counts as a successful analysis; no part sets it.
+        /// </summary>
+        Accepted
     }
 }
