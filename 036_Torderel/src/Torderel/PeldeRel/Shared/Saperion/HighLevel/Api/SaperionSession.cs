@@ -19,8 +19,9 @@ namespace Torderel.PeldeRel.Shared.Saperion.HighLevel.Api
     /// This file handles the communication with the Saperion session module.
     /// </summary>
     [DmsService(typeof(ISaperionSession))]
+    [DmsService(typeof(IDmsBackendSessionManager))]
     public class SaperionSession
-        : ISaperionSession, IDisposable
+        : ISaperionSession, IDmsBackendSessionManager, IDisposable
     {
         /// <summary>
         /// Backing field for the LowLevelApi-Wrapper class,
@@ -263,6 +264,8 @@ namespace Torderel.PeldeRel.Shared.Saperion.HighLevel.Api
             // user is logged in afterwards.
             return LoginSynchronizedUser(loginContext, tenantContext);
         }
+
+        bool IDmsBackendSessionManager.LoginCurrentUserWithContext(short context, string clientContext) => SynchronizedLogin(context, clientContext);
 
         public bool LoginUserByDialog()
         {
