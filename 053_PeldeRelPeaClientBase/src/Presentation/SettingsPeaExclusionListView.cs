@@ -13,7 +13,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using PeldeRel.Pea.Client.Base.InternalInterface;
-using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
@@ -28,6 +27,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+    using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
     [SmartPart("PeldeRel.Pea.Client.Base.Presentation.SettingsPeaExclusionListView")]
     public sealed partial class SettingsPeaExclusionListView : UserControl, ISmartPartInfoProvider
     {
