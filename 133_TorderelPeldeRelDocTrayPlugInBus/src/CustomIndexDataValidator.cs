@@ -8,6 +8,7 @@
  * subject check also stores three message parameters in the validation result.
  */
 using Torderel.PeldeRel.DocTrayPlugIn.Data;
+using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Common.Attributes;
 using PeldeRel.Dokumentekorb.Public;

@@ -78,6 +78,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
         /// <summary>
         /// Regel setzt immer ein.
         /// </summary>
-        Always = AfterInit | OnPropertyChanged | Manual
+        Always = AfterInit | OnPropertyChanged | Manual,
+        Initialization = AfterInit,
+        Load = AfterInit,
+        PropertyChanged = OnPropertyChanged,
+        AfterPropertyChanged = OnPropertyChanged
     }
 }

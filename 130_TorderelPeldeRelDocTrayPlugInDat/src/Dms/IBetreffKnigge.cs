@@ -16,5 +16,13 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
         string Folder_ID { get; }
 
         string Register_ID { get; }
+
+        string Description { get; }
+
+        /// <summary>Whether the rule's inbound-mail fields are used.</summary>
+        bool InboundCommunication_Status { get; }
+
+        /// <summary>Whether the rule's outbound-mail fields are used.</summary>
+        bool OutboundCommunication_Status { get; }
     }
 }

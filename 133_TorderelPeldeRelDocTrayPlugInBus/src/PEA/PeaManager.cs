@@ -23,7 +23,7 @@ using Torderel.ZUGFeRD.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DokumentekorbData = PeldeRel.Dokumentekorb.Data;
+using DokumentekorbData = PeldeRel.Recognition.ServiceContracts.BusinessObjects;
 // PRQA S 2801, 2840 L1
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA

@@ -4,6 +4,7 @@ namespace Torderel.Framework.Environment
     public enum DetailInfoLocation
     {
         Component,
-        Executable
+        Executable,
+        ConfigurationDatabase
     }
 }

@@ -4,6 +4,7 @@ namespace Torderel.Framework.Environment
     public enum DetailInfoSection
     {
         General,
-        AdditionalInfo
+        AdditionalInfo,
+        Custom
     }
 }

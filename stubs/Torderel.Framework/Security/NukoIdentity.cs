@@ -9,13 +9,14 @@ namespace Torderel.Framework.Security
         public NukoIdentity(string name, int userNumber, NukoBuiltInRole userRole)
         {
             this.Name = name;
-            this.UserNumber = userNumber;
+            this.UserNumber = userNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);
             this.UserRole = userRole;
         }
 
         public string Name { get; }
 
-        public int UserNumber { get; }
+        /// <summary>The user number as the identity carries it (text).</summary>
+        public string UserNumber { get; }
 
         public NukoBuiltInRole UserRole { get; }
 

@@ -18,14 +18,14 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
   using System.Text;
   using System.Text.RegularExpressions;
   using Torderel.PeldeRel.Data.Saperion;
-  using Torderel.PeldeRel.Data.Saperion.Dms;
+  using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
   using Torderel.PeldeRel.DocTrayPlugIn.Data;
   using Torderel.PeldeRel.DocTrayPlugIn.Interface;
   using Torderel.PeldeRel.DocTrayPlugIn.Interface.Common;
-  using Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
+  using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
   using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
   using Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.Setup;
-  using PeldeRel.Dokumentekorb.Public;
+  using global::PeldeRel.Dokumentekorb.Public;
   using Torderel.Framework;
   using Torderel.Framework.ConfigurationModel;
   using Torderel.Framework.Diagnostics;

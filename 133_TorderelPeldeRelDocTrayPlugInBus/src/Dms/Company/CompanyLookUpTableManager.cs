@@ -11,7 +11,7 @@ using System.ComponentModel;
 using Torderel.PeldeRel.DocTrayPlugIn.Data;
 using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Dms;
-using Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
+using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
 using Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Diagnostics.RealTimeTracing;

@@ -11,6 +11,13 @@ namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
 
         bool IsEOComfortPro { get; }
 
+        bool IsEOClassic { get; }
+
+        bool IsEOClassicPro { get; }
+
+        /// <summary>Whether the chambers and associations edition is installed.</summary>
+        bool IsKammernUndVerbaende { get; }
+
         /// <summary>The DMS that leads on this machine ("NoActiveDMS" where none).</summary>
         string MasterActiveDMS { get; }
     }

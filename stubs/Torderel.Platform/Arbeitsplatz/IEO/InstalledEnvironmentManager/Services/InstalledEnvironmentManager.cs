@@ -1,6 +1,6 @@
 // Stand-in for the workplace's installed-environment manager: the editions come from the appSettings or environment
 // variables "Torderel.Arbeitsplatz.IEO.<Edition>" = "true" (IsPhantasyPro, IsCompanyStructures, IsEOComfort,
-// IsEOComfortPro); an edition not named is not installed. A host registers it as IInstalledEnvironmentManager.
+// IsEOComfortPro, IsEOClassic, IsEOClassicPro, IsKammernUndVerbaende); an edition not named is not installed. A host registers it as IInstalledEnvironmentManager.
 namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
 {
     using System;
@@ -15,6 +15,12 @@ namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
         public bool IsEOComfort => IsSet(nameof(IsEOComfort));
 
         public bool IsEOComfortPro => IsSet(nameof(IsEOComfortPro));
+
+        public bool IsEOClassic => IsSet(nameof(IsEOClassic));
+
+        public bool IsEOClassicPro => IsSet(nameof(IsEOClassicPro));
+
+        public bool IsKammernUndVerbaende => IsSet(nameof(IsKammernUndVerbaende));
 
         /// <summary>From "Torderel.Arbeitsplatz.IEO.MasterActiveDMS" like the editions; "NoActiveDMS" where not set.</summary>
         public string MasterActiveDMS => Read(nameof(MasterActiveDMS)) ?? "NoActiveDMS";

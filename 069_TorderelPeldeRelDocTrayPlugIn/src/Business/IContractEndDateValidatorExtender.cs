@@ -1,0 +1,8 @@
+// The document tray plug-in's contract (project's own), written from its callers (002, 133).
+namespace Torderel.PeldeRel.DocTrayPlugIn.Business
+{
+    /// <summary>Checks a contract's end date against its start date.</summary>
+    public interface IContractEndDateValidatorExtender : ICustomIndexDataValidatorExtender
+    {
+    }
+}

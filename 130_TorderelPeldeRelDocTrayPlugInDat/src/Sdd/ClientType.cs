@@ -1,0 +1,10 @@
+// The document tray plug-in's data contract (project's own), written from its callers (002, 117, 133).
+namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd
+{
+    public enum ClientType
+    {
+        Unknown,
+        Person,
+        Organisation,
+    }
+}
