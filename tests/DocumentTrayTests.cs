@@ -16,6 +16,14 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.ServiceBus;
 using Torderel.Framework.ServiceBus.Contracts;
 using Torderel.Framework.WorkItemModel;
+using PeldeRel.Dokumentekorb.Workflow;
+using Torderel.Framework.Collections;
+using Torderel.Framework.EventModel;
+using Torderel.Framework.Extenders;
+using Torderel.Framework.MicroParts.SettingsDialog;
+using Torderel.Framework.Validation;
+using Torderel.PeldeRel.DocTrayPlugIn.Business;
+using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Dms;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
@@ -121,6 +129,90 @@ namespace PeldeRel.Suite.Tests {
                     File.Delete(log);
                 }
             }
+        }
+
+        /// <summary>The tray's main work item creates the automation extender named by the entry-point state and runs
+        /// it; 133's PEA manager finds it in the work-item tree and reports the automation on.</summary>
+        [TestMethod]
+        public void TrayWorkItemStartsTheNamedAutomationExtenderForThePeaManager() {
+            var root = new UIWorkItem();
+            var plugIns = root.Services.Get<IPlugInManager>(true);
+            plugIns.LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+            plugIns.LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+            root.Services.Get<ITypeCatalog>(true).Register("Tests.AutomationExtender", typeof(AutomationExtenderDouble));
+            root.State["PeldeRel.Dokumentekorb.State.DocTrayGlobals.PeaAutomationExtenderEntryPoint"] = "Tests.AutomationExtender";
+
+            var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+            tray.Run();
+
+            Assert.IsInstanceOfType(tray.AutomationExtender, typeof(AutomationExtenderDouble));
+            Assert.IsTrue(root.Services.Get<IPeaManager>(true).IsPeaAutomationEnabled());
+        }
+
+        /// <summary>The masks' subject check (133): a subject of 255 characters is rejected and the message gets its
+        /// length and how much to cut.</summary>
+        [TestMethod]
+        public void SubjectCheckRejectsMoreThan254CharactersWithMessageParameters() {
+            var topic = new TopicValidatorExtender { ObjectToValidate = new string('x', 255) };
+            var e = new CustomValidationEventArgs(new IExtender[] { topic }, new ExtenderContext(), new ValidationResult());
+
+            new CustomIndexDataValidator().CheckTopic(this, e);
+
+            Assert.IsFalse(e.IsValid);
+            var parameters = (string[])e.ValidationResult.AdditionalValues["MessageParamsDKO10072"];
+            Assert.AreEqual("255", parameters[0]);
+            StringAssert.Contains(parameters[2], " 1 Zeichen");
+        }
+
+        /// <summary>The company mask's invoice-check configuration (133) reads the account kind from the archive
+        /// client's settings through the archive access (the user's SYS1.INI missing here): SACHKONTO_NR is a nominal
+        /// account.</summary>
+        [TestMethod]
+        public void CompanyConfigurationReadsTheAccountKindFromTheArchiveSettings() {
+            var folder = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "saperion.ini"), "[TORDEREL Rechnungspruefung.Buchung]\nKonto=SACHKONTO_NR\n");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+
+                Assert.AreEqual(AccountOption.Sachkonto, root.Services.Get<ICompanyConfigurationManager>(true).Account);
+            }
+            finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>An automation client as the tray sees it (the PEA and Fred clients are not in this branch's build).</summary>
+        public sealed class AutomationExtenderDouble : UIWorkItem, IAutomationExtender {
+            public bool Enabled => true;
+            public bool IsStateColumnVisible => true;
+            public string StateColumnName => "Automatik";
+            public bool ShowOcrWindow => false;
+            public bool ShowContextInformation => false;
+            public bool IsManualImportEnabled => false;
+            public event EventHandler<DataEventArgs<bool>> AutomationEnablingChanged;
+            public event EventHandler NewTrayInformationReceived;
+            public event EventHandler<DataEventArgs<ITrayDocument>> UpdateDocumentGuid;
+            public List<AutomationActionSetting> GetContextMenuEntries() => new List<AutomationActionSetting>();
+            public List<AutomationActionSetting> GetMenuEntries() => new List<AutomationActionSetting>();
+            public AutomationActionSetting GetToolbarButtonSettings() => null;
+            public AutomationSettingsHints GetAutomationSettingsHints() => null;
+            public void SetDocumentState(ITrayItem trayItem) { }
+            public void OnTrayDocumentsDeleted(IList<ITrayDocument> trayDocuments) { }
+            public void OnTrayItemsMerged(ITrayItem mergedTrayItem, IList<ITrayItem> trayItems) { }
+            public void OnTrayItemSplitted(ITrayItem splittedTrayItem, IList<ITrayDocument> newTrayDocuments) { }
+            public void OnTrayItemMoved(ITrayItem trayItem, ITrayItem destinationItem) { }
+            public void OnTrayItemsGrouped(IList<ITrayItem> trayItems) { }
+            public void ProcessTrayDocuments(IList<ITrayDocument> trayDocuments, ImportContext importContext) { }
+            public void LoadSettingsWorkItem(ISettingsDialogItem settingsDialogItem) { }
+            public void DisposeSettingsWorkItem() { }
+            public void SaveSettings() { }
+            public void OnApplicationShutDown() { }
         }
     }
 }

@@ -1,15 +1,23 @@
 /*
  * The document tray's main work item, which 047's shell work item resolves by the name
  * "PeldeRel.Dokumentekorb.Workflow.DokumentekorbWorkItem" and runs inside the shell (written for the tray; the repo
- * has only its start-up shell). It sets going the tray's parts that are built so far: each tray data provider found
- * in the services (the Diva2 mailbox, 013) is activated and asked for its documents, which it puts into the tray's
- * import folder; what each brought in is traced. The plug-ins that hold the parts are loaded by the program's
- * configuration (app.config "PlugIns").
+ * has only its start-up shell). It sets going the tray's parts that are built so far:
+ * - the automation (PEA or Fred client): the IAutomationExtender whose type-catalog name the root state
+ *   "PeldeRel.Dokumentekorb.State.DocTrayGlobals.PeaAutomationExtenderEntryPoint" holds (taken from the program's
+ *   setting of that name where the state has none) is created among this work item's items and run; 133's PEA manager
+ *   finds it there;
+ * - each tray data provider found in the services (the Diva2 mailbox, 013) is activated and asked for its documents,
+ *   which it puts into the tray's import folder; what each brought in is traced.
+ * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
 {
+    using System.Configuration;
+    using PeldeRel.Dokumentekorb.Business;
     using PeldeRel.Dokumentekorb.Communication.Diva2.Interface;
     using PeldeRel.Dokumentekorb.Communication.Interface;
+    using PeldeRel.Dokumentekorb.Public;
+    using Torderel.Framework.Collections;
     using Torderel.Framework.Diagnostics;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
@@ -17,11 +25,15 @@ namespace PeldeRel.Dokumentekorb.Workflow
     [WorkItem("PeldeRel.Dokumentekorb.Workflow.DokumentekorbWorkItem")]
     public sealed class DokumentekorbWorkItem : UIWorkItem
     {
+        /// <summary>The automation extender created and run, or null.</summary>
+        public IAutomationExtender AutomationExtender { get; private set; }
+
         protected override void OnRunStarted()
         {
             using (Tracer.TraceMethod(Level.Method, Namespace.TraceCategory, this))
             {
                 base.OnRunStarted();
+                this.StartAutomationExtender();
                 IDataProviderExtender[] providers = { this.Services.Get<IDivaDataProviderExtender>() };
                 foreach (var provider in providers)
                 {
@@ -34,6 +46,27 @@ namespace PeldeRel.Dokumentekorb.Workflow
                     Tracer.Information(Namespace.TraceCategory, "{0}: {1} document(s) brought in, {2} error(s)", provider.GetType().Name, result.TransferredFiles.Count, result.Errors.Count);
                 }
             }
+        }
+
+        private void StartAutomationExtender()
+        {
+            var state = this.RootWorkItem.State;
+            if (string.IsNullOrEmpty(state[DocTrayAutomationManager.EntryPointStateKey] as string))
+            {
+                state[DocTrayAutomationManager.EntryPointStateKey] = ConfigurationManager.AppSettings[DocTrayAutomationManager.EntryPointStateKey];
+            }
+
+            var entryPoint = state[DocTrayAutomationManager.EntryPointStateKey] as string;
+            var type = string.IsNullOrEmpty(entryPoint) ? null : this.Services.Get<ITypeCatalog>()?.GetRegisteredType(entryPoint);
+            if (type == null)
+            {
+                Tracer.Information(Namespace.TraceCategory, "No automation extender: '{0}' not registered", entryPoint);
+                return;
+            }
+
+            this.AutomationExtender = this.Items.AddNew(type, entryPoint) as IAutomationExtender;
+            (this.AutomationExtender as WorkItem)?.Run();
+            Tracer.Information(Namespace.TraceCategory, "Automation extender {0} running, enabled: {1}", type.Name, this.AutomationExtender?.Enabled);
         }
     }
 }
