@@ -187,6 +187,85 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The tray plug-in's token "dms.databasePath" (133): without the user's SYS1.INI it comes from the archive
+        /// client's settings ([TORDEREL Database] Database) through the archive access.</summary>
+        [TestMethod]
+        public void DatabasePathTokenComesFromTheArchiveSettings() {
+            var folder = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "saperion.ini"), "[TORDEREL Database]\nDatabase=/data/dms/DMS.MDF\n");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+
+                Assert.IsTrue(new DokumentekorbTokenProvider(root).TryResolve("dms.databasePath", null, null, out var value));
+                Assert.AreEqual("/data/dms/DMS.MDF", value);
+            }
+            finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>The e-invoice check's company (133): the company the check found is looked up in the master data and
+        /// its client number filled in.</summary>
+        [TestMethod]
+        public void EInvoiceCompanyBecomesTheClientNumberOfTheMasterData() {
+            var companyGuid = Guid.NewGuid();
+            var client = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ITaxClient>();
+            client.Setup(c => c.Number).Returns(10001UL);
+            var sdd = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess>();
+            sdd.Setup(d => d.Find(companyGuid)).Returns(client.Object);
+            var root = new WorkItem();
+            root.Services.Add(sdd.Object);
+            var result = new Torderel.Framework.ServiceBus.Crosscut.OperationResult();
+            result.Results.Add(new Torderel.ZUGFeRD.Interface.BusinessObjects.Company { Guid = companyGuid, Name = "Muster GmbH" });
+
+            var company = new Torderel.PeldeRel.DocTrayPlugIn.Business.Zugferd.ZugferdManager(root).FindCompany(result, null);
+
+            Assert.AreEqual("10001", company);
+        }
+
+        /// <summary>The PEA results (133): the regions of the analysed value of a key become viewer regions, with the
+        /// recognition's confidence and place; another alternative's regions are left out.</summary>
+        [TestMethod]
+        public void PeaManagerTurnsTheAnalysedRegionsOfAKeyIntoViewerRegions() {
+            var data = new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData {
+                Item = new List<PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItem> {
+                    new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItem {
+                        Key = "IndexMask.Client",
+                        Alternative = new List<PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative> {
+                            Alternative("10002", "Red", 5),
+                            Alternative("10001", "High", 7),
+                        },
+                    },
+                },
+            };
+
+            var regions = new Torderel.PeldeRel.DocTrayPlugIn.Business.PEA.PeaManager(new WorkItem()).GetGeometryInformationByKey(data, "IndexMask.Client", "10001");
+
+            Assert.AreEqual(1, regions.Count);
+            Assert.AreEqual(PeldeRel.Dokumentekorb.Public.Viewer.ViewerConfidence.High, regions[0].Confidence);
+            Assert.AreEqual(7, regions[0].Location.X);
+            Assert.AreEqual(2, regions[0].Page);
+        }
+
+        private static PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative Alternative(string value, string confidence, int x) {
+            return new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative {
+                Value = value,
+                Geometries = new List<PeldeRel.Recognition.ServiceContracts.BusinessObjects.Geometry> {
+                    new PeldeRel.Recognition.ServiceContracts.BusinessObjects.Geometry {
+                        Key = "IndexMask.Client", Value = value, Confidence = confidence, Page = 2,
+                        Location = new PeldeRel.Recognition.ServiceContracts.BusinessObjects.GeometryLocation { X = x, Y = 3 },
+                        Size = new PeldeRel.Recognition.ServiceContracts.BusinessObjects.GeometrySize { Width = 40, Height = 10 },
+                    },
+                },
+            };
+        }
+
         /// <summary>An automation client as the tray sees it (the PEA and Fred clients are not in this branch's build).</summary>
         public sealed class AutomationExtenderDouble : UIWorkItem, IAutomationExtender {
             public bool Enabled => true;
