@@ -253,6 +253,30 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual(2, regions[0].Page);
         }
 
+        /// <summary>Client master-data care (133): the master-data editor opens the tax client on its organisation page,
+        /// and the editor's "saved" callback reports the client as updated.</summary>
+        [TestMethod]
+        public void SddEditorOpensTheOrganisationPageAndReportsTheSavedClient() {
+            var clientGuid = Guid.NewGuid();
+            var client = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ITaxClient>();
+            client.Setup(c => c.Type).Returns(Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ClientType.Organisation);
+            var sdd = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess>();
+            sdd.Setup(d => d.ReadSddTaxClientById(clientGuid)).Returns(client.Object);
+            Torderel.Sdd.UI.ClientInterfaces.EditorInfo opened = null;
+            var window = new Mock<Torderel.Sdd.UI.ClientInterfaces.IWindowPresentationService>();
+            window.Setup(w => w.ShowEditor(It.IsAny<Torderel.Sdd.UI.ClientInterfaces.EditorInfo>()))
+                  .Callback<Torderel.Sdd.UI.ClientInterfaces.EditorInfo>(info => opened = info);
+            var editor = new Torderel.PeldeRel.DocTrayPlugIn.Business.ClientDataCare.SddEditManager(window.Object, sdd.Object);
+            Guid updated = Guid.Empty;
+            editor.SddEditorClientUpdated += (sender, e) => updated = e.Data;
+
+            editor.ShowSddEditorChangeClient(clientGuid);
+            window.Raise(w => w.EditorDataActionOccurred += null, new Torderel.Sdd.UI.ClientInterfaces.EditorDataActionEventArgs("Torderel.Sdd.CallbackActionCodes.ObjectSaved", clientGuid));
+
+            Assert.AreEqual("Torderel.Sdd.Ui.Editsite.CompanyPage", opened.CustomParameters["Torderel.Sdd.Ui.ClientInterfaces.StartPage"]);
+            Assert.AreEqual(clientGuid, updated);
+        }
+
         private static PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative Alternative(string value, string confidence, int x) {
             return new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative {
                 Value = value,
