@@ -277,6 +277,57 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual(clientGuid, updated);
         }
 
+        /// <summary>Change of a tax client through the workflow product (133): an organisation's change process is
+        /// started with the client and the tray document handed on.</summary>
+        [TestMethod]
+        public void TaxClientChangeStartsTheOrganisationWorkflowWithTheDocument() {
+            var clientGuid = Guid.NewGuid();
+            var documentGuid = Guid.NewGuid();
+            var client = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ITaxClient>();
+            client.Setup(c => c.Type).Returns(Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ClientType.Organisation);
+            var sdd = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess>();
+            sdd.Setup(d => d.ReadSddTaxClientById(clientGuid)).Returns(client.Object);
+            Dictionary<Torderel.VGS.Core.VGSParameterKeys, string> started = null;
+            Dictionary<string, string> instance = null;
+            var vgs = new Mock<Torderel.VGS.ClientPlugIn.Interface.IVGSCallingService>();
+            vgs.Setup(v => v.CreateAndStartWorkflowInstance(It.IsAny<Dictionary<Torderel.VGS.Core.VGSParameterKeys, string>>(), It.IsAny<Dictionary<string, string>>()))
+               .Callback<Dictionary<Torderel.VGS.Core.VGSParameterKeys, string>, Dictionary<string, string>>((p, i) => { started = p; instance = i; })
+               .Returns(Torderel.VGS.Core.VGSCallingServiceResults.Success);
+            var root = new WorkItem();
+            root.Services.Add(sdd.Object);
+            root.Services.Add(vgs.Object);
+
+            var result = new Torderel.PeldeRel.DocTrayPlugIn.Business.ClientDataCare.VgsManager(root).ChangeTaxClient(clientGuid, documentGuid, "Bescheid");
+
+            Assert.AreEqual((int)Torderel.VGS.Core.VGSCallingServiceResults.Success, result);
+            Assert.AreEqual("FA42000C-3628-41CF-A30C-6B927C07792D", started[Torderel.VGS.Core.VGSParameterKeys.ProzessID]);
+            Assert.AreEqual(clientGuid.ToString(), started[Torderel.VGS.Core.VGSParameterKeys.MandantGuid]);
+            CollectionAssert.Contains(instance.Values, documentGuid.ToString());
+        }
+
+        /// <summary>A follow-up task for a tray document (133): the task window opens modal to create a task on the
+        /// document's title, linked to the document and its client.</summary>
+        [TestMethod]
+        public void FollowUpTaskOpensTheCreateWindowLinkedToDocumentAndClient() {
+            Torderel.AUT.TypeDefinition.Presentation.WindowOptions shown = null;
+            var presenter = new Mock<Torderel.AUT.TypeDefinition.Contract.IPresenter>();
+            presenter.Setup(p => p.ShowWindowView(It.IsAny<Torderel.AUT.TypeDefinition.Presentation.WindowOptions>()))
+                     .Callback<Torderel.AUT.TypeDefinition.Presentation.WindowOptions>(o => shown = o);
+            var document = new Mock<ITaskInformation>();
+            document.Setup(d => d.DocumentTitle).Returns("Steuerbescheid 2025");
+            document.Setup(d => d.DocumentUid).Returns(Guid.NewGuid());
+            document.Setup(d => d.ClientUid).Returns(Guid.NewGuid());
+
+            new TaskManager(presenter.Object, null).CreateTask(document.Object);
+
+            Assert.IsTrue(shown.IsModal);
+            Assert.AreEqual(Torderel.AUT.TypeDefinition.Presentation.WindowConfigurationType.Create, shown.Configuration);
+            var task = (Torderel.AUT.TypeDefinition.Types.TimeObject)shown.TimeObject;
+            Assert.AreEqual("Steuerbescheid 2025", task.Subject);
+            CollectionAssert.AreEqual(new[] { Torderel.AUT.TypeDefinition.Types.LinkType.FilingDocument, Torderel.AUT.TypeDefinition.Types.LinkType.Client },
+                task.LinkDefinitions.Select(l => l.LinkType).ToList());
+        }
+
         private static PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative Alternative(string value, string confidence, int x) {
             return new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative {
                 Value = value,

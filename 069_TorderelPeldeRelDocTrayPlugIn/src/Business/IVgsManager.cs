@@ -78,6 +78,12 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
         ///<summary>
         /// No DAP running.
         /// </summary>
-        DapNotStarted = 4
+        DapNotStarted = 4,
+        Called = 5,
+        CalledImmediatelly = 6,
+        Failed = 7,
+        NoPermission = 8,
+        ShowError = 9,
+        ShowInformation = 10
     }
 }

@@ -9,8 +9,6 @@
  */
 using PeldeRel.Dokumentekorb.Public;
 using PeldeRel.Dokumentekorb.Public.Viewer;
-using Torderel.PeldeRel.DocTrayPlugIn.Business.Process;
-using Torderel.PeldeRel.DocTrayPlugIn.Business.Process.ActionItems;
 using Torderel.PeldeRel.DocTrayPlugIn.Common;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.PEA;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.PEA.Processing;

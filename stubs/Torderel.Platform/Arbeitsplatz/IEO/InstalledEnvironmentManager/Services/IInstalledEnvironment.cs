@@ -18,6 +18,9 @@ namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
         /// <summary>Whether the chambers and associations edition is installed.</summary>
         bool IsKammernUndVerbaende { get; }
 
+        /// <summary>Whether the workflow product VoGS Pro is installed.</summary>
+        bool IsVoGSPro { get; }
+
         /// <summary>The DMS that leads on this machine ("NoActiveDMS" where none).</summary>
         string MasterActiveDMS { get; }
     }
