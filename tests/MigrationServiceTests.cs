@@ -226,6 +226,194 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void SwitchingClassicOffListsItsActiveUsersThenLocksThemAndItsMailRules()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+
+                var users = root.RemoteServices.Get<IActivationService>(true).GetActiveDmsClassicUsers();
+                CollectionAssert.AreEquivalent(new[] { "meier", "schulz" }, users.Select(u => u.UserName).ToList());
+
+                root.Services.Get<PeldeRel.Migration.Interface.Workflow.IDeactivateDmsClassicWorkItem>(true).DeactivateDmsClassic();
+
+                Assert.AreEqual("admin=0 meier=16 schulz=16", archive.Query("SELECT DISPLAYNAME, FLAGS FROM XSUSR ORDER BY DISPLAYNAME"));
+                Assert.AreEqual("1", archive.Query("SELECT MIN(CHK_DEAKTIVIERT) FROM N_ELM_REGEL"));
+            }
+        }
+
+        [TestMethod]
+        public void PostMigrationReportListsTheAclsLeftToTheImportAndTheClassicDeadlinesStillDue()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.Execute(
+                    "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', DATEADD(DAY, 3, GETDATE()), 1, 0), " +
+                    "(102, 'Mahnung', 10001, 'Muster GmbH', DATEADD(DAY, -30, GETDATE()), 1, 0), (103, 'Rechnung', 10002, 'Beispiel KG', DATEADD(DAY, 5, GETDATE()), 0, 0);");
+                using (var file = new StreamWriter(Path.Combine(archive.DataPath, "import", "DocuAcls.xml")))
+                {
+                    new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<AclRuleEntry>))
+                        .Serialize(file, new System.Collections.Generic.List<AclRuleEntry> { new AclRuleEntry { AclName = "Lohn", AclMemberName = "meier", AclRights = "RW" } });
+                }
+
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var report = root.RemoteServices.Get<IPostMigrationService>(true).GetPostMigrationReport();
+
+                Assert.AreEqual("Lohn meier", string.Join(" ", report.DocumentAclEntries.Select(a => a.Name + " " + a.AclMember)));
+                Assert.AreEqual("101 Bescheid 2025 Muster GmbH", string.Join(" ", report.FristDocumentsDms.Select(d => d.DokuNr + " " + d.Description + " " + d.MandantenName)));
+            }
+        }
+
+        [TestMethod]
+        public void ActivationRequestedThroughTheEngineIsCarriedOutByTheActivationServiceWhichSwitchesToTheNewDms()
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            using (var archive = ClassicArchive.Make())
+            {
+                // The machine's installation as the switch program SwitchPeldeRelPro.exe (beside the library) finds it.
+                Func<string, string> folder = name => Directory.CreateDirectory(Path.Combine(archive.Folder, "machine", name)).FullName;
+                foreach (var file in Directory.GetFiles(Path.Combine(bin, "K0000018")))
+                {
+                    File.Copy(file, Path.Combine(folder("ddma-config"), Path.GetFileName(file)));
+                }
+
+                foreach (var file in Directory.GetFiles(Path.Combine(bin, "K0005100")))
+                {
+                    File.Copy(file, Path.Combine(folder("dokablage-config"), Path.GetFileName(file)));
+                }
+
+                File.WriteAllText(Path.Combine(folder("ddma-prog"), "Torderel.PeldeRel.Ddma.Api.dll"), "");
+                File.WriteAllText(Path.Combine(folder("helper"), "DDMADP32.dll"), "");
+                File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x64.dll"), "");
+                File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x86.dll"), "");
+                File.WriteAllText(Path.Combine(folder("ddma-config"), "Outproc.marker"), "");
+                Environment.SetEnvironmentVariable("STANDIN_PRINTERS_DIR", folder("printers"));
+                File.WriteAllText(Path.Combine(bin, "components.xml"), "<Components>"
+                    + $"<Component Id='K0000018' ProgPath='{folder("ddma-prog")}' ConfigPath='{folder("ddma-config")}' /><Component Id='K0005161' ProgPath='{folder("basis")}' />"
+                    + $"<Component Id='K0000150' ProgPath='{folder("sge")}' /><Component Id='K0005100' ProgPath='{folder("dokablage-prog")}' ConfigPath='{folder("dokablage-config")}' />"
+                    + $"<Component Id='K0005101' ProgPath='{folder("helper")}' /><Component Id='B0001434' ProgPath='{folder("ppp")}' /><Component Id='K0000223' ProgPath='{folder("shellext")}' />"
+                    + "<Component Id='R0000071'><AdditionalInfo Key='BUBI\\DMSC\\Server\\DORG' /></Component></Components>");
+                try
+                {
+                    // This machine is the DMS station and server of the config DB; the engine writes it as one to activate
+                    // (as its activation step does), the wizard's user keeps it ticked.
+                    File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB><machine name=\"" + Environment.MachineName + "\" roles=\"Dmsstation,Server\" /></configDB>");
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(archive.Folder, "ConfigDB.xml"));
+                    var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                    engine.Services.Get<PeldeRel.Migration.Service.Interface.Business.IActivateDmsManager>(true).WriteMachinesToActivateToDb();
+                    engine.RemoteServices.Get<IActivationService>(true).ChangeActivateRequested(Environment.MachineName, true);
+
+                    var activateDmsService = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.ActivateDmsService");
+                    activateDmsService.Services.Get<PeldeRel.Migration.ActivateDmsService.Interface.Business.IActivateDmsManager>(true).ActivatePeldeRelIfRequested();
+
+                    Assert.AreEqual(PeldeRel.Switch.DmsType.System, PeldeRel.Switch.SwitchManager.GetActiveSystem());
+                    var machine = engine.Services.Get<PeldeRel.Migration.Service.Interface.Business.IActivateDmsManager>(true).GetMachineActivationStates(false).Single();
+                    Assert.AreEqual(Environment.MachineName + " " + RemoteActivationState.Activated, machine.Name + " " + machine.State);
+                }
+                finally
+                {
+                    Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(@"ODMA32\PELDEREL", false);
+                    Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(@"AllFilesystemObjects\shell\PeldeRelPro", false);
+                    Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\PeldeRel", false);
+                    Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\RegSvr32", false);
+                    File.Delete(Path.Combine(bin, "components.xml"));
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A small classic archive: the classic database DMSDB (users, mail rules, documents) on the SQL Server stand-in,
+        /// named in the user's SYS1.ini, the new DMS's data path (component K0005100, its program folder holding the
+        /// classic export program's stand-in) and the migration database's data path (K0000264).
+        /// </summary>
+        private sealed class ClassicArchive : IDisposable
+        {
+            private readonly SqlServerStandIn sqlServer;
+            private readonly string ini;
+
+            private ClassicArchive(string folder, SqlServerStandIn sqlServer, string ini)
+            {
+                this.Folder = folder;
+                this.sqlServer = sqlServer;
+                this.ini = ini;
+            }
+
+            public string Folder { get; }
+
+            public string DataPath => Path.Combine(this.Folder, "K0005100");
+
+            public string ConnectionString => "Data Source=127.0.0.1," + this.sqlServer.Port + ";Initial Catalog=DMSDB;User ID=D_A_DMSDB;Password=";
+
+            public static ClassicArchive Make()
+            {
+                var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
+                var repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+                var prog = Path.Combine(repo, "stubs", "ExportXmlMetaData", "bin", "Debug", "net48");
+                Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
+                Directory.CreateDirectory(Path.Combine(folder, "K0005100", "import"));
+                File.WriteAllText(Path.Combine(folder, "Components.xml"),
+                    "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component>"
+                    + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0005100") + "\" /></component></components>");
+                var sqlServer = SqlServerStandIn.Start(folder);
+                var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
+                Directory.CreateDirectory(Path.GetDirectoryName(ini));
+                File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(folder, "Components.xml"));
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
+                var archive = new ClassicArchive(folder, sqlServer, ini);
+                archive.Execute(
+                    "CREATE TABLE XSUSR (DISPLAYNAME nvarchar(50), FULLNAME nvarchar(100), FLAGS int, PASSWD nvarchar(50), GROUPS nvarchar(50), SYSINDEXSTATE int);" +
+                    "CREATE TABLE XSACC (NAME nvarchar(50), ALLOWEDCMDGROUPS nvarchar(50));" +
+                    "CREATE TABLE N_ELM_REGEL (ID int, CHK_DEAKTIVIERT int);" +
+                    "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);" +
+                    "CREATE TABLE u_dms_filterbedingungen (filter int, reihenfolge int, bedingungstyp smallint, klammertyp smallint, operator smallint, bedingung smallint, werttyp smallint, wertvon nvarchar(100), spalte nvarchar(50));" +
+                    "CREATE TABLE u_dms_spalten (name nvarchar(50), ueberschrift nvarchar(100));" +
+                    "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), FRIST_DATUM datetime, FRIST_CHECK int, PE_FUB_CALLED int);" +
+                    "INSERT INTO XSUSR VALUES ('admin', 'Administrator', 0, 'x', 'ADMIN', 1), ('meier', 'Anna Meier', 0, 'x', 'USER', 1), ('schulz', 'Bernd Schulz', 0, 'x', 'USER', 1);" +
+                    "INSERT INTO XSACC VALUES ('Administration', '111111111'), ('Sachbearbeitung', '111111111');" +
+                    "INSERT INTO N_ELM_REGEL VALUES (1, 0), (2, 0);");
+                return archive;
+            }
+
+            public void Execute(string sql)
+            {
+                using (var connection = new SqlConnection(this.ConnectionString))
+                {
+                    connection.Open();
+                    new SqlCommand(sql, connection).ExecuteNonQuery();
+                }
+            }
+
+            /// <summary>The rows of a query, each as its values joined by '=', rows joined by ' '.</summary>
+            public string Query(string sql)
+            {
+                using (var connection = new SqlConnection(this.ConnectionString))
+                {
+                    connection.Open();
+                    using (var reader = new SqlCommand(sql, connection).ExecuteReader())
+                    {
+                        var rows = new System.Collections.Generic.List<string>();
+                        while (reader.Read())
+                        {
+                            rows.Add(string.Join("=", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader[i], System.Globalization.CultureInfo.InvariantCulture))));
+                        }
+
+                        return string.Join(" ", rows);
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                File.Delete(this.ini);
+                this.sqlServer.Dispose();
+            }
+        }
+
         /// <summary>The SQL Server stand-in on a free port, with the migration database's schema.</summary>
         private sealed class SqlServerStandIn : IDisposable
         {
