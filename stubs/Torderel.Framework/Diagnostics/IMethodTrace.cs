@@ -13,5 +13,8 @@ namespace Torderel.Framework.Diagnostics
         bool HasReturnValue { get; set; }
 
         void SetMethodReturnValue(object returnValue);
+
+        /// <summary>The same as SetMethodReturnValue (the name some callers use).</summary>
+        void SetReturnValue(object returnValue);
     }
 }

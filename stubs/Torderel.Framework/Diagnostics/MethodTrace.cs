@@ -48,6 +48,8 @@ namespace Torderel.Framework.Diagnostics
 
         public void SetMethodReturnValue(object returnValue) => this.ReturnValue = returnValue;
 
+        public void SetReturnValue(object returnValue) => this.SetMethodReturnValue(returnValue);
+
         public void Dispose()
         {
             if (this.disposed)

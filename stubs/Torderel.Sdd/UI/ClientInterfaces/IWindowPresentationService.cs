@@ -8,6 +8,9 @@ namespace Torderel.Sdd.UI.ClientInterfaces
     {
         bool ShowBrowsing(BrowsingInfo browsingInfo, WorkItem workItem);
 
+        /// <summary>Shows the browsing without an owner work item.</summary>
+        bool ShowBrowsing(BrowsingInfo browsingInfo);
+
         /// <summary>Shows the master-data editor for the request; what the user does in it comes back as the events.</summary>
         void ShowEditor(EditorInfo editorInfo);
 

@@ -1,0 +1,16 @@
+// The document tray plug-in's data contract (project's own), written from its callers (002, 117).
+namespace Torderel.PeldeRel.DocTrayPlugIn.Pfb
+{
+    /// <summary>A month of assessment in the filing mask's pick list.</summary>
+    public interface IMonthOfAssessment
+    {
+        short Number { get; }
+
+        /// <summary>The number, or null for the empty entry.</summary>
+        short? NullableNumber { get; }
+
+        string Name { get; }
+
+        string DisplayName { get; }
+    }
+}
