@@ -1,0 +1,7 @@
+// Stand-in for the vendor framework (namespace 031's migration work item imports).
+namespace Torderel.Framework.Xml.Extensions
+{
+    public static class ExtensionsNamespace
+    {
+    }
+}

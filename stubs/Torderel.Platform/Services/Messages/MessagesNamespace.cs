@@ -1,0 +1,7 @@
+// Stand-in for other vendor products (namespace 031's migration work item imports).
+namespace Torderel.Services.Messages
+{
+    public static class MessagesNamespace
+    {
+    }
+}
