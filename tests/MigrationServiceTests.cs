@@ -233,12 +233,30 @@ namespace PeldeRel.Suite.Tests
             {
                 var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
 
+                // The classic user of this account (the one synchronized with the new DMS) keeps its access.
+                archive.Execute("INSERT INTO XSUSR VALUES ('" + Environment.UserName + "', 'Migration User', 0, 'x', 'USER', 1)");
                 var users = root.RemoteServices.Get<IActivationService>(true).GetActiveDmsClassicUsers();
-                CollectionAssert.AreEquivalent(new[] { "meier", "schulz" }, users.Select(u => u.UserName).ToList());
+                CollectionAssert.AreEquivalent(new[] { "meier", "schulz", Environment.UserName }, users.Select(u => u.UserName).ToList());
 
                 root.Services.Get<PeldeRel.Migration.Interface.Workflow.IDeactivateDmsClassicWorkItem>(true).DeactivateDmsClassic();
 
-                Assert.AreEqual("admin=0 meier=16 schulz=16", archive.Query("SELECT DISPLAYNAME, FLAGS FROM XSUSR ORDER BY DISPLAYNAME"));
+                Assert.AreEqual("Administrator=0 Anna Meier=16 Bernd Schulz=16 Migration User=0", archive.Query("SELECT FULLNAME, FLAGS FROM XSUSR ORDER BY FULLNAME"));
+                Assert.AreEqual("1", archive.Query("SELECT MIN(CHK_DEAKTIVIERT) FROM N_ELM_REGEL"));
+            }
+        }
+
+        [TestMethod]
+        public void SwitchingClassicOffInExportModeOnlyTakesTheWriteRightsOfCodedUserAdministration()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.Execute("UPDATE XSUSR SET PASSWD = '$abc', GROUPS = '$def', FLAGS = 16");
+                var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+
+                root.Services.Get<PeldeRel.Migration.Interface.Workflow.IDeactivateDmsClassicWorkItem>(true).RemoveDmsClassicUserWritePermissions();
+
+                Assert.AreEqual("Administration=111111111 Sachbearbeitung=$+dpTUXzc97B/", archive.Query("SELECT NAME, ALLOWEDCMDGROUPS FROM XSACC ORDER BY NAME"));
+                Assert.AreEqual("16", archive.Query("SELECT MIN(FLAGS) FROM XSUSR"));
                 Assert.AreEqual("1", archive.Query("SELECT MIN(CHK_DEAKTIVIERT) FROM N_ELM_REGEL"));
             }
         }
