@@ -341,6 +341,46 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void PostMigrationReportAfterActivationReadsWhatTheEngineStoredInTheDmsDatabase()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                using (var dms = root.Services.Get<PeldeRel.Base.Interface.Data.IConnectionController>(true).CreateDocumentConnection())
+                {
+                    new SqlCommand("CREATE TABLE torderel.u_dok_migrationinfos (name nvarchar(80), wert nvarchar(max), zeitpunkt datetime)", dms.SqlConnection).ExecuteNonQuery();
+                }
+
+                // On activation the engine keeps the import folder's files in the DMS database.
+                var acls = new StringWriter();
+                new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<AclRuleEntry>))
+                    .Serialize(acls, new System.Collections.Generic.List<AclRuleEntry> { new AclRuleEntry { AclName = "Lohn", AclMemberName = "schulz" } });
+                var logger = new PeldeRel.Migration.Workflow.MigrationLogger { ImportPath = Path.Combine(archive.Folder, "log") };
+                logger.DocumentChangedList.Add(new PeldeRel.Business.MigrationLog { AenderungsNummer = PeldeRel.Business.Indexing.EnumAenderungsNummer.IdxBemerkungAufAnlageGekuerzt, DokNr = 101 });
+                logger.CommitLogging();
+                var activation = root.Services.Get<PeldeRel.Migration.Service.Interface.Business.IActivateDmsManager>(true);
+                activation.InsertIntoMigrationInfos(Path.Combine(archive.DataPath, "import", "DocuAcls.xml"), acls.ToString());
+                activation.InsertIntoMigrationInfos(logger.LogChangedFileName, File.ReadAllText(Path.Combine(logger.ImportPath, logger.LogChangedFileName)));
+                var caller = Thread.CurrentPrincipal;
+                Thread.CurrentPrincipal = new Torderel.Framework.Security.TorderelPrincipal(Guid.NewGuid(), "Anna", "Admin", new System.Security.Principal.GenericIdentity("admin"));
+                try
+                {
+                    root.RemoteServices.Get<IConfirmationService>(true).SaveConfirmation("IsPeldeRelActivated", true);
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = caller;
+                }
+
+                var report = root.RemoteServices.Get<IPostMigrationService>(true).GetPostMigrationReport();
+
+                Assert.IsTrue(report.ReadOnlyMode);
+                Assert.AreEqual("Lohn schulz", string.Join(" ", report.DocumentAclEntries.Select(a => a.Name + " " + a.AclMember)));
+                Assert.AreEqual(1, report.DocumentsWithShortenBemerkung.Count);
+            }
+        }
+
         /// <summary>
         /// A small classic archive: the classic database DMSDB (users, mail rules, documents) on the SQL Server stand-in,
         /// named in the user's SYS1.ini, the new DMS's data path (component K0005100, its program folder holding the
