@@ -306,6 +306,7 @@ namespace PeldeRel.Suite.Tests
                 File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x64.dll"), "");
                 File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x86.dll"), "");
                 File.WriteAllText(Path.Combine(folder("ddma-config"), "Outproc.marker"), "");
+                var printers = Environment.GetEnvironmentVariable("STANDIN_PRINTERS_DIR");
                 Environment.SetEnvironmentVariable("STANDIN_PRINTERS_DIR", folder("printers"));
                 File.WriteAllText(Path.Combine(bin, "components.xml"), "<Components>"
                     + $"<Component Id='K0000018' ProgPath='{folder("ddma-prog")}' ConfigPath='{folder("ddma-config")}' /><Component Id='K0005161' ProgPath='{folder("basis")}' />"
@@ -337,6 +338,7 @@ namespace PeldeRel.Suite.Tests
                     Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\RegSvr32", false);
                     File.Delete(Path.Combine(bin, "components.xml"));
                     Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("STANDIN_PRINTERS_DIR", printers);
                 }
             }
         }
