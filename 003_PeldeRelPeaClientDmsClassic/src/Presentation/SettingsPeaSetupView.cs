@@ -21,6 +21,7 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace PeldeRel.Pea.Client.DmsClassic.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	[SmartPart("PeldeRel.Pea.Client.DmsClassic.Presentation.SettingsPeaSetupView")]
 	public sealed class SettingsPeaSetupView : UserControl, ISmartPartInfoProvider
 	{

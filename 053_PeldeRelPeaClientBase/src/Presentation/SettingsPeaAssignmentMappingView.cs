@@ -28,6 +28,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	/// <summary>
 	/// Describes the logic behind the assignment mapping tab where local doc type assignments can be set
 	/// </summary>

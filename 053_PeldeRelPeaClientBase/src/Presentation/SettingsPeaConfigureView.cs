@@ -19,6 +19,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	/// <summary>
 	///     User control that shows the time span of the time slider.
 	/// </summary>

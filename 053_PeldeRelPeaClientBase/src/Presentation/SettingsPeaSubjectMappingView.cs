@@ -31,6 +31,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	/// <summary>
 	/// View, which shows several <see cref="SubjectMapping"/> items of a <see cref="SettingsPeaSubjectMappingController">controller</see> as a user control with help capabilities.
 	/// </summary>
@@ -678,7 +679,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
             // The tag holds the same SubjectMapping instance as the controller, so it is updated
             // in place; a cleared selection is stored as an empty string.
             mapping.Value.Guid = comboBox.SelectedValue != null ? comboBox.SelectedValue.ToString() : string.Empty;
-            mapping.Value.Type = MappingType.Manual;
+            mapping.Value.Type = InternalInterface.BusinessObjects.MappingType.Manual;
 
             this.Controller.SubjectMappings[key] = mapping.Value;
             this.Controller.SetChanged();

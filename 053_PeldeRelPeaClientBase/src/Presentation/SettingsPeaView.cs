@@ -26,6 +26,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+  using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
   [SmartPart("PeldeRel.Pea.Client.Base.Presentation.SettingsPeaView")]
   public class SettingsPeaView : UserControl, IOptionsDialogSmartPart, ISettingsDialogSmartPart, ISmartPart
   {

@@ -8,5 +8,8 @@ namespace PeldeRel.Business
 
         /// <summary>The DMS's program folder (where its export programs lie).</summary>
         string ProgPath { get; }
+
+        /// <summary>The program folder of an installed component (empty where it is not installed).</summary>
+        string GetProgPathForComponentId(string componentId);
     }
 }

@@ -15,6 +15,8 @@ namespace Torderel.Framework.Windows.Controls
         RecalcManual,
         Asynchronous,
         RecalcOnEachValueChanged,
+        Synchronous,
+        OnCellChange,
     }
 
     public enum AutoFitStyle
@@ -29,6 +31,7 @@ namespace Torderel.Framework.Windows.Controls
         AllRows,
         NamedColumn,
         VisibleRows,
+        AllRowsInBand,
     }
 
     public enum AddNewRowArea
@@ -42,5 +45,17 @@ namespace Torderel.Framework.Windows.Controls
     {
         KeepSettings,
         ResetSettings,
+    }
+
+    public enum GridSelectionMode
+    {
+        Cell,
+        Row,
+    }
+
+    public enum SortedColumnsEffect
+    {
+        None,
+        Highlight,
     }
 }
