@@ -315,6 +315,9 @@ namespace PeldeRel.Suite.Tests
                     + "<Component Id='R0000071'><AdditionalInfo Key='BUBI\\DMSC\\Server\\DORG' /></Component></Components>");
                 try
                 {
+                    // No system is active on this machine yet (other tests may have left one).
+                    Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(@"ODMA32\PELDEREL", false);
+
                     // This machine is the DMS station and server of the config DB; the engine writes it as one to activate
                     // (as its activation step does), the wizard's user keeps it ticked.
                     File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB><machine name=\"" + Environment.MachineName + "\" roles=\"Dmsstation,Server\" /></configDB>");
