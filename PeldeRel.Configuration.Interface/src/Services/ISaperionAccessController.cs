@@ -1,12 +1,72 @@
 namespace PeldeRel.Configuration.Interface.Services
 {
-    /// <summary>The configuration tool's access to the archive server: its settings files and table definitions.</summary>
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using PeldeRel.Configuration.Interface.Business;
+    using PeldeRel.Configuration.Interface.Business.ARP;
+
+    /// <summary>The configuration tool's service SaperionAccessController, implemented in PeldeRel.Configuration.Data.</summary>
     public interface ISaperionAccessController
     {
-        /// <summary>Reads a key of the global settings file; defaultValue where it has none.</summary>
+        bool IsUserLogged { get; set; }
+
+        bool Initialize();
+
         string ReadString(string section, string key, string defaultValue);
 
-        /// <summary>Whether the field is a field of the table definition (DDC) named.</summary>
+        string ReadString(string section, string key, string defaultValue, int iniType);
+
+        string ReadString(string section, string key, string defaultValue, int iniType, int userId);
+
+        bool UserLogin();
+
+        bool WriteString(string section, string key, string value, int iniType, int userId);
+
+        bool WriteString(string section, string key, string value, int iniType);
+
+        bool WriteString(string section, string key, string value);
+
+        bool DeleteString(string section, string key, int iniType);
+
+        bool DeleteSection(string section, int iniType);
+
+        string GetCurrentUser();
+
+        int GetCurrentUserId();
+
+        int GetUxId(string context);
+
+        int SetUxId(string context,int newId);
+
+        bool ChangeArpValuesForDocument(string docNr, IArpBereich bereich, IArpOrdner ordner, IArpRegister register, bool editMode);
+
+        void ChangeDokuStatusForDocument(string dokuStatus, string dokuNr, out IReturnFailChanges error);
+
+        void ChangeDokuStatusForBeleg(string belegStatus, string dokuNr, out IReturnFailChanges error);
+
+        void WriteStampsFromDbToInis();
+
+        string[] GetMaskNames(string ddc);
+
+        IEnumerable<string> GetDdcList();
+
+        IEnumerable<string> GetDdcFields(string dbName);
+
+        bool BackUpTable(string tableName, string backUpPath);
+
+        IList<string> GetFormsIArchiv();
+
+        IList<string> GetFormsIBeleg();
+
         bool IsDdcField(string fieldName, string ddcName);
+
+        bool IsCurrentUserMemberOfAdminGroup();
+
+        bool IsCurrentUserMemberOfKanzleileitungGroup();
+
+        bool IsCurrentUserMemberOfRechtsanwaltGroup();
+
+        bool IsCurrentUserMemberOfGroups();
     }
 }
