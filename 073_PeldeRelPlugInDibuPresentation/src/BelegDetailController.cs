@@ -9,7 +9,7 @@
  */
 #region Using Directives
 
-using PeldeRel.PlugIn.Dibu.Interface;
+using Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface;
 using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects;
 using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects.Marker;
 using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects.UiConfiguration;
@@ -303,7 +303,7 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 				return;
 			}
 
-			DibuBuchen.Navigate(Irw.BusinessComponents.Common.External.Buchen.Interface.NavigationType.Previous);
+			DibuBuchen.Navigate(Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.NavigationType.Previous);
 		}
 
 		internal void MoveNext()
@@ -313,7 +313,7 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 				return;
 			}
 
-			DibuBuchen.Navigate(Irw.BusinessComponents.Common.External.Buchen.Interface.NavigationType.Next);
+			DibuBuchen.Navigate(Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.NavigationType.Next);
 		}
 
 		#endregion

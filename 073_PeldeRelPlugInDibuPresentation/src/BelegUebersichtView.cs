@@ -124,7 +124,7 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 			}
 		}
 
-		private void CommandBarHostOnCommandBarHostEvent(object sender, Framework.PresentationModel.CommandBars.CommandBarHostEventArgs commandBarHostEventArgs)
+		private void CommandBarHostOnCommandBarHostEvent(object sender, Torderel.Framework.PresentationModel.CommandBars.CommandBarHostEventArgs commandBarHostEventArgs)
 		{
 			// Every host event announces this view as the active action context again.
 			this.FireActivateActionContext();

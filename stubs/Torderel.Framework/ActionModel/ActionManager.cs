@@ -51,6 +51,11 @@ namespace Torderel.Framework.ActionModel
             }
         }
 
+        public void QueryStatus(IAction action)
+        {
+            this.StatusChanged?.Invoke(this, new ActionStatusEventArgs(action.Key, action.QueryStatus()));
+        }
+
         public IActionSourceHost AddNewActionSourceHost(string key, WorkItem workItem)
         {
             var host = new ActionSourceHost();

@@ -9,6 +9,13 @@ namespace Torderel.Framework.ActionModel
 
         public bool Checked { get; set; }
 
+        /// <summary>The checked state under the name some callers give it.</summary>
+        public bool IsChecked
+        {
+            get => this.Checked;
+            set => this.Checked = value;
+        }
+
         /// <summary>Whether the action can run now (the enabled state under the name views bind to).</summary>
         public bool Executable
         {

@@ -21,6 +21,9 @@ namespace Torderel.Framework.ActionModel
         /// <summary>Asks the status of every action; raises StatusChanged for each.</summary>
         void QueryStatus();
 
+        /// <summary>Asks the status of the one action; raises StatusChanged for it.</summary>
+        void QueryStatus(IAction action);
+
         /// <summary>Makes an action source host under the key and registers it in the work item (items and services).</summary>
         IActionSourceHost AddNewActionSourceHost(string key, WorkItem workItem);
 

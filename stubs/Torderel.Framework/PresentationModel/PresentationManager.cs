@@ -24,6 +24,17 @@ namespace Torderel.Framework.PresentationModel
             this.UpdatePresentations();
         }
 
+        public IPresentation GetPresentation(string id, Torderel.Framework.WorkItemModel.WorkItem workItem)
+        {
+            var resources = workItem?.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>();
+            return new Presentation
+            {
+                Text = resources?.Get<string>(id + "_Text") ?? id,
+                Hint = resources?.Get<string>(id + "_Hint"),
+                Image = resources?.Get<System.Drawing.Image>(id + "_Image"),
+            };
+        }
+
         public void UpdatePresentations()
         {
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())

@@ -11,6 +11,41 @@ namespace Torderel.Framework.PresentationModel.CommandBars
     public class CommandBarHost : ICommandBarHost
     {
         private readonly Dictionary<string, ICommandBarControlTemplate> templates = new Dictionary<string, ICommandBarControlTemplate>();
+        private readonly List<CommandBar> commandBars = new List<CommandBar>();
+        private readonly WorkItem workItem;
+
+        public CommandBarHost()
+        {
+        }
+
+        /// <summary>A host whose bars run their actions through the work item's action manager.</summary>
+        public CommandBarHost(WorkItem workItem)
+        {
+            this.workItem = workItem;
+        }
+
+        public event System.EventHandler<CommandBarHostEventArgs> CommandBarHostEvent;
+
+        public ICommandBar GetCommandBar(string key) => this.commandBars.Find(b => b.Key == key);
+
+        public CommandBar AddNewCommandBar(string key)
+        {
+            var commandBar = new CommandBar(key, this.workItem);
+            ((ToolStrip)commandBar.PlatformObject).ItemClicked += (sender, e) =>
+                this.CommandBarHostEvent?.Invoke(this, new CommandBarHostEventArgs(this.GetControlTemplate(e.ClickedItem.Name)));
+            this.commandBars.Add(commandBar);
+            return commandBar;
+        }
+
+        public void Attach(Control container)
+        {
+            foreach (var commandBar in this.commandBars)
+            {
+                var toolStrip = (ToolStrip)commandBar.PlatformObject;
+                toolStrip.Dock = DockStyle.Top;
+                container.Controls.Add(toolStrip);
+            }
+        }
 
         public ICommandBarControlTemplate GetControlTemplate(string key) => key != null && this.templates.TryGetValue(key, out var template) ? template : null;
 
@@ -68,6 +103,12 @@ namespace Torderel.Framework.PresentationModel.CommandBars
             public CommandBarControlTemplateStyle Style { get; }
 
             public string Text { get; set; }
+
+            public string Name => this.Key;
+
+            public string ToolTipText { get; set; }
+
+            public System.Drawing.Image Image { get; set; }
 
             public IList<ICommandBarControlTemplate> ControlTemplates { get; } = new List<ICommandBarControlTemplate>();
 

@@ -14,6 +14,13 @@ namespace Torderel.Framework.PresentationModel.CommandBars
 
         string Text { get; set; }
 
+        /// <summary>The template's name (its key).</summary>
+        string Name { get; }
+
+        string ToolTipText { get; set; }
+
+        System.Drawing.Image Image { get; set; }
+
         IList<ICommandBarControlTemplate> ControlTemplates { get; }
 
         void AddControlTemplate(ICommandBarControlTemplate controlTemplate);

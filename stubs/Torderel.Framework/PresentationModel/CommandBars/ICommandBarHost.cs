@@ -6,5 +6,14 @@ namespace Torderel.Framework.PresentationModel.CommandBars
         ICommandBarControlTemplate GetControlTemplate(string key);
 
         ICommandBarControlTemplate AddNewControlTemplate(string key, string actionKey, CommandBarControlTemplateStyle style);
+
+        /// <summary>Raised when a control of the host's bars is used.</summary>
+        event System.EventHandler<CommandBarHostEventArgs> CommandBarHostEvent;
+
+        /// <summary>The bar of the key, or null.</summary>
+        ICommandBar GetCommandBar(string key);
+
+        /// <summary>Docks the host's bars at the top of the container.</summary>
+        void Attach(System.Windows.Forms.Control container);
     }
 }

@@ -3,6 +3,7 @@ namespace PeldeRel.HelperLibrary.Interface.Recorder.Implementation
 {
     public enum Reasons
     {
+        Action,
         ActiveUser,
         All,
         BusinessCritical,
