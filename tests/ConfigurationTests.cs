@@ -194,6 +194,57 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void OverviewViewLoadsTheListAndItsBatchPostingButtonSwitchesBatchPosting()
+        {
+            // 073's tool bar comes from its configuration beside the code (the host key's context).
+            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", Path.Combine(RepoRoot(), "073_PeldeRelPlugInDibuPresentation", "Configuration"));
+            try
+            {
+                var root = HostRoot();
+                root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
+                root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+                var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
+                buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+                ((WorkItem)buchen).Run();
+
+                // The posting program's part: it shows the overview smart part in its window.
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    var view = (System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject;
+                    view.Dock = System.Windows.Forms.DockStyle.Fill;
+                    form.Controls.Add(view);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+
+                    Assert.IsNotNull(RecordingDocumentManagement.Last.ListWorkspace, "the receipt list was not loaded into the view");
+                    var button = Descendants(view).OfType<System.Windows.Forms.ToolStrip>().SelectMany(t => t.Items.Cast<System.Windows.Forms.ToolStripItem>())
+                        .Single(i => i.Name == "PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchen");
+                    Assert.AreEqual("PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchenInactive", button.Text);
+
+                    button.PerformClick();
+
+                    Assert.IsTrue(buchen.BelegstapelBuchen);
+                    Assert.AreEqual("PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchenActive", button.Text);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", null);
+            }
+        }
+
+        private static string RepoRoot()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Suite.sln")))
+            {
+                dir = dir.Parent;
+            }
+
+            return dir?.FullName;
+        }
+
         private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
             => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
@@ -228,7 +279,13 @@ namespace PeldeRel.PlugIn.Dibu.Documents.Test
 
         public void Select(DibuIndexData data) => SelectionChanged?.Invoke(this, new DibuSelectionChangedEventArgs(data));
 
-        public void ShowList(IWorkspace workspace, int clientNumber) => DoubleClicked?.Invoke(this, EventArgs.Empty);
+        public IWorkspace ListWorkspace { get; private set; }
+
+        public void ShowList(IWorkspace workspace, int clientNumber)
+        {
+            ListWorkspace = workspace;
+            DoubleClicked?.Invoke(this, EventArgs.Empty);
+        }
 
         public void SelectNext()
         {

@@ -1,5 +1,5 @@
 // Stand-in for the vendor framework's command bar: its controls as buttons on a tool strip; a click executes the
-// control's action through the work item's action manager.
+// control's action through the work item's action manager (made there on first use, as an action source does).
 namespace Torderel.Framework.PresentationModel.CommandBars
 {
     using System.Collections.Generic;
@@ -18,6 +18,9 @@ namespace Torderel.Framework.PresentationModel.CommandBars
             this.workItem = workItem;
         }
 
+        /// <summary>Raised when a control is used, before its action runs.</summary>
+        public event System.EventHandler<CommandBarHostEventArgs> ControlUsed;
+
         public string Key { get; }
 
         public IList<ICommandBarControl> Controls { get; } = new List<ICommandBarControl>();
@@ -27,9 +30,37 @@ namespace Torderel.Framework.PresentationModel.CommandBars
         public void AddControl(ICommandBarControlTemplate template)
         {
             this.Controls.Add(new CommandBarControl(template));
-            var button = new ToolStripButton(template.Text) { Name = template.Key };
-            button.Click += (sender, e) => this.workItem?.Services.Get<IActionManager>()?.GetAction(template.ActionKey)?.Execute();
+            var button = new TemplateButton(template) { Name = template.Key };
+            button.Click += (sender, e) =>
+            {
+                this.ControlUsed?.Invoke(this, new CommandBarHostEventArgs(template));
+                var actionManager = this.workItem?.Services.Get<IActionManager>();
+                (actionManager?.GetAction(template.ActionKey) ?? actionManager?.AddNewAction(template.ActionKey))?.Execute();
+            };
             this.toolStrip.Items.Add(button);
+        }
+
+        /// <summary>A button that shows its template's current text, hint and image.</summary>
+        private sealed class TemplateButton : ToolStripButton
+        {
+            private readonly ICommandBarControlTemplate template;
+
+            public TemplateButton(ICommandBarControlTemplate template)
+            {
+                this.template = template;
+            }
+
+            public override string Text
+            {
+                get => this.template?.Text;
+                set { }
+            }
+
+            public override System.Drawing.Image Image
+            {
+                get => this.template?.Image;
+                set { }
+            }
         }
     }
 }

@@ -31,8 +31,7 @@ namespace Torderel.Framework.PresentationModel.CommandBars
         public CommandBar AddNewCommandBar(string key)
         {
             var commandBar = new CommandBar(key, this.workItem);
-            ((ToolStrip)commandBar.PlatformObject).ItemClicked += (sender, e) =>
-                this.CommandBarHostEvent?.Invoke(this, new CommandBarHostEventArgs(this.GetControlTemplate(e.ClickedItem.Name)));
+            commandBar.ControlUsed += (sender, e) => this.CommandBarHostEvent?.Invoke(this, e);
             this.commandBars.Add(commandBar);
             return commandBar;
         }
