@@ -16,6 +16,14 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.ServiceBus;
 using Torderel.Framework.ServiceBus.Contracts;
 using Torderel.Framework.WorkItemModel;
+using PeldeRel.Dokumentekorb.Workflow;
+using Torderel.Framework.Collections;
+using Torderel.Framework.EventModel;
+using Torderel.Framework.Extenders;
+using Torderel.Framework.MicroParts.SettingsDialog;
+using Torderel.Framework.Validation;
+using Torderel.PeldeRel.DocTrayPlugIn.Business;
+using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Dms;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
@@ -121,6 +129,244 @@ namespace PeldeRel.Suite.Tests {
                     File.Delete(log);
                 }
             }
+        }
+
+        /// <summary>The tray's main work item creates the automation extender named by the entry-point state and runs
+        /// it; 133's PEA manager finds it in the work-item tree and reports the automation on.</summary>
+        [TestMethod]
+        public void TrayWorkItemStartsTheNamedAutomationExtenderForThePeaManager() {
+            var root = new UIWorkItem();
+            var plugIns = root.Services.Get<IPlugInManager>(true);
+            plugIns.LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+            plugIns.LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+            root.Services.Get<ITypeCatalog>(true).Register("Tests.AutomationExtender", typeof(AutomationExtenderDouble));
+            root.State["PeldeRel.Dokumentekorb.State.DocTrayGlobals.PeaAutomationExtenderEntryPoint"] = "Tests.AutomationExtender";
+
+            var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+            tray.Run();
+
+            Assert.IsInstanceOfType(tray.AutomationExtender, typeof(AutomationExtenderDouble));
+            Assert.IsTrue(root.Services.Get<IPeaManager>(true).IsPeaAutomationEnabled());
+        }
+
+        /// <summary>The masks' subject check (133): a subject of 255 characters is rejected and the message gets its
+        /// length and how much to cut.</summary>
+        [TestMethod]
+        public void SubjectCheckRejectsMoreThan254CharactersWithMessageParameters() {
+            var topic = new TopicValidatorExtender { ObjectToValidate = new string('x', 255) };
+            var e = new CustomValidationEventArgs(new IExtender[] { topic }, new ExtenderContext(), new ValidationResult());
+
+            new CustomIndexDataValidator().CheckTopic(this, e);
+
+            Assert.IsFalse(e.IsValid);
+            var parameters = (string[])e.ValidationResult.AdditionalValues["MessageParamsDKO10072"];
+            Assert.AreEqual("255", parameters[0]);
+            StringAssert.Contains(parameters[2], " 1 Zeichen");
+        }
+
+        /// <summary>The company mask's invoice-check configuration (133) reads the account kind from the archive
+        /// client's settings through the archive access (the user's SYS1.INI missing here): SACHKONTO_NR is a nominal
+        /// account.</summary>
+        [TestMethod]
+        public void CompanyConfigurationReadsTheAccountKindFromTheArchiveSettings() {
+            var folder = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "saperion.ini"), "[TORDEREL Rechnungspruefung.Buchung]\nKonto=SACHKONTO_NR\n");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+
+                Assert.AreEqual(AccountOption.Sachkonto, root.Services.Get<ICompanyConfigurationManager>(true).Account);
+            }
+            finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>The tray plug-in's token "dms.databasePath" (133): without the user's SYS1.INI it comes from the archive
+        /// client's settings ([TORDEREL Database] Database) through the archive access.</summary>
+        [TestMethod]
+        public void DatabasePathTokenComesFromTheArchiveSettings() {
+            var folder = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "saperion.ini"), "[TORDEREL Database]\nDatabase=/data/dms/DMS.MDF\n");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+
+                Assert.IsTrue(new DokumentekorbTokenProvider(root).TryResolve("dms.databasePath", null, null, out var value));
+                Assert.AreEqual("/data/dms/DMS.MDF", value);
+            }
+            finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>The e-invoice check's company (133): the company the check found is looked up in the master data and
+        /// its client number filled in.</summary>
+        [TestMethod]
+        public void EInvoiceCompanyBecomesTheClientNumberOfTheMasterData() {
+            var companyGuid = Guid.NewGuid();
+            var client = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ITaxClient>();
+            client.Setup(c => c.Number).Returns(10001UL);
+            var sdd = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess>();
+            sdd.Setup(d => d.Find(companyGuid)).Returns(client.Object);
+            var root = new WorkItem();
+            root.Services.Add(sdd.Object);
+            var result = new Torderel.Framework.ServiceBus.Crosscut.OperationResult();
+            result.Results.Add(new Torderel.ZUGFeRD.Interface.BusinessObjects.Company { Guid = companyGuid, Name = "Muster GmbH" });
+
+            var company = new Torderel.PeldeRel.DocTrayPlugIn.Business.Zugferd.ZugferdManager(root).FindCompany(result, null);
+
+            Assert.AreEqual("10001", company);
+        }
+
+        /// <summary>The PEA results (133): the regions of the analysed value of a key become viewer regions, with the
+        /// recognition's confidence and place; another alternative's regions are left out.</summary>
+        [TestMethod]
+        public void PeaManagerTurnsTheAnalysedRegionsOfAKeyIntoViewerRegions() {
+            var data = new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData {
+                Item = new List<PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItem> {
+                    new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItem {
+                        Key = "IndexMask.Client",
+                        Alternative = new List<PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative> {
+                            Alternative("10002", "Red", 5),
+                            Alternative("10001", "High", 7),
+                        },
+                    },
+                },
+            };
+
+            var regions = new Torderel.PeldeRel.DocTrayPlugIn.Business.PEA.PeaManager(new WorkItem()).GetGeometryInformationByKey(data, "IndexMask.Client", "10001");
+
+            Assert.AreEqual(1, regions.Count);
+            Assert.AreEqual(PeldeRel.Dokumentekorb.Public.Viewer.ViewerConfidence.High, regions[0].Confidence);
+            Assert.AreEqual(7, regions[0].Location.X);
+            Assert.AreEqual(2, regions[0].Page);
+        }
+
+        /// <summary>Client master-data care (133): the master-data editor opens the tax client on its organisation page,
+        /// and the editor's "saved" callback reports the client as updated.</summary>
+        [TestMethod]
+        public void SddEditorOpensTheOrganisationPageAndReportsTheSavedClient() {
+            var clientGuid = Guid.NewGuid();
+            var client = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ITaxClient>();
+            client.Setup(c => c.Type).Returns(Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ClientType.Organisation);
+            var sdd = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess>();
+            sdd.Setup(d => d.ReadSddTaxClientById(clientGuid)).Returns(client.Object);
+            Torderel.Sdd.UI.ClientInterfaces.EditorInfo opened = null;
+            var window = new Mock<Torderel.Sdd.UI.ClientInterfaces.IWindowPresentationService>();
+            window.Setup(w => w.ShowEditor(It.IsAny<Torderel.Sdd.UI.ClientInterfaces.EditorInfo>()))
+                  .Callback<Torderel.Sdd.UI.ClientInterfaces.EditorInfo>(info => opened = info);
+            var editor = new Torderel.PeldeRel.DocTrayPlugIn.Business.ClientDataCare.SddEditManager(window.Object, sdd.Object);
+            Guid updated = Guid.Empty;
+            editor.SddEditorClientUpdated += (sender, e) => updated = e.Data;
+
+            editor.ShowSddEditorChangeClient(clientGuid);
+            window.Raise(w => w.EditorDataActionOccurred += null, new Torderel.Sdd.UI.ClientInterfaces.EditorDataActionEventArgs("Torderel.Sdd.CallbackActionCodes.ObjectSaved", clientGuid));
+
+            Assert.AreEqual("Torderel.Sdd.Ui.Editsite.CompanyPage", opened.CustomParameters["Torderel.Sdd.Ui.ClientInterfaces.StartPage"]);
+            Assert.AreEqual(clientGuid, updated);
+        }
+
+        /// <summary>Change of a tax client through the workflow product (133): an organisation's change process is
+        /// started with the client and the tray document handed on.</summary>
+        [TestMethod]
+        public void TaxClientChangeStartsTheOrganisationWorkflowWithTheDocument() {
+            var clientGuid = Guid.NewGuid();
+            var documentGuid = Guid.NewGuid();
+            var client = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ITaxClient>();
+            client.Setup(c => c.Type).Returns(Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ClientType.Organisation);
+            var sdd = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess>();
+            sdd.Setup(d => d.ReadSddTaxClientById(clientGuid)).Returns(client.Object);
+            Dictionary<Torderel.VGS.Core.VGSParameterKeys, string> started = null;
+            Dictionary<string, string> instance = null;
+            var vgs = new Mock<Torderel.VGS.ClientPlugIn.Interface.IVGSCallingService>();
+            vgs.Setup(v => v.CreateAndStartWorkflowInstance(It.IsAny<Dictionary<Torderel.VGS.Core.VGSParameterKeys, string>>(), It.IsAny<Dictionary<string, string>>()))
+               .Callback<Dictionary<Torderel.VGS.Core.VGSParameterKeys, string>, Dictionary<string, string>>((p, i) => { started = p; instance = i; })
+               .Returns(Torderel.VGS.Core.VGSCallingServiceResults.Success);
+            var root = new WorkItem();
+            root.Services.Add(sdd.Object);
+            root.Services.Add(vgs.Object);
+
+            var result = new Torderel.PeldeRel.DocTrayPlugIn.Business.ClientDataCare.VgsManager(root).ChangeTaxClient(clientGuid, documentGuid, "Bescheid");
+
+            Assert.AreEqual((int)Torderel.VGS.Core.VGSCallingServiceResults.Success, result);
+            Assert.AreEqual("FA42000C-3628-41CF-A30C-6B927C07792D", started[Torderel.VGS.Core.VGSParameterKeys.ProzessID]);
+            Assert.AreEqual(clientGuid.ToString(), started[Torderel.VGS.Core.VGSParameterKeys.MandantGuid]);
+            CollectionAssert.Contains(instance.Values, documentGuid.ToString());
+        }
+
+        /// <summary>A follow-up task for a tray document (133): the task window opens modal to create a task on the
+        /// document's title, linked to the document and its client.</summary>
+        [TestMethod]
+        public void FollowUpTaskOpensTheCreateWindowLinkedToDocumentAndClient() {
+            Torderel.AUT.TypeDefinition.Presentation.WindowOptions shown = null;
+            var presenter = new Mock<Torderel.AUT.TypeDefinition.Contract.IPresenter>();
+            presenter.Setup(p => p.ShowWindowView(It.IsAny<Torderel.AUT.TypeDefinition.Presentation.WindowOptions>()))
+                     .Callback<Torderel.AUT.TypeDefinition.Presentation.WindowOptions>(o => shown = o);
+            var document = new Mock<ITaskInformation>();
+            document.Setup(d => d.DocumentTitle).Returns("Steuerbescheid 2025");
+            document.Setup(d => d.DocumentUid).Returns(Guid.NewGuid());
+            document.Setup(d => d.ClientUid).Returns(Guid.NewGuid());
+
+            new TaskManager(presenter.Object, null).CreateTask(document.Object);
+
+            Assert.IsTrue(shown.IsModal);
+            Assert.AreEqual(Torderel.AUT.TypeDefinition.Presentation.WindowConfigurationType.Create, shown.Configuration);
+            var task = (Torderel.AUT.TypeDefinition.Types.TimeObject)shown.TimeObject;
+            Assert.AreEqual("Steuerbescheid 2025", task.Subject);
+            CollectionAssert.AreEqual(new[] { Torderel.AUT.TypeDefinition.Types.LinkType.FilingDocument, Torderel.AUT.TypeDefinition.Types.LinkType.Client },
+                task.LinkDefinitions.Select(l => l.LinkType).ToList());
+        }
+
+        private static PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative Alternative(string value, string confidence, int x) {
+            return new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative {
+                Value = value,
+                Geometries = new List<PeldeRel.Recognition.ServiceContracts.BusinessObjects.Geometry> {
+                    new PeldeRel.Recognition.ServiceContracts.BusinessObjects.Geometry {
+                        Key = "IndexMask.Client", Value = value, Confidence = confidence, Page = 2,
+                        Location = new PeldeRel.Recognition.ServiceContracts.BusinessObjects.GeometryLocation { X = x, Y = 3 },
+                        Size = new PeldeRel.Recognition.ServiceContracts.BusinessObjects.GeometrySize { Width = 40, Height = 10 },
+                    },
+                },
+            };
+        }
+
+        /// <summary>An automation client as the tray sees it (the PEA and Fred clients are not in this branch's build).</summary>
+        public sealed class AutomationExtenderDouble : UIWorkItem, IAutomationExtender {
+            public bool Enabled => true;
+            public bool IsStateColumnVisible => true;
+            public string StateColumnName => "Automatik";
+            public bool ShowOcrWindow => false;
+            public bool ShowContextInformation => false;
+            public bool IsManualImportEnabled => false;
+            public event EventHandler<DataEventArgs<bool>> AutomationEnablingChanged;
+            public event EventHandler NewTrayInformationReceived;
+            public event EventHandler<DataEventArgs<ITrayDocument>> UpdateDocumentGuid;
+            public List<AutomationActionSetting> GetContextMenuEntries() => new List<AutomationActionSetting>();
+            public List<AutomationActionSetting> GetMenuEntries() => new List<AutomationActionSetting>();
+            public AutomationActionSetting GetToolbarButtonSettings() => null;
+            public AutomationSettingsHints GetAutomationSettingsHints() => null;
+            public void SetDocumentState(ITrayItem trayItem) { }
+            public void OnTrayDocumentsDeleted(IList<ITrayDocument> trayDocuments) { }
+            public void OnTrayItemsMerged(ITrayItem mergedTrayItem, IList<ITrayItem> trayItems) { }
+            public void OnTrayItemSplitted(ITrayItem splittedTrayItem, IList<ITrayDocument> newTrayDocuments) { }
+            public void OnTrayItemMoved(ITrayItem trayItem, ITrayItem destinationItem) { }
+            public void OnTrayItemsGrouped(IList<ITrayItem> trayItems) { }
+            public void ProcessTrayDocuments(IList<ITrayDocument> trayDocuments, ImportContext importContext) { }
+            public void LoadSettingsWorkItem(ISettingsDialogItem settingsDialogItem) { }
+            public void DisposeSettingsWorkItem() { }
+            public void SaveSettings() { }
+            public void OnApplicationShutDown() { }
         }
     }
 }

@@ -57,7 +57,17 @@ namespace PeldeRel.Suite.Tests
             Execute(@"INSERT INTO [dbo].[N_MANDANT_GRUPPE] ([MANDANT_GRUPPE_ACL], [MANDANT_GRUPPE], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID])
                 VALUES ('ALLE', 'Nord', '2024-05-06 07:08:09', 'ADMIN', 0, 'A1'), ('GF', 'Sued', '2024-05-06 07:08:09', 'ADMIN', 0, 'A2')");
             Execute(@"CREATE TABLE [dbo].[N_MANDANT] ([MANDANT_ID] nvarchar(10) NOT NULL, [MANDANT_GUID] nvarchar(128) NULL,
-                [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL)");
+                [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(44) NULL,
+                [MANDANT_ACL] nvarchar(255) NULL, [MANDANT_BEZ] nvarchar(100) NULL, [MANDANT_GRUPPE] nvarchar(50) NULL, [MANDANT_NR] nvarchar(20) NULL,
+                [MANDANT_ORT] nvarchar(50) NULL, [MANDANT_PLZ] nvarchar(10) NULL, [MANDANT_STEUER] nvarchar(30) NULL, [MANDANT_STR] nvarchar(50) NULL,
+                [MANDANT_VERANTW] nvarchar(50) NULL, [MANDANT_V_ABSCHLUSS] nvarchar(50) NULL, [MANDANT_V_ANLAGEN] nvarchar(50) NULL,
+                [MANDANT_V_BESCHEID] nvarchar(50) NULL, [MANDANT_V_BW_BER] nvarchar(50) NULL, [MANDANT_V_FIBU] nvarchar(50) NULL,
+                [MANDANT_V_LOHN] nvarchar(50) NULL, [MANDANT_V_NOTARIAT] nvarchar(50) NULL, [MANDANT_V_RECHT_BER] nvarchar(50) NULL,
+                [MANDANT_V_STEUERN] nvarchar(50) NULL, [MANDANT_V_STE_BER] nvarchar(50) NULL, [MANDANT_V_WP] nvarchar(50) NULL,
+                [MANDANT_USTID] nvarchar(30) NULL, [MANDANT_STATUS] nvarchar(10) NULL, [MANDANT_UNTERNEHMEN] nvarchar(50) NULL, [MANDANT_NL] nvarchar(50) NULL,
+                [KZL_UNT_ID] int NULL, [KZL_UNT_NR] int NULL, [KZL_NL_ID] int NULL, [KZL_NL_NR] int NULL, [KZL_SG_ID] int NULL, [KZL_SG_NR] int NULL,
+                [KZL_SG_BEZ] nvarchar(50) NULL, [MANDANT_PARTNER_NR] int NULL, [MANDANT_PARTNER_NAME] nvarchar(50) NULL,
+                [MANDANT_EMAIL] nvarchar(100) NULL, [MANDANT_FAX] nvarchar(30) NULL)");
             Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_GUID], [SYSTIMESTAMP], [SYSMODIFYUSER])
                 VALUES ('000004711', 'alt-1', '2024-05-06 07:08:09', 'ADMIN'), ('000004712', 'alt-2', '2024-05-06 07:08:09', 'ADMIN')");
             Execute(@"CREATE TABLE [dbo].[N_ARP_BEREICH] ([ARP_BEREICH_ID] int NOT NULL, [ARP_BEREICH_ACL] nvarchar(255) NULL, [ARP_BEREICH_BEZ] nvarchar(50) NULL,
@@ -407,6 +417,185 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(@"C:\DMS\0815.pdf", link.DisplayName);
             Assert.AreEqual("815", link.Parameters["DocumentId"]);
             Assert.AreEqual("DDMA_BER_UNDEFINED", link.Parameters["Bereich"]);
+        }
+
+        // 083 (TorriRio): its COM clients (old VB6 macros, Saperion mask scripts) are outside hosts. As COM would,
+        // the example finds the class registered under a ProgId ([ProgId] on a type of the library), creates it and
+        // calls it late-bound (dynamic stands for IDispatch).
+        private static dynamic CreateByProgId(string progId)
+        {
+            Type[] types;
+            try
+            {
+                types = typeof(Torderel.PeldeRel.Shared.Interop.Adapter.BaseCoClass).Assembly.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException exception)
+            {
+                types = exception.Types.Where(type => type != null).ToArray();
+            }
+
+            var coClass = types.Single(type => type.GetCustomAttributes(typeof(System.Runtime.InteropServices.ProgIdAttribute), false)
+                .Cast<System.Runtime.InteropServices.ProgIdAttribute>().Any(attribute => attribute.Value == progId));
+            return Activator.CreateInstance(coClass);
+        }
+
+        [TestMethod]
+        public void TorriRioGlobalVars_ByProgId_GivesNewRowIdsAndAnswersFileQueriesFromItsServices()
+        {
+            var globalVars = CreateByProgId("TorriRio.CGlobalVars");
+            var file = Path.Combine(_dataDirectory, "vorlage.doc");
+            File.WriteAllText(file, "x");
+
+            string rowId = null;
+            string returned = globalVars.GetNewSYSROWID(ref rowId);
+            string secondId = null;
+            globalVars.GetNewSYSROWID(ref secondId);
+            object existing = file, missing = file + ".fehlt";
+
+            Assert.AreEqual(returned, rowId);
+            Assert.AreEqual(44, rowId.Length);
+            StringAssert.EndsWith(rowId, "000000000000");
+            Assert.AreNotEqual(rowId, secondId);
+            Assert.IsTrue(globalVars.FileExists(ref existing));
+            Assert.IsFalse(globalVars.FileExists(ref missing));
+        }
+
+        [TestMethod]
+        public void TorriRioTools_ByProgId_GivesAGuidAndCutsLikeVbMid()
+        {
+            var tools = CreateByProgId("TorriRio.CTools");
+            string guid = null;
+            string source = "Steuerakte";
+            int start = 3, length = 4, rest = -1;
+
+            Assert.IsTrue(tools.GetGUID(ref guid));
+            Assert.IsTrue(Guid.TryParse(guid, out _));
+            Assert.AreEqual("euer", tools.MidEx(ref source, ref start, ref length));
+            Assert.AreEqual("euerakte", tools.MidEx(ref source, ref start, ref rest));
+        }
+
+        [TestMethod]
+        public void TorriRioGlobalVars_ByProgId_GivesTheCurrentTimeInTheSysTimeStampForm()
+        {
+            var globalVars = CreateByProgId("TorriRio.CGlobalVars");
+
+            string stamp = globalVars.GiveDateFormatForSYSTIMESTAMP();
+
+            var parsed = DateTime.ParseExact(stamp, "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            Assert.IsTrue(Math.Abs((DateTime.Now - parsed).TotalMinutes) < 1);
+        }
+
+        [TestMethod]
+        public void TorriRioFormatter_ByProgId_BringsClientAndOrderNumbersIntoTheDmsForm()
+        {
+            var formatter = CreateByProgId("TorriRio.CFormatter");
+            string client = "MANDANT_ID", order = "AUFTRAG_AJ_NR", other = "BETREFF";
+            string clientValue = "4711", orderValue = "2020/45", otherValue = "2020/45";
+
+            Assert.AreEqual("000004711", formatter.FormatValue(ref client, ref clientValue));
+            Assert.AreEqual("2020 - 000045", formatter.FormatValue(ref order, ref orderValue));
+            Assert.AreEqual("2020/45", formatter.FormatValue(ref other, ref otherValue));
+        }
+
+        [TestMethod]
+        public void TorriRioStammdaten_ByProgId_TakesTheCurrentMaskForItsDataPreset()
+        {
+            var masterData = CreateByProgId("TorriRio.CStammdaten");
+
+            Assert.IsTrue(masterData.SetActSapMask(new object()));
+            Assert.IsFalse(masterData.SetActSapMask(null));
+        }
+
+        [TestMethod]
+        public void DdmaMasterDataTransferFacade_ByProgId_FindsOnlyClientsTheDmsHolds()
+        {
+            Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID],
+                [KZL_UNT_ID], [KZL_UNT_NR], [KZL_NL_ID], [KZL_NL_NR], [KZL_SG_ID], [KZL_SG_NR], [MANDANT_PARTNER_NR])
+                VALUES ('000008150', '8150', 'Bäckerei Sommer', '2024-05-06 07:08:09', 'ADMIN', 0, 'D1', 0, 0, 0, 0, 0, 0, 0)");
+            var ddma = CreateByProgId("Torderel.PeldeRel.DdmaMasterDataTransferService");
+
+            Assert.IsTrue(ddma.GetClient("000008150"));
+            Assert.IsFalse(ddma.GetClient("000009999"));
+        }
+
+        [TestMethod]
+        public void VbaCollection_ByProgId_TakesOneBasedIndexesAndEnumeratesWhatIsLeft()
+        {
+            var collection = CreateByProgId("Torderel.VBA.Collection");
+            object none = Type.Missing;
+            foreach (object item in new object[] { "Mandant", "Auftrag", "Akte" })
+            {
+                object value = item;
+                collection.Add(ref value, ref none, ref none, ref none);
+            }
+
+            object second = 2, first = 1;
+            Assert.AreEqual("Auftrag", collection.Item(ref second));
+            collection.Remove(ref first);
+
+            Assert.AreEqual(2, collection.Count());
+            CollectionAssert.AreEqual(new object[] { "Auftrag", "Akte" }, ((System.Collections.IEnumerable)collection).Cast<object>().ToArray());
+        }
+
+        [TestMethod]
+        public void ContextContainer_ByProgId_SurvivesTheRoundTripThroughItsXmlSerializer()
+        {
+            var container = CreateByProgId("Torderel.PeldeRel.DmsContextContainer");
+            container.Application = ApplicationContext.ArchiveMassImport;
+            container.Workflow = WorkflowContext.None;
+            container.ResponsibleEmployee = "Huber";
+            container.ProcessId = 4711;
+            var serializer = CreateByProgId("Torderel.PeldeRel.DmsContextContainerSerializer");
+
+            string xml = serializer.Serialize(container);
+            var copy = serializer.Deserialize(xml);
+
+            Assert.AreNotSame(container, copy);
+            Assert.AreEqual(ApplicationContext.ArchiveMassImport, copy.Application);
+            Assert.AreEqual(WorkflowContext.None, copy.Workflow);
+            Assert.AreEqual("Huber", copy.ResponsibleEmployee);
+            Assert.AreEqual(4711, copy.ProcessId);
+        }
+
+        [TestMethod]
+        public void ForwardedLegacyCall_ByProgId_IsWrittenIntoTheVb6UsageProtocolOfTheDmsAdapter()
+        {
+            // No legacy server is registered: what the adapter forwards to is its usage logger.
+            var userConfig = Path.Combine(_dataDirectory, "DmsAdapter");
+            Directory.CreateDirectory(userConfig);
+            var components = Path.Combine(_dataDirectory, "AdapterComponents.xml");
+            File.WriteAllText(components, "<components><component id=\"DmsAdapter\" installed=\"true\" userConfigPath=\"" + userConfig + "\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try
+            {
+                var archive = CreateByProgId("TorriRio.CI_ARCHIV");
+                archive.m_strTableName = "AKTE";
+
+                var protocol = Directory.GetFiles(userConfig, "DMS-classic_VB6-usage_7.0E_*.log").Single();
+                using (var reader = new StreamReader(new FileStream(protocol, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    StringAssert.Contains(reader.ReadToEnd(), "CALLING property (Set) :  CI_ARCHIVClass.m_strTableName");
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
+        }
+
+        [TestMethod]
+        public void FinalizeHelperFacade_ByProgId_ShutsDownTheRunningDflApplicationThroughItsService()
+        {
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication = null;
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
+            var manager = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.PrivateInterfaces.IApplicationManager>();
+            bool continueSearch = true;
+            manager.GetDflServiceFromKey("Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService", ref continueSearch);
+            Assert.IsNotNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
+
+            CreateByProgId("Torderel.PeldeRel.DmsFinalizeHelper").TriggerGarbageCollection();
+
+            Assert.IsNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
         }
     }
 }

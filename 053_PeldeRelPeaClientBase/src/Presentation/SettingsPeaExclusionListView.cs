@@ -27,6 +27,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+    using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
     [SmartPart("PeldeRel.Pea.Client.Base.Presentation.SettingsPeaExclusionListView")]
     public sealed partial class SettingsPeaExclusionListView : UserControl, ISmartPartInfoProvider
     {

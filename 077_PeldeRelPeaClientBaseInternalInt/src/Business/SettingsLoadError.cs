@@ -70,10 +70,19 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.Business
         /// </summary>
         Other = 32,
 
+        /// <summary>
+        /// No settings given to save (the classic DMS client, 003)
+        /// </summary>
+        MissingSettings = 64,
+
         // The names the client base's save manager (053) uses for the same failures.
         ExcludedClients = ExclusionList,
         SubjectMappings = SubjectMapping,
         AssignmentMappings = AssignmentMapping,
-        FileTimeWaitingForProcessing = Configuration
+        FileTimeWaitingForProcessing = Configuration,
+
+        // The names the new DMS client's settings manager (039) uses.
+        Ok = None,
+        PeaSettingsEmpty = MissingSettings
     }
 }

@@ -9,8 +9,6 @@
  */
 using PeldeRel.Dokumentekorb.Public;
 using PeldeRel.Dokumentekorb.Public.Viewer;
-using Torderel.PeldeRel.DocTrayPlugIn.Business.Process;
-using Torderel.PeldeRel.DocTrayPlugIn.Business.Process.ActionItems;
 using Torderel.PeldeRel.DocTrayPlugIn.Common;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.PEA;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.PEA.Processing;
@@ -23,7 +21,7 @@ using Torderel.ZUGFeRD.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DokumentekorbData = PeldeRel.Dokumentekorb.Data;
+using DokumentekorbData = PeldeRel.Recognition.ServiceContracts.BusinessObjects;
 // PRQA S 2801, 2840 L1
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA

@@ -5,5 +5,11 @@ namespace PeldeRel.Business
     {
         /// <summary>The data path the DMS works on.</summary>
         string ActiveDataPath { get; set; }
+
+        /// <summary>The DMS's program folder (where its export programs lie).</summary>
+        string ProgPath { get; }
+
+        /// <summary>The program folder of an installed component (empty where it is not installed).</summary>
+        string GetProgPathForComponentId(string componentId);
     }
 }

@@ -180,6 +180,21 @@ namespace Torderel.Framework.WorkItemModel
             }
         }
 
+        /// <summary>Makes the object resolvable as a service of the type in this work item (no build-up: it is one
+        /// already); the key given back takes it out again.</summary>
+        public Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey RegisterDependency(Type type, object value)
+        {
+            lock (this.sync)
+            {
+                this.onDemand.Remove(type);
+                this.services[type] = value;
+            }
+
+            return new Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey(type, null);
+        }
+
+        public void UnregisterDependency(Torderel.Framework.ObjectBuilder.DependencyResolutionLocatorKey key) => this.Remove(key.Type);
+
         public void Remove<TService>() => this.Remove(typeof(TService));
 
         public void Remove(Type serviceType)
@@ -223,7 +238,31 @@ namespace Torderel.Framework.WorkItemModel
                 }
             }
 
-            built = built ?? this.owner.BuildNew(toBuild);
+            if (built == null)
+            {
+                try
+                {
+                    // registered as soon as it is made: its build-up (OnBuiltUp) may ask for it
+                    built = Torderel.Framework.ObjectBuilder.Builder.BuildNew(this.owner, toBuild, null, created =>
+                    {
+                        lock (this.sync)
+                        {
+                            this.services[serviceType] = created;
+                        }
+                    });
+                }
+                catch
+                {
+                    lock (this.sync)
+                    {
+                        this.services.Remove(serviceType);
+                        this.onDemand[serviceType] = toBuild;
+                    }
+
+                    throw;
+                }
+            }
+
             lock (this.sync)
             {
                 if (this.services.TryGetValue(serviceType, out var raced))

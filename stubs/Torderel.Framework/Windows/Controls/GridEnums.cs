@@ -7,6 +7,7 @@ namespace Torderel.Framework.Windows.Controls
         None,
         Default,
         NumbersPreferred,
+        Off,
     }
 
     public enum CalcFrequency
@@ -15,6 +16,9 @@ namespace Torderel.Framework.Windows.Controls
         RecalcManual,
         Asynchronous,
         RecalcOnEachValueChanged,
+        Automatic,
+        Synchronous,
+        OnCellChange,
     }
 
     public enum AutoFitStyle
@@ -22,6 +26,7 @@ namespace Torderel.Framework.Windows.Controls
         None,
         OnDropDown,
         ResizeAllColumns,
+        ExtendLastColumn,
     }
 
     public enum PerformAutoSizeType
@@ -29,6 +34,7 @@ namespace Torderel.Framework.Windows.Controls
         AllRows,
         NamedColumn,
         VisibleRows,
+        AllRowsInBand,
     }
 
     public enum AddNewRowArea
@@ -42,5 +48,19 @@ namespace Torderel.Framework.Windows.Controls
     {
         KeepSettings,
         ResetSettings,
+        RebindAndRest,
+        GridSettingsResetByGridStatusInfo,
+    }
+
+    public enum GridSelectionMode
+    {
+        Cell,
+        Row,
+    }
+
+    public enum SortedColumnsEffect
+    {
+        None,
+        Highlight,
     }
 }
