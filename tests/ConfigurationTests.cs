@@ -234,6 +234,37 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void DetailViewShowsTheReceiptFilesWithItsNoteReadOnlyInTheViewer()
+        {
+            File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.PlugIn.Dibu.Viewer.xml"),
+                "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Viewer.Test</namespace></plugIn>");
+            RecordingDocumentManagement.IndexData = new DibuIndexData { Id = "55555555-5555-5555-5555-555555555555", Notiz = "Skonto beachten" };
+            RecordingDocumentManagement.Files.Clear();
+            RecordingDocumentManagement.Files.Add(Path.Combine(work, "beleg.pdf"));
+            var root = HostRoot();
+            var anzeige = (IDibuAnzeige)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Anzeige.DDMS");
+            ((WorkItem)anzeige).Run();
+            anzeige.ShowBeleg("55555555-5555-5555-5555-555555555555");
+
+            // The accounting program's part: it shows the detail smart part in its window.
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var view = (System.Windows.Forms.Control)anzeige.BelegDetail.PlatformObject;
+                form.Controls.Add(view);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+            }
+
+            var viewer = PeldeRel.PlugIn.Dibu.Viewer.Test.RecordingViewerManager.Viewer;
+            Assert.IsNotNull(viewer.Workspace, "the viewer was not shown in the view");
+            var item = viewer.Content.ViewerItems.Single();
+            Assert.AreEqual(Path.Combine(work, "beleg.pdf"), item.FilePath);
+            Assert.IsTrue(item.ReadOnlyMode);
+            Assert.AreEqual("Skonto beachten", item.Note);
+            Assert.AreEqual("55555555-5555-5555-5555-555555555555".ToUpperInvariant(), viewer.Content.Identifier);
+        }
+
         private static string RepoRoot()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
@@ -313,10 +344,111 @@ namespace PeldeRel.PlugIn.Dibu.Documents.Test
             Imported = importData.ToList();
         }
 
-        public IEnumerable<string> ProvideFiles(string id) => Enumerable.Empty<string>();
+        public static List<string> Files { get; } = new List<string>();
+
+        public IEnumerable<string> ProvideFiles(string id) => Files;
 
         public void MarkDocuments(IEnumerable<string> ids)
         {
         }
+    }
+}
+
+namespace PeldeRel.PlugIn.Dibu.Viewer.Test
+{
+    using System;
+    using System.Collections.Generic;
+    using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects;
+    using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects.Marker;
+    using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects.UiConfiguration;
+    using PeldeRel.PlugIn.Viewer.Interface.Workflow;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.PresentationModel.Workspaces;
+
+    /// <summary>The DMS viewer plug-in "PeldeRel.PlugIn.Dibu.Viewer": records the viewer the DIBU views create and what they show in it.</summary>
+    [Service(typeof(IViewerManager))]
+    public class RecordingViewerManager : IViewerManager
+    {
+        public static RecordingViewer Viewer { get; private set; }
+
+        public IViewer CreateViewer(ViewerUiConfiguration uiConfiguration) => Viewer = new RecordingViewer(uiConfiguration);
+
+        public void TerminateViewer(IViewer viewer)
+        {
+        }
+
+        public IViewerContainer CreateViewerContainer() => new Container(new List<IViewerItem>(), null);
+
+        public IViewerContainer CreateViewerContainer(IList<IViewerItem> viewerItems, string identifier) => new Container(viewerItems, identifier);
+
+        public IViewerItem CreateViewerItem() => new Item();
+
+        private sealed class Container : IViewerContainer
+        {
+            public Container(IList<IViewerItem> items, string identifier)
+            {
+                ViewerItems = items;
+                Identifier = identifier;
+            }
+
+            public string Identifier { get; }
+
+            public IList<IViewerItem> ViewerItems { get; }
+        }
+
+        private sealed class Item : IViewerItem
+        {
+            public string Id { get; } = Guid.NewGuid().ToString();
+
+            public string FilePath { get; set; }
+
+            public long FileReferenceId { get; set; }
+
+            public bool ReadOnlyMode { get; set; }
+
+            public string Note { get; set; }
+
+            public IList<PeldeRel.Annotations.Interface.IAnnotation> Annotations { get; set; }
+
+            public string InfoMessage { get; set; }
+
+            public ViewerMessageIcon InfoMessageIcon { get; set; }
+
+            public IList<ViewerMarker> Markers { get; set; }
+        }
+    }
+
+    public class RecordingViewer : IViewer
+    {
+        public RecordingViewer(ViewerUiConfiguration uiConfiguration)
+        {
+            UiConfiguration = uiConfiguration;
+        }
+
+        public event EventHandler NextContainerRequested;
+
+        public event EventHandler PreviousContainerRequested;
+
+        public ViewerUiConfiguration UiConfiguration { get; }
+
+        public IWorkspace Workspace { get; private set; }
+
+        public IViewerContainer Content { get; private set; }
+
+        public List<ViewerMenuEntryConfiguration> MenuEntries { get; } = new List<ViewerMenuEntryConfiguration>();
+
+        public void Show(IWorkspace workspace) => Workspace = workspace;
+
+        public void SetContent(IViewerContainer container) => Content = container;
+
+        public void UpdateViewerItemNote(string viewerItemId, string note)
+        {
+        }
+
+        public void MoveToNextPage() => NextContainerRequested?.Invoke(this, EventArgs.Empty);
+
+        public void MoveToPreviousPage() => PreviousContainerRequested?.Invoke(this, EventArgs.Empty);
+
+        public void AddMenuEntry(ViewerMenuEntryConfiguration menuEntry) => MenuEntries.Add(menuEntry);
     }
 }
