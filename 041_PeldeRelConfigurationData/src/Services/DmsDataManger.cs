@@ -29,6 +29,7 @@ namespace PeldeRel.Configuration.Data.Services
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;
     using Torderel.Framework.Environment;
     using Torderel.Framework.PlugInModel;
+    using Framework = Torderel.Framework;
 
     using DataSetBoDmsTableAdapters = PeldeRel.Configuration.Data.Database.DataSetBoDmsTableAdapters;
     using DataSetDmsTableAdapters = PeldeRel.Configuration.Data.Database.DataSetDmsTableAdapters;

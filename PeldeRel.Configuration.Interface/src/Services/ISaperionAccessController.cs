@@ -29,7 +29,7 @@ namespace PeldeRel.Configuration.Interface.Services
 
         bool DeleteString(string section, string key, int iniType);
 
-        bool DeleteSection(string section, int iniType);
+        bool DeleteSection(string section, int iniType = 0);
 
         string GetCurrentUser();
 

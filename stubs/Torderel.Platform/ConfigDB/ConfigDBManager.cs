@@ -58,6 +58,12 @@ namespace Torderel.ConfigDB
                 return new Component(componentId, (string)element.Attribute("configPath")) { Root = this.root, Element = element, ProductVersion = (string)element.Attribute("productVersion") };
             }
 
+            public IConfigDBComponent GetPackage(string packageId)
+            {
+                var element = this.root.Elements("package").FirstOrDefault(c => string.Equals((string)c.Attribute("id"), packageId, StringComparison.OrdinalIgnoreCase));
+                return new Component(packageId, null) { Root = this.root, Element = element };
+            }
+
             public IEnumerable<IConfigAvailableDirectory> GetAvailableDirectories(string componentId, string category, AvailableDirectorySearchRange searchRange, AvailableDirectoryVisibility visibility) =>
                 this.root.Elements("directory")
                     .Where(d => string.Equals((string)d.Attribute("component"), componentId, StringComparison.OrdinalIgnoreCase)
@@ -95,6 +101,12 @@ namespace Torderel.ConfigDB
             public string ConfigPath { get; }
 
             public string ProductVersion { get; set; }
+
+            public string ProgPath => (string)this.Element?.Attribute("progPath");
+
+            public string LogPath => (string)this.Element?.Attribute("logPath");
+
+            public bool IsSuccessfullyInstalled() => this.Element != null && !string.Equals((string)this.Element.Attribute("installed"), "false", StringComparison.OrdinalIgnoreCase);
 
             internal XElement Root { get; set; }
 

@@ -12,6 +12,9 @@ namespace Torderel.ConfigDB
         /// <summary>A component registered in the config DB; throws where it has none.</summary>
         new IConfigDBComponent GetComponent(string componentId);
 
+        /// <summary>An installation package (<c>&lt;package id=".." installed=".." /&gt;</c>); one the file lacks is not installed.</summary>
+        IConfigDBComponent GetPackage(string packageId);
+
         /// <summary>The installation's system folder (the config DB's systemPath attribute, else the program's folder).</summary>
         string SystemPath { get; }
 

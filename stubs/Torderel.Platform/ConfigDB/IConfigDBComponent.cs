@@ -7,6 +7,15 @@ namespace Torderel.ConfigDB
 
         string ConfigPath { get; }
 
+        /// <summary>The component's program folder (its progPath attribute).</summary>
+        string ProgPath { get; }
+
+        /// <summary>The component's log folder (its logPath attribute).</summary>
+        string LogPath { get; }
+
+        /// <summary>Whether it is registered and not marked installed="false".</summary>
+        bool IsSuccessfullyInstalled();
+
         /// <summary>Registers a plug-in of the component under its name and version.</summary>
         IConfigPlugIn AddPlugIn(string name, string version);
 

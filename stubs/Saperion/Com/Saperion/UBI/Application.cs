@@ -75,7 +75,7 @@ namespace Com.Saperion.UBI
       string name = string.IsNullOrEmpty( user ) ? Environment.UserName : user;
       if ( FindUser( name ) == null )
       {
-        throw new UBIException( $"3 user {name} unknown" );
+        throw new UBIRCException( $"3 user {name} unknown" );
       }
       _loggedInUser = name;
     }
@@ -167,7 +167,184 @@ namespace Com.Saperion.UBI
         throw new UBIException( "2 not logged in" );
       }
       ArchiveStore store = ArchiveStore.Open( _folder );
-      return new Cursor( store.Select( table, condition ).Select( e => new Document( store, e ) ).ToList() );
+      return new Cursor( store.Select( table, condition ).Select( e => new Document( store, e ) { LockUser = _loggedInUser } ).ToList() );
+    }
+
+    /// <summary>The logged-in user.</summary>
+    public User GetCurrentUser()
+    {
+      if ( _loggedInUser == null )
+      {
+        throw new UBIException( "2 not logged in" );
+      }
+      return SearchUser( _loggedInUser );
+    }
+
+    /// <summary>A user of the user list by name; null where there is none.</summary>
+    public User SearchUser( string name )
+    {
+      for ( int i = 0; i < _users.Length; i++ )
+      {
+        string[] entry = _users[ i ].Split( ';' );
+        if ( entry[ 0 ].Trim().Equals( name, StringComparison.OrdinalIgnoreCase ) )
+        {
+          return new User( entry, i + 1 );
+        }
+      }
+      return null;
+    }
+
+    /// <summary>The window the client's dialogs belong to.</summary>
+    public void SetParenthWnd( IntPtr handle )
+    {
+      ParentWindow = handle;
+    }
+
+    public IntPtr ParentWindow { get; private set; }
+
+    /// <summary>The document definitions of the archive: the "*.ddc" files beside the client.</summary>
+    public string[] GetDatabases()
+    {
+      return Directory.GetFiles( _folder, "*.ddc" ).Select( Path.GetFileNameWithoutExtension ).ToArray();
+    }
+
+    /// <summary>The input masks of a document definition: its file's [Masks] section (Count, MaskN=name).</summary>
+    public string[] Masks( string ddcName )
+    {
+      var values = ReadSection( Path.Combine( _folder, ddcName + ".ddc" ), "Masks" );
+      int count = values.TryGetValue( "Count", out string c ) ? int.Parse( c ) : 0;
+      return Enumerable.Range( 1, count ).Select( i => values[ "Mask" + i ] ).ToArray();
+    }
+
+    /// <summary>The index field names of a document definition.</summary>
+    public string[] Fields( string ddcName )
+    {
+      return GetDDCFields( ddcName ).Select( f => f.GetName() ).ToArray();
+    }
+
+    /// <summary>The documents of a table that meet the condition (as SelectSQL).</summary>
+    public Cursor SelectQuery( string table, string condition )
+    {
+      return SelectSQL( table, condition );
+    }
+
+    /// <summary>A number kept per context in "uniqueids.ini": 0 reads it (0 where none is kept), any other value
+    /// sets it; the number kept is returned.</summary>
+    public int GetUniqueID( string context, int value )
+    {
+      string file = Path.Combine( _folder, "uniqueids.ini" );
+      if ( value == 0 )
+      {
+        return int.TryParse( ReadIni( file, "UniqueIds", context, "0" ), out int id ) ? id : 0;
+      }
+      WriteIni( file, "UniqueIds", context, value.ToString() );
+      return value;
+    }
+
+    /// <summary>A value of a settings file: type 0 the user's own file ("user&lt;id&gt;.ini", the logged-in user's where no
+    /// id is given), any other type the shared file of that type ("global&lt;type&gt;.ini").</summary>
+    public string ReadString( string section, string key, string defaultValue, int iniType, int userId = 0 )
+    {
+      return ReadIni( IniFile( iniType, userId ), section, key, defaultValue );
+    }
+
+    public void WriteString( string section, string key, string value, int iniType, int userId = 0 )
+    {
+      WriteIni( IniFile( iniType, userId ), section, key, value );
+    }
+
+    public void DeleteString( string section, string key, int iniType, int userId = 0 )
+    {
+      WriteIni( IniFile( iniType, userId ), section, key, null );
+    }
+
+    public void DeleteSection( string section, int iniType, int userId = 0 )
+    {
+      WriteIni( IniFile( iniType, userId ), section, null, null );
+    }
+
+    private string IniFile( int iniType, int userId )
+    {
+      if ( iniType != 0 )
+      {
+        return Path.Combine( _folder, "global" + iniType + ".ini" );
+      }
+      if ( userId == 0 )
+      {
+        userId = GetCurrentUser().GetID();
+      }
+      return Path.Combine( _folder, "user" + userId + ".ini" );
+    }
+
+    private static System.Collections.Generic.Dictionary<string, string> ReadSection( string file, string section )
+    {
+      var values = new System.Collections.Generic.Dictionary<string, string>( StringComparer.OrdinalIgnoreCase );
+      if ( ! File.Exists( file ) )
+      {
+        return values;
+      }
+      bool inSection = false;
+      foreach ( string raw in File.ReadAllLines( file ) )
+      {
+        string line = raw.Trim();
+        if ( line.StartsWith( "[" ) && line.EndsWith( "]" ) )
+        {
+          inSection = string.Equals( line.Substring( 1, line.Length - 2 ).Trim(), section, StringComparison.OrdinalIgnoreCase );
+        }
+        else if ( inSection && line.IndexOf( '=' ) > 0 )
+        {
+          values[ line.Substring( 0, line.IndexOf( '=' ) ).Trim() ] = line.Substring( line.IndexOf( '=' ) + 1 ).Trim();
+        }
+      }
+      return values;
+    }
+
+    private static string ReadIni( string file, string section, string key, string defaultValue )
+    {
+      return ReadSection( file, section ).TryGetValue( key, out string value ) ? value : defaultValue;
+    }
+
+    /// <summary>Sets a key (value null: removes it; key null: removes the section).</summary>
+    private static void WriteIni( string file, string section, string key, string value )
+    {
+      var lines = File.Exists( file ) ? File.ReadAllLines( file ).ToList() : new System.Collections.Generic.List<string>();
+      int start = lines.FindIndex( l => l.Trim().Equals( "[" + section + "]", StringComparison.OrdinalIgnoreCase ) );
+      int end = start < 0 ? -1 : lines.FindIndex( start + 1, l => l.Trim().StartsWith( "[" ) );
+      if ( end < 0 )
+      {
+        end = lines.Count;
+      }
+      if ( key == null )
+      {
+        if ( start >= 0 )
+        {
+          lines.RemoveRange( start, end - start );
+        }
+      }
+      else
+      {
+        if ( start < 0 )
+        {
+          if ( value == null )
+          {
+            return;
+          }
+          lines.Add( "[" + section + "]" );
+          start = lines.Count - 1;
+          end = lines.Count;
+        }
+        int at = lines.FindIndex( start + 1, end - start - 1, l => l.IndexOf( '=' ) > 0 && l.Substring( 0, l.IndexOf( '=' ) ).Trim().Equals( key, StringComparison.OrdinalIgnoreCase ) );
+        if ( at >= 0 )
+        {
+          lines.RemoveAt( at );
+          end--;
+        }
+        if ( value != null )
+        {
+          lines.Insert( end, key + "=" + value );
+        }
+      }
+      File.WriteAllLines( file, lines );
     }
 
     private string[] FindUser( string name )

@@ -59,6 +59,12 @@ namespace Com.Saperion.UBI
       return (string) document.Elements( "property" ).FirstOrDefault( p => string.Equals( (string) p.Attribute( "name" ), name, StringComparison.OrdinalIgnoreCase ) );
     }
 
+    /// <summary>Writes the archive file back.</summary>
+    public void Save()
+    {
+      Root.Save( Path.Combine( Folder, FileName ) );
+    }
+
     public string FullPath( string relative )
     {
       return string.IsNullOrEmpty( relative ) ? null : Path.GetFullPath( Path.Combine( Folder, relative ) );

@@ -1,6 +1,7 @@
 // Stands in for Saperion's UBI result cursor: the documents a SelectSQL found, the current one first.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Com.Saperion.UBI
 {
@@ -33,6 +34,16 @@ namespace Com.Saperion.UBI
         throw new UBIException( "5 cursor not positioned" );
       }
       return _documents[ _position ];
+    }
+
+    /// <summary>Writes the documents' index properties to a file: a line of names, then one line a document, values
+    /// separated by ";" (format 1).</summary>
+    public void Export( string fileName, int format )
+    {
+      var names = _documents.SelectMany( d => d.PropertyNames() ).Distinct( StringComparer.OrdinalIgnoreCase ).ToList();
+      var lines = new List<string> { string.Join( ";", names ) };
+      lines.AddRange( _documents.Select( d => string.Join( ";", names.Select( d.GetProperty ) ) ) );
+      System.IO.File.WriteAllLines( fileName, lines );
     }
 
     public void Dispose()

@@ -216,6 +216,67 @@ namespace Com.Saperion.UBI
       }
     }
 
+    internal System.Collections.Generic.IEnumerable<string> PropertyNames()
+    {
+      return Root.Elements( "property" ).Select( p => (string) p.Attribute( "name" ) );
+    }
+
+    /// <summary>The user the client is logged in as, who takes the document's lock.</summary>
+    internal string LockUser { get; set; }
+
+    /// <summary>The user who checked the document out ("checkedBy"), or empty.</summary>
+    public string GetCheckedBy()
+    {
+      return Attribute( "checkedBy" ) ?? string.Empty;
+    }
+
+    /// <summary>Locks the document for this user; the other user who holds its lock ("lockedBy"), or empty where this
+    /// user now holds it.</summary>
+    public string TryLock()
+    {
+      string holder = Attribute( "lockedBy" );
+      if ( ! string.IsNullOrEmpty( holder ) && ! string.Equals( holder, LockUser, StringComparison.OrdinalIgnoreCase ) )
+      {
+        return holder;
+      }
+      Root.SetAttributeValue( "lockedBy", LockUser );
+      _store.Save();
+      return string.Empty;
+    }
+
+    /// <summary>Releases this user's lock.</summary>
+    public void Unlock()
+    {
+      if ( string.Equals( Attribute( "lockedBy" ), LockUser, StringComparison.OrdinalIgnoreCase ) )
+      {
+        Root.SetAttributeValue( "lockedBy", null );
+        _store.Save();
+      }
+    }
+
+    /// <summary>Sets an index property (kept until SaveChanges).</summary>
+    public void SetProperty( string name, string value )
+    {
+      XElement property = Root.Elements( "property" ).FirstOrDefault( p => string.Equals( (string) p.Attribute( "name" ), name, StringComparison.OrdinalIgnoreCase ) );
+      if ( property == null )
+      {
+        throw new UBIException( $"8 property {name} unknown" );
+      }
+      property.Value = value ?? string.Empty;
+    }
+
+    /// <summary>Adds a property the definition does not hold (a system property).</summary>
+    public void AddProperty( string name, bool isSystem, string value )
+    {
+      Root.Add( new XElement( "property", new XAttribute( "name", name ), new XAttribute( "system", isSystem ), value ?? string.Empty ) );
+    }
+
+    /// <summary>Writes the document's changes to the archive.</summary>
+    public void SaveChanges( bool newRevision )
+    {
+      _store.Save();
+    }
+
     public void Dispose()
     {
     }
