@@ -1,0 +1,9 @@
+// Stand-in for the OCR product's interface OcrEndOfWordInfo (PeldeRel.Ocr plug-ins, not in the repo): the members the Fred client calls.
+namespace PeldeRel.Ocr
+{
+  public enum OcrEndOfWordInfo
+  {
+    None,
+    LastWordInLine
+  }
+}
