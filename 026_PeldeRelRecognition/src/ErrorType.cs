@@ -23,6 +23,9 @@ namespace PeldeRel.Recognition
         AnalyseError,
         AnalyseIndiError,
         ValueReturnError,
+        // Errors of another version that the Fred tray extender (122) records when the analysis server or its configuration is missing.
+        DdaNotAvailable,
+        ConfigurationNotAvailable,
         NoError = None,
         Unknown = 99
     }

@@ -629,7 +629,7 @@ namespace PeldeRel.Fred.ClientBase.Business
           if (ex.InnerException is TargetParameterCountException)
           {
             Tracer.Error(Namespace.TraceCategory,
-              new Framework.Diagnostics.FrameworkException("Keine DMS-Anmeldung erfolgt.", ex));
+              new Torderel.Framework.Diagnostics.FrameworkException("Keine DMS-Anmeldung erfolgt.", ex));
           }
           else
           {

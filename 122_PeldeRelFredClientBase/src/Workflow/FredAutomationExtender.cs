@@ -45,6 +45,7 @@ using PeldeRel.Recognition.ServiceContracts.Interfaces;
 
 namespace PeldeRel.Fred.ClientBase.Workflow
 {
+    using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 
     /// <summary>
     /// FredAutomationExtender für die Steuerung der automatischen Analyse im Dokumentenkorb.

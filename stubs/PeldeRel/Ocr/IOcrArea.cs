@@ -5,6 +5,8 @@ namespace PeldeRel.Ocr
 {
   public interface IOcrArea
   {
+    string Text { get; }
+
     IOcrDpi Dpi { get; }
 
     IOcrPosition Position { get; }

@@ -8,6 +8,9 @@ namespace Torderel.Framework.Utility
         /// <summary>The text with each {token} replaced; throws TokenReplacerException for a token it cannot replace.</summary>
         string ReplaceTokens(string text, IDictionary<string, string> values);
 
+        /// <summary>The text with each {token} replaced by its token provider (no given values).</summary>
+        string ReplaceTokens(string text);
+
         /// <summary>Adds the token provider of the type registered under typeKey (type catalog, else the type's full name).</summary>
         void AddNewTokenProvider(string key, string typeKey);
     }

@@ -32,6 +32,11 @@ namespace Torderel.Framework.Utility
             }
         }
 
+        public string ReplaceTokens(string text)
+        {
+            return this.ReplaceTokens(text, null);
+        }
+
         public string ReplaceTokens(string text, IDictionary<string, string> values)
         {
             if (string.IsNullOrEmpty(text))

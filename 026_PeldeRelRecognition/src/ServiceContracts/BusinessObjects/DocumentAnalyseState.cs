@@ -15,5 +15,7 @@ namespace PeldeRel.Recognition.ServiceContracts.BusinessObjects
         ExecuteSyncOperationFailed,
         AddDocumentToQueueFailed,
         ExceptionOccurred,
+        // The start value of another version: the Fred tray extender (122) holds it until a request answers.
+        NotExecuted,
     }
 }

@@ -46,6 +46,12 @@ namespace PeldeRel.Recognition.ServiceContracts.Interfaces
         /// <summary>
         /// The state of another version that the new DMS client (039) counts as a successful analysis; no part sets it.
         /// </summary>
-        Accepted
+        Accepted,
+        /// <summary>
+        /// States of another version that the Fred tray extender (122) reads and sets (Finalized after the mask is archived).
+        /// </summary>
+        Success,
+        Finalized,
+        NoInformationData
     }
 }
