@@ -324,6 +324,43 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("17", suggestions["Indexing.DocumentNumber"].Value);
         }
 
+        // 122: documents imported into the tray while Fred is off: a document it cannot analyse is marked so in the tray
+        // database, an analysable one waits for the switch; the tray is told to refresh once the states are written.
+        [TestMethod]
+        public void FredExtender_ImportWhileOff_MarksTheUnanalysableDocument_AndRefreshesTheTray()
+        {
+            var root = new WorkItem();
+            root.State["PeldeRel.Fred.ClientBase.StateKeys.IsFredActive"] = false;
+            var tray = new Mock<PeldeRel.Dokumentekorb.Public.Business.IPublicTrayManager>();
+            root.Services.Add(tray.Object);
+            // The invoice manager loads the OCR product's plug-ins, which are not here; a mock answers for the file types.
+            var invoices = new Mock<PeldeRel.Fred.ClientBase.Interface.IInvoiceManager>();
+            invoices.Setup(m => m.IsDocumentAnalysable(".pdf")).Returns(true);
+            root.Services.Add(invoices.Object);
+            var extender = root.WorkItems.AddNew<PeldeRel.Fred.ClientBase.Workflow.FredAutomationExtender>();
+            var refreshed = new System.Threading.ManualResetEventSlim();
+            extender.NewTrayInformationReceived += (sender, e) => refreshed.Set();
+            Func<string, Mock<PeldeRel.Dokumentekorb.Public.ITrayDocument>> document = application =>
+            {
+                var d = new Mock<PeldeRel.Dokumentekorb.Public.ITrayDocument>();
+                d.SetupProperty(x => x.Guid, Guid.NewGuid());
+                d.SetupProperty(x => x.AnalyzerData);
+                d.SetupGet(x => x.Application).Returns(application);
+                return d;
+            };
+            var invoice = document(".pdf");
+            var letter = document(".docx");
+
+            extender.ProcessTrayDocuments(new[] { invoice.Object, letter.Object }, PeldeRel.Dokumentekorb.Public.ImportContext.DocTray);
+
+            Assert.IsTrue(refreshed.Wait(TimeSpan.FromSeconds(10)));
+            var notPossible = PeldeRel.Recognition.Business.DocumentStateManager.GenerateAnalyseResultState(DocumentState.AnalysisNotPossible, ErrorType.NoError);
+            Assert.AreEqual(notPossible, letter.Object.AnalyzerData);
+            tray.Verify(t => t.UpdateDocumentAnalyserData(letter.Object.Guid.Value, notPossible));
+            Assert.IsNull(invoice.Object.AnalyzerData);
+            tray.Verify(t => t.UpdateDocumentAnalyserData(invoice.Object.Guid.Value, It.IsAny<string>()), Times.Never());
+        }
+
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask
         // before they start) and its upgrade through the data-adaption tool.
         [TestMethod]
