@@ -2,8 +2,8 @@
  * Start of the PEA diagnostics tool (its own start is not in the repository): the shortest one that creates the tool's
  * work items with their views and sets them going. A root work item with the recognition client helper (plug-in
  * PeldeRel.Recognition.ClientHelperPlugIn) and the tool's managers (recognition service, service administration)
- * shows one tab per tool page: service administration, queue (with the analysis result of an entry), data paths; the
- * tracing and configuration work items run without views (theirs are not in the repository). Each page it opens is
+ * shows one tab per tool page: service administration, queue (with the analysis result of an entry), data paths,
+ * tracing, configuration. Each page it opens is
  * printed as "page <tool page>: <view>", then the window runs until it is closed.
  */
 namespace PeldeRel.Pea.Diag

@@ -1,7 +1,7 @@
 /*
  * The configuration page of the diagnostics tool: the recognition service's configuration table as state
  * ConfigDictionary; when the table's data changed, the changed rows are written to the service and DdaConfigSaved
- * says whether every write worked. Its view (DdaConfigView) is not in the repository; the work item runs without.
+ * says whether every write worked. Its view is DdaConfigView (010).
  */
 using System.Data;
 using PeldeRel.Pea.Diag.Business;
@@ -14,7 +14,7 @@ namespace PeldeRel.Pea.Diag.Workflow
     public class DdaConfigWorkItem : DiagWorkItemBase, IDdaConfigWorkItem
     {
         public DdaConfigWorkItem()
-            : base(typeof(IDdaConfigWorkItem), null)
+            : base(typeof(IDdaConfigWorkItem), SmartPartKeys.DdaConfigView)
         {
         }
 

@@ -1,6 +1,6 @@
 /*
  * The tracing page of the diagnostics tool: whether the Smartfix expert log is on (state ExpertLogActivated) and the
- * tracing of the recognition service. Its view (DiagnosticView) is not in the repository; the work item runs without.
+ * tracing of the recognition service. Its view is DiagnosticView (010).
  */
 using PeldeRel.Pea.Diag.Business;
 using PeldeRel.Pea.Diag.Globals;
@@ -12,7 +12,7 @@ namespace PeldeRel.Pea.Diag.Workflow
     public class DiagnosticWorkItem : DiagWorkItemBase, IDiagnosticWorkItem
     {
         public DiagnosticWorkItem()
-            : base(typeof(IDiagnosticWorkItem), null)
+            : base(typeof(IDiagnosticWorkItem), SmartPartKeys.DiagnosticView)
         {
         }
 

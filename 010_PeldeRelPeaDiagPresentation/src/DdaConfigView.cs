@@ -1,0 +1,65 @@
+/*
+ * The configuration page of the diagnostics tool (written from its work item and DdaConfigController; the original
+ * view is not in the repository): the recognition service's configuration table (Key, Value) in a grid whose values
+ * can be edited. Each finished edit goes to DdaConfigController.GridDataChanged, which writes the changed rows; the
+ * label shows whether the last write worked (state DdaConfigSaved). A new table from the controller is bound again.
+ */
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using Torderel.Framework.ObjectBuilder;
+using Torderel.Framework.PresentationModel.SmartParts;
+
+namespace PeldeRel.Pea.Diag.Presentation
+{
+  [SmartPart("PeldeRel.Pea.Diag.DdaConfigView")]
+  public class DdaConfigView : UserControl
+  {
+    private readonly DataGridView gridConfig = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
+    private readonly Label labelSaved = new Label { Dock = DockStyle.Bottom, AutoSize = true };
+
+    [CreateNew]
+    public DdaConfigController DdaConfigController { set; get; }
+
+    [InjectionConstructor]
+    public DdaConfigView()
+    {
+      this.Controls.Add(this.gridConfig);
+      this.Controls.Add(this.labelSaved);
+      this.Name = "DdaConfigView";
+      this.gridConfig.DataBindingComplete += (sender, e) =>
+      {
+        if (this.gridConfig.Columns.Contains("Key"))
+          this.gridConfig.Columns["Key"].ReadOnly = true;
+      };
+      this.gridConfig.CellEndEdit += this.gridConfig_CellEndEdit;
+    }
+
+    internal DataGridView Grid => this.gridConfig;
+
+    internal string SavedText => this.labelSaved.Text;
+
+    protected override void OnLoad(EventArgs e)
+    {
+      base.OnLoad(e);
+      this.DdaConfigController.PropertyChanged += this.DdaConfigController_PropertyChanged;
+      this.gridConfig.DataSource = this.DdaConfigController.ConfigDictionary;
+    }
+
+    private void DdaConfigController_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    {
+      if (e.PropertyName == "ConfigDictionary")
+        this.gridConfig.DataSource = this.DdaConfigController.ConfigDictionary;
+      else if (e.PropertyName == "DdaConfigSaved")
+        this.labelSaved.Text = this.DdaConfigController.DdaConfigSaved ? "Konfiguration gespeichert." : "Konfiguration nicht gespeichert.";
+    }
+
+    private void gridConfig_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+    {
+      this.gridConfig.EndEdit();
+      this.BindingContext[this.gridConfig.DataSource].EndCurrentEdit();
+      this.DdaConfigController.GridDataChanged();
+    }
+  }
+}
