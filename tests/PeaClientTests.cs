@@ -275,6 +275,38 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        // 010/096: the diagnostics tool's configuration page shows the recognition server's configuration table; an
+        // edited value is written to the server and the page says it was saved.
+        [TestMethod]
+        public void DiagnosticsConfigurationPage_WritesAnEditedValueToTheServer()
+        {
+            using (var recognition = RecognitionServerStandIn.Start())
+            {
+                Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", recognition.Port.ToString());
+                try
+                {
+                    var root = new UIWorkItem();
+                    root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+                    root.Services.AddNew<DDAManager, IDDAManager>();
+                    var page = root.WorkItems.AddNew<DdaConfigWorkItem>();
+                    page.Run();
+                    var view = (PeldeRel.Pea.Diag.Presentation.DdaConfigView)page.SmartPart.PlatformObject;
+                    var table = view.DdaConfigController.ConfigDictionary;
+                    Assert.AreEqual(8, table.Rows.Count);
+
+                    table.Select("Key = 'MaxPort'")[0]["Value"] = "9100";
+                    view.DdaConfigController.GridDataChanged();
+
+                    CollectionAssert.Contains(recognition.Recorded, "SetConfigDictionaryValue MaxPort 9100");
+                    Assert.AreEqual(true, page.State[DiagStateKeys.DdaConfigSaved]);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", null);
+                }
+            }
+        }
+
         // 101: a recognised field of a tray page the viewer turned by 90 degrees: it moves and turns with the page (the
         // page after the turn is 600 wide).
         [TestMethod]

@@ -36,10 +36,6 @@ namespace PeldeRel.Pea.Diag.Presentation
       this.gridConfig.CellEndEdit += this.gridConfig_CellEndEdit;
     }
 
-    internal DataGridView Grid => this.gridConfig;
-
-    internal string SavedText => this.labelSaved.Text;
-
     protected override void OnLoad(EventArgs e)
     {
       base.OnLoad(e);
