@@ -7,6 +7,7 @@ namespace Torderel.Framework.Windows.Controls
         None,
         Default,
         NumbersPreferred,
+        Off,
     }
 
     public enum CalcFrequency
@@ -15,6 +16,7 @@ namespace Torderel.Framework.Windows.Controls
         RecalcManual,
         Asynchronous,
         RecalcOnEachValueChanged,
+        Automatic,
         Synchronous,
         OnCellChange,
     }
@@ -24,6 +26,7 @@ namespace Torderel.Framework.Windows.Controls
         None,
         OnDropDown,
         ResizeAllColumns,
+        ExtendLastColumn,
     }
 
     public enum PerformAutoSizeType
@@ -45,6 +48,8 @@ namespace Torderel.Framework.Windows.Controls
     {
         KeepSettings,
         ResetSettings,
+        RebindAndRest,
+        GridSettingsResetByGridStatusInfo,
     }
 
     public enum GridSelectionMode

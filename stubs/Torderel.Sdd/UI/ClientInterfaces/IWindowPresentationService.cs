@@ -7,5 +7,15 @@ namespace Torderel.Sdd.UI.ClientInterfaces
     public interface IWindowPresentationService
     {
         bool ShowBrowsing(BrowsingInfo browsingInfo, WorkItem workItem);
+
+        /// <summary>Shows the browsing without an owner work item.</summary>
+        bool ShowBrowsing(BrowsingInfo browsingInfo);
+
+        /// <summary>Shows the master-data editor for the request; what the user does in it comes back as the events.</summary>
+        void ShowEditor(EditorInfo editorInfo);
+
+        event System.EventHandler<EditorDataActionEventArgs> EditorDataActionOccurred;
+
+        event System.EventHandler<EditorApplicationActionEventArgs> EditorApplicationActionOccurred;
     }
 }
