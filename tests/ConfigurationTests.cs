@@ -276,6 +276,51 @@ namespace PeldeRel.Suite.Tests
             return dir?.FullName;
         }
 
+        /// <summary>041's first job as the configuration tool reaches it: its data services loaded as a plug-in, the
+        /// DMS database found through the config DB (DMS program folder) and the archive client's settings, the document
+        /// statuses read from N_DOKU_STATUS with their "1" flags and standard marker.</summary>
+        [TestMethod]
+        public void ConfigurationDataReadsTheDocumentStatusesOfTheDmsDatabase()
+        {
+            var client = Directory.CreateDirectory(Path.Combine(work, "dms")).FullName;
+            File.WriteAllText(Path.Combine(client, "ubiusers.txt"), Environment.UserName + ";admin\n");
+            File.WriteAllText(Path.Combine(client, "saperion.ini"), "[TORDEREL Database]\nDatabase=C:\\TORDEREL\\DATEN\\DMS\\dmsdb.mdf\n");
+            File.WriteAllText(Path.Combine(work, "ConfigDB.xml"), "<configDB><component id=\"K0000150\" progPath=\"" + client + "\" /></configDB>");
+            File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.Configuration.Data.xml"), "<plugIn><namespace>PeldeRel.Configuration.Data.Services</namespace></plugIn>");
+            Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(work, "ConfigDB.xml"));
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
+                try
+                {
+                    using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=dmsdb.mdf;User ID=sa;Password=x"))
+                    {
+                        connection.Open();
+                        new System.Data.SqlClient.SqlCommand("INSERT INTO N_DOKU_STATUS (DOKU_STATUS_ID, DOKU_STATUS_BEZ, DOKU_STATUS_KONTEXT, DOKU_STATUS_KOLI, DOKU_STATUS_STANDARD, DOKU_STATUS_REIHENFOLGE, DOKU_STATUS_NICHTEDITIERBAR, SYSROWID) VALUES "
+                            + "(2, 'erledigt', '0', '1', '0', 2, '0', 'b'), (1, 'neu', '1', '0', '1', 1, '1', 'a')", connection).ExecuteNonQuery();
+                    }
+
+                    var root = new WorkItem();
+                    root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Configuration.Data");
+                    // The tool logs in to the archive first (the Windows user, listed in the client's user list).
+                    Assert.IsTrue(root.Services.Get<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>(true).UserLogin());
+                    var statuses = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>(true).GetDokumentstatusData();
+
+                    Assert.AreEqual("neu|erledigt", string.Join("|", statuses.Select(s => s.StatusBez)));
+                    Assert.AreEqual("a:1:True:False:True", string.Join(":", statuses[0].StatusSysrowid, statuses[0].StatusId, statuses[0].StatusKontext, statuses[0].StatusKoli, statuses[0].StatusNichteditierbar));
+                    Assert.IsFalse(statuses[1].StatusKontext);
+                    Assert.IsTrue(statuses[1].StatusKoli);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
         private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
             => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
