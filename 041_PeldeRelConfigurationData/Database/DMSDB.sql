@@ -251,6 +251,7 @@ CREATE TABLE [dbo].[N_MANDANT] (
 )
 GO
 
+-- The saved document filters: name, owner (long name), standard flag, and the condition they set (column, value).
 CREATE TABLE [dbo].[Filter] (
     [name] nvarchar(255) NULL,
     [LANGNAME] nvarchar(255) NULL,

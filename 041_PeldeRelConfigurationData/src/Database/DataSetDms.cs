@@ -3426,7 +3426,7 @@ namespace PeldeRel.Configuration.Data.Database.DataSetDmsTableAdapters
     {
         public virtual int Fill(DataSetDms.N_DOKU_STATUSDataTable dataTable)
         {
-            return FillTable(dataTable, "SELECT DOKU_STATUS_ID, DOKU_STATUS_BEZ, DOKU_STATUS_NICHTEDITIERBAR, DOKU_STATUS_KONTEXT, DOKU_STATUS_KOLI, DOKU_STATUS_STANDARD, DOKU_STATUS_REIHENFOLGE, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID FROM N_DOKU_STATUS WHERE 1 = 1 ORDER BY DOKU_STATUS_REIHENFOLGE");
+            return FillTable(dataTable, "SELECT DOKU_STATUS_ID, DOKU_STATUS_BEZ, DOKU_STATUS_NICHTEDITIERBAR, DOKU_STATUS_KONTEXT, DOKU_STATUS_KOLI, DOKU_STATUS_STANDARD, DOKU_STATUS_REIHENFOLGE, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID FROM N_DOKU_STATUS ORDER BY DOKU_STATUS_REIHENFOLGE");
         }
 
         public virtual int ExistEntry(DataSetDms.N_DOKU_STATUSDataTable dataTable, object dokuStatusBez)
@@ -3443,23 +3443,13 @@ namespace PeldeRel.Configuration.Data.Database.DataSetDmsTableAdapters
         {
             return Execute("DELETE FROM N_DOKU_STATUS WHERE DOKU_STATUS_ID = @p0 AND DOKU_STATUS_BEZ = @p1", original_doku_status_id, original_doku_status_bez);
         }
-
-        public virtual int Update(DataSetDms.N_DOKU_STATUSDataTable dataTable)
-        {
-            return UpdateRows(dataTable.Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted), "N_DOKU_STATUS", "SYSROWID");
-        }
-
-        public virtual int Update(params DataRow[] dataRows)
-        {
-            return UpdateRows(dataRows, "N_DOKU_STATUS", "SYSROWID");
-        }
     }
 
     public partial class N_BELEG_STATUSTableAdapter : TableAdapterBase
     {
         public virtual int Fill(DataSetDms.N_BELEG_STATUSDataTable dataTable)
         {
-            return FillTable(dataTable, "SELECT BELEG_STATUS_ID, BELEG_STATUS_BEZ, BELEG_STATUS_NICHTEDITIERBAR, BELEG_STATUS_KONTEXT, BELEG_STATUS_KOLI, BELEG_STATUS_STANDARD, BELEG_STATUS_REIHENFOLGE, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID FROM N_BELEG_STATUS WHERE 1 = 1 ORDER BY BELEG_STATUS_REIHENFOLGE");
+            return FillTable(dataTable, "SELECT BELEG_STATUS_ID, BELEG_STATUS_BEZ, BELEG_STATUS_NICHTEDITIERBAR, BELEG_STATUS_KONTEXT, BELEG_STATUS_KOLI, BELEG_STATUS_STANDARD, BELEG_STATUS_REIHENFOLGE, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID FROM N_BELEG_STATUS ORDER BY BELEG_STATUS_REIHENFOLGE");
         }
 
         public virtual int ExistEntry(DataSetDms.N_BELEG_STATUSDataTable dataTable, object belegStatusBez)
@@ -3475,16 +3465,6 @@ namespace PeldeRel.Configuration.Data.Database.DataSetDmsTableAdapters
         public virtual int Delete(object original_beleg_status_id, object original_beleg_status_bez)
         {
             return Execute("DELETE FROM N_BELEG_STATUS WHERE BELEG_STATUS_ID = @p0 AND BELEG_STATUS_BEZ = @p1", original_beleg_status_id, original_beleg_status_bez);
-        }
-
-        public virtual int Update(DataSetDms.N_BELEG_STATUSDataTable dataTable)
-        {
-            return UpdateRows(dataTable.Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted), "N_BELEG_STATUS", "SYSROWID");
-        }
-
-        public virtual int Update(params DataRow[] dataRows)
-        {
-            return UpdateRows(dataRows, "N_BELEG_STATUS", "SYSROWID");
         }
     }
 
@@ -3589,9 +3569,10 @@ namespace PeldeRel.Configuration.Data.Database.DataSetDmsTableAdapters
 
     public partial class FilterTableAdapter : TableAdapterBase
     {
-        public virtual int Fill(DataSetDms.FilterDataTable dataTable, string spalte, object wert)
+        /// <summary>The saved filters whose condition sets the column (spalte) to the value (wert).</summary>
+        public virtual int Fill(DataSetDms.FilterDataTable dataTable, string spalte, string wert)
         {
-            return FillTable(dataTable, "SELECT name, LANGNAME, standard FROM Filter WHERE " + ColumnName("Filter", spalte) + " = @p0", wert);
+            return FillTable(dataTable, "SELECT name, LANGNAME, standard FROM Filter WHERE spalte = @p0 AND wert = @p1", spalte, wert);
         }
     }
 

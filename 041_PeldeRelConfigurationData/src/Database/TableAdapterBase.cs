@@ -69,17 +69,6 @@ namespace PeldeRel.Configuration.Data.Database
             return count;
         }
 
-        /// <summary>A column name taken into a statement: only one of the table's own columns.</summary>
-        protected static string ColumnName(string table, string column)
-        {
-            if (column == null || !column.All(c => char.IsLetterOrDigit(c) || c == '_'))
-            {
-                throw new ArgumentException("No column of " + table + ": " + column, nameof(column));
-            }
-
-            return column;
-        }
-
         private SqlCommand CreateCommand(string sql, object[] values)
         {
             SqlCommand command = new SqlCommand(sql, Connection);
