@@ -1,10 +1,9 @@
-namespace PeldeRel.Configuration.Interface.Services
+namespace PeldeRel.Configuration.Interface.Business.ARP
 {
     using System;
     using System.Collections.Generic;
     using System.Data;
     using PeldeRel.Configuration.Interface.Business;
-    using PeldeRel.Configuration.Interface.Business.ARP;
     using PeldeRel.Configuration.Interface.Waiting;
 
     /// <summary>The configuration tool's service ArpManager, implemented in PeldeRel.Configuration.Data.</summary>
