@@ -1,4 +1,4 @@
-using PeldeRel.Dokumentekorb.Public.Interface.Data.Dms;
+using Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
 {

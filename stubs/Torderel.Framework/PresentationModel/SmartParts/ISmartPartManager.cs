@@ -7,6 +7,9 @@ namespace Torderel.Framework.PresentationModel.SmartParts
     {
         ISmartPart AddNewSmartPart(string key, string typeKey, WorkItem workItem);
 
+        /// <summary>Builds the smart part of that type in the work item and answers the view itself.</summary>
+        object AddNewSmartPart(string key, System.Type type, WorkItem workItem);
+
         void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem);
     }
 }

@@ -16,6 +16,11 @@ namespace Torderel.Framework.PresentationModel.SmartParts
             return new SmartPart(key, view);
         }
 
+        public object AddNewSmartPart(string key, Type type, WorkItem workItem)
+        {
+            return workItem.Items.AddNew(type, key);
+        }
+
         public void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem)
         {
             if (smartPart?.PlatformObject == null)

@@ -15,7 +15,7 @@ namespace Torderel.Sdd.UI.ClientInterfaces
 
         public bool ShowDetails { get; set; }
 
-        public IDictionary<string, string> CustomParameters { get; } = new Dictionary<string, string>();
+        public IDictionary<string, object> CustomParameters { get; } = new Dictionary<string, object>();
 
         public BrowsingInfoResult Result { get; set; }
 

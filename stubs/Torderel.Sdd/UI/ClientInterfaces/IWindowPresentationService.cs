@@ -8,6 +8,8 @@ namespace Torderel.Sdd.UI.ClientInterfaces
     {
         bool ShowBrowsing(BrowsingInfo browsingInfo, WorkItem workItem);
 
+        bool ShowBrowsing(BrowsingInfo browsingInfo);
+
         /// <summary>Shows the master-data editor for the request; what the user does in it comes back as the events.</summary>
         void ShowEditor(EditorInfo editorInfo);
 

@@ -1,0 +1,8 @@
+// Marks the namespace Torderel.PeldeRel.DocTrayPlugIn.PlugInModel, which 117's case-file and tax-client classes import
+// and no part fills.
+namespace Torderel.PeldeRel.DocTrayPlugIn.PlugInModel
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
