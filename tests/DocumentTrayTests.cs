@@ -32,6 +32,36 @@ namespace PeldeRel.Suite.Tests {
     /// </summary>
     [TestClass]
     public class DocumentTrayTests {
+        /// <summary>The plug-in's DMS lookups (117) read the data service's element collections (here the Sdd stand-in's
+        /// data file): a client by number comes after the empty first entry, and the folders of one area are picked from
+        /// the whole folder list, which the second call takes from the cache.</summary>
+        [TestMethod]
+        public void DmsLookupsReadClientsAndTheFoldersOfAnAreaFromTheDataService() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray2-dms-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>"
+                + "<Record Browsing=\"Mandant\" ID=\"m1\" Number=\"1000\" Description=\"Kanzlei Eins\"/>"
+                + "<Record Browsing=\"Mandant\" ID=\"m2\" Number=\"2000\" Description=\"Kanzlei Zwei\"/>"
+                + "<Record Browsing=\"Ordner\" ID=\"o1\" Description=\"Steuern\" Link_ID=\"B1\"/>"
+                + "<Record Browsing=\"Ordner\" ID=\"o2\" Description=\"Personal\" Link_ID=\"B2\"/></Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var dms = new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsDataAccess(
+                    new Torderel.Sdd.Data.ClientInterfaces.DataObjectCollectionAccess(),
+                    new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(),
+                    null, new WorkItem());
+
+                var clients = dms.ReadMandant("2000");
+                CollectionAssert.AreEqual(new[] { "", "2000:Kanzlei Zwei" }, clients.Select(c => c.Number + (c.ID == "" ? "" : ":" + c.Description)).ToList());
+
+                Assert.AreEqual("Steuern", string.Join(",", dms.ReadOrdner("B1").Where(o => o.ID != "").Select(o => o.Description)));
+                File.Delete(dataFile);
+                Assert.AreEqual("Personal", string.Join(",", dms.ReadOrdner("B2").Where(o => o.ID != "").Select(o => o.Description)));
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
         /// <summary>The tray start in scan mode asks the app launcher for program 710 with the scan switch and the
         /// enterprise number; a firm number of 0 is left out.</summary>
         [TestMethod]
