@@ -1,28 +1,28 @@
-/*
- * A keyed cache of read objects (PhantasyDataAccess keeps case files by their GUID): TryGetElement answers the stored
- * object or default, AddElement stores or replaces it. Written from its callers in 117.
- */
+// The document tray plug-in's data layer (117's own, not in the repository), written from its callers in 117.
 namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Common
 {
     using System.Collections.Generic;
 
+    /// <summary>Objects read once, kept by key (thread-safe).</summary>
     public class ObjectCache<TKey, TValue>
     {
         private readonly Dictionary<TKey, TValue> elements = new Dictionary<TKey, TValue>();
 
-        public TValue TryGetElement(TKey key)
-        {
-            lock (this.elements)
-            {
-                return this.elements.TryGetValue(key, out var value) ? value : default(TValue);
-            }
-        }
-
+        /// <summary>Keeps the object under the key (replacing an earlier one).</summary>
         public void AddElement(TKey key, TValue value)
         {
             lock (this.elements)
             {
                 this.elements[key] = value;
+            }
+        }
+
+        /// <summary>The object kept under the key, or the default (null) when there is none.</summary>
+        public TValue TryGetElement(TKey key)
+        {
+            lock (this.elements)
+            {
+                return this.elements.TryGetValue(key, out var value) ? value : default(TValue);
             }
         }
     }
