@@ -11,5 +11,8 @@ namespace Torderel.Framework.PresentationModel.SmartParts
         object AddNewSmartPart(string key, System.Type type, WorkItem workItem);
 
         void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem);
+
+        /// <summary>The smart part the work item holds under the key; null where it holds none.</summary>
+        ISmartPart GetSmartPart(string key, WorkItem workItem);
     }
 }
