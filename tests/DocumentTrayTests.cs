@@ -32,6 +32,26 @@ namespace PeldeRel.Suite.Tests {
     /// </summary>
     [TestClass]
     public class DocumentTrayTests {
+        /// <summary>The pick lists' grid helpers (071): a number typed with leading zeros finds its cell, a search ignores
+        /// case and umlauts, and case-file numbers sort by year and number before their office part.</summary>
+        [TestMethod]
+        public void PickListGridHelpersMatchTypedTextAndSortCaseFileNumbers() {
+            var library = typeof(Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsListDropDownInfoAttribute).Assembly;
+            Func<string, object> create = name => Activator.CreateInstance(library.GetType("Torderel.PeldeRel.DocTrayPlugIn.Presentation." + name));
+            var startsWith = (Torderel.Framework.Windows.Controls.AbstractGridCellTextComparer)create("StartsWithGridCellTextComparer");
+            var contains = (Torderel.Framework.Windows.Controls.AbstractGridCellTextComparer)create("ContainsGridCellTextComparer");
+
+            Assert.AreEqual(0m, startsWith.Compare(new Torderel.Framework.Windows.Controls.GridCell("42"), "00042").Score);
+            Assert.AreEqual(decimal.MaxValue, startsWith.Compare(new Torderel.Framework.Windows.Controls.GridCell("142"), "42").Score);
+            Assert.AreEqual(0m, contains.Compare(new Torderel.Framework.Windows.Controls.GridCell("Steuerbüro Müller"), "MULLER").Score);
+
+            var lawfiles = (System.Collections.IComparer)create("LawfileNumberSortComparer");
+            var cells = new[] { "000012-0005/003:07", "000009-0005/003:09", "000001-0001/002:99" }
+                .Select(v => new Torderel.Framework.Windows.Controls.GridCell(v)).ToArray();
+            Array.Sort(cells, lawfiles);
+            CollectionAssert.AreEqual(new[] { "000001-0001/002:99", "000012-0005/003:07", "000009-0005/003:09" }, cells.Select(c => (string)c.Value).ToArray());
+        }
+
         /// <summary>The plug-in's DMS lookups (117) read the data service's element collections (here the Sdd stand-in's
         /// data file): a client by number comes after the empty first entry, and the folders of one area are picked from
         /// the whole folder list, which the second call takes from the cache.</summary>

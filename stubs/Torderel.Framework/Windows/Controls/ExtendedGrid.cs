@@ -11,7 +11,7 @@ namespace Torderel.Framework.Windows.Controls
     using Torderel.Framework.PresentationModel.CommandBars;
     using Torderel.Framework.WorkItemModel;
 
-    public class ExtendedGrid : UserControl
+    public class ExtendedGrid : UserControl, IExtendedDflContext
     {
         private readonly DataGridView grid = new DataGridView
         {

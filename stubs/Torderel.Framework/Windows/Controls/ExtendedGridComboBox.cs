@@ -8,7 +8,7 @@ namespace Torderel.Framework.Windows.Controls
     using System.Linq;
     using System.Windows.Forms;
 
-    public class ExtendedGridComboBox : UserControl
+    public class ExtendedGridComboBox : UserControl, IExtendedDflContext
     {
         private readonly ComboBox box = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true };
         private readonly Button dropDownButton = new Button { Dock = DockStyle.Right, Width = 18, Text = "▾", TabStop = false };
