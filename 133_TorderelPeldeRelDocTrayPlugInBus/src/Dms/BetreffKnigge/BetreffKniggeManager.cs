@@ -24,6 +24,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
   using Torderel.PeldeRel.DocTrayPlugIn.Interface.Common;
   using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
   using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
+  using Namespace = Torderel.PeldeRel.DocTrayPlugIn.Interface.Namespace;
   using Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.Setup;
   using global::PeldeRel.Dokumentekorb.Public;
   using Torderel.Framework;
