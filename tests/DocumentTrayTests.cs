@@ -32,6 +32,28 @@ namespace PeldeRel.Suite.Tests {
     /// </summary>
     [TestClass]
     public class DocumentTrayTests {
+        /// <summary>The e-invoice business-partner lookup (117) finds the creditor of a client by its VAT id (given with
+        /// its country prefix), leaving out creditors of other clients and deleted ones.</summary>
+        [TestMethod]
+        public void BusinessPartnerLookupFindsTheClientsCreditorByVatId() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray2-ba-" + Guid.NewGuid().ToString("N") + ".xml");
+            Func<string, string, string, string> creditor = (client, state, number) => "<Record Browsing=\"UStIdzuGP\" ID=\"" + number
+                + "\"><DEBKRED_EGUSTID>123456789</DEBKRED_EGUSTID><DEBKRED_MANDANTNR>" + client + "</DEBKRED_MANDANTNR><DEBKRED_SATZART>K</DEBKRED_SATZART>"
+                + "<SYSINDEXSTATE>" + state + "</SYSINDEXSTATE><Geschaeftspartnernummer>" + number + "</Geschaeftspartnernummer></Record>";
+            File.WriteAllText(dataFile, "<Sdd>" + creditor("2000", "0", "70001") + creditor("1000", "65001", "70002") + creditor("1000", "0", "70003") + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var ba = new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsBaDataAccess(
+                    new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(), new Torderel.Sdd.Data.ClientInterfaces.RequestHelper());
+
+                Assert.AreEqual("70003", ba.ReadBusinessPartnerFromDmsMasterData("1000", "de123456789"));
+                Assert.IsNull(ba.ReadBusinessPartnerFromDmsMasterData("3000", "DE123456789"));
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
         /// <summary>The pick lists' grid helpers (071): a number typed with leading zeros finds its cell, a search ignores
         /// case and umlauts, and case-file numbers sort by year and number before their office part.</summary>
         [TestMethod]

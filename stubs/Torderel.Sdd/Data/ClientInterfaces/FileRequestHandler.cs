@@ -8,7 +8,7 @@
 // <X> (a single-object read of the institution contract answers the institution's full form).
 // Filters: FilterExpression (its parts joined by AND; ShowColumns, the columns to show, selects no rows), an empty
 // filter (every record), <filter>ID</filter> (the record of that ID), BooleanExpression AND/OR, ComparisonExpression
-// Equals/Like (SQL % wildcard, case-insensitive) and Greater (dates and numbers by value, else text), InExpression;
+// Equals/Like (SQL % wildcard, case-insensitive), Greater and Less (dates and numbers by value, else text), InExpression;
 // Field "@ID" is the record's ID, "@X" its attribute X (or field X), "T.X" (a column of a table) its attribute or field X,
 // in any case.
 using System;
@@ -102,19 +102,23 @@ namespace Torderel.Sdd.Data.ClientInterfaces
                     var left = Value(expression.Element("LeftOperand").Elements().First(), record) ?? string.Empty;
                     var right = Value(expression.Element("RightOperand").Elements().First(), record) ?? string.Empty;
                     var comparison = ((string)expression.Attribute("operator") ?? string.Empty).ToUpperInvariant();
-                    if (comparison == "GREATER")
+                    if (comparison == "GREATER" || comparison == "LESS")
                     {
+                        int order;
                         if (DateTime.TryParse(left, CultureInfo.InvariantCulture, DateTimeStyles.None, out var leftDate) && DateTime.TryParse(right, CultureInfo.InvariantCulture, DateTimeStyles.None, out var rightDate))
                         {
-                            return leftDate > rightDate;
+                            order = leftDate.CompareTo(rightDate);
                         }
-
-                        if (decimal.TryParse(left, NumberStyles.Any, CultureInfo.InvariantCulture, out var leftNumber) && decimal.TryParse(right, NumberStyles.Any, CultureInfo.InvariantCulture, out var rightNumber))
+                        else if (decimal.TryParse(left, NumberStyles.Any, CultureInfo.InvariantCulture, out var leftNumber) && decimal.TryParse(right, NumberStyles.Any, CultureInfo.InvariantCulture, out var rightNumber))
                         {
-                            return leftNumber > rightNumber;
+                            order = leftNumber.CompareTo(rightNumber);
+                        }
+                        else
+                        {
+                            order = string.Compare(left, right, StringComparison.OrdinalIgnoreCase);
                         }
 
-                        return string.Compare(left, right, StringComparison.OrdinalIgnoreCase) > 0;
+                        return comparison == "GREATER" ? order > 0 : order < 0;
                     }
 
                     if (comparison == "LIKE")
