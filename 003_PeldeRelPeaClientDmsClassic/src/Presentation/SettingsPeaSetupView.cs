@@ -7,7 +7,6 @@
  * enabled only while the enable box is checked, a rule applied both on load and on every click.
  */
 using PeldeRel.Pea.Client.Base.InternalInterface;
-using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.Help;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -22,6 +21,7 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace PeldeRel.Pea.Client.DmsClassic.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	[SmartPart("PeldeRel.Pea.Client.DmsClassic.Presentation.SettingsPeaSetupView")]
 	public sealed class SettingsPeaSetupView : UserControl, ISmartPartInfoProvider
 	{

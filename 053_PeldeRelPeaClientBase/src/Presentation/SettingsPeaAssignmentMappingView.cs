@@ -16,7 +16,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using PeldeRel.Pea.Client.Base.InternalInterface;
-using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using PeldeRel.Pea.Client.Base.InternalInterface.BusinessObjects;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
@@ -29,6 +28,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	/// <summary>
 	/// Describes the logic behind the assignment mapping tab where local doc type assignments can be set
 	/// </summary>

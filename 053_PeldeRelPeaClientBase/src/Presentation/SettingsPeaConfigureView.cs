@@ -10,7 +10,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PeldeRel.Pea.Client.Base.InternalInterface;
-using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -20,6 +19,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+	using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 	/// <summary>
 	///     User control that shows the time span of the time slider.
 	/// </summary>

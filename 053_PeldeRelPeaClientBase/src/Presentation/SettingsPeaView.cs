@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using PeldeRel.Pea.Client.Base.InternalInterface;
-using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
 using Torderel.Framework;
 using Torderel.Framework.MicroParts.SettingsDialog;
 using Torderel.Framework.ObjectBuilder;
@@ -27,6 +26,7 @@ using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Client.Base.Presentation
 {
+  using Globals = PeldeRel.Pea.Client.Base.InternalInterface.Globals;
   [SmartPart("PeldeRel.Pea.Client.Base.Presentation.SettingsPeaView")]
   public class SettingsPeaView : UserControl, IOptionsDialogSmartPart, ISettingsDialogSmartPart, ISmartPart
   {

@@ -1,5 +1,5 @@
 // Stand-in for the helper library's extension types: conversions of database values (DBNull and null give the
-// type's default) and invariant text.
+// type's default; text into other types through their type converter) and invariant text.
 namespace PeldeRel.HelperLibrary.Interface.ExtensionTypes
 {
     using System;
@@ -28,6 +28,13 @@ namespace PeldeRel.HelperLibrary.Interface.ExtensionTypes
             if (target.IsEnum)
             {
                 return (T)Enum.ToObject(target, Convert.ChangeType(value, Enum.GetUnderlyingType(target), CultureInfo.InvariantCulture));
+            }
+
+            // Text into types that are no IConvertible target (Uri, ...): the type's own converter.
+            var converter = System.ComponentModel.TypeDescriptor.GetConverter(target);
+            if (value is string text && !typeof(IConvertible).IsAssignableFrom(target) && converter.CanConvertFrom(typeof(string)))
+            {
+                return (T)converter.ConvertFromInvariantString(text);
             }
 
             return (T)Convert.ChangeType(value, target, CultureInfo.InvariantCulture);

@@ -10,9 +10,9 @@ namespace Torderel.Framework.PresentationModel.SmartParts
         /// <summary>Builds the smart part of that type in the work item and answers the view itself.</summary>
         object AddNewSmartPart(string key, System.Type type, WorkItem workItem);
 
-        void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem);
-
-        /// <summary>The smart part the work item holds under the key; null where it holds none.</summary>
+        /// <summary>The smart part kept in the work item under the key, or null.</summary>
         ISmartPart GetSmartPart(string key, WorkItem workItem);
+
+        void RemoveSmartPart(ISmartPart smartPart, WorkItem workItem);
     }
 }

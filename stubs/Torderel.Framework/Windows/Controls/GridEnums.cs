@@ -16,6 +16,7 @@ namespace Torderel.Framework.Windows.Controls
         Asynchronous,
         RecalcOnEachValueChanged,
         Synchronous,
+        OnCellChange,
     }
 
     public enum AutoFitStyle
@@ -30,6 +31,7 @@ namespace Torderel.Framework.Windows.Controls
         AllRows,
         NamedColumn,
         VisibleRows,
+        AllRowsInBand,
     }
 
     public enum AddNewRowArea
