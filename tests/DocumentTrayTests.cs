@@ -32,6 +32,78 @@ namespace PeldeRel.Suite.Tests {
     /// </summary>
     [TestClass]
     public class DocumentTrayTests {
+        /// <summary>The e-invoice business-partner lookup (117) finds the creditor of a client by its VAT id (given with
+        /// its country prefix), leaving out creditors of other clients and deleted ones.</summary>
+        [TestMethod]
+        public void BusinessPartnerLookupFindsTheClientsCreditorByVatId() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray2-ba-" + Guid.NewGuid().ToString("N") + ".xml");
+            Func<string, string, string, string> creditor = (client, state, number) => "<Record Browsing=\"UStIdzuGP\" ID=\"" + number
+                + "\"><DEBKRED_EGUSTID>123456789</DEBKRED_EGUSTID><DEBKRED_MANDANTNR>" + client + "</DEBKRED_MANDANTNR><DEBKRED_SATZART>K</DEBKRED_SATZART>"
+                + "<SYSINDEXSTATE>" + state + "</SYSINDEXSTATE><Geschaeftspartnernummer>" + number + "</Geschaeftspartnernummer></Record>";
+            File.WriteAllText(dataFile, "<Sdd>" + creditor("2000", "0", "70001") + creditor("1000", "65001", "70002") + creditor("1000", "0", "70003") + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var ba = new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsBaDataAccess(
+                    new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(), new Torderel.Sdd.Data.ClientInterfaces.RequestHelper());
+
+                Assert.AreEqual("70003", ba.ReadBusinessPartnerFromDmsMasterData("1000", "de123456789"));
+                Assert.IsNull(ba.ReadBusinessPartnerFromDmsMasterData("3000", "DE123456789"));
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
+        /// <summary>The pick lists' grid helpers (071): a number typed with leading zeros finds its cell, a search ignores
+        /// case and umlauts, and case-file numbers sort by year and number before their office part.</summary>
+        [TestMethod]
+        public void PickListGridHelpersMatchTypedTextAndSortCaseFileNumbers() {
+            var library = typeof(Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsListDropDownInfoAttribute).Assembly;
+            Func<string, object> create = name => Activator.CreateInstance(library.GetType("Torderel.PeldeRel.DocTrayPlugIn.Presentation." + name));
+            var startsWith = (Torderel.Framework.Windows.Controls.AbstractGridCellTextComparer)create("StartsWithGridCellTextComparer");
+            var contains = (Torderel.Framework.Windows.Controls.AbstractGridCellTextComparer)create("ContainsGridCellTextComparer");
+
+            Assert.AreEqual(0m, startsWith.Compare(new Torderel.Framework.Windows.Controls.GridCell("42"), "00042").Score);
+            Assert.AreEqual(decimal.MaxValue, startsWith.Compare(new Torderel.Framework.Windows.Controls.GridCell("142"), "42").Score);
+            Assert.AreEqual(0m, contains.Compare(new Torderel.Framework.Windows.Controls.GridCell("Steuerbüro Müller"), "MULLER").Score);
+
+            var lawfiles = (System.Collections.IComparer)create("LawfileNumberSortComparer");
+            var cells = new[] { "000012-0005/003:07", "000009-0005/003:09", "000001-0001/002:99" }
+                .Select(v => new Torderel.Framework.Windows.Controls.GridCell(v)).ToArray();
+            Array.Sort(cells, lawfiles);
+            CollectionAssert.AreEqual(new[] { "000001-0001/002:99", "000012-0005/003:07", "000009-0005/003:09" }, cells.Select(c => (string)c.Value).ToArray());
+        }
+
+        /// <summary>The plug-in's DMS lookups (117) read the data service's element collections (here the Sdd stand-in's
+        /// data file): a client by number comes after the empty first entry, and the folders of one area are picked from
+        /// the whole folder list, which the second call takes from the cache.</summary>
+        [TestMethod]
+        public void DmsLookupsReadClientsAndTheFoldersOfAnAreaFromTheDataService() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray2-dms-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>"
+                + "<Record Browsing=\"Mandant\" ID=\"m1\" Number=\"1000\" Description=\"Kanzlei Eins\"/>"
+                + "<Record Browsing=\"Mandant\" ID=\"m2\" Number=\"2000\" Description=\"Kanzlei Zwei\"/>"
+                + "<Record Browsing=\"Ordner\" ID=\"o1\" Description=\"Steuern\" Link_ID=\"B1\"/>"
+                + "<Record Browsing=\"Ordner\" ID=\"o2\" Description=\"Personal\" Link_ID=\"B2\"/></Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var dms = new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsDataAccess(
+                    new Torderel.Sdd.Data.ClientInterfaces.DataObjectCollectionAccess(),
+                    new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(),
+                    null, new WorkItem());
+
+                var clients = dms.ReadMandant("2000");
+                CollectionAssert.AreEqual(new[] { "", "2000:Kanzlei Zwei" }, clients.Select(c => c.Number + (c.ID == "" ? "" : ":" + c.Description)).ToList());
+
+                Assert.AreEqual("Steuern", string.Join(",", dms.ReadOrdner("B1").Where(o => o.ID != "").Select(o => o.Description)));
+                File.Delete(dataFile);
+                Assert.AreEqual("Personal", string.Join(",", dms.ReadOrdner("B2").Where(o => o.ID != "").Select(o => o.Description)));
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
         /// <summary>The tray start in scan mode asks the app launcher for program 710 with the scan switch and the
         /// enterprise number; a firm number of 0 is left out.</summary>
         [TestMethod]
