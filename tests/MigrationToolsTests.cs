@@ -345,6 +345,12 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual(1, Directory.GetFiles(media, "brief.pdf", SearchOption.AllDirectories).Length);
             var document = File.ReadAllText(Path.Combine(media, "Document_" + id + ".xml"));
             Assert.AreEqual(2, document.Split(new[] { "<revision " }, StringSplitOptions.None).Length - 1);
+            // the conversion (DocumentConverter.xslt) wrote the newest revision's file and the older revision into the entry
+            var list = new System.Xml.XmlDocument();
+            list.Load(Path.Combine(import, "1-Paket.xml"));
+            Assert.AreEqual("1/MediaData\\0\\0\\0\\brief.pdf".Replace('/', Path.DirectorySeparatorChar),
+                list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlStrukturElement/Dateipfad")?.InnerText);
+            Assert.AreEqual("00A0", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlRevision/XmlDocument/XhDoc")?.InnerText);
         }
     }
 }
