@@ -209,6 +209,18 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(status, "<TorderelUserName>Admin</TorderelUserName>");
         }
 
+        /// <summary>072's full status reads the assistant's inspection texts through 028's TextsManager, whose content
+        /// types are marked [XmlSerializerAssembly]: the serializer must be found in 028's own assembly (generated/).</summary>
+        [TestMethod]
+        public void WizardTexts_InspectionsContent_DeserializeThroughThePreGeneratedSerializer() {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(PeldeRel.Migration.Wizard.Interface.BusinessObjects.InspectionsContent));
+            var xml = "<InspectionsContent><Inspections><Inspection><Key>A</Key></Inspection><InspectionDiskSpace><Key>B</Key></InspectionDiskSpace></Inspections></InspectionsContent>";
+            var content = (PeldeRel.Migration.Wizard.Interface.BusinessObjects.InspectionsContent)serializer.Deserialize(new StringReader(xml));
+
+            Assert.AreEqual(2, content.Inspections.Count);
+            Assert.IsInstanceOfType(content.Inspections[1], typeof(PeldeRel.Migration.Wizard.Interface.BusinessObjects.InspectionDiskSpaceItem));
+        }
+
         /// <summary>057: senders of the source data path are merged into the destination's and the destination's user with
         /// the same short name takes the source user's phone, fax, e-mail, title and dictation code. (The SQL Server
         /// stand-in names a database after its file, so both paths' DOKORG.mdf are one database here: the senders match.)</summary>
