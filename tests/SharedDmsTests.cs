@@ -440,6 +440,35 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void TorriRioGlobalVars_ByProgId_StartDmsSyncLogsTheWindowsUserIntoTheSaperionClientWithTheClientContext()
+        {
+            // The Saperion client on PATH (its user list) knows the Windows user.
+            var folder = Path.Combine(_dataDirectory, "saperion-client");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + ";GF" + Environment.NewLine);
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            var application = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.Saperion.ISaperionApplication>();
+            try
+            {
+                var globalVars = CreateByProgId("TorriRio.CGlobalVars");
+                short context = 3;
+                string clientContext = "1000";
+
+                Assert.IsTrue(globalVars.StartDMSSync(ref context, ref clientContext));
+
+                dynamic dms = globalVars.m_objDMS;
+                Assert.AreEqual(Environment.UserName, dms.UserName);
+                Assert.AreEqual(1000, dms.SysClient);
+            }
+            finally
+            {
+                ((Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure.INativeObjectSupplier)application).ResetNativeObject();
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [TestMethod]
         public void TorriRioGlobalVars_ByProgId_GivesNewRowIdsAndAnswersFileQueriesFromItsServices()
         {
             var globalVars = CreateByProgId("TorriRio.CGlobalVars");

@@ -26,9 +26,19 @@ namespace Com.Saperion.UBI
       return _position == 0;
     }
 
+    /// <summary>Moves to the next document; false past the last.</summary>
+    public bool Next()
+    {
+      if ( _position < _documents.Count )
+      {
+        _position++;
+      }
+      return _position < _documents.Count;
+    }
+
     public Document GetDocument()
     {
-      if ( _position < 0 )
+      if ( _position < 0 || _position >= _documents.Count )
       {
         throw new UBIException( "5 cursor not positioned" );
       }
