@@ -548,6 +548,18 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void TorriRioStammdaten_ByProgId_ImportMandantExAnswersThroughTheDownstreamArchivingTransfer()
+        {
+            Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID],
+                [KZL_UNT_ID], [KZL_UNT_NR], [KZL_NL_ID], [KZL_NL_NR], [KZL_SG_ID], [KZL_SG_NR], [MANDANT_PARTNER_NR])
+                VALUES ('000008160', '8160', 'Gärtnerei Winter', '2024-05-06 07:08:09', 'ADMIN', 0, 'D2', 0, 0, 0, 0, 0, 0, 0)");
+            var masterData = CreateByProgId("TorriRio.CStammdaten");
+
+            Assert.AreEqual(1, masterData.ImportMANDANTEx("000008160"));
+            Assert.AreEqual(0, masterData.ImportMANDANTEx("000009998"));
+        }
+
+        [TestMethod]
         public void VbaCollection_ByProgId_TakesOneBasedIndexesAndEnumeratesWhatIsLeft()
         {
             var collection = CreateByProgId("Torderel.VBA.Collection");

@@ -7,6 +7,7 @@
  */
 namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer.ExternalServices
 {
+    using Torderel.Framework.ApplicationModel;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.WorkItemModel;
@@ -17,6 +18,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer.ExternalSe
     /// Service for MasterDataTransfer between ddma and Central DMS.
     /// </summary>
     [Service(typeof(IDownstreamArchivingMasterDataTransferService))]
+    [Torderel.PeldeRel.Shared.Interfaces.DmsService(typeof(IDownstreamArchivingMasterDataTransferService))]
     public class DownstreamArchivingMasterDataTransferService : IDownstreamArchivingMasterDataTransferService
     {
         private readonly WorkItem workItem;
@@ -44,6 +46,22 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer.ExternalSe
             // Only stores the work item; the transfer service is not looked up until the first
             // request.
             this.workItem = workItem;
+        }
+
+        /// <summary>
+        /// For the DMS service provider (COM hosts such as TorriRio.CStammdaten): the host's root work item, or, where it
+        /// has none, one of its own with the DMS business plug-in loaded.
+        /// </summary>
+        private DownstreamArchivingMasterDataTransferService()
+            : this(EnvironmentSupport.WorkItem as WorkItem ?? NewBusinessWorkItem())
+        {
+        }
+
+        private static WorkItem NewBusinessWorkItem()
+        {
+            var businessWorkItem = new WorkItem();
+            businessWorkItem.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Base.Business");
+            return businessWorkItem;
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using Torderel.PeldeRel.Shared.Interfaces.Services;
 namespace Torderel.PeldeRel.Shared.Base.Business
 {
     [DmsService(typeof(IDdmaMasterDataTransferService))]
+    [Service(typeof(IDdmaMasterDataTransferService))]
     public class DdmaMasterDataTransferService : IDdmaMasterDataTransferService
     {
         private WorkItem _workItem;
