@@ -233,12 +233,30 @@ namespace PeldeRel.Suite.Tests
             {
                 var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
 
+                // The classic user of this account (the one synchronized with the new DMS) keeps its access.
+                archive.Execute("INSERT INTO XSUSR VALUES ('" + Environment.UserName + "', 'Migration User', 0, 'x', 'USER', 1)");
                 var users = root.RemoteServices.Get<IActivationService>(true).GetActiveDmsClassicUsers();
-                CollectionAssert.AreEquivalent(new[] { "meier", "schulz" }, users.Select(u => u.UserName).ToList());
+                CollectionAssert.AreEquivalent(new[] { "meier", "schulz", Environment.UserName }, users.Select(u => u.UserName).ToList());
 
                 root.Services.Get<PeldeRel.Migration.Interface.Workflow.IDeactivateDmsClassicWorkItem>(true).DeactivateDmsClassic();
 
-                Assert.AreEqual("admin=0 meier=16 schulz=16", archive.Query("SELECT DISPLAYNAME, FLAGS FROM XSUSR ORDER BY DISPLAYNAME"));
+                Assert.AreEqual("Administrator=0 Anna Meier=16 Bernd Schulz=16 Migration User=0", archive.Query("SELECT FULLNAME, FLAGS FROM XSUSR ORDER BY FULLNAME"));
+                Assert.AreEqual("1", archive.Query("SELECT MIN(CHK_DEAKTIVIERT) FROM N_ELM_REGEL"));
+            }
+        }
+
+        [TestMethod]
+        public void SwitchingClassicOffInExportModeOnlyTakesTheWriteRightsOfCodedUserAdministration()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.Execute("UPDATE XSUSR SET PASSWD = '$abc', GROUPS = '$def', FLAGS = 16");
+                var root = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+
+                root.Services.Get<PeldeRel.Migration.Interface.Workflow.IDeactivateDmsClassicWorkItem>(true).RemoveDmsClassicUserWritePermissions();
+
+                Assert.AreEqual("Administration=111111111 Sachbearbeitung=$+dpTUXzc97B/", archive.Query("SELECT NAME, ALLOWEDCMDGROUPS FROM XSACC ORDER BY NAME"));
+                Assert.AreEqual("16", archive.Query("SELECT MIN(FLAGS) FROM XSUSR"));
                 Assert.AreEqual("1", archive.Query("SELECT MIN(CHK_DEAKTIVIERT) FROM N_ELM_REGEL"));
             }
         }
@@ -288,6 +306,7 @@ namespace PeldeRel.Suite.Tests
                 File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x64.dll"), "");
                 File.WriteAllText(Path.Combine(folder("shellext"), "TORDEREL.DMS.ShellExt_x86.dll"), "");
                 File.WriteAllText(Path.Combine(folder("ddma-config"), "Outproc.marker"), "");
+                var printers = Environment.GetEnvironmentVariable("STANDIN_PRINTERS_DIR");
                 Environment.SetEnvironmentVariable("STANDIN_PRINTERS_DIR", folder("printers"));
                 File.WriteAllText(Path.Combine(bin, "components.xml"), "<Components>"
                     + $"<Component Id='K0000018' ProgPath='{folder("ddma-prog")}' ConfigPath='{folder("ddma-config")}' /><Component Id='K0005161' ProgPath='{folder("basis")}' />"
@@ -296,6 +315,9 @@ namespace PeldeRel.Suite.Tests
                     + "<Component Id='R0000071'><AdditionalInfo Key='BUBI\\DMSC\\Server\\DORG' /></Component></Components>");
                 try
                 {
+                    // No system is active on this machine yet (other tests may have left one).
+                    Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(@"ODMA32\PELDEREL", false);
+
                     // This machine is the DMS station and server of the config DB; the engine writes it as one to activate
                     // (as its activation step does), the wizard's user keeps it ticked.
                     File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB><machine name=\"" + Environment.MachineName + "\" roles=\"Dmsstation,Server\" /></configDB>");
@@ -319,7 +341,48 @@ namespace PeldeRel.Suite.Tests
                     Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\RegSvr32", false);
                     File.Delete(Path.Combine(bin, "components.xml"));
                     Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("STANDIN_PRINTERS_DIR", printers);
                 }
+            }
+        }
+
+        [TestMethod]
+        public void PostMigrationReportAfterActivationReadsWhatTheEngineStoredInTheDmsDatabase()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                using (var dms = root.Services.Get<PeldeRel.Base.Interface.Data.IConnectionController>(true).CreateDocumentConnection())
+                {
+                    new SqlCommand("CREATE TABLE torderel.u_dok_migrationinfos (name nvarchar(80), wert nvarchar(max), zeitpunkt datetime)", dms.SqlConnection).ExecuteNonQuery();
+                }
+
+                // On activation the engine keeps the import folder's files in the DMS database.
+                var acls = new StringWriter();
+                new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<AclRuleEntry>))
+                    .Serialize(acls, new System.Collections.Generic.List<AclRuleEntry> { new AclRuleEntry { AclName = "Lohn", AclMemberName = "schulz" } });
+                var logger = new PeldeRel.Migration.Workflow.MigrationLogger { ImportPath = Path.Combine(archive.Folder, "log") };
+                logger.DocumentChangedList.Add(new PeldeRel.Business.MigrationLog { AenderungsNummer = PeldeRel.Business.Indexing.EnumAenderungsNummer.IdxBemerkungAufAnlageGekuerzt, DokNr = 101 });
+                logger.CommitLogging();
+                var activation = root.Services.Get<PeldeRel.Migration.Service.Interface.Business.IActivateDmsManager>(true);
+                activation.InsertIntoMigrationInfos(Path.Combine(archive.DataPath, "import", "DocuAcls.xml"), acls.ToString());
+                activation.InsertIntoMigrationInfos(logger.LogChangedFileName, File.ReadAllText(Path.Combine(logger.ImportPath, logger.LogChangedFileName)));
+                var caller = Thread.CurrentPrincipal;
+                Thread.CurrentPrincipal = new Torderel.Framework.Security.TorderelPrincipal(Guid.NewGuid(), "Anna", "Admin", new System.Security.Principal.GenericIdentity("admin"));
+                try
+                {
+                    root.RemoteServices.Get<IConfirmationService>(true).SaveConfirmation("IsPeldeRelActivated", true);
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = caller;
+                }
+
+                var report = root.RemoteServices.Get<IPostMigrationService>(true).GetPostMigrationReport();
+
+                Assert.IsTrue(report.ReadOnlyMode);
+                Assert.AreEqual("Lohn schulz", string.Join(" ", report.DocumentAclEntries.Select(a => a.Name + " " + a.AclMember)));
+                Assert.AreEqual(1, report.DocumentsWithShortenBemerkung.Count);
             }
         }
 
