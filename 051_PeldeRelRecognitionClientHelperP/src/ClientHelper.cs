@@ -9,6 +9,7 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn
     using System;
     using System.Configuration;
     using System.ServiceModel;
+    using System.ServiceModel.Channels;
     using PeldeRel.Recognition.ServiceContracts.Business;
     using PeldeRel.Recognition.ServiceContracts.Interfaces;
     using Torderel.Framework.Environment;
@@ -145,7 +146,11 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn
             var port = Setting("PeldeRel.Recognition.Port") ?? "8735";
             var address = new EndpointAddress($"http://{serverName}:{port}/PeldeRel.Recognition/{serviceName}");
             var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, SendTimeout = TimeSpan.FromMinutes(10) };
-            return new ChannelFactory<T>(binding, address).CreateChannel();
+            // A new connection per call: a channel is never closed by its callers, and Mono's HTTP stack can leave a
+            // kept-alive connection waiting.
+            var transport = new CustomBinding(binding);
+            transport.Elements.Find<HttpTransportBindingElement>().KeepAliveEnabled = false;
+            return new ChannelFactory<T>(transport, address).CreateChannel();
         }
     }
 }
