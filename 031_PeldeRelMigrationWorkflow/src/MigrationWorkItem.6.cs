@@ -32,7 +32,6 @@ using PeldeRel.Business.Retrieval;
 using PeldeRel.Business.Revision;
 using PeldeRel.Business.Workflow;
 using PeldeRel.Component;
-using PeldeRel.Constants;
 using PeldeRel.DataBaseAccess;
 using PeldeRel.Datenqualitaet.Interface;
 using PeldeRel.Documentservice;

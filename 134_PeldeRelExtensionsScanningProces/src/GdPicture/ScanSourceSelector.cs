@@ -375,7 +375,7 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
             this.lvSource.Sorting = SortOrder.Ascending;
             this.lvSource.TabIndex = 0;
             this.lvSource.UseCompatibleStateImageBehavior = false;
-            this.lvSource.View = View.Details;
+            this.lvSource.View = System.Windows.Forms.View.Details;
 
             // btnOK
             this.btnOK.Location = new Point(124, 129);
