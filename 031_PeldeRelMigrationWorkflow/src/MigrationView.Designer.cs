@@ -1066,9 +1066,9 @@ namespace PeldeRel.Migration.Workflow
 		private System.Windows.Forms.Button btExportIndex;
 		private System.Windows.Forms.Button btExportClients;
 		private System.Windows.Forms.Button btExportDocuments;
-		private Framework.Windows.Controls.ExtendedTextBox extendedTextBoxDokumente;
-		private Framework.Windows.Controls.ExtendedTextBox extendedTextBoxRevisionen;
-		private Framework.Windows.Controls.ExtendedTextBox extendedTextBoxTime;
+		private Torderel.Framework.Windows.Controls.ExtendedTextBox extendedTextBoxDokumente;
+		private Torderel.Framework.Windows.Controls.ExtendedTextBox extendedTextBoxRevisionen;
+		private Torderel.Framework.Windows.Controls.ExtendedTextBox extendedTextBoxTime;
 		private System.Windows.Forms.Button btErweitert;
 		private System.Windows.Forms.ProgressBar progressBar1;
 		private System.Windows.Forms.Button btExportFiles;

@@ -1,0 +1,12 @@
+// Stand-in for the new DMS: the store of places of finding.
+namespace PeldeRel.Base.Interface.Business.Bo
+{
+    using System;
+    using PeldeRel.Base.Interface.Dto.Bo;
+
+    public interface IPlaceOfFindingManager
+    {
+        PlaceOfFindingDto GetPlaceOfFindingByName(string name);
+        void SavePlaceOfFinding(PlaceOfFindingDto placeOfFinding);
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the new DMS: a file number of the business objects, with its area.
+namespace PeldeRel.Base.Interface.Dto.Bo
+{
+    using System;
+
+    public class BoFileNumberDto
+    {
+        public BoFileNumberAreaDto AktenzeichenBereich { get; set; }
+        public DateTime SyncTime { get; set; }
+    }
+}
