@@ -16,6 +16,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using XmlDocument = System.Xml.XmlDocument;
 
 using PeldeRel.Base.Interface.OpCodes.Migration.Workflow;
 using PeldeRel.Business;

@@ -27,7 +27,7 @@ using System.Drawing;
 
 namespace PeldeRel.Migration.Workflow
 {
-	using Framework.Windows.Controls;
+	using Torderel.Framework.Windows.Controls;
 
 	/// <summary>
 	/// Darstellung der Migration als SmartPart

@@ -1,0 +1,56 @@
+/*
+ * The admin view's controller: the status texts and the progress of the running migration, which
+ * the work item sets and the view shows; it raises PropertyChanged for each change. The work item
+ * and its scheduler settings are those of the view it is attached to.
+ */
+using System.ComponentModel;
+
+namespace PeldeRel.Migration.Workflow
+{
+    public class MigrationController : INotifyPropertyChanged
+    {
+        private string _migrationStatusText;
+        private string _processes;
+        private int _progress;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>The admin view the controller is shown in (set by the work item).</summary>
+        public MigrationView MigView { get; set; }
+
+        /// <summary>The view's migration work item.</summary>
+        public IMigrationWorkItem MigrationWorkItem => this.MigView?.MigrationWorkItem;
+
+        /// <summary>The scheduler settings of the view's migration work item.</summary>
+        public ISchedulerSettings SchedulerSettings => this.MigrationWorkItem?.SchedulerSettings;
+
+        public string MigrationStatusText
+        {
+            get => this._migrationStatusText;
+            set => this.Set(ref this._migrationStatusText, value, nameof(this.MigrationStatusText));
+        }
+
+        /// <summary>What the run is doing now (packets in queue, finished, aborted...).</summary>
+        public string Processes
+        {
+            get => this._processes;
+            set => this.Set(ref this._processes, value, nameof(this.Processes));
+        }
+
+        /// <summary>Progress of the current pass in percent.</summary>
+        public int Progress => this._progress;
+
+        public void SetProgress(int percent)
+        {
+            this.Set(ref this._progress, percent, nameof(this.Progress));
+        }
+
+        private void Set<T>(ref T field, T value, string propertyName)
+        {
+            if (Equals(field, value))
+                return;
+            field = value;
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
