@@ -10,5 +10,7 @@ namespace Torderel.Framework.PresentationModel
         public string Hint { get; set; }
 
         public Image Image { get; set; }
+
+        public bool Visible { get; set; } = true;
     }
 }

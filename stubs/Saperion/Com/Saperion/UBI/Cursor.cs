@@ -1,6 +1,7 @@
 // Stands in for Saperion's UBI result cursor: the documents a SelectSQL found, the current one first.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Com.Saperion.UBI
 {
@@ -26,13 +27,33 @@ namespace Com.Saperion.UBI
       return _position == 0;
     }
 
+    /// <summary>Moves to the next document; false past the last.</summary>
+    public bool Next()
+    {
+      if ( _position < _documents.Count )
+      {
+        _position++;
+      }
+      return _position < _documents.Count;
+    }
+
     public Document GetDocument()
     {
-      if ( _position < 0 )
+      if ( _position < 0 || _position >= _documents.Count )
       {
         throw new UBIException( "5 cursor not positioned" );
       }
       return _documents[ _position ];
+    }
+
+    /// <summary>Writes the documents' index properties to a file: a line of names, then one line a document, values
+    /// separated by ";" (format 1).</summary>
+    public void Export( string fileName, int format )
+    {
+      var names = _documents.SelectMany( d => d.PropertyNames() ).Distinct( StringComparer.OrdinalIgnoreCase ).ToList();
+      var lines = new List<string> { string.Join( ";", names ) };
+      lines.AddRange( _documents.Select( d => string.Join( ";", names.Select( d.GetProperty ) ) ) );
+      System.IO.File.WriteAllLines( fileName, lines );
     }
 
     public void Dispose()
