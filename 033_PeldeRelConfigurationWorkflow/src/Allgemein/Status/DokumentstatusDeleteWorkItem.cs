@@ -30,6 +30,8 @@ using PeldeRel.Configuration.Interface;
 
 namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 {
+	using OpCodes = PeldeRel.Configuration.Interface.OpCodes;
+
 	[WorkItem("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem")]
 	public sealed class DokumentstatusDeleteWorkItem : UIWorkItem
 	{

@@ -8,6 +8,9 @@ namespace Torderel.Framework.PresentationModel.Workspaces
         /// <summary>Raised when a smart part shown in the workspace is closed.</summary>
         event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
 
+        /// <summary>Raised before a smart part shown in the workspace closes; a handler may cancel it.</summary>
+        event System.EventHandler<WorkspaceCancelEventArgs> SmartPartClosing;
+
         object ActiveSmartPart { get; }
 
         void Show(object smartPart);

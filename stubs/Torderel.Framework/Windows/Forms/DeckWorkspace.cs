@@ -18,6 +18,8 @@ namespace Torderel.Framework.Windows.Forms
 
         public event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
 
+        public event System.EventHandler<WorkspaceCancelEventArgs> SmartPartClosing;
+
         public object ActiveSmartPart => this.deck.Count == 0 ? null : this.deck[this.deck.Count - 1];
 
         public void Show(object smartPart) => this.Show(smartPart, null);
@@ -40,6 +42,13 @@ namespace Torderel.Framework.Windows.Forms
         public void Close(object smartPart)
         {
             var control = (smartPart as ISmartPart)?.PlatformObject as Control ?? smartPart as Control;
+            var closing = new WorkspaceCancelEventArgs(control);
+            this.SmartPartClosing?.Invoke(this, closing);
+            if (closing.Cancel)
+            {
+                return;
+            }
+
             if (control == null || !this.deck.Remove(control))
             {
                 return;

@@ -15,6 +15,8 @@ namespace Torderel.Framework.Windows.Forms
 
         public event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
 
+        public event System.EventHandler<WorkspaceCancelEventArgs> SmartPartClosing;
+
         public object ActiveSmartPart => this.SelectedTab?.Controls.Cast<Control>().FirstOrDefault();
 
         public void Show(object smartPart) => this.Show(smartPart, null);
@@ -38,6 +40,13 @@ namespace Torderel.Framework.Windows.Forms
         public void Close(object smartPart)
         {
             var control = (smartPart as ISmartPart)?.PlatformObject as Control ?? smartPart as Control;
+            var closing = new WorkspaceCancelEventArgs(control);
+            this.SmartPartClosing?.Invoke(this, closing);
+            if (closing.Cancel)
+            {
+                return;
+            }
+
             var page = this.PageOf(control);
             if (page == null)
             {

@@ -14,6 +14,8 @@ namespace Torderel.Framework.Windows.Forms
 
         public event System.EventHandler<WorkspaceEventArgs> SmartPartClosed;
 
+        public event System.EventHandler<WorkspaceCancelEventArgs> SmartPartClosing;
+
         public object ActiveSmartPart { get; private set; }
 
         public void Show(object smartPart) => this.Show(smartPart, (Unwrap(smartPart) as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
@@ -69,6 +71,12 @@ namespace Torderel.Framework.Windows.Forms
 
                 control.Dock = DockStyle.Fill;
                 form.Controls.Add(control);
+                form.FormClosing += (sender, e) =>
+                {
+                    var closing = new WorkspaceCancelEventArgs(smartPart);
+                    this.SmartPartClosing?.Invoke(this, closing);
+                    e.Cancel |= closing.Cancel;
+                };
                 form.FormClosed += (sender, e) =>
                 {
                     form.Controls.Remove(control);
