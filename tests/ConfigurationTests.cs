@@ -123,6 +123,45 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void DokumentstatusDeleteMovesTheDocumentsToTheChosenStatusAndThenDeletesIt()
+        {
+            var offen = new PeldeRel.Configuration.Data.Business.Status { StatusId = 1, StatusBez = "Offen" };
+            var erledigt = new PeldeRel.Configuration.Data.Business.Status { StatusId = 2, StatusBez = "Erledigt" };
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+            data.Setup(d => d.GetDokumentstatusData()).Returns(new List<PeldeRel.Configuration.Interface.Business.IStatus> { offen, erledigt });
+            data.SetupSequence(d => d.ExistDocumentsWithDokumentstatus(offen)).Returns(new List<string> { "11", "12" }).Returns(new List<string>());
+            data.Setup(d => d.GetFilterWhereStatusChange("Document.DokuStatus", "Offen")).Returns(new List<PeldeRel.Configuration.Interface.Business.IFilter>());
+            var deleted = new System.Threading.ManualResetEventSlim();
+            data.Setup(d => d.DeleteDokumentstatus(offen)).Callback(() => deleted.Set());
+            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
+            
+            // The configuration tool's part: its services and progress display, the selected row under the key the
+            // work item reads, the work item run by its name; the user picks the new status and saves.
+            var root = new WorkItem();
+            root.Services.Add(data.Object);
+            root.Services.Add(saperion.Object);
+            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
+            root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.DokumentstatusSelectedRow", offen);
+            var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem");
+            delete.Run();
+            var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.DokumentstatusDeleteView>().Single();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Erledigt");
+                delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteActionContext>().Single().Save();
+            }
+
+            Assert.IsTrue(deleted.Wait(10000), "the old status is deleted once no document carries it");
+            PeldeRel.Configuration.Interface.Business.IReturnFailChanges none;
+            saperion.Verify(s => s.ChangeDokuStatusForDocument("Erledigt", "11", out none), Moq.Times.Once());
+            saperion.Verify(s => s.ChangeDokuStatusForDocument("Erledigt", "12", out none), Moq.Times.Once());
+            data.Verify(d => d.DeactivateDokumentstatus(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.IStatus>()), Moq.Times.Never());
+        }
+
+        [TestMethod]
         public void SubjectSettingsPageReadsTheMaskControlSettingsIntoTheSharedCollection()
         {
             var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
@@ -324,6 +363,47 @@ namespace PeldeRel.Suite.Tests
         private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
             => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
+
+    /// <summary>The configuration tool's progress display, modal as the tool's: Show returns when the work closes it.</summary>
+    public class HostWaitingManager : PeldeRel.Configuration.Interface.Waiting.IWaitingManager
+    {
+        public PeldeRel.Configuration.Interface.Waiting.IWaitingProgress AddNewWaitingProgress(Torderel.Framework.PresentationModel.UIWorkItem workItem) => new Progress();
+
+        private sealed class Progress : PeldeRel.Configuration.Interface.Waiting.IWaitingProgress
+        {
+            private readonly System.Threading.ManualResetEventSlim closed = new System.Threading.ManualResetEventSlim();
+
+            public event EventHandler Canceled;
+
+            public int Maximum { get; set; }
+
+            public string Text { get; set; }
+
+            public bool IsCanceled { get; set; }
+
+            public bool IsQuestionAnswered { get; set; }
+
+            public void PerformStep()
+            {
+            }
+
+            // A modal dialog pumps the window messages: the worker's completion comes back on this thread.
+            public void Show(object owner)
+            {
+                for (var waited = 0; !closed.IsSet && waited < 10000; waited += 10)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    closed.Wait(10);
+                }
+            }
+
+            public void Close() => closed.Set();
+
+            public void Dispose()
+            {
+            }
+        }
+    }
 }
 
 namespace PeldeRel.PlugIn.Dibu.Documents.Test
@@ -496,4 +576,5 @@ namespace PeldeRel.PlugIn.Dibu.Viewer.Test
 
         public void AddMenuEntry(ViewerMenuEntryConfiguration menuEntry) => MenuEntries.Add(menuEntry);
     }
+
 }

@@ -16,6 +16,7 @@ namespace Torderel.Framework.PresentationModel.Workspaces
             switch (typeKey)
             {
                 case "Torderel.Framework.PresentationModel.Workspaces.SdiWorkspace":
+                case "Torderel.Framework.PresentationModel.Workspaces.ISdiWorkspace":
                 case "Torderel.Framework.PresentationModel.Workspaces.WindowWorkspace":
                 case "Torderel.Framework.Windows.Forms.WindowWorkspace":
                     workspace = new WindowWorkspace();
