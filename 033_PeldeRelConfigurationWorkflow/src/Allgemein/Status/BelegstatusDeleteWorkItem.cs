@@ -33,6 +33,8 @@ using Torderel.Framework.WorkItemModel;
 
 namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 {
+    using OpCodes = PeldeRel.Configuration.Interface.OpCodes;
+
     /// <summary>Die Klasse implementiert die Löschung des Belegstatus.</summary>
     [WorkItem("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem")]
     public sealed class BelegstatusDeleteWorkItem : UIWorkItem
