@@ -34,6 +34,7 @@ using Torderel.Framework.WorkItemModel;
 namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 {
     using OpCodes = PeldeRel.Configuration.Interface.OpCodes;
+    using Framework = Torderel.Framework;
 
     /// <summary>Die Klasse implementiert die Löschung des Belegstatus.</summary>
     [WorkItem("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem")]
@@ -137,7 +138,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
                 {
                     // The main window gets a fixed control name, independent of the GUID workspace
                     // name.
-                    shellWorkspace.MainWindow.PlatformObject.Name = "BelegstatusDeleteView";
+                    ((System.Windows.Forms.Form)shellWorkspace.MainWindow.PlatformObject).Name = "BelegstatusDeleteView";
                     // Subscribed so that closing the dialog window terminates this work item; see
                     // ShellWorkspaceSmartPartClosing.
                     shellWorkspace.SmartPartClosing += ShellWorkspaceSmartPartClosing;
@@ -149,7 +150,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 
                 // The view gets a clone under this State key, so edits made through the view leave
                 // selectedStatus unchanged. This is set before Show is called.
-                State["PeldeRel.Configuration.BelegstatusDeleteSelectedData"] = selectedStatus.Clone();
+                State["PeldeRel.Configuration.BelegstatusDeleteSelectedData"] = ((ICloneable)selectedStatus).Clone();
                 // Shown only when both the workspace and the view exist; otherwise the work item
                 // runs without a visible dialog.
                 if (shellWorkspace != null && smartPart != null)
@@ -241,7 +242,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
             {
                 if (shellWorkspace != null)
                 {
-                    shellWorkspace.MainWindow.PlatformObject.Visible = false;
+                    ((System.Windows.Forms.Form)shellWorkspace.MainWindow.PlatformObject).Visible = false;
                 }
 
                 // The replacement status is read from State under the key the view fills. If it is
@@ -315,7 +316,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
                                                                  // report is shown.
                                                                  if (shellWorkspace != null)
                                                                  {
-                                                                     shellWorkspace.MainWindow.PlatformObject.Visible = false;
+                                                                     ((System.Windows.Forms.Form)shellWorkspace.MainWindow.PlatformObject).Visible = false;
                                                                  }
                                                                  // A cancelled run is added as an extra error entry
                                                                  // with document number "0" and AbortByUser, so the
