@@ -61,11 +61,11 @@ namespace Torderel.PeldeRel.DiagPro.PlugIn.Config
             }
         }
 
-        private Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow.IGlobalSettingsPresentation
+        private Torderel.PeldeRel.DocTrayPlugIn.Workflow.IGlobalSettingsPresentation
             globalSettingsPresentation;
 
         [State("Torderel.PeldeRel.DiagPro.PlugIn.Workflow.GlobalSettingsState")]
-        public Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow.IGlobalSettingsPresentation GlobalSettingsPresentation
+        public Torderel.PeldeRel.DocTrayPlugIn.Workflow.IGlobalSettingsPresentation GlobalSettingsPresentation
         {
             get
             {
@@ -101,7 +101,7 @@ namespace Torderel.PeldeRel.DiagPro.PlugIn.Config
                 if (e.NewValue != null)
                 {
                     GlobalSettingsPresentation = e.NewValue as
-                        Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow.IGlobalSettingsPresentation;
+                        Torderel.PeldeRel.DocTrayPlugIn.Workflow.IGlobalSettingsPresentation;
                 }
             }
         }

@@ -19,6 +19,9 @@ namespace Torderel.Framework.PresentationModel
 
         public bool SupportsAsyncRun { get; set; }
 
+        /// <summary>The parent as a UI work item (a view's controller walks up the UI tree with it); null above the UI.</summary>
+        public new UIWorkItem Parent => base.Parent as UIWorkItem;
+
         public WorkspaceCollection Workspaces { get; }
 
         /// <summary>The smart parts (views) this work item holds, by the key they were added under.</summary>

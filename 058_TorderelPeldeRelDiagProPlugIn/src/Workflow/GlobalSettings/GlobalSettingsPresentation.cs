@@ -4,7 +4,7 @@
  * properties change that cached object in place and raise PropertyChanged only when the value
  * really changes. Save writes the whole object back under the same key.
  */
-using Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow;
+using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.SettingsModel;

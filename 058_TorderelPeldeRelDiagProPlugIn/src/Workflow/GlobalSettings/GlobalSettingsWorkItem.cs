@@ -16,7 +16,7 @@ using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.SettingsModel;
 using Torderel.Framework.WorkItemModel;
-using Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow;
+using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
 using Torderel.ProDiag.PlugInInterfaces;
 using System;
 
