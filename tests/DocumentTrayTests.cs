@@ -400,6 +400,45 @@ namespace PeldeRel.Suite.Tests {
                 task.LinkDefinitions.Select(l => l.LinkType).ToList());
         }
 
+        /// <summary>The tray's global settings page (002's work item, 071's view and controller): the view shows the
+        /// presentation's switches, a ticked box goes into the presentation, and the save button (bound to the host's save
+        /// action) writes the enterprise settings.</summary>
+        [TestMethod]
+        public void GlobalSettingsViewShowsAndSavesTheTraySettings() {
+            var settingsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tray-settings-" + Guid.NewGuid().ToString("N"))).FullName;
+            Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", settingsFolder);
+            try {
+                // The settings dialog's part: its action manager and the toolbar holding the save action's source.
+                var root = new UIWorkItem();
+                root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+                root.Items.AddNew<Torderel.Framework.ActionModel.ActionSourceHost>()
+                    .AddNewActionSource("PeldeRel.Dokumentekorb.DiagPro.PlugIn.ActionKey.SaveGlobalSettings");
+                var page = root.WorkItems.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.GlobalSettingsWorkItem>();
+                page.Run();
+                var view = (Torderel.PeldeRel.DocTrayPlugIn.Presentation.GlobalSettingsView)page.Items.Get("Torderel.PeldeRel.DocTrayPlugIn.Presentation.GlobalSettingsView");
+                using (var form = new System.Windows.Forms.Form()) {
+                    form.Controls.Add(view);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+
+                    var useSubjectList = (System.Windows.Forms.CheckBox)view.Controls.Find("chkUseBetreffAuswahl", true).Single();
+                    Assert.IsFalse(useSubjectList.Checked);
+                    useSubjectList.Checked = true;
+                    Assert.IsTrue(view.Controller.GlobalSettingsPresentation.UseLegacyBetreff);
+                    ((System.Windows.Forms.Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
+                }
+
+                var saved = new UIWorkItem().Services.Get<Torderel.Framework.SettingsModel.ISettingsManager>(true).ReadSettings<global::PeldeRel.Dokumentekorb.Common.GlobalSettings>(
+                    "PeldeRel.Dokumentekorb.SettingsContext.Enterprise", "PeldeRel.Settings.GlobalSettings", true);
+                Assert.IsTrue(saved.UseLegacyBetreff);
+                Assert.IsFalse(saved.EnableEditBetreff);
+            }
+            finally {
+                Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", null);
+                Directory.Delete(settingsFolder, true);
+            }
+        }
+
         private static PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative Alternative(string value, string confidence, int x) {
             return new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative {
                 Value = value,
