@@ -56,6 +56,22 @@ namespace Torderel.Framework.ActionModel
             this.StatusChanged?.Invoke(this, new ActionStatusEventArgs(action.Key, action.QueryStatus()));
         }
 
+        public void QueryStatus(object actionContext)
+        {
+            if (actionContext == null || !this.contextsOf.TryGetValue(actionContext, out var context))
+            {
+                return;
+            }
+
+            foreach (var key in context.ActionStatuses.Select(s => s.ActionKey).Distinct().ToList())
+            {
+                if (this.actions.TryGetValue(key, out var action))
+                {
+                    this.QueryStatus(action);
+                }
+            }
+        }
+
         public IActionSourceHost AddNewActionSourceHost(string key, WorkItem workItem)
         {
             var host = new ActionSourceHost();

@@ -24,6 +24,9 @@ namespace Torderel.Framework.ActionModel
         /// <summary>Asks the status of the one action; raises StatusChanged for it.</summary>
         void QueryStatus(IAction action);
 
+        /// <summary>Asks the status of each action an activated [ActionContext] object has a status for.</summary>
+        void QueryStatus(object actionContext);
+
         /// <summary>Makes an action source host under the key and registers it in the work item (items and services).</summary>
         IActionSourceHost AddNewActionSourceHost(string key, WorkItem workItem);
 

@@ -6,13 +6,17 @@ namespace Torderel.Framework.PlugInModel
     using System.Xml.Serialization;
 
     [XmlType("PlugIn")]
-    public class PlugInCategoryInfo
+    public class PlugInCategoryInfo : IPlugInCategoryInfo
     {
         [XmlAttribute]
         public string Key { get; set; }
 
         [XmlElement("Parameter")]
         public PlugInCategoryParameter[] Parameters { get; set; }
+
+        /// <summary>The plug-in it names, by the key the plug-in manager loads it under.</summary>
+        [XmlIgnore]
+        public string PlugInRef => this.Key;
 
         [XmlIgnore]
         public IList<KeyValuePair<string, object>> CustomParameters =>

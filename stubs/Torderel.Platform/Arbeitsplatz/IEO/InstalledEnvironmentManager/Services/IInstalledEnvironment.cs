@@ -21,6 +21,12 @@ namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
         /// <summary>Whether the workflow product VoGS Pro is installed.</summary>
         bool IsVoGSPro { get; }
 
+        /// <summary>Whether the tax-consulting edition is installed.</summary>
+        bool IsTaxConsultingBusiness { get; }
+
+        /// <summary>Whether the company edition is installed.</summary>
+        bool IsCompanyBusiness { get; }
+
         /// <summary>The DMS that leads on this machine ("NoActiveDMS" where none).</summary>
         string MasterActiveDMS { get; }
     }

@@ -1,7 +1,7 @@
 // Stand-in for the workplace's installed-environment manager: the editions come from the appSettings or environment
 // variables "Torderel.Arbeitsplatz.IEO.<Edition>" = "true" (IsPhantasyPro, IsCompanyStructures, IsEOComfort,
 // IsEOComfortPro, IsEOClassic, IsEOClassicPro, IsKammernUndVerbaende,
-// IsVoGSPro); an edition not named is not installed. A host registers it as IInstalledEnvironmentManager.
+// IsVoGSPro, IsTaxConsultingBusiness, IsCompanyBusiness); an edition not named is not installed. A host registers it as IInstalledEnvironmentManager.
 namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
 {
     using System;
@@ -24,6 +24,10 @@ namespace Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services
         public bool IsKammernUndVerbaende => IsSet(nameof(IsKammernUndVerbaende));
 
         public bool IsVoGSPro => IsSet(nameof(IsVoGSPro));
+
+        public bool IsTaxConsultingBusiness => IsSet(nameof(IsTaxConsultingBusiness));
+
+        public bool IsCompanyBusiness => IsSet(nameof(IsCompanyBusiness));
 
         /// <summary>From "Torderel.Arbeitsplatz.IEO.MasterActiveDMS" like the editions; "NoActiveDMS" where not set.</summary>
         public string MasterActiveDMS => Read(nameof(MasterActiveDMS)) ?? "NoActiveDMS";
