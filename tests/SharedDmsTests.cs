@@ -440,6 +440,35 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void TorriRioGlobalVars_ByProgId_StartDmsSyncLogsTheWindowsUserIntoTheSaperionClientWithTheClientContext()
+        {
+            // The Saperion client on PATH (its user list) knows the Windows user.
+            var folder = Path.Combine(_dataDirectory, "saperion-client");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + ";GF" + Environment.NewLine);
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            var application = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.Saperion.ISaperionApplication>();
+            try
+            {
+                var globalVars = CreateByProgId("TorriRio.CGlobalVars");
+                short context = 3;
+                string clientContext = "1000";
+
+                Assert.IsTrue(globalVars.StartDMSSync(ref context, ref clientContext));
+
+                dynamic dms = globalVars.m_objDMS;
+                Assert.AreEqual(Environment.UserName, dms.UserName);
+                Assert.AreEqual(1000, dms.SysClient);
+            }
+            finally
+            {
+                ((Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure.INativeObjectSupplier)application).ResetNativeObject();
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [TestMethod]
         public void TorriRioGlobalVars_ByProgId_GivesNewRowIdsAndAnswersFileQueriesFromItsServices()
         {
             var globalVars = CreateByProgId("TorriRio.CGlobalVars");
@@ -516,6 +545,18 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsTrue(ddma.GetClient("000008150"));
             Assert.IsFalse(ddma.GetClient("000009999"));
+        }
+
+        [TestMethod]
+        public void TorriRioStammdaten_ByProgId_ImportMandantExAnswersThroughTheDownstreamArchivingTransfer()
+        {
+            Execute(@"INSERT INTO [dbo].[N_MANDANT] ([MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE], [SYSROWID],
+                [KZL_UNT_ID], [KZL_UNT_NR], [KZL_NL_ID], [KZL_NL_NR], [KZL_SG_ID], [KZL_SG_NR], [MANDANT_PARTNER_NR])
+                VALUES ('000008160', '8160', 'Gärtnerei Winter', '2024-05-06 07:08:09', 'ADMIN', 0, 'D2', 0, 0, 0, 0, 0, 0, 0)");
+            var masterData = CreateByProgId("TorriRio.CStammdaten");
+
+            Assert.AreEqual(1, masterData.ImportMANDANTEx("000008160"));
+            Assert.AreEqual(0, masterData.ImportMANDANTEx("000009998"));
         }
 
         [TestMethod]
