@@ -6,7 +6,6 @@ namespace Torderel.Framework.Windows.Controls
         Default,
         Left,
         Middle,
-        Center,
         Right,
     }
 }
