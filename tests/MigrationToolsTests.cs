@@ -209,6 +209,40 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(status, "<TorderelUserName>Admin</TorderelUserName>");
         }
 
+        /// <summary>072: the full status names each inspection and hint by the migration assistant's texts (028's
+        /// resource PeldeRel.Migration.Wizard.Resources) and counts the classic archive's deadline documents.</summary>
+        [TestMethod]
+        public void Status_FullStatus_NamesInspectionsAndHintsByTheAssistantTexts() {
+            var folder = NewFolder();
+            var schemas = Directory.CreateDirectory(Path.Combine(folder, "schemas")).FullName;
+            foreach (var file in Directory.GetFiles(Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"), "*.sql")) {
+                File.Copy(file, Path.Combine(schemas, Path.GetFileName(file)));
+            }
+            File.WriteAllText(Path.Combine(schemas, "DMSDB.sql"),
+                "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), FRIST_DATUM datetime, FRIST_CHECK int, PE_FUB_CALLED int);" +
+                "INSERT INTO I_ARCHIV VALUES (7, 'Frist', 100, 'Muster GmbH', GETDATE(), 1, 0);" +
+                "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);");
+            var ini = Directory.CreateDirectory(Path.Combine(folder, "cfg", "PELDEREL", "INIS")).FullName;
+            File.WriteAllText(Path.Combine(ini, "SYS1.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+            var standard = Directory.CreateDirectory(Path.Combine(folder, "STANDARD")).FullName;
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component>" +
+                $"<component id='K0005100' installed='true'><dataCategory name='DATA' active='{standard}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), schemas)) {
+                var code = Run("072_PeldeRelMigrationWizardStatus", "Status.exe", "\"" + Path.Combine(folder, "status") + "\" x", out var output,
+                    "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port,
+                    "XDG_CONFIG_HOME=" + Path.Combine(folder, "cfg"));
+
+                Assert.AreEqual(0, code, output);
+            }
+            var status = new System.Xml.XmlDocument();
+            status.Load(Path.Combine(folder, "status.xml"));
+            Assert.AreEqual("Benutzerlizenzen", status.SelectSingleNode("//Hints/Hint[Key='UserLicense']/DisplayName")?.InnerText);
+            Assert.AreEqual("Der Windows-Benutzer ist im DMS classic nicht angelegt",
+                status.SelectSingleNode("//Inspections/Inspection[Key='IsUserSynchronized']/DisplayName")?.InnerText);
+            Assert.AreEqual("1", status.SelectSingleNode("//PostMigrationWork[Category='FristDocumentsDms']/CountOfDocuments")?.InnerText);
+        }
+
         /// <summary>072's full status reads the assistant's inspection texts through 028's TextsManager, whose content
         /// types are marked [XmlSerializerAssembly]: the serializer must be found in 028's own assembly (generated/).</summary>
         [TestMethod]
