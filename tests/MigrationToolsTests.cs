@@ -398,5 +398,78 @@ namespace PeldeRel.Suite.Tests {
                 list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlStrukturElement/Dateipfad")?.InnerText);
             Assert.AreEqual("00A0", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlRevision/XmlDocument/XhDoc")?.InnerText);
         }
+            /// <summary>Runs 068 on one package (list 1-Paket.xml in &lt;folder&gt;/import) of the archive stand-in's archive.xml
+        /// (UBI client folder &lt;folder&gt;/ubi, with files/), as 031 starts it from the import folder; returns the import folder.</summary>
+        private static string ExportPackage(string folder, string archive, string list, string table) {
+            var ubi = Directory.CreateDirectory(Path.Combine(folder, "ubi")).FullName;
+            File.WriteAllText(Path.Combine(ubi, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(ubi, "archive.xml"), archive);
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000150' installed='true' progPath='{ubi}' /></components>");
+            var import = Directory.CreateDirectory(Path.Combine(folder, "import")).FullName;
+            File.WriteAllText(Path.Combine(import, "1-Paket.xml"), list);
+            var path = Path.Combine(Root, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : path, (mono ? "\"" + path + "\" " : "") + "1-Paket.xml " + table) {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = import };
+            start.EnvironmentVariables["Torderel.Framework.ComponentsFile"] = components;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var process = Process.Start(start)) {
+                var error = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd() + error.Result;
+                process.WaitForExit();
+                Assert.AreEqual(0, process.ExitCode, output);
+                StringAssert.Contains(output, "That's it", output);
+                Assert.IsFalse(output.Contains("Error"), output);
+            }
+            return import;
+        }
+
+        /// <summary>068 with I_BELEG: a receipt's older revision is converted by DocumentConverterBelege.xslt, its number
+        /// (BELEG_NR) and booking text becoming the revision's Externedokid and Beschreibung.</summary>
+        [TestMethod]
+        public void ExportDocuments_BelegPackage_ConvertsTheReceiptRevisions() {
+            var folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "ubi", "files"));
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "beleg.pdf"), "%PDF-1.4 receipt");
+            const string id = "4f2504e0-4f89-11d3-9a0c-0305e82c3302";
+            string Receipt(string uid, string previous, string text) =>
+                $"<document table='I_BELEG' uid='{uid}' {previous} type='3' name='Beleg'><property name='UNIQUE_DOK_ID'>{id}</property><property name='BELEG_NR'>42</property>" +
+                $"<property name='BUCHUNGSTEXT'>{text}</property><document type='1' name='Beleg' file='files/beleg.pdf' format='PDF' fileDate='03.01.2026' fileTime='10:00:00' /></document>";
+
+            var import = ExportPackage(folder, "<archive>" + Receipt("00C1", "revisionUid='00C0'", "Miete Januar") + Receipt("00C0", "", "Miete") + "</archive>",
+                $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>42</Externedokid><DokumenteId>42</DokumenteId><XhDoc>00C1</XhDoc></XmlDocument></XmlDokumentliste>",
+                "I_BELEG");
+
+            var list = new System.Xml.XmlDocument();
+            list.Load(Path.Combine(import, "1-Paket.xml"));
+            Assert.AreEqual("42", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlRevision/XmlDocument/Externedokid")?.InnerText);
+            Assert.AreEqual("Miete", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlRevision/XmlDocument/Beschreibung")?.InnerText);
+            Assert.AreEqual("beleg.pdf", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlStrukturElement/Dateiname")?.InnerText);
+        }
+
+        /// <summary>068: the frames of a scanned page (a stamp with its image) are written into the document's XML through
+        /// XmlFrame's pre-generated serializer ([XmlSerializerAssembly]), the stamp image into MediaData\Stamps.</summary>
+        [TestMethod]
+        public void ExportDocuments_ScanWithStampFrame_ExportsTheFrameAndItsImage() {
+            var folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "ubi", "files"));
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "scan.tif"), "II*");
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "stamp.bmp"), "BM");
+            const string id = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+
+            var import = ExportPackage(folder, $"<archive><document table='I_ARCHIV' uid='00A1' type='3' name='Scan'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                "<document type='0' name='Scan' file='files/scan.tif' format='TIF' fileDate='02.01.2026' fileTime='10:00:00'>" +
+                "<frame type='9' x='10' y='10' wx='100' wy='20' text='Eingang'><stamp image='files/stamp.bmp' text='Eingang' /></frame></document></document></archive>",
+                $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>7</Externedokid><DokumenteId>7</DokumenteId><XhDoc>00A1</XhDoc></XmlDocument></XmlDokumentliste>",
+                "I_ARCHIV");
+
+            var document = new System.Xml.XmlDocument();
+            document.Load(Path.Combine(import, "MediaData", "Document_" + id + ".xml"));
+            var frame = document.SelectSingleNode("//subdocuments/document/frames/frame");
+            Assert.IsNotNull(frame, document.OuterXml);
+            Assert.AreEqual("Eingang", frame.SelectSingleNode("stamp/stampText")?.InnerText);
+            Assert.AreEqual(1, Directory.GetFiles(Path.Combine(import, "MediaData", "Stamps")).Length);
+        }
     }
 }
