@@ -471,5 +471,57 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("Eingang", frame.SelectSingleNode("stamp/stampText")?.InnerText);
             Assert.AreEqual(1, Directory.GetFiles(Path.Combine(import, "MediaData", "Stamps")).Length);
         }
+            /// <summary>074: runs Configure.exe with the option on the migration database DMS_MIGRATION of a SQL Server stand-in
+        /// and a config DB whose system path holds the ServiceManager stand-in; returns its output.</summary>
+        private static string Configure(string folder, string configDb, params string[] args) {
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
+                var code = Run("074_PeldeRelMigrationWizardConfigure", "Configure.exe", string.Join(" ", args.Select(a => "\"" + a + "\"")), out var output,
+                    "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port, "Torderel.ConfigDB.File=" + configDb,
+                    "ServiceManager.File=" + Path.Combine(folder, "services.txt"));
+                Assert.AreEqual(0, code, output);
+                using (var connection = new SqlConnection(sql.ConnectionString("DMS_MIGRATION"))) {
+                    connection.Open();
+                    var rows = new SqlCommand("SELECT startDay, endDay, startTime, endTime FROM [Torderel].[u_dmsmig_schedule] ORDER BY startDay", connection).ExecuteReader();
+                    while (rows.Read()) output += $"\nschedule {rows[0]} {rows[1]} {rows[2]} {rows[3]}";
+                    rows.Close();
+                    output += "\nserver " + new SqlCommand("SELECT [value] FROM [Torderel].[u_dmsmig_settings] WHERE [key] = 'WindowsServiceServerName'", connection).ExecuteScalar();
+                }
+                return output;
+            }
+        }
+
+        /// <summary>074 -EnableCustomSchedule: the hours marked in the CSV grid (22-24 o'clock Monday) become one time slot
+        /// of the migration schedule, its times stored as time values.</summary>
+        [TestMethod]
+        public void Configure_EnableCustomSchedule_SavesTheMarkedHoursAsTimeSlots() {
+            var folder = NewFolder();
+            var csv = Path.Combine(folder, "CustomSchedule.csv");
+            File.WriteAllLines(csv, new[] { "Stunde;Mo;Di;Mi;Do;Fr;Sa;So" }.Concat(Enumerable.Range(0, 24).Select(h => h + ";" + (h >= 22 ? "x" : "") + ";;;;;;")));
+
+            var output = Configure(folder, Path.Combine(folder, "ConfigDB.xml"), "-EnableCustomSchedule", csv);
+
+            StringAssert.Contains(output, "Custom schedule successfully enabled");
+            StringAssert.Contains(output, "schedule 1 2 22:00:00 00:00:00");
+        }
+
+        /// <summary>074 -InstallGlobalMigrationService on a migration hosting server: the broker service is installed through
+        /// the service tool (as Network Service, on demand), its plug-in entered for K0000264 in the config DB and this
+        /// machine recorded as the migration server.</summary>
+        [TestMethod]
+        public void Configure_InstallGlobalMigrationService_InstallsTheBrokerAndRegistersItsPlugIn() {
+            var folder = NewFolder();
+            var configDb = Path.Combine(folder, "ConfigDB.xml");
+            File.WriteAllText(configDb, $"<configDB systemPath='{Path.Combine(Root, "stubs", "ServiceManager", "bin", "Debug", "net48")}'>" +
+                $"<machine name='{Environment.MachineName}' roles='MigrationHostingServer' /><component id='K0000264' /></configDB>");
+
+            var output = Configure(folder, configDb, "-InstallGlobalMigrationService");
+
+            StringAssert.Contains(output, "Global migration service successfully installed");
+            StringAssert.Contains(output, "server " + Environment.MachineName);
+            StringAssert.Contains(File.ReadAllText(Path.Combine(folder, "services.txt")), "PeldeRel.Migration.MigrationBrokerService\tDEMAND\tStopped\tNT AUTHORITY\\NetworkService");
+            StringAssert.Contains(File.ReadAllText(configDb), "<plugIn name=\"PeldeRel.Migration.MigrationBrokerService\" version=\"4.0.0.0\"");
+        }
     }
 }

@@ -14,8 +14,10 @@ namespace ServiceManager
     {
         public static int Main(string[] args)
         {
-            var options = Regex.Matches(string.Join(" ", args), "-(\\w+)=(\"[^\"]*\"|\\S+)").Cast<Match>()
-                .ToDictionary(m => m.Groups[1].Value.ToLowerInvariant(), m => m.Groups[2].Value.Trim('"'));
+            // one option per argument: the runtime has split the command line and taken its quotes off
+            // (-user="NT AUTHORITY\NetworkService" arrives as one argument with a blank in it)
+            var options = args.Select(a => Regex.Match(a, "^-(\\w+)=(.*)$", RegexOptions.Singleline)).Where(m => m.Success)
+                .GroupBy(m => m.Groups[1].Value.ToLowerInvariant()).ToDictionary(g => g.Key, g => g.First().Groups[2].Value.Trim('"'));
             if (!options.TryGetValue("action", out var action) || !options.TryGetValue("svcname", out var name))
             {
                 Console.Error.WriteLine("usage: ServiceManager.exe -action=install|uninstall|update|start|stop -svcname=\"name\" [-svcstarttype=AUTO|DEMAND|DISABLED] [-user=...]");

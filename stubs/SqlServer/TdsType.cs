@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 
 namespace SqlServer
 {
-    internal enum TdsKind { Int, Bit, Float, Decimal, DateTime, Date, Guid, NVarChar, VarBinary }
+    internal enum TdsKind { Int, Bit, Float, Decimal, DateTime, Date, Guid, NVarChar, VarBinary, Time }
 
     internal sealed class TdsType
     {
@@ -58,7 +58,8 @@ namespace SqlServer
                 case "char": case "varchar": case "nchar": case "nvarchar":
                     return new TdsType(TdsKind.NVarChar, m.Groups[3].Success ? length : 1);
                 case "sysname": return new TdsType(TdsKind.NVarChar, 128);
-                case "text": case "ntext": case "xml": case "time": return new TdsType(TdsKind.NVarChar, -1);
+                case "time": return new TdsType(TdsKind.Time, 5) { Scale = 7 };
+                case "text": case "ntext": case "xml": return new TdsType(TdsKind.NVarChar, -1);
                 case "binary": case "varbinary": return new TdsType(TdsKind.VarBinary, m.Groups[3].Success ? length : 1);
                 case "image": case "blob": return new TdsType(TdsKind.VarBinary, -1);
                 case "timestamp": case "rowversion": return new TdsType(TdsKind.VarBinary, 8);
@@ -97,6 +98,7 @@ namespace SqlServer
                 case TdsKind.Decimal: w.Byte(0x6A); w.Byte(17); w.Byte(Precision); w.Byte(Scale); break;
                 case TdsKind.DateTime: w.Byte(0x6F); w.Byte(8); break;
                 case TdsKind.Date: w.Byte(0x28); break;
+                case TdsKind.Time: w.Byte(0x29); w.Byte(Scale); break;
                 case TdsKind.Guid: w.Byte(0x24); w.Byte(16); break;
                 case TdsKind.NVarChar: w.Byte(0xE7); w.UInt16(IsPlp ? 0xFFFF : Math.Max(1, Size) * 2); w.Bytes(Collation); break;
                 case TdsKind.VarBinary: w.Byte(0xA5); w.UInt16(IsPlp ? 0xFFFF : Math.Max(1, Size)); break;
@@ -149,6 +151,14 @@ namespace SqlServer
                         w.Byte(3); w.Byte(days & 0xFF); w.Byte((days >> 8) & 0xFF); w.Byte((days >> 16) & 0xFF);
                         break;
                     }
+                case TdsKind.Time:
+                    {
+                        // time(7): the time of day in 100-nanosecond units, five bytes little-endian
+                        long units = ToTime(value).Ticks;
+                        w.Byte(5);
+                        for (int i = 0; i < 5; i++) w.Byte((int)((units >> (8 * i)) & 0xFF));
+                        break;
+                    }
                 case TdsKind.Guid: w.Byte(16); w.Bytes(ToGuid(value).ToByteArray()); break;
                 case TdsKind.NVarChar: WriteBytes(w, Encoding.Unicode.GetBytes(ToText(value))); break;
                 case TdsKind.VarBinary: WriteBytes(w, value as byte[] ?? Encoding.UTF8.GetBytes(ToText(value))); break;
@@ -186,6 +196,10 @@ namespace SqlServer
             DateFormat, "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd", "yyyy-MM-ddTHH:mm:ss.FFFFFFF", "yyyyMMdd", "yyyyMMdd HH:mm:ss",
             "yyyy-MM-dd HH:mm:ss.FFFFFFF", "dd.MM.yyyy", "dd.MM.yyyy HH:mm:ss", "yyyy-MM-ddTHH:mm:ss"
         };
+
+        /// <summary>A time of day as stored ("hh:mm:ss[.fffffff]") or the time of a date.</summary>
+        public static TimeSpan ToTime(object v) =>
+            v is string s && TimeSpan.TryParse(s.Trim(), CultureInfo.InvariantCulture, out TimeSpan t) ? t : ToDateTime(v).TimeOfDay;
 
         public static DateTime ToDateTime(object v)
         {
