@@ -53,9 +53,11 @@ namespace PeldeRel.Suite.Tests
             Directory.CreateDirectory(progPath);
             File.WriteAllText(Path.Combine(configPath, "DBVersion.ver"), "12.3B (456)");
             File.WriteAllText(Path.Combine(progPath, "DimitraData.xml"), "<dimitra />");
+            File.Copy(Path.Combine(Root(), "056_PeldeRelPeaFileSystemWatcher", "src", "App.config"), Path.Combine(progPath, "PeldeRel.Pea.FileSystemWatcher.exe.config"));
             File.WriteAllText(Path.Combine(folder, "Components.xml"),
                 "<components><component id=\"K0008031\" progPath=\"" + progPath + "\" configPath=\"" + configPath + "\">"
                 + "<dataCategory name=\"DATA\" active=\"" + dataPath + "\" /></component>"
+                + "<component id=\"K0008030\" progPath=\"" + progPath + "\" />"
                 + "<component id=\"K0005210\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "tray") + "\" /></component></components>");
             File.WriteAllText(Path.Combine(folder, "ConfigDB.xml"), "<configDB><component id=\"K0008031\" configPath=\"" + configPath + "\" /></configDB>");
 
@@ -391,6 +393,89 @@ namespace PeldeRel.Suite.Tests
             tray.Verify(t => t.UpdateDocumentAnalyserData(letter.Object.Guid.Value, notPossible));
             Assert.IsNull(invoice.Object.AnalyzerData);
             tray.Verify(t => t.UpdateDocumentAnalyserData(invoice.Object.Guid.Value, It.IsAny<string>()), Times.Never());
+        }
+
+        // 122: Fred switched on from the tray's toolbar is on again at the next start: the user's setting is written
+        // when the tray shuts down and read by the next session's settings manager.
+        [TestMethod]
+        public void FredExtender_SwitchedOnBeforeShutDown_IsActiveOnTheNextStart()
+        {
+            Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", Path.Combine(folder, "settings"));
+            try
+            {
+                var root = new WorkItem();
+                root.State["PeldeRel.Fred.ClientBase.StateKeys.IsFredActive"] = false;
+                root.Services.AddNew<PeldeRel.Fred.ClientBase.Business.FredAutomationSettingsManager, PeldeRel.Fred.ClientBase.Interface.IFredAutomationSettingsManager>();
+                var extender = root.WorkItems.AddNew<PeldeRel.Fred.ClientBase.Workflow.FredAutomationExtender>();
+
+                extender.GetToolbarButtonSettings().DoAction();
+                extender.OnApplicationShutDown();
+
+                var next = new WorkItem();
+                var settings = next.Services.AddNew<PeldeRel.Fred.ClientBase.Business.FredAutomationSettingsManager, PeldeRel.Fred.ClientBase.Interface.IFredAutomationSettingsManager>();
+                Assert.IsTrue(settings.UserSettings.ActiveOnStartUp);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", null);
+            }
+        }
+
+        // 010/096: the diagnostics tool's file system watcher page shows the watcher's settings; an edited value is
+        // saved into the watcher's configuration file and the page says so.
+        [TestMethod]
+        public void DiagnosticsFileSystemWatcherPage_SavesAnEditedSettingIntoTheWatchersConfiguration()
+        {
+            var root = new UIWorkItem();
+            root.Services.AddNew<FileSystemWatcherManager, IFileSystemWatcherManager>();
+            var page = root.WorkItems.AddNew<FileSystemWatcherWorkItem>();
+            page.Run();
+            var view = (PeldeRel.Pea.Diag.Presentation.FileSystemWatcherView)page.SmartPart.PlatformObject;
+            var settings = view.FileSystemWatcherController.FswSettings;
+            Assert.AreEqual("30", settings.Select("Key = 'PollingInterval'")[0]["Value"]);
+
+            settings.Select("Key = 'PollingInterval'")[0]["Value"] = "45";
+            view.FileSystemWatcherController.SettingsChanged();
+
+            Assert.AreEqual(true, page.State[DiagStateKeys.FswSettingsSaved]);
+            var file = System.Xml.Linq.XDocument.Load(Path.Combine(folder, "prog", "PeldeRel.Pea.FileSystemWatcher.exe.config"));
+            Assert.AreEqual("45", file.Descendants("PollingInterval").Single().Value);
+        }
+
+        // 010/096: the diagnostics tool's subject mapping page: a subject chosen for a document type is written to the
+        // PEA database (an existing mapping is updated), and the automatic mapping maps an unmapped document type to
+        // the DMS subject of its name.
+        [TestMethod]
+        public void DiagnosticsSubjectMappingPage_WritesAChosenSubject_AndMapsAutomaticallyByName()
+        {
+            Execute("INSERT INTO smartfix.DOKTYP_GRUPPEN (Id, DisplayName, SortOrder) VALUES (5, 'Bank', 5)");
+            Execute("INSERT INTO smartfix.DOKTYP (Id, Bezeichnung, DisplayName, GroupId, IsBaseType) VALUES (21, 'Kontoauszug', 'Kontoauszug', 5, 0)");
+            Execute("INSERT INTO smartfix.DOKTYP (Id, Bezeichnung, DisplayName, GroupId, IsBaseType) VALUES (22, 'Lieferschein', 'Lieferschein', 5, 0)");
+            Execute("INSERT INTO smartfix.DOKTYP_BETREFFKNIGGE (Doktyp_ID, DMS_ID, MappingType) VALUES (21, 'old-subject', 1)");
+            var root = new UIWorkItem();
+            root.Services.AddNew<DbConnectionManager, IDbConnectionController>();
+            root.Services.AddNew<SubjectMappingController, ISubjectMappingController>();
+            root.Services.AddNew<PeaSubjectMappingManager, IPeaSubjectMappingManager>();
+            // The DMS's subject catalogue (the DMS client's ISubjectEntriesManager reads it from the DMS).
+            var subjects = new Mock<ISubjectEntriesManager>();
+            subjects.Setup(m => m.GetSubjectEntries()).Returns(new Dictionary<string, string> { { "s1", "Lieferschein" }, { "s2", "Bank" } });
+            root.Services.Add(subjects.Object);
+            root.Services.AddNew<PeldeRel.Pea.Diag.Data.SubjectMappingController, PeldeRel.Pea.Diag.Data.ISubjectMappingController>();
+            root.Services.AddNew<SubjectMappingManager, ISubjectMappingManager>();
+            var page = root.WorkItems.AddNew<SubjectMappingWorkItem>();
+            page.Run();
+            var view = (PeldeRel.Pea.Diag.Presentation.SubjectMappingView)page.SmartPart.PlatformObject;
+            Assert.AreEqual("old-subject", view.SubjectMappingController.SubjectMappings["Kontoauszug"]);
+
+            view.SubjectMappingController.MappingChanged("Kontoauszug", "s2");
+            Assert.AreEqual(PeldeRel.Pea.Diag.Globals.MessageIds.SubjectMappingSaved, page.State[SubjectMappingWorkItem.SubjectMappingMessage]);
+            view.SubjectMappingController.TryAutoMapping();
+
+            Assert.AreEqual(PeldeRel.Pea.Diag.Globals.MessageIds.SubjectAutoMappingFinished, page.State[SubjectMappingWorkItem.SubjectMappingMessage]);
+            Assert.AreEqual("s1", view.SubjectMappingController.SubjectMappings["Lieferschein"]);
+            var stored = root.Services.Get<ISubjectMappingController>().GetSubjectMappings();
+            Assert.AreEqual("s2", stored[21].Guid);
+            Assert.AreEqual("s1", stored[22].Guid);
         }
 
         // 126: the app's check of the PEA database version (the client helper's CheckDbVersion, which the PEA clients ask

@@ -3,14 +3,24 @@
  * work items with their views and sets them going. A root work item with the recognition client helper (plug-in
  * PeldeRel.Recognition.ClientHelperPlugIn) and the tool's managers (recognition service, service administration)
  * shows one tab per tool page: service administration, queue (with the analysis result of an entry), data paths,
- * tracing, configuration. Each page it opens is
+ * tracing, configuration, the file system watcher's settings and the subject mapping (the PEA database through the
+ * PEA client's data layer, 053). Each page it opens is
  * printed as "page <tool page>: <view>", then the window runs until it is closed.
  */
 namespace PeldeRel.Pea.Diag
 {
     using System;
     using System.Windows.Forms;
+    using PeldeRel.Pea.Client.Base.Business;
+    using PeldeRel.Pea.Client.Base.Data;
+    using PeldeRel.Pea.Client.Base.InternalInterface.Business;
+    using PeldeRel.Pea.Client.Base.InternalInterface.Data;
     using PeldeRel.Pea.Diag.Business;
+    using PeldeRel.Pea.Diag.Data;
+    using PeaISubjectMappingController = PeldeRel.Pea.Client.Base.InternalInterface.Data.ISubjectMappingController;
+    using PeaSubjectMappingController = PeldeRel.Pea.Client.Base.Data.SubjectMappingController;
+    using ISubjectMappingController = PeldeRel.Pea.Diag.Data.ISubjectMappingController;
+    using SubjectMappingController = PeldeRel.Pea.Diag.Data.SubjectMappingController;
     using PeldeRel.Pea.Diag.Globals;
     using PeldeRel.Pea.Diag.Workflow;
     using Torderel.Framework.PlugInModel;
@@ -28,6 +38,12 @@ namespace PeldeRel.Pea.Diag
             root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
             root.Services.AddNew<DDAManager, IDDAManager>();
             root.Services.AddNew<ServiceAdminManager, IServiceAdminManager>();
+            root.Services.AddNew<FileSystemWatcherManager, IFileSystemWatcherManager>();
+            root.Services.AddNew<DbConnectionManager, IDbConnectionController>();
+            root.Services.AddNew<PeaSubjectMappingController, PeaISubjectMappingController>();
+            root.Services.AddNew<PeaSubjectMappingManager, IPeaSubjectMappingManager>();
+            root.Services.AddNew<SubjectMappingController, ISubjectMappingController>();
+            root.Services.AddNew<SubjectMappingManager, ISubjectMappingManager>();
 
             var pages = new TabWorkspace { Dock = DockStyle.Fill };
             root.Workspaces.Add(pages, DiagWorkItemBase.ToolPagesWorkspace);
@@ -45,6 +61,8 @@ namespace PeldeRel.Pea.Diag
                 Console.WriteLine("page " + ToolPageKeys.Datapaths + ": " + datapaths.SmartPart.PlatformObject.GetType().Name);
                 Open<DiagnosticWorkItem>(root, EntryPointKeys.DiagnosticWorkItem, ToolPageKeys.Diagnostic);
                 Open<DdaConfigWorkItem>(root, EntryPointKeys.DdaConfigWorkItem, ToolPageKeys.DdaConfig);
+                Open<FileSystemWatcherWorkItem>(root, EntryPointKeys.FileSystemWatcherWorkItem, ToolPageKeys.FileSystemWatcher);
+                Open<SubjectMappingWorkItem>(root, EntryPointKeys.SubjectMappingWorkItem, ToolPageKeys.SubjectMapping);
                 Console.Out.Flush();
                 Application.Run(form);
             }

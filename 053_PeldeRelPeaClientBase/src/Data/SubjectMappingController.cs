@@ -158,7 +158,7 @@ namespace PeldeRel.Pea.Client.Base.Data
             if (subjectMapping == null) return false;
 
             // Zuerst möglichst einen Update und nur falls nicht erfolgreich einen Insert ausführen
-            return !this.UpdateSubjectMapping(docType, subjectMapping) && this.InsertSubjectMapping(docType, subjectMapping);
+            return this.UpdateSubjectMapping(docType, subjectMapping) || this.InsertSubjectMapping(docType, subjectMapping);
         }
 
         /// <summary>
