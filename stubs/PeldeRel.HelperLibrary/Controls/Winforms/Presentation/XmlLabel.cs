@@ -39,9 +39,10 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation
 
         public Dictionary<string, Image> Images { get; set; }
 
+        /// <summary>The shown text (the markup without its tags): the label paints what Text gives.</summary>
         public override string Text
         {
-            get => this.markup;
+            get => base.Text;
             set
             {
                 this.markup = value ?? string.Empty;
