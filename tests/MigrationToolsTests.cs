@@ -210,7 +210,8 @@ namespace PeldeRel.Suite.Tests {
         }
 
         /// <summary>072: the full status names each inspection and hint by the migration assistant's texts (028's
-        /// resource PeldeRel.Migration.Wizard.Resources) and counts the classic archive's deadline documents.</summary>
+        /// resource PeldeRel.Migration.Wizard.Resources) and counts the classic archive's deadline documents under the
+        /// status's own category text.</summary>
         [TestMethod]
         public void Status_FullStatus_NamesInspectionsAndHintsByTheAssistantTexts() {
             var folder = NewFolder();
@@ -241,6 +242,7 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("Der Windows-Benutzer ist im DMS classic nicht angelegt",
                 status.SelectSingleNode("//Inspections/Inspection[Key='IsUserSynchronized']/DisplayName")?.InnerText);
             Assert.AreEqual("1", status.SelectSingleNode("//PostMigrationWork[Category='FristDocumentsDms']/CountOfDocuments")?.InnerText);
+            Assert.AreEqual("Dokumente mit Fristen", status.SelectSingleNode("//PostMigrationWork[Category='FristDocumentsDms']/DisplayName")?.InnerText);
         }
 
         /// <summary>072's full status reads the assistant's inspection texts through 028's TextsManager, whose content
