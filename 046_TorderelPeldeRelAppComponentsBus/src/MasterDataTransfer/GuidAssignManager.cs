@@ -152,7 +152,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                     // Any other failure is recorded as unexpected before it is classified below.
                     DmsRecorder.RecordError(Reasons.UnexpectedException, OpCodes.GuidAssignManagerModule.CheckNeedsGuidAssignment, Namespace.TraceCategory, ex);
 
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         // Exceptions flagged by IsSystemException are rethrown as they are and
                         // never wrapped.
@@ -359,7 +359,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                         Namespace.TraceCategory, transferResult, ex,
                         "Torderel_PeldeRel_AppComponents_MasterDataTransfer_GuidAssignment_Error");
 
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         // Only system exceptions leave this method; all other failures reach the
                         // caller as the returned result.
@@ -393,7 +393,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                 catch (Exception ex)
                 {
                     //keine Exception werfen, nur warnen.
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         // System exceptions are never turned into a warning.
                         throw;
@@ -476,7 +476,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                     sysTorderel.GuidIdMapping = true;
                     // The return value of the update is not used; any failure surfaces as an
                     // exception to ExecuteAssignGuid.
-                    _ = SysTorderelPersistenceService.UpdateSysTorderel(sysTorderel);
+                    SysTorderelPersistenceService.UpdateSysTorderel(sysTorderel);
                 }
             }
         }
@@ -582,7 +582,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
 
                     // System exceptions are rethrown only after being protocolled; the finally
                     // block still writes the result first.
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         throw;
                     }
@@ -1146,7 +1146,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                         Namespace.TraceCategory, transferResult, ex,
                         "Torderel_PeldeRel_AppComponents_MasterDataTransfer_GuidAssignment_Client_Error");
 
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         throw;
                     }

@@ -1,6 +1,7 @@
 /*
  * The protocol names of an inbound document type ("<kind> <number> <name>") and of an outbound type ("<kind> <name>"),
- * and of a unit ("<kind> <number> <name>"), as MasterDataBezExtensions builds them.
+ * of a unit and a client ("<kind> <number> <name>") and of a case file ("<kind> <register number> <rubrum>"), as
+ * MasterDataBezExtensions builds them.
  */
 using System.Globalization;
 using Torderel.Framework.ResourceDataModel;
@@ -19,5 +20,11 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
 
         public static string GetBez(this IUnit item, IResourceDataManager resources)
             => MasterDataBezExtensions.Bez(resources, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_Unit", item.Number.ToString(CultureInfo.InvariantCulture) + " " + item.Name);
+
+        public static string GetBez(this IClient item, IResourceDataManager resources)
+            => MasterDataBezExtensions.Bez(resources, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_Client", item.Number + " " + item.Name);
+
+        public static string GetBez(this ICaseFile item, IResourceDataManager resources)
+            => MasterDataBezExtensions.Bez(resources, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_CaseFile", item.CaseFileReference?.RegisterNumber + " " + item.CaseFileReference?.Rubrum);
     }
 }

@@ -156,7 +156,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                     ProtocolMasterDataTransferManager.ProtcolAndResultError(OrderMasterDataTransferManagerModule.ExecuteMasterDataTransfer, Namespace.TraceCategory, result, ex, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_Transfer_Order_Write_Result_Error");
                     // Any other exception is recorded the same way. Only one classed as a system
                     // exception is rethrown; all others end in the returned result.
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         throw;
                     }
@@ -407,7 +407,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                 {
                     //Log & QM
                     DmsRecorder.RecordError(Reasons.Warning, OrderMasterDataTransferManagerModule.TransferOrderAsXml, Namespace.TraceCategory, ex);
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         throw;
                     }
@@ -436,7 +436,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                 {
                     //Log & QM
                     DmsRecorder.RecordError(Reasons.Warning, OrderMasterDataTransferManagerModule.PackageSizeXml, Namespace.TraceCategory, ex);
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         throw;
                     }
@@ -503,7 +503,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                 {
                     //Log & QM
                     DmsRecorder.RecordError(Reasons.Error, OrderMasterDataTransferManagerModule.OrderListToXml, Namespace.TraceCategory, ex);
-                    if (ex.IsSystemException())
+                    if (DmsExceptionHelper.IsSystemException(ex))
                     {
                         throw;
                     }

@@ -14,6 +14,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer.OpCodes
         public static readonly OPCode RunBatch = Create(2);
         public static readonly OPCode ShowStartPage = Create(3);
         public static readonly OPCode Connect = Create(4);
+        public static readonly OPCode RunSingle = Create(5);
 
         private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
             => new OPCode(OPDomain.DMS, 9, (int)COMPONENT, (int)MODULE, code, tags);

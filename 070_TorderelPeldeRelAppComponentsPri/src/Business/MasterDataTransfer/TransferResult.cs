@@ -3,6 +3,7 @@
  * and how many items were read and saved. CheckContinueWorkAllowed says whether the transfer may go on (not after an
  * error or a cancel). AddResult merges another step's outcome into this one (worst code, messages, counts);
  * AddSubResult keeps a preceding step's result beside this one and takes over its code and messages, not its counts.
+ * CountTotal and CountSuccessful are the item and save counts under the names the managers and result page use.
  */
 using System.Collections.Generic;
 
@@ -10,6 +11,16 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
 {
     public class TransferResult
     {
+        public TransferResult()
+        {
+        }
+
+        public TransferResult(ResultCode resultCode, int countTotal = 0, int countSuccessful = 0)
+        {
+            this.ResultCode = resultCode;
+            this.SetCounts(countTotal, countSuccessful);
+        }
+
         public ResultCode ResultCode { get; set; } = ResultCode.Ok;
 
         public List<string> Warnings { get; } = new List<string>();
@@ -19,6 +30,16 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
         public int ItemCount { get; set; }
 
         public int SaveCount { get; set; }
+
+        public int CountTotal => this.ItemCount;
+
+        public int CountSuccessful => this.SaveCount;
+
+        public void SetCounts(int countTotal, int countSuccessful)
+        {
+            this.ItemCount = countTotal;
+            this.SaveCount = countSuccessful;
+        }
 
         public List<TransferResult> SubResults { get; } = new List<TransferResult>();
 
