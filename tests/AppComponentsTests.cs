@@ -106,6 +106,7 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN GESAMT"));
 
             CollectionAssert.AreEqual(new[] { "99 Veraltet N" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART]"));
+            StringAssert.Contains(this.Protocol(), "Übernahme aller Mandanten");
         }
 
         [TestMethod]
@@ -248,6 +249,105 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(ResultCode.Error, result.ResultCode);
             Assert.AreEqual(0, result.SaveCount);
             caseFiles.Verify(c => c.ExecuteMasterDataTransfer(null, options, It.IsAny<DataTransferResult>()), Times.Once());
+        }
+
+        [TestMethod]
+        public void SingleClientTransfer_FromTheOrchestrator_UpdatesTheStoredClientWithTheSourcesValues()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var guid = Guid.NewGuid();
+            var source = Client(guid, "10001", "Muster GmbH Neu");
+            var stored = Client(guid, "10001", "Muster GmbH");
+            var provider = new Mock<IClientDataProvider>();
+            provider.Setup(p => p.GetClientByGuid(It.IsAny<FormatTypeResponsibleEmployeeOrPartner>(), guid)).Returns(source);
+            var persistence = new Mock<IClientPersistenceService>();
+            persistence.Setup(p => p.GetClientByGuid(guid)).Returns(stored);
+            var cache = new Mock<IMasterDataTransferCacheManager> { DefaultValue = DefaultValue.Mock };
+            root.Services.Add(provider.Object);
+            root.Services.Add(persistence.Object);
+            root.Services.Add(cache.Object);
+            root.Services.Add(Mock.Of<IConfigurationService>());
+            root.Services.Add(Mock.Of<IMasterDataTransferEnvironmentService>());
+            var protocol = new Mock<IProtocolMasterDataTransferManager>();
+            root.Services.Add(protocol.Object);
+            root.Services.Add(Mock.Of<ICaseFilePersistenceService>());
+            root.Services.Add(Mock.Of<IOrderPersistenceService>());
+            root.Services.Add(Mock.Of<IEmployeePersistenceService>());
+            root.Services.Add(Mock.Of<IClientGroupPersistenceService>());
+            root.Services.Add<IClientMasterDataTransferManager>(new ClientMasterDataTransferManager(root));
+            root.Services.Add<IMasterDataTransferManager>(new MasterDataTransferManager(root));
+            var orchestrator = root.WorkItems.AddNew<MasterDataTransferOrchestratorWorkItem>();
+
+            var result = orchestrator.RunMasterDataTransferSingleClientOnly(guid, false);
+
+            Assert.IsTrue(result.CheckContinueWorkAllowed(), string.Join("; ", result.Errors.Concat(result.Warnings)));
+            persistence.Verify(p => p.UpdateClient(stored), Times.Once());
+            persistence.Verify(p => p.InsertClient(It.IsAny<IClient>()), Times.Never());
+            Assert.AreEqual("Muster GmbH Neu", stored.Name);
+            Assert.AreEqual("transfer", stored.SysModifyUser);
+            cache.Verify(c => c.AddClientToSddCache(source), Times.Once());
+            protocol.Verify(p => p.ProtokollAndSetCountsSingleTransfer(It.IsAny<Torderel.Framework.Diagnostics.RealTimeTracing.OPCode>(), It.IsAny<string>(), It.IsAny<TransferResult>(), true, It.IsAny<string>()), Times.Once());
+        }
+
+        [TestMethod]
+        public void WizardResultPage_ShowsTheKindsTheSelectedTransferTookAndItsLogLineAfterAWarning()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var run = new DataTransferResult();
+            run.ClientResult.AddResult(new TransferResult(ResultCode.Warning, 2, 1));
+            run.ReportPath = "Stammdatenübernahme.log";
+            var manager = new Mock<IMasterDataTransferManager>();
+            manager.Setup(m => m.ExecuteMasterDataTransfer(null, It.Is<DataTransferOptions>(o => o.Clients && !o.Orders))).Returns(run);
+            root.Services.Add(manager.Object);
+            var wizard = root.WorkItems.AddNew<MasterDataTransferWizardWorkItem>();
+            wizard.OnMasterDataSelectionChanged(new DataTransferOptions { Clients = true });
+
+            Assert.AreSame(run, wizard.TransferSelectedMasterData());
+
+            var page = new Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.WizardResultController { WorkItem = wizard };
+            Assert.AreEqual("Mandanten", page.Clients);
+            Assert.IsTrue(page.ClientsResultVisible);
+            Assert.IsFalse(page.OrdersResultVisible);
+            Assert.IsFalse(page.CaseFilesResultVisible);
+            Assert.IsTrue(page.LogMessageVisible);
+        }
+
+        [TestMethod]
+        public void TorriRioSelectiveClientUpdate_RunsTheClientTransferThroughTheRichClientService()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var run = new DataTransferResult();
+            var manager = new Mock<IMasterDataTransferManager>();
+            manager.Setup(m => m.ExecuteMasterDataTransfer(null, It.Is<DataTransferOptions>(o => o.Clients && !o.Orders && !o.CaseFiles))).Returns(() => run);
+            root.Services.Add(manager.Object);
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = root;
+            try
+            {
+                var masterData = new TorriRio.CStammdatenClass();
+                run.ClientResult.AddResult(new TransferResult(ResultCode.Ok, 3, 3));
+                Assert.IsTrue(masterData.UpdateMandantSelectiv());
+
+                run = new DataTransferResult();
+                run.ClientResult.AddResult(new TransferResult(ResultCode.Error));
+                Assert.IsFalse(new TorriRio.CStammdatenClass().UpdateMandantSelectiv());
+            }
+            finally
+            {
+                Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
+            }
+        }
+
+        private static IClient Client(Guid guid, string number, string name)
+        {
+            var client = new Mock<IClient>();
+            client.SetupAllProperties();
+            client.Object.Guid = guid.ToString();
+            client.Object.Number = number;
+            client.Object.Name = name;
+            client.Object.Company = Mock.Of<ICompany>(c => c.Guid == "aaaaaaaa-0000-4000-8000-000000000001");
+            client.Object.Branch = Mock.Of<IBranch>(b => b.Guid == "bbbbbbbb-0000-4000-8000-000000000001");
+            client.Object.SubjectGroup = Mock.Of<ISubjectGroup>(g => g.Guid == "cccccccc-0000-4000-8000-000000000001");
+            return client.Object;
         }
 
         [TestMethod]

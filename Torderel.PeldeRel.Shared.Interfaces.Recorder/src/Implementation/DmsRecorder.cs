@@ -64,6 +64,12 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation
             return RecordScope(reason, opCode, (string)traceCategory, new object[0]);
         }
 
+        /// <summary>A scope with additional information (a trace category) for a sender (as the wizard pages call it).</summary>
+        public static IRecorderScope RecordScope(Reasons reason, OPCode opCode, object additionalInfo, object sender)
+        {
+            return RecordScope(reason, opCode, Convert.ToString(additionalInfo, CultureInfo.InvariantCulture), new object[0]);
+        }
+
         /// <summary>A scope named by the method the expression calls (its arguments are not evaluated).</summary>
         public static IRecorderScope RecordScope(Reasons reason, System.Linq.Expressions.Expression<Action> call, string text = null)
         {

@@ -12,6 +12,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer.OpCodes
 
         public static readonly OPCode OnRunStarted = Create(1);
         public static readonly OPCode OnMasterDataSelectionChanged = Create(2);
+        public static readonly OPCode TransferSelectedMasterData = Create(3);
 
         private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
             => new OPCode(OPDomain.DMS, 9, (int)COMPONENT, (int)MODULE, code, tags);

@@ -7,6 +7,7 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
 {
     public enum ResultCode
     {
+        None = -1,
         Ok = 0,
         Succeeded = Ok,
         SUCCESS = Ok,
@@ -15,10 +16,12 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
         Warning = 1,
         WarningOccured = Warning,
         PartialError = Warning,
+        PartialSuccess = Warning,
         Error = 2,
         NotSuccessful = Error,
         Canceled = 3,
         CANCELED = Canceled,
-        Cancel = Canceled
+        Cancel = Canceled,
+        SystemError = 4
     }
 }

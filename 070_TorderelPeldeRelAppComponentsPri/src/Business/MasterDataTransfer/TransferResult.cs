@@ -3,9 +3,11 @@
  * and how many items were read and saved. CheckContinueWorkAllowed says whether the transfer may go on (not after an
  * error or a cancel). AddResult merges another step's outcome into this one (worst code, messages, counts);
  * AddSubResult keeps a preceding step's result beside this one and takes over its code and messages, not its counts.
- * CountTotal and CountSuccessful are the item and save counts under the names the managers and result page use.
+ * CountTotal and CountSuccessful are the item and save counts under the names the managers and result page use; Text
+ * the step's messages (errors, then warnings) as the result page shows them.
  */
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer
 {
@@ -30,6 +32,8 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
         public int ItemCount { get; set; }
 
         public int SaveCount { get; set; }
+
+        public string Text => string.Join(System.Environment.NewLine, this.Errors.Concat(this.Warnings));
 
         public int CountTotal => this.ItemCount;
 
@@ -67,6 +71,6 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTr
             this.Errors.AddRange(result.Errors);
         }
 
-        public bool CheckContinueWorkAllowed() => this.ResultCode != ResultCode.Error && this.ResultCode != ResultCode.Canceled;
+        public bool CheckContinueWorkAllowed() => this.ResultCode != ResultCode.Error && this.ResultCode != ResultCode.Canceled && this.ResultCode != ResultCode.SystemError;
     }
 }

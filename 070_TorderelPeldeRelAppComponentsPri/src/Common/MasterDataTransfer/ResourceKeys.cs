@@ -6,5 +6,11 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Common.MasterDataTran
     public static class ResourceKeys
     {
         public const string IconInformation = "Torderel_PeldeRel_AppComponents_MasterDataTransfer_IconInformation";
+
+        public const string IconWarning = "Torderel_PeldeRel_AppComponents_MasterDataTransfer_IconWarning";
+
+        public const string IconOk = "Torderel_PeldeRel_AppComponents_MasterDataTransfer_IconOk";
+
+        public const string IconError = "Torderel_PeldeRel_AppComponents_MasterDataTransfer_IconError";
     }
 }

@@ -4,5 +4,7 @@ namespace Torderel.Framework.PresentationModel.Workspaces
 {
     public interface ISdiWorkspace : IWorkspace
     {
+        /// <summary>The window the workspace shows its smart parts in.</summary>
+        IShellWindow MainWindow { get; }
     }
 }
