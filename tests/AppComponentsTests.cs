@@ -337,6 +337,37 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void TorriRioNote_ShowsTheNoteDialogAndGivesBackTheChangedNoteAfterOk()
+        {
+            var note = new TorriRio.CNotizClass();
+            string text = "Erste Zeile", stamp = "18.12.2026 Mustermann", number = "D-4711";
+            short mode = (short)Torderel.PeldeRel.Shared.Interfaces.NoteDialogMode.CanModify;
+            Assert.IsTrue(note.Init(ref text, ref stamp, ref mode));
+            Assert.IsTrue(note.SetDokNr(ref number));
+            object modal = false;
+
+            Assert.IsTrue(note.ShowNotiz(ref modal));
+            Application.DoEvents();
+
+            var view = Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f)).OfType<Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog.NoteDialogView>().Single();
+            var controls = Descendants(view).ToList();
+            Assert.AreEqual("D-4711", controls.OfType<TextBox>().Single(t => t.Name == "textBoxDocNumber").Text);
+            controls.OfType<TextBox>().Single(t => t.Name == "textBoxNote").Text = "Erste Zeile geändert";
+            controls.OfType<Button>().Single(b => b.Name == "buttonOk").PerformClick();
+
+            short result = -1;
+            Assert.IsTrue(note.GetResult(ref result));
+            Assert.AreEqual((short)1, result);
+            string changed = null;
+            Assert.IsTrue(note.GetNotizText(ref changed));
+            Assert.AreEqual("Erste Zeile geändert", changed);
+            Assert.IsTrue(note.CloseNotiz());
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+            => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
         private static IClient Client(Guid guid, string number, string name)
         {
             var client = new Mock<IClient>();

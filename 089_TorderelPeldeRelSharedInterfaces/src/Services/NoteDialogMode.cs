@@ -15,6 +15,12 @@ namespace Torderel.PeldeRel.Shared.Interfaces
         StampOffAsBlock = 2,
 
         /// <summary>3: stamp off only, the text block line by line.</summary>
-        StampOffByLine = 3
+        StampOffByLine = 3,
+
+        /// <summary>The note dialog of the application components (another version's modes): the note only shown.</summary>
+        ReadOnly = 4,
+
+        /// <summary>The note dialog of the application components: the note may be changed.</summary>
+        CanModify = 5
     }
 }

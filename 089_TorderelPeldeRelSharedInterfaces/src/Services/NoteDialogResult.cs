@@ -12,6 +12,12 @@ namespace Torderel.PeldeRel.Shared.Interfaces
         Ok = 1,
 
         /// <summary>2: OK with document number (text taken over, the number can be asked for).</summary>
-        OkWithDocumentNumber = 2
+        OkWithDocumentNumber = 2,
+
+        /// <summary>The note dialog's OK (the application components' name).</summary>
+        DialogConfirmed = Ok,
+
+        /// <summary>The note dialog's cancel (the application components' name).</summary>
+        DialogCanceled = Cancel
     }
 }

@@ -54,7 +54,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
         }
 
         DmsRecorder.RecordError(Reasons.ExceptionCatched,
-                                OpCodes.NoteDialog.NoteDialogModule.DoPrint,
+                                PrivateInterface.OpCodes.NoteDialog.NoteDialogModule.DoPrint,
                                 TraceCategory.Microparts,
                                 ex);
       }

@@ -31,6 +31,8 @@ namespace Torderel.Framework.Windows.Controls
 
         public bool AutoSetCaption { get; set; }
 
+        public int CaptionPaddingX { get; set; }
+
         public int CaptionPaddingY { get; set; }
 
         public string InputMask { get; set; }
