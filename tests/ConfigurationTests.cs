@@ -162,6 +162,43 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void BelegstatusDeleteMovesTheReceiptsToTheChosenStatusAndThenDeletesIt()
+        {
+            var offen = new PeldeRel.Configuration.Data.Business.Status { StatusId = 1, StatusBez = "Offen" };
+            var gebucht = new PeldeRel.Configuration.Data.Business.Status { StatusId = 2, StatusBez = "Gebucht" };
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+            data.Setup(d => d.GetBelegstatusData()).Returns(new List<PeldeRel.Configuration.Interface.Business.IStatus> { offen, gebucht });
+            data.SetupSequence(d => d.ExistDocumentsWithBelegStatus(offen)).Returns(new List<string> { "21" }).Returns(new List<string>());
+            data.Setup(d => d.GetFilterWhereStatusChange("Beleg.BelegStatus", "Offen")).Returns(new List<PeldeRel.Configuration.Interface.Business.IFilter>());
+            var deleted = new System.Threading.ManualResetEventSlim();
+            data.Setup(d => d.DeleteBelegstatus(offen)).Callback(() => deleted.Set());
+            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
+
+            // The configuration tool's part, as for the document status: services, the selected row, the work item by name.
+            var root = new WorkItem();
+            root.Services.Add(data.Object);
+            root.Services.Add(saperion.Object);
+            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
+            root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.BelegstatusSelectedRow", offen);
+            var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem");
+            delete.Run();
+            var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.BelegstatusDeleteView>().Single();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Gebucht");
+                delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteActionContext>().Single().Save();
+            }
+
+            Assert.IsTrue(deleted.Wait(10000), "the old status is deleted once no receipt carries it");
+            PeldeRel.Configuration.Interface.Business.IReturnFailChanges none;
+            saperion.Verify(s => s.ChangeDokuStatusForBeleg("Gebucht", "21", out none), Moq.Times.Once());
+            data.Verify(d => d.DeactivateBelegstatus(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.IStatus>()), Moq.Times.Never());
+        }
+
+        [TestMethod]
         public void SubjectSettingsPageReadsTheMaskControlSettingsIntoTheSharedCollection()
         {
             var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
