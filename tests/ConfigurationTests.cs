@@ -13,6 +13,7 @@ namespace PeldeRel.Suite.Tests
     using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.PresentationModel;
+    using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.Framework.WorkItemModel;
     using Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface;
 
@@ -196,6 +197,202 @@ namespace PeldeRel.Suite.Tests
             PeldeRel.Configuration.Interface.Business.IReturnFailChanges none;
             saperion.Verify(s => s.ChangeDokuStatusForBeleg("Gebucht", "21", out none), Moq.Times.Once());
             data.Verify(d => d.DeactivateBelegstatus(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.IStatus>()), Moq.Times.Never());
+        }
+
+        /// <summary>The configuration tool's part for the filing structure: its services, the deck workspace it hands
+        /// the structure screen, the screen run by its name and shown in a window.</summary>
+        private static PeldeRel.Configuration.Workflow.AblagestrukturWorkItem RunFilingStructure(Moq.Mock<PeldeRel.Configuration.Interface.Business.ARP.IArpManager> arp, WorkItem root, System.Windows.Forms.Form window)
+        {
+            root.Services.Add(arp.Object);
+            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
+            var deck = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+            window.Controls.Add(deck);
+            window.Show();
+            root.Items.RegisterDependency(typeof(IWorkspace), "DependencyResolutionLocatorKey.deckWorkspaceConfiguration", deck);
+            var structure = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.AblagestrukturWorkItem>("PeldeRel.Configuration.Workflow.AblagestrukturWorkItem");
+            structure.Run();
+            return structure;
+        }
+
+        private static Moq.Mock<PeldeRel.Configuration.Interface.Business.ARP.IArpManager> FilingStructure(out PeldeRel.Configuration.Data.Business.ARP.ArpBereich finanzen)
+        {
+            finanzen = new PeldeRel.Configuration.Data.Business.ARP.ArpBereich { Id = 3, NameDms = "Finanzen", Zugriffsliste = "alle", SysrowId = "f" };
+            var rechnungen = new PeldeRel.Configuration.Data.Business.ARP.ArpOrdner(finanzen) { Id = 4, Name = "Rechnungen", Zugriffsliste = "alle", Register = new List<PeldeRel.Configuration.Interface.Business.ARP.IArpRegister>() };
+            finanzen.Ordner = new List<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner> { rechnungen };
+            var arp = new Moq.Mock<PeldeRel.Configuration.Interface.Business.ARP.IArpManager>();
+            arp.Setup(a => a.GetBereichCollection()).Returns(new List<PeldeRel.Configuration.Interface.Business.ARP.IArpBereich> { finanzen });
+            arp.Setup(a => a.GetZugriffsliste()).Returns(new List<string> { "alle", "Buchhaltung" });
+            return arp;
+        }
+
+        [TestMethod]
+        public void FilingStructureNewAreaIsAddedWithTheNameEnteredAndANewId()
+        {
+            var arp = FilingStructure(out _);
+            arp.Setup(a => a.GetBereich(null)).Returns(new PeldeRel.Configuration.Data.Business.ARP.ArpBereich { Id = 7 });
+            using (var window = new System.Windows.Forms.Form())
+            {
+                var structure = RunFilingStructure(arp, new WorkItem(), window);
+                var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
+                Assert.AreEqual(2, grid.GetRows().Count, "the area and its folder are listed");
+
+                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().OpenNewBereichView();
+                var dialog = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditBereichWorkItem>().Single();
+                var view = dialog.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturNewEditBereichView>().Single();
+                var dialogWindow = new System.Windows.Forms.Form();
+                dialogWindow.Controls.Add(view);
+                dialogWindow.Show();
+                Descendants(view).OfType<System.Windows.Forms.TextBox>().Single().Text = "Personal";
+                Descendants(view).OfType<System.Windows.Forms.ComboBox>().First(c => c.Name == "zugriffsliste").SelectedItem = "Buchhaltung";
+                dialog.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditBereichActionContext>().Single().SaveChanges();
+            }
+
+            arp.Verify(a => a.AddBereich(Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpBereich>(b => b.Id == 7 && b.NameDms == "Personal" && b.Zugriffsliste == "Buchhaltung")), Moq.Times.Once());
+        }
+
+        [TestMethod]
+        public void FilingStructureRenamedFolderIsModifiedAndItsDocumentsRefiledUnderTheNewName()
+        {
+            var arp = FilingStructure(out var finanzen);
+            arp.Setup(a => a.ModifyOrdner(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>())).Returns(true);
+            using (var window = new System.Windows.Forms.Form())
+            {
+                var structure = RunFilingStructure(arp, new WorkItem(), window);
+                var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
+                grid.ActiveRow = grid.GetRows()[1];
+                structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.ActiveRow;
+
+                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().EditEntry();
+                var dialog = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditOrdnerWorkItem>().Single();
+                var view = dialog.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturNewEditOrdnerView>().Single();
+                var dialogWindow = new System.Windows.Forms.Form();
+                dialogWindow.Controls.Add(view);
+                dialogWindow.Show();
+                Descendants(view).OfType<System.Windows.Forms.TextBox>().Single().Text = "Eingangsrechnungen";
+                dialog.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditOrdnerActionContext>().Single().SaveChanges();
+            }
+
+            arp.Verify(a => a.ModifyOrdner(Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>(o => o.Id == 4 && o.Name == "Eingangsrechnungen")), Moq.Times.Once());
+            arp.Verify(a => a.ChangeArpValuesForDocument("Rechnungen", finanzen, Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>(o => o.Name == "Eingangsrechnungen"), null, Moq.It.IsAny<PeldeRel.Configuration.Interface.Waiting.IProgress>()), Moq.Times.Once());
+            Assert.AreEqual("Rechnungen", finanzen.Ordner[0].Name, "the structure's own folder is left as it was until reloaded");
+        }
+
+        [TestMethod]
+        public void FilingStructureAreaWithoutDocumentsIsDeletedOnceTheUserConfirms()
+        {
+            var arp = FilingStructure(out var finanzen);
+            finanzen.Ordner.Clear();
+            var messages = new Moq.Mock<Torderel.Framework.Messages.IMessageManager>();
+            messages.Setup(m => m.Show<Torderel.Framework.Messages.MessageResult>(Moq.It.IsAny<WorkItem>(), "DMS90001", "Finanzen")).Returns(Torderel.Framework.Messages.MessageResult.Yes);
+            var root = new WorkItem();
+            root.Services.Add(messages.Object);
+            using (var window = new System.Windows.Forms.Form())
+            {
+                var structure = RunFilingStructure(arp, root, window);
+                var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
+                structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.GetRows()[0];
+                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
+            }
+
+            arp.Verify(a => a.CheckDocsBeforeDelete(finanzen, null, null), Moq.Times.Once());
+            arp.Verify(a => a.DeleteBereich(finanzen), Moq.Times.Once());
+        }
+
+        [TestMethod]
+        public void FilingRuleNewDescriptionIsAddedWithItsNameAndArea()
+        {
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+            data.Setup(d => d.CreateNewBetreff()).Returns(() => new PeldeRel.Configuration.Data.Business.Betreff());
+            var arp = FilingStructure(out _);
+            var root = new WorkItem();
+            root.Services.Add(data.Object);
+            root.Services.Add(arp.Object);
+            var rule = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem>("PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem");
+            rule.Run();
+            var view = rule.Items.FindByType<PeldeRel.Configuration.Presentation.VerschlagwortungskniggeNewEditView>().Single();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.Controls.OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Eingangsrechnung";
+                var area = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                area.SelectedItem = area.Items[0];
+                rule.Items.FindByType<PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditActionContext>().Single().SaveChanges();
+            }
+
+            data.Verify(d => d.AddBeschreibung(Moq.It.Is<PeldeRel.Configuration.Interface.Business.IBetreff>(b => b.BetreffExt == "Eingangsrechnung" && b.ArpBereichBez == "Finanzen" && b.ArpBereichId == 3)), Moq.Times.Once());
+        }
+
+        [TestMethod]
+        public void OfficeProfileAccessWritesTheAssignedUsersAndGroupsIntoTheProfile()
+        {
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+            data.Setup(d => d.GetDmsUsers(false)).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsUser>
+            {
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "meier", Vollname = "Hans Meier" },
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "schulz", Vollname = "Eva Schulz" },
+            });
+            data.Setup(d => d.GetDmsGroupList()).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsGroup>
+            {
+                new PeldeRel.Configuration.Data.Business.DmsGroup { DisplayName = "Buchhaltung", Fullname = "DMS\\Buchhaltung" },
+            });
+            var profile = new Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileArchive(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiApplication.Word)
+            {
+                Name = "Rechnungen", UserList = "Hans Meier;", GroupList = string.Empty, Mappings = new List<Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.FieldMapping>(),
+            };
+
+            // The configuration tool's part: its data service and the framework's item selector in the type catalog,
+            // the chosen profile under the key the work item reads, the work item run.
+            var root = new WorkItem();
+            root.Services.Add(data.Object);
+            root.Services.Get<Torderel.Framework.Collections.ITypeCatalog>(true).Register(typeof(Torderel.Framework.MicroParts.ItemSelector.IItemSelectorWorkItem).FullName, typeof(Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem));
+            root.Items.RegisterDependency(typeof(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileBase), "DependencyResolutionLocatorKey.OfficeIntegrationAccessProfile", profile);
+            var access = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessWorkItem>("PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessWorkItem");
+            access.Run();
+
+            var selectors = access.Items.FindByType<Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem>();
+            var users = selectors.Single(s => s.DataItem.SourceHeader == "Verfügbare Benutzer:").DataItem.DataProvider;
+            var groups = selectors.Single(s => s.DataItem.SourceHeader == "Verfügbare Gruppen:").DataItem.DataProvider;
+            Assert.AreEqual("meier", users.TargetItems.Single().Presentation.Text, "the profile's user is shown as assigned");
+            // The user moves Eva Schulz and the group to the assigned side and saves.
+            users.TargetItems.Add((Torderel.Framework.Collections.HierarchicalCollectionItem)users.SourceItems[1].Clone());
+            groups.TargetItems.Add((Torderel.Framework.Collections.HierarchicalCollectionItem)groups.SourceItems[0].Clone());
+            access.Items.FindByType<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessActionContext>().Single().SaveAccess();
+
+            Assert.AreEqual("Hans Meier;Eva Schulz;", profile.UserList);
+            Assert.AreEqual("DMS\\Buchhaltung;", profile.GroupList);
+        }
+
+        [TestMethod]
+        public void OfficeFieldMappingCancelPutsTheOpeningMappingsBackIntoTheProfileList()
+        {
+            var mapping = new Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.FieldMapping { MaskField = "BETREFF", SourceField = "Title" };
+            var profile = new Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileArchive(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiApplication.Word)
+            {
+                Name = "Rechnungen", SectionKey = "Profile1", Mappings = new List<Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.FieldMapping> { mapping },
+            };
+            // The configuration tool's Office-integration screen (a UI work item) holds the profile lists in its state.
+            var root = new WorkItem().WorkItems.AddNew<UIWorkItem>();
+            root.State["PeldeRel.Configuration.OfficeIntegrationProfileArchiveList"] = new List<Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileArchive> { profile };
+            root.Items.RegisterDependency(typeof(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileBase), "DependencyResolutionLocatorKey.OfficeIntegrationFieldMappingProfile", profile);
+            root.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.OfficeIntegrationFieldMappingApplication", "Word");
+            var assignment = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationFieldAssignmentWorkItem>("PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationFieldAssignmentWorkItem");
+            assignment.Run();
+            var view = assignment.Items.FindByType<PeldeRel.Configuration.Presentation.OfficeIntegrationFieldAssignmentView>().Single();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var grid = view.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                Assert.AreEqual(1, grid.Rows.Count, "the profile's mapping is listed");
+                // The user changes the source field in the list, then cancels.
+                grid.Rows[0].Cells["SourceField"].Value = "Subject";
+                Assert.AreEqual("Subject", mapping.SourceField);
+                assignment.Items.FindByType<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationFieldMappingActionContext>().Single().Close();
+            }
+
+            Assert.AreEqual("Title", profile.Mappings.Single().SourceField);
+            Assert.AreNotSame(mapping, profile.Mappings.Single());
         }
 
         [TestMethod]

@@ -23,6 +23,9 @@ using Torderel.Framework.EventModel;
 
 namespace PeldeRel.Configuration.Workflow
 {
+    using Framework = Torderel.Framework;
+    using OpCodes = PeldeRel.Configuration.Interface.OpCodes;
+
     /// <summary>
     /// Work item behind the filing-structure screen; the child dialogs it starts receive their
     /// input only through dependencies registered in Items for the length of their Run call.

@@ -37,6 +37,7 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.Windows.Controls;
+using GenericPresentation = Torderel.Framework.PresentationModel.Presentation;
 
 namespace PeldeRel.Configuration.Workflow
 {

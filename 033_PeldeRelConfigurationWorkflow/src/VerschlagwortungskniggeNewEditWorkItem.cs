@@ -8,6 +8,8 @@
  * non-marker values back to each row. The activate, deactivate and terminate overrides publish the
  * action context so that the action manager can enable or remove its actions.
  */
+using Framework = Torderel.Framework;
+
 namespace PeldeRel.Configuration.Workflow
 {
     using System.Collections.Generic;

@@ -23,8 +23,7 @@ using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.MicroParts.ItemSelector;
-using Torderel.Framework.Windows.Controls.ExtendedGrid.Interfaces.PresentationDescription;
-using Torderel.Framework.Windows.Controls.ExtendedGrid.Presentation.Implementation.PresentationDescription;
+using GenericPresentation = Torderel.Framework.PresentationModel.Presentation;
 using Torderel.Framework.Logging;
 
 using Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes;
@@ -43,6 +42,8 @@ using Torderel.Framework.ErrorModel.Implementation;
 
 namespace PeldeRel.Configuration.Workflow.OfficeIntegration
 {
+    using OpCodes = PeldeRel.Configuration.Interface.OpCodes;
+
     public sealed class OfficeIntegrationAccessWorkItem : UIWorkItem
     {
 

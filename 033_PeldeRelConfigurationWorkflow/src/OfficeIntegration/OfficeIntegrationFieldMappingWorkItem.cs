@@ -20,8 +20,6 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.Windows.Controls.ExtendedGrid.Interfaces.PresentationDescription;
-using Torderel.Framework.Windows.Controls.ExtendedGrid.Presentation.Implementation.PresentationDescription;
 using Torderel.Framework.ErrorModel.Implementation;
 using Torderel.Framework.WorkItemModel;
 
@@ -42,6 +40,8 @@ using WinControls = Torderel.Framework.Windows.Controls.ExtendedGrid;
 
 namespace PeldeRel.Configuration.Workflow.OfficeIntegration
 {
+    using OpCodes = PeldeRel.Configuration.Interface.OpCodes;
+
     #region Action Context
 
     /// <summary>

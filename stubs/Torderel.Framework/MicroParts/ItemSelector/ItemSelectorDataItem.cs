@@ -1,7 +1,7 @@
 // Stand-in for the vendor framework's item selector data: the headers and status texts over both lists and the lists.
 namespace Torderel.Framework.MicroParts.ItemSelector
 {
-    public class ItemSelectorDataItem
+    public class ItemSelectorDataItem : IItemSelectorData
     {
         public string SourceHeader { get; set; }
 

@@ -1,6 +1,6 @@
 // Stand-in for the vendor framework's item selector list: a binding list of collection items with its columns (the
 // entity type, the property path shown, its header), adding items in a range, and an update bracket that holds back
-// the reset until the update ends.
+// the reset until the update ends; ItemRemove is raised before an item is removed, and a handler may cancel the removal.
 namespace Torderel.Framework.MicroParts.ItemSelector
 {
     using System;
@@ -14,7 +14,9 @@ namespace Torderel.Framework.MicroParts.ItemSelector
 
         public IList<Tuple<Type, string, string>> Columns { get; } = new List<Tuple<Type, string, string>>();
 
-        public void AddColumn(Type entityType, string propertyPath, string headerText, bool readOnly)
+        public event EventHandler<CollectionItemChangeCancelEventArgs> ItemRemove;
+
+        public void AddColumn(Type entityType, string propertyPath, string headerText, bool readOnly = false)
         {
             this.Columns.Add(Tuple.Create(entityType, propertyPath, headerText));
         }
@@ -24,6 +26,16 @@ namespace Torderel.Framework.MicroParts.ItemSelector
             foreach (var item in items)
             {
                 this.Add(item);
+            }
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            var args = new CollectionItemChangeCancelEventArgs(this[index]);
+            this.ItemRemove?.Invoke(this, args);
+            if (!args.Cancel)
+            {
+                base.RemoveItem(index);
             }
         }
 

@@ -13,6 +13,20 @@ namespace Torderel.Framework.MicroParts.ItemSelector
         AddAllVisible = 32,
         RemoveButtonVisible = 64,
         RemoveAllVisible = 128,
-        MultiSelect = 256
+        MultiSelect = 256,
+        MoveItems = 512,
+        ShowHeader = 1024,
+        ShowStatus = 2048,
+        ShowEmptyResultgrid = 4096,
+        NoOverwriteDoubleItems = 8192,
+        SaveEditedItems = 16384,
+        ShowSearch = 32768,
+        ItemSelectorEnableMove = 65536,
+        ItemSelectorEnableCopy = 131072,
+        ItemSelectorEnableTarget = 262144,
+        ItemSelectorShowToolBarTarget = 524288,
+        ItemSelectorShowHeaderSource = 1048576,
+        ItemSelectorEnableReorder = 2097152,
+        ItemSelectorShowHeaderTarget = 4194304
     }
 }
