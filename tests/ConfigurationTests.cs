@@ -299,6 +299,45 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void FilingStructureFolderWithDocumentsIsDeletedByRefilingThemToTheChosenFolder()
+        {
+            var arp = FilingStructure(out var finanzen);
+            var rechnungen = finanzen.Ordner[0];
+            var archiv = new PeldeRel.Configuration.Data.Business.ARP.ArpOrdner(finanzen) { Id = 5, Name = "Archiv", Register = new List<PeldeRel.Configuration.Interface.Business.ARP.IArpRegister>() };
+            finanzen.Ordner.Add(archiv);
+            arp.SetupSequence(a => a.CheckDocsBeforeDelete(null, rechnungen, null)).Returns(5).Returns(0);
+            var component = new Moq.Mock<Torderel.Framework.Environment.IComponent>();
+            component.Setup(c => c.IsSuccessfullyInstalled()).Returns(true);
+            var environment = new Moq.Mock<Torderel.Framework.Environment.IEnvironmentManager>();
+            environment.Setup(e => e.GetComponent("K0000128")).Returns(component.Object);
+            var messages = new Moq.Mock<Torderel.Framework.Messages.IMessageManager>();
+            messages.Setup(m => m.Show<Torderel.Framework.Messages.MessageResult>(Moq.It.IsAny<WorkItem>(), "DMS90024", Moq.It.IsAny<object[]>())).Returns(Torderel.Framework.Messages.MessageResult.Yes);
+            var root = new WorkItem();
+            root.Services.Add(messages.Object);
+            root.Services.Add(environment.Object);
+            using (var window = new System.Windows.Forms.Form())
+            {
+                var structure = RunFilingStructure(arp, root, window);
+                var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
+                structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.GetRows()[1];
+                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
+
+                var delete = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteWorkItem>().Single();
+                var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturDeleteView>().Single();
+                var dialogWindow = new System.Windows.Forms.Form();
+                dialogWindow.Controls.Add(view);
+                dialogWindow.Show();
+                Assert.AreEqual("Finanzen / Rechnungen (5 Dokumente)", view.Controls.OfType<System.Windows.Forms.ListBox>().Single().Items[0]);
+                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                moveTo.SelectedItem = archiv;
+                delete.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteActionContext>().Single().SaveChanges();
+            }
+
+            arp.Verify(a => a.ChangeArpValuesForDocument(finanzen, rechnungen, null, null, archiv, Moq.It.IsAny<PeldeRel.Configuration.Interface.Waiting.IProgress>()), Moq.Times.Once());
+            messages.Verify(m => m.Show(Moq.It.IsAny<WorkItem>(), "DMS90027", Moq.It.IsAny<object[]>()), Moq.Times.Never());
+        }
+
+        [TestMethod]
         public void FilingRuleNewDescriptionIsAddedWithItsNameAndArea()
         {
             var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
