@@ -363,6 +363,35 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void FilingRuleBoNewRuleIsAddedWithTheUsersToInformFromItsSelector()
+        {
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+            data.Setup(d => d.CreateNewBoBetreff()).Returns(() => new PeldeRel.Configuration.Data.Business.BoBetreff());
+            data.Setup(d => d.GetDmsUsers(false)).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsUser>
+            {
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "meier", Vollname = "Hans Meier" },
+            });
+            var root = new WorkItem();
+            root.Services.Add(data.Object);
+            root.Services.Get<Torderel.Framework.Collections.ITypeCatalog>(true).Register(typeof(Torderel.Framework.MicroParts.ItemSelector.IItemSelectorWorkItem).FullName, typeof(Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem));
+            var rule = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.BoVerschlagwortungskniggeNewEditWorkItem>("PeldeRel.Configuration.Workflow.BOVerschlagwortungskniggeNewEditWorkItem");
+            rule.Run();
+            var view = rule.Items.FindByType<PeldeRel.Configuration.Presentation.BOVerschlagwortungskniggeNewEditView>().Single();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.Controls.OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Mahnung";
+                var users = rule.Items.FindByType<Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem>().Single().DataItem.DataProvider;
+                Assert.IsNotNull(Descendants(view).SingleOrDefault(c => c.Name == "Torderel.Framework.MicroParts.ItemSelector.ItemSelectorHorizontalGridSmartPart"), "the selector runs in the dialog's users workspace");
+                users.TargetItems.Add((Torderel.Framework.Collections.HierarchicalCollectionItem)users.SourceItems[0].Clone());
+                rule.Items.FindByType<PeldeRel.Configuration.Workflow.BoVerschlagwortungskniggeNewEditActionContext>().Single().SaveChanges();
+            }
+
+            data.Verify(d => d.AddBoBeschreibung(Moq.It.Is<PeldeRel.Configuration.Interface.Business.IBoBetreff>(b => b.BetreffExt == "Mahnung" && b.KenntnisBez == "meier;")), Moq.Times.Once());
+        }
+
+        [TestMethod]
         public void OfficeProfileAccessWritesTheAssignedUsersAndGroupsIntoTheProfile()
         {
             var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
