@@ -421,6 +421,44 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        // 122 in the tray: Dokumentenkorb.exe, as shipped, loads the Fred client by its plug-in key (047's App.config) and
+        // its main work item creates the Fred extender from the entry-point setting; the extender asks the OCR product's
+        // activation (not activated here) and runs switched off.
+        [TestMethod]
+        public void DokumentenkorbExe_CreatesTheFredExtenderOfItsConfiguration_StoppedByTheOcrActivation()
+        {
+            var exe = Path.Combine(Root(), "047_PeldeRelDokumentekorb", "bin", "Debug", "net48", "Dokumentenkorb.exe");
+            var log = Path.Combine(folder, "dko-fred.log");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new System.Diagnostics.ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : string.Empty) + "-splash:no")
+            {
+                UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe)
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["Torderel.Framework.SettingsFolder"] = Path.Combine(folder, "dko-settings");
+            start.EnvironmentVariables["Torderel.Framework.TraceFile"] = log;
+            start.EnvironmentVariables["Torderel.Framework.TraceLevel"] = "Information";
+            using (var tray = System.Diagnostics.Process.Start(start))
+            {
+                try
+                {
+                    for (var i = 0; i < 60 && !(File.Exists(log) && File.ReadAllText(log).Contains("Automation extender")); i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                    }
+
+                    StringAssert.Contains(File.ReadAllText(log), "Automation extender FredAutomationExtender running, enabled: False");
+                }
+                finally
+                {
+                    if (!tray.HasExited)
+                    {
+                        tray.Kill();
+                    }
+                }
+            }
+        }
+
         // 010/096: the diagnostics tool's file system watcher page shows the watcher's settings; an edited value is
         // saved into the watcher's configuration file and the page says so.
         [TestMethod]
