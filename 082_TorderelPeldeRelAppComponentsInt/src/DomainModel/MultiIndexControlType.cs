@@ -1,6 +1,7 @@
 /*
  * Kinds of input control a multi-index field can use; None comes first, so it is the default value
- * 0.
+ * 0. The dialog's view names them NotDefined, ValueInputBox, ValueInputComboBox, ValueInputHierarchicalTreeView and
+ * ValueInputBrowsingInformation (same values).
  */
 namespace Torderel.PeldeRel.AppComponents.Interfaces.DomainModel
 {
@@ -10,6 +11,11 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.DomainModel
         TextBox,
         DropDownComboBox,
         DropDownTree,
-        DropDownBrowsable
+        DropDownBrowsable,
+        NotDefined = None,
+        ValueInputBox = TextBox,
+        ValueInputComboBox = DropDownComboBox,
+        ValueInputHierarchicalTreeView = DropDownTree,
+        ValueInputBrowsingInformation = DropDownBrowsable
     }
 }

@@ -1,6 +1,7 @@
 /*
  * The base of the DMS layers' own exceptions (the application components' business, workflow, presentation and
- * private-interface exceptions derive from it): message, inner exception and serialized state, as Exception keeps them.
+ * private-interface exceptions derive from it): message, inner exception and serialized state, as Exception keeps them;
+ * ErrorCode the archive's error code and AdditionalData what it names (the multi-index dialog's error texts read them).
  */
 using System;
 using System.Runtime.Serialization;
@@ -23,6 +24,10 @@ namespace Torderel.PeldeRel.Shared.Interfaces
             : base(message, innerException)
         {
         }
+
+        public int ErrorCode { get; set; }
+
+        public string AdditionalData { get; set; }
 
         protected DmsBaseException(SerializationInfo info, StreamingContext context)
             : base(info, context)

@@ -39,5 +39,8 @@ namespace Torderel.Framework.Windows.Controls
 
         /// <summary>The caption shown before the box (kept; the stand-in box draws no caption of its own).</summary>
         public string Caption { get; set; }
+
+        /// <summary>What an empty box's value is (kept; the stand-in box gives its text).</summary>
+        public NullConversionType NullConversion { get; set; }
     }
 }

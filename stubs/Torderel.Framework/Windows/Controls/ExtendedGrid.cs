@@ -176,6 +176,32 @@ namespace Torderel.Framework.Windows.Controls
 
         public DataSourceChangedOptions DataSourceChangedOption { get; set; }
 
+        /// <summary>Sorts the rows again by the column they are sorted by (the stand-in grid has one band).</summary>
+        public void RefreshSort(int band)
+        {
+            if (this.grid.SortedColumn != null && this.grid.SortOrder != SortOrder.None)
+            {
+                this.grid.Sort(this.grid.SortedColumn, this.grid.SortOrder == SortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
+            }
+        }
+
+        /// <summary>The stand-in grid shows its rows flat (no child bands), so every row is already expanded.</summary>
+        public void ExpandAll()
+        {
+            this.grid.Refresh();
+        }
+
+        /// <summary>Shows or hides the column headers of a band (the stand-in grid has band 0 only).</summary>
+        public void SetColumnHeadersVisible(int band, bool visible)
+        {
+            if (band == 0)
+            {
+                this.grid.ColumnHeadersVisible = visible;
+            }
+        }
+
+        public void SetAllColumnHeadersVisible(bool visible) => this.grid.ColumnHeadersVisible = visible;
+
         /// <summary>The grid never edits here; the setting is kept.</summary>
         public bool ReadOnly { get; set; }
 

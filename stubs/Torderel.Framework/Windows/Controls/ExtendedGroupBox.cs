@@ -5,5 +5,7 @@ namespace Torderel.Framework.Windows.Controls
 
     public class ExtendedGroupBox : GroupBox
     {
+        /// <summary>The box's border (kept; a WinForms group box draws its own frame).</summary>
+        public ExtendedGroupBoxBorderStyle BorderStyle { get; set; }
     }
 }

@@ -37,6 +37,12 @@ namespace Torderel.Framework.Windows.Controls
 
         public string InputMask { get; set; }
 
+        /// <summary>The characters the box accepts (all where empty).</summary>
+        public string InputChars { get; set; }
+
+        /// <summary>When a bound value is taken over (kept; the stand-in box takes it on each change).</summary>
+        public RefreshModeConverterContextType RefreshModeConverterContext { get; set; }
+
         public string FormatString { get; set; }
 
         public FormatType TorderelFormatType { get; set; }
@@ -54,6 +60,12 @@ namespace Torderel.Framework.Windows.Controls
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
+            if (!char.IsControl(e.KeyChar) && !string.IsNullOrEmpty(this.InputChars) && this.InputChars.IndexOf(e.KeyChar) < 0)
+            {
+                e.Handled = true;
+                return;
+            }
+
             if (char.IsControl(e.KeyChar) || this.TorderelFormatType == FormatType.AlphaNumeric)
             {
                 return;

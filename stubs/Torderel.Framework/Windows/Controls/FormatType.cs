@@ -8,5 +8,6 @@ namespace Torderel.Framework.Windows.Controls
         Integer,
         Decimal,
         NUMERIC = Numeric,
+        None = AlphaNumeric,
     }
 }

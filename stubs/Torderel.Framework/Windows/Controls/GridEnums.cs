@@ -19,6 +19,7 @@ namespace Torderel.Framework.Windows.Controls
         Automatic,
         Synchronous,
         OnCellChange,
+        OnEdit,
     }
 
     public enum AutoFitStyle
@@ -50,6 +51,8 @@ namespace Torderel.Framework.Windows.Controls
         ResetSettings,
         RebindAndRest,
         GridSettingsResetByGridStatusInfo,
+        None,
+        UpdateRecentView,
     }
 
     public enum GridSelectionMode

@@ -45,6 +45,20 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        /// <summary>A row of data (the stand-in grid has no group-by or new-row rows among its rows).</summary>
+        public bool IsDataRow => !this.Row.IsNewRow && this.Row.Index >= 0;
+
+        /// <summary>Disabled rows are read-only and greyed.</summary>
+        public Activation Activation
+        {
+            get => this.Row.ReadOnly ? Activation.Disabled : Activation.AllowEdit;
+            set
+            {
+                this.Row.ReadOnly = value != Activation.AllowEdit;
+                this.Row.DefaultCellStyle.ForeColor = value == Activation.Disabled ? SystemColors.GrayText : Color.Empty;
+            }
+        }
+
         /// <summary>The value of the row's cell in the column.</summary>
         public object GetCellValue(GridColumn column) => column == null ? null : this.Row.Cells[column.Column.Index].Value;
     }

@@ -6,5 +6,6 @@ namespace Torderel.Framework.Windows.Controls
         NullToEmpty,
         AsNull,
         AsString,
+        EmptyToNull = AsNull,
     }
 }

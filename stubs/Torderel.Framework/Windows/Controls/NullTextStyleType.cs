@@ -4,5 +4,7 @@ namespace Torderel.Framework.Windows.Controls
     public enum NullTextStyleType
     {
         Watermark,
+        Italic,
+        Italics = Italic,
     }
 }
