@@ -365,6 +365,45 @@ namespace PeldeRel.Suite.Tests
             Assert.IsTrue(note.CloseNotiz());
         }
 
+        [TestMethod]
+        public void TorriRioMultiIndexMask_ShowsTheMaskFieldsAndGivesBackTheEnteredValues()
+        {
+            var mask = new TorriRio.CMaskClass();
+            string indexMask = "BETREFF;NOTIZ", archive = "I_ARCHIV";
+            Assert.IsTrue(mask.SetIndexMask(ref indexMask));
+            List<string> shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var view = Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f))
+                    .OfType<Torderel.PeldeRel.AppComponents.Presentation.Microparts.MultiIndexDialog.MultiIndexDialogView>().FirstOrDefault();
+                if (view == null)
+                {
+                    return;
+                }
+
+                timer.Stop();
+                var controls = Descendants(view).ToList();
+                var fieldList = controls.OfType<ComboBox>().Single(c => c.Name == "cboFieldList");
+                var fields = fieldList.Items.Cast<object>().Select(item => fieldList.GetItemText(item)).ToList();
+                shown = fields;
+                fieldList.SelectedIndex = fields.IndexOf("BETREFF");
+                controls.OfType<TextBox>().Single(t => t.Name == "extTextBoxFormatValue").Text = "Rechnung Mai";
+                controls.OfType<Button>().Single(b => b.Name == "buttonOk").PerformClick();
+                controls.OfType<Button>().Single(b => b.Name == "buttonExecute").PerformClick();
+            };
+            timer.Start();
+
+            var written = mask.ShowMultiIndexMaskEx(ref archive);
+
+            timer.Dispose();
+            CollectionAssert.IsSubsetOf(new[] { "BETREFF", "NOTIZ" }, shown);
+            Assert.IsTrue(written);
+            var service = (Torderel.PeldeRel.AppComponents.Workflow.Microparts.DmsMultiIndexDialogService)
+                Torderel.PeldeRel.Shared.Interfaces.DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.Interfaces.IDmsMultiIndexDialogService>();
+            Assert.AreEqual("BETREFF=Rechnung Mai", string.Join(";", service.LastIndexedValues.Select(v => v.PhysicalName + "=" + v.GetCurrentValue())));
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
             => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
