@@ -317,10 +317,34 @@ CREATE TABLE [dbo].[N_AUFTRAG] (
     [MANDANT_ID] nvarchar(50) NULL,
     [MANDANT_NR] nvarchar(50) NULL,
     [RA_AKTEN_NR] nvarchar(50) NULL,
+    [AUFTRAG_ABRECHNUNG] nvarchar(50) NULL,
+    [AUFTRAG_ABWICKLUNG] nvarchar(50) NULL,
+    [AUFTRAG_ANLAGEDATUM] datetime NULL,
+    [AUFTRAG_ARTENGRUPPE] nvarchar(50) NULL,
+    [AUFTRAG_ARTENGR_BEZ] nvarchar(100) NULL,
+    [AUFTRAG_ART] nvarchar(50) NULL,
+    [AUFTRAG_ART_BEZ] nvarchar(100) NULL,
+    [AUFTRAG_KST] nvarchar(100) NULL,
+    [AUFTRAG_NL] nvarchar(100) NULL,
+    [AUFTRAG_SACHGEBIET] nvarchar(100) NULL,
+    [AUFTRAG_UNTERNEHMEN] nvarchar(100) NULL,
+    [AUFTRAG_VERANTW] nvarchar(50) NULL,
+    [AUFTRAG_WJ] nvarchar(10) NULL,
+    [AUFTRAG_PARTNER_ID] int NULL,
+    [AUFTRAG_PARTNER_NAME] nvarchar(100) NULL,
+    [AUFTRAG_PARTNER_NR] nvarchar(50) NULL,
+    [KZL_KST_ID] nvarchar(10) NULL,
+    [KZL_KST_NR] nvarchar(50) NULL,
+    [KZL_NL_ID] nvarchar(10) NULL,
+    [KZL_NL_NR] nvarchar(50) NULL,
+    [KZL_SG_ID] nvarchar(10) NULL,
+    [KZL_SG_NR] nvarchar(50) NULL,
+    [KZL_UNT_ID] int NULL,
+    [KZL_UNT_NR] nvarchar(50) NULL,
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
     [SYSINDEXSTATE] int NULL,
-    [SYSROWID] nvarchar(32) NULL
+    [SYSROWID] nvarchar(44) NULL
 )
 GO
 
@@ -335,11 +359,196 @@ CREATE TABLE [dbo].[N_AKTE] (
     [MANDANT_NR] nvarchar(50) NULL,
     [MANDANT_BEZ] nvarchar(100) NULL,
     [AKTE_ACL] nvarchar(255) NULL,
+    [RA_REFERAT] nvarchar(50) NULL,
+    [RA_ROLLE] nvarchar(50) NULL,
+    [RA_REGISTER_NR] nvarchar(50) NULL,
+    [RA_AKTEN_LFD_NR] int NULL,
+    [RA_AKTEN_JAHR] int NULL,
+    [RA_AKTEN_STANDORT] int NULL,
+    [RA_AKTEN_U_STANDORT] int NULL,
+    [RA_PROJEKT_NR] nvarchar(50) NULL,
+    [RA_SB] nvarchar(100) NULL,
+    [RA_SB_NR] int NULL,
+    [RA_PARTNER] nvarchar(100) NULL,
+    [RA_PARTNER_NR] int NULL,
+    [RA_AKTE_ABGELEGT] nvarchar(1) NULL,
+    [KZL_NL_BEZ] nvarchar(100) NULL,
+    [KZL_NL_ID] nvarchar(10) NULL,
+    [KZL_NL_NR] nvarchar(50) NULL,
+    [KZL_NL_GUID] nvarchar(50) NULL,
+    [KZL_UNT_BEZ] nvarchar(100) NULL,
+    [KZL_UNT_ID] int NULL,
+    [KZL_UNT_NR] nvarchar(50) NULL,
+    [KZL_UNT_GUID] nvarchar(50) NULL,
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
     [SYSINDEXSTATE] int NULL,
-    [SYSROWID] nvarchar(32) NULL
+    [SYSROWID] nvarchar(44) NULL
 )
+GO
+
+-- The master-data transfer's tables (046's managers over 005's data managers and bulk saves): the settings row
+-- SYS_TORDEREL ("sysdatev"), the company structure (companies, branches, subject groups, cost centres, each linked to
+-- its company by KZL_UNT_LINK), the court references of case files, client groups and employees; the functions the
+-- inserts ask for a new key.
+CREATE TABLE [dbo].[SYS_TORDEREL] (
+    [FACH] bit NULL,
+    [STAMMDATEN] int NULL,
+    [DDMA_ABLAGEMASKE] nvarchar(100) NULL,
+    [TORDEREL_VERSION] nvarchar(50) NULL,
+    [FUB_PA_MUSS_CHECK] bit NULL,
+    [FUB_PE_MUSS_CHECK] bit NULL,
+    [FUB_POSTAUS_CHECK] bit NULL,
+    [FUB_POSTEIN_CHECK] bit NULL,
+    [BUILD] nvarchar(50) NULL,
+    [PA_READONLY_CHECK] bit NULL,
+    [PA_ZENTRAL_CHECK] bit NULL,
+    [STANDARD_KST] nvarchar(10) NULL,
+    [STANDARD_NL] nvarchar(10) NULL,
+    [STANDARD_SACHGEBIET] nvarchar(10) NULL,
+    [STANDARD_UNTERNEHMEN] nvarchar(10) NULL,
+    [ORDER_MA] nvarchar(50) NULL,
+    [PHX_UEBERNAHME_DATUM] datetime NULL,
+    [SCHEME] nvarchar(50) NULL,
+    [PH_MANDANT_ID] nvarchar(10) NULL,
+    [PH_MANDANT_NR] nvarchar(50) NULL,
+    [PH_MANDANT_BEZ] nvarchar(100) NULL,
+    [PH_AUFTRAG_AJ_NR] nvarchar(50) NULL,
+    [PH_AUFTRAG_BEZ] nvarchar(100) NULL,
+    [FREMDAKTEN] bit NULL,
+    [COPYGERBEZEICHNUNG1] bit NULL,
+    [MOBILE_EXTENSION] bit NULL,
+    [GUID_ID_ABGLEICH] bit NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL
+)
+GO
+
+-- The settings row the DMS installation writes: master data from the central master-data service (ZMSD), in- and
+-- outbound on, no case-file sync yet.
+INSERT INTO [dbo].[SYS_TORDEREL] ([FACH], [STAMMDATEN], [TORDEREL_VERSION], [FUB_POSTAUS_CHECK], [FUB_POSTEIN_CHECK], [BUILD],
+    [PA_READONLY_CHECK], [PA_ZENTRAL_CHECK], [FREMDAKTEN], [COPYGERBEZEICHNUNG1], [MOBILE_EXTENSION], [GUID_ID_ABGLEICH],
+    [SYSTIMESTAMP], [SYSMODIFYUSER], [SYSINDEXSTATE])
+    VALUES (0, 1, '1.0', 1, 1, '1', 0, 0, 0, 0, 0, 1, '2020-01-01 00:00:00', 'SETUP', 0)
+GO
+
+CREATE TABLE [dbo].[N_KZL_UNTERNEHMEN] (
+    [KZL_UNT_ID] int NOT NULL,
+    [KZL_UNT_BEZ] nvarchar(100) NULL,
+    [KZL_UNT_HKZ] nvarchar(1) NULL,
+    [KZL_UNT_NR] nvarchar(50) NULL,
+    [KZL_UNT_GUID] nvarchar(50) NULL,
+    [KZL_UNT_ACL] nvarchar(255) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_KZL_NL] (
+    [KZL_NL_ID] nvarchar(10) NOT NULL,
+    [KZL_NL_BEZ] nvarchar(100) NULL,
+    [KZL_NL_NR] nvarchar(50) NULL,
+    [KZL_UNT_LINK] int NULL,
+    [KZL_NL_GUID] nvarchar(50) NULL,
+    [KZL_NL_ACL] nvarchar(255) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_KZL_SACHGEBIET] (
+    [KZL_SG_ID] nvarchar(10) NOT NULL,
+    [KZL_SG_BEZ] nvarchar(100) NULL,
+    [KZL_SG_NR] nvarchar(50) NULL,
+    [KZL_UNT_LINK] int NULL,
+    [KZL_SG_GUID] nvarchar(50) NULL,
+    [KZL_SG_ACL] nvarchar(255) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_KZL_KST] (
+    [KZL_KST_ID] nvarchar(10) NOT NULL,
+    [KZL_KST_BEZ] nvarchar(100) NULL,
+    [KZL_KST_NR] nvarchar(50) NULL,
+    [KZL_UNT_LINK] int NULL,
+    [KZL_KST_GUID] nvarchar(50) NULL,
+    [KZL_KST_ACL] nvarchar(255) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_RA_GER_AZ] (
+    [RA_AKTEN_NR] nvarchar(50) NULL,
+    [RA_GER_AZ] nvarchar(100) NULL,
+    [RA_GER_AZ_GUID] nvarchar(50) NULL,
+    [RA_RUBRUM] nvarchar(255) NULL,
+    [RA_REGISTER_NR] nvarchar(50) NULL,
+    [RA_AKTEN_LFD_NR] int NULL,
+    [RA_AKTEN_JAHR] int NULL,
+    [RA_AKTEN_STANDORT] int NULL,
+    [RA_AKTEN_U_STANDORT] int NULL,
+    [RA_AKTEN_NR_GER_AZ] nvarchar(150) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_MANDANT_GRUPPE] (
+    [MANDANT_GRUPPE] nvarchar(50) NULL,
+    [MANDANT_GRUPPE_ACL] nvarchar(255) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_PERSONAL] (
+    [MANDANT_ID] nvarchar(10) NULL,
+    [MANDANT_NR] nvarchar(50) NULL,
+    [PERSONAL_AUSTRITT] datetime NULL,
+    [PERSONAL_EINTRITT] datetime NULL,
+    [PERSONAL_GEBURT] datetime NULL,
+    [PERSONAL_NAME] nvarchar(100) NULL,
+    [PERSONAL_NR] nvarchar(50) NULL,
+    [PERSONAL_GUID] nvarchar(50) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+-- A new key of 10 characters from a new GUID (client, branch, subject group and cost-centre inserts without one).
+CREATE FUNCTION [TORDEREL].[fn_dms_GenerateId] (@guid uniqueidentifier)
+RETURNS varchar(10)
+AS
+BEGIN
+    RETURN UPPER(LEFT(REPLACE(CAST(@guid AS varchar(36)), '-', ''), 10))
+END
+GO
+
+-- The next free company number (company inserts without one).
+CREATE FUNCTION [TORDEREL].[fn_dms_GetNextFree_KZL_UNT_ID] ()
+RETURNS int
+AS
+BEGIN
+    RETURN (SELECT ISNULL(MAX([KZL_UNT_ID]), 0) + 1 FROM [dbo].[N_KZL_UNTERNEHMEN])
+END
 GO
 
 CREATE TABLE [dbo].[XSUSR_SCHEMA] (

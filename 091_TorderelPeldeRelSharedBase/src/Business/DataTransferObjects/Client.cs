@@ -1,8 +1,8 @@
 /*
  * Maps one row of N_MANDANT (a client) to its GUID, id, ACL, number, name, group, address and contact data, status,
  * tax numbers, the competence columns MANDANT_VERANTW and MANDANT_V_* per service area, partner number and name, and
- * the shared system columns. Company, branch and subject group are not mapped from the row: their DTO classes are
- * not written yet (README); they are created on first access where the service provider has them.
+ * the shared system columns. Company (MANDANT_UNTERNEHMEN, KZL_UNT_*), branch (MANDANT_NL, KZL_NL_*) and subject group
+ * (KZL_SG_*) are related through the mapping metadata; each is created on first access.
  */
 using Torderel.PeldeRel.Shared.Base.PrivateInterfaces;
 using Torderel.PeldeRel.Shared.Interfaces;
@@ -107,18 +107,21 @@ namespace Torderel.PeldeRel.Shared.Base.Business.DataTransferObjects
         [DmsDataModelMapping("MANDANT_USTID")]
         public String UstId { get; set; }
 
+        [DmsDataModelMappings(new[] { "MANDANT_UNTERNEHMEN", "KZL_UNT_ID", "KZL_UNT_NR" }, ForeignKeys = new[] { "KZL_UNT_ID" })]
         public ICompany Company
         {
             get { return _company ?? (_company = DmsServiceProvider.GetDto<ICompany>()); }
             set { _company = value; }
         }
 
+        [DmsDataModelMappings(new[] { "MANDANT_NL", "KZL_NL_ID", "KZL_NL_NR" }, ForeignKeys = new[] { "KZL_NL_ID" })]
         public IBranch Branch
         {
             get { return _branch ?? (_branch = DmsServiceProvider.GetDto<IBranch>()); }
             set { _branch = value; }
         }
 
+        [DmsDataModelMappings(new[] { "KZL_SG_ID", "KZL_SG_NR", "KZL_SG_BEZ" }, ForeignKeys = new[] { "KZL_SG_ID" })]
         public ISubjectGroup SubjectGroup
         {
             get { return _subjectGroup ?? (_subjectGroup = DmsServiceProvider.GetDto<ISubjectGroup>()); }
