@@ -533,12 +533,28 @@ CREATE TABLE [dbo].[N_PERSONAL] (
 )
 GO
 
+-- The DMS's named settings (the transfer's TransClientXml, TransOrderXml, TransCaseFileXml: bulk save on 1).
+CREATE TABLE [dbo].[u_dms_eigenschaften] (
+    [eigenschaft] nvarchar(255) NULL,
+    [wert] nvarchar(255) NULL
+)
+GO
+
 -- A new key of 10 characters from a new GUID (client, branch, subject group and cost-centre inserts without one).
 CREATE FUNCTION [TORDEREL].[fn_dms_GenerateId] (@guid uniqueidentifier)
 RETURNS varchar(10)
 AS
 BEGIN
     RETURN UPPER(LEFT(REPLACE(CAST(@guid AS varchar(36)), '-', ''), 10))
+END
+GO
+
+-- A new client key (the clients' bulk insert, one per row).
+CREATE FUNCTION [TORDEREL].[fn_dms_GenerateId_MandantID] ()
+RETURNS varchar(10)
+AS
+BEGIN
+    RETURN UPPER(LEFT(REPLACE(CAST(NEWID() AS varchar(36)), '-', ''), 10))
 END
 GO
 
