@@ -533,11 +533,35 @@ CREATE TABLE [dbo].[N_PERSONAL] (
 )
 GO
 
+-- The units (Referate) of the lawyer transfer.
+CREATE TABLE [dbo].[N_RA_REFERAT] (
+    [RA_REFERAT] nvarchar(100) NULL,
+    [RA_REFERAT_NR] nvarchar(50) NULL,
+    [RA_REFERAT_GUID] nvarchar(50) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(44) NULL
+)
+GO
+
 -- The DMS's named settings (the transfer's TransClientXml, TransOrderXml, TransCaseFileXml: bulk save on 1).
 CREATE TABLE [dbo].[u_dms_eigenschaften] (
     [eigenschaft] nvarchar(255) NULL,
     [wert] nvarchar(255) NULL
 )
+GO
+
+-- Deletes the rows of a table whose key column repeats another row's, keeping the first (by row id); called for the
+-- units by their number (N_RA_REFERAT, RA_REFERAT_NR), the one table it is asked for.
+CREATE PROCEDURE [TORDEREL].[p_dms_DeleteDuplicates] (@table nvarchar(128), @column nvarchar(128))
+AS
+BEGIN
+    IF @table = 'N_RA_REFERAT' AND @column = 'RA_REFERAT_NR'
+        DELETE FROM [dbo].[N_RA_REFERAT]
+            WHERE [RA_REFERAT_NR] IS NOT NULL
+              AND [SYSROWID] NOT IN (SELECT MIN([SYSROWID]) FROM [dbo].[N_RA_REFERAT] GROUP BY [RA_REFERAT_NR]);
+END
 GO
 
 -- A new key of 10 characters from a new GUID (client, branch, subject group and cost-centre inserts without one).
