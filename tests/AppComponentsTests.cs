@@ -110,6 +110,32 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void MasterDataTransfer_ClientsAndCaseFiles_WritesTheSddsClientAndTheCaseFileOfItsStoredOrderIntoTheDmsTables()
+        {
+            // The DMS database as the stand-in's schema creates it (stubs/SqlServer/schemas: SYS_TORDEREL with the
+            // installation's row, the client, order, case-file and company-structure tables); the order is in the DMS
+            // already (orders come from the back office's field-exchange COM server, which Mono cannot activate).
+            this.server.Dispose();
+            this.server = SqlServerStandIn.Start(Path.Combine(this.work, "dms"), Path.Combine(Root, "stubs", "SqlServer", "schemas"));
+            this.environment["Torderel.Framework.SqlServer"] = "127.0.0.1," + this.server.Port;
+            var sdd = Path.Combine(this.work, "Sdd.MasterData.xml");
+            File.Copy(Path.Combine(Root, "tests", "AppComponents", "Sdd.MasterData.xml"), sdd);
+            this.environment["Sdd.DataFile"] = sdd;
+            this.Execute("INSERT INTO [dbo].[N_AUFTRAG] ([AUFTRAG_AJ_NR], [AUFTRAG_BEZ], [MANDANT_NR], [SYSINDEXSTATE], [SYSROWID]) VALUES ('2026 - 000001', 'Jahresabschluss 2026', '10001', 0, 'ORDER1')");
+
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN /AKTEN"));
+
+            var client = this.Rows("SELECT [MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [MANDANT_STATUS], [MANDANT_ORT] FROM [dbo].[N_MANDANT] WHERE [MANDANT_GUID] = '3f0c9a52-7d1e-4a2b-9c3d-5e6f7a8b9c01'").Single();
+            StringAssert.EndsWith(client, " 10001 Muster GmbH aktiv Nürnberg");
+            var clientId = client.Split(' ')[0];
+            CollectionAssert.AreEqual(new[] { "7 Arbeitsrecht" }, this.Rows("SELECT [RA_REFERAT_NR], [RA_REFERAT] FROM [dbo].[N_RA_REFERAT]"));
+            CollectionAssert.AreEqual(new[] { "2026 - 000001 Jahresabschluss 2026 " + clientId + " 10001 Muster GmbH 12/26 12 2026" },
+                this.Rows("SELECT [AUFTRAG_AJ_NR], [AUFTRAG_BEZ], [MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [RA_AZ], [RA_AKTEN_LFD_NR], [RA_AKTEN_JAHR] FROM [dbo].[N_AKTE] WHERE [RA_AKTEN_GUID] = '7c2d3e4f-1111-4222-8333-444455556666'"));
+            Assert.AreNotEqual(string.Empty, this.Rows("SELECT [PHX_UEBERNAHME_DATUM] FROM [dbo].[SYS_TORDEREL]").Single(), "the case-file sync date is kept in the settings row");
+            StringAssert.Contains(this.Protocol(), "1 / 1 Akten übernommen");
+        }
+
+        [TestMethod]
         public void Proxy_StartsMasterDataTransferFromTheComponentFolderWithItsArguments()
         {
             Assert.AreEqual(0, this.Run(Path.Combine(Root, "060_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransferProxy.exe"), "/BATCH GESAMT"));
