@@ -122,6 +122,8 @@ namespace PeldeRel.Suite.Tests
             File.Copy(Path.Combine(Root, "tests", "AppComponents", "Sdd.MasterData.xml"), sdd);
             this.environment["Sdd.DataFile"] = sdd;
             this.Execute("INSERT INTO [dbo].[N_AUFTRAG] ([AUFTRAG_AJ_NR], [AUFTRAG_BEZ], [MANDANT_NR], [SYSINDEXSTATE], [SYSROWID]) VALUES ('2026 - 000001', 'Jahresabschluss 2026', '10001', 0, 'ORDER1')");
+            // A setting stored by an earlier run (bulk save of clients on) is read back through the shared layer.
+            this.Execute("INSERT INTO [dbo].[u_dms_eigenschaften] ([eigenschaft], [wert]) VALUES ('TransClientXml', '1')");
 
             Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN /AKTEN"));
 
