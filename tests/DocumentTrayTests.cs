@@ -439,6 +439,166 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The filing-mask pages of the tray's settings dialog (002's settings extension with the mask configuration
+        /// work item and presentation joined from 058): an administrator gets the "Ablagemaske" node with a node per mask part
+        /// of the installation type and a leaf per configuration; choosing a leaf selects that configuration, a changed
+        /// control makes the page dirty, and saving writes the configurations through the mask configuration manager.</summary>
+        [TestMethod]
+        public void TraySettingsDialogListsTheFilingMasksAndSavesTheirConfiguration() {
+            var manager = MaskConfigurationManagerWith(out var configuration, out var controls);
+            var principal = Thread.CurrentPrincipal;
+            Environment.SetEnvironmentVariable("Torderel.Framework.Security.Active", "true");
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsTaxConsultingBusiness", "true");
+            Thread.CurrentPrincipal = new Torderel.Framework.Security.NukoPrincipal(
+                new Torderel.Framework.Security.NukoIdentity("admin", 1, Torderel.Framework.Security.NukoBuiltInRole.Admin));
+            try {
+                var root = MaskConfigurationHost(manager.Object);
+                var extension = root.WorkItems.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.DocTraySettingsExtension>();
+                var dialog = new SettingsDialogNode("Optionen", "Optionen", null, root);
+
+                extension.LoadSettingsWorkItems(dialog);
+
+                var maskNode = dialog.Children.Single();
+                Assert.AreEqual("Ablagemaske", maskNode.Text);
+                var partNode = maskNode.Children.Single();
+                Assert.AreEqual("Archivdaten", partNode.Text);
+                var leaf = partNode.Children.Single();
+                Assert.AreEqual("standard", leaf.Key);
+
+                extension.UpdateSettingsPage("standard");
+                var page = (Torderel.PeldeRel.DocTrayPlugIn.Workflow.IMaskConfigurationPresentation)leaf.WorkItem.State["Torderel.PeldeRel.Workflow.MaskConfigurationState"];
+                Assert.AreSame(configuration, page.SelectedConfiguration);
+                CollectionAssert.AreEqual(new[] { "Mandant", "Betreff" }, page.ControlConfiguration.Select(c => c.Name).ToArray());
+                Assert.IsFalse(page.IsDirty);
+                controls[1].Position = 1;
+                Assert.IsTrue(page.IsDirty);
+
+                extension.SaveSettings();
+                manager.Verify(m => m.SaveConfiguration(configuration), Times.Once());
+            } finally {
+                Thread.CurrentPrincipal = principal;
+                Environment.SetEnvironmentVariable("Torderel.Framework.Security.Active", null);
+                Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsTaxConsultingBusiness", null);
+            }
+        }
+
+        /// <summary>The entry-mask page (058) as its tool-page host shows it: the work item puts its view into the host's
+        /// workspace, the view's grids list the mask parts and, once a part and a mask are chosen, the mask's controls in
+        /// their order; the down button moves the chosen control one place down and the save button writes the configuration
+        /// through the mask configuration manager.</summary>
+        [TestMethod]
+        public void EntryMaskPageMovesAControlOfTheChosenMaskDownAndSavesIt() {
+            var manager = MaskConfigurationManagerWith(out var configuration, out var controls);
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsTaxConsultingBusiness", "true");
+            try {
+                var root = MaskConfigurationHost(manager.Object);
+                // The host's toolbar holds the sources of the page's save and reset actions.
+                var actionSources = root.Items.AddNew<Torderel.Framework.ActionModel.ActionSourceHost>();
+                actionSources.AddNewActionSource("PeldeRel.Dokumentekorb.DiagPro.PlugIn.ActionKey.SaveFormConfiguration");
+                actionSources.AddNewActionSource("PeldeRel.Dokumentekorb.DiagPro.PlugIn.ActionKey.ResetFormConfiguration");
+                using (var form = new System.Windows.Forms.Form()) {
+                    var workspace = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(workspace);
+                    root.Workspaces.Add(workspace, "ToolPage");
+                    var page = root.WorkItems.AddNew<Torderel.PeldeRel.DiagPro.PlugIn.Workflow.FormConfiguration.MaskConfigurationWorkItem>();
+                    page.SetWorkspace("ToolPage");
+                    page.ActivateEntryPoint();
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+
+                    var view = workspace.Controls.OfType<Torderel.PeldeRel.DiagPro.PlugIn.Presentation.FormConfiguration.MaskConfigurationView>().Single();
+                    var presentation = view.Controller.MaskConfigurationPresentation;
+                    Assert.AreEqual("Archivdaten", presentation.MaskParts.Single().Name);
+                    presentation.SelectedMaskPart = presentation.MaskParts[0];
+                    presentation.SelectedConfiguration = configuration;
+                    System.Windows.Forms.Application.DoEvents();
+                    var grid = (Torderel.Framework.Windows.Controls.ExtendedGrid)view.Controls.Find("grdControlConfiguration", true).Single();
+                    CollectionAssert.AreEqual(new[] { "Mandant", "Betreff" }, grid.GetRows().Select(r => ((IMaskControlConfiguration)r.BindedObject).Name).ToArray());
+
+                    grid.GetRows()[0].Activate();
+                    ((System.Windows.Forms.Button)view.Controls.Find("btnDown", true).Single()).PerformClick();
+
+                    Assert.AreEqual(2, controls[0].Position);
+                    Assert.AreEqual(1, controls[1].Position);
+                    CollectionAssert.AreEqual(new[] { "Betreff", "Mandant" }, grid.GetRows().Select(r => ((IMaskControlConfiguration)r.BindedObject).Name).ToArray());
+                    ((System.Windows.Forms.Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
+                    manager.Verify(m => m.SaveConfiguration(configuration), Times.Once());
+                }
+            } finally {
+                Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsTaxConsultingBusiness", null);
+            }
+        }
+
+        /// <summary>The host's part for the mask configuration pages: the mask configuration manager, the installed
+        /// environment, the security manager, smart parts and actions.</summary>
+        private static UIWorkItem MaskConfigurationHost(IMaskConfigurationManager manager) {
+            var root = new UIWorkItem();
+            root.Services.Add<IMaskConfigurationManager>(manager);
+            root.Services.Add<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(
+                new Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.InstalledEnvironmentManager());
+            root.Services.Add<Torderel.Framework.Security.ISecurityManager>(new Torderel.Framework.Security.SecurityManager());
+            root.Services.Add<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(new Torderel.Framework.PresentationModel.SmartParts.SmartPartManager());
+            root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+            return root;
+        }
+
+        /// <summary>A mask configuration manager offering the tax office's archive-data mask with one configuration of two
+        /// controls (client at position 1, subject at 2).</summary>
+        private static Mock<IMaskConfigurationManager> MaskConfigurationManagerWith(out IAvailableMaskConfiguration configuration, out MaskControlDouble[] controls) {
+            controls = new[] { new MaskControlDouble("Mandant", 1), new MaskControlDouble("Betreff", 2) };
+            var configurationMock = new Mock<IAvailableMaskConfiguration>();
+            configurationMock.SetupGet(c => c.Id).Returns("standard");
+            configurationMock.SetupGet(c => c.Name).Returns("Standard");
+            configurationMock.SetupGet(c => c.ProgramPart).Returns("DocumentBasketArchiveData");
+            configurationMock.SetupGet(c => c.ControlConfiguration).Returns(controls.ToDictionary(c => c.Name, c => (IMaskControlConfiguration)c));
+            configuration = configurationMock.Object;
+            var part = new Mock<IConfigurableMaskPart>();
+            part.SetupGet(p => p.Type).Returns("DocumentBasketArchiveData");
+            part.SetupGet(p => p.Name).Returns("Archivdaten");
+            part.SetupGet(p => p.Configurations).Returns(new System.ComponentModel.BindingList<IAvailableMaskConfiguration> { configuration });
+            var maskPresentation = new Mock<IMaskPresentation>();
+            maskPresentation.SetupGet(p => p.MaskPart).Returns(part.Object);
+            var manager = new Mock<IMaskConfigurationManager>();
+            manager.Setup(m => m.GetAvailableMaskParts()).Returns(new List<string> { "ProgramPart.AssociationArchive", "DocumentBasketArchiveData" });
+            manager.Setup(m => m.GetConfigurationPresentation("DocumentBasketArchiveData")).Returns(maskPresentation.Object);
+            manager.Setup(m => m.SaveConfiguration(It.IsAny<IAvailableMaskConfiguration>())).Returns(true);
+            return manager;
+        }
+
+        /// <summary>A control's settings in a mask configuration.</summary>
+        public sealed class MaskControlDouble : IMaskControlConfiguration {
+            private int position;
+            public MaskControlDouble(string name, int position) { this.Name = name; this.position = position; }
+            public string Name { get; }
+            public string Parent => "pnlIndex";
+            public string AssociatedControl => "ctl" + this.Name;
+            public int Position { get => this.position; set { this.position = value; this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(this.Position))); } }
+            public bool Mandatory { get; set; }
+            public bool MandatoryChangeable => true;
+            public bool Sticky { get; set; }
+            public bool StickyChangeable => false;
+            public bool Visible { get; set; } = true;
+            public bool VisibleChangeable => true;
+            public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        }
+
+        /// <summary>A node of the settings dialog's tree, as the dialog keeps it.</summary>
+        public sealed class SettingsDialogNode : ISettingsDialogItem {
+            public SettingsDialogNode(string key, string text, object smartPart, WorkItem workItem) { this.Key = key; this.Text = text; this.SmartPart = smartPart; this.WorkItem = workItem; }
+            public List<SettingsDialogNode> Children { get; } = new List<SettingsDialogNode>();
+            public string Key { get; }
+            public string Text { get; }
+            public string Description { get; set; }
+            public System.Drawing.Image ItemImage { get; set; }
+            public object SmartPart { get; }
+            public WorkItem WorkItem { get; }
+            public ISettingsDialogItem AddItem(string key, string text, object smartPart, WorkItem workItem) {
+                var child = new SettingsDialogNode(key, text, smartPart, workItem);
+                this.Children.Add(child);
+                return child;
+            }
+        }
+
         private static PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative Alternative(string value, string confidence, int x) {
             return new PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItemAlternative {
                 Value = value,

@@ -10,6 +10,7 @@
 using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Interface;
 using Torderel.PeldeRel.DocTrayPlugIn.Business;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
+using Torderel.PeldeRel.DiagPro.PlugIn.Workflow.FormConfiguration;
 using Torderel.PeldeRel.Interface.Common;
 using PeldeRel.Dokumentekorb.Public;
 using Torderel.Framework;

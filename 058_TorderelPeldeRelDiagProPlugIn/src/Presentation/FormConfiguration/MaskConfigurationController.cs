@@ -7,7 +7,7 @@
  */
 using System.Collections.Generic;
 using System.ComponentModel;
-using Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow;
+using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
 using Torderel.Framework.Collections;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ActionModel;

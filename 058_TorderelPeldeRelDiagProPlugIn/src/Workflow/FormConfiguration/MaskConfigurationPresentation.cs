@@ -8,7 +8,7 @@
  * answer.
  */
 using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
-using Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow;
+using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
 using Torderel.PeldeRel.DocTrayPlugIn.Business;
 using Torderel.Framework.Diagnostics;
 using System.Collections.Generic;
@@ -30,6 +30,11 @@ public sealed class MaskConfigurationPresentation : IMaskConfigurationPresentati
     private bool? canReset;
     private IConfigurableMaskPart selectedProgramPart;
     private IAvailableMaskConfiguration selectedConfiguration;
+    /// <summary>
+    /// Set when a listed control configuration changes (the tray's settings extension asks before it switches pages);
+    /// Save clears it.
+    /// </summary>
+    private bool isDirty;
 
     public MaskConfigurationPresentation(IMaskConfigurationManager maskConfigurationManager, IInstalledEnvironmentManager environmentManager)
     {
@@ -40,6 +45,7 @@ public sealed class MaskConfigurationPresentation : IMaskConfigurationPresentati
         {
             this.maskConfigurationManager = maskConfigurationManager;
             this.environmentManager = environmentManager;
+            controlConfiguration.ListChanged += (sender, e) => isDirty |= e.ListChangedType == ListChangedType.ItemChanged;
             IList<string> availableMaskParts = maskConfigurationManager.GetAvailableMaskParts();
             IList<string> maskPartWhitelist = GetMaskPartWhitelist();
             // The order follows the manager's list, and a whitelisted key that the manager does
@@ -234,8 +240,11 @@ public sealed class MaskConfigurationPresentation : IMaskConfigurationPresentati
                 this.maskConfigurationManager.SaveConfiguration(configuration);
             // After a save a reset is treated as possible without asking the manager again.
             this.canReset = new bool?(true);
+            this.isDirty = false;
         }
     }
+
+    public bool IsDirty => isDirty;
 
     public void Reset()
     {

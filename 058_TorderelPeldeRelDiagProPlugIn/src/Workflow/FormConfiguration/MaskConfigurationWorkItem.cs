@@ -18,7 +18,7 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;
-using Torderel.PeldeRel.DiagPro.PlugIn.Interfaces.Workflow;
+using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
 using Torderel.PeldeRel.DocTrayPlugIn.Business;
 using Torderel.ProDiag.PlugInInterfaces;
 using System;
@@ -27,7 +27,7 @@ using System.Linq;
 namespace Torderel.PeldeRel.DiagPro.PlugIn.Workflow.FormConfiguration;
 
 [WorkItem("Torderel.PeldeRel.DiagPro.PlugIn.Workflow.FormConfiguration.MaskConfigurationWorkItem", Singleton = true)]
-public class MaskConfigurationWorkItem : UIWorkItem, IToolPageEntry
+public class MaskConfigurationWorkItem : UIWorkItem, IToolPageEntry, IMaskConfigurationWorkItem
 {
     private readonly ISmartPartManager smartPartManager;
     private readonly string smartPartKey = Guid.NewGuid().ToString();
@@ -60,8 +60,10 @@ public class MaskConfigurationWorkItem : UIWorkItem, IToolPageEntry
             // each time the page is shown.
             maskConfigurationPresentation = new MaskConfigurationPresentation(Services.Get<IMaskConfigurationManager>(), Services.Get<IInstalledEnvironmentManager>());
             State["Torderel.PeldeRel.DiagPro.PlugIn.Workflow.MaskConfigurationState"] = maskConfigurationPresentation;
-            // workspace must have been set through SetWorkspace beforehand.
-            workspace.Show(runningSmartPart);
+            // workspace must have been set through SetWorkspace beforehand (the tool page's host); the tray's settings
+            // dialog, which runs this work item as its mask configuration page, sets none and shows the page itself.
+            if (workspace != null)
+                workspace.Show(runningSmartPart);
         }
     }
 
@@ -178,6 +180,19 @@ public class MaskConfigurationWorkItem : UIWorkItem, IToolPageEntry
             // The old presentation's lists still hold the data from before the reset, so a new one
             // is built and stored in State under the same key to reload the parts and clear the
             // CanReset cache.
+            this.maskConfigurationPresentation = new MaskConfigurationPresentation(Services.Get<IMaskConfigurationManager>(), Services.Get<IInstalledEnvironmentManager>());
+            State["Torderel.PeldeRel.DiagPro.PlugIn.Workflow.MaskConfigurationState"] = maskConfigurationPresentation;
+        }
+    }
+
+    /// <summary>
+    /// Drops unsaved edits: the presentation is built anew from the stored configurations (the tray's settings
+    /// extension calls this when the user leaves a changed page without saving).
+    /// </summary>
+    public void RestoreFormConfigurationForCurrentContext()
+    {
+        using (Tracer.TraceMethod(Level.Info, Namespace.TraceCategory, this))
+        {
             this.maskConfigurationPresentation = new MaskConfigurationPresentation(Services.Get<IMaskConfigurationManager>(), Services.Get<IInstalledEnvironmentManager>());
             State["Torderel.PeldeRel.DiagPro.PlugIn.Workflow.MaskConfigurationState"] = maskConfigurationPresentation;
         }

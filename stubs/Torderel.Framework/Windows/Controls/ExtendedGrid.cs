@@ -30,7 +30,18 @@ namespace Torderel.Framework.Windows.Controls
         {
             this.Controls.Add(this.grid);
             this.grid.SelectionChanged += (sender, e) => this.SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(new GridSelection(this.grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => new GridRow(r)).ToList())));
-            this.grid.DataBindingComplete += (sender, e) => this.ShowPrompt();
+            this.grid.DataBindingComplete += (sender, e) =>
+            {
+                this.ShowPrompt();
+                this.ApplySortMode();
+            };
+            this.grid.CurrentCellChanged += (sender, e) =>
+            {
+                if (this.grid.CurrentCell != null)
+                {
+                    this.AfterCellActivate?.Invoke(this, new CellActivateEventArgs(new GridCell(this.grid.CurrentCell)));
+                }
+            };
             this.grid.KeyDown += (sender, e) => this.KeyDown?.Invoke(this, e);
             this.grid.CellDoubleClick += (sender, e) =>
             {
@@ -59,6 +70,45 @@ namespace Torderel.Framework.Windows.Controls
         }
 
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
+
+        /// <summary>A cell became the active one (by click, key or a row's Activate).</summary>
+        public event EventHandler<CellActivateEventArgs> AfterCellActivate;
+
+        private bool allowSort = true;
+
+        /// <summary>Whether the columns sort on a header click; off, the rows stay in the data source's order.</summary>
+        public bool AllowSort
+        {
+            get => this.allowSort;
+            set
+            {
+                this.allowSort = value;
+                this.ApplySortMode();
+            }
+        }
+
+        private void ApplySortMode()
+        {
+            foreach (DataGridViewColumn column in this.grid.Columns)
+            {
+                column.SortMode = this.allowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        /// <summary>Shows or hides the column headers of the band (the stand-in grid has band 0 only).</summary>
+        public void SetColumnHeadersVisible(int band, bool visible)
+        {
+            this.grid.ColumnHeadersVisible = visible;
+        }
+
+        /// <summary>Whether the grid shows its first band only (kept; the stand-in grid has one band).</summary>
+        public bool SingleBand { get; set; }
+
+        /// <summary>Whether the grouping columns show (kept; the stand-in grid groups by sorting).</summary>
+        public bool ShowGroupByColumns { get; set; }
+
+        /// <summary>Whether grouping rows offer a context menu (kept; the stand-in grid has no grouping rows).</summary>
+        public bool ShowContextMenuGroupByRows { get; set; }
 
         /// <summary>A row was double-clicked.</summary>
         public event EventHandler<DoubleClickEventArgs> DoubleClickSelectedRow;

@@ -95,6 +95,33 @@ namespace Torderel.Framework.Windows.Controls
             this.Column.DataGridView?.AutoResizeColumn(this.Column.Index, includeHeader ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.AllCellsExceptHeader);
         }
 
+        /// <summary>Whether the column's cells can be edited: ReadOnly locks them, AllowEdit opens them.</summary>
+        public Activation CellActivation
+        {
+            get => this.Column.ReadOnly ? Activation.ReadOnly : Activation.AllowEdit;
+            set
+            {
+                OpenForEdit(this.Column.DataGridView, value);
+                this.Column.ReadOnly = value == Activation.ReadOnly;
+            }
+        }
+
+        /// <summary>A grid shown read-only opens for edits where a column or cell allows them: its other columns stay
+        /// locked.</summary>
+        internal static void OpenForEdit(DataGridView grid, Activation activation)
+        {
+            if (grid == null || activation != Activation.AllowEdit || !grid.ReadOnly)
+            {
+                return;
+            }
+
+            grid.ReadOnly = false;
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                column.ReadOnly = true;
+            }
+        }
+
         /// <summary>The number of text lines of the column header.</summary>
         public int ColHeaderLines
         {

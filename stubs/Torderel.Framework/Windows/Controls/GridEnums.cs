@@ -19,6 +19,7 @@ namespace Torderel.Framework.Windows.Controls
         Automatic,
         Synchronous,
         OnCellChange,
+        OnSum,
     }
 
     public enum AutoFitStyle

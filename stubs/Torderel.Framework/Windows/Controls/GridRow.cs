@@ -1,7 +1,9 @@
 // Stand-in for the vendor framework's grid row: a row of the grid, its bound object and its look.
 namespace Torderel.Framework.Windows.Controls
 {
+    using System.Collections.Generic;
     using System.Data;
+    using System.Linq;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -15,7 +17,20 @@ namespace Torderel.Framework.Windows.Controls
         internal DataGridViewRow Row { get; }
 
         /// <summary>The row's cells in column order.</summary>
-        public DataGridViewCellCollection GridCells => this.Row.Cells;
+        public IList<GridCell> GridCells => this.Row.Cells.Cast<DataGridViewCell>().Select(c => new GridCell(c)).ToList();
+
+        /// <summary>The row's position in the grid.</summary>
+        public int Index => this.Row.Index;
+
+        /// <summary>Makes the row the grid's active one (its first visible cell the current cell).</summary>
+        public void Activate()
+        {
+            var cell = this.Row.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+            if (cell != null && this.Row.DataGridView != null)
+            {
+                this.Row.DataGridView.CurrentCell = cell;
+            }
+        }
 
         public bool Visible
         {
