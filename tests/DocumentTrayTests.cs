@@ -529,6 +529,38 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The archive connection check (002) before filing: with the tray plug-in's client basis (component
+        /// K0005201) installed and the archive client found, the archive access initializes; without the component the
+        /// check fails and stays failed for the instance.</summary>
+        [TestMethod]
+        public void ArchiveConnectionCheckNeedsTheClientBasisAndTheArchiveClient() {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tray-archive-" + Guid.NewGuid().ToString("N"))).FullName;
+            var path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            var components = Path.Combine(folder, "Components.xml");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", components);
+            try {
+                Func<Torderel.PeldeRel.DocTrayPlugIn.Workflow.CheckSaperionConnection> check = () => {
+                    var root = new UIWorkItem();
+                    root.Services.Add<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>(new Torderel.PeldeRel.Data.Saperion.SaperionAccessController());
+                    return root.Items.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.CheckSaperionConnection>();
+                };
+
+                File.WriteAllText(components, "<components><component id=\"K0005201\" installed=\"false\" /></components>");
+                var notInstalled = check();
+                Assert.IsFalse(notInstalled.CheckSaperionAccessSuccess());
+                File.WriteAllText(components, "<components><component id=\"K0005201\" installed=\"true\" /></components>");
+                Assert.IsFalse(notInstalled.CheckSaperionAccessSuccess());
+
+                Assert.IsTrue(check().CheckSaperionAccessSuccess());
+            } finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>The host's part for the mask configuration pages: the mask configuration manager, the installed
         /// environment, the security manager, smart parts and actions.</summary>
         private static UIWorkItem MaskConfigurationHost(IMaskConfigurationManager manager) {

@@ -82,7 +82,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
                 // for later calls.
                 _saperionAccessControllerSuccess = false;
                 Tracer.Error(Namespace.TraceCategory, e, "Service Torderel.PeldeRel.Data.Saperion.SaperionAccessController could not get resolved! Check Komponente K0005201 from 'PELDEREL classic Arbeitsstation'!");
-                if (PeldeRel.Dokumentekorb.Public.DocTrayExceptionHelper.IsSystemException(e)) throw;
+                if (global::PeldeRel.Dokumentekorb.Public.DocTrayExceptionHelper.IsSystemException(e)) throw;
             }
             finally
             {
@@ -128,7 +128,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
             {
                 _checkSapAccessSuccess = false;
                 Tracer.Error(Namespace.TraceCategory, e);
-                if (PeldeRel.Dokumentekorb.Public.DocTrayExceptionHelper.IsSystemException(e)) throw;
+                if (global::PeldeRel.Dokumentekorb.Public.DocTrayExceptionHelper.IsSystemException(e)) throw;
             }
             finally
             {
