@@ -561,6 +561,45 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The archive login (002's asynchronous work item): a user the archive knows is logged in without a
+        /// message; a user it does not know is not, and the tray shows DKO10004 when the run completes.</summary>
+        [TestMethod]
+        public void ArchiveLoginLogsTheUserInOrReportsTheFailure() {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tray-login-" + Guid.NewGuid().ToString("N"))).FullName;
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try {
+                Func<string, bool> logIn = users => {
+                    File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), users + Environment.NewLine);
+                    var root = new UIWorkItem();
+                    var archive = new Torderel.PeldeRel.Data.Saperion.SaperionAccessController();
+                    root.Services.Add<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>(archive);
+                    var messages = new Mock<Torderel.Framework.Messages.IMessageManager>();
+                    var completed = new ManualResetEventSlim();
+                    string shown = null;
+                    messages.Setup(m => m.Show(It.IsAny<WorkItem>(), It.IsAny<string>(), It.IsAny<object[]>()))
+                        .Callback<WorkItem, string, object[]>((owner, id, parameters) => { shown = id; completed.Set(); });
+                    root.Services.Add<Torderel.Framework.Messages.IMessageManager>(messages.Object);
+                    root.Services.AddNew(typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.BenchmarkTraceService), typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService));
+                    root.WorkItems.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.LogInAsyncWorkItem>().Run();
+                    var until = DateTime.UtcNow.AddSeconds(20);
+                    while (!archive.IsUserLogged && !completed.IsSet && DateTime.UtcNow < until) {
+                        System.Windows.Forms.Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+
+                    Assert.AreEqual(archive.IsUserLogged ? null : "DKO10004", shown);
+                    return archive.IsUserLogged;
+                };
+
+                Assert.IsTrue(logIn(Environment.UserName));
+                Assert.IsFalse(logIn("somebody-else"));
+            } finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>The host's part for the mask configuration pages: the mask configuration manager, the installed
         /// environment, the security manager, smart parts and actions.</summary>
         private static UIWorkItem MaskConfigurationHost(IMaskConfigurationManager manager) {

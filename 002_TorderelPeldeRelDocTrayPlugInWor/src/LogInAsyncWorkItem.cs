@@ -14,6 +14,7 @@ using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.Messages;
 using Torderel.PeldeRel.Data.Saperion;
 using Torderel.PeldeRel.DocTrayPlugIn.Business;
+using Torderel.ZUGFeRD.ServiceBus.Tracing;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
 {
@@ -120,7 +121,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
                         {
                             Tracer.Error(Namespace.TraceCategory, "DMS-Login failed: SaperionAccessController.UserLogin");
                             Tracer.Error(Namespace.TraceCategory, exception);
-                            if (PeldeRel.Dokumentekorb.Public.DocTrayExceptionHelper.IsSystemException(exception)) throw;
+                            if (global::PeldeRel.Dokumentekorb.Public.DocTrayExceptionHelper.IsSystemException(exception)) throw;
                         }
                         if (!SaperionAccessController.IsUserLogged)
                         {

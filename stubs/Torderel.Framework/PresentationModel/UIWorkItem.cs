@@ -1,6 +1,7 @@
 // Stand-in for the vendor framework's UI work item: a work item of a program with a user interface. Made on the UI
 // thread, it gives the work-item tree that thread's context for ThreadOption.UserInterface where the tree has none.
-// With SupportsAsyncRun its run goes on in OnRunStartedAsync on a thread of its own; OnDisposed is called as it ends.
+// With SupportsAsyncRun its run goes on in OnRunStartedAsync on a thread of its own, then OnRunCompletedAsync (on the UI
+// thread where there is one); OnDisposed is called as it ends.
 // Its workspaces are found by name here or in its parents.
 namespace Torderel.Framework.PresentationModel
 {
@@ -37,11 +38,31 @@ namespace Torderel.Framework.PresentationModel
             base.OnRunStarted();
             if (this.SupportsAsyncRun)
             {
-                new Thread(this.OnRunStartedAsync) { IsBackground = true, Name = this.GetType().Name }.Start();
+                new Thread(this.RunAsync) { IsBackground = true, Name = this.GetType().Name }.Start();
+            }
+        }
+
+        /// <summary>The asynchronous run, then its completion: on the UI thread where the tree has one, else on the run's
+        /// thread.</summary>
+        private void RunAsync()
+        {
+            this.OnRunStartedAsync();
+            var context = this.MainSynchronizationContext;
+            if (context == null)
+            {
+                this.OnRunCompletedAsync();
+            }
+            else
+            {
+                context.Post(state => this.OnRunCompletedAsync(), null);
             }
         }
 
         protected virtual void OnRunStartedAsync()
+        {
+        }
+
+        protected virtual void OnRunCompletedAsync()
         {
         }
 
