@@ -33,7 +33,10 @@ namespace Torderel.Framework.Windows.Controls
             this.grid.DataBindingComplete += (sender, e) =>
             {
                 this.ShowPrompt();
-                this.ApplySortMode();
+                if (!this.allowSort)
+                {
+                    this.ApplySortMode();
+                }
             };
             this.grid.CurrentCellChanged += (sender, e) =>
             {
