@@ -209,6 +209,42 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(status, "<TorderelUserName>Admin</TorderelUserName>");
         }
 
+        /// <summary>072: the full status names each inspection and hint by the migration assistant's texts (028's
+        /// resource PeldeRel.Migration.Wizard.Resources) and counts the classic archive's deadline documents under the
+        /// status's own category text.</summary>
+        [TestMethod]
+        public void Status_FullStatus_NamesInspectionsAndHintsByTheAssistantTexts() {
+            var folder = NewFolder();
+            var schemas = Directory.CreateDirectory(Path.Combine(folder, "schemas")).FullName;
+            foreach (var file in Directory.GetFiles(Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"), "*.sql")) {
+                File.Copy(file, Path.Combine(schemas, Path.GetFileName(file)));
+            }
+            File.WriteAllText(Path.Combine(schemas, "DMSDB.sql"),
+                "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), FRIST_DATUM datetime, FRIST_CHECK int, PE_FUB_CALLED int);" +
+                "INSERT INTO I_ARCHIV VALUES (7, 'Frist', 100, 'Muster GmbH', GETDATE(), 1, 0);" +
+                "CREATE TABLE u_dms_filter (id int, name nvarchar(100), beschreibung nvarchar(200), ersteller int NULL, standard int);");
+            var ini = Directory.CreateDirectory(Path.Combine(folder, "cfg", "PELDEREL", "INIS")).FullName;
+            File.WriteAllText(Path.Combine(ini, "SYS1.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+            var standard = Directory.CreateDirectory(Path.Combine(folder, "STANDARD")).FullName;
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component>" +
+                $"<component id='K0005100' installed='true'><dataCategory name='DATA' active='{standard}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), schemas)) {
+                var code = Run("072_PeldeRelMigrationWizardStatus", "Status.exe", "\"" + Path.Combine(folder, "status") + "\" x", out var output,
+                    "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port,
+                    "XDG_CONFIG_HOME=" + Path.Combine(folder, "cfg"));
+
+                Assert.AreEqual(0, code, output);
+            }
+            var status = new System.Xml.XmlDocument();
+            status.Load(Path.Combine(folder, "status.xml"));
+            Assert.AreEqual("Benutzerlizenzen", status.SelectSingleNode("//Hints/Hint[Key='UserLicense']/DisplayName")?.InnerText);
+            Assert.AreEqual("Der Windows-Benutzer ist im DMS classic nicht angelegt",
+                status.SelectSingleNode("//Inspections/Inspection[Key='IsUserSynchronized']/DisplayName")?.InnerText);
+            Assert.AreEqual("1", status.SelectSingleNode("//PostMigrationWork[Category='FristDocumentsDms']/CountOfDocuments")?.InnerText);
+            Assert.AreEqual("Dokumente mit Fristen", status.SelectSingleNode("//PostMigrationWork[Category='FristDocumentsDms']/DisplayName")?.InnerText);
+        }
+
         /// <summary>072's full status reads the assistant's inspection texts through 028's TextsManager, whose content
         /// types are marked [XmlSerializerAssembly]: the serializer must be found in 028's own assembly (generated/).</summary>
         [TestMethod]
@@ -363,6 +399,131 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("1/MediaData\\0\\0\\0\\brief.pdf".Replace('/', Path.DirectorySeparatorChar),
                 list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlStrukturElement/Dateipfad")?.InnerText);
             Assert.AreEqual("00A0", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlRevision/XmlDocument/XhDoc")?.InnerText);
+        }
+            /// <summary>Runs 068 on one package (list 1-Paket.xml in &lt;folder&gt;/import) of the archive stand-in's archive.xml
+        /// (UBI client folder &lt;folder&gt;/ubi, with files/), as 031 starts it from the import folder; returns the import folder.</summary>
+        private static string ExportPackage(string folder, string archive, string list, string table) {
+            var ubi = Directory.CreateDirectory(Path.Combine(folder, "ubi")).FullName;
+            File.WriteAllText(Path.Combine(ubi, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(ubi, "archive.xml"), archive);
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000150' installed='true' progPath='{ubi}' /></components>");
+            var import = Directory.CreateDirectory(Path.Combine(folder, "import")).FullName;
+            File.WriteAllText(Path.Combine(import, "1-Paket.xml"), list);
+            var path = Path.Combine(Root, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
+            var mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : path, (mono ? "\"" + path + "\" " : "") + "1-Paket.xml " + table) {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = import };
+            start.EnvironmentVariables["Torderel.Framework.ComponentsFile"] = components;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var process = Process.Start(start)) {
+                var error = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd() + error.Result;
+                process.WaitForExit();
+                Assert.AreEqual(0, process.ExitCode, output);
+                StringAssert.Contains(output, "That's it", output);
+                Assert.IsFalse(output.Contains("Error"), output);
+            }
+            return import;
+        }
+
+        /// <summary>068 with I_BELEG: a receipt's older revision is converted by DocumentConverterBelege.xslt, its number
+        /// (BELEG_NR) and booking text becoming the revision's Externedokid and Beschreibung.</summary>
+        [TestMethod]
+        public void ExportDocuments_BelegPackage_ConvertsTheReceiptRevisions() {
+            var folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "ubi", "files"));
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "beleg.pdf"), "%PDF-1.4 receipt");
+            const string id = "4f2504e0-4f89-11d3-9a0c-0305e82c3302";
+            string Receipt(string uid, string previous, string text) =>
+                $"<document table='I_BELEG' uid='{uid}' {previous} type='3' name='Beleg'><property name='UNIQUE_DOK_ID'>{id}</property><property name='BELEG_NR'>42</property>" +
+                $"<property name='BUCHUNGSTEXT'>{text}</property><document type='1' name='Beleg' file='files/beleg.pdf' format='PDF' fileDate='03.01.2026' fileTime='10:00:00' /></document>";
+
+            var import = ExportPackage(folder, "<archive>" + Receipt("00C1", "revisionUid='00C0'", "Miete Januar") + Receipt("00C0", "", "Miete") + "</archive>",
+                $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>42</Externedokid><DokumenteId>42</DokumenteId><XhDoc>00C1</XhDoc></XmlDocument></XmlDokumentliste>",
+                "I_BELEG");
+
+            var list = new System.Xml.XmlDocument();
+            list.Load(Path.Combine(import, "1-Paket.xml"));
+            Assert.AreEqual("42", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlRevision/XmlDocument/Externedokid")?.InnerText);
+            Assert.AreEqual("Miete", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlRevision/XmlDocument/Beschreibung")?.InnerText);
+            Assert.AreEqual("beleg.pdf", list.SelectSingleNode("/XmlDokumentliste/XmlDocument/XmlStrukturElement/Dateiname")?.InnerText);
+        }
+
+        /// <summary>068: the frames of a scanned page (a stamp with its image) are written into the document's XML through
+        /// XmlFrame's pre-generated serializer ([XmlSerializerAssembly]), the stamp image into MediaData\Stamps.</summary>
+        [TestMethod]
+        public void ExportDocuments_ScanWithStampFrame_ExportsTheFrameAndItsImage() {
+            var folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "ubi", "files"));
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "scan.tif"), "II*");
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "stamp.bmp"), "BM");
+            const string id = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+
+            var import = ExportPackage(folder, $"<archive><document table='I_ARCHIV' uid='00A1' type='3' name='Scan'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                "<document type='0' name='Scan' file='files/scan.tif' format='TIF' fileDate='02.01.2026' fileTime='10:00:00'>" +
+                "<frame type='9' x='10' y='10' wx='100' wy='20' text='Eingang'><stamp image='files/stamp.bmp' text='Eingang' /></frame></document></document></archive>",
+                $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>7</Externedokid><DokumenteId>7</DokumenteId><XhDoc>00A1</XhDoc></XmlDocument></XmlDokumentliste>",
+                "I_ARCHIV");
+
+            var document = new System.Xml.XmlDocument();
+            document.Load(Path.Combine(import, "MediaData", "Document_" + id + ".xml"));
+            var frame = document.SelectSingleNode("//subdocuments/document/frames/frame");
+            Assert.IsNotNull(frame, document.OuterXml);
+            Assert.AreEqual("Eingang", frame.SelectSingleNode("stamp/stampText")?.InnerText);
+            Assert.AreEqual(1, Directory.GetFiles(Path.Combine(import, "MediaData", "Stamps")).Length);
+        }
+            /// <summary>074: runs Configure.exe with the option on the migration database DMS_MIGRATION of a SQL Server stand-in
+        /// and a config DB whose system path holds the ServiceManager stand-in; returns its output.</summary>
+        private static string Configure(string folder, string configDb, params string[] args) {
+            var components = Path.Combine(folder, "Components.xml");
+            File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component></components>");
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
+                var code = Run("074_PeldeRelMigrationWizardConfigure", "Configure.exe", string.Join(" ", args.Select(a => "\"" + a + "\"")), out var output,
+                    "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port, "Torderel.ConfigDB.File=" + configDb,
+                    "ServiceManager.File=" + Path.Combine(folder, "services.txt"));
+                Assert.AreEqual(0, code, output);
+                using (var connection = new SqlConnection(sql.ConnectionString("DMS_MIGRATION"))) {
+                    connection.Open();
+                    var rows = new SqlCommand("SELECT startDay, endDay, startTime, endTime FROM [Torderel].[u_dmsmig_schedule] ORDER BY startDay", connection).ExecuteReader();
+                    while (rows.Read()) output += $"\nschedule {rows[0]} {rows[1]} {rows[2]} {rows[3]}";
+                    rows.Close();
+                    output += "\nserver " + new SqlCommand("SELECT [value] FROM [Torderel].[u_dmsmig_settings] WHERE [key] = 'WindowsServiceServerName'", connection).ExecuteScalar();
+                }
+                return output;
+            }
+        }
+
+        /// <summary>074 -EnableCustomSchedule: the hours marked in the CSV grid (22-24 o'clock Monday) become one time slot
+        /// of the migration schedule, its times stored as time values.</summary>
+        [TestMethod]
+        public void Configure_EnableCustomSchedule_SavesTheMarkedHoursAsTimeSlots() {
+            var folder = NewFolder();
+            var csv = Path.Combine(folder, "CustomSchedule.csv");
+            File.WriteAllLines(csv, new[] { "Stunde;Mo;Di;Mi;Do;Fr;Sa;So" }.Concat(Enumerable.Range(0, 24).Select(h => h + ";" + (h >= 22 ? "x" : "") + ";;;;;;")));
+
+            var output = Configure(folder, Path.Combine(folder, "ConfigDB.xml"), "-EnableCustomSchedule", csv);
+
+            StringAssert.Contains(output, "Custom schedule successfully enabled");
+            StringAssert.Contains(output, "schedule 1 2 22:00:00 00:00:00");
+        }
+
+        /// <summary>074 -InstallGlobalMigrationService on a migration hosting server: the broker service is installed through
+        /// the service tool (as Network Service, on demand), its plug-in entered for K0000264 in the config DB and this
+        /// machine recorded as the migration server.</summary>
+        [TestMethod]
+        public void Configure_InstallGlobalMigrationService_InstallsTheBrokerAndRegistersItsPlugIn() {
+            var folder = NewFolder();
+            var configDb = Path.Combine(folder, "ConfigDB.xml");
+            File.WriteAllText(configDb, $"<configDB systemPath='{Path.Combine(Root, "stubs", "ServiceManager", "bin", "Debug", "net48")}'>" +
+                $"<machine name='{Environment.MachineName}' roles='MigrationHostingServer' /><component id='K0000264' /></configDB>");
+
+            var output = Configure(folder, configDb, "-InstallGlobalMigrationService");
+
+            StringAssert.Contains(output, "Global migration service successfully installed");
+            StringAssert.Contains(output, "server " + Environment.MachineName);
+            StringAssert.Contains(File.ReadAllText(Path.Combine(folder, "services.txt")), "PeldeRel.Migration.MigrationBrokerService\tDEMAND\tStopped\tNT AUTHORITY\\NetworkService");
+            StringAssert.Contains(File.ReadAllText(configDb), "<plugIn name=\"PeldeRel.Migration.MigrationBrokerService\" version=\"4.0.0.0\"");
         }
     }
 }
