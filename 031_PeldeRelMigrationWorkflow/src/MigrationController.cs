@@ -4,6 +4,8 @@
  * and its scheduler settings are those of the view it is attached to.
  */
 using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 
 namespace PeldeRel.Migration.Workflow
 {
@@ -43,6 +45,19 @@ namespace PeldeRel.Migration.Workflow
         public void SetProgress(int percent)
         {
             this.Set(ref this._progress, percent, nameof(this.Progress));
+        }
+
+        /// <summary>Opens the migration log's list of failed (missing) documents in Internet Explorer.</summary>
+        public void ShowMissingDocsListWithIe() => ShowWithIe("DocumentErrorLog.xml");
+
+        /// <summary>Opens the migration log's list of changed documents in Internet Explorer.</summary>
+        public void ShowChangedDocsListWithIe() => ShowWithIe("DocumentChangeLog.xml");
+
+        private void ShowWithIe(string fileName)
+        {
+            var file = Path.Combine(this.MigrationWorkItem.ImportPath, fileName);
+            if (File.Exists(file))
+                Process.Start("iexplore.exe", "\"" + file + "\"");
         }
 
         private void Set<T>(ref T field, T value, string propertyName)

@@ -188,7 +188,7 @@ namespace PeldeRel.Migration.Workflow
                     EnumMigrationProgressState = EnumMigrationProgressState.Knigge;
                     Tracer.Error("PeldeRel.Migration",
                         "Knigge einspielen für " + documentSourceText);
-                    _importExport.ImportKnigge(RootWorkItem);
+                    _importExport.ImportKnigge(RootWorkItem as UIWorkItem);
                 }
             }
 
@@ -205,7 +205,7 @@ namespace PeldeRel.Migration.Workflow
         {
             using (DmsRecorder.RecordScope(Reasons.Performance, MigrationWorkItemModule.ImportKnigge))
             {
-                _importExport.ImportKnigge(RootWorkItem);
+                _importExport.ImportKnigge(RootWorkItem as UIWorkItem);
                 WriteSchedulerSettings();
             }
         }

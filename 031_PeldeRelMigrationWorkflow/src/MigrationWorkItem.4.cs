@@ -36,6 +36,7 @@ using PeldeRel.ExtensionTypes;
 using PeldeRel.HelperLibrary.Interface;
 using PeldeRel.Interface;
 using PeldeRel.OpCodes;
+using AppComponentsBusiness = PeldeRel.OpCodes.AppComponentsBusiness;
 using PeldeRel.PlugIn.Bo.Interface;
 using PeldeRel.PlugIn.Bo.Interface.Dto.Archive;
 using PeldeRel.RibbonButtonProvider;

@@ -18,6 +18,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using PeldeRel;
+using PeldeRel.Base.Interface.Business.Access;
 using PeldeRel.Base.Interface.Dto;
 using PeldeRel.Base.Interface.Infrastructure.Environment;
 using PeldeRel.Base.Interface.OpCodes.Import.Workflow;
@@ -892,10 +893,10 @@ namespace PeldeRel.Migration.Workflow
 						// metadata was migrated earlier.
 						if (!PlatformManager.IsMittelstand)
 						{
-							ImportIndex(importToProhibitedDomains: true, isReentry: SchedulerSettings.MetaDataMigrationDone);
+							ImportIndex(false, SchedulerSettings.MetaDataMigrationDone);
 						}
 
-						ImportIndex(importToProhibitedDomains: false, isReentry: SchedulerSettings.MetaDataMigrationDone);
+						ImportIndex(false, SchedulerSettings.MetaDataMigrationDone);
 
 						ImportClients();
 					}

@@ -521,7 +521,7 @@ namespace PeldeRel.Migration.Workflow
                         // Waits on the running processes with a timeout one above the configured
                         // export timeout; the backlog list is handed along and is what the import
                         // step below works from.
-                        ExportDocumentsWaitWhileProcessAlive(documentSource, exportProcesses, unImportedPakets, this.SchedulerSettings.TimeoutExportProcess + 1);
+                        ExportDocumentsWaitWhileProcessAlive(documentSource, exportProcesses, unImportedPakets, this.SchedulerSettings.TimeoutExportProcess + 1, false);
 
 
 
@@ -821,7 +821,7 @@ namespace PeldeRel.Migration.Workflow
             using (DmsRecorder.RecordScope(Reasons.Performance, MigrationWorkItemModule1.ExportMissingDocumentsForAchiv, null))
             {
 
-                List<MigrationLog> filteredDocList = this.GetFilteredDocumentList(docList, documentSource);
+                List<MigrationLog> filteredDocList = GetFilteredDocumentList(docList, documentSource);
                 List<MigrationLog> queueDocList = new List<MigrationLog>();
 
                 // Batch size for one packet, taken from GetBlockSize.

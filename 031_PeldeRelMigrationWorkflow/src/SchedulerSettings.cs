@@ -8,6 +8,7 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using PeldeRel.Business.Indexing;
+using PeldeRel.Migration.ServiceContracts.BusinessObjects;
 
 namespace PeldeRel.Migration.Workflow
 {
@@ -23,6 +24,15 @@ namespace PeldeRel.Migration.Workflow
         {
             ResetToStandardSettings();
         }
+
+        /// <summary>Standard settings for a run in the given service mode.</summary>
+        public SchedulerSettings(RemoteServiceMode serviceMode) : this()
+        {
+            ServiceMode = serviceMode;
+        }
+
+        /// <summary>The service mode the settings were made for.</summary>
+        public RemoteServiceMode ServiceMode { get; set; }
 
         public event EventHandler MigrationStepFinished;
 

@@ -22,5 +22,11 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         StandaloneServer = 5,
         BusinessOnline = 6,
         MigrationProcedure = Migration,
+
+        // 031's work item names these modes too; joined here as states of their own.
+        Remote = 7,
+        Server = 8,
+        Simulation = 9,
+        Transfer = 10,
     }
 }

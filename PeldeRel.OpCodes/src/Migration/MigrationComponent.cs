@@ -47,6 +47,7 @@ namespace PeldeRel.OpCodes
             StructureReader = 34,
             PeldeRel = 35,
             PropertyReader = 36,
+            MigrationWorkItem1 = 37,
         }
     }
 }

@@ -11,5 +11,11 @@ namespace PeldeRel.Business
 
         /// <summary>The program folder of an installed component (empty where it is not installed).</summary>
         string GetProgPathForComponentId(string componentId);
+
+        /// <summary>Whether a part of the DMS is installed (the setting "PeldeRel.Installed.&lt;part&gt;" = true).</summary>
+        bool IsInstalled(EnumInstalledComponent component);
+
+        /// <summary>Optimizes the data path's databases after many imports.</summary>
+        void OptimizeDataPath();
     }
 }

@@ -35,7 +35,9 @@ namespace PeldeRel.Business
             catch (IOException)
             {
                 file.Dispose();
-                return new FileLock(constraints, null, LockingResultType.LOCKED);
+                var refused = new FileLock(constraints, null, LockingResultType.LOCKED);
+                refused.LockResult.Conflicts = "application part " + constraints.ApplicationPartId + " is locked in " + folder;
+                return refused;
             }
         }
 

@@ -4,5 +4,10 @@ namespace PeldeRel.Business
     public class LockResult
     {
         public LockingResult LockingResult { get; set; }
+
+        /// <summary>Who holds the lock that was refused (empty when it was granted).</summary>
+        public string Conflicts { get; set; } = string.Empty;
+
+        public string GetConflicts() => this.Conflicts;
     }
 }

@@ -5,5 +5,6 @@ namespace PeldeRel.Business
     {
         SUCCESS,
         LOCKED,
+        Success = SUCCESS,
     }
 }

@@ -30,5 +30,17 @@ namespace PeldeRel.Business
         }
 
         public string GetProgPathForComponentId(string componentId) => this.environment.GetComponent(componentId).ProgPath ?? string.Empty;
+
+        public bool IsInstalled(EnumInstalledComponent component)
+        {
+            var name = "PeldeRel.Installed." + component;
+            return bool.TryParse(System.Configuration.ConfigurationManager.AppSettings[name] ?? System.Environment.GetEnvironmentVariable(name), out var installed) && installed;
+        }
+
+        /// <summary>The stand-in's databases are files of the SQL Server stand-in, which keeps them compact: recorded only.</summary>
+        public void OptimizeDataPath()
+        {
+            Torderel.Framework.Diagnostics.Tracer.Information("PeldeRel.Business", (object)("OptimizeDataPath " + this.ActiveDataPath));
+        }
     }
 }

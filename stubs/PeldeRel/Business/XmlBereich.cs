@@ -4,5 +4,7 @@ namespace PeldeRel.Business
     public class XmlBereich
     {
         public string Bezeichnung { get; set; }
+
+        public int Bereicheid { get; set; }
     }
 }

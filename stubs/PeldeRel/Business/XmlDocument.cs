@@ -11,6 +11,11 @@ namespace PeldeRel.Business
 
         public DateTime Aenderungsdatum { get; set; }
 
+        public DateTime Erstelldatum { get; set; }
+
+        /// <summary>The document's id in the new DMS (0 before its import).</summary>
+        public int Dokumenteid { get; set; }
+
         public string Beschreibung { get; set; }
 
         public XmlBereich XmlBereich { get; set; }

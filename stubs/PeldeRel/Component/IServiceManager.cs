@@ -3,6 +3,6 @@ namespace PeldeRel.Component
 {
     public interface IServiceManager
     {
-        T Get<T>(bool ensureExists);
+        T Get<T>(bool ensureExists = false);
     }
 }

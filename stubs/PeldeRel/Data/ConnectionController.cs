@@ -48,6 +48,35 @@ namespace PeldeRel.Data
 
         public void DetachDatabases() => this.ResetConnections();
 
+        /// <summary>The highest n of the data path's file databases DOKFILE&lt;n&gt;.mdf (1 where there is none yet).</summary>
+        public int GetCurrentFileDbIndex()
+        {
+            var folder = this.systemManager.ActiveDataPath;
+            var index = 1;
+            if (Directory.Exists(folder))
+            {
+                foreach (var file in Directory.GetFiles(folder, "DOKFILE*.mdf"))
+                {
+                    if (int.TryParse(Path.GetFileNameWithoutExtension(file).Substring("DOKFILE".Length), out var n) && n > index)
+                    {
+                        index = n;
+                    }
+                }
+            }
+
+            return index;
+        }
+
+        /// <summary>Makes the next file database DOKFILE&lt;n+1&gt;.mdf in the data path (the SQL Server stand-in makes it on first connect).</summary>
+        public void CreateNewFileDatabase()
+        {
+            var key = "PeldeRel.Data.DokFile" + (this.GetCurrentFileDbIndex() + 1);
+            var connection = this.connectionManager.AddNew(new ConnectionConfiguration { Key = key, ApplicationName = "PeldeRel", DatabasePathName = Path.Combine(this.systemManager.ActiveDataPath, key.Substring("PeldeRel.Data.".Length).ToUpperInvariant() + ".mdf"), DatabaseIsDefinedBy = DatabaseDefinition.Path });
+            connection.Connection.Open();
+            connection.Connection.Close();
+            this.connectionManager.Remove(key);
+        }
+
         public void PrepareDatabases()
         {
             this.ResetConnections();

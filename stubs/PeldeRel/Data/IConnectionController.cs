@@ -11,5 +11,8 @@ namespace PeldeRel.Data
 
         /// <summary>Attaches the DMS databases of the active data path (making them where they are new).</summary>
         void PrepareDatabases();
+
+        /// <summary>Starts a new file database; new documents go there.</summary>
+        void CreateNewFileDatabase();
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the new DMS's extension types: ForEach over any sequence.
+// Stand-in for the new DMS's extension types: ForEach over any sequence, a copy as a new list, a dictionary value or
+// the default.
 namespace PeldeRel.ExtensionTypes
 {
     using System;
@@ -12,6 +13,13 @@ namespace PeldeRel.ExtensionTypes
             {
                 action(item);
             }
+        }
+
+        public static List<T> CopyToList<T>(this IEnumerable<T> items) => new List<T>(items);
+
+        public static TValue GetValueSafe<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
+        {
+            return dictionary.TryGetValue(key, out var value) ? value : default(TValue);
         }
     }
 }

@@ -41,6 +41,12 @@ namespace Torderel.ConfigDB
 
             public string SystemPath => (string)this.root.Attribute("systemPath") ?? AppDomain.CurrentDomain.BaseDirectory;
 
+            /// <summary>The central configuration server (attribute centralConfigurationServer, else this machine).</summary>
+            public string CentralConfigurationServer => (string)this.root.Attribute("centralConfigurationServer") ?? System.Environment.MachineName;
+
+            /// <summary>The config DB of a server: the one file serves every server named in it.</summary>
+            public IConfigDB GetServerDB(string serverName) => this;
+
             public ICentralConfiguration GetCentralConfiguration() => this;
 
             public IConfigInventoryMachineConfigurationCentral GetCurrentMachineConfiguration() =>
@@ -135,6 +141,19 @@ namespace Torderel.ConfigDB
 
             public IConfigDataCategory GetDataCategory(string name) => new DataCategory(this.Root, this.Id, name);
 
+            /// <summary>The component's machine (or user) settings: <c>&lt;appSection section="Machine"&gt;&lt;key name=".."&gt;&lt;entry name=".." value=".." /&gt;&lt;/key&gt;&lt;/appSection&gt;</c>.</summary>
+            public IConfigKey GetAppSectionMachine(ConfigKeySection section)
+            {
+                var element = this.Element.Elements("appSection").FirstOrDefault(s => string.Equals((string)s.Attribute("section"), section.ToString(), StringComparison.OrdinalIgnoreCase));
+                if (element == null)
+                {
+                    element = new XElement("appSection", new XAttribute("section", section.ToString()));
+                    this.Element.Add(element);
+                }
+
+                return new ConfigKey(this.Root, element);
+            }
+
             private XElement FindPlugIn(string name, string version) =>
                 this.Element.Elements("plugIn").FirstOrDefault(p => (string)p.Attribute("name") == name && (string)p.Attribute("version") == version);
         }
@@ -159,17 +178,30 @@ namespace Torderel.ConfigDB
                 this.root.Elements("directory")
                     .Where(d => string.Equals((string)d.Attribute("component"), this.componentId, StringComparison.OrdinalIgnoreCase)
                                 && string.Equals((string)d.Attribute("category"), this.Name, StringComparison.OrdinalIgnoreCase))
-                    .Select(d => (IConfigDataDirectory)new DataDirectory((string)d.Attribute("path"))).ToList();
+                    .Select(d => (IConfigDataDirectory)new DataDirectory((string)d.Attribute("path"), (string)d.Attribute("id"))).ToList();
+
+            /// <summary>The active directory entry of the category (active="true"), or null.</summary>
+            public IConfigAvailableDirectory GetActiveDirectory() =>
+                this.root.Elements("directory")
+                    .Where(d => string.Equals((string)d.Attribute("component"), this.componentId, StringComparison.OrdinalIgnoreCase)
+                                && string.Equals((string)d.Attribute("category"), this.Name, StringComparison.OrdinalIgnoreCase)
+                                && ((bool?)d.Attribute("active") ?? false))
+                    .Select(d => new AvailableDirectory(this.root, d)).FirstOrDefault();
         }
 
         private sealed class DataDirectory : IConfigDataDirectory
         {
-            public DataDirectory(string path)
+            public DataDirectory(string path, string id)
             {
                 this.PathDnc = path;
+                this.Id = id ?? path;
             }
 
             public string PathDnc { get; }
+
+            public string Path => this.PathDnc;
+
+            public string Id { get; }
 
             public bool IsAvailable() => Directory.Exists(this.PathDnc);
         }
@@ -227,6 +259,9 @@ namespace Torderel.ConfigDB
 
             public string Path => (string)this.element.Attribute("path");
 
+            /// <summary>The directory's id (attribute id, else its path).</summary>
+            public string Id => (string)this.element.Attribute("id") ?? this.Path;
+
             public bool IsActive => (bool?)this.element.Attribute("active") ?? false;
 
             public void Activate()
@@ -238,6 +273,60 @@ namespace Torderel.ConfigDB
 
                 var file = System.Configuration.ConfigurationManager.AppSettings["Torderel.ConfigDB.File"] ?? System.Environment.GetEnvironmentVariable("Torderel.ConfigDB.File");
                 this.root.Save(string.IsNullOrEmpty(file) ? System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfigDB.xml") : file);
+            }
+        }
+
+        /// <summary>A settings key: its sub-keys (<c>key</c> elements) and entries (<c>entry name=".." value=".."</c>); setting
+        /// an entry's value saves the file.</summary>
+        private sealed class ConfigKey : IConfigKey
+        {
+            private readonly XElement root;
+            private readonly XElement element;
+
+            public ConfigKey(XElement root, XElement element)
+            {
+                this.root = root;
+                this.element = element;
+            }
+
+            public string Name => (string)this.element.Attribute("name");
+
+            public IConfigKey GetKey(string name)
+            {
+                var key = this.element.Elements("key").FirstOrDefault(k => string.Equals((string)k.Attribute("name"), name, StringComparison.OrdinalIgnoreCase));
+                return key == null ? null : new ConfigKey(this.root, key);
+            }
+
+            public IEnumerable<IConfigKey> GetKeys() => this.element.Elements("key").Select(k => (IConfigKey)new ConfigKey(this.root, k)).ToList();
+
+            public IConfigEntry GetEntry(string name)
+            {
+                var entry = this.element.Elements("entry").FirstOrDefault(e => string.Equals((string)e.Attribute("name"), name, StringComparison.OrdinalIgnoreCase));
+                return entry == null ? null : new ConfigEntry(this.root, entry);
+            }
+        }
+
+        private sealed class ConfigEntry : IConfigEntry
+        {
+            private readonly XElement root;
+            private readonly XElement element;
+
+            public ConfigEntry(XElement root, XElement element)
+            {
+                this.root = root;
+                this.element = element;
+            }
+
+            public string Name => (string)this.element.Attribute("name");
+
+            public object Value
+            {
+                get => (string)this.element.Attribute("value");
+                set
+                {
+                    this.element.SetAttributeValue("value", value?.ToString());
+                    SaveFile(this.root);
+                }
             }
         }
 

@@ -5,6 +5,8 @@ namespace Torderel.ConfigDB
     {
         string Path { get; }
 
+        string Id { get; }
+
         bool IsActive { get; }
 
         void Activate();

@@ -18,6 +18,12 @@ namespace Torderel.ConfigDB
         /// <summary>The installation's system folder (the config DB's systemPath attribute, else the program's folder).</summary>
         string SystemPath { get; }
 
+        /// <summary>The name of the installation's central configuration server.</summary>
+        string CentralConfigurationServer { get; }
+
+        /// <summary>The config DB of a server of the installation.</summary>
+        IConfigDB GetServerDB(string serverName);
+
         /// <summary>The data directories of a component's category (the config DB's directory entries).</summary>
         System.Collections.Generic.IEnumerable<IConfigAvailableDirectory> GetAvailableDirectories(string componentId, string category, AvailableDirectorySearchRange searchRange, AvailableDirectoryVisibility visibility);
 

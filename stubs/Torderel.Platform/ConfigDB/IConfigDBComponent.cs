@@ -26,5 +26,8 @@ namespace Torderel.ConfigDB
 
         /// <summary>The data category of the component (its config DB directory entries of that category).</summary>
         IConfigDataCategory GetDataCategory(string name);
+
+        /// <summary>The component's settings of a section (its root key).</summary>
+        IConfigKey GetAppSectionMachine(ConfigKeySection section);
     }
 }

@@ -8,5 +8,8 @@ namespace Torderel.ConfigDB
         string Name { get; }
 
         IEnumerable<IConfigDataDirectory> GetAvailableDirectories();
+
+        /// <summary>The category's active directory, or null.</summary>
+        IConfigAvailableDirectory GetActiveDirectory();
     }
 }

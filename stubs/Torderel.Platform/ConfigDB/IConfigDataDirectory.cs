@@ -6,6 +6,10 @@ namespace Torderel.ConfigDB
         /// <summary>The directory's path as registered (drive or UNC form).</summary>
         string PathDnc { get; }
 
+        string Path { get; }
+
+        string Id { get; }
+
         /// <summary>Whether the directory can be reached from this machine.</summary>
         bool IsAvailable();
     }

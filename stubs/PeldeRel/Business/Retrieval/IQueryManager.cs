@@ -4,5 +4,8 @@ namespace PeldeRel.Business.Retrieval
     public interface IQueryManager
     {
         IQueryConditions NewQueryConditions();
+
+        /// <summary>A new query with no conditions.</summary>
+        IQuery NewQuery();
     }
 }

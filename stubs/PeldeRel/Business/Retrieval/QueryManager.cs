@@ -7,5 +7,7 @@ namespace PeldeRel.Business.Retrieval
     public class QueryManager : IQueryManager
     {
         public IQueryConditions NewQueryConditions() => new QueryConditions();
+
+        public IQuery NewQuery() => new Query { Conditions = new QueryConditions() };
     }
 }

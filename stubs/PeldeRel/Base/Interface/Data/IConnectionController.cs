@@ -7,5 +7,8 @@ namespace PeldeRel.Base.Interface.Data
     {
         /// <summary>A new open connection to the document database (DOKORG) of the active data path; closed on Dispose.</summary>
         IConnectionHandler CreateDocumentConnection();
+
+        /// <summary>The number of the file database new documents go to.</summary>
+        int GetCurrentFileDbIndex();
     }
 }

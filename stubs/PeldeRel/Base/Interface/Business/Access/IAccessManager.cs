@@ -6,5 +6,8 @@ namespace PeldeRel.Base.Interface.Business.Access
     public interface IAccessManager
     {
         AuthorizationState FunctionAllowed(EnumNukoFunction function);
+
+        /// <summary>Whether the current user is a DMS administrator.</summary>
+        bool IsAdministrator { get; }
     }
 }

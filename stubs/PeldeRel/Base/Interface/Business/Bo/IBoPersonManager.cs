@@ -7,7 +7,7 @@ namespace PeldeRel.Base.Interface.Business.Bo
     public interface IBoPersonManager
     {
         BoPersonDto GetBoPersonByGuid(Guid externerSchluessel);
-        BoPersonDto GetBoPersonByPersonId(int personId);
+        BoPersonDto GetBoPersonByPersonId(string personId);
         void SaveBoPerson(BoPersonDto boPerson, bool withHistory);
     }
 }

@@ -2,7 +2,7 @@
 namespace PeldeRel.Base.Interface.Business.Bo
 {
     using System;
-    using PeldeRel.Base.Interface.Dto.Bo;
+    using PeldeRel.Base.Interface.Dto;
 
     public interface IPlaceOfFindingManager
     {

@@ -7,5 +7,8 @@ namespace PeldeRel.Base.Interface.Infrastructure.Environment
 
         /// <summary>True on the BO edition (the setting "PeldeRel.Platform.IsBo").</summary>
         bool IsBo { get; }
+
+        /// <summary>True on the Mittelstand edition (the setting "PeldeRel.Platform.IsMittelstand").</summary>
+        bool IsMittelstand { get; }
     }
 }

@@ -17,6 +17,8 @@ namespace PeldeRel.Base.Interface.Infrastructure.Environment
 
         public bool IsComponentInstalled(string componentId) => this.environment.GetComponent(componentId)?.IsSuccessfullyInstalled() ?? false;
 
+        public bool IsMittelstand => bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["PeldeRel.Platform.IsMittelstand"] ?? System.Environment.GetEnvironmentVariable("PeldeRel.Platform.IsMittelstand"), out var isMittelstand) && isMittelstand;
+
         public bool IsBo => bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["PeldeRel.Platform.IsBo"] ?? System.Environment.GetEnvironmentVariable("PeldeRel.Platform.IsBo"), out var isBo) && isBo;
     }
 }

@@ -1,9 +1,10 @@
 /*
  * Op codes of the migration's MigrationWorkItem module.
  */
+using PeldeRel.OpCodes;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 
-namespace PeldeRel.OpCodes
+namespace PeldeRel.Base.Interface.OpCodes.Migration.Workflow
 {
     public sealed class MigrationWorkItemModule : MigrationComponent
     {
@@ -124,6 +125,8 @@ namespace PeldeRel.OpCodes
         public static readonly OPCode LogHangingProcessWithLessThan3Repetition = Create(57);
 
         public static readonly OPCode GetXmlDocumentForBlockedUid = Create(58);
+
+        public static readonly OPCode startTimer_Tick = Create(59);
 
         private static OPCode Create(int code, OPCodeTags tags = 0)
         {

@@ -1,5 +1,5 @@
 // Stand-in for the new DMS: a place of finding (where a paper original is kept).
-namespace PeldeRel.Base.Interface.Dto.Bo
+namespace PeldeRel.Base.Interface.Dto
 {
     using System;
 

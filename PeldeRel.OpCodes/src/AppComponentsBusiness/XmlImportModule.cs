@@ -3,7 +3,7 @@
  */
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 
-namespace PeldeRel.OpCodes
+namespace PeldeRel.OpCodes.AppComponentsBusiness
 {
     public sealed class XmlImportModule : MigrationComponent
     {

@@ -1,0 +1,284 @@
+// Stand-in for the new DMS: the documents of the business layer, the rows of TORDEREL.u_dok_dokumente in the active
+// data path's DOKORG database. A data path without a DOKORG.mdf holds no documents. The stand-in's table keeps no
+// deleted documents, so withDeleted changes nothing.
+// The imports of the classic export: a packet's documents (XmlDokumentliste) become rows of u_dok_dokumente (a
+// document already there by its guid is updated: delta and repair runs), their exported files (MediaData) rows of
+// u_dok_dateien; the master-data files (filing plan, states, users, clients...) are kept entry by entry (each child
+// element of the file's root) in u_dok_stammdaten under the file's kind. The stand-in keeps no revisions, black
+// markers or tasks; their flags change nothing.
+namespace PeldeRel.Business.Indexing
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data.SqlClient;
+    using System.IO;
+    using System.Linq;
+    using System.Xml.Linq;
+    using System.Xml.Serialization;
+    using PeldeRel.Business.Retrieval;
+    using PeldeRel.Data;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.ServiceModel;
+
+    [Service(typeof(IDocumentManager))]
+    public class DocumentManager : IDocumentManager
+    {
+        private readonly ConnectionController connectionController;
+
+        public DocumentManager([ServiceDependency] IConnectionController connectionController)
+        {
+            this.connectionController = (ConnectionController)connectionController;
+        }
+
+        public int GetDocumentCount(IQueryConditions queryConditions, bool withDeleted = false)
+        {
+            if (!File.Exists(this.connectionController.DokorgPath))
+            {
+                return 0;
+            }
+
+            var connection = this.Open();
+            using (var command = connection.CreateCommand())
+            {
+                var conditions = (queryConditions?.Conditions ?? new QueryConditions().Conditions).ToList();
+                command.CommandText = "SELECT COUNT(*) FROM TORDEREL.u_dok_dokumente"
+                    + (conditions.Count == 0 ? string.Empty : " WHERE " + string.Join(" AND ", conditions.Select((c, i) => "[" + c.Key.Replace("]", "]]") + "] = @p" + i)));
+                for (var i = 0; i < conditions.Count; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, conditions[i].Value);
+                }
+
+                return System.Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
+        public DmsDocument GetDocument(Guid uniqueDocumentId)
+        {
+            if (!File.Exists(this.connectionController.DokorgPath))
+            {
+                return null;
+            }
+
+            this.EnsureTables();
+            using (var command = this.Open().CreateCommand())
+            {
+                command.CommandText = "SELECT id, externedokid, beschreibung FROM TORDEREL.u_dok_dokumente WHERE uniquedokid = @guid";
+                command.Parameters.AddWithValue("@guid", uniqueDocumentId.ToString());
+                using (var reader = command.ExecuteReader())
+                {
+                    return reader.Read()
+                        ? new DmsDocument { Id = System.Convert.ToInt32(reader[0]), UniqueDocumentId = uniqueDocumentId, ExternalDocumentId = System.Convert.ToInt32(reader[1]), Description = reader[2] as string }
+                        : null;
+                }
+            }
+        }
+
+        public void ImportXmlDocuments(string fileName, bool importRevisions, bool withBlackmarker, bool createTasks, out DateTime deltaDate)
+        {
+            deltaDate = DateTime.MinValue;
+            this.EnsureTables();
+            var connection = this.Open();
+            foreach (var document in ReadPacket(fileName))
+            {
+                deltaDate = document.Aenderungsdatum > deltaDate ? document.Aenderungsdatum : deltaDate;
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "SELECT COUNT(*) FROM TORDEREL.u_dok_dokumente WHERE uniquedokid = @guid";
+                    command.Parameters.AddWithValue("@guid", document.Uniquedokid.ToString());
+                    var exists = System.Convert.ToInt32(command.ExecuteScalar()) > 0;
+                    command.CommandText = exists
+                        ? "UPDATE TORDEREL.u_dok_dokumente SET externedokid = @ext, beschreibung = @text, bereich = @area, mandant = @client, erstelldatum = @created, aenderungsdatum = @changed WHERE uniquedokid = @guid"
+                        : "INSERT INTO TORDEREL.u_dok_dokumente (id, uniquedokid, externedokid, beschreibung, bereich, mandant, erstelldatum, aenderungsdatum) VALUES (@id, @guid, @ext, @text, @area, @client, @created, @changed)";
+                    command.Parameters.AddWithValue("@id", exists ? 0 : this.NextId("u_dok_dokumente"));
+                    command.Parameters.AddWithValue("@ext", document.Externedokid);
+                    command.Parameters.AddWithValue("@text", (object)document.Beschreibung ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@area", (object)document.XmlBereich?.Bezeichnung ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@client", (object)document.XmlProbject?.Bezeichnung ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@created", document.Erstelldatum == DateTime.MinValue ? (object)DBNull.Value : document.Erstelldatum);
+                    command.Parameters.AddWithValue("@changed", document.Aenderungsdatum == DateTime.MinValue ? (object)DBNull.Value : document.Aenderungsdatum);
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>The files the document export wrote for the packet's documents: MediaData\Document_&lt;id&gt;* beside the packet.</summary>
+        public void ImportXhDocs(string fileName)
+        {
+            this.EnsureTables();
+            var mediaData = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(fileName)) ?? string.Empty, "MediaData");
+            if (!Directory.Exists(mediaData))
+            {
+                return;
+            }
+
+            var connection = this.Open();
+            foreach (var document in ReadPacket(fileName))
+            {
+                foreach (var file in Directory.GetFiles(mediaData, "Document_" + document.Externedokid + "*"))
+                {
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText = "DELETE FROM TORDEREL.u_dok_dateien WHERE uniquedokid = @guid AND datei = @file";
+                        command.Parameters.AddWithValue("@guid", document.Uniquedokid.ToString());
+                        command.Parameters.AddWithValue("@file", Path.GetFileName(file));
+                        command.ExecuteNonQuery();
+                        command.CommandText = "INSERT INTO TORDEREL.u_dok_dateien (uniquedokid, datei, groesse) VALUES (@guid, @file, @size)";
+                        command.Parameters.AddWithValue("@size", new FileInfo(file).Length);
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        public void ImportXmlAblagerahmen(string fileName, bool deleteArp, bool withDocumentIndex)
+        {
+            if (deleteArp)
+            {
+                this.ClearMasterData("Ablagerahmen");
+            }
+
+            this.ImportMasterData("Ablagerahmen", fileName);
+        }
+
+        public void ImportXmlAblagerahmenDomainChanger(string fileName) => this.ImportMasterData("AblagerahmenDomainChanger", fileName);
+
+        public void ImportXmlDocumentStates(string fileName) => this.ImportMasterData("DokumentStatus", fileName);
+
+        public void ImportXmlInvoiceStates(string fileName) => this.ImportMasterData("BelegStatus", fileName);
+
+        public void ImportXmlSecurityArea(string fileName) => this.ImportMasterData("SicherheitsBereiche", fileName);
+
+        public void ImportXmlEmployees(string fileName) => this.ImportMasterData("Mitarbeiter", fileName);
+
+        public void ImportXmlMandanten(string fileName) => this.ImportMasterData("Mandanten", fileName);
+
+        public void ImportXmlUsers(string fileName) => this.ImportMasterData("Benutzer", fileName);
+
+        public void ImportXmlDeleted(string folder, string name, bool clear)
+        {
+            if (clear)
+            {
+                this.ClearMasterData(name);
+            }
+
+            foreach (var file in Directory.GetFiles(folder, "*.xml"))
+            {
+                this.ImportMasterData(name, file);
+            }
+        }
+
+        public void ImportXmlDatenqualitaet(string folder, string name)
+        {
+            foreach (var file in Directory.GetFiles(folder, "*.xml"))
+            {
+                this.ImportMasterData(name, file);
+            }
+        }
+
+        private static List<PeldeRel.Business.XmlDocument> ReadPacket(string fileName)
+        {
+            using (var reader = new StreamReader(fileName))
+            {
+                return ((XmlDokumentliste)new XmlSerializer(typeof(XmlDokumentliste)).Deserialize(reader)).XmlDocument;
+            }
+        }
+
+        /// <summary>Keeps each entry of a master-data file (its root's child elements), replacing the entries of the same key.</summary>
+        private void ImportMasterData(string kind, string fileName)
+        {
+            if (!File.Exists(fileName))
+            {
+                return;
+            }
+
+            XElement root;
+            try
+            {
+                root = XElement.Load(fileName);
+            }
+            catch (System.Xml.XmlException)
+            {
+                // an empty or cut-off export has no entries
+                return;
+            }
+
+            this.EnsureTables();
+            var connection = this.Open();
+            var number = 0;
+            foreach (var entry in root.Elements())
+            {
+                number++;
+                var key = (string)entry.Attribute("id") ?? (string)entry.Element("Id") ?? (string)entry.Attribute("name") ?? (string)entry.Element("Name") ?? Path.GetFileName(fileName) + "#" + number;
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "DELETE FROM TORDEREL.u_dok_stammdaten WHERE art = @kind AND schluessel = @key";
+                    command.Parameters.AddWithValue("@kind", kind);
+                    command.Parameters.AddWithValue("@key", key);
+                    command.ExecuteNonQuery();
+                    command.CommandText = "INSERT INTO TORDEREL.u_dok_stammdaten (art, schluessel, inhalt) VALUES (@kind, @key, @content)";
+                    command.Parameters.AddWithValue("@content", entry.ToString(SaveOptions.DisableFormatting));
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private void ClearMasterData(string kind)
+        {
+            this.EnsureTables();
+            using (var command = this.Open().CreateCommand())
+            {
+                command.CommandText = "DELETE FROM TORDEREL.u_dok_stammdaten WHERE art = @kind";
+                command.Parameters.AddWithValue("@kind", kind);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private int NextId(string table)
+        {
+            using (var command = this.Open().CreateCommand())
+            {
+                command.CommandText = "SELECT MAX(id) FROM TORDEREL." + table;
+                var max = command.ExecuteScalar();
+                return max == null || max == DBNull.Value ? 1 : System.Convert.ToInt32(max) + 1;
+            }
+        }
+
+        /// <summary>Makes the stand-in's tables in DOKORG where they are missing.</summary>
+        private void EnsureTables()
+        {
+            var connection = this.Open();
+            foreach (var table in new[]
+            {
+                "u_dok_dokumente (id int, uniquedokid nvarchar(36), externedokid int, beschreibung nvarchar(max), bereich nvarchar(200), mandant nvarchar(200), erstelldatum datetime, aenderungsdatum datetime)",
+                "u_dok_dateien (uniquedokid nvarchar(36), datei nvarchar(260), groesse bigint)",
+                "u_dok_stammdaten (art nvarchar(80), schluessel nvarchar(200), inhalt nvarchar(max))",
+            })
+            {
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "SELECT COUNT(*) FROM TORDEREL." + table.Substring(0, table.IndexOf(' '));
+                    try
+                    {
+                        command.ExecuteScalar();
+                    }
+                    catch (SqlException)
+                    {
+                        command.CommandText = "CREATE TABLE TORDEREL." + table;
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        private SqlConnection Open()
+        {
+            var connection = this.connectionController.Dokorg.Connection;
+            if (connection.State != System.Data.ConnectionState.Open)
+            {
+                connection.Open();
+            }
+
+            return connection;
+        }
+    }
+}
