@@ -18,6 +18,20 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         Manual,
         Ignored,
         Finished,
-        Undefined = None
+        Undefined = None,
+        // The migration service's names of these states (its enum is of another version).
+        NotStarted = None,
+        Activating = Running,
+        Activated = Finished,
+        Success = Finished,
+        Failed = Error,
+        FinishedWithErrors = Error,
+        ActivationAborted = Error,
+        Cancelled = Ignored,
+        CheckResult = CheckMigrationResult,
+        CheckFailed = ErrorCheckMigrationResult,
+        RunningMigration = DeltaMigration,
+        MigrationFailed = ErrorDeltaMigration,
+        ManualActionRequired = Manual
     }
 }

@@ -6,5 +6,8 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
     public enum AreaMappingType
     {
         ClientRelated, CaseFileRelated,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        Client = ClientRelated,
+        Cases = CaseFileRelated
     }
 }

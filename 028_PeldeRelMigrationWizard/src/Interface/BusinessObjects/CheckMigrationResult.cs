@@ -8,6 +8,9 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
     {
         Success,
         TooManyDocumentsInDms,
-        MissingDocumentsInDms
+        MissingDocumentsInDms,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        Successful = Success,
+        WarningDmsBigger = TooManyDocumentsInDms
     }
 }

@@ -9,6 +9,10 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         Warning,
         Success,
         Exception,
-        None
+        None,
+        // The service's names of the same value (its enum holds them as aliases of Success, and its ToString may give any of them).
+        Ok = Success,
+        Succeded = Success,
+        Successful = Success
     }
 }

@@ -12,5 +12,16 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         MigrateWithBlackmarker,
         MigrateWithoutRetrieve,
         MigrateOnlyCurrentRevision,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        NotProcessed = None,
+        NONE = None,
+        Processed = Migrate,
+        Excluded = ExcludeFromMigration,
+        Exclude = ExcludeFromMigration,
+        DocumentWithBlackMarker = MigrateWithBlackmarker,
+        ProcessedWithBlackmarker = MigrateWithBlackmarker,
+        DocumentWithoutMailRetrieve = MigrateWithoutRetrieve,
+        ProcessedButNotExported = MigrateWithoutRetrieve,
+        DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision
     }
 }

@@ -11,6 +11,10 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         Undefined,
         Default = MainMigration,
         MigrationWithDataTransfer,
-        None = Undefined
+        None = Undefined,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        Full = MainMigration,
+        ErrorDocuments = ErrorMigration,
+        Delta = DeltaMigration
     }
 }

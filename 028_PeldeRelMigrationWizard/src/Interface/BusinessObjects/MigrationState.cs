@@ -22,6 +22,16 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         Finished,
         Undefined = None,
         Unset = None,
-        Unknown = None
+        Unknown = None,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them), NotReady its state before the requirements are met.
+        ReadyToStart = Ready,
+        Inspecting = RequirementsCheck,
+        Scheduled = StartPlanned,
+        Pausing = PauseRequested,
+        PausedScheduled = PausedPlanned,
+        Aborted = Interrupted,
+        RequirementFailed = RequirementsError,
+        MigrationFinished = Finished,
+        NotReady = None
     }
 }

@@ -37,6 +37,33 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         Undefined,
         Ready,
         None = Undefined,
-        AllRequirementsFullfilled = Finished
+        AllRequirementsFullfilled = Finished,
+        // The engine's names: Ok when no check runs (the last one finished), Running while one runs.
+        Ok = Finished,
+        Running = Starting,
+        // The engine's names of the inspection steps (each inspection reports its step under the name of what it checks).
+        Relocating = CheckForNewDataPath,
+        AtConfig = CheckDataPathIsEmpty,
+        AtArchive = CheckDokorgIsStarted,
+        AtDataTransferWizard = CheckDataQuality,
+        AclGroupsUnknown = GetGroups,
+        AclRulesUnknown = GetAclRules,
+        MissingAclRights = CheckAclRights,
+        DocuAclsUnknown = CheckDocumentAcls,
+        MaxAreasViolation = CheckAreasDmsClassicCount,
+        BoAreaDmsClassicIncorrect = CheckBoAreasDmsClassic,
+        NirvanaDocumentsFound = CheckNirvanaDocuments,
+        HasMediaAccess = CheckDefectMedias,
+        HasEnoughDiskSpace = CheckDiskSpace,
+        IsMailActive = CheckEmaVersion,
+        HasDocumentsWithAkte = CheckDocumentsWithAkten,
+        IsArchivePropertyMaildocIdAvailable = CheckMailDokIdInArchive,
+        IsMailRetrieveServiceAccessible = CheckMailRetrieveService,
+        DmsVersion = CheckDmsClassicVersion,
+        AreasDmsClassic = CheckAreasDmsClassic,
+        BrvHauptadmin = CheckIsBrvHauptadmin,
+        DmsClassicAdminRights = CheckUserHasAdminRights,
+        DoxSync = CheckUserSynchronized,
+        SystemWideImportPath = CheckSystemWideImportPath
     }
 }

@@ -31,7 +31,11 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// <summary>
         /// Inspection is not possible
         /// </summary>
-        Exception
+        Exception,
+        // The service's names of the same value (its enum holds them as aliases of Success, and its ToString may give any of them).
+        Ok = Success,
+        Succeded = Success,
+        Successful = Success
     }
 
     /// <summary>
@@ -186,7 +190,10 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// <summary>
         /// not all documents were migrated
         /// </summary>
-        MissingDocumentsInDms
+        MissingDocumentsInDms,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        Successful = Success,
+        WarningDmsBigger = TooManyDocumentsInDms
     }
 
     /// <summary>
@@ -209,7 +216,11 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         // Names another version of the wizard reads: NormalMigration is the main migration; Undefined and Manual are new values at the end.
         NormalMigration = MainMigration,
         Undefined,
-        Manual
+        Manual,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        Full = MainMigration,
+        ErrorDocuments = ErrorMigration,
+        Delta = DeltaMigration
     }
 
     /// <summary>
@@ -230,7 +241,18 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// </summary>
         MigrateWithBlackmarker,
         MigrateWithoutRetrieve,
-        MigrateOnlyCurrentRevision
+        MigrateOnlyCurrentRevision,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        NotProcessed = None,
+        NONE = None,
+        Processed = Migrate,
+        Excluded = ExcludeFromMigration,
+        Exclude = ExcludeFromMigration,
+        DocumentWithBlackMarker = MigrateWithBlackmarker,
+        ProcessedWithBlackmarker = MigrateWithBlackmarker,
+        DocumentWithoutMailRetrieve = MigrateWithoutRetrieve,
+        ProcessedButNotExported = MigrateWithoutRetrieve,
+        DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision
     }
 
     /// <summary>
@@ -288,6 +310,20 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// Aktivierung erfolgreich beendet
         /// </summary>
         Finished,
+        // The migration service's names of these states (its enum is of another version).
+        NotStarted = None,
+        Activating = Running,
+        Activated = Finished,
+        Success = Finished,
+        Failed = Error,
+        FinishedWithErrors = Error,
+        ActivationAborted = Error,
+        Cancelled = Ignored,
+        CheckResult = CheckMigrationResult,
+        CheckFailed = ErrorCheckMigrationResult,
+        RunningMigration = DeltaMigration,
+        MigrationFailed = ErrorDeltaMigration,
+        ManualActionRequired = Manual
     }
 
     /// <summary>
@@ -303,7 +339,10 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// <summary>
         /// Area mapping is related to a Akten
         /// </summary>
-        CaseFileRelated
+        CaseFileRelated,
+        // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
+        Client = ClientRelated,
+        Cases = CaseFileRelated
     }
 
     /// <summary>
