@@ -386,6 +386,26 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void EngineInitializesThroughTheMigrationWorkItemWhichKeepsItsSchedulerSettingsInTheImportFolder()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                // The host's trace listeners (its configuration names their files).
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.MigrationListener", Path.Combine(archive.Folder, "log", "Migration.log"));
+                var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+
+                initialization.Init(false);
+
+                var adapter = initialization.MigrationWorkItemAdapter;
+                Assert.AreEqual(RemoteMigrationState.Ready, adapter.MigrationState);
+                Assert.IsTrue(Directory.Exists(Path.Combine(archive.DataPath, "import", "MigrationSettings")));
+                Assert.AreEqual(1, Directory.GetFiles(Path.Combine(archive.DataPath, "import"), "MigrationException_*.Log").Length);
+            }
+        }
+
         /// <summary>
         /// A small classic archive: the classic database DMSDB (users, mail rules, documents) on the SQL Server stand-in,
         /// named in the user's SYS1.ini, the new DMS's data path (component K0005100, its program folder holding the

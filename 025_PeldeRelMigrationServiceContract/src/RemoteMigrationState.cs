@@ -95,5 +95,15 @@ namespace PeldeRel.Migration.ServiceContracts
         Prepared,
         UserCondition,
         WaitingForMigrationLock,
+
+        // The workflow's (031) run states under the remote state they are.
+        Start = Starting,
+        Idle = Ready,
+        Failed = Error,
+        Broken = Interrupted,
+        UnexpectedCancel = Interrupted,
+        MigrationBreak = Interrupted,
+        MigrationStop = Interrupted,
+        MigrationPause = Paused,
     }
 }

@@ -33,6 +33,9 @@ namespace PeldeRel.Migration.Service.Extensions
                 case EnumMigrationState.Prepared:
                     return RemoteMigrationState.Prepared;
                 default:
+                    // the workflow's (031) run states: the remote state of the same name
+                    if (Enum.TryParse(migrationState.ToString(), out RemoteMigrationState remoteState))
+                        return remoteState;
                     throw new NotSupportedException("Enum value " + migrationState + " is not supported");
             }
         }

@@ -1,6 +1,8 @@
 // Stand-in for the framework's trace settings. They start from appSettings "Tracing.Enabled", "Tracing.Level" and
 // "Tracing.Categories" (names separated by ';'); a category not named there is still traced, but TryGetTraceCategory
 // reports only the named ones. Trace listeners added by key also receive every traced line (System.Diagnostics.Trace).
+// The host's configured listeners: the setting (appSettings or environment) "Tracing.Listener.<key>" names the log file
+// of a formatted text listener under that key (made when the key is first asked for).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -63,7 +65,19 @@ namespace Torderel.Framework.Diagnostics
         {
             lock (listeners)
             {
-                return listeners.TryGetValue(key, out listener);
+                if (!listeners.TryGetValue(key, out listener))
+                {
+                    var file = Tracer.Setting("Tracing.Listener." + key);
+                    if (!string.IsNullOrEmpty(file))
+                    {
+                        var folder = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file));
+                        System.IO.Directory.CreateDirectory(folder);
+                        listener = new FormattedTextWriterTraceListener(key, System.IO.Path.GetFileName(file), folder, null, SessionFileMode.Append);
+                        AddTraceListener(key, listener);
+                    }
+                }
+
+                return listener != null;
             }
         }
     }
