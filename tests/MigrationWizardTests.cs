@@ -310,5 +310,79 @@ namespace PeldeRel.Suite.Tests
             CollectionAssert.Contains(received.ToArray(), "LAN:/torderel/dms/migration/service/initializationFinished");
             ((IDisposable)manager).Dispose();
         }
-    }
+    
+        /// <summary>028 (migration tab): pausing and continuing a migration reach the migration service's control
+        /// service; continuing goes through the service's requirements check.</summary>
+        [TestMethod]
+        public void PauseAndContinueReachTheMigrationControlService()
+        {
+            var wizard = WizardWithService();
+            var control = new Mock<PeldeRel.Migration.ServiceContracts.IMigrationControlService>();
+            wizard.Root.Services.Add(control.Object);
+            var communication = wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+
+            communication.PauseMigration();
+            communication.ContinueMigration();
+
+            control.Verify(c => c.PauseMigration());
+            control.Verify(c => c.ContinueMigrationWithRequirementsCheck());
+        }
+
+        /// <summary>028 (scheduling): a saved schedule reaches the service with its time slots.</summary>
+        [TestMethod]
+        public void SavedScheduleReachesTheServiceWithItsTimeSlots()
+        {
+            var wizard = WizardWithService();
+            var control = new Mock<PeldeRel.Migration.ServiceContracts.IMigrationControlService>();
+            wizard.Root.Services.Add(control.Object);
+            var communication = wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+            var slot = new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ScheduleTimeSlot { StartDay = DayOfWeek.Friday, StartTime = TimeSpan.FromHours(18), EndDay = DayOfWeek.Monday, EndTime = TimeSpan.FromHours(6) };
+
+            communication.SetSchedule(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.Schedule { IsActive = true, TimeSlots = new List<PeldeRel.Migration.Wizard.Interface.BusinessObjects.ScheduleTimeSlot> { slot } });
+
+            control.Verify(c => c.SetSchedule(It.Is<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteSchedule>(r => r.IsActive
+                && r.TimeSlots.Single().StartDay == DayOfWeek.Friday && r.TimeSlots.Single().StartTime == TimeSpan.FromHours(18)
+                && r.TimeSlots.Single().EndDay == DayOfWeek.Monday && r.TimeSlots.Single().EndTime == TimeSpan.FromHours(6))));
+        }
+
+        /// <summary>028 (error list): excluding documents of the error list sends their classic ids to the service.</summary>
+        [TestMethod]
+        public void ExcludedErrorDocumentsReachTheServiceByTheirClassicIds()
+        {
+            var wizard = WizardWithService();
+            var control = new Mock<PeldeRel.Migration.ServiceContracts.IMigrationControlService>();
+            wizard.Root.Services.Add(control.Object);
+            var communication = wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+
+            communication.ExcludeDocumentsFromMigration(new List<PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationError> { new PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationError { DocumentIdClassic = 4711, Action = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationAction.ExcludeFromMigration } });
+
+            control.Verify(c => c.ExcludeDocumentsFromMigration(It.Is<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteMigrationDocumentCollection>(d =>
+                d.Single().Identifier.DocumentIdClassic == 4711 && d.Single().Action == PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteMigrationAction.ExcludeFromMigration)));
+        }
+
+        /// <summary>028 (activation per machine): excluding a machine asks the service not to activate it.</summary>
+        [TestMethod]
+        public void ExcludedMachineIsNotToBeActivated()
+        {
+            var wizard = WizardWithService();
+            var activation = new Mock<PeldeRel.Migration.ServiceContracts.IActivationService>();
+            wizard.Root.Services.Add(activation.Object);
+            var communication = wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+
+            communication.ChangeActivateRequested("PC7", false);
+
+            activation.Verify(a => a.ChangeActivateRequested("PC7", false));
+        }
+
+        /// <summary>028 and 084 (reading the engine's reports): the names the migration service gives its states convert
+        /// to the wizards' states (the conversion goes by name).</summary>
+        [TestMethod]
+        public void EngineStateNamesConvertToTheWizardsStates()
+        {
+            Assert.AreEqual(PeldeRel.Migration.Wizard.Interface.BusinessObjects.InspectionResult.Success, PeldeRel.Migration.Wizard.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionResult, PeldeRel.Migration.Wizard.Interface.BusinessObjects.InspectionResult>(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionResult.Ok));
+            Assert.AreEqual(PeldeRel.Migration.Wizard.Interface.BusinessObjects.RequirementsState.CheckDokorgIsStarted, PeldeRel.Migration.Wizard.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.RemoteRequirementsState, PeldeRel.Migration.Wizard.Interface.BusinessObjects.RequirementsState>(PeldeRel.Migration.ServiceContracts.RemoteRequirementsState.AtArchive));
+            Assert.AreEqual(PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState.None, PeldeRel.Migration.Wizard.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.RemoteMigrationState, PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState>(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.NotReady));
+            Assert.AreEqual(export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ActivationState.None, export::PeldeRel.Migration.Wizard.Export.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteActivationState, export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ActivationState>(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteActivationState.NotStarted));
+        }
+}
 }

@@ -30,6 +30,20 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     Aborted = Interrupted,
     RequirementFailed = RequirementsError,
     MigrationFinished = Finished,
-    NotReady = None
+    NotReady = None,
+    // The engine's own states and the workflow's run states, as the migration service names them.
+    Start = Starting,
+    Idle = Ready,
+    Failed = Error,
+    Broken = Interrupted,
+    UnexpectedCancel = Interrupted,
+    MigrationBreak = Interrupted,
+    MigrationStop = Interrupted,
+    MigrationPause = Paused,
+    Completed = Finished,
+    NotAllRequirementsFulfilled = RequirementsError,
+    DataProcessing = Running,
+    PausedAutomatically = Paused,
+    PauseManual = Paused
   }
 }
