@@ -20,6 +20,7 @@ namespace Torderel.Framework.Windows.Controls
         Synchronous,
         OnCellChange,
         OnEdit,
+        OnSum,
     }
 
     public enum AutoFitStyle
