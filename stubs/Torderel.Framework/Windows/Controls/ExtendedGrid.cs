@@ -244,15 +244,6 @@ namespace Torderel.Framework.Windows.Controls
             this.grid.Refresh();
         }
 
-        /// <summary>Shows or hides the column headers of a band (the stand-in grid has band 0 only).</summary>
-        public void SetColumnHeadersVisible(int band, bool visible)
-        {
-            if (band == 0)
-            {
-                this.grid.ColumnHeadersVisible = visible;
-            }
-        }
-
         public void SetAllColumnHeadersVisible(bool visible) => this.grid.ColumnHeadersVisible = visible;
 
         /// <summary>The grid never edits here; the setting is kept.</summary>
