@@ -638,5 +638,66 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
         }
+
+        [TestMethod]
+        public void ServiceProvider_DflEntryOfTheMetadata_GivesTheServiceFromTheDflApplication()
+        {
+            // tests/DmsServiceProviderMetadata.xml names the shell service's key with environment="DFL": the provider asks
+            // its DFL environment manager (099's application manager), which starts its runner and gives the service.
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication = null;
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
+            var manager = (Torderel.PeldeRel.Shared.PrivateInterfaces.IApplicationManager)DmsServiceProvider.GetService<IDflEnvironmentManager>();
+            try
+            {
+                var shell = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
+
+                Assert.IsInstanceOfType(shell, typeof(Torderel.PeldeRel.Shared.Presentation.DmsShellService));
+                Assert.IsNotNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
+            }
+            finally
+            {
+                manager.Terminate();
+            }
+        }
+
+        [TestMethod]
+        public void TorriRioDokument_ByProgId_SaveChangesExSavesOnlyADocumentNobodyElseHolds()
+        {
+            // The Saperion client on PATH: its users and its archive with one document, as a mask macro hands it over.
+            var folder = Path.Combine(_dataDirectory, "saperion-archive");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + ";GF" + Environment.NewLine + "HUBER;GF" + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "archive.xml"),
+                "<archive><document table='I_ARCHIV' uid='0B01' type='3' name='Bescheid'><property name='DOKU_NR'>4711</property></document></archive>");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            var application = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.Saperion.ISaperionApplication>();
+            var otherUser = new Com.Saperion.LowLevel.SaperionApplication();
+            try
+            {
+                application.Login(Environment.UserName);
+                var native = new Com.Saperion.UBI.Document();
+                native.SetDirectUID("0B01");
+                native.Load();
+                object document = native;
+                bool silent = true;
+                var dokument = CreateByProgId("TorriRio.CDokument");
+
+                Assert.IsTrue(dokument.SaveChangesEx(ref document, ref silent));
+                Assert.AreEqual(string.Empty, otherUser.CheckedBy("0B01"), "the document stays locked");
+
+                otherUser.Login("HUBER", string.Empty, 0, false, string.Empty);
+                Assert.IsTrue(otherUser.Lock("0B01"));
+                Assert.IsFalse(dokument.SaveChangesEx(ref document, ref silent));
+                Assert.AreEqual("HUBER", otherUser.CheckedBy("0B01"));
+            }
+            finally
+            {
+                otherUser.Unlock("0B01");
+                otherUser.Dispose();
+                ((Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure.INativeObjectSupplier)application).ResetNativeObject();
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
     }
 }

@@ -120,10 +120,17 @@ namespace Torderel.PeldeRel.Shared.Saperion.LowLevel.Api
             public void Dispose() => _cursor.Dispose();
         }
 
-        private sealed class Document : IDocument
+        /// <summary>Exported: the COM adapter wraps a caller's native document in it (BaseCoClass.ToNative).</summary>
+        public sealed class Document : IDocument
         {
             private readonly Native _app;
             private readonly Com.Saperion.UBI.Document _document;
+
+            /// <summary>A native document handed over by a COM caller, in the session of the registered application.</summary>
+            public Document(object nativeDocument)
+                : this((Native)((INativeObjectSupplier)DmsServiceProvider.GetService<ISaperionApplication>()).NativeObject, (Com.Saperion.UBI.Document)nativeDocument)
+            {
+            }
 
             public Document(Native app, Com.Saperion.UBI.Document document)
             {

@@ -117,8 +117,24 @@ namespace Torderel.PeldeRel.Shared.DflHosts
     /// represents the application-manager implementation based upon the property-set( and not yet upon config-files)
     /// </summary> 
     [DmsService(typeof(IApplicationManager))]
-    public sealed class ApplicationManager : IApplicationManager
+    [DmsService(typeof(IDflEnvironmentManager))]
+    public sealed class ApplicationManager : IApplicationManager, IDflEnvironmentManager
     {
+        #region IDflEnvironmentManager (the service provider's DFL route)
+
+        object IDflEnvironmentManager.GetService(string key, out bool continueSearch)
+        {
+            continueSearch = true;
+            return GetDflServiceFromKey(key, ref continueSearch);
+        }
+
+        void IDflEnvironmentManager.LoadPlugIn(string plugInName, string plugInLocation, DflPlugInType plugInType)
+        {
+            LoadDflPlugIn(plugInName, plugInLocation, plugInType);
+        }
+
+        #endregion
+
         #region class properties
 
         /// <summary>
