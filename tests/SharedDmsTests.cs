@@ -640,18 +640,19 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void ServiceProvider_DflEntryOfTheMetadata_GivesTheServiceFromTheDflApplication()
+        public void ServiceProvider_DflEntryOfTheMetadata_LoadsItsPlugInIntoTheDflApplicationAndGivesItsService()
         {
-            // tests/DmsServiceProviderMetadata.xml names the shell service's key with environment="DFL": the provider asks
-            // its DFL environment manager (099's application manager), which starts its runner and gives the service.
+            // tests/DmsServiceProviderMetadata.xml serves the environment service's key from the DFL environment, by the
+            // plug-in key of 129: the provider asks its DFL environment manager (099's application manager), which
+            // starts its runner, finds no such service, loads the plug-in and then gives the service.
             Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication = null;
             Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
             var manager = (Torderel.PeldeRel.Shared.PrivateInterfaces.IApplicationManager)DmsServiceProvider.GetService<IDflEnvironmentManager>();
             try
             {
-                var shell = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.PrivateInterfaces.IDmsShellService>();
+                var environment = DmsServiceProvider.GetService<IEnvironmentService>();
 
-                Assert.IsInstanceOfType(shell, typeof(Torderel.PeldeRel.Shared.Presentation.DmsShellService));
+                Assert.IsInstanceOfType(environment, typeof(Torderel.PeldeRel.Shared.Business.EnvironmentService));
                 Assert.IsNotNull(Torderel.Framework.ApplicationModel.EnvironmentSupport.DflApplication);
             }
             finally
