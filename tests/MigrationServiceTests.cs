@@ -406,6 +406,31 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void FullRunExportsTheClassicDocumentsAndImportsThemIntoTheNewDms()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                var adapter = InitializedEngine(archive);
+
+                adapter.Migrate();
+
+                Assert.AreEqual(RemoteMigrationState.Completed, adapter.MigrationState);
+                Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
+            }
+        }
+
+        private static PeldeRel.Migration.Service.Interface.Workflow.IMigrationWorkItemAdapter InitializedEngine(ClassicArchive archive)
+        {
+            Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+            Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.MigrationListener", Path.Combine(archive.Folder, "log", "Migration.log"));
+            var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+            var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+            initialization.Init(false);
+            return initialization.MigrationWorkItemAdapter;
+        }
+
         /// <summary>
         /// A small classic archive: the classic database DMSDB (users, mail rules, documents) on the SQL Server stand-in,
         /// named in the user's SYS1.ini, the new DMS's data path (component K0005100, its program folder holding the
@@ -458,6 +483,65 @@ namespace PeldeRel.Suite.Tests
                     "INSERT INTO XSACC VALUES ('Administration', '111111111'), ('Sachbearbeitung', '111111111');" +
                     "INSERT INTO N_ELM_REGEL VALUES (1, 0), (2, 0);");
                 return archive;
+            }
+
+            /// <summary>
+            /// Two documents 101 and 102 of I_ARCHIV (each a PDF in the archive server's store, UBI client of component
+            /// K0000150) and the DMS's program folder with both export programs (ExportXmlMetaData's stand-in, 068's
+            /// ExportDocuments.exe).
+            /// </summary>
+            public void WithDocumentsInTheArchive()
+            {
+                var repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+                var prog = Directory.CreateDirectory(Path.Combine(this.Folder, "prog")).FullName;
+                foreach (var bin in new[] { Path.Combine(repo, "stubs", "ExportXmlMetaData", "bin", "Debug", "net48"), Path.Combine(repo, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48") })
+                {
+                    foreach (var file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
+                    {
+                        var target = Path.Combine(prog, file.Substring(bin.Length + 1));
+                        Directory.CreateDirectory(Path.GetDirectoryName(target));
+                        File.Copy(file, target, true);
+                    }
+                }
+
+                var ubi = Directory.CreateDirectory(Path.Combine(this.Folder, "ubi", "files")).Parent.FullName;
+                File.WriteAllText(Path.Combine(ubi, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+                File.WriteAllText(Path.Combine(ubi, "files", "bescheid.pdf"), "%PDF-1.4 Bescheid");
+                File.WriteAllText(Path.Combine(ubi, "files", "vertrag.pdf"), "%PDF-1.4 Vertrag");
+                File.WriteAllText(Path.Combine(ubi, "archive.xml"), "<archive>"
+                    + "<document table='I_ARCHIV' uid='00B1' type='3' name='Bescheid'><property name='UNIQUE_DOK_ID'>" + Document101 + "</property><property name='DOKU_NR'>101</property>"
+                    + "<document type='1' name='Bescheid' file='files/bescheid.pdf' format='PDF' fileDate='02.01.2026' fileTime='10:00:00' /></document>"
+                    + "<document table='I_ARCHIV' uid='00B2' type='3' name='Vertrag'><property name='UNIQUE_DOK_ID'>" + Document102 + "</property><property name='DOKU_NR'>102</property>"
+                    + "<document type='1' name='Vertrag' file='files/vertrag.pdf' format='PDF' fileDate='03.01.2026' fileTime='10:00:00' /></document></archive>");
+                File.WriteAllText(Path.Combine(this.Folder, "Components.xml"),
+                    "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(this.Folder, "K0000264") + "\" /></component>"
+                    + "<component id=\"K0000150\" installed=\"true\" progPath=\"" + ubi + "\" />"
+                    + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + this.DataPath + "\" /></component></components>");
+                this.Execute("DROP TABLE I_ARCHIV;"
+                    + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime);"
+                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', '00B1', '" + Document101 + "', '2026-01-02T10:00:00'), (102, 'Vertrag', 10002, 'Beispiel KG', '00B2', '" + Document102 + "', '2026-01-03T10:00:00')");
+            }
+
+            public const string Document101 = "3f2504e0-4f89-11d3-9a0c-0305e82c3101";
+
+            public const string Document102 = "3f2504e0-4f89-11d3-9a0c-0305e82c3102";
+
+            /// <summary>The new DMS's documents (DOKORG's u_dok_dokumente) as "number=description" in order of number.</summary>
+            public string DmsDocuments()
+            {
+                var connection = new SqlConnection("Data Source=127.0.0.1," + this.sqlServer.Port + ";Initial Catalog=" + Path.Combine(this.DataPath, "DOKORG.mdf") + ";User ID=sa;Password=;Pooling=false");
+                connection.Open();
+                using (connection)
+                using (var reader = new SqlCommand("SELECT externedokid, beschreibung FROM TORDEREL.u_dok_dokumente ORDER BY externedokid", connection).ExecuteReader())
+                {
+                    var rows = new System.Collections.Generic.List<string>();
+                    while (reader.Read())
+                    {
+                        rows.Add(reader[0] + "=" + reader[1]);
+                    }
+
+                    return string.Join(" ", rows);
+                }
             }
 
             public void Execute(string sql)

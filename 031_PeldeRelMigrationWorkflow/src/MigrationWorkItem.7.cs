@@ -623,42 +623,67 @@ namespace PeldeRel.Migration.Workflow
             switch (enumMigrationProgressState)
             {
                 case EnumMigrationProgressState.MigrationstartNotStarted:
+                case EnumMigrationProgressState.None:
                     return "Migration Starten";
                 case EnumMigrationProgressState.MigrationImportAfrExportData:
+                case EnumMigrationProgressState.FilingPlan:
                     return "Ablagerahmenplan importieren";
                 case EnumMigrationProgressState.MigrationImportabkData:
+                case EnumMigrationProgressState.Knigge:
                     return "Knigge einspielen";
                 case EnumMigrationProgressState.MigrationDeleteAfrExportData:
+                case EnumMigrationProgressState.DeletingFilingPlans:
                     return "Ablagerahmen löschen";
                 case EnumMigrationProgressState.MigrationMandantenImport:
+                case EnumMigrationProgressState.Clients:
                     return "Mandanten einspielen";
                 case EnumMigrationProgressState.MigrationMandantenExport:
+                case EnumMigrationProgressState.ExportClientsProgress:
                     return "Mandanten exportieren";
                 case EnumMigrationProgressState.MigrationBenutzerExport:
+                case EnumMigrationProgressState.ExportUsersProgress:
                     return "Benutzer exportieren";
                 case EnumMigrationProgressState.MigrationDeleteTableExport:
+                case EnumMigrationProgressState.ExportDeletedProgress:
                     return "Löschtabelle exportieren";
                 case EnumMigrationProgressState.MigrationDeleteTableImport:
+                case EnumMigrationProgressState.ImportDeletedProgress:
                     return "Löschtabelle importieren";
                 case EnumMigrationProgressState.MigrationDatenqualitaetEintragExport:
+                case EnumMigrationProgressState.ExportDatenqualitaetProgress:
                     return "Datenqualität Einträge exportieren";
                 case EnumMigrationProgressState.MigrationDetenqualitaetImport:
+                case EnumMigrationProgressState.ImportDatenqualitaetProgress:
                     return "Datenqualität Einträge importieren";
                 case EnumMigrationProgressState.MigrationStartenNachtrafo:
+                case EnumMigrationProgressState.MigrateMissingDocumentsProgress:
+                case EnumMigrationProgressState.AutomatischerNachtrafo:
                     return "Starte Nachtrafo";
                 case EnumMigrationProgressState.MigrationMigrateDokumente:
+                case EnumMigrationProgressState.ProcessingClassicArchiveDocumentsProgress:
+                case EnumMigrationProgressState.MigrationArchiveRuns:
+                case EnumMigrationProgressState.MigrationDocumentsRuns:
+                case EnumMigrationProgressState.MigratingDocument:
                     return "Dokumente migrieren";
                 case EnumMigrationProgressState.MigrationMigrateBelege:
+                case EnumMigrationProgressState.ProcessingClassicBelegDocumentsProgress:
                     return "Belege migrieren";
                 case EnumMigrationProgressState.MigrateBoDocuments:
+                case EnumMigrationProgressState.ProcessingClassicKammerDocumentsProgress:
                     return "BO Dokumente migrieren";
                 case EnumMigrationProgressState.MigrateCompanyFileCabinetDocuments:
+                case EnumMigrationProgressState.ProcessMixedDomains:
                     return "Unternehmens-Dokumente migrieren";
                 case EnumMigrationProgressState.ExportMetadata:
+                case EnumMigrationProgressState.ExportXmlPackets:
+                case EnumMigrationProgressState.VbsAbfragen:
                     return "Export Metadaten";
                 case EnumMigrationProgressState.ExportFiles:
+                case EnumMigrationProgressState.ExportDocumentsRuns:
                     return "Export Dateien";
                 case EnumMigrationProgressState.ImportDokumente:
+                case EnumMigrationProgressState.ImportDocumentsRuns:
+                case EnumMigrationProgressState.ImportDocumentsArchiveRuns:
                     return "Import Dokumente";
                 case EnumMigrationProgressState.ImportDokumenteBO:
                     return "Import Unternehmens-Dokumente";
@@ -667,12 +692,16 @@ namespace PeldeRel.Migration.Workflow
                 case EnumMigrationProgressState.ImportBelege:
                     return "Import Belege";
                 case EnumMigrationProgressState.ImportSystemwideImportSettings:
+                case EnumMigrationProgressState.LADE_IMPORTVERZEICHNIS_EINSTELLUNGEN:
                     return "Import systemweite Importeinstellungen";
                 case EnumMigrationProgressState.ExportDocumentLinks:
+                case EnumMigrationProgressState.ExportDocLinks:
                     return "Dokumentverknüpfungen exportieren";
                 case EnumMigrationProgressState.ExportAfrFromOldServer:
+                case EnumMigrationProgressState.ExportArp:
                     return "Ablagerahmenplan exportieren";
                 case EnumMigrationProgressState.ExportBoucherProposal:
+                case EnumMigrationProgressState.ExportBuchungsvorschlaege:
                     return "Buchungsvorschläge exportieren";
                 default:
                     throw new ArgumentOutOfRangeException(nameof(enumMigrationProgressState), enumMigrationProgressState, null);

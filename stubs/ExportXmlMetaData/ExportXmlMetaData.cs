@@ -3,6 +3,15 @@
 // Program.ini / SYS1.ini, SQL Server of this machine) and writes what the mode asks for as XML (XmlSerializer):
 //   ActiveDmsClassicUsers  the classic users that can still log on (XSUSR, but admin, Cloudinstall, EMA)
 //   SynchronizedUser       the full name of the classic user of this Windows account (string; empty where none)
+//   INFO                   the archive's size: <DmsBestand><I_ARCHIV><MaxDokuNr/><AnzahlDokumente/></I_ARCHIV>... per table
+//   DOCS, INVOICE, KAMMER, UNTERNEHMEN <xml> <start> <count>
+//                          a packet: the documents DOKU_NR start..start+count-1 of I_ARCHIV, I_BELEG, I_KAMMER,
+//                          I_UNTERNEHMEN as XmlDokumentliste (guid: the row's UNIQUE_DOK_ID where the table has one,
+//                          else one made from the table and number; XHDOC, BETREFF, ERSTELL_DATUM, AENDERUNGS_DATUM,
+//                          MANDANT_NR/_BEZ)
+//   the master-data modes (Bo*, ARP, USER, MDT, KNIGGE, ...) the list of their kind: empty, as the stand-in's classic
+//                          database keeps none of them
+// The XML goes to the file and to standard output (the migration's import reads one, its export the other).
 // Other modes are not there yet: it says so and ends with 3.
 namespace ExportXmlMetaData
 {
@@ -10,8 +19,11 @@ namespace ExportXmlMetaData
     using System.Collections.Generic;
     using System.Data.SqlClient;
     using System.IO;
+    using System.Linq;
     using System.Text;
+    using System.Xml.Linq;
     using System.Xml.Serialization;
+    using PeldeRel.Business.Indexing;
     using PeldeRel.Migration.Interface;
     using PeldeRel.Migration.ServiceContracts.BusinessObjects;
     using Torderel.Framework.PlugInModel;
@@ -40,6 +52,58 @@ namespace ExportXmlMetaData
                 object result;
                 switch (args[0])
                 {
+                    case "INFO":
+                        result = Info(connection);
+                        break;
+                    case "DOCS":
+                    case "INVOICE":
+                    case "KAMMER":
+                    case "UNTERNEHMEN":
+                        result = Packet(connection, args[0], int.Parse(args[2]), int.Parse(args[3]));
+                        break;
+                    case "BoPersons":
+                        result = new XmlClassicPersonenListe();
+                        break;
+                    case "BoSeminars":
+                        result = new XmlClassicSeminarListe();
+                        break;
+                    case "BoTopics":
+                        result = new XmlEreignisListe();
+                        break;
+                    case "BoTopicTypes":
+                        result = new XmlEreignisTypListe();
+                        break;
+                    case "BoTopicBoards":
+                        result = new XmlEreignisGremiumListe();
+                        break;
+                    case "BoPlacesOfFinding":
+                        result = new XmlFundstellenListe();
+                        break;
+                    case "BoDocumentStatus":
+                        result = new XmlDokumentStatusliste();
+                        break;
+                    case "BoFileNumberAreas":
+                        result = new XmlClassicAktenzeichenBereichListe();
+                        break;
+                    case "BoFileNumbers":
+                        result = new XmlClassicAktenzeichenListe();
+                        break;
+                    case "ARP":
+                    case "ArpDomainChanger":
+                    case "SecurityArea":
+                    case "DocumentStatus":
+                    case "InvoiceStatus":
+                    case "Employee":
+                    case "USER":
+                    case "USERCODED":
+                    case "MDT":
+                    case "MDTKZL":
+                    case "Akten":
+                    case "KNIGGE":
+                    case "NOTEKNIGGE":
+                    case "DOMAINS":
+                        result = new XElement(args[0]);
+                        break;
                     case "ActiveDmsClassicUsers":
                         result = ActiveUsers(connection);
                         break;
@@ -51,13 +115,19 @@ namespace ExportXmlMetaData
                         return 3;
                 }
 
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(args[1])));
-                using (var writer = new StreamWriter(args[1], false, Encoding.UTF8))
+                var xml = new Utf8StringWriter();
+                if (result is XNode node)
                 {
-                    new XmlSerializer(result.GetType()).Serialize(writer, result);
+                    xml.Write(node.ToString());
+                }
+                else
+                {
+                    new XmlSerializer(result.GetType()).Serialize(xml, result);
                 }
 
-                Console.WriteLine(args[0] + " written to " + args[1]);
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(args[1])));
+                File.WriteAllText(args[1], xml.ToString(), Encoding.UTF8);
+                Console.Out.Write(xml.ToString());
                 return 0;
             }
         }
@@ -78,6 +148,103 @@ namespace ExportXmlMetaData
             }
 
             return users;
+        }
+
+        private static readonly string[] DocumentTables = { "I_ARCHIV", "I_BELEG", "I_KAMMER" };
+
+        /// <summary>Per document table its highest number and its count (0 where the table is not there).</summary>
+        private static XElement Info(SqlConnection connection)
+        {
+            var info = new XElement("DmsBestand");
+            foreach (var table in DocumentTables)
+            {
+                int max = 0, count = 0;
+                if (Columns(connection, table).Count > 0)
+                {
+                    using (var reader = new SqlCommand("SELECT MAX(DOKU_NR), COUNT(*) FROM " + table, connection).ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            max = reader.IsDBNull(0) ? 0 : Convert.ToInt32(reader[0]);
+                            count = Convert.ToInt32(reader[1]);
+                        }
+                    }
+                }
+
+                info.Add(new XElement(table, new XElement("MaxDokuNr", max), new XElement("AnzahlDokumente", count)));
+            }
+
+            return info;
+        }
+
+        private static XmlDokumentliste Packet(SqlConnection connection, string mode, int start, int count)
+        {
+            var table = mode == "DOCS" ? "I_ARCHIV" : mode == "INVOICE" ? "I_BELEG" : "I_" + mode;
+            var list = new XmlDokumentliste();
+            var columns = Columns(connection, table);
+            if (columns.Count == 0)
+            {
+                return list;
+            }
+
+            var command = new SqlCommand("SELECT * FROM " + table + " WHERE DOKU_NR >= @start AND DOKU_NR < @end ORDER BY DOKU_NR", connection);
+            command.Parameters.AddWithValue("start", start);
+            command.Parameters.AddWithValue("end", start + count);
+            using (var reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    Func<string, object> value = name => columns.Contains(name) && !reader.IsDBNull(reader.GetOrdinal(name)) ? reader[name] : null;
+                    var number = Convert.ToInt32(reader["DOKU_NR"]);
+                    list.XmlDocument.Add(new PeldeRel.Business.XmlDocument
+                    {
+                        Uniquedokid = value("UNIQUE_DOK_ID") != null ? Guid.Parse(value("UNIQUE_DOK_ID").ToString()) : NameGuid(table + ":" + number),
+                        XhDoc = value("XHDOC")?.ToString(),
+                        Externedokid = number,
+                        Beschreibung = value("BETREFF")?.ToString(),
+                        Erstelldatum = value("ERSTELL_DATUM") as DateTime? ?? DateTime.MinValue,
+                        Aenderungsdatum = value("AENDERUNGS_DATUM") as DateTime? ?? DateTime.MinValue,
+                        XmlProbject = value("MANDANT_NR") == null ? null : new PeldeRel.Business.XmlProbject { Bezeichnung = value("MANDANT_NR").ToString(), Bezeichnung2 = value("MANDANT_BEZ")?.ToString() },
+                    });
+                }
+            }
+
+            return list;
+        }
+
+        /// <summary>The table's columns (upper case); none where the table is not there.</summary>
+        private static System.Collections.Generic.HashSet<string> Columns(SqlConnection connection, string table)
+        {
+            var columns = new System.Collections.Generic.HashSet<string>();
+            try
+            {
+                using (var reader = new SqlCommand("SELECT * FROM " + table + " WHERE 1 = 0", connection).ExecuteReader())
+                {
+                    for (var i = 0; i < reader.FieldCount; i++)
+                    {
+                        columns.Add(reader.GetName(i).ToUpperInvariant());
+                    }
+                }
+            }
+            catch (SqlException)
+            {
+            }
+
+            return columns;
+        }
+
+        /// <summary>Text whose XML declaration says UTF-8, as the file is written.</summary>
+        private sealed class Utf8StringWriter : StringWriter
+        {
+            public override Encoding Encoding => Encoding.UTF8;
+        }
+
+        private static Guid NameGuid(string name)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(name)));
+            }
         }
 
         private static string SynchronizedUser(SqlConnection connection)

@@ -206,11 +206,12 @@ namespace PeldeRel.Migration.Workflow
         Kammer,
         Unternehmen,
 
-        // Values the workflow (031) and the service (055) use as well.
-        Archive,
-        BelegArchive,
-        Chamber,
-        CompanyFileCabinet,
+        // Values the workflow (031) and the service (055) use as well; the first ones name a source above (031's run
+        // passes one name, its document export switches on the other).
+        Archive = Archiv,
+        BelegArchive = Beleg,
+        Chamber = Kammer,
+        CompanyFileCabinet = Unternehmen,
         CustomerClassic,
         CustomerClassicArchive,
         DmsArchiv,
@@ -221,10 +222,10 @@ namespace PeldeRel.Migration.Workflow
         I_BELEG,
         I_KAMMER,
         I_UNTERNEHMEN,
-        Temp,
         Unknown,
-        Voucher,
-        iBelege
+        iBelege,
+        Temp = Unknown,
+        Voucher = Beleg,
 
     }
 

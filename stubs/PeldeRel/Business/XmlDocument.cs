@@ -14,7 +14,11 @@ namespace PeldeRel.Business
         public DateTime Erstelldatum { get; set; }
 
         /// <summary>The document's id in the new DMS (0 before its import).</summary>
+        [System.Xml.Serialization.XmlElement("DokumenteId")]
         public int Dokumenteid { get; set; }
+
+        /// <summary>The document's id in the classic archive (its XHDOC), which the document export reads it by.</summary>
+        public string XhDoc { get; set; }
 
         public string Beschreibung { get; set; }
 

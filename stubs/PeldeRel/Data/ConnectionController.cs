@@ -35,6 +35,7 @@ namespace PeldeRel.Data
 
         public PeldeRel.HelperLibrary.Interface.Data.IConnectionHandler CreateDocumentConnection()
         {
+            DokorgTables.Ensure(this);
             var connection = new SqlConnection(this.Dokorg.Connection.ConnectionString);
             connection.Open();
             return new DocumentConnection(connection);

@@ -101,29 +101,27 @@ namespace PeldeRel.Business.Indexing
             }
         }
 
-        /// <summary>The files the document export wrote for the packet's documents: MediaData\Document_&lt;id&gt;* beside the packet.</summary>
+        /// <summary>The files the document export wrote for the packet's documents: the entries' XmlStrukturElement/Dateipfad
+        /// (relative to the import folder, the packet folder's parent).</summary>
         public void ImportXhDocs(string fileName)
         {
             this.EnsureTables();
-            var mediaData = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(fileName)) ?? string.Empty, "MediaData");
-            if (!Directory.Exists(mediaData))
-            {
-                return;
-            }
-
+            var importFolder = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(fileName))) ?? string.Empty;
             var connection = this.Open();
-            foreach (var document in ReadPacket(fileName))
+            foreach (var document in XElement.Load(fileName).Elements("XmlDocument"))
             {
-                foreach (var file in Directory.GetFiles(mediaData, "Document_" + document.Externedokid + "*"))
+                var guid = (string)document.Element("Uniquedokid");
+                foreach (var path in document.Elements("XmlStrukturElement").Select(e => (string)e.Element("Dateipfad")).Where(p => !string.IsNullOrEmpty(p)))
                 {
+                    var file = Path.Combine(importFolder, path.Replace('\\', Path.DirectorySeparatorChar));
                     using (var command = connection.CreateCommand())
                     {
                         command.CommandText = "DELETE FROM TORDEREL.u_dok_dateien WHERE uniquedokid = @guid AND datei = @file";
-                        command.Parameters.AddWithValue("@guid", document.Uniquedokid.ToString());
-                        command.Parameters.AddWithValue("@file", Path.GetFileName(file));
+                        command.Parameters.AddWithValue("@guid", guid);
+                        command.Parameters.AddWithValue("@file", path);
                         command.ExecuteNonQuery();
                         command.CommandText = "INSERT INTO TORDEREL.u_dok_dateien (uniquedokid, datei, groesse) VALUES (@guid, @file, @size)";
-                        command.Parameters.AddWithValue("@size", new FileInfo(file).Length);
+                        command.Parameters.AddWithValue("@size", File.Exists(file) ? new FileInfo(file).Length : 0L);
                         command.ExecuteNonQuery();
                     }
                 }
@@ -243,42 +241,8 @@ namespace PeldeRel.Business.Indexing
             }
         }
 
-        /// <summary>Makes the stand-in's tables in DOKORG where they are missing.</summary>
-        private void EnsureTables()
-        {
-            var connection = this.Open();
-            foreach (var table in new[]
-            {
-                "u_dok_dokumente (id int, uniquedokid nvarchar(36), externedokid int, beschreibung nvarchar(max), bereich nvarchar(200), mandant nvarchar(200), erstelldatum datetime, aenderungsdatum datetime)",
-                "u_dok_dateien (uniquedokid nvarchar(36), datei nvarchar(260), groesse bigint)",
-                "u_dok_stammdaten (art nvarchar(80), schluessel nvarchar(200), inhalt nvarchar(max))",
-            })
-            {
-                using (var command = connection.CreateCommand())
-                {
-                    command.CommandText = "SELECT COUNT(*) FROM TORDEREL." + table.Substring(0, table.IndexOf(' '));
-                    try
-                    {
-                        command.ExecuteScalar();
-                    }
-                    catch (SqlException)
-                    {
-                        command.CommandText = "CREATE TABLE TORDEREL." + table;
-                        command.ExecuteNonQuery();
-                    }
-                }
-            }
-        }
+        private void EnsureTables() => DokorgTables.Ensure(this.connectionController);
 
-        private SqlConnection Open()
-        {
-            var connection = this.connectionController.Dokorg.Connection;
-            if (connection.State != System.Data.ConnectionState.Open)
-            {
-                connection.Open();
-            }
-
-            return connection;
-        }
+        private SqlConnection Open() => DokorgTables.Ensure(this.connectionController);
     }
 }
