@@ -421,6 +421,22 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void DeltaRunAfterTheFullRunTakesOverTheDocumentsChangedInTheClassicArchiveSince()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                var adapter = InitializedEngine(archive);
+                adapter.Migrate();
+                archive.Execute("UPDATE I_ARCHIV SET BETREFF = 'Vertrag 2026', AENDERUNGS_DATUM = '" + DateTime.Now.AddDays(1).ToString("s") + "' WHERE DOKU_NR = 102");
+
+                adapter.MigrateDelta();
+
+                Assert.AreEqual("101=Bescheid 2025 102=Vertrag 2026", archive.DmsDocuments());
+            }
+        }
+
         private static PeldeRel.Migration.Service.Interface.Workflow.IMigrationWorkItemAdapter InitializedEngine(ClassicArchive archive)
         {
             Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));

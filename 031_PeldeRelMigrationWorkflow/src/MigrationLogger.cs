@@ -124,8 +124,14 @@ namespace PeldeRel.Migration.Workflow
         }
 
         /// <summary>Reads a list of log entries from its XML text (as the export programs write it).</summary>
+        /// <summary>A list of entries: its XML, or the file that holds it (the delta export's file).</summary>
         public List<MigrationLog> ReadList(string xml)
         {
+            if (!string.IsNullOrWhiteSpace(xml) && !xml.TrimStart().StartsWith("<", StringComparison.Ordinal))
+            {
+                xml = File.Exists(xml) ? File.ReadAllText(xml) : null;
+            }
+
             if (string.IsNullOrWhiteSpace(xml))
             {
                 return new List<MigrationLog>();

@@ -202,6 +202,9 @@ namespace PeldeRel.Migration.Workflow
         public void OnExecutionFinished(EnumMigrationState migrationState)
         {
             MigrationState = migrationState;
+            // a completed run is the one a delta run can follow
+            if (migrationState == EnumMigrationState.Completed)
+                IsDeltaMigrationAllowed = true;
             Statistics.CommitCurrentRun();
             ExecutionFinished?.Invoke(this, EventArgs.Empty);
         }

@@ -9,6 +9,11 @@
 //                          I_UNTERNEHMEN as XmlDokumentliste (guid: the row's UNIQUE_DOK_ID where the table has one,
 //                          else one made from the table and number; XHDOC, BETREFF, ERSTELL_DATUM, AENDERUNGS_DATUM,
 //                          MANDANT_NR/_BEZ)
+//   DOCUMENTLIST, INVOICELIST, KAMMERLIST, UNTERNEHMENSLIST <xml> <id file>
+//                          a packet of the documents whose numbers the id file lists (one a line)
+//   DeltaDocuments <documents' date> <receipts' date> <xml>
+//                          the documents of I_ARCHIV (I_BELEG) changed (AENDERUNGS_DATUM) after the date, as the
+//                          migration log's entries (List<MigrationLog>)
 //   the master-data modes (Bo*, ARP, USER, MDT, KNIGGE, ...) the list of their kind: empty, as the stand-in's classic
 //                          database keeps none of them
 // The XML goes to the file and to standard output (the migration's import reads one, its export the other).
@@ -59,7 +64,18 @@ namespace ExportXmlMetaData
                     case "INVOICE":
                     case "KAMMER":
                     case "UNTERNEHMEN":
-                        result = Packet(connection, args[0], int.Parse(args[2]), int.Parse(args[3]));
+                        result = Packet(connection, args[0], Enumerable.Range(int.Parse(args[2]), int.Parse(args[3])).ToList());
+                        break;
+                    case "DOCUMENTLIST":
+                    case "INVOICELIST":
+                    case "KAMMERLIST":
+                    case "UNTERNEHMENSLIST":
+                        result = Packet(connection, args[0].Replace("LIST", string.Empty).Replace("DOCUMENT", "DOCS").Replace("UNTERNEHMENS", "UNTERNEHMEN"),
+                            File.ReadAllLines(args[2]).Where(l => l.Trim().Length > 0).Select(int.Parse).ToList());
+                        break;
+                    case "DeltaDocuments":
+                        result = Changed(connection, DateTime.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture), DateTime.Parse(args[2], System.Globalization.CultureInfo.InvariantCulture));
+                        args[1] = args[3];
                         break;
                     case "BoPersons":
                         result = new XmlClassicPersonenListe();
@@ -177,7 +193,38 @@ namespace ExportXmlMetaData
             return info;
         }
 
-        private static XmlDokumentliste Packet(SqlConnection connection, string mode, int start, int count)
+        private static System.Collections.Generic.List<PeldeRel.Business.MigrationLog> Changed(SqlConnection connection, DateTime documentsSince, DateTime receiptsSince)
+        {
+            var changed = new System.Collections.Generic.List<PeldeRel.Business.MigrationLog>();
+            foreach (var table in new[] { "I_ARCHIV", "I_BELEG" })
+            {
+                var columns = Columns(connection, table);
+                if (!columns.Contains("AENDERUNGS_DATUM"))
+                {
+                    continue;
+                }
+
+                var command = new SqlCommand("SELECT DOKU_NR FROM " + table + " WHERE AENDERUNGS_DATUM > @since ORDER BY DOKU_NR", connection);
+                command.Parameters.AddWithValue("since", table == "I_ARCHIV" ? documentsSince : receiptsSince);
+                var numbers = new System.Collections.Generic.List<int>();
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        numbers.Add(Convert.ToInt32(reader[0]));
+                    }
+                }
+
+                foreach (var document in Packet(connection, table == "I_ARCHIV" ? "DOCS" : "INVOICE", numbers).XmlDocument)
+                {
+                    changed.Add(new PeldeRel.Business.MigrationLog { UniqueDocId = document.Uniquedokid, DokNr = document.Externedokid, Beleg = table == "I_BELEG", Beschreibung = document.Beschreibung });
+                }
+            }
+
+            return changed;
+        }
+
+        private static XmlDokumentliste Packet(SqlConnection connection, string mode, System.Collections.Generic.IList<int> numbers)
         {
             var table = mode == "DOCS" ? "I_ARCHIV" : mode == "INVOICE" ? "I_BELEG" : "I_" + mode;
             var list = new XmlDokumentliste();
@@ -187,13 +234,16 @@ namespace ExportXmlMetaData
                 return list;
             }
 
-            var command = new SqlCommand("SELECT * FROM " + table + " WHERE DOKU_NR >= @start AND DOKU_NR < @end ORDER BY DOKU_NR", connection);
-            command.Parameters.AddWithValue("start", start);
-            command.Parameters.AddWithValue("end", start + count);
+            var command = new SqlCommand("SELECT * FROM " + table + " ORDER BY DOKU_NR", connection);
             using (var reader = command.ExecuteReader())
             {
                 while (reader.Read())
                 {
+                    if (!numbers.Contains(Convert.ToInt32(reader["DOKU_NR"])))
+                    {
+                        continue;
+                    }
+
                     Func<string, object> value = name => columns.Contains(name) && !reader.IsDBNull(reader.GetOrdinal(name)) ? reader[name] : null;
                     var number = Convert.ToInt32(reader["DOKU_NR"]);
                     list.XmlDocument.Add(new PeldeRel.Business.XmlDocument

@@ -214,10 +214,6 @@ namespace PeldeRel.Migration.Workflow
         CompanyFileCabinet = Unternehmen,
         CustomerClassic,
         CustomerClassicArchive,
-        DmsArchiv,
-        DmsBeleg,
-        DmsImportUnternehmen,
-        DmsKammer,
         I_ARCHIV,
         I_BELEG,
         I_KAMMER,
@@ -226,6 +222,10 @@ namespace PeldeRel.Migration.Workflow
         iBelege,
         Temp = Unknown,
         Voucher = Beleg,
+        DmsArchiv = Archiv,
+        DmsBeleg = Beleg,
+        DmsImportUnternehmen = Unternehmen,
+        DmsKammer = Kammer,
 
     }
 
