@@ -437,6 +437,30 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void RepairRunExportsAgainTheDocumentWhoseExportFailedAndImportsItsFile()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                var store = Path.Combine(archive.Folder, "ubi", "archive.xml");
+                var full = File.ReadAllText(store);
+                // the archive server lacks document 102 during the full run
+                File.WriteAllText(store, full.Substring(0, full.IndexOf("<document table='I_ARCHIV' uid='00B2'", StringComparison.Ordinal)) + "</archive>");
+                var adapter = InitializedEngine(archive);
+                adapter.Migrate();
+                File.WriteAllText(store, full);
+
+                // the check of the classic archive against the new DMS reports 102 missing; the user repairs it
+                var missing = new RemoteDmsClassicRepositoryEntry { UniqueDokId = new Guid(ClassicArchive.Document102), DocumentId = 102, Description = "Vertrag" };
+                adapter.AddErrorLogEntries(new[] { missing });
+                adapter.MigrateMissingDocuments(new RemoteMigrationDocumentCollection { new RemoteMigrationDocument { Identifier = new RemoteDocumentIdentifier { DocumentIdClassic = 102, DocumentGuidClassic = missing.UniqueDokId } } });
+
+                Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
+                Assert.AreEqual("101=bescheid.pdf 102=vertrag.pdf", archive.DmsFiles());
+            }
+        }
+
         private static PeldeRel.Migration.Service.Interface.Workflow.IMigrationWorkItemAdapter InitializedEngine(ClassicArchive archive)
         {
             Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
@@ -534,13 +558,31 @@ namespace PeldeRel.Suite.Tests
                     + "<component id=\"K0000150\" installed=\"true\" progPath=\"" + ubi + "\" />"
                     + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + this.DataPath + "\" /></component></components>");
                 this.Execute("DROP TABLE I_ARCHIV;"
-                    + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime);"
-                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', '00B1', '" + Document101 + "', '2026-01-02T10:00:00'), (102, 'Vertrag', 10002, 'Beispiel KG', '00B2', '" + Document102 + "', '2026-01-03T10:00:00')");
+                    + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100));"
+                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', '00B1', '" + Document101 + "', '2026-01-02T10:00:00', NULL), (102, 'Vertrag', 10002, 'Beispiel KG', '00B2', '" + Document102 + "', '2026-01-03T10:00:00', NULL)");
             }
 
             public const string Document101 = "3f2504e0-4f89-11d3-9a0c-0305e82c3101";
 
             public const string Document102 = "3f2504e0-4f89-11d3-9a0c-0305e82c3102";
+
+            /// <summary>The new DMS's document files (DOKORG's u_dok_dateien) as "guid's last 3 digits=file name".</summary>
+            public string DmsFiles()
+            {
+                var connection = new SqlConnection("Data Source=127.0.0.1," + this.sqlServer.Port + ";Initial Catalog=" + Path.Combine(this.DataPath, "DOKORG.mdf") + ";User ID=sa;Password=;Pooling=false");
+                connection.Open();
+                using (connection)
+                using (var reader = new SqlCommand("SELECT uniquedokid, datei FROM TORDEREL.u_dok_dateien ORDER BY uniquedokid", connection).ExecuteReader())
+                {
+                    var rows = new System.Collections.Generic.List<string>();
+                    while (reader.Read())
+                    {
+                        rows.Add(reader[0].ToString().Substring(33) + "=" + Path.GetFileName(reader[1].ToString().Replace('\\', '/')));
+                    }
+
+                    return string.Join(" ", rows);
+                }
+            }
 
             /// <summary>The new DMS's documents (DOKORG's u_dok_dokumente) as "number=description" in order of number.</summary>
             public string DmsDocuments()

@@ -90,6 +90,22 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// ReadingStructureElementsFailed
         /// </summary>
-        ReadingStructureElementsFailed
+        ReadingStructureElementsFailed,
+
+        // The migration log's other reasons (the DMS's EnumFehlerNummer, as 031, 055 and 068 log them) under the reason
+        // they are.
+        DokumentNichtMigriert = Unknown,
+        Id12 = Unknown,
+        KeineMitDefektenRevisionen = CanNotReadAnyRevision,
+        KeineStrukturKnoten = ReadingStructureElementsFailed,
+        MailWiederhergestelltNichtErfolgreich = MailRetrieveFailed,
+        Master_fehlerhaft = Unknown,
+        MissingDocumentFound = Unknown,
+        SeminarNotFound = Unknown,
+        TimeOutBeimExportieren = TimeoutOver,
+        UdidNichtGefundenOderFehlendeAclRechte = MissingAclRights,
+        VeranstaltungNotFound = Unknown,
+        XsltTransformationFehlgeschlagen = XmlTransformationFailed,
+        kein_Master_vorhanden = Unknown,
     }
 }

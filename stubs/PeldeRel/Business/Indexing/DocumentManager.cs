@@ -5,7 +5,8 @@
 // document already there by its guid is updated: delta and repair runs), their exported files (MediaData) rows of
 // u_dok_dateien; the master-data files (filing plan, states, users, clients...) are kept entry by entry (each child
 // element of the file's root) in u_dok_stammdaten under the file's kind. The stand-in keeps no revisions, black
-// markers or tasks; their flags change nothing.
+// markers or tasks; their flags change nothing. An entry without a document guid (the document export's empty entry of
+// a document it could not export) is skipped.
 namespace PeldeRel.Business.Indexing
 {
     using System;
@@ -78,7 +79,8 @@ namespace PeldeRel.Business.Indexing
             deltaDate = DateTime.MinValue;
             this.EnsureTables();
             var connection = this.Open();
-            foreach (var document in ReadPacket(fileName))
+            // an entry without a document id (one the document export could not export) is no document
+            foreach (var document in ReadPacket(fileName).Where(d => d.Uniquedokid != Guid.Empty))
             {
                 deltaDate = document.Aenderungsdatum > deltaDate ? document.Aenderungsdatum : deltaDate;
                 using (var command = connection.CreateCommand())
