@@ -106,6 +106,35 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN GESAMT"));
 
             CollectionAssert.AreEqual(new[] { "99 Veraltet N" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART]"));
+            StringAssert.Contains(this.Protocol(), "Übernahme aller Mandanten");
+        }
+
+        [TestMethod]
+        public void MasterDataTransfer_ClientsAndCaseFiles_WritesTheSddsClientAndTheCaseFileOfItsStoredOrderIntoTheDmsTables()
+        {
+            // The DMS database as the stand-in's schema creates it (stubs/SqlServer/schemas: SYS_TORDEREL with the
+            // installation's row, the client, order, case-file and company-structure tables); the order is in the DMS
+            // already (orders come from the back office's field-exchange COM server, which Mono cannot activate).
+            this.server.Dispose();
+            this.server = SqlServerStandIn.Start(Path.Combine(this.work, "dms"), Path.Combine(Root, "stubs", "SqlServer", "schemas"));
+            this.environment["Torderel.Framework.SqlServer"] = "127.0.0.1," + this.server.Port;
+            var sdd = Path.Combine(this.work, "Sdd.MasterData.xml");
+            File.Copy(Path.Combine(Root, "tests", "AppComponents", "Sdd.MasterData.xml"), sdd);
+            this.environment["Sdd.DataFile"] = sdd;
+            this.Execute("INSERT INTO [dbo].[N_AUFTRAG] ([AUFTRAG_AJ_NR], [AUFTRAG_BEZ], [MANDANT_NR], [SYSINDEXSTATE], [SYSROWID]) VALUES ('2026 - 000001', 'Jahresabschluss 2026', '10001', 0, 'ORDER1')");
+            // A setting stored by an earlier run (bulk save of clients on) is read back through the shared layer.
+            this.Execute("INSERT INTO [dbo].[u_dms_eigenschaften] ([eigenschaft], [wert]) VALUES ('TransClientXml', '1')");
+
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN /AKTEN"));
+
+            var client = this.Rows("SELECT [MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [MANDANT_STATUS], [MANDANT_ORT] FROM [dbo].[N_MANDANT] WHERE [MANDANT_GUID] = '3f0c9a52-7d1e-4a2b-9c3d-5e6f7a8b9c01'").Single();
+            StringAssert.EndsWith(client, " 10001 Muster GmbH aktiv Nürnberg");
+            var clientId = client.Split(' ')[0];
+            CollectionAssert.AreEqual(new[] { "7 Arbeitsrecht" }, this.Rows("SELECT [RA_REFERAT_NR], [RA_REFERAT] FROM [dbo].[N_RA_REFERAT]"));
+            CollectionAssert.AreEqual(new[] { "2026 - 000001 Jahresabschluss 2026 " + clientId + " 10001 Muster GmbH 12/26 12 2026" },
+                this.Rows("SELECT [AUFTRAG_AJ_NR], [AUFTRAG_BEZ], [MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [RA_AZ], [RA_AKTEN_LFD_NR], [RA_AKTEN_JAHR] FROM [dbo].[N_AKTE] WHERE [RA_AKTEN_GUID] = '7c2d3e4f-1111-4222-8333-444455556666'"));
+            Assert.AreNotEqual(string.Empty, this.Rows("SELECT [PHX_UEBERNAHME_DATUM] FROM [dbo].[SYS_TORDEREL]").Single(), "the case-file sync date is kept in the settings row");
+            StringAssert.Contains(this.Protocol(), "1 / 1 Akten übernommen");
         }
 
         [TestMethod]
@@ -248,6 +277,136 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(ResultCode.Error, result.ResultCode);
             Assert.AreEqual(0, result.SaveCount);
             caseFiles.Verify(c => c.ExecuteMasterDataTransfer(null, options, It.IsAny<DataTransferResult>()), Times.Once());
+        }
+
+        [TestMethod]
+        public void SingleClientTransfer_FromTheOrchestrator_UpdatesTheStoredClientWithTheSourcesValues()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var guid = Guid.NewGuid();
+            var source = Client(guid, "10001", "Muster GmbH Neu");
+            var stored = Client(guid, "10001", "Muster GmbH");
+            var provider = new Mock<IClientDataProvider>();
+            provider.Setup(p => p.GetClientByGuid(It.IsAny<FormatTypeResponsibleEmployeeOrPartner>(), guid)).Returns(source);
+            var persistence = new Mock<IClientPersistenceService>();
+            persistence.Setup(p => p.GetClientByGuid(guid)).Returns(stored);
+            var cache = new Mock<IMasterDataTransferCacheManager> { DefaultValue = DefaultValue.Mock };
+            root.Services.Add(provider.Object);
+            root.Services.Add(persistence.Object);
+            root.Services.Add(cache.Object);
+            root.Services.Add(Mock.Of<IConfigurationService>());
+            root.Services.Add(Mock.Of<IMasterDataTransferEnvironmentService>());
+            var protocol = new Mock<IProtocolMasterDataTransferManager>();
+            root.Services.Add(protocol.Object);
+            root.Services.Add(Mock.Of<ICaseFilePersistenceService>());
+            root.Services.Add(Mock.Of<IOrderPersistenceService>());
+            root.Services.Add(Mock.Of<IEmployeePersistenceService>());
+            root.Services.Add(Mock.Of<IClientGroupPersistenceService>());
+            root.Services.Add<IClientMasterDataTransferManager>(new ClientMasterDataTransferManager(root));
+            root.Services.Add<IMasterDataTransferManager>(new MasterDataTransferManager(root));
+            var orchestrator = root.WorkItems.AddNew<MasterDataTransferOrchestratorWorkItem>();
+
+            var result = orchestrator.RunMasterDataTransferSingleClientOnly(guid, false);
+
+            Assert.IsTrue(result.CheckContinueWorkAllowed(), string.Join("; ", result.Errors.Concat(result.Warnings)));
+            persistence.Verify(p => p.UpdateClient(stored), Times.Once());
+            persistence.Verify(p => p.InsertClient(It.IsAny<IClient>()), Times.Never());
+            Assert.AreEqual("Muster GmbH Neu", stored.Name);
+            Assert.AreEqual("transfer", stored.SysModifyUser);
+            cache.Verify(c => c.AddClientToSddCache(source), Times.Once());
+            protocol.Verify(p => p.ProtokollAndSetCountsSingleTransfer(It.IsAny<Torderel.Framework.Diagnostics.RealTimeTracing.OPCode>(), It.IsAny<string>(), It.IsAny<TransferResult>(), true, It.IsAny<string>()), Times.Once());
+        }
+
+        [TestMethod]
+        public void WizardResultPage_ShowsTheKindsTheSelectedTransferTookAndItsLogLineAfterAWarning()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var run = new DataTransferResult();
+            run.ClientResult.AddResult(new TransferResult(ResultCode.Warning, 2, 1));
+            run.ReportPath = "Stammdatenübernahme.log";
+            var manager = new Mock<IMasterDataTransferManager>();
+            manager.Setup(m => m.ExecuteMasterDataTransfer(null, It.Is<DataTransferOptions>(o => o.Clients && !o.Orders))).Returns(run);
+            root.Services.Add(manager.Object);
+            var wizard = root.WorkItems.AddNew<MasterDataTransferWizardWorkItem>();
+            wizard.OnMasterDataSelectionChanged(new DataTransferOptions { Clients = true });
+
+            Assert.AreSame(run, wizard.TransferSelectedMasterData());
+
+            var page = new Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.WizardResultController { WorkItem = wizard };
+            Assert.AreEqual("Mandanten", page.Clients);
+            Assert.IsTrue(page.ClientsResultVisible);
+            Assert.IsFalse(page.OrdersResultVisible);
+            Assert.IsFalse(page.CaseFilesResultVisible);
+            Assert.IsTrue(page.LogMessageVisible);
+        }
+
+        [TestMethod]
+        public void TorriRioSelectiveClientUpdate_RunsTheClientTransferThroughTheRichClientService()
+        {
+            var root = new Torderel.Framework.WorkItemModel.WorkItem();
+            var run = new DataTransferResult();
+            var manager = new Mock<IMasterDataTransferManager>();
+            manager.Setup(m => m.ExecuteMasterDataTransfer(null, It.Is<DataTransferOptions>(o => o.Clients && !o.Orders && !o.CaseFiles))).Returns(() => run);
+            root.Services.Add(manager.Object);
+            Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = root;
+            try
+            {
+                var masterData = new TorriRio.CStammdatenClass();
+                run.ClientResult.AddResult(new TransferResult(ResultCode.Ok, 3, 3));
+                Assert.IsTrue(masterData.UpdateMandantSelectiv());
+
+                run = new DataTransferResult();
+                run.ClientResult.AddResult(new TransferResult(ResultCode.Error));
+                Assert.IsFalse(new TorriRio.CStammdatenClass().UpdateMandantSelectiv());
+            }
+            finally
+            {
+                Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem = null;
+            }
+        }
+
+        [TestMethod]
+        public void TorriRioNote_ShowsTheNoteDialogAndGivesBackTheChangedNoteAfterOk()
+        {
+            var note = new TorriRio.CNotizClass();
+            string text = "Erste Zeile", stamp = "18.12.2026 Mustermann", number = "D-4711";
+            short mode = (short)Torderel.PeldeRel.Shared.Interfaces.NoteDialogMode.CanModify;
+            Assert.IsTrue(note.Init(ref text, ref stamp, ref mode));
+            Assert.IsTrue(note.SetDokNr(ref number));
+            object modal = false;
+
+            Assert.IsTrue(note.ShowNotiz(ref modal));
+            Application.DoEvents();
+
+            var view = Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f)).OfType<Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog.NoteDialogView>().Single();
+            var controls = Descendants(view).ToList();
+            Assert.AreEqual("D-4711", controls.OfType<TextBox>().Single(t => t.Name == "textBoxDocNumber").Text);
+            controls.OfType<TextBox>().Single(t => t.Name == "textBoxNote").Text = "Erste Zeile geändert";
+            controls.OfType<Button>().Single(b => b.Name == "buttonOk").PerformClick();
+
+            short result = -1;
+            Assert.IsTrue(note.GetResult(ref result));
+            Assert.AreEqual((short)1, result);
+            string changed = null;
+            Assert.IsTrue(note.GetNotizText(ref changed));
+            Assert.AreEqual("Erste Zeile geändert", changed);
+            Assert.IsTrue(note.CloseNotiz());
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+            => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        private static IClient Client(Guid guid, string number, string name)
+        {
+            var client = new Mock<IClient>();
+            client.SetupAllProperties();
+            client.Object.Guid = guid.ToString();
+            client.Object.Number = number;
+            client.Object.Name = name;
+            client.Object.Company = Mock.Of<ICompany>(c => c.Guid == "aaaaaaaa-0000-4000-8000-000000000001");
+            client.Object.Branch = Mock.Of<IBranch>(b => b.Guid == "bbbbbbbb-0000-4000-8000-000000000001");
+            client.Object.SubjectGroup = Mock.Of<ISubjectGroup>(g => g.Guid == "cccccccc-0000-4000-8000-000000000001");
+            return client.Object;
         }
 
         [TestMethod]
