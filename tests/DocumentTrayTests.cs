@@ -452,6 +452,71 @@ namespace PeldeRel.Suite.Tests {
             };
         }
 
+        /// <summary>The tray's public manager (loaded with the tray's business plug-in) as the Fred client (122) uses it on
+        /// import while Fred is off: the unanalysable letter's state goes into the tray database (107's schema, in the
+        /// tray component's data path); its full text is written, read back and deleted there.</summary>
+        [TestMethod]
+        public void FredImportWritesTheLettersStateIntoTheTrayDatabase_AndItsFulltextIsReadBack() {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
+            var work = Path.Combine(Path.GetTempPath(), "traymgr-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            File.WriteAllText(Path.Combine(work, "Components.xml"), "<components><component id=\"K0005210\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + work + "\"><directory path=\"" + work + "\" /></dataCategory></component></components>");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(dir.FullName, "107_PeldeRelPeaDocTrayData", "src", "Schema"))) {
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(work, "Components.xml"));
+                try {
+                    Mock<ITrayDocument> letter = new Mock<ITrayDocument>(), invoice = new Mock<ITrayDocument>();
+                    using (var connection = new System.Data.SqlClient.SqlConnection(server.ConnectionString("DOCTRAY"))) {
+                        connection.Open();
+                        foreach (var (document, application) in new[] { (letter, ".docx"), (invoice, ".pdf") }) {
+                            document.SetupProperty(d => d.Guid, Guid.NewGuid());
+                            document.SetupProperty(d => d.AnalyzerData);
+                            document.SetupProperty(d => d.FulltextId, -1);
+                            document.SetupGet(d => d.Application).Returns(application);
+                            var insert = new System.Data.SqlClient.SqlCommand("INSERT INTO TORDEREL.u_dot_Document (UserId, Guid, SortOrder, Application, FileContentId) VALUES ('me', @guid, 1, @application, 0)", connection);
+                            insert.Parameters.AddWithValue("guid", document.Object.Guid.Value);
+                            insert.Parameters.AddWithValue("application", application);
+                            insert.ExecuteNonQuery();
+                        }
+                    }
+
+                    var root = new WorkItem();
+                    root.State["PeldeRel.Fred.ClientBase.StateKeys.IsFredActive"] = false;
+                    root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+                    var invoices = new Mock<PeldeRel.Fred.ClientBase.Interface.IInvoiceManager>();
+                    invoices.Setup(m => m.IsDocumentAnalysable(".pdf")).Returns(true);
+                    root.Services.Add(invoices.Object);
+                    var extender = root.WorkItems.AddNew<PeldeRel.Fred.ClientBase.Workflow.FredAutomationExtender>();
+                    var refreshed = new ManualResetEventSlim();
+                    extender.NewTrayInformationReceived += (sender, e) => refreshed.Set();
+
+                    extender.ProcessTrayDocuments(new[] { letter.Object, invoice.Object }, ImportContext.DocTray);
+
+                    Assert.IsTrue(refreshed.Wait(TimeSpan.FromSeconds(10)));
+                    using (var connection = new System.Data.SqlClient.SqlConnection(server.ConnectionString("DOCTRAY"))) {
+                        connection.Open();
+                        var read = new System.Data.SqlClient.SqlCommand("SELECT AnalyzerData FROM TORDEREL.u_dot_Document WHERE Guid = @guid", connection);
+                        read.Parameters.AddWithValue("guid", letter.Object.Guid.Value);
+                        Assert.AreEqual(letter.Object.AnalyzerData, read.ExecuteScalar());
+                        StringAssert.Contains(letter.Object.AnalyzerData, "AnalysisNotPossible");
+                    }
+
+                    var tray = root.Services.Get<PeldeRel.Dokumentekorb.Public.Business.IPublicTrayManager>(true);
+                    tray.UpdateDocumentFulltext(letter.Object, "<OcrDocument>Rechnung 4711</OcrDocument>");
+                    var fulltextId = letter.Object.FulltextId;
+                    Assert.AreEqual("<OcrDocument>Rechnung 4711</OcrDocument>", tray.GetFulltext(fulltextId));
+                    tray.DeleteFulltextFromDocument(letter.Object);
+                    Assert.AreEqual(-1, letter.Object.FulltextId);
+                    Assert.IsNull(tray.GetFulltext(fulltextId));
+                }
+                finally {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                }
+            }
+        }
+
         /// <summary>An automation client as the tray sees it (the PEA and Fred clients are not in this branch's build).</summary>
         public sealed class AutomationExtenderDouble : UIWorkItem, IAutomationExtender {
             public bool Enabled => true;

@@ -1,5 +1,5 @@
 -- The per-user document-tray database (DOCTRAY.MDF of component K0005210): the tables and sort-order functions that
--- DocTraySqlCommands uses. Run once when the database is created.
+-- DocTraySqlCommands uses (and the tray's PublicTrayManager: a container's analyser data and full text). Run once when the database is created.
 CREATE TABLE [TORDEREL].[u_dot_FileContent] (
     [Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [Content] varbinary(max) NOT NULL,
@@ -20,7 +20,9 @@ CREATE TABLE [TORDEREL].[u_dot_Container] (
     [SortOrder] int NOT NULL,
     [Name] nvarchar(260) NULL,
     [ChangeUserId] nvarchar(50) NULL,
-    [ChangeDateTime] datetime NULL
+    [ChangeDateTime] datetime NULL,
+    [AnalyzerData] nvarchar(max) NULL,
+    [FulltextId] int NULL
 )
 GO
 CREATE TABLE [TORDEREL].[u_dot_Document] (
