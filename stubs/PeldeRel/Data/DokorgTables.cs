@@ -19,6 +19,14 @@ namespace PeldeRel.Data
             "u_dok_kniggeregel (knigge int, spalte int, wert int)",
             "u_dok_dateidb (dateidb int, groesse bigint)",
             "u_dok_eigenschaften (eigenschaft nvarchar(200), wert nvarchar(max))",
+            "u_dok_dokumentstatus (statusid int, bezeichnung nvarchar(200), kontextmenue int, kontextlink int, reihenfolge int)",
+            "u_dok_dokumentstatus_zuordnung (statusid int, zuordnung int)",
+            "u_dok_dokumentstatus_verboten (statusid int, zielstatus int)",
+            "u_dok_autoaktionen (uniquedokid nvarchar(36), aktion nvarchar(80), erstellt datetime)",
+            "u_bo_personentypen (typid nvarchar(36), name nvarchar(200))",
+            "u_bo_seminartypen (typid nvarchar(36), name nvarchar(200))",
+            "u_bo_seminare (externerschluessel nvarchar(36), seminarid nvarchar(80), name nvarchar(200), beginn datetime, ende datetime, loeschdatum datetime, schluessel nvarchar(80), typid nvarchar(36), quelle nvarchar(80), synczeit datetime)",
+            "u_bo_personen (externerschluessel nvarchar(36), personid nvarchar(80), kennnummer nvarchar(80), name nvarchar(200), ort nvarchar(200), strasse nvarchar(200), debitor nvarchar(80), typid nvarchar(36), mitglied int, loeschdatum datetime, quelle nvarchar(80), synczeit datetime)",
         };
 
         private static readonly HashSet<string> Made = new HashSet<string>();
