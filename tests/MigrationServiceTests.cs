@@ -461,6 +461,68 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        [TestMethod]
+        public void FullRunOfAChamberArchiveTakesItsPersonsAndDocumentStatesIntoTheNewDms()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                archive.AsChamberArchive();
+                Environment.SetEnvironmentVariable("PeldeRel.Platform.IsBo", "true");
+                try
+                {
+                    var adapter = InitializedEngine(archive);
+
+                    adapter.Migrate();
+
+                    Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
+                    Assert.AreEqual("P7=Anna Meier=Mitglied", archive.Dms("SELECT p.personid, p.name, t.name FROM TORDEREL.u_bo_personen p JOIN TORDEREL.u_bo_personentypen t ON t.typid = p.typid"));
+                    Assert.AreEqual("Entwurf=1=2", archive.Dms("SELECT s.bezeichnung, MIN(z.zuordnung), MAX(z.zuordnung) FROM TORDEREL.u_dok_dokumentstatus s JOIN TORDEREL.u_dok_dokumentstatus_zuordnung z ON z.statusid = s.statusid GROUP BY s.bezeichnung"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PeldeRel.Platform.IsBo", null);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void PeaSubjectMappingsFollowTheMigratedSubjectsAndLoseTheServerName()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                var pea = archive.WithPeaDatabase();
+                archive.Execute(pea, "INSERT INTO smartfix.DOKTYP_BETREFFKNIGGE (Doktyp_ID, DMS_ID, MappingType) VALUES (1, '4711', 2), (2, '', 0);"
+                    + "INSERT INTO smartfix.CONFIG_DICTIONARY ([Key], [Value]) VALUES ('SmartfixWebServerIp', 'DMSSERVER'), ('TimeSpan', '5')");
+                var adapter = InitializedEngine(archive);
+                PeldeRel.Migration.Workflow.XmlImport.KniggeMappingSysRowId.Clear();
+                PeldeRel.Migration.Workflow.XmlImport.KniggeMappingSysRowId["4711"] = 3007;
+
+                adapter.UpdateInPeaKniggeReferences();
+                adapter.RemovePeaServerNameFromDb();
+
+                Assert.AreEqual("1=3007=1 2==0", archive.Query(pea, "SELECT Doktyp_ID, DMS_ID, MappingType FROM smartfix.DOKTYP_BETREFFKNIGGE ORDER BY Doktyp_ID"));
+                Assert.AreEqual("TimeSpan", archive.Query(pea, "SELECT [Key] FROM smartfix.CONFIG_DICTIONARY"));
+            }
+        }
+
+        [TestMethod]
+        public void FullTextGenerationQueuesTheFullTextActionForEveryDocumentOfTheNewDms()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                var adapter = InitializedEngine(archive);
+                var dokorg = archive.DokorgConnectionString;
+                archive.Execute(dokorg, "CREATE TABLE TORDEREL.u_dok_dokumente (id int, uniquedokid nvarchar(36), externedokid int, beschreibung nvarchar(max), bereich nvarchar(200), mandant nvarchar(200), erstelldatum datetime, aenderungsdatum datetime);"
+                    + "INSERT INTO TORDEREL.u_dok_dokumente (id, uniquedokid, externedokid) VALUES (1, '" + ClassicArchive.Document101 + "', 101), (2, '" + ClassicArchive.Document102 + "', 102)");
+
+                adapter.GenerateFulltextForAllDocuments();
+                adapter.GenerateFulltextForAllDocuments();
+
+                Assert.AreEqual(ClassicArchive.Document101 + "=Volltext " + ClassicArchive.Document102 + "=Volltext", archive.Dms("SELECT uniquedokid, aktion FROM TORDEREL.u_dok_autoaktionen ORDER BY uniquedokid"));
+            }
+        }
+
         private static PeldeRel.Migration.Service.Interface.Workflow.IMigrationWorkItemAdapter InitializedEngine(ClassicArchive archive)
         {
             Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
@@ -562,6 +624,38 @@ namespace PeldeRel.Suite.Tests
                     + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', '00B1', '" + Document101 + "', '2026-01-02T10:00:00', NULL), (102, 'Vertrag', 10002, 'Beispiel KG', '00B2', '" + Document102 + "', '2026-01-03T10:00:00', NULL)");
             }
 
+            /// <summary>
+            /// The archive as a chamber's (BO edition): its documents in I_KAMMER (the first with the document state
+            /// "Entwurf"), the person P7 in N_PERSON.
+            /// </summary>
+            public void AsChamberArchive()
+            {
+                var store = Path.Combine(this.Folder, "ubi", "archive.xml");
+                File.WriteAllText(store, File.ReadAllText(store).Replace("table='I_ARCHIV'", "table='I_KAMMER'"));
+                this.Execute("CREATE TABLE I_KAMMER (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100), DOKU_STATUS nvarchar(50));"
+                    + "INSERT INTO I_KAMMER SELECT DOKU_NR, BETREFF, MANDANT_NR, MANDANT_BEZ, XHDOC, UNIQUE_DOK_ID, AENDERUNGS_DATUM, SYSACLLIST, NULL FROM I_ARCHIV;"
+                    + "UPDATE I_KAMMER SET DOKU_STATUS = 'Entwurf' WHERE DOKU_NR = 101;"
+                    + "CREATE TABLE N_PERSON (PERSON_ID nvarchar(50), PERSON_KENNUMMER nvarchar(13), PERSON_KURZNAME nvarchar(100), PERSON_NAME nvarchar(200), PERSON_TYP nvarchar(50), PERSON_MITGLIED int, SYSINDEXSTATE int);"
+                    + "INSERT INTO N_PERSON VALUES ('P7', '1007', 'Meier', 'Anna Meier', 'Mitglied', 1, 1), ('P8', '1008', 'Alt', 'Alt', 'Mitglied', 0, 65000)");
+            }
+
+            /// <summary>The PEA database (PEA.mdf of component K0008031) with its subject mappings and configuration dictionary.</summary>
+            public string WithPeaDatabase()
+            {
+                var components = Path.Combine(this.Folder, "Components.xml");
+                var data = Directory.CreateDirectory(Path.Combine(this.Folder, "K0008031")).FullName;
+                File.WriteAllText(components, File.ReadAllText(components).Replace("</components>", "<component id=\"K0008031\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + data + "\" /></component></components>"));
+                var pea = "Data Source=127.0.0.1," + this.sqlServer.Port + ";Initial Catalog=" + Path.Combine(data, "PEA.mdf") + ";User ID=smartfix;Password=;Pooling=false";
+                this.Execute(pea, "CREATE TABLE [smartfix].[DOKTYP_BETREFFKNIGGE] ([Doktyp_ID] int NOT NULL, [DMS_ID] nvarchar(40) NULL, [MappingType] int NULL);"
+                    + "CREATE TABLE [smartfix].[CONFIG_DICTIONARY] ([Key] nvarchar(100) NOT NULL, [Value] nvarchar(400) NULL)");
+                return pea;
+            }
+
+            public string DokorgConnectionString => "Data Source=127.0.0.1," + this.sqlServer.Port + ";Initial Catalog=" + Path.Combine(this.DataPath, "DOKORG.mdf") + ";User ID=sa;Password=;Pooling=false";
+
+            /// <summary>The rows of a query of the new DMS's DOKORG, as Query gives them.</summary>
+            public string Dms(string sql) => this.Query(this.DokorgConnectionString, sql);
+
             public const string Document101 = "3f2504e0-4f89-11d3-9a0c-0305e82c3101";
 
             public const string Document102 = "3f2504e0-4f89-11d3-9a0c-0305e82c3102";
@@ -602,9 +696,11 @@ namespace PeldeRel.Suite.Tests
                 }
             }
 
-            public void Execute(string sql)
+            public void Execute(string sql) => this.Execute(this.ConnectionString, sql);
+
+            public void Execute(string connectionString, string sql)
             {
-                using (var connection = new SqlConnection(this.ConnectionString))
+                using (var connection = new SqlConnection(connectionString))
                 {
                     connection.Open();
                     new SqlCommand(sql, connection).ExecuteNonQuery();
@@ -612,9 +708,11 @@ namespace PeldeRel.Suite.Tests
             }
 
             /// <summary>The rows of a query, each as its values joined by '=', rows joined by ' '.</summary>
-            public string Query(string sql)
+            public string Query(string sql) => this.Query(this.ConnectionString, sql);
+
+            public string Query(string connectionString, string sql)
             {
-                using (var connection = new SqlConnection(this.ConnectionString))
+                using (var connection = new SqlConnection(connectionString))
                 {
                     connection.Open();
                     using (var reader = new SqlCommand(sql, connection).ExecuteReader())

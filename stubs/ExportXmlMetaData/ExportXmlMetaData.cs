@@ -14,7 +14,11 @@
 //   DeltaDocuments <documents' date> <receipts' date> <xml>
 //                          the documents of I_ARCHIV (I_BELEG) changed (AENDERUNGS_DATUM) after the date, as the
 //                          migration log's entries (List<MigrationLog>)
-//   the master-data modes (Bo*, ARP, USER, MDT, KNIGGE, ...) the list of their kind: empty, as the stand-in's classic
+//   BoPersons              the active persons of N_PERSON (SYSINDEXSTATE < 65000 where the column is there): PERSON_ID,
+//                          PERSON_KENNUMMER, PERSON_NAME (else PERSON_KURZNAME), PERSON_ORT, PERSON_STRASSE,
+//                          PERSON_DEBITOR, PERSON_TYP, PERSON_MITGLIED (1 = member), PERSON_LOESCHDATUM
+//   BoDocumentStatus       the document states the chamber documents carry (I_KAMMER's DOKU_STATUS values)
+//   the other master-data modes (Bo*, ARP, USER, MDT, KNIGGE, ...) the list of their kind: empty, as the stand-in's classic
 //                          database keeps none of them
 // The XML goes to the file and to standard output (the migration's import reads one, its export the other).
 // Other modes are not there yet: it says so and ends with 3.
@@ -78,7 +82,7 @@ namespace ExportXmlMetaData
                         args[1] = args[3];
                         break;
                     case "BoPersons":
-                        result = new XmlClassicPersonenListe();
+                        result = Persons(connection);
                         break;
                     case "BoSeminars":
                         result = new XmlClassicSeminarListe();
@@ -96,7 +100,7 @@ namespace ExportXmlMetaData
                         result = new XmlFundstellenListe();
                         break;
                     case "BoDocumentStatus":
-                        result = new XmlDokumentStatusliste();
+                        result = BoDocumentStates(connection);
                         break;
                     case "BoFileNumberAreas":
                         result = new XmlClassicAktenzeichenBereichListe();
@@ -164,6 +168,58 @@ namespace ExportXmlMetaData
             }
 
             return users;
+        }
+
+        private static XmlClassicPersonenListe Persons(SqlConnection connection)
+        {
+            var list = new XmlClassicPersonenListe();
+            var columns = Columns(connection, "N_PERSON");
+            if (columns.Count == 0)
+            {
+                return list;
+            }
+
+            var command = new SqlCommand("SELECT * FROM N_PERSON" + (columns.Contains("SYSINDEXSTATE") ? " WHERE SYSINDEXSTATE < 65000" : string.Empty), connection);
+            using (var reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    Func<string, object> value = name => columns.Contains(name) && !reader.IsDBNull(reader.GetOrdinal(name)) ? reader[name] : null;
+                    list.XmlClassicPerson.Add(new XmlClassicPerson
+                    {
+                        ClassicId = value("PERSON_ID")?.ToString(),
+                        Kennnummer = value("PERSON_KENNUMMER")?.ToString(),
+                        Name = (value("PERSON_NAME") ?? value("PERSON_KURZNAME"))?.ToString(),
+                        Ort = value("PERSON_ORT")?.ToString(),
+                        Strasse = value("PERSON_STRASSE")?.ToString(),
+                        Debitorenkonto = value("PERSON_DEBITOR")?.ToString(),
+                        Personentyp = value("PERSON_TYP")?.ToString(),
+                        MitgliedJN = value("PERSON_MITGLIED") != null && Convert.ToInt32(value("PERSON_MITGLIED")) == 1,
+                        Loeschdatum = value("PERSON_LOESCHDATUM") as DateTime? ?? DateTime.MinValue,
+                    });
+                }
+            }
+
+            return list;
+        }
+
+        private static XmlDokumentStatusliste BoDocumentStates(SqlConnection connection)
+        {
+            var list = new XmlDokumentStatusliste();
+            if (!Columns(connection, "I_KAMMER").Contains("DOKU_STATUS"))
+            {
+                return list;
+            }
+
+            using (var reader = new SqlCommand("SELECT DISTINCT DOKU_STATUS FROM I_KAMMER WHERE DOKU_STATUS IS NOT NULL AND DOKU_STATUS <> '' ORDER BY DOKU_STATUS", connection).ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    list.XmlDokumentStatus.Add(new XmlDokumentStatus { Bezeichnung = reader[0].ToString() });
+                }
+            }
+
+            return list;
         }
 
         private static readonly string[] DocumentTables = { "I_ARCHIV", "I_BELEG", "I_KAMMER" };
