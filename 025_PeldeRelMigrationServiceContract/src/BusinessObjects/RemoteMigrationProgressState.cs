@@ -156,6 +156,8 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         ImportDeletedProgress = ImportLoeschtabelle,
         ImportDocumentsArchiveRuns = ImportDokumente,
         ImportDocumentsRuns = ImportDokumente,
+        ImportDokumenteBO = ImportKammer,
+        ImportDokumenteKammer = ImportKammer,
         Knigge = ImportKnigge,
         LADE_IMPORTVERZEICHNIS_EINSTELLUNGEN = ImportGlobalImportDirectorySettings,
         MigrateMissingDocumentsProgress = StarteNachtrafo,
