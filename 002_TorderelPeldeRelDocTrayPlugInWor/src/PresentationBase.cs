@@ -27,8 +27,8 @@ using Torderel.PeldeRel.DocTrayPlugIn.Data.Employee;
 using Torderel.PeldeRel.DocTrayPlugIn.Data.Pfb;
 using Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Common;
-using Torderel.PeldeRel.DocTrayPlugIn.Interface.CommonComponent;
-using Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
+using static Torderel.PeldeRel.DocTrayPlugIn.Interface.CommonComponent;
+using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
 using Torderel.PeldeRel.Data.Saperion;
 using Torderel.PeldeRel.Data.ServiceLocator;
@@ -52,6 +52,8 @@ using Torderel.ZUGFeRD.Interface;
 using System.IO;
 using System.Runtime.Serialization;
 using Torderel.ZUGFeRD.Interface.BusinessObjects;
+using AnalyserData = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData;
+using IBenchmarkTraceService = Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
 {
@@ -1831,7 +1833,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
                 typeof (InvoiceInfo),
                 typeof (Invoice),
                 typeof (LegalCheckResult),
-                typeof (Company),
+                typeof (Torderel.ZUGFeRD.Interface.BusinessObjects.Company),
                 typeof (SuccessfulSearchCriteria)
             };
             // The serializer is built anew on every call with the target type and the known types

@@ -30,7 +30,7 @@ using Torderel.PeldeRel.DocTrayPlugIn.Interface;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.PEA;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Common;
-using Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
+using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
 using Torderel.PeldeRel.DocTrayPlugIn.Phantasy;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
 using Torderel.PeldeRel.DocTrayPlugIn.Public;

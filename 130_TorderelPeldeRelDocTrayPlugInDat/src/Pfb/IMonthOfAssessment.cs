@@ -1,5 +1,5 @@
-// The document tray plug-in's data contract (project's own), written from its callers (002, 117).
-namespace Torderel.PeldeRel.DocTrayPlugIn.Pfb
+// The document tray plug-in's data contract (project's own), written from its callers (002, 117; namespace as 002 names it).
+namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Pfb
 {
     /// <summary>A month of assessment in the filing mask's pick list.</summary>
     public interface IMonthOfAssessment

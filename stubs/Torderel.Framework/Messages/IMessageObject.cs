@@ -13,6 +13,9 @@ namespace Torderel.Framework.Messages
 
         string TextWithReplacedParameters { get; }
 
+        /// <summary>Sets the parameters the text's placeholders take.</summary>
+        void SetTextParams(object[] parameters);
+
         /// <summary>The message as shown: caption, a line break, the text with its parameters.</summary>
         string FormattedTextWithReplacedParameters { get; }
 

@@ -21,6 +21,8 @@ namespace Torderel.Framework.Messages
 
         public object[] Parameters { get; set; } = new object[0];
 
+        public void SetTextParams(object[] parameters) => this.Parameters = parameters;
+
         public MessageAnswerSet AnswerSet { get; set; }
 
         public string TextWithReplacedParameters

@@ -1,9 +1,10 @@
-// The document tray plug-in's public contract (project's own), written from its callers: the tray plug-in (002) and the Fred/PEA clients (122, 039).
-namespace Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Business.Automation
+// The document tray plug-in's public contract (project's own), written from its callers: the tray plug-in (002) and the Fred/PEA clients (122, 039); in the namespace 002 imports.
+namespace Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Business
 {
     using System;
     using System.Collections.Generic;
     using Torderel.Framework.Extenders;
+    using Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Business.Automation;
 
     /// <summary>
     /// An automation's extender of the filing masks: it adds archive data from its analysis, restores analysed values into
