@@ -65,6 +65,9 @@ using Torderel.PeldeRel.Shared.Interfaces.Services;
 using Torderel.PeldeRel.Shared.Interfaces.Types;
 using Torderel.Sdd.UI.ClientInterfaces;
 using System.Collections.ObjectModel;
+using AnalyserData = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData;
+using AnalyserDataItem = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItem;
+using IBenchmarkTraceService = Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
 {
