@@ -1,6 +1,7 @@
 // The document tray plug-in's contract (project's own), written from its callers (002, 133).
 namespace Torderel.PeldeRel.DocTrayPlugIn.Business
 {
+    using System.Collections.Generic;
     using Torderel.Framework.Extenders;
 
     /// <summary>An extender that adds fields to a filing mask (accounting, contracts, ...); the subject builder sets its fields by rule.</summary>
@@ -9,7 +10,22 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
         /// <summary>The extender's name; its Visible changes reach the view under it.</summary>
         string Key { get; }
 
-        /// <summary>Sets the extender's property of that name to a subject rule's value.</summary>
-        void SetValueByRule(string propertyName, object value);
+        /// <summary>Sets the extender's property of that name to a subject rule's value; whether it was set.</summary>
+        bool SetValueByRule(string propertyName, object value);
+
+        /// <summary>The extender's fields as index data items (key, value).</summary>
+        IEnumerable<KeyValuePair<string, string>> StoreIndexData();
+
+        void PrepareRestoreIndexData();
+
+        /// <summary>Takes its fields back from the document's index data (key, value).</summary>
+        void RestoreIndexData(Dictionary<string, string> indexData);
+
+        void FinishRestoreIndexData();
+
+        /// <summary>Resets its fields for a new document.</summary>
+        void CreateNewIndexData();
+
+        void DetermineConfigurationAndVisibility();
     }
 }
