@@ -206,25 +206,26 @@ namespace PeldeRel.Migration.Workflow
         Kammer,
         Unternehmen,
 
-        // Values the workflow (031) and the service (055) use as well.
-        Archive,
-        BelegArchive,
-        Chamber,
-        CompanyFileCabinet,
+        // Values the workflow (031) and the service (055) use as well; the first ones name a source above (031's run
+        // passes one name, its document export switches on the other).
+        Archive = Archiv,
+        BelegArchive = Beleg,
+        Chamber = Kammer,
+        CompanyFileCabinet = Unternehmen,
         CustomerClassic,
         CustomerClassicArchive,
-        DmsArchiv,
-        DmsBeleg,
-        DmsImportUnternehmen,
-        DmsKammer,
         I_ARCHIV,
         I_BELEG,
         I_KAMMER,
         I_UNTERNEHMEN,
-        Temp,
         Unknown,
-        Voucher,
-        iBelege
+        iBelege,
+        Temp = Unknown,
+        Voucher = Beleg,
+        DmsArchiv = Archiv,
+        DmsBeleg = Beleg,
+        DmsImportUnternehmen = Unternehmen,
+        DmsKammer = Kammer,
 
     }
 

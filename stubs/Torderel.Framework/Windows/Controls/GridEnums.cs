@@ -19,6 +19,7 @@ namespace Torderel.Framework.Windows.Controls
         Automatic,
         Synchronous,
         OnCellChange,
+        OnEdit,
         OnSum,
     }
 
@@ -51,6 +52,8 @@ namespace Torderel.Framework.Windows.Controls
         ResetSettings,
         RebindAndRest,
         GridSettingsResetByGridStatusInfo,
+        None,
+        UpdateRecentView,
     }
 
     public enum GridSelectionMode
