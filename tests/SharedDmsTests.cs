@@ -700,5 +700,46 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
             }
         }
+    
+
+        [TestMethod]
+        public void TorriRioDbTables_ByProgId_GetFieldValuesGivesEachValueTheArchiveHoldsOnce()
+        {
+            // The Saperion client on PATH: its archive, where two documents of I_ARCHIV share a DOKUART.
+            var folder = Path.Combine(_dataDirectory, "saperion-fieldvalues");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + ";GF" + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "archive.xml"),
+                "<archive><document table='I_ARCHIV' uid='0C01'><property name='DOKUART'>Bescheid</property></document>" +
+                "<document table='I_ARCHIV' uid='0C02'><property name='DOKUART'>Brief</property></document>" +
+                "<document table='I_ARCHIV' uid='0C03'><property name='DOKUART'>Bescheid</property></document>" +
+                "<document table='I_POST' uid='0C04'><property name='DOKUART'>Fax</property></document></archive>");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            var application = DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.Saperion.ISaperionApplication>();
+            try
+            {
+                application.Login(Environment.UserName);
+                var dbTables = CreateByProgId("TorriRio.CDBTables");
+                string table = "I_ARCHIV";
+                string field = "DOKUART";
+                // The macro's own collection (a Nothing one is created through the registry's ProgId, which Mono has not).
+                VBA.Collection values = CreateByProgId("Torderel.VBA.Collection");
+
+                Assert.IsTrue(dbTables.GetFieldValues(ref table, ref field, ref values));
+
+                var items = new System.Collections.Generic.List<object>();
+                foreach (var item in (System.Collections.IEnumerable)values)
+                {
+                    items.Add(item);
+                }
+                CollectionAssert.AreEqual(new object[] { "Bescheid", "Brief" }, items);
+            }
+            finally
+            {
+                ((Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure.INativeObjectSupplier)application).ResetNativeObject();
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
     }
 }
