@@ -30,7 +30,7 @@ using Torderel.PeldeRel.DocTrayPlugIn.Interface;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.PEA;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Common;
-using Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
+using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
 using Torderel.PeldeRel.DocTrayPlugIn.Phantasy;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
 using Torderel.PeldeRel.DocTrayPlugIn.Public;
@@ -65,6 +65,9 @@ using Torderel.PeldeRel.Shared.Interfaces.Services;
 using Torderel.PeldeRel.Shared.Interfaces.Types;
 using Torderel.Sdd.UI.ClientInterfaces;
 using System.Collections.ObjectModel;
+using AnalyserData = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserData;
+using AnalyserDataItem = PeldeRel.Recognition.ServiceContracts.BusinessObjects.AnalyserDataItem;
+using IBenchmarkTraceService = Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
 {
