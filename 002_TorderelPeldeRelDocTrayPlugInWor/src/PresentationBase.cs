@@ -582,6 +582,20 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
         }
 
         /// <summary>
+        /// Method trace in the masks' trace category with the calling member's arguments;
+        /// TraceReturnValue records the value it returns in the innermost open method trace.
+        /// </summary>
+        protected IMethodTrace TraceMethod(params object[] args)
+        {
+            return Tracer.TraceMethod(Namespace.TraceCategory, this, args);
+        }
+
+        protected void TraceReturnValue(object returnValue)
+        {
+            Tracer.SetMethodReturnValue(returnValue);
+        }
+
+        /// <summary>
         /// Month, reminder date and document status share the same pattern: store only on change,
         /// notify, then let UpdateTopic react.
         /// </summary>

@@ -34,6 +34,7 @@ using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
 using Torderel.PeldeRel.DocTrayPlugIn.Phantasy;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
 using Torderel.PeldeRel.DocTrayPlugIn.Public;
+using Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Business;
 using PeldeRel.Dokumentekorb.Data;
 using PeldeRel.Dokumentekorb.Public;
 using PeldeRel.Dokumentekorb.Public.Viewer;
@@ -2052,7 +2053,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                     {
                         // Each index mask extender resets its own fields. The extender list is
                         // copied before the loop.
-                        foreach (var indexMaskExtender in Extenders.ToList().Where(e => e is IIndexMaskPresentationExtender))
+                        foreach (var indexMaskExtender in Extenders.ToList().OfType<IIndexMaskPresentationExtender>())
                         {
                             using (new TraceScope(WorkflowModule.CreateNewIndexDataOfExtenders, $@"Indexdaten von {indexMaskExtender.Key} erstellen"))
                             {
@@ -3744,7 +3745,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
             {
                 // Takes the first Company among the e-invoice results. The client setter ignores
                 // numbers that are not in Clients.
-                var company = ZUGFeRDResult.Results.Cast<Result>().Where(obj => obj is Company).Select(obj => obj as Company).FirstOrDefault();
+                var company = ZUGFeRDResult.Results.Cast<Result>().Where(obj => obj is Torderel.ZUGFeRD.Interface.BusinessObjects.Company).Select(obj => obj as Torderel.ZUGFeRD.Interface.BusinessObjects.Company).FirstOrDefault();
                 if (company != null)
                 {
                     SelectedClientNumber = company.Number;

@@ -79,6 +79,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
         /// Regel setzt immer ein.
         /// </summary>
         Always = AfterInit | OnPropertyChanged | Manual,
+        /// <summary>
+        /// Regel setzt ein, wenn neue Indexdaten fuer PFB-Dokumente erstellt werden.
+        /// </summary>
+        CreateNewIndexDataPFB = 8,
         Initialization = AfterInit,
         Load = AfterInit,
         PropertyChanged = OnPropertyChanged,

@@ -2,9 +2,9 @@
 // case files' pick list (with its empty first entry), read from the case-file data access.
 using System.Collections.Generic;
 using System.Linq;
-using Torderel.PeldeRel.DocTrayPlugIn.Phantasy;
+using Torderel.PeldeRel.DocTrayPlugIn.Data;
 
-namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Phantasy
+namespace Torderel.PeldeRel.DocTrayPlugIn.Phantasy
 {
     public class LawfileLazyLoadCollection<T> : LazyLoadCollection<T>
     {

@@ -8,7 +8,9 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd
     {
         public Guid ID { get; set; }
 
-        public ulong Number { get; set; }
+        public ulong? Number { get; set; }
+
+        public int SortOrder { get; set; }
 
         public string Name { get; set; }
 

@@ -8,7 +8,9 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd
     {
         public Guid ID => Guid.Empty;
 
-        public ulong Number => 0;
+        public ulong? Number => null;
+
+        public int SortOrder { get; set; }
 
         public string Name => string.Empty;
 

@@ -8,7 +8,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd
     {
         Guid ID { get; }
 
-        ulong Number { get; }
+        /// <summary>The client number; none for the pick list's empty entry.</summary>
+        ulong? Number { get; }
+
+        /// <summary>Position in the filing mask's pick list (suggested clients first).</summary>
+        int SortOrder { get; set; }
 
         string Name { get; }
 

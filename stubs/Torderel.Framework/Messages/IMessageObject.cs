@@ -5,6 +5,9 @@ namespace Torderel.Framework.Messages
     {
         string MessageId { get; }
 
+        /// <summary>The message's identification (its id, e.g. "DKO01011").</summary>
+        string Identification { get; }
+
         string Caption { get; }
 
         string Text { get; }

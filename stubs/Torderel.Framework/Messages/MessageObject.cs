@@ -15,6 +15,8 @@ namespace Torderel.Framework.Messages
 
         public string MessageId { get; }
 
+        public string Identification => this.MessageId;
+
         public string Caption { get; }
 
         public string Text { get; }

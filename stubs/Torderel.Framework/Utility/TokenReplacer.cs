@@ -39,6 +39,16 @@ namespace Torderel.Framework.Utility
 
         public string ReplaceTokens(string text, IDictionary<string, string> values)
         {
+            return this.ReplaceTokens(text, values, null);
+        }
+
+        public string ReplaceTokens(string text, object resolveContext)
+        {
+            return this.ReplaceTokens(text, null, resolveContext);
+        }
+
+        private string ReplaceTokens(string text, IDictionary<string, string> values, object resolveContext)
+        {
             if (string.IsNullOrEmpty(text))
             {
                 return text;
@@ -60,7 +70,7 @@ namespace Torderel.Framework.Utility
 
                 foreach (var provider in known)
                 {
-                    if (provider.TryResolve(name, match.Groups["parameters"].Success ? match.Groups["parameters"].Value : null, null, out var value))
+                    if (provider.TryResolve(name, match.Groups["parameters"].Success ? match.Groups["parameters"].Value : null, resolveContext, out var value))
                     {
                         return value;
                     }

@@ -10,5 +10,8 @@ namespace Torderel.Framework.Validation
         string ValidationItemName { get; }
 
         string Message { get; }
+
+        /// <summary>The validated value the result is about.</summary>
+        object ValidationItem { get; }
     }
 }

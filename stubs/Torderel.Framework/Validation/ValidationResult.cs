@@ -11,6 +11,8 @@ namespace Torderel.Framework.Validation
 
         public string Message { get; set; }
 
+        public object ValidationItem { get; set; }
+
         /// <summary>Values a validator hands on with the result (message parameters).</summary>
         public IDictionary<string, object> AdditionalValues { get; } = new Dictionary<string, object>();
     }
