@@ -775,5 +775,27 @@ namespace PeldeRel.Suite.Tests {
             public void SaveSettings() { }
             public void OnApplicationShutDown() { }
         }
+
+        /// <summary>The index mask (002), created as the tray does through its factory for a work item with the tray's
+        /// type catalog, shows only the tray's own messages (ids starting with "DK").</summary>
+        [TestMethod]
+        public void IndexMaskFromTheFactoryShowsOnlyTheTraysOwnMessages() {
+            var root = new WorkItem();
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IDmsDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Business.IBetreffKniggeManager> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add<IRulesEngine>(new Torderel.PeldeRel.DocTrayPlugIn.Business.RulesEngine.RulesEngine(root));
+            root.Services.Add(new Mock<PeldeRel.Dokumentekorb.Public.Viewer.IDocTrayViewerManager> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Business.IPeaManager> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+            var factory = typeof(Torderel.PeldeRel.DocTrayPlugIn.Workflow.PresentationBase).Assembly
+                .GetType("Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask.IndexMaskFactory");
+            var mask = (Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask.IndexMaskPresentation)factory
+                .GetMethod("GetInstance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { root });
+
+            Assert.IsTrue(mask.ConfirmMessageDisplay(new Torderel.Framework.Messages.MessageObject("DKO01011", "Dokumentenkorb", "Text")));
+            Assert.IsFalse(mask.ConfirmMessageDisplay(new Torderel.Framework.Messages.MessageObject("FWK00001", "Framework", "Text")));
+        }
     }
 }
