@@ -102,11 +102,12 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void MasterDataTransfer_NewModeSwitch_RunsTheBatchWithoutTheDocumentTypes()
         {
-            // /MANDANTEN is a switch of the new mode (clients only): the batch runs and ends, the document types stay.
+            // /MANDANTEN is a switch of the new mode (clients only): the batch runs and ends, the document types stay; its
+            // first step, the companies the clients refer to, finds no master data here and stops the run.
             Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN GESAMT"));
 
             CollectionAssert.AreEqual(new[] { "99 Veraltet N" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART]"));
-            StringAssert.Contains(this.Protocol(), "Übernahme aller Mandanten");
+            StringAssert.Contains(this.Protocol(), "Fehler beim Lesen der Unternehmen");
         }
 
         [TestMethod]
@@ -130,11 +131,20 @@ namespace PeldeRel.Suite.Tests
             var client = this.Rows("SELECT [MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [MANDANT_STATUS], [MANDANT_ORT] FROM [dbo].[N_MANDANT] WHERE [MANDANT_GUID] = '3f0c9a52-7d1e-4a2b-9c3d-5e6f7a8b9c01'").Single();
             StringAssert.EndsWith(client, " 10001 Muster GmbH aktiv Nürnberg");
             var clientId = client.Split(' ')[0];
+            // The client's company was not in the DMS: it and its structure come from the Sdd's company data.
+            var company = this.Rows("SELECT [KZL_UNT_ID], [KZL_UNT_NR], [KZL_UNT_BEZ] FROM [dbo].[N_KZL_UNTERNEHMEN] WHERE [KZL_UNT_GUID] = 'b1000000-0000-4000-8000-000000000001'").Single();
+            StringAssert.EndsWith(company, " 1 Kanzlei Muster");
+            var companyId = company.Split(' ')[0];
+            CollectionAssert.AreEqual(new[] { "01 Nürnberg " + companyId }, this.Rows("SELECT [KZL_NL_NR], [KZL_NL_BEZ], [KZL_UNT_LINK] FROM [dbo].[N_KZL_NL]"));
+            CollectionAssert.AreEqual(new[] { "StB Steuerberatung " + companyId }, this.Rows("SELECT [KZL_SG_NR], [KZL_SG_BEZ], [KZL_UNT_LINK] FROM [dbo].[N_KZL_SACHGEBIET]"));
+            CollectionAssert.AreEqual(new[] { "100 Verwaltung " + companyId }, this.Rows("SELECT [KZL_KST_NR], [KZL_KST_BEZ], [KZL_UNT_LINK] FROM [dbo].[N_KZL_KST]"));
+            CollectionAssert.AreEqual(new[] { companyId + " 1 01 StB" }, this.Rows("SELECT [KZL_UNT_ID], [KZL_UNT_NR], [KZL_NL_NR], [KZL_SG_NR] FROM [dbo].[N_MANDANT]"));
             CollectionAssert.AreEqual(new[] { "7 Arbeitsrecht" }, this.Rows("SELECT [RA_REFERAT_NR], [RA_REFERAT] FROM [dbo].[N_RA_REFERAT]"));
             CollectionAssert.AreEqual(new[] { "2026 - 000001 Jahresabschluss 2026 " + clientId + " 10001 Muster GmbH 12/26 12 2026" },
                 this.Rows("SELECT [AUFTRAG_AJ_NR], [AUFTRAG_BEZ], [MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [RA_AZ], [RA_AKTEN_LFD_NR], [RA_AKTEN_JAHR] FROM [dbo].[N_AKTE] WHERE [RA_AKTEN_GUID] = '7c2d3e4f-1111-4222-8333-444455556666'"));
             Assert.AreNotEqual(string.Empty, this.Rows("SELECT [PHX_UEBERNAHME_DATUM] FROM [dbo].[SYS_TORDEREL]").Single(), "the case-file sync date is kept in the settings row");
             StringAssert.Contains(this.Protocol(), "1 / 1 Akten übernommen");
+            StringAssert.Contains(this.Protocol(), "1 / 1 Unternehmen übernommen");
         }
 
         [TestMethod]

@@ -14,6 +14,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
     using Torderel.PeldeRel.AppComponents.Interfaces.WaitDialog;
     using Torderel.PeldeRel.AppComponents.PrivateInterface;
     using Torderel.PeldeRel.AppComponents.PrivateInterface.Business.MasterDataTransfer;
+    using Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterDataTransfer;
     using Torderel.PeldeRel.Shared.Interfaces;
     using Torderel.PeldeRel.Shared.Interfaces.DomainModel;
     using Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation;

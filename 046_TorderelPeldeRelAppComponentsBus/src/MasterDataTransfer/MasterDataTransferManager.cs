@@ -1,7 +1,8 @@
 /*
  * The master-data transfer as a whole. CheckValidEnvironmentForMasterDataTransfer: the DMS names the master data system
  * it takes its master data from (SysTorderel; none or undefined refuses). ExecuteMasterDataTransfer runs the kinds the
- * options take in the order they reference each other: clients, then orders, then case files (the lawyer manager: units,
+ * options take in the order they reference each other: the companies with their structure (whose result the wizard's
+ * result page shows), then clients, then orders, then case files (the lawyer manager: units,
  * then case files), each manager's result added to its part of the run's result; an error or cancel stops the rest.
  * The run's result names the protocol written.
  */
@@ -57,7 +58,13 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
             {
                 var dataTransferResult = new DataTransferResult();
                 var goOn = true;
-                if (dataTransferOptions.Clients)
+                if (dataTransferOptions.Clients || dataTransferOptions.Orders || dataTransferOptions.CaseFiles)
+                {
+                    dataTransferResult.CompanyAndStructuresResult = this.workItem.Services.Get<ICompanyAndStructureMasterDataTransferManager>(true).ExecuteMasterDataTransfer(waitingDialog, dataTransferOptions);
+                    goOn = dataTransferResult.CompanyAndStructuresResult.CheckContinueWorkAllowed();
+                }
+
+                if (goOn && dataTransferOptions.Clients)
                 {
                     dataTransferResult.ClientResult.AddResult(this.workItem.Services.Get<IClientMasterDataTransferManager>(true).ExecuteMasterDataTransfer(waitingDialog, dataTransferOptions));
                     goOn = dataTransferResult.ClientResult.CheckContinueWorkAllowed();
