@@ -4,6 +4,7 @@
  */
 namespace Torderel.PeldeRel.Shared.Data.DataProvider
 {
+	using Torderel.PeldeRel.Shared.Interfaces;
 	using Torderel.PeldeRel.Shared.Interfaces.Services;
 	using System;
 	using System.Globalization;
@@ -11,7 +12,8 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 	/// <summary>
 	/// Class to hold informations about clerk in DMS environment.
 	/// </summary>
-	public class Clerk : IClerk
+	[DmsDto(typeof(IClerk))]
+	public class Clerk : DmsBaseDto, IClerk
 	{
 		/// <inheritdoc/>
 		public Int32 Number { get; set; }
