@@ -2,7 +2,8 @@
  * The master-data transfer as a whole. CheckValidEnvironmentForMasterDataTransfer: the DMS names the master data system
  * it takes its master data from (SysTorderel; none or undefined refuses). ExecuteMasterDataTransfer runs the kinds the
  * options take in the order they reference each other: the companies with their structure (whose result the wizard's
- * result page shows), then clients, then orders, then case files (the lawyer manager: units,
+ * result page shows; where referenced data is refreshed from the source, the cache manager transfers each company on
+ * demand instead), then clients, then orders, then case files (the lawyer manager: units,
  * then case files), each manager's result added to its part of the run's result; an error or cancel stops the rest.
  * The run's result names the protocol written.
  */
@@ -58,7 +59,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
             {
                 var dataTransferResult = new DataTransferResult();
                 var goOn = true;
-                if (dataTransferOptions.Clients || dataTransferOptions.Orders || dataTransferOptions.CaseFiles)
+                if (!dataTransferOptions.RefreshReferencedDataFromDataProvider && (dataTransferOptions.Clients || dataTransferOptions.Orders || dataTransferOptions.CaseFiles))
                 {
                     dataTransferResult.CompanyAndStructuresResult = this.workItem.Services.Get<ICompanyAndStructureMasterDataTransferManager>(true).ExecuteMasterDataTransfer(waitingDialog, dataTransferOptions);
                     goOn = dataTransferResult.CompanyAndStructuresResult.CheckContinueWorkAllowed();
