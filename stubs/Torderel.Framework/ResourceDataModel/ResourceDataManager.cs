@@ -1,6 +1,6 @@
 // Stand-in for the vendor framework's resource data manager: reads the embedded .resources of the program's
 // assemblies (not the .NET ones) with System.Resources.ResourceManager, in the current UI culture; a resource name
-// names a part's resources (<name>, <name>.Resources, or <name>.Common as 098's texts are built into the library).
+// names a part's resources: <name> itself or any resource below it (the parts are built into one library).
 namespace Torderel.Framework.ResourceDataModel
 {
     using System;
@@ -128,7 +128,7 @@ namespace Torderel.Framework.ResourceDataModel
                 foreach (var name in names.Where(n => n.EndsWith(Extension, StringComparison.Ordinal) && !n.Contains(".g.")))
                 {
                     var baseName = name.Substring(0, name.Length - Extension.Length);
-                    if (resourceName != null && baseName != resourceName && baseName != resourceName + ".Resources" && baseName != resourceName + ".Common")
+                    if (resourceName != null && baseName != resourceName && !baseName.StartsWith(resourceName + ".", StringComparison.Ordinal))
                     {
                         continue;
                     }
