@@ -841,5 +841,55 @@ namespace PeldeRel.Suite.Tests
                 }
             }
         }
+
+        [TestMethod]
+        public void MultiIndexDialog_LookupTableField_ListsTheValuesItsLookupDefinitionSelectsFromTheArchive()
+        {
+            // The Saperion client on PATH: the archive's definition I_ARCHIV, whose field ORT takes column ORT of the
+            // lookup table ORTE (its definition selects the active places), and the archive's documents.
+            var folder = Path.Combine(this.work, "saperion-lookup");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + ";GF" + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "I_ARCHIV.ddc"), "[IndexFields]\r\nCount=2\r\nField1=BETREFF,0,1\r\nField2=ORT,0,1\r\n"
+                + "Field2.Join=SELECT ORT FROM ORTE WHERE AKTIV = 1\r\nField2.JoinField=ORT\r\n");
+            File.WriteAllText(Path.Combine(folder, "archive.xml"), "<archive>"
+                + "<document table='ORTE' uid='0D01'><property name='ORT'>Berlin</property><property name='AKTIV'>1</property></document>"
+                + "<document table='ORTE' uid='0D02'><property name='ORT'>Bonn</property><property name='AKTIV'>0</property></document>"
+                + "<document table='ORTE' uid='0D03'><property name='ORT'>Köln</property><property name='AKTIV'>1</property></document>"
+                + "<document table='I_ARCHIV' uid='0D04'><property name='ORT'>Essen</property></document></archive>");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            var application = Torderel.PeldeRel.Shared.Interfaces.DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.Saperion.ISaperionApplication>();
+            var workItem = new UIWorkItem().WorkItems.AddNew<Torderel.PeldeRel.AppComponents.Workflow.Microparts.DmsMultiIndexDialogWorkItem>();
+            try
+            {
+                application.Login(Environment.UserName);
+                // The dialog's state for a request on I_ARCHIV; ORT's handler is the lookup-table handler (as the
+                // multi-index partner setup names it), and the dialog asks for the field's editing data.
+                var handlerKey = typeof(Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHandlers.DmsLookupTableFieldHandler).FullName;
+                workItem.Services.Get<ITypeCatalog>(true).Register(handlerKey, typeof(Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHandlers.DmsLookupTableFieldHandler));
+                workItem.StateHandler.RequestData = new Torderel.PeldeRel.AppComponents.PrivateInterface.DocumentActions.MultiIndexRequestData { ArchiveName = "I_ARCHIV" };
+
+                workItem.RequestInitialEditingInfo(new Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexField
+                {
+                    PhysicalName = "ORT",
+                    DisplayName = "ORT",
+                    FieldHandler = new Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexFieldHandler { TypeKeyRef = handlerKey },
+                });
+
+                var editingInfo = (Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexFieldEditingInfo)
+                    workItem.State[Torderel.PeldeRel.AppComponents.Workflow.Microparts.DmsMultiIndexDialogWorkItem.EditingInfoStateKey];
+                Assert.IsTrue(editingInfo.ListSet);
+                Assert.AreEqual("ORT", editingInfo.DisplayMember);
+                CollectionAssert.AreEqual(new[] { "Berlin", "Köln" },
+                    editingInfo.ListOfValues.Tables[0].Rows.Cast<System.Data.DataRow>().Select(row => (string)row["ORT"]).ToList());
+            }
+            finally
+            {
+                workItem.Terminate();
+                ((Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure.INativeObjectSupplier)application).ResetNativeObject();
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
     }
 }

@@ -58,6 +58,7 @@ namespace Torderel.PeldeRel.Shared.Saperion.LowLevel.Api
         public ICursor SelectQuery(string table) => SelectSql(table, string.Empty);
         public ICursor SelectQuery(string table, string condition) => SelectSql(table, condition);
         public ICursor SelectSql(string table, string statement) => new Cursor(App, App.SelectSql(table, statement));
+        public ICursor SelectSql(string statement) => new Cursor(App, App.SelectSql(statement));
         public string SelectDoc(string table, string mask) => SelectDoc(table, mask, string.Empty);
         public string SelectDoc(string table, string mask, string condition) => App.SelectDoc(table, mask, condition);
 

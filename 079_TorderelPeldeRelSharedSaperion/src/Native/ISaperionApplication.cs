@@ -1,7 +1,8 @@
 /*
  * The Saperion client application as the low-level API wraps it (its COM automation object):
  * session (login, user, tenant), globals, INI values, queries and the administration of users, groups, roles,
- * profiles and ACLs. An implementation over the Saperion client is registered as [DmsService(typeof(ISaperionApplication))].
+ * profiles and ACLs. SelectSql with the statement alone runs it as it stands (a lookup table's definition).
+ * An implementation over the Saperion client is registered as [DmsService(typeof(ISaperionApplication))].
  */
 using System;
 using Torderel.PeldeRel.Shared.Saperion.LowLevel.Api;
@@ -57,6 +58,8 @@ namespace Torderel.PeldeRel.Shared.Saperion
         ICursor SelectQuery(string table, string condition);
 
         ICursor SelectSql(string table, string statement);
+
+        ICursor SelectSql(string statement);
 
         string SelectDoc(string table, string mask);
 

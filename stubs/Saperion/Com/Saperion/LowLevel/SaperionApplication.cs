@@ -101,6 +101,26 @@ namespace Com.Saperion.LowLevel
     /// <summary>The documents of a table meeting the condition ("FIELD = value" AND ...), see the UBI SelectSQL.</summary>
     public Cursor SelectSql( string table, string condition ) => Client.SelectSQL( table, condition );
 
+    /// <summary>Runs a statement "SELECT ... FROM table [WHERE condition]" on the archive: the documents of the table that
+    /// meet the condition (as SelectSql with table and condition); any other statement is refused.</summary>
+    public Cursor SelectSql( string statement )
+    {
+      var match = System.Text.RegularExpressions.Regex.Match( statement ?? string.Empty,
+        @"^\s*SELECT\s+.+?\s+FROM\s+(?<table>\S+)(\s+WHERE\s+(?<condition>.+?))?\s*;?\s*$",
+        System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline );
+      if ( ! match.Success )
+      {
+        throw new UBIException( $"7 statement not understood: {statement}" );
+      }
+      return Client.SelectSQL( match.Groups[ "table" ].Value, match.Groups[ "condition" ].Value );
+    }
+
+    /// <summary>The index fields of the archive's document definition, null where the client has no such definition.</summary>
+    public DDCField[] GetDDCFields( string ddcName )
+    {
+      return Client.GetDatabases().Contains( ddcName, StringComparer.OrdinalIgnoreCase ) ? Client.GetDDCFields( ddcName ) : null;
+    }
+
     /// <summary>The UID of the first document of the table meeting the condition (the selection dialog's pick), empty
     /// where none does.</summary>
     public string SelectDoc( string table, string mask, string condition )

@@ -1,8 +1,10 @@
 // Stands in for Saperion's UBI client application (Com.Saperion.UBI.Application). The real client loads its native
 // libraries through PATH; this one finds the archive's user list "ubiusers.txt" in the first PATH folder that holds
 // it (one user a line: "<name>" or "<name>;admin") and logs the Windows user (empty name) or the named user in.
-// The archive's document definitions (DDC) lie beside it as "<name>.ddc" ([IndexFields] Count, FieldN=name,kind,type,
-// FieldN.Join for a lookup field). Its documents lie in "archive.xml" beside it (see ArchiveStore).
+// The archive's document definitions (DDC) lie beside it as "<name>.ddc" ([IndexFields] Count, FieldN=name,kind,type;
+// a lookup field has FieldN.Join, its lookup table's definition, a statement "SELECT ... FROM table [WHERE ...]" run
+// on the archive, and FieldN.JoinField, the column of that table the field takes). Its documents lie in "archive.xml"
+// beside it (see ArchiveStore).
 using System;
 using System.IO;
 using System.Linq;
@@ -129,7 +131,9 @@ namespace Com.Saperion.UBI
       return Enumerable.Range( 1, count ).Select( i =>
       {
         string[] parts = values[ "Field" + i ].Split( ',' );
-        return new DDCField( parts[ 0 ], int.Parse( parts[ 2 ] ), values.TryGetValue( $"Field{i}.Join", out string join ) && join.Length > 0 );
+        values.TryGetValue( $"Field{i}.Join", out string join );
+        values.TryGetValue( $"Field{i}.JoinField", out string joinField );
+        return new DDCField( parts[ 0 ], int.Parse( parts[ 2 ] ), ! string.IsNullOrEmpty( join ), join, joinField );
       } ).ToArray();
     }
 

@@ -1,4 +1,5 @@
-// Stands in for Saperion's UBI index field of a document definition (DDC): its name, field type and lookup table.
+// Stands in for Saperion's UBI index field of a document definition (DDC): its name, field type and lookup table (the
+// table's definition and the column the field takes from it).
 namespace Com.Saperion.UBI
 {
   public class DDCField
@@ -6,12 +7,16 @@ namespace Com.Saperion.UBI
     private readonly string _name;
     private readonly int    _fieldType;
     private readonly bool   _hasLookupTable;
+    private readonly string _lookupTableDef;
+    private readonly string _lookupTableField;
 
-    public DDCField( string name, int fieldType, bool hasLookupTable )
+    public DDCField( string name, int fieldType, bool hasLookupTable, string lookupTableDef = null, string lookupTableField = null )
     {
-      _name           = name;
-      _fieldType      = fieldType;
-      _hasLookupTable = hasLookupTable;
+      _name             = name;
+      _fieldType        = fieldType;
+      _hasLookupTable   = hasLookupTable;
+      _lookupTableDef   = lookupTableDef ?? string.Empty;
+      _lookupTableField = lookupTableField ?? string.Empty;
     }
 
     public string GetName() => _name;
@@ -19,5 +24,9 @@ namespace Com.Saperion.UBI
     public int GetFieldType() => _fieldType;
 
     public bool GetHasLookupTable() => _hasLookupTable;
+
+    public string GetLookupTableDef() => _lookupTableDef;
+
+    public string GetLookupTableField() => _lookupTableField;
   }
 }
