@@ -891,5 +891,35 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
             }
         }
+
+        [TestMethod]
+        public void OiProfileService_AddProfiles_GivesThoseWhoseGroupListHoldsAGroupTheSaperionClientGivesTheUser()
+        {
+            // The Saperion client's user list gives the user the groups GF and Sekretariat; of Word's two add profiles
+            // in the DMS configuration only the first names one of them.
+            var folder = Path.Combine(this.work, "saperion-users");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine + "MAIER;GF;Sekretariat" + Environment.NewLine);
+            var ini = Path.Combine(this.work, "office.ini");
+            File.WriteAllText(ini, "[MsOffice.Word.Setup]\r\nAddCount=2\r\n[MsOffice.Word.Add.1]\r\nName=Brief\r\nGroupList=Sekretariat;Kanzlei\r\n"
+                + "[MsOffice.Word.Add.2]\r\nName=Bilanz\r\nGroupList=Buchhaltung\r\n");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", ini);
+            var application = Torderel.PeldeRel.Shared.Interfaces.DmsServiceProvider.GetService<Torderel.PeldeRel.Shared.Saperion.ISaperionApplication>();
+            try
+            {
+                var profiles = new Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProfileService.OiProfileService()
+                    .GetApplicationProfiles(OiApplication.MSWord, typeof(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileAdd), "MAIER");
+
+                CollectionAssert.AreEqual(new[] { "Brief" }, profiles.Select(profile => profile.Name).ToList());
+            }
+            finally
+            {
+                ((Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure.INativeObjectSupplier)application).ResetNativeObject();
+                Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", null);
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
     }
 }
