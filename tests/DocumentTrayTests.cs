@@ -798,4 +798,115 @@ namespace PeldeRel.Suite.Tests {
             Assert.IsFalse(mask.ConfirmMessageDisplay(new Torderel.Framework.Messages.MessageObject("FWK00001", "Framework", "Text")));
         }
     }
+
+    /// <summary>
+    /// Filing in the document tray (issue 14): the tray's main work item with its documents and the plug-in's tax-office
+    /// mask, the mask's external-data provider and viewer extension, the pick lists' grid helpers (071). The tests do the
+    /// host's part: the import folders and the plug-in's data services that no plug-in key registers here.
+    /// </summary>
+    [TestClass]
+    public class DocumentTrayFilingTests {
+        private static WorkItem TrayRoot(string inbox) {
+            var root = new UIWorkItem();
+            var folders = new Mock<IImportFolderManager>();
+            folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox } });
+            root.Services.Add(folders.Object);
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IDmsDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager> { DefaultValue = DefaultValue.Mock }.Object);
+            // 133's subject manager takes its mapping tables from a configuration the repository does not hold (see README).
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Business.IBetreffKniggeManager> { DefaultValue = DefaultValue.Mock }.Object);
+            var plugIns = root.Services.Get<IPlugInManager>(true);
+            plugIns.LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+            plugIns.LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+            return root;
+        }
+
+        private static string Inbox(params string[] files) {
+            var inbox = Path.Combine(Path.GetTempPath(), "tray-filing-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(inbox);
+            foreach (var file in files) {
+                File.WriteAllBytes(Path.Combine(inbox, file), new byte[] { 37, 80, 68, 70, 45 });
+            }
+
+            return inbox;
+        }
+
+        /// <summary>The tray's main work item makes a document of each file of its import folder and gives the first to
+        /// the tax-office mask; what the user enters is stored as the mask's index data on that document when the next
+        /// one is selected, and comes back when it is selected again.</summary>
+        [TestMethod]
+        public void TrayMaskStoresTheEnteredIndexDataOnTheDocumentLeft() {
+            var inbox = Inbox("a.pdf", "b.pdf");
+            try {
+                var tray = TrayRoot(inbox).WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                var first = tray.Documents.Single(d => d.GetCachedFile().FilePath.EndsWith("a.pdf", StringComparison.Ordinal));
+                var second = tray.Documents.Single(d => d != first);
+                tray.IndexMask.SelectDocument(first, false);
+
+                tray.IndexMask.SelectedYearOfAssessment = 25;
+                tray.IndexMask.Note = "Bescheid";
+                tray.IndexMask.SelectDocument(second, false);
+
+                var stored = tray.IndexMask.DeserializeIndexData(first.IndexData).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+                Assert.AreEqual("2025", stored["IndexMask.YearOfAssessment"]);
+                Assert.AreEqual("Bescheid", stored["IndexMask.Note"]);
+                Assert.IsNull(second.IndexData);
+                tray.IndexMask.SelectDocument(first, false);
+                Assert.AreEqual((short?)2025, tray.IndexMask.SelectedYearOfAssessment);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>The plug-in's external-data provider (002) turns the metadata of a tax-office mailbox document into
+        /// the document's index data: client, year of assessment and tax type under the mask's keys.</summary>
+        [TestMethod]
+        public void ExternalMetadataOfAMailboxDocumentBecomesItsIndexData() {
+            var inbox = Inbox();
+            try {
+                var root = TrayRoot(inbox);
+                var metadata = new Mock<IExternalMetadataContainer>();
+                metadata.Setup(m => m.SourceTyp).Returns(SourceTyp.New_ReceivedDataFromAnalyserUnit);
+                metadata.Setup(m => m.AssessmentPeriod).Returns(2025);
+                metadata.Setup(m => m.CentralTaxClientNumber).Returns("100007");
+                metadata.Setup(m => m.TaxType).Returns("ESt");
+                var document = new PeldeRel.Dokumentekorb.Business.TrayDocument(1, Path.Combine(inbox, "Bescheid.pdf"));
+
+                Assert.AreSame(document, root.Services.Get<IExternalDataIndexMaskProvider>(true).CreateWithExternalMetadata(document, metadata.Object));
+
+                var data = (PeldeRel.Dokumentekorb.Data.SerializedIndexData)new System.Xml.Serialization.XmlSerializer(typeof(PeldeRel.Dokumentekorb.Data.SerializedIndexData))
+                    .Deserialize(new StringReader(document.IndexData));
+                var items = data.IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+                Assert.AreEqual("100007", items["IndexMask.Client"]);
+                Assert.AreEqual("2025", items["IndexMask.YearOfAssessment"]);
+                Assert.AreEqual("ESt", items["IndexMask.DivaTaxType"]);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>The plug-in's viewer extension (002), created as the tray's viewer asks for it, offers one live-OCR
+        /// target; the text recognised for it is added to the note of the tray's mask.</summary>
+        [TestMethod]
+        public void LiveOcrTextOfTheViewerGoesIntoTheMasksNote() {
+            var inbox = Inbox("a.pdf");
+            try {
+                var root = TrayRoot(inbox);
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                var extension = root.Services.Get<IWorkItemManager>(true).GetWorkItem<IDocTrayViewerExtension>(tray);
+
+                extension.ProcessLiveOcrResult(extension.GetLiveOcrTargets().Keys.Single(), "St.-Nr. 12/345/67890");
+
+                Assert.AreEqual("St.-Nr. 12/345/67890", tray.IndexMask.Note);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+    }
 }

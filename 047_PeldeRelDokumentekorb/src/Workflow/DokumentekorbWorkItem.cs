@@ -7,12 +7,18 @@
  *   setting of that name where the state has none) is created among this work item's items and run; 133's PEA manager
  *   finds it there;
  * - each tray data provider found in the services (the Diva2 mailbox, 013) is activated and asked for its documents,
- *   which it puts into the tray's import folder; what each brought in is traced.
+ *   which it puts into the tray's import folder; what each brought in is traced;
+ * - the tray's documents: one per file of its import folders;
+ * - where there are documents, the plug-in's tax-office filing mask (002's IndexMaskPresentation), created among this
+ *   work item's items and given the first document; selecting the next document stores the mask's index data on the one left (ITrayDocument.IndexData).
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
 {
+    using System.Collections.Generic;
     using System.Configuration;
+    using System.IO;
+    using System.Linq;
     using PeldeRel.Dokumentekorb.Business;
     using PeldeRel.Dokumentekorb.Communication.Diva2.Interface;
     using PeldeRel.Dokumentekorb.Communication.Interface;
@@ -21,12 +27,19 @@ namespace PeldeRel.Dokumentekorb.Workflow
     using Torderel.Framework.Diagnostics;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
+    using Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask;
 
     [WorkItem("PeldeRel.Dokumentekorb.Workflow.DokumentekorbWorkItem")]
     public sealed class DokumentekorbWorkItem : UIWorkItem
     {
         /// <summary>The automation extender created and run, or null.</summary>
         public IAutomationExtender AutomationExtender { get; private set; }
+
+        /// <summary>The tray's documents: the files of its import folders.</summary>
+        public IList<ITrayDocument> Documents { get; } = new List<ITrayDocument>();
+
+        /// <summary>The plug-in's tax-office filing mask.</summary>
+        public IndexMaskPresentation IndexMask { get; private set; }
 
         protected override void OnRunStarted()
         {
@@ -44,6 +57,17 @@ namespace PeldeRel.Dokumentekorb.Workflow
 
                     var result = provider.ProvideData(null);
                     Tracer.Information(Namespace.TraceCategory, "{0}: {1} document(s) brought in, {2} error(s)", provider.GetType().Name, result.TransferredFiles.Count, result.Errors.Count);
+                }
+
+                foreach (var file in this.Services.Get<IImportFolderManager>(true).ImportFolders.Where(f => Directory.Exists(f.Path)).SelectMany(f => Directory.GetFiles(f.Path)))
+                {
+                    this.Documents.Add(new TrayDocument(this.Documents.Count + 1, file));
+                }
+
+                if (this.Documents.Count > 0)
+                {
+                    this.IndexMask = this.Items.AddNew<IndexMaskPresentation>();
+                    this.IndexMask.SelectDocument(this.Documents[0], false);
                 }
             }
         }

@@ -9,5 +9,8 @@ namespace Torderel.Framework.EventModel
         WorkItem,
         /// <summary>Subscribers built in the publisher's work item or its descendants.</summary>
         Descendants,
+        /// <summary>Subscribers of the work-item tree the publishing element (a plug-in's extension) is built in: every
+        /// subscriber, as Global.</summary>
+        Element,
     }
 }
