@@ -908,5 +908,71 @@ namespace PeldeRel.Suite.Tests {
                 Directory.Delete(inbox, true);
             }
         }
+
+        /// <summary>A pick-list record as the masks' lists show them (test data for the grid helpers).</summary>
+        public sealed class PickRecord {
+            public string Id { get; set; }
+
+            [Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsListDropDownInfo(Visible = true, Position = 1, WidthPercent = 25, MinWidth = 120,
+                SearchStrategy = Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsDropDownSearchStrategy.Contains)]
+            public string Number { get; set; }
+
+            [Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsListDropDownInfo(Visible = true, Position = 2, WidthAbsolut = 80)]
+            public string Name { get; set; }
+        }
+
+        private static Torderel.Framework.Windows.Controls.ExtendedGridComboBox PickList(System.Windows.Forms.Form form) {
+            var combo = new Torderel.Framework.Windows.Controls.ExtendedGridComboBox { Width = 405 };
+            form.Controls.Add(combo);
+            form.BindingContext = new System.Windows.Forms.BindingContext();
+            combo.DataSource = new System.ComponentModel.BindingList<PickRecord> {
+                new PickRecord { Id = "m1", Number = "1000", Name = "Kanzlei Eins" },
+                new PickRecord { Id = "m2", Number = "2000", Name = "Kanzlei Zwei" },
+            };
+            return combo;
+        }
+
+        /// <summary>The plug-in's grid presentation (071), as registered by its plug-in key, formats a pick list's columns
+        /// from its record's attributes: columns without them hide, widths follow the combo box's width, and a column
+        /// finds typed text by its search strategy.</summary>
+        [TestMethod]
+        public void GridPresentationFormatsThePickListFromTheRecordsAttributes() {
+            using (var form = new System.Windows.Forms.Form()) {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+                var combo = PickList(form);
+
+                root.Services.Get<Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>(true).FormatGridCombo(combo);
+
+                var columns = combo.DropDownControl.GetColumns().ToDictionary(c => c.Key);
+                Assert.IsFalse(columns["Id"].Visible);
+                Assert.AreEqual(120, columns["Number"].Width);
+                Assert.AreEqual(80, columns["Name"].Width);
+                Assert.AreEqual("ContainsGridCellTextComparer", columns["Number"].GridCellTextComparer.GetType().Name);
+            }
+        }
+
+        /// <summary>The pick list's search provider (071) lets its owner read the data for the typed text, then shows the
+        /// rows that match it, and puts itself back as the list's provider; a reset shows every row again.</summary>
+        [TestMethod]
+        public void PickListSearchReadsTheDataForTheTextAndShowsTheRowsMatchingIt() {
+            using (var form = new System.Windows.Forms.Form()) {
+                var combo = PickList(form);
+                var provider = (Torderel.Framework.Windows.Controls.ISimpleSearchProvider)Activator.CreateInstance(
+                    typeof(Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation).Assembly.GetType("Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsGridComboBoxSimpleSearchProvider"),
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object[] { combo }, null);
+                combo.DropDownControl.SimpleSearchProvider = provider;
+                var asked = new List<string>();
+                provider.SimpleSearchReadData += (sender, text) => { asked.Add(text); return text; };
+
+                provider.SimpleSearch("zwei", new[] { "Name" });
+
+                CollectionAssert.AreEqual(new[] { "zwei" }, asked);
+                CollectionAssert.AreEqual(new[] { "Kanzlei Zwei" }, combo.DropDownControl.GetVisibleRows(0).Select(r => ((PickRecord)r.BindedObject).Name).ToList());
+                Assert.AreSame(provider, combo.DropDownControl.SimpleSearchProvider);
+                provider.ResetFilter();
+                Assert.AreEqual(2, combo.DropDownControl.GetVisibleRows(0).Count);
+            }
+        }
     }
 }

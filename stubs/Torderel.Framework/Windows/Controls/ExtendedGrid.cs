@@ -195,7 +195,102 @@ namespace Torderel.Framework.Windows.Controls
 
         public object GotoSearchStrategy { get; set; }
 
-        public object SimpleSearchProvider { get; set; }
+        private ISimpleSearchProvider simpleSearchProvider;
+
+        /// <summary>What runs the simple search over the grid: at first the grid's own (it filters the rows), null for
+        /// none.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ISimpleSearchProvider SimpleSearchProvider
+        {
+            get => this.simpleSearchProvider ?? (this.simpleSearchProvider = new RowFilter(this));
+            set => this.simpleSearchProvider = value ?? new RowFilter(this);
+        }
+
+        /// <summary>The grid's own search: shows the rows whose text in one of the columns (keys; all visible columns
+        /// where none are given) matches the filter text, by the column's cell text comparer where it has one, else
+        /// by containing it (case ignored); an empty filter shows every row.</summary>
+        public void SimpleSearch(string filterText, string[] columnKeys)
+        {
+            var columns = this.GetColumns().Where(c => columnKeys == null || columnKeys.Length == 0 ? c.Visible : columnKeys.Contains(c.Key)).ToList();
+            // WinForms cannot hide the row of the data source's current position: the position moves to the first
+            // matching row first (where none matches, that one row stays shown).
+            var shown = this.grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => r, r => string.IsNullOrEmpty(filterText) || columns.Any(c => Matches(c, r.Cells[c.Column.Index], filterText)));
+            var position = this.grid.DataSource == null || this.grid.BindingContext == null ? null : this.grid.BindingContext[this.grid.DataSource, this.grid.DataMember];
+            var first = shown.Where(r => r.Value).Select(r => r.Key).FirstOrDefault();
+            this.grid.CurrentCell = null;
+            if (position != null && first != null && first.Index < position.Count)
+            {
+                position.Position = first.Index;
+            }
+
+            foreach (var row in shown)
+            {
+                row.Key.Visible = row.Value || (position != null && position.Position == row.Key.Index);
+            }
+        }
+
+        private static bool Matches(GridColumn column, DataGridViewCell cell, string filterText)
+        {
+            if (column.GridCellTextComparer != null)
+            {
+                return column.GridCellTextComparer.Compare(new GridCell(cell), filterText).IsMatch;
+            }
+
+            return Convert.ToString(cell.FormattedValue ?? cell.Value).IndexOf(filterText, StringComparison.CurrentCultureIgnoreCase) >= 0;
+        }
+
+        private sealed class RowFilter : ISimpleSearchProvider
+        {
+            private readonly ExtendedGrid owner;
+
+            public RowFilter(ExtendedGrid owner)
+            {
+                this.owner = owner;
+            }
+
+            public event SimpleSearchReadDataEventHandler SimpleSearchReadData;
+
+            public void ResetFilter() => this.owner.SimpleSearch(null, null);
+
+            public void SimpleSearch(string filterText, ColumnInfo[] searchColumns, bool hideChildRows)
+                => this.owner.SimpleSearch(this.SimpleSearchReadData?.Invoke(this, filterText) ?? filterText, searchColumns?.Select(c => c.Key).ToArray());
+
+            public void SimpleSearch(string filterText, string[] columnKeys)
+                => this.owner.SimpleSearch(this.SimpleSearchReadData?.Invoke(this, filterText) ?? filterText, columnKeys);
+        }
+
+        private int updates;
+
+        /// <summary>Stops drawing the grid until the matching EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            if (this.updates++ == 0)
+            {
+                this.grid.SuspendLayout();
+            }
+        }
+
+        public void EndUpdate()
+        {
+            if (this.updates > 0 && --this.updates == 0)
+            {
+                this.grid.ResumeLayout();
+                this.grid.Invalidate();
+            }
+        }
+
+        /// <summary>Whether the grid has stopped following its data source's current row (SuspendRowSynchronization).</summary>
+        public bool RowSynchronizationSuspended { get; private set; }
+
+        public void SuspendRowSynchronization() => this.RowSynchronizationSuspended = true;
+
+        public void ResumeRowSynchronization() => this.RowSynchronizationSuspended = false;
+
+        public string DataMember
+        {
+            get => this.grid.DataMember;
+            set => this.grid.DataMember = value;
+        }
 
         public bool GridSettingsChanged { get; set; }
 
@@ -275,6 +370,8 @@ namespace Torderel.Framework.Windows.Controls
 
         public IList<GridColumn> GetColumns(int band) => this.grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => new GridColumn(c)).ToList();
 
+        public IList<GridColumn> GetColumns() => this.GetColumns(0);
+
         public GridColumn GetColumn(int band, int index) => this.GetColumns(band).ElementAt(index);
 
         public GridColumn GetColumn(int band, string key) => this.GetColumns(band).FirstOrDefault(c => c.Key == key);
@@ -299,6 +396,43 @@ namespace Torderel.Framework.Windows.Controls
             {
                 this.grid.Sort(column, ListSortDirection.Ascending);
             }
+        }
+
+        /// <summary>Sorts band 0 by the first request: by its column's sort comparer (over the column's cells) where the
+        /// grid holds its own rows, else by the values where the data source can be sorted.</summary>
+        public void AddSortedColumns(int band, params ColumnSort[] columns)
+        {
+            var first = columns?.FirstOrDefault();
+            var column = first == null ? null : this.GetColumn(band, first.Key);
+            if (column == null)
+            {
+                return;
+            }
+
+            var direction = first.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+            if (this.grid.DataSource == null && column.SortComparer != null)
+            {
+                var comparer = column.SortComparer;
+                var index = column.Column.Index;
+                var sign = first.Descending ? -1 : 1;
+                this.grid.Sort(new RowComparer((x, y) => sign * comparer.Compare(new GridCell(x.Cells[index]), new GridCell(y.Cells[index]))));
+            }
+            else if ((this.grid.DataSource as IBindingList ?? (this.grid.DataSource as IListSource)?.GetList() as IBindingList ?? (this.grid.DataSource as BindingSource))?.SupportsSorting == true)
+            {
+                this.grid.Sort(column.Column, direction);
+            }
+        }
+
+        private sealed class RowComparer : System.Collections.IComparer
+        {
+            private readonly Func<DataGridViewRow, DataGridViewRow, int> compare;
+
+            public RowComparer(Func<DataGridViewRow, DataGridViewRow, int> compare)
+            {
+                this.compare = compare;
+            }
+
+            public int Compare(object x, object y) => this.compare((DataGridViewRow)x, (DataGridViewRow)y);
         }
 
         public GridSelectionMode SelectionMode

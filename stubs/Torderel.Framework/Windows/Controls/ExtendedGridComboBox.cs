@@ -32,6 +32,13 @@ namespace Torderel.Framework.Windows.Controls
             };
         }
 
+        /// <summary>The drop-down grid binds its list in the combo box's binding context.</summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            base.OnBindingContextChanged(e);
+            this.dropDownControl.BindingContext = this.BindingContext;
+        }
+
         /// <summary>Raised when the selected entry changed.</summary>
         public event EventHandler SelectedItemChanged;
 
@@ -116,6 +123,12 @@ namespace Torderel.Framework.Windows.Controls
             this.box.DisplayMember = members?.FirstOrDefault() ?? string.Empty;
             this.box.Refresh();
         }
+
+        /// <summary>Whether the list offers a row for a new entry (kept).</summary>
+        public bool AddNewRow { get; set; }
+
+        /// <summary>The text the box shows while nothing is entered.</summary>
+        public string InputPrompt { get; set; }
 
         public void SetSearchColumns(string[] columns)
         {

@@ -122,6 +122,39 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewColumn, Settings> ColumnSettings =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<DataGridViewColumn, Settings>();
+
+        private Settings Kept => ColumnSettings.GetOrCreateValue(this.Column);
+
+        /// <summary>How the column edits and shows its values (kept with the column).</summary>
+        public GridColumnStyle ColumnStyle
+        {
+            get => this.Kept.Style;
+            set => this.Kept.Style = value;
+        }
+
+        /// <summary>Compares two cells (GridCell) of the column when the grid sorts by it.</summary>
+        public System.Collections.IComparer SortComparer
+        {
+            get => this.Kept.SortComparer;
+            set => this.Kept.SortComparer = value;
+        }
+
+        /// <summary>Tells whether a cell of the column matches a search text (the grid's simple search).</summary>
+        public AbstractGridCellTextComparer GridCellTextComparer
+        {
+            get => this.Kept.TextComparer;
+            set => this.Kept.TextComparer = value;
+        }
+
+        private sealed class Settings
+        {
+            public GridColumnStyle Style;
+            public System.Collections.IComparer SortComparer;
+            public AbstractGridCellTextComparer TextComparer;
+        }
+
         /// <summary>The number of text lines of the column header.</summary>
         public int ColHeaderLines
         {
