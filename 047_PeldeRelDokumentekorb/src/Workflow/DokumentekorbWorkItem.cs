@@ -10,7 +10,8 @@
  *   which it puts into the tray's import folder; what each brought in is traced;
  * - the tray's documents: one per file of its import folders;
  * - where there are documents, the plug-in's tax-office filing mask (002's IndexMaskPresentation), created among this
- *   work item's items and given the first document; selecting the next document stores the mask's index data on the one left (ITrayDocument.IndexData).
+ *   work item's items and given the first document; selecting the next document stores the mask's index data on the
+ *   one left (ITrayDocument.IndexData).
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
