@@ -798,4 +798,181 @@ namespace PeldeRel.Suite.Tests {
             Assert.IsFalse(mask.ConfirmMessageDisplay(new Torderel.Framework.Messages.MessageObject("FWK00001", "Framework", "Text")));
         }
     }
+
+    /// <summary>
+    /// Filing in the document tray (issue 14): the tray's main work item with its documents and the plug-in's tax-office
+    /// mask, the mask's external-data provider and viewer extension, the pick lists' grid helpers (071). The tests do the
+    /// host's part: the import folders and the plug-in's data services that no plug-in key registers here.
+    /// </summary>
+    [TestClass]
+    public class DocumentTrayFilingTests {
+        private static WorkItem TrayRoot(string inbox) {
+            var root = new UIWorkItem();
+            var folders = new Mock<IImportFolderManager>();
+            folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox } });
+            root.Services.Add(folders.Object);
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IDmsDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+            root.Services.Add(new Mock<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager> { DefaultValue = DefaultValue.Mock }.Object);
+            // 133's subject manager takes its mapping tables from a configuration the repository does not hold (see README).
+            root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Business.IBetreffKniggeManager> { DefaultValue = DefaultValue.Mock }.Object);
+            var plugIns = root.Services.Get<IPlugInManager>(true);
+            plugIns.LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+            plugIns.LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+            return root;
+        }
+
+        private static string Inbox(params string[] files) {
+            var inbox = Path.Combine(Path.GetTempPath(), "tray-filing-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(inbox);
+            foreach (var file in files) {
+                File.WriteAllBytes(Path.Combine(inbox, file), new byte[] { 37, 80, 68, 70, 45 });
+            }
+
+            return inbox;
+        }
+
+        /// <summary>The tray's main work item makes a document of each file of its import folder and gives the first to
+        /// the tax-office mask; what the user enters is stored as the mask's index data on that document when the next
+        /// one is selected, and comes back when it is selected again.</summary>
+        [TestMethod]
+        public void TrayMaskStoresTheEnteredIndexDataOnTheDocumentLeft() {
+            var inbox = Inbox("a.pdf", "b.pdf");
+            try {
+                var tray = TrayRoot(inbox).WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                var first = tray.Documents.Single(d => d.GetCachedFile().FilePath.EndsWith("a.pdf", StringComparison.Ordinal));
+                var second = tray.Documents.Single(d => d != first);
+                tray.IndexMask.SelectDocument(first, false);
+
+                tray.IndexMask.SelectedYearOfAssessment = 25;
+                tray.IndexMask.Note = "Bescheid";
+                tray.IndexMask.SelectDocument(second, false);
+
+                var stored = tray.IndexMask.DeserializeIndexData(first.IndexData).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+                Assert.AreEqual("2025", stored["IndexMask.YearOfAssessment"]);
+                Assert.AreEqual("Bescheid", stored["IndexMask.Note"]);
+                Assert.IsNull(second.IndexData);
+                tray.IndexMask.SelectDocument(first, false);
+                Assert.AreEqual((short?)2025, tray.IndexMask.SelectedYearOfAssessment);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>The plug-in's external-data provider (002) turns the metadata of a tax-office mailbox document into
+        /// the document's index data: client, year of assessment and tax type under the mask's keys.</summary>
+        [TestMethod]
+        public void ExternalMetadataOfAMailboxDocumentBecomesItsIndexData() {
+            var inbox = Inbox();
+            try {
+                var root = TrayRoot(inbox);
+                var metadata = new Mock<IExternalMetadataContainer>();
+                metadata.Setup(m => m.SourceTyp).Returns(SourceTyp.New_ReceivedDataFromAnalyserUnit);
+                metadata.Setup(m => m.AssessmentPeriod).Returns(2025);
+                metadata.Setup(m => m.CentralTaxClientNumber).Returns("100007");
+                metadata.Setup(m => m.TaxType).Returns("ESt");
+                var document = new PeldeRel.Dokumentekorb.Business.TrayDocument(1, Path.Combine(inbox, "Bescheid.pdf"));
+
+                Assert.AreSame(document, root.Services.Get<IExternalDataIndexMaskProvider>(true).CreateWithExternalMetadata(document, metadata.Object));
+
+                var data = (PeldeRel.Dokumentekorb.Data.SerializedIndexData)new System.Xml.Serialization.XmlSerializer(typeof(PeldeRel.Dokumentekorb.Data.SerializedIndexData))
+                    .Deserialize(new StringReader(document.IndexData));
+                var items = data.IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+                Assert.AreEqual("100007", items["IndexMask.Client"]);
+                Assert.AreEqual("2025", items["IndexMask.YearOfAssessment"]);
+                Assert.AreEqual("ESt", items["IndexMask.DivaTaxType"]);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>The plug-in's viewer extension (002), created as the tray's viewer asks for it, offers one live-OCR
+        /// target; the text recognised for it is added to the note of the tray's mask.</summary>
+        [TestMethod]
+        public void LiveOcrTextOfTheViewerGoesIntoTheMasksNote() {
+            var inbox = Inbox("a.pdf");
+            try {
+                var root = TrayRoot(inbox);
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                var extension = root.Services.Get<IWorkItemManager>(true).GetWorkItem<IDocTrayViewerExtension>(tray);
+
+                extension.ProcessLiveOcrResult(extension.GetLiveOcrTargets().Keys.Single(), "St.-Nr. 12/345/67890");
+
+                Assert.AreEqual("St.-Nr. 12/345/67890", tray.IndexMask.Note);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>A pick-list record as the masks' lists show them (test data for the grid helpers).</summary>
+        public sealed class PickRecord {
+            public string Id { get; set; }
+
+            [Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsListDropDownInfo(Visible = true, Position = 1, WidthPercent = 25, MinWidth = 120,
+                SearchStrategy = Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsDropDownSearchStrategy.Contains)]
+            public string Number { get; set; }
+
+            [Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsListDropDownInfo(Visible = true, Position = 2, WidthAbsolut = 80)]
+            public string Name { get; set; }
+        }
+
+        private static Torderel.Framework.Windows.Controls.ExtendedGridComboBox PickList(System.Windows.Forms.Form form) {
+            var combo = new Torderel.Framework.Windows.Controls.ExtendedGridComboBox { Width = 405 };
+            form.Controls.Add(combo);
+            form.BindingContext = new System.Windows.Forms.BindingContext();
+            combo.DataSource = new System.ComponentModel.BindingList<PickRecord> {
+                new PickRecord { Id = "m1", Number = "1000", Name = "Kanzlei Eins" },
+                new PickRecord { Id = "m2", Number = "2000", Name = "Kanzlei Zwei" },
+            };
+            return combo;
+        }
+
+        /// <summary>The plug-in's grid presentation (071), as registered by its plug-in key, formats a pick list's columns
+        /// from its record's attributes: columns without them hide, widths follow the combo box's width, and a column
+        /// finds typed text by its search strategy.</summary>
+        [TestMethod]
+        public void GridPresentationFormatsThePickListFromTheRecordsAttributes() {
+            using (var form = new System.Windows.Forms.Form()) {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+                var combo = PickList(form);
+
+                root.Services.Get<Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>(true).FormatGridCombo(combo);
+
+                var columns = combo.DropDownControl.GetColumns().ToDictionary(c => c.Key);
+                Assert.IsFalse(columns["Id"].Visible);
+                Assert.AreEqual(120, columns["Number"].Width);
+                Assert.AreEqual(80, columns["Name"].Width);
+                Assert.AreEqual("ContainsGridCellTextComparer", columns["Number"].GridCellTextComparer.GetType().Name);
+            }
+        }
+
+        /// <summary>The pick list's search provider (071) lets its owner read the data for the typed text, then shows the
+        /// rows that match it, and puts itself back as the list's provider; a reset shows every row again.</summary>
+        [TestMethod]
+        public void PickListSearchReadsTheDataForTheTextAndShowsTheRowsMatchingIt() {
+            using (var form = new System.Windows.Forms.Form()) {
+                var combo = PickList(form);
+                var provider = (Torderel.Framework.Windows.Controls.ISimpleSearchProvider)Activator.CreateInstance(
+                    typeof(Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation).Assembly.GetType("Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsGridComboBoxSimpleSearchProvider"),
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object[] { combo }, null);
+                combo.DropDownControl.SimpleSearchProvider = provider;
+                var asked = new List<string>();
+                provider.SimpleSearchReadData += (sender, text) => { asked.Add(text); return text; };
+
+                provider.SimpleSearch("zwei", new[] { "Name" });
+
+                CollectionAssert.AreEqual(new[] { "zwei" }, asked);
+                CollectionAssert.AreEqual(new[] { "Kanzlei Zwei" }, combo.DropDownControl.GetVisibleRows(0).Select(r => ((PickRecord)r.BindedObject).Name).ToList());
+                Assert.AreSame(provider, combo.DropDownControl.SimpleSearchProvider);
+                provider.ResetFilter();
+                Assert.AreEqual(2, combo.DropDownControl.GetVisibleRows(0).Count);
+            }
+        }
+    }
 }
