@@ -1,6 +1,8 @@
 // Stand-in for the vendor framework's managed object collection (WorkItem.Items / WorkItem.WorkItems): objects by id,
 // each built up by the owning work item (dependencies injected, events wired) as it is added, and torn down
 // (events unwired, child work items terminated) as it is removed. Enumerates (id, object) pairs in adding order.
+// A work item's Items also finds (by id or type) the child work items of its WorkItems, as in the framework, where
+// WorkItems is the work-item part of the one collection Items.
 namespace Torderel.Framework.WorkItemModel
 {
     using System;
@@ -97,9 +99,18 @@ namespace Torderel.Framework.WorkItemModel
         {
             lock (this.sync)
             {
-                return this.items.FirstOrDefault(pair => pair.Key == id).Value;
+                var found = this.items.FirstOrDefault(pair => pair.Key == id).Value;
+                if (found != null || !this.IsItemsOfOwner)
+                {
+                    return found;
+                }
             }
+
+            return this.owner.WorkItems.Get(id) as TItem;
         }
+
+        /// <summary>True for the work item's Items (which also hold its child work items).</summary>
+        private bool IsItemsOfOwner => typeof(TItem) == typeof(object) && ReferenceEquals(this, this.owner.Items);
 
         public TTypeToGet Get<TTypeToGet>(string id) where TTypeToGet : TItem => this.Get(id) is TTypeToGet found ? found : default(TTypeToGet);
 
@@ -107,8 +118,13 @@ namespace Torderel.Framework.WorkItemModel
         {
             lock (this.sync)
             {
-                return this.items.Any(pair => pair.Key == id);
+                if (this.items.Any(pair => pair.Key == id))
+                {
+                    return true;
+                }
             }
+
+            return this.IsItemsOfOwner && this.owner.WorkItems.Contains(id);
         }
 
         public bool ContainsObject(TItem item)
@@ -124,10 +140,18 @@ namespace Torderel.Framework.WorkItemModel
 
         public ICollection<TItem> FindByType(Type searchType)
         {
+            List<TItem> found;
             lock (this.sync)
             {
-                return this.items.Where(pair => searchType.IsInstanceOfType(pair.Value)).Select(pair => pair.Value).ToList();
+                found = this.items.Where(pair => searchType.IsInstanceOfType(pair.Value)).Select(pair => pair.Value).ToList();
             }
+
+            if (this.IsItemsOfOwner)
+            {
+                found.AddRange(this.owner.WorkItems.FindByType(searchType).Cast<TItem>().Where(w => !found.Contains(w)));
+            }
+
+            return found;
         }
 
         public void Remove(TItem item)
