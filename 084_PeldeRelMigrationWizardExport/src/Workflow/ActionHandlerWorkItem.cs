@@ -3,7 +3,7 @@
  * Runs the wizard's actions by key. Each action key names its executer: the class
  * "<key>ActionExecuter" or "<key>Executer" of this program (four keys name theirs differently,
  * see the table). An executer whose constructor takes the UI work item gets the nearest UI work
- * item of the caller. After an executer ran, the action is recorded as a UI interaction
+ * item of the caller; its service dependencies come from the caller's work item. After an executer ran, the action is recorded as a UI interaction
  * ("Actions.<key><ProStPostfix>", with ProStValues where the executer set them). A key without an
  * executer is traced and ignored.
  */
@@ -78,7 +78,7 @@ public class ActionHandlerWorkItem : WorkItem
         var withWorkItem = type.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType == typeof(UIWorkItem));
         if (withWorkItem == null)
         {
-            return (IActionExecuter)Activator.CreateInstance(type);
+            return (IActionExecuter)workItem.BuildUp(Activator.CreateInstance(type));
         }
 
         var uiWorkItem = workItem;
@@ -87,6 +87,6 @@ public class ActionHandlerWorkItem : WorkItem
             uiWorkItem = uiWorkItem.Parent;
         }
 
-        return (IActionExecuter)withWorkItem.Invoke(new object[] { uiWorkItem });
+        return (IActionExecuter)workItem.BuildUp(withWorkItem.Invoke(new object[] { uiWorkItem }));
     }
 }

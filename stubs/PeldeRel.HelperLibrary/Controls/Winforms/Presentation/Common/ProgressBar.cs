@@ -1,4 +1,5 @@
-// Stand-in for the helper library's progress bar: a WinForms progress bar drawn in ProgressColor.
+// Stand-in for the helper library's progress bar: a WinForms progress bar drawn in ProgressColor; it keeps a second
+// progress (value and maximum, the migration's document blocks) beside the one it draws.
 namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
 {
     using System.Drawing;
@@ -13,5 +14,11 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
             get => this.ForeColor;
             set => this.ForeColor = value;
         }
+
+        /// <summary>The maximum of the second progress.</summary>
+        public int MaximumSecondary { get; set; } = 100;
+
+        /// <summary>The value of the second progress.</summary>
+        public int ValueSecondary { get; set; }
     }
 }
