@@ -384,5 +384,44 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState.None, PeldeRel.Migration.Wizard.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.RemoteMigrationState, PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState>(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.NotReady));
             Assert.AreEqual(export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ActivationState.None, export::PeldeRel.Migration.Wizard.Export.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteActivationState, export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ActivationState>(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteActivationState.NotStarted));
         }
+        /// <summary>028 (error list): restarting the error list's documents when none has an action chosen shows
+        /// DOK50004; the action handler gives the executer its message manager from the work item.</summary>
+        [TestMethod]
+        public void RestartingTheErrorListWithoutAnyChosenActionShowsItsMessage()
+        {
+            var wizard = WizardWithService();
+            var actions = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.ActionHandlerWorkItem>("PeldeRel.Migration.WorkItemKeys.ActionHandlerWorkItem");
+            var errors = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.MigrationErrorReportWorkItem>("PeldeRel.Migration.WorkItemKeys.MigrationErrorReportWorkItem");
+            errors.Report.Errors.Add(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationError { DocumentIdClassic = 4711, Action = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationAction.None });
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.WorkItemBase>();
+
+            actions.ExecuteAction(page, "RestartMigration", null);
+
+            wizard.Messages.Verify(m => m.Show(It.IsAny<WorkItem>(), "DOK50004", It.IsAny<object[]>()));
+        }
+
+        /// <summary>028 (pages of the main view): a page finds the main work item that Init registers under its key
+        /// (the requirements tab asks it for the active smart part).</summary>
+        [TestMethod]
+        public void PagesFindTheMainWorkItemRegisteredByItsKey()
+        {
+            var wizard = WizardWithService();
+            var main = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.MainWorkItem>("PeldeRel.Migration.WorkItemKeys.MainWorkItem");
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.WorkItemBase>();
+
+            Assert.AreSame(main, page.MainWorkItem);
+        }
+
+        /// <summary>084 (area names): the area-names work item shows the area-names configuration view its smart-part
+        /// key names.</summary>
+        [TestMethod]
+        public void ExportWizardAreaNamesWorkItemShowsItsView()
+        {
+            var wizard = WizardWithService();
+            var areaNames = wizard.Root.WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.AreaNamesConfigurationWorkItem>();
+            areaNames.State["PeldeRel.Migration.Wizard.Export.Presentation.StateKeys.AreaNamesConfigurationView.RequirementsReport"] = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.RequirementsReport();
+
+            Assert.IsInstanceOfType(areaNames.SmartPart.PlatformObject, typeof(export::PeldeRel.Migration.Wizard.Export.Presentation.AreaConfiguration.AreaNamesConfigurationView));
+        }
 }
 }
