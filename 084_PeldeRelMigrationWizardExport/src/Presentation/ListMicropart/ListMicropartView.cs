@@ -243,7 +243,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ListMicropart
       // The link icon comes from the wizard's resources and is drawn as a 16 by 12 image scaled
       // for DPI.
       this._extendedLinkLabelInstruction.ImageContent = DpiDrawUtil.GetScaledImageFromIcon(
-        this.Controller.ResourceDataManager.Get<System.Drawing.Icon>("FI_Link_LL_ImageIcon", "PeldeRel.Migration.Wizard.Resources"),
+        this.Controller.ResourceDataManager.Get<System.Drawing.Icon>("FI_Link_LL_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources"),
         new System.Drawing.Size(16, 12));
       this._extendedLinkLabelInstruction.TextContentForeColor = TorderelColors.TextColor;
       this._extendedLinkLabelInstruction.TextContentActiveLinkColor = TorderelColors.MediumGreen;

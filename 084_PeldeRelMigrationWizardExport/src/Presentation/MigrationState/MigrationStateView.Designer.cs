@@ -74,8 +74,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationState
 
             _labelTopText.DataBindings.Add("Text", Controller.MigrationStateViewModel, "TopText");
             _labelBottomText.DataBindings.Add("Text", Controller.MigrationStateViewModel, "BottomText");
-            _estimatedDurationHintText.DataBindings.Add("Text", Controller.MigrationStateViewModel, "EstimatedDurationHintText");
-            _estimatedDurationHintText.DataBindings.Add("Visible", Controller.MigrationStateViewModel, "EstimatedDurationHintTextVisible");
+            // (028's bindings of the estimated-duration hint are left out: 084's view model has no such hint.)
             _progressBar.DataBindings.Add("Maximum", Controller.MigrationStateViewModel, "ProgressBarMaximum");
             _progressBar.DataBindings.Add("Value", Controller.MigrationStateViewModel, "ProgressBarValue");
             _progressBar.DataBindings.Add("MaximumSecondary", Controller.MigrationStateViewModel, "ProgressBarBlocksValueMaximum");

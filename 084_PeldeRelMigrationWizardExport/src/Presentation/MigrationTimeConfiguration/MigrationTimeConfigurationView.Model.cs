@@ -181,7 +181,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationTimeConfigurati
 		/// </summary>
 		private void SetStaticTexts()
 		{
-			const string resDllName = "PeldeRel.Migration.Wizard.Resources";
+			const string resDllName = "PeldeRel.Migration.Wizard.Export.Resources";
 
 			TopHintText = _resourceDataManager.Get<string>("MigrationTimeConfigurationTopHintText", resDllName);
 			WarningHintText = _resourceDataManager.Get<string>("MigrationTimeConfigurationWarningHintText", resDllName);
@@ -194,7 +194,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationTimeConfigurati
 		/// </summary>
 		private void SetStaticImages()
 		{
-			const string resDllName = "PeldeRel.Migration.Wizard.Resources";
+			const string resDllName = "PeldeRel.Migration.Wizard.Export.Resources";
 
 			var icon = _resourceDataManager.Get<Icon>("FI_Warnung_ImageIcon", resDllName);
 			// The warning icon uses the scaling helper's default size, while the disabled-grid
@@ -207,7 +207,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationTimeConfigurati
 
 		private void UpdateMigrationEndText(MigrationReport migrationReport)
 		{
-			const string resDllName = "PeldeRel.Migration.Wizard.Resources";
+			const string resDllName = "PeldeRel.Migration.Wizard.Export.Resources";
             var sourceString = _resourceDataManager.Get<string>("MigrationTimeConfigurationMigrationEndText", resDllName);
             // The formatted finishing date is passed as argument zero of the resource text. A
             // resource without a {0} placeholder drops the date, and one that refers to a higher
@@ -231,7 +231,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationTimeConfigurati
 
 		private void UpdateTimeConfigurationDisabledTest()
 		{
-			const string resDllName = "PeldeRel.Migration.Wizard.Resources";
+			const string resDllName = "PeldeRel.Migration.Wizard.Export.Resources";
 
             // ForceActive only picks which explanation text is shown for a disabled grid; in this
             // class it does not change TimeConfigurationEnabled.
