@@ -2,7 +2,8 @@
 // "<configuration folder>\K.xml" where there is one (folder: appSetting or environment variable
 // "Torderel.Framework.ConfigurationFolder", default "Configuration" beside the program), else from the program's
 // configuration (see XmlConfigProfile): its <context key="K"> element. The object of type T is the element named as
-// T's XML root (or its class name) in there, read with XmlSerializer.
+// T's XML root (or its class name) in there, read with XmlSerializer; a class marked [ConfigurationSerializable(typeof(X))]
+// is read as X (X's root) and made from it by its data constructor.
 namespace Torderel.Framework.ConfigurationModel
 {
     using System;
@@ -99,7 +100,10 @@ namespace Torderel.Framework.ConfigurationModel
                 return false;
             }
 
-            var rootName = ((XmlRootAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(XmlRootAttribute)))?.ElementName;
+            // A class marked [ConfigurationSerializable(typeof(X))] is stored as X and made from it by its data constructor.
+            var serializable = (ConfigurationSerializableAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(ConfigurationSerializableAttribute));
+            var dataType = serializable?.DataType ?? typeof(T);
+            var rootName = ((XmlRootAttribute)Attribute.GetCustomAttribute(dataType, typeof(XmlRootAttribute)))?.ElementName;
             var names = new[] { elementName, rootName, typeof(T).Name }.Where(n => !string.IsNullOrEmpty(n)).ToList();
             var element = names.Contains(container.Name.LocalName) ? container : container.Descendants().FirstOrDefault(e => names.Contains(e.Name.LocalName));
             if (element == null)
@@ -107,13 +111,27 @@ namespace Torderel.Framework.ConfigurationModel
                 return false;
             }
 
-            var serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(element.Name.LocalName) { Namespace = element.Name.NamespaceName });
+            var serializer = new XmlSerializer(dataType, new XmlRootAttribute(element.Name.LocalName) { Namespace = element.Name.NamespaceName });
+            object data;
             using (var reader = element.CreateReader())
             {
-                configuration = (T)serializer.Deserialize(reader);
+                data = serializer.Deserialize(reader);
             }
 
+            configuration = dataType == typeof(T) ? (T)data : FromData<T>(data, serializable.UseTokenReplacer);
             return true;
+        }
+
+        /// <summary>The configuration object made from its stored data: T(data), or T(data, token replacer, context).</summary>
+        private static T FromData<T>(object data, bool useTokenReplacer)
+        {
+            var withTokens = typeof(T).GetConstructor(new[] { typeof(object), typeof(Torderel.Framework.Utility.ITokenReplacer), typeof(object) });
+            if (withTokens != null)
+            {
+                return (T)withTokens.Invoke(new[] { data, useTokenReplacer ? new Torderel.Framework.Utility.TokenReplacer(null) : null, null });
+            }
+
+            return (T)Activator.CreateInstance(typeof(T), data);
         }
     }
 }

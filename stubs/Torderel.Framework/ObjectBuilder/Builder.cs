@@ -267,6 +267,13 @@ namespace Torderel.Framework.ObjectBuilder
                 return true;
             }
 
+            var configurationDependency = (Torderel.Framework.ConfigurationModel.ConfigurationDependencyAttribute)member.GetCustomAttributes(typeof(Torderel.Framework.ConfigurationModel.ConfigurationDependencyAttribute), true).FirstOrDefault();
+            if (configurationDependency != null)
+            {
+                value = ResolveConfiguration(context, configurationDependency, type);
+                return true;
+            }
+
             if (member.IsDefined(typeof(CreateNewAttribute), true))
             {
                 value = BuildNew(context, type);
@@ -303,6 +310,35 @@ namespace Torderel.Framework.ObjectBuilder
 
             value = null;
             return false;
+        }
+
+        /// <summary>The configuration of the dependency's type from the first configuration context that holds one; where none
+        /// does, by its NotPresentBehavior a new one, null, or a DependencyMissingException.</summary>
+        private static object ResolveConfiguration(WorkItem context, Torderel.Framework.ConfigurationModel.ConfigurationDependencyAttribute dependency, Type type)
+        {
+            var configurationType = dependency.ConfigurationType ?? type;
+            var configuration = context.Services.Get<Torderel.Framework.ConfigurationModel.IConfigurationManager>(true);
+            var tryRead = typeof(Torderel.Framework.ConfigurationModel.IConfigurationManager).GetMethods()
+                .Single(m => m.Name == "TryRead" && m.GetParameters().Length == 2 && m.GetParameters()[1].ParameterType == typeof(Torderel.Framework.ConfigurationModel.IConfigurationContext))
+                .MakeGenericMethod(configurationType);
+            foreach (var configurationContext in configuration.ConfigurationContexts)
+            {
+                var arguments = new object[] { null, configurationContext };
+                if ((bool)tryRead.Invoke(configuration, arguments))
+                {
+                    return arguments[0];
+                }
+            }
+
+            switch (dependency.NotPresentBehavior)
+            {
+                case NotPresentBehavior.Throw:
+                    throw new DependencyMissingException("No configuration " + configurationType + " is stored.");
+                case NotPresentBehavior.CreateNew:
+                    return Activator.CreateInstance(configurationType);
+                default:
+                    return null;
+            }
         }
 
         private static object ResolveDependency(WorkItem context, DependencyAttribute dependency, Type type)

@@ -5,8 +5,10 @@
 //     <namespace>PeldeRel.Recognition.ClientHelperPlugIn</namespace>   (the namespace and those below it)
 //     <type>Full.Name.Of.AType</type>                                  (single types)
 //     <dependsOn>Other.PlugIn.Key</dependsOn>                          (plug-ins loaded first)
+//     <service registerAs="Full.Name.Of.IService">Full.Name.Of.AType</service> (a class without [Service] registered
+//                                                                      as a service of that type, built when first asked for)
 //   </plugIn>
-// "assembly" defaults to PeldeRel.Suite.
+// "assembly" defaults to PeldeRel.Suite; a service's type names are looked up there, or are assembly-qualified.
 namespace Torderel.Framework.PlugInModel
 {
     using System;
@@ -27,6 +29,9 @@ namespace Torderel.Framework.PlugInModel
         public IList<string> TypeNames { get; private set; } = new List<string>();
 
         public IList<string> DependsOn { get; private set; } = new List<string>();
+
+        /// <summary>The configured services: the type registered as, the type built.</summary>
+        public IList<KeyValuePair<string, string>> Services { get; private set; } = new List<KeyValuePair<string, string>>();
 
         public static string Folder
         {
@@ -54,6 +59,7 @@ namespace Torderel.Framework.PlugInModel
                 Namespaces = root.Elements("namespace").Select(e => e.Value.Trim()).ToList(),
                 TypeNames = root.Elements("type").Select(e => e.Value.Trim()).ToList(),
                 DependsOn = root.Elements("dependsOn").Select(e => e.Value.Trim()).ToList(),
+                Services = root.Elements("service").Select(e => new KeyValuePair<string, string>(((string)e.Attribute("registerAs") ?? e.Value).Trim(), e.Value.Trim())).ToList(),
             };
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the vendor framework's plug-in manager. Activating a plug-in key registers, in the root work item, the
 // types its configuration gives (see PlugInConfiguration): [Service(typeof(I))] classes as services of I (built when
 // first asked for; those with event or state subscriptions at once), [WorkItem]/[TypeCatalogEntry] classes in the work
-// item manager and type catalog, every type in the type catalog under its full name; then it builds and connects the
+// item manager and type catalog, every type in the type catalog under its full name, and the services its configuration
+// names (<service>, on demand); then it builds and connects the
 // plug-in's IPlugIn entry points.
 namespace Torderel.Framework.PlugInModel
 {
@@ -141,6 +142,11 @@ namespace Torderel.Framework.PlugInModel
 
                 var configured = LoadAssembly(configuration.AssemblyName, null);
                 SetAssembly(plugIn, configured);
+                foreach (var service in configuration.Services)
+                {
+                    this.rootWorkItem.Services.AddOnDemand(TypeOf(configured, service.Value), TypeOf(configured, service.Key));
+                }
+
                 return LoadableTypes(configured).Where(configuration.Includes).ToList();
             }
 
@@ -176,6 +182,9 @@ namespace Torderel.Framework.PlugInModel
 
             return LoadableTypes(assembly).ToList();
         }
+
+        private static Type TypeOf(Assembly assembly, string name)
+            => assembly?.GetType(name, false) ?? Type.GetType(name, false) ?? throw new PlugInException("The type " + name + " of a plug-in's service is not found.");
 
         private static void SetAssembly(IPlugInInfo plugIn, Assembly assembly)
         {
