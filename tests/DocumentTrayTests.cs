@@ -975,4 +975,47 @@ namespace PeldeRel.Suite.Tests {
             }
         }
     }
+    [TestClass]
+    public class DocumentTraySubjectRulesTests {
+        /// <summary>The plug-in's subject manager (133), as its plug-in key registers it, gets its mapping tables
+        /// injected from the configuration ([ConfigurationDependency]); a rule picked in the tray's mask then writes the
+        /// rule's pattern into the subject by the table of the mask's data type and mail type.</summary>
+        [TestMethod]
+        public void SubjectManagerTakesItsMappingTablesFromTheConfigurationAndFillsTheSubjectOfThePickedRule() {
+            var work = Path.Combine(Path.GetTempPath(), "tray-rules-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(work, "in"));
+            Directory.CreateDirectory(Path.Combine(work, "configuration"));
+            File.WriteAllBytes(Path.Combine(work, "in", "a.pdf"), new byte[] { 37, 80, 68, 70, 45 });
+            File.WriteAllText(Path.Combine(work, "configuration", "Torderel.PeldeRel.DocTrayPlugIn.Office.xml"),
+                "<betreffKniggeManager xmlns=\"http://xml.vendor.example/Dms/BetreffKniggeManager/v01\"><tables><table name=\"TAXCLIENTNone\"><mappings><mapping>"
+                + "<dataSourceName>FormatRules</dataSourceName><targetName>Rule</targetName><targetPropertyToSet>Topic</targetPropertyToSet><isRule>true</isRule></mapping></mappings></table></tables></betreffKniggeManager>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", Path.Combine(work, "configuration"));
+            try {
+                var root = new UIWorkItem();
+                var folders = new Mock<IImportFolderManager>();
+                folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = Path.Combine(work, "in") } });
+                root.Services.Add(folders.Object);
+                var dms = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IDmsDataAccess> { DefaultValue = DefaultValue.Mock };
+                dms.Setup(d => d.ReadBetreffKnigge()).Returns(new List<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IBetreffKnigge> {
+                    new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsBetreffKnigge { ID = "7", Description = "Bescheid", FormatRules = "\"Steuerbescheid\"" },
+                });
+                root.Services.Add(dms.Object);
+                root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+                root.Services.Add(new Mock<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager> { DefaultValue = DefaultValue.Mock }.Object);
+                var plugIns = root.Services.Get<IPlugInManager>(true);
+                plugIns.LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+                plugIns.LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+
+                tray.IndexMask.SelectedTopicRule = "7";
+
+                Assert.AreEqual("Steuerbescheid", tray.IndexMask.Topic);
+            }
+            finally {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", null);
+                Directory.Delete(work, true);
+            }
+        }
+    }
 }
