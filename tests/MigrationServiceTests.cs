@@ -462,7 +462,7 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void FullRunOfAChamberArchiveTakesItsPersonsAndDocumentStatesIntoTheNewDms()
+        public void FullRunOfAChamberArchiveTakesItsMasterDataAndDocumentStatesIntoTheNewDms()
         {
             using (var archive = ClassicArchive.Make())
             {
@@ -477,6 +477,11 @@ namespace PeldeRel.Suite.Tests
 
                     Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
                     Assert.AreEqual("P7=Anna Meier=Mitglied", archive.Dms("SELECT p.personid, p.name, t.name FROM TORDEREL.u_bo_personen p JOIN TORDEREL.u_bo_personentypen t ON t.typid = p.typid"));
+                    Assert.AreEqual("2026-01=Meisterkurs", archive.Dms("SELECT seminarid, name FROM TORDEREL.u_bo_seminare"));
+                    Assert.AreEqual("AB/12/2026=Widerspruch Meier=AB", archive.Dms("SELECT a.aktenzeichen, a.bezeichnung, b.bereich FROM TORDEREL.u_bo_aktenzeichen a JOIN TORDEREL.u_bo_aktenzeichenbereiche b ON b.externerschluessel = a.bereichschluessel"));
+                    Assert.AreEqual("Schrank 3", archive.Dms("SELECT name FROM TORDEREL.u_bo_fundstellen"));
+                    Assert.AreEqual("VS-03=Vorstandssitzung Maerz=1=Sitzung=Vorstand", archive.Dms("SELECT e.kuerzel, e.langbezeichnung, e.aktiv, t.name, g.name FROM TORDEREL.u_bo_ereignisse e "
+                        + "JOIN TORDEREL.u_bo_ereignistypen t ON t.typid = e.typid JOIN TORDEREL.u_bo_ereignisgremien g ON g.typid = e.gremiumid"));
                     Assert.AreEqual("Entwurf=1=2", archive.Dms("SELECT s.bezeichnung, MIN(z.zuordnung), MAX(z.zuordnung) FROM TORDEREL.u_dok_dokumentstatus s JOIN TORDEREL.u_dok_dokumentstatus_zuordnung z ON z.statusid = s.statusid GROUP BY s.bezeichnung"));
                 }
                 finally
@@ -626,15 +631,23 @@ namespace PeldeRel.Suite.Tests
 
             /// <summary>
             /// The archive as a chamber's (BO edition): its documents in I_KAMMER (the first with the document state
-            /// "Entwurf"), the person P7 in N_PERSON.
+            /// "Entwurf" and the place of finding "Schrank 3"), the person P7 in N_PERSON, the seminar L1 in N_LEHRGANG,
+            /// the file number "AB / 12 /2026" in N_KAMMER_AKTENZEICHEN, the event VS-03 (type Sitzung, board Vorstand) in
+            /// N_KAMMER_EREIGNIS.
             /// </summary>
             public void AsChamberArchive()
             {
                 var store = Path.Combine(this.Folder, "ubi", "archive.xml");
                 File.WriteAllText(store, File.ReadAllText(store).Replace("table='I_ARCHIV'", "table='I_KAMMER'"));
-                this.Execute("CREATE TABLE I_KAMMER (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100), DOKU_STATUS nvarchar(50));"
-                    + "INSERT INTO I_KAMMER SELECT DOKU_NR, BETREFF, MANDANT_NR, MANDANT_BEZ, XHDOC, UNIQUE_DOK_ID, AENDERUNGS_DATUM, SYSACLLIST, NULL FROM I_ARCHIV;"
-                    + "UPDATE I_KAMMER SET DOKU_STATUS = 'Entwurf' WHERE DOKU_NR = 101;"
+                this.Execute("CREATE TABLE I_KAMMER (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100), DOKU_STATUS nvarchar(50), FUNDSTELLE nvarchar(100));"
+                    + "INSERT INTO I_KAMMER SELECT DOKU_NR, BETREFF, MANDANT_NR, MANDANT_BEZ, XHDOC, UNIQUE_DOK_ID, AENDERUNGS_DATUM, SYSACLLIST, NULL, NULL FROM I_ARCHIV;"
+                    + "UPDATE I_KAMMER SET DOKU_STATUS = 'Entwurf', FUNDSTELLE = 'Schrank 3' WHERE DOKU_NR = 101;"
+                    + "CREATE TABLE N_LEHRGANG (LEHRGANG_SCHLUESSEL nvarchar(50), LEHRGANG_ID nvarchar(50), LEHRGANG_KURZNAME nvarchar(100), SYSINDEXSTATE int);"
+                    + "INSERT INTO N_LEHRGANG VALUES ('L1', '2026-01', 'Meisterkurs', 1);"
+                    + "CREATE TABLE N_KAMMER_AKTENZEICHEN (AKTENZEICHEN nvarchar(100), BEREICH nvarchar(50), BEREICHNR nvarchar(50), JAHR nvarchar(50), BEZEICHNUNG nvarchar(255), ZUSATZ nvarchar(50), SYSINDEXSTATE int);"
+                    + "INSERT INTO N_KAMMER_AKTENZEICHEN VALUES ('AB / 12 /2026', 'AB', '12', '2026', 'Widerspruch Meier', NULL, 1);"
+                    + "CREATE TABLE N_KAMMER_EREIGNIS (EREIGNIS_TYP nvarchar(50), EREIGNIS_GREMIUM nvarchar(50), EREIGNIS_KURZ_BEZ nvarchar(100), EREIGNIS_LANG_BEZ nvarchar(255), EREIGNIS_DATUM datetime, EREIGNIS_KÜRZEL nvarchar(50), EREIGNIS_AKTIV nvarchar(1), SYSINDEXSTATE int);"
+                    + "INSERT INTO N_KAMMER_EREIGNIS VALUES ('Sitzung', 'Vorstand', 'VS-03', 'Vorstandssitzung Maerz', '2026-03-01', 'VS-03', 'J', 1);"
                     + "CREATE TABLE N_PERSON (PERSON_ID nvarchar(50), PERSON_KENNUMMER nvarchar(13), PERSON_KURZNAME nvarchar(100), PERSON_NAME nvarchar(200), PERSON_TYP nvarchar(50), PERSON_MITGLIED int, SYSINDEXSTATE int);"
                     + "INSERT INTO N_PERSON VALUES ('P7', '1007', 'Meier', 'Anna Meier', 'Mitglied', 1, 1), ('P8', '1008', 'Alt', 'Alt', 'Mitglied', 0, 65000)");
             }

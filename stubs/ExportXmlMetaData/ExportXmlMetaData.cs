@@ -18,7 +18,18 @@
 //                          PERSON_KENNUMMER, PERSON_NAME (else PERSON_KURZNAME), PERSON_ORT, PERSON_STRASSE,
 //                          PERSON_DEBITOR, PERSON_TYP, PERSON_MITGLIED (1 = member), PERSON_LOESCHDATUM
 //   BoDocumentStatus       the document states the chamber documents carry (I_KAMMER's DOKU_STATUS values)
-//   the other master-data modes (Bo*, ARP, USER, MDT, KNIGGE, ...) the list of their kind: empty, as the stand-in's classic
+//   BoSeminars             the active seminars of N_LEHRGANG: LEHRGANG_ID, LEHRGANG_KURZNAME, LEHRGANG_VON, LEHRGANG_BIS,
+//                          LEHRGANG_LOESCHDATUM, LEHRGANG_SCHLUESSEL
+//   BoFileNumberAreas      the areas (BEREICH values) of N_KAMMER_AKTENZEICHEN's active file numbers
+//   BoFileNumbers          the active file numbers of N_KAMMER_AKTENZEICHEN: AKTENZEICHEN, BEREICH, ZUSATZ, BEZEICHNUNG
+//   BoPlacesOfFinding      the places of finding the chamber documents name (I_KAMMER's FUNDSTELLE values)
+//   BoTopicTypes, BoTopicBoards
+//                          the event types (EREIGNIS_TYP values) and boards (EREIGNIS_GREMIUM values) of N_KAMMER_EREIGNIS
+//   BoTopics               the active events of N_KAMMER_EREIGNIS: EREIGNIS_KÜRZEL, EREIGNIS_KURZ_BEZ, EREIGNIS_LANG_BEZ,
+//                          EREIGNIS_DATUM, EREIGNIS_DATUM_BIS, EREIGNIS_AKTIV ("1" or "J": active), EREIGNIS_TYP,
+//                          EREIGNIS_GREMIUM
+//   (active: SYSINDEXSTATE < 65000 where the table has the column; a table or column that is not there gives none)
+//   the other master-data modes (ARP, USER, MDT, KNIGGE, ...) the list of their kind: empty, as the stand-in's classic
 //                          database keeps none of them
 // The XML goes to the file and to standard output (the migration's import reads one, its export the other).
 // Other modes are not there yet: it says so and ends with 3.
@@ -85,28 +96,31 @@ namespace ExportXmlMetaData
                         result = Persons(connection);
                         break;
                     case "BoSeminars":
-                        result = new XmlClassicSeminarListe();
+                        result = Seminars(connection);
                         break;
                     case "BoTopics":
-                        result = new XmlEreignisListe();
+                        result = Topics(connection);
                         break;
                     case "BoTopicTypes":
-                        result = new XmlEreignisTypListe();
+                        result = new XmlEreignisTypListe { XmlEreignisTyp = Distinct(connection, "N_KAMMER_EREIGNIS", "EREIGNIS_TYP").Select(n => new XmlEreignisTyp { Name = n }).ToList() };
                         break;
                     case "BoTopicBoards":
-                        result = new XmlEreignisGremiumListe();
+                        result = new XmlEreignisGremiumListe { XmlEreignisGremium = Distinct(connection, "N_KAMMER_EREIGNIS", "EREIGNIS_GREMIUM").Select(n => new XmlEreignisGremium { Name = n }).ToList() };
                         break;
                     case "BoPlacesOfFinding":
-                        result = new XmlFundstellenListe();
+                        result = new XmlFundstellenListe { XmlFundstelle = Distinct(connection, "I_KAMMER", "FUNDSTELLE").Select(n => new XmlFundstelle { Name = n }).ToList() };
                         break;
                     case "BoDocumentStatus":
                         result = BoDocumentStates(connection);
                         break;
                     case "BoFileNumberAreas":
-                        result = new XmlClassicAktenzeichenBereichListe();
+                        result = new XmlClassicAktenzeichenBereichListe
+                        {
+                            XmlClassicAktenzeichenBereich = Distinct(connection, "N_KAMMER_AKTENZEICHEN", "BEREICH").Select(n => new XmlClassicAktenzeichenBereich { Bereich = n }).ToList(),
+                        };
                         break;
                     case "BoFileNumbers":
-                        result = new XmlClassicAktenzeichenListe();
+                        result = FileNumbers(connection);
                         break;
                     case "ARP":
                     case "ArpDomainChanger":
@@ -201,6 +215,88 @@ namespace ExportXmlMetaData
             }
 
             return list;
+        }
+
+        private static XmlClassicSeminarListe Seminars(SqlConnection connection)
+        {
+            var list = new XmlClassicSeminarListe();
+            ActiveRows(connection, "N_LEHRGANG", value => list.XmlClassicSeminar.Add(new XmlClassicSeminar
+            {
+                Kennung = value("LEHRGANG_ID")?.ToString(),
+                Name = value("LEHRGANG_KURZNAME")?.ToString(),
+                Von = value("LEHRGANG_VON") as DateTime? ?? DateTime.MinValue,
+                Bis = value("LEHRGANG_BIS") as DateTime? ?? DateTime.MinValue,
+                Loeschdatum = value("LEHRGANG_LOESCHDATUM") as DateTime? ?? DateTime.MinValue,
+                Schluessel = value("LEHRGANG_SCHLUESSEL")?.ToString(),
+            }));
+            return list;
+        }
+
+        private static XmlClassicAktenzeichenListe FileNumbers(SqlConnection connection)
+        {
+            var list = new XmlClassicAktenzeichenListe();
+            ActiveRows(connection, "N_KAMMER_AKTENZEICHEN", value => list.XmlClassicAktenzeichen.Add(new XmlClassicAktenzeichen
+            {
+                Aktenzeichen = value("AKTENZEICHEN")?.ToString(),
+                Bereich = value("BEREICH")?.ToString(),
+                Zusatz = value("ZUSATZ")?.ToString(),
+                Bezeichnung = value("BEZEICHNUNG")?.ToString(),
+            }));
+            return list;
+        }
+
+        private static XmlEreignisListe Topics(SqlConnection connection)
+        {
+            var list = new XmlEreignisListe();
+            ActiveRows(connection, "N_KAMMER_EREIGNIS", value => list.XmlEreignis.Add(new XmlEreignis
+            {
+                Kuerzel = value("EREIGNIS_KÜRZEL")?.ToString(),
+                Kurzbezeichnung = value("EREIGNIS_KURZ_BEZ")?.ToString(),
+                Langbezeichnung = value("EREIGNIS_LANG_BEZ")?.ToString(),
+                Datum = value("EREIGNIS_DATUM") as DateTime? ?? DateTime.MinValue,
+                DatumBis = value("EREIGNIS_DATUM_BIS") as DateTime? ?? DateTime.MinValue,
+                Aktiv = new[] { "1", "J" }.Contains(value("EREIGNIS_AKTIV")?.ToString().ToUpperInvariant()),
+                Typ = value("EREIGNIS_TYP")?.ToString(),
+                Gremium = value("EREIGNIS_GREMIUM")?.ToString(),
+            }));
+            return list;
+        }
+
+        /// <summary>Each active row of the table (SYSINDEXSTATE below 65000 where the table has it), as its column values by name.</summary>
+        private static void ActiveRows(SqlConnection connection, string table, Action<Func<string, object>> row)
+        {
+            var columns = Columns(connection, table);
+            if (columns.Count == 0)
+            {
+                return;
+            }
+
+            using (var reader = new SqlCommand("SELECT * FROM " + table + (columns.Contains("SYSINDEXSTATE") ? " WHERE SYSINDEXSTATE < 65000" : string.Empty), connection).ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    row(name => columns.Contains(name) && !reader.IsDBNull(reader.GetOrdinal(name)) ? reader[name] : null);
+                }
+            }
+        }
+
+        /// <summary>The column's distinct values (not empty) in the table's active rows, in order.</summary>
+        private static List<string> Distinct(SqlConnection connection, string table, string column)
+        {
+            var values = new SortedSet<string>(StringComparer.Ordinal);
+            if (Columns(connection, table).Contains(column))
+            {
+                ActiveRows(connection, table, value =>
+                {
+                    var text = value(column)?.ToString();
+                    if (!string.IsNullOrWhiteSpace(text))
+                    {
+                        values.Add(text);
+                    }
+                });
+            }
+
+            return values.ToList();
         }
 
         private static XmlDokumentStatusliste BoDocumentStates(SqlConnection connection)

@@ -27,6 +27,12 @@ namespace PeldeRel.Data
             "u_bo_seminartypen (typid nvarchar(36), name nvarchar(200))",
             "u_bo_seminare (externerschluessel nvarchar(36), seminarid nvarchar(80), name nvarchar(200), beginn datetime, ende datetime, loeschdatum datetime, schluessel nvarchar(80), typid nvarchar(36), quelle nvarchar(80), synczeit datetime)",
             "u_bo_personen (externerschluessel nvarchar(36), personid nvarchar(80), kennnummer nvarchar(80), name nvarchar(200), ort nvarchar(200), strasse nvarchar(200), debitor nvarchar(80), typid nvarchar(36), mitglied int, loeschdatum datetime, quelle nvarchar(80), synczeit datetime)",
+            "u_bo_aktenzeichenbereiche (id int, externerschluessel nvarchar(36), bereich nvarchar(80), bezeichnung nvarchar(255), synczeit datetime)",
+            "u_bo_aktenzeichen (externerschluessel nvarchar(36), aktenzeichen nvarchar(100), bereichschluessel nvarchar(36), zusatz nvarchar(80), bezeichnung nvarchar(255), erstellerid nvarchar(36), erledigerid nvarchar(36), erledigtvon nvarchar(80), erledigungsdatum datetime, loeschdatum datetime, personid nvarchar(36), synczeit datetime)",
+            "u_bo_fundstellen (name nvarchar(200))",
+            "u_bo_ereignistypen (typid nvarchar(36), name nvarchar(200))",
+            "u_bo_ereignisgremien (typid nvarchar(36), name nvarchar(200))",
+            "u_bo_ereignisse (externerschluessel nvarchar(36), kuerzel nvarchar(100), langbezeichnung nvarchar(255), datum datetime, datumbis datetime, aktiv int, typid nvarchar(36), gremiumid nvarchar(36), synczeit datetime)",
         };
 
         private static readonly HashSet<string> Made = new HashSet<string>();

@@ -5,6 +5,10 @@ namespace PeldeRel.Base.Interface.Dto.Bo
 
     public class BoFileNumberDto
     {
+        public Guid Externerschluessel { get; set; }
+
+        public string Aktenzeichen { get; set; }
+
         public BoFileNumberAreaDto AktenzeichenBereich { get; set; }
         public DateTime SyncTime { get; set; }
     }
