@@ -418,6 +418,58 @@ namespace PeldeRel.Suite.Tests
 
                 Assert.AreEqual(RemoteMigrationState.Completed, adapter.MigrationState);
                 Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
+                Assert.AreEqual("2 of 2", adapter.DocumentsMigrated + " of " + adapter.DocumentsToMigrate);
+            }
+        }
+
+        [TestMethod]
+        public void AdminViewOfTheMigrationWorkItemShowsItsSettingsAndTheMigratedDocuments()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                InitializedEngine(archive).Migrate();
+
+                // The admin's host: the engine's plug-ins, their migration work item (on the same data path) shows its view,
+                // a modal window; it is read and closed once it has loaded.
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var workItem = root.Services.Get<Torderel.Framework.WorkItemModel.IWorkItemManager>(true).GetWorkItem<PeldeRel.Migration.Workflow.IMigrationWorkItem>(root);
+                ((WorkItem)(object)workItem).Run();
+                string title = null, documents = null, blockSize = null;
+                Exception failure = null;
+                var ui = new Thread(() =>
+                {
+                    var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        var form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Controls.OfType<PeldeRel.Migration.Workflow.MigrationView>().Any());
+                        if (form == null)
+                        {
+                            return;
+                        }
+
+                        timer.Stop();
+                        title = form.Text;
+                        documents = form.Controls.Find("extendedTextBoxDokumente", true).Single().Text;
+                        blockSize = form.Controls.Find("tbCount", true).Single().Text;
+                        form.Close();
+                    };
+                    timer.Start();
+                    try
+                    {
+                        workItem.CreateAndShowSmartPartMigrationView();
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+
+                Assert.IsTrue(ui.Join(60000), "the view did not close");
+                Assert.IsNull(failure, failure?.ToString());
+                Assert.AreEqual("Migration 2 " + workItem.SchedulerSettings.BlockSize, title + " " + documents + " " + blockSize);
             }
         }
 
@@ -518,8 +570,8 @@ namespace PeldeRel.Suite.Tests
             {
                 var adapter = InitializedEngine(archive);
                 var dokorg = archive.DokorgConnectionString;
-                archive.Execute(dokorg, "CREATE TABLE TORDEREL.u_dok_dokumente (id int, uniquedokid nvarchar(36), externedokid int, beschreibung nvarchar(max), bereich nvarchar(200), mandant nvarchar(200), erstelldatum datetime, aenderungsdatum datetime);"
-                    + "INSERT INTO TORDEREL.u_dok_dokumente (id, uniquedokid, externedokid) VALUES (1, '" + ClassicArchive.Document101 + "', 101), (2, '" + ClassicArchive.Document102 + "', 102)");
+                // the engine's start counted the documents of the new DMS (whose tables its stand-in made)
+                archive.Execute(dokorg, "INSERT INTO TORDEREL.u_dok_dokumente (id, uniquedokid, externedokid) VALUES (1, '" + ClassicArchive.Document101 + "', 101), (2, '" + ClassicArchive.Document102 + "', 102)");
 
                 adapter.GenerateFulltextForAllDocuments();
                 adapter.GenerateFulltextForAllDocuments();

@@ -1,7 +1,8 @@
 /*
  * The admin view's controller: the status texts and the progress of the running migration, which
  * the work item sets and the view shows; it raises PropertyChanged for each change. The work item
- * and its scheduler settings are those of the view it is attached to.
+ * and its scheduler settings are those of the view it is attached to; the document and revision
+ * counts, the summary and the missing documents' count the view shows come from their statistics.
  */
 using System.ComponentModel;
 using System.Diagnostics;
@@ -41,6 +42,19 @@ namespace PeldeRel.Migration.Workflow
 
         /// <summary>Progress of the current pass in percent.</summary>
         public int Progress => this._progress;
+
+        /// <summary>The new DMS's document count, as the work item's statistics last read it.</summary>
+        public int CurrentDocumentCountDms => this.SchedulerSettings?.GetStatistics().CurrentDocumentCountDms ?? 0;
+
+        public double DocumentsPerHour => this.SchedulerSettings?.GetStatistics().DocumentsPerHour ?? 0;
+
+        /// <summary>The new DMS's revision count, as the current run last read it.</summary>
+        public int Revisions => this.SchedulerSettings?.GetStatistics().GetCurrentRun().Revisions ?? 0;
+
+        public string Summary => this.SchedulerSettings?.GetStatistics().GenerateSummary(this.MigrationWorkItem.ImportPath);
+
+        /// <summary>The caption of the button that opens the failed (missing) documents' list, with their count.</summary>
+        public string TextMissingDocsButton => "Show MissingDocsList (" + (this.SchedulerSettings?.GetStatistics().DocumentCountErrorLog ?? 0) + ")";
 
         public void SetProgress(int percent)
         {

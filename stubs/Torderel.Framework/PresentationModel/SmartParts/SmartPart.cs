@@ -1,7 +1,8 @@
-// Stand-in for the vendor framework's smart part: the key it was added under and the built view.
+// Stand-in for the vendor framework's smart part: the key it was added under and the built view; as a window, an
+// adapter around that view.
 namespace Torderel.Framework.PresentationModel.SmartParts
 {
-    public class SmartPart : ISmartPart
+    public class SmartPart : ISmartPart, IWindow
     {
         public SmartPart(string key, object platformObject)
         {
@@ -12,5 +13,7 @@ namespace Torderel.Framework.PresentationModel.SmartParts
         public string Key { get; }
 
         public object PlatformObject { get; }
+
+        public bool IsAdapter => true;
     }
 }
