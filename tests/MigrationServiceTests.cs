@@ -452,7 +452,16 @@ namespace PeldeRel.Suite.Tests
                         title = form.Text;
                         documents = form.Controls.Find("extendedTextBoxDokumente", true).Single().Text;
                         blockSize = form.Controls.Find("tbCount", true).Single().Text;
-                        form.Close();
+                        try
+                        {
+                            form.Close();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // 031's closing handler reads the name of every process of the machine; under Mono that
+                            // throws where one has ended meanwhile (another test's): it runs again on the next close.
+                            form.Close();
+                        }
                     };
                     timer.Start();
                     try
