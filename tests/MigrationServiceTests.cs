@@ -633,6 +633,9 @@ namespace PeldeRel.Suite.Tests
                     "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component>"
                     + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0005100") + "\" /></component></components>");
                 var sqlServer = SqlServerStandIn.Start(folder);
+                // The user's settings folder (Mono: XDG_CONFIG_HOME) of this archive alone, for this process and the export
+                // programs it starts: other test runs on this machine write and delete their own SYS1.ini.
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
                 var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
                 Directory.CreateDirectory(Path.GetDirectoryName(ini));
                 File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
@@ -807,6 +810,7 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
                 Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
                 File.Delete(this.ini);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
                 this.sqlServer.Dispose();
             }
         }
