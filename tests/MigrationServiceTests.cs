@@ -629,6 +629,9 @@ namespace PeldeRel.Suite.Tests
                 var prog = Path.Combine(repo, "stubs", "ExportXmlMetaData", "bin", "Debug", "net48");
                 Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
                 Directory.CreateDirectory(Path.Combine(folder, "K0005100", "import"));
+                // The DMS's database file, which every data path of an installed DMS holds (the SQL Server stand-in keeps
+                // the database itself in its own folder); without it the DMS's stand-in counts no documents there.
+                File.WriteAllText(Path.Combine(folder, "K0005100", "DOKORG.mdf"), string.Empty);
                 File.WriteAllText(Path.Combine(folder, "Components.xml"),
                     "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component>"
                     + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0005100") + "\" /></component></components>");

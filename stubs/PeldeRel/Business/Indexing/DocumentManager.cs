@@ -1,7 +1,6 @@
 // Stand-in for the new DMS: the documents of the business layer, the rows of TORDEREL.u_dok_dokumente in the active
-// data path's DOKORG database (on the SQL Server stand-in, which keeps the database in its own folder, not as the data
-// path's DOKORG.mdf; the tables are made where they are missing). The stand-in's table keeps no deleted documents, so
-// withDeleted changes nothing.
+// data path's DOKORG database. A data path without a DOKORG.mdf holds no documents. The stand-in's table keeps no
+// deleted documents, so withDeleted changes nothing.
 // The imports of the classic export: a packet's documents (XmlDokumentliste) become rows of u_dok_dokumente (a
 // document already there by its guid is updated: delta and repair runs), their exported files (MediaData) rows of
 // u_dok_dateien; the master-data files (filing plan, states, users, clients...) are kept entry by entry (each child
@@ -34,6 +33,11 @@ namespace PeldeRel.Business.Indexing
 
         public int GetDocumentCount(IQueryConditions queryConditions, bool withDeleted = false)
         {
+            if (!File.Exists(this.connectionController.DokorgPath))
+            {
+                return 0;
+            }
+
             var connection = this.Open();
             using (var command = connection.CreateCommand())
             {
@@ -51,6 +55,11 @@ namespace PeldeRel.Business.Indexing
 
         public DmsDocument GetDocument(Guid uniqueDocumentId)
         {
+            if (!File.Exists(this.connectionController.DokorgPath))
+            {
+                return null;
+            }
+
             this.EnsureTables();
             using (var command = this.Open().CreateCommand())
             {
