@@ -418,6 +418,67 @@ namespace PeldeRel.Suite.Tests
 
                 Assert.AreEqual(RemoteMigrationState.Completed, adapter.MigrationState);
                 Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
+                Assert.AreEqual("2 of 2", adapter.DocumentsMigrated + " of " + adapter.DocumentsToMigrate);
+            }
+        }
+
+        [TestMethod]
+        public void AdminViewOfTheMigrationWorkItemShowsItsSettingsAndTheMigratedDocuments()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                InitializedEngine(archive).Migrate();
+
+                // The admin's host: the engine's plug-ins, their migration work item (on the same data path) shows its view,
+                // a modal window; it is read and closed once it has loaded.
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var workItem = root.Services.Get<Torderel.Framework.WorkItemModel.IWorkItemManager>(true).GetWorkItem<PeldeRel.Migration.Workflow.IMigrationWorkItem>(root);
+                ((WorkItem)(object)workItem).Run();
+                string title = null, documents = null, blockSize = null;
+                Exception failure = null;
+                var ui = new Thread(() =>
+                {
+                    var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        var form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Controls.OfType<PeldeRel.Migration.Workflow.MigrationView>().Any());
+                        if (form == null)
+                        {
+                            return;
+                        }
+
+                        timer.Stop();
+                        title = form.Text;
+                        documents = form.Controls.Find("extendedTextBoxDokumente", true).Single().Text;
+                        blockSize = form.Controls.Find("tbCount", true).Single().Text;
+                        try
+                        {
+                            form.Close();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // 031's closing handler reads the name of every process of the machine; under Mono that
+                            // throws where one has ended meanwhile (another test's): it runs again on the next close.
+                            form.Close();
+                        }
+                    };
+                    timer.Start();
+                    try
+                    {
+                        workItem.CreateAndShowSmartPartMigrationView();
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+
+                Assert.IsTrue(ui.Join(60000), "the view did not close");
+                Assert.IsNull(failure, failure?.ToString());
+                Assert.AreEqual("Migration 2 " + workItem.SchedulerSettings.BlockSize, title + " " + documents + " " + blockSize);
             }
         }
 
@@ -462,7 +523,7 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void FullRunOfAChamberArchiveTakesItsPersonsAndDocumentStatesIntoTheNewDms()
+        public void FullRunOfAChamberArchiveTakesItsMasterDataAndDocumentStatesIntoTheNewDms()
         {
             using (var archive = ClassicArchive.Make())
             {
@@ -477,6 +538,11 @@ namespace PeldeRel.Suite.Tests
 
                     Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
                     Assert.AreEqual("P7=Anna Meier=Mitglied", archive.Dms("SELECT p.personid, p.name, t.name FROM TORDEREL.u_bo_personen p JOIN TORDEREL.u_bo_personentypen t ON t.typid = p.typid"));
+                    Assert.AreEqual("2026-01=Meisterkurs", archive.Dms("SELECT seminarid, name FROM TORDEREL.u_bo_seminare"));
+                    Assert.AreEqual("AB/12/2026=Widerspruch Meier=AB", archive.Dms("SELECT a.aktenzeichen, a.bezeichnung, b.bereich FROM TORDEREL.u_bo_aktenzeichen a JOIN TORDEREL.u_bo_aktenzeichenbereiche b ON b.externerschluessel = a.bereichschluessel"));
+                    Assert.AreEqual("Schrank 3", archive.Dms("SELECT name FROM TORDEREL.u_bo_fundstellen"));
+                    Assert.AreEqual("VS-03=Vorstandssitzung Maerz=1=Sitzung=Vorstand", archive.Dms("SELECT e.kuerzel, e.langbezeichnung, e.aktiv, t.name, g.name FROM TORDEREL.u_bo_ereignisse e "
+                        + "JOIN TORDEREL.u_bo_ereignistypen t ON t.typid = e.typid JOIN TORDEREL.u_bo_ereignisgremien g ON g.typid = e.gremiumid"));
                     Assert.AreEqual("Entwurf=1=2", archive.Dms("SELECT s.bezeichnung, MIN(z.zuordnung), MAX(z.zuordnung) FROM TORDEREL.u_dok_dokumentstatus s JOIN TORDEREL.u_dok_dokumentstatus_zuordnung z ON z.statusid = s.statusid GROUP BY s.bezeichnung"));
                 }
                 finally
@@ -513,8 +579,8 @@ namespace PeldeRel.Suite.Tests
             {
                 var adapter = InitializedEngine(archive);
                 var dokorg = archive.DokorgConnectionString;
-                archive.Execute(dokorg, "CREATE TABLE TORDEREL.u_dok_dokumente (id int, uniquedokid nvarchar(36), externedokid int, beschreibung nvarchar(max), bereich nvarchar(200), mandant nvarchar(200), erstelldatum datetime, aenderungsdatum datetime);"
-                    + "INSERT INTO TORDEREL.u_dok_dokumente (id, uniquedokid, externedokid) VALUES (1, '" + ClassicArchive.Document101 + "', 101), (2, '" + ClassicArchive.Document102 + "', 102)");
+                // the engine's start counted the documents of the new DMS (whose tables its stand-in made)
+                archive.Execute(dokorg, "INSERT INTO TORDEREL.u_dok_dokumente (id, uniquedokid, externedokid) VALUES (1, '" + ClassicArchive.Document101 + "', 101), (2, '" + ClassicArchive.Document102 + "', 102)");
 
                 adapter.GenerateFulltextForAllDocuments();
                 adapter.GenerateFulltextForAllDocuments();
@@ -563,10 +629,16 @@ namespace PeldeRel.Suite.Tests
                 var prog = Path.Combine(repo, "stubs", "ExportXmlMetaData", "bin", "Debug", "net48");
                 Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
                 Directory.CreateDirectory(Path.Combine(folder, "K0005100", "import"));
+                // The DMS's database file, which every data path of an installed DMS holds (the SQL Server stand-in keeps
+                // the database itself in its own folder); without it the DMS's stand-in counts no documents there.
+                File.WriteAllText(Path.Combine(folder, "K0005100", "DOKORG.mdf"), string.Empty);
                 File.WriteAllText(Path.Combine(folder, "Components.xml"),
                     "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component>"
                     + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0005100") + "\" /></component></components>");
                 var sqlServer = SqlServerStandIn.Start(folder);
+                // The user's settings folder (Mono: XDG_CONFIG_HOME) of this archive alone, for this process and the export
+                // programs it starts: other test runs on this machine write and delete their own SYS1.ini.
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
                 var ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL", "INIS", "SYS1.ini");
                 Directory.CreateDirectory(Path.GetDirectoryName(ini));
                 File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
@@ -626,15 +698,23 @@ namespace PeldeRel.Suite.Tests
 
             /// <summary>
             /// The archive as a chamber's (BO edition): its documents in I_KAMMER (the first with the document state
-            /// "Entwurf"), the person P7 in N_PERSON.
+            /// "Entwurf" and the place of finding "Schrank 3"), the person P7 in N_PERSON, the seminar L1 in N_LEHRGANG,
+            /// the file number "AB / 12 /2026" in N_KAMMER_AKTENZEICHEN, the event VS-03 (type Sitzung, board Vorstand) in
+            /// N_KAMMER_EREIGNIS.
             /// </summary>
             public void AsChamberArchive()
             {
                 var store = Path.Combine(this.Folder, "ubi", "archive.xml");
                 File.WriteAllText(store, File.ReadAllText(store).Replace("table='I_ARCHIV'", "table='I_KAMMER'"));
-                this.Execute("CREATE TABLE I_KAMMER (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100), DOKU_STATUS nvarchar(50));"
-                    + "INSERT INTO I_KAMMER SELECT DOKU_NR, BETREFF, MANDANT_NR, MANDANT_BEZ, XHDOC, UNIQUE_DOK_ID, AENDERUNGS_DATUM, SYSACLLIST, NULL FROM I_ARCHIV;"
-                    + "UPDATE I_KAMMER SET DOKU_STATUS = 'Entwurf' WHERE DOKU_NR = 101;"
+                this.Execute("CREATE TABLE I_KAMMER (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100), DOKU_STATUS nvarchar(50), FUNDSTELLE nvarchar(100));"
+                    + "INSERT INTO I_KAMMER SELECT DOKU_NR, BETREFF, MANDANT_NR, MANDANT_BEZ, XHDOC, UNIQUE_DOK_ID, AENDERUNGS_DATUM, SYSACLLIST, NULL, NULL FROM I_ARCHIV;"
+                    + "UPDATE I_KAMMER SET DOKU_STATUS = 'Entwurf', FUNDSTELLE = 'Schrank 3' WHERE DOKU_NR = 101;"
+                    + "CREATE TABLE N_LEHRGANG (LEHRGANG_SCHLUESSEL nvarchar(50), LEHRGANG_ID nvarchar(50), LEHRGANG_KURZNAME nvarchar(100), SYSINDEXSTATE int);"
+                    + "INSERT INTO N_LEHRGANG VALUES ('L1', '2026-01', 'Meisterkurs', 1);"
+                    + "CREATE TABLE N_KAMMER_AKTENZEICHEN (AKTENZEICHEN nvarchar(100), BEREICH nvarchar(50), BEREICHNR nvarchar(50), JAHR nvarchar(50), BEZEICHNUNG nvarchar(255), ZUSATZ nvarchar(50), SYSINDEXSTATE int);"
+                    + "INSERT INTO N_KAMMER_AKTENZEICHEN VALUES ('AB / 12 /2026', 'AB', '12', '2026', 'Widerspruch Meier', NULL, 1);"
+                    + "CREATE TABLE N_KAMMER_EREIGNIS (EREIGNIS_TYP nvarchar(50), EREIGNIS_GREMIUM nvarchar(50), EREIGNIS_KURZ_BEZ nvarchar(100), EREIGNIS_LANG_BEZ nvarchar(255), EREIGNIS_DATUM datetime, EREIGNIS_KÜRZEL nvarchar(50), EREIGNIS_AKTIV nvarchar(1), SYSINDEXSTATE int);"
+                    + "INSERT INTO N_KAMMER_EREIGNIS VALUES ('Sitzung', 'Vorstand', 'VS-03', 'Vorstandssitzung Maerz', '2026-03-01', 'VS-03', 'J', 1);"
                     + "CREATE TABLE N_PERSON (PERSON_ID nvarchar(50), PERSON_KENNUMMER nvarchar(13), PERSON_KURZNAME nvarchar(100), PERSON_NAME nvarchar(200), PERSON_TYP nvarchar(50), PERSON_MITGLIED int, SYSINDEXSTATE int);"
                     + "INSERT INTO N_PERSON VALUES ('P7', '1007', 'Meier', 'Anna Meier', 'Mitglied', 1, 1), ('P8', '1008', 'Alt', 'Alt', 'Mitglied', 0, 65000)");
             }
@@ -733,6 +813,7 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
                 Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
                 File.Delete(this.ini);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
                 this.sqlServer.Dispose();
             }
         }
