@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Data
 {
-    public abstract class LazyLoadCollection<T> : Collection<T>
+    public abstract class LazyLoadCollection<T> : Collection<T>, Torderel.PeldeRel.DocTrayPlugIn.Common.ILazyLoadCollection
     {
         private readonly object loadLock = new object();
 
@@ -39,6 +39,8 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data
             this.LoadFullList();
             return this.IsLoaded;
         }
+
+        bool Torderel.PeldeRel.DocTrayPlugIn.Common.ILazyLoadCollection.LoadSingleValue(object presentation, bool synchronous) => this.LoadSingleValue(presentation);
 
         protected abstract IEnumerable<T> ReadAll();
     }

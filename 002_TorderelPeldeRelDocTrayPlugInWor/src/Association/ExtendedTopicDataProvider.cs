@@ -123,10 +123,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
                         }
                         else
                         {
-                            IList<IBetreffKnigge> filteredEntries =
+                            IList<IBetreffKnigge> initialEntries =
                                 new List<IBetreffKnigge>(TopicRules);
                             _topicRulesFiltered =
-                                new BindingList<IBetreffKnigge>(filteredEntries);
+                                new BindingList<IBetreffKnigge>(initialEntries);
                         }
                     }
 

@@ -18,7 +18,6 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
     /// <summary>
     /// SmartPart for defining index values of documents in the document tray.
     /// </summary>
-    [SmartPart("Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData")]
     public partial class AssociationArchiveDataView : AssociationMaskBaseView
     {
         /// <summary>

@@ -53,17 +53,17 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Interface.Common
         /// </summary>
         public static bool Enabled
         {
-            get { return Application.UseWaitCursor; }
+            get { return System.Windows.Forms.Application.UseWaitCursor; }
             set
             {
                 // An unchanged value returns early, so the message to the active form is sent only
                 // on a real change.
-                if (value == Application.UseWaitCursor)
+                if (value == System.Windows.Forms.Application.UseWaitCursor)
                 {
                     return;
                 }
 
-                Application.UseWaitCursor = value;
+                System.Windows.Forms.Application.UseWaitCursor = value;
                 Form form = Form.ActiveForm;
                 if (form != null)
                 {

@@ -6,5 +6,7 @@ namespace Torderel.Framework.Windows.Controls
         Left,
         Top,
         TopLeft,
+        Right,
+        Bottom,
     }
 }

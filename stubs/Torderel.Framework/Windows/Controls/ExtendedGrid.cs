@@ -230,6 +230,8 @@ namespace Torderel.Framework.Windows.Controls
         public DataSourceChangedOptions DataSourceChangedOption { get; set; }
 
         /// <summary>Sorts the rows again by the column they are sorted by (the stand-in grid has one band).</summary>
+        public void RefreshSort() => this.RefreshSort(0);
+
         public void RefreshSort(int band)
         {
             if (this.grid.SortedColumn != null && this.grid.SortOrder != SortOrder.None)
@@ -272,6 +274,8 @@ namespace Torderel.Framework.Windows.Controls
         public IList<GridRow> GetRows(int band) => this.grid.Rows.Cast<DataGridViewRow>().Select(r => new GridRow(r)).ToList();
 
         public GridRow GetActiveRow(int band) => this.ActiveRow;
+
+        public IList<GridColumn> GetColumns() => this.GetColumns(0);
 
         public IList<GridColumn> GetColumns(int band) => this.grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => new GridColumn(c)).ToList();
 

@@ -22,7 +22,17 @@ namespace Torderel.Framework.Windows.Controls
             this.Controls.Add(this.box);
             this.Height = this.box.Height;
             this.dropDownButton.Click += (sender, e) => this.box.DroppedDown = true;
+            this.box.DropDown += (sender, e) =>
+            {
+                var args = new CancelEventArgs();
+                this.BeforeShowDropDown?.Invoke(this, args);
+                if (args.Cancel)
+                {
+                    this.box.DroppedDown = false;
+                }
+            };
             this.box.SelectedIndexChanged += (sender, e) => this.SelectedItemChanged?.Invoke(this, e);
+            this.box.SelectedValueChanged += (sender, e) => this.SelectedValueChanged?.Invoke(this, e);
             this.box.Format += (sender, e) =>
             {
                 if (this.displayMembers != null && e.ListItem != null)
@@ -34,6 +44,34 @@ namespace Torderel.Framework.Windows.Controls
 
         /// <summary>Raised when the selected entry changed.</summary>
         public event EventHandler SelectedItemChanged;
+
+        /// <summary>Raised when the value of the selected entry changed (a binding of SelectedValue follows it).</summary>
+        public event EventHandler SelectedValueChanged;
+
+        /// <summary>Raised before the drop-down opens; cancelling keeps it closed.</summary>
+        public event CancelEventHandler BeforeShowDropDown;
+
+        /// <summary>Whether typed text completes to an entry (kept; the stand-in box is a drop-down list).</summary>
+        public bool AutoComplete { get; set; }
+
+        /// <summary>Whether the box also takes text that is no entry (kept; the stand-in box is a drop-down list).</summary>
+        public bool NavigatorMode { get; set; }
+
+        /// <summary>Whether the drop-down grid shows its column headers.</summary>
+        public bool ColumnHeadersVisible
+        {
+            get => this.columnHeadersVisible;
+            set
+            {
+                this.columnHeadersVisible = value;
+                this.dropDownControl.SetAllColumnHeadersVisible(value);
+            }
+        }
+
+        private bool columnHeadersVisible = true;
+
+        /// <summary>Which columns typed text is looked up in where no search columns are named.</summary>
+        public SearchColumnsOption SearchColumnsOption { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ExtendedGrid DropDownControl => this.dropDownControl;
@@ -117,7 +155,7 @@ namespace Torderel.Framework.Windows.Controls
             this.box.Refresh();
         }
 
-        public void SetSearchColumns(string[] columns)
+        public void SetSearchColumns(params string[] columns)
         {
             this.SearchColumns = columns;
         }

@@ -14,6 +14,7 @@ namespace Torderel.Framework.Windows.Controls
             Normal,
             Password,
             MultiLine,
+            Date,
             STRING = Normal,
         }
 
@@ -102,6 +103,18 @@ namespace Torderel.Framework.Windows.Controls
 
         /// <summary>What the value of an empty box is (kept; the stand-in box's value is its text).</summary>
         public NullConversionType NullConversion { get; set; }
+
+        /// <summary>Whether the text alignment follows the box type (kept; the stand-in box keeps the alignment set).</summary>
+        public bool AutoSetTextAlign { get; set; }
+
+        /// <summary>The tool tip shown over the box.</summary>
+        public string ToolTip
+        {
+            get => this.toolTip?.GetToolTip(this);
+            set => (this.toolTip ?? (this.toolTip = new System.Windows.Forms.ToolTip())).SetToolTip(this, value);
+        }
+
+        private System.Windows.Forms.ToolTip toolTip;
 
         public new Alignment TextAlign
         {

@@ -37,6 +37,7 @@ namespace Torderel.Framework.Windows.Controls
         NamedColumn,
         VisibleRows,
         AllRowsInBand,
+        Right,
     }
 
     public enum AddNewRowArea

@@ -7,5 +7,6 @@ namespace Torderel.Framework.Windows.Controls
         AsNull,
         AsString,
         EmptyToNull = AsNull,
+        ToDBNull,
     }
 }

@@ -18,6 +18,17 @@ namespace Torderel.Framework.Windows.Controls.ExtenderProviders
             if (value) this.mandatory.Add(control); else this.mandatory.Remove(control);
         }
 
+        private readonly Dictionary<Control, string> noteTexts = new Dictionary<Control, string>();
+        private readonly Dictionary<Control, string> noteLinkTexts = new Dictionary<Control, string>();
+
+        /// <summary>The note shown at a control's mark.</summary>
+
+        public void SetNoteText(Control control, string value) => this.noteTexts[control] = value ?? string.Empty;
+
+        /// <summary>The link text of a control's note.</summary>
+
+        public void SetNoteLinkText(Control control, string value) => this.noteLinkTexts[control] = value ?? string.Empty;
+
         public bool GetLegacyField(Control control) => this.legacyFields.Contains(control);
 
         public void SetLegacyField(Control control, bool value)

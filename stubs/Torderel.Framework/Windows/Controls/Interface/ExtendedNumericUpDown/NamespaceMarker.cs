@@ -1,0 +1,7 @@
+// Stands in for the framework namespace Torderel.Framework.Windows.Controls.Interface.ExtendedNumericUpDown, which 071's association view imports and uses nothing of.
+namespace Torderel.Framework.Windows.Controls.Interface.ExtendedNumericUpDown
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
