@@ -799,3 +799,68 @@ namespace PeldeRel.Suite.Tests {
         }
     }
 }
+
+namespace PeldeRel.Suite.Tests {
+    using Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association;
+    using Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association;
+
+    /// <summary>The tray's association (chambers) filing mask (002/071 Association): created by the tray's main work item
+    /// in an association environment, on the DMS lists of an Sdd data file made here.</summary>
+    [TestClass]
+    public class DocumentTrayAssociationMaskTests {
+        /// <summary>The tray creates the mask and its view; the mask starts with the initial values of the lists (the
+        /// preset client, status "offen", priority "Normal", the logged-in user's area and the user as author), offers
+        /// only the topic rules of the chosen area, and writes all of it into its index data.</summary>
+        [TestMethod]
+        public void TrayCreatesTheAssociationMaskWithTheInitialValuesAndTheTopicRulesOfTheArea() {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tray-as-" + Guid.NewGuid().ToString("N"))).FullName;
+            var user = Environment.UserName;
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), user + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "sdd.xml"), "<Sdd>"
+                + "<Record Browsing=\"Mandant\" ID=\"m1\" Number=\"100\" Description=\"Kammer\"/>"
+                + "<Record Browsing=\"Mandant\" ID=\"m2\" Number=\"200\" Description=\"Verband\"/>"
+                + "<Record Browsing=\"MandantBoVorbelegung\" ID=\"m2\" Number=\"200\" Description=\"Verband\"/>"
+                + "<Record Browsing=\"DokuStatus\" ID=\"s1\" Description=\"erledigt\"/><Record Browsing=\"DokuStatus\" ID=\"s2\" Description=\"offen\"/>"
+                + "<Record Browsing=\"Prioritaet\" ID=\"p1\" Description=\"Hoch\"/><Record Browsing=\"Prioritaet\" ID=\"p2\" Description=\"Normal\"/>"
+                + "<Record Browsing=\"Bereich\" ID=\"3\" Description=\"Ausbildung\" Description_Dms=\"Ausbildung\"/>"
+                + "<Record Browsing=\"Bereich\" ID=\"4\" Description=\"Recht\" Description_Dms=\"Recht\"/>"
+                + "<Record Browsing=\"Benutzer\" ID=\"" + user + "\" Number=\"7\" Longname=\"Anna Arndt\" AreaID=\"3\"/>"
+                + "<Record Browsing=\"BetreffKnigge\" ID=\"k1\" Description=\"Pruefung\" Area_ID=\"3\" Folder_ID=\"0\"/>"
+                + "<Record Browsing=\"BetreffKnigge\" ID=\"k2\" Description=\"Klage\" Area_ID=\"4\"/>"
+                + "<Record Browsing=\"Person\" ID=\"pe1\" ShortID=\"11\" Description=\"Bauer\"/></Sdd>");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            Environment.SetEnvironmentVariable("Sdd.DataFile", Path.Combine(folder, "sdd.xml"));
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsKammernUndVerbaende", "true");
+            try {
+                var root = new UIWorkItem();
+                var archive = new Torderel.PeldeRel.Data.Saperion.SaperionAccessController();
+                archive.UserLogin();
+                root.Services.Add<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>(archive);
+                root.Services.Add<Torderel.Framework.Messages.IMessageManager>(new Mock<Torderel.Framework.Messages.IMessageManager>().Object);
+                root.Services.Add<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(
+                    new Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.InstalledEnvironmentManager());
+                root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.BetreffKniggeManager, IBetreffKniggeManager>();
+                root.Services.Add<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(new Torderel.Framework.PresentationModel.SmartParts.SmartPartManager());
+
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+
+                var mask = tray.AssociationMask;
+                Assert.IsNotNull(mask);
+                Assert.AreSame(mask, tray.Items.FindByType<AssociationArchiveDataView>().Single().Controller.AssociationMaskPresentation);
+                Assert.AreEqual("m2|s2|p2|3|" + user, string.Join("|", mask.SelectedClientId, mask.SelectedDocumentStatus, mask.SelectedPriority, mask.SelectedBereich, mask.SelectedDmsAuthor));
+                CollectionAssert.AreEqual(new[] { "", "k1" }, mask.TopicRulesFiltered.Select(r => r.ID).ToList());
+
+                mask.SelectedPerson = "pe1";
+                var items = mask.DeserializeIndexData(mask.StoreIndexData()).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+                Assert.AreEqual("m2|3|pe1|" + Torderel.PeldeRel.DocTrayPlugIn.Interface.Common.DateTimeHelper.ToDeString((DateTime?)DateTime.Today), string.Join("|", items["IndexMask.Client"], items["IndexMask.Area"], items["IndexMask.Person"], items["IndexMask.DocumentDate"]));
+            } finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsKammernUndVerbaende", null);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}

@@ -346,6 +346,9 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
                     }
 
                     QueuedPropertyChanges.Clear();
+
+                    // The topic rules of the final area, folder and register (during the refresh the list holds them all).
+                    UpdateTopic();
                     PreviousIndexData = StoreIndexData();
                 }
             }

@@ -8,6 +8,7 @@
  *   finds it there;
  * - each tray data provider found in the services (the Diva2 mailbox, 013) is activated and asked for its documents,
  *   which it puts into the tray's import folder; what each brought in is traced.
+ * - in an association (chambers) environment, the association filing mask (002/071) with its view.
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
@@ -21,6 +22,12 @@ namespace PeldeRel.Dokumentekorb.Workflow
     using Torderel.Framework.Diagnostics;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
+    using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
+    using Torderel.Framework.PresentationModel.SmartParts;
+    using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
+    using Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association;
+    using Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association;
+    using Torderel.Sdd.Data.ClientInterfaces;
 
     [WorkItem("PeldeRel.Dokumentekorb.Workflow.DokumentekorbWorkItem")]
     public sealed class DokumentekorbWorkItem : UIWorkItem
@@ -34,6 +41,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
             {
                 base.OnRunStarted();
                 this.StartAutomationExtender();
+                this.StartAssociationMask();
                 IDataProviderExtender[] providers = { this.Services.Get<IDivaDataProviderExtender>() };
                 foreach (var provider in providers)
                 {
@@ -46,6 +54,32 @@ namespace PeldeRel.Dokumentekorb.Workflow
                     Tracer.Information(Namespace.TraceCategory, "{0}: {1} document(s) brought in, {2} error(s)", provider.GetType().Name, result.TransferredFiles.Count, result.Errors.Count);
                 }
             }
+        }
+
+        /// <summary>The association (chambers) filing mask, or null outside an association environment.</summary>
+        public AssociationMaskPresentation AssociationMask { get; private set; }
+
+        /// <summary>
+        /// In an association (chambers) environment the tray files with the association mask: its presentation (on the
+        /// DMS lists of the data service) goes into the state its view's controller reads, and its view is added.
+        /// </summary>
+        private void StartAssociationMask()
+        {
+            var environment = this.Services.Get<IInstalledEnvironmentManager>()?.GetInstalledEnvironment();
+            if (environment == null || !environment.IsKammernUndVerbaende)
+            {
+                return;
+            }
+
+            if (this.Services.Get<IDmsDataAccess>() == null)
+            {
+                this.RootWorkItem.Services.Add<IDmsDataAccess>(new DmsDataAccess(new DataObjectCollectionAccess(), new RequestHelper(), new FileRequestHandler(), null, this.RootWorkItem));
+            }
+
+            this.AssociationMask = new AssociationMaskPresentation(this);
+            this.State[AssociationMaskController.PresentationStateKey] = this.AssociationMask;
+            this.Services.Get<ISmartPartManager>(true).AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", "Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", this);
+            Tracer.Information(Namespace.TraceCategory, "Association mask: {0}", this.AssociationMask.StoreIndexData());
         }
 
         private void StartAutomationExtender()

@@ -6,7 +6,7 @@ namespace Torderel.Framework.Windows.Controls.ExtenderProviders
     using System.ComponentModel;
     using System.Windows.Forms;
 
-    public class MarkerProvider : Component
+    public class MarkerProvider : Component, ISupportInitialize
     {
         private readonly HashSet<Control> mandatory = new HashSet<Control>();
         private readonly HashSet<Control> legacyFields = new HashSet<Control>();
@@ -34,6 +34,14 @@ namespace Torderel.Framework.Windows.Controls.ExtenderProviders
         public void SetLegacyField(Control control, bool value)
         {
             if (value) this.legacyFields.Add(control); else this.legacyFields.Remove(control);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }
