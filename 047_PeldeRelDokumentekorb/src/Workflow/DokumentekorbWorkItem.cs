@@ -26,6 +26,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
     using Torderel.Framework.PresentationModel.SmartParts;
     using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
     using Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association;
+    using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
     using Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association;
     using Torderel.Sdd.Data.ClientInterfaces;
 
@@ -76,6 +77,8 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 this.RootWorkItem.Services.Add<IDmsDataAccess>(new DmsDataAccess(new DataObjectCollectionAccess(), new RequestHelper(), new FileRequestHandler(), null, this.RootWorkItem));
             }
 
+            // The mask's initial values (the user's area, the author) wait for the archive login, which runs alongside.
+            this.WorkItems.AddNew<LogInAsyncWorkItem>().Run();
             this.AssociationMask = new AssociationMaskPresentation(this);
             this.State[AssociationMaskController.PresentationStateKey] = this.AssociationMask;
             this.Services.Get<ISmartPartManager>(true).AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", "Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", this);
