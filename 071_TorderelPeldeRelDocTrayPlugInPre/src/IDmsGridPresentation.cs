@@ -1,6 +1,5 @@
-// The document tray plug-in's contract of the grid presentation service (project's own), written from its implementer
-// (071's DmsGridPresentation) and callers (the archive-data views' FormatCombo): formats grids and the drop-down grids
-// of grid combo boxes from the attributes of the listed items.
+// The document tray plug-in's contract (project's own), written from its implementation (071's DmsGridPresentation) and
+// its callers (071's archive-data views): formats the masks' pick-list grids from the attributes of their records.
 namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation
 {
     using Torderel.Framework.Windows.Controls;
