@@ -808,15 +808,14 @@ namespace PeldeRel.Suite.Tests {
     /// in an association environment, on the DMS lists of an Sdd data file made here.</summary>
     [TestClass]
     public class DocumentTrayAssociationMaskTests {
-        /// <summary>The tray creates the mask and its view; the mask starts with the initial values of the lists (the
-        /// preset client, status "offen", priority "Normal", the logged-in user's area and the user as author), offers
-        /// only the topic rules of the chosen area, and writes all of it into its index data.</summary>
-        [TestMethod]
-        public void TrayCreatesTheAssociationMaskWithTheInitialValuesAndTheTopicRulesOfTheArea() {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tray-as-" + Guid.NewGuid().ToString("N"))).FullName;
-            var user = Environment.UserName;
-            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), user + Environment.NewLine);
-            File.WriteAllText(Path.Combine(folder, "sdd.xml"), "<Sdd>"
+        private string folder;
+        private string path;
+
+        [TestInitialize]
+        public void MakeTheDmsListsAndTheArchiveUser() {
+            this.folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tray-as-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(this.folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(this.folder, "sdd.xml"), "<Sdd>"
                 + "<Record Browsing=\"Mandant\" ID=\"m1\" Number=\"100\" Description=\"Kammer\"/>"
                 + "<Record Browsing=\"Mandant\" ID=\"m2\" Number=\"200\" Description=\"Verband\"/>"
                 + "<Record Browsing=\"MandantBoVorbelegung\" ID=\"m2\" Number=\"200\" Description=\"Verband\"/>"
@@ -824,43 +823,79 @@ namespace PeldeRel.Suite.Tests {
                 + "<Record Browsing=\"Prioritaet\" ID=\"p1\" Description=\"Hoch\"/><Record Browsing=\"Prioritaet\" ID=\"p2\" Description=\"Normal\"/>"
                 + "<Record Browsing=\"Bereich\" ID=\"3\" Description=\"Ausbildung\" Description_Dms=\"Ausbildung\"/>"
                 + "<Record Browsing=\"Bereich\" ID=\"4\" Description=\"Recht\" Description_Dms=\"Recht\"/>"
-                + "<Record Browsing=\"Benutzer\" ID=\"" + user + "\" Number=\"7\" Longname=\"Anna Arndt\" AreaID=\"3\"/>"
+                + "<Record Browsing=\"Benutzer\" ID=\"" + Environment.UserName + "\" Number=\"7\" Longname=\"Anna Arndt\" AreaID=\"3\"/>"
                 + "<Record Browsing=\"BetreffKnigge\" ID=\"k1\" Description=\"Pruefung\" Area_ID=\"3\" Folder_ID=\"0\"/>"
                 + "<Record Browsing=\"BetreffKnigge\" ID=\"k2\" Description=\"Klage\" Area_ID=\"4\"/>"
                 + "<Record Browsing=\"Person\" ID=\"pe1\" ShortID=\"11\" Description=\"Bauer\"/></Sdd>");
-            var path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
-            Environment.SetEnvironmentVariable("Sdd.DataFile", Path.Combine(folder, "sdd.xml"));
+            this.path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", this.folder + Path.PathSeparator + this.path);
+            Environment.SetEnvironmentVariable("Sdd.DataFile", Path.Combine(this.folder, "sdd.xml"));
             Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsKammernUndVerbaende", "true");
-            try {
-                var root = new UIWorkItem();
-                var archive = new Torderel.PeldeRel.Data.Saperion.SaperionAccessController();
-                archive.UserLogin();
-                root.Services.Add<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>(archive);
-                root.Services.Add<Torderel.Framework.Messages.IMessageManager>(new Mock<Torderel.Framework.Messages.IMessageManager>().Object);
-                root.Services.Add<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(
-                    new Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.InstalledEnvironmentManager());
-                root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.BetreffKniggeManager, IBetreffKniggeManager>();
-                root.Services.Add<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(new Torderel.Framework.PresentationModel.SmartParts.SmartPartManager());
+        }
 
-                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
-                tray.Run();
+        [TestCleanup]
+        public void RemoveThem() {
+            Environment.SetEnvironmentVariable("PATH", this.path);
+            Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsKammernUndVerbaende", null);
+            Directory.Delete(this.folder, true);
+        }
 
-                var mask = tray.AssociationMask;
-                Assert.IsNotNull(mask);
-                Assert.AreSame(mask, tray.Items.FindByType<AssociationArchiveDataView>().Single().Controller.AssociationMaskPresentation);
-                Assert.AreEqual("m2|s2|p2|3|" + user, string.Join("|", mask.SelectedClientId, mask.SelectedDocumentStatus, mask.SelectedPriority, mask.SelectedBereich, mask.SelectedDmsAuthor));
-                CollectionAssert.AreEqual(new[] { "", "k1" }, mask.TopicRulesFiltered.Select(r => r.ID).ToList());
+        /// <summary>The tray creates the mask and its view; the mask starts with the initial values of the lists (the
+        /// preset client, status "offen", priority "Normal", the logged-in user's area and the user as author), offers
+        /// only the topic rules of the chosen area, and writes all of it into its index data.</summary>
+        [TestMethod]
+        public void TrayCreatesTheAssociationMaskWithTheInitialValuesAndTheTopicRulesOfTheArea() {
+            var tray = RunTray(new UIWorkItem());
 
-                mask.SelectedPerson = "pe1";
-                var items = mask.DeserializeIndexData(mask.StoreIndexData()).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
-                Assert.AreEqual("m2|3|pe1|" + Torderel.PeldeRel.DocTrayPlugIn.Interface.Common.DateTimeHelper.ToDeString((DateTime?)DateTime.Today), string.Join("|", items["IndexMask.Client"], items["IndexMask.Area"], items["IndexMask.Person"], items["IndexMask.DocumentDate"]));
-            } finally {
-                Environment.SetEnvironmentVariable("PATH", path);
-                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
-                Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsKammernUndVerbaende", null);
-                Directory.Delete(folder, true);
+            var mask = tray.AssociationMask;
+            Assert.IsNotNull(mask);
+            Assert.AreSame(mask, tray.Items.FindByType<AssociationArchiveDataView>().Single().Controller.AssociationMaskPresentation);
+            Assert.AreEqual("m2|s2|p2|3|" + Environment.UserName, string.Join("|", mask.SelectedClientId, mask.SelectedDocumentStatus, mask.SelectedPriority, mask.SelectedBereich, mask.SelectedDmsAuthor));
+            CollectionAssert.AreEqual(new[] { "", "k1" }, mask.TopicRulesFiltered.Select(r => r.ID).ToList());
+
+            mask.SelectedPerson = "pe1";
+            var items = mask.DeserializeIndexData(mask.StoreIndexData()).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+            Assert.AreEqual("m2|3|pe1|" + Torderel.PeldeRel.DocTrayPlugIn.Interface.Common.DateTimeHelper.ToDeString((DateTime?)DateTime.Today), string.Join("|", items["IndexMask.Client"], items["IndexMask.Area"], items["IndexMask.Person"], items["IndexMask.DocumentDate"]));
+        }
+
+        /// <summary>The mask's view, shown, fills its combo boxes from the mask's lists, shows the mask's choice and hands
+        /// the user's choice to the mask. (Mono's bindings do not follow a later change of the mask's properties: its
+        /// property descriptors listen for no PropertyChanged event.)</summary>
+        [TestMethod]
+        public void AssociationViewShowsTheMasksListsAndChoices() {
+            var root = new UIWorkItem();
+            root.Services.Add<Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>().Object);
+            var tray = RunTray(root);
+            var view = tray.Items.FindByType<AssociationArchiveDataView>().Single();
+            using (var form = new System.Windows.Forms.Form()) {
+                form.Controls.Add(view);
+                form.Show();
+                var client = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)view.Controls.Find("cmbTaxClient", true).Single();
+                var persons = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)view.Controls.Find("cmbPerson", true).Single();
+
+                Assert.AreEqual("m2", client.SelectedValue);
+                Assert.AreEqual(2, ((System.Windows.Forms.BindingSource)persons.DataSource).Count);
+                client.SelectedValue = "m1";
+                Assert.AreEqual("m1", tray.AssociationMask.SelectedClientId);
             }
+        }
+
+        /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the topic rule
+        /// manager and smart parts; then the tray's main work item runs.</summary>
+        private static DokumentekorbWorkItem RunTray(UIWorkItem root) {
+            var archive = new Torderel.PeldeRel.Data.Saperion.SaperionAccessController();
+            archive.UserLogin();
+            root.Services.Add<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>(archive);
+            root.Services.Add<Torderel.Framework.Messages.IMessageManager>(new Mock<Torderel.Framework.Messages.IMessageManager>().Object);
+            root.Services.Add<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(
+                new Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.InstalledEnvironmentManager());
+            root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.BetreffKniggeManager, IBetreffKniggeManager>();
+            root.Services.AddNew(typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.BenchmarkTraceService), typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService));
+            root.Services.Add<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(new Torderel.Framework.PresentationModel.SmartParts.SmartPartManager());
+            var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+            tray.Run();
+            return tray;
         }
     }
 }

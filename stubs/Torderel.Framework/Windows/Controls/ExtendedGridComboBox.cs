@@ -32,7 +32,7 @@ namespace Torderel.Framework.Windows.Controls
                 }
             };
             this.box.SelectedIndexChanged += (sender, e) => this.SelectedItemChanged?.Invoke(this, e);
-            this.box.SelectedValueChanged += (sender, e) => this.SelectedValueChanged?.Invoke(this, e);
+            this.box.SelectedIndexChanged += (sender, e) => this.SelectedValueChanged?.Invoke(this, e);
             this.box.Format += (sender, e) =>
             {
                 if (this.displayMembers != null && e.ListItem != null)
@@ -96,17 +96,12 @@ namespace Torderel.Framework.Windows.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object SelectedValue
         {
-            get => this.box.SelectedValue;
+            get => this.ValueOf(this.box.SelectedItem);
             set
             {
-                if (value == null)
-                {
-                    this.box.SelectedIndex = -1;
-                }
-                else
-                {
-                    this.box.SelectedValue = value;
-                }
+                // Each entry's value is read from the entry itself: the pick lists hold entries of several classes
+                // (an empty first entry and the records), which one property descriptor of the first entry cannot read.
+                this.box.SelectedIndex = value == null ? -1 : Enumerable.Range(0, this.box.Items.Count).Where(i => Equals(this.ValueOf(this.box.Items[i]), value)).DefaultIfEmpty(-1).First();
             }
         }
 
@@ -116,6 +111,9 @@ namespace Torderel.Framework.Windows.Controls
             get => this.box.SelectedItem;
             set => this.box.SelectedItem = value;
         }
+
+        private object ValueOf(object item)
+            => item == null || string.IsNullOrEmpty(this.box.ValueMember) ? item : TypeDescriptor.GetProperties(item)[this.box.ValueMember]?.GetValue(item);
 
         /// <summary>The grid row of the selected entry.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
