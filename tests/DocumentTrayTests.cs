@@ -1058,11 +1058,30 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>Filing with the association mask: the tray gives it its first document; the user's choice is stored
+        /// as that document's index data when the next one is selected, and comes back when it is selected again.</summary>
+        [TestMethod]
+        public void AssociationMaskStoresTheIndexDataOnTheDocumentLeft() {
+            var inbox = Directory.CreateDirectory(Path.Combine(this.folder, "in")).FullName;
+            File.WriteAllText(Path.Combine(inbox, "a.pdf"), "%PDF-");
+            File.WriteAllText(Path.Combine(inbox, "b.pdf"), "%PDF-");
+            var tray = RunTray(new UIWorkItem(), inbox);
+            var mask = tray.AssociationMask;
+            Assert.IsNull(tray.IndexMask);
+
+            mask.SelectedPerson = "pe1";
+            mask.SelectDocument(tray.Documents[1], false);
+            Assert.AreEqual("pe1", mask.DeserializeIndexData(tray.Documents[0].IndexData).IndexDataItems.Single(i => i.Key == "IndexMask.Person").Value);
+            Assert.IsNull(mask.SelectedPerson);
+            mask.SelectDocument(tray.Documents[0], false);
+            Assert.AreEqual("pe1", mask.SelectedPerson);
+        }
+
         /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the topic rule
-        /// manager, smart parts and no import folders; then the tray's main work item runs.</summary>
-        private static DokumentekorbWorkItem RunTray(UIWorkItem root) {
+        /// manager, smart parts and the import folder (none where not given); then the tray's main work item runs.</summary>
+        private static DokumentekorbWorkItem RunTray(UIWorkItem root, string inbox = null) {
             var folders = new Mock<IImportFolderManager>();
-            folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition>());
+            folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox ?? Path.Combine(Path.GetTempPath(), "none-" + Guid.NewGuid().ToString("N")) } });
             root.Services.Add(folders.Object);
             var archive = new Torderel.PeldeRel.Data.Saperion.SaperionAccessController();
             archive.UserLogin();

@@ -12,7 +12,8 @@
  * - where there are documents, the plug-in's tax-office filing mask (002's IndexMaskPresentation), created among this
  *   work item's items and given the first document; selecting the next document stores the mask's index data on the
  *   one left (ITrayDocument.IndexData);
- * - in an association (chambers) environment, the association filing mask (002/071) with its view.
+ * - in an association (chambers) environment, the association filing mask (002/071) with its view, given the first
+ *   document in place of the tax-office mask (an association environment has the association mask parts only, 058).
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
@@ -56,7 +57,6 @@ namespace PeldeRel.Dokumentekorb.Workflow
             {
                 base.OnRunStarted();
                 this.StartAutomationExtender();
-                this.StartAssociationMask();
                 IDataProviderExtender[] providers = { this.Services.Get<IDivaDataProviderExtender>() };
                 foreach (var provider in providers)
                 {
@@ -74,7 +74,8 @@ namespace PeldeRel.Dokumentekorb.Workflow
                     this.Documents.Add(new TrayDocument(this.Documents.Count + 1, file));
                 }
 
-                if (this.Documents.Count > 0)
+                this.StartAssociationMask();
+                if (this.Documents.Count > 0 && this.AssociationMask == null)
                 {
                     this.IndexMask = this.Items.AddNew<IndexMaskPresentation>();
                     this.IndexMask.SelectDocument(this.Documents[0], false);
@@ -87,7 +88,8 @@ namespace PeldeRel.Dokumentekorb.Workflow
 
         /// <summary>
         /// In an association (chambers) environment the tray files with the association mask: its presentation (on the
-        /// DMS lists of the data service) goes into the state its view's controller reads, and its view is added.
+        /// DMS lists of the data service) goes into the state its view's controller reads, its view is added, and it is
+        /// given the first document (selecting the next one stores the mask's index data on the one left).
         /// </summary>
         private void StartAssociationMask()
         {
@@ -107,6 +109,11 @@ namespace PeldeRel.Dokumentekorb.Workflow
             this.AssociationMask = new AssociationMaskPresentation(this);
             this.State[AssociationMaskController.PresentationStateKey] = this.AssociationMask;
             this.Services.Get<ISmartPartManager>(true).AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", "Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", this);
+            if (this.Documents.Count > 0)
+            {
+                this.AssociationMask.SelectDocument(this.Documents[0], false);
+            }
+
             Tracer.Information(Namespace.TraceCategory, "Association mask: {0}", this.AssociationMask.StoreIndexData());
         }
 
