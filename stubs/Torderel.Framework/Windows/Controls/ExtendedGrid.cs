@@ -325,6 +325,8 @@ namespace Torderel.Framework.Windows.Controls
         public DataSourceChangedOptions DataSourceChangedOption { get; set; }
 
         /// <summary>Sorts the rows again by the column they are sorted by (the stand-in grid has one band).</summary>
+        public void RefreshSort() => this.RefreshSort(0);
+
         public void RefreshSort(int band)
         {
             if (this.grid.SortedColumn != null && this.grid.SortOrder != SortOrder.None)
