@@ -20,14 +20,16 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Dms;
+using IBusinessPartnerManager = Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Dms.IBusinessPartnerManager;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Sdd;
+using Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd;
 using Torderel.Irw.BusinessComponents.Common.External.Stammdaten.Interface.Operations.GetBusinessPartnerSelection;
 using Torderel.Sdd.UI.ClientInterfaces;
 using Torderel.Irw.BusinessComponents.Common.External.Stammdaten.Interface;
 using Torderel.Irw.BusinessComponents.Common.External.Stammdaten.Interface.Operations.GetBusinessPartnerSelection.Results;
 using DMSStammdatenUMarkt.Interface;
 using Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms;
-using Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
+using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
 {

@@ -28,7 +28,7 @@ using Torderel.PeldeRel.DocTrayPlugIn.Data;
 using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Zugferd;
 using Torderel.PeldeRel.DocTrayPlugIn.Interface.Common;
-using Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
+using static Torderel.PeldeRel.DocTrayPlugIn.Interface.OfficeComponent;
 using Torderel.PeldeRel.DocTrayPlugIn.Presentation;
 using Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Business;
 using Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms;
@@ -50,6 +50,7 @@ using Torderel.Framework.WorkItemModel;
 using Torderel.ZUGFeRD.Interface.BusinessObjects;
 using static Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.Namespace;
 using CompanyComponent = Torderel.PeldeRel.DocTrayPlugIn.Interface.CompanyComponent;
+using IRegister = Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IRegister;
 
 namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
 {
@@ -947,7 +948,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
                                 DateTime eingangDatum = default(DateTime);
                                 // Only dates later than DateTime.MinValue are applied, so an
                                 // unparsed or default value does not overwrite the current date.
-                                if (DateTimeHelper.TryParse(indexDataItem.Value, ref eingangDatum))
+                                if (DateTimeHelper.TryParse(indexDataItem.Value, out eingangDatum))
                                 {
                                     if (eingangDatum > DateTime.MinValue)
                                         DocumentInboundDate = eingangDatum;
@@ -956,7 +957,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
                                 break;
                             case "IndexMask.DocumentOutboundDate":
                                 DateTime ausgangDatum = default(DateTime);
-                                if (DateTimeHelper.TryParse(indexDataItem.Value, ref ausgangDatum))
+                                if (DateTimeHelper.TryParse(indexDataItem.Value, out ausgangDatum))
                                 {
                                     if (ausgangDatum > DateTime.MinValue)
                                         DocumentOutboundDate = ausgangDatum;
@@ -965,7 +966,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
                                 break;
                             case "IndexMask.ReminderDate":
                                 DateTime wiedervorlage = default(DateTime);
-                                if (DateTimeHelper.TryParse(indexDataItem.Value, ref wiedervorlage))
+                                if (DateTimeHelper.TryParse(indexDataItem.Value, out wiedervorlage))
                                 {
                                     if (wiedervorlage > DateTime.MinValue)
                                         ReminderDate = wiedervorlage;
@@ -1038,7 +1039,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
                                 break;
                             case "IndexMask.ZugferdInvoiceDate":
                                 DateTime zugferdInvoiceDate = default(DateTime);
-                                if (DateTimeHelper.TryParse(indexDataItem.Value, ref zugferdInvoiceDate))
+                                if (DateTimeHelper.TryParse(indexDataItem.Value, out zugferdInvoiceDate))
                                 {
                                     if (zugferdInvoiceDate > DateTime.MinValue)
                                         ZugferdInvoiceDate = zugferdInvoiceDate;

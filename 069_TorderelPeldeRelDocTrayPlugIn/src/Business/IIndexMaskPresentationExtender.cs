@@ -1,4 +1,4 @@
-// The document tray plug-in's contract (project's own), written from its callers (002, 133).
+// The document tray plug-in's contract (project's own), written from its callers (002's masks, 133).
 namespace Torderel.PeldeRel.DocTrayPlugIn.Business
 {
     using System.Collections.Generic;
@@ -27,5 +27,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
         void CreateNewIndexData();
 
         void DetermineConfigurationAndVisibility();
+
+        /// <summary>Whether its fields are shown; changes are raised as PropertyChanged "Visible".</summary>
+        bool Visible { get; }
+
+        /// <summary>Its fields as archive attributes (name, value) of the document to file.</summary>
+        IDictionary<string, string> GetArchiveData();
     }
 }

@@ -18,7 +18,7 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.Windows.Controls;
 using Torderel.Framework.Windows.Controls.ComplexControls;
-using Torderel.Framework.Windows.Controls.ExtendedGrid;
+using static Torderel.Framework.Windows.Controls.ExtendedGrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

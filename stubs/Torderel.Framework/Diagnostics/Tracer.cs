@@ -97,6 +97,10 @@ namespace Torderel.Framework.Diagnostics
             return exception;
         }
 
+        public static Exception ErrorException(Exception exception) => ErrorException(null, exception);
+
+        public static void Information(string message) => Write(Level.Information, null, message);
+
         public static void Warning(string category, string format, params object[] args) => Write(Level.Warning, category, Format(format, args));
 
         public static void Warning(string category, Exception exception) => Write(Level.Warning, category, exception?.ToString());

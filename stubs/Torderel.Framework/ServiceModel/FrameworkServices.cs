@@ -18,6 +18,7 @@ namespace Torderel.Framework.ServiceModel
             { typeof(Torderel.Framework.PresentationModel.Skinning.ISkinningManager), typeof(Torderel.Framework.PresentationModel.Skinning.SkinningManager) },
             { typeof(Torderel.Framework.PresentationModel.Help.IHelpManager), typeof(Torderel.Framework.PresentationModel.Help.HelpManager) },
             { typeof(Torderel.Framework.PresentationModel.IPresentationManager), typeof(Torderel.Framework.PresentationModel.PresentationManager) },
+            { typeof(Torderel.Framework.PresentationModel.IApplicationIdleService), typeof(Torderel.Framework.PresentationModel.ApplicationIdleService) },
             { typeof(Torderel.Framework.Utility.ITokenReplacer), typeof(Torderel.Framework.Utility.TokenReplacer) },
             { typeof(Torderel.Framework.ActionModel.IActionManager), typeof(Torderel.Framework.ActionModel.ActionManager) },
             { typeof(Torderel.Framework.ActionModel.IActionSourceHost), typeof(Torderel.Framework.ActionModel.ActionSourceHost) },

@@ -1,0 +1,11 @@
+// The document tray plug-in's contract (project's own): the order-processing part of the company mask (prefix "OrderProcessingView"). Written from its one caller, 002's
+// PanelToIndexDataMapper, which names these members as the index-data keys "<prefix>.<member>" of the company mask's panels.
+namespace Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms
+{
+    using System;
+
+    public interface IOrderProcessingView
+    {
+        string OrderFile { get; set; }
+    }
+}
