@@ -798,4 +798,102 @@ namespace PeldeRel.Suite.Tests {
             Assert.IsFalse(mask.ConfirmMessageDisplay(new Torderel.Framework.Messages.MessageObject("FWK00001", "Framework", "Text")));
         }
     }
+
+    /// <summary>
+    /// The tray plug-in's company (enterprise) filing mask (002's CompanyMaskPresentation), as the tray's main work item
+    /// creates it, over the plug-in's DMS data access (117) reading the DMS data service's stand-in (the Sdd data file).
+    /// </summary>
+    [TestClass]
+    public class CompanyMaskTests {
+        private const string Company = "{0}<Record Browsing=\"Mandant\" ID=\"m1\" Number=\"1000\" Description=\"Kanzlei Eins\"/>"
+            + "<Record Browsing=\"Mandant\" ID=\"m2\" Number=\"2000\" Description=\"Kanzlei Zwei\"/>"
+            + "<Record Browsing=\"BusinessPartnerType\" ID=\"D\" Description=\"Debitoren\"/>"
+            + "<Record Browsing=\"BusinessPartnerType\" ID=\"K\" Description=\"Kreditoren\"/>"
+            + "<Record Browsing=\"BusinessPartner\" ID=\"bp1\" Number=\"70001\" VariantNumber=\"70001\" Description=\"Mueller GmbH\" MandantNr=\"1000\" Satzart=\"K\"/>"
+            + "<Record Browsing=\"BusinessPartner\" ID=\"bp2\" Number=\"10001\" VariantNumber=\"10001\" Description=\"Kunde AG\" MandantNr=\"1000\" Satzart=\"D\"/>"
+            + "<Record Browsing=\"BusinessPartner\" ID=\"bp3\" Number=\"70009\" VariantNumber=\"70009\" Description=\"Fremd KG\" MandantNr=\"2000\" Satzart=\"K\"/>";
+
+        private static Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation CreateMask(WorkItem root) {
+            root.Services.Add<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IDmsDataAccess>(new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsDataAccess(
+                new Torderel.Sdd.Data.ClientInterfaces.DataObjectCollectionAccess(), new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(),
+                new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(), null, root));
+            var mask = root.Items.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation>();
+            mask.ConfirmConfigurationValue("panelBusinessPartner", Torderel.PeldeRel.DocTrayPlugIn.Business.ConfiguredProperty.Visible, true);
+            return mask;
+        }
+
+        /// <summary>A chosen company lists only its own partners; the partner set on the mask brings its type along and
+        /// goes into the index data and, with the company, into the archive attributes.</summary>
+        [TestMethod]
+        public void CompanyMaskListsTheCompanysPartnersAndFilesTheChosenOne() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "trayco-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>" + string.Format(Company, string.Empty) + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var mask = CreateMask(new WorkItem());
+                mask.SelectedCompany = "1000";
+                mask.FindBusinessPartners(string.Empty);
+                CollectionAssert.AreEquivalent(new[] { "bp1", "bp2" }, mask.BusinessPartners.Select(p => p.ID).Where(id => id != "").ToList());
+
+                mask.SetSelectedBusinessPartner(mask.BusinessPartners.OfType<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IBusinessPartner>().Single(p => p.ID == "bp1"));
+                Assert.AreEqual("K", mask.SelectedBusinessPartnerType);
+
+                var indexData = mask.GetIndexDataAsDictionary(mask.StoreIndexData());
+                Assert.AreEqual("1000", indexData["IndexMask.Company"]);
+                Assert.AreEqual("bp1", indexData["IndexMask.BusinessPartner"]);
+
+                var document = Guid.NewGuid();
+                var archive = mask.BuildCompanyArchiveData(document);
+                Assert.AreEqual("Kanzlei Eins", archive["MANDANT_BEZ"]);
+                Assert.AreEqual("70001", archive["DEBKRED_NR"]);
+                Assert.AreEqual("K", archive["DEBKRED_CHECK"]);
+                Assert.AreEqual(document.ToString(), archive["UNIQUE_DOK_ID"]);
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
+        /// <summary>Browsing the accounting system's partners of the chosen company (IRW stand-in's data file) takes the
+        /// first supplier, missing in the DMS, over through the master-data transfer plug-in and selects it on the mask.</summary>
+        [TestMethod]
+        public void BrowsedSupplierIsTakenIntoTheDmsAndSelected() {
+            var companyGuid = Guid.NewGuid();
+            var dataFile = Path.Combine(Path.GetTempPath(), "trayco-" + Guid.NewGuid().ToString("N") + ".xml");
+            var irwFile = Path.Combine(Path.GetTempPath(), "trayco-irw-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>" + string.Format(Company, "<Record Browsing=\"ErweitertSteuerNrZuMandant\" ID=\"c1\" Element=\"Mandanten\">"
+                + "<ErweitertSteuerNrZuMandant ID=\"" + companyGuid + "\" MandantIstKanzlei=\"false\"><Nummer>1000</Nummer><Name>Kanzlei Eins</Name></ErweitertSteuerNrZuMandant>"
+                + "<Nummer>1000</Nummer></Record>") + "</Sdd>");
+            File.WriteAllText(irwFile, "<irw><businessPartner company=\"" + companyGuid + "\" accountNumber=\"10001\" kind=\"Kunde\" name=\"Kunde AG\"/>"
+                + "<businessPartner company=\"" + companyGuid + "\" accountNumber=\"70002\" kind=\"Lieferant\" name=\"Neu GmbH\"/></irw>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            Environment.SetEnvironmentVariable("Torderel.Irw.DataFile", irwFile);
+            try {
+                var root = new WorkItem();
+                root.Services.Add<Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ISddDataAccess>(new Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.SddDataAccess(root,
+                    new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(), new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), null));
+                root.Services.Add<Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Sdd.ISddBrowsingManager>(new Torderel.PeldeRel.DocTrayPlugIn.Business.Sdd.SddBrowsingManager(root));
+                root.Services.Add<IBusinessPartnerManager>(new Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.Company.BusinessPartnerManager(root));
+                root.Services.Add<Torderel.Irw.BusinessComponents.Common.External.Stammdaten.Interface.IBusinessPartnerService>(new Torderel.Irw.MasterData.IrwBusinessPartnerService());
+                root.Services.Add<Torderel.Irw.BusinessComponents.Common.External.Stammdaten.Interface.IBusinessPartnerManager>(new Torderel.Irw.MasterData.IrwBusinessPartnerManager());
+                var mask = CreateMask(root);
+                // The mask registers itself under its locator key only where it found its presentation extenders (none here).
+                root.Items.RegisterDependency(typeof(Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation),
+                    "Torderel.PeldeRel.DocTrayPlugIn.LocatorKey.CompanyMaskPresentation", mask);
+                mask.SelectedCompany = "1000";
+                mask.SelectedBusinessPartnerType = "K";
+
+                mask.SelectBusinessPartnerByBrowsing();
+
+                Assert.AreEqual("70002", mask.SelectedBusinessPartnerObject?.Number);
+                Assert.AreEqual("Neu GmbH", mask.SelectedBusinessPartnerObject.Description);
+                Assert.IsTrue(root.Services.Get<IApplicationIdleService>(true).Enabled);
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                Environment.SetEnvironmentVariable("Torderel.Irw.DataFile", null);
+                File.Delete(dataFile);
+                File.Delete(irwFile);
+            }
+        }
+    }
 }

@@ -33,6 +33,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
             using (Tracer.TraceMethod(Level.Method, Namespace.TraceCategory, this))
             {
                 base.OnRunStarted();
+                this.CompanyMask = this.Items.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation>();
                 this.StartAutomationExtender();
                 IDataProviderExtender[] providers = { this.Services.Get<IDivaDataProviderExtender>() };
                 foreach (var provider in providers)
@@ -68,5 +69,8 @@ namespace PeldeRel.Dokumentekorb.Workflow
             (this.AutomationExtender as WorkItem)?.Run();
             Tracer.Information(Namespace.TraceCategory, "Automation extender {0} running, enabled: {1}", type.Name, this.AutomationExtender?.Enabled);
         }
+
+        /// <summary>The plug-in's company (enterprise) filing mask.</summary>
+        public Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation CompanyMask { get; private set; }
     }
 }

@@ -6,7 +6,7 @@
 // with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">), one with
 // Request="Browse" or "Read" only collection reads or only single-object reads, and one with Element="X" comes back as
 // <X> (a single-object read of the institution contract answers the institution's full form).
-// Filters: FilterExpression (its parts joined by AND; ShowColumns, the columns to show, selects no rows), an empty
+// Filters: FilterExpression (its parts joined by AND; ShowColumns, the columns to show, and Order select no rows), an empty
 // filter (every record), <filter>ID</filter> (the record of that ID), BooleanExpression AND/OR, ComparisonExpression
 // Equals/Like (SQL % wildcard, case-insensitive), Greater and Less (dates and numbers by value, else text), InExpression;
 // Field "@ID" is the record's ID, "@X" its attribute X (or field X), "T.X" (a column of a table) its attribute or field X,
@@ -94,6 +94,9 @@ namespace Torderel.Sdd.Data.ClientInterfaces
                     return expression.Elements().Where(e => e.Name.LocalName != "ShowColumns").All(e => Matches(e, record));
                 case "filter":
                     return string.Equals((string)record.Attribute("ID"), expression.Value.Trim(), StringComparison.OrdinalIgnoreCase);
+                case "Order":
+                    // An ordering selects no rows: the records come back in the file's order.
+                    return true;
                 case "BooleanExpression":
                     return string.Equals((string)expression.Attribute("operator"), "OR", StringComparison.OrdinalIgnoreCase)
                         ? expression.Elements().Any(e => Matches(e, record))
