@@ -1074,3 +1074,125 @@ namespace PeldeRel.Suite.Tests {
         }
     }
 }
+
+namespace PeldeRel.Suite.Tests {
+    using Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association;
+    using Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association;
+
+    /// <summary>The tray's association (chambers) filing mask (002/071 Association): created by the tray's main work item
+    /// in an association environment, on the DMS lists of an Sdd data file made here.</summary>
+    [TestClass]
+    public class DocumentTrayAssociationMaskTests {
+        private string folder;
+        private string path;
+
+        [TestInitialize]
+        public void MakeTheDmsListsAndTheArchiveUser() {
+            this.folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tray-as-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(this.folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(this.folder, "sdd.xml"), "<Sdd>"
+                + "<Record Browsing=\"Mandant\" ID=\"m1\" Number=\"100\" Description=\"Kammer\"/>"
+                + "<Record Browsing=\"Mandant\" ID=\"m2\" Number=\"200\" Description=\"Verband\"/>"
+                + "<Record Browsing=\"MandantBoVorbelegung\" ID=\"m2\" Number=\"200\" Description=\"Verband\"/>"
+                + "<Record Browsing=\"DokuStatus\" ID=\"s1\" Description=\"erledigt\"/><Record Browsing=\"DokuStatus\" ID=\"s2\" Description=\"offen\"/>"
+                + "<Record Browsing=\"Prioritaet\" ID=\"p1\" Description=\"Hoch\"/><Record Browsing=\"Prioritaet\" ID=\"p2\" Description=\"Normal\"/>"
+                + "<Record Browsing=\"Bereich\" ID=\"3\" Description=\"Ausbildung\" Description_Dms=\"Ausbildung\"/>"
+                + "<Record Browsing=\"Bereich\" ID=\"4\" Description=\"Recht\" Description_Dms=\"Recht\"/>"
+                + "<Record Browsing=\"Benutzer\" ID=\"" + Environment.UserName + "\" Number=\"7\" Longname=\"Anna Arndt\" AreaID=\"3\"/>"
+                + "<Record Browsing=\"BetreffKnigge\" ID=\"k1\" Description=\"Pruefung\" Area_ID=\"3\" Folder_ID=\"0\"/>"
+                + "<Record Browsing=\"BetreffKnigge\" ID=\"k2\" Description=\"Klage\" Area_ID=\"4\"/>"
+                + "<Record Browsing=\"Person\" ID=\"pe1\" ShortID=\"11\" Description=\"Bauer\"/></Sdd>");
+            this.path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", this.folder + Path.PathSeparator + this.path);
+            Environment.SetEnvironmentVariable("Sdd.DataFile", Path.Combine(this.folder, "sdd.xml"));
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsKammernUndVerbaende", "true");
+        }
+
+        [TestCleanup]
+        public void RemoveThem() {
+            Environment.SetEnvironmentVariable("PATH", this.path);
+            Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsKammernUndVerbaende", null);
+            Directory.Delete(this.folder, true);
+        }
+
+        /// <summary>The tray creates the mask and its view; the mask starts with the initial values of the lists (the
+        /// preset client, status "offen", priority "Normal", the logged-in user's area and the user as author), offers
+        /// only the topic rules of the chosen area, and writes all of it into its index data.</summary>
+        [TestMethod]
+        public void TrayCreatesTheAssociationMaskWithTheInitialValuesAndTheTopicRulesOfTheArea() {
+            var tray = RunTray(new UIWorkItem());
+
+            var mask = tray.AssociationMask;
+            Assert.IsNotNull(mask);
+            Assert.AreSame(mask, tray.Items.FindByType<AssociationArchiveDataView>().Single().Controller.AssociationMaskPresentation);
+            Assert.AreEqual("m2|s2|p2|3|" + Environment.UserName, string.Join("|", mask.SelectedClientId, mask.SelectedDocumentStatus, mask.SelectedPriority, mask.SelectedBereich, mask.SelectedDmsAuthor));
+            CollectionAssert.AreEqual(new[] { "", "k1" }, mask.TopicRulesFiltered.Select(r => r.ID).ToList());
+
+            mask.SelectedPerson = "pe1";
+            var items = mask.DeserializeIndexData(mask.StoreIndexData()).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+            Assert.AreEqual("m2|3|pe1|" + Torderel.PeldeRel.DocTrayPlugIn.Interface.Common.DateTimeHelper.ToDeString((DateTime?)DateTime.Today), string.Join("|", items["IndexMask.Client"], items["IndexMask.Area"], items["IndexMask.Person"], items["IndexMask.DocumentDate"]));
+        }
+
+        /// <summary>The mask's view, shown, fills its combo boxes from the mask's lists, shows the mask's choice and hands
+        /// the user's choice to the mask. (Mono's bindings do not follow a later change of the mask's properties: its
+        /// property descriptors listen for no PropertyChanged event.)</summary>
+        [TestMethod]
+        public void AssociationViewShowsTheMasksListsAndChoices() {
+            var root = new UIWorkItem();
+            root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsGridPresentation, Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>();
+            var tray = RunTray(root);
+            var view = tray.Items.FindByType<AssociationArchiveDataView>().Single();
+            using (var form = new System.Windows.Forms.Form()) {
+                form.Controls.Add(view);
+                form.Show();
+                var client = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)view.Controls.Find("cmbTaxClient", true).Single();
+                var persons = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)view.Controls.Find("cmbPerson", true).Single();
+
+                Assert.AreEqual("m2", client.SelectedValue);
+                Assert.AreEqual(2, ((System.Windows.Forms.BindingSource)persons.DataSource).Count);
+                client.SelectedValue = "m1";
+                Assert.AreEqual("m1", tray.AssociationMask.SelectedClientId);
+            }
+        }
+
+        /// <summary>Filing with the association mask: the tray gives it its first document; the user's choice is stored
+        /// as that document's index data when the next one is selected, and comes back when it is selected again.</summary>
+        [TestMethod]
+        public void AssociationMaskStoresTheIndexDataOnTheDocumentLeft() {
+            var inbox = Directory.CreateDirectory(Path.Combine(this.folder, "in")).FullName;
+            File.WriteAllText(Path.Combine(inbox, "a.pdf"), "%PDF-");
+            File.WriteAllText(Path.Combine(inbox, "b.pdf"), "%PDF-");
+            var tray = RunTray(new UIWorkItem(), inbox);
+            var mask = tray.AssociationMask;
+            Assert.IsNull(tray.IndexMask);
+
+            mask.SelectedPerson = "pe1";
+            mask.SelectDocument(tray.Documents[1], false);
+            Assert.AreEqual("pe1", mask.DeserializeIndexData(tray.Documents[0].IndexData).IndexDataItems.Single(i => i.Key == "IndexMask.Person").Value);
+            Assert.IsNull(mask.SelectedPerson);
+            mask.SelectDocument(tray.Documents[0], false);
+            Assert.AreEqual("pe1", mask.SelectedPerson);
+        }
+
+        /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the topic rule
+        /// manager, smart parts and the import folder (none where not given); then the tray's main work item runs.</summary>
+        private static DokumentekorbWorkItem RunTray(UIWorkItem root, string inbox = null) {
+            var folders = new Mock<IImportFolderManager>();
+            folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox ?? Path.Combine(Path.GetTempPath(), "none-" + Guid.NewGuid().ToString("N")) } });
+            root.Services.Add(folders.Object);
+            var archive = new Torderel.PeldeRel.Data.Saperion.SaperionAccessController();
+            archive.UserLogin();
+            root.Services.Add<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>(archive);
+            root.Services.Add<Torderel.Framework.Messages.IMessageManager>(new Mock<Torderel.Framework.Messages.IMessageManager>().Object);
+            root.Services.Add<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(
+                new Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.InstalledEnvironmentManager());
+            root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.BetreffKniggeManager, IBetreffKniggeManager>();
+            root.Services.AddNew(typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.BenchmarkTraceService), typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService));
+            root.Services.Add<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(new Torderel.Framework.PresentationModel.SmartParts.SmartPartManager());
+            var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+            tray.Run();
+            return tray;
+        }
+    }
+}

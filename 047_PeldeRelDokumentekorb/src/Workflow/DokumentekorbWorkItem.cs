@@ -11,7 +11,9 @@
  * - the tray's documents: one per file of its import folders;
  * - where there are documents, the plug-in's tax-office filing mask (002's IndexMaskPresentation), created among this
  *   work item's items and given the first document; selecting the next document stores the mask's index data on the
- *   one left (ITrayDocument.IndexData).
+ *   one left (ITrayDocument.IndexData);
+ * - in an association (chambers) environment, the association filing mask (002/071) with its view, given the first
+ *   document in place of the tax-office mask (an association environment has the association mask parts only, 058).
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
@@ -28,6 +30,13 @@ namespace PeldeRel.Dokumentekorb.Workflow
     using Torderel.Framework.Diagnostics;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
+    using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
+    using Torderel.Framework.PresentationModel.SmartParts;
+    using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
+    using Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association;
+    using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
+    using Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association;
+    using Torderel.Sdd.Data.ClientInterfaces;
     using Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask;
 
     [WorkItem("PeldeRel.Dokumentekorb.Workflow.DokumentekorbWorkItem")]
@@ -66,12 +75,47 @@ namespace PeldeRel.Dokumentekorb.Workflow
                     this.Documents.Add(new TrayDocument(this.Documents.Count + 1, file));
                 }
 
-                if (this.Documents.Count > 0)
+                this.StartAssociationMask();
+                if (this.Documents.Count > 0 && this.AssociationMask == null)
                 {
                     this.IndexMask = this.Items.AddNew<IndexMaskPresentation>();
                     this.IndexMask.SelectDocument(this.Documents[0], false);
                 }
             }
+        }
+
+        /// <summary>The association (chambers) filing mask, or null outside an association environment.</summary>
+        public AssociationMaskPresentation AssociationMask { get; private set; }
+
+        /// <summary>
+        /// In an association (chambers) environment the tray files with the association mask: its presentation (on the
+        /// DMS lists of the data service) goes into the state its view's controller reads, its view is added, and it is
+        /// given the first document (selecting the next one stores the mask's index data on the one left).
+        /// </summary>
+        private void StartAssociationMask()
+        {
+            var environment = this.Services.Get<IInstalledEnvironmentManager>()?.GetInstalledEnvironment();
+            if (environment == null || !environment.IsKammernUndVerbaende)
+            {
+                return;
+            }
+
+            if (this.Services.Get<IDmsDataAccess>() == null)
+            {
+                this.RootWorkItem.Services.Add<IDmsDataAccess>(new DmsDataAccess(new DataObjectCollectionAccess(), new RequestHelper(), new FileRequestHandler(), null, this.RootWorkItem));
+            }
+
+            // The mask's initial values (the user's area, the author) wait for the archive login, which runs alongside.
+            this.WorkItems.AddNew<LogInAsyncWorkItem>().Run();
+            this.AssociationMask = new AssociationMaskPresentation(this);
+            this.State[AssociationMaskController.PresentationStateKey] = this.AssociationMask;
+            this.Services.Get<ISmartPartManager>(true).AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", "Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", this);
+            if (this.Documents.Count > 0)
+            {
+                this.AssociationMask.SelectDocument(this.Documents[0], false);
+            }
+
+            Tracer.Information(Namespace.TraceCategory, "Association mask: {0}", this.AssociationMask.StoreIndexData());
         }
 
         private void StartAutomationExtender()

@@ -22,7 +22,17 @@ namespace Torderel.Framework.Windows.Controls
             this.Controls.Add(this.box);
             this.Height = this.box.Height;
             this.dropDownButton.Click += (sender, e) => this.box.DroppedDown = true;
+            this.box.DropDown += (sender, e) =>
+            {
+                var args = new CancelEventArgs();
+                this.BeforeShowDropDown?.Invoke(this, args);
+                if (args.Cancel)
+                {
+                    this.box.DroppedDown = false;
+                }
+            };
             this.box.SelectedIndexChanged += (sender, e) => this.SelectedItemChanged?.Invoke(this, e);
+            this.box.SelectedIndexChanged += (sender, e) => this.SelectedValueChanged?.Invoke(this, e);
             this.box.Format += (sender, e) =>
             {
                 if (this.displayMembers != null && e.ListItem != null)
@@ -41,6 +51,34 @@ namespace Torderel.Framework.Windows.Controls
 
         /// <summary>Raised when the selected entry changed.</summary>
         public event EventHandler SelectedItemChanged;
+
+        /// <summary>Raised when the value of the selected entry changed (a binding of SelectedValue follows it).</summary>
+        public event EventHandler SelectedValueChanged;
+
+        /// <summary>Raised before the drop-down opens; cancelling keeps it closed.</summary>
+        public event CancelEventHandler BeforeShowDropDown;
+
+        /// <summary>Whether typed text completes to an entry (kept; the stand-in box is a drop-down list).</summary>
+        public bool AutoComplete { get; set; }
+
+        /// <summary>Whether the box also takes text that is no entry (kept; the stand-in box is a drop-down list).</summary>
+        public bool NavigatorMode { get; set; }
+
+        /// <summary>Whether the drop-down grid shows its column headers.</summary>
+        public bool ColumnHeadersVisible
+        {
+            get => this.columnHeadersVisible;
+            set
+            {
+                this.columnHeadersVisible = value;
+                this.dropDownControl.SetAllColumnHeadersVisible(value);
+            }
+        }
+
+        private bool columnHeadersVisible = true;
+
+        /// <summary>Which columns typed text is looked up in where no search columns are named.</summary>
+        public SearchColumnsOption SearchColumnsOption { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ExtendedGrid DropDownControl => this.dropDownControl;
@@ -65,17 +103,12 @@ namespace Torderel.Framework.Windows.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object SelectedValue
         {
-            get => this.box.SelectedValue;
+            get => this.ValueOf(this.box.SelectedItem);
             set
             {
-                if (value == null)
-                {
-                    this.box.SelectedIndex = -1;
-                }
-                else
-                {
-                    this.box.SelectedValue = value;
-                }
+                // Each entry's value is read from the entry itself: the pick lists hold entries of several classes
+                // (an empty first entry and the records), which one property descriptor of the first entry cannot read.
+                this.box.SelectedIndex = value == null ? -1 : Enumerable.Range(0, this.box.Items.Count).Where(i => Equals(this.ValueOf(this.box.Items[i]), value)).DefaultIfEmpty(-1).First();
             }
         }
 
@@ -85,6 +118,9 @@ namespace Torderel.Framework.Windows.Controls
             get => this.box.SelectedItem;
             set => this.box.SelectedItem = value;
         }
+
+        private object ValueOf(object item)
+            => item == null || string.IsNullOrEmpty(this.box.ValueMember) ? item : TypeDescriptor.GetProperties(item)[this.box.ValueMember]?.GetValue(item);
 
         /// <summary>The grid row of the selected entry.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -130,7 +166,10 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>The text the box shows while nothing is entered.</summary>
         public string InputPrompt { get; set; }
 
-        public void SetSearchColumns(string[] columns)
+        /// <summary>Whether the box shows its input prompt (its text is the prompt, in any case), i.e. nothing is entered.</summary>
+        public bool HasInputPrompt() => !string.IsNullOrEmpty(this.InputPrompt) && string.Equals(this.Text, this.InputPrompt, System.StringComparison.OrdinalIgnoreCase);
+
+        public void SetSearchColumns(params string[] columns)
         {
             this.SearchColumns = columns;
         }
