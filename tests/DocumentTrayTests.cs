@@ -895,6 +895,38 @@ namespace PeldeRel.Suite.Tests {
                 File.Delete(irwFile);
             }
         }
+
+        /// <summary>The company mask's view (071), shown, lists the mask's companies and hands the user's choice of company
+        /// to the mask, which then lists that company's partners in the partner box.</summary>
+        [TestMethod]
+        public void CompanyViewListsTheCompaniesAndHandsTheChoiceToTheMask() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "trayco-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>" + string.Format(Company, string.Empty) + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var root = new UIWorkItem();
+                root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsGridPresentation, Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>();
+                root.Services.Add(new Mock<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager> { DefaultValue = DefaultValue.Mock }.Object);
+                var mask = CreateMask(root);
+                root.State[Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company.CompanyMaskController.PresentationStateKey] = mask;
+                var view = (System.Windows.Forms.Control)root.Services.Get<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(true)
+                    .AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Company.ArchiveData", typeof(Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company.CompanyArchiveDataView), root);
+                using (var form = new System.Windows.Forms.Form()) {
+                    form.Controls.Add(view);
+                    form.Show();
+                    var companies = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)view.Controls.Find("cmbCompany", true).Single();
+                    var partners = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)view.Controls.Find("cmbBusinessPartner", true).Single();
+
+                    Assert.AreEqual(3, ((System.Windows.Forms.BindingSource)companies.DataSource).Count);
+                    companies.SelectedValue = "1000";
+                    Assert.AreEqual("1000", mask.SelectedCompany);
+                    Assert.AreEqual(3, ((System.Collections.IList)((System.Windows.Forms.BindingSource)partners.DataSource).List).Count);
+                }
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
     }
 
     /// <summary>
