@@ -166,6 +166,9 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>The text the box shows while nothing is entered.</summary>
         public string InputPrompt { get; set; }
 
+        /// <summary>Whether the box shows its input prompt (its text is the prompt, in any case), i.e. nothing is entered.</summary>
+        public bool HasInputPrompt() => !string.IsNullOrEmpty(this.InputPrompt) && string.Equals(this.Text, this.InputPrompt, System.StringComparison.OrdinalIgnoreCase);
+
         public void SetSearchColumns(params string[] columns)
         {
             this.SearchColumns = columns;
