@@ -13,7 +13,9 @@
  *   work item's items and given the first document; selecting the next document stores the mask's index data on the
  *   one left (ITrayDocument.IndexData);
  * - in an association (chambers) environment, the association filing mask (002/071) with its view, given the first
- *   document in place of the tax-office mask (an association environment has the association mask parts only, 058).
+ *   document in place of the tax-office mask (an association environment has the association mask parts only, 058);
+ * - in a company environment, the company filing mask (002's CompanyMaskPresentation) in place of the tax-office mask
+ *   (058 gives a company environment the company mask parts only).
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
@@ -56,7 +58,11 @@ namespace PeldeRel.Dokumentekorb.Workflow
             using (Tracer.TraceMethod(Level.Method, Namespace.TraceCategory, this))
             {
                 base.OnRunStarted();
-                this.CompanyMask = this.Items.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation>();
+                if (this.Services.Get<IInstalledEnvironmentManager>()?.GetInstalledEnvironment()?.IsCompanyBusiness == true)
+                {
+                    this.CompanyMask = this.Items.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation>();
+                }
+
                 this.StartAutomationExtender();
                 IDataProviderExtender[] providers = { this.Services.Get<IDivaDataProviderExtender>() };
                 foreach (var provider in providers)
@@ -76,7 +82,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 }
 
                 this.StartAssociationMask();
-                if (this.Documents.Count > 0 && this.AssociationMask == null)
+                if (this.Documents.Count > 0 && this.AssociationMask == null && this.CompanyMask == null)
                 {
                     this.IndexMask = this.Items.AddNew<IndexMaskPresentation>();
                     this.IndexMask.SelectDocument(this.Documents[0], false);
