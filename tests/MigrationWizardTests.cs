@@ -423,5 +423,29 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsInstanceOfType(areaNames.SmartPart.PlatformObject, typeof(export::PeldeRel.Migration.Wizard.Export.Presentation.AreaConfiguration.AreaNamesConfigurationView));
         }
+
+        /// <summary>028 (overview): when the engine reports its requirements check as Finished, the overview puts no
+        /// progress part in tile 1 and the requirements tile leaves its progress part for its items.</summary>
+        [TestMethod]
+        public void FinishedRequirementsCheckLeadsTheOverviewTileOutOfItsProgressPart()
+        {
+            var wizard = WizardWithService();
+            var service = new Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService>();
+            service.Setup(s => s.GetRequirementsReport()).Returns(new PeldeRel.Migration.ServiceContracts.RemoteRequirementsReport { State = PeldeRel.Migration.ServiceContracts.RemoteRequirementsState.Finished, ArpImported = new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation(), DoNotShowInformationForAccessProtectionAgain = new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation() });
+            wizard.Root.Services.Add(service.Object);
+            var requirements = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.RequirementsReportWorkItem>("PeldeRel.Migration.WorkItemKeys.RequirementsReportWorkItem");
+            wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.MigrationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.MigrationReportWorkItem");
+            wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.PostMigrationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.PostMigrationReportWorkItem");
+            wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.ActivationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.ActivationReportWorkItem");
+            var overview = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.OverviewWorkItem>();
+            var tile = new PeldeRel.Migration.Wizard.Presentation.Overview.RequirementsViewModel(new Mock<Torderel.Framework.ResourceDataModel.IResourceDataManager>().Object, wizard.Navigation.Object) { ActiveSmartPart = new Mock<Torderel.Framework.PresentationModel.SmartParts.ISmartPart>().Object };
+
+            requirements.UpdateReport();
+            tile.SetRequirementsReport(requirements.Report);
+
+            Assert.IsNull(overview.State["PeldeRel.Migration.Wizard.Presentation.StateKeys.OverviewView.Tile1ActiveSmartPart"]);
+            Assert.IsNull(tile.ActiveSmartPart);
+            Assert.AreEqual(5, tile.TileItems.Count);
+        }
 }
 }

@@ -33,10 +33,14 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         CheckAreasDmsClassicCount,
         CheckNirvanaDocuments,
         CheckBoAreasDmsClassic,
-        Waiting,
-        Undefined,
-        Ready,
-        None = Undefined,
+        // Another version's names of the state with no check under way (the last one finished), as its readers use
+        // them: the overview tile leaves its progress part on None, the overview on Undefined, the requirements tab
+        // on Ready, the migration buttons allow start and pause on Waiting; 084 reads Ended, Undefined, Finished and
+        // Unknown in the same places, and the engine reports a finished check as Finished.
+        Waiting = Finished,
+        Undefined = Finished,
+        Ready = Finished,
+        None = Finished,
         AllRequirementsFullfilled = Finished,
         // The engine's names: Ok when no check runs (the last one finished), Running while one runs.
         Ok = Finished,

@@ -34,10 +34,14 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     CheckDocumentsWithAkten,
     CheckAreasDmsClassicCount,
     CheckNirvanaDocuments,
-    // Another version's state of no check under way (new value at the end).
-    Undefined,
-    Unknown = Undefined,
+    // Another version's names of the state with no check under way (the last one finished), as its readers use
+    // them: the overview leaves tile 1 alone on Undefined, the tile leaves its progress part on Ended, the
+    // requirements tab on Finished, the migration buttons allow start and pause on Unknown (028 reads None, Undefined,
+    // Ready, Waiting in the same places); the engine reports a finished check as Finished, a single check as None.
+    Undefined = Finished,
+    Unknown = Finished,
     Ended = Finished,
+    None = Finished,
     // The engine's names: Ok when no check runs (the last one finished), Running while one runs.
     Ok = Finished,
     Running = Starting,
