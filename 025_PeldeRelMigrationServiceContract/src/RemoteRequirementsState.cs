@@ -135,10 +135,11 @@ namespace PeldeRel.Migration.ServiceContracts
         /// </summary>
         CheckBoAreasDmsClassic = 25,
 
-        // The engine (055) names these states so; joined here (a name = an existing value is the same state).
-        None = 26,
-        Ok = 27,
-        Running = 28,
+        // The engine (055) names these states so; joined here (a name = an existing value is the same state): Ok (at
+        // start-up) and None (after a single inspection) are a check that is not running, as Finished; Running as Starting.
+        None = Finished,
+        Ok = Finished,
+        Running = Starting,
         Relocating = 29,
         AtConfig = 30,
         AtArchive = 31,
