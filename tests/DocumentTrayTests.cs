@@ -907,6 +907,8 @@ namespace PeldeRel.Suite.Tests {
                 var root = new UIWorkItem();
                 root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsGridPresentation, Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>();
                 root.Services.Add(new Mock<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager> { DefaultValue = DefaultValue.Mock }.Object);
+                // The view's month-of-assessment list (no implementation of the PFB data access is in the repo).
+                root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Pfb.IPfbDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
                 var mask = CreateMask(root);
                 root.State[Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company.CompanyMaskController.PresentationStateKey] = mask;
                 var view = (System.Windows.Forms.Control)root.Services.Get<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(true)

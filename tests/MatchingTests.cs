@@ -379,8 +379,6 @@ namespace PeldeRel.Suite.Tests {
         private sealed class DialogDriver<T> : IDisposable where T : System.Windows.Forms.Control {
             private readonly Action<T> _act;
             private System.Windows.Forms.Form _window;
-            // Mono raises Application.Idle for every thread's message loop: only the test's own loop drives the dialog.
-            private readonly int _thread = Environment.CurrentManagedThreadId;
 
             public DialogDriver(Action<T> act) {
                 _act = act;
@@ -388,7 +386,6 @@ namespace PeldeRel.Suite.Tests {
             }
 
             private void OnIdle(object sender, EventArgs e) {
-                if (Environment.CurrentManagedThreadId != _thread) return;
                 var view = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
                     .SelectMany(f => f.Controls.OfType<T>()).FirstOrDefault(v => v.Visible);
                 if (view == null) return;
