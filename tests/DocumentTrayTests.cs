@@ -1041,6 +1041,50 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The e-invoice check's result (012's OperationResult, serialised as the pipeline hands it to the tray) on a
+        /// tray document: selecting it in the tax-office mask (002) fills in the invoice's amount, number and date, takes the
+        /// date as document date and the invoice data as note, sets the result type by the legal check and tells the viewer
+        /// ("ViewerShowInvoiceInfo").</summary>
+        [TestMethod]
+        public void EInvoiceResultOfATrayDocumentFillsTheMaskAndTellsTheViewer() {
+            var inbox = Inbox("a.pdf", "r.pdf");
+            try {
+                var root = TrayRoot(inbox);
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                var shown = new List<KeyValuePair<string, string>>();
+                EventHandler<DataEventArgs<KeyValuePair<string, string>>> viewer = (sender, e) => shown.Add(e.Data);
+                root.EventTopics["PeldeRel.Dokumentekorb.DocTrayGlobals.EventKeys.ViewerShowInvoiceInfo"].AddSubscription(viewer.Target, viewer.Method, root, ThreadOption.Publisher);
+                var result = new Torderel.Framework.ServiceBus.Crosscut.OperationResult();
+                result.Results.Add(new Torderel.ZUGFeRD.Interface.BusinessObjects.InvoiceInfo { ResultType = Torderel.Framework.ServiceBus.Crosscut.ResultType.Information, XmlInvoiceType = Torderel.ZUGFeRD.Interface.BusinessObjects.XmlInvoiceType.XInvoice, InfoText = "XRechnung 3.0 gelesen" });
+                result.Results.Add(new Torderel.ZUGFeRD.Interface.BusinessObjects.Invoice { ResultType = Torderel.Framework.ServiceBus.Crosscut.ResultType.Information, NumberFormatted = "R-2025-17",
+                    AmountFormatted = new Torderel.ZUGFeRD.Interface.BusinessObjects.Amount { Value = 1190.5m, Currency = "EUR" }, InvoiceDateFormatted = new DateTime(2025, 3, 14) });
+                result.Results.Add(new Torderel.ZUGFeRD.Interface.BusinessObjects.LegalCheckResult { ResultType = Torderel.Framework.ServiceBus.Crosscut.ResultType.Information, CheckPassed = true });
+                var xml = new StringWriter();
+                using (var writer = System.Xml.XmlWriter.Create(xml)) {
+                    new System.Runtime.Serialization.DataContractSerializer(result.GetType(), result.Results.Select(r => r.GetType())).WriteObject(writer, result);
+                }
+                var document = tray.Documents.Single(d => d.GetCachedFile().FilePath.EndsWith("r.pdf", StringComparison.Ordinal));
+                document.ZugferdStatus = ZugferdStatus.Processed;
+                document.ZugferdResult = xml.ToString();
+
+                tray.IndexMask.SelectDocument(document, false);
+
+                var mask = tray.IndexMask;
+                var items = mask.DeserializeIndexData(mask.StoreIndexData()).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+                Console.WriteLine(string.Join(" | ", items.Where(i => i.Key.Contains("Zugferd")).Select(i => i.Key + "=" + i.Value)) + " | Note=" + mask.Note);
+                var date = new DateTime(2025, 3, 14);
+                Assert.AreEqual("True|1190.5|R-2025-17|" + Torderel.PeldeRel.DocTrayPlugIn.Interface.Common.DateTimeHelper.ToDeString((DateTime?)date) + "|Information", string.Join("|", items["IndexMask.IsZugferdInvoice"], items["IndexMask.ZugferdInvoiceAmount"],
+                    items["IndexMask.ZugferdInvoiceNumber"], items["IndexMask.ZugferdInvoiceDate"], items["IndexMask.ZugferdResultType"]));
+                Assert.AreEqual(date, mask.DocumentDate);
+                Assert.AreEqual("BelegDatum \"" + date.ToShortDateString() + "\" BetragBrutto \"1190,5\" BelegNr \"R-2025-17\"", mask.Note);
+                CollectionAssert.AreEqual(new[] { new KeyValuePair<string, string>("Information", "XRechnung 3.0 gelesen") }, shown);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
         /// <summary>A pick-list record as the masks' lists show them (test data for the grid helpers).</summary>
         public sealed class PickRecord {
             public string Id { get; set; }
