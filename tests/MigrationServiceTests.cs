@@ -853,5 +853,49 @@ namespace PeldeRel.Suite.Tests
                 this.process.Dispose();
             }
         }
+
+        [TestMethod]
+        public void EngineIsReadyToStartOnceTheRequirementsCheckHasFinishedWithEveryRequirementFulfilled()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.MigrationListener", Path.Combine(archive.Folder, "log", "Migration.log"));
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                root.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true).Init(false);
+                root.Services.Get<IMigrationSettingsManager>(true).SaveServiceMode(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteServiceMode.Export);
+                var requirements = root.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IRequirementsReportWorkItem>(true);
+                var inspections = new RemoteInspectionsCollection { new RemoteInspection { Key = "DmsVersion", Result = RemoteInspectionResult.Ok } };
+                requirements.UpdateRequirementsReport(false, inspections);
+                var caller = Thread.CurrentPrincipal;
+                Thread.CurrentPrincipal = new Torderel.Framework.Security.TorderelPrincipal(Guid.NewGuid(), "Anna", "Admin", new System.Security.Principal.GenericIdentity("admin"));
+                try
+                {
+                    // the user confirms every hint and access protection question the report asks
+                    var report = requirements.GetRequirementsReport();
+                    foreach (var confirmation in report.Hints.Concat(report.AccessProtectionConfirmations).ToList())
+                    {
+                        root.RemoteServices.Get<IConfirmationService>(true).SaveConfirmation(confirmation.Key, true);
+                    }
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = caller;
+                }
+
+                // a requirements check runs and ends as RequirementsWorkItem runs it
+                var migrationReport = root.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IMigrationReportWorkItem>(true);
+                // (the ready check acts on a migration not yet ready; a fresh engine's log gives NotStarted)
+                migrationReport.SetMigrationState(RemoteMigrationState.NotReady, false);
+                requirements.SetState(RemoteRequirementsState.Running);
+                migrationReport.UpdateMigrationReadyState(true);
+                requirements.UpdateRequirementsReport(false, inspections);
+                requirements.SetState(RemoteRequirementsState.Finished);
+                migrationReport.UpdateMigrationReadyState(true);
+
+                Assert.IsTrue(requirements.GetRequirementsReport().AllRequirementsFulfilled);
+                Assert.AreEqual(RemoteMigrationState.ReadyToStart, migrationReport.MigrationState);
+            }
+        }
     }
 }
