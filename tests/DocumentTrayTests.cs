@@ -1296,8 +1296,9 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("pe1", mask.SelectedPerson);
         }
 
-        /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the topic rule
-        /// manager, smart parts and the import folder (none where not given); then the tray's main work item runs.</summary>
+        /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the Sdd services and
+        /// the plug-in's data layer, the topic rule manager, smart parts and the import folder (none where not given); then
+        /// the tray's main work item runs.</summary>
         private static DokumentekorbWorkItem RunTray(UIWorkItem root, string inbox = null) {
             var folders = new Mock<IImportFolderManager>();
             folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox ?? Path.Combine(Path.GetTempPath(), "none-" + Guid.NewGuid().ToString("N")) } });
@@ -1308,6 +1309,10 @@ namespace PeldeRel.Suite.Tests {
             root.Services.Add<Torderel.Framework.Messages.IMessageManager>(new Mock<Torderel.Framework.Messages.IMessageManager>().Object);
             root.Services.Add<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(
                 new Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.InstalledEnvironmentManager());
+            root.Services.AddNew<Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler, Torderel.Sdd.Data.ClientInterfaces.IRequestHandler>();
+            root.Services.AddNew<Torderel.Sdd.Data.ClientInterfaces.RequestHelper, Torderel.Sdd.Data.ClientInterfaces.IRequestHelper>();
+            root.Services.AddNew<Torderel.Sdd.Data.ClientInterfaces.DataObjectCollectionAccess, Torderel.Sdd.Data.ClientInterfaces.IDataObjectCollectionAccess>();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Data");
             root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.BetreffKniggeManager, IBetreffKniggeManager>();
             root.Services.AddNew(typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.BenchmarkTraceService), typeof(Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTraceService));
             root.Services.Add<Torderel.Framework.PresentationModel.SmartParts.ISmartPartManager>(new Torderel.Framework.PresentationModel.SmartParts.SmartPartManager());

@@ -55,6 +55,14 @@ namespace PeldeRel.Suite.Tests {
 
         public string[] Recorded { get { lock (_lines) return _lines.ToArray(); } }
 
+        /// <summary>The recorded lines once <paramref name="done"/> holds for them (the stand-in writes a request's line
+        /// before it answers, but the line reaches this side a moment later), or after ten seconds.</summary>
+        public string[] RecordedUntil(Func<string[], bool> done) {
+            var deadline = DateTime.UtcNow.AddSeconds(10);
+            while (!done(Recorded) && DateTime.UtcNow < deadline) System.Threading.Thread.Sleep(20);
+            return Recorded;
+        }
+
         /// <summary>A program of this checkout: &lt;folder&gt;/bin/&lt;configuration&gt;/net48/&lt;exe&gt;.</summary>
         public static string Program(string folder, string exe) {
             var configuration = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent?.Name ?? "Debug";
@@ -73,6 +81,18 @@ namespace PeldeRel.Suite.Tests {
         public void Dispose() {
             if (!_process.HasExited) { _process.Kill(); _process.WaitForExit(10000); }
             _process.Dispose();
+        }
+    }
+
+    /// <summary>The test run's threads: Mono starts a thread-pool worker for each core only and adds more slowly, while
+    /// the stand-in processes' output readers and the services' background runs each keep a worker waiting; on a machine
+    /// of two cores a WCF call's answer then found no worker for minutes. A worker per waiting part is given at once.</summary>
+    [TestClass]
+    public class TestRun {
+        [AssemblyInitialize]
+        public static void GiveTheThreadPoolWorkersForTheWaitingParts(TestContext context) {
+            System.Threading.ThreadPool.GetMinThreads(out var workers, out var completionPorts);
+            System.Threading.ThreadPool.SetMinThreads(Math.Max(workers, 32), Math.Max(completionPorts, 32));
         }
     }
 
@@ -150,7 +170,7 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("Anna", Scalar("SELECT VORNAME FROM smartfix.MANDANT WHERE NUMMER = '10002'"));
             Assert.AreEqual("0911 3998-0", Scalar("SELECT TELEFON FROM smartfix.INSTITUTION WHERE INST_ID = '9241,DE' AND STRASSE_POSTFACH = 'Kirchenweg 10'"));
             Assert.AreEqual(4, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
-            CollectionAssert.IsSubsetOf(new[] { "ReinitializeMatchingTable MANDANT", "ReinitializeMatchingTable INSTITUTION" }, _recognition.Recorded.Skip(before).ToArray());
+            CollectionAssert.IsSubsetOf(new[] { "ReinitializeMatchingTable MANDANT", "ReinitializeMatchingTable INSTITUTION" }, _recognition.RecordedUntil(l => l.Skip(before).Contains("ReinitializeMatchingTable INSTITUTION")).Skip(before).ToArray());
         }
 
         [TestMethod]
@@ -167,7 +187,7 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(output, "erfolgreich abgeschlossen.");
             Assert.AreEqual(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT")));
             Assert.AreEqual(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
-            var recorded = _recognition.Recorded.Skip(before).ToArray();
+            var recorded = _recognition.RecordedUntil(l => l.Skip(before).Contains("DeleteConfigDictionaryEntry FocusMatickLockTimestamp")).Skip(before).ToArray();
             var locked = Array.FindIndex(recorded, l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|"));
             var reloaded = Array.IndexOf(recorded, "ReinitializeMatchingTable MANDANT");
             var unlocked = Array.IndexOf(recorded, "DeleteConfigDictionaryEntry FocusMatickLockTimestamp");
@@ -204,7 +224,8 @@ namespace PeldeRel.Suite.Tests {
 
             Assert.IsFalse(output.Contains("Es läuft bereits eine Stammdatenübernahme"), output);
             StringAssert.Contains(output, "Leeren-Vorgang");
-            Assert.IsTrue(_recognition.Recorded.Skip(before).Any(l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|")));
+            Func<string, bool> ownLock = l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|");
+            Assert.IsTrue(_recognition.RecordedUntil(r => r.Skip(before).Any(ownLock)).Skip(before).Any(ownLock));
             Assert.IsNull(diagnostic.GetConfigDictionaryValue(ConfigDictionaryKey.FocusMatickLockTimestamp));
         }
 

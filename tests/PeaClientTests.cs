@@ -209,7 +209,7 @@ namespace PeldeRel.Suite.Tests
                         DocumentMetaData = new DocumentMetaData { Guid = guid, UserId = "me" }
                     }));
 
-                    var line = recognition.Recorded.Single(l => l.StartsWith("AnalyseDocumentAsync " + guid));
+                    var line = recognition.RecordedUntil(r => r.Any(l => l.StartsWith("AnalyseDocumentAsync " + guid))).Single(l => l.StartsWith("AnalyseDocumentAsync " + guid));
                     StringAssert.Contains(line, "sync " + PeaSteps.SetWaitingStateInDoctrayDbStep + " async " + string.Join(",",
                         PeaSteps.LoadDocumentFromDoctrayDb, DdaSteps.AnalyseWithInsiders, PeaSteps.ConvertDdaResultToDoctrayResult, PeaSteps.SaveDoctrayResultToDoctrayDb));
                     StringAssert.Contains(line, "DB: " + Path.Combine(folder, "tray", "DOCTRAY.MDF") + ", User: D_DOT_PGM");
@@ -299,7 +299,7 @@ namespace PeldeRel.Suite.Tests
                     table.Select("Key = 'MaxPort'")[0]["Value"] = "9100";
                     view.DdaConfigController.GridDataChanged();
 
-                    CollectionAssert.Contains(recognition.Recorded, "SetConfigDictionaryValue MaxPort 9100");
+                    CollectionAssert.Contains(recognition.RecordedUntil(r => r.Contains("SetConfigDictionaryValue MaxPort 9100")), "SetConfigDictionaryValue MaxPort 9100");
                     Assert.AreEqual(true, page.State[DiagStateKeys.DdaConfigSaved]);
                 }
                 finally

@@ -34,11 +34,9 @@ namespace PeldeRel.Dokumentekorb.Workflow
     using Torderel.Framework.WorkItemModel;
     using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
     using Torderel.Framework.PresentationModel.SmartParts;
-    using Torderel.PeldeRel.DocTrayPlugIn.Data.Dms;
     using Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association;
     using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
     using Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association;
-    using Torderel.Sdd.Data.ClientInterfaces;
     using Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask;
 
     [WorkItem("PeldeRel.Dokumentekorb.Workflow.DokumentekorbWorkItem")]
@@ -104,11 +102,6 @@ namespace PeldeRel.Dokumentekorb.Workflow
             if (environment == null || !environment.IsKammernUndVerbaende)
             {
                 return;
-            }
-
-            if (this.Services.Get<IDmsDataAccess>() == null)
-            {
-                this.RootWorkItem.Services.Add<IDmsDataAccess>(new DmsDataAccess(new DataObjectCollectionAccess(), new RequestHelper(), new FileRequestHandler(), null, this.RootWorkItem));
             }
 
             // The mask's initial values (the user's area, the author) wait for the archive login, which runs alongside.
