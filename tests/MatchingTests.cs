@@ -84,18 +84,15 @@ namespace PeldeRel.Suite.Tests {
         }
     }
 
-    /// <summary>The test run's threads and connections: Mono starts a thread-pool worker for each core only and adds more
-    /// slowly, while the stand-in processes' output readers and the services' background runs each keep a worker
-    /// waiting; and Mono's HTTP stack may count a closed connection to a stand-in server as busy, so that with its two
-    /// connections per server the next WCF call waits for its timeout. Both stalled a test on a machine of two cores;
-    /// the run gets enough of each at once.</summary>
+    /// <summary>The test run's threads: Mono starts a thread-pool worker for each core only and adds more slowly, while
+    /// the stand-in processes' output readers and the services' background runs each keep a worker waiting; on a machine
+    /// of two cores a WCF call's first answer then found no worker for minutes. A worker per waiting part is given at once.</summary>
     [TestClass]
     public class TestRun {
         [AssemblyInitialize]
-        public static void GiveTheThreadPoolWorkersAndConnectionsForTheWaitingParts(TestContext context) {
+        public static void GiveTheThreadPoolWorkersForTheWaitingParts(TestContext context) {
             System.Threading.ThreadPool.GetMinThreads(out var workers, out var completionPorts);
             System.Threading.ThreadPool.SetMinThreads(Math.Max(workers, 32), Math.Max(completionPorts, 32));
-            ServicePointManager.DefaultConnectionLimit = Math.Max(ServicePointManager.DefaultConnectionLimit, 64);
         }
     }
 
