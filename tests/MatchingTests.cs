@@ -55,12 +55,17 @@ namespace PeldeRel.Suite.Tests {
 
         public string[] Recorded { get { lock (_lines) return _lines.ToArray(); } }
 
-        /// <summary>The recorded lines once <paramref name="done"/> holds for them (the stand-in writes a request's line
-        /// before it answers, but the line reaches this side a moment later), or after ten seconds.</summary>
-        public string[] RecordedUntil(Func<string[], bool> done) {
+        /// <summary>The lines recorded after the first <paramref name="since"/> once <paramref name="done"/> holds for them
+        /// (the stand-in writes a request's line before it answers, but the line reaches this side a moment later), or
+        /// after ten seconds.</summary>
+        public string[] RecordedUntil(Func<string[], bool> done, int since = 0) {
             var deadline = DateTime.UtcNow.AddSeconds(10);
-            while (!done(Recorded) && DateTime.UtcNow < deadline) System.Threading.Thread.Sleep(20);
-            return Recorded;
+            var lines = Recorded.Skip(since).ToArray();
+            while (!done(lines) && DateTime.UtcNow < deadline) {
+                System.Threading.Thread.Sleep(20);
+                lines = Recorded.Skip(since).ToArray();
+            }
+            return lines;
         }
 
         /// <summary>A program of this checkout: &lt;folder&gt;/bin/&lt;configuration&gt;/net48/&lt;exe&gt;.</summary>
@@ -170,7 +175,7 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("Anna", Scalar("SELECT VORNAME FROM smartfix.MANDANT WHERE NUMMER = '10002'"));
             Assert.AreEqual("0911 3998-0", Scalar("SELECT TELEFON FROM smartfix.INSTITUTION WHERE INST_ID = '9241,DE' AND STRASSE_POSTFACH = 'Kirchenweg 10'"));
             Assert.AreEqual(4, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
-            CollectionAssert.IsSubsetOf(new[] { "ReinitializeMatchingTable MANDANT", "ReinitializeMatchingTable INSTITUTION" }, _recognition.RecordedUntil(l => l.Skip(before).Contains("ReinitializeMatchingTable INSTITUTION")).Skip(before).ToArray());
+            CollectionAssert.IsSubsetOf(new[] { "ReinitializeMatchingTable MANDANT", "ReinitializeMatchingTable INSTITUTION" }, _recognition.RecordedUntil(l => l.Contains("ReinitializeMatchingTable INSTITUTION"), before));
         }
 
         [TestMethod]
@@ -187,7 +192,7 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(output, "erfolgreich abgeschlossen.");
             Assert.AreEqual(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT")));
             Assert.AreEqual(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
-            var recorded = _recognition.RecordedUntil(l => l.Skip(before).Contains("DeleteConfigDictionaryEntry FocusMatickLockTimestamp")).Skip(before).ToArray();
+            var recorded = _recognition.RecordedUntil(l => l.Contains("DeleteConfigDictionaryEntry FocusMatickLockTimestamp"), before);
             var locked = Array.FindIndex(recorded, l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|"));
             var reloaded = Array.IndexOf(recorded, "ReinitializeMatchingTable MANDANT");
             var unlocked = Array.IndexOf(recorded, "DeleteConfigDictionaryEntry FocusMatickLockTimestamp");
@@ -225,7 +230,7 @@ namespace PeldeRel.Suite.Tests {
             Assert.IsFalse(output.Contains("Es läuft bereits eine Stammdatenübernahme"), output);
             StringAssert.Contains(output, "Leeren-Vorgang");
             Func<string, bool> ownLock = l => l.StartsWith("SetConfigDictionaryValue FocusMatickLockTimestamp " + Environment.MachineName + "|" + Environment.UserName + "|");
-            Assert.IsTrue(_recognition.RecordedUntil(r => r.Skip(before).Any(ownLock)).Skip(before).Any(ownLock));
+            Assert.IsTrue(_recognition.RecordedUntil(r => r.Any(ownLock), before).Any(ownLock));
             Assert.IsNull(diagnostic.GetConfigDictionaryValue(ConfigDictionaryKey.FocusMatickLockTimestamp));
         }
 
