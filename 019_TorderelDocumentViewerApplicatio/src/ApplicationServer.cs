@@ -1,14 +1,15 @@
 /*
  * Runs the helper process end to end. The constructor reads a fixed eight-argument command line,
  * hooks the client process's exit and starts an idle-timeout timer. Start then opens the service
- * host, releases waiting clients and blocks on a keypress. Three paths lead to ShutDown: the
- * client's exit event, a timer tick that finds the service idle, and the keypress or an exception
- * in Start. ShutDown stops the host, deletes the files carrying the connection id prefix and exits
+ * host, releases waiting clients and blocks on a keypress (without a terminal, until ShutDown).
+ * Three paths lead to ShutDown: the client's exit event, a timer tick that finds the service idle,
+ * and the keypress or an exception in Start. ShutDown stops the host, deletes the files carrying the connection id prefix and exits
  * the process.
  */
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Threading;
 using System.Timers;
 
 using Torderel.DocumentViewer.Contracts.RealTimeTracing;
@@ -117,8 +118,10 @@ namespace Torderel.DocumentViewer.ApplicationServer
                     Console.WriteLine($"Service is started ({_serviceHostAdapter.IsRunning}), to stop press a key.");
                     // Blocks the main thread. The exit hook and the timer call ShutDown from other
                     // threads, and its Environment.Exit ends the process while this call is still
-                    // waiting.
-                    Console.ReadKey();
+                    // waiting. Without a terminal on input and output (a hidden host) ReadKey can't
+                    // wait for a key (Mono returns at once), so the thread just waits.
+                    if (Console.IsInputRedirected || Console.IsOutputRedirected) Thread.Sleep(Timeout.Infinite);
+                    else Console.ReadKey();
                 }
                 catch (Exception exception)
                 {
