@@ -97,8 +97,10 @@ namespace Torderel.DocumentViewer.ConverterService
                 }
                 else
                 {
-                    _lastFile = pageParameter.FileName;
+                    // Built before the name is kept, so a type without a converter leaves the
+                    // cache as it was instead of pairing its file with the last file's converter.
                     converter = GetConverter(pageParameter);
+                    _lastFile = pageParameter.FileName;
                     _lastConverter = converter;
                 }
                 return converter;
