@@ -1,16 +1,15 @@
 /*
- * Document viewer (issue 6): the converter host 019 started as the viewer starts it (-p -t -l -c),
- * reached through the converting engine 103 over its WCF binding, converting files made here.
- * The host waits on Console.ReadKey, which under Mono returns at once without a terminal, so the
- * test runs it under `script` with an open input (README's start line).
+ * Document viewer (issue 6): the converter host 019, started by the converting engine 103 as the
+ * viewer starts it (-p -t -l -c, no terminal) and reached over its WCF binding, converting files
+ * made here; and the host's own ways to end (its client ends, its idle time passes).
  */
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
+using System.ServiceModel;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using Moq;
 using Torderel.DocumentViewer.Contracts.Enums;
+using Torderel.DocumentViewer.ConverterService;
 using Torderel.DocumentViewer.Converting;
 using Torderel.DocumentViewer.IConverterService;
 using Torderel.DocumentViewer.Utils;
@@ -26,49 +25,31 @@ namespace PeldeRel.Suite.Tests
         private static readonly string HostExe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
             "..", "..", "..", "..", "019_TorderelDocumentViewerApplicatio", "bin", "Debug", "net48", "Torderel.DocumentViewer.ApplicationServer.exe"));
 
+        // The host as README's start line runs it, without a terminal (input and output are pipes).
         private static Process StartHost(string connectionId, int clientProcessId, string timeout)
         {
             var process = new Process
             {
-                StartInfo = new ProcessStartInfo("bash",
-                    $"-c \"sleep 120 | script -qec 'mono {HostExe} -p {connectionId} -t {timeout} -l logging.config -c {clientProcessId}' /dev/null > /dev/null\"")
+                StartInfo = new ProcessStartInfo(HostExe, $"-p {connectionId} -t {timeout} -l logging.config -c {clientProcessId}")
                 {
-                    UseShellExecute = false
+                    UseShellExecute = false,
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true
                 }
             };
             Assert.IsTrue(InterprocessSynchronization.StartProcessAndWaitForSignal(process, connectionId), "the host signalled that it listens");
             return process;
         }
 
-        private static int[] HostProcessIds(string connectionId)
-        {
-            var ps = Process.Start(new ProcessStartInfo("pgrep", $"-f \"^mono .*ApplicationServer.exe -p {connectionId} \"") { UseShellExecute = false, RedirectStandardOutput = true });
-            var output = ps.StandardOutput.ReadToEnd();
-            ps.WaitForExit();
-            return Array.ConvertAll(output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries), int.Parse);
-        }
-
-        private static bool HostRuns(string connectionId) => HostProcessIds(connectionId).Length > 0;
-
-        private static void StopHost(Process host, string connectionId)
-        {
-            foreach (var id in HostProcessIds(connectionId))
-            {
-                Process.GetProcessById(id).Kill();
-            }
-            if (!host.HasExited) host.Kill();
-        }
-
         [TestMethod]
         public void ConverterHost_ServesTheConvertingEngine()
         {
             var connectionId = "ViewerTest" + Process.GetCurrentProcess().Id;
-            var host = StartHost(connectionId, Process.GetCurrentProcess().Id, "00:01:00");
             var textFile = Path.Combine(Path.GetTempPath(), connectionId + ".rtf");
             var pdfFile = Path.Combine(Path.GetTempPath(), connectionId + ".pdf");
             File.WriteAllText(textFile, "Rechnung 4711\nZeile zwei\n");
             File.WriteAllText(pdfFile, "%PDF-1.4\n%%EOF\n");
-            var engine = new ConvertingEngine(new Mock<IServiceHostProcessManager>().Object, WcfBindingFactory.Binding);
+            var engine = (ConvertingEngine)ConvertingEngine.GetInstance();
             engine.Start(HostExe, "logging.config", TimeSpan.FromMinutes(1), connectionId);
             try
             {
@@ -94,7 +75,6 @@ namespace PeldeRel.Suite.Tests
                 engine.Stop();
                 File.Delete(textFile);
                 File.Delete(pdfFile);
-                StopHost(host, connectionId);
             }
         }
 
@@ -104,11 +84,58 @@ namespace PeldeRel.Suite.Tests
             var connectionId = "ViewerClientTest" + Process.GetCurrentProcess().Id;
             var client = Process.Start(new ProcessStartInfo("sleep", "60") { UseShellExecute = false });
             var host = StartHost(connectionId, client.Id, "00:01:00");
-            Assert.IsTrue(HostRuns(connectionId));
-            client.Kill();
-            for (var i = 0; i < 100 && HostRuns(connectionId); i++) Thread.Sleep(100);
-            Assert.IsFalse(HostRuns(connectionId));
-            StopHost(host, connectionId);
+            try
+            {
+                // the host still answers (without a terminal it waits on)
+                var channel = ChannelFactory<IImageConverterChannel>.CreateChannel(WcfBindingFactory.Binding, new EndpointAddress(WcfBindingFactory.BaseAddress + connectionId));
+                channel.XInvoiceToHtmlSupported();
+                channel.Close();
+                client.Kill();
+                Assert.IsTrue(host.WaitForExit(30000));
+            }
+            finally
+            {
+                if (!client.HasExited) client.Kill();
+                if (!host.HasExited) host.Kill();
+            }
+        }
+
+        [TestMethod]
+        public void ConverterHost_EndsWhenItsIdleTimePasses()
+        {
+            var connectionId = "ViewerIdleTest" + Process.GetCurrentProcess().Id;
+            var host = StartHost(connectionId, Process.GetCurrentProcess().Id, "00:00:01");
+            try
+            {
+                Assert.IsTrue(host.WaitForExit(30000));
+            }
+            finally
+            {
+                if (!host.HasExited) host.Kill();
+            }
+        }
+
+        [TestMethod]
+        public void ImageConverter_RefusesATypeWithoutConverterAfterAnotherFile()
+        {
+            var textFile = Path.GetTempFileName();
+            var bmpFile = Path.ChangeExtension(textFile, ".bmp");
+            File.WriteAllText(textFile, "Rechnung 4711\n");
+            using (var bitmap = new System.Drawing.Bitmap(30, 20)) bitmap.Save(bmpFile, System.Drawing.Imaging.ImageFormat.Bmp);
+            var converter = new ImageConverter();
+            try
+            {
+                Assert.AreEqual(1, converter.GetPageCount(new PageParameter { FileName = textFile, SourceFileType = FileType.Rtf }));
+                var bmp = new PageParameter { FileName = bmpFile, SourceFileType = FileType.Bmp };
+                Assert.ThrowsException<ConvertingException>(() => converter.GetPageCount(bmp));
+                // the refused file is not drawn by the text file's converter
+                Assert.ThrowsException<ConvertingException>(() => converter.ConvertToImage(new ConvertParameter { PageNumber = 1, Dpi = 96, JpegQuality = 80, TargetType = FileType.Jpeg, PageParameter = bmp }));
+            }
+            finally
+            {
+                File.Delete(textFile);
+                File.Delete(bmpFile);
+            }
         }
 
         [TestMethod]
