@@ -3,8 +3,8 @@
  * hooks the client process's exit and starts an idle-timeout timer. Start then opens the service
  * host, releases waiting clients and blocks on a keypress (without a terminal, until ShutDown).
  * Three paths lead to ShutDown: the client's exit event, a timer tick that finds the service idle,
- * and the keypress or an exception in Start. ShutDown stops the host, deletes the files carrying the connection id prefix and exits
- * the process.
+ * and the keypress or an exception in Start. ShutDown stops the host, deletes the files carrying
+ * the connection id prefix and exits the process.
  */
 using System;
 using System.Collections.Generic;
