@@ -1,5 +1,5 @@
 /*
- * Document viewer (issue 6): the converter host 019, started by the converting engine 103 as the
+ * Document viewer: the converter host 019, started by the converting engine 103 as the
  * viewer starts it (-p -t -l -c, no terminal) and reached over its WCF binding, converting files
  * made here; and the host's own ways to end (its client ends, its idle time passes).
  */
