@@ -187,10 +187,15 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void WizardSelectionPage_HandsThePickedKindsToTheWizardWorkItem()
+        public void Wizard_StepsFromTheSelectionOverTheSummaryToTheResultOfTheTransferOfThePickedKinds()
         {
             var root = new UIWorkItem();
             root.Services.AddNew<MasterDataTransferEnvironmentService, IMasterDataTransferEnvironmentService>();
+            var run = new DataTransferResult();
+            run.ClientResult.AddResult(new TransferResult(ResultCode.Success, 2, 2));
+            var manager = new Mock<IMasterDataTransferManager>();
+            manager.Setup(m => m.ExecuteMasterDataTransfer(null, It.Is<DataTransferOptions>(o => o.Clients && !o.Orders))).Returns(run);
+            root.Services.Add(manager.Object);
             using (var form = new Form())
             {
                 var deck = new DeckWorkspace { Dock = DockStyle.Fill };
@@ -198,13 +203,22 @@ namespace PeldeRel.Suite.Tests
                 form.Show();
                 new ContentManager(root).StartMasterDataTransferWizard(deck);
                 Application.DoEvents();
+                Button Find(string name) => (Button)deck.Controls.Find(name, true).Single();
+                Assert.IsFalse(Find("buttonNext").Enabled, "nothing picked yet");
 
-                ((CheckBox)deck.Controls.Find("CheckBoxOrders", true).Single()).Checked = true;
+                ((CheckBox)deck.Controls.Find("CheckBoxClients", true).Single()).Checked = true;
+                Find("buttonNext").PerformClick();
+                Application.DoEvents();
 
-                var wizard = root.WorkItems.Select(w => w.Value).OfType<MasterDataTransferWizardWorkItem>().Single();
-                var options = (DataTransferOptions)wizard.State["Torderel.PeldeRel.AppComponents.MasterDataTransfer.StateKeys.MasterDataTransferWizardWorkItem.SelectedOptions"];
-                Assert.IsTrue(options.Orders);
-                Assert.IsFalse(options.Clients);
+                var summary = deck.Controls.Find("LabelClients", true).Single(c => c.Parent.Parent.GetType().Name == "WizardSummaryView");
+                Assert.IsTrue(summary.Visible && summary.Text == "Mandanten", summary.Text);
+                Assert.IsTrue(Find("buttonBack").Enabled && Find("buttonFinish").Enabled && !Find("buttonNext").Enabled);
+                Find("buttonFinish").PerformClick();
+                Application.DoEvents();
+
+                manager.Verify(m => m.ExecuteMasterDataTransfer(null, It.IsAny<DataTransferOptions>()), Times.Once());
+                Assert.IsTrue(deck.Controls.Find("LabelClientsResultAmount", true).Single().Visible);
+                Assert.IsFalse(Find("buttonBack").Enabled || Find("buttonFinish").Enabled);
             }
         }
 

@@ -645,13 +645,12 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer
                     // The link covers the end of LogMessage, so LogLinkPath has to be the final
                     // part of that text. Example: message "See run.log" (11 characters) and path
                     // "run.log" (7) give Start 4 and Length 7, so only "run.log" is underlined.
-                    // LinkData carries the path for OnLogFileLinkClicked to open.
-                    var link = new LinkLabel.Link
-                                   {
-                                       LinkData = Controller.LogLinkPath,
-                                       Start = Controller.LogMessage.Length - Controller.LogLinkPath.Length,
-                                       Length = Controller.LogLinkPath.Length
-                                   };
+                    // LinkData carries the path for OnLogFileLinkClicked to open. The link is made with the
+                    // constructor: Mono's Start and Length setters fail on a link not yet in a LinkLabel.
+                    var link = new LinkLabel.Link(
+                                   Controller.LogMessage.Length - Controller.LogLinkPath.Length,
+                                   Controller.LogLinkPath.Length,
+                                   Controller.LogLinkPath);
                     // The link's range refers to character positions in the text set on the next
                     // line, so both must be taken from the same LogMessage value.
                     LinkLabelLogMessage.Links.Add(link);

@@ -1,7 +1,7 @@
 /*
- * Fills the start page's workspace: the command-line help (a CommandLineHelpWorkItem with its view) or the wizard's
- * selection page (a MasterDataTransferWizardWorkItem with its view), each made through the smart-part manager in a
- * work item below the root.
+ * Fills the start page's workspace: the command-line help (a CommandLineHelpWorkItem with its view) or the wizard (its
+ * MainWorkItem with the wizard's start page, which hands the main work item its page workspace), each made through the
+ * smart-part manager in a work item below the root.
  */
 namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer
 {
@@ -20,6 +20,8 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer
         public const string CommandLineHelpViewKey = "Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.CommandLineHelpView";
 
         public const string WizardMasterDataSelectionViewKey = "Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.WizardMasterDataSelectionView";
+
+        public const string WizardStartPageViewKey = "Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.WizardStartPageView";
 
         private readonly WorkItem rootWorkItem;
 
@@ -42,9 +44,9 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer
         {
             using (DmsRecorder.RecordScope(Reasons.StartUp, ContentWorkItemModule.StartMasterDataTransferWizard, null, Namespace.TraceCategory, this))
             {
-                var workItem = this.rootWorkItem.WorkItems.AddNew<MasterDataTransferWizardWorkItem>();
+                var workItem = this.rootWorkItem.WorkItems.AddNew<MainWorkItem>();
                 workItem.Run();
-                this.Show(workItem, WizardMasterDataSelectionViewKey, workspace);
+                this.Show(workItem, WizardStartPageViewKey, workspace);
             }
         }
 
