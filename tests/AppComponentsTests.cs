@@ -614,15 +614,16 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void PersonBrowseDialog_ListsTheMatchingActivePersonsOfTheDmsDatabaseAndHandsTheChosenOneBack()
+        public void PersonPlugInBrowse_OpensTheBrowseDialogWithTheMatchingActivePersonsOfTheDmsDatabaseAndHandsTheChosenOneBack()
         {
             this.Execute("INSERT INTO [dbo].[N_PERSON] ([PERSON_ID], [PERSON_KENNUMMER], [PERSON_KURZNAME], [SYSINDEXSTATE], [SYSROWID]) VALUES ('P1', '100', 'Meier', 0, 'R1'), ('P2', '200', 'Huber', 0, 'R2'), ('P3', '300', 'Meierhof', 65000, 'R3')");
+            var settings = new[] { "Torderel.Framework.SqlServer", "Torderel.PeldeRel.DmsConfigurationFile" };
+            foreach (var setting in settings) Environment.SetEnvironmentVariable(setting, this.environment[setting]);
+            try
             {
-                var root = new UIWorkItem();
-                // The shared layer maps no N_PERSON row to a person yet (no data mapper for IPerson): PersonTable reads them.
-                DataModelAccess.Current = new PersonTable(this.server.ConnectionString(DatabasePath));
-                root.Services.AddNew<DataBrowsePersonReader, Torderel.PeldeRel.AppComponents.PrivateInterface.Business.DataBrowseDialog.IDataBrowsePersonReader>();
-                root.Services.Get<ITypeCatalog>(true).Register("Torderel.PeldeRel.AppComponents.DataBrowseDialog.PersonDataBrowseWorkitem", typeof(Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog.DataBrowsePersonDialogWorkitem));
+                // The DQ tool host with the person plug-in, as the host's cleansing grid asks it for a browse.
+                var host = new Torderel.PeldeRel.DQTool.Host.DQToolHost();
+                var plugIn = new Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.PersonEntryPoint();
                 var listed = new List<string>();
                 this.reportTimer = new System.Windows.Forms.Timer { Interval = 200 };
                 this.reportTimer.Tick += (sender, e) =>
@@ -648,44 +649,34 @@ namespace PeldeRel.Suite.Tests
                     }
                 };
                 this.reportTimer.Start();
-                var context = new Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog.BrowseDialogContextInfo { SearchContext = Torderel.PeldeRel.AppComponents.Interfaces.DataBrowseDialog.AllowedContexts.Person, CountThreshold = 100 };
 
-                new Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog.DataBrowseManager(root).StartBrowsing(ref context);
+                System.Data.DataSet picked;
+                // As the host runs its plug-ins: inside its DMS connection handler (the thread's connection, closed after).
+                using (host.ConnectionManager.GetConnectionHandler())
+                {
+                    plugIn.Initialize(host.RootWorkItem);
+                    picked = plugIn.OnBrowsingRequested("PERSON_ID", new Dictionary<string, string>());
+                }
 
                 CollectionAssert.AreEqual(new[] { "Meier" }, listed);
-                Assert.AreEqual("P1", ((IPerson)context.ResultDto).Identifier);
+                Assert.AreEqual("P1", picked.Tables[0].Rows[0]["PERSON_ID"]);
+            }
+            finally
+            {
+                foreach (var setting in settings) Environment.SetEnvironmentVariable(setting, null);
             }
         }
 
         /// <summary>
-        /// The recycle-bin actions in a root work item as their host has them: the document action services, the work
-        /// items the actions reach by name or contract, the wait dialog, a message manager answering Yes, and the
-        /// archive documents of the DMS database (the data-model access of the shared layer lacks its document DTO,
-        /// so ArchiveTable reads and writes dbo.I_ARCHIV on the stand-in). Every report shown is closed and kept
-        /// (title, rows as "column column ...").
+        /// The recycle-bin actions as TorriRio's CMask reaches them: the DMS service provider's document action service
+        /// (its own work item with the recycle-bin plug-in loaded). The shared layer has no document DTO and mapper, so
+        /// the archive documents of the DMS database come from ArchiveTable (tests/DmsServiceProviderMetadata.xml names
+        /// it as the composite service of documents of I_ARCHIV). Every message box is answered Yes (or closed), and
+        /// every report shown is closed and kept (title, rows as "column column ...").
         /// </summary>
         private IDmsDocumentActionService DocumentActions(out List<KeyValuePair<string, List<string>>> reports)
         {
-            var root = new UIWorkItem();
-            var messages = new Mock<IMessageManager>();
-            messages.Setup(m => m.Show<MessageResult>(It.IsAny<string>(), It.IsAny<object[]>())).Returns(MessageResult.Yes);
-            root.Services.Add(messages.Object);
-            root.Services.Add<IWaitDialogManager>(new WaitDialogManager());
-            DataModelAccess.Current = new ArchiveTable(this.server.ConnectionString(DatabasePath));
-            root.Services.Add<Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService>(DataModelAccess.Current);
-            root.Services.AddNew<DmsDeleteService, IDmsDeleteService>();
-            root.Services.AddNew<DmsRestoreService, IDmsRestoreService>();
-            root.Services.AddNew<DmsPurgeService, IDmsPurgeService>();
-            root.Services.AddNew<DmsClearRecyclebinService, IDmsClearRecyclebinService>();
-            var catalog = root.Services.Get<ITypeCatalog>(true);
-            foreach (var type in new[] { typeof(DmsDeleteServiceWorkItem), typeof(DmsRestoreServiceWorkItem), typeof(DmsPurgeServiceWorkItem), typeof(DmsDocumentActionPrerequisitesWorkItem), typeof(DmsDocumentActionReportWorkItem), typeof(DmsRestorePrerequisitesWorkItem), typeof(DmsRestoreReportWorkItem) })
-            {
-                foreach (Torderel.Framework.WorkItemModel.WorkItemAttribute entry in type.GetCustomAttributes(typeof(Torderel.Framework.WorkItemModel.WorkItemAttribute), false))
-                {
-                    catalog.Register(entry.RegistrationKey, type);
-                }
-            }
-
+            ArchiveTable.ConnectionString = this.server.ConnectionString(DatabasePath);
             var shown = new List<KeyValuePair<string, List<string>>>();
             reports = shown;
             var timer = this.reportTimer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -693,11 +684,12 @@ namespace PeldeRel.Suite.Tests
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    // Mono's DataTable.AsDataView is not supported: the report list says so in a message box and
-                    // stays empty; the report is read from the list model the dialog shows.
+                    // The restore asks Yes/No. Mono's DataTable.AsDataView is not supported: the report list says so in
+                    // a message box and stays empty; the report is read from the list model the dialog shows.
                     if (form.GetType().Name == "MessageBoxForm")
                     {
-                        form.Close();
+                        var yes = Controls(form).OfType<Button>().FirstOrDefault(button => button.DialogResult == DialogResult.Yes || button.Text.Replace("&", "") == "Yes");
+                        if (yes != null) yes.PerformClick(); else form.Close();
                         continue;
                     }
 
@@ -711,7 +703,7 @@ namespace PeldeRel.Suite.Tests
                 }
             };
             timer.Start();
-            return root.Services.AddNew<DocumentActionService, IDmsDocumentActionService>();
+            return Torderel.PeldeRel.Shared.Interfaces.DmsServiceProvider.GetService<IDmsDocumentActionService>();
         }
 
         private static IEnumerable<Control> Controls(Control parent)
@@ -726,84 +718,17 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
-        /// <summary>The data-model access the service provider gives (tests/DmsServiceProviderMetadata.xml): the current test's.</summary>
-        [Torderel.PeldeRel.Shared.Interfaces.DmsService(typeof(Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService))]
-        public sealed class DataModelAccess : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService
-        {
-            internal static Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService Current { get; set; }
-
-            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto> AsDataModelAccess<TDto>(IDictionary<string, string> contextInfos = null)
-                where TDto : class, IDmsBaseDto
-                => Current.AsDataModelAccess<TDto>(contextInfos);
-        }
-
-        /// <summary>The persons (dbo.N_PERSON) of the DMS database as the person data-model access gives them.</summary>
-        private sealed class PersonTable : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService, Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelExtendedAccess<IPerson>, Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelOperations<IPerson>
-        {
-            private readonly string connectionString;
-            private System.Linq.Expressions.Expression<Func<IPerson, bool>>[] query;
-
-            public PersonTable(string connectionString)
-            {
-                this.connectionString = connectionString;
-            }
-
-            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto> AsDataModelAccess<TDto>(IDictionary<string, string> contextInfos = null)
-                where TDto : class, IDmsBaseDto
-                => (Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto>)(object)this;
-
-            public IEnumerable<IPerson> Read(params System.Linq.Expressions.Expression<Func<IPerson, bool>>[] filterExpressions)
-            {
-                var persons = new List<IPerson>();
-                using (var connection = new SqlConnection(this.connectionString))
-                {
-                    connection.Open();
-                    using (var reader = new SqlCommand("SELECT [PERSON_ID], [PERSON_KENNUMMER], [PERSON_KURZNAME], [SYSINDEXSTATE] FROM [dbo].[N_PERSON]", connection).ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            persons.Add(new Torderel.PeldeRel.Shared.Base.Business.DataTransferObjects.Person { Identifier = reader.GetString(0), Number = reader.GetString(1), Name = reader.GetString(2), SysIndexState = reader.GetInt32(3) });
-                        }
-                    }
-                }
-
-                return persons.Where(p => filterExpressions.All(f => f.Compile()(p))).ToList();
-            }
-
-            public IPerson ReadSingle(params System.Linq.Expressions.Expression<Func<IPerson, bool>>[] filterExpressions) => this.Read(filterExpressions).SingleOrDefault();
-
-            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelOperations<IPerson> QueryOperator(params System.Linq.Expressions.Expression<Func<IPerson, bool>>[] filterExpressions)
-            {
-                this.query = filterExpressions;
-                return this;
-            }
-
-            public int Count() => this.Read(this.query).Count();
-
-            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessResult<IPerson> ReadMultiple() => throw new NotSupportedException();
-
-            public void Update(IPerson dto) => throw new NotSupportedException();
-
-            public void Insert(IPerson dto) => throw new NotSupportedException();
-
-            public void Save(IPerson dto) => throw new NotSupportedException();
-
-            public int Delete(System.Linq.Expressions.Expression<Func<IPerson, bool>> filterExpression = null) => throw new NotSupportedException();
-        }
-
         /// <summary>The archive documents (dbo.I_ARCHIV) of the DMS database as the document data-model access gives them.</summary>
-        private sealed class ArchiveTable : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessService, Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<IDmsDocument>
+        [Torderel.PeldeRel.Shared.Interfaces.DmsService(typeof(IDmsDocument), Argument = "IDmsDocument_CompositeService_CtxtDocument_I_ARCHIV")]
+        public sealed class ArchiveTable : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<IDmsDocument>, Torderel.PeldeRel.Shared.Base.PrivateInterfaces.IEnvironmentInfoExtensible
         {
-            private readonly string connectionString;
+            internal static string ConnectionString { get; set; }
 
-            public ArchiveTable(string connectionString)
+            private string connectionString => ConnectionString;
+
+            public void SetEnvironmentInfoUnit<TInfoUnit>(TInfoUnit infoUnit)
             {
-                this.connectionString = connectionString;
             }
-
-            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto> AsDataModelAccess<TDto>(IDictionary<string, string> contextInfos = null)
-                where TDto : class, IDmsBaseDto
-                => contextInfos["CtxtDocument"] == "I_ARCHIV" ? (Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<TDto>)(object)this : null;
 
             public IEnumerable<IDmsDocument> Read(params System.Linq.Expressions.Expression<Func<IDmsDocument, bool>>[] filterExpressions)
             {

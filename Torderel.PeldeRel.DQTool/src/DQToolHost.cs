@@ -36,6 +36,8 @@ namespace Torderel.PeldeRel.DQTool.Host
             RootWorkItem.Services.Add<IDQToolSeminarSharedLayerAccess>(new DQToolSeminarSharedLayerAccess(accessService));
             RootWorkItem.Services.Add<IDQToolFileNumberSharedLayerAccess>(new DQToolFileNumberSharedLayerAccess(accessService));
             RootWorkItem.Services.Add<IDQToolEreignisSharedLayerAccess>(new DQToolEreignisSharedLayerAccess(accessService));
+            // The browse dialogs the plug-ins' browse calls open (IDataBrowseManager).
+            RootWorkItem.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.AppComponents.DataBrowseDialog");
         }
 
         public WorkItem RootWorkItem { get; }

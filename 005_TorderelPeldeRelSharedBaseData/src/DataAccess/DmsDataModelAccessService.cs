@@ -28,6 +28,7 @@ using Torderel.Framework.WorkItemModel;
 namespace Torderel.PeldeRel.Shared.Base.Data.DataAccess
 {
   [Service(typeof(IDmsDataModelAccessService))]
+  [DmsService(typeof(IDmsDataModelAccessService))]
   public sealed class DmsDataModelAccessService : IDmsDataModelAccessService
   {
     #region Privates
@@ -43,6 +44,22 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataAccess
     public DmsDataModelAccessService([ServiceDependency] WorkItem workItem)
     {
       this.WorkItem = workItem;
+    }
+
+    /// <summary>
+    /// For the DMS service provider (callers outside a work item, such as the browse readers and recycle-bin actions
+    /// of the application components): the host's root work item, or one of its own with the DMS data plug-in loaded.
+    /// </summary>
+    private DmsDataModelAccessService()
+      : this(Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem as WorkItem ?? NewDataWorkItem())
+    {
+    }
+
+    private static WorkItem NewDataWorkItem()
+    {
+      var dataWorkItem = new WorkItem();
+      dataWorkItem.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.Shared.Base.Data");
+      return dataWorkItem;
     }
 
     #region << IDmsDataModelAccessService >>

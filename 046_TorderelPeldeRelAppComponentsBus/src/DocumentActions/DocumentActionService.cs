@@ -33,8 +33,27 @@ namespace Torderel.PeldeRel.AppComponents.Business.DocumentActions
     /// through which its two dispatch methods are reached.
     /// </summary>
     [Service(typeof(IDmsDocumentActionService))]
+    [DmsService(typeof(IDmsDocumentActionService))]
     public class DocumentActionService : DmsBaseMicropartService, IDmsDocumentActionService
     {
+        /// <summary>The plug-in key of the recycle-bin actions' services and work items.</summary>
+        public const string DocumentActionsPlugInKey = "Torderel.PeldeRel.AppComponents.DocumentActions";
+
+        public DocumentActionService([Torderel.Framework.ServiceModel.ServiceDependency] Torderel.Framework.WorkItemModel.WorkItem workItem)
+        {
+            this.WorkItem = workItem;
+        }
+
+        /// <summary>
+        /// For the DMS service provider (COM hosts such as TorriRio.CMask): the host's root work item, or one of its own,
+        /// with the recycle-bin actions' plug-in loaded.
+        /// </summary>
+        private DocumentActionService()
+            : this(Torderel.Framework.ApplicationModel.EnvironmentSupport.WorkItem as Torderel.Framework.WorkItemModel.WorkItem ?? new Torderel.Framework.PresentationModel.UIWorkItem())
+        {
+            this.WorkItem.Services.Get<IPlugInManager>(true).LoadPlugIn(DocumentActionsPlugInKey);
+        }
+
         #region private and constants
 
         /// <summary>
