@@ -258,20 +258,26 @@ namespace PeldeRel.Suite.Tests {
         }
 
         /// <summary>057: senders of the source data path are merged into the destination's and the destination's user with
-        /// the same short name takes the source user's phone, fax, e-mail, title and dictation code. (The SQL Server
-        /// stand-in names a database after its file, so both paths' DOKORG.mdf are one database here: the senders match.)</summary>
+        /// the same short name takes the source user's phone, fax, e-mail, title and dictation code. Each path's DOKORG.mdf
+        /// is a database of its own.</summary>
         [TestMethod]
         public void MigrateUsersFromDmsToDms_SendersAndUsers_AreCopiedToTheDestination() {
             var folder = NewFolder();
             var source = Directory.CreateDirectory(Path.Combine(folder, "P1")).FullName;
             var destination = Directory.CreateDirectory(Path.Combine(folder, "P2")).FullName;
             using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"))) {
-                using (var connection = new SqlConnection(sql.ConnectionString("DOKORG"))) {
-                    connection.Open();
-                    new SqlCommand("CREATE TABLE [torderel].[u_dok_absender] (absenderid int, bezeichnung nvarchar(100), anrede nvarchar(100), kanzlei1 nvarchar(100), kanzlei2 nvarchar(100), strasse nvarchar(100), plz nvarchar(10), ort nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), mobil nvarchar(50), unterzeichner nvarchar(100), standard smallint, email nvarchar(100), internetadresse nvarchar(100));" +
-                        "CREATE TABLE [torderel].[u_dok_benutzer] (benutzerid int, kuerzel nvarchar(10), anrede nvarchar(50), name nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), email nvarchar(100), diktatkuerzel nvarchar(10));" +
-                        "INSERT INTO [torderel].[u_dok_absender] VALUES (1, 'Kanzlei Nord', 'Herr', 'Nord', '', 'Hafenweg 1', '20457', 'Hamburg', '040 1', '040 2', '', 'A. Nord', 1, 'nord@example.org', '');" +
-                        "INSERT INTO [torderel].[u_dok_benutzer] VALUES (1, 'AN', 'Herr', 'Nord', '040 1', '040 2', 'an@example.org', 'AN')", connection).ExecuteNonQuery();
+                foreach (var path in new[] { source, destination }) {
+                    bool isSource = path == source;
+                    using (var connection = new SqlConnection(sql.ConnectionString(Path.Combine(path, "DOKORG.mdf")))) {
+                        connection.Open();
+                        new SqlCommand("CREATE TABLE [torderel].[u_dok_absender] (absenderid int, bezeichnung nvarchar(100), anrede nvarchar(100), kanzlei1 nvarchar(100), kanzlei2 nvarchar(100), strasse nvarchar(100), plz nvarchar(10), ort nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), mobil nvarchar(50), unterzeichner nvarchar(100), standard smallint, email nvarchar(100), internetadresse nvarchar(100));" +
+                            "CREATE TABLE [torderel].[u_dok_benutzer] (benutzerid int, kuerzel nvarchar(10), anrede nvarchar(50), name nvarchar(100), telefon nvarchar(50), telefax nvarchar(50), email nvarchar(100), diktatkuerzel nvarchar(10));" +
+                            (isSource
+                                ? "INSERT INTO [torderel].[u_dok_absender] VALUES (1, 'Kanzlei Nord', 'Herr', 'Nord', '', 'Hafenweg 1', '20457', 'Hamburg', '040 1', '040 2', '', 'A. Nord', 1, 'nord@example.org', '');" +
+                                  "INSERT INTO [torderel].[u_dok_benutzer] VALUES (1, 'AN', 'Herr', 'Nord', '040 1', '040 2', 'an@example.org', 'AN')"
+                                : "INSERT INTO [torderel].[u_dok_absender] VALUES (1, 'Kanzlei Süd', 'Frau', 'Süd', '', 'Bergweg 2', '80331', 'München', '089 1', '089 2', '', 'B. Süd', 1, 'sued@example.org', '');" +
+                                  "INSERT INTO [torderel].[u_dok_benutzer] VALUES (7, 'AN', 'Herr', 'Nord', '', '', '', '')"), connection).ExecuteNonQuery();
+                    }
                 }
                 Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sql.Port);
                 try {
@@ -285,6 +291,19 @@ namespace PeldeRel.Suite.Tests {
                     Assert.AreEqual(1, dms.ExecuteUserMigration(source, destination));
                 } finally {
                     Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                }
+                using (var connection = new SqlConnection(sql.ConnectionString(Path.Combine(destination, "DOKORG.mdf")))) {
+                    connection.Open();
+                    var senders = new System.Collections.Generic.List<string>();
+                    using (var reader = new SqlCommand("SELECT bezeichnung FROM [torderel].[u_dok_absender] ORDER BY bezeichnung", connection).ExecuteReader()) {
+                        while (reader.Read()) senders.Add(reader.GetString(0));
+                    }
+                    CollectionAssert.AreEqual(new[] { "Kanzlei Nord", "Kanzlei Süd" }, senders);
+                    Assert.AreEqual("an@example.org", new SqlCommand("SELECT email FROM [torderel].[u_dok_benutzer] WHERE kuerzel = 'AN'", connection).ExecuteScalar());
+                }
+                using (var connection = new SqlConnection(sql.ConnectionString(Path.Combine(source, "DOKORG.mdf")))) {
+                    connection.Open();
+                    Assert.AreEqual(1L, Convert.ToInt64(new SqlCommand("SELECT COUNT(*) FROM [torderel].[u_dok_absender]", connection).ExecuteScalar()));
                 }
             }
         }

@@ -1,5 +1,7 @@
 // Stand-in for SQL Server: listens on 127.0.0.1 and keeps each database as <DataDirectory>/<name>.db
-// (the name from Initial Catalog, or the file name of an attached .mdf without folder and extension).
+// (the name from Initial Catalog, or the file name of an attached .mdf without folder and extension; a file of that
+// name in another folder than the first one met is a database of its own, <name>~2, <name>~3, ..., kept in
+// <DataDirectory>/mdfpaths.txt).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,12 +59,33 @@ namespace SqlServer
         /// <summary>The database a login or USE names: a plain name, or the path of a database file (its name without folder and extension).</summary>
         public string DatabaseName(string catalog)
         {
-            string name = (catalog ?? "").Trim().Trim('[', ']');
+            string full = (catalog ?? "").Trim().Trim('[', ']'), name = full;
             int slash = Math.Max(name.LastIndexOf('\\'), name.LastIndexOf('/'));
             if (slash >= 0) name = name.Substring(slash + 1);
             if (name.EndsWith(".mdf", StringComparison.OrdinalIgnoreCase) || name.EndsWith(".ldf", StringComparison.OrdinalIgnoreCase)) name = name.Substring(0, name.Length - 4);
-            name = new string(name.Where(c => char.IsLetterOrDigit(c) || c == '_' || c == '-' || c == '.' || c == ' ').ToArray()).Trim();
-            return name.Length == 0 ? "master" : name;
+            name = new string(name.Where(c => char.IsLetterOrDigit(c) || c == '_' || c == '-' || c == '.' || c == ' ' || c == '~').ToArray()).Trim();
+            if (name.Length == 0) return "master";
+            return slash < 0 ? name : NameOfFolder(name, full.Substring(0, slash));
+        }
+
+        /// <summary>The database of a file name in a folder: the name itself in the first folder met, else name~N.</summary>
+        private string NameOfFolder(string name, string folder)
+        {
+            // \\host\C$\x, host\C$\x and C:\x are one folder.
+            folder = System.Text.RegularExpressions.Regex.Replace(folder.Replace('\\', '/'), @"^/*[^/:]+/([A-Za-z])\$/", "$1:/").TrimEnd('/').ToLowerInvariant();
+            string file = Path.Combine(_dataDirectory, "mdfpaths.txt");
+            lock (CreateLock)
+            {
+                var folders = (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Select(l => l.Split('\t'))
+                    .Where(p => p.Length == 2 && string.Equals(p[0], name, StringComparison.OrdinalIgnoreCase)).Select(p => p[1]).ToList();
+                int index = folders.IndexOf(folder);
+                if (index < 0)
+                {
+                    File.AppendAllText(file, name + "\t" + folder + Environment.NewLine);
+                    index = folders.Count;
+                }
+                return index == 0 ? name : name + "~" + (index + 1);
+            }
         }
 
         /// <summary>Serializes the opening of databases, so that a new one's schema script runs once.</summary>
@@ -75,6 +98,7 @@ namespace SqlServer
         public string SchemaScript(string name)
         {
             if (_schemaDirectory == null || !Directory.Exists(_schemaDirectory)) return null;
+            if (name.Contains("~")) name = name.Substring(0, name.IndexOf('~'));
             var script = Directory.GetFiles(_schemaDirectory, "*.sql").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase));
             return script == null ? null : File.ReadAllText(script);
         }

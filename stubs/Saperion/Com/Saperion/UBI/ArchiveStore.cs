@@ -10,6 +10,9 @@
 //     </document>
 //   </archive>
 // Sub-documents are numbered from 1; a file path is relative to the archive file's folder.
+// The archive's index tables are tables of its SQL database ("saperion.ini" beside the file: [TORDEREL Database]
+// Database=<name or .mdf path>, on the SQL Server the setting "Torderel.Framework.SqlServer" names, default 127.0.0.1):
+// a saved change of a document's index fields is written to its row there (SYSROWID = the document's UID).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,6 +66,70 @@ namespace Com.Saperion.UBI
     public void Save()
     {
       Root.Save( Path.Combine( Folder, FileName ) );
+    }
+
+    /// <summary>Writes index field values of a document to its row of the table in the archive's SQL database (the
+    /// fields the table has); nothing where saperion.ini names no database.</summary>
+    public void WriteIndex( string table, string uid, IDictionary<string, string> values )
+    {
+      string database = IniValue( "TORDEREL Database", "Database" );
+      if ( string.IsNullOrEmpty( database ) || string.IsNullOrEmpty( table ) || values.Count == 0 )
+      {
+        return;
+      }
+      string server = System.Configuration.ConfigurationManager.AppSettings[ "Torderel.Framework.SqlServer" ];
+      server = string.IsNullOrEmpty( server ) ? Environment.GetEnvironmentVariable( "Torderel.Framework.SqlServer" ) : server;
+      var builder = new System.Data.SqlClient.SqlConnectionStringBuilder { DataSource = string.IsNullOrEmpty( server ) ? "127.0.0.1" : server, InitialCatalog = database, UserID = "sa", Password = string.Empty, Pooling = false };
+      using ( var connection = new System.Data.SqlClient.SqlConnection( builder.ConnectionString ) )
+      {
+        connection.Open();
+        var columns = new HashSet<string>( StringComparer.OrdinalIgnoreCase );
+        using ( var read = new System.Data.SqlClient.SqlCommand( $"SELECT * FROM [{table}] WHERE 1 = 0", connection ) )
+        using ( var reader = read.ExecuteReader() )
+        {
+          for ( int i = 0; i < reader.FieldCount; i++ )
+          {
+            columns.Add( reader.GetName( i ) );
+          }
+        }
+        var set = values.Where( v => columns.Contains( v.Key ) ).ToList();
+        if ( set.Count == 0 )
+        {
+          return;
+        }
+        using ( var update = new System.Data.SqlClient.SqlCommand( $"UPDATE [{table}] SET " + string.Join( ", ", set.Select( ( v, i ) => $"[{v.Key}] = @p{i}" ) ) + " WHERE SYSROWID = @uid", connection ) )
+        {
+          for ( int i = 0; i < set.Count; i++ )
+          {
+            update.Parameters.AddWithValue( "@p" + i, string.IsNullOrEmpty( set[ i ].Value ) ? (object) DBNull.Value : set[ i ].Value );
+          }
+          update.Parameters.AddWithValue( "@uid", uid );
+          update.ExecuteNonQuery();
+        }
+      }
+    }
+
+    private string IniValue( string section, string key )
+    {
+      string file = Path.Combine( Folder, "saperion.ini" );
+      if ( ! File.Exists( file ) )
+      {
+        return null;
+      }
+      bool inSection = false;
+      foreach ( string raw in File.ReadAllLines( file ) )
+      {
+        string line = raw.Trim();
+        if ( line.StartsWith( "[" ) && line.EndsWith( "]" ) )
+        {
+          inSection = string.Equals( line.Substring( 1, line.Length - 2 ).Trim(), section, StringComparison.OrdinalIgnoreCase );
+        }
+        else if ( inSection && line.IndexOf( '=' ) > 0 && string.Equals( line.Substring( 0, line.IndexOf( '=' ) ).Trim(), key, StringComparison.OrdinalIgnoreCase ) )
+        {
+          return line.Substring( line.IndexOf( '=' ) + 1 ).Trim();
+        }
+      }
+      return null;
     }
 
     public string FullPath( string relative )

@@ -1,4 +1,5 @@
-// Stands in for Saperion's UBI result cursor: the documents a SelectSQL found, the current one first.
+// Stands in for Saperion's UBI result cursor: the documents a SelectSQL found, the current one first (a new cursor
+// stands on its first document; GetDocument gives null where it stands on none).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,11 +9,12 @@ namespace Com.Saperion.UBI
   public class Cursor : IDisposable
   {
     private readonly IList<Document> _documents;
-    private int _position = -1;
+    private int _position;
 
     internal Cursor( IList<Document> documents )
     {
       _documents = documents;
+      _position = documents.Count > 0 ? 0 : -1;
     }
 
     public int GetCount()
@@ -39,11 +41,7 @@ namespace Com.Saperion.UBI
 
     public Document GetDocument()
     {
-      if ( _position < 0 || _position >= _documents.Count )
-      {
-        throw new UBIException( "5 cursor not positioned" );
-      }
-      return _documents[ _position ];
+      return _position < 0 || _position >= _documents.Count ? null : _documents[ _position ];
     }
 
     /// <summary>Writes the documents' index properties to a file: a line of names, then one line a document, values

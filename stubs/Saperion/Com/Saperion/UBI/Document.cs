@@ -14,6 +14,7 @@ namespace Com.Saperion.UBI
     private readonly ArchiveStore _store;
     private XElement _element;
     private string _uid;
+    private readonly System.Collections.Generic.Dictionary<string, string> _changed = new System.Collections.Generic.Dictionary<string, string>( StringComparer.OrdinalIgnoreCase );
 
     /// <summary>A new document of the archive of the UBI client on PATH, not yet bound to a UID.</summary>
     public Document() : this( ArchiveStore.Open( Application.FindClientFolder() ), null )
@@ -263,6 +264,7 @@ namespace Com.Saperion.UBI
         throw new UBIException( $"8 property {name} unknown" );
       }
       property.Value = value ?? string.Empty;
+      _changed[ (string) property.Attribute( "name" ) ] = property.Value;
     }
 
     /// <summary>Adds a property the definition does not hold (a system property).</summary>
@@ -271,10 +273,12 @@ namespace Com.Saperion.UBI
       Root.Add( new XElement( "property", new XAttribute( "name", name ), new XAttribute( "system", isSystem ), value ?? string.Empty ) );
     }
 
-    /// <summary>Writes the document's changes to the archive.</summary>
+    /// <summary>Writes the document's changes to the archive, its changed index fields also to its index table.</summary>
     public void SaveChanges( bool newRevision )
     {
       _store.Save();
+      _store.WriteIndex( GetDBName(), (string) Root.Attribute( "uid" ), _changed );
+      _changed.Clear();
     }
 
     public void Dispose()
