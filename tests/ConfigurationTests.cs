@@ -123,80 +123,128 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(110, belegnummer.Position.Right);
         }
 
+        /// <summary>The configuration tool's data services (041) as it loads them, over the archive client in a DMS program
+        /// folder (user list, saperion.ini naming the DMS database, archive.xml with the given documents) and the SQL
+        /// Server stand-in holding the DMS database; the statements run on that database first. Undo restores the
+        /// settings.</summary>
+        private WorkItem ConfigurationData(SqlServerStandIn server, string documents, string statements)
+        {
+            var client = Directory.CreateDirectory(Path.Combine(work, "dms")).FullName;
+            File.WriteAllText(Path.Combine(client, "ubiusers.txt"), Environment.UserName + ";admin\n");
+            File.WriteAllText(Path.Combine(client, "saperion.ini"), "[TORDEREL Database]\nDatabase=C:\\TORDEREL\\DATEN\\DMS\\dmsdb.mdf\n");
+            File.WriteAllText(Path.Combine(client, "archive.xml"), "<archive>" + documents + "</archive>");
+            File.WriteAllText(Path.Combine(work, "ConfigDB.xml"), "<configDB><component id=\"K0000150\" progPath=\"" + client + "\" /></configDB>");
+            File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.Configuration.Data.xml"), "<plugIn><namespace>PeldeRel.Configuration.Data.Services</namespace></plugIn>");
+            Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(work, "ConfigDB.xml"));
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
+            using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=dmsdb.mdf;User ID=sa;Password=x"))
+            {
+                connection.Open();
+                new System.Data.SqlClient.SqlCommand(statements, connection).ExecuteNonQuery();
+            }
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Configuration.Data");
+            Assert.IsTrue(root.Services.Get<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>(true).UserLogin());
+            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
+            return root;
+        }
+
+        private static string ArchiveDocument(string table, string uid, params string[] properties)
+            => "<document table=\"" + table + "\" uid=\"" + uid + "\">" + string.Concat(properties.Select(p => p.Split('='))
+                .Select(p => "<property name=\"" + p[0] + "\">" + p[1] + "</property>")) + "</document>";
+
+        private static string Query(SqlServerStandIn server, string sql)
+        {
+            using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=dmsdb.mdf;User ID=sa;Password=x"))
+            {
+                connection.Open();
+                var reader = new System.Data.SqlClient.SqlCommand(sql, connection).ExecuteReader();
+                var rows = new List<string>();
+                while (reader.Read()) rows.Add(string.Join(":", Enumerable.Range(0, reader.FieldCount).Select(reader.GetValue)));
+                return string.Join("|", rows);
+            }
+        }
+
         [TestMethod]
         public void DokumentstatusDeleteMovesTheDocumentsToTheChosenStatusAndThenDeletesIt()
         {
-            var offen = new PeldeRel.Configuration.Data.Business.Status { StatusId = 1, StatusBez = "Offen" };
-            var erledigt = new PeldeRel.Configuration.Data.Business.Status { StatusId = 2, StatusBez = "Erledigt" };
-            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
-            data.Setup(d => d.GetDokumentstatusData()).Returns(new List<PeldeRel.Configuration.Interface.Business.IStatus> { offen, erledigt });
-            data.SetupSequence(d => d.ExistDocumentsWithDokumentstatus(offen)).Returns(new List<string> { "11", "12" }).Returns(new List<string>());
-            data.Setup(d => d.GetFilterWhereStatusChange("Document.DokuStatus", "Offen")).Returns(new List<PeldeRel.Configuration.Interface.Business.IFilter>());
-            var deleted = new System.Threading.ManualResetEventSlim();
-            data.Setup(d => d.DeleteDokumentstatus(offen)).Callback(() => deleted.Set());
-            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
-            
-            // The configuration tool's part: its services and progress display, the selected row under the key the
-            // work item reads, the work item run by its name; the user picks the new status and saves.
-            var root = new WorkItem();
-            root.Services.Add(data.Object);
-            root.Services.Add(saperion.Object);
-            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
-            root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.DokumentstatusSelectedRow", offen);
-            var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem");
-            delete.Run();
-            var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.DokumentstatusDeleteView>().Single();
-            using (var form = new System.Windows.Forms.Form())
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
             {
-                form.Controls.Add(view);
-                form.Show();
-                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
-                moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Erledigt");
-                delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteActionContext>().Single().Save();
-            }
+                try
+                {
+                    // The configuration tool's part: its services and progress display, the selected row under the key
+                    // the work item reads, the work item run by its name; the user picks the new status and saves.
+                    var root = ConfigurationData(server,
+                        ArchiveDocument("I_ARCHIV", "0A01", "DOKU_NR=11", "DOKU_STATUS=Offen") + ArchiveDocument("I_ARCHIV", "0A02", "DOKU_NR=12", "DOKU_STATUS=Offen"),
+                        "INSERT INTO N_DOKU_STATUS (DOKU_STATUS_ID, DOKU_STATUS_BEZ, DOKU_STATUS_KONTEXT, DOKU_STATUS_KOLI, DOKU_STATUS_STANDARD, DOKU_STATUS_REIHENFOLGE, DOKU_STATUS_NICHTEDITIERBAR, SYSROWID) VALUES "
+                        + "(1, 'Offen', '1', '0', '0', 1, '0', 'a'), (2, 'Erledigt', '1', '0', '1', 2, '0', 'b');"
+                        + "INSERT INTO I_ARCHIV (XXSYSID, DOKU_NR, DOKU_STATUS, SYSROWID) VALUES (1, 11, 'Offen', '0A01'), (2, 12, 'Offen', '0A02')");
+                    var offen = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().GetDokumentstatusData().Single(s => s.StatusBez == "Offen");
+                    root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.DokumentstatusSelectedRow", offen);
+                    var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem");
+                    delete.Run();
+                    var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.DokumentstatusDeleteView>().Single();
+                    using (var form = new System.Windows.Forms.Form())
+                    {
+                        form.Controls.Add(view);
+                        form.Show();
+                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Erledigt");
+                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteActionContext>().Single().Save();
+                    }
 
-            Assert.IsTrue(deleted.Wait(10000), "the old status is deleted once no document carries it");
-            PeldeRel.Configuration.Interface.Business.IReturnFailChanges none;
-            saperion.Verify(s => s.ChangeDokuStatusForDocument("Erledigt", "11", out none), Moq.Times.Once());
-            saperion.Verify(s => s.ChangeDokuStatusForDocument("Erledigt", "12", out none), Moq.Times.Once());
-            data.Verify(d => d.DeactivateDokumentstatus(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.IStatus>()), Moq.Times.Never());
+                    Assert.AreEqual("11:Erledigt|12:Erledigt", Query(server, "SELECT DOKU_NR, DOKU_STATUS FROM I_ARCHIV ORDER BY DOKU_NR"));
+                    Assert.AreEqual("Erledigt", Query(server, "SELECT DOKU_STATUS_BEZ FROM N_DOKU_STATUS"), "the old status is deleted once no document carries it");
+                    var archive = System.Xml.Linq.XElement.Load(Path.Combine(work, "dms", "archive.xml"));
+                    Assert.AreEqual(2, archive.Descendants("property").Count(p => (string)p.Attribute("name") == "DOKU_STATUS" && p.Value == "Erledigt"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
         }
 
         [TestMethod]
         public void BelegstatusDeleteMovesTheReceiptsToTheChosenStatusAndThenDeletesIt()
         {
-            var offen = new PeldeRel.Configuration.Data.Business.Status { StatusId = 1, StatusBez = "Offen" };
-            var gebucht = new PeldeRel.Configuration.Data.Business.Status { StatusId = 2, StatusBez = "Gebucht" };
-            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
-            data.Setup(d => d.GetBelegstatusData()).Returns(new List<PeldeRel.Configuration.Interface.Business.IStatus> { offen, gebucht });
-            data.SetupSequence(d => d.ExistDocumentsWithBelegStatus(offen)).Returns(new List<string> { "21" }).Returns(new List<string>());
-            data.Setup(d => d.GetFilterWhereStatusChange("Beleg.BelegStatus", "Offen")).Returns(new List<PeldeRel.Configuration.Interface.Business.IFilter>());
-            var deleted = new System.Threading.ManualResetEventSlim();
-            data.Setup(d => d.DeleteBelegstatus(offen)).Callback(() => deleted.Set());
-            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
-
-            // The configuration tool's part, as for the document status: services, the selected row, the work item by name.
-            var root = new WorkItem();
-            root.Services.Add(data.Object);
-            root.Services.Add(saperion.Object);
-            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
-            root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.BelegstatusSelectedRow", offen);
-            var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem");
-            delete.Run();
-            var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.BelegstatusDeleteView>().Single();
-            using (var form = new System.Windows.Forms.Form())
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
             {
-                form.Controls.Add(view);
-                form.Show();
-                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
-                moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Gebucht");
-                delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteActionContext>().Single().Save();
-            }
+                try
+                {
+                    // The configuration tool's part, as for the document status: services, the selected row, the work item by name.
+                    var root = ConfigurationData(server, ArchiveDocument("I_BELEG", "0B01", "BELEG_NR=21", "BELEG_STATUS=Offen"),
+                        "INSERT INTO N_BELEG_STATUS (BELEG_STATUS_ID, BELEG_STATUS_BEZ, BELEG_STATUS_KONTEXT, BELEG_STATUS_KOLI, BELEG_STATUS_STANDARD, BELEG_STATUS_REIHENFOLGE, BELEG_STATUS_NICHTEDITIERBAR, SYSROWID) VALUES "
+                        + "(1, 'Offen', '1', '0', '0', 1, '0', 'a'), (2, 'Gebucht', '1', '0', '1', 2, '0', 'b');"
+                        + "INSERT INTO I_BELEG (XXSYSID, BELEG_NR, BELEG_STATUS, SYSROWID) VALUES (1, 21, 'Offen', '0B01')");
+                    var offen = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().GetBelegstatusData().Single(s => s.StatusBez == "Offen");
+                    root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.BelegstatusSelectedRow", offen);
+                    var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem");
+                    delete.Run();
+                    var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.BelegstatusDeleteView>().Single();
+                    using (var form = new System.Windows.Forms.Form())
+                    {
+                        form.Controls.Add(view);
+                        form.Show();
+                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Gebucht");
+                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteActionContext>().Single().Save();
+                    }
 
-            Assert.IsTrue(deleted.Wait(10000), "the old status is deleted once no receipt carries it");
-            PeldeRel.Configuration.Interface.Business.IReturnFailChanges none;
-            saperion.Verify(s => s.ChangeDokuStatusForBeleg("Gebucht", "21", out none), Moq.Times.Once());
-            data.Verify(d => d.DeactivateBelegstatus(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.IStatus>()), Moq.Times.Never());
+                    Assert.AreEqual("21:Gebucht", Query(server, "SELECT BELEG_NR, BELEG_STATUS FROM I_BELEG"));
+                    Assert.AreEqual("Gebucht", Query(server, "SELECT BELEG_STATUS_BEZ FROM N_BELEG_STATUS"), "the old status is deleted once no receipt carries it");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
         }
 
         /// <summary>The configuration tool's part for the filing structure: its services, the deck workspace it hands
