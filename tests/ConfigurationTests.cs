@@ -1,6 +1,7 @@
-// Tests of issue 18: DIBU receipt posting (125, 049, 054). The test plays the accounting program's posting interface
-// (the host): it loads the DIBU plug-ins, resolves the work items by the names the host uses and calls them. The
-// external DIBU document package is the small recording work item below, registered under its plug-in key.
+// Tests of DIBU receipt posting (125, 049, 054, 073) and the configuration tool (033, 087, 041). The test plays the
+// accounting program's posting interface (the host): it loads the DIBU plug-ins, resolves the work items by the names
+// the host uses and calls them. DIBU's document package is the classic DMS's (MasterActiveDMS "DmsClassic"), which the
+// plug-in loader loads by its key, over the archive client on PATH (its receipts in archive.xml).
 namespace PeldeRel.Suite.Tests
 {
     using System;
@@ -9,8 +10,7 @@ namespace PeldeRel.Suite.Tests
     using System.Linq;
     using Microsoft.VisualStudio.TestTools.UnitTesting;
     using PeldeRel.PlugIn.Dibu;
-    using PeldeRel.PlugIn.Dibu.Documents.Test;
-    using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
+        using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.PresentationModel.Workspaces;
@@ -24,18 +24,25 @@ namespace PeldeRel.Suite.Tests
         private const string BuchenKey = "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Buchen.DDMS";
         private string work;
 
+        private string archive;
+        private string path;
+
         [TestInitialize]
         public void SetUp()
         {
             work = Path.Combine(Path.GetTempPath(), "dibu-" + Guid.NewGuid().ToString("N"));
             var plugIns = Directory.CreateDirectory(Path.Combine(work, "PlugIns")).FullName;
-            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Business.xml"),
-                "<plugIn><namespace>PeldeRel.PlugIn.Dibu.Business</namespace><namespace>PeldeRel.PlugIn.Dibu.Workflow</namespace></plugIn>");
-            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Documents.Test.xml"),
-                "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Documents.Test</namespace></plugIn>");
+            foreach (var key in new[] { "PeldeRel.PlugIn.Dibu.Business", "PeldeRel.PlugIn.Dibu.Documents.DmsClassic" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlugIns", key + ".xml"), Path.Combine(plugIns, key + ".xml"));
+            }
             Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", plugIns);
-            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", "Test");
-            RecordingDocumentManagement.Last = null;
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", "DmsClassic");
+            // The classic DMS's archive client: its user list (the Windows user) and its documents.
+            archive = Directory.CreateDirectory(Path.Combine(work, "archive")).FullName;
+            File.WriteAllText(Path.Combine(archive, "ubiusers.txt"), Environment.UserName + "\n");
+            path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", archive + Path.PathSeparator + path);
         }
 
         [TestCleanup]
@@ -43,8 +50,18 @@ namespace PeldeRel.Suite.Tests
         {
             Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", null);
             Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", null);
+            Environment.SetEnvironmentVariable("PATH", path);
             Directory.Delete(work, true);
         }
+
+        /// <summary>Receipts of the classic archive (archive.xml of the client on PATH).</summary>
+        private void Receipts(params string[] documents)
+            => File.WriteAllText(Path.Combine(archive, "archive.xml"), "<archive>" + string.Concat(documents) + "</archive>");
+
+        private System.Xml.Linq.XElement ArchiveFile() => System.Xml.Linq.XElement.Load(Path.Combine(archive, "archive.xml"));
+
+        private static string Field(System.Xml.Linq.XElement document, string name)
+            => document.Elements("property").Single(p => (string)p.Attribute("name") == name).Value;
 
         private static WorkItem HostRoot()
         {
@@ -56,7 +73,7 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void ImportWorkItemHandsTheIndexEntriesToTheDocumentPackageOldestFileFirst()
+        public void ImportWorkItemFilesTheIndexEntriesAsReceiptsOfTheClientOldestFileFirst()
         {
             File.WriteAllText(Path.Combine(work, "b.pdf"), "b");
             File.WriteAllText(Path.Combine(work, "a.pdf"), "a");
@@ -71,29 +88,41 @@ namespace PeldeRel.Suite.Tests
 
             var import = (IDibuImport)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, ImportKey);
             ((WorkItem)import).Run();
-            import.Import(index, "Mandant=1");
+            import.Import(index, import.GetSettings(new ContextData { ZmsdNumber = 1 }));
 
-            var received = RecordingDocumentManagement.Last;
-            Assert.AreEqual("Mandant=1", received.Settings);
-            CollectionAssert.AreEqual(new[] { "R-1", "R-2" }, received.Imported.Select(d => d.IndexData.Belegnummer).ToList());
-            Assert.AreEqual(Path.Combine(work, "a.pdf"), received.Imported[0].Files.Single().Path);
-            Assert.AreEqual(20.50m, received.Imported[1].IndexData.Betrag);
+            var receipts = ArchiveFile().Elements("document").Where(d => (string)d.Attribute("table") == "I_BELEG").ToList();
+            CollectionAssert.AreEqual(new[] { "R-1:1:1", "R-2:2:1" }, receipts.Select(d => Field(d, "BELEGNUMMER") + ":" + Field(d, "BELEG_NR") + ":" + Field(d, "MANDANT_NR")).ToList());
+            Assert.AreEqual("a", File.ReadAllText(Path.Combine(archive, (string)receipts[0].Element("document").Attribute("file"))));
+            Assert.AreEqual("20,50", Field(receipts[1], "BETRAG"));
+            Assert.AreEqual("01.03.2026", Field(receipts[0], "BELEGDATUM"));
         }
 
         [TestMethod]
         public void BuchenWorkItemTurnsTheSelectedReceiptIntoPostingData()
         {
+            Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711",
+                    "BELEGNUMMER=RE-77", "BETRAG=119,00", "BELEGDATUM=04.03.2026"),
+                ArchiveDocument("I_BELEG", "0B02", "UNIQUE_DOK_ID=66666666-6666-6666-6666-666666666666", "BELEG_NR=2", "MANDANT_NR=4712", "BELEGNUMMER=RE-78"));
+            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", Path.Combine(RepoRoot(), "073_PeldeRelPlugInDibuPresentation", "Configuration"));
             var root = HostRoot();
+            root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
+            root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
             var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
             buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
             IDocumentData selected = null;
             buchen.SelectedDocumentChanged += (sender, args) => selected = args.Data;
             ((WorkItem)buchen).Run();
 
-            RecordingDocumentManagement.Last.Select(new DibuIndexData
+            // The posting program's part: it shows the overview (the client's receipt list) and moves to the next receipt.
+            using (var form = new System.Windows.Forms.Form())
             {
-                Id = "33333333-3333-3333-3333-333333333333", Belegnummer = "RE-77", Betrag = 119.00m, Belegdatum = new DateTime(2026, 3, 4),
-            });
+                form.Controls.Add((System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.AreEqual(1, Descendants(form).OfType<System.Windows.Forms.ListView>().Single().Items.Count, "only the client's receipts are listed");
+                buchen.Navigate(NavigationType.Next);
+            }
+            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", null);
 
             Assert.IsNotNull(selected, "no posting data reached the host");
             Assert.AreEqual("RE-77", selected.Belegfeld1);
@@ -108,7 +137,7 @@ namespace PeldeRel.Suite.Tests
             voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegtyp, "Rechnung");
             voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegnummer, "RE-9");
             voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.PositionBelegnummer, "1;10;20;110;40");
-            RecordingDocumentManagement.IndexData = new DibuIndexData { Id = "44444444-4444-4444-4444-444444444444", Notiz = "bitte buchen", TorderelInfo = voucher.ToString() };
+            Receipts(ArchiveDocument("I_BELEG", "0B04", "UNIQUE_DOK_ID=44444444-4444-4444-4444-444444444444", "BELEG_NR=4", "MANDANT_NR=1", "NOTIZ=bitte buchen", "TORDEREL_INFO=" + voucher));
             var root = HostRoot();
 
             var anzeige = (IDibuAnzeige)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Anzeige.DDMS");
@@ -150,8 +179,8 @@ namespace PeldeRel.Suite.Tests
         }
 
         private static string ArchiveDocument(string table, string uid, params string[] properties)
-            => "<document table=\"" + table + "\" uid=\"" + uid + "\">" + string.Concat(properties.Select(p => p.Split('='))
-                .Select(p => "<property name=\"" + p[0] + "\">" + p[1] + "</property>")) + "</document>";
+            => "<document table=\"" + table + "\" uid=\"" + uid + "\">" + string.Concat(properties.Select(p => p.Split(new[] { '=' }, 2))
+                .Select(p => "<property name=\"" + p[0] + "\">" + System.Security.SecurityElement.Escape(p[1]) + "</property>")) + "</document>";
 
         private static string Query(SqlServerStandIn server, string sql)
         {
@@ -196,8 +225,8 @@ namespace PeldeRel.Suite.Tests
 
                     Assert.AreEqual("11:Erledigt|12:Erledigt", Query(server, "SELECT DOKU_NR, DOKU_STATUS FROM I_ARCHIV ORDER BY DOKU_NR"));
                     Assert.AreEqual("Erledigt", Query(server, "SELECT DOKU_STATUS_BEZ FROM N_DOKU_STATUS"), "the old status is deleted once no document carries it");
-                    var archive = System.Xml.Linq.XElement.Load(Path.Combine(work, "dms", "archive.xml"));
-                    Assert.AreEqual(2, archive.Descendants("property").Count(p => (string)p.Attribute("name") == "DOKU_STATUS" && p.Value == "Erledigt"));
+                    var stored = System.Xml.Linq.XElement.Load(Path.Combine(work, "dms", "archive.xml"));
+                    Assert.AreEqual(2, stored.Descendants("property").Count(p => (string)p.Attribute("name") == "DOKU_STATUS" && p.Value == "Erledigt"));
                 }
                 finally
                 {
@@ -595,6 +624,7 @@ namespace PeldeRel.Suite.Tests
                 root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
                 var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
                 buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+                Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711"));
                 ((WorkItem)buchen).Run();
 
                 // The posting program's part: it shows the overview smart part in its window.
@@ -606,7 +636,7 @@ namespace PeldeRel.Suite.Tests
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
 
-                    Assert.IsNotNull(RecordingDocumentManagement.Last.ListWorkspace, "the receipt list was not loaded into the view");
+                    Assert.AreEqual(1, Descendants(view).OfType<System.Windows.Forms.ListView>().Single().Items.Count, "the receipt list was not loaded into the view");
                     var button = Descendants(view).OfType<System.Windows.Forms.ToolStrip>().SelectMany(t => t.Items.Cast<System.Windows.Forms.ToolStripItem>())
                         .Single(i => i.Name == "PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchen");
                     Assert.AreEqual("PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchenInactive", button.Text);
@@ -628,9 +658,10 @@ namespace PeldeRel.Suite.Tests
         {
             File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.PlugIn.Dibu.Viewer.xml"),
                 "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Viewer.Test</namespace></plugIn>");
-            RecordingDocumentManagement.IndexData = new DibuIndexData { Id = "55555555-5555-5555-5555-555555555555", Notiz = "Skonto beachten" };
-            RecordingDocumentManagement.Files.Clear();
-            RecordingDocumentManagement.Files.Add(Path.Combine(work, "beleg.pdf"));
+            Directory.CreateDirectory(Path.Combine(archive, "files"));
+            File.WriteAllText(Path.Combine(archive, "files", "beleg.pdf"), "%PDF");
+            Receipts(ArchiveDocument("I_BELEG", "0B05", "UNIQUE_DOK_ID=55555555-5555-5555-5555-555555555555", "BELEG_NR=5", "MANDANT_NR=1", "NOTIZ=Skonto beachten")
+                .Replace("</document>", "<document type=\"1\" name=\"beleg.pdf\" file=\"files/beleg.pdf\" format=\"PDF\" /></document>"));
             var root = HostRoot();
             var anzeige = (IDibuAnzeige)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Anzeige.DDMS");
             ((WorkItem)anzeige).Run();
@@ -648,7 +679,7 @@ namespace PeldeRel.Suite.Tests
             var viewer = PeldeRel.PlugIn.Dibu.Viewer.Test.RecordingViewerManager.Viewer;
             Assert.IsNotNull(viewer.Workspace, "the viewer was not shown in the view");
             var item = viewer.Content.ViewerItems.Single();
-            Assert.AreEqual(Path.Combine(work, "beleg.pdf"), item.FilePath);
+            Assert.AreEqual("%PDF", File.ReadAllText(item.FilePath), "the receipt's file is handed to the viewer");
             Assert.IsTrue(item.ReadOnlyMode);
             Assert.AreEqual("Skonto beachten", item.Note);
             Assert.AreEqual("55555555-5555-5555-5555-555555555555".ToUpperInvariant(), viewer.Content.Identifier);
@@ -752,79 +783,6 @@ namespace PeldeRel.Suite.Tests
             public void Dispose()
             {
             }
-        }
-    }
-}
-
-namespace PeldeRel.PlugIn.Dibu.Documents.Test
-{
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using Torderel.Framework.PresentationModel.Workspaces;
-    using Torderel.Framework.WorkItemModel;
-
-    /// <summary>The external DIBU document package of the active DMS "Test": records what the DIBU work items hand it.</summary>
-    [WorkItem("PeldeRel.PlugIn.Dibu.IDibuDocumentManagement")]
-    public class RecordingDocumentManagement : WorkItem, IDibuDocumentManagement
-    {
-        public RecordingDocumentManagement()
-        {
-            Last = this;
-        }
-
-        public static RecordingDocumentManagement Last { get; set; }
-
-        public string Settings { get; private set; }
-
-        public List<DibuImportData> Imported { get; private set; }
-
-        public event EventHandler<DibuSelectionChangedEventArgs> SelectionChanged;
-
-        public event EventHandler DoubleClicked;
-
-        public void Select(DibuIndexData data) => SelectionChanged?.Invoke(this, new DibuSelectionChangedEventArgs(data));
-
-        public IWorkspace ListWorkspace { get; private set; }
-
-        public void ShowList(IWorkspace workspace, int clientNumber)
-        {
-            ListWorkspace = workspace;
-            DoubleClicked?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void SelectNext()
-        {
-        }
-
-        public void SelectPrevious()
-        {
-        }
-
-        public static DibuIndexData IndexData { get; set; }
-
-        public DibuIndexData GetIndexData(string id) => IndexData != null && IndexData.Id == id ? IndexData : null;
-
-        public DibuDialogResult ShowIndexDialog(string id) => default(DibuDialogResult);
-
-        public DibuDialogResult ShowSettingsDialog(DibuSettingsType type) => default(DibuDialogResult);
-
-        public string GetImportSettingsData(int clientNumber) => "Mandant=" + clientNumber;
-
-        public bool? ExistsDocument(string id) => null;
-
-        public void ImportDocuments(string settings, IEnumerable<DibuImportData> importData)
-        {
-            Settings = settings;
-            Imported = importData.ToList();
-        }
-
-        public static List<string> Files { get; } = new List<string>();
-
-        public IEnumerable<string> ProvideFiles(string id) => Files;
-
-        public void MarkDocuments(IEnumerable<string> ids)
-        {
         }
     }
 }

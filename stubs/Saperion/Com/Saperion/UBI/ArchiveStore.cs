@@ -69,8 +69,9 @@ namespace Com.Saperion.UBI
     }
 
     /// <summary>Writes index field values of a document to its row of the table in the archive's SQL database (the
-    /// fields the table has); nothing where saperion.ini names no database.</summary>
-    public void WriteIndex( string table, string uid, IDictionary<string, string> values )
+    /// fields the table has; a new document's as a new row, numbered on in XXSYSID); nothing where saperion.ini names no
+    /// database.</summary>
+    public void WriteIndex( string table, string uid, IDictionary<string, string> values, bool isNew = false )
     {
       string database = IniValue( "TORDEREL Database", "Database" );
       if ( string.IsNullOrEmpty( database ) || string.IsNullOrEmpty( table ) || values.Count == 0 )
@@ -92,12 +93,15 @@ namespace Com.Saperion.UBI
             columns.Add( reader.GetName( i ) );
           }
         }
-        var set = values.Where( v => columns.Contains( v.Key ) ).ToList();
+        var set = values.Where( v => columns.Contains( v.Key ) && ! new[] { "XXSYSID", "SYSROWID" }.Contains( v.Key, StringComparer.OrdinalIgnoreCase ) ).ToList();
         if ( set.Count == 0 )
         {
           return;
         }
-        using ( var update = new System.Data.SqlClient.SqlCommand( $"UPDATE [{table}] SET " + string.Join( ", ", set.Select( ( v, i ) => $"[{v.Key}] = @p{i}" ) ) + " WHERE SYSROWID = @uid", connection ) )
+        string sql = isNew
+          ? $"INSERT INTO [{table}] (XXSYSID, SYSROWID, " + string.Join( ", ", set.Select( v => $"[{v.Key}]" ) ) + $") SELECT ISNULL(MAX(XXSYSID), 0) + 1, @uid, " + string.Join( ", ", set.Select( ( v, i ) => "@p" + i ) ) + $" FROM [{table}]"
+          : $"UPDATE [{table}] SET " + string.Join( ", ", set.Select( ( v, i ) => $"[{v.Key}] = @p{i}" ) ) + " WHERE SYSROWID = @uid";
+        using ( var update = new System.Data.SqlClient.SqlCommand( sql, connection ) )
         {
           for ( int i = 0; i < set.Count; i++ )
           {

@@ -281,6 +281,32 @@ namespace Com.Saperion.UBI
       _changed.Clear();
     }
 
+    /// <summary>Makes this a new document of the table (not yet in the archive; AddProperty, AddFile, then Store).</summary>
+    public void CreateNew( string table )
+    {
+      _uid = Guid.NewGuid().ToString( "N" ).Substring( 0, 16 ).ToUpperInvariant();
+      _element = new XElement( "document", new XAttribute( "table", table ), new XAttribute( "uid", _uid ), new XAttribute( "type", 3 ) );
+    }
+
+    /// <summary>Adds a file to a new document as its next sub-document (the file is copied beside the archive).</summary>
+    public void AddFile( string fileName )
+    {
+      string relative = Path.Combine( "files", _uid + "_" + ( GetNumElems() + 1 ) + "_" + Path.GetFileName( fileName ) );
+      Directory.CreateDirectory( Path.Combine( _store.Folder, "files" ) );
+      File.Copy( fileName, _store.FullPath( relative ), true );
+      Element.Add( new XElement( "document", new XAttribute( "type", 1 ), new XAttribute( "name", Path.GetFileName( fileName ) ), new XAttribute( "file", relative ),
+        new XAttribute( "format", Path.GetExtension( fileName ).TrimStart( '.' ).ToUpperInvariant() ) ) );
+    }
+
+    /// <summary>Stores a new document in the archive, its index fields also as a new row of its index table.</summary>
+    public void Store()
+    {
+      _store.Root.Add( Element );
+      _element = _store.Find( _uid );
+      _store.Save();
+      _store.WriteIndex( GetDBName(), _uid, Root.Elements( "property" ).ToDictionary( p => (string) p.Attribute( "name" ), p => p.Value ), true );
+    }
+
     public void Dispose()
     {
     }
