@@ -378,40 +378,60 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void FilingStructureFolderWithDocumentsIsDeletedByRefilingThemToTheChosenFolder()
         {
-            var arp = FilingStructure(out var finanzen);
-            var rechnungen = finanzen.Ordner[0];
-            var archiv = new PeldeRel.Configuration.Data.Business.ARP.ArpOrdner(finanzen) { Id = 5, Name = "Archiv", Register = new List<PeldeRel.Configuration.Interface.Business.ARP.IArpRegister>() };
-            finanzen.Ordner.Add(archiv);
-            arp.SetupSequence(a => a.CheckDocsBeforeDelete(null, rechnungen, null)).Returns(5).Returns(0);
-            var component = new Moq.Mock<Torderel.Framework.Environment.IComponent>();
-            component.Setup(c => c.IsSuccessfullyInstalled()).Returns(true);
-            var environment = new Moq.Mock<Torderel.Framework.Environment.IEnvironmentManager>();
-            environment.Setup(e => e.GetComponent("K0000128")).Returns(component.Object);
+            // The installed classic DMS client (component K0000128) of this machine.
+            File.WriteAllText(Path.Combine(work, "Components.xml"), "<components><component id=\"K0000128\" installed=\"true\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(work, "Components.xml"));
             var messages = new Moq.Mock<Torderel.Framework.Messages.IMessageManager>();
             messages.Setup(m => m.Show<Torderel.Framework.Messages.MessageResult>(Moq.It.IsAny<WorkItem>(), "DMS90024", Moq.It.IsAny<object[]>())).Returns(Torderel.Framework.Messages.MessageResult.Yes);
-            var root = new WorkItem();
-            root.Services.Add(messages.Object);
-            root.Services.Add(environment.Object);
-            using (var window = new System.Windows.Forms.Form())
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
             {
-                var structure = RunFilingStructure(arp, root, window);
-                var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
-                structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.GetRows()[1];
-                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
+                try
+                {
+                    var filed = new[] { "ARP_BEREICH_ID=3", "ARP_BEREICH_BEZ=Finanzen", "ARP_ORDNER_ID=4", "ARP_ORDNER_BEZ=Rechnungen", "ARP_REGISTER_ID=", "ARP_REGISTER_BEZ=" };
+                    var root = ConfigurationData(server,
+                        ArchiveDocument("I_ARCHIV", "0A01", filed.Concat(new[] { "DOKU_NR=11" }).ToArray()) + ArchiveDocument("I_ARCHIV", "0A02", filed.Concat(new[] { "DOKU_NR=12" }).ToArray()),
+                        "INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_ACL, ARP_BEREICH_BEZ, ARP_BEREICH_BEZ_DMS, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES (3, 'alle', 'Finanzen', 'Finanzen', 0, '2026-01-02', 'admin', 'f');"
+                        + "INSERT INTO N_ARP_ORDNER (ARP_ORDNER_ID, ARP_ORDNER_ACL, ARP_ORDNER_BEZ, ARP_BEREICH_LINK, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES "
+                        + "(4, 'alle', 'Rechnungen', 3, 'Finanzen', 0, '2026-01-02', 'admin', 'r'), (5, 'alle', 'Archiv', 3, 'Finanzen', 0, '2026-01-02', 'admin', 'a');"
+                        + "INSERT INTO I_ARCHIV (XXSYSID, DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_ORDNER_ID, ARP_ORDNER_BEZ, SYSROWID) VALUES (1, 11, 3, 'Finanzen', 4, 'Rechnungen', '0A01'), (2, 12, 3, 'Finanzen', 4, 'Rechnungen', '0A02')");
+                    root.Services.Add(messages.Object);
+                    using (var window = new System.Windows.Forms.Form())
+                    {
+                        // The configuration tool's part: the deck workspace it hands the structure screen, the screen by its name.
+                        var deck = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+                        window.Controls.Add(deck);
+                        window.Show();
+                        root.Items.RegisterDependency(typeof(IWorkspace), "DependencyResolutionLocatorKey.deckWorkspaceConfiguration", deck);
+                        var structure = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.AblagestrukturWorkItem>("PeldeRel.Configuration.Workflow.AblagestrukturWorkItem");
+                        structure.Run();
+                        var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
+                        structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.GetRows()[1];
+                        structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
 
-                var delete = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteWorkItem>().Single();
-                var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturDeleteView>().Single();
-                var dialogWindow = new System.Windows.Forms.Form();
-                dialogWindow.Controls.Add(view);
-                dialogWindow.Show();
-                Assert.AreEqual("Finanzen / Rechnungen (5 Dokumente)", view.Controls.OfType<System.Windows.Forms.ListBox>().Single().Items[0]);
-                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
-                moveTo.SelectedItem = archiv;
-                delete.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteActionContext>().Single().SaveChanges();
+                        var delete = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteWorkItem>().Single();
+                        var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturDeleteView>().Single();
+                        var dialogWindow = new System.Windows.Forms.Form();
+                        dialogWindow.Controls.Add(view);
+                        dialogWindow.Show();
+                        Assert.AreEqual("Finanzen / Rechnungen (2 Dokumente)", view.Controls.OfType<System.Windows.Forms.ListBox>().Single().Items[0]);
+                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>().Single(o => o.Name == "Archiv");
+                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteActionContext>().Single().SaveChanges();
+                    }
+
+                    Assert.AreEqual("11:5:Archiv|12:5:Archiv", Query(server, "SELECT DOKU_NR, ARP_ORDNER_ID, ARP_ORDNER_BEZ FROM I_ARCHIV ORDER BY DOKU_NR"));
+                    Assert.AreEqual("Archiv", Query(server, "SELECT ARP_ORDNER_BEZ FROM N_ARP_ORDNER"), "the emptied folder is deleted");
+                    messages.Verify(m => m.Show(Moq.It.IsAny<WorkItem>(), "DMS90027", Moq.It.IsAny<object[]>()), Moq.Times.Never());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
             }
-
-            arp.Verify(a => a.ChangeArpValuesForDocument(finanzen, rechnungen, null, null, archiv, Moq.It.IsAny<PeldeRel.Configuration.Interface.Waiting.IProgress>()), Moq.Times.Once());
-            messages.Verify(m => m.Show(Moq.It.IsAny<WorkItem>(), "DMS90027", Moq.It.IsAny<object[]>()), Moq.Times.Never());
         }
 
         [TestMethod]
