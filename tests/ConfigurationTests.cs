@@ -101,7 +101,7 @@ namespace PeldeRel.Suite.Tests
         public void BuchenWorkItemTurnsTheSelectedReceiptIntoPostingData()
         {
             Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711",
-                    "BELEGNUMMER=RE-77", "BETRAG=119,00", "BELEGDATUM=04.03.2026"),
+                    "BELEGNUMMER=RE-77", "BETRAG=119,00", "BELEGDATUM=04.03.2026", "BELEG_STATUS=Offen"),
                 ArchiveDocument("I_BELEG", "0B02", "UNIQUE_DOK_ID=66666666-6666-6666-6666-666666666666", "BELEG_NR=2", "MANDANT_NR=4712", "BELEGNUMMER=RE-78"));
             Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", Path.Combine(RepoRoot(), "073_PeldeRelPlugInDibuPresentation", "Configuration"));
             var root = HostRoot();
@@ -128,6 +128,10 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("RE-77", selected.Belegfeld1);
             Assert.AreEqual(119.00m, selected.RechBetrag);
             Assert.AreEqual(new DateTime(2026, 3, 4), selected.Datum);
+
+            // Once posted, the host marks the receipt: the archive gives it the status "Gebucht".
+            buchen.SetGebuchtKennzeichen(new System.Collections.ObjectModel.ReadOnlyCollection<BelegDatePair>(new[] { new BelegDatePair("33333333-3333-3333-3333-333333333333", new DateTime(2026, 3, 5)) }));
+            Assert.AreEqual("Gebucht", Field(ArchiveFile().Elements("document").First(), "BELEG_STATUS"));
         }
 
         [TestMethod]
