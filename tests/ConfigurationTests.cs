@@ -1,6 +1,7 @@
-// Tests of issue 18: DIBU receipt posting (125, 049, 054). The test plays the accounting program's posting interface
-// (the host): it loads the DIBU plug-ins, resolves the work items by the names the host uses and calls them. The
-// external DIBU document package is the small recording work item below, registered under its plug-in key.
+// Tests of DIBU receipt posting (125, 049, 054, 073) and the configuration tool (033, 087, 041). The test plays the
+// accounting program's posting interface (the host): it loads the DIBU plug-ins, resolves the work items by the names
+// the host uses and calls them. DIBU's document package is the classic DMS's (MasterActiveDMS "DmsClassic"), which the
+// plug-in loader loads by its key, over the archive client on PATH (its receipts in archive.xml).
 namespace PeldeRel.Suite.Tests
 {
     using System;
@@ -9,8 +10,7 @@ namespace PeldeRel.Suite.Tests
     using System.Linq;
     using Microsoft.VisualStudio.TestTools.UnitTesting;
     using PeldeRel.PlugIn.Dibu;
-    using PeldeRel.PlugIn.Dibu.Documents.Test;
-    using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
+        using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.PresentationModel.Workspaces;
@@ -24,18 +24,25 @@ namespace PeldeRel.Suite.Tests
         private const string BuchenKey = "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Buchen.DDMS";
         private string work;
 
+        private string archive;
+        private string path;
+
         [TestInitialize]
         public void SetUp()
         {
             work = Path.Combine(Path.GetTempPath(), "dibu-" + Guid.NewGuid().ToString("N"));
             var plugIns = Directory.CreateDirectory(Path.Combine(work, "PlugIns")).FullName;
-            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Business.xml"),
-                "<plugIn><namespace>PeldeRel.PlugIn.Dibu.Business</namespace><namespace>PeldeRel.PlugIn.Dibu.Workflow</namespace></plugIn>");
-            File.WriteAllText(Path.Combine(plugIns, "PeldeRel.PlugIn.Dibu.Documents.Test.xml"),
-                "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Documents.Test</namespace></plugIn>");
+            foreach (var key in new[] { "PeldeRel.PlugIn.Dibu.Business", "PeldeRel.PlugIn.Dibu.Documents.DmsClassic" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlugIns", key + ".xml"), Path.Combine(plugIns, key + ".xml"));
+            }
             Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", plugIns);
-            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", "Test");
-            RecordingDocumentManagement.Last = null;
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", "DmsClassic");
+            // The classic DMS's archive client: its user list (the Windows user) and its documents.
+            archive = Directory.CreateDirectory(Path.Combine(work, "archive")).FullName;
+            File.WriteAllText(Path.Combine(archive, "ubiusers.txt"), Environment.UserName + "\n");
+            path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", archive + Path.PathSeparator + path);
         }
 
         [TestCleanup]
@@ -43,8 +50,18 @@ namespace PeldeRel.Suite.Tests
         {
             Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", null);
             Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", null);
+            Environment.SetEnvironmentVariable("PATH", path);
             Directory.Delete(work, true);
         }
+
+        /// <summary>Receipts of the classic archive (archive.xml of the client on PATH).</summary>
+        private void Receipts(params string[] documents)
+            => File.WriteAllText(Path.Combine(archive, "archive.xml"), "<archive>" + string.Concat(documents) + "</archive>");
+
+        private System.Xml.Linq.XElement ArchiveFile() => System.Xml.Linq.XElement.Load(Path.Combine(archive, "archive.xml"));
+
+        private static string Field(System.Xml.Linq.XElement document, string name)
+            => document.Elements("property").Single(p => (string)p.Attribute("name") == name).Value;
 
         private static WorkItem HostRoot()
         {
@@ -56,7 +73,7 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void ImportWorkItemHandsTheIndexEntriesToTheDocumentPackageOldestFileFirst()
+        public void ImportWorkItemFilesTheIndexEntriesAsReceiptsOfTheClientOldestFileFirst()
         {
             File.WriteAllText(Path.Combine(work, "b.pdf"), "b");
             File.WriteAllText(Path.Combine(work, "a.pdf"), "a");
@@ -71,34 +88,50 @@ namespace PeldeRel.Suite.Tests
 
             var import = (IDibuImport)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, ImportKey);
             ((WorkItem)import).Run();
-            import.Import(index, "Mandant=1");
+            import.Import(index, import.GetSettings(new ContextData { ZmsdNumber = 1 }));
 
-            var received = RecordingDocumentManagement.Last;
-            Assert.AreEqual("Mandant=1", received.Settings);
-            CollectionAssert.AreEqual(new[] { "R-1", "R-2" }, received.Imported.Select(d => d.IndexData.Belegnummer).ToList());
-            Assert.AreEqual(Path.Combine(work, "a.pdf"), received.Imported[0].Files.Single().Path);
-            Assert.AreEqual(20.50m, received.Imported[1].IndexData.Betrag);
+            var receipts = ArchiveFile().Elements("document").Where(d => (string)d.Attribute("table") == "I_BELEG").ToList();
+            CollectionAssert.AreEqual(new[] { "R-1:1:1", "R-2:2:1" }, receipts.Select(d => Field(d, "BELEGNUMMER") + ":" + Field(d, "BELEG_NR") + ":" + Field(d, "MANDANT_NR")).ToList());
+            Assert.AreEqual("a", File.ReadAllText(Path.Combine(archive, (string)receipts[0].Element("document").Attribute("file"))));
+            Assert.AreEqual("20,50", Field(receipts[1], "BETRAG"));
+            Assert.AreEqual("01.03.2026", Field(receipts[0], "BELEGDATUM"));
         }
 
         [TestMethod]
         public void BuchenWorkItemTurnsTheSelectedReceiptIntoPostingData()
         {
+            Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711",
+                    "BELEGNUMMER=RE-77", "BETRAG=119,00", "BELEGDATUM=04.03.2026", "BELEG_STATUS=Offen"),
+                ArchiveDocument("I_BELEG", "0B02", "UNIQUE_DOK_ID=66666666-6666-6666-6666-666666666666", "BELEG_NR=2", "MANDANT_NR=4712", "BELEGNUMMER=RE-78"));
+            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", Path.Combine(RepoRoot(), "073_PeldeRelPlugInDibuPresentation", "Configuration"));
             var root = HostRoot();
+            root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
+            root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
             var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
             buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
             IDocumentData selected = null;
             buchen.SelectedDocumentChanged += (sender, args) => selected = args.Data;
             ((WorkItem)buchen).Run();
 
-            RecordingDocumentManagement.Last.Select(new DibuIndexData
+            // The posting program's part: it shows the overview (the client's receipt list) and moves to the next receipt.
+            using (var form = new System.Windows.Forms.Form())
             {
-                Id = "33333333-3333-3333-3333-333333333333", Belegnummer = "RE-77", Betrag = 119.00m, Belegdatum = new DateTime(2026, 3, 4),
-            });
+                form.Controls.Add((System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.AreEqual(1, Descendants(form).OfType<System.Windows.Forms.ListView>().Single().Items.Count, "only the client's receipts are listed");
+                buchen.Navigate(NavigationType.Next);
+            }
+            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", null);
 
             Assert.IsNotNull(selected, "no posting data reached the host");
             Assert.AreEqual("RE-77", selected.Belegfeld1);
             Assert.AreEqual(119.00m, selected.RechBetrag);
             Assert.AreEqual(new DateTime(2026, 3, 4), selected.Datum);
+
+            // Once posted, the host marks the receipt: the archive gives it the status "Gebucht".
+            buchen.SetGebuchtKennzeichen(new System.Collections.ObjectModel.ReadOnlyCollection<BelegDatePair>(new[] { new BelegDatePair("33333333-3333-3333-3333-333333333333", new DateTime(2026, 3, 5)) }));
+            Assert.AreEqual("Gebucht", Field(ArchiveFile().Elements("document").First(), "BELEG_STATUS"));
         }
 
         [TestMethod]
@@ -108,7 +141,7 @@ namespace PeldeRel.Suite.Tests
             voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegtyp, "Rechnung");
             voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.Belegnummer, "RE-9");
             voucher.SetValue(PeldeRel.PlugIn.Dibu.Business.VoucherKeyword.PositionBelegnummer, "1;10;20;110;40");
-            RecordingDocumentManagement.IndexData = new DibuIndexData { Id = "44444444-4444-4444-4444-444444444444", Notiz = "bitte buchen", TorderelInfo = voucher.ToString() };
+            Receipts(ArchiveDocument("I_BELEG", "0B04", "UNIQUE_DOK_ID=44444444-4444-4444-4444-444444444444", "BELEG_NR=4", "MANDANT_NR=1", "NOTIZ=bitte buchen", "TORDEREL_INFO=" + voucher));
             var root = HostRoot();
 
             var anzeige = (IDibuAnzeige)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Anzeige.DDMS");
@@ -123,80 +156,128 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(110, belegnummer.Position.Right);
         }
 
+        /// <summary>The configuration tool's data services (041) as it loads them, over the archive client in a DMS program
+        /// folder (user list, saperion.ini naming the DMS database, archive.xml with the given documents) and the SQL
+        /// Server stand-in holding the DMS database; the statements run on that database first. Undo restores the
+        /// settings.</summary>
+        private WorkItem ConfigurationData(SqlServerStandIn server, string documents, string statements)
+        {
+            var client = Directory.CreateDirectory(Path.Combine(work, "dms")).FullName;
+            File.WriteAllText(Path.Combine(client, "ubiusers.txt"), Environment.UserName + ";admin\n");
+            File.WriteAllText(Path.Combine(client, "saperion.ini"), "[TORDEREL Database]\nDatabase=C:\\TORDEREL\\DATEN\\DMS\\dmsdb.mdf\n");
+            File.WriteAllText(Path.Combine(client, "archive.xml"), "<archive>" + documents + "</archive>");
+            File.WriteAllText(Path.Combine(work, "ConfigDB.xml"), "<configDB><component id=\"K0000150\" progPath=\"" + client + "\" /></configDB>");
+            File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.Configuration.Data.xml"), "<plugIn><namespace>PeldeRel.Configuration.Data.Services</namespace></plugIn>");
+            Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(work, "ConfigDB.xml"));
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
+            using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=dmsdb.mdf;User ID=sa;Password=x"))
+            {
+                connection.Open();
+                new System.Data.SqlClient.SqlCommand(statements, connection).ExecuteNonQuery();
+            }
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Configuration.Data");
+            Assert.IsTrue(root.Services.Get<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>(true).UserLogin());
+            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
+            return root;
+        }
+
+        private static string ArchiveDocument(string table, string uid, params string[] properties)
+            => "<document table=\"" + table + "\" uid=\"" + uid + "\">" + string.Concat(properties.Select(p => p.Split(new[] { '=' }, 2))
+                .Select(p => "<property name=\"" + p[0] + "\">" + System.Security.SecurityElement.Escape(p[1]) + "</property>")) + "</document>";
+
+        private static string Query(SqlServerStandIn server, string sql)
+        {
+            using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=dmsdb.mdf;User ID=sa;Password=x"))
+            {
+                connection.Open();
+                var reader = new System.Data.SqlClient.SqlCommand(sql, connection).ExecuteReader();
+                var rows = new List<string>();
+                while (reader.Read()) rows.Add(string.Join(":", Enumerable.Range(0, reader.FieldCount).Select(reader.GetValue)));
+                return string.Join("|", rows);
+            }
+        }
+
         [TestMethod]
         public void DokumentstatusDeleteMovesTheDocumentsToTheChosenStatusAndThenDeletesIt()
         {
-            var offen = new PeldeRel.Configuration.Data.Business.Status { StatusId = 1, StatusBez = "Offen" };
-            var erledigt = new PeldeRel.Configuration.Data.Business.Status { StatusId = 2, StatusBez = "Erledigt" };
-            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
-            data.Setup(d => d.GetDokumentstatusData()).Returns(new List<PeldeRel.Configuration.Interface.Business.IStatus> { offen, erledigt });
-            data.SetupSequence(d => d.ExistDocumentsWithDokumentstatus(offen)).Returns(new List<string> { "11", "12" }).Returns(new List<string>());
-            data.Setup(d => d.GetFilterWhereStatusChange("Document.DokuStatus", "Offen")).Returns(new List<PeldeRel.Configuration.Interface.Business.IFilter>());
-            var deleted = new System.Threading.ManualResetEventSlim();
-            data.Setup(d => d.DeleteDokumentstatus(offen)).Callback(() => deleted.Set());
-            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
-            
-            // The configuration tool's part: its services and progress display, the selected row under the key the
-            // work item reads, the work item run by its name; the user picks the new status and saves.
-            var root = new WorkItem();
-            root.Services.Add(data.Object);
-            root.Services.Add(saperion.Object);
-            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
-            root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.DokumentstatusSelectedRow", offen);
-            var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem");
-            delete.Run();
-            var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.DokumentstatusDeleteView>().Single();
-            using (var form = new System.Windows.Forms.Form())
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
             {
-                form.Controls.Add(view);
-                form.Show();
-                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
-                moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Erledigt");
-                delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteActionContext>().Single().Save();
-            }
+                try
+                {
+                    // The configuration tool's part: its services and progress display, the selected row under the key
+                    // the work item reads, the work item run by its name; the user picks the new status and saves.
+                    var root = ConfigurationData(server,
+                        ArchiveDocument("I_ARCHIV", "0A01", "DOKU_NR=11", "DOKU_STATUS=Offen") + ArchiveDocument("I_ARCHIV", "0A02", "DOKU_NR=12", "DOKU_STATUS=Offen"),
+                        "INSERT INTO N_DOKU_STATUS (DOKU_STATUS_ID, DOKU_STATUS_BEZ, DOKU_STATUS_KONTEXT, DOKU_STATUS_KOLI, DOKU_STATUS_STANDARD, DOKU_STATUS_REIHENFOLGE, DOKU_STATUS_NICHTEDITIERBAR, SYSROWID) VALUES "
+                        + "(1, 'Offen', '1', '0', '0', 1, '0', 'a'), (2, 'Erledigt', '1', '0', '1', 2, '0', 'b');"
+                        + "INSERT INTO I_ARCHIV (XXSYSID, DOKU_NR, DOKU_STATUS, SYSROWID) VALUES (1, 11, 'Offen', '0A01'), (2, 12, 'Offen', '0A02')");
+                    var offen = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().GetDokumentstatusData().Single(s => s.StatusBez == "Offen");
+                    root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.DokumentstatusSelectedRow", offen);
+                    var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem");
+                    delete.Run();
+                    var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.DokumentstatusDeleteView>().Single();
+                    using (var form = new System.Windows.Forms.Form())
+                    {
+                        form.Controls.Add(view);
+                        form.Show();
+                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Erledigt");
+                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteActionContext>().Single().Save();
+                    }
 
-            Assert.IsTrue(deleted.Wait(10000), "the old status is deleted once no document carries it");
-            PeldeRel.Configuration.Interface.Business.IReturnFailChanges none;
-            saperion.Verify(s => s.ChangeDokuStatusForDocument("Erledigt", "11", out none), Moq.Times.Once());
-            saperion.Verify(s => s.ChangeDokuStatusForDocument("Erledigt", "12", out none), Moq.Times.Once());
-            data.Verify(d => d.DeactivateDokumentstatus(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.IStatus>()), Moq.Times.Never());
+                    Assert.AreEqual("11:Erledigt|12:Erledigt", Query(server, "SELECT DOKU_NR, DOKU_STATUS FROM I_ARCHIV ORDER BY DOKU_NR"));
+                    Assert.AreEqual("Erledigt", Query(server, "SELECT DOKU_STATUS_BEZ FROM N_DOKU_STATUS"), "the old status is deleted once no document carries it");
+                    var stored = System.Xml.Linq.XElement.Load(Path.Combine(work, "dms", "archive.xml"));
+                    Assert.AreEqual(2, stored.Descendants("property").Count(p => (string)p.Attribute("name") == "DOKU_STATUS" && p.Value == "Erledigt"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
         }
 
         [TestMethod]
         public void BelegstatusDeleteMovesTheReceiptsToTheChosenStatusAndThenDeletesIt()
         {
-            var offen = new PeldeRel.Configuration.Data.Business.Status { StatusId = 1, StatusBez = "Offen" };
-            var gebucht = new PeldeRel.Configuration.Data.Business.Status { StatusId = 2, StatusBez = "Gebucht" };
-            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
-            data.Setup(d => d.GetBelegstatusData()).Returns(new List<PeldeRel.Configuration.Interface.Business.IStatus> { offen, gebucht });
-            data.SetupSequence(d => d.ExistDocumentsWithBelegStatus(offen)).Returns(new List<string> { "21" }).Returns(new List<string>());
-            data.Setup(d => d.GetFilterWhereStatusChange("Beleg.BelegStatus", "Offen")).Returns(new List<PeldeRel.Configuration.Interface.Business.IFilter>());
-            var deleted = new System.Threading.ManualResetEventSlim();
-            data.Setup(d => d.DeleteBelegstatus(offen)).Callback(() => deleted.Set());
-            var saperion = new Moq.Mock<PeldeRel.Configuration.Interface.Services.ISaperionAccessController>();
-
-            // The configuration tool's part, as for the document status: services, the selected row, the work item by name.
-            var root = new WorkItem();
-            root.Services.Add(data.Object);
-            root.Services.Add(saperion.Object);
-            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
-            root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.BelegstatusSelectedRow", offen);
-            var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem");
-            delete.Run();
-            var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.BelegstatusDeleteView>().Single();
-            using (var form = new System.Windows.Forms.Form())
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
             {
-                form.Controls.Add(view);
-                form.Show();
-                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
-                moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Gebucht");
-                delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteActionContext>().Single().Save();
-            }
+                try
+                {
+                    // The configuration tool's part, as for the document status: services, the selected row, the work item by name.
+                    var root = ConfigurationData(server, ArchiveDocument("I_BELEG", "0B01", "BELEG_NR=21", "BELEG_STATUS=Offen"),
+                        "INSERT INTO N_BELEG_STATUS (BELEG_STATUS_ID, BELEG_STATUS_BEZ, BELEG_STATUS_KONTEXT, BELEG_STATUS_KOLI, BELEG_STATUS_STANDARD, BELEG_STATUS_REIHENFOLGE, BELEG_STATUS_NICHTEDITIERBAR, SYSROWID) VALUES "
+                        + "(1, 'Offen', '1', '0', '0', 1, '0', 'a'), (2, 'Gebucht', '1', '0', '1', 2, '0', 'b');"
+                        + "INSERT INTO I_BELEG (XXSYSID, BELEG_NR, BELEG_STATUS, SYSROWID) VALUES (1, 21, 'Offen', '0B01')");
+                    var offen = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().GetBelegstatusData().Single(s => s.StatusBez == "Offen");
+                    root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.BelegstatusSelectedRow", offen);
+                    var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem");
+                    delete.Run();
+                    var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.BelegstatusDeleteView>().Single();
+                    using (var form = new System.Windows.Forms.Form())
+                    {
+                        form.Controls.Add(view);
+                        form.Show();
+                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Gebucht");
+                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteActionContext>().Single().Save();
+                    }
 
-            Assert.IsTrue(deleted.Wait(10000), "the old status is deleted once no receipt carries it");
-            PeldeRel.Configuration.Interface.Business.IReturnFailChanges none;
-            saperion.Verify(s => s.ChangeDokuStatusForBeleg("Gebucht", "21", out none), Moq.Times.Once());
-            data.Verify(d => d.DeactivateBelegstatus(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.IStatus>()), Moq.Times.Never());
+                    Assert.AreEqual("21:Gebucht", Query(server, "SELECT BELEG_NR, BELEG_STATUS FROM I_BELEG"));
+                    Assert.AreEqual("Gebucht", Query(server, "SELECT BELEG_STATUS_BEZ FROM N_BELEG_STATUS"), "the old status is deleted once no receipt carries it");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
         }
 
         /// <summary>The configuration tool's part for the filing structure: its services, the deck workspace it hands
@@ -301,40 +382,60 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void FilingStructureFolderWithDocumentsIsDeletedByRefilingThemToTheChosenFolder()
         {
-            var arp = FilingStructure(out var finanzen);
-            var rechnungen = finanzen.Ordner[0];
-            var archiv = new PeldeRel.Configuration.Data.Business.ARP.ArpOrdner(finanzen) { Id = 5, Name = "Archiv", Register = new List<PeldeRel.Configuration.Interface.Business.ARP.IArpRegister>() };
-            finanzen.Ordner.Add(archiv);
-            arp.SetupSequence(a => a.CheckDocsBeforeDelete(null, rechnungen, null)).Returns(5).Returns(0);
-            var component = new Moq.Mock<Torderel.Framework.Environment.IComponent>();
-            component.Setup(c => c.IsSuccessfullyInstalled()).Returns(true);
-            var environment = new Moq.Mock<Torderel.Framework.Environment.IEnvironmentManager>();
-            environment.Setup(e => e.GetComponent("K0000128")).Returns(component.Object);
+            // The installed classic DMS client (component K0000128) of this machine.
+            File.WriteAllText(Path.Combine(work, "Components.xml"), "<components><component id=\"K0000128\" installed=\"true\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(work, "Components.xml"));
             var messages = new Moq.Mock<Torderel.Framework.Messages.IMessageManager>();
             messages.Setup(m => m.Show<Torderel.Framework.Messages.MessageResult>(Moq.It.IsAny<WorkItem>(), "DMS90024", Moq.It.IsAny<object[]>())).Returns(Torderel.Framework.Messages.MessageResult.Yes);
-            var root = new WorkItem();
-            root.Services.Add(messages.Object);
-            root.Services.Add(environment.Object);
-            using (var window = new System.Windows.Forms.Form())
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
             {
-                var structure = RunFilingStructure(arp, root, window);
-                var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
-                structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.GetRows()[1];
-                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
+                try
+                {
+                    var filed = new[] { "ARP_BEREICH_ID=3", "ARP_BEREICH_BEZ=Finanzen", "ARP_ORDNER_ID=4", "ARP_ORDNER_BEZ=Rechnungen", "ARP_REGISTER_ID=", "ARP_REGISTER_BEZ=" };
+                    var root = ConfigurationData(server,
+                        ArchiveDocument("I_ARCHIV", "0A01", filed.Concat(new[] { "DOKU_NR=11" }).ToArray()) + ArchiveDocument("I_ARCHIV", "0A02", filed.Concat(new[] { "DOKU_NR=12" }).ToArray()),
+                        "INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_ACL, ARP_BEREICH_BEZ, ARP_BEREICH_BEZ_DMS, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES (3, 'alle', 'Finanzen', 'Finanzen', 0, '2026-01-02', 'admin', 'f');"
+                        + "INSERT INTO N_ARP_ORDNER (ARP_ORDNER_ID, ARP_ORDNER_ACL, ARP_ORDNER_BEZ, ARP_BEREICH_LINK, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES "
+                        + "(4, 'alle', 'Rechnungen', 3, 'Finanzen', 0, '2026-01-02', 'admin', 'r'), (5, 'alle', 'Archiv', 3, 'Finanzen', 0, '2026-01-02', 'admin', 'a');"
+                        + "INSERT INTO I_ARCHIV (XXSYSID, DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_ORDNER_ID, ARP_ORDNER_BEZ, SYSROWID) VALUES (1, 11, 3, 'Finanzen', 4, 'Rechnungen', '0A01'), (2, 12, 3, 'Finanzen', 4, 'Rechnungen', '0A02')");
+                    root.Services.Add(messages.Object);
+                    using (var window = new System.Windows.Forms.Form())
+                    {
+                        // The configuration tool's part: the deck workspace it hands the structure screen, the screen by its name.
+                        var deck = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+                        window.Controls.Add(deck);
+                        window.Show();
+                        root.Items.RegisterDependency(typeof(IWorkspace), "DependencyResolutionLocatorKey.deckWorkspaceConfiguration", deck);
+                        var structure = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.AblagestrukturWorkItem>("PeldeRel.Configuration.Workflow.AblagestrukturWorkItem");
+                        structure.Run();
+                        var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
+                        structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.GetRows()[1];
+                        structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
 
-                var delete = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteWorkItem>().Single();
-                var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturDeleteView>().Single();
-                var dialogWindow = new System.Windows.Forms.Form();
-                dialogWindow.Controls.Add(view);
-                dialogWindow.Show();
-                Assert.AreEqual("Finanzen / Rechnungen (5 Dokumente)", view.Controls.OfType<System.Windows.Forms.ListBox>().Single().Items[0]);
-                var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
-                moveTo.SelectedItem = archiv;
-                delete.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteActionContext>().Single().SaveChanges();
+                        var delete = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteWorkItem>().Single();
+                        var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturDeleteView>().Single();
+                        var dialogWindow = new System.Windows.Forms.Form();
+                        dialogWindow.Controls.Add(view);
+                        dialogWindow.Show();
+                        Assert.AreEqual("Finanzen / Rechnungen (2 Dokumente)", view.Controls.OfType<System.Windows.Forms.ListBox>().Single().Items[0]);
+                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>().Single(o => o.Name == "Archiv");
+                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteActionContext>().Single().SaveChanges();
+                    }
+
+                    Assert.AreEqual("11:5:Archiv|12:5:Archiv", Query(server, "SELECT DOKU_NR, ARP_ORDNER_ID, ARP_ORDNER_BEZ FROM I_ARCHIV ORDER BY DOKU_NR"));
+                    Assert.AreEqual("Archiv", Query(server, "SELECT ARP_ORDNER_BEZ FROM N_ARP_ORDNER"), "the emptied folder is deleted");
+                    messages.Verify(m => m.Show(Moq.It.IsAny<WorkItem>(), "DMS90027", Moq.It.IsAny<object[]>()), Moq.Times.Never());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
             }
-
-            arp.Verify(a => a.ChangeArpValuesForDocument(finanzen, rechnungen, null, null, archiv, Moq.It.IsAny<PeldeRel.Configuration.Interface.Waiting.IProgress>()), Moq.Times.Once());
-            messages.Verify(m => m.Show(Moq.It.IsAny<WorkItem>(), "DMS90027", Moq.It.IsAny<object[]>()), Moq.Times.Never());
         }
 
         [TestMethod]
@@ -547,6 +648,7 @@ namespace PeldeRel.Suite.Tests
                 root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
                 var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
                 buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+                Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711"));
                 ((WorkItem)buchen).Run();
 
                 // The posting program's part: it shows the overview smart part in its window.
@@ -558,7 +660,7 @@ namespace PeldeRel.Suite.Tests
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
 
-                    Assert.IsNotNull(RecordingDocumentManagement.Last.ListWorkspace, "the receipt list was not loaded into the view");
+                    Assert.AreEqual(1, Descendants(view).OfType<System.Windows.Forms.ListView>().Single().Items.Count, "the receipt list was not loaded into the view");
                     var button = Descendants(view).OfType<System.Windows.Forms.ToolStrip>().SelectMany(t => t.Items.Cast<System.Windows.Forms.ToolStripItem>())
                         .Single(i => i.Name == "PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchen");
                     Assert.AreEqual("PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchenInactive", button.Text);
@@ -580,9 +682,10 @@ namespace PeldeRel.Suite.Tests
         {
             File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.PlugIn.Dibu.Viewer.xml"),
                 "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Viewer.Test</namespace></plugIn>");
-            RecordingDocumentManagement.IndexData = new DibuIndexData { Id = "55555555-5555-5555-5555-555555555555", Notiz = "Skonto beachten" };
-            RecordingDocumentManagement.Files.Clear();
-            RecordingDocumentManagement.Files.Add(Path.Combine(work, "beleg.pdf"));
+            Directory.CreateDirectory(Path.Combine(archive, "files"));
+            File.WriteAllText(Path.Combine(archive, "files", "beleg.pdf"), "%PDF");
+            Receipts(ArchiveDocument("I_BELEG", "0B05", "UNIQUE_DOK_ID=55555555-5555-5555-5555-555555555555", "BELEG_NR=5", "MANDANT_NR=1", "NOTIZ=Skonto beachten")
+                .Replace("</document>", "<document type=\"1\" name=\"beleg.pdf\" file=\"files/beleg.pdf\" format=\"PDF\" /></document>"));
             var root = HostRoot();
             var anzeige = (IDibuAnzeige)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, "Torderel.Irw.BusinessComponents.Common.External.Buchen.Interface.Anzeige.DDMS");
             ((WorkItem)anzeige).Run();
@@ -600,7 +703,7 @@ namespace PeldeRel.Suite.Tests
             var viewer = PeldeRel.PlugIn.Dibu.Viewer.Test.RecordingViewerManager.Viewer;
             Assert.IsNotNull(viewer.Workspace, "the viewer was not shown in the view");
             var item = viewer.Content.ViewerItems.Single();
-            Assert.AreEqual(Path.Combine(work, "beleg.pdf"), item.FilePath);
+            Assert.AreEqual("%PDF", File.ReadAllText(item.FilePath), "the receipt's file is handed to the viewer");
             Assert.IsTrue(item.ReadOnlyMode);
             Assert.AreEqual("Skonto beachten", item.Note);
             Assert.AreEqual("55555555-5555-5555-5555-555555555555".ToUpperInvariant(), viewer.Content.Identifier);
@@ -704,79 +807,6 @@ namespace PeldeRel.Suite.Tests
             public void Dispose()
             {
             }
-        }
-    }
-}
-
-namespace PeldeRel.PlugIn.Dibu.Documents.Test
-{
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using Torderel.Framework.PresentationModel.Workspaces;
-    using Torderel.Framework.WorkItemModel;
-
-    /// <summary>The external DIBU document package of the active DMS "Test": records what the DIBU work items hand it.</summary>
-    [WorkItem("PeldeRel.PlugIn.Dibu.IDibuDocumentManagement")]
-    public class RecordingDocumentManagement : WorkItem, IDibuDocumentManagement
-    {
-        public RecordingDocumentManagement()
-        {
-            Last = this;
-        }
-
-        public static RecordingDocumentManagement Last { get; set; }
-
-        public string Settings { get; private set; }
-
-        public List<DibuImportData> Imported { get; private set; }
-
-        public event EventHandler<DibuSelectionChangedEventArgs> SelectionChanged;
-
-        public event EventHandler DoubleClicked;
-
-        public void Select(DibuIndexData data) => SelectionChanged?.Invoke(this, new DibuSelectionChangedEventArgs(data));
-
-        public IWorkspace ListWorkspace { get; private set; }
-
-        public void ShowList(IWorkspace workspace, int clientNumber)
-        {
-            ListWorkspace = workspace;
-            DoubleClicked?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void SelectNext()
-        {
-        }
-
-        public void SelectPrevious()
-        {
-        }
-
-        public static DibuIndexData IndexData { get; set; }
-
-        public DibuIndexData GetIndexData(string id) => IndexData != null && IndexData.Id == id ? IndexData : null;
-
-        public DibuDialogResult ShowIndexDialog(string id) => default(DibuDialogResult);
-
-        public DibuDialogResult ShowSettingsDialog(DibuSettingsType type) => default(DibuDialogResult);
-
-        public string GetImportSettingsData(int clientNumber) => "Mandant=" + clientNumber;
-
-        public bool? ExistsDocument(string id) => null;
-
-        public void ImportDocuments(string settings, IEnumerable<DibuImportData> importData)
-        {
-            Settings = settings;
-            Imported = importData.ToList();
-        }
-
-        public static List<string> Files { get; } = new List<string>();
-
-        public IEnumerable<string> ProvideFiles(string id) => Files;
-
-        public void MarkDocuments(IEnumerable<string> ids)
-        {
         }
     }
 }

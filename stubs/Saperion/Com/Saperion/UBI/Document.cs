@@ -14,6 +14,7 @@ namespace Com.Saperion.UBI
     private readonly ArchiveStore _store;
     private XElement _element;
     private string _uid;
+    private readonly System.Collections.Generic.Dictionary<string, string> _changed = new System.Collections.Generic.Dictionary<string, string>( StringComparer.OrdinalIgnoreCase );
 
     /// <summary>A new document of the archive of the UBI client on PATH, not yet bound to a UID.</summary>
     public Document() : this( ArchiveStore.Open( Application.FindClientFolder() ), null )
@@ -263,6 +264,7 @@ namespace Com.Saperion.UBI
         throw new UBIException( $"8 property {name} unknown" );
       }
       property.Value = value ?? string.Empty;
+      _changed[ (string) property.Attribute( "name" ) ] = property.Value;
     }
 
     /// <summary>Adds a property the definition does not hold (a system property).</summary>
@@ -271,10 +273,38 @@ namespace Com.Saperion.UBI
       Root.Add( new XElement( "property", new XAttribute( "name", name ), new XAttribute( "system", isSystem ), value ?? string.Empty ) );
     }
 
-    /// <summary>Writes the document's changes to the archive.</summary>
+    /// <summary>Writes the document's changes to the archive, its changed index fields also to its index table.</summary>
     public void SaveChanges( bool newRevision )
     {
       _store.Save();
+      _store.WriteIndex( GetDBName(), (string) Root.Attribute( "uid" ), _changed );
+      _changed.Clear();
+    }
+
+    /// <summary>Makes this a new document of the table (not yet in the archive; AddProperty, AddFile, then Store).</summary>
+    public void CreateNew( string table )
+    {
+      _uid = Guid.NewGuid().ToString( "N" ).Substring( 0, 16 ).ToUpperInvariant();
+      _element = new XElement( "document", new XAttribute( "table", table ), new XAttribute( "uid", _uid ), new XAttribute( "type", 3 ) );
+    }
+
+    /// <summary>Adds a file to a new document as its next sub-document (the file is copied beside the archive).</summary>
+    public void AddFile( string fileName )
+    {
+      string relative = Path.Combine( "files", _uid + "_" + ( GetNumElems() + 1 ) + "_" + Path.GetFileName( fileName ) );
+      Directory.CreateDirectory( Path.Combine( _store.Folder, "files" ) );
+      File.Copy( fileName, _store.FullPath( relative ), true );
+      Element.Add( new XElement( "document", new XAttribute( "type", 1 ), new XAttribute( "name", Path.GetFileName( fileName ) ), new XAttribute( "file", relative ),
+        new XAttribute( "format", Path.GetExtension( fileName ).TrimStart( '.' ).ToUpperInvariant() ) ) );
+    }
+
+    /// <summary>Stores a new document in the archive, its index fields also as a new row of its index table.</summary>
+    public void Store()
+    {
+      _store.Root.Add( Element );
+      _element = _store.Find( _uid );
+      _store.Save();
+      _store.WriteIndex( GetDBName(), _uid, Root.Elements( "property" ).ToDictionary( p => (string) p.Attribute( "name" ), p => p.Value ), true );
     }
 
     public void Dispose()
