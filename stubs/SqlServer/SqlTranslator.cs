@@ -19,11 +19,13 @@ namespace SqlServer
 
         private readonly HashSet<string> _schemas;
         private readonly IDictionary<string, object> _variables;
+        private readonly Func<string, string, List<SqlToken>> _rowViewColumn;
 
-        public SqlTranslator(HashSet<string> schemas, IDictionary<string, object> variables)
+        public SqlTranslator(HashSet<string> schemas, IDictionary<string, object> variables, Func<string, string, List<SqlToken>> rowViewColumn = null)
         {
             _schemas = schemas;
             _variables = variables;
+            _rowViewColumn = rowViewColumn;
         }
 
         /// <summary>The schema names this translation met in table positions (CREATE TABLE and others).</summary>
@@ -55,7 +57,22 @@ namespace SqlServer
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
             if (t[0].Is("UPDATE")) t = UpdateFrom(t);
             if (t[0].Is("SELECT")) t = SelectAliases(t);
-            return Render(Rewrite(t));
+            return Render(InlineRowViews(Rewrite(t)));
+        }
+
+        /// <summary>"(SELECT c FROM v)" over a view of one row without FROM: v's expression for c, evaluated for each row.</summary>
+        private List<SqlToken> InlineRowViews(List<SqlToken> t)
+        {
+            for (int i = 0; _rowViewColumn != null && i + 5 < t.Count; i++)
+            {
+                if (t[i].Kind != SqlTokenKind.Open || !t[i + 1].Is("SELECT") || !t[i + 2].IsName || !t[i + 3].Is("FROM") || !t[i + 4].IsName || t[i + 5].Kind != SqlTokenKind.Close) continue;
+                var expression = _rowViewColumn(t[i + 4].Text, t[i + 2].Text);
+                if (expression == null) continue;
+                t.RemoveRange(i + 1, 4);
+                t.InsertRange(i + 1, expression);
+            }
+
+            return t;
         }
 
         private static SqlToken W(string text) => new SqlToken(SqlTokenKind.Word, text);

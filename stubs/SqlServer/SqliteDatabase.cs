@@ -57,6 +57,31 @@ namespace SqlServer
             return list;
         }
 
+        /// <summary>
+        /// The SQLite expression of a column of a view that selects one row without FROM (TORDEREL.v_dms_GetNewGUID: SELECT
+        /// NEWID() AS new_id), else null. SQLite runs an uncorrelated scalar subquery once per statement; SQL Server
+        /// evaluates NEWID() in it for each row, so the translator puts the expression in place of such a subquery.
+        /// </summary>
+        public List<SqlToken> RowViewColumn(string view, string column)
+        {
+            var sql = Scalar("SELECT sql FROM sqlite_master WHERE type = 'view' AND name = @n COLLATE NOCASE", new Dictionary<string, object> { { "@n", view } }) as string;
+            var t = sql == null ? new List<SqlToken>() : SqlLexer.Tokenize(sql);
+            int at = t.FindIndex(k => k.Is("SELECT")) + 1;
+            if (at == 0 || t.Any(k => k.Is("FROM"))) return null;
+            for (int depth = 0, start = at; at <= t.Count; at++)
+            {
+                if (at < t.Count && t[at].Kind == SqlTokenKind.Open) depth++;
+                else if (at < t.Count && t[at].Kind == SqlTokenKind.Close) depth--;
+                else if (at == t.Count || (depth == 0 && t[at].Kind == SqlTokenKind.Comma))
+                {
+                    if (at - start > 2 && t[at - 2].Is("AS") && string.Equals(t[at - 1].Text, column, StringComparison.OrdinalIgnoreCase)) return t.GetRange(start, at - start - 2);
+                    start = at + 1;
+                }
+            }
+
+            return null;
+        }
+
         /// <summary>Makes a T-SQL function callable from SQLite statements on this connection.</summary>
         public void RegisterFunction(string name, int args, Func<object[], object> body) => Function(name, args, body, false);
 

@@ -92,7 +92,7 @@ namespace SqlServer
 
         private string Translate(List<SqlToken> tokens)
         {
-            var translator = new SqlTranslator(_session.Schemas, _variables);
+            var translator = new SqlTranslator(_session.Schemas, _variables, _session.Database.RowViewColumn);
             string sql = translator.Translate(tokens);
             if (TdsSession.Trace) Console.Error.WriteLine("spid " + _session.Spid + " sqlite: " + sql);
             foreach (var schema in translator.NewSchemas) _session.RememberSchema(schema);
