@@ -1,8 +1,9 @@
 /*
  * The part of the DQ tool (Torderel.PeldeRel.DQTool.exe, not in the repo) that runs the plug-ins: it finds the classes
  * marked [DQToolPlugIn] in the suite library, gives each a child work item holding the host's services, calls
- * Initialize, then Execute once per window of PackageSize document numbers up to the highest DOKU_NR of the index
- * tables, and keeps what each found in the issue-document holder.
+ * Initialize, then Execute once per window of PackageSize document numbers up to the highest number of the index
+ * tables the plug-ins read (DOKU_NR of I_KAMMER and I_ARCHIV, BELEG_NR of I_BELEG), and keeps what each found in the
+ * issue-document holder, which groups the issues of each window.
  */
 using System;
 using System.Collections.Generic;
@@ -63,6 +64,7 @@ namespace Torderel.PeldeRel.DQTool.Host
                 status.CurrentDocumentPosition = 0;
                 do
                 {
+                    IssueDocumentHolder.BeginWindow(plugIn.PlugInId);
                     status = plugIn.Execute() ?? status;
                     status.CurrentDocumentPosition += status.PackageSize;
                 }
@@ -76,10 +78,11 @@ namespace Torderel.PeldeRel.DQTool.Host
         {
             var systemManager = RootWorkItem.Services.Get<IDQToolSystemManager>();
             int highest = 0;
-            foreach (var table in new[] { "I_KAMMER", "I_ARCHIV" }.Where(systemManager.ExistsTable))
+            var numbers = new Dictionary<string, string> { { "I_KAMMER", "DOKU_NR" }, { "I_ARCHIV", "DOKU_NR" }, { "I_BELEG", "BELEG_NR" } };
+            foreach (var table in numbers.Keys.Where(systemManager.ExistsTable))
             {
                 var handler = ConnectionManager.GetConnectionHandler();
-                using (var command = new SqlCommand("SELECT MAX(DOKU_NR) FROM " + table, handler.SqlConnection, handler.SqlTransaction))
+                using (var command = new SqlCommand("SELECT MAX(" + numbers[table] + ") FROM " + table, handler.SqlConnection, handler.SqlTransaction))
                 {
                     var value = command.ExecuteScalar();
                     if (value != null && value != DBNull.Value) highest = Math.Max(highest, Convert.ToInt32(value));

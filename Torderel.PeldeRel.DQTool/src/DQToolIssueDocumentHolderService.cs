@@ -1,7 +1,9 @@
 /*
- * The DQ host example's store of issue documents: per plug-in id, one document per key (XXSYSID and index table), so
- * a plug-in that reads the same document in several windows keeps one entry; groups are formed from the documents
- * that share validation type, error text and the values of their group-key fields.
+ * The DQ host example's store of issue documents: per plug-in id, one document per key (XXSYSID and index table). The
+ * first finding for a key is the one held: a later AddIssueDocument for a held key leaves it (plug-ins that merge a
+ * second finding ask ExistsDocument/GetDocumentResult and change the held result). Groups are formed per window, from
+ * the documents first held in the window the host began last (a plug-in sets its proposals from what it found in that
+ * window); the documents and the groups of all windows stay for the printout.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +16,11 @@ namespace Torderel.PeldeRel.DQTool.Host
     {
         private readonly Dictionary<int, Dictionary<string, DQToolDocumentResult>> _documents = new Dictionary<int, Dictionary<string, DQToolDocumentResult>>();
 
+        private readonly Dictionary<int, List<DQToolDocumentResult>> _window = new Dictionary<int, List<DQToolDocumentResult>>();
+
         private readonly Dictionary<int, IList<DQToolFailureGroup>> _groups = new Dictionary<int, IList<DQToolFailureGroup>>();
+
+        private readonly Dictionary<int, List<DQToolFailureGroup>> _earlierGroups = new Dictionary<int, List<DQToolFailureGroup>>();
 
         public string CreateDocumentKey(string xxSysId, string ddcName) => ddcName + "_" + xxSysId;
 
@@ -25,12 +31,23 @@ namespace Torderel.PeldeRel.DQTool.Host
 
         public void AddIssueDocument(int plugInId, DQToolDocumentResult document)
         {
-            Documents(plugInId)[CreateDocumentKey(document.XXSysId.ToString(), document.DDCName)] = document;
+            string key = CreateDocumentKey(document.XXSysId.ToString(), document.DDCName);
+            if (ExistsDocument(plugInId, key)) return;
+            Documents(plugInId)[key] = document;
+            Window(plugInId).Add(document);
+        }
+
+        /// <summary>Begins a plug-in's next window: its groups so far are kept for the printout, new ones come from the new window.</summary>
+        public void BeginWindow(int plugInId)
+        {
+            if (_groups.TryGetValue(plugInId, out var groups)) EarlierGroups(plugInId).AddRange(groups);
+            _groups.Remove(plugInId);
+            Window(plugInId).Clear();
         }
 
         public void CreateIssueGroups(int plugInId)
         {
-            _groups[plugInId] = Documents(plugInId).Values
+            _groups[plugInId] = Window(plugInId)
                 .GroupBy(GroupKey)
                 .Select(g =>
                 {
@@ -42,8 +59,12 @@ namespace Torderel.PeldeRel.DQTool.Host
                 .ToList();
         }
 
+        /// <summary>The groups of the current window.</summary>
         public IList<DQToolFailureGroup> GetIssueGroups(int plugInId) =>
             _groups.TryGetValue(plugInId, out var groups) ? groups : new List<DQToolFailureGroup>();
+
+        /// <summary>The groups of all windows of a plug-in's run.</summary>
+        public IList<DQToolFailureGroup> GetAllIssueGroups(int plugInId) => EarlierGroups(plugInId).Concat(GetIssueGroups(plugInId)).ToList();
 
         /// <summary>The documents held for a plug-in, in the order they were first added.</summary>
         public IList<DQToolDocumentResult> GetIssueDocuments(int plugInId) => Documents(plugInId).Values.ToList();
@@ -57,6 +78,11 @@ namespace Torderel.PeldeRel.DQTool.Host
 
             return documents;
         }
+
+        private List<DQToolDocumentResult> Window(int plugInId) => _window.TryGetValue(plugInId, out var window) ? window : _window[plugInId] = new List<DQToolDocumentResult>();
+
+        private List<DQToolFailureGroup> EarlierGroups(int plugInId) =>
+            _earlierGroups.TryGetValue(plugInId, out var groups) ? groups : _earlierGroups[plugInId] = new List<DQToolFailureGroup>();
 
         private static string GroupKey(DQToolDocumentResult document)
         {

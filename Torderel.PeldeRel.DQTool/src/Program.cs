@@ -45,7 +45,7 @@ namespace Torderel.PeldeRel.DQTool.Host
                 }
 
                 Console.WriteLine("   {0} issue(s) in {1} group(s)", host.IssueDocumentHolder.GetIssueDocuments(plugIn.PlugInId).Count,
-                    host.IssueDocumentHolder.GetIssueGroups(plugIn.PlugInId).Count);
+                    host.IssueDocumentHolder.GetAllIssueGroups(plugIn.PlugInId).Count);
                 foreach (var exception in status.PlugInExceptions)
                 {
                     Console.WriteLine("   error: {0}", Describe(exception));
