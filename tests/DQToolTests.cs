@@ -107,6 +107,8 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("kein-guid", wrong.Validation.IncorrectData["UNIQUE_DOK_ID"].Value);
             Assert.IsTrue(Guid.TryParse(wrong.Validation.ProposedData["UNIQUE_DOK_ID"], out _));
             StringAssert.StartsWith(issues.Single(i => i.XXSysId == 104).IssueKeys.Single(), "Der Datensatz ist mehreren Kammermitgliedern zugeordnet.");
+            // One query proposes the new ids of both duplicates: each row its own.
+            Assert.AreNotEqual(issues.Single(i => i.XXSysId == 104).Validation.ProposedData["UNIQUE_DOK_ID"], issues.Single(i => i.XXSysId == 105).Validation.ProposedData["UNIQUE_DOK_ID"]);
         }
 
         [TestMethod]
@@ -170,6 +172,21 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void Person_ProposesThePersonInEveryWindowOfDocumentNumbers()
+        {
+            Execute(@"INSERT INTO N_PERSON (PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE, SYSROWID) VALUES ('P1801', '18001', 'Carla', 0, 'NP1801')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE) VALUES
+                (1801, 'W1', '81D20177-D3E5-4C6A-9123-2165F73C789D', 1801, 'P1801', '18001', 'Karla', 0),
+                (1802, 'W2', '82D20177-D3E5-4C6A-9123-2165F73C789D', 15801, 'P1801', '18999', 'Carla', 0)");
+
+            var issues = Run(new PersonEntryPoint(), 1800, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            Assert.AreEqual("Carla", issues.Single(i => i.XXSysId == 1801).Validation.ProposedData["PERSON_KURZNAME"]);
+            Assert.AreEqual("18001", issues.Single(i => i.XXSysId == 1802).Validation.ProposedData["PERSON_KENNUMMER"]);
+        }
+
+        [TestMethod]
         public void Arp_FindsChamberDocumentsFiledOutsideTheFilingPlan()
         {
             Execute(@"INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSROWID) VALUES (601, 'Recht', 0, 'B601'), (602, 'Bildung', 0, 'B602')");
@@ -211,14 +228,14 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void FillZerosInMandantId_ProposesShortClientIdsPaddedToNineDigits()
+        public void FillZerosInMandantId_ProposesShortClientIdsPaddedToNineDigits_AlsoOfReceiptsNumberedAboveEveryDocument()
         {
             Execute(@"INSERT INTO I_ARCHIV (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, MANDANT_ID, SYSINDEXSTATE) VALUES
                 (801, 'Z1', '81E20177-D3E5-4C6A-9123-2165F73C789D', 801, '4711', 0),
                 (802, 'Z2', '82E20177-D3E5-4C6A-9123-2165F73C789D', 802, '000004711', 0),
                 (803, 'Z3', '83E20177-D3E5-4C6A-9123-2165F73C789D', 803, '4711', 65000)");
             Execute(@"INSERT INTO I_BELEG (XXSYSID, XHDOC, UNIQUE_DOK_ID, BELEG_NR, MANDANT_ID, SYSINDEXSTATE) VALUES
-                (851, 'B1', '85E20177-D3E5-4C6A-9123-2165F73C789D', 851, '12', 0)");
+                (851, 'B1', '85E20177-D3E5-4C6A-9123-2165F73C789D', 150851, '12', 0)");
 
             var issues = Run(new FillZerosInMandantIdEntryPoint(), 800, out var status);
 
@@ -286,14 +303,19 @@ namespace PeldeRel.Suite.Tests
                 (1201, 'F1', 'C1E20177-D3E5-4C6A-9123-2165F73C789D', 1201, 'B/1207/2023', 'B', '1207', '2023', 'Akte B', 0),
                 (1202, 'F2', 'C2E20177-D3E5-4C6A-9123-2165F73C789D', 1202, 'B/1207/2023', 'C', '1207', '2023', 'Akte B', 0),
                 (1203, 'F3', 'C3E20177-D3E5-4C6A-9123-2165F73C789D', 1203, 'Z/1209/2020', 'Z', '1209', '2020', '', 0),
-                (1204, 'F4', 'C4E20177-D3E5-4C6A-9123-2165F73C789D', 1204, 'Z/1209/2020', 'Z', '1209', '2020', '', 65001)");
+                (1204, 'F4', 'C4E20177-D3E5-4C6A-9123-2165F73C789D', 1204, 'Z/1209/2020', 'Z', '1209', '2020', '', 65001),
+                (1205, 'F5', 'C5E20177-D3E5-4C6A-9123-2165F73C789D', 1205, 'B/1207/2023', '', NULL, '', 'Akte B', 0)");
 
             var issues = Run(new FileNumberEntryPoint(), 1200, out var status);
 
             Assert.IsFalse(status.HasErrors);
-            CollectionAssert.AreEquivalent(new[] { 1202, 1203 }, issues.Select(i => i.XXSysId).ToList());
+            CollectionAssert.AreEquivalent(new[] { 1202, 1203, 1205 }, issues.Select(i => i.XXSysId).ToList());
             CollectionAssert.Contains(issues.Single(i => i.XXSysId == 1202).IssueKeys.ToList(), "FileNumberKeysAreDifferent");
             CollectionAssert.Contains(issues.Single(i => i.XXSysId == 1203).IssueKeys.ToList(), "FileNumberNotFound");
+            // Empty single fields are also keys that differ from the file number: the first (specific) finding stays.
+            var emptyFields = issues.Single(i => i.XXSysId == 1205);
+            CollectionAssert.AreEqual(new[] { "FileNumberAllKeysAreEmptyButDescriptionIsEqual" }, emptyFields.IssueKeys.ToList());
+            Assert.AreEqual("1207", emptyFields.Validation.ProposedData["AZ_BEREICHNR"]);
         }
 
         [TestMethod]
