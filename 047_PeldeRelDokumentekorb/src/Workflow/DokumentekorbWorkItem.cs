@@ -15,7 +15,12 @@
  * - in an association (chambers) environment, the association filing mask (002/071) with its view, given the first
  *   document in place of the tax-office mask (an association environment has the association mask parts only, 058);
  * - in a company environment, the company filing mask (002's CompanyMaskPresentation) in place of the tax-office mask
- *   (058 gives a company environment the company mask parts only).
+ *   (058 gives a company environment the company mask parts only), with its view, given the first document as the
+ *   association mask is;
+ * - the tray's view in the shell's workspace: the list of its documents (name, type) and beside it the mask's view (the
+ *   association or company view of 071, the tax-office mask's fields in a property grid); choosing another document
+ *   hands it to the mask, which stores its index data on the one left. Its "Einstellungen" button opens the tray's
+ *   settings dialog: the global settings page and the pages of the plug-in's settings extension (002).
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
@@ -24,6 +29,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
     using System.Configuration;
     using System.IO;
     using System.Linq;
+    using System.Windows.Forms;
     using PeldeRel.Dokumentekorb.Business;
     using PeldeRel.Dokumentekorb.Communication.Diva2.Interface;
     using PeldeRel.Dokumentekorb.Communication.Interface;
@@ -33,7 +39,10 @@ namespace PeldeRel.Dokumentekorb.Workflow
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
     using Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services;
+    using Torderel.Framework.MicroParts.SettingsDialog;
+    using Torderel.Framework.ObjectBuilder;
     using Torderel.Framework.PresentationModel.SmartParts;
+    using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association;
     using Torderel.PeldeRel.DocTrayPlugIn.Workflow;
     using Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association;
@@ -50,6 +59,10 @@ namespace PeldeRel.Dokumentekorb.Workflow
 
         /// <summary>The plug-in's tax-office filing mask.</summary>
         public IndexMaskPresentation IndexMask { get; private set; }
+
+        /// <summary>The shell's workspace, which 047's shell work item gives while it builds this work item.</summary>
+        [Dependency(Name = "PeldeRel.Dokumentekorb.DependencyKey.ShellWorkspace", NotPresentBehavior = NotPresentBehavior.ReturnNull)]
+        public IWorkspace ShellWorkspace { get; set; }
 
         protected override void OnRunStarted()
         {
@@ -85,6 +98,94 @@ namespace PeldeRel.Dokumentekorb.Workflow
                     this.IndexMask = this.Items.AddNew<IndexMaskPresentation>();
                     this.IndexMask.SelectDocument(this.Documents[0], false);
                 }
+
+                this.StartCompanyMask();
+                this.ShowTray(this.AssociationMaskView ?? this.CompanyMaskView ?? (this.IndexMask == null ? null : new PropertyGrid { SelectedObject = this.IndexMask, ToolbarVisible = false }));
+            }
+        }
+
+        private Control AssociationMaskView { get; set; }
+
+        private Control CompanyMaskView { get; set; }
+
+        /// <summary>The company mask's presentation goes into the state its view's controller reads, its view is added,
+        /// and it is given the first document.</summary>
+        private void StartCompanyMask()
+        {
+            if (this.CompanyMask == null)
+            {
+                return;
+            }
+
+            this.State[Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company.CompanyMaskController.PresentationStateKey] = this.CompanyMask;
+            this.CompanyMaskView = (Control)this.Services.Get<ISmartPartManager>(true).AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Company.ArchiveData", typeof(Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company.CompanyArchiveDataView), this);
+            if (this.Documents.Count > 0)
+            {
+                this.CompanyMask.SelectDocument(this.Documents[0], false);
+            }
+        }
+
+        /// <summary>Hands the chosen document to the tray's mask (which stores its index data on the one left).</summary>
+        public void SelectDocument(ITrayDocument document)
+        {
+            this.IndexMask?.SelectDocument(document, false);
+            this.AssociationMask?.SelectDocument(document, false);
+            this.CompanyMask?.SelectDocument(document, false);
+        }
+
+        /// <summary>Shows the tray in the shell's workspace: its settings button, the list of its documents and the mask's view.</summary>
+        private void ShowTray(Control maskView)
+        {
+            var list = new ListView { Name = "lvwDocuments", Dock = DockStyle.Left, Width = 260, View = View.Details, FullRowSelect = true, HideSelection = false, MultiSelect = false };
+            list.Columns.Add("Name", 180);
+            list.Columns.Add("Typ", 60);
+            list.Items.AddRange(this.Documents.Select(d => new ListViewItem(new[] { d.ToString(), d.Application }) { Tag = d }).ToArray());
+            if (list.Items.Count > 0)
+            {
+                list.Items[0].Selected = true;
+            }
+
+            list.SelectedIndexChanged += (sender, e) =>
+            {
+                if (list.SelectedItems.Count == 1)
+                {
+                    this.SelectDocument((ITrayDocument)list.SelectedItems[0].Tag);
+                }
+            };
+            var tools = new ToolStrip { Name = "tsTray" };
+            tools.Items.Add("Einstellungen", null, (sender, e) => this.ShowSettings());
+            var view = new UserControl { Name = "DokumentekorbView", Dock = DockStyle.Fill };
+            if (maskView != null)
+            {
+                maskView.Dock = DockStyle.Fill;
+                view.Controls.Add(maskView);
+            }
+
+            view.Controls.AddRange(new Control[] { new Splitter { Dock = DockStyle.Left }, list, tools });
+            this.Items.Add(view, "PeldeRel.Dokumentekorb.Presentation.DokumentekorbView");
+            this.ShellWorkspace?.Show(view);
+        }
+
+        /// <summary>The tray's settings dialog: the global settings page and the pages of the plug-in's settings extension;
+        /// the extension follows the chosen page and saves its pages on OK.</summary>
+        public void ShowSettings()
+        {
+            var extension = this.Services.Get<IWorkItemManager>(true).GetWorkItem<IDocTraySettingsExtension>(this);
+            var global = this.WorkItems.AddNew<GlobalSettingsWorkItem>();
+            global.Items.AddNew<Torderel.Framework.ActionModel.ActionSourceHost>().AddNewActionSource("PeldeRel.Dokumentekorb.DiagPro.PlugIn.ActionKey.SaveGlobalSettings");
+            global.Run();
+            using (var dialog = new SettingsDialog("Einstellungen", null))
+            {
+                dialog.Root.AddItem("GlobalSettings", "Allgemein", global.Items.Get("Torderel.PeldeRel.DocTrayPlugIn.Presentation.GlobalSettingsView"), global);
+                extension.LoadSettingsWorkItems(dialog.Root);
+                dialog.ItemSelected += (sender, e) => extension.UpdateSettingsPage(e.Data);
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    extension.SaveSettings();
+                }
+
+                extension.DisposeSettingsWorkItems();
+                global.Terminate();
             }
         }
 
@@ -108,7 +209,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
             this.WorkItems.AddNew<LogInAsyncWorkItem>().Run();
             this.AssociationMask = new AssociationMaskPresentation(this);
             this.State[AssociationMaskController.PresentationStateKey] = this.AssociationMask;
-            this.Services.Get<ISmartPartManager>(true).AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", "Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", this);
+            this.AssociationMaskView = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart("Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", "Torderel.PeldeRel.DocTrayPlugIn.Association.ArchiveData", this).PlatformObject as Control;
             if (this.Documents.Count > 0)
             {
                 this.AssociationMask.SelectDocument(this.Documents[0], false);
