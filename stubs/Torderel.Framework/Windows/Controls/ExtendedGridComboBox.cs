@@ -94,11 +94,8 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
-        public string ValueMember
-        {
-            get => this.box.ValueMember;
-            set => this.box.ValueMember = value;
-        }
+        /// <summary>The member that is an entry's value, read from the entry itself (see DisplayMember).</summary>
+        public string ValueMember { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object SelectedValue
@@ -120,7 +117,7 @@ namespace Torderel.Framework.Windows.Controls
         }
 
         private object ValueOf(object item)
-            => item == null || string.IsNullOrEmpty(this.box.ValueMember) ? item : TypeDescriptor.GetProperties(item)[this.box.ValueMember]?.GetValue(item);
+            => item == null || string.IsNullOrEmpty(this.ValueMember) ? item : TypeDescriptor.GetProperties(item)[this.ValueMember]?.GetValue(item);
 
         /// <summary>The grid row of the selected entry.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -130,10 +127,12 @@ namespace Torderel.Framework.Windows.Controls
             set => this.box.SelectedItem = value?.BindedObject;
         }
 
+        /// <summary>The member each entry shows, read from the entry itself (see SelectedValue; the box's own
+        /// DisplayMember would read every entry through the first one's property under Mono).</summary>
         public string DisplayMember
         {
-            get => this.box.DisplayMember;
-            set => this.box.DisplayMember = value;
+            get => this.displayMembers?.FirstOrDefault() ?? string.Empty;
+            set => this.SetDisplayMembers(string.IsNullOrEmpty(value) ? null : new[] { value }, this.displaySeparator);
         }
 
         public ComboBoxStyle DropDownStyle
@@ -156,7 +155,6 @@ namespace Torderel.Framework.Windows.Controls
         {
             this.displayMembers = members;
             this.displaySeparator = separator ?? string.Empty;
-            this.box.DisplayMember = members?.FirstOrDefault() ?? string.Empty;
             this.box.Refresh();
         }
 
