@@ -1,6 +1,7 @@
 /*
  * What a tray data provider brought in: the files it put into the tray's import folder and the documents it could not
- * take, with the reason. Written from its callers in 013.
+ * take, with the reason, and the outside metadata that came with a file (by its path), which the tray turns into the
+ * document's index data. Written from its callers in 013.
  */
 namespace PeldeRel.Dokumentekorb.Communication.Interface
 {
@@ -13,5 +14,7 @@ namespace PeldeRel.Dokumentekorb.Communication.Interface
         public IList<string> Errors { get; } = new List<string>();
 
         public bool Canceled { get; set; }
+
+        public IDictionary<string, PeldeRel.Dokumentekorb.Public.IExternalMetadataContainer> Metadata { get; } = new Dictionary<string, PeldeRel.Dokumentekorb.Public.IExternalMetadataContainer>();
     }
 }

@@ -2,8 +2,8 @@
  * Plugs the Diva2 read workflow into the document inbox as a data provider extender. ProvideData
  * hands the wait dialog to the workflow manager and returns its transfer result. The extender is
  * always active and always agrees to activation. Failures other than those flagged by
- * DocTrayExceptionHelper.IsSystemException are traced, and the caller receives an empty
- * TransferResult instead of an exception.
+ * DocTrayExceptionHelper.IsSystemException are traced, and the caller receives a TransferResult
+ * holding the failure as its error instead of an exception.
  */
 using System;
 using PeldeRel.Dokumentekorb.Communication.Diva2.Interface;
@@ -66,7 +66,7 @@ namespace PeldeRel.Dokumentekorb.Communication.Diva2.Business.Diva
             using (var _ = Tracer.TraceMethod(Level.Detailed, Namespace.TraceCategory, this))
             {
                 // Starts as an empty result, so every swallowed failure still returns a usable
-                // object.
+                // object (a failure counts as its error).
                 TransferResult result = new TransferResult();
                 try
                 {
@@ -87,8 +87,9 @@ namespace PeldeRel.Dokumentekorb.Communication.Diva2.Business.Diva
                 {
                     Tracer.Error(Namespace.TraceCategory, "ProvideData: Exception:Message" + e.Message);
                     Tracer.Error(Namespace.TraceCategory, e);
+                    result.Errors.Add(e.Message);
                     // Only exceptions flagged as system exceptions escape; all others end with the
-                    // empty result.
+                    // result holding the error.
                     if (DocTrayExceptionHelper.IsSystemException(e))
                     {
                         throw;

@@ -1,7 +1,8 @@
 /*
  * The Diva2 mailbox workflows behind the tray's data provider and writer (written for the tray; the repo has only its
  * callers). Reading takes every unread mailbox document, writes its file into the tray's first import folder (where
- * the tray's file-system watcher picks documents up), marks it read and reports the files; a document without a file
+ * the tray's file-system watcher picks documents up), marks it read and reports the files with their metadata (client
+ * number, year, date, tax type; for the tray's filing mask); a document without a file
  * name or content is reported as an error and stays unread, and a cancelled wait dialog stops the loop. Assigning hands
  * the client's master number to the mailbox. The mailbox is the offline test mailbox where its sample folder exists;
  * the online mailbox client is not part of this repository, so without the test folder the read fails with DKO01011.
@@ -88,10 +89,33 @@ namespace PeldeRel.Dokumentekorb.Communication.Diva2.Business.Diva
 
                     mailbox.MarkDocumentAsReadById(id);
                     result.TransferredFiles.Add(target);
+                    result.Metadata[target] = new MailboxMetadata(document.Metadata);
                 }
 
                 return result;
             }
+        }
+
+        /// <summary>A mailbox document's metadata as the tray's filing mask takes it (data received from the Diva2 unit).</summary>
+        private sealed class MailboxMetadata : IExternalMetadataContainer
+        {
+            public MailboxMetadata(DocumentMetadata metadata)
+            {
+                this.AssessmentPeriod = metadata.Year;
+                this.CentralTaxClientNumber = metadata.MasterClientNumber;
+                this.AssessmentDate = metadata.Date == default(DateTime) ? (DateTime?)null : metadata.Date;
+                this.TaxType = metadata.TaxType;
+            }
+
+            public SourceTyp SourceTyp => SourceTyp.New_ReceivedDataFromAnalyserUnit;
+
+            public int? AssessmentPeriod { get; }
+
+            public string CentralTaxClientNumber { get; }
+
+            public DateTime? AssessmentDate { get; }
+
+            public string TaxType { get; }
         }
 
         public void ExecuteWorkflowAssignDocumentWithIdToClient(Guid uuid, string masterClientNumber)

@@ -7,7 +7,9 @@
  *   setting of that name where the state has none) is created among this work item's items and run; 133's PEA manager
  *   finds it there;
  * - each tray data provider found in the services (the Diva2 mailbox, 013) is activated and asked for its documents,
- *   which it puts into the tray's import folder; what each brought in is traced;
+ *   which it puts into the tray's import folder; what each brought in is traced; the metadata that came with a file
+ *   (the mailbox's client number and tax type) becomes its document's index data through the plug-in's external-data
+ *   provider (002's ExternalDataIndexMaskManager), which the mask shows when the document is selected;
  * - the tray's documents: one per file of its import folders;
  * - where there are documents, the plug-in's tax-office filing mask (002's IndexMaskPresentation), created among this
  *   work item's items and given the first document; selecting the next document stores the mask's index data on the
@@ -18,7 +20,7 @@
  *   (058 gives a company environment the company mask parts only), with its view, given the first document as the
  *   association mask is;
  * - the tray's view in the shell's workspace: the list of its documents (name, type) and beside it the mask's view (the
- *   association or company view of 071, the tax-office mask's fields in a property grid); choosing another document
+ *   association or company view of 071, text boxes bound to the tax-office mask's main fields); choosing another document
  *   hands it to the mask, which stores its index data on the one left. Its "Einstellungen" button opens the tray's
  *   settings dialog: the global settings page and the pages of the plug-in's settings extension (002).
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
@@ -75,6 +77,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 }
 
                 this.StartAutomationExtender();
+                var metadata = new Dictionary<string, IExternalMetadataContainer>();
                 IDataProviderExtender[] providers = { this.Services.Get<IDivaDataProviderExtender>() };
                 foreach (var provider in providers)
                 {
@@ -85,11 +88,19 @@ namespace PeldeRel.Dokumentekorb.Workflow
 
                     var result = provider.ProvideData(null);
                     Tracer.Information(Namespace.TraceCategory, "{0}: {1} document(s) brought in, {2} error(s)", provider.GetType().Name, result.TransferredFiles.Count, result.Errors.Count);
+                    foreach (var pair in result.Metadata)
+                    {
+                        metadata[Path.GetFullPath(pair.Key)] = pair.Value;
+                    }
                 }
 
                 foreach (var file in this.Services.Get<IImportFolderManager>(true).ImportFolders.Where(f => Directory.Exists(f.Path)).SelectMany(f => Directory.GetFiles(f.Path)))
                 {
                     this.Documents.Add(new TrayDocument(this.Documents.Count + 1, file));
+                    if (metadata.TryGetValue(Path.GetFullPath(file), out var external))
+                    {
+                        this.Services.Get<IExternalDataIndexMaskProvider>(true).CreateWithExternalMetadata(this.Documents.Last(), external);
+                    }
                 }
 
                 this.StartAssociationMask();
@@ -100,11 +111,29 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 }
 
                 this.StartCompanyMask();
-                this.ShowTray(this.AssociationMaskView ?? this.CompanyMaskView ?? (this.IndexMask == null ? null : new PropertyGrid { SelectedObject = this.IndexMask, ToolbarVisible = false }));
+                this.ShowTray(this.AssociationMaskView ?? this.CompanyMaskView ?? (this.IndexMaskView = this.IndexMask == null ? null : FieldsView(this.IndexMask)));
             }
         }
 
         private Control AssociationMaskView { get; set; }
+
+        private Control IndexMaskView { get; set; }
+
+        /// <summary>The plainest view of the tax-office mask: a text box bound to each of its main fields.</summary>
+        private static Control FieldsView(object mask)
+        {
+            var view = new TableLayoutPanel { Name = "IndexMaskView", ColumnCount = 2, AutoScroll = true };
+            foreach (var field in new[] { "Mandant:SelectedClientNumber", "Mandantenname:SelectedClientName", "Veranlagungsjahr:SelectedYearOfAssessment", "Monat:SelectedMonthOfAssessment", "Steuerart (Diva):DivaTaxType", "Dokumentdatum:DocumentDate", "Bereich:SelectedBereich", "Ordner:SelectedOrdner", "Register:SelectedRegister", "Betreff:Topic", "Notiz:Note" })
+            {
+                var parts = field.Split(':');
+                var box = new TextBox { Name = "txt" + parts[1], Width = 320 };
+                box.DataBindings.Add("Text", mask, parts[1], true, DataSourceUpdateMode.OnValidation);
+                view.Controls.Add(new Label { Text = parts[0], AutoSize = true, Anchor = AnchorStyles.Left });
+                view.Controls.Add(box);
+            }
+
+            return view;
+        }
 
         private Control CompanyMaskView { get; set; }
 
@@ -131,6 +160,10 @@ namespace PeldeRel.Dokumentekorb.Workflow
             this.IndexMask?.SelectDocument(document, false);
             this.AssociationMask?.SelectDocument(document, false);
             this.CompanyMask?.SelectDocument(document, false);
+            foreach (var binding in this.IndexMaskView?.Controls.Cast<Control>().SelectMany(c => c.DataBindings.Cast<Binding>()) ?? Enumerable.Empty<Binding>())
+            {
+                binding.ReadValue();
+            }
         }
 
         /// <summary>Shows the tray in the shell's workspace: its settings button, the list of its documents and the mask's view.</summary>
