@@ -993,6 +993,116 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The tray's view in the shell's workspace: the documents of the import folder by name and type beside the
+        /// tax-office mask's fields; choosing another document in the list stores the entered index data on the one left.</summary>
+        [TestMethod]
+        public void TrayViewListsTheDocumentsAndHandsTheChosenOneToTheMask() {
+            var inbox = Inbox("a.pdf", "b.tif");
+            try {
+                var root = TrayRoot(inbox);
+                var workspace = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+                root.Items.RegisterDependency(typeof(Torderel.Framework.PresentationModel.Workspaces.IWorkspace), "PeldeRel.Dokumentekorb.DependencyKey.ShellWorkspace", workspace);
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                using (var form = new System.Windows.Forms.Form()) {
+                    form.Controls.Add(workspace);
+                    form.Show();
+                    var list = (System.Windows.Forms.ListView)((System.Windows.Forms.Control)workspace.ActiveSmartPart).Controls.Find("lvwDocuments", true).Single();
+                    CollectionAssert.AreEquivalent(new[] { "a.pdf|.pdf", "b.tif|.tif" }, list.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text).ToList());
+                    var note = (System.Windows.Forms.TextBox)form.Controls.Find("txtNote", true).Single();
+                    note.Text = "Rechnung";
+                    note.DataBindings[0].WriteValue();
+
+                    list.Items[1].Selected = true;
+
+                    Assert.AreEqual("Rechnung", tray.IndexMask.DeserializeIndexData(tray.Documents[0].IndexData).IndexDataItems.Single(i => i.Key == "IndexMask.Note").Value);
+                    Assert.AreEqual(string.Empty, note.Text);
+                }
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>The tray's settings button opens the settings dialog with the global settings page; OK closes it.</summary>
+        [TestMethod]
+        public void SettingsButtonOpensTheSettingsDialogWithTheGlobalSettingsPage() {
+            var inbox = Inbox("a.pdf");
+            try {
+                var root = TrayRoot(inbox);
+                root.Services.Add<Torderel.Framework.Security.ISecurityManager>(new Torderel.Framework.Security.SecurityManager());
+                var workspace = new Torderel.Framework.Windows.Forms.DeckWorkspace();
+                root.Items.RegisterDependency(typeof(Torderel.Framework.PresentationModel.Workspaces.IWorkspace), "PeldeRel.Dokumentekorb.DependencyKey.ShellWorkspace", workspace);
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                var pages = new List<string>();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (sender, e) => {
+                    var dialog = System.Windows.Forms.Application.OpenForms.OfType<Torderel.Framework.MicroParts.SettingsDialog.SettingsDialog>().FirstOrDefault();
+                    if (dialog != null) {
+                        timer.Stop();
+                        var tree = (System.Windows.Forms.TreeView)dialog.Controls.Find("tree", true).Single();
+                        pages.AddRange(tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
+                        tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                        pages.AddRange(dialog.Controls.Find("chkUseBetreffAuswahl", true).Select(c => c.Name));
+                        ((System.Windows.Forms.Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
+                    }
+                };
+                timer.Start();
+
+                ((System.Windows.Forms.ToolStrip)((System.Windows.Forms.Control)workspace.ActiveSmartPart).Controls.Find("tsTray", true).Single()).Items[0].PerformClick();
+
+                CollectionAssert.AreEqual(new[] { "Allgemein", "chkUseBetreffAuswahl" }, pages);
+            }
+            finally {
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>A Diva2 mailbox document's metadata (offline test mailbox) becomes its tray document's index data, so
+        /// the mask shows the client and the year when the document is selected.</summary>
+        [TestMethod]
+        public void MailboxMetadataReachesTheMaskOfTheTrayDocument() {
+            var sample = Path.Combine(OfflineTestHelper.TestResourcesDirectoryPath, "Diva2_" + Guid.NewGuid().ToString("N"));
+            var createdRoot = !Directory.Exists(OfflineTestHelper.TestResourcesDirectoryPath);
+            var inbox = Inbox();
+            try {
+                Directory.CreateDirectory(sample);
+                File.WriteAllText(Path.Combine(sample, "metatData.json"),
+                    "{\"tax-type\":\"ESt\",\"type\":\"Bescheid\",\"year\":2025,\"master-client-number\":\"10042\",\"date\":\"2026-03-01\",\"filename\":\"Bescheid.pdf\"}");
+                File.WriteAllBytes(Path.Combine(sample, "Bescheid.pdf"), new byte[] { 37, 80, 68, 70, 45 });
+                var root = TrayRoot(inbox);
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Dokumentekorb.Communication.Diva2.Business");
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+
+                var items = tray.IndexMask.DeserializeIndexData(tray.Documents.Single().IndexData).IndexDataItems.ToDictionary(i => i.Key, i => i.Value);
+                Assert.AreEqual("10042", items["IndexMask.Client"]);
+                Assert.AreEqual("ESt", items["IndexMask.DivaTaxType"]);
+                Assert.AreEqual((short?)2025, tray.IndexMask.SelectedYearOfAssessment);
+            }
+            finally {
+                Directory.Delete(createdRoot ? OfflineTestHelper.TestResourcesDirectoryPath : sample, true);
+                Directory.Delete(inbox, true);
+            }
+        }
+
+        /// <summary>Without the mailbox (no offline test folder, no online client) the Diva2 provider's failed read counts as
+        /// its error.</summary>
+        [TestMethod]
+        public void FailedMailboxReadCountsAsTheProvidersError() {
+            if (Directory.Exists(OfflineTestHelper.TestResourcesDirectoryPath)) {
+                Assert.Inconclusive("An offline test mailbox exists on this machine.");
+            }
+
+            var root = TrayRoot(Inbox());
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Dokumentekorb.Communication.Diva2.Business");
+
+            var result = root.Services.Get<IDivaDataProviderExtender>(true).ProvideData(null);
+
+            Assert.AreEqual("The online Diva2 mailbox client is not available.", result.Errors.Single());
+        }
+
         /// <summary>The plug-in's external-data provider (002) turns the metadata of a tax-office mailbox document into
         /// the document's index data: client, year of assessment and tax type under the mask's keys.</summary>
         [TestMethod]
