@@ -126,6 +126,20 @@ namespace PeldeRel.Suite.Tests {
                 request.Parameters.Select(p => p.Key + "=" + p.Value).ToList());
         }
 
+        /// <summary>The tray started by the app launcher for scanning: its start parameters (the launcher's AdditionalInfo
+        /// "/ScanStart=1", as the scan add-on asks for it) tell the start for scanning; other parameters do not.</summary>
+        [TestMethod]
+        public void TrayStartParametersTellTheStartForScanning() {
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+            var start = root.Services.Get<PeldeRel.Dokumentekorb.Business.IDocTrayStartParametersManager>(true);
+
+            start.Init(null, new Dictionary<string, string> { { "EnterpriseNumber", "5" } });
+            Assert.IsFalse(start.ScanStart);
+            start.Init(null, new Dictionary<string, string> { { "AdditionalInfo", "/ScanStart=1" }, { "AppId", Guid.NewGuid().ToString() } });
+            Assert.IsTrue(start.ScanStart);
+        }
+
         /// <summary>Without a scanner (TWAIN or WIA) the scan layer lists no source and opens none.</summary>
         [TestMethod]
         public void ScanLayerFindsNoScannerOnThisMachine() {

@@ -1,6 +1,6 @@
 /*
  * Takes over the start parameters the app launcher gave the document tray (the target productivity and the parameters,
- * AppId among them). Written from its caller in 047.
+ * AppId among them); whether it was started for scanning. Written from its callers in 047.
  */
 namespace PeldeRel.Dokumentekorb.Business
 {
@@ -10,5 +10,7 @@ namespace PeldeRel.Dokumentekorb.Business
     public interface IDocTrayStartParametersManager
     {
         void Init(TargetProductivity targetProductivity, Dictionary<string, string> parameters);
+
+        bool ScanStart { get; }
     }
 }

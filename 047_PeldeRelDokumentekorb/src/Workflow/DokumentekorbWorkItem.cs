@@ -23,6 +23,7 @@
  *   association or company view of 071, text boxes bound to the tax-office mask's main fields); choosing another document
  *   hands it to the mask, which stores its index data on the one left. Its "Einstellungen" button opens the tray's
  *   settings dialog: the global settings page and the pages of the plug-in's settings extension (002).
+ * A start for scanning (/ScanStart=1, from the scan add-on) is traced; what the tray does then is not in the repo.
  * The plug-ins that hold the parts are loaded by the program's configuration (app.config "PlugIns").
  */
 namespace PeldeRel.Dokumentekorb.Workflow
@@ -74,6 +75,12 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 if (this.Services.Get<IInstalledEnvironmentManager>()?.GetInstalledEnvironment()?.IsCompanyBusiness == true)
                 {
                     this.CompanyMask = this.Items.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company.CompanyMaskPresentation>();
+                }
+
+                if (this.Services.Get<IDocTrayStartParametersManager>()?.ScanStart == true)
+                {
+                    // The tray's scan mode is not in this repository: the start for scanning shows the tray as it is.
+                    Tracer.Information(Namespace.TraceCategory, "Started for scanning (/ScanStart=1)");
                 }
 
                 this.StartAutomationExtender();
