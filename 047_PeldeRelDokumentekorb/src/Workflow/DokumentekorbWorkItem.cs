@@ -4,8 +4,8 @@
  * has only its start-up shell). It sets going the tray's parts that are built so far:
  * - the automation (PEA or Fred client): the IAutomationExtender whose type-catalog name the root state
  *   "PeldeRel.Dokumentekorb.State.DocTrayGlobals.PeaAutomationExtenderEntryPoint" holds (taken from the program's
- *   setting of that name where the state has none) is created among this work item's items and run; 133's PEA manager
- *   finds it there;
+ *   setting of that name where the state has none) is created among the root work item's items and run; 133's PEA
+ *   manager finds it there;
  * - each tray data provider found in the services (the Diva2 mailbox, 013) is activated and asked for its documents,
  *   which it puts into the tray's import folder; what each brought in is traced; the metadata that came with a file
  *   (the mailbox's client number and tax type) becomes its document's index data through the plug-in's external-data
@@ -274,7 +274,8 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 return;
             }
 
-            this.AutomationExtender = this.Items.AddNew(type, entryPoint) as IAutomationExtender;
+            // 133's PEA manager looks for it below the root work item, whose child work items the shell work item (a service) is not among.
+            this.AutomationExtender = this.RootWorkItem.Items.AddNew(type, entryPoint) as IAutomationExtender;
             (this.AutomationExtender as WorkItem)?.Run();
             Tracer.Information(Namespace.TraceCategory, "Automation extender {0} running, enabled: {1}", type.Name, this.AutomationExtender?.Enabled);
         }
