@@ -46,6 +46,9 @@ namespace PeldeRel.Suite.Tests
         private Dictionary<string, string> environment;
         private System.Windows.Forms.Timer reportTimer;
 
+        /// <summary>The settings through which the DMS data access of this process finds the DMS database.</summary>
+        private static readonly string[] DmsSettings = { "Torderel.Framework.SqlServer", "Torderel.PeldeRel.DmsConfigurationFile" };
+
         private static string Root
         {
             get
@@ -84,6 +87,7 @@ namespace PeldeRel.Suite.Tests
         public void StopServer()
         {
             this.reportTimer?.Dispose();
+            foreach (var setting in DmsSettings) Environment.SetEnvironmentVariable(setting, null);
             this.server.Dispose();
             Directory.Delete(this.work, true);
         }
@@ -568,7 +572,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void RecycleBinDelete_MovesTheFoundDocumentsIntoTheRecycleBinAndReportsEachOne()
         {
-            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (1, 'H1', 'U1', 0), (2, 'H2', 'U2', 0)");
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (1, 'H1', 'U1', 0, 'R1'), (2, 'H2', 'U2', 0, 'R2'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (1, 7), (2, 7)");
             var actions = this.DocumentActions(out var reports);
 
             Assert.IsTrue(actions.ExecuteAction(new List<string> { "U1", "U9" }, 7, "I_ARCHIV", DocumentActionContext.Delete));
@@ -580,12 +584,12 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void RecycleBinRestore_AfterTheUsersYesTakesTheDocumentOutAndShowsTheRestoreReport()
         {
-            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (3, 'H3', 'U3', 65002), (4, 'H4', 'U4', 65002)");
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (3, 'H3', 'U3', 65002, 'R3'), (4, 'H4', 'U4', 65002, 'R4'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (3, 7), (4, 7)");
             var actions = this.DocumentActions(out var reports);
 
             Assert.IsTrue(actions.ExecuteAction(new List<string> { "U3" }, 7, "I_ARCHIV", DocumentActionContext.RestoreFromRecyclebin));
 
-            CollectionAssert.AreEqual(new[] { "U3 0", "U4 65002" }, this.Rows("SELECT [UNIQUE_DOK_ID], [SYSINDEXSTATE] FROM [dbo].[I_ARCHIV] ORDER BY [XXSYSID]"));
+            CollectionAssert.AreEqual(new[] { "U3 1", "U4 65002" }, this.Rows("SELECT [UNIQUE_DOK_ID], [SYSINDEXSTATE] FROM [dbo].[I_ARCHIV] ORDER BY [XXSYSID]"));
             Assert.AreEqual("Ergebnis des Wiederherstellens aus dem Papierkorb", reports.Single().Key);
             CollectionAssert.AreEqual(new[] { "U3 wiederhergestellt " }, reports.Single().Value);
         }
@@ -593,7 +597,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void RecycleBinPurge_DeletesOnlyDocumentsInTheRecycleBin()
         {
-            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (5, 'H5', 'U5', 65002), (6, 'H6', 'U6', 0)");
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (5, 'H5', 'U5', 65002, 'R5'), (6, 'H6', 'U6', 0, 'R6'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (5, 7), (6, 7)");
             var actions = this.DocumentActions(out var reports);
 
             Assert.IsTrue(actions.ExecuteAction(new List<string> { "U5", "U6" }, 7, "I_ARCHIV", DocumentActionContext.Purge));
@@ -605,7 +609,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void RecycleBinClear_FromTheMaskRequestPurgesTheWholeRecycleBinOfTheArchive()
         {
-            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE]) VALUES (7, 'H7', 'U7', 65002), (8, 'H8', 'U8', 0), (9, 'H9', 'U9', 65663)");
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (7, 'H7', 'U7', 65002, 'R7'), (8, 'H8', 'U8', 0, 'R8'), (9, 'H9', 'U9', 65663, 'R9'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (7, 7), (8, 7), (9, 7)");
             var actions = this.DocumentActions(out _);
 
             Assert.IsTrue(actions.ComExecuteAction(new MultiIndexRequestData { ArchiveName = "I_ARCHIV", AllDocumentsCount = 2 }, 7, DocumentActionContext.ClearRecyclebin));
@@ -669,14 +673,15 @@ namespace PeldeRel.Suite.Tests
 
         /// <summary>
         /// The recycle-bin actions as TorriRio's CMask reaches them: the DMS service provider's document action service
-        /// (its own work item with the recycle-bin plug-in loaded). The shared layer has no document DTO and mapper, so
-        /// the archive documents of the DMS database come from ArchiveTable (tests/DmsServiceProviderMetadata.xml names
-        /// it as the composite service of documents of I_ARCHIV). Every message box is answered Yes (or closed), and
+        /// (its own work item with the recycle-bin plug-in loaded), over the archive documents of the DMS database (the
+        /// shared layer's archive composite service, data manager, mapper and document DTO). Every message box is answered Yes (or closed), and
         /// every report shown is closed and kept (title, rows as "column column ...").
         /// </summary>
         private IDmsDocumentActionService DocumentActions(out List<KeyValuePair<string, List<string>>> reports)
         {
-            ArchiveTable.ConnectionString = this.server.ConnectionString(DatabasePath);
+            foreach (var setting in DmsSettings) Environment.SetEnvironmentVariable(setting, this.environment[setting]);
+            // The signed-in user is DMS user 7, whom the documents' access lists name.
+            this.Execute("INSERT INTO [dbo].[XSUSR_SCHEMA] ([ID], [ANMELDENAME], [SYSINDEXSTATE], [SYSROWID]) VALUES (7, '" + Environment.UserName + "', 0, 'S7')");
             var shown = new List<KeyValuePair<string, List<string>>>();
             reports = shown;
             var timer = this.reportTimer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -715,69 +720,6 @@ namespace PeldeRel.Suite.Tests
             {
                 connection.Open();
                 new SqlCommand(sql, connection).ExecuteNonQuery();
-            }
-        }
-
-        /// <summary>The archive documents (dbo.I_ARCHIV) of the DMS database as the document data-model access gives them.</summary>
-        [Torderel.PeldeRel.Shared.Interfaces.DmsService(typeof(IDmsDocument), Argument = "IDmsDocument_CompositeService_CtxtDocument_I_ARCHIV")]
-        public sealed class ArchiveTable : Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccess<IDmsDocument>, Torderel.PeldeRel.Shared.Base.PrivateInterfaces.IEnvironmentInfoExtensible
-        {
-            internal static string ConnectionString { get; set; }
-
-            private string connectionString => ConnectionString;
-
-            public void SetEnvironmentInfoUnit<TInfoUnit>(TInfoUnit infoUnit)
-            {
-            }
-
-            public IEnumerable<IDmsDocument> Read(params System.Linq.Expressions.Expression<Func<IDmsDocument, bool>>[] filterExpressions)
-            {
-                var documents = new List<IDmsDocument>();
-                using (var connection = new SqlConnection(this.connectionString))
-                {
-                    connection.Open();
-                    using (var reader = new SqlCommand("SELECT [XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE] FROM [dbo].[I_ARCHIV]", connection).ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            var document = new Mock<IDmsDocument>();
-                            document.SetupAllProperties();
-                            document.Object.XxSysId = reader.GetInt32(0);
-                            document.Object.XhDoc = reader.GetString(1);
-                            document.Object.UniqueDocId = reader.GetString(2);
-                            document.Object.SysIndexState = reader.GetInt32(3);
-                            documents.Add(document.Object);
-                        }
-                    }
-                }
-
-                return documents.Where(d => filterExpressions.All(f => f.Compile()(d))).ToList();
-            }
-
-            public IDmsDocument ReadSingle(params System.Linq.Expressions.Expression<Func<IDmsDocument, bool>>[] filterExpressions) => this.Read(filterExpressions).SingleOrDefault();
-
-            public void Update(IDmsDocument dto)
-                => this.Write("UPDATE [dbo].[I_ARCHIV] SET [SYSINDEXSTATE] = @state, [SYSMODIFYUSER] = @user, [SYSTIMESTAMP] = @time WHERE [UNIQUE_DOK_ID] = @id",
-                    new SqlParameter("@state", dto.SysIndexState), new SqlParameter("@user", dto.SysModifyUser), new SqlParameter("@time", dto.SysTimeStamp), new SqlParameter("@id", dto.UniqueDocId));
-
-            public int Delete(System.Linq.Expressions.Expression<Func<IDmsDocument, bool>> filterExpression = null)
-                => this.Read(filterExpression ?? (d => true)).Sum(d => this.Write("DELETE FROM [dbo].[I_ARCHIV] WHERE [UNIQUE_DOK_ID] = @id", new SqlParameter("@id", d.UniqueDocId)));
-
-            public Torderel.PeldeRel.Shared.Interfaces.Services.Data.IDmsDataModelAccessResult<IDmsDocument> ReadMultiple() => throw new NotSupportedException();
-
-            public void Insert(IDmsDocument dto) => throw new NotSupportedException();
-
-            public void Save(IDmsDocument dto) => throw new NotSupportedException();
-
-            private int Write(string sql, params SqlParameter[] parameters)
-            {
-                using (var connection = new SqlConnection(this.connectionString))
-                {
-                    connection.Open();
-                    var command = new SqlCommand(sql, connection);
-                    command.Parameters.AddRange(parameters);
-                    return command.ExecuteNonQuery();
-                }
             }
         }
 

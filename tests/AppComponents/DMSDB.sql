@@ -9,7 +9,14 @@ INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_D
     VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', '2020-01-01 00:00:00', 'ALT', 0, 'OLD1');
 -- The archive documents the recycle-bin actions move, restore and purge (SYSINDEXSTATE above 65000: in the recycle bin).
 CREATE TABLE [dbo].[I_ARCHIV] ([XXSYSID] int NOT NULL, [XHDOC] nvarchar(50) NULL, [UNIQUE_DOK_ID] nvarchar(36) NULL,
-    [SYSINDEXSTATE] int NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL);
+    [SYSINDEXSTATE] int NULL, [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSROWID] nvarchar(44) NULL);
+-- Who may see which archive document (the document data manager reads only those of the user's ids).
+CREATE TABLE [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID] int NOT NULL, [MULTIVAL] int NOT NULL);
+-- The DMS users (the signed-in user's id is the one the access lists name).
+CREATE TABLE [dbo].[XSUSR_SCHEMA] ([ID] int NOT NULL, [ANMELDENAME] nvarchar(100) NULL, [EMAIL] nvarchar(100) NULL, [KURZNAME] nvarchar(50) NULL,
+    [LANGNAME] nvarchar(100) NULL, [VOLLNAME] nvarchar(100) NULL, [VORNAME] nvarchar(100) NULL, [NUKO] nvarchar(50) NULL, [NUKO_KUERZEL] nvarchar(50) NULL,
+    [NUKO_NACHNAME] nvarchar(100) NULL, [NUKO_VORNAME] nvarchar(100) NULL, [PNR] nvarchar(50) NULL, [USER_STATUS] nvarchar(50) NULL,
+    [SYSTIMESTAMP] datetime NULL, [SYSMODIFYUSER] nvarchar(50) NULL, [SYSINDEXSTATE] int NULL, [SYSROWID] nvarchar(32) NULL);
 -- The persons the person browse dialog lists (the columns 005's person data manager reads).
 CREATE TABLE [dbo].[N_PERSON] (
     [PERSON_ID] nvarchar(50) NOT NULL,
