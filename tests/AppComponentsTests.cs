@@ -607,14 +607,18 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void RecycleBinClear_FromTheMaskRequestPurgesTheWholeRecycleBinOfTheArchive()
+        public void RecycleBinClear_FromTorriRiosMaskPurgesTheWholeRecycleBinOfTheArchive()
         {
             this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (7, 'H7', 'U7', 65002, 'R7'), (8, 'H8', 'U8', 0, 'R8'), (9, 'H9', 'U9', 65663, 'R9'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (7, 7), (8, 7), (9, 7)");
-            var actions = this.DocumentActions(out _);
+            this.DocumentActions(out var reports);
+            string archive = "I_ARCHIV";
+            int userId = 7;
 
-            Assert.IsTrue(actions.ComExecuteAction(new MultiIndexRequestData { ArchiveName = "I_ARCHIV", AllDocumentsCount = 2 }, 7, DocumentActionContext.ClearRecyclebin));
+            // As a mask script calls it: TorriRio's CMask, whose document action service the DMS service provider gives.
+            Assert.IsTrue(new TorriRio.CMaskClass().ClearRecyclebin(ref archive, ref userId));
 
             CollectionAssert.AreEqual(new[] { "U8" }, this.Rows("SELECT [UNIQUE_DOK_ID] FROM [dbo].[I_ARCHIV]"));
+            CollectionAssert.AreEqual(new[] { "U7 gelöscht ", "U9 gelöscht " }, reports.Single().Value);
         }
 
         [TestMethod]
