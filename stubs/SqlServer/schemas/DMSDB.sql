@@ -138,6 +138,14 @@ CREATE TABLE [dbo].[I_ARCHIV] (
 )
 GO
 
+-- Who may see which archive document: the document's XXSYSID and a user or group id (the document data manager
+-- reads only the documents of the signed-in user's ids).
+CREATE TABLE [dbo].[I_ARCHIVSysACLUserList] (
+    [MULTISYSID] int NOT NULL,
+    [MULTIVAL] int NOT NULL
+)
+GO
+
 CREATE TABLE [dbo].[I_BELEG] (
     [XXSYSID] int NOT NULL,
     [XHDOC] nvarchar(50) NULL,
