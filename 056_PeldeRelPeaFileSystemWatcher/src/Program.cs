@@ -35,9 +35,10 @@ namespace PeldeRel.Pea.FileSystemWatcher
 
   /// <summary>
   /// Keeps the parsed parameters, the parent timer and the lazily created plug-in work item as
-  /// instance state shared by Start and the timer callback.
+  /// instance state shared by Start and the timer callback. The root is a UI work item: the plug-in's analyse manager
+  /// (053) asks for one.
   /// </summary>
-  internal class Program : Application<WorkItem>
+  internal class Program : Application<Torderel.Framework.PresentationModel.UIWorkItem>
   {
     #region public methods
 
