@@ -207,6 +207,40 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void ArrivingPdf_IsStoredOnce_AndSentToTheRecognitionServer() {
+            // The default analyse types (.tif;.tiff;.pdf); the tray's data path (K0005210) names the database to analyse.
+            File.WriteAllText(Path.Combine(_work, "Components.xml"), "<components><component id=\"K0005210\"><dataCategory name=\"DATA\" active=\"" + _work + "\" /></component></components>");
+            using (var recognition = RecognitionServerStandIn.Start()) {
+                var watcher = Start(Program("056_PeldeRelPeaFileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
+                    "-observeddirectory:" + Inbox + " -databasefilename:" + Path.Combine(_work, "TRAYPDF.MDF") + " -username:tester -forcepolling:true -pollinginterval:1" +
+                    " -minfileagebeforeanalyzing:0 -waittimebetweendocuments:100 -parentprocessid:" + Process.GetCurrentProcess().Id,
+                    s => {
+                        s.EnvironmentVariables["Torderel.Framework.SqlServer"] = "127.0.0.1," + _sqlPort;
+                        s.EnvironmentVariables["Torderel.Framework.MessagingFolder"] = Path.Combine(_work, "bus");
+                        s.EnvironmentVariables["Torderel.Framework.ComponentsFile"] = Path.Combine(_work, "Components.xml");
+                        s.EnvironmentVariables["PeldeRel.Recognition.Server"] = "127.0.0.1";
+                        s.EnvironmentVariables["PeldeRel.Recognition.Port"] = recognition.Port.ToString();
+                    });
+                try {
+                    File.WriteAllText(Path.Combine(Inbox, "scan.pdf"), "%PDF-1.4");
+
+                    Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "scan.pdf")), 60), "the PDF was not taken");
+                    var line = recognition.RecordedUntil(r => r.Any(l => l.StartsWith("AnalyseDocumentAsync "))).Single(l => l.StartsWith("AnalyseDocumentAsync "));
+                    StringAssert.Contains(line, "DB: " + Path.Combine(_work, "DOCTRAY.MDF"));
+                    using (var connection = new SqlConnection(_sqlServer.ConnectionString("TRAYPDF"))) {
+                        connection.Open();
+                        var guid = line.Split(' ')[1];
+                        Assert.AreEqual(1, new SqlCommand("SELECT COUNT(*) FROM TORDEREL.u_dot_Document WHERE Name = 'scan'", connection).ExecuteScalar());
+                        Assert.AreEqual(guid, new SqlCommand("SELECT Guid FROM TORDEREL.u_dot_Document WHERE Name = 'scan'", connection).ExecuteScalar().ToString());
+                    }
+                }
+                finally {
+                    Stop(watcher);
+                }
+            }
+        }
+
+        [TestMethod]
         public void FileMasks_OfTheTray_LimitTheImportToTheirTypes() {
             // 053 starts the watcher with the import folder's masks joined by '&'.
             var watcher = StartWatcher(_sqlPort, "DOCTRAY", "-FileMasks:*.pdf&*.tif");

@@ -1,7 +1,8 @@
 /*
  * Start of the PEA diagnostics tool (its own start is not in the repository): the shortest one that creates the tool's
  * work items with their views and sets them going. A root work item with the recognition client helper (plug-in
- * PeldeRel.Recognition.ClientHelperPlugIn) and the tool's managers (recognition service, service administration)
+ * PeldeRel.Recognition.ClientHelperPlugIn) and the tool's managers (recognition service with the analysis results of
+ * its queue, service administration)
  * shows one tab per tool page: service administration, queue (with the analysis result of an entry), data paths,
  * tracing, configuration, the file system watcher's settings and the subject mapping (the PEA database through the
  * PEA client's data layer, 053). Each page it opens is
@@ -37,6 +38,7 @@ namespace PeldeRel.Pea.Diag
             var root = new UIWorkItem();
             root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
             root.Services.AddNew<DDAManager, IDDAManager>();
+            root.Services.AddNew<DdaResultController, IDdaResultController>();
             root.Services.AddNew<ServiceAdminManager, IServiceAdminManager>();
             root.Services.AddNew<FileSystemWatcherManager, IFileSystemWatcherManager>();
             root.Services.AddNew<DbConnectionManager, IDbConnectionController>();

@@ -3,7 +3,10 @@
 // "ReinitializeMatchingTable <table>" / "ReinitializeMatchingServer" on its output, answering that the reload worked.
 // Its active data path and central configuration server are the settings RecognitionServer.DataPath and
 // RecognitionServer.CentralConfigurationServer (environment); its lifetime status says the Smartfix engine is missing.
-// Calls for the analysis queue, tracing and the Smartfix engine, which this machine has none of, are refused.
+// It keeps its trace level (start: setting RecognitionServer.TraceLevel, default 0), whether categories are traced and
+// whether the Smartfix expert log is on; a reload of the engine (with or without expert log) switches the log and
+// answers that the engine is missing. The trace categories and subsystems are the keys of the sections [Categories]
+// and [Subsystems] of product.ini in the data path. The analysis queue is AnalysisQueue's.
 namespace RecognitionServer
 {
     using System;
@@ -18,6 +21,12 @@ namespace RecognitionServer
         private readonly Dictionary<ConfigDictionaryKey, string> configDictionary = new Dictionary<ConfigDictionaryKey, string>();
 
         private readonly TextWriter record;
+
+        private int traceLevel = StartTraceLevel;
+
+        private bool includeCategories;
+
+        private bool expertLog;
 
         public DiagnosticServices(TextWriter record)
         {
@@ -59,9 +68,9 @@ namespace RecognitionServer
             this.Record("ReinitializeMatchingTable " + table);
         }
 
-        public IList<string> ReinitializeSmartfixAsync() => throw Refused();
+        public IList<string> ReinitializeSmartfixAsync() => this.ReinitializeSmartfix(false);
 
-        public IList<string> ReinitializeSmartfixWithExpertLogAsync() => throw Refused();
+        public IList<string> ReinitializeSmartfixWithExpertLogAsync() => this.ReinitializeSmartfix(true);
 
         /// <summary>The server runs, without a Smartfix engine (there is none on this machine).</summary>
         public LifetimeStatus GetLifetimeStatus() => LifetimeStatus.SmartfixError;
@@ -72,23 +81,67 @@ namespace RecognitionServer
         /// <summary>The central configuration server the server uses: setting RecognitionServer.CentralConfigurationServer.</summary>
         public string GetActiveCentralConfigurationServer() => Environment.GetEnvironmentVariable("RecognitionServer.CentralConfigurationServer");
 
-        public bool SetTracing(int traceLevel, bool includeCategories) => throw Refused();
+        public bool SetTracing(int traceLevel, bool includeCategories)
+        {
+            this.traceLevel = traceLevel;
+            this.includeCategories = includeCategories;
+            this.Record($"SetTracing {traceLevel} {includeCategories}");
+            return true;
+        }
 
-        public bool ResetTracing() => throw Refused();
+        public bool ResetTracing() => this.SetTracing(StartTraceLevel, false);
 
-        public List<QueueEntry> GetQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.None, RecognitionProgress progress = RecognitionProgress.None, ErrorType errorType = ErrorType.None) => throw Refused();
+        public List<QueueEntry> GetQueueEntries(string userId = null, RecognitionStatus status = RecognitionStatus.None, RecognitionProgress progress = RecognitionProgress.None, ErrorType errorType = ErrorType.None) =>
+            AnalysisQueue.Entries(userId, status, progress, errorType);
 
-        public bool ResetRecognitionStatus(Guid guid) => throw Refused();
+        public bool ResetRecognitionStatus(Guid guid)
+        {
+            this.Record("ResetRecognitionStatus " + guid);
+            return AnalysisQueue.Reset(guid);
+        }
 
-        public bool DeleteFromQueue(Guid guid) => throw Refused();
+        public bool DeleteFromQueue(Guid guid)
+        {
+            this.Record("DeleteFromQueue " + guid);
+            return AnalysisQueue.Delete(guid);
+        }
 
-        public List<string> GetCategories() => throw Refused();
+        public List<string> GetCategories() => ProductIniSection("Categories");
 
-        public List<string> GetSubsystems() => throw Refused();
+        public List<string> GetSubsystems() => ProductIniSection("Subsystems");
 
-        public bool IsExpertLogActivated() => throw Refused();
+        public bool IsExpertLogActivated() => this.expertLog;
 
-        private static FaultException Refused() => new FaultException("The recognition server stand-in has no analysis engine.");
+        private static int StartTraceLevel => int.TryParse(Environment.GetEnvironmentVariable("RecognitionServer.TraceLevel"), out var level) ? level : 0;
+
+        /// <summary>The keys of a section of product.ini in the data path (none without the file).</summary>
+        private List<string> ProductIniSection(string section)
+        {
+            var keys = new List<string>();
+            var file = Path.Combine(this.GetActiveDataPath() ?? string.Empty, "product.ini");
+            var inSection = false;
+            foreach (var line in File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+            {
+                var text = line.Trim();
+                if (text.StartsWith("["))
+                {
+                    inSection = string.Equals(text.Trim('[', ']'), section, StringComparison.OrdinalIgnoreCase);
+                }
+                else if (inSection && text.Length > 0 && !text.StartsWith(";"))
+                {
+                    keys.Add(text.Split('=')[0].Trim());
+                }
+            }
+
+            return keys;
+        }
+
+        private IList<string> ReinitializeSmartfix(bool withExpertLog)
+        {
+            this.expertLog = withExpertLog;
+            this.Record("ReinitializeSmartfix expert log " + withExpertLog);
+            return new List<string> { "Smartfix engine not found on " + Environment.MachineName };
+        }
 
         private void Record(string line)
         {

@@ -2,7 +2,7 @@
 // over basic HTTP at http://127.0.0.1:<port>/PeldeRel.Recognition/DiagnosticServices, as the client helper reaches it,
 // and its recognition service (IRecognitionServices) at .../PeldeRel.Recognition/RecognitionServices.
 // Start: RecognitionServer.exe [-port N] (default 8735). It prints "listening on <address>" once it accepts calls, and
-// one line per request it records (see DiagnosticServices); it stops at the end of its input or on Ctrl+C.
+// one line per request it records (see DiagnosticServices); it runs until it is stopped (Ctrl+C, kill).
 namespace RecognitionServer
 {
     using System;
@@ -33,9 +33,13 @@ namespace RecognitionServer
                 recognitionHost.Open();
                 Console.WriteLine("listening on " + address);
                 Console.Out.Flush();
-                while (Console.In.ReadLine() != null)
+                var stopped = new System.Threading.ManualResetEvent(false);
+                Console.CancelKeyPress += (sender, e) =>
                 {
-                }
+                    e.Cancel = true;
+                    stopped.Set();
+                };
+                stopped.WaitOne();
             }
 
             return 0;

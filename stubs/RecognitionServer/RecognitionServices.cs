@@ -1,7 +1,8 @@
 // Stand-in for the recognition server's recognition service: a plain stand-in, as this machine has no recognition
 // engine. It accepts an analysis instruction that names the steps of its operations, records it as a line
 // "AnalyseDocumentAsync <document guid> sync <steps> async <steps> <repository content>" on its output and answers
-// Success; an instruction without steps to run is answered NoAnalyseInstruction. No analysis runs.
+// Success; an instruction without steps to run is answered NoAnalyseInstruction. No analysis runs: the instruction's
+// entry in the analysis queue (AnalysisQueue) ends with the error that there is no engine.
 namespace RecognitionServer
 {
     using System.IO;
@@ -35,6 +36,7 @@ namespace RecognitionServer
                 string.Join(",", async.StepNamesToExecute),
                 string.Join(" | ", async.RepositoryContent.Select(c => c.ToString())));
             this.record.Flush();
+            AnalysisQueue.Add(analyseInstruction);
             return DocumentAnalyseState.Success;
         }
     }
