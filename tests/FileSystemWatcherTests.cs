@@ -212,7 +212,7 @@ namespace PeldeRel.Suite.Tests {
             File.WriteAllText(Path.Combine(_work, "Components.xml"), "<components><component id=\"K0005210\"><dataCategory name=\"DATA\" active=\"" + _work + "\" /></component></components>");
             using (var recognition = RecognitionServerStandIn.Start()) {
                 var watcher = Start(Program("056_PeldeRelPeaFileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
-                    "-observeddirectory:" + Inbox + " -databasefilename:" + Path.Combine(_work, "TRAYPDF.MDF") + " -username:tester -forcepolling:true -pollinginterval:1" +
+                    "-observeddirectory:" + Inbox + " -databasefilename:" + Path.Combine(_work, "DOCTRAY.MDF") + " -username:tester -forcepolling:true -pollinginterval:1" +
                     " -minfileagebeforeanalyzing:0 -waittimebetweendocuments:100 -parentprocessid:" + Process.GetCurrentProcess().Id,
                     s => {
                         s.EnvironmentVariables["Torderel.Framework.SqlServer"] = "127.0.0.1," + _sqlPort;
@@ -220,18 +220,20 @@ namespace PeldeRel.Suite.Tests {
                         s.EnvironmentVariables["Torderel.Framework.ComponentsFile"] = Path.Combine(_work, "Components.xml");
                         s.EnvironmentVariables["PeldeRel.Recognition.Server"] = "127.0.0.1";
                         s.EnvironmentVariables["PeldeRel.Recognition.Port"] = recognition.Port.ToString();
+                        s.EnvironmentVariables["Torderel.Framework.TraceFile"] = TraceFile;
+                        s.EnvironmentVariables["Torderel.Framework.TraceLevel"] = "Information";
                     });
                 try {
-                    File.WriteAllText(Path.Combine(Inbox, "scan.pdf"), "%PDF-1.4");
+                    File.WriteAllText(Path.Combine(Inbox, "bescheid.pdf"), "%PDF-1.4");
 
-                    Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "scan.pdf")), 60), "the PDF was not taken");
+                    Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "bescheid.pdf")), 60), "the PDF was not taken: " + (File.Exists(TraceFile) ? string.Join("\n", Trace().Split('\n').Where(l => l.Contains("Warning") || l.Contains("Error")).Take(5)) : "no trace"));
                     var line = recognition.RecordedUntil(r => r.Any(l => l.StartsWith("AnalyseDocumentAsync "))).Single(l => l.StartsWith("AnalyseDocumentAsync "));
                     StringAssert.Contains(line, "DB: " + Path.Combine(_work, "DOCTRAY.MDF"));
-                    using (var connection = new SqlConnection(_sqlServer.ConnectionString("TRAYPDF"))) {
+                    using (var connection = new SqlConnection(_sqlServer.ConnectionString("DOCTRAY"))) {
                         connection.Open();
                         var guid = line.Split(' ')[1];
-                        Assert.AreEqual(1, new SqlCommand("SELECT COUNT(*) FROM TORDEREL.u_dot_Document WHERE Name = 'scan'", connection).ExecuteScalar());
-                        Assert.AreEqual(guid, new SqlCommand("SELECT Guid FROM TORDEREL.u_dot_Document WHERE Name = 'scan'", connection).ExecuteScalar().ToString());
+                        Assert.AreEqual(1, new SqlCommand("SELECT COUNT(*) FROM TORDEREL.u_dot_Document WHERE Name = 'bescheid'", connection).ExecuteScalar());
+                        Assert.AreEqual(guid, new SqlCommand("SELECT Guid FROM TORDEREL.u_dot_Document WHERE Name = 'bescheid'", connection).ExecuteScalar().ToString());
                     }
                 }
                 finally {

@@ -173,6 +173,8 @@ namespace PeldeRel.Suite.Tests {
             // Two clients with three addresses; the inactive client is left out.
             Assert.AreEqual(3, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT")));
             Assert.AreEqual("Anna", Scalar("SELECT VORNAME FROM smartfix.MANDANT WHERE NUMMER = '10002'"));
+            // The client's business phone and e-mail (usage COMMUNICATION) reach each of its rows.
+            Assert.AreEqual(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.MANDANT WHERE TELEFON = '0911 123456' AND EMAIL = 'info@baeckerei-huber.example'")));
             Assert.AreEqual("0911 3998-0", Scalar("SELECT TELEFON FROM smartfix.INSTITUTION WHERE INST_ID = '9241,DE' AND STRASSE_POSTFACH = 'Kirchenweg 10'"));
             Assert.AreEqual(4, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM smartfix.INSTITUTION")));
             CollectionAssert.IsSubsetOf(new[] { "ReinitializeMatchingTable MANDANT", "ReinitializeMatchingTable INSTITUTION" }, _recognition.RecordedUntil(l => l.Contains("ReinitializeMatchingTable INSTITUTION"), before));

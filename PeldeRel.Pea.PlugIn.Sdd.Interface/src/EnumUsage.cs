@@ -1,7 +1,9 @@
 // PeldeRel.Pea.PlugIn.Sdd.Interface: the Sdd master-data plug-in's contracts (the assembly is missing from the repo).
 namespace PeldeRel.Pea.PlugIn.Sdd.Interface
 {
-    /// <summary>Usage of an address, communication or tax-office link. Office is the institutions' default relation and Tax the advisor relation, the usages the matching tables read.</summary>
+    /// <summary>Usage of an address, communication or tax-office link. Office is the communication the matching tables read:
+    /// a client's general or business contact (COMMUNICATION) and an institution's main number (its default relation,
+    /// the same usage). Tax is the advisor relation.</summary>
     public enum EnumUsage
     {
         ALL = 0,
@@ -13,7 +15,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Interface
         PAYMENT = 6,
         ADVISOR = 7,
         Tax = ADVISOR,
-        DefaultRelation = 8,
-        Office = DefaultRelation,
+        DefaultRelation = COMMUNICATION,
+        Office = COMMUNICATION,
     }
 }
