@@ -70,6 +70,7 @@ namespace PeldeRel.Suite.Tests
             RunScript(Path.Combine(root, "009_PeldeRelPeaMatchingDataData", "Database", "PEA.sql"));
             RunScript(Path.Combine(root, "053_PeldeRelPeaClientBase", "Database", "PEA.sql"));
             RunScript(Path.Combine(root, "126_PeldeRel", "Database", "PEA.sql"));
+            RunScript(Path.Combine(root, "096_PeldeRelPeaDiag", "Database", "PEA.sql"));
         }
 
         // At the end of this class, not of the run: the settings it sets must not reach the other classes' tests.
@@ -273,6 +274,76 @@ namespace PeldeRel.Suite.Tests
                 foreach (var name in settings)
                 {
                     Environment.SetEnvironmentVariable(name, null);
+                }
+            }
+        }
+
+        // 010/096: the diagnostics tool's queue page (as PeldeRel.Pea.Diag registers it): a tray document sent to
+        // recognition is in the server's queue, failed for want of an engine, and its result is read from the PEA database.
+        [TestMethod]
+        public void DiagnosticsQueuePage_ShowsTheAnalysedDocument_AndItsResult()
+        {
+            Environment.SetEnvironmentVariable("RecognitionServer.QueueDatabase", sql.ConnectionString("PEA"));
+            try
+            {
+                using (var recognition = RecognitionServerStandIn.Start())
+                {
+                    Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", recognition.Port.ToString());
+                    var root = new UIWorkItem();
+                    root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+                    var guid = Guid.NewGuid();
+                    Assert.IsTrue(root.Services.AddNew<PeaAnalyseManager, IPeaAnalyseManager>().AnalyseDocument(new AnalyseParameter
+                    {
+                        ComponentId = "K0005210", DataBaseName = "DOCTRAY.MDF", DocumentMetaData = new DocumentMetaData { Guid = guid, UserId = "me" }
+                    }));
+                    root.Services.AddNew<DDAManager, IDDAManager>();
+                    root.Services.AddNew<PeldeRel.Pea.Diag.Data.DdaResultController, PeldeRel.Pea.Diag.Data.IDdaResultController>();
+                    var page = root.WorkItems.AddNew<DdaQueueWorkItem>();
+                    page.Run();
+
+                    page.SetQueueEntries("me");
+                    var entry = ((List<PeldeRel.Pea.Diag.Interfaces.BusinessObjects.ExtendedQueueEntry>)page.State[DiagStateKeys.QueueEntries]).Single(e => e.Guid == guid);
+                    Assert.AreEqual(ErrorType.InsidersNotAvailable, entry.ErrorType);
+                    page.GetAnalyseResult(guid);
+
+                    var result = (AnalyseResult)page.State[DiagStateKeys.AnalyseResult];
+                    Assert.AreEqual(ErrorType.InsidersNotAvailable, result.ErrorType);
+                    Assert.AreEqual(DocumentState.Error, PeldeRel.Recognition.ServiceContracts.Business.AnalyserDataManager.DeserializeAnalyserData(result.ResultXml).State);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RecognitionServer.QueueDatabase", null);
+                Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", null);
+            }
+        }
+
+        // 010/096: the diagnostics tool's tracing page: the expert log is off at the start; tracing set with the expert
+        // log on reaches the server, which reloads its engine with the log.
+        [TestMethod]
+        public void DiagnosticsTracingPage_SetsTheServersTracing_AndSwitchesTheExpertLogOn()
+        {
+            using (var recognition = RecognitionServerStandIn.Start())
+            {
+                Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", recognition.Port.ToString());
+                try
+                {
+                    var root = new UIWorkItem();
+                    root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+                    root.Services.AddNew<DDAManager, IDDAManager>();
+                    var page = root.WorkItems.AddNew<DiagnosticWorkItem>();
+                    page.Run();
+                    Assert.AreEqual(false, page.State[DiagStateKeys.ExpertLogActivated]);
+
+                    page.SetTracing("3", true, true);
+
+                    var recorded = recognition.RecordedUntil(r => r.Contains("ReinitializeSmartfix expert log True"));
+                    CollectionAssert.AreEqual(new[] { "SetTracing 3 True", "ReinitializeSmartfix expert log True" }, recorded);
+                    Assert.AreEqual(true, page.State[DiagStateKeys.ExpertLogActivated]);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", null);
                 }
             }
         }
