@@ -376,7 +376,8 @@ namespace Torderel.Framework.Windows.Controls
 
         public GridColumn GetColumn(int band, int index) => this.GetColumns(band).ElementAt(index);
 
-        public GridColumn GetColumn(int band, string key) => this.GetColumns(band).FirstOrDefault(c => c.Key == key);
+        /// <summary>The column of the key, matched without regard to case as the vendor's grid does ("GUID" finds Guid).</summary>
+        public GridColumn GetColumn(int band, string key) => this.GetColumns(band).FirstOrDefault(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
 
         /// <summary>Groups band 0 by the named columns: the rows are sorted by the first of them.</summary>
         public void AddGroupByColumns(int band, IEnumerable<string> columns)
