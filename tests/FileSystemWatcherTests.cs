@@ -190,7 +190,7 @@ namespace PeldeRel.Suite.Tests {
 
                 Assert.IsFalse(File.Exists(Path.Combine(Inbox, "invoice.indi")), "the INDI file was kept");
                 Assert.AreEqual(1, subscriber.Received);
-                using (var connection = new SqlConnection(_sqlServer.ConnectionString("DOCTRAY"))) {
+                using (var connection = new SqlConnection(_sqlServer.ConnectionString(Path.Combine(_work, "DOCTRAY.MDF")))) {
                     connection.Open();
                     var analyserData = (string)new SqlCommand("SELECT AnalyzerData FROM TORDEREL.u_dot_Document WHERE Name = 'invoice'", connection).ExecuteScalar();
                     var stored = AnalyserDataManager.DeserializeAnalyserData(analyserData, false);
@@ -229,7 +229,7 @@ namespace PeldeRel.Suite.Tests {
                     Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "bescheid.pdf")), 60), "the PDF was not taken: " + (File.Exists(TraceFile) ? string.Join("\n", Trace().Split('\n').Where(l => l.Contains("Warning") || l.Contains("Error")).Take(5)) : "no trace"));
                     var line = recognition.RecordedUntil(r => r.Any(l => l.StartsWith("AnalyseDocumentAsync "))).Single(l => l.StartsWith("AnalyseDocumentAsync "));
                     StringAssert.Contains(line, "DB: " + Path.Combine(_work, "DOCTRAY.MDF"));
-                    using (var connection = new SqlConnection(_sqlServer.ConnectionString("DOCTRAY"))) {
+                    using (var connection = new SqlConnection(_sqlServer.ConnectionString(Path.Combine(_work, "DOCTRAY.MDF")))) {
                         connection.Open();
                         var guid = line.Split(' ')[1];
                         Assert.AreEqual(1, new SqlCommand("SELECT COUNT(*) FROM TORDEREL.u_dot_Document WHERE Name = 'bescheid'", connection).ExecuteScalar());

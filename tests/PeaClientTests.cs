@@ -612,8 +612,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void ConfigComponent_ReportsAnObsoleteDataPathToTheConsole_WithCurrentAndExpectedVersion()
         {
-            var path = Path.Combine(folder, "console");
-            Directory.CreateDirectory(path);
+            var path = dataPath;
             Execute("DELETE FROM TORDEREL.u_dgp_verwaltung_komponente");
             Execute("INSERT INTO TORDEREL.u_dgp_verwaltung_komponente (name, version, status) VALUES ('KERN_PEA', '12.1 (3)', 'FERTIG')");
             var console = new Console();
