@@ -54,6 +54,7 @@ namespace SqlServer
             if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string a = TranslateAlterTable(t); if (a != null) return a; }
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
             if (t[0].Is("UPDATE")) t = UpdateFrom(t);
+            if (t[0].Is("DELETE")) t = DeleteFrom(t);
             if (t[0].Is("SELECT")) t = SelectAliases(t);
             return Render(Rewrite(t));
         }
@@ -167,6 +168,64 @@ namespace SqlServer
             }
             return r;
         }
+        /// <summary>
+        /// DELETE t FROM t [alias] [INNER] JOIN x ON c [WHERE w] (the target named again in FROM) as DELETE FROM t [AS
+        /// alias] WHERE EXISTS (SELECT 1 FROM x WHERE (c) AND (w)); a joined (VALUES ...) AS v(a, b) becomes
+        /// (SELECT column1 AS a, column2 AS b FROM (VALUES ...)) AS v.
+        /// </summary>
+        private static List<SqlToken> DeleteFrom(List<SqlToken> t)
+        {
+            if (t.Count < 4 || !t[1].IsName || t[1].Is("FROM") || t[1].Is("TOP")) return t;
+            int from = ChainEnd(t, 1, out string target);
+            if (from + 1 >= t.Count || !t[from].Is("FROM") || !t[from + 1].IsName) return t;
+            int j = ChainEnd(t, from + 1, out string first);
+            var table = t.GetRange(from + 1, j - from - 1);
+            if (j < t.Count && t[j].Is("AS")) j++;
+            SqlToken alias = j < t.Count && t[j].IsName && !Clauses.Contains(t[j].Text) ? t[j++] : null;
+            if (!string.Equals(first, target, StringComparison.OrdinalIgnoreCase) && !(alias != null && string.Equals(alias.Text, target, StringComparison.OrdinalIgnoreCase))) return t;
+            if (j < t.Count && t[j].Is("INNER")) j++;
+            if (j >= t.Count || !t[j].Is("JOIN")) return t;
+            int on = FindTop(t, j + 1, x => x.Is("ON"));
+            if (on < 0) return t;
+            int where = FindTop(t, on + 1, x => x.Is("WHERE"));
+            var source = t.GetRange(j + 1, on - j - 1);
+            int close = FindTop(source, 1, x => x.Kind == SqlTokenKind.Close);
+            if (source.Count > 4 && source[0].Kind == SqlTokenKind.Open && source[1].Is("VALUES") && close > 0 && close + 3 < source.Count
+                && source[close + 1].Is("AS") && source[close + 3].Kind == SqlTokenKind.Open)
+            {
+                var columns = source.Skip(close + 4).Where(x => x.IsName).ToList();
+                var values = new List<SqlToken> { source[0], W("SELECT") };
+                for (int c = 0; c < columns.Count; c++)
+                {
+                    if (c > 0) values.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                    values.AddRange(new[] { W("column" + (c + 1)), W("AS"), columns[c] });
+                }
+
+                values.Add(W("FROM"));
+                values.AddRange(source.GetRange(0, close + 1));
+                values.AddRange(new[] { new SqlToken(SqlTokenKind.Close, ")"), W("AS"), source[close + 2] });
+                source = values;
+            }
+
+            var r = new List<SqlToken> { W("DELETE"), W("FROM") };
+            r.AddRange(table);
+            if (alias != null) { r.Add(W("AS")); r.Add(alias); }
+            r.AddRange(new[] { W("WHERE"), W("EXISTS"), new SqlToken(SqlTokenKind.Open, "("), W("SELECT"), new SqlToken(SqlTokenKind.Number, "1"), W("FROM") });
+            r.AddRange(source);
+            r.AddRange(new[] { W("WHERE"), new SqlToken(SqlTokenKind.Open, "(") });
+            r.AddRange(t.GetRange(on + 1, (where < 0 ? t.Count : where) - on - 1));
+            r.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            if (where >= 0)
+            {
+                r.AddRange(new[] { W("AND"), new SqlToken(SqlTokenKind.Open, "(") });
+                r.AddRange(t.GetRange(where + 1, t.Count - where - 1));
+                r.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            }
+
+            r.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            return r;
+        }
+
         private static SqlToken S(string text) => new SqlToken(SqlTokenKind.String, text);
 
         private void LearnSchemas(List<SqlToken> t)

@@ -373,7 +373,7 @@ namespace PeldeRel.Migration.Service.Services
 
                 // This work item is resolved on every call instead of being cached like the other
                 // collaborators.
-                var checkExportResultWorkItem = _workItem.Services.Get<ICheckExportResultWorkItem>(true);
+                var checkExportResultWorkItem = _workItem.Services.Get<IWorkItemManager>(true).GetWorkItem<ICheckExportResultWorkItem>(_workItem);
 
                 var checkMigrationReport = checkExportResultWorkItem.RunGetExportResult();
                 // Terminate is called right after the result is fetched and before the result is

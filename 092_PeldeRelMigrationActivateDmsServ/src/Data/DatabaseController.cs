@@ -190,11 +190,11 @@ namespace PeldeRel.Migration.ActivateDmsService.Data
                 using (SqlCommand sqlCommand = new SqlCommand(GetActivatedStatement, handler.SqlConnection, handler.SqlTransaction))
                 {
                     sqlCommand.Parameters.AddWithValue("machine", Environment.MachineName);
-                    // The scalar is unboxed as a nullable RemoteActivationState. Null, or any
+                    // The scalar (the state's number) is taken as a RemoteActivationState. Null, or any
                     // state other than Activated, returns false. Example: a stored Failed gives
                     // false, so after a successful switch the manager sees a mismatch and writes
                     // Activated.
-                    return (RemoteActivationState?)this.CommandExecutionService.ExecuteScalar(sqlCommand) == RemoteActivationState.Activated;
+                    return this.CommandExecutionService.ExecuteScalar(sqlCommand) is int state && (RemoteActivationState)state == RemoteActivationState.Activated;
                 }
             }
         }

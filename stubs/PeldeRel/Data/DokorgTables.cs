@@ -23,6 +23,8 @@ namespace PeldeRel.Data
             "u_dok_dokumentstatus_zuordnung (statusid int, zuordnung int)",
             "u_dok_dokumentstatus_verboten (statusid int, zielstatus int)",
             "u_dok_autoaktionen (uniquedokid nvarchar(36), aktion nvarchar(80), erstellt datetime)",
+            "u_dok_logbuch (guid nvarchar(36), aktion int, zeitpunkt datetime)",
+            "u_dok_migrationinfos (name nvarchar(80), wert nvarchar(max), zeitpunkt datetime)",
             "u_bo_personentypen (typid nvarchar(36), name nvarchar(200))",
             "u_bo_seminartypen (typid nvarchar(36), name nvarchar(200))",
             "u_bo_seminare (externerschluessel nvarchar(36), seminarid nvarchar(80), name nvarchar(200), beginn datetime, ende datetime, loeschdatum datetime, schluessel nvarchar(80), typid nvarchar(36), quelle nvarchar(80), synczeit datetime)",

@@ -1,7 +1,7 @@
 -- The classic archive ("DMS classic") database DMSDB as the DQ tool's checks read it: the index tables I_KAMMER
 -- (chamber documents), I_ARCHIV (archive documents) and I_BELEG (receipts), the master tables (filing plan N_ARP_*,
--- clients, persons, seminars, events, file numbers, orders, case files), the archive's users and the view that hands
--- out new document ids. Run by the SQL Server stand-in when the database DMSDB is new (-schemas <this folder>).
+-- clients, persons, seminars, events, file numbers, orders, case files), the archive's users (XSUSR_SCHEMA, and its
+-- logins XSUSR with their groups), groups (XSGRP) and access lists (XSACL), and the view that hands out new document ids. Run by the SQL Server stand-in when the database DMSDB is new (-schemas <this folder>).
 
 CREATE TABLE [dbo].[I_KAMMER] (
     [XXSYSID] int NOT NULL,
@@ -62,6 +62,9 @@ CREATE TABLE [dbo].[I_KAMMER] (
     [VM] nvarchar(10) NULL,
     [USER_MODIFYUSER] nvarchar(50) NULL,
     [USER_MODIFYDATE] datetime NULL,
+    [USER_MODIFYTIME] time NULL,
+    [AENDERUNGS_DATUM] datetime NULL,
+    [SYSACLLIST] nvarchar(255) NULL,
     [SYSINDEXSTATE] int NULL,
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
@@ -131,6 +134,9 @@ CREATE TABLE [dbo].[I_ARCHIV] (
     [VM] nvarchar(10) NULL,
     [USER_MODIFYUSER] nvarchar(50) NULL,
     [USER_MODIFYDATE] datetime NULL,
+    [USER_MODIFYTIME] time NULL,
+    [AENDERUNGS_DATUM] datetime NULL,
+    [SYSACLLIST] nvarchar(255) NULL,
     [SYSINDEXSTATE] int NULL,
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
@@ -155,6 +161,11 @@ CREATE TABLE [dbo].[I_BELEG] (
     [AUFTRAG_AJ_NR] nvarchar(50) NULL,
     [AUFTRAG_BEZ] nvarchar(100) NULL,
     [RA_AKTEN_NR] nvarchar(50) NULL,
+    [DOKU_NR] int NULL,
+    [USER_MODIFYDATE] datetime NULL,
+    [USER_MODIFYTIME] time NULL,
+    [AENDERUNGS_DATUM] datetime NULL,
+    [SYSACLLIST] nvarchar(255) NULL,
     [SYSINDEXSTATE] int NULL,
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
@@ -613,6 +624,33 @@ CREATE TABLE [dbo].[XSUSR_SCHEMA] (
     [SYSMODIFYUSER] nvarchar(50) NULL,
     [SYSINDEXSTATE] int NULL,
     [SYSROWID] nvarchar(32) NULL
+)
+GO
+
+CREATE TABLE [dbo].[XSUSR] (
+    [ID] int NULL,
+    [DISPLAYNAME] nvarchar(100) NULL,
+    [FULLNAME] nvarchar(255) NULL,
+    [FLAGS] int NULL,
+    [PASSWD] nvarchar(100) NULL,
+    [GROUPS] nvarchar(255) NULL,
+    [SYSINDEXSTATE] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[XSGRP] (
+    [ID] int NULL,
+    [FULLNAME] nvarchar(255) NULL,
+    [DISPLAYNAME] nvarchar(255) NULL,
+    [DESCRIPTION] nvarchar(255) NULL,
+    [SYSINDEXSTATE] int NULL
+)
+GO
+
+CREATE TABLE [dbo].[XSACL] (
+    [ID] int NULL,
+    [ACLNAME] nvarchar(255) NULL,
+    [DESCRIPTION] nvarchar(255) NULL
 )
 GO
 
