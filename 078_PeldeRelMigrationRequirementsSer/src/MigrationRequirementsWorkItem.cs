@@ -258,9 +258,13 @@ namespace PeldeRel.Migration.RequirementsService
                         document.SetDirectUID(uid);
                         document.Load();
                     }
-                    catch (UBIException ex) when (ex.Message.StartsWith("4 ", StringComparison.InvariantCulture))
+                    catch (UBIException ex)
                     {
-                        nirvana.Add(uid);
+                        // only a document the archive does not hold ("4 ... not found"); a damaged one is there
+                        if (ex.Message.StartsWith("4 ", StringComparison.InvariantCulture))
+                        {
+                            nirvana.Add(uid);
+                        }
                     }
                 }
 

@@ -48,5 +48,8 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
 
         // The engine (055) names this entry type (an Akten query rule).
         LawyerFileQuery,
+        // The rule types' other names (EnumAclRuleType.Client, .Document), which the name-wise conversion meets.
+        Client = Mandant,
+        Document = Dokument,
     }
 }

@@ -654,5 +654,15 @@ CREATE TABLE [dbo].[XSACL] (
 )
 GO
 
+-- The issues the data-quality plug-ins found per document (the migration's data-quality inspection counts the open
+-- ones, State other than 2, per plug-in and document table).
+CREATE TABLE [dbo].[P_DATENQUALITAET_DOKUMENT] (
+    [PlugInId] int NULL,
+    [DDCNAME] nvarchar(50) NULL,
+    [XXSYSID] int NULL,
+    [State] int NULL
+)
+GO
+
 CREATE VIEW [TORDEREL].[v_dms_GetNewGUID] AS SELECT NEWID() AS new_id
 GO
