@@ -189,7 +189,13 @@ namespace SqlServer
             if (on < 0) return t;
             int where = FindTop(t, on + 1, x => x.Is("WHERE"));
             var source = t.GetRange(j + 1, on - j - 1);
-            int close = FindTop(source, 1, x => x.Kind == SqlTokenKind.Close);
+            int close = -1;
+            for (int i = 0, depth = 0; i < source.Count && close < 0; i++)
+            {
+                depth += source[i].Kind == SqlTokenKind.Open ? 1 : source[i].Kind == SqlTokenKind.Close ? -1 : 0;
+                if (depth == 0) close = i;
+            }
+
             if (source.Count > 4 && source[0].Kind == SqlTokenKind.Open && source[1].Is("VALUES") && close > 0 && close + 3 < source.Count
                 && source[close + 1].Is("AS") && source[close + 3].Kind == SqlTokenKind.Open)
             {
