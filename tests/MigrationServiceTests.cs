@@ -266,19 +266,19 @@ namespace PeldeRel.Suite.Tests
         {
             using (var archive = ClassicArchive.Make())
             {
+                // document 102 carries the access list "Lohn" of the archive's access lists
                 archive.Execute(
-                    "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', DATEADD(DAY, 3, GETDATE()), 1, 0), " +
-                    "(102, 'Mahnung', 10001, 'Muster GmbH', DATEADD(DAY, -30, GETDATE()), 1, 0), (103, 'Rechnung', 10002, 'Beispiel KG', DATEADD(DAY, 5, GETDATE()), 0, 0);");
-                using (var file = new StreamWriter(Path.Combine(archive.DataPath, "import", "DocuAcls.xml")))
-                {
-                    new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<AclRuleEntry>))
-                        .Serialize(file, new System.Collections.Generic.List<AclRuleEntry> { new AclRuleEntry { AclName = "Lohn", AclMemberName = "meier", AclRights = "RW" } });
-                }
+                    "ALTER TABLE I_ARCHIV ADD SYSACLLIST nvarchar(100);" +
+                    "CREATE TABLE XSACL (ID int, ACLNAME nvarchar(255), DESCRIPTION nvarchar(255)); INSERT INTO XSACL VALUES (1, 'Lohn', 'Lohnbuchhaltung');" +
+                    "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', DATEADD(DAY, 3, GETDATE()), 1, 0, NULL), " +
+                    "(102, 'Mahnung', 10001, 'Muster GmbH', DATEADD(DAY, -30, GETDATE()), 1, 0, 'Lohn'), (103, 'Rechnung', 10002, 'Beispiel KG', DATEADD(DAY, 5, GETDATE()), 0, 0, NULL);");
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase", "PeldeRel.Migration.Requirements");
 
-                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                // the requirements check's document ACL inspection, then the report
+                root.Services.Get<IWorkItemManager>(true).GetWorkItem<IMigrationRequirementsWorkItem>(root).StartCheckDocuAcls();
                 var report = root.RemoteServices.Get<IPostMigrationService>(true).GetPostMigrationReport();
 
-                Assert.AreEqual("Lohn meier", string.Join(" ", report.DocumentAclEntries.Select(a => a.Name + " " + a.AclMember)));
+                Assert.AreEqual("Lohn Lohnbuchhaltung", string.Join(" ", report.DocumentAclEntries.Select(a => a.Name + " " + a.Description)));
                 Assert.AreEqual("101 Bescheid 2025 Muster GmbH", string.Join(" ", report.FristDocumentsDms.Select(d => d.DokuNr + " " + d.Description + " " + d.MandantenName)));
             }
         }
@@ -352,10 +352,8 @@ namespace PeldeRel.Suite.Tests
             using (var archive = ClassicArchive.Make())
             {
                 var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
-                using (var dms = root.Services.Get<PeldeRel.Base.Interface.Data.IConnectionController>(true).CreateDocumentConnection())
-                {
-                    new SqlCommand("CREATE TABLE torderel.u_dok_migrationinfos (name nvarchar(80), wert nvarchar(max), zeitpunkt datetime)", dms.SqlConnection).ExecuteNonQuery();
-                }
+                // the new DMS opens its database (its tables, the migration infos among them, are made)
+                root.Services.Get<PeldeRel.Base.Interface.Data.IConnectionController>(true).CreateDocumentConnection().Dispose();
 
                 // On activation the engine keeps the import folder's files in the DMS database.
                 var acls = new StringWriter();
@@ -851,6 +849,24 @@ namespace PeldeRel.Suite.Tests
             {
                 this.process.Kill();
                 this.process.Dispose();
+            }
+        }
+
+        [TestMethod]
+        public void MissingAclRightsInspectionCountsTheDocumentsNamingAnAccessListTheArchiveLacks()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.Execute(
+                    "ALTER TABLE I_ARCHIV ADD SYSACLLIST nvarchar(100);" +
+                    "CREATE TABLE XSACL (ID int, ACLNAME nvarchar(255), DESCRIPTION nvarchar(255)); INSERT INTO XSACL VALUES (1, 'Lohn', 'Lohnbuchhaltung');" +
+                    "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid', 10001, 'Muster GmbH', NULL, 0, 0, 'Lohn'), (102, 'Mahnung', 10001, 'Muster GmbH', NULL, 0, 0, 'Vorstand'), " +
+                    "(103, 'Protokoll', 10002, 'Beispiel KG', NULL, 0, 0, 'Vorstand')");
+                var root = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase", "PeldeRel.Migration.Requirements");
+
+                var missing = root.Services.Get<IWorkItemManager>(true).GetWorkItem<IMigrationRequirementsWorkItem>(root).GetMissingAclRights();
+
+                Assert.AreEqual("Vorstand 2", string.Join(" ", missing.Select(m => m.AclName + " " + m.Documents)));
             }
         }
 
