@@ -28,13 +28,13 @@ CREATE TABLE [Torderel].[u_dmsmig_users] (
 )
 GO
 CREATE TABLE [Torderel].[u_dmsmig_document_actions] (
-    [documentGuidClassic] nvarchar(50) NOT NULL,
+    [documentGuidClassic] uniqueidentifier NOT NULL,
     [documentIdClassic] int NOT NULL,
     [userId] int NULL,
     [action] int NOT NULL,
     [isExcluded] bit NOT NULL,
-    [timestamp] datetime NOT NULL,
-    [datapathId] int NOT NULL
+    [datapathId] int NOT NULL,
+    [timestamp] datetime NOT NULL
 )
 GO
 CREATE TABLE [Torderel].[u_dmsmig_inspections] (
