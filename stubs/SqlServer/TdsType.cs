@@ -16,7 +16,7 @@ namespace SqlServer
         public const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
         private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
         private static readonly DateTime SqlEpoch = new DateTime(1900, 1, 1);
-        private static readonly Regex CanonicalDate = new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}$");
+        private static readonly Regex CanonicalDate = new Regex(@"^\d{4}-\d\d-\d\d[ T]\d\d:\d\d:\d\d(\.\d{1,7})?$");
 
         public TdsKind Kind;
         /// <summary>Bytes of Int and Float; characters of NVarChar and bytes of VarBinary (-1: max).</summary>

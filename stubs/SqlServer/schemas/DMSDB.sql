@@ -672,5 +672,16 @@ CREATE TABLE [dbo].[P_DATENQUALITAET_DOKUMENT] (
 )
 GO
 
+-- The archive's revision chain: each revision row names the older document UID (XSOURCE) a newer one (XDEST)
+-- replaced, for a document row (DOCROWID) of an object type (3 = document).
+CREATE TABLE [dbo].[XREVISE] (
+    [XSOURCE] nvarchar(32) NULL,
+    [XDEST] nvarchar(32) NULL,
+    [OBJECTTYPE] int NULL,
+    [DOCROWID] nvarchar(44) NULL,
+    [SYSTIMESTAMP] datetime NULL
+)
+GO
+
 CREATE VIEW [TORDEREL].[v_dms_GetNewGUID] AS SELECT NEWID() AS new_id
 GO
