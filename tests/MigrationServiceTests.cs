@@ -497,6 +497,35 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void IncludingAnExcludedDocumentAgainReplacesItsExclusionInTheMigrationDatabase()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.MigrationListener", Path.Combine(archive.Folder, "log", "Migration.log"));
+                var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true).Init(false);
+                var control = engine.RemoteServices.Get<IMigrationControlService>(true);
+                var documents = new RemoteMigrationDocumentCollection { new RemoteMigrationDocument { Identifier = new RemoteDocumentIdentifier { DocumentIdClassic = 102, DocumentGuidClassic = new Guid(ClassicArchive.Document102) } } };
+
+                var caller = Thread.CurrentPrincipal;
+                Thread.CurrentPrincipal = new Torderel.Framework.Security.TorderelPrincipal(Guid.NewGuid(), "Anna", "Admin", new System.Security.Principal.GenericIdentity("admin"));
+                try
+                {
+                    control.ExcludeDocumentsFromMigration(documents);
+                    control.IncludeDocumentsInMigration(documents);
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = caller;
+                }
+
+                Assert.AreEqual("102=False", archive.Query(archive.ConnectionString.Replace("DMSDB", "DMS_MIGRATION"), "SELECT documentIdClassic, isExcluded FROM Torderel.u_dmsmig_document_actions"));
+            }
+        }
+
+        [TestMethod]
         public void RepairRunExportsAgainTheDocumentWhoseExportFailedAndImportsItsFile()
         {
             using (var archive = ClassicArchive.Make())
