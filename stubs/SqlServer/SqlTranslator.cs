@@ -57,7 +57,7 @@ namespace SqlServer
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
             if (t[0].Is("UPDATE")) t = UpdateFrom(t);
             if (t[0].Is("DELETE")) t = DeleteFrom(t);
-            if (t[0].Is("SELECT")) t = SelectAliases(t);
+            if (t[0].Is("SELECT")) t = SelectAliases(ValuesColumns(t));
             return Render(InlineRowViews(Rewrite(t)));
         }
 
@@ -185,6 +185,38 @@ namespace SqlServer
             }
             return r;
         }
+        /// <summary>(VALUES ...) AS v(a, b) in a query as (SELECT column1 AS a, column2 AS b FROM (VALUES ...)) AS v.</summary>
+        private static List<SqlToken> ValuesColumns(List<SqlToken> t)
+        {
+            for (int i = 0; i + 1 < t.Count; i++)
+            {
+                if (t[i].Kind != SqlTokenKind.Open || !t[i + 1].Is("VALUES")) continue;
+                int close = -1;
+                for (int k = i, depth = 0; k < t.Count && close < 0; k++)
+                {
+                    depth += t[k].Kind == SqlTokenKind.Open ? 1 : t[k].Kind == SqlTokenKind.Close ? -1 : 0;
+                    if (depth == 0) close = k;
+                }
+
+                if (close < 0 || close + 3 >= t.Count || !t[close + 1].Is("AS") || t[close + 3].Kind != SqlTokenKind.Open) continue;
+                int end = t.FindIndex(close + 3, x => x.Kind == SqlTokenKind.Close);
+                var columns = t.GetRange(close + 4, end - close - 4).Where(x => x.IsName).ToList();
+                var values = new List<SqlToken> { t[i], W("SELECT") };
+                for (int c = 0; c < columns.Count; c++)
+                {
+                    if (c > 0) values.Add(new SqlToken(SqlTokenKind.Comma, ","));
+                    values.AddRange(new[] { W("column" + (c + 1)), W("AS"), columns[c] });
+                }
+
+                values.Add(W("FROM"));
+                values.AddRange(t.GetRange(i, close - i + 1));
+                values.AddRange(new[] { new SqlToken(SqlTokenKind.Close, ")"), W("AS"), t[close + 2] });
+                t = t.Take(i).Concat(values).Concat(t.Skip(end + 1)).ToList();
+            }
+
+            return t;
+        }
+
         /// <summary>
         /// DELETE t FROM t [alias] [INNER] JOIN x ON c [WHERE w] (the target named again in FROM) as DELETE FROM t [AS
         /// alias] WHERE EXISTS (SELECT 1 FROM x WHERE (c) AND (w)); a joined (VALUES ...) AS v(a, b) becomes
