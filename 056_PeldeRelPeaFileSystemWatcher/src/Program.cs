@@ -350,7 +350,8 @@ namespace PeldeRel.Pea.FileSystemWatcher
       {
         try
         {
-          Process.GetProcessById(this.FileSystemWatcherParameter.ParentProcessId ?? 0);
+          // Released at once: Mono keeps answering for a pid whose Process is still held, after it ended.
+          Process.GetProcessById(this.FileSystemWatcherParameter.ParentProcessId ?? 0).Dispose();
         }
         catch (Exception)
         {
