@@ -276,15 +276,13 @@ namespace PeldeRel.Suite.Tests {
 
         [TestMethod]
         public void EndedParentProcess_StopsTheWatcher() {
-            // The parent: a process that has ended, reaped by the shell that started it (a child of the test host, or an
-            // orphan here, would stay a zombie and so a process). It ends before the watcher starts: Mono keeps the handle
-            // of a process it has once found, so a parent that ends while watched is still found.
-            int parentId;
-            using (var shell = Process.Start(new ProcessStartInfo("sh", "-c \"sleep 0 & echo $!; wait\"") { UseShellExecute = false, RedirectStandardOutput = true })) {
-                parentId = int.Parse(shell.StandardOutput.ReadLine());
+            // The parent: a process that ends while watched, reaped by the shell that started it (a child of the test
+            // host, or an orphan here, would stay a zombie and so a process).
+            Process watcher;
+            using (var shell = Process.Start(new ProcessStartInfo("sh", "-c \"sleep 4 & echo $!; wait\"") { UseShellExecute = false, RedirectStandardOutput = true })) {
+                watcher = StartWatcher(_sqlPort, "TRAYPARENT", int.Parse(shell.StandardOutput.ReadLine()), "");
                 shell.WaitForExit();
             }
-            var watcher = StartWatcher(_sqlPort, "TRAYPARENT", parentId, "");
             try {
                 Assert.IsTrue(Ended(watcher, 30), "the watcher outlived its parent");
                 StringAssert.Contains(Trace(), "Program.ParentObservationTimerElapsed(", "the watcher did not look for its parent");
