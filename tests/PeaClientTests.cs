@@ -243,7 +243,7 @@ namespace PeldeRel.Suite.Tests
 
         // 010/096: the diagnostics tool's service page (as its start PeldeRel.Pea.Diag runs it): the local PEA database
         // next to what the recognition server has active; the server stand-in runs without a Smartfix engine.
-        [TestMethod, Timeout(120000), Retry(2)] // Mono's WCF HTTP client can stall on a call (WaitEnd, no connection opened): a fresh stand-in answers
+        [TestMethod]
         public void DiagnosticsServicePage_ReadsTheServersActiveConfiguration_NextToTheLocalDatabase()
         {
             var settings = new[] { "RecognitionServer.DataPath", "RecognitionServer.CentralConfigurationServer", "PeldeRel.Recognition.CentralConfigurationServer", "PeldeRel.Recognition.Port" };
@@ -280,7 +280,7 @@ namespace PeldeRel.Suite.Tests
 
         // 010/096: the diagnostics tool's queue page (as PeldeRel.Pea.Diag registers it): a tray document sent to
         // recognition is in the server's queue, failed for want of an engine, and its result is read from the PEA database.
-        [TestMethod, Timeout(120000), Retry(2)] // Mono's WCF HTTP client can stall on a call (WaitEnd, no connection opened): a fresh stand-in answers
+        [TestMethod]
         public void DiagnosticsQueuePage_ShowsTheAnalysedDocument_AndItsResult()
         {
             Environment.SetEnvironmentVariable("RecognitionServer.QueueDatabase", sql.ConnectionString("PEA"));
@@ -320,7 +320,7 @@ namespace PeldeRel.Suite.Tests
 
         // 010/096: the diagnostics tool's tracing page: the expert log is off at the start; tracing set with the expert
         // log on reaches the server, which reloads its engine with the log.
-        [TestMethod, Timeout(120000), Retry(2)] // Mono's WCF HTTP client can stall on a call (WaitEnd, no connection opened): a fresh stand-in answers
+        [TestMethod]
         public void DiagnosticsTracingPage_SetsTheServersTracing_AndSwitchesTheExpertLogOn()
         {
             using (var recognition = RecognitionServerStandIn.Start())
@@ -350,7 +350,7 @@ namespace PeldeRel.Suite.Tests
 
         // 010/096: the diagnostics tool's configuration page shows the recognition server's configuration table; an
         // edited value is written to the server and the page says it was saved.
-        [TestMethod, Timeout(120000), Retry(2)] // Mono's WCF HTTP client can stall on a call (WaitEnd, no connection opened): a fresh stand-in answers
+        [TestMethod]
         public void DiagnosticsConfigurationPage_WritesAnEditedValueToTheServer()
         {
             using (var recognition = RecognitionServerStandIn.Start())
