@@ -93,7 +93,7 @@ namespace PeldeRel.Suite.Tests
                 (101, 'U1', '0EC20177-D3E5-4C6A-9123-2165F73C789D', 101, 0),
                 (102, 'U2', 'kein-guid', 102, 0),
                 (103, 'U3', '', 103, 0),
-                (104, 'U4', '5A3C1E2F-0000-4C6A-9123-2165F73C7890', 104, 0),
+                (104, 'U4', '5A3C1E2F-0000-4C6A-9123-2165F73C7890', 1104, 0),
                 (105, 'U5', '5a3c1e2f-0000-4c6a-9123-2165f73c7890', 105, 0),
                 (106, 'U6', '7B3C1E2F-0000-4C6A-9123-2165F73C7890', 106, 65000),
                 (107, 'U7', '7B3C1E2F-0000-4C6A-9123-2165F73C7890', 107, 0)");
@@ -107,6 +107,9 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("kein-guid", wrong.Validation.IncorrectData["UNIQUE_DOK_ID"].Value);
             Assert.IsTrue(Guid.TryParse(wrong.Validation.ProposedData["UNIQUE_DOK_ID"], out _));
             StringAssert.StartsWith(issues.Single(i => i.XXSysId == 104).IssueKeys.Single(), "Der Datensatz ist mehreren Kammermitgliedern zugeordnet.");
+            // Each finding carries its own DOKU_NR, and its key names it before the XXSYSID.
+            Assert.AreEqual(1104, issues.Single(i => i.XXSysId == 104).DocumentNumber);
+            StringAssert.EndsWith(issues.Single(i => i.XXSysId == 104).IssueKeys.Single(), "_1104_104");
             // One query proposes the new ids of both duplicates: each row its own.
             Assert.AreNotEqual(issues.Single(i => i.XXSysId == 104).Validation.ProposedData["UNIQUE_DOK_ID"], issues.Single(i => i.XXSysId == 105).Validation.ProposedData["UNIQUE_DOK_ID"]);
         }

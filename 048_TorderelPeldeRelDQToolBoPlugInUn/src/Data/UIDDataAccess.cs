@@ -287,9 +287,10 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId.Data
                 this);
 
             var result = new DQToolDocumentResult();
-            // XXSYSID goes through GetIntValueFromField, so a NULL or non-numeric value becomes -1
-            // instead of throwing.
+            // XXSYSID and NUMMER (DOKU_NR) go through GetIntValueFromField, so a NULL or non-numeric
+            // value becomes -1 instead of throwing.
             result.XXSysId = GetIntValueFromField(reader["XXSYSID"]);
+            result.DocumentNumber = GetIntValueFromField(reader["NUMMER"]);
             result.XHDoc = reader["XHDOC"].ToString();
             result.DDCName = table;
             // A database NULL is read as DBNull, whose ToString is an empty string, so NULL and
