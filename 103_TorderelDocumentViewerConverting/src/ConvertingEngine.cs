@@ -100,10 +100,15 @@ namespace Torderel.DocumentViewer.Converting
         {
             get
             {
-                // The default factory builds a new channel on every invocation and reads
-                // _endpointAddress at that moment, so it follows the address set by the most
-                // recent Start. A factory assigned through the setter replaces it.
-                return _channelFactory ?? (_channelFactory = new Func<IImageConverterChannel>(() => ChannelFactory<IImageConverterChannel>.CreateChannel(_binding, _endpointAddress)));
+                // The default factory starts the host again if it has ended (its idle time passed;
+                // Mono's net.tcp channel connects as it is created), then builds a new channel on
+                // every invocation and reads _endpointAddress at that moment, so it follows the
+                // address set by the most recent Start. A factory assigned through the setter replaces it.
+                return _channelFactory ?? (_channelFactory = new Func<IImageConverterChannel>(() =>
+                {
+                    _serviceHostProcessManager.Start(_connectionId, _converterServiceHostApplication, _pathToLogFile, _fileRemover, _serverTimeout);
+                    return ChannelFactory<IImageConverterChannel>.CreateChannel(_binding, _endpointAddress);
+                }));
             }
             set { _channelFactory = value; }
         }

@@ -75,6 +75,7 @@ namespace Torderel.DocumentViewer.ConverterService
 				{ FileType.Xlsm, () => getOfficeConverter(fileName => new AsposeExcelConverterAdapter(fileName)) },
 				{ FileType.Html, () => getOfficeConverter(fileName => HtmlConverterAdapter.FromFile(fileName, filepathGenerator)) },
 				{ FileType.Rtf, () => new TxtConverter() },
+				{ FileType.Txt, () => new TxtConverter() },
 				{ FileType.Dot, () => getOfficeConverter(fileName => new AsposeWordConverterAdapter(fileName)) },
 				{ FileType.ExcelPivot, () => getOfficeConverter(fileName => new AsposeExcelConverterAdapter(fileName)) },
 				{ FileType.Odt, () => getOfficeConverter(fileName => new AsposeWordConverterAdapter(fileName)) },
