@@ -1,7 +1,8 @@
 /*
  * Document viewer: the converter host 019, started by the converting engine 103 as the
  * viewer starts it (-p -t -l -c, no terminal) and reached over its WCF binding, converting files
- * made here; and the host's own ways to end (its client ends, its idle time passes).
+ * made here (RTF and plain text); a new host for a call after the idle end; and the host's own ways
+ * to end (its client ends, its idle time passes).
  */
 using System;
 using System.Diagnostics;
@@ -75,6 +76,51 @@ namespace PeldeRel.Suite.Tests
                 engine.Stop();
                 File.Delete(textFile);
                 File.Delete(pdfFile);
+            }
+        }
+
+        [TestMethod]
+        public void ConvertingEngine_GivesPagesOfATextFile()
+        {
+            var connectionId = "ViewerTxtTest" + Process.GetCurrentProcess().Id;
+            var textFile = Path.Combine(Path.GetTempPath(), connectionId + ".txt");
+            File.WriteAllText(textFile, string.Join("\n", new string[70]) + "Seite zwei\n");
+            var pageParameter = new PageParameter { FileName = textFile, SourceFileType = Torderel.DocumentViewer.Contracts.FileTypeHelper.GetFileType(textFile) };
+            var engine = (ConvertingEngine)ConvertingEngine.GetInstance();
+            engine.Start(HostExe, "logging.config", TimeSpan.FromMinutes(1), connectionId);
+            try
+            {
+                Assert.AreEqual(2, engine.GetPageCount(pageParameter));
+                var page = engine.ConvertToImage(new ConvertParameter { PageNumber = 2, Dpi = 96, JpegQuality = 80, TargetType = FileType.Jpeg, PageParameter = pageParameter });
+                Assert.AreEqual(new System.Windows.Size(796, 1123), page.OriginalImageSize);
+            }
+            finally
+            {
+                engine.Stop();
+                File.Delete(textFile);
+            }
+        }
+
+        [TestMethod]
+        public void ConvertingEngine_StartsANewHostAfterTheIdleEnd()
+        {
+            var connectionId = "ViewerRestartTest" + Process.GetCurrentProcess().Id;
+            var textFile = Path.Combine(Path.GetTempPath(), connectionId + ".rtf");
+            File.WriteAllText(textFile, "Rechnung 4711\n");
+            var pageParameter = new PageParameter { FileName = textFile, SourceFileType = FileType.Rtf };
+            var engine = (ConvertingEngine)ConvertingEngine.GetInstance();
+            engine.Start(HostExe, "logging.config", TimeSpan.FromSeconds(2), connectionId);
+            try
+            {
+                Assert.AreEqual(1, engine.GetPageCount(pageParameter));
+                // the host ends 2 to 4 s after its last call; the next call gets a new host
+                System.Threading.Thread.Sleep(8000);
+                Assert.AreEqual(1, engine.GetPageCount(pageParameter));
+            }
+            finally
+            {
+                engine.Stop();
+                File.Delete(textFile);
             }
         }
 
