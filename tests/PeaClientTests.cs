@@ -318,6 +318,54 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        // PeldeRel.Pea.Diag.exe (its start, with no recognition server answering): an entry chosen on the queue page before
+        // the result page was ever opened shows its result there, another entry its own.
+        [TestMethod]
+        public void DiagnosticsTool_ResultPageShowsTheEntryChosenBeforeItWasFirstOpened()
+        {
+            var guids = new[] { Guid.NewGuid(), Guid.NewGuid() };
+            for (var i = 0; i < 2; i++)
+            {
+                Execute("INSERT INTO smartfix.QUEUE (GUID, USERID, TIMESTAMP, LASTCHANGE, FAILEDATTEMPTS, PROGRESS, STATUS, ERRORTYPE, PRIORITY, RESULT) VALUES (@p0, 'me', GETDATE(), GETDATE(), 0, 4, 1, 0, 100, @p1)",
+                    guids[i], "<AnalyserData version=\"3\"><State>" + (i == 0 ? "Error" : "Analysed") + "</State></AnalyserData>");
+            }
+
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", ((System.Net.IPEndPoint)free.LocalEndpoint).Port.ToString());
+            free.Stop();
+            var tool = new System.Threading.Thread(() => PeldeRel.Pea.Diag.Program.Main(new string[0]));
+            tool.SetApartmentState(System.Threading.ApartmentState.STA);
+            tool.Start();
+            System.Windows.Forms.Form form = null;
+            for (var i = 0; i < 120 && !(form?.Visible ?? false); i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Controls.OfType<Torderel.Framework.Windows.Forms.TabWorkspace>().Any());
+            }
+
+            try
+            {
+                var pages = form.Controls.OfType<Torderel.Framework.Windows.Forms.TabWorkspace>().Single();
+                string Choose(Guid guid) => (string)form.Invoke(new Func<string>(() =>
+                {
+                    var tabs = pages.TabPages.Cast<System.Windows.Forms.TabPage>();
+                    tabs.SelectMany(p => p.Controls.OfType<PeldeRel.Pea.Diag.Presentation.DdaQueueView>()).Single().DdaQueueController.UpdateAnalyseResult(guid);
+                    pages.SelectedTab = tabs.Single(p => p.Text == "Analyseergebnis");
+                    return pages.SelectedTab.Controls[0].Controls.OfType<System.Windows.Forms.RichTextBox>().Single().Text;
+                }));
+
+                StringAssert.Contains(Choose(guids[0]), "<State>Error</State>");
+                StringAssert.Contains(Choose(guids[1]), "<State>Analysed</State>");
+            }
+            finally
+            {
+                form.Invoke(new Action(form.Close));
+                tool.Join();
+                Environment.SetEnvironmentVariable("PeldeRel.Recognition.Port", null);
+            }
+        }
+
         // 010/096: the diagnostics tool's tracing page: the expert log is off at the start; tracing set with the expert
         // log on reaches the server, which reloads its engine with the log.
         [TestMethod]

@@ -56,6 +56,8 @@ namespace PeldeRel.Pea.Diag
                 var queue = Open<DdaQueueWorkItem>(root, EntryPointKeys.DdaQueueWorkItem, ToolPageKeys.DdaQueue);
                 var result = queue.Services.Get<ISmartPartManager>(true).AddNewSmartPart(SmartPartKeys.AnalyseResultView, SmartPartKeys.AnalyseResultView, queue);
                 pages.Show(result.PlatformObject);
+                // The result view takes the chosen entry's result once it has loaded: its tab is shown once as the window loads.
+                form.Load += (sender, e) => { var page = pages.SelectedTab; pages.Show(result.PlatformObject); pages.SelectedTab = page; };
                 Console.WriteLine("page " + ToolPageKeys.AnalyseResult + ": " + result.PlatformObject.GetType().Name);
                 var datapaths = new DatapathsWorkItem();
                 root.WorkItems.Add(datapaths, EntryPointKeys.DatapathsWorkItem);
