@@ -614,6 +614,39 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>Every message id the tray's code shows has its German text in the tray's resources, which the
+        /// framework's message manager reads (a refused archive login: DKO10004).</summary>
+        [TestMethod]
+        public void TrayMessagesAreDefinedInTheTraysResources() {
+            var messages = new UIWorkItem().Services.Get<Torderel.Framework.Messages.IMessageManager>(true);
+            foreach (var id in "00057 01011 10002 10003 10004 10007 10023 10024 10025 10026 10037 10038 10040 10042 10046 10047 10048 10049 10050 10051 10052".Split(' ')) {
+                Assert.IsFalse(string.IsNullOrEmpty(messages.GetMessageObject("DKO" + id).Text), id);
+            }
+
+            Assert.AreEqual("Die Anmeldung am DMS-Archiv ist fehlgeschlagen.", messages.GetMessageObject("DKO10004").Text);
+            Assert.AreEqual(Torderel.Framework.Messages.MessageAnswerSet.YESNOCANCEL, messages.GetMessageObject("DKO10042").AnswerSet);
+        }
+
+        /// <summary>The tray's client list (117's SddDataAccess) reads every client of the master data's collection answer
+        /// (Sdd stand-in's data file, clients in one list).</summary>
+        [TestMethod]
+        public void SddClientListHoldsEveryClientOfTheMasterData() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray-sdd-" + Guid.NewGuid().ToString("N") + ".xml");
+            const string Client = "<Record Browsing=\"ErweitertSteuerNrZuMandant\" Element=\"Mandanten/ErweitertSteuerNrZuMandant\" ID=\"{0}\" MandantIstKanzlei=\"false\">"
+                + "<KZZentralerMandant>1</KZZentralerMandant><Nummer>{1}</Nummer><Name>{2}</Name></Record>";
+            File.WriteAllText(dataFile, "<Sdd>" + string.Format(Client, Guid.NewGuid(), 1000, "Eins") + string.Format(Client, Guid.NewGuid(), 2000, "Zwei") + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var access = new Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.SddDataAccess(new WorkItem(), new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(),
+                    new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), null);
+
+                CollectionAssert.AreEqual(new[] { "Eins", "Zwei" }, access.ReadAllClients(Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ClientState.AllClients).Skip(1).Select(c => c.Name).ToList());
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
         /// <summary>The host's part for the mask configuration pages: the mask configuration manager, the installed
         /// environment, the security manager, smart parts and actions.</summary>
         private static UIWorkItem MaskConfigurationHost(IMaskConfigurationManager manager) {
@@ -1038,10 +1071,13 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
-        /// <summary>The tray's settings button opens the settings dialog with the global settings page; OK closes it.</summary>
+        /// <summary>The tray's settings button opens the settings dialog with the global settings page; a setting ticked there
+        /// is saved by OK.</summary>
         [TestMethod]
         public void SettingsButtonOpensTheSettingsDialogWithTheGlobalSettingsPage() {
             var inbox = Inbox("a.pdf");
+            var settingsFolder = Directory.CreateDirectory(inbox + "-settings").FullName;
+            Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", settingsFolder);
             try {
                 var root = TrayRoot(inbox);
                 root.Services.Add<Torderel.Framework.Security.ISecurityManager>(new Torderel.Framework.Security.SecurityManager());
@@ -1059,6 +1095,7 @@ namespace PeldeRel.Suite.Tests {
                         pages.AddRange(tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
                         tree.SelectedNode = tree.Nodes[0].Nodes[0];
                         pages.AddRange(dialog.Controls.Find("chkUseBetreffAuswahl", true).Select(c => c.Name));
+                        ((System.Windows.Forms.CheckBox)dialog.Controls.Find("chkUseBetreffAuswahl", true).Single()).Checked = true;
                         ((System.Windows.Forms.Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
                     }
                 };
@@ -1067,9 +1104,13 @@ namespace PeldeRel.Suite.Tests {
                 ((System.Windows.Forms.ToolStrip)((System.Windows.Forms.Control)workspace.ActiveSmartPart).Controls.Find("tsTray", true).Single()).Items[0].PerformClick();
 
                 CollectionAssert.AreEqual(new[] { "Allgemein", "chkUseBetreffAuswahl" }, pages);
+                Assert.IsTrue(new UIWorkItem().Services.Get<Torderel.Framework.SettingsModel.ISettingsManager>(true).ReadSettings<global::PeldeRel.Dokumentekorb.Common.GlobalSettings>(
+                    "PeldeRel.Dokumentekorb.SettingsContext.Enterprise", "PeldeRel.Settings.GlobalSettings", true).UseLegacyBetreff);
             }
             finally {
+                Environment.SetEnvironmentVariable("Torderel.Framework.SettingsFolder", null);
                 Directory.Delete(inbox, true);
+                Directory.Delete(settingsFolder, true);
             }
         }
 

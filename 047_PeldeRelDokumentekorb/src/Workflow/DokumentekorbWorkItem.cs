@@ -207,7 +207,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
         }
 
         /// <summary>The tray's settings dialog: the global settings page and the pages of the plug-in's settings extension;
-        /// the extension follows the chosen page and saves its pages on OK.</summary>
+        /// the extension follows the chosen page; OK saves the global page and the extension's pages.</summary>
         public void ShowSettings()
         {
             var extension = this.Services.Get<IWorkItemManager>(true).GetWorkItem<IDocTraySettingsExtension>(this);
@@ -221,6 +221,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 dialog.ItemSelected += (sender, e) => extension.UpdateSettingsPage(e.Data);
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
+                    global.SaveGlobalSettings();
                     extension.SaveSettings();
                 }
 

@@ -5,7 +5,9 @@
 // </Record>; every record the filter expression matches comes back as <{browsing} ID="guid"> with its fields. A record
 // with a Browsing attribute answers only requests of that browsing (<Record Browsing="Mandant" ID="...">), one with
 // Request="Browse" or "Read" only collection reads or only single-object reads, and one with Element="X" comes back as
-// <X> (a single-object read of the institution contract answers the institution's full form).
+// <X> (a single-object read of the institution contract answers the institution's full form); one with Element="X/Y"
+// comes back as <Y> inside the answer's one <X>, which holds every such record of the answer (a collection's items in
+// their list, as the tray reads its clients: <Record Browsing="ErweitertSteuerNrZuMandant" Element="Mandanten/ErweitertSteuerNrZuMandant">).
 // Filters: FilterExpression (its parts joined by AND; ShowColumns, the columns to show, and Order select no rows), an empty
 // filter (every record), <filter>ID</filter> (the record of that ID), BooleanExpression AND/OR, ComparisonExpression
 // Equals/Like (SQL % wildcard, case-insensitive), Greater and Less (dates and numbers by value, else text), InExpression;
@@ -39,12 +41,25 @@ namespace Torderel.Sdd.Data.ClientInterfaces
                 return Write(file, write, filter);
             }
 
-            var matches = XDocument.Load(file).Root.Elements("Record")
+            var answer = new XElement("Response");
+            foreach (var record in XDocument.Load(file).Root.Elements("Record")
                 .Where(record => record.Attribute("Browsing") == null || (string)record.Attribute("Browsing") == browse.Browsing)
                 .Where(record => record.Attribute("Request") == null || (string)record.Attribute("Request") == (request is ReadRequest ? "Read" : "Browse"))
-                .Where(record => Matches(filter, record))
-                .Select(record => new XElement((string)record.Attribute("Element") ?? browse.Browsing, record.Attributes().Where(a => !Markers.Contains(a.Name.LocalName)), record.Elements()));
-            return new XmlResponse(new XDocument(new XElement("Response", matches)));
+                .Where(record => Matches(filter, record)))
+            {
+                // Element="X/Y": the record comes back as <Y> in the answer's one <X>, the list holding all such records.
+                var path = ((string)record.Attribute("Element") ?? browse.Browsing).Split('/');
+                var parent = path.Length == 1 ? answer : answer.Element(path[0]);
+                if (parent == null)
+                {
+                    parent = new XElement(path[0]);
+                    answer.Add(parent);
+                }
+
+                parent.Add(new XElement(path[path.Length - 1], record.Attributes().Where(a => !Markers.Contains(a.Name.LocalName)), record.Elements()));
+            }
+
+            return new XmlResponse(new XDocument(answer));
         }
 
         // A failing read raises its exception whether or not the caller asks for it, as the one-argument form does.
