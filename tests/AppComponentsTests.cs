@@ -33,8 +33,8 @@ namespace PeldeRel.Suite.Tests
 {
     /// <summary>
     /// The application components (issue 9): MasterDataTransfer.exe's batch transfer and its proxy launcher, run as
-    /// programs against the SQL Server stand-in (a fresh DMS database per test from tests/AppComponents/DMSDB.sql, with
-    /// one outdated inbound document type) and the IRW stand-in's data file tests/AppComponents/Irw.MasterData.xml.
+    /// programs against the SQL Server stand-in (a fresh DMS database per test from the stand-in's schema
+    /// stubs/SqlServer/schemas/DMSDB.sql, with one outdated inbound document type) and the IRW stand-in's data file tests/AppComponents/Irw.MasterData.xml.
     /// </summary>
     [TestClass]
     public class AppComponentsTests
@@ -65,7 +65,7 @@ namespace PeldeRel.Suite.Tests
             this.work = Path.Combine(Path.GetTempPath(), "appcomp-" + Guid.NewGuid().ToString("N"));
             this.protocolFolder = Path.Combine(this.work, "userconfig");
             Directory.CreateDirectory(this.protocolFolder);
-            this.server = SqlServerStandIn.Start(Path.Combine(this.work, "data"), Path.Combine(Root, "tests", "AppComponents"));
+            this.server = SqlServerStandIn.Start(Path.Combine(this.work, "data"), Path.Combine(Root, "stubs", "SqlServer", "schemas"));
             var ini = Path.Combine(this.work, "PeldeRel.ini");
             File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=" + DatabasePath + "\r\n");
             // The installed components: the DMS (SpDms, its user configuration folder takes the protocol) and the
@@ -81,6 +81,7 @@ namespace PeldeRel.Suite.Tests
                 { "Torderel.Framework.ComponentsFile", components },
                 { "Torderel.Irw.DataFile", Path.Combine(Root, "tests", "AppComponents", "Irw.MasterData.xml") },
             };
+            this.Execute("INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_GUID], [SYSINDEXSTATE], [SYSROWID]) VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', 0, 'OLD1')");
         }
 
         [TestCleanup]
@@ -117,12 +118,9 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void MasterDataTransfer_ClientsAndCaseFiles_WritesTheSddsClientAndTheCaseFileOfItsStoredOrderIntoTheDmsTables()
         {
-            // The DMS database as the stand-in's schema creates it (stubs/SqlServer/schemas: SYS_TORDEREL with the
-            // installation's row, the client, order, case-file and company-structure tables); the order is in the DMS
-            // already (orders come from the back office's field-exchange COM server, which Mono cannot activate).
-            this.server.Dispose();
-            this.server = SqlServerStandIn.Start(Path.Combine(this.work, "dms"), Path.Combine(Root, "stubs", "SqlServer", "schemas"));
-            this.environment["Torderel.Framework.SqlServer"] = "127.0.0.1," + this.server.Port;
+            // The DMS database as the stand-in's schema creates it (SYS_TORDEREL with the installation's row, the client,
+            // order, case-file and company-structure tables); the order is in the DMS already (orders come from the back
+            // office's field-exchange COM server, which Mono cannot activate).
             var sdd = Path.Combine(this.work, "Sdd.MasterData.xml");
             File.Copy(Path.Combine(Root, "tests", "AppComponents", "Sdd.MasterData.xml"), sdd);
             this.environment["Sdd.DataFile"] = sdd;
@@ -352,6 +350,7 @@ namespace PeldeRel.Suite.Tests
             var run = new DataTransferResult();
             run.ClientResult.AddResult(new TransferResult(ResultCode.Warning, 2, 1));
             run.ReportPath = "Stammdatenübernahme.log";
+            run.CompanyAndStructuresResult = new TransferResult(ResultCode.Success, 1, 1);
             var manager = new Mock<IMasterDataTransferManager>();
             manager.Setup(m => m.ExecuteMasterDataTransfer(null, It.Is<DataTransferOptions>(o => o.Clients && !o.Orders))).Returns(run);
             root.Services.Add(manager.Object);
@@ -362,6 +361,7 @@ namespace PeldeRel.Suite.Tests
 
             var page = new Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.WizardResultController { WorkItem = wizard };
             Assert.AreEqual("Mandanten", page.Clients);
+            Assert.AreEqual("Unternehmen und Strukturen", page.CompaniesAndStructures);
             Assert.IsTrue(page.ClientsResultVisible);
             Assert.IsFalse(page.OrdersResultVisible);
             Assert.IsFalse(page.CaseFilesResultVisible);
@@ -622,7 +622,22 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void PersonPlugInBrowse_OpensTheBrowseDialogWithTheMatchingActivePersonsOfTheDmsDatabaseAndHandsTheChosenOneBack()
+        public void RecycleBinClear_DeletesTheDocumentsTheAccessListsGiveAGroupOfTheUser()
+        {
+            // Document 10 is visible to the user's group Sekretariat (30) only; 11 to group Kanzlei (31) only.
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (10, 'H10', 'U10', 65002, 'R10'), (11, 'H11', 'U11', 65002, 'R11'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (10, 30), (11, 31)");
+            this.DocumentActions(out var reports);
+            string archive = "I_ARCHIV";
+            int userId = 7;
+
+            Assert.IsTrue(new TorriRio.CMaskClass().ClearRecyclebin(ref archive, ref userId));
+
+            CollectionAssert.AreEqual(new[] { "U11" }, this.Rows("SELECT [UNIQUE_DOK_ID] FROM [dbo].[I_ARCHIV]"));
+            CollectionAssert.AreEqual(new[] { "U10 gelöscht " }, reports.Single().Value);
+        }
+
+        [TestMethod]
+        public void PersonPlugInBrowse_OpensTheBrowseDialogWithTheMatchingActivePersonsOfTheDmsDatabaseAndHandsTheChosenOneBackAfterASearchWithoutMatch()
         {
             this.Execute("INSERT INTO [dbo].[N_PERSON] ([PERSON_ID], [PERSON_KENNUMMER], [PERSON_KURZNAME], [SYSINDEXSTATE], [SYSROWID]) VALUES ('P1', '100', 'Meier', 0, 'R1'), ('P2', '200', 'Huber', 0, 'R2'), ('P3', '300', 'Meierhof', 65000, 'R3')");
             var settings = new[] { "Torderel.Framework.SqlServer", "Torderel.PeldeRel.DmsConfigurationFile" };
@@ -644,11 +659,17 @@ namespace PeldeRel.Suite.Tests
                         return;
                     }
 
-                    if (search.Text != "Meier")
+                    // First a text that matches no one: the dialog stays open with an empty list; then "Meier".
+                    if (search.Text != "Xaver" && search.Text != "Meier")
                     {
+                        search.Text = "Xaver";
+                    }
+                    else if (search.Text == "Xaver" && grid.GetVisibleRows(0).Count == 0)
+                    {
+                        listed.Add("(none)");
                         search.Text = "Meier";
                     }
-                    else if (grid.GetVisibleRows(0).Count == 1)
+                    else if (search.Text == "Meier" && grid.GetVisibleRows(0).Count == 1)
                     {
                         // The user presses Enter in the search box: the one row found is chosen.
                         listed.AddRange(grid.GetVisibleRows(0).Select(r => ((Torderel.PeldeRel.AppComponents.PrivateInterface.Business.DataBrowseDialog.IBrowsePerson)r.BindedObject).Name));
@@ -666,7 +687,7 @@ namespace PeldeRel.Suite.Tests
                     picked = plugIn.OnBrowsingRequested("PERSON_ID", new Dictionary<string, string>());
                 }
 
-                CollectionAssert.AreEqual(new[] { "Meier" }, listed);
+                CollectionAssert.AreEqual(new[] { "(none)", "Meier" }, listed);
                 Assert.AreEqual("P1", picked.Tables[0].Rows[0]["PERSON_ID"]);
             }
             finally
@@ -684,8 +705,10 @@ namespace PeldeRel.Suite.Tests
         private IDmsDocumentActionService DocumentActions(out List<KeyValuePair<string, List<string>>> reports)
         {
             foreach (var setting in DmsSettings) Environment.SetEnvironmentVariable(setting, this.environment[setting]);
-            // The signed-in user is DMS user 7, whom the documents' access lists name.
+            // The signed-in user is DMS user 7, whom the documents' access lists name, a member of the groups Buchhaltung
+            // and Sekretariat (30); the group Kanzlei (31) is not the user's. (The shared layer keeps the ids of its first read.)
             this.Execute("INSERT INTO [dbo].[XSUSR_SCHEMA] ([ID], [ANMELDENAME], [SYSINDEXSTATE], [SYSROWID]) VALUES (7, '" + Environment.UserName + "', 0, 'S7')");
+            this.Execute("INSERT INTO [dbo].[XSUSR] ([ID], [DISPLAYNAME], [GROUPS], [SYSINDEXSTATE]) VALUES (7, '" + Environment.UserName + "', 'Buchhaltung;Sekretariat', 0); INSERT INTO [dbo].[XSGRP] ([ID], [DISPLAYNAME]) VALUES (30, 'Sekretariat'), (31, 'Kanzlei')");
             var shown = new List<KeyValuePair<string, List<string>>>();
             reports = shown;
             var timer = this.reportTimer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -693,8 +716,7 @@ namespace PeldeRel.Suite.Tests
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    // The restore asks Yes/No. Mono's DataTable.AsDataView is not supported: the report list says so in
-                    // a message box and stays empty; the report is read from the list model the dialog shows.
+                    // The restore asks Yes/No; the report is read from the rows its grid shows.
                     if (form.GetType().Name == "MessageBoxForm")
                     {
                         var yes = Controls(form).OfType<Button>().FirstOrDefault(button => button.DialogResult == DialogResult.Yes || button.Text.Replace("&", "") == "Yes");
@@ -702,11 +724,10 @@ namespace PeldeRel.Suite.Tests
                         continue;
                     }
 
-                    var dialog = Controls(form).OfType<ReportDialogView>().FirstOrDefault();
-                    var model = dialog?.Controller?.WorkItem?.Services.Get<Torderel.PeldeRel.AppComponents.PrivateInterface.Business.Microparts.IDmsReportListStateHandler>()?.ReportListModel;
-                    if (model != null)
+                    var grid = Controls(form).OfType<ReportDialogView>().SelectMany(d => Controls(d)).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().FirstOrDefault();
+                    if (grid != null)
                     {
-                        shown.Add(new KeyValuePair<string, List<string>>(form.Text, model.ColumnValues.Select(r => string.Join(" ", r.Select(v => v.Value))).ToList()));
+                        shown.Add(new KeyValuePair<string, List<string>>(form.Text, grid.GetVisibleRows(0).Select(r => string.Join(" ", r.GridCells.Select(c => c.Value))).ToList()));
                         form.Close();
                     }
                 }

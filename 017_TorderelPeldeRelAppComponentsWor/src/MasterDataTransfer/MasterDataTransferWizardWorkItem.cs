@@ -5,7 +5,8 @@
  * files exists is not known without their source systems, so the "changed" filters stay off. The summary page shows
  * the kinds picked (their names under "...Summary<Kind>", none for a kind not picked); TransferSelectedMasterData runs
  * the transfer of the picked options (IMasterDataTransferManager) and hands the result page the run's result
- * ("...DataTransferResult") and the names of the kinds it took ("...Results<Kind>").
+ * ("...DataTransferResult") and the names of the kinds it took ("...Results<Kind>", the companies and their structures
+ * where the run took them).
  */
 namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer
 {
@@ -53,6 +54,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.MasterDataTransfer
             {
                 var options = (DataTransferOptions)this.State[Prefix + "SelectedOptions"] ?? new DataTransferOptions();
                 var result = this.Services.Get<IMasterDataTransferManager>(true).ExecuteMasterDataTransfer(null, options);
+                this.State[Prefix + "ResultsCompaniesAndStructures"] = this.KindName(result.CompanyAndStructuresResult.ResultCode != ResultCode.None, "CompaniesAndStructures");
                 this.State[Prefix + "ResultsClients"] = this.KindName(options.Clients, "Clients");
                 this.State[Prefix + "ResultsPfb"] = this.KindName(options.Pfb, "PFB");
                 this.State[Prefix + "ResultsOrders"] = this.KindName(options.Orders, "Orders");

@@ -1,6 +1,6 @@
 -- The classic archive ("DMS classic") database DMSDB as the DQ tool's checks read it: the index tables I_KAMMER
 -- (chamber documents), I_ARCHIV (archive documents) and I_BELEG (receipts), the master tables (filing plan N_ARP_*,
--- clients, persons, seminars, events, file numbers, orders, case files), the archive's users (XSUSR_SCHEMA, and its
+-- clients, persons, seminars, events, file numbers, orders, case files, document types), the archive's users (XSUSR_SCHEMA, and its
 -- logins XSUSR with their groups), groups (XSGRP) and access lists (XSACL), and the view that hands out new document ids. Run by the SQL Server stand-in when the database DMSDB is new (-schemas <this folder>).
 
 CREATE TABLE [dbo].[I_KAMMER] (
@@ -564,6 +564,42 @@ CREATE TABLE [dbo].[N_RA_REFERAT] (
     [SYSMODIFYUSER] nvarchar(50) NULL,
     [SYSINDEXSTATE] int NULL,
     [SYSROWID] nvarchar(44) NULL
+)
+GO
+
+-- The document types the master-data transfer (/BATCH GESAMT) replaces with the accounting system's: inbound
+-- document types, outbound types and outbound document types.
+CREATE TABLE [dbo].[N_PE_DOKUART] (
+    [PE_DOKUART_FRI_CHECK] nvarchar(1) NULL,
+    [PE_DOKUART_NR] int NULL,
+    [PE_DOKUART_BEZ] nvarchar(50) NULL,
+    [PE_DOKUART_GUID] nvarchar(36) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(32) NOT NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_PA_ART] (
+    [PA_ART_BEZ] nvarchar(50) NULL,
+    [PA_ART_AKTIV] nvarchar(1) NULL,
+    [PA_ART_GUID] nvarchar(36) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(32) NOT NULL
+)
+GO
+
+CREATE TABLE [dbo].[N_PA_DOKUART] (
+    [PA_DOKUART_NR] int NULL,
+    [PA_DOKUART_BEZ] nvarchar(50) NULL,
+    [PA_DOKUART_GUID] nvarchar(36) NULL,
+    [SYSTIMESTAMP] datetime NULL,
+    [SYSMODIFYUSER] nvarchar(50) NULL,
+    [SYSINDEXSTATE] int NULL,
+    [SYSROWID] nvarchar(32) NOT NULL
 )
 GO
 

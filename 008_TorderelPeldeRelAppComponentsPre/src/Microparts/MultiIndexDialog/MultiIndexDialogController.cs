@@ -693,7 +693,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.MultiIndexDial
 
             // Only the first table of the data set is shown; a data set without tables makes this
             // indexer throw.
-            this.ListOfPossibleValues = dataSet.Tables[0].AsDataView();
+            this.ListOfPossibleValues = new DataView(dataSet.Tables[0]);
             FirePropertyChanged(new[] { PropertyListOfPossibleValues });
         }
 

@@ -102,7 +102,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.ReportDialog
         // returned.
         if (Data != null)
         {
-          view = Data.AsDataView();
+          view = new DataView(Data);
         }
 
         return view;

@@ -1,10 +1,12 @@
 // Stand-in for the vendor framework's grid row: a row of the grid, its bound object and its look.
 namespace Torderel.Framework.Windows.Controls
 {
+    using System;
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
     using System.Drawing;
+    using System.Reflection.Emit;
     using System.Windows.Forms;
 
     public class GridRow
@@ -32,10 +34,46 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        /// <summary>Shows or hides the row, also the row of the data source's current position (the grid's current
+        /// row): WinForms hides that one only while the binding is suspended, Mono's row refuses it even then, so the
+        /// band's own setter hides it there.</summary>
         public bool Visible
         {
             get => this.Row.Visible;
-            set => this.Row.Visible = value;
+            set
+            {
+                var grid = this.Row.DataGridView;
+                var position = value || grid?.DataSource == null || grid.BindingContext == null ? null : grid.BindingContext[grid.DataSource, grid.DataMember];
+                if (position == null || position.Position != this.Row.Index)
+                {
+                    this.Row.Visible = value;
+                    return;
+                }
+
+                if (grid.CurrentRow == this.Row)
+                {
+                    grid.CurrentCell = null;
+                }
+
+                position.SuspendBinding();
+                SetBandVisible(this.Row, false);
+                position.ResumeBinding();
+                grid.Invalidate();
+            }
+        }
+
+        /// <summary>DataGridViewBand's Visible setter, called on a row without the row's own override.</summary>
+        private static readonly Action<DataGridViewBand, bool> SetBandVisible = BandVisibleSetter();
+
+        private static Action<DataGridViewBand, bool> BandVisibleSetter()
+        {
+            var method = new DynamicMethod("SetBandVisible", null, new[] { typeof(DataGridViewBand), typeof(bool) }, typeof(GridRow).Module, true);
+            var il = method.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldarg_1);
+            il.Emit(OpCodes.Call, typeof(DataGridViewBand).GetProperty(nameof(DataGridViewBand.Visible)).GetSetMethod());
+            il.Emit(OpCodes.Ret);
+            return (Action<DataGridViewBand, bool>)method.CreateDelegate(typeof(Action<DataGridViewBand, bool>));
         }
 
         public bool Selected
