@@ -34,7 +34,8 @@ namespace PeldeRel.Suite.Tests
     /// <summary>
     /// The application components (issue 9): MasterDataTransfer.exe's batch transfer and its proxy launcher, run as
     /// programs against the SQL Server stand-in (a fresh DMS database per test from the stand-in's schema
-    /// stubs/SqlServer/schemas/DMSDB.sql, with one outdated inbound document type) and the IRW stand-in's data file tests/AppComponents/Irw.MasterData.xml.
+    /// stubs/SqlServer/schemas/DMSDB.sql; the document-type tests add one outdated inbound document type) and the IRW
+    /// stand-in's data file tests/AppComponents/Irw.MasterData.xml.
     /// </summary>
     [TestClass]
     public class AppComponentsTests
@@ -81,7 +82,6 @@ namespace PeldeRel.Suite.Tests
                 { "Torderel.Framework.ComponentsFile", components },
                 { "Torderel.Irw.DataFile", Path.Combine(Root, "tests", "AppComponents", "Irw.MasterData.xml") },
             };
-            this.Execute("INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_GUID], [SYSINDEXSTATE], [SYSROWID]) VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', 0, 'OLD1')");
         }
 
         [TestCleanup]
@@ -96,6 +96,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void MasterDataTransfer_BatchGesamt_ReplacesTheDocumentTypesOfTheDmsWithTheAccountingSystemsAndWritesTheProtocol()
         {
+            this.Execute("INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_GUID], [SYSINDEXSTATE], [SYSROWID]) VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', 0, 'OLD1')");
             Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/BATCH GESAMT"));
 
             CollectionAssert.AreEqual(new[] { "1 Rechnung J", "2 Gutschrift N", "3 Lieferschein J" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART] ORDER BY [PE_DOKUART_NR]"));
@@ -107,6 +108,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void MasterDataTransfer_NewModeSwitch_RunsTheBatchWithoutTheDocumentTypes()
         {
+            this.Execute("INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_GUID], [SYSINDEXSTATE], [SYSROWID]) VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', 0, 'OLD1')");
             // /MANDANTEN is a switch of the new mode (clients only): the batch runs and ends, the document types stay; its
             // first step, the companies the clients refer to, finds no master data here and stops the run.
             Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN GESAMT"));

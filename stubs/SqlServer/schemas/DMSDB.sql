@@ -577,7 +577,7 @@ CREATE TABLE [dbo].[N_PE_DOKUART] (
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
     [SYSINDEXSTATE] int NULL,
-    [SYSROWID] nvarchar(32) NOT NULL
+    [SYSROWID] nvarchar(44) NOT NULL
 )
 GO
 
@@ -588,7 +588,7 @@ CREATE TABLE [dbo].[N_PA_ART] (
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
     [SYSINDEXSTATE] int NULL,
-    [SYSROWID] nvarchar(32) NOT NULL
+    [SYSROWID] nvarchar(44) NOT NULL
 )
 GO
 
@@ -599,7 +599,7 @@ CREATE TABLE [dbo].[N_PA_DOKUART] (
     [SYSTIMESTAMP] datetime NULL,
     [SYSMODIFYUSER] nvarchar(50) NULL,
     [SYSINDEXSTATE] int NULL,
-    [SYSROWID] nvarchar(32) NOT NULL
+    [SYSROWID] nvarchar(44) NOT NULL
 )
 GO
 
