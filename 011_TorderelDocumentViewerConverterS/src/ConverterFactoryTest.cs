@@ -27,7 +27,7 @@ namespace Torderel.DocumentViewer.ConverterService.Test
       /// OfficeConverterWithoutCacheForPdfConversion and false expects
       /// OfficeConverterWithCacheForImageConversion. Tiff, Pdf, text and Xml entries ignore it. For
       /// example, Docx with false resolves to the cached image converter, while Docx with true
-      /// resolves to the uncached one. The table holds 25 entries, the figure TestNumber demands of
+      /// resolves to the uncached one. The table holds 25 entries; TestNumber demands 26 of
       /// the factory mapping, so a new file type must be added here and that number raised
       /// together.
       /// </summary>
@@ -166,9 +166,9 @@ namespace Torderel.DocumentViewer.ConverterService.Test
       [TestCategory("GatedCheckin")]
       public void TestNumber()
       {
-         // Mapping is expected to hold exactly 25 entries, the size of TestCases, so a file type
+         // Mapping is expected to hold exactly 26 entries, the factory's 25 and its plain-text (Txt) entry, so a file type
          // added to or removed from the factory without a matching table change fails here.
-         Assert.AreEqual(25, new ConverterFactory(false).Mapping.Count);
+         Assert.AreEqual(26, new ConverterFactory(false).Mapping.Count);
       }
 
       [TestMethod]
