@@ -32,9 +32,9 @@ namespace PeldeRel.Suite.Tests
         {
             work = Path.Combine(Path.GetTempPath(), "dibu-" + Guid.NewGuid().ToString("N"));
             var plugIns = Directory.CreateDirectory(Path.Combine(work, "PlugIns")).FullName;
-            foreach (var key in new[] { "PeldeRel.PlugIn.Dibu.Business", "PeldeRel.PlugIn.Dibu.Documents.DmsClassic" })
+            foreach (var key in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlugIns"), "*.xml"))
             {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PlugIns", key + ".xml"), Path.Combine(plugIns, key + ".xml"));
+                File.Copy(key, Path.Combine(plugIns, Path.GetFileName(key)));
             }
             Environment.SetEnvironmentVariable("Torderel.Framework.PlugInFolder", plugIns);
             Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.MasterActiveDMS", "DmsClassic");
@@ -103,7 +103,6 @@ namespace PeldeRel.Suite.Tests
             Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711",
                     "BELEGNUMMER=RE-77", "BETRAG=119,00", "BELEGDATUM=04.03.2026", "BELEG_STATUS=Offen"),
                 ArchiveDocument("I_BELEG", "0B02", "UNIQUE_DOK_ID=66666666-6666-6666-6666-666666666666", "BELEG_NR=2", "MANDANT_NR=4712", "BELEGNUMMER=RE-78"));
-            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", Path.Combine(RepoRoot(), "073_PeldeRelPlugInDibuPresentation", "Configuration"));
             var root = HostRoot();
             root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
             root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
@@ -114,6 +113,7 @@ namespace PeldeRel.Suite.Tests
             ((WorkItem)buchen).Run();
 
             // The posting program's part: it shows the overview (the client's receipt list) and moves to the next receipt.
+            using (CloseErrorBoxes())
             using (var form = new System.Windows.Forms.Form())
             {
                 form.Controls.Add((System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject);
@@ -122,7 +122,6 @@ namespace PeldeRel.Suite.Tests
                 Assert.AreEqual(1, Descendants(form).OfType<System.Windows.Forms.ListView>().Single().Items.Count, "only the client's receipts are listed");
                 buchen.Navigate(NavigationType.Next);
             }
-            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", null);
 
             Assert.IsNotNull(selected, "no posting data reached the host");
             Assert.AreEqual("RE-77", selected.Belegfeld1);
@@ -167,7 +166,6 @@ namespace PeldeRel.Suite.Tests
             File.WriteAllText(Path.Combine(client, "saperion.ini"), "[TORDEREL Database]\nDatabase=C:\\TORDEREL\\DATEN\\DMS\\dmsdb.mdf\n");
             File.WriteAllText(Path.Combine(client, "archive.xml"), "<archive>" + documents + "</archive>");
             File.WriteAllText(Path.Combine(work, "ConfigDB.xml"), "<configDB><component id=\"K0000150\" progPath=\"" + client + "\" /></configDB>");
-            File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.Configuration.Data.xml"), "<plugIn><namespace>PeldeRel.Configuration.Data.Services</namespace></plugIn>");
             Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(work, "ConfigDB.xml"));
             Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
             using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + server.Port + ";Initial Catalog=dmsdb.mdf;User ID=sa;Password=x"))
@@ -420,6 +418,7 @@ namespace PeldeRel.Suite.Tests
                         dialogWindow.Show();
                         Assert.AreEqual("Finanzen / Rechnungen (2 Dokumente)", view.Controls.OfType<System.Windows.Forms.ListBox>().Single().Items[0]);
                         var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        Assert.AreEqual("Rechnungen|Archiv", string.Join("|", moveTo.Items.Cast<object>().Select(moveTo.GetItemText)), "the target box names the folders");
                         moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>().Single(o => o.Name == "Archiv");
                         delete.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteActionContext>().Single().SaveChanges();
                     }
@@ -639,49 +638,41 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void OverviewViewLoadsTheListAndItsBatchPostingButtonSwitchesBatchPosting()
         {
-            // 073's tool bar comes from its configuration beside the code (the host key's context).
-            Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", Path.Combine(RepoRoot(), "073_PeldeRelPlugInDibuPresentation", "Configuration"));
-            try
+            // 073's tool bar comes from its configuration in the Configuration folder beside the program, its texts from DIBU's resources.
+            var root = HostRoot();
+            root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
+            root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+            var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
+            buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+            Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711"));
+            ((WorkItem)buchen).Run();
+
+            // The posting program's part: it shows the overview smart part in its window.
+            using (CloseErrorBoxes())
+            using (var form = new System.Windows.Forms.Form())
             {
-                var root = HostRoot();
-                root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
-                root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
-                var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
-                buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
-                Receipts(ArchiveDocument("I_BELEG", "0B01", "UNIQUE_DOK_ID=33333333-3333-3333-3333-333333333333", "BELEG_NR=1", "MANDANT_NR=4711"));
-                ((WorkItem)buchen).Run();
+                var view = (System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject;
+                view.Dock = System.Windows.Forms.DockStyle.Fill;
+                form.Controls.Add(view);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
 
-                // The posting program's part: it shows the overview smart part in its window.
-                using (var form = new System.Windows.Forms.Form())
-                {
-                    var view = (System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject;
-                    view.Dock = System.Windows.Forms.DockStyle.Fill;
-                    form.Controls.Add(view);
-                    form.Show();
-                    System.Windows.Forms.Application.DoEvents();
+                Assert.AreEqual(1, Descendants(view).OfType<System.Windows.Forms.ListView>().Single().Items.Count, "the receipt list was not loaded into the view");
+                var buttons = Descendants(view).OfType<System.Windows.Forms.ToolStrip>().SelectMany(t => t.Items.Cast<System.Windows.Forms.ToolStripItem>()).ToList();
+                var button = buttons.Single(i => i.Name == "PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchen");
+                Assert.AreEqual("Belegstapel buchen: aus", button.Text);
+                Assert.AreEqual("Einstellungen", buttons.Single(i => i.Name == "PeldeRel.PlugIn.Dibu.Commands.Einstellungen").Text);
 
-                    Assert.AreEqual(1, Descendants(view).OfType<System.Windows.Forms.ListView>().Single().Items.Count, "the receipt list was not loaded into the view");
-                    var button = Descendants(view).OfType<System.Windows.Forms.ToolStrip>().SelectMany(t => t.Items.Cast<System.Windows.Forms.ToolStripItem>())
-                        .Single(i => i.Name == "PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchen");
-                    Assert.AreEqual("PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchenInactive", button.Text);
+                button.PerformClick();
 
-                    button.PerformClick();
-
-                    Assert.IsTrue(buchen.BelegstapelBuchen);
-                    Assert.AreEqual("PeldeRel.PlugIn.Dibu.Commands.BelegstapelBuchenActive", button.Text);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("Torderel.Framework.ConfigurationFolder", null);
+                Assert.IsTrue(buchen.BelegstapelBuchen);
+                Assert.AreEqual("Belegstapel buchen: ein", button.Text);
             }
         }
 
         [TestMethod]
         public void DetailViewShowsTheReceiptFilesWithItsNoteReadOnlyInTheViewer()
         {
-            File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.PlugIn.Dibu.Viewer.xml"),
-                "<plugIn assembly=\"" + typeof(ConfigurationTests).Assembly.GetName().Name + "\"><namespace>PeldeRel.PlugIn.Dibu.Viewer.Test</namespace></plugIn>");
             Directory.CreateDirectory(Path.Combine(archive, "files"));
             File.WriteAllText(Path.Combine(archive, "files", "beleg.pdf"), "%PDF");
             Receipts(ArchiveDocument("I_BELEG", "0B05", "UNIQUE_DOK_ID=55555555-5555-5555-5555-555555555555", "BELEG_NR=5", "MANDANT_NR=1", "NOTIZ=Skonto beachten")
@@ -691,22 +682,21 @@ namespace PeldeRel.Suite.Tests
             ((WorkItem)anzeige).Run();
             anzeige.ShowBeleg("55555555-5555-5555-5555-555555555555");
 
-            // The accounting program's part: it shows the detail smart part in its window.
+            // The accounting program's part: it shows the detail smart part in its window; the viewer package shows the receipt in it.
             using (var form = new System.Windows.Forms.Form())
             {
                 var view = (System.Windows.Forms.Control)anzeige.BelegDetail.PlatformObject;
                 form.Controls.Add(view);
                 form.Show();
                 System.Windows.Forms.Application.DoEvents();
-            }
 
-            var viewer = PeldeRel.PlugIn.Dibu.Viewer.Test.RecordingViewerManager.Viewer;
-            Assert.IsNotNull(viewer.Workspace, "the viewer was not shown in the view");
-            var item = viewer.Content.ViewerItems.Single();
-            Assert.AreEqual("%PDF", File.ReadAllText(item.FilePath), "the receipt's file is handed to the viewer");
-            Assert.IsTrue(item.ReadOnlyMode);
-            Assert.AreEqual("Skonto beachten", item.Note);
-            Assert.AreEqual("55555555-5555-5555-5555-555555555555".ToUpperInvariant(), viewer.Content.Identifier);
+                var file = (PeldeRel.PlugIn.Viewer.Interface.BusinessObjects.IViewerItem)Descendants(view).OfType<System.Windows.Forms.ListBox>().Single(c => c.Name == "files").Items.Cast<object>().Single();
+                Assert.AreEqual("%PDF", File.ReadAllText(file.FilePath), "the receipt's file is shown in the viewer");
+                var note = Descendants(view).OfType<System.Windows.Forms.TextBox>().Single(c => c.Name == "note");
+                Assert.AreEqual("Skonto beachten", note.Text);
+                Assert.IsTrue(note.ReadOnly);
+                Assert.AreEqual("Dokumenteigenschaften", Descendants(view).OfType<System.Windows.Forms.ToolStrip>().Single().Items[0].Text);
+            }
         }
 
         private static string RepoRoot()
@@ -730,7 +720,6 @@ namespace PeldeRel.Suite.Tests
             File.WriteAllText(Path.Combine(client, "ubiusers.txt"), Environment.UserName + ";admin\n");
             File.WriteAllText(Path.Combine(client, "saperion.ini"), "[TORDEREL Database]\nDatabase=C:\\TORDEREL\\DATEN\\DMS\\dmsdb.mdf\n");
             File.WriteAllText(Path.Combine(work, "ConfigDB.xml"), "<configDB><component id=\"K0000150\" progPath=\"" + client + "\" /></configDB>");
-            File.WriteAllText(Path.Combine(work, "PlugIns", "PeldeRel.Configuration.Data.xml"), "<plugIn><namespace>PeldeRel.Configuration.Data.Services</namespace></plugIn>");
             Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(work, "ConfigDB.xml"));
             var path = Environment.GetEnvironmentVariable("PATH");
             using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
@@ -763,6 +752,15 @@ namespace PeldeRel.Suite.Tests
                     Environment.SetEnvironmentVariable("PATH", path);
                 }
             }
+        }
+
+        /// <summary>Closes the error boxes a view shows (modal, they would hold the test).</summary>
+        private static System.Windows.Forms.Timer CloseErrorBoxes()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+            timer.Start();
+            return timer;
         }
 
         private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
@@ -809,104 +807,4 @@ namespace PeldeRel.Suite.Tests
             }
         }
     }
-}
-
-namespace PeldeRel.PlugIn.Dibu.Viewer.Test
-{
-    using System;
-    using System.Collections.Generic;
-    using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects;
-    using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects.Marker;
-    using PeldeRel.PlugIn.Viewer.Interface.BusinessObjects.UiConfiguration;
-    using PeldeRel.PlugIn.Viewer.Interface.Workflow;
-    using Torderel.Framework.PlugInModel;
-    using Torderel.Framework.PresentationModel.Workspaces;
-
-    /// <summary>The DMS viewer plug-in "PeldeRel.PlugIn.Dibu.Viewer": records the viewer the DIBU views create and what they show in it.</summary>
-    [Service(typeof(IViewerManager))]
-    public class RecordingViewerManager : IViewerManager
-    {
-        public static RecordingViewer Viewer { get; private set; }
-
-        public IViewer CreateViewer(ViewerUiConfiguration uiConfiguration) => Viewer = new RecordingViewer(uiConfiguration);
-
-        public void TerminateViewer(IViewer viewer)
-        {
-        }
-
-        public IViewerContainer CreateViewerContainer() => new Container(new List<IViewerItem>(), null);
-
-        public IViewerContainer CreateViewerContainer(IList<IViewerItem> viewerItems, string identifier) => new Container(viewerItems, identifier);
-
-        public IViewerItem CreateViewerItem() => new Item();
-
-        private sealed class Container : IViewerContainer
-        {
-            public Container(IList<IViewerItem> items, string identifier)
-            {
-                ViewerItems = items;
-                Identifier = identifier;
-            }
-
-            public string Identifier { get; }
-
-            public IList<IViewerItem> ViewerItems { get; }
-        }
-
-        private sealed class Item : IViewerItem
-        {
-            public string Id { get; } = Guid.NewGuid().ToString();
-
-            public string FilePath { get; set; }
-
-            public long FileReferenceId { get; set; }
-
-            public bool ReadOnlyMode { get; set; }
-
-            public string Note { get; set; }
-
-            public IList<PeldeRel.Annotations.Interface.IAnnotation> Annotations { get; set; }
-
-            public string InfoMessage { get; set; }
-
-            public ViewerMessageIcon InfoMessageIcon { get; set; }
-
-            public IList<ViewerMarker> Markers { get; set; }
-        }
-    }
-
-    public class RecordingViewer : IViewer
-    {
-        public RecordingViewer(ViewerUiConfiguration uiConfiguration)
-        {
-            UiConfiguration = uiConfiguration;
-        }
-
-        public event EventHandler NextContainerRequested;
-
-        public event EventHandler PreviousContainerRequested;
-
-        public ViewerUiConfiguration UiConfiguration { get; }
-
-        public IWorkspace Workspace { get; private set; }
-
-        public IViewerContainer Content { get; private set; }
-
-        public List<ViewerMenuEntryConfiguration> MenuEntries { get; } = new List<ViewerMenuEntryConfiguration>();
-
-        public void Show(IWorkspace workspace) => Workspace = workspace;
-
-        public void SetContent(IViewerContainer container) => Content = container;
-
-        public void UpdateViewerItemNote(string viewerItemId, string note)
-        {
-        }
-
-        public void MoveToNextPage() => NextContainerRequested?.Invoke(this, EventArgs.Empty);
-
-        public void MoveToPreviousPage() => PreviousContainerRequested?.Invoke(this, EventArgs.Empty);
-
-        public void AddMenuEntry(ViewerMenuEntryConfiguration menuEntry) => MenuEntries.Add(menuEntry);
-    }
-
 }

@@ -300,6 +300,8 @@ namespace PeldeRel.Suite.Tests {
                     }
                     CollectionAssert.AreEqual(new[] { "Kanzlei Nord", "Kanzlei Süd" }, senders);
                     Assert.AreEqual("an@example.org", new SqlCommand("SELECT email FROM [torderel].[u_dok_benutzer] WHERE kuerzel = 'AN'", connection).ExecuteScalar());
+                    Assert.AreEqual("Kanzlei Nord", new SqlCommand("SELECT bezeichnung FROM [torderel].[u_dok_absender] WHERE standard = 1", connection).ExecuteScalar(), "the source's default sender is the default");
+                    Assert.AreEqual(1L, Convert.ToInt64(new SqlCommand("SELECT COUNT(*) FROM [torderel].[u_dok_absender] WHERE standard = 1", connection).ExecuteScalar()), "one default sender");
                 }
                 using (var connection = new SqlConnection(sql.ConnectionString(Path.Combine(source, "DOKORG.mdf")))) {
                     connection.Open();

@@ -124,10 +124,11 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Data
          IList<Sender> sourceSender = SenderController.GetSenders(sourceDataPath);
          IList<Sender> destinationSender = SenderController.GetSenders(destinationDataPath);
 
-         // set all sender to not default if any sender is default within the source collection
+         // set all destination senders to not default (and write them back) if any sender is default within the source collection
          if (sourceSender.Any(sender => sender.Default))
          {
             destinationSender.ForEach(sender => sender.Default = false);
+            SenderController.InsertSenders(destinationSender, destinationDataPath);
          }
 
          // The result is the summed row count of one MERGE per source sender, so updated and newly

@@ -20,7 +20,7 @@ namespace PeldeRel.Configuration.Presentation
 
         private readonly WorkItem workItem;
         private readonly ListBox entries = new ListBox { Dock = DockStyle.Top, Name = "entries" };
-        private readonly ComboBox moveTo = new ComboBox { Dock = DockStyle.Top, Name = "moveTo", DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox moveTo = new ComboBox { Dock = DockStyle.Top, Name = "moveTo", DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true };
 
         public AblagestrukturDeleteView([ServiceDependency] WorkItem workItem)
         {

@@ -1,5 +1,6 @@
 // Stand-in for the vendor framework's command bar manager. A host's bars come from the configuration context named by
-// the host key: <commandBarHost><commandBar key=".."><control template=".." action=".."/></commandBar></commandBarHost>.
+// the host key: <commandBarHost><commandBar key=".."><control template=".." action=".."/></commandBar></commandBarHost>;
+// a template's text and tool tip are the presentation of its key (the work item's presentation manager).
 namespace Torderel.Framework.PresentationModel.CommandBars
 {
     using Torderel.Framework.ConfigurationModel;
@@ -20,6 +21,9 @@ namespace Torderel.Framework.PresentationModel.CommandBars
                     {
                         var template = host.GetControlTemplate(control.Template)
                             ?? host.AddNewControlTemplate(control.Template, control.Action, CommandBarControlTemplateStyle.Item);
+                        var presentation = workItem.Services.Get<IPresentationManager>()?.GetPresentation(control.Template, workItem);
+                        template.Text = presentation?.Text ?? template.Text;
+                        template.ToolTipText = presentation?.Hint;
                         commandBar.AddControl(template);
                     }
                 }
