@@ -61,6 +61,13 @@ namespace Torderel.Framework.PresentationModel.CommandBars
                 get => this.template?.Image;
                 set { }
             }
+
+            // Mono measures the text field, not the property: the button is as wide as its template's text.
+            public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize)
+            {
+                var text = TextRenderer.MeasureText(this.Text ?? string.Empty, this.Font);
+                return new System.Drawing.Size(text.Width + (this.Image?.Width ?? 0) + 8, System.Math.Max(text.Height, this.Image?.Height ?? 0) + 6);
+            }
         }
     }
 }
