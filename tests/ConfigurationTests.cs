@@ -437,6 +437,24 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>Every message id the configuration's work items show has its German text in the configuration's
+        /// resources, which the framework's message manager reads, with the answers its caller checks.</summary>
+        [TestMethod]
+        public void ConfigurationMessagesAreDefinedInTheConfigurationsResources()
+        {
+            var messages = new WorkItem().Services.Get<Torderel.Framework.Messages.IMessageManager>(true);
+            foreach (var id in "01 02 03 10 11 20 21 22 23 24 27 31 38 49".Split(' '))
+            {
+                Assert.IsFalse(string.IsNullOrEmpty(messages.GetMessageObject("DMS900" + id).Text), id);
+            }
+
+            var move = messages.GetMessageObject("DMS90024");
+            move.Parameters = new object[] { 2, "Finanzen - Archiv" };
+            Assert.AreEqual("Die 2 Dokumente werden nach 'Finanzen - Archiv' umgelegt, danach wird der Eintrag gelöscht.", move.TextWithReplacedParameters);
+            Assert.AreEqual(Torderel.Framework.Messages.MessageAnswerSet.OKCANCEL, move.AnswerSet);
+            Assert.AreEqual(Torderel.Framework.Messages.MessageAnswerSet.YESNO, messages.GetMessageObject("DMS90001").AnswerSet);
+        }
+
         [TestMethod]
         public void FilingRuleNewDescriptionIsAddedWithItsNameAndArea()
         {
