@@ -17,7 +17,7 @@ namespace PeldeRel.Migration.ServiceContracts
         // The engine (055) names these states so; joined here (a name = an existing value is the same state).
         Client = ClientRelated,
         Cases = CaseFileRelated,
-        Documents = 2,
-        DocumentsClientRelated = 3,
+        Documents = ClientRelated,
+        DocumentsClientRelated = ClientRelated,
     }
 }

@@ -21,7 +21,7 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         ButtonsDisabled,
 
         // The engine (055) names these states so; joined here (a name = an existing value is the same state).
-        NoneOrOnlyRead,
-        ReadOnlyByEnvironment,
+        NoneOrOnlyRead = ConfirmationsDisabled,
+        ReadOnlyByEnvironment = ButtonsDisabled,
     }
 }

@@ -500,7 +500,9 @@ namespace PeldeRel.Migration.Service.Workflow
         /// </summary>
         private static void DeactivateClassicExplorerExtensions()
         {
-            var myFiles = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.SendTo));
+            // Where there is no SendTo folder (Mono gives an empty path) there is no shortcut to delete.
+            var sendTo = Environment.GetFolderPath(Environment.SpecialFolder.SendTo);
+            var myFiles = sendTo.Length == 0 ? new string[0] : Directory.GetFiles(sendTo);
 
             foreach (string file in myFiles)
             {

@@ -32,6 +32,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         CheckFailed = ErrorCheckMigrationResult,
         RunningMigration = DeltaMigration,
         MigrationFailed = ErrorDeltaMigration,
-        ManualActionRequired = Manual
+        ManualActionRequired = Manual,
+        CsActive = Manual, MustBeDeactivated = Manual, DeactivationSuccess = Ignored
     }
 }

@@ -13,6 +13,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         // The service's names of the same value (its enum holds them as aliases of Success, and its ToString may give any of them).
         Ok = Success,
         Succeded = Success,
-        Successful = Success
+        Successful = Success,
+        NotEnough = Error, NotExecuted = None, NotExecutable = Exception, InspectionDataFound = Warning
     }
 }

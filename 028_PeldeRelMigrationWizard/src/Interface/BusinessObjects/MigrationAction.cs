@@ -22,6 +22,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         ProcessedWithBlackmarker = MigrateWithBlackmarker,
         DocumentWithoutMailRetrieve = MigrateWithoutRetrieve,
         ProcessedButNotExported = MigrateWithoutRetrieve,
-        DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision
+        DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision,
+        SUCCESS = Migrate, Leave = None
     }
 }

@@ -15,6 +15,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
         Full = MainMigration,
         ErrorDocuments = ErrorMigration,
-        Delta = DeltaMigration
+        Delta = DeltaMigration,
+        PartialFull = ErrorMigration, ProductionDelta = DeltaMigration
     }
 }

@@ -29,6 +29,10 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         ImportKammer,
         ImportGlobalImportDirectorySettings,
         StarteMigrationUnternehmen,
-        ImportUnternehmen
+        ImportUnternehmen,
+        // The engine's read-only adapter (after activation) follows no run.
+        Undetermined = None, ReadOnlyMode = None,
+        // Steps the engine gives (new values at the end).
+        ExportDocumentLinks, ExportArpFromDocuments, ExportBuchungsvorschlaege
     }
 }

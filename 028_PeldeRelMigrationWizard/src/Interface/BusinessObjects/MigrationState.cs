@@ -47,6 +47,8 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         NotAllRequirementsFulfilled = RequirementsError,
         DataProcessing = Running,
         PausedAutomatically = Paused,
-        PauseManual = Paused
+        PauseManual = Paused,
+        // The engine's run, workflow and scheduler states under the state they are.
+        Preparing = Starting, Initialized = Running, InspectionComplete = Running, Prepared = Running, UserCondition = Running, PauseAutomatic = Paused, AbortWhilePaused = Paused, ActionBlocked = PausedPlanned, WaitingForMigrationLock = PausedPlanned
     }
 }

@@ -31,7 +31,12 @@ namespace PeldeRel.Migration.Wizard.Workflow.Extensions
             if (Enum.TryParse<TResult>(source.ToString(), out TResult result))
                 return result;
 
-            // Reached only when the source's text matches no TResult member and is not a number.
+            // A source value with several names prints as one of them: any of its names found in TResult is the same state.
+            foreach (var name in Enum.GetNames(typeof(TSource)))
+                if (Enum.Parse(typeof(TSource), name).Equals(source) && Enum.TryParse(name, out result))
+                    return result;
+
+            // Reached only when no name of the source's value matches a TResult member and it is not a number.
             throw new ArgumentException("Enum value is not valid: " + source);
         }
     }

@@ -32,10 +32,12 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// Inspection is not possible
         /// </summary>
         Exception,
+        None,
         // The service's names of the same value (its enum holds them as aliases of Success, and its ToString may give any of them).
         Ok = Success,
         Succeded = Success,
-        Successful = Success
+        Successful = Success,
+        NotEnough = Error, NotExecuted = None, NotExecutable = Exception, InspectionDataFound = Warning
     }
 
     /// <summary>
@@ -131,6 +133,10 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         /// Export bookingsuggestions.
         /// </summary>
         ExportBuchungsvorschlaege,
+        // The engine's read-only adapter (after activation) follows no run.
+        Undetermined = None, ReadOnlyMode = None,
+        // Steps the engine gives (new values at the end).
+        StarteMigrationKammer, ImportKammer, StarteMigrationUnternehmen, ImportUnternehmen
     }
 
     /// <summary>
@@ -171,7 +177,10 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         VorgangsmappenLinkNichtUebernommen,
         // Reasons another version of the wizard reads (new values at the end).
         ArpNichtUebernommen,
-        ArpNichtUebernommen2
+        ArpNichtUebernommen2,
+        // Reasons the engine gives (new values at the end).
+        ArbeitnehmerNichtUebernommen, VolltextAutoAktionenNichtErstellt, DokumentInBereichMandantUebernommen, DokumentInBereichAktenUebernommen,
+        FristNichtUebernommen, PersonNichtUebernommen, SeminarNichtUebernommen, EreignisNichtUebernommen, AktenzeichenNichtUebernommen, FundstelleNichtUebernommen
     }
 
     /// <summary>
@@ -220,7 +229,8 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         // The migration service's names of the same values (its enum holds them as aliases, and its ToString may give any of them).
         Full = MainMigration,
         ErrorDocuments = ErrorMigration,
-        Delta = DeltaMigration
+        Delta = DeltaMigration,
+        PartialFull = ErrorMigration, ProductionDelta = DeltaMigration
     }
 
     /// <summary>
@@ -252,7 +262,8 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         ProcessedWithBlackmarker = MigrateWithBlackmarker,
         DocumentWithoutMailRetrieve = MigrateWithoutRetrieve,
         ProcessedButNotExported = MigrateWithoutRetrieve,
-        DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision
+        DocumentOnlyCurrentRevision = MigrateOnlyCurrentRevision,
+        SUCCESS = Migrate, Leave = None
     }
 
     /// <summary>
@@ -323,7 +334,8 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         CheckFailed = ErrorCheckMigrationResult,
         RunningMigration = DeltaMigration,
         MigrationFailed = ErrorDeltaMigration,
-        ManualActionRequired = Manual
+        ManualActionRequired = Manual,
+        CsActive = Manual, MustBeDeactivated = Manual, DeactivationSuccess = Ignored
     }
 
     /// <summary>
@@ -346,7 +358,7 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     }
 
     /// <summary>
-    /// Implicit values run from Akte = 0 to Dokument = 6 in the listed order, so
+    /// Implicit values run from Akte = 0 to Unternehmen = 7 in the listed order, so
     /// default(AclEntryType) is Akte.
     /// </summary>
     public enum AclEntryType
@@ -357,6 +369,7 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         Bereich,
         Ordner,
         Register,
-        Dokument
+        Dokument,
+        Unternehmen
     }
 }

@@ -34,6 +34,7 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     CheckDocumentsWithAkten,
     CheckAreasDmsClassicCount,
     CheckNirvanaDocuments,
+    CheckBoAreasDmsClassic,
     // Another version's names of the state with no check under way (the last one finished), as its readers use
     // them: the overview leaves tile 1 alone on Undefined, the tile leaves its progress part on Ended, the
     // requirements tab on Finished, the migration buttons allow start and pause on Unknown (028 reads None, Undefined,
@@ -56,6 +57,7 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     DocuAclsUnknown = CheckDocumentAcls,
     MaxAreasViolation = CheckAreasDmsClassicCount,
     NirvanaDocumentsFound = CheckNirvanaDocuments,
+    BoAreaDmsClassicIncorrect = CheckBoAreasDmsClassic,
     HasMediaAccess = CheckDefectMedias,
     HasEnoughDiskSpace = CheckDiskSpace,
     IsMailActive = CheckEmaVersion,

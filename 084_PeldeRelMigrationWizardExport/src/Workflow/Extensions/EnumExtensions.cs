@@ -34,7 +34,15 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.Extensions
             {
                 return result;
             }
-            // Reached when the name does not exist in TResult, for example a member that only one
+            // A source value with several names prints as one of them: any of its names found in TResult is the same state.
+            foreach (var name in Enum.GetNames(typeof(TSource)))
+            {
+                if (Enum.Parse(typeof(TSource), name).Equals(source) && Enum.TryParse(name, out result))
+                {
+                    return result;
+                }
+            }
+            // Reached when no name of the value exists in TResult, for example a member that only one
             // of the two enum types defines.
             throw new ArgumentException("Enum value is not valid: " + source);
         }
