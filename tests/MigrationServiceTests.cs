@@ -600,6 +600,52 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void ActivationStartedThroughTheServedCallEndsWithoutExceptionAndKeepsTheMigrationInfos()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                archive.WithPeaDatabase();
+                InitializedEngine(archive).Migrate();
+                // the classic database as the archive client's configuration names it, a config DB with no DMS station to wait for
+                File.WriteAllText(Path.Combine(archive.Folder, "ubi", "saperion.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                archive.Execute("DROP TABLE I_ARCHIV;"
+                    + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), UNIQUE_DOK_ID nvarchar(36), SYSINDEXSTATE int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, ARP_BEREICH_BEZ nvarchar(100));"
+                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', '10001', 'Muster GmbH', '" + ClassicArchive.Document101 + "', 1, NULL, NULL, '2026-01-02T10:00:00', NULL), (102, 'Vertrag', '10002', 'Beispiel KG', '" + ClassicArchive.Document102 + "', 1, NULL, NULL, '2026-01-03T10:00:00', NULL);"
+                    + "CREATE TABLE I_BELEG (UNIQUE_DOK_ID nvarchar(36), BELEG_NR int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, Buchungstext nvarchar(100), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), SYSINDEXSTATE int);"
+                    + "CREATE TABLE I_KAMMER (UNIQUE_DOK_ID nvarchar(36), DOKU_NR int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, ARP_BEREICH_BEZ nvarchar(100), BETREFF nvarchar(200), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), SYSINDEXSTATE int)");
+                File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB />");
+                Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(archive.Folder, "ConfigDB.xml"));
+                // the installation's log folder (Mono: below XDG_DATA_HOME)
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(archive.Folder, "data"));
+                Directory.CreateDirectory(Path.Combine(archive.Folder, "data", "TORDEREL", "LOG", "K0000264"));
+                try
+                {
+                    var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase", "PeldeRel.Migration.Requirements");
+                    engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true).Init(false);
+
+                    Thread.CurrentPrincipal = new Torderel.Framework.Security.TorderelPrincipal(Guid.NewGuid(), "Anna", "Admin", new System.Security.Principal.GenericIdentity("admin"));
+                    engine.RemoteServices.Get<IActivationService>(true).StartPeldeRelActivation();
+
+                    var waited = Stopwatch.StartNew();
+                    while (archive.Dms("SELECT COUNT(*) FROM TORDEREL.u_dok_migrationinfos") == "0" && waited.Elapsed < TimeSpan.FromSeconds(60))
+                    {
+                        Thread.Sleep(500);
+                    }
+
+                    Assert.AreNotEqual("0", archive.Dms("SELECT COUNT(*) FROM TORDEREL.u_dok_migrationinfos"));
+                    Assert.AreEqual(0, engine.RemoteServices.Get<IMigrationControlService>(true).GetExceptionCount());
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = null;
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                }
+            }
+        }
+
+        [TestMethod]
         public void FullTextGenerationQueuesTheFullTextActionForEveryDocumentOfTheNewDms()
         {
             using (var archive = ClassicArchive.Make())

@@ -384,6 +384,19 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState.None, PeldeRel.Migration.Wizard.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.RemoteMigrationState, PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState>(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.NotReady));
             Assert.AreEqual(export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ActivationState.None, export::PeldeRel.Migration.Wizard.Export.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteActivationState, export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ActivationState>(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteActivationState.NotStarted));
         }
+        /// <summary>028 and 084: the names the engine gives its area-mapping, ACL-entry and read-only states (the engine's
+        /// Documents is the client-related side, its Dokument prints as Document, after activation it is read-only)
+        /// reach the wizards' enums as those states.</summary>
+        [TestMethod]
+        public void EngineNamesOfAreaAclAndReadOnlyStatesConvertToTheWizardsStates()
+        {
+            Assert.AreEqual(PeldeRel.Migration.Wizard.Interface.BusinessObjects.AreaMappingType.ClientRelated, PeldeRel.Migration.Wizard.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.RemoteAreaMappingType, PeldeRel.Migration.Wizard.Interface.BusinessObjects.AreaMappingType>(PeldeRel.Migration.ServiceContracts.RemoteAreaMappingType.Documents));
+            Assert.AreEqual(export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.AreaMappingType.ClientRelated, export::PeldeRel.Migration.Wizard.Export.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.RemoteAreaMappingType, export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.AreaMappingType>(PeldeRel.Migration.ServiceContracts.RemoteAreaMappingType.DocumentsClientRelated));
+            var acls = export::PeldeRel.Migration.Wizard.Export.Workflow.Extensions.RemoteRequirementsReportExtensions.ConvertToAclEntryList(new List<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntry> { new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntry { Name = "Lohn", Type = PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntryType.Document } });
+            Assert.AreEqual(export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.AclEntryType.Dokument, acls.Single().Type);
+            Assert.AreEqual(PeldeRel.Migration.Wizard.Interface.BusinessObjects.ReadOnlyMode.ButtonsDisabled, PeldeRel.Migration.Wizard.Workflow.Extensions.EnumExtensions.ConvertEnum<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteReadOnlyMode, PeldeRel.Migration.Wizard.Interface.BusinessObjects.ReadOnlyMode>(PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteReadOnlyMode.ReadOnlyByEnvironment));
+        }
+
         /// <summary>028 (error list): restarting the error list's documents when none has an action chosen shows
         /// DOK50004; the action handler gives the executer its message manager from the work item.</summary>
         [TestMethod]
