@@ -550,6 +550,30 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void ExportResultReportOfARunInExportModeCountsOnlyTheDocumentWhoseExportFailed()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                var store = Path.Combine(archive.Folder, "ubi", "archive.xml");
+                var full = File.ReadAllText(store);
+                // the archive server lacks document 102 during the run
+                File.WriteAllText(store, full.Substring(0, full.IndexOf("<document table='I_ARCHIV' uid='00B2'", StringComparison.Ordinal)) + "</archive>");
+                File.WriteAllText(Path.Combine(archive.Folder, "ubi", "saperion.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var control = engine.RemoteServices.Get<IMigrationControlService>(true);
+                control.SetServiceMode(RemoteServiceMode.Export);
+                var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+                initialization.Init(false);
+                initialization.MigrationWorkItemAdapter.Migrate();
+                archive.WithTheIndexTablesTheCheckReads();
+
+                Assert.AreEqual(1, control.GetExportResultReport().MissingDocumentCount);
+            }
+        }
+
+        [TestMethod]
         public void FullRunOfAChamberArchiveTakesItsMasterDataAndDocumentStatesIntoTheNewDms()
         {
             using (var archive = ClassicArchive.Make())
@@ -609,11 +633,7 @@ namespace PeldeRel.Suite.Tests
                 InitializedEngine(archive).Migrate();
                 // the classic database as the archive client's configuration names it, a config DB with no DMS station to wait for
                 File.WriteAllText(Path.Combine(archive.Folder, "ubi", "saperion.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
-                archive.Execute("DROP TABLE I_ARCHIV;"
-                    + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), UNIQUE_DOK_ID nvarchar(36), SYSINDEXSTATE int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, ARP_BEREICH_BEZ nvarchar(100));"
-                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', '10001', 'Muster GmbH', '" + ClassicArchive.Document101 + "', 1, NULL, NULL, '2026-01-02T10:00:00', NULL), (102, 'Vertrag', '10002', 'Beispiel KG', '" + ClassicArchive.Document102 + "', 1, NULL, NULL, '2026-01-03T10:00:00', NULL);"
-                    + "CREATE TABLE I_BELEG (UNIQUE_DOK_ID nvarchar(36), BELEG_NR int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, Buchungstext nvarchar(100), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), SYSINDEXSTATE int);"
-                    + "CREATE TABLE I_KAMMER (UNIQUE_DOK_ID nvarchar(36), DOKU_NR int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, ARP_BEREICH_BEZ nvarchar(100), BETREFF nvarchar(200), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), SYSINDEXSTATE int)");
+                archive.WithTheIndexTablesTheCheckReads();
                 File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB />");
                 Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(archive.Folder, "ConfigDB.xml"));
                 // the installation's log folder (Mono: below XDG_DATA_HOME)
@@ -623,6 +643,10 @@ namespace PeldeRel.Suite.Tests
                 {
                     var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase", "PeldeRel.Migration.Requirements");
                     engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true).Init(false);
+                    // document 102 carries the access list "Lohn"; the requirements check's document ACL inspection finds it
+                    archive.Execute("ALTER TABLE I_ARCHIV ADD SYSACLLIST nvarchar(100); UPDATE I_ARCHIV SET SYSACLLIST = 'Lohn' WHERE DOKU_NR = 102;"
+                        + "CREATE TABLE XSACL (ID int, ACLNAME nvarchar(255), DESCRIPTION nvarchar(255)); INSERT INTO XSACL VALUES (1, 'Lohn', 'Lohnbuchhaltung')");
+                    engine.Services.Get<IWorkItemManager>(true).GetWorkItem<IMigrationRequirementsWorkItem>(engine).StartCheckDocuAcls();
 
                     Thread.CurrentPrincipal = new Torderel.Framework.Security.TorderelPrincipal(Guid.NewGuid(), "Anna", "Admin", new System.Security.Principal.GenericIdentity("admin"));
                     engine.RemoteServices.Get<IActivationService>(true).StartPeldeRelActivation();
@@ -635,6 +659,7 @@ namespace PeldeRel.Suite.Tests
 
                     Assert.AreNotEqual("0", archive.Dms("SELECT COUNT(*) FROM TORDEREL.u_dok_migrationinfos"));
                     Assert.AreEqual(0, engine.RemoteServices.Get<IMigrationControlService>(true).GetExceptionCount());
+                    Assert.AreEqual("Lohn", string.Join(" ", engine.RemoteServices.Get<IPostMigrationService>(true).GetPostMigrationReport().DocumentAclEntries.Select(a => a.Name)));
                 }
                 finally
                 {
@@ -767,6 +792,19 @@ namespace PeldeRel.Suite.Tests
                 this.Execute("DROP TABLE I_ARCHIV;"
                     + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100));"
                     + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', '00B1', '" + Document101 + "', '2026-01-02T10:00:00', NULL), (102, 'Vertrag', 10002, 'Beispiel KG', '00B2', '" + Document102 + "', '2026-01-03T10:00:00', NULL)");
+            }
+
+            /// <summary>
+            /// The index tables as the check of the classic archive against the new DMS reads them (I_ARCHIV with its
+            /// system columns, an empty I_BELEG and I_KAMMER), holding documents 101 and 102.
+            /// </summary>
+            public void WithTheIndexTablesTheCheckReads()
+            {
+                this.Execute("DROP TABLE I_ARCHIV;"
+                    + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), UNIQUE_DOK_ID nvarchar(36), SYSINDEXSTATE int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, ARP_BEREICH_BEZ nvarchar(100));"
+                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', '10001', 'Muster GmbH', '" + ClassicArchive.Document101 + "', 1, NULL, NULL, '2026-01-02T10:00:00', NULL), (102, 'Vertrag', '10002', 'Beispiel KG', '" + ClassicArchive.Document102 + "', 1, NULL, NULL, '2026-01-03T10:00:00', NULL);"
+                    + "CREATE TABLE I_BELEG (UNIQUE_DOK_ID nvarchar(36), BELEG_NR int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, Buchungstext nvarchar(100), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), SYSINDEXSTATE int);"
+                    + "CREATE TABLE I_KAMMER (UNIQUE_DOK_ID nvarchar(36), DOKU_NR int, USER_MODIFYDATE datetime, USER_MODIFYTIME nvarchar(20), SYSTIMESTAMP datetime, ARP_BEREICH_BEZ nvarchar(100), BETREFF nvarchar(200), MANDANT_NR nvarchar(50), MANDANT_BEZ nvarchar(100), SYSINDEXSTATE int)");
             }
 
             /// <summary>

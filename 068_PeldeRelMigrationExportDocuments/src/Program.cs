@@ -112,7 +112,7 @@ namespace PeldeRel.Migration.ExportDocuments
             GlobalProperties.TimeOut = 300000; /* Default timeout Five Minutes in millisecond*/
 
             // Then sets the other properties from the options
-            foreach (string arg in _args.Select(a => a.ToUpperInvariant()))
+            foreach (string arg in _args) // each option is compared ignoring case; the import path keeps its case (a case-sensitive file system)
             {
                 if (arg.Equals("-NOANNOTATIONS", StringComparison.InvariantCultureIgnoreCase))
                 {

@@ -225,6 +225,7 @@ namespace SqlServer
                 return;
             }
             if (first == "SELECT" && AssignsVariables(tokens)) { SelectIntoVariables(tokens); return; }
+            if (first == "INSERT") tokens = WithoutIdentityColumn(tokens);
             bool counts = first == "INSERT" || first == "UPDATE" || first == "DELETE" || first == "WITH" || first == "TRUNCATE";
             tokens = OpenXml(tokens);
             try { PlainTranslated(tokens, counts); }
@@ -253,6 +254,24 @@ namespace SqlServer
                 Done(counts ? count : (long?)null, false);
             });
             if (!any) Done(null, false);
+        }
+
+        /// <summary>INSERT [INTO] t VALUES (...) with no column list: SQL Server leaves t's IDENTITY column out, so the column list of the others is added.</summary>
+        private List<SqlToken> WithoutIdentityColumn(List<SqlToken> tokens)
+        {
+            int end = ChainEnd(tokens, tokens.Count > 2 && tokens[1].Is("INTO") ? 2 : 1, out string table);
+            if (end >= tokens.Count || !tokens[end].Is("VALUES")) return tokens;
+            var names = new List<string>();
+            bool identity = false;
+            _session.Database.Run("SELECT name, pk = 1 AND upper(type) = 'INTEGER' FROM pragma_table_info(@t)", new Dictionary<string, object> { { "@t", table } },
+                rs => { foreach (var row in rs.Rows) { if (Convert.ToInt64(row[1]) == 1) identity = true; else names.Add((string)row[0]); } }, null);
+            if (!identity) return tokens;
+            var list = new List<SqlToken> { new SqlToken(SqlTokenKind.Open, "(") };
+            foreach (var name in names) { if (list.Count > 1) list.Add(new SqlToken(SqlTokenKind.Comma, ",")); list.Add(new SqlToken(SqlTokenKind.Identifier, name)); }
+            list.Add(new SqlToken(SqlTokenKind.Close, ")"));
+            var result = new List<SqlToken>(tokens);
+            result.InsertRange(end, list);
+            return result;
         }
 
         private static bool AssignsVariables(List<SqlToken> tokens)

@@ -23,8 +23,8 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         BusinessOnline = 6,
         MigrationProcedure = Migration,
 
-        // 031's work item names these modes too; joined here as states of their own.
-        Remote = 7,
+        // 031's work item names these modes too: Remote is its name of the Export mode, the others are states of their own.
+        Remote = Export,
         Server = 8,
         Simulation = 9,
         Transfer = 10,
