@@ -644,7 +644,7 @@ namespace PeldeRel.Suite.Tests
                     var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase", "PeldeRel.Migration.Requirements");
                     engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true).Init(false);
                     // document 102 carries the access list "Lohn"; the requirements check's document ACL inspection finds it
-                    archive.Execute("ALTER TABLE I_ARCHIV ADD SYSACLLIST nvarchar(100); UPDATE I_ARCHIV SET SYSACLLIST = 'Lohn' WHERE DOKU_NR = 102;"
+                    archive.Execute("ALTER TABLE I_ARCHIV ADD SYSACLLIST nvarchar(100), FRIST_DATUM datetime, FRIST_CHECK int, PE_FUB_CALLED int; UPDATE I_ARCHIV SET SYSACLLIST = 'Lohn' WHERE DOKU_NR = 102;"
                         + "CREATE TABLE XSACL (ID int, ACLNAME nvarchar(255), DESCRIPTION nvarchar(255)); INSERT INTO XSACL VALUES (1, 'Lohn', 'Lohnbuchhaltung')");
                     engine.Services.Get<IWorkItemManager>(true).GetWorkItem<IMigrationRequirementsWorkItem>(engine).StartCheckDocuAcls();
 
