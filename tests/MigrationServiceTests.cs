@@ -550,7 +550,7 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void ExportResultReportOfARunInExportModeCountsOnlyTheDocumentWhoseExportFailed()
+        public void ExportResultReportOfTheExportAssistantsRunCountsOnlyTheDocumentWhoseExportFailed()
         {
             using (var archive = ClassicArchive.Make())
             {
@@ -563,7 +563,7 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
                 var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
                 var control = engine.RemoteServices.Get<IMigrationControlService>(true);
-                control.SetServiceMode(RemoteServiceMode.Export);
+                control.SetServiceMode(RemoteServiceMode.MigrationProcedure); // the mode the export assistant (084) sets
                 var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
                 initialization.Init(false);
                 initialization.MigrationWorkItemAdapter.Migrate();

@@ -21,7 +21,7 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         ServiceClientExport = 4,
         StandaloneServer = 5,
         BusinessOnline = 6,
-        MigrationProcedure = Migration,
+        MigrationProcedure = Export, // the export assistant's (084) mode: it checks the export path and reads the export result report
 
         // 031's work item names these modes too: Remote is its name of the Export mode, the others are states of their own.
         Remote = Export,
