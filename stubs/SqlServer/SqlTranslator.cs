@@ -671,7 +671,7 @@ namespace SqlServer
             }
         }
 
-        private static List<List<SqlToken>> SplitArgs(List<SqlToken> t, int open, int close)
+        internal static List<List<SqlToken>> SplitArgs(List<SqlToken> t, int open, int close)
         {
             var args = new List<List<SqlToken>> { new List<SqlToken>() };
             int depth = 0;

@@ -266,13 +266,8 @@ namespace SqlServer
             _session.Database.Run("SELECT name, pk = 1 AND upper(type) = 'INTEGER' FROM pragma_table_info(@t)", new Dictionary<string, object> { { "@t", table } },
                 rs => { foreach (var row in rs.Rows) { if (Convert.ToInt64(row[1]) == 1) identity = true; else names.Add((string)row[0]); } }, null);
             // only where the first row's values are as many as the other columns (a row naming the identity too stays as it is)
-            int open = end + 1, close = open < tokens.Count && tokens[open].Kind == SqlTokenKind.Open ? Close(tokens, open) : open, depth = 0, values = 1;
-            for (int j = open + 1; j < close; j++)
-            {
-                if (tokens[j].Kind == SqlTokenKind.Open) depth++;
-                else if (tokens[j].Kind == SqlTokenKind.Close) depth--;
-                else if (tokens[j].Kind == SqlTokenKind.Comma && depth == 0) values++;
-            }
+            int open = end + 1, close = open < tokens.Count && tokens[open].Kind == SqlTokenKind.Open ? Close(tokens, open) : open;
+            int values = SqlTranslator.SplitArgs(tokens, open, close).Count;
             if (!identity || values != names.Count) return tokens;
             var list = new List<SqlToken> { new SqlToken(SqlTokenKind.Open, "(") };
             foreach (var name in names) { if (list.Count > 1) list.Add(new SqlToken(SqlTokenKind.Comma, ",")); list.Add(new SqlToken(SqlTokenKind.Identifier, name)); }
