@@ -22,6 +22,8 @@ namespace Torderel.PeldeRel.Shared.Quavilin.Data
   {
     private IUserSchema _user;
 
+    private IList<int> _groupIds;
+
     public string FullName => User?.FullName;
 
     public string LongName => User?.LongName;
@@ -34,7 +36,7 @@ namespace Torderel.PeldeRel.Shared.Quavilin.Data
 
     public IEnumerable<string> MemberGroups => Enumerable.Empty<string>();
 
-    public IEnumerable<int> EffectiveUserIds => User == null ? Enumerable.Empty<int>() : new[] { User.Identifier }.Concat(GroupIds());
+    public IEnumerable<int> EffectiveUserIds => User == null ? Enumerable.Empty<int>() : new[] { User.Identifier }.Concat(_groupIds ?? (_groupIds = GroupIds()));
 
     private IUserSchema User => _user ?? (_user = DmsServiceProvider.GetService<IDmsDataModelAccessService>().AsDataModelAccess<IUserSchema>()
       .Read(user => user.LoginName == LoginName && user.SysIndexState < 65000).FirstOrDefault());
