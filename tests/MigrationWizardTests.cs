@@ -213,6 +213,24 @@ namespace PeldeRel.Suite.Tests
             wizard.Messages.Verify(m => m.Show(initialization, "DOK50022", "Admin", "DMSSERVER"));
         }
 
+        /// <summary>028 (its texts): with the plug-ins the wizard loads, its message DOK50022 reads a German sentence
+        /// with the user and machine filled in, and its remaining-time text German units.</summary>
+        [TestMethod]
+        public void WizardMessagesAndTextsReadGerman()
+        {
+            var root = new UIWorkItem();
+            foreach (var key in new[] { "PeldeRel.Base", "PeldeRel.Migration.Wizard.Base", "PeldeRel.Migration.Wizard" })
+            {
+                root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            var message = root.Services.Get<IDmsMessageManager>(true).GetMessageObject("DOK50022");
+            message.Parameters = new object[] { "Admin", "DMSSERVER" };
+
+            Assert.AreEqual("Der Assistent wird bereits vom Benutzer Admin am Arbeitsplatz DMSSERVER verwendet. Er wird nur zum Lesen geöffnet.", message.TextWithReplacedParameters);
+            Assert.AreEqual("1 Tag 2 Stunden", root.Services.Get<PeldeRel.Migration.Wizard.Interface.Business.IMigrationWizardResourceManager>(true).GetTimeLeftText(new TimeSpan(1, 2, 0, 0)));
+        }
+
         /// <summary>028 (requirements hints): in read-only mode the wizard reads the service's confirmations but saves
         /// none.</summary>
         [TestMethod]
