@@ -296,6 +296,34 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The tray plug-in's marked token providers (133) join the token replacer as its plug-in key loads: the
+        /// company mask's invoice tokens give the area and folder that the archive's e-invoice settings name.</summary>
+        [TestMethod]
+        public void CompanyInvoiceTokensGiveTheAreaAndFolderOfTheEInvoiceSettings() {
+            var folder = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "ubiusers.txt"), Environment.UserName + Environment.NewLine);
+            File.WriteAllText(Path.Combine(folder, "saperion.ini"), "[TORDEREL Rechnungspruefung.ZUGFeRD]\nBereich=Finanzbuchhaltung\nOrdner=03 Lieferantenrechnungen\n");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try {
+                var root = new WorkItem();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+                root.State["Torderel.PeldeRel.Workflow.ArchiveAreas"] = new List<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IBereich> {
+                    new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsBereich { ID = "B1", Description = "Allgemein" },
+                    new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsBereich { ID = "B7", Description = "Finanzbuchhaltung" } };
+                root.State["Torderel.PeldeRel.Workflow.ArchiveFoldersUnfiltered"] = new List<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IOrdner> {
+                    new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsOrdner { ID = "O71", Description = "01 Eingangsrechnungen" },
+                    new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsOrdner { ID = "O73", Description = "03 Lieferantenrechnungen" } };
+
+                Assert.AreEqual("B7/O73", root.Services.Get<Torderel.Framework.Utility.ITokenReplacer>(true).ReplaceTokens("{Dms.Company.InvoiceArea}/{Dms.Company.InvoiceFolder}"));
+            }
+            finally {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>The e-invoice check's company (133): the company the check found is looked up in the master data and
         /// its client number filled in.</summary>
         [TestMethod]

@@ -1,8 +1,8 @@
 // Stand-in for the vendor framework's plug-in manager. Activating a plug-in key registers, in the root work item, the
 // types its configuration gives (see PlugInConfiguration): [Service(typeof(I))] classes as services of I (built when
 // first asked for; those with event or state subscriptions at once), [WorkItem]/[TypeCatalogEntry] classes in the work
-// item manager and type catalog, every type in the type catalog under its full name, and the services its configuration
-// names (<service>, on demand); then it builds and connects the
+// item manager and type catalog (token providers also in the token replacer), every type in the type catalog under its
+// full name, and the services its configuration names (<service>, on demand); then it builds and connects the
 // plug-in's IPlugIn entry points.
 namespace Torderel.Framework.PlugInModel
 {
@@ -212,6 +212,11 @@ namespace Torderel.Framework.PlugInModel
                     if (entry is WorkItemAttribute workItem && entry.RegistrationKey != null)
                     {
                         workItemManager.Register(entry.RegistrationKey, type, workItem.Singleton);
+                    }
+
+                    if (typeof(Torderel.Framework.Utility.TokenProviderBase).IsAssignableFrom(type) && entry.RegistrationKey != null)
+                    {
+                        this.rootWorkItem.Services.Get<Torderel.Framework.Utility.ITokenReplacer>(true).AddNewTokenProvider(entry.RegistrationKey, entry.RegistrationKey);
                     }
                 }
 

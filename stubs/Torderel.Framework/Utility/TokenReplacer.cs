@@ -1,5 +1,7 @@
 // Stand-in for the vendor framework's token replacer: replaces each {token} or {token:parameters} in a text with the
-// given value or the value of the first token provider that knows the token; an unknown token throws.
+// given value or the value of the first token provider that knows the token; an unknown token throws. The providers are
+// those added by AddNewTokenProvider, which the plug-in manager also calls for each [TypeCatalogEntry] token provider it
+// registers; each is built for the replacer's work item (its [InjectionConstructor] dependencies).
 namespace Torderel.Framework.Utility
 {
     using System;
@@ -28,7 +30,7 @@ namespace Torderel.Framework.Utility
                 ?? throw new ArgumentException("No token provider is registered as " + typeKey, nameof(typeKey));
             lock (this.providers)
             {
-                this.providers[key] = (TokenProviderBase)Activator.CreateInstance(type);
+                this.providers[key] = (TokenProviderBase)Torderel.Framework.ObjectBuilder.Builder.BuildNew(this.workItem, type);
             }
         }
 
