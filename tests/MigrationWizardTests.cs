@@ -133,6 +133,28 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>007 (tabbed section): the page the work item shows reaches the view through its view model's
+        /// PropertyChanged and its binding.</summary>
+        [TestMethod]
+        public void TabSectionShowsThePageItsWorkItemShows()
+        {
+            var tab = new WorkItem().WorkItems.AddNew<TabMicropartWorkItem>();
+            var view = (TabMicropartModernView)tab.SmartPart.PlatformObject;
+            var page = new Mock<Torderel.Framework.PresentationModel.SmartParts.ISmartPart>();
+            page.Setup(p => p.PlatformObject).Returns(new Label { Text = "Prüfungen" });
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                tab.ShowSmartPart(page.Object);
+                Application.DoEvents();
+
+                Assert.AreSame(page.Object, view.ActiveSmartPart);
+            }
+        }
+
         /// <summary>028: creating and upgrading the DMS data path stop at the licence check (component K0005300 is
         /// not installed here) with message DOK50012 and start no helper program.</summary>
         [TestMethod]
