@@ -153,7 +153,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.Overview
       /// <summary>
       /// Binds tile properties to same-named model properties, except Font, which reads TextFont,
       /// so later model changes show on the tile. TextImage and ActiveSmartPart bind with
-      /// formatting enabled.
+      /// formatting enabled and are never written back: the tile does not edit them.
       /// </summary>
       private void AddBindingsForTile( Tile tile, TileViewModelBase tileViewModel )
       {
@@ -162,10 +162,10 @@ namespace PeldeRel.Migration.Wizard.Presentation.Overview
             tile.DataBindings.Add( @"Enabled", tileViewModel, @"Enabled" );
             tile.DataBindings.Add( @"Caption", tileViewModel, @"Caption" );
             tile.DataBindings.Add( @"Text", tileViewModel, @"Text" );
-            tile.DataBindings.Add( @"TextImage", tileViewModel, @"TextImage", true );
+            tile.DataBindings.Add( @"TextImage", tileViewModel, @"TextImage", true, DataSourceUpdateMode.Never );
             tile.DataBindings.Add( @"Font", tileViewModel, @"TextFont" );
             tile.DataBindings.Add( @"TileItems", tileViewModel, @"TileItems" );
-            tile.DataBindings.Add( @"ActiveSmartPart", tileViewModel, @"ActiveSmartPart", true );
+            tile.DataBindings.Add( @"ActiveSmartPart", tileViewModel, @"ActiveSmartPart", true, DataSourceUpdateMode.Never );
             // Link clicks reach the controller only for tiles that had a model.
             tile.LinkClicked += this.Controller.OnLinkClicked;
          }
