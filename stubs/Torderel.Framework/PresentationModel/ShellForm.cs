@@ -1,5 +1,6 @@
 // Stand-in for the vendor framework's shell form: the main window of a shell application, filled by its deck
-// workspace; the workspace is the IShellWorkspace whose main window is this form.
+// workspace; the workspace is the IShellWorkspace whose main window is this form. The window grows to hold a part it
+// shows at the size the part was laid out for.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Drawing;
@@ -48,6 +49,16 @@ namespace Torderel.Framework.PresentationModel
             }
 
             public Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; } = new Torderel.Framework.ActionModel.ActionSourceHost();
+
+            void IWorkspace.Show(object smartPart) => ((IWorkspace)this).Show(smartPart, null);
+
+            void IWorkspace.Show(object smartPart, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo smartPartInfo)
+            {
+                var size = ((Control)((smartPart as Torderel.Framework.PresentationModel.SmartParts.ISmartPart)?.PlatformObject ?? smartPart)).Size;
+                var form = (Form)this.MainWindow.PlatformObject;
+                form.ClientSize = new Size(System.Math.Max(form.ClientSize.Width, form.ClientSize.Width - this.Width + size.Width), System.Math.Max(form.ClientSize.Height, form.ClientSize.Height - this.Height + size.Height));
+                this.Show(smartPart, smartPartInfo);
+            }
         }
     }
 }

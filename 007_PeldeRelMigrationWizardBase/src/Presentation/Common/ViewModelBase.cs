@@ -1,8 +1,10 @@
 /*
  * Base for view models that raise PropertyChanged; FirePropertyChanged fills in the calling
  * property's name by itself when called from a setter. Its type description gives each property a
- * <Property>Changed event raised from PropertyChanged, for bindings that listen to that event only
- * (Mono's WinForms binding); .NET's binding takes either.
+ * <Property>Changed event, raised on every PropertyChanged, for bindings that listen to that event
+ * only (Mono's WinForms binding): so every binding of the view model reads its value again on any
+ * PropertyChanged, as .NET's binding does (a view model may set several properties and announce one).
+ * On .NET the type description stays as reflected.
  */
 using System;
 using System.Collections.Generic;
@@ -19,7 +21,10 @@ public class ViewModelBase : INotifyPropertyChanged
 
   private class ChangedEventsProvider() : TypeDescriptionProvider(TypeDescriptor.GetProvider(typeof(object)))
   {
-    public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object? instance) => new ChangedEventsDescriptor(base.GetTypeDescriptor(objectType, instance));
+    private static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
+
+    public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object? instance) =>
+      OnMono ? new ChangedEventsDescriptor(base.GetTypeDescriptor(objectType, instance)) : base.GetTypeDescriptor(objectType, instance);
   }
 
   private class ChangedEventsDescriptor(ICustomTypeDescriptor parent) : CustomTypeDescriptor(parent)
@@ -34,7 +39,7 @@ public class ViewModelBase : INotifyPropertyChanged
     }
   }
 
-  /// <summary>The event <c>Name</c>Changed of a property, raised when PropertyChanged names it.</summary>
+  /// <summary>The event <c>Name</c>Changed of a property, raised on each PropertyChanged.</summary>
   private class ChangedEvent(string propertyName) : EventDescriptor(propertyName + "Changed", null)
   {
     private static readonly ConditionalWeakTable<object, Dictionary<(string, Delegate), PropertyChangedEventHandler>> Handlers = new();
@@ -45,7 +50,7 @@ public class ViewModelBase : INotifyPropertyChanged
 
     public override void AddEventHandler(object component, Delegate value)
     {
-      PropertyChangedEventHandler handler = (sender, e) => { if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == propertyName) ((EventHandler) value)(sender, EventArgs.Empty); };
+      PropertyChangedEventHandler handler = (sender, e) => ((EventHandler) value)(sender, EventArgs.Empty);
       Dictionary<(string, Delegate), PropertyChangedEventHandler> handlers = Handlers.GetOrCreateValue(component);
       lock (handlers) handlers[(propertyName, value)] = handler;
       ((INotifyPropertyChanged) component).PropertyChanged += handler;

@@ -46,8 +46,9 @@ public partial class ProgressControl : System.Windows.Forms.UserControl
         // bind the same control properties twice, which WinForms rejects with an
         // ArgumentException.
         _labelTopHint.DataBindings.Add("Text", progressViewModel, "TopHintText");
-        _progressBar.DataBindings.Add("Value", progressViewModel, "CurrentValue");
+        // Maximum is bound first, so a refresh of all bindings sets it before a value beyond the old maximum.
         _progressBar.DataBindings.Add("Maximum", progressViewModel, "MaxValue");
+        _progressBar.DataBindings.Add("Value", progressViewModel, "CurrentValue");
         _labelCurrentRequirement.DataBindings.Add("Text", progressViewModel, "BottomHintText");
     }
 

@@ -1,11 +1,13 @@
 // Stand-in for the helper library's navigation pane: one header per category with the active category's entries as
-// buttons below. Clicking an entry raises SelectionChanging (which may cancel) and then SelectionChanged; setting
-// Selection marks the entry without raising events.
+// buttons below. Clicking an entry or a category's header raises SelectionChanging (which may cancel) and then
+// SelectionChanged (a header's with no entry); setting Selection to another category or entry marks it and raises
+// SelectionChanged, so its page is shown.
 namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
 {
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
     using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common;
     using Torderel.Framework.WorkItemModel;
@@ -56,8 +58,13 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
             get => this.selection;
             set
             {
+                var changed = value?.Category != null && (value.Category != this.selection?.Category || value.Entry != this.selection?.Entry);
                 this.selection = value;
                 this.Rebuild();
+                if (changed)
+                {
+                    this.SelectionChanged?.Invoke(this, new NavigationSelectionEventArgs(value));
+                }
             }
         }
 
@@ -66,7 +73,7 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
         private void Rebuild()
         {
             this.panel.SuspendLayout();
-            foreach (Control control in this.panel.Controls)
+            foreach (Control control in this.panel.Controls.Cast<Control>().ToList())
             {
                 control.Dispose();
             }
@@ -74,7 +81,9 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
             this.panel.Controls.Clear();
             foreach (var category in this.NavigationCategories)
             {
-                var header = new Label { Text = category.Text, AutoSize = true, Enabled = category.Enabled, Font = new Font(this.Font, FontStyle.Bold), ForeColor = TorderelColors.Petrol, Tag = category };
+                var header = new LinkLabel { Text = category.Text, AutoSize = true, Enabled = category.Enabled, Font = new Font(this.Font, FontStyle.Bold), LinkColor = TorderelColors.Petrol, LinkBehavior = LinkBehavior.HoverUnderline, Tag = category };
+                var opened = new NavigationSelection { Category = category.Key };
+                header.LinkClicked += (sender, e) => this.Select(opened);
                 this.panel.Controls.Add(header);
                 if (category.Items == null)
                 {
@@ -96,7 +105,7 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
             this.panel.ResumeLayout();
         }
 
-        /// <summary>Selects the entry as a click does: asks SelectionChanging, then sets it and raises SelectionChanged.</summary>
+        /// <summary>Selects the entry (or category) as a click does: asks SelectionChanging, then sets it and raises SelectionChanged.</summary>
         public bool Select(NavigationSelection target)
         {
             var cancel = new CancelEventArgs();
@@ -106,7 +115,8 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
                 return false;
             }
 
-            this.Selection = target;
+            this.selection = target;
+            this.Rebuild();
             this.SelectionChanged?.Invoke(this, new NavigationSelectionEventArgs(target));
             return true;
         }

@@ -103,6 +103,11 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
             get => this.tileItems;
             set
             {
+                if (value == this.tileItems)
+                {
+                    return;
+                }
+
                 if (this.tileItems != null)
                 {
                     this.tileItems.ListChanged -= this.OnTileItemsChanged;
@@ -124,32 +129,40 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
             get => this.activeSmartPart;
             set
             {
+                if (value == this.activeSmartPart)
+                {
+                    return;
+                }
+
                 this.activeSmartPart = value;
                 this.ShowItems();
             }
         }
 
-        private void OnTileItemsChanged(object sender, ListChangedEventArgs e)
+        private void OnTileItemsChanged(object sender, ListChangedEventArgs e) => this.ShowItems();
+
+        /// <summary>Shows the items on the UI thread, as the thread that sets or changes them leaves them (it may change
+        /// the list again while the UI thread shows them).</summary>
+        private void ShowItems()
         {
+            var shown = this.tileItems?.ToList();
             if (this.InvokeRequired)
             {
-                this.BeginInvoke((MethodInvoker)this.ShowItems);
+                this.BeginInvoke((MethodInvoker)(() => this.ShowItems(shown)));
             }
             else
             {
-                this.ShowItems();
+                this.ShowItems(shown);
             }
         }
 
-        private void ShowItems()
+        private void ShowItems(System.Collections.Generic.IList<TileItem> shownItems)
         {
             this.items.SuspendLayout();
-            foreach (Control control in this.items.Controls)
+            // The tile's own lines go; a smart part's view is its work item's, shown elsewhere too.
+            foreach (var link in this.items.Controls.OfType<LinkLabel>().ToList())
             {
-                if (!(this.activeSmartPart?.PlatformObject is Control smartPartControl) || control != smartPartControl)
-                {
-                    control.Dispose();
-                }
+                link.Dispose();
             }
 
             this.items.Controls.Clear();
@@ -157,9 +170,9 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl
             {
                 this.items.Controls.Add(view);
             }
-            else if (this.tileItems != null)
+            else if (shownItems != null)
             {
-                foreach (var item in this.tileItems)
+                foreach (var item in shownItems)
                 {
                     var color = item.Contents.FirstOrDefault(c => c.Color.HasValue)?.Color ?? TorderelColors.TextColor;
                     var link = new LinkLabel { Text = item.Text, AutoSize = true, Enabled = item.Enabled && this.Enabled, LinkColor = color, Tag = item.Key };
