@@ -155,6 +155,54 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>007 (tabbed section): a tab the work item selects (as Next does) is raised by the navigation pane as
+        /// the selection changed, so the page's work item shows it.</summary>
+        [TestMethod]
+        public void TabSectionRaisesTheSelectionItsWorkItemSets()
+        {
+            var tab = new WorkItem().WorkItems.AddNew<TabMicropartWorkItem>();
+            var view = (TabMicropartModernView)tab.SmartPart.PlatformObject;
+            string shown = null;
+            tab.SelectionChanged += (sender, e) => shown = e.Data.Category + "/" + e.Data.Entry;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                tab.Configure(new TabMicropartConfiguration
+                {
+                    Categories = { new TabMicropartCategory { Key = "Requirements", Text = "Voraussetzungen", IsActive = true, Items = new List<TabMicropartItem> { new TabMicropartItem { Key = "Inspections", Text = "Prüfungen" }, new TabMicropartItem { Key = "Hints", Text = "Hinweise" } } } },
+                });
+                Application.DoEvents();
+
+                tab.SelectTab(new PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.NavigationSelection { Category = "Requirements", Entry = "Hints" });
+                Application.DoEvents();
+
+                Assert.AreEqual("Requirements/Hints", shown);
+            }
+        }
+
+        /// <summary>007 (progress): the progress view model announces only its bottom hint after taking a new
+        /// configuration; the bar still shows the new value and maximum.</summary>
+        [TestMethod]
+        public void ProgressBarShowsTheValueOfTheConfigurationItsViewModelTakes()
+        {
+            var model = new PeldeRel.Migration.Wizard.Base.Presentation.Progress.ViewModels.ProgressViewModel();
+            using (var form = new Form())
+            {
+                var control = new PeldeRel.Migration.Wizard.Base.Presentation.Progress.ProgressControl();
+                form.Controls.Add(control);
+                control.SetBindings(model);
+                form.Show();
+                Application.DoEvents();
+
+                model.SetConfiguration(new PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.ProgressBarConfiguration { TopHint = "Prüfungen", BottomHint = "Speicherplatz", CurrentValue = 16, MaxValue = 20 });
+                Application.DoEvents();
+
+                var bar = Find<PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.ProgressBar>(control).Single();
+                Assert.AreEqual("16/20", bar.Value + "/" + bar.Maximum);
+            }
+        }
+
         /// <summary>028: creating and upgrading the DMS data path stop at the licence check (component K0005300 is
         /// not installed here) with message DOK50012 and start no helper program.</summary>
         [TestMethod]
