@@ -214,7 +214,8 @@ namespace PeldeRel.Suite.Tests
         }
 
         /// <summary>028 (its texts): with the plug-ins the wizard loads, its message DOK50022 reads a German sentence
-        /// with the user and machine filled in, and its remaining-time text German units.</summary>
+        /// with the user and machine filled in, and its remaining-time text German units; 084's resource manager
+        /// reads its requirements tab's text German under 084's own resource name.</summary>
         [TestMethod]
         public void WizardMessagesAndTextsReadGerman()
         {
@@ -229,6 +230,7 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual("Der Assistent wird bereits vom Benutzer Admin am Arbeitsplatz DMSSERVER verwendet. Er wird nur zum Lesen geöffnet.", message.TextWithReplacedParameters);
             Assert.AreEqual("1 Tag 2 Stunden", root.Services.Get<PeldeRel.Migration.Wizard.Interface.Business.IMigrationWizardResourceManager>(true).GetTimeLeftText(new TimeSpan(1, 2, 0, 0)));
+            Assert.AreEqual("Hinweise", new export::PeldeRel.Migration.Wizard.Export.Business.MigrationWizardResourceManager(root.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>(true)).Get<string>("RequirementsHintsTabText"));
         }
 
         /// <summary>028 (requirements hints): in read-only mode the wizard reads the service's confirmations but saves
