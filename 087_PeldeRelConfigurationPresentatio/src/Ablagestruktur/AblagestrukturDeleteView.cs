@@ -14,7 +14,7 @@ namespace PeldeRel.Configuration.Presentation
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.WorkItemModel;
 
-    public class AblagestrukturDeleteView : UserControl
+    public class AblagestrukturDeleteView : UserControl, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfoProvider
     {
         private const string Prefix = "PeldeRel.Configuration.Ablagestruktur.AblagestrukturDelete";
 
@@ -28,6 +28,7 @@ namespace PeldeRel.Configuration.Presentation
             this.Name = "AblagestrukturDeleteView";
             this.Controls.Add(this.moveTo);
             this.Controls.Add(this.entries);
+            this.info = DialogButtons.Add(this, workItem, "Eintrag löschen", "PeldeRel.Configuration.Presentation.AblagestrukturDeleteSaveChangesAction", "PeldeRel.Configuration.Presentation.AblagestrukturDeleteCloseAction", new System.Drawing.Size(400, 200));
             this.moveTo.Format += (sender, e) => e.Value = e.ListItem is IArpRegister register ? register.Ordner?.Name + " - " + register.Name : ((IArpOrdner)e.ListItem).Name;
             this.moveTo.SelectedIndexChanged += (sender, e) =>
             {
@@ -37,6 +38,10 @@ namespace PeldeRel.Configuration.Presentation
                 this.workItem.State[Prefix + "MoveDocsToOtherStruct"] = "true";
             };
         }
+
+        private readonly Torderel.Framework.Windows.Forms.WindowSmartPartInfo info;
+
+        public Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo GetSmartPartInfo(System.Type smartPartInfoType) => this.info;
 
         protected override void OnLoad(System.EventArgs e)
         {

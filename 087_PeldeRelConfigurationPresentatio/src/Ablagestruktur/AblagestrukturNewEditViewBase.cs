@@ -24,7 +24,13 @@ namespace PeldeRel.Configuration.Presentation
             this.Controls.Add(this.parent);
             this.Controls.Add(this.zugriffsliste);
             this.Controls.Add(this.name);
+            var action = "PeldeRel.Configuration.Presentation." + this.GetType().Name.Replace("View", string.Empty);
+            this.info = DialogButtons.Add(this, workItem, "Ablagestruktur", action + "SaveChangesAction", action + "CloseAction", new System.Drawing.Size(400, 140));
         }
+
+        private readonly Torderel.Framework.Windows.Forms.WindowSmartPartInfo info;
+
+        public Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo GetSmartPartInfo(System.Type smartPartInfoType) => this.info;
 
         protected abstract string GetName(object entry);
 

@@ -13,7 +13,7 @@ namespace PeldeRel.Configuration.Presentation
     using Torderel.Framework.Windows.Forms;
     using Torderel.Framework.WorkItemModel;
 
-    public class BOVerschlagwortungskniggeNewEditView : UserControl
+    public class BOVerschlagwortungskniggeNewEditView : UserControl, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfoProvider
     {
         private const string DataKey = "PeldeRel.Configuration.Verschlagwortungsknigge.BeschreibungNewEditData";
 
@@ -29,8 +29,13 @@ namespace PeldeRel.Configuration.Presentation
             this.Controls.Add(this.users);
             this.Controls.Add(this.formatregel);
             this.Controls.Add(this.betreffExt);
+            this.info = DialogButtons.Add(this, workItem, "Verschlagwortungsknigge", "PeldeRel.Configuration.Presentation.BOVerschlagwortungskniggeNewEditSaveChangesAction", "PeldeRel.Configuration.Presentation.BOVerschlagwortungskniggeNewEditCloseAction", new System.Drawing.Size(600, 400));
             (workItem as UIWorkItem)?.Workspaces.Add(this.users, "deckWorkspaceUsers");
         }
+
+        private readonly Torderel.Framework.Windows.Forms.WindowSmartPartInfo info;
+
+        public Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo GetSmartPartInfo(System.Type smartPartInfoType) => this.info;
 
         protected override void OnLoad(System.EventArgs e)
         {

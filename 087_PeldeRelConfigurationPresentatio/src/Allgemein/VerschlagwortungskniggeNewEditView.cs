@@ -13,7 +13,7 @@ namespace PeldeRel.Configuration.Presentation
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.WorkItemModel;
 
-    public class VerschlagwortungskniggeNewEditView : UserControl
+    public class VerschlagwortungskniggeNewEditView : UserControl, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfoProvider
     {
         private const string DataKey = "PeldeRel.Configuration.Verschlagwortungsknigge.BeschreibungNewEditData";
         private const string BereicheKey = "PeldeRel.Configuration.Verschlagwortungsknigge.BeschreibungBereichColletion";
@@ -30,7 +30,12 @@ namespace PeldeRel.Configuration.Presentation
             this.Controls.Add(this.bereich);
             this.Controls.Add(this.formatregel);
             this.Controls.Add(this.betreffExt);
+            this.info = DialogButtons.Add(this, workItem, "Verschlagwortungsknigge", "PeldeRel.Configuration.Presentation.VerschlagwortungskniggeNewEditSaveChangesAction", "PeldeRel.Configuration.Presentation.VerschlagwortungskniggeNewEditCloseAction", new System.Drawing.Size(400, 140));
         }
+
+        private readonly Torderel.Framework.Windows.Forms.WindowSmartPartInfo info;
+
+        public Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo GetSmartPartInfo(System.Type smartPartInfoType) => this.info;
 
         protected override void OnLoad(System.EventArgs e)
         {

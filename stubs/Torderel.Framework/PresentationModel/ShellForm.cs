@@ -1,14 +1,21 @@
 // Stand-in for the vendor framework's shell form: the main window of a shell application, filled by its deck
-// workspace; the workspace is the IShellWorkspace whose main window is this form.
+// workspace; the workspace is the IShellWorkspace whose main window is this form. Made for a work item (ShellForm(workItem))
+// it is the own window of the work item's SDI workspace: showing a smart part there shows the window as a window
+// workspace does (title, size, modal as the part's WindowSmartPartInfo says), the user closing it closes the part, the
+// work item is activated whenever its window is shown or activated, and the window closes when the work item ends.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Drawing;
     using System.Windows.Forms;
+    using Torderel.Framework.PresentationModel.SmartParts;
     using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.Framework.Windows.Forms;
+    using Torderel.Framework.WorkItemModel;
 
     public class ShellForm : Form, IShellWindow, IShellWorkItem
     {
+        private bool closing;
+
         public ShellForm()
         {
             var workspace = new ShellDeckWorkspace(this) { Dock = DockStyle.Fill };
@@ -16,6 +23,36 @@ namespace Torderel.Framework.PresentationModel
             this.Controls.Add(workspace);
             this.ClientSize = new Size(800, 600);
             this.StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        public ShellForm(WorkItem workItem)
+            : this()
+        {
+            ((ShellDeckWorkspace)this.Workspace).Sdi = true;
+            System.EventHandler activate = (sender, e) =>
+            {
+                if (workItem.Status != WorkItemStatus.Terminating && workItem.Status != WorkItemStatus.Terminated)
+                {
+                    workItem.Activate();
+                }
+            };
+            this.Shown += activate;
+            this.Activated += activate;
+            this.FormClosing += (sender, e) =>
+            {
+                var part = this.Workspace.ActiveSmartPart;
+                this.closing = true;
+                this.Workspace.Close(part);
+                this.closing = false;
+                e.Cancel |= part != null && this.Workspace.ActiveSmartPart == part;
+            };
+            workItem.Terminated += (sender, e) =>
+            {
+                if (!this.closing)
+                {
+                    this.Close();
+                }
+            };
         }
 
         public IShellWorkspace Workspace { get; }
@@ -29,7 +66,7 @@ namespace Torderel.Framework.PresentationModel
 
         public object PlatformObject => this;
 
-        private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace
+        private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace, ISdiWorkspace, IWorkspace
         {
             public ShellDeckWorkspace(ShellForm form)
             {
@@ -38,6 +75,8 @@ namespace Torderel.Framework.PresentationModel
             }
 
             public event System.EventHandler<WorkspaceEventArgs> ShellWorkspaceShown;
+
+            public bool Sdi { get; set; }
 
             public IShellWindow MainWindow { get; }
 
@@ -48,6 +87,32 @@ namespace Torderel.Framework.PresentationModel
             }
 
             public Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; } = new Torderel.Framework.ActionModel.ActionSourceHost();
+
+            void IWorkspace.Show(object smartPart) => ((IWorkspace)this).Show(smartPart, (((smartPart as ISmartPart)?.PlatformObject ?? smartPart) as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
+
+            void IWorkspace.Show(object smartPart, ISmartPartInfo smartPartInfo)
+            {
+                var size = ((Control)((smartPart as ISmartPart)?.PlatformObject ?? smartPart)).Size;
+                this.Show(smartPart, smartPartInfo);
+                var form = (Form)this.MainWindow.PlatformObject;
+                if (!this.Sdi || form.Visible)
+                {
+                    return;
+                }
+
+                var info = smartPartInfo as WindowSmartPartInfo;
+                form.Text = smartPartInfo?.Title ?? form.Text;
+                form.ClientSize = info != null && !info.Size.IsEmpty ? info.Size : size;
+                if (info?.Modal == true)
+                {
+                    form.ShowDialog(Form.ActiveForm);
+                }
+                else
+                {
+                    form.Show();
+                    form.Activate();
+                }
+            }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace PeldeRel.Configuration.Presentation
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.WorkItemModel;
 
-    public class BelegstatusDeleteView : UserControl
+    public class BelegstatusDeleteView : UserControl, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfoProvider
     {
         private const string SelectedKey = "PeldeRel.Configuration.BelegstatusDeleteSelectedData";
         private const string MoveToKey = "PeldeRel.Configuration.BelegstatusDeleteDocsMoveTo";
@@ -30,7 +30,12 @@ namespace PeldeRel.Configuration.Presentation
             this.Controls.Add(this.moveTo);
             this.Controls.Add(this.selected);
             this.moveTo.SelectedIndexChanged += (sender, e) => this.workItem.State[MoveToKey] = this.moveTo.SelectedItem as IStatus;
+            this.info = DialogButtons.Add(this, workItem, "Belegstatus löschen", "PeldeRel.Configuration.Presentation.BelegstatusDeleteSave", "PeldeRel.Configuration.Presentation.BelegstatusDeleteClose", new System.Drawing.Size(400, 120));
         }
+
+        private readonly Torderel.Framework.Windows.Forms.WindowSmartPartInfo info;
+
+        public Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo GetSmartPartInfo(System.Type smartPartInfoType) => this.info;
 
         protected override void OnLoad(System.EventArgs e)
         {

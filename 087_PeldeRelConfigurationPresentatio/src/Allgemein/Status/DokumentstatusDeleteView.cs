@@ -12,7 +12,7 @@ namespace PeldeRel.Configuration.Presentation
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.WorkItemModel;
 
-    public class DokumentstatusDeleteView : UserControl
+    public class DokumentstatusDeleteView : UserControl, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfoProvider
     {
         private const string SelectedKey = "PeldeRel.Configuration.DokumentstatusDeleteSelectedData";
         private const string MoveToKey = "PeldeRel.Configuration.DokumentstatusDeleteDocsMoveTo";
@@ -30,7 +30,12 @@ namespace PeldeRel.Configuration.Presentation
             this.Controls.Add(this.moveTo);
             this.Controls.Add(this.selected);
             this.moveTo.SelectedIndexChanged += (sender, e) => this.workItem.State[MoveToKey] = this.moveTo.SelectedItem as IStatus;
+            this.info = DialogButtons.Add(this, workItem, "Dokumentstatus löschen", "PeldeRel.Configuration.Presentation.DokumentstatusDeleteSave", "PeldeRel.Configuration.Presentation.DokumentstatusDeleteClose", new System.Drawing.Size(400, 120));
         }
+
+        private readonly Torderel.Framework.Windows.Forms.WindowSmartPartInfo info;
+
+        public Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo GetSmartPartInfo(System.Type smartPartInfoType) => this.info;
 
         protected override void OnLoad(System.EventArgs e)
         {

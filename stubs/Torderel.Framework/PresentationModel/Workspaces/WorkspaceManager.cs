@@ -1,5 +1,6 @@
 // Stand-in for the vendor framework's workspace manager: AddNewWorkspace makes the workspace type the type key names
-// (the SDI and window workspaces are a window per smart part, the deck workspace a panel) and adds it to the UI work
+// (ISdiWorkspace: the shell workspace of a window of its own, ShellForm; the SdiWorkspace and window workspaces are a
+// window per smart part, the deck workspace a panel) and adds it to the UI work
 // item's workspaces under the key; GetWorkspace finds one by key up the work-item chain.
 namespace Torderel.Framework.PresentationModel.Workspaces
 {
@@ -15,8 +16,10 @@ namespace Torderel.Framework.PresentationModel.Workspaces
             IWorkspace workspace;
             switch (typeKey)
             {
-                case "Torderel.Framework.PresentationModel.Workspaces.SdiWorkspace":
                 case "Torderel.Framework.PresentationModel.Workspaces.ISdiWorkspace":
+                    workspace = new Torderel.Framework.PresentationModel.ShellForm(workItem).Workspace;
+                    break;
+                case "Torderel.Framework.PresentationModel.Workspaces.SdiWorkspace":
                 case "Torderel.Framework.PresentationModel.Workspaces.WindowWorkspace":
                 case "Torderel.Framework.Windows.Forms.WindowWorkspace":
                     workspace = new WindowWorkspace();
