@@ -205,7 +205,8 @@ namespace PeldeRel.Suite.Tests
                 try
                 {
                     // The configuration tool's part: its services and progress display, the selected row under the key
-                    // the work item reads, the work item run by its name; the user picks the new status and saves.
+                    // the work item reads, the work item run by its name; in the window the framework gives it the user
+                    // picks the new status and clicks OK.
                     var root = ConfigurationData(server,
                         ArchiveDocument("I_ARCHIV", "0A01", "DOKU_NR=11", "DOKU_STATUS=Offen") + ArchiveDocument("I_ARCHIV", "0A02", "DOKU_NR=12", "DOKU_STATUS=Offen"),
                         "INSERT INTO N_DOKU_STATUS (DOKU_STATUS_ID, DOKU_STATUS_BEZ, DOKU_STATUS_KONTEXT, DOKU_STATUS_KOLI, DOKU_STATUS_STANDARD, DOKU_STATUS_REIHENFOLGE, DOKU_STATUS_NICHTEDITIERBAR, SYSROWID) VALUES "
@@ -213,16 +214,13 @@ namespace PeldeRel.Suite.Tests
                         + "INSERT INTO I_ARCHIV (XXSYSID, DOKU_NR, DOKU_STATUS, SYSROWID) VALUES (1, 11, 'Offen', '0A01'), (2, 12, 'Offen', '0A02')");
                     var offen = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().GetDokumentstatusData().Single(s => s.StatusBez == "Offen");
                     root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.DokumentstatusSelectedRow", offen);
-                    var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem");
-                    delete.Run();
-                    var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.DokumentstatusDeleteView>().Single();
-                    using (var form = new System.Windows.Forms.Form())
+                    using (InDialog("DokumentstatusDeleteView", dialog =>
                     {
-                        form.Controls.Add(view);
-                        form.Show();
-                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        var moveTo = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single();
                         moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Erledigt");
-                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteActionContext>().Single().Save();
+                    }))
+                    {
+                        root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.DokumentstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusDeleteWorkItem").Run();
                     }
 
                     Assert.AreEqual("11:Erledigt|12:Erledigt", Query(server, "SELECT DOKU_NR, DOKU_STATUS FROM I_ARCHIV ORDER BY DOKU_NR"));
@@ -254,16 +252,13 @@ namespace PeldeRel.Suite.Tests
                         + "INSERT INTO I_BELEG (XXSYSID, BELEG_NR, BELEG_STATUS, SYSROWID) VALUES (1, 21, 'Offen', '0B01')");
                     var offen = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().GetBelegstatusData().Single(s => s.StatusBez == "Offen");
                     root.Items.RegisterDependency(typeof(PeldeRel.Configuration.Interface.Business.IStatus), "DependencyResolutionLocatorKey.BelegstatusSelectedRow", offen);
-                    var delete = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem");
-                    delete.Run();
-                    var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.BelegstatusDeleteView>().Single();
-                    using (var form = new System.Windows.Forms.Form())
+                    using (InDialog("BelegstatusDeleteView", dialog =>
                     {
-                        form.Controls.Add(view);
-                        form.Show();
-                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                        var moveTo = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single();
                         moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.IStatus>().Single(s => s.StatusBez == "Gebucht");
-                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteActionContext>().Single().Save();
+                    }))
+                    {
+                        root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.Allgemein.Status.BelegstatusDeleteWorkItem>("PeldeRel.Configuration.Workflow.BelegstatusDeleteWorkItem").Run();
                     }
 
                     Assert.AreEqual("21:Gebucht", Query(server, "SELECT BELEG_NR, BELEG_STATUS FROM I_BELEG"));
@@ -315,15 +310,14 @@ namespace PeldeRel.Suite.Tests
                 var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
                 Assert.AreEqual(2, grid.GetRows().Count, "the area and its folder are listed");
 
-                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().OpenNewBereichView();
-                var dialog = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditBereichWorkItem>().Single();
-                var view = dialog.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturNewEditBereichView>().Single();
-                var dialogWindow = new System.Windows.Forms.Form();
-                dialogWindow.Controls.Add(view);
-                dialogWindow.Show();
-                Descendants(view).OfType<System.Windows.Forms.TextBox>().Single().Text = "Personal";
-                Descendants(view).OfType<System.Windows.Forms.ComboBox>().First(c => c.Name == "zugriffsliste").SelectedItem = "Buchhaltung";
-                dialog.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditBereichActionContext>().Single().SaveChanges();
+                using (InDialog("AblagestrukturNewEditBereichView", dialog =>
+                {
+                    Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single().Text = "Personal";
+                    Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().First(c => c.Name == "zugriffsliste").SelectedItem = "Buchhaltung";
+                }))
+                {
+                    structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().OpenNewBereichView();
+                }
             }
 
             arp.Verify(a => a.AddBereich(Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpBereich>(b => b.Id == 7 && b.NameDms == "Personal" && b.Zugriffsliste == "Buchhaltung")), Moq.Times.Once());
@@ -341,14 +335,10 @@ namespace PeldeRel.Suite.Tests
                 grid.ActiveRow = grid.GetRows()[1];
                 structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.ActiveRow;
 
-                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().EditEntry();
-                var dialog = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditOrdnerWorkItem>().Single();
-                var view = dialog.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturNewEditOrdnerView>().Single();
-                var dialogWindow = new System.Windows.Forms.Form();
-                dialogWindow.Controls.Add(view);
-                dialogWindow.Show();
-                Descendants(view).OfType<System.Windows.Forms.TextBox>().Single().Text = "Eingangsrechnungen";
-                dialog.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturNewEditOrdnerActionContext>().Single().SaveChanges();
+                using (InDialog("AblagestrukturNewEditOrdnerView", dialog => Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single().Text = "Eingangsrechnungen"))
+                {
+                    structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().EditEntry();
+                }
             }
 
             arp.Verify(a => a.ModifyOrdner(Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>(o => o.Id == 4 && o.Name == "Eingangsrechnungen")), Moq.Times.Once());
@@ -409,18 +399,21 @@ namespace PeldeRel.Suite.Tests
                         structure.Run();
                         var grid = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single();
                         structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = grid.GetRows()[1];
-                        structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
+                        string listed = null, targets = null;
+                        using (InDialog("AblagestrukturDeleteView", dialog =>
+                        {
+                            listed = (string)Descendants(dialog).OfType<System.Windows.Forms.ListBox>().Single().Items[0];
+                            var moveTo = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single();
+                            targets = string.Join("|", moveTo.Items.Cast<object>().Select(moveTo.GetItemText));
+                            moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>().Single(o => o.Name == "Archiv");
+                        }))
+                        {
+                            structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().DeleteEntry();
+                        }
 
-                        var delete = structure.WorkItems.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteWorkItem>().Single();
-                        var view = delete.Items.FindByType<PeldeRel.Configuration.Presentation.AblagestrukturDeleteView>().Single();
-                        var dialogWindow = new System.Windows.Forms.Form();
-                        dialogWindow.Controls.Add(view);
-                        dialogWindow.Show();
-                        Assert.AreEqual("Finanzen / Rechnungen (2 Dokumente)", view.Controls.OfType<System.Windows.Forms.ListBox>().Single().Items[0]);
-                        var moveTo = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
-                        Assert.AreEqual("Rechnungen|Archiv", string.Join("|", moveTo.Items.Cast<object>().Select(moveTo.GetItemText)), "the target box names the folders");
-                        moveTo.SelectedItem = moveTo.Items.Cast<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>().Single(o => o.Name == "Archiv");
-                        delete.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturDeleteActionContext>().Single().SaveChanges();
+                        Assert.AreEqual("Finanzen / Rechnungen (2 Dokumente)", listed);
+                        Assert.AreEqual("Rechnungen|Archiv", targets, "the target box names the folders");
+                        Assert.AreEqual("Finanzen|Archiv", string.Join("|", Descendants(window).OfType<PeldeRel.Configuration.Presentation.AblagestrukturView>().Single().Entries.Select(e => (e as PeldeRel.Configuration.Interface.Business.ARP.IArpBereich)?.NameDms ?? ((PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner)e).Name)), "the structure no longer lists the deleted folder");
                     }
 
                     Assert.AreEqual("11:5:Archiv|12:5:Archiv", Query(server, "SELECT DOKU_NR, ARP_ORDNER_ID, ARP_ORDNER_BEZ FROM I_ARCHIV ORDER BY DOKU_NR"));
@@ -464,17 +457,14 @@ namespace PeldeRel.Suite.Tests
             var root = new WorkItem();
             root.Services.Add(data.Object);
             root.Services.Add(arp.Object);
-            var rule = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem>("PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem");
-            rule.Run();
-            var view = rule.Items.FindByType<PeldeRel.Configuration.Presentation.VerschlagwortungskniggeNewEditView>().Single();
-            using (var form = new System.Windows.Forms.Form())
+            using (InDialog("VerschlagwortungskniggeNewEditView", dialog =>
             {
-                form.Controls.Add(view);
-                form.Show();
-                view.Controls.OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Eingangsrechnung";
-                var area = view.Controls.OfType<System.Windows.Forms.ComboBox>().Single();
+                Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Eingangsrechnung";
+                var area = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single();
                 area.SelectedItem = area.Items[0];
-                rule.Items.FindByType<PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditActionContext>().Single().SaveChanges();
+            }))
+            {
+                root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem>("PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem").Run();
             }
 
             data.Verify(d => d.AddBeschreibung(Moq.It.Is<PeldeRel.Configuration.Interface.Business.IBetreff>(b => b.BetreffExt == "Eingangsrechnung" && b.ArpBereichBez == "Finanzen" && b.ArpBereichId == 3)), Moq.Times.Once());
@@ -493,18 +483,19 @@ namespace PeldeRel.Suite.Tests
             root.Services.Add(data.Object);
             root.Services.Get<Torderel.Framework.Collections.ITypeCatalog>(true).Register(typeof(Torderel.Framework.MicroParts.ItemSelector.IItemSelectorWorkItem).FullName, typeof(Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem));
             var rule = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.BoVerschlagwortungskniggeNewEditWorkItem>("PeldeRel.Configuration.Workflow.BOVerschlagwortungskniggeNewEditWorkItem");
-            rule.Run();
-            var view = rule.Items.FindByType<PeldeRel.Configuration.Presentation.BOVerschlagwortungskniggeNewEditView>().Single();
-            using (var form = new System.Windows.Forms.Form())
+            var selector = false;
+            using (InDialog("VerschlagwortungskniggeNewEditView", dialog =>
             {
-                form.Controls.Add(view);
-                form.Show();
-                view.Controls.OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Mahnung";
+                Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Mahnung";
                 var users = rule.Items.FindByType<Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem>().Single().DataItem.DataProvider;
-                Assert.IsNotNull(Descendants(view).SingleOrDefault(c => c.Name == "Torderel.Framework.MicroParts.ItemSelector.ItemSelectorHorizontalGridSmartPart"), "the selector runs in the dialog's users workspace");
+                selector = Descendants(dialog).Any(c => c.Name == "Torderel.Framework.MicroParts.ItemSelector.ItemSelectorHorizontalGridSmartPart");
                 users.TargetItems.Add((Torderel.Framework.Collections.HierarchicalCollectionItem)users.SourceItems[0].Clone());
-                rule.Items.FindByType<PeldeRel.Configuration.Workflow.BoVerschlagwortungskniggeNewEditActionContext>().Single().SaveChanges();
+            }))
+            {
+                rule.Run();
             }
+
+            Assert.IsTrue(selector, "the selector runs in the dialog's users workspace");
 
             data.Verify(d => d.AddBoBeschreibung(Moq.It.Is<PeldeRel.Configuration.Interface.Business.IBoBetreff>(b => b.BetreffExt == "Mahnung" && b.KenntnisBez == "meier;")), Moq.Times.Once());
         }
@@ -770,6 +761,36 @@ namespace PeldeRel.Suite.Tests
                     Environment.SetEnvironmentVariable("PATH", path);
                 }
             }
+        }
+
+        /// <summary>The user's part in the dialog window the framework shows (modal: the run waits for it): once the window
+        /// of that name is shown, fill it, then click its OK; a dialog window still open after 10 s is closed.</summary>
+        private static System.Windows.Forms.Timer InDialog(string name, Action<System.Windows.Forms.Form> fill)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            System.Windows.Forms.Form shown = null;
+            var ticks = 0;
+            timer.Tick += (sender, e) =>
+            {
+                if (shown != null)
+                {
+                    if (++ticks == 120 && shown.Visible) shown.Close();
+                    return;
+                }
+
+                shown = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Name == name && f.Visible);
+                if (shown == null && ++ticks == 100)
+                {
+                    System.Windows.Forms.Application.OpenForms.OfType<ShellForm>().ToList().ForEach(f => f.Close());
+                }
+                else if (shown != null)
+                {
+                    fill(shown);
+                    shown.BeginInvoke((Action)Descendants(shown).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "OK").PerformClick);
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>Closes the error boxes a view shows (modal, they would hold the test).</summary>

@@ -11,7 +11,7 @@ namespace PeldeRel.Configuration.Presentation
     using System.Windows.Forms;
     using Torderel.Framework.WorkItemModel;
 
-    public abstract class AblagestrukturNewEditViewBase : UserControl
+    public abstract class AblagestrukturNewEditViewBase : UserControl, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfoProvider
     {
         private readonly WorkItem workItem;
         private readonly TextBox name = new TextBox { Dock = DockStyle.Top, Name = "name" };
