@@ -11,7 +11,7 @@ namespace PeldeRel.Configuration.Presentation
     using System.Windows.Forms;
     using Torderel.Framework.WorkItemModel;
 
-    public abstract class AblagestrukturNewEditViewBase : UserControl
+    public abstract class AblagestrukturNewEditViewBase : UserControl, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfoProvider
     {
         private readonly WorkItem workItem;
         private readonly TextBox name = new TextBox { Dock = DockStyle.Top, Name = "name" };
@@ -24,7 +24,13 @@ namespace PeldeRel.Configuration.Presentation
             this.Controls.Add(this.parent);
             this.Controls.Add(this.zugriffsliste);
             this.Controls.Add(this.name);
+            var action = "PeldeRel.Configuration.Presentation." + this.GetType().Name.Replace("View", string.Empty);
+            this.info = DialogButtons.Add(this, workItem, "Ablagestruktur", action + "SaveChangesAction", action + "CloseAction", new System.Drawing.Size(400, 140));
         }
+
+        private readonly Torderel.Framework.Windows.Forms.WindowSmartPartInfo info;
+
+        public Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo GetSmartPartInfo(System.Type smartPartInfoType) => this.info;
 
         protected abstract string GetName(object entry);
 

@@ -1,15 +1,22 @@
 // Stand-in for the vendor framework's shell form: the main window of a shell application, filled by its deck
-// workspace; the workspace is the IShellWorkspace whose main window is this form. The window grows to hold a part it
-// shows at the size the part was laid out for.
+// workspace; the workspace is the IShellWorkspace whose main window is this form. Made for a work item (ShellForm(workItem))
+// it is the own window of the work item's SDI workspace: showing a smart part there shows the window as a window
+// workspace does (title, size, modal as the part's WindowSmartPartInfo says), the user closing it closes the part, the
+// work item is activated whenever its window is shown or activated, and the window closes when the work item ends. A shell's own
+// window grows to hold a part it shows at the size the part was laid out for.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Drawing;
     using System.Windows.Forms;
+    using Torderel.Framework.PresentationModel.SmartParts;
     using Torderel.Framework.PresentationModel.Workspaces;
     using Torderel.Framework.Windows.Forms;
+    using Torderel.Framework.WorkItemModel;
 
     public class ShellForm : Form, IShellWindow, IShellWorkItem
     {
+        private bool closing;
+
         public ShellForm()
         {
             var workspace = new ShellDeckWorkspace(this) { Dock = DockStyle.Fill };
@@ -17,6 +24,36 @@ namespace Torderel.Framework.PresentationModel
             this.Controls.Add(workspace);
             this.ClientSize = new Size(800, 600);
             this.StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        public ShellForm(WorkItem workItem)
+            : this()
+        {
+            ((ShellDeckWorkspace)this.Workspace).Sdi = true;
+            System.EventHandler activate = (sender, e) =>
+            {
+                if (workItem.Status != WorkItemStatus.Terminating && workItem.Status != WorkItemStatus.Terminated)
+                {
+                    workItem.Activate();
+                }
+            };
+            this.Shown += activate;
+            this.Activated += activate;
+            this.FormClosing += (sender, e) =>
+            {
+                var part = this.Workspace.ActiveSmartPart;
+                this.closing = true;
+                this.Workspace.Close(part);
+                this.closing = false;
+                e.Cancel |= part != null && this.Workspace.ActiveSmartPart == part;
+            };
+            workItem.Terminated += (sender, e) =>
+            {
+                if (!this.closing)
+                {
+                    this.Close();
+                }
+            };
         }
 
         public IShellWorkspace Workspace { get; }
@@ -30,7 +67,7 @@ namespace Torderel.Framework.PresentationModel
 
         public object PlatformObject => this;
 
-        private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace
+        private sealed class ShellDeckWorkspace : DeckWorkspace, IShellWorkspace, ISdiWorkspace, IWorkspace
         {
             public ShellDeckWorkspace(ShellForm form)
             {
@@ -39,6 +76,8 @@ namespace Torderel.Framework.PresentationModel
             }
 
             public event System.EventHandler<WorkspaceEventArgs> ShellWorkspaceShown;
+
+            public bool Sdi { get; set; }
 
             public IShellWindow MainWindow { get; }
 
@@ -50,14 +89,35 @@ namespace Torderel.Framework.PresentationModel
 
             public Torderel.Framework.ActionModel.IActionSourceHost ActionSourceHost { get; } = new Torderel.Framework.ActionModel.ActionSourceHost();
 
-            void IWorkspace.Show(object smartPart) => ((IWorkspace)this).Show(smartPart, null);
+            void IWorkspace.Show(object smartPart) => ((IWorkspace)this).Show(smartPart, (((smartPart as ISmartPart)?.PlatformObject ?? smartPart) as ISmartPartInfoProvider)?.GetSmartPartInfo(typeof(WindowSmartPartInfo)));
 
-            void IWorkspace.Show(object smartPart, Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo smartPartInfo)
+            void IWorkspace.Show(object smartPart, ISmartPartInfo smartPartInfo)
             {
-                var size = ((Control)((smartPart as Torderel.Framework.PresentationModel.SmartParts.ISmartPart)?.PlatformObject ?? smartPart)).Size;
+                var size = ((Control)((smartPart as ISmartPart)?.PlatformObject ?? smartPart)).Size;
                 var form = (Form)this.MainWindow.PlatformObject;
-                form.ClientSize = new Size(System.Math.Max(form.ClientSize.Width, form.ClientSize.Width - this.Width + size.Width), System.Math.Max(form.ClientSize.Height, form.ClientSize.Height - this.Height + size.Height));
+                if (!this.Sdi)
+                {
+                    form.ClientSize = new Size(System.Math.Max(form.ClientSize.Width, form.ClientSize.Width - this.Width + size.Width), System.Math.Max(form.ClientSize.Height, form.ClientSize.Height - this.Height + size.Height));
+                }
+
                 this.Show(smartPart, smartPartInfo);
+                if (!this.Sdi || form.Visible)
+                {
+                    return;
+                }
+
+                var info = smartPartInfo as WindowSmartPartInfo;
+                form.Text = smartPartInfo?.Title ?? form.Text;
+                form.ClientSize = info != null && !info.Size.IsEmpty ? info.Size : size;
+                if (info?.Modal == true)
+                {
+                    form.ShowDialog(Form.ActiveForm);
+                }
+                else
+                {
+                    form.Show();
+                    form.Activate();
+                }
             }
         }
     }
