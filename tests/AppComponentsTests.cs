@@ -46,6 +46,7 @@ namespace PeldeRel.Suite.Tests
         private string protocolFolder;
         private Dictionary<string, string> environment;
         private System.Windows.Forms.Timer reportTimer;
+        private readonly List<string> reportCheckBoxes = new List<string>();
 
         /// <summary>The settings through which the DMS data access of this process finds the DMS database.</summary>
         private static readonly string[] DmsSettings = { "Torderel.Framework.SqlServer", "Torderel.PeldeRel.DmsConfigurationFile" };
@@ -639,6 +640,20 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void RecycleBinClear_TheReportsCheckBoxReadsItsText()
+        {
+            this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (12, 'H12', 'U12', 65002, 'R12'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (12, 7)");
+            this.DocumentActions(out _);
+            string archive = "I_ARCHIV";
+            int userId = 7;
+
+            Assert.IsTrue(new TorriRio.CMaskClass().ClearRecyclebin(ref archive, ref userId));
+
+            // The text comes from 008's resource set Torderel.PeldeRel.AppComponents.Microparts.Resources.Text.
+            CollectionAssert.AreEqual(new[] { "&HTML-Dokument nach Speichern automatisch öffnen" }, this.reportCheckBoxes);
+        }
+
+        [TestMethod]
         public void PersonPlugInBrowse_OpensTheBrowseDialogWithTheMatchingActivePersonsOfTheDmsDatabaseAndHandsTheChosenOneBackAfterASearchWithoutMatch()
         {
             this.Execute("INSERT INTO [dbo].[N_PERSON] ([PERSON_ID], [PERSON_KENNUMMER], [PERSON_KURZNAME], [SYSINDEXSTATE], [SYSROWID]) VALUES ('P1', '100', 'Meier', 0, 'R1'), ('P2', '200', 'Huber', 0, 'R2'), ('P3', '300', 'Meierhof', 65000, 'R3')");
@@ -730,6 +745,7 @@ namespace PeldeRel.Suite.Tests
                     if (grid != null)
                     {
                         shown.Add(new KeyValuePair<string, List<string>>(form.Text, grid.GetVisibleRows(0).Select(r => string.Join(" ", r.GridCells.Select(c => c.Value))).ToList()));
+                        this.reportCheckBoxes.Add(Controls(form).OfType<ReportDialogView>().SelectMany(d => Controls(d)).OfType<CheckBox>().Single().Text);
                         form.Close();
                     }
                 }
