@@ -10,12 +10,14 @@ using System.Windows.Forms;
 
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;
+using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Diag.Presentation
 {
   [SmartPart("PeldeRel.Pea.Diag.DiagnosticView")]
-  public class DiagnosticView : UserControl
+  public class DiagnosticView : UserControl, ISmartPartInfoProvider
   {
+    private readonly SmartPartInfoProvider infoProvider = new SmartPartInfoProvider { Items = { new WindowSmartPartInfo { Title = "Diagnose" } } };
     private readonly TextBox textBoxTraceLevel = new TextBox { Width = 60 };
     private readonly CheckBox checkBoxIncludeCategories = new CheckBox { Text = "Kategorien einschließen", AutoSize = true };
     private readonly CheckBox checkBoxExpertLog = new CheckBox { Text = "Smartfix-Expertenlog", AutoSize = true };
@@ -35,6 +37,9 @@ namespace PeldeRel.Pea.Diag.Presentation
       this.Name = "DiagnosticView";
       this.buttonSetTracing.Click += this.buttonSetTracing_Click;
     }
+
+    /// <summary>The page's title on the tool's tabs: the word the tool's text for the page (098's <c>PeldeRel.Pea.Diag.SVDiagnostic_Text</c>) names it by.</summary>
+    public ISmartPartInfo GetSmartPartInfo(Type smartPartInfoType) => this.infoProvider.GetSmartPartInfo(smartPartInfoType);
 
     protected override void OnLoad(EventArgs e)
     {

@@ -10,12 +10,14 @@ using System.Windows.Forms;
 
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;
+using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Diag.Presentation
 {
   [SmartPart("PeldeRel.Pea.Diag.FileSystemWatcherView")]
-  public class FileSystemWatcherView : UserControl
+  public class FileSystemWatcherView : UserControl, ISmartPartInfoProvider
   {
+    private readonly SmartPartInfoProvider infoProvider = new SmartPartInfoProvider { Items = { new WindowSmartPartInfo { Title = "Überwachung" } } };
     private readonly DataGridView gridSettings = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
     private readonly Label labelSaved = new Label { Dock = DockStyle.Bottom, AutoSize = true };
 
@@ -35,6 +37,9 @@ namespace PeldeRel.Pea.Diag.Presentation
       };
       this.gridSettings.CellEndEdit += this.gridSettings_CellEndEdit;
     }
+
+    /// <summary>The page's title on the tool's tabs: the word the tool's text for the page (098's <c>PeldeRel.Pea.Diag.FileSystemWatcher_Text</c>) names it by.</summary>
+    public ISmartPartInfo GetSmartPartInfo(Type smartPartInfoType) => this.infoProvider.GetSmartPartInfo(smartPartInfoType);
 
     protected override void OnLoad(EventArgs e)
     {

@@ -12,12 +12,14 @@ using System.Windows.Forms;
 
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;
+using Torderel.Framework.Windows.Forms;
 
 namespace PeldeRel.Pea.Diag.Presentation
 {
   [SmartPart("PeldeRel.Pea.Diag.SubjectMappingView")]
-  public class SubjectMappingView : UserControl
+  public class SubjectMappingView : UserControl, ISmartPartInfoProvider
   {
+    private readonly SmartPartInfoProvider infoProvider = new SmartPartInfoProvider { Items = { new WindowSmartPartInfo { Title = "Zuordnung" } } };
     private readonly DataGridView gridMappings = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoGenerateColumns = false };
     private readonly DataGridViewTextBoxColumn columnDocType = new DataGridViewTextBoxColumn { Name = "DocType", HeaderText = "Dokumentart", ReadOnly = true, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill };
     private readonly DataGridViewComboBoxColumn columnSubject = new DataGridViewComboBoxColumn { Name = "Subject", HeaderText = "Betreff", ValueMember = "Key", DisplayMember = "Value", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill };
@@ -43,6 +45,9 @@ namespace PeldeRel.Pea.Diag.Presentation
       this.buttonReset.Click += (sender, e) => this.SubjectMappingController.ResetMappings();
       this.buttonAutoMapping.Click += (sender, e) => this.SubjectMappingController.TryAutoMapping();
     }
+
+    /// <summary>The page's title on the tool's tabs: the word the tool's text for the page (098's <c>PeldeRel.Pea.Diag.SubjectMapping_Text</c>) names it by.</summary>
+    public ISmartPartInfo GetSmartPartInfo(Type smartPartInfoType) => this.infoProvider.GetSmartPartInfo(smartPartInfoType);
 
     protected override void OnLoad(EventArgs e)
     {

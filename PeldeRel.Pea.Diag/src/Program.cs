@@ -56,8 +56,9 @@ namespace PeldeRel.Pea.Diag
                 var queue = Open<DdaQueueWorkItem>(root, EntryPointKeys.DdaQueueWorkItem, ToolPageKeys.DdaQueue);
                 var result = queue.Services.Get<ISmartPartManager>(true).AddNewSmartPart(SmartPartKeys.AnalyseResultView, SmartPartKeys.AnalyseResultView, queue);
                 pages.Show(result.PlatformObject);
-                // The result view takes the chosen entry's result once it has loaded: its tab is shown once as the window loads.
-                form.Load += (sender, e) => { var page = pages.SelectedTab; pages.Show(result.PlatformObject); pages.SelectedTab = page; };
+                // The result view takes the chosen entry's result once it has loaded: its tab is shown once as the window loads,
+                // then the first tab, so that the tab strip starts at the first tabs.
+                form.Load += (sender, e) => { pages.Show(result.PlatformObject); pages.SelectedIndex = 0; };
                 Console.WriteLine("page " + ToolPageKeys.AnalyseResult + ": " + result.PlatformObject.GetType().Name);
                 var datapaths = new DatapathsWorkItem();
                 root.WorkItems.Add(datapaths, EntryPointKeys.DatapathsWorkItem);
