@@ -1,7 +1,8 @@
 /*
  * The binding and base address the viewer client uses to reach its converter host. On Windows the
  * host listens on a named pipe; Mono has no named-pipe transport, so there the host listens on TCP
- * on this machine (the port comes from the app setting ConverterServiceTcpPort, 8737 when unset).
+ * on this machine, on the endpoint of its .exe.config (port 8737), and the client takes the port
+ * from its own app setting ConverterServiceTcpPort (8737 when unset).
  * Both carry messages large enough for rendered pages.
  */
 using System;
