@@ -471,6 +471,42 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void FilingRuleSavedWithoutAFolderIsReadBackByTheRuleList()
+        {
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            {
+                try
+                {
+                    // The configuration tool's part: its data services over a DMS database with one area, the rule dialog
+                    // by its name; the user names the rule, picks the area but no folder and clicks OK.
+                    var root = ConfigurationData(server, string.Empty,
+                        "INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_ACL, ARP_BEREICH_BEZ, ARP_BEREICH_BEZ_DMS, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES (3, 'alle', 'Finanzen', 'Finanzen', 0, '2026-01-02', 'admin', 'f')");
+                    using (InDialog("VerschlagwortungskniggeNewEditView", dialog =>
+                    {
+                        Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Eingangsrechnung";
+                        var area = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single();
+                        area.SelectedItem = area.Items[0];
+                    }))
+                    {
+                        root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem>("PeldeRel.Configuration.Workflow.VerschlagwortungskniggeNewEditWorkItem").Run();
+                    }
+
+                    var rule = root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().GetBetreffList().Single();
+                    Assert.AreEqual("Eingangsrechnung:Finanzen:3:0", string.Join(":", rule.BetreffExt, rule.ArpBereichBez, rule.ArpBereichId, rule.ArpOrdnerId));
+                    Assert.IsNull(rule.ArpOrdnerBez);
+                    Assert.IsNull(rule.Formatregel);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
+        [TestMethod]
         public void FilingRuleBoNewRuleIsAddedWithTheUsersToInformFromItsSelector()
         {
             var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();

@@ -631,7 +631,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("ARP_BEREICH_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'ARP_BEREICH_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["ARP_BEREICH_BEZ"];
@@ -667,7 +667,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("ARP_ORDNER_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'ARP_ORDNER_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["ARP_ORDNER_BEZ"];
@@ -703,7 +703,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("ARP_REGISTER_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'ARP_REGISTER_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["ARP_REGISTER_BEZ"];
@@ -757,7 +757,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("WI_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'WI_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["WI_BEZ"];
@@ -775,7 +775,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("FORMATREGEL"))
                     {
-                        throw new StrongTypingException("The value for column 'FORMATREGEL' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["FORMATREGEL"];
@@ -793,7 +793,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("DOKU_STATUS_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'DOKU_STATUS_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["DOKU_STATUS_BEZ"];
@@ -811,7 +811,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("ERLEDIGUNG_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'ERLEDIGUNG_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["ERLEDIGUNG_BEZ"];
@@ -829,7 +829,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("KENNTNIS_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'KENNTNIS_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["KENNTNIS_BEZ"];
@@ -847,7 +847,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("PRIO_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'PRIO_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["PRIO_BEZ"];
@@ -865,7 +865,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("MANDANT_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'MANDANT_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["MANDANT_BEZ"];

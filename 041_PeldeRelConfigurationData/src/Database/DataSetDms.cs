@@ -1140,7 +1140,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("ARP_BEREICH_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'ARP_BEREICH_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["ARP_BEREICH_BEZ"];
@@ -1176,7 +1176,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("ARP_ORDNER_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'ARP_ORDNER_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["ARP_ORDNER_BEZ"];
@@ -1212,7 +1212,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("ARP_REGISTER_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'ARP_REGISTER_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["ARP_REGISTER_BEZ"];
@@ -1266,7 +1266,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("PA_DOKUART_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'PA_DOKUART_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["PA_DOKUART_BEZ"];
@@ -1284,7 +1284,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("PA_EMPFAENGER_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'PA_EMPFAENGER_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["PA_EMPFAENGER_BEZ"];
@@ -1338,7 +1338,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("PE_ABSENDER_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'PE_ABSENDER_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["PE_ABSENDER_BEZ"];
@@ -1356,7 +1356,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("PE_DOKUART_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'PE_DOKUART_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["PE_DOKUART_BEZ"];
@@ -1410,7 +1410,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("WI_BEZ"))
                     {
-                        throw new StrongTypingException("The value for column 'WI_BEZ' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["WI_BEZ"];
@@ -1428,7 +1428,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("FORMATREGEL"))
                     {
-                        throw new StrongTypingException("The value for column 'FORMATREGEL' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["FORMATREGEL"];
@@ -1446,7 +1446,7 @@ namespace PeldeRel.Configuration.Data.Database
                 {
                     if (IsNull("HANDAKTE_CHECK"))
                     {
-                        throw new StrongTypingException("The value for column 'HANDAKTE_CHECK' in table 'N_BETREFF_EXT' is DBNull.");
+                        return null;
                     }
 
                     return (string)this["HANDAKTE_CHECK"];
