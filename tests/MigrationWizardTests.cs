@@ -550,5 +550,33 @@ namespace PeldeRel.Suite.Tests
             Assert.IsNull(tile.ActiveSmartPart);
             Assert.AreEqual(5, tile.TileItems.Count);
         }
+
+        /// <summary>084 (hints): a hint confirmed outside the page (a served call) and reported by the next requirements
+        /// report shows ticked.</summary>
+        [TestMethod]
+        public void ExportWizardHintConfirmedThroughAServedCallShowsTicked()
+        {
+            var page = new Mock<UIWorkItem>();
+            page.As<PeldeRel.Migration.Wizard.Base.Interface.Workflow.IActionHandler>();
+            var view = new export::PeldeRel.Migration.Wizard.Export.Presentation.Hints.HintsView();
+            view.Controller = new export::PeldeRel.Migration.Wizard.Export.Presentation.Hints.HintsController { WorkItem = page.Object, ResourceDataManager = new Mock<Torderel.Framework.ResourceDataModel.IResourceDataManager>().Object, NavigationStateWorkItem = new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.INavigationStateWorkItem>().Object, UiWorkItem = new UIWorkItem() };
+            var content = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.HintsContent();
+            content.HintTypeHeadlines.Add(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.HintTypeHeadline { Caption = "Nach der Umstellung" });
+            content.Hints.Add(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.HintsItem { Key = "DeactivatePeldeRelClassic", Caption = "DMS classic deaktivieren" });
+            Func<bool, export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.RequirementsReport> report = isChecked => new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.RequirementsReport { Hints = { new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ConfirmationState { Key = "DeactivatePeldeRelClassic", IsChecked = isChecked } } };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.Controller.HintsContent = content;
+                view.Controller.RequirementsReport = report(false);
+                Application.DoEvents();
+
+                view.Controller.RequirementsReport = report(true);
+                Application.DoEvents();
+
+                Assert.IsTrue(Find<export::PeldeRel.Migration.Wizard.Export.Presentation.Hints.HintItemControl>(view).Single().CheckBoxChecked);
+            }
+        }
 }
 }

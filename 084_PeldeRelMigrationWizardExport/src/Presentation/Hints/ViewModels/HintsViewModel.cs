@@ -169,6 +169,7 @@ public class HintsViewModel
         // Während der führende import beendet wird (RequirementsReport.ReadOnlyMode = Import), muss ebenfalls der Schreibzugriff deaktiviert werden,
         // damit der Sonderfall "Führender Export offen"+"Führender Import beendet"+"Folgeprozess Export gestarte" berücksichtigt wird 
         bool enableChanged = uiHintItem.CheckBoxEnabled == IsReadOnlyActive();
+        enableChanged |= uiHintItem.CheckBoxChecked != confirmationState.IsChecked; // also a confirmation saved elsewhere (a served call)
         
         // enableChanged is true when the enabled flag is about to flip. For example,
         // CheckBoxEnabled true while read-only is active gives true == true, and the flag then
