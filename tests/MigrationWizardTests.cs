@@ -578,5 +578,29 @@ namespace PeldeRel.Suite.Tests
                 Assert.IsTrue(Find<export::PeldeRel.Migration.Wizard.Export.Presentation.Hints.HintItemControl>(view).Single().CheckBoxChecked);
             }
         }
+
+        /// <summary>055 (ready check): a fresh engine (no run in its migration log) becomes ReadyToStart once the
+        /// requirements check is Ok with every requirement fulfilled, which enables the wizards' way to the migration
+        /// (export) page.</summary>
+        [TestMethod]
+        public void FreshEngineIsReadyToStartOnceEveryRequirementIsFulfilled()
+        {
+            var root = new WorkItem();
+            var requirements = new Mock<PeldeRel.Migration.Service.Interface.Workflow.IRequirementsReportWorkItem>();
+            requirements.Setup(r => r.GetRequirementsReport()).Returns(new PeldeRel.Migration.ServiceContracts.RemoteRequirementsReport { State = PeldeRel.Migration.ServiceContracts.RemoteRequirementsState.Ok, AllRequirementsFulfilled = true });
+            var engine = new Mock<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>();
+            engine.Setup(e => e.MigrationWorkItemAdapter.MigrationState).Returns(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.ReadyToStart);
+            var log = new Mock<PeldeRel.Migration.Service.Interface.Business.IMigrationLogManager>();
+            log.Setup(l => l.GetLastMigrationState()).Returns(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.NotStarted);
+            root.Services.Add(requirements.Object);
+            root.Services.Add(engine.Object);
+            root.Services.Add(log.Object);
+            var report = root.WorkItems.AddNew<PeldeRel.Migration.Service.Workflow.MigrationReportWorkItem>();
+
+            report.InitializeMigrationState();
+            report.UpdateMigrationReadyState(false);
+
+            Assert.AreEqual(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.ReadyToStart, report.MigrationState);
+        }
 }
 }

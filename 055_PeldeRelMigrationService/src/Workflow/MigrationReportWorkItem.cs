@@ -340,6 +340,12 @@ namespace PeldeRel.Migration.Service.Workflow
           {
             UpdateMigrationState(lastMigrationState);
           }
+
+          if (lastMigrationState == RemoteMigrationState.NotStarted)
+          {
+            // No run in the log (a fresh engine): not ready until the ready check finds every requirement fulfilled.
+            UpdateMigrationState(RemoteMigrationState.NotReady);
+          }
         }
         else
         {
