@@ -602,5 +602,74 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.ReadyToStart, report.MigrationState);
         }
+
+        /// <summary>084 (calls to the migration host): a confirmation saved on a window's thread is sent without that
+        /// thread's synchronization context, whose thread waits for the call (Mono's WCF client may post the end of a
+        /// call to it, and the page hangs).</summary>
+        [TestMethod]
+        public void ExportWizardCallsToTheHostRunWithoutTheWindowThreadsContext()
+        {
+            var host = new System.ServiceModel.ServiceHost(new Confirmations());
+            host.AddServiceEndpoint(typeof(PeldeRel.Migration.ServiceContracts.IConfirmationService), new System.ServiceModel.BasicHttpBinding(), "http://127.0.0.1:8791/PeldeRel.Migration.PlugIn/Confirmation");
+            host.Open();
+            var root = new UIWorkItem();
+            root.Services.Add(new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.INavigationStateWorkItem>().Object);
+            root.Services.AddNew<export::PeldeRel.Migration.Wizard.Export.Business.CommunicationManager, export::PeldeRel.Migration.Wizard.Export.Interface.Business.ICommunicationManager>();
+            var communication = root.WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            try
+            {
+                communication.SaveConfirmation(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ConfirmationState { Key = "DeactivatePeldeRelClassic", IsChecked = true });
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
+                host.Abort();
+            }
+
+            Assert.IsTrue(CallingContext.Sent);
+            Assert.IsNull(CallingContext.Seen);
+        }
+
+        [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.Single)]
+        private sealed class Confirmations : PeldeRel.Migration.ServiceContracts.IConfirmationService
+        {
+            public void SaveConfirmation(string key, bool isChecked) { }
+
+            public PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation GetConfirmation(string key) => null;
+
+            public void SaveConfirmationUserSpecific(string key, bool isChecked) { }
+
+            public PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation GetConfirmationUserSpecific(string key) => null;
+        }
+
+        /// <summary>The client behaviour tests/App.config gives the wizard's confirmation endpoint: it notes the
+        /// synchronization context of the thread sending a request.</summary>
+        public sealed class CallingContext : System.ServiceModel.Configuration.BehaviorExtensionElement, System.ServiceModel.Description.IEndpointBehavior, System.ServiceModel.Dispatcher.IClientMessageInspector
+        {
+            public static bool Sent;
+
+            public static SynchronizationContext Seen;
+
+            public override Type BehaviorType => typeof(CallingContext);
+
+            protected override object CreateBehavior() => new CallingContext();
+
+            public void AddBindingParameters(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Channels.BindingParameterCollection bindingParameters) { }
+
+            public void ApplyClientBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.ClientRuntime clientRuntime) => clientRuntime.MessageInspectors.Add(this);
+
+            public void ApplyDispatchBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.EndpointDispatcher endpointDispatcher) { }
+
+            public void Validate(System.ServiceModel.Description.ServiceEndpoint endpoint) { }
+
+            public object BeforeSendRequest(ref System.ServiceModel.Channels.Message request, System.ServiceModel.IClientChannel channel)
+            {
+                (Sent, Seen) = (true, SynchronizationContext.Current);
+                return null;
+            }
+
+            public void AfterReceiveReply(ref System.ServiceModel.Channels.Message reply, object correlationState) { }
+        }
 }
 }
