@@ -671,5 +671,31 @@ namespace PeldeRel.Suite.Tests
 
             public void AfterReceiveReply(ref System.ServiceModel.Channels.Message reply, object correlationState) { }
         }
+
+        /// <summary>007 (tabbed section): a page its work item shows that is no entry of the pane (the progress view of a
+        /// running export) is not raised as a selection, which no page's work item knows.</summary>
+        [TestMethod]
+        public void TabSectionRaisesNoSelectionOfAPageThatIsNoEntry()
+        {
+            var tab = new WorkItem().WorkItems.AddNew<TabMicropartWorkItem>();
+            var view = (TabMicropartModernView)tab.SmartPart.PlatformObject;
+            string shown = null;
+            tab.SelectionChanged += (sender, e) => shown = e.Data.Category + "/" + e.Data.Entry;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                tab.Configure(new TabMicropartConfiguration
+                {
+                    Categories = { new TabMicropartCategory { Key = "MigrationCategory", Text = "Export", IsActive = true, Items = new List<TabMicropartItem> { new TabMicropartItem { Key = "MigrationStateView", Text = "Stand" } } } },
+                });
+                Application.DoEvents();
+
+                tab.SelectTab(new PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.NavigationSelection { Category = "MigrationCategory", Entry = "PeldeRel.Migration.Wizard.Base.Presentation.ProgressView" });
+                Application.DoEvents();
+
+                Assert.IsNull(shown);
+            }
+        }
 }
 }

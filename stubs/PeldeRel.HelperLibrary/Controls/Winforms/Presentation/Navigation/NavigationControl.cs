@@ -1,7 +1,7 @@
 // Stand-in for the helper library's navigation pane: one header per category with the active category's entries as
 // buttons below. Clicking an entry or a category's header raises SelectionChanging (which may cancel) and then
-// SelectionChanged (a header's with no entry); setting Selection to another category or entry marks it and raises
-// SelectionChanged, so its page is shown.
+// SelectionChanged (a header's with no entry); setting Selection to another category or one of its entries marks it
+// and raises SelectionChanged, so its page is shown.
 namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
 {
     using System;
@@ -59,6 +59,7 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
             set
             {
                 var changed = value?.Category != null && (value.Category != this.selection?.Category || value.Entry != this.selection?.Entry);
+                changed &= value?.Entry == null || this.NavigationCategories.Any(c => c.Key == value.Category && c.Items != null && c.Items.Any(i => i.Key == value.Entry)); // a page that is no entry of the pane (a progress view) its caller shows
                 this.selection = value;
                 this.Rebuild();
                 if (changed)
