@@ -550,5 +550,152 @@ namespace PeldeRel.Suite.Tests
             Assert.IsNull(tile.ActiveSmartPart);
             Assert.AreEqual(5, tile.TileItems.Count);
         }
+
+        /// <summary>084 (hints): a hint confirmed outside the page (a served call) and reported by the next requirements
+        /// report shows ticked.</summary>
+        [TestMethod]
+        public void ExportWizardHintConfirmedThroughAServedCallShowsTicked()
+        {
+            var page = new Mock<UIWorkItem>();
+            page.As<PeldeRel.Migration.Wizard.Base.Interface.Workflow.IActionHandler>();
+            var view = new export::PeldeRel.Migration.Wizard.Export.Presentation.Hints.HintsView();
+            view.Controller = new export::PeldeRel.Migration.Wizard.Export.Presentation.Hints.HintsController { WorkItem = page.Object, ResourceDataManager = new Mock<Torderel.Framework.ResourceDataModel.IResourceDataManager>().Object, NavigationStateWorkItem = new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.INavigationStateWorkItem>().Object, UiWorkItem = new UIWorkItem() };
+            var content = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.HintsContent();
+            content.HintTypeHeadlines.Add(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.HintTypeHeadline { Caption = "Nach der Umstellung" });
+            content.Hints.Add(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.HintsItem { Key = "DeactivatePeldeRelClassic", Caption = "DMS classic deaktivieren" });
+            Func<bool, export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.RequirementsReport> report = isChecked => new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.RequirementsReport { Hints = { new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ConfirmationState { Key = "DeactivatePeldeRelClassic", IsChecked = isChecked } } };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.Controller.HintsContent = content;
+                view.Controller.RequirementsReport = report(false);
+                Application.DoEvents();
+
+                view.Controller.RequirementsReport = report(true);
+                Application.DoEvents();
+
+                Assert.IsTrue(Find<export::PeldeRel.Migration.Wizard.Export.Presentation.Hints.HintItemControl>(view).Single().CheckBoxChecked);
+            }
+        }
+
+        /// <summary>055 (ready check): a fresh engine (no run in its migration log) becomes ReadyToStart once the
+        /// requirements check is Ok with every requirement fulfilled, which enables the wizards' way to the migration
+        /// (export) page.</summary>
+        [TestMethod]
+        public void FreshEngineIsReadyToStartOnceEveryRequirementIsFulfilled()
+        {
+            var root = new WorkItem();
+            var requirements = new Mock<PeldeRel.Migration.Service.Interface.Workflow.IRequirementsReportWorkItem>();
+            requirements.Setup(r => r.GetRequirementsReport()).Returns(new PeldeRel.Migration.ServiceContracts.RemoteRequirementsReport { State = PeldeRel.Migration.ServiceContracts.RemoteRequirementsState.Ok, AllRequirementsFulfilled = true });
+            var engine = new Mock<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>();
+            engine.Setup(e => e.MigrationWorkItemAdapter.MigrationState).Returns(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.ReadyToStart);
+            var log = new Mock<PeldeRel.Migration.Service.Interface.Business.IMigrationLogManager>();
+            log.Setup(l => l.GetLastMigrationState()).Returns(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.NotStarted);
+            root.Services.Add(requirements.Object);
+            root.Services.Add(engine.Object);
+            root.Services.Add(log.Object);
+            var report = root.WorkItems.AddNew<PeldeRel.Migration.Service.Workflow.MigrationReportWorkItem>();
+
+            report.InitializeMigrationState();
+            report.UpdateMigrationReadyState(false);
+
+            Assert.AreEqual(PeldeRel.Migration.ServiceContracts.RemoteMigrationState.ReadyToStart, report.MigrationState);
+        }
+
+        /// <summary>084 (calls to the migration host): a confirmation saved on a window's thread is sent without that
+        /// thread's synchronization context, whose thread waits for the call (Mono's WCF client may post the end of a
+        /// call to it, and the page hangs).</summary>
+        [TestMethod]
+        public void ExportWizardCallsToTheHostRunWithoutTheWindowThreadsContext()
+        {
+            var host = new System.ServiceModel.ServiceHost(new Confirmations());
+            host.AddServiceEndpoint(typeof(PeldeRel.Migration.ServiceContracts.IConfirmationService), new System.ServiceModel.BasicHttpBinding(), "http://127.0.0.1:8791/PeldeRel.Migration.PlugIn/Confirmation");
+            host.Open();
+            var root = new UIWorkItem();
+            root.Services.Add(new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.INavigationStateWorkItem>().Object);
+            root.Services.AddNew<export::PeldeRel.Migration.Wizard.Export.Business.CommunicationManager, export::PeldeRel.Migration.Wizard.Export.Interface.Business.ICommunicationManager>();
+            var communication = root.WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem");
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            try
+            {
+                communication.SaveConfirmation(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ConfirmationState { Key = "DeactivatePeldeRelClassic", IsChecked = true });
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
+                host.Abort();
+            }
+
+            Assert.IsTrue(CallingContext.Sent);
+            Assert.IsNull(CallingContext.Seen);
+        }
+
+        [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.Single)]
+        private sealed class Confirmations : PeldeRel.Migration.ServiceContracts.IConfirmationService
+        {
+            public void SaveConfirmation(string key, bool isChecked) { }
+
+            public PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation GetConfirmation(string key) => null;
+
+            public void SaveConfirmationUserSpecific(string key, bool isChecked) { }
+
+            public PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation GetConfirmationUserSpecific(string key) => null;
+        }
+
+        /// <summary>The client behaviour tests/App.config gives the wizard's confirmation endpoint: it notes the
+        /// synchronization context of the thread sending a request.</summary>
+        public sealed class CallingContext : System.ServiceModel.Configuration.BehaviorExtensionElement, System.ServiceModel.Description.IEndpointBehavior, System.ServiceModel.Dispatcher.IClientMessageInspector
+        {
+            public static bool Sent;
+
+            public static SynchronizationContext Seen;
+
+            public override Type BehaviorType => typeof(CallingContext);
+
+            protected override object CreateBehavior() => new CallingContext();
+
+            public void AddBindingParameters(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Channels.BindingParameterCollection bindingParameters) { }
+
+            public void ApplyClientBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.ClientRuntime clientRuntime) => clientRuntime.MessageInspectors.Add(this);
+
+            public void ApplyDispatchBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.EndpointDispatcher endpointDispatcher) { }
+
+            public void Validate(System.ServiceModel.Description.ServiceEndpoint endpoint) { }
+
+            public object BeforeSendRequest(ref System.ServiceModel.Channels.Message request, System.ServiceModel.IClientChannel channel)
+            {
+                (Sent, Seen) = (true, SynchronizationContext.Current);
+                return null;
+            }
+
+            public void AfterReceiveReply(ref System.ServiceModel.Channels.Message reply, object correlationState) { }
+        }
+
+        /// <summary>007 (tabbed section): a page its work item shows that is no entry of the pane (the progress view of a
+        /// running export) is not raised as a selection, which no page's work item knows.</summary>
+        [TestMethod]
+        public void TabSectionRaisesNoSelectionOfAPageThatIsNoEntry()
+        {
+            var tab = new WorkItem().WorkItems.AddNew<TabMicropartWorkItem>();
+            var view = (TabMicropartModernView)tab.SmartPart.PlatformObject;
+            string shown = null;
+            tab.SelectionChanged += (sender, e) => shown = e.Data.Category + "/" + e.Data.Entry;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                tab.Configure(new TabMicropartConfiguration
+                {
+                    Categories = { new TabMicropartCategory { Key = "MigrationCategory", Text = "Export", IsActive = true, Items = new List<TabMicropartItem> { new TabMicropartItem { Key = "MigrationStateView", Text = "Stand" } } } },
+                });
+                Application.DoEvents();
+
+                tab.SelectTab(new PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.NavigationSelection { Category = "MigrationCategory", Entry = "PeldeRel.Migration.Wizard.Base.Presentation.ProgressView" });
+                Application.DoEvents();
+
+                Assert.IsNull(shown);
+            }
+        }
 }
 }
