@@ -962,6 +962,7 @@ namespace PeldeRel.Suite.Tests
             {
                 this.process.Kill();
                 this.process.Dispose();
+                System.Data.SqlClient.SqlConnection.ClearAllPools(); // a later stand-in may get the same port
             }
         }
 
