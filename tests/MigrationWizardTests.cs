@@ -628,5 +628,162 @@ namespace PeldeRel.Suite.Tests
                 Assert.IsNull(shown);
             }
         }
-}
+
+        /// <summary>028 (requirements pages): the engine's report through the requirements report work item, with its
+        /// classic areas 7 and 8 held on the new DMS's areas 61 and 62 and six hints.</summary>
+        private static PeldeRel.Migration.Wizard.Workflow.RequirementsReportWorkItem RequirementsOfTheEngine((UIWorkItem Root, Mock<PeldeRel.Migration.ServiceContracts.IMigrationConfigurationService> Configuration, Mock<PeldeRel.Migration.ServiceContracts.IConfirmationService> Confirmations, Mock<IDmsMessageManager> Messages, Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem> Navigation) wizard, Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService> service)
+        {
+            var report = new PeldeRel.Migration.ServiceContracts.RemoteRequirementsReport { State = PeldeRel.Migration.ServiceContracts.RemoteRequirementsState.Finished, ArpImported = new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation(), DoNotShowInformationForAccessProtectionAgain = new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation() };
+            foreach (var area in new[] { (Id: 1, Name: "Mandanten"), (Id: 61, Name: "Vertraege"), (Id: 62, Name: "Personal") })
+            {
+                report.AreaMappingConfiguration.AreasDms.Add(new PeldeRel.Migration.ServiceContracts.RemoteAreaDms { Id = area.Id, Name = area.Name, IsStandardArea = area.Id == 1, Enabled = true });
+            }
+
+            foreach (var area in new[] { (Id: 7, Name: "Vertraege", Dms: 61), (Id: 8, Name: "Personal", Dms: 62) })
+            {
+                var guid = Guid.NewGuid();
+                report.AreaMappingConfiguration.AreasDmsClassic.Add(new PeldeRel.Migration.ServiceContracts.RemoteAreaClassic { Id = area.Id, Name = area.Name, Guid = guid, IsValid = true });
+                report.AreaMappingConfiguration.AreaMappings.Add(new PeldeRel.Migration.ServiceContracts.RemoteAreaMapping
+                {
+                    AreaDmsClassic = guid, AreaDmsClassicId = area.Id,
+                    DocumentsClientRelated = new PeldeRel.Migration.ServiceContracts.RemoteAreaMappingChoice { AreaDmsClassic = guid, AreaDms = area.Dms, Enabled = true, Visible = true },
+                    DocumentsCaseFileRelated = new PeldeRel.Migration.ServiceContracts.RemoteAreaMappingChoice { AreaDmsClassic = guid, Type = PeldeRel.Migration.ServiceContracts.RemoteAreaMappingType.CaseFileRelated },
+                });
+            }
+
+            for (var hint = 1; hint <= 6; hint++)
+            {
+                report.Hints.Add(new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation { Key = "Hint" + hint, IsChecked = true });
+            }
+
+            service.Setup(s => s.GetRequirementsReport()).Returns(report);
+            wizard.Root.Services.Add(service.Object);
+            return wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.RequirementsReportWorkItem>("PeldeRel.Migration.WorkItemKeys.RequirementsReportWorkItem");
+        }
+
+        /// <summary>028 (area mapping): a further report of the engine reaching the area-mapping page, whose area lists it
+        /// updates in place, leaves rows 7 and 8 on the areas the engine holds (61, 62) and sends no area choice back
+        /// (each choice sent makes the engine report again, and the access-protection page followed those reports).</summary>
+        [TestMethod]
+        public void AreaMappingPageKeepsTheEnginesAreasAndSendsNoChoiceOnAFurtherReport()
+        {
+            var wizard = WizardWithService();
+            var service = new Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService>();
+            var requirements = RequirementsOfTheEngine(wizard, service);
+            requirements.UpdateReport();
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.AreaMappingWorkItem>();
+            var view = (PeldeRel.Migration.Wizard.Presentation.AreaConfiguration.AreaMappingView)page.SmartPart.PlatformObject;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                requirements.UpdateReport();
+                var until = DateTime.UtcNow.AddSeconds(10);
+                while (view.Controller.AreaMappingViewModel.RequirementsReport != requirements.Report && DateTime.UtcNow < until)
+                {
+                    Application.DoEvents();
+                }
+
+                Thread.Sleep(500);
+                Application.DoEvents();
+
+                CollectionAssert.AreEqual(new object[] { 61, 62 }, Find<Torderel.Framework.Windows.Controls.XGridComboBox>(view).Where(c => c.Visible).Select(c => c.SelectedValue).ToArray());
+                service.Verify(s => s.UpdateAreaMappingChoice(It.IsAny<PeldeRel.Migration.ServiceContracts.RemoteAreaMappingChoice>()), Times.Never());
+            }
+        }
+
+        /// <summary>028 (hints): the hints page shows the six hints the engine reports, ticked, in a panel that scrolls
+        /// to those below the page's height.</summary>
+        [TestMethod]
+        public void HintsPageShowsTheReportedHintsTickedAndScrollsToTheLast()
+        {
+            var wizard = WizardWithService();
+            var requirements = RequirementsOfTheEngine(wizard, new Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService>());
+            requirements.UpdateReport();
+            var content = new PeldeRel.Migration.Wizard.Interface.BusinessObjects.HintsContent { TopHint = "Bitte lesen und bestätigen Sie die folgenden Hinweise." };
+            content.HintTypeHeadlines.Add(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.HintTypeHeadline { Type = PeldeRel.Migration.Wizard.Workflow.HintType.Requirements, Caption = "Voraussetzungen" });
+            for (var hint = 1; hint <= 6; hint++)
+            {
+                content.Hints.Add(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.HintsItem { Key = "Hint" + hint, Caption = "Hinweis " + hint, CheckBoxText = "Gelesen", InstructionText = "Text " + hint, DetailsText = "Details " + hint });
+            }
+
+            var texts = new Mock<PeldeRel.Migration.Wizard.Interface.Business.ITextsManager>();
+            texts.Setup(t => t.GetHintsContent()).Returns(content);
+            wizard.Root.Services.Add(texts.Object);
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.HintsWorkItem>();
+            var view = (Control)page.SmartPart.PlatformObject;
+            view.Dock = DockStyle.Fill; // as the requirements tab's workspace shows its page
+            using (var form = new Form { ClientSize = new System.Drawing.Size(800, 400) })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                var boxes = Find<PeldeRel.Migration.Wizard.Base.Presentation.Common.CheckBoxControl>(view).ToList();
+                Assert.AreEqual(6, boxes.Count(b => b.Checked));
+                var outer = Find<TableLayoutPanel>(view).First();
+                outer.AutoScrollPosition = new System.Drawing.Point(0, outer.DisplayRectangle.Height); // the user scrolls to the end
+                Application.DoEvents();
+                Assert.IsTrue(outer.RectangleToClient(boxes.Last().RectangleToScreen(boxes.Last().ClientRectangle)).Bottom <= outer.ClientSize.Height, "the last hint lies below the page");
+            }
+        }
+
+        /// <summary>028 (post-migration work): the classic queries the page's "Öffnen" lists close with the dialog's
+        /// button (its bindings write their empty image, tag and selection back as null).</summary>
+        [TestMethod]
+        public void ClassicQueriesListOfThePostMigrationPageClosesWithItsButton()
+        {
+            var wizard = WizardWithService();
+            var query = new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDmsClassicQuery { Name = "Offene Belege", Description = "je Mandant" };
+            query.QueryParts.Add(new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDmsClassicQueryCondition { Field = "Mandant", Condition = "gleich", Value = "10001" });
+            var service = new Mock<PeldeRel.Migration.ServiceContracts.IPostMigrationService>();
+            service.Setup(s => s.GetPostMigrationReport()).Returns(new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemotePostMigrationReport(false, null, null, null, null, new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteDmsClassicQueryCollection { query }, false, false, false));
+            wizard.Root.Services.Add(service.Object);
+            wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.PostMigrationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.PostMigrationReportWorkItem");
+            var actions = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.ActionHandlerWorkItem>("PeldeRel.Migration.WorkItemKeys.ActionHandlerWorkItem");
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.WorkItemBase>();
+            var clicks = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => Find<PeldeRel.Migration.Wizard.Base.Presentation.Common.RoundedButtonFlowControl>(f).Any());
+                if (list != null && clicks++ < 20)
+                {
+                    Find<PeldeRel.Migration.Wizard.Base.Presentation.Common.RoundedButtonFlowControl>(list).SelectMany(Find<RoundedButton>).First().PerformClick();
+                }
+                else
+                {
+                    // a list left open ends its modal loop hidden
+                    timer.Stop();
+                    list?.Hide();
+                }
+            };
+
+            using (timer)
+            {
+                timer.Start();
+                actions.ExecuteAction(page, "OpenDmsClassicQuery", null);
+            }
+
+            Assert.AreEqual(1, clicks, "the list did not close");
+        }
+
+        /// <summary>028 (activation page): a machine whose activation is under way is counted in one row, though its
+        /// state has several names (the engine's among them).</summary>
+        [TestMethod]
+        public void ActivationPageCountsAMachineUnderWayInOneRow()
+        {
+            var texts = new Mock<Torderel.Framework.ResourceDataModel.IResourceDataManager>();
+            texts.Setup(r => r.Get<string>(It.IsAny<string>(), It.IsAny<string>())).Returns("{0}");
+            var model = new PeldeRel.Migration.Wizard.Presentation.ActivatePeldeRel.ViewModels.ActivatePeldeRelViewModel(texts.Object);
+            var report = new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ActivationReport();
+            report.MachineActivationStates.Add(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.MachineActivationState { Name = "PC7", State = PeldeRel.Migration.Wizard.Interface.BusinessObjects.ActivationState.Activating });
+
+            model.SetConfiguration(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ActivatePeldeRelConfiguration { Report = report });
+
+            Assert.AreEqual(1, model.MachineStateGroups.Count);
+        }
+    }
 }

@@ -32,6 +32,10 @@ namespace Torderel.Framework.PresentationModel
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             }
 
+            // On Mono, a control made on a pool thread (a view built where a report arrives) leaves that thread a WinForms
+            // context no loop serves; Mono's HTTP stack awaits on it, and a service call would wait for ever.
+            WindowsFormsSynchronizationContext.AutoInstall = System.Type.GetType("Mono.Runtime") == null;
+
             // the framework logs on the program's user: threads run under the user's TorderelPrincipal
             var user = Torderel.Framework.RemoteServiceModel.CallerPrincipal.Create();
             try

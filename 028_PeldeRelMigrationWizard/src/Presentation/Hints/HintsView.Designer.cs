@@ -57,7 +57,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.Hints
          this._labelTopHint.TextAlignment = System.Drawing.ContentAlignment.TopLeft;
          this._hintListControl.AutoSize = true;
          this._hintListControl.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-         this._hintListControl.Dock = System.Windows.Forms.DockStyle.Fill;
+         this._hintListControl.Dock = System.Windows.Forms.DockStyle.Top;
          this._hintListControl.Location = new System.Drawing.Point(0, 33);
          this._hintListControl.Margin = new System.Windows.Forms.Padding(0, 4, 4, 4);
          this._hintListControl.Name = "_hintListControl";

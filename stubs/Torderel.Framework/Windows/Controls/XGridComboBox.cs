@@ -1,7 +1,8 @@
 // Stand-in for the vendor framework's grid combo box: a combo box over a data source (DisplayMember shown,
 // ValueMember as SelectedValue) whose drop-down list is also offered as a grid (DropDownControl: one row per entry,
 // the active row the selected entry); BeforeShowDropDown is raised before the list opens. Entries inserted into or
-// removed from the data source leave the selected entry selected, as the vendor's combo box keeps it.
+// removed from the data source leave the selected entry selected, as the vendor's combo box keeps it (raising no
+// selection change: the user chose nothing).
 namespace Torderel.Framework.Windows.Controls
 {
     using System;
@@ -115,11 +116,13 @@ namespace Torderel.Framework.Windows.Controls
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            this.listChanging = false;
             if (this.selectedEntry != null && ((IList)sender).Contains(this.selectedEntry) && this.SelectedItem != this.selectedEntry)
             {
                 this.SelectedItem = this.selectedEntry;
+                this.SyncActiveRow();
             }
+
+            this.listChanging = false;
         }
 
         private void SyncActiveRow()

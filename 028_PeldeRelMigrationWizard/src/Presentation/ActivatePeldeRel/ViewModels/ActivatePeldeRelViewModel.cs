@@ -345,7 +345,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.ActivatePeldeRel.ViewModels
             // Enum.GetValues covers every defined ActivationState, including any state that has no
             // case in GetGroupImage or GetGroupText. Such a state still gets a group if machines
             // are in it, with a null image and an empty text.
-            foreach (ActivationState activationState in Enum.GetValues(typeof(ActivationState)))
+            foreach (ActivationState activationState in Enum.GetValues(typeof(ActivationState)).Cast<ActivationState>().Distinct()) // a state once, not once per name
             {
                 int machineCount = ActivatePeldeRelConfiguration.Report.MachineActivationStates.Count(x => x.State == activationState);
 
