@@ -785,5 +785,32 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual(1, model.MachineStateGroups.Count);
         }
+    
+
+        /// <summary>028 (activation page): starting the activation has the DMS's classic export program, as it lies in
+        /// the DMS's program folder (ExportXmlMetaData.exe), write the activating user's file into the import folder,
+        /// then starts the activation.</summary>
+        [TestMethod]
+        public void ActivationStartHasTheClassicExportProgramWriteTheActivatingUser()
+        {
+            var folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MigrationWizardTests." + Guid.NewGuid().ToString("N"), "import")).Parent.FullName;
+            // in the export program's place a script that writes its mode into the file it is given
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "ExportXmlMetaData.exe"), "#!/bin/sh\necho \"$1\" > \"$2\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(folder, "ExportXmlMetaData.exe")).WaitForExit();
+            var wizard = WizardWithService();
+            var environment = new Mock<Torderel.Framework.Environment.IEnvironmentManager>();
+            environment.Setup(e => e.GetComponent("K0005100").ProgPath).Returns(folder);
+            var requirements = new Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService>();
+            requirements.Setup(r => r.GetActiveDataPath()).Returns(folder);
+            var activation = new Mock<PeldeRel.Migration.ServiceContracts.IActivationService>();
+            wizard.Root.Services.Add(environment.Object);
+            wizard.Root.Services.Add(requirements.Object);
+            wizard.Root.Services.Add(activation.Object);
+
+            wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem").ActivatePeldeRel();
+
+            Assert.AreEqual("SynchronizedUser", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "import", "ActivationUser.xml")).Trim());
+            activation.Verify(a => a.StartPeldeRelActivation());
+        }
     }
 }

@@ -1161,7 +1161,7 @@ namespace PeldeRel.Migration.Wizard.Workflow
 
                // The executable is taken from the ProgPath of the component the environment
                // manager returns for this identifier.
-               var processStartInfo = new ProcessStartInfo(Path.Combine(EnvironmentManager.GetComponent("K0005100").ProgPath, "ExportXmlMetadata.exe"));
+               var processStartInfo = new ProcessStartInfo(Path.Combine(EnvironmentManager.GetComponent("K0005100").ProgPath, "ExportXmlMetaData.exe"));
                processStartInfo.WorkingDirectory = importDir;
                processStartInfo.Arguments = "SynchronizedUser ActivationUser.xml";
                processStartInfo.RedirectStandardOutput = true;
