@@ -785,7 +785,6 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual(1, model.MachineStateGroups.Count);
         }
-    
 
         /// <summary>028 (activation page): starting the activation has the DMS's classic export program, as it lies in
         /// the DMS's program folder (ExportXmlMetaData.exe), write the activating user's file into the import folder,

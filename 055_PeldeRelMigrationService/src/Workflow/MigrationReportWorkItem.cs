@@ -338,13 +338,8 @@ namespace PeldeRel.Migration.Service.Workflow
           var lastMigrationState = MigrationLogManager.GetLastMigrationState();
           if (lastMigrationState != RemoteMigrationState.NotReady)
           {
-            UpdateMigrationState(lastMigrationState);
-          }
-
-          if (lastMigrationState == RemoteMigrationState.NotStarted)
-          {
-            // No run in the log (a fresh engine): not ready until the ready check finds every requirement fulfilled.
-            UpdateMigrationState(RemoteMigrationState.NotReady);
+            // No run in the log (NotStarted, a fresh engine): not ready until the ready check finds every requirement fulfilled.
+            UpdateMigrationState(lastMigrationState == RemoteMigrationState.NotStarted ? RemoteMigrationState.NotReady : lastMigrationState);
           }
         }
         else
