@@ -273,12 +273,16 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
-        /// <summary>The configuration tool's part for the filing structure: its services, the deck workspace it hands
-        /// the structure screen, the screen run by its name and shown in a window.</summary>
+        /// <summary>The configuration tool's part for the filing structure: its services (none over loaded data
+        /// services), the deck workspace it hands the structure screen, the screen run by its name and shown in a window.</summary>
         private static PeldeRel.Configuration.Workflow.AblagestrukturWorkItem RunFilingStructure(Moq.Mock<PeldeRel.Configuration.Interface.Business.ARP.IArpManager> arp, WorkItem root, System.Windows.Forms.Form window)
         {
-            root.Services.Add(arp.Object);
-            root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
+            if (arp != null)
+            {
+                root.Services.Add(arp.Object);
+                root.Services.Add<PeldeRel.Configuration.Interface.Waiting.IWaitingManager>(new HostWaitingManager());
+            }
+
             var deck = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
             window.Controls.Add(deck);
             window.Show();
@@ -344,6 +348,87 @@ namespace PeldeRel.Suite.Tests
             arp.Verify(a => a.ModifyOrdner(Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>(o => o.Id == 4 && o.Name == "Eingangsrechnungen")), Moq.Times.Once());
             arp.Verify(a => a.ChangeArpValuesForDocument("Rechnungen", finanzen, Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>(o => o.Name == "Eingangsrechnungen"), null, Moq.It.IsAny<PeldeRel.Configuration.Interface.Waiting.IProgress>()), Moq.Times.Once());
             Assert.AreEqual("Rechnungen", finanzen.Ordner[0].Name, "the structure's own folder is left as it was until reloaded");
+        }
+
+        [TestMethod]
+        public void FilingStructureRenamedFolderIsSavedInItsOwnRowAndListedUnderTheNewName()
+        {
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            {
+                try
+                {
+                    var root = ConfigurationData(server, string.Empty,
+                        "INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_ACL, ARP_BEREICH_BEZ, ARP_BEREICH_BEZ_DMS, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES (3, 'alle', 'Finanzen', 'Finanzen', 0, '2026-01-02', 'admin', 'f');"
+                        + "INSERT INTO N_ARP_ORDNER (ARP_ORDNER_ID, ARP_ORDNER_ACL, ARP_ORDNER_BEZ, ARP_BEREICH_LINK, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES "
+                        + "(4, 'alle', 'Rechnungen', 3, 'Finanzen', 0, '2026-01-02', 'admin', 'r'), (5, 'alle', 'Archiv', 3, 'Finanzen', 0, '2026-01-02', 'admin', 'a')");
+                    using (var window = new System.Windows.Forms.Form())
+                    {
+                        var structure = RunFilingStructure(null, root, window);
+                        structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single().GetRows()[1];
+                        using (InDialog("AblagestrukturNewEditOrdnerView", dialog => Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single().Text = "Eingangsrechnungen"))
+                        {
+                            structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().EditEntry();
+                        }
+
+                        Assert.AreEqual("Eingangsrechnungen", ((PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner)Descendants(window).OfType<PeldeRel.Configuration.Presentation.AblagestrukturView>().Single().Entries[1]).Name);
+                    }
+
+                    Assert.AreEqual("4:Eingangsrechnungen|5:Archiv", Query(server, "SELECT ARP_ORDNER_ID, ARP_ORDNER_BEZ FROM N_ARP_ORDNER ORDER BY ARP_ORDNER_ID"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void FilingStructureCommandsRunOneAfterAnotherEachDialogClosed()
+        {
+            var arp = FilingStructure(out _);
+            arp.Setup(a => a.GetBereich(null)).Returns(new PeldeRel.Configuration.Data.Business.ARP.ArpBereich { Id = 7 });
+            var root = new WorkItem();
+            var actions = root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+            using (var window = new System.Windows.Forms.Form())
+            {
+                var structure = RunFilingStructure(arp, root, window);
+                // The tool's tool bar runs the screen's actions: a new area, then the edit of the chosen folder.
+                foreach (var (action, dialog) in new[] { ("NewBereich", "AblagestrukturNewEditBereichView"), ("Edit", "AblagestrukturNewEditOrdnerView") })
+                {
+                    structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single().GetRows()[1];
+                    using (InDialog(dialog, d => Descendants(d).OfType<System.Windows.Forms.TextBox>().Single().Text = "Neu"))
+                    {
+                        var key = "PeldeRel.Configuration.Presentation.Ablagestruktur" + action + "Action";
+                        (actions.GetAction(key) ?? actions.AddNewAction(key)).Execute();
+                    }
+                }
+            }
+
+            arp.Verify(a => a.AddBereich(Moq.It.IsAny<PeldeRel.Configuration.Interface.Business.ARP.IArpBereich>()), Moq.Times.Once());
+            arp.Verify(a => a.ModifyOrdner(Moq.It.Is<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>(o => o.Name == "Neu")), Moq.Times.Once(), "the second command opened no dialog");
+        }
+
+        [TestMethod]
+        public void FilingStructureFolderEditDialogShowsTheFoldersAreaChosen()
+        {
+            var arp = FilingStructure(out _);
+            int? chosen = null;
+            using (var window = new System.Windows.Forms.Form())
+            {
+                var structure = RunFilingStructure(arp, new WorkItem(), window);
+                structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single().GetRows()[1];
+                // The areas as the dialog loads them: objects of their own.
+                arp.Setup(a => a.GetBereichCollection()).Returns(() => new List<PeldeRel.Configuration.Interface.Business.ARP.IArpBereich> { new PeldeRel.Configuration.Data.Business.ARP.ArpBereich { Id = 3, Name = "Finanzen" } });
+                using (InDialog("AblagestrukturNewEditOrdnerView", dialog => chosen = (Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single(c => c.Name == "parent").SelectedItem as PeldeRel.Configuration.Interface.Business.ARP.IArpBereich)?.Id))
+                {
+                    structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().EditEntry();
+                }
+            }
+
+            Assert.AreEqual(3, chosen);
         }
 
         [TestMethod]
@@ -507,13 +592,14 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
-        public void FilingRuleBoNewRuleIsAddedWithTheUsersToInformFromItsSelector()
+        public void FilingRuleBoNewRuleIsAddedWithTheUsersMovedIntoItsSelectorsTargetList()
         {
             var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
             data.Setup(d => d.CreateNewBoBetreff()).Returns(() => new PeldeRel.Configuration.Data.Business.BoBetreff());
             data.Setup(d => d.GetDmsUsers(false)).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsUser>
             {
                 new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "meier", Vollname = "Hans Meier" },
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "schulz", Vollname = "Eva Schulz" },
             });
             var root = new WorkItem();
             root.Services.Add(data.Object);
@@ -523,9 +609,14 @@ namespace PeldeRel.Suite.Tests
             using (InDialog("VerschlagwortungskniggeNewEditView", dialog =>
             {
                 Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "betreffExt").Text = "Mahnung";
-                var users = rule.Items.FindByType<Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem>().Single().DataItem.DataProvider;
                 selector = Descendants(dialog).Any(c => c.Name == "Torderel.Framework.MicroParts.ItemSelector.ItemSelectorHorizontalGridSmartPart");
-                users.TargetItems.Add((Torderel.Framework.Collections.HierarchicalCollectionItem)users.SourceItems[0].Clone());
+                // The user moves meier and schulz into the target list, then meier back out.
+                foreach (var (list, user, button) in new[] { ("source", "meier", "add"), ("source", "schulz", "add"), ("target", "meier", "remove") })
+                {
+                    var box = Descendants(dialog).OfType<System.Windows.Forms.ListBox>().Single(l => l.Name == list);
+                    box.SelectedItem = box.Items.OfType<Torderel.Framework.Collections.HierarchicalCollectionItem>().SingleOrDefault(i => i.Presentation.Text == user);
+                    Descendants(dialog).OfType<System.Windows.Forms.Button>().SingleOrDefault(b => b.Name == button)?.PerformClick();
+                }
             }))
             {
                 rule.Run();
@@ -533,7 +624,7 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsTrue(selector, "the selector runs in the dialog's users workspace");
 
-            data.Verify(d => d.AddBoBeschreibung(Moq.It.Is<PeldeRel.Configuration.Interface.Business.IBoBetreff>(b => b.BetreffExt == "Mahnung" && b.KenntnisBez == "meier;")), Moq.Times.Once());
+            data.Verify(d => d.AddBoBeschreibung(Moq.It.Is<PeldeRel.Configuration.Interface.Business.IBoBetreff>(b => b.BetreffExt == "Mahnung" && b.KenntnisBez == "schulz;")), Moq.Times.Once());
         }
 
         [TestMethod]

@@ -5,6 +5,7 @@
 namespace PeldeRel.Configuration.Workflow
 {
     using System.Collections;
+    using System.Linq;
     using PeldeRel.Configuration.Interface.Business.ARP;
     using PeldeRel.Configuration.Interface.Waiting;
     using Torderel.Framework.ObjectBuilder;
@@ -34,7 +35,12 @@ namespace PeldeRel.Configuration.Workflow
             return ordner;
         }
 
-        protected override IList Parents() => (IList)this.ArpManager.GetBereichCollection();
+        // The areas as loaded now, the entry's own area among them in its place (same id), so the view shows it chosen.
+        protected override IList Parents()
+        {
+            var own = ((IArpOrdner)this.State[DataKey]).Bereich;
+            return this.ArpManager.GetBereichCollection().Select(b => b.Id == own?.Id ? own : b).ToList();
+        }
 
         protected override string NameOf(object entry) => ((IArpOrdner)entry).Name;
 

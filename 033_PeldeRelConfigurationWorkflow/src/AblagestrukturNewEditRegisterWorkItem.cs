@@ -36,7 +36,12 @@ namespace PeldeRel.Configuration.Workflow
             return register;
         }
 
-        protected override IList Parents() => this.ArpManager.GetBereichCollection().SelectMany(b => b.Ordner ?? new IArpOrdner[0]).ToList();
+        // The folders as loaded now, the entry's own folder among them in its place (same id), so the view shows it chosen.
+        protected override IList Parents()
+        {
+            var own = ((IArpRegister)this.State[DataKey]).Ordner;
+            return this.ArpManager.GetBereichCollection().SelectMany(b => b.Ordner ?? new IArpOrdner[0]).Select(o => o.Id == own?.Id ? own : o).ToList();
+        }
 
         protected override string NameOf(object entry) => ((IArpRegister)entry).Name;
 

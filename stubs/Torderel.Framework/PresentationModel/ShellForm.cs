@@ -2,11 +2,14 @@
 // workspace; the workspace is the IShellWorkspace whose main window is this form. Made for a work item (ShellForm(workItem))
 // it is the own window of the work item's SDI workspace: showing a smart part there shows the window as a window
 // workspace does (title, size, modal as the part's WindowSmartPartInfo says), the user closing it closes the part, the
-// work item is activated whenever its window is shown or activated, and the window closes when the work item ends. A shell's own
-// window grows to hold a part it shows at the size the part was laid out for.
+// work item is activated whenever its window is shown or activated, and the window closes when the work item ends; once it
+// is closed, the window below is active again, and its work item (the nearest up the caller's chain with a view in an open
+// window) is activated again, as the framework does. A shell's own window grows to hold a part it shows at the size the
+// part was laid out for.
 namespace Torderel.Framework.PresentationModel
 {
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
     using Torderel.Framework.PresentationModel.SmartParts;
     using Torderel.Framework.PresentationModel.Workspaces;
@@ -52,6 +55,18 @@ namespace Torderel.Framework.PresentationModel
                 if (!this.closing)
                 {
                     this.Close();
+                }
+            };
+            var caller = workItem.Parent;
+            this.FormClosed += (sender, e) =>
+            {
+                for (var next = caller; next != null; next = next.Parent)
+                {
+                    if (next.Status != WorkItemStatus.Terminating && next.Status != WorkItemStatus.Terminated && next.Items.Any(i => i.Value is Control view && view.FindForm() is Form window && window != this && window.Visible))
+                    {
+                        next.Activate();
+                        return;
+                    }
                 }
             };
         }

@@ -80,7 +80,8 @@ namespace PeldeRel.Configuration.Data.Business.ARP
                             Name = Name, 
                             NameDms = NameDms, 
                             Ordner = Ordner, 
-                            Zugriffsliste = Zugriffsliste
+                            Zugriffsliste = Zugriffsliste, 
+                            SysrowId = SysrowId
                         };
             return c;
         }

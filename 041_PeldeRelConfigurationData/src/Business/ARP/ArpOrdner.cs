@@ -64,7 +64,8 @@ namespace PeldeRel.Configuration.Data.Business.ARP
                             Id = Id, 
                             Name = Name, 
                             Register = Register, 
-                            Zugriffsliste = Zugriffsliste
+                            Zugriffsliste = Zugriffsliste, 
+                            SysrowId = SysrowId
                         };
             return c;
         }

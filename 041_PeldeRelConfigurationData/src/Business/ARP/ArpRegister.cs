@@ -46,7 +46,8 @@ namespace PeldeRel.Configuration.Data.Business.ARP
                         {
                             Id = Id, 
                             Name = Name, 
-                            Zugriffsliste = Zugriffsliste
+                            Zugriffsliste = Zugriffsliste, 
+                            SysrowId = SysrowId
                         };
             return c;
         }
