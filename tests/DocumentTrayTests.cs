@@ -1004,6 +1004,58 @@ namespace PeldeRel.Suite.Tests {
                 File.Delete(dataFile);
             }
         }
+
+        /// <summary>In a company environment the tray's company view shows the company and area of the document chosen in
+        /// the tray, not those picked last on another one.</summary>
+        [TestMethod]
+        public void CompanyViewOfTheTrayShowsTheChosenDocumentsCompanyAndArea() {
+            var inbox = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "trayco-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(inbox, "a.pdf"), "%PDF-");
+            File.WriteAllText(Path.Combine(inbox, "b.pdf"), "%PDF-");
+            File.WriteAllText(inbox + ".xml", "<Sdd>" + string.Format(Company, "<Record Browsing=\"Bereich\" ID=\"B1\" Description=\"Recht\" Description_Dms=\"Recht\"/>") + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", inbox + ".xml");
+            Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsCompanyBusiness", "true");
+            // The company choice writes the partner settings into the DMS database DMSDB.
+            var server = SqlServerStandIn.Start(inbox + "-sql", Path.Combine(RecognitionServerStandIn.Root(), "stubs", "SqlServer", "schemas"));
+            Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
+            try {
+                var root = new UIWorkItem();
+                var folders = new Mock<IImportFolderManager>();
+                folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox } });
+                root.Services.Add(folders.Object);
+                root.Services.Add<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(
+                    new Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.InstalledEnvironmentManager());
+                root.Services.Add(new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Pfb.IPfbDataAccess> { DefaultValue = DefaultValue.Mock }.Object);
+                root.Services.AddNew<Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler, Torderel.Sdd.Data.ClientInterfaces.IRequestHandler>();
+                root.Services.AddNew<Torderel.Sdd.Data.ClientInterfaces.RequestHelper, Torderel.Sdd.Data.ClientInterfaces.IRequestHelper>();
+                root.Services.AddNew<Torderel.Sdd.Data.ClientInterfaces.DataObjectCollectionAccess, Torderel.Sdd.Data.ClientInterfaces.IDataObjectCollectionAccess>();
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Dokumentekorb.Business");
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("Torderel.PeldeRel.DocTrayPlugIn.Office");
+                var tray = root.WorkItems.AddNew<DokumentekorbWorkItem>();
+                tray.Run();
+                using (var form = new System.Windows.Forms.Form()) {
+                    form.Controls.Add(tray.Items.FindByType<Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company.CompanyArchiveDataView>().Single());
+                    form.Show();
+                    var company = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)form.Controls.Find("cmbCompany", true).Single();
+                    var area = (Torderel.Framework.Windows.Controls.ExtendedGridComboBox)form.Controls.Find("cmbArea", true).Single();
+                    company.SelectedValue = "2000";
+                    area.SelectedValue = "B1";
+
+                    tray.SelectDocument(tray.Documents[1]);
+                    Assert.AreEqual("|", company.SelectedValue + "|" + area.SelectedValue);
+                    tray.SelectDocument(tray.Documents[0]);
+                    Assert.AreEqual("2000|B1", company.SelectedValue + "|" + area.SelectedValue);
+                }
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                Environment.SetEnvironmentVariable("Torderel.Arbeitsplatz.IEO.IsCompanyBusiness", null);
+                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                server.Dispose();
+                server.DeleteData();
+                Directory.Delete(inbox, true);
+                File.Delete(inbox + ".xml");
+            }
+        }
     }
 
     /// <summary>
@@ -1449,8 +1501,7 @@ namespace PeldeRel.Suite.Tests {
         }
 
         /// <summary>The mask's view, shown, fills its combo boxes from the mask's lists, shows the mask's choice and hands
-        /// the user's choice to the mask. (Mono's bindings do not follow a later change of the mask's properties: its
-        /// property descriptors listen for no PropertyChanged event.)</summary>
+        /// the user's choice to the mask.</summary>
         [TestMethod]
         public void AssociationViewShowsTheMasksListsAndChoices() {
             var root = new UIWorkItem();

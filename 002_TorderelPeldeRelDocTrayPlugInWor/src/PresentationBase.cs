@@ -7,7 +7,9 @@
  * fields through CreateNewIndexData. For PDF or XML documents with a processed electronic-invoice
  * result, GetZUGFeRDResult and ProcessZUGFeRDResult fill amount, number and date, set a warning or
  * information level, and drive the viewer. Index data travels as XML of SerializedIndexData
- * key/value items, and service instances are fetched lazily from the WorkItem.
+ * key/value items, and service instances are fetched lazily from the WorkItem. Its type description is
+ * 007's ViewModelBase's and it is an IEditableObject, so that Mono's WinForms binding follows the masks'
+ * PropertyChanged.
  */
 using System;
 using System.Collections;
@@ -58,7 +60,8 @@ using IBenchmarkTraceService = Torderel.ZUGFeRD.ServiceBus.Tracing.IBenchmarkTra
 namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
 {
     // ReSharper disable once InconsistentNaming
-    public class PresentationBase
+    [TypeDescriptionProvider(typeof(global::PeldeRel.Migration.Wizard.Base.Presentation.Common.ViewModelBase.ChangedEventsProvider))]
+    public class PresentationBase : IEditableObject
     {
         /// <summary>
         /// Owning work item; it supplies every service below and the shared RootWorkItem.State into
@@ -716,6 +719,15 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
         public bool DocumentSelected => Document != null;
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        // Mono's currency manager reads the bindings through a BindingSource again on a change of its item only while
+        // it edits the item, which it does for an IEditableObject only (.NET reads them again for any item): the masks
+        // take part with nothing to begin, commit or roll back.
+        void IEditableObject.BeginEdit() { }
+
+        void IEditableObject.EndEdit() { }
+
+        void IEditableObject.CancelEdit() { }
 
         /// <summary>
         /// The central notification point for every setter in this class. While

@@ -118,13 +118,11 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 }
 
                 this.StartCompanyMask();
-                this.ShowTray(this.AssociationMaskView ?? this.CompanyMaskView ?? (this.IndexMaskView = this.IndexMask == null ? null : FieldsView(this.IndexMask)));
+                this.ShowTray(this.AssociationMaskView ?? this.CompanyMaskView ?? (this.IndexMask == null ? null : FieldsView(this.IndexMask)));
             }
         }
 
         private Control AssociationMaskView { get; set; }
-
-        private Control IndexMaskView { get; set; }
 
         /// <summary>The plainest view of the tax-office mask: a text box bound to each of its main fields.</summary>
         private static Control FieldsView(object mask)
@@ -167,10 +165,6 @@ namespace PeldeRel.Dokumentekorb.Workflow
             this.IndexMask?.SelectDocument(document, false);
             this.AssociationMask?.SelectDocument(document, false);
             this.CompanyMask?.SelectDocument(document, false);
-            foreach (var binding in this.IndexMaskView?.Controls.Cast<Control>().SelectMany(c => c.DataBindings.Cast<Binding>()) ?? Enumerable.Empty<Binding>())
-            {
-                binding.ReadValue();
-            }
         }
 
         /// <summary>Shows the tray in the shell's workspace: its settings button, the list of its documents and the mask's view.</summary>

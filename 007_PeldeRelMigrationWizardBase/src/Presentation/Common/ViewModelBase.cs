@@ -5,7 +5,8 @@
  * only (Mono's WinForms binding): so every binding of the view model reads its value again on any
  * PropertyChanged, as .NET's binding does (a view model may set several properties and announce one),
  * and its properties take the DBNull that binding writes back for an empty value as null. On .NET the type
- * description stays as reflected.
+ * description stays as reflected. The document tray's filing masks (002's PresentationBase) take the same
+ * type description.
  */
 using System;
 using System.Collections.Generic;
@@ -20,7 +21,7 @@ public class ViewModelBase : INotifyPropertyChanged
   public event PropertyChangedEventHandler? PropertyChanged;
   protected virtual void FirePropertyChanged([CallerMemberName] string? propertyName = null) => PropertyChanged?.Invoke((object) this, new PropertyChangedEventArgs(propertyName));
 
-  private class ChangedEventsProvider() : TypeDescriptionProvider(TypeDescriptor.GetProvider(typeof(object)))
+  internal class ChangedEventsProvider() : TypeDescriptionProvider(TypeDescriptor.GetProvider(typeof(object)))
   {
     private static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
 
@@ -67,7 +68,7 @@ public class ViewModelBase : INotifyPropertyChanged
   {
     private static readonly ConditionalWeakTable<object, Dictionary<(string, Delegate), PropertyChangedEventHandler>> Handlers = new();
 
-    public override Type ComponentType => typeof(ViewModelBase);
+    public override Type ComponentType => typeof(INotifyPropertyChanged);
     public override Type EventType => typeof(EventHandler);
     public override bool IsMulticast => true;
 
