@@ -599,6 +599,32 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("45", file.Descendants("PollingInterval").Single().Value);
         }
 
+        // 010/096: a value the file system watcher page's grid takes with Enter is saved, and the tool goes on (Mono's
+        // grid moved on with a row the save had bound anew, and the exception ended the tool).
+        [TestMethod]
+        public void DiagnosticsFileSystemWatcherPage_SavesAValueConfirmedWithEnter()
+        {
+            var root = new UIWorkItem();
+            root.Services.AddNew<FileSystemWatcherManager, IFileSystemWatcherManager>();
+            var page = root.WorkItems.AddNew<FileSystemWatcherWorkItem>();
+            page.Run();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add((System.Windows.Forms.Control)page.SmartPart.PlatformObject);
+                form.Show();
+                var grid = form.Controls[0].Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                grid.CurrentCell = grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(r => (string)r.Cells["Key"].Value == "MaxTriesBeforeBlacklisting").Cells["Value"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "12";
+                typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { System.Windows.Forms.Keys.Enter });
+                System.Windows.Forms.Application.DoEvents();
+
+                Assert.AreEqual(true, page.State[DiagStateKeys.FswSettingsSaved]);
+                var file = System.Xml.Linq.XDocument.Load(Path.Combine(folder, "prog", "PeldeRel.Pea.FileSystemWatcher.exe.config"));
+                Assert.AreEqual("12", file.Descendants("MaxTriesBeforeBlacklisting").Single().Value);
+            }
+        }
+
         // 010/096: the diagnostics tool's subject mapping page: a subject chosen for a document type is written to the
         // PEA database (an existing mapping is updated), and the automatic mapping maps an unmapped document type to
         // the DMS subject of its name.

@@ -60,7 +60,9 @@ namespace PeldeRel.Pea.Diag.Presentation
     {
       this.gridSettings.EndEdit();
       this.BindingContext[this.gridSettings.DataSource].EndCurrentEdit();
-      this.FileSystemWatcherController.SettingsChanged();
+      // Written once the grid has finished its move (Enter goes on to the next row): the write accepts the table's
+      // changes, and Mono's grid, whose rows that binds anew, would go on moving with the cell of a row it let go.
+      this.BeginInvoke(new MethodInvoker(this.FileSystemWatcherController.SettingsChanged));
     }
   }
 }
