@@ -421,6 +421,25 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void FullRunImportsEachDocumentIntoTheDmsAreaTheEngineMappedItsClassicAreaTo()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                archive.Execute("ALTER TABLE I_ARCHIV ADD ARP_BEREICH_ID int, ARP_BEREICH_BEZ nvarchar(100); UPDATE I_ARCHIV SET ARP_BEREICH_ID = DOKU_NR - 90, ARP_BEREICH_BEZ = 'Projekte'");
+                var adapter = InitializedEngine(archive);
+                var areas = new RemoteAreaMappingConfiguration();
+                areas.AreaMappings.Add(new RemoteAreaMapping { AreaDmsClassicId = 11, PrimaryMapping = RemoteAreaMappingType.Client, DocumentsClientRelated = new RemoteAreaMappingChoice { AreaDms = 61 } });
+                areas.AreaMappings.Add(new RemoteAreaMapping { AreaDmsClassicId = 12, PrimaryMapping = RemoteAreaMappingType.Client, DocumentsClientRelated = new RemoteAreaMappingChoice { AreaDms = 62 } });
+                adapter.SetAreaMappingConfiguration(areas);
+
+                adapter.Migrate();
+
+                Assert.AreEqual("101=61 102=62", archive.Dms("SELECT externedokid, bereich FROM TORDEREL.u_dok_dokumente ORDER BY externedokid"));
+            }
+        }
+
+        [TestMethod]
         public void AdminViewOfTheMigrationWorkItemShowsItsSettingsAndTheMigratedDocuments()
         {
             using (var archive = ClassicArchive.Make())

@@ -357,6 +357,29 @@ namespace PeldeRel.Suite.Tests
         }
     
 
+        /// <summary>028 (inspections page): the engine's data-path result, an empty path to be prepared, reads as that
+        /// result: the path is to be prepared, the engine's sentence, then the link starting the preparation of its path.</summary>
+        [TestMethod]
+        public void DataPathInspectionReadsTheEnginesResultAndLinksItsPreparation()
+        {
+            var root = new UIWorkItem();
+            foreach (var key in new[] { "PeldeRel.Base", "PeldeRel.Migration.Wizard.Base", "PeldeRel.Migration.Wizard" })
+            {
+                root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            var engine = new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionDataPath { Key = "DmsDatapathEmpty", Result = PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionResult.Warning, VariableActionText = @"Die Prüfung hat einen leeren Datenpfad unter D:\DATA ermittelt. Die Datenpfad-Vorbereitung starten Sie hier: " };
+            engine.ActionConfigurations.Add(new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionActionConfiguration { Key = "UpgradeDmsDataPath", Visible = true, Parameter = @"D:\DATA" });
+            var page = new PeldeRel.Migration.Wizard.Presentation.Inspection.ViewModels.InspectionViewModel(root.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>(true), new Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem>().Object);
+            page.SetInspectionsContent(root.Services.Get<PeldeRel.Migration.Wizard.Interface.Business.ITextsManager>(true).GetInspectionsContent());
+            page.SetInspectionStates(new List<PeldeRel.Migration.Wizard.Interface.BusinessObjects.InspectionState> { PeldeRel.Migration.Wizard.Workflow.Extensions.RemoteRequirementsReportExtensions.ConvertToInspectionState(engine) });
+
+            var item = page.FailedInspections.Single();
+            var link = item.ActionsLinkLabel.Single(l => l.Visible);
+            Assert.AreEqual(@"Der Datenpfad des DMS muss für die Umstellung vorbereitet werden. | " + engine.VariableActionText + @" | Datenpfad vorbereiten: UpgradeDmsDataPath D:\DATA",
+                item.DetailsText + " | " + item.ActionText + " | " + link.Text + ": " + link.ClickEventArgs.Key + " " + link.ClickEventArgs.Parameter);
+        }
+
         /// <summary>084: the export wizard's data-path actions stop at the same licence check (K0005300 not installed
         /// here) with DOK50012.</summary>
         [TestMethod]

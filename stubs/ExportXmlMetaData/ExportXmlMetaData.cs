@@ -8,7 +8,7 @@
 //                          a packet: the documents DOKU_NR start..start+count-1 of I_ARCHIV, I_BELEG, I_KAMMER,
 //                          I_UNTERNEHMEN as XmlDokumentliste (guid: the row's UNIQUE_DOK_ID where the table has one,
 //                          else one made from the table and number; XHDOC, BETREFF, ERSTELL_DATUM, AENDERUNGS_DATUM,
-//                          MANDANT_NR/_BEZ)
+//                          MANDANT_NR/_BEZ, the classic area ARP_BEREICH_ID/_BEZ)
 //   DOCUMENTLIST, INVOICELIST, KAMMERLIST, UNTERNEHMENSLIST <xml> <id file>
 //                          a packet of the documents whose numbers the id file lists (one a line)
 //   DeltaDocuments <documents' date> <receipts' date> <xml>
@@ -407,6 +407,7 @@ namespace ExportXmlMetaData
                         Erstelldatum = value("ERSTELL_DATUM") as DateTime? ?? DateTime.MinValue,
                         Aenderungsdatum = value("AENDERUNGS_DATUM") as DateTime? ?? DateTime.MinValue,
                         XmlProbject = value("MANDANT_NR") == null ? null : new PeldeRel.Business.XmlProbject { Bezeichnung = value("MANDANT_NR").ToString(), Bezeichnung2 = value("MANDANT_BEZ")?.ToString() },
+                        XmlBereich = value("ARP_BEREICH_ID") == null ? null : new PeldeRel.Business.XmlBereich { Bereicheid = Convert.ToInt32(value("ARP_BEREICH_ID")), Bezeichnung = value("ARP_BEREICH_BEZ")?.ToString() },
                     });
                 }
             }

@@ -2,7 +2,9 @@
 // data path's DOKORG database. A data path without a DOKORG.mdf holds no documents. The stand-in's table keeps no
 // deleted documents, so withDeleted changes nothing.
 // The imports of the classic export: a packet's documents (XmlDokumentliste) become rows of u_dok_dokumente (a
-// document already there by its guid is updated: delta and repair runs), their exported files (MediaData) rows of
+// document already there by its guid is updated: delta and repair runs), each in the area (bereich) of the DMS domain
+// the migration mapped its classic area (XmlBereich's Bereicheid) to, by the mapping the migration keeps in the import
+// folder's MigrationSettings\Domains.xml (none where its area is not mapped); their exported files (MediaData) rows of
 // u_dok_dateien; the master-data files (filing plan, states, users, clients...) are kept entry by entry (each child
 // element of the file's root) in u_dok_stammdaten under the file's kind. The stand-in keeps no revisions, black
 // markers or tasks; their flags change nothing. An entry without a document guid (the document export's empty entry of
@@ -79,6 +81,8 @@ namespace PeldeRel.Business.Indexing
             deltaDate = DateTime.MinValue;
             this.EnsureTables();
             var connection = this.Open();
+            var mapping = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(fileName))) ?? string.Empty, "MigrationSettings", "Domains.xml");
+            var domains = File.Exists(mapping) ? XElement.Load(mapping).Elements("MappingEntry").ToDictionary(e => (int)e.Attribute("key"), e => (string)e.Attribute("value")) : new Dictionary<int, string>();
             // an entry without a document id (one the document export could not export) is no document
             foreach (var document in ReadPacket(fileName).Where(d => d.Uniquedokid != Guid.Empty))
             {
@@ -94,7 +98,7 @@ namespace PeldeRel.Business.Indexing
                     command.Parameters.AddWithValue("@id", exists ? 0 : this.NextId("u_dok_dokumente"));
                     command.Parameters.AddWithValue("@ext", document.Externedokid);
                     command.Parameters.AddWithValue("@text", (object)document.Beschreibung ?? DBNull.Value);
-                    command.Parameters.AddWithValue("@area", (object)document.XmlBereich?.Bezeichnung ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@area", document.XmlBereich != null && domains.TryGetValue(document.XmlBereich.Bereicheid, out var area) ? area : (object)DBNull.Value);
                     command.Parameters.AddWithValue("@client", (object)document.XmlProbject?.Bezeichnung ?? DBNull.Value);
                     command.Parameters.AddWithValue("@created", document.Erstelldatum == DateTime.MinValue ? (object)DBNull.Value : document.Erstelldatum);
                     command.Parameters.AddWithValue("@changed", document.Aenderungsdatum == DateTime.MinValue ? (object)DBNull.Value : document.Aenderungsdatum);
