@@ -629,6 +629,64 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>007 (tabbed section): a page's work item that, on its status entry, shows another page (no entry of
+        /// the pane: the summary after a finished run) and keeps the status entry marked, as both wizards' migration tabs
+        /// do, gets that selection once.</summary>
+        [TestMethod]
+        public void TabSectionRaisesOnceTheEntryItsWorkItemKeepsMarkedWhileShowingAnotherPage()
+        {
+            var tab = new WorkItem().WorkItems.AddNew<TabMicropartWorkItem>();
+            var view = (TabMicropartModernView)tab.SmartPart.PlatformObject;
+            var raised = 0;
+            tab.SelectionChanged += (sender, e) =>
+            {
+                Assert.AreEqual(1, ++raised, "the pane raised the kept entry again");
+                tab.SelectTab(new PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.NavigationSelection { Category = "MigrationCategory", Entry = "MigrationSummaryView" });
+                tab.SelectTab(new PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects.NavigationSelection { Category = "MigrationCategory", Entry = "MigrationStateView" });
+            };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                tab.Configure(new TabMicropartConfiguration
+                {
+                    Categories = { new TabMicropartCategory { Key = "MigrationCategory", Text = "Export", IsActive = true, Items = new List<TabMicropartItem> { new TabMicropartItem { Key = "ConfigureMigrationView", Text = "Einstellungen" }, new TabMicropartItem { Key = "MigrationStateView", Text = "Stand" } } } },
+                });
+                Application.DoEvents();
+
+                Find<Button>(view).Single(b => b.Text == "Stand").PerformClick();
+
+                Assert.AreEqual(1, raised);
+            }
+        }
+
+        /// <summary>084 (list of a not taken over document's error): the action chosen in the dialog's box applies to the
+        /// row the dialog selects by default.</summary>
+        [TestMethod]
+        public void ErrorListDialogAppliesTheChosenActionToTheRowItSelectsByDefault()
+        {
+            var list = new UIWorkItem().WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.ListMicropartWorkItem>();
+            var configuration = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ListMicropartConfiguration { Columns = { new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ListMicropartColumn { Text = "Dokument-ID" } } };
+            foreach (var action in new[] { export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationAction.None, export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationAction.Migrate })
+            {
+                configuration.Actions.Add(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ListMicropartActionEntry { Key = action, Text = action.ToString() });
+            }
+
+            list.SetConfiguration(configuration);
+            list.SetDataEntries(new List<export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ListMicropartDataEntry> { new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ListMicropartDataEntry { Key = "104", RowData = new object[] { 104 } } });
+            var view = (Control)list.SmartPart.PlatformObject;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                Find<Torderel.Framework.Windows.Controls.ExtendedComboBox>(view).Single().SelectedIndex = 1;
+
+                Assert.AreEqual(export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationAction.Migrate, list.DataEntries.Single().Action);
+            }
+        }
+
         /// <summary>028 (requirements pages): the engine's report through the requirements report work item, with its
         /// classic areas 7 and 8 held on the new DMS's areas 61 and 62 and six hints.</summary>
         private static PeldeRel.Migration.Wizard.Workflow.RequirementsReportWorkItem RequirementsOfTheEngine((UIWorkItem Root, Mock<PeldeRel.Migration.ServiceContracts.IMigrationConfigurationService> Configuration, Mock<PeldeRel.Migration.ServiceContracts.IConfirmationService> Confirmations, Mock<IDmsMessageManager> Messages, Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem> Navigation) wizard, Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService> service)

@@ -123,7 +123,11 @@ namespace Torderel.Framework.Windows.Controls
         public object DataSource
         {
             get => this.grid.DataSource;
-            set => this.grid.DataSource = value;
+            set
+            {
+                this.grid.DataSource = value;
+                this.grid.ClearSelection(); // the vendor's grid selects no row by itself (DataGridView marks its first one)
+            }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -78,6 +78,14 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
 
         private void Rebuild()
         {
+            if (this.panel.InvokeRequired)
+            {
+                // a list handed over on another thread (a binding that reads its view model again): rows made there get
+                // no paint and no click under Mono
+                this.panel.BeginInvoke((MethodInvoker)this.Rebuild);
+                return;
+            }
+
             this.panel.SuspendLayout();
             foreach (var control in this.controls)
             {

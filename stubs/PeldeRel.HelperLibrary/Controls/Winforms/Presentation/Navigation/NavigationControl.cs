@@ -1,7 +1,8 @@
 // Stand-in for the helper library's navigation pane: one header per category with the active category's entries as
 // buttons below. Clicking an entry or a category's header raises SelectionChanging (which may cancel) and then
 // SelectionChanged (a header's with no entry); setting Selection to another category or one of its entries marks it
-// and raises SelectionChanged, so its page is shown.
+// and raises SelectionChanged, so its page is shown; a selection set by a SelectionChanged handler (the page it shows
+// instead, the entry it keeps marked) is only marked.
 namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
 {
     using System;
@@ -17,6 +18,7 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
         private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
         private BindingList<NavigationCategory> categories;
         private NavigationSelection selection;
+        private bool raising;
 
         public NavigationControl()
         {
@@ -62,9 +64,9 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
                 changed &= value?.Entry == null || this.NavigationCategories.Any(c => c.Key == value.Category && c.Items != null && c.Items.Any(i => i.Key == value.Entry)); // a page that is no entry of the pane (a progress view) its caller shows
                 this.selection = value;
                 this.Rebuild();
-                if (changed)
+                if (changed && !this.raising)
                 {
-                    this.SelectionChanged?.Invoke(this, new NavigationSelectionEventArgs(value));
+                    this.Raise(value);
                 }
             }
         }
@@ -118,8 +120,21 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
 
             this.selection = target;
             this.Rebuild();
-            this.SelectionChanged?.Invoke(this, new NavigationSelectionEventArgs(target));
+            this.Raise(target);
             return true;
+        }
+
+        private void Raise(NavigationSelection target)
+        {
+            this.raising = true;
+            try
+            {
+                this.SelectionChanged?.Invoke(this, new NavigationSelectionEventArgs(target));
+            }
+            finally
+            {
+                this.raising = false;
+            }
         }
     }
 }
