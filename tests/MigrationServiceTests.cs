@@ -593,6 +593,34 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void FullRunRecordsTheDocumentTheClassicExportCouldNotExportInTheErrorReportTheSummaryReads()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                var store = Path.Combine(archive.Folder, "ubi", "archive.xml");
+                var full = File.ReadAllText(store);
+                // the archive server lacks document 102 during the run
+                File.WriteAllText(store, full.Substring(0, full.IndexOf("<document table='I_ARCHIV' uid='00B2'", StringComparison.Ordinal)) + "</archive>");
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+                initialization.Init(false);
+                initialization.MigrationWorkItemAdapter.Migrate();
+
+                // as the summary's download of the error report (StartDownloadMigrationErrorReportFromDb) reads it
+                var report = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IMigrationReportWorkItem>(true);
+                report.LoadErrorsFromFile();
+                report.UpdateErrors();
+                var stream = new MemoryStream();
+                report.SerializeMigrationErrorReportToStream(stream);
+                stream.Position = 0;
+                var errors = ((RemoteMigrationErrorReport)new System.Runtime.Serialization.DataContractSerializer(typeof(RemoteMigrationErrorReport)).ReadObject(stream)).Errors;
+                Assert.AreEqual(ClassicArchive.Document102, errors.Single().Identifier.DocumentGuidClassic.ToString());
+            }
+        }
+
+        [TestMethod]
         public void FullRunOfAChamberArchiveTakesItsMasterDataAndDocumentStatesIntoTheNewDms()
         {
             using (var archive = ClassicArchive.Make())

@@ -2,8 +2,9 @@
  * The migration log: the documents that failed (error list, with a temporary list for the entries
  * being retried) and the documents that were changed on the way (change list). Both lists are kept
  * as XML files (List<MigrationLog>) in the import folder, DocumentErrorLog.xml and
- * DocumentChangeLog.xml; each packet of a run writes the same two files into its own folder
- * (import\<packet>\), which ImportErrorLogFromPaket and ImportChangeLogFromPaket take over.
+ * DocumentChangeLog.xml; each packet's export program, whose ImportPath is the packet's folder
+ * (import\<packet>\), writes the same two files there, which ImportErrorLogFromPaket and
+ * ImportChangeLogFromPaket take over.
  * CommitLogging writes the lists; InitialReadLists and ReadListsFromFile read them back.
  */
 using System;
@@ -184,13 +185,12 @@ namespace PeldeRel.Migration.Workflow
                 FehlerText = fehlerText,
             };
 
+        /// <summary>The packet's export program runs with the packet's folder (import\&lt;packet&gt;\) as its ImportPath.</summary>
         private void AppendToPaketFile(int paketNr, string fileName, MigrationLog entry)
         {
-            var paketFile = Path.Combine(paketNr.ToString(System.Globalization.CultureInfo.InvariantCulture), fileName);
-            var entries = ReadFile(paketFile);
+            var entries = ReadFile(fileName);
             entries.Add(entry);
-            Directory.CreateDirectory(Path.Combine(ImportPath ?? string.Empty, paketNr.ToString(System.Globalization.CultureInfo.InvariantCulture)));
-            WriteFile(paketFile, entries);
+            WriteFile(fileName, entries);
         }
 
         private static void Replace(List<MigrationLog> list, List<MigrationLog> entries)
