@@ -565,6 +565,7 @@ namespace PeldeRel.Suite.Tests
 
                 Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
                 Assert.AreEqual("101=bescheid.pdf 102=vertrag.pdf", archive.DmsFiles());
+                Assert.AreEqual(RemoteMigrationState.Finished, adapter.MigrationState); // the wizards show the finished run again
             }
         }
 

@@ -98,7 +98,7 @@ namespace PeldeRel.Migration.ServiceContracts
 
         // The workflow's (031) run states under the remote state they are.
         Start = Starting,
-        Idle = Ready,
+        Idle = Finished, // the end of a run (031 ends its runs as Idle)
         Failed = Error,
         Broken = Interrupted,
         UnexpectedCancel = Interrupted,

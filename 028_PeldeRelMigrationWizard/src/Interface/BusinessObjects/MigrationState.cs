@@ -36,7 +36,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         // The engine's own states and the workflow's run states, as the migration service names them.
         NotStarted = None,
         Start = Starting,
-        Idle = Ready,
+        Idle = Finished,
         Failed = Error,
         Broken = Interrupted,
         UnexpectedCancel = Interrupted,

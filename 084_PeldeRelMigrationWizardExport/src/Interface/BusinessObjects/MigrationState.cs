@@ -33,7 +33,7 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
     NotReady = None,
     // The engine's own states and the workflow's run states, as the migration service names them.
     Start = Starting,
-    Idle = Ready,
+    Idle = Finished,
     Failed = Error,
     Broken = Interrupted,
     UnexpectedCancel = Interrupted,
