@@ -78,14 +78,14 @@ namespace PeldeRel.Migration.Workflow
         /// <summary>Adds the entries to the error list; an entry for a document already listed replaces the old one.</summary>
         public void CreateAndInsertNewErrorLogForPaket(int paketNr, EnumFehlerNummer fehlerNummer, string fehlerText, XmlDocument xmlDocument)
         {
-            AppendToPaketFile(paketNr, LogErrorFileName, CreateErrorLog(fehlerNummer, fehlerText, xmlDocument));
+            AppendToPaketFile(LogErrorFileName, CreateErrorLog(fehlerNummer, fehlerText, xmlDocument));
         }
 
         public void CreateAndInsertNewChangedLogForPaket(int paketNr, EnumAenderungsNummer aenderungsNummer, string text, XmlDocument xmlDocument)
         {
             var entry = CreateErrorLog(EnumFehlerNummer.None, text, xmlDocument);
             entry.AenderungsNummer = aenderungsNummer;
-            AppendToPaketFile(paketNr, LogChangedFileName, entry);
+            AppendToPaketFile(LogChangedFileName, entry);
         }
 
         public void InsertInErrorLogList(List<MigrationLog> migrationLogs)
@@ -186,7 +186,7 @@ namespace PeldeRel.Migration.Workflow
             };
 
         /// <summary>The packet's export program runs with the packet's folder (import\&lt;packet&gt;\) as its ImportPath.</summary>
-        private void AppendToPaketFile(int paketNr, string fileName, MigrationLog entry)
+        private void AppendToPaketFile(string fileName, MigrationLog entry)
         {
             var entries = ReadFile(fileName);
             entries.Add(entry);
