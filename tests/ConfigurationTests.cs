@@ -385,6 +385,124 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        private const string FinanzenRechnungen = "INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_ACL, ARP_BEREICH_BEZ, ARP_BEREICH_BEZ_DMS, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES (3, 'alle', 'Finanzen', 'Finanzen', 0, '2026-01-02', 'admin', 'f'), (7, 'alle', 'Archiv', 'Archiv', 0, '2026-01-02', 'admin', 'a');"
+            + "INSERT INTO N_ARP_ORDNER (ARP_ORDNER_ID, ARP_ORDNER_ACL, ARP_ORDNER_BEZ, ARP_BEREICH_LINK, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSTIMESTAMP, SYSMODIFYUSER, SYSROWID) VALUES (4, 'alle', 'Rechnungen', 3, 'Finanzen', 0, '2026-01-02', 'admin', 'r');";
+
+        [TestMethod]
+        public void FilingStructureNewFolderSavedAsItsDialogOpensIsListed()
+        {
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            {
+                try
+                {
+                    var root = ConfigurationData(server, string.Empty, FinanzenRechnungen);
+                    using (var window = new System.Windows.Forms.Form())
+                    {
+                        var structure = RunFilingStructure(null, root, window);
+                        structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single().GetRows()[0];
+                        // Only the name is typed; the access list stays as the dialog opens it.
+                        using (InDialog("AblagestrukturNewEditOrdnerView", dialog => Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single().Text = "Belege"))
+                        {
+                            structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().OpenNewOrdnerView();
+                        }
+
+                        Assert.IsTrue(Descendants(window).OfType<PeldeRel.Configuration.Presentation.AblagestrukturView>().Single().Entries.OfType<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>().Any(o => o.Name == "Belege" && o.Bereich.Id == 3));
+                    }
+
+                    Assert.AreEqual("Belege::3", Query(server, "SELECT ARP_ORDNER_BEZ, ARP_ORDNER_ACL, ARP_BEREICH_LINK FROM N_ARP_ORDNER WHERE ARP_ORDNER_ID <> 4"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void FilingStructureNewFolderWithoutNameOrWithANameItsAreaHoldsIsRefused()
+        {
+            var messages = new Moq.Mock<Torderel.Framework.Messages.IMessageManager>();
+            var shown = new List<string>();
+            // The user reads the message and closes the dialog.
+            messages.Setup(m => m.Show(Moq.It.IsAny<WorkItem>(), Moq.It.IsAny<string>(), Moq.It.IsAny<object[]>())).Callback<WorkItem, string, object[]>((owner, id, args) =>
+            {
+                shown.Add(id + string.Concat(args));
+                var dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Single(f => f.Name == "AblagestrukturNewEditOrdnerView");
+                dialog.BeginInvoke((Action)dialog.Close);
+            });
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            {
+                try
+                {
+                    var root = ConfigurationData(server, string.Empty, FinanzenRechnungen);
+                    root.Services.Add(messages.Object);
+                    using (var window = new System.Windows.Forms.Form())
+                    {
+                        var structure = RunFilingStructure(null, root, window);
+                        foreach (var name in new[] { "Rechnungen", string.Empty })
+                        {
+                            structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single().GetRows()[0];
+                            using (InDialog("AblagestrukturNewEditOrdnerView", dialog => Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single().Text = name))
+                            {
+                                structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().OpenNewOrdnerView();
+                            }
+                        }
+                    }
+
+                    Assert.AreEqual("DMS90011Rechnungen|DMS90010", string.Join("|", shown));
+                    Assert.AreEqual("Rechnungen", Query(server, "SELECT ARP_ORDNER_BEZ FROM N_ARP_ORDNER"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void FilingStructureFolderMovedToAnotherAreaTakesItsDocumentsAlong()
+        {
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            {
+                try
+                {
+                    var filed = new[] { "ARP_BEREICH_ID=3", "ARP_BEREICH_BEZ=Finanzen", "ARP_ORDNER_ID=4", "ARP_ORDNER_BEZ=Rechnungen" };
+                    var root = ConfigurationData(server, ArchiveDocument("I_ARCHIV", "0A01", filed.Concat(new[] { "DOKU_NR=11" }).ToArray()),
+                        FinanzenRechnungen + "INSERT INTO I_ARCHIV (XXSYSID, DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_ORDNER_ID, ARP_ORDNER_BEZ, SYSROWID) VALUES (1, 11, 3, 'Finanzen', 4, 'Rechnungen', '0A01')");
+                    using (var window = new System.Windows.Forms.Form())
+                    {
+                        var structure = RunFilingStructure(null, root, window);
+                        structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single().GetRows()[1];
+                        using (InDialog("AblagestrukturNewEditOrdnerView", dialog =>
+                        {
+                            var parent = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single(c => c.Name == "parent");
+                            parent.SelectedItem = parent.Items.Cast<PeldeRel.Configuration.Interface.Business.ARP.IArpBereich>().Single(b => b.Id == 7);
+                        }))
+                        {
+                            structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().EditEntry();
+                        }
+                    }
+
+                    Assert.AreEqual("11:7:Archiv:4:Rechnungen", Query(server, "SELECT DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_ORDNER_ID, ARP_ORDNER_BEZ FROM I_ARCHIV"));
+                    var stored = System.Xml.Linq.XElement.Load(Path.Combine(work, "dms", "archive.xml")).Element("document");
+                    Assert.AreEqual("7:Archiv", Field(stored, "ARP_BEREICH_ID") + ":" + Field(stored, "ARP_BEREICH_BEZ"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
         [TestMethod]
         public void FilingStructureCommandsRunOneAfterAnotherEachDialogClosed()
         {

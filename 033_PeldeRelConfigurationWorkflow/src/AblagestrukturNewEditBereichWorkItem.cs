@@ -32,6 +32,8 @@ namespace PeldeRel.Configuration.Workflow
 
         protected override bool Modify(object entry) => this.ArpManager.ModifyBereich((IArpBereich)entry);
 
+        protected override bool Exists(object entry) => this.ArpManager.ExistBereich((IArpBereich)entry);
+
         protected override void ChangeDocuments(string oldName, object entry, IProgress progress) => this.ArpManager.ChangeArpValuesForDocument(oldName, (IArpBereich)entry, null, null, progress);
     }
 }

@@ -48,6 +48,10 @@ namespace PeldeRel.Configuration.Workflow
 
         protected override bool Modify(object entry) => this.ArpManager.ModifyOrdner((IArpOrdner)entry);
 
+        protected override bool Exists(object entry) => this.ArpManager.ExistOrdner((IArpOrdner)entry);
+
+        protected override int? ParentId(object entry) => ((IArpOrdner)entry).Bereich?.Id;
+
         protected override void ChangeDocuments(string oldName, object entry, IProgress progress) => this.ArpManager.ChangeArpValuesForDocument(oldName, ((IArpOrdner)entry).Bereich, (IArpOrdner)entry, null, progress);
     }
 }

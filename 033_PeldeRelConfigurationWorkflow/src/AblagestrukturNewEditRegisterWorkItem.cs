@@ -49,6 +49,10 @@ namespace PeldeRel.Configuration.Workflow
 
         protected override bool Modify(object entry) => this.ArpManager.ModifyRegister((IArpRegister)entry);
 
+        protected override bool Exists(object entry) => this.ArpManager.ExistRegister((IArpRegister)entry);
+
+        protected override int? ParentId(object entry) => ((IArpRegister)entry).Ordner?.Id;
+
         protected override void ChangeDocuments(string oldName, object entry, IProgress progress) => this.ArpManager.ChangeArpValuesForDocument(oldName, ((IArpRegister)entry).Ordner?.Bereich, ((IArpRegister)entry).Ordner, (IArpRegister)entry, progress);
     }
 }

@@ -2,10 +2,11 @@
  * The common course of the filing-structure new/edit dialogs (area, folder, register), started by
  * AblagestrukturWorkItem: OnRunStarted opens an SDI window with the dialog's view and puts into
  * State the entry to edit (a copy of the selected one, or a fresh one with a new id from the
- * filing manager), the access lists to choose from and the possible parents. SaveChanges adds the
- * new entry or modifies the edited one; when an edited entry's name changed, the documents filed
- * under the old name are renamed behind the waiting progress. CloseForm and closing the window end
- * the work item without saving.
+ * filing manager), the access lists to choose from and the possible parents. SaveChanges refuses an
+ * entry without a name (DMS90010) or with a name its parent already holds (DMS90011), else adds the
+ * new entry or modifies the edited one; when an edited entry's name or parent changed, the documents
+ * filed under the old name are refiled behind the waiting progress. CloseForm and closing the window
+ * end the work item without saving.
  */
 namespace PeldeRel.Configuration.Workflow
 {
@@ -17,6 +18,7 @@ namespace PeldeRel.Configuration.Workflow
     using PeldeRel.Configuration.Interface.Waiting;
     using Torderel.Framework.ActionModel;
     using Torderel.Framework.EventModel;
+    using Torderel.Framework.Messages;
     using Torderel.Framework.PresentationModel;
     using Torderel.Framework.PresentationModel.SmartParts;
     using Torderel.Framework.PresentationModel.Workspaces;
@@ -65,7 +67,13 @@ namespace PeldeRel.Configuration.Workflow
 
         protected abstract bool Modify(object entry);
 
-        /// <summary>Renames the documents filed under the old name to the edited entry.</summary>
+        /// <summary>True when another entry of the same parent has the entry's name.</summary>
+        protected abstract bool Exists(object entry);
+
+        /// <summary>The id of the entry's parent (null for areas).</summary>
+        protected virtual int? ParentId(object entry) => null;
+
+        /// <summary>Refiles the documents filed under the old name to the edited entry and its parents.</summary>
         protected abstract void ChangeDocuments(string oldName, object entry, IProgress progress);
 
         protected override void OnInitialized()
@@ -111,11 +119,23 @@ namespace PeldeRel.Configuration.Workflow
             var entry = this.State[DataKey];
             if (entry != null)
             {
+                if (string.IsNullOrEmpty(NameOf(entry)))
+                {
+                    this.Services.Get<IMessageManager>().Show(this, "DMS90010");
+                    return;
+                }
+
+                if (this.Exists(entry))
+                {
+                    this.Services.Get<IMessageManager>().Show(this, "DMS90011", NameOf(entry));
+                    return;
+                }
+
                 if (!this.IsEdit)
                 {
                     this.Add(entry);
                 }
-                else if (this.Modify(entry) && NameOf(entry) != NameOf(this.edited))
+                else if (this.Modify(entry) && (NameOf(entry) != NameOf(this.edited) || this.ParentId(entry) != this.ParentId(this.edited)))
                 {
                     this.RenameDocuments(NameOf(this.edited), entry);
                 }

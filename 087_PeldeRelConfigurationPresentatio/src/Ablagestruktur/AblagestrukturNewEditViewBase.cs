@@ -1,8 +1,8 @@
 /*
  * The new/edit dialogs of the filing structure (area, folder, register; see
  * AblagestrukturNewEditWorkItemBase): the entry in the work item's state is edited in place, its
- * name, its access list (chosen from the state's access lists) and, for folders and registers, its
- * parent (chosen from the state's parents).
+ * name, its access list (chosen from the state's access lists; an entry without one takes the blank
+ * entry, none) and, for folders and registers, its parent (chosen from the state's parents).
  */
 namespace PeldeRel.Configuration.Presentation
 {
@@ -55,6 +55,7 @@ namespace PeldeRel.Configuration.Presentation
 
             this.name.Text = this.GetName(entry);
             this.zugriffsliste.Items.AddRange(((this.workItem.State["PeldeRel.Configuration.Ablagestruktur.NewEditZugriffsliste"] as IEnumerable) ?? new object[0]).Cast<object>().ToArray());
+            this.SetZugriffsliste(entry, this.GetZugriffsliste(entry) ?? string.Empty);
             this.zugriffsliste.SelectedItem = this.GetZugriffsliste(entry);
             var parents = this.workItem.State["PeldeRel.Configuration.Ablagestruktur.NewEditParents"] as IList;
             this.parent.Visible = parents != null;
