@@ -622,6 +622,30 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void FullRunTakesOverTheOtherDocumentsAndReportsTheDocumentWhoseArchiveFileIsMissingWithItsReason()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                // the archive server's file of document 102 is gone, its archive entry stays
+                File.Delete(Path.Combine(archive.Folder, "ubi", "files", "vertrag.pdf"));
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+                initialization.Init(false);
+                initialization.MigrationWorkItemAdapter.Migrate();
+
+                Assert.AreEqual(RemoteMigrationState.Completed, initialization.MigrationWorkItemAdapter.MigrationState);
+                Assert.AreEqual("101=bescheid.pdf", archive.DmsFiles());
+                var stream = new MemoryStream();
+                engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IMigrationReportWorkItem>(true).SerializeMigrationErrorReportToStream(stream);
+                stream.Position = 0;
+                var changed = ((RemoteMigrationErrorReport)new System.Runtime.Serialization.DataContractSerializer(typeof(RemoteMigrationErrorReport)).ReadObject(stream)).DocumentsIndexDataChanged.Single();
+                Assert.AreEqual("102 AkteFehlt", changed.Identifier.DocumentIdClassic + " " + changed.Type.ChangeReason);
+            }
+        }
+
+        [TestMethod]
         public void FullRunOfAChamberArchiveTakesItsMasterDataAndDocumentStatesIntoTheNewDms()
         {
             using (var archive = ClassicArchive.Make())

@@ -574,6 +574,22 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(5, tile.TileItems.Count);
         }
 
+        /// <summary>028 (overview): a finished check with a hint still to be confirmed reads as requirements still open.</summary>
+        [TestMethod]
+        public void OverviewWithAHintStillUnconfirmedSaysNotEveryRequirementIsFulfilled()
+        {
+            var root = new UIWorkItem();
+            foreach (var key in new[] { "PeldeRel.Base", "PeldeRel.Migration.Wizard.Base", "PeldeRel.Migration.Wizard" })
+            {
+                root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            var tile = new PeldeRel.Migration.Wizard.Presentation.Overview.RequirementsViewModel(root.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>(true), new Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem>().Object);
+            tile.SetRequirementsReport(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.RequirementsReport { ArpImported = new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ExtendedConfirmationState(), Hints = { new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ConfirmationState { Key = "DeactivatePeldeRelClassic" } } });
+
+            Assert.AreEqual("Noch nicht alle Voraussetzungen sind erfüllt.", tile.Text);
+        }
+
         /// <summary>084 (hints): a hint confirmed outside the page (a served call) and reported by the next requirements
         /// report shows ticked.</summary>
         [TestMethod]

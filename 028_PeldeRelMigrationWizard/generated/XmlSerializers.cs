@@ -377,6 +377,11 @@ namespace Microsoft.Xml.Serialization.GeneratedAssembly {
                 case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@EreignisNichtUebernommen: s = @"EreignisNichtUebernommen"; break;
                 case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@AktenzeichenNichtUebernommen: s = @"AktenzeichenNichtUebernommen"; break;
                 case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@FundstelleNichtUebernommen: s = @"FundstelleNichtUebernommen"; break;
+                case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@AkteFehlt: s = @"AkteFehlt"; break;
+                case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@TeilakteFehlt: s = @"TeilakteFehlt"; break;
+                case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@DokuZuordnungGeaendert: s = @"DokuZuordnungGeaendert"; break;
+                case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@NeuesteRevisionNichtUebernommen: s = @"NeuesteRevisionNichtUebernommen"; break;
+                case global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@VORGANGSMAPPE_KENNUNG_VERLOREN: s = @"VORGANGSMAPPE_KENNUNG_VERLOREN"; break;
                 default: throw CreateInvalidEnumValueException(((System.Int64)v).ToString(System.Globalization.CultureInfo.InvariantCulture), @"PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason");
             }
             return s;
@@ -1562,6 +1567,11 @@ namespace Microsoft.Xml.Serialization.GeneratedAssembly {
                 case @"EreignisNichtUebernommen": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@EreignisNichtUebernommen;
                 case @"AktenzeichenNichtUebernommen": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@AktenzeichenNichtUebernommen;
                 case @"FundstelleNichtUebernommen": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@FundstelleNichtUebernommen;
+                case @"AkteFehlt": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@AkteFehlt;
+                case @"TeilakteFehlt": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@TeilakteFehlt;
+                case @"DokuZuordnungGeaendert": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@DokuZuordnungGeaendert;
+                case @"NeuesteRevisionNichtUebernommen": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@NeuesteRevisionNichtUebernommen;
+                case @"VORGANGSMAPPE_KENNUNG_VERLOREN": return global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason.@VORGANGSMAPPE_KENNUNG_VERLOREN;
                 default: throw CreateUnknownConstantException(s, typeof(global::PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationErrorChangeReason));
             }
         }

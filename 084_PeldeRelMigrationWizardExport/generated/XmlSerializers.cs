@@ -368,6 +368,11 @@ namespace Microsoft.Xml.Serialization.GeneratedAssembly {
                 case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@VorgangsmappenLinkNichtUebernommen: s = @"VorgangsmappenLinkNichtUebernommen"; break;
                 case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@ArpNichtUebernommen: s = @"ArpNichtUebernommen"; break;
                 case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@ArpNichtUebernommen2: s = @"ArpNichtUebernommen2"; break;
+                case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@AkteFehlt: s = @"AkteFehlt"; break;
+                case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@TeilakteFehlt: s = @"TeilakteFehlt"; break;
+                case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@DokuZuordnungGeaendert: s = @"DokuZuordnungGeaendert"; break;
+                case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@NeuesteRevisionNichtUebernommen: s = @"NeuesteRevisionNichtUebernommen"; break;
+                case global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@VORGANGSMAPPE_KENNUNG_VERLOREN: s = @"VORGANGSMAPPE_KENNUNG_VERLOREN"; break;
                 default: throw CreateInvalidEnumValueException(((System.Int64)v).ToString(System.Globalization.CultureInfo.InvariantCulture), @"PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason");
             }
             return s;
@@ -1544,6 +1549,11 @@ namespace Microsoft.Xml.Serialization.GeneratedAssembly {
                 case @"VorgangsmappenLinkNichtUebernommen": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@VorgangsmappenLinkNichtUebernommen;
                 case @"ArpNichtUebernommen": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@ArpNichtUebernommen;
                 case @"ArpNichtUebernommen2": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@ArpNichtUebernommen2;
+                case @"AkteFehlt": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@AkteFehlt;
+                case @"TeilakteFehlt": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@TeilakteFehlt;
+                case @"DokuZuordnungGeaendert": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@DokuZuordnungGeaendert;
+                case @"NeuesteRevisionNichtUebernommen": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@NeuesteRevisionNichtUebernommen;
+                case @"VORGANGSMAPPE_KENNUNG_VERLOREN": return global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason.@VORGANGSMAPPE_KENNUNG_VERLOREN;
                 default: throw CreateUnknownConstantException(s, typeof(global::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.MigrationErrorChangeReason));
             }
         }

@@ -158,6 +158,31 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         /// <summary>
         /// $migrationerror$/FundstelleNichtUebernommen
         /// </summary>
-        FundstelleNichtUebernommen
+        FundstelleNichtUebernommen,
+
+        /// <summary>
+        /// $migrationerror$/AkteFehlt
+        /// </summary>
+        AkteFehlt,
+
+        /// <summary>
+        /// $migrationerror$/TeilakteFehlt
+        /// </summary>
+        TeilakteFehlt,
+
+        /// <summary>
+        /// $migrationerror$/DokuZuordnungGeaendert
+        /// </summary>
+        DokuZuordnungGeaendert,
+
+        /// <summary>
+        /// $migrationerror$/NeuesteRevisionNichtUebernommen
+        /// </summary>
+        NeuesteRevisionNichtUebernommen,
+
+        /// <summary>
+        /// $migrationerror$/VORGANGSMAPPE_KENNUNG_VERLOREN
+        /// </summary>
+        VORGANGSMAPPE_KENNUNG_VERLOREN
     }
 }

@@ -32,7 +32,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
     
         /// <summary>
         /// The blank line does not restart numbering: DokumentInBereichMandantUebernommen is 22,
-        /// and the last member, FundstelleNichtUebernommen, is 30.
+        /// FundstelleNichtUebernommen is 30; the reasons the classic export logs follow it.
         /// </summary>
         DokumentInBereichMandantUebernommen,
         DokumentInBereichAktenUebernommen,
@@ -42,6 +42,7 @@ namespace PeldeRel.Migration.Wizard.Interface.BusinessObjects
         SeminarNichtUebernommen,
         EreignisNichtUebernommen,
         AktenzeichenNichtUebernommen,
-        FundstelleNichtUebernommen
+        FundstelleNichtUebernommen,
+        AkteFehlt, TeilakteFehlt, DokuZuordnungGeaendert, NeuesteRevisionNichtUebernommen, VORGANGSMAPPE_KENNUNG_VERLOREN
     }
 }

@@ -180,7 +180,9 @@ namespace PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects
         ArpNichtUebernommen2,
         // Reasons the engine gives (new values at the end).
         ArbeitnehmerNichtUebernommen, VolltextAutoAktionenNichtErstellt, DokumentInBereichMandantUebernommen, DokumentInBereichAktenUebernommen,
-        FristNichtUebernommen, PersonNichtUebernommen, SeminarNichtUebernommen, EreignisNichtUebernommen, AktenzeichenNichtUebernommen, FundstelleNichtUebernommen
+        FristNichtUebernommen, PersonNichtUebernommen, SeminarNichtUebernommen, EreignisNichtUebernommen, AktenzeichenNichtUebernommen, FundstelleNichtUebernommen,
+        // Reasons the classic export logs (new values at the end).
+        AkteFehlt, TeilakteFehlt, DokuZuordnungGeaendert, NeuesteRevisionNichtUebernommen, VORGANGSMAPPE_KENNUNG_VERLOREN
     }
 
     /// <summary>
