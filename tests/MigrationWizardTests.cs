@@ -602,6 +602,55 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>084 (inspections): the inspections an engine report hands over off the UI thread (the wizard's start
+        /// and its reports run on pool threads) stand on the page, each in its row and the disk space with its bars, once
+        /// the hand-over returns.</summary>
+        [TestMethod]
+        public void ExportWizardInspectionsHandedOverOffTheUiThreadAllShowOnceHandedOver()
+        {
+            var view = new export::PeldeRel.Migration.Wizard.Export.Presentation.Inspection.InspectionView();
+            view.Controller = new export::PeldeRel.Migration.Wizard.Export.Presentation.Inspection.InspectionController { ResourceDataManager = new Mock<Torderel.Framework.ResourceDataModel.IResourceDataManager>().Object, NavigationStateWorkItem = new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.INavigationStateWorkItem>().Object };
+            var keys = new[] { "DmsVersion", "IsUserSynchronized", "DmsClassicAdminRights", "MediaAccess", "DiskSpace" };
+            var content = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionsContent();
+            var states = new List<export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionState>();
+            foreach (var key in keys)
+            {
+                var success = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionItemSuccess { Caption = key + " erfüllt" };
+                content.Inspections.Add(key == "DiskSpace"
+                    ? new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionDiskSpaceItem { Key = key, Success = success, LabelDiskName = "Laufwerk {0}", CurrentText = "Aktuell belegt", FinishedText = "Nach der Umstellung belegt", PatternSufficientSpace = "{0} von {1}" }
+                    : new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionItem { Key = key, Success = success });
+                states.Add(key == "DiskSpace"
+                    ? new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionDiskSpaceState { Key = key, Result = export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionResult.Success, DiskName = "/", CurrentUsedDiskSpace = 40, FinishedUsedDiskSpace = 50, TotalDiskSpace = 100 }
+                    : new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionState { Key = key, Result = export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionResult.Success });
+            }
+
+            using (var form = new Form { ClientSize = new System.Drawing.Size(800, 600) })
+            {
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                form.Show();
+                view.Controller.InspectionsContent = content;
+                view.Controller.InspectionStates = states.Take(2).ToList();
+                Application.DoEvents();
+
+                string shown = null;
+                var report = new Thread(() =>
+                {
+                    view.Controller.InspectionStates = states;
+                    var rows = Find<export::PeldeRel.Migration.Wizard.Export.Presentation.Inspection.InspectionSuccessfulControl>(view).ToList();
+                    shown = string.Join(", ", rows.Select(r => r.Caption)) + " / bars " + Find<export::PeldeRel.Migration.Wizard.Export.Presentation.Inspection.InspectionDiskSpaceControl>(view).Count();
+                });
+                report.Start();
+                var deadline = DateTime.UtcNow.AddSeconds(20);
+                while (report.IsAlive && DateTime.UtcNow < deadline)
+                {
+                    Application.DoEvents();
+                }
+
+                Assert.AreEqual(string.Join(", ", keys.Select(k => k + " erfüllt")) + " / bars 1", shown);
+            }
+        }
+
         /// <summary>055 (ready check): a fresh engine (no run in its migration log) becomes ReadyToStart once the
         /// requirements check is Ok with every requirement fulfilled, which enables the wizards' way to the migration
         /// (export) page.</summary>

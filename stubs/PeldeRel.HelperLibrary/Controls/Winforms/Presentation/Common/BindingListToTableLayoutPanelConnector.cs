@@ -63,7 +63,7 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
         {
             if (this.panel.InvokeRequired)
             {
-                this.panel.BeginInvoke((MethodInvoker)(() => this.OnListChanged(sender, e)));
+                this.panel.Invoke((MethodInvoker)(() => this.OnListChanged(sender, e)));
                 return;
             }
 
@@ -81,8 +81,8 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
             if (this.panel.InvokeRequired)
             {
                 // a list handed over on another thread (a binding that reads its view model again): rows made there get
-                // no paint and no click under Mono
-                this.panel.BeginInvoke((MethodInvoker)this.Rebuild);
+                // no paint and no click under Mono; laid out before the caller goes on (and fills the list again)
+                this.panel.Invoke((MethodInvoker)this.Rebuild);
                 return;
             }
 

@@ -1,5 +1,5 @@
 // Stand-in for the helper library's navigation pane: one header per category with the active category's entries as
-// buttons below. Clicking an entry or a category's header raises SelectionChanging (which may cancel) and then
+// buttons below (a disabled one greyed). Clicking an entry or a category's header raises SelectionChanging (which may cancel) and then
 // SelectionChanged (a header's with no entry); setting Selection to another category or one of its entries marks it
 // and raises SelectionChanged, so its page is shown; a selection set by a SelectionChanged handler (the page it shows
 // instead, the entry it keeps marked) is only marked.
@@ -99,6 +99,7 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Navigation
                 {
                     var selected = this.selection != null && this.selection.Category == category.Key && this.selection.Entry == item.Key;
                     var button = new Button { Text = item.Text, Image = item.Image, Enabled = item.Enabled && category.Enabled, Visible = item.Visible, AutoSize = true, FlatStyle = FlatStyle.Flat, TextImageRelation = TextImageRelation.ImageBeforeText, BackColor = selected ? TorderelColors.Petrol : TorderelColors.LightGray, ForeColor = selected ? Color.White : TorderelColors.TextColor };
+                    button.FlatAppearance.BorderColor = button.Enabled ? Color.Empty : SystemColors.GrayText; // disabled: grey frame as its grey text (Mono draws a flat button's frame in its ForeColor)
                     var target = new NavigationSelection { Category = category.Key, Entry = item.Key };
                     button.Click += (sender, e) => this.Select(target);
                     this.panel.Controls.Add(button);
