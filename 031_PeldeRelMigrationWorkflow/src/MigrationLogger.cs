@@ -83,7 +83,7 @@ namespace PeldeRel.Migration.Workflow
 
         public void CreateAndInsertNewChangedLogForPaket(int paketNr, EnumAenderungsNummer aenderungsNummer, string text, XmlDocument xmlDocument)
         {
-            var entry = CreateErrorLog(EnumFehlerNummer.None, text, xmlDocument);
+            var entry = CreateErrorLog(EnumFehlerNummer.ChangedAttribute, text, xmlDocument);
             entry.AenderungsNummer = aenderungsNummer;
             AppendToPaketFile(LogChangedFileName, entry);
         }
