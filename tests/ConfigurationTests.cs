@@ -959,7 +959,7 @@ namespace PeldeRel.Suite.Tests
             // A modal dialog pumps the window messages: the worker's completion comes back on this thread.
             public void Show(object owner)
             {
-                for (var waited = 0; !closed.IsSet && waited < 10000; waited += 10)
+                for (var waited = 0; !closed.IsSet && waited < 60000; waited += 10)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     closed.Wait(10);

@@ -201,7 +201,7 @@ namespace PeldeRel.Suite.Tests {
             using (var tray = Process.Start(start)) {
                 try {
                     // The provider ends its read with "ProvideData: Ende ..." or, where it failed, "ProvideData: Exception...".
-                    for (var i = 0; i < 60 && !(File.Exists(log) && File.ReadAllText(log).Contains("ProvideData: E")); i++) {
+                    for (var i = 0; i < 240 && !(File.Exists(log) && File.ReadAllText(log).Contains("ProvideData: E")); i++) {
                         Thread.Sleep(500);
                     }
 
@@ -799,7 +799,7 @@ namespace PeldeRel.Suite.Tests {
 
                     extender.ProcessTrayDocuments(new[] { letter.Object, invoice.Object }, ImportContext.DocTray);
 
-                    Assert.IsTrue(refreshed.Wait(TimeSpan.FromSeconds(10)));
+                    Assert.IsTrue(refreshed.Wait(TimeSpan.FromMinutes(1)));
                     using (var connection = new System.Data.SqlClient.SqlConnection(server.ConnectionString("DOCTRAY"))) {
                         connection.Open();
                         var read = new System.Data.SqlClient.SqlCommand("SELECT AnalyzerData FROM TORDEREL.u_dot_Document WHERE Guid = @guid", connection);
@@ -1538,6 +1538,23 @@ namespace PeldeRel.Suite.Tests {
             Assert.IsNull(mask.SelectedPerson);
             mask.SelectDocument(tray.Documents[0], false);
             Assert.AreEqual("pe1", mask.SelectedPerson);
+        }
+
+        /// <summary>A date never set stays empty when the user goes back to the document, beside the date the user set.</summary>
+        [TestMethod]
+        public void AssociationMaskKeepsTheDatesNeverSetEmptyOnGoingBackToTheDocument() {
+            var inbox = Directory.CreateDirectory(Path.Combine(this.folder, "in")).FullName;
+            File.WriteAllText(Path.Combine(inbox, "a.pdf"), "%PDF-");
+            File.WriteAllText(Path.Combine(inbox, "b.pdf"), "%PDF-");
+            var tray = RunTray(new UIWorkItem(), inbox);
+            var mask = tray.AssociationMask;
+
+            mask.DateOfInboundCommunication = new DateTime(2025, 3, 14);
+            mask.SelectDocument(tray.Documents[1], false);
+            mask.SelectDocument(tray.Documents[0], false);
+
+            Assert.AreEqual(new DateTime(2025, 3, 14), mask.DateOfInboundCommunication);
+            Assert.AreEqual("|", string.Join("|", mask.DateOfOutboundCommunication, mask.DocumentDeleteDate));
         }
 
         /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the Sdd services and

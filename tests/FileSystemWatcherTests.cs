@@ -251,7 +251,9 @@ namespace PeldeRel.Suite.Tests {
                 File.WriteAllText(Path.Combine(Inbox, "scan.pdf"), "%PDF-1.4");
 
                 Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "scan.pdf")), 60), "the PDF was not taken");
-                Thread.Sleep(2000);
+                // the watcher looks at the folder again (twice, so one whole look) after the PDF was taken
+                var looks = Trace().Split(new[] { "Get files from" }, StringSplitOptions.None).Length;
+                Assert.IsTrue(WaitFor(() => Trace().Split(new[] { "Get files from" }, StringSplitOptions.None).Length > looks + 1, 60), "the watcher did not look again");
                 Assert.IsTrue(File.Exists(Path.Combine(Inbox, "letter.txt")), "a file outside the masks was taken");
             }
             finally {

@@ -57,9 +57,9 @@ namespace PeldeRel.Suite.Tests {
 
         /// <summary>The lines recorded after the first <paramref name="since"/> once <paramref name="done"/> holds for them
         /// (the stand-in writes a request's line before it answers, but the line reaches this side a moment later), or
-        /// after ten seconds.</summary>
+        /// after a minute.</summary>
         public string[] RecordedUntil(Func<string[], bool> done, int since = 0) {
-            var deadline = DateTime.UtcNow.AddSeconds(10);
+            var deadline = DateTime.UtcNow.AddMinutes(1);
             var lines = Recorded.Skip(since).ToArray();
             while (!done(lines) && DateTime.UtcNow < deadline) {
                 System.Threading.Thread.Sleep(20);

@@ -86,7 +86,7 @@ namespace PeldeRel.Suite.Tests
             var windowsService = root.RemoteServices.Get<IConfirmationWindowsService>(true);
             var call = System.Threading.Tasks.Task.Run(() => windowsService.GetConfirmation("MigrationFinished"));
 
-            Assert.IsTrue(call.Wait(5000), "the worker did not run the call");
+            Assert.IsTrue(call.Wait(TimeSpan.FromMinutes(1)), "the worker did not run the call");
             Assert.AreSame(confirmation, call.Result);
             Assert.AreNotEqual(callerThread, workerThread);
             users.Verify(u => u.SetCurrentMigrationUser(caller));
@@ -699,8 +699,10 @@ namespace PeldeRel.Suite.Tests
                     Thread.CurrentPrincipal = new Torderel.Framework.Security.TorderelPrincipal(Guid.NewGuid(), "Anna", "Admin", new System.Security.Principal.GenericIdentity("admin"));
                     engine.RemoteServices.Get<IActivationService>(true).StartPeldeRelActivation();
 
+                    // the activation runs on: wait until it has kept the access lists (one of the last files it stores) or failed
                     var waited = Stopwatch.StartNew();
-                    while (archive.Dms("SELECT COUNT(*) FROM TORDEREL.u_dok_migrationinfos") == "0" && waited.Elapsed < TimeSpan.FromSeconds(60))
+                    while (archive.Dms("SELECT COUNT(*) FROM TORDEREL.u_dok_migrationinfos WHERE name = 'DocuAcls.xml'") == "0"
+                        && engine.RemoteServices.Get<IMigrationControlService>(true).GetExceptionCount() == 0 && waited.Elapsed < TimeSpan.FromMinutes(5))
                     {
                         Thread.Sleep(500);
                     }

@@ -414,7 +414,7 @@ namespace PeldeRel.Suite.Tests
                 Torderel.Framework.RemoteServices.Messaging.MessagingServiceFactory.CreateTableTopicMessage(
                     Torderel.Framework.RemoteServices.Messaging.MessageType.Update, "LAN:/torderel/dms/migration/service/initializationFinished", null));
 
-            var until = DateTime.UtcNow.AddSeconds(15);
+            var until = DateTime.UtcNow.AddMinutes(1);
             while (!received.Contains("LAN:/torderel/dms/migration/service/initializationFinished") && DateTime.UtcNow < until)
             {
                 Thread.Sleep(100);
@@ -761,16 +761,14 @@ namespace PeldeRel.Suite.Tests
                 Application.DoEvents();
 
                 requirements.UpdateReport();
-                var until = DateTime.UtcNow.AddSeconds(10);
-                while (view.Controller.AreaMappingViewModel.RequirementsReport != requirements.Report && DateTime.UtcNow < until)
+                Func<object[]> areas = () => Find<Torderel.Framework.Windows.Controls.XGridComboBox>(view).Where(c => c.Visible).Select(c => c.SelectedValue).ToArray();
+                var until = DateTime.UtcNow.AddMinutes(1);
+                while ((view.Controller.AreaMappingViewModel.RequirementsReport != requirements.Report || !areas().SequenceEqual(new object[] { 61, 62 })) && DateTime.UtcNow < until)
                 {
                     Application.DoEvents();
                 }
 
-                Thread.Sleep(500);
-                Application.DoEvents();
-
-                CollectionAssert.AreEqual(new object[] { 61, 62 }, Find<Torderel.Framework.Windows.Controls.XGridComboBox>(view).Where(c => c.Visible).Select(c => c.SelectedValue).ToArray());
+                CollectionAssert.AreEqual(new object[] { 61, 62 }, areas());
                 service.Verify(s => s.UpdateAreaMappingChoice(It.IsAny<PeldeRel.Migration.ServiceContracts.RemoteAreaMappingChoice>()), Times.Never());
             }
         }

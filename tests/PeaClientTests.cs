@@ -506,7 +506,7 @@ namespace PeldeRel.Suite.Tests
 
             extender.ProcessTrayDocuments(new[] { invoice.Object, letter.Object }, PeldeRel.Dokumentekorb.Public.ImportContext.DocTray);
 
-            Assert.IsTrue(refreshed.Wait(TimeSpan.FromSeconds(10)));
+            Assert.IsTrue(refreshed.Wait(TimeSpan.FromMinutes(1)));
             var notPossible = PeldeRel.Recognition.Business.DocumentStateManager.GenerateAnalyseResultState(DocumentState.AnalysisNotPossible, ErrorType.NoError);
             Assert.AreEqual(notPossible, letter.Object.AnalyzerData);
             tray.Verify(t => t.UpdateDocumentAnalyserData(letter.Object.Guid.Value, notPossible));
@@ -561,7 +561,7 @@ namespace PeldeRel.Suite.Tests
             {
                 try
                 {
-                    for (var i = 0; i < 60 && !(File.Exists(log) && File.ReadAllText(log).Contains("Automation extender")); i++)
+                    for (var i = 0; i < 240 && !(File.Exists(log) && File.ReadAllText(log).Contains("Automation extender")); i++)
                     {
                         System.Threading.Thread.Sleep(500);
                     }

@@ -383,7 +383,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
             }
         }
 
-        /// <summary>Applies serialized index data to the mask; unknown keys and empty values leave the current value.</summary>
+        /// <summary>Applies serialized index data to the mask; unknown keys and empty values (an empty date is stored as 01.01.0001) leave the current value.</summary>
         public void RestoreIndexData(string serializedIndexData)
         {
             using (TraceMethod(serializedIndexData))
@@ -429,7 +429,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
 
         private void Add(string key, string value) => StoredIndexData.IndexDataItems.Add(new IndexDataItem(key, value));
 
-        private static DateTime? ParseDate(string value, DateTime? current) => DateTimeHelper.TryParse(value, out var date) ? date : current;
+        private static DateTime? ParseDate(string value, DateTime? current) => DateTimeHelper.TryParse(value, out var date) && date > DateTime.MinValue ? date : current;
 
         #endregion
 
