@@ -75,7 +75,6 @@ namespace PeldeRel.Migration.Workflow
             InsertInErrorLogList(xmlDocuments.Select(xmlDocument => CreateErrorLog(fehlerNummer, fehlerText, xmlDocument)).ToList());
         }
 
-        /// <summary>Adds the entries to the error list; an entry for a document already listed replaces the old one.</summary>
         public void CreateAndInsertNewErrorLogForPaket(int paketNr, EnumFehlerNummer fehlerNummer, string fehlerText, XmlDocument xmlDocument)
         {
             AppendToPaketFile(LogErrorFileName, CreateErrorLog(fehlerNummer, fehlerText, xmlDocument));
@@ -88,6 +87,7 @@ namespace PeldeRel.Migration.Workflow
             AppendToPaketFile(LogChangedFileName, entry);
         }
 
+        /// <summary>Adds the entries to the error list; an entry for a document already listed replaces the old one.</summary>
         public void InsertInErrorLogList(List<MigrationLog> migrationLogs)
         {
             lock (DocumentErrorList)
