@@ -667,6 +667,36 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>084 (inspections): the passed inspections an engine sends after a finished run (no disk space, no
+        /// media) stand one below the other on a page of full height, with no blank before the last.</summary>
+        [TestMethod]
+        public void ExportWizardInspectionsAfterAFinishedRunStandOneBelowTheOther()
+        {
+            var view = new export::PeldeRel.Migration.Wizard.Export.Presentation.Inspection.InspectionView();
+            view.Controller = new export::PeldeRel.Migration.Wizard.Export.Presentation.Inspection.InspectionController { ResourceDataManager = new Mock<Torderel.Framework.ResourceDataModel.IResourceDataManager>().Object, NavigationStateWorkItem = new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.INavigationStateWorkItem>().Object };
+            var keys = new[] { "DmsVersion", "IsUserSynchronized", "DmsClassicAdminRights" };
+            var content = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionsContent();
+            foreach (var key in keys)
+            {
+                content.Inspections.Add(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionItem { Key = key, Success = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionItemSuccess { Caption = key + " erfüllt" } });
+            }
+
+            using (var form = new Form { ClientSize = new System.Drawing.Size(800, 700) })
+            {
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                form.Show();
+                view.Controller.InspectionsContent = content;
+                view.Controller.InspectionStates = keys.Select(k => new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionState { Key = k, Result = export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.InspectionResult.Success }).ToList();
+                Application.DoEvents();
+
+                var rows = Find<export::PeldeRel.Migration.Wizard.Export.Presentation.Inspection.InspectionSuccessfulControl>(view).ToList();
+                Assert.AreEqual(3, rows.Count);
+                Assert.AreEqual(string.Join(", ", keys.Select(k => k + " erfüllt")), string.Join(", ", rows.Select(r => r.Caption)));
+                Assert.AreEqual(rows[1].Height, rows[2].Height, "the last row is as high as the others");
+            }
+        }
+
         /// <summary>055 (ready check): a fresh engine (no run in its migration log) becomes ReadyToStart once the
         /// requirements check is Ok with every requirement fulfilled, which enables the wizards' way to the migration
         /// (export) page.</summary>

@@ -1,6 +1,6 @@
 // Stand-in for the helper library's list-to-panel connector: keeps one row control per item of a binding list in a
 // table layout panel (made by the create callback, refreshed by the update callback when the item changes, released
-// by the dispose callback when the item goes), in the list's order.
+// by the dispose callback when the item goes), in the list's order, each row as high as its control.
 namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
 {
     using System;
@@ -120,6 +120,8 @@ namespace PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common
                 }
             }
 
+            this.panel.RowCount++;
+            this.panel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F)); // an empty last row takes the room beyond the rows (Mono gives it to the last row not sized Absolute)
             this.panel.ResumeLayout();
         }
     }
