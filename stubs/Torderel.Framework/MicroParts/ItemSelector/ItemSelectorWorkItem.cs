@@ -31,8 +31,9 @@ namespace Torderel.Framework.MicroParts.ItemSelector
             var lists = this.DataItem.DataProvider;
             var source = new ListBox { Dock = DockStyle.Left, Name = "source", FormattingEnabled = true };
             var target = new ListBox { Dock = DockStyle.Fill, Name = "target", FormattingEnabled = true };
-            source.Format += (sender, e) => e.Value = ((HierarchicalCollectionItem)e.ListItem).Presentation?.Text;
-            target.Format += (sender, e) => e.Value = ((HierarchicalCollectionItem)e.ListItem).Presentation?.Text;
+            ListControlConvertEventHandler text = (sender, e) => e.Value = ((HierarchicalCollectionItem)e.ListItem).Presentation?.Text;
+            source.Format += text;
+            target.Format += text;
             System.Action fill = () =>
             {
                 source.Items.Clear();
