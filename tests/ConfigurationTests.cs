@@ -466,6 +466,51 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void FilingStructureNewRegisterFromAnAreaRowWithoutAFolderIsRefusedAndTheDialogStaysOpenForOne()
+        {
+            var messages = new Moq.Mock<Torderel.Framework.Messages.IMessageManager>();
+            var shown = new List<string>();
+            // The user reads the message, then chooses the folder in the dialog still open and clicks OK again.
+            messages.Setup(m => m.Show(Moq.It.IsAny<WorkItem>(), Moq.It.IsAny<string>(), Moq.It.IsAny<object[]>())).Callback<WorkItem, string, object[]>((owner, id, args) =>
+            {
+                shown.Add(id);
+                var dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Single(f => f.Name == "AblagestrukturNewEditRegisterView" && f.Visible);
+                var parent = Descendants(dialog).OfType<System.Windows.Forms.ComboBox>().Single(c => c.Name == "parent");
+                parent.SelectedItem = parent.Items.Cast<PeldeRel.Configuration.Interface.Business.ARP.IArpOrdner>().Single(o => o.Id == 4);
+                dialog.BeginInvoke((Action)Descendants(dialog).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "OK").PerformClick);
+            });
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            {
+                try
+                {
+                    var root = ConfigurationData(server, string.Empty, FinanzenRechnungen);
+                    root.Services.Add(messages.Object);
+                    using (var window = new System.Windows.Forms.Form())
+                    {
+                        var structure = RunFilingStructure(null, root, window);
+                        structure.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"] = Descendants(window).OfType<Torderel.Framework.Windows.Controls.ExtendedGrid>().Single().GetRows()[0];
+                        using (InDialog("AblagestrukturNewEditRegisterView", dialog => Descendants(dialog).OfType<System.Windows.Forms.TextBox>().Single().Text = "Quittungen"))
+                        {
+                            structure.Items.FindByType<PeldeRel.Configuration.Workflow.AblagestrukturActionContext>().Single().OpenNewRegisterView();
+                        }
+
+                        Assert.IsTrue(Descendants(window).OfType<PeldeRel.Configuration.Presentation.AblagestrukturView>().Single().Entries.OfType<PeldeRel.Configuration.Interface.Business.ARP.IArpRegister>().Any(r => r.Name == "Quittungen" && r.Ordner.Id == 4));
+                    }
+
+                    Assert.AreEqual("DMS90012", string.Join("|", shown));
+                    Assert.AreEqual("Quittungen:4", Query(server, "SELECT ARP_REGISTER_BEZ, ARP_ORDNER_LINK FROM N_ARP_REGISTER"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
+        [TestMethod]
         public void FilingStructureFolderMovedToAnotherAreaTakesItsDocumentsAlong()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
@@ -639,7 +684,7 @@ namespace PeldeRel.Suite.Tests
         public void ConfigurationMessagesAreDefinedInTheConfigurationsResources()
         {
             var messages = new WorkItem().Services.Get<Torderel.Framework.Messages.IMessageManager>(true);
-            foreach (var id in "01 02 03 10 11 20 21 22 23 24 27 31 38 49".Split(' '))
+            foreach (var id in "01 02 03 10 11 12 20 21 22 23 24 27 31 38 49".Split(' '))
             {
                 Assert.IsFalse(string.IsNullOrEmpty(messages.GetMessageObject("DMS900" + id).Text), id);
             }

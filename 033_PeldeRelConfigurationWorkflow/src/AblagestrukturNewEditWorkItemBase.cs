@@ -3,10 +3,11 @@
  * AblagestrukturWorkItem: OnRunStarted opens an SDI window with the dialog's view and puts into
  * State the entry to edit (a copy of the selected one, or a fresh one with a new id from the
  * filing manager), the access lists to choose from and the possible parents. SaveChanges refuses an
- * entry without a name (DMS90010) or with a name its parent already holds (DMS90011), else adds the
- * new entry or modifies the edited one; when an edited entry's name or parent changed, the documents
- * filed under the old name are refiled behind the waiting progress. CloseForm and closing the window
- * end the work item without saving.
+ * entry without a name (DMS90010), a folder or register without its parent (DMS90012) or an entry
+ * with a name its parent already holds (DMS90011), else adds the new entry or modifies the edited
+ * one; when an edited entry's name or parent changed, the documents filed under the old name are
+ * refiled behind the waiting progress. CloseForm and closing the window end the work item without
+ * saving.
  */
 namespace PeldeRel.Configuration.Workflow
 {
@@ -122,6 +123,12 @@ namespace PeldeRel.Configuration.Workflow
                 if (string.IsNullOrEmpty(NameOf(entry)))
                 {
                     this.Services.Get<IMessageManager>().Show(this, "DMS90010");
+                    return;
+                }
+
+                if (this.State[ParentsKey] != null && this.ParentId(entry) == null)
+                {
+                    this.Services.Get<IMessageManager>().Show(this, "DMS90012");
                     return;
                 }
 
