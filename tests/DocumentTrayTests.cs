@@ -1557,6 +1557,28 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("|", string.Join("|", mask.DateOfOutboundCommunication, mask.DocumentDeleteDate));
         }
 
+        /// <summary>In the tray's window as it opens, the mask's last field (Vorlage) can be scrolled into view.</summary>
+        [TestMethod]
+        public void AssociationMasksLastFieldCanBeScrolledIntoViewInTheTraysWindow() {
+            var root = new UIWorkItem();
+            root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsGridPresentation, Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>();
+            using (var shell = new ShellForm()) {
+                root.Items.RegisterDependency(typeof(Torderel.Framework.PresentationModel.Workspaces.IWorkspace), "PeldeRel.Dokumentekorb.DependencyKey.ShellWorkspace", shell.Workspace);
+                RunTray(root);
+                shell.Show();
+                var template = shell.Controls.Find("chkTemplate", true).Single();
+
+                for (var child = template; child.Parent != null; child = child.Parent) {
+                    (child.Parent as System.Windows.Forms.ScrollableControl)?.ScrollControlIntoView(child);
+                }
+
+                var field = template.RectangleToScreen(template.ClientRectangle);
+                for (var parent = template.Parent; parent != null; parent = parent.Parent) {
+                    Assert.IsTrue(parent.RectangleToScreen(parent.ClientRectangle).Contains(field), parent.Name + " hides " + field);
+                }
+            }
+        }
+
         /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the Sdd services and
         /// the plug-in's data layer, the topic rule manager, smart parts and the import folder (none where not given); then
         /// the tray's main work item runs.</summary>

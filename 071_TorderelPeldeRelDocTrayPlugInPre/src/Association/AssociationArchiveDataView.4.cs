@@ -239,6 +239,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
             // 
             // flowLayoutArchiveData
             // 
+            this.flowLayoutArchiveData.AutoScroll = true;
             this.flowLayoutArchiveData.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.flowLayoutArchiveData.BackColor = System.Drawing.Color.Transparent;
             this.flowLayoutArchiveData.Controls.Add(this.panelTopicRules);
