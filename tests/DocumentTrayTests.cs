@@ -1557,6 +1557,56 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("|", string.Join("|", mask.DateOfOutboundCommunication, mask.DocumentDeleteDate));
         }
 
+        /// <summary>A date typed key by key into the inbound date box stays in the box as typed and reaches the mask whole:
+        /// stored on the document left in the tray's list, shown again on going back to it.</summary>
+        [TestMethod]
+        public void AssociationViewTakesADateTypedKeyByKey() {
+            var inbox = Directory.CreateDirectory(Path.Combine(this.folder, "in")).FullName;
+            File.WriteAllText(Path.Combine(inbox, "a.pdf"), "%PDF-");
+            File.WriteAllText(Path.Combine(inbox, "b.pdf"), "%PDF-");
+            var root = new UIWorkItem();
+            root.Services.AddNew<Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsGridPresentation, Torderel.PeldeRel.DocTrayPlugIn.Presentation.IDmsGridPresentation>();
+            var workspace = new Torderel.Framework.Windows.Forms.DeckWorkspace { Dock = System.Windows.Forms.DockStyle.Fill };
+            root.Items.RegisterDependency(typeof(Torderel.Framework.PresentationModel.Workspaces.IWorkspace), "PeldeRel.Dokumentekorb.DependencyKey.ShellWorkspace", workspace);
+            var tray = RunTray(root, inbox);
+            using (var form = new System.Windows.Forms.Form()) {
+                form.Controls.Add(workspace);
+                form.Show();
+                var list = (System.Windows.Forms.ListView)form.Controls.Find("lvwDocuments", true).Single();
+                var box = (System.Windows.Forms.TextBox)form.Controls.Find("dtDateOfInboundCommunication", true).Single();
+                var typed = new DateTime(2026, 11, 21).ToShortDateString();
+                foreach (var key in typed) {
+                    box.AppendText(key.ToString());
+                }
+
+                Assert.AreEqual(typed, box.Text);
+                list.Items[1].Selected = true;
+                list.Items[0].Selected = true;
+
+                Assert.AreEqual(new DateTime(2026, 11, 21), tray.AssociationMask.DateOfInboundCommunication);
+                Assert.AreEqual(new DateTime(2026, 11, 21).ToString(), box.Text);
+            }
+        }
+
+        /// <summary>A date set on a document and cleared alone on a later visit stays cleared on going back to it.</summary>
+        [TestMethod]
+        public void AssociationMaskKeepsADateClearedAloneOnGoingBackToTheDocument() {
+            var inbox = Directory.CreateDirectory(Path.Combine(this.folder, "in")).FullName;
+            File.WriteAllText(Path.Combine(inbox, "a.pdf"), "%PDF-");
+            File.WriteAllText(Path.Combine(inbox, "b.pdf"), "%PDF-");
+            var tray = RunTray(new UIWorkItem(), inbox);
+            var mask = tray.AssociationMask;
+            mask.DateOfInboundCommunication = new DateTime(2026, 1, 14);
+            tray.SelectDocument(tray.Documents[1]);
+            tray.SelectDocument(tray.Documents[0]);
+
+            mask.DateOfInboundCommunication = null;
+            tray.SelectDocument(tray.Documents[1]);
+            tray.SelectDocument(tray.Documents[0]);
+
+            Assert.IsNull(mask.DateOfInboundCommunication);
+        }
+
         /// <summary>The host's part: the logged-in archive user, messages, the installed environment, the Sdd services and
         /// the plug-in's data layer, the topic rule manager, smart parts and the import folder (none where not given); then
         /// the tray's main work item runs.</summary>

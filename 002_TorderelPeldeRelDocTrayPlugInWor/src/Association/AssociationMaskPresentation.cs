@@ -5,8 +5,8 @@
  * the tax office's IndexMaskPresentation. CreateNewIndexData resets the fields with notifications
  * suspended, gives them the initial values of the InitialIndexDataProvider (client, document status,
  * priority, the user's area, author, today's date), restores the document's stored index data and
- * takes the baseline and previous snapshots. StoreIndexData and RestoreIndexData turn the fields into
- * key/value items and back. Area, folder and register narrow the topic rules
+ * takes the baseline (the initial values) and the previous snapshot. StoreIndexData and
+ * RestoreIndexData turn the fields into key/value items and back. Area, folder and register narrow the topic rules
  * (ExtendedTopicDataProvider); a chosen topic rule goes through the topic rule manager as on the
  * tax office's mask.
  */
@@ -330,7 +330,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
                     SelectedBereich = _initialIndexDataProvider.GetInitialArea(Bereich, DmsUsers);
                     SelectedDmsAuthor = _initialIndexDataProvider.GetInitialDmsAuthorId();
                     DocumentDate = _initialIndexDataProvider.GetInitialDocumentDate();
-                    BaselineIndexData = DeserializeIndexData(StoreIndexData());
+                    BaselineIndexData = GetBaselineIndexData();
 
                     if (withRestore && Document != null)
                     {
@@ -428,6 +428,24 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
         }
 
         private void Add(string key, string value) => StoredIndexData.IndexDataItems.Add(new IndexDataItem(key, value));
+
+        /// <summary>
+        /// The values the mask gives a new document (client, document status, priority, area, author, document date), as
+        /// the company and tax-office masks take theirs: a field left at one of them is no change, a value cleared back
+        /// to empty is one.
+        /// </summary>
+        private SerializedIndexData GetBaselineIndexData()
+        {
+            var baselineIndexData = new SerializedIndexData();
+            baselineIndexData.IndexDataItems.Add(new IndexDataItem("IndexMask.Client", SelectedClientId));
+            baselineIndexData.IndexDataItems.Add(new IndexDataItem("IndexMask.DocumentState", SelectedDocumentStatus));
+            baselineIndexData.IndexDataItems.Add(new IndexDataItem("IndexMask.Priority", SelectedPriority));
+            baselineIndexData.IndexDataItems.Add(new IndexDataItem("IndexMask.Area", SelectedBereich));
+            baselineIndexData.IndexDataItems.Add(new IndexDataItem("IndexMask.Author", SelectedDmsAuthor));
+            baselineIndexData.IndexDataItems.Add(new IndexDataItem("IndexMask.DocumentDate", DateTimeHelper.ToDeString(DocumentDate)));
+            AddBaseLineZUGFeRDInfos(baselineIndexData);
+            return baselineIndexData;
+        }
 
         private static DateTime? ParseDate(string value, DateTime? current) => DateTimeHelper.TryParse(value, out var date) && date > DateTime.MinValue ? date : current;
 

@@ -1,10 +1,12 @@
 // Stand-in for the vendor framework's extended text box: a text box that, for the number formats, accepts only the
 // characters of a number (digits; a sign and a decimal separator where the format allows them) and shows its value
-// with FormatString when it loses the focus.
+// with FormatString when it loses the focus. A value its text binding takes from it is not written back into it while
+// it is being typed, as under .NET.
 namespace Torderel.Framework.Windows.Controls
 {
     using System;
     using System.Globalization;
+    using System.Linq;
     using System.Windows.Forms;
 
     public class ExtendedTextBox : TextBox
@@ -76,6 +78,25 @@ namespace Torderel.Framework.Windows.Controls
             var allowed = char.IsDigit(e.KeyChar) || e.KeyChar == '-'
                 || (this.TorderelFormatType != FormatType.Integer && separator.IndexOf(e.KeyChar) >= 0);
             e.Handled = !allowed;
+        }
+
+        /// <summary>
+        /// .NET's binding does not write the value it is taking from the box back into it; Mono's does, where the value's
+        /// owner is an IEditableObject (the tray's masks): a date typed key by key became "21.01.2026 00:00:00" at "21.1".
+        /// While the box hands its text change on, the bindings of its text leave it be.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            var bindings = this.DataBindings.Cast<Binding>().Where(b => b.PropertyName == nameof(this.Text) && b.ControlUpdateMode == ControlUpdateMode.OnPropertyChanged).ToList();
+            bindings.ForEach(b => b.ControlUpdateMode = ControlUpdateMode.Never);
+            try
+            {
+                base.OnTextChanged(e);
+            }
+            finally
+            {
+                bindings.ForEach(b => b.ControlUpdateMode = ControlUpdateMode.OnPropertyChanged);
+            }
         }
 
         protected override void OnLeave(EventArgs e)
