@@ -283,6 +283,25 @@ namespace PeldeRel.Suite.Tests
             wizard.Messages.Verify(m => m.Show(initialization, "DOK50022", "Admin", "DMSSERVER"));
         }
 
+        /// <summary>028 (wizard start): the engine's answer for a classic user without admin rights (UserNotAdmin) is the
+        /// wizard's own refusal: its start check shows DOK50017 and refuses the start (the wizard ends).</summary>
+        [TestMethod]
+        public void ClassicUserWithoutAdminRightsIsRefusedWithTheWizardsOwnMessage()
+        {
+            var wizard = WizardWithService();
+            wizard.Configuration.Setup(c => c.IsUserValid()).Returns(PeldeRel.Migration.ServiceContracts.BusinessObjects.UserValidResult.UserNotAdmin);
+            wizard.Root.Services.Add(new Mock<PeldeRel.Migration.ServiceContracts.IMigrationControlService>().Object);
+            wizard.Root.Services.Add<PeldeRel.Migration.Wizard.Interface.Workflow.IInitializationWorkItem>(wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.InitializationWorkItem>());
+            var main = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.MainWorkItem>("PeldeRel.Migration.WorkItemKeys.MainWorkItem");
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(PeldeRel.Migration.Wizard.Workflow.MainWorkItem).GetField("_communicationWorkItem", flags).SetValue(main, wizard.Root.WorkItems.Get<PeldeRel.Migration.Wizard.Workflow.CommunicationWorkItem>("PeldeRel.Migration.WorkItemKeys.CommunicationWorkItem"));
+
+            var allowed = (bool)typeof(PeldeRel.Migration.Wizard.Workflow.MainWorkItem).GetMethod("IsStartAllowed", flags).Invoke(main, null);
+
+            Assert.IsFalse(allowed);
+            wizard.Messages.Verify(m => m.Show(main, "DOK50017", It.IsAny<object[]>()));
+        }
+
         /// <summary>028 (its texts): with the plug-ins the wizard loads, its message DOK50022 reads a German sentence
         /// with the user and machine filled in, and its remaining-time text German units; 084's resource manager
         /// reads its requirements tab's text German under 084's own resource name.</summary>

@@ -36,17 +36,13 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         EnvironmentNotSupported,
 
         // Results the wizards (028, 084) read, from other versions of this contract.
-        NotAuthorized,
         NotAssociatedWithTorderel,
-        NotAssociatedWithDms,
         NotAssociatedWithApo,
         DuplicateWithSameRights,
         SqlServerUnreachable,
-        NoPermissionForExport,
         NoPermissionForTimeConfig,
         FreeUserLicenseExceeded,
         PurchasedUserLicenseExceeded,
-        UserWithoutUserAccount,
         OtherOperationsRunning,
 
         // The engine (055) names these states so; joined here (a name = an existing value is the same state).
@@ -55,5 +51,12 @@ namespace PeldeRel.Migration.ServiceContracts.BusinessObjects
         DatabaseWrongVersion = DatabaseVersionError,
         UserNotSynchronized = DmsUserNotSynchronizedOrCoreserverNotStarted,
         UserNotAdmin = DmsUserNotAdmin,
+
+        // The wizards' refusals for the engine's two (028: not an admin of the classic DMS is not authorized, not synchronized
+        // is not associated with the DMS; 084: no permission for the export, no user account in the DMS).
+        NotAuthorized = DmsUserNotAdmin,
+        NoPermissionForExport = DmsUserNotAdmin,
+        NotAssociatedWithDms = DmsUserNotSynchronizedOrCoreserverNotStarted,
+        UserWithoutUserAccount = DmsUserNotSynchronizedOrCoreserverNotStarted,
     }
 }
