@@ -646,6 +646,32 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void RepairRunCountsTheDocumentWhoseArchiveFileWasMissingAsTakenOverInTheSummary()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                // the archive server's file of document 102 is gone during the full run and back for the repair
+                var file = Path.Combine(archive.Folder, "ubi", "files", "vertrag.pdf");
+                File.Delete(file);
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+                initialization.Init(false);
+                initialization.MigrationWorkItemAdapter.Migrate();
+                File.WriteAllText(file, "%PDF-1.4 Vertrag");
+
+                initialization.MigrationWorkItemAdapter.MigrateMissingDocuments(new RemoteMigrationDocumentCollection { new RemoteMigrationDocument { Identifier = new RemoteDocumentIdentifier { DocumentIdClassic = 102, DocumentGuidClassic = new Guid(ClassicArchive.Document102) } } });
+
+                // the wizards' summary shows DocumentsMigrated less DocumentsIndexDataChanged (102's "Akte fehlt") as taken over
+                var report = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IMigrationReportWorkItem>(true);
+                report.UpdateMigrationReport(false);
+                var statistics = report.GetMigrationReport().DocumentStatistics;
+                Assert.AreEqual("2 of 2, 1 changed", statistics.DocumentsMigrated + " of " + statistics.DocumentsToMigrate + ", " + statistics.DocumentsIndexDataChanged + " changed");
+            }
+        }
+
+        [TestMethod]
         public void FullRunOfAChamberArchiveTakesItsMasterDataAndDocumentStatesIntoTheNewDms()
         {
             using (var archive = ClassicArchive.Make())

@@ -178,7 +178,7 @@ namespace PeldeRel.Migration.Workflow
 
         public int GetDocumentsLeft() => Statistics.GetDocumentsLeft();
 
-        /// <summary>Begins a run: state Running, no error, the statistics' current run started.</summary>
+        /// <summary>Begins a run: state Running, no error, the statistics' current run started; the first run also sets the DMS's count the migration starts from.</summary>
         public void StartExecution(IMigrationLogger migLog)
         {
             SetMigrationLogger(migLog);
@@ -189,6 +189,7 @@ namespace PeldeRel.Migration.Workflow
             if (StartTimeMigration == DateTime.MinValue)
             {
                 StartTimeMigration = DateTime.Now;
+                Statistics.StartDocumentCountDms = Statistics.CurrentDocumentCountDms; // later runs (repair, delta) count on from here
             }
 
             Statistics.Start();

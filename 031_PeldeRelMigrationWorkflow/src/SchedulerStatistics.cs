@@ -2,7 +2,7 @@
  * The time and count figures of a migration, kept in the scheduler settings file. The past runs are
  * summed into one run, the current run is measured from Start; CommitCurrentRun adds the current
  * run to the past ones. Progress and estimates come from the classic counts (Archiv and Beleg) and
- * the document count of the new DMS at the start and now.
+ * the document count of the new DMS at the start of the migration (its first run) and now.
  */
 using System;
 using System.Globalization;
@@ -123,11 +123,6 @@ namespace PeldeRel.Migration.Workflow
 
         public void Start()
         {
-            if (StartDocumentCountDms == 0)
-            {
-                StartDocumentCountDms = CurrentDocumentCountDms;
-            }
-
             CurrentRun.Start(CurrentDocumentCountDms);
         }
 
