@@ -411,8 +411,10 @@ namespace PeldeRel.Suite.Tests
             {
                 archive.WithDocumentsInTheArchive();
                 var adapter = InitializedEngine(archive);
+                var lang = Environment.GetEnvironmentVariable("LANG");
+                Environment.SetEnvironmentVariable("LANG", "de_DE.UTF-8"); // a German desktop's locale (document 102's client is 'Bäcker KG')
 
-                adapter.Migrate();
+                try { adapter.Migrate(); } finally { Environment.SetEnvironmentVariable("LANG", lang); }
 
                 Assert.AreEqual(RemoteMigrationState.Completed, adapter.MigrationState);
                 Assert.AreEqual("101=Bescheid 2025 102=Vertrag", archive.DmsDocuments());
@@ -891,7 +893,7 @@ namespace PeldeRel.Suite.Tests
                     + "<component id=\"K0005100\" installed=\"true\" progPath=\"" + prog + "\"><dataCategory name=\"DATA\" active=\"" + this.DataPath + "\" /></component></components>");
                 this.Execute("DROP TABLE I_ARCHIV;"
                     + "CREATE TABLE I_ARCHIV (DOKU_NR int, BETREFF nvarchar(200), MANDANT_NR int, MANDANT_BEZ nvarchar(100), XHDOC nvarchar(20), UNIQUE_DOK_ID nvarchar(36), AENDERUNGS_DATUM datetime, SYSACLLIST nvarchar(100));"
-                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', '00B1', '" + Document101 + "', '2026-01-02T10:00:00', NULL), (102, 'Vertrag', 10002, 'Beispiel KG', '00B2', '" + Document102 + "', '2026-01-03T10:00:00', NULL)");
+                    + "INSERT INTO I_ARCHIV VALUES (101, 'Bescheid 2025', 10001, 'Muster GmbH', '00B1', '" + Document101 + "', '2026-01-02T10:00:00', NULL), (102, 'Vertrag', 10002, 'Bäcker KG', '00B2', '" + Document102 + "', '2026-01-03T10:00:00', NULL)");
             }
 
             /// <summary>

@@ -161,6 +161,7 @@ namespace ExportXmlMetaData
 
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(args[1])));
                 File.WriteAllText(args[1], xml.ToString(), Encoding.UTF8);
+                Console.OutputEncoding = new UTF8Encoding(false); // the callers read UTF-8, whatever the locale
                 Console.Out.Write(xml.ToString());
                 return 0;
             }
