@@ -284,7 +284,8 @@ namespace PeldeRel.Suite.Tests
         }
 
         /// <summary>028 (wizard start): the engine's answer for a classic user without admin rights (UserNotAdmin) is the
-        /// wizard's own refusal: its start check shows DOK50017 and refuses the start (the wizard ends).</summary>
+        /// wizard's own refusal: its start check shows DOK50017 and refuses the start; the wizard then ends as a normal close
+        /// does (the shell's termination of the root work item runs through without an exception).</summary>
         [TestMethod]
         public void ClassicUserWithoutAdminRightsIsRefusedWithTheWizardsOwnMessage()
         {
@@ -300,6 +301,9 @@ namespace PeldeRel.Suite.Tests
 
             Assert.IsFalse(allowed);
             wizard.Messages.Verify(m => m.Show(main, "DOK50017", It.IsAny<object[]>()));
+            typeof(PeldeRel.Migration.Wizard.Workflow.MainWorkItem).GetField("_observable", flags).SetValue(main, Mock.Of<IDisposable>()); // made by the wizard's run
+            wizard.Root.Terminate();
+            Assert.AreEqual(WorkItemStatus.Terminated, wizard.Root.Status);
         }
 
         /// <summary>028 (its texts): with the plug-ins the wizard loads, its message DOK50022 reads a German sentence

@@ -147,6 +147,13 @@ namespace Torderel.Framework.WorkItemModel
 
             this.Status = WorkItemStatus.Terminating;
             this.OnTerminating();
+
+            // The built services go first: one may use the child work items and items as it is torn down.
+            foreach (var service in this.Services.BuiltServices)
+            {
+                this.TearDown(service);
+            }
+
             foreach (var child in this.WorkItems)
             {
                 child.Value.Terminate();
@@ -155,11 +162,6 @@ namespace Torderel.Framework.WorkItemModel
             foreach (var item in this.Items)
             {
                 this.TearDown(item.Value);
-            }
-
-            foreach (var service in this.Services.BuiltServices)
-            {
-                this.TearDown(service);
             }
 
             Builder.TearDown(this, this);
