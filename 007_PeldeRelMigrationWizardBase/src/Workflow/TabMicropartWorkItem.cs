@@ -19,6 +19,8 @@ namespace PeldeRel.Migration.Wizard.Base.Workflow;
 
 public class TabMicropartWorkItem : UIWorkItem, ITabMicropartWorkItemHandler
 {
+    private readonly object _smartPartLock = new();
+
     private ISmartPart _smartPart;
 
     public event EventHandler<DataEventArgs<string>> ButtonClicked;
@@ -29,7 +31,11 @@ public class TabMicropartWorkItem : UIWorkItem, ITabMicropartWorkItemHandler
 
     public TabMicropartConfiguration TabMicropartConfiguration { get; private set; }
 
-    public ISmartPart SmartPart => _smartPart ??= CreateSmartPart();
+    // The report timer's tick (thread pool) and the UI thread may ask at once: the view is created once.
+    public ISmartPart SmartPart
+    {
+        get { lock (_smartPartLock) { return _smartPart ??= CreateSmartPart(); } }
+    }
 
     public ISmartPart ActiveSmartPart => State[StateKeys.TabMicropartView.ActiveSmartPart] as ISmartPart;
 
