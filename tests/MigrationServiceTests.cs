@@ -674,6 +674,36 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void NewExportAfterTheExportWasResetRunsAndCountsTheDocumentsItTakesOver()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.MigrationListener", Path.Combine(archive.Folder, "log", "Migration.log"));
+
+                // the host's engine as the export assistant (084) starts it and runs an export
+                WorkItem Export()
+                {
+                    var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                    engine.RemoteServices.Get<IMigrationControlService>(true).SetServiceMode(RemoteServiceMode.MigrationProcedure);
+                    var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+                    initialization.Init(false);
+                    initialization.MigrationWorkItemAdapter.Migrate();
+                    return engine;
+                }
+
+                // "Export zurücksetzen": the assistant's reset call, then the host ends; the DMS keeps both documents
+                var first = Export();
+                first.RemoteServices.Get<IResetMigrationService>(true).ResetMigration();
+                first.Terminate();
+                var adapter = Export().Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true).MigrationWorkItemAdapter;
+
+                Assert.AreEqual("Completed 2 of 2", adapter.MigrationState + " " + adapter.DocumentsMigrated + " of " + adapter.DocumentsToMigrate);
+            }
+        }
+
+        [TestMethod]
         public void FullRunOfAChamberArchiveTakesItsMasterDataAndDocumentStatesIntoTheNewDms()
         {
             using (var archive = ClassicArchive.Make())

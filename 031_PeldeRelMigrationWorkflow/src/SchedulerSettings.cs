@@ -189,7 +189,8 @@ namespace PeldeRel.Migration.Workflow
             if (StartTimeMigration == DateTime.MinValue)
             {
                 StartTimeMigration = DateTime.Now;
-                Statistics.StartDocumentCountDms = Statistics.CurrentDocumentCountDms; // later runs (repair, delta) count on from here
+                // later runs (repair, delta) count on from here; an export counts from 0: the DMS keeps what an export that was reset took in, and the new export takes it in again
+                Statistics.StartDocumentCountDms = ServiceMode == RemoteServiceMode.Export ? 0 : Statistics.CurrentDocumentCountDms;
             }
 
             Statistics.Start();
@@ -281,10 +282,10 @@ namespace PeldeRel.Migration.Workflow
             RaiseMigrationStepFinishedEvent();
         }
 
-        /// <summary>True while nothing of a migration has happened (no start, no metadata, no block).</summary>
+        /// <summary>True while nothing of a migration has happened (no start, no metadata, no block), whatever the DMS holds already.</summary>
         public bool IsInitialState() =>
             StartTimeMigration == DateTime.MinValue && !MetaDataMigrationDone && LastBlockNumber == 0
-            && MigrationState == EnumMigrationState.Ready && Statistics.GetImportedDocuments() == 0;
+            && MigrationState == EnumMigrationState.Ready;
 
         public bool Equals(ISchedulerSettings other) =>
             other != null && StartTimeMigration == other.StartTimeMigration && MigrationState == other.MigrationState
