@@ -56,7 +56,6 @@ namespace PeldeRel.Migration.MigrationService.Workflow
 					// Execute overload that first read the UserWorkItem property.
 					_userWorkItem.SetCurrentUser(executionEntry.MigrationUser);
 					executionEntry.Execute();
-					executionEntry.Dispose();
 				}
 				if(_actions.IsEmpty)
 				{
@@ -104,6 +103,7 @@ namespace PeldeRel.Migration.MigrationService.Workflow
 	        _actions.Enqueue(executionEntry);
 	        _manualResetEventSlim.Set();
 	        executionEntry.WaitForExecutionEnded();
+	        executionEntry.Dispose(); // the waiter disposes the entry: disposed by the worker, its event could go before the wait
 	    }
     }
 }
