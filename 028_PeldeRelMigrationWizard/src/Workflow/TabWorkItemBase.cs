@@ -42,6 +42,7 @@ namespace PeldeRel.Migration.Wizard.Workflow
     /// decide whether there are event handlers to remove.
     /// </summary>
     private TabMicropartWorkItem _tabMicropartWorkItem;
+    private readonly object _tabMicropartWorkItemLock = new object();
     private IResourceDataManager _resourceDataManager;
     private MigrationButtonsStateWorkItem _migrationButtonsStateWorkItem;
     /// <summary>
@@ -86,7 +87,11 @@ namespace PeldeRel.Migration.Wizard.Workflow
     /// <summary>
     /// Gibt das <see cref="TabMicropartWorkItem"/> der Anwendung zurück.
     /// </summary>
-    protected TabMicropartWorkItem TabMicropartWorkItem => _tabMicropartWorkItem ?? (_tabMicropartWorkItem = CreateTabMicropartWorkItem());
+    protected TabMicropartWorkItem TabMicropartWorkItem
+    {
+      // The report timer's tick (thread pool) and the UI thread may ask at once: the tab section is created once.
+      get { lock (_tabMicropartWorkItemLock) { return _tabMicropartWorkItem ?? (_tabMicropartWorkItem = CreateTabMicropartWorkItem()); } }
+    }
 
     /// <summary>
     /// Gibt den ResourceDataManager-Dienst der Anwendung zurück.

@@ -39,6 +39,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
         /// events only when it has been created.
         /// </summary>
         private TabMicropartWorkItem _tabMicropartWorkItem;
+        private readonly object _tabMicropartWorkItemLock = new object();
         private IResourceDataManager _resourceDataManager;
         private MigrationButtonsStateWorkItem _migrationButtonsStateWorkItem;
 
@@ -91,8 +92,12 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
             {
                 // The first read adds the child work item, subscribes its three events and
                 // configures it, so any member that touches this property can trigger
-                // CreateTabMicropartConfiguration.
-                return _tabMicropartWorkItem ?? (_tabMicropartWorkItem = CreateTabMicropartWorkItem());
+                // CreateTabMicropartConfiguration. The report timer's tick (thread pool) and the UI
+                // thread may ask at once: the tab section is created once.
+                lock (_tabMicropartWorkItemLock)
+                {
+                    return _tabMicropartWorkItem ?? (_tabMicropartWorkItem = CreateTabMicropartWorkItem());
+                }
             }
         }
 
