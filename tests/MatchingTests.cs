@@ -326,6 +326,16 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void UpdateObjectByGuid_WhenTheWriteFails_StillRestoresTheExclusionList() {
+            var m = new Manager();
+            m.Db.Setup(d => d.WriteToMatchingDb(EnumDomains.Client, It.IsAny<ISddObjectCollection>(), false)).Throws(new InvalidOperationException("disk full"));
+
+            Assert.ThrowsException<InvalidOperationException>(() => m.Target.UpdateObjectByGuid("MANDANT", Guid.NewGuid()));
+
+            m.Db.Verify(d => d.SetClientsOnExclusionList(It.Is<List<string>>(l => l.Single() == "excluded")), Times.Once());
+        }
+
+        [TestMethod]
         public void UpdateClientTable_WritesOnlyClientsTheDatabaseMarksUpdatable_OrDoesNotKnow() {
             var m = new Manager(Client(Guid.Empty.ToString().Replace('0', '1')), Client(Guid.Empty.ToString().Replace('0', '2')), Client(Guid.Empty.ToString().Replace('0', '3')));
             m.Db.Setup(d => d.GetClientsByIds(It.IsAny<List<string>>())).Returns(new Dictionary<Guid, bool> {

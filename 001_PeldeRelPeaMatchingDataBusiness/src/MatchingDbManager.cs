@@ -122,15 +122,20 @@ namespace PeldeRel.Pea.MatchingData.Business
                     // Store the ExclusionList of Clients
                     List<string> matchingDbDeletedClientIds = this.matchingDbController.GetClientsOnExclusionList();
 
-                    // The single client is fetched by the string form of its Guid and gets its
-                    // recipients filled in; it is then written with refill false, so nothing is
-                    // reset.
-                    ISddObjectCollection clientList = this.sddManager.GetSddObjectByGuid((int)EnumDomains.Client, guid.ToString());
-                    this.sddManager.GetRecipients((int)EnumDomains.Client, clientList);
-                    this.matchingDbController.WriteToMatchingDb(EnumDomains.Client, clientList, false);
-                    
-                    // Set old ExclusionList back
-                    this.matchingDbController.SetClientsOnExclusionList(matchingDbDeletedClientIds);
+                    try
+                    {
+                        // The single client is fetched by the string form of its Guid and gets its
+                        // recipients filled in; it is then written with refill false, so nothing is
+                        // reset.
+                        ISddObjectCollection clientList = this.sddManager.GetSddObjectByGuid((int)EnumDomains.Client, guid.ToString());
+                        this.sddManager.GetRecipients((int)EnumDomains.Client, clientList);
+                        this.matchingDbController.WriteToMatchingDb(EnumDomains.Client, clientList, false);
+                    }
+                    finally
+                    {
+                        // Set old ExclusionList back
+                        this.matchingDbController.SetClientsOnExclusionList(matchingDbDeletedClientIds);
+                    }
                 }
                 return true;
             }
