@@ -243,15 +243,15 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
 
                     // The hash is keyed by ID. It is filled first from the new entries to find
                     // what to remove, then rebuilt from what remains to find what to add.
-                    var filteredEntryHash = new Hashtable();
+                    var filteredEntryHash = new HashSet<string>();
                     foreach (var entry in filteredEntries)
                     {
-                        filteredEntryHash.Add(entry.ID, entry);
+                        filteredEntryHash.Add(entry.ID);
                     }
 
                     // ToList takes a snapshot, because removing items from the list while
                     // enumerating it would break the enumeration.
-                    foreach (var existingItem in _topicRulesFiltered.Where(existingItem => !filteredEntryHash.ContainsKey(existingItem.ID)).ToList())
+                    foreach (var existingItem in _topicRulesFiltered.Where(existingItem => !filteredEntryHash.Contains(existingItem.ID)).ToList())
                     {
                         _topicRulesFiltered.Remove(existingItem);
                     }
@@ -259,10 +259,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Association
                     filteredEntryHash.Clear();
                     foreach (var entry in _topicRulesFiltered)
                     {
-                        filteredEntryHash.Add(entry.ID, entry);
+                        filteredEntryHash.Add(entry.ID);
                     }
 
-                    foreach (var newEntry in filteredEntries.Where(newEntry => !filteredEntryHash.ContainsKey(newEntry.ID)))
+                    foreach (var newEntry in filteredEntries.Where(newEntry => !filteredEntryHash.Contains(newEntry.ID)))
                     {
                         _topicRulesFiltered.Add(newEntry);
                     }
