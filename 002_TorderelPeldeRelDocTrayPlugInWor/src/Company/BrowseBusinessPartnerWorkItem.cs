@@ -85,6 +85,8 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
         /// </summary>
         private bool cachedApplicationIdleServiceStatus;
 
+        private bool applicationIdleServiceDisabled;
+
         #endregion
 
         #region Properties
@@ -219,13 +221,15 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
         }
 
         /// <summary>
-        /// Writes back the cached Enabled value; does nothing when the service is unavailable.
+        /// Writes back the cached Enabled value; does nothing when the service is unavailable
+        /// or was not disabled by this work item.
         /// </summary>
         private void EnableApplicationIdleService()
         {
-            if (ApplicationIdleService == null)
+            if (ApplicationIdleService == null || !applicationIdleServiceDisabled)
                 return;
 
+            applicationIdleServiceDisabled = false;
             ApplicationIdleService.Enabled = cachedApplicationIdleServiceStatus;
         }
 
@@ -239,6 +243,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
                 return;
 
             cachedApplicationIdleServiceStatus = ApplicationIdleService.Enabled;
+            applicationIdleServiceDisabled = true;
             ApplicationIdleService.Enabled = false;
         }
 
