@@ -929,6 +929,26 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The mask's index data stored and restored again, as automation does after a change, keeps each notice
+        /// user once.</summary>
+        [TestMethod]
+        public void CompanyMaskRestoringItsStoredIndexDataKeepsEachNoticeUserOnce() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "trayco-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>" + string.Format(Company, string.Empty) + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var mask = CreateMask(new WorkItem());
+                mask.RestoreIndexData(new Dictionary<string, string> { { "IndexMask.Company", "1000" }, { "IndexMask.NoticeUsers", "Anna;Bernd" } });
+
+                mask.RestoreIndexData(mask.GetIndexDataAsDictionary(mask.StoreIndexData()));
+
+                CollectionAssert.AreEqual(new[] { "Anna", "Bernd" }, mask.SelectedNoticeUsers);
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
         /// <summary>Browsing the accounting system's partners of the chosen company (IRW stand-in's data file) takes the
         /// first supplier, missing in the DMS, over through the master-data transfer plug-in and selects it on the mask.</summary>
         [TestMethod]

@@ -991,13 +991,13 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.Company
                                 if (string.IsNullOrEmpty(indexDataItem.Value)) continue;
                                 SelectedDmsUser = indexDataItem.Value;
                                 break;
-                            // Notice users are appended to the existing list without clearing it
-                            // and without matching them against DmsUsers; a clean list needs a
-                            // prior clear, as CreateNewIndexData does.
+                            // Notice users replace the existing list and are taken without
+                            // matching them against DmsUsers.
                             case "IndexMask.NoticeUsers":
                                 string[] users = indexDataItem.Value != null
                                     ? indexDataItem.Value.Split(new[] {";"}, StringSplitOptions.RemoveEmptyEntries)
                                     : new string[0];
+                                SelectedNoticeUsers.Clear();
                                 for (int i = 0; i < users.Length; i++)
                                 {
                                     string user = users[i];
