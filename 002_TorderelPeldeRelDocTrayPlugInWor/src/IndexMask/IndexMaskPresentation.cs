@@ -1131,7 +1131,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                                         // synchronously before a non-empty value is assigned.
                                         if (!string.IsNullOrEmpty(item.Value) &&
                                             InstalledEnvironmentManager.GetInstalledEnvironment().IsPhantasyPro &&
-                                            !_lawfiles.IsLoaded)
+                                            !((LazyLoadCollection<IBrowseLawfile>)Lawfiles).IsLoaded)
                                         {
                                             _lawfiles.LoadFullList();
                                         }
@@ -1751,7 +1751,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                             }
 
                             if (InstalledEnvironmentManager.GetInstalledEnvironment().IsPhantasyPro &&
-                                !_lawfiles.IsLoaded)
+                                !((LazyLoadCollection<IBrowseLawfile>)Lawfiles).IsLoaded)
                             {
                                 _lawfiles.LoadFullList();
                             }
