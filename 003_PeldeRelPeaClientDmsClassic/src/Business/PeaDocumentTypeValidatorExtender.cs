@@ -75,6 +75,9 @@ namespace PeldeRel.Pea.Client.DmsClassic.Business
         {
             get
             {
+                AnalysedTopicRule = null;
+                AnalysedDocumentTypeName = null;
+
                 // The pattern match also excludes null, and objects of any other type fall through
                 // to valid without being checked.
                 if (IsPeaEnabled && ObjectToValidate is AnalyserData analyserData)
