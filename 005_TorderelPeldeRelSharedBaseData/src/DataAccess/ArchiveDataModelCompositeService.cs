@@ -142,7 +142,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataAccess
                 else
                 {
                     DmsRecorder.RecordError(
-                        DocumentCompositeServicesModule.ArchiveRead,
+                        DocumentCompositeServicesModule.ArchiveReadSingle,
                         "NO document-access for 'archive'!");
                     throw new DmsDataAccessException("NO document-access for 'archive'!");
                 }
