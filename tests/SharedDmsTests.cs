@@ -154,6 +154,14 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void AreaCompositeService_DeletesNothing_WhenNoAreaMatches()
+        {
+            var areas = CreateAccessService().AsDataModelAccess<IArea>();
+
+            Assert.AreEqual(0, areas.Delete(area => area.Identifier == 99));
+        }
+
+        [TestMethod]
         public void ClientConsistencyManager_ReplacesAllClientGuidsFromTheMappingXml()
         {
             var root = new WorkItem();

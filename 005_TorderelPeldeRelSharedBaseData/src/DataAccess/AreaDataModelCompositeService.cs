@@ -50,9 +50,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataAccess
                 }
                 else
                 {
-                    // Reached when any matched area has folders, and also when the filter matches
-                    // no areas at all, because the guard result then stays false. Both cases end
-                    // in the same NOT EMPTY exception.
+                    // Reached when any matched area has folders; this case ends in the NOT EMPTY
+                    // exception.
                     connectionHandler.RollbackTransaction();
                     DmsRecorder.RecordError(ArpDataModelCompositeServicesModule.AreaDelete, "cannot delete area(s) with filter because NOT EMPTY!");
                     throw new Interfaces.DmsDataAccessException("cannot delete area(s) with filter because NOT EMPTY!");
@@ -62,9 +61,9 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataAccess
 
         private bool GuardAreaChildren(Expression<Func<IArea, bool>> filterExpression)
         {
-            // Starts false, so the guard returns true only if at least one area was read and every
-            // area checked was empty.
-            var result = false;
+            // Starts true, so the guard returns true when no areas were read or every area checked
+            // was empty.
+            var result = true;
 
             if (filterExpression == null)
             {
