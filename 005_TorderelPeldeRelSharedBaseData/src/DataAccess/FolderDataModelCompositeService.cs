@@ -212,9 +212,9 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataAccess
         /// </returns>
         private bool GuardFolderChildren(Expression<Func<IFolder, bool>> filterExpression)
         {
-            // Starts false and is overwritten by each folder checked, so the result is the
+            // Starts true and is overwritten by each folder checked, so the result is the
             // emptiness of the last folder examined.
-            var empty = false;
+            var empty = true;
             if (filterExpression == null)
             {
                 throw new ArgumentNullException(nameof(filterExpression), "NO filter-expression given!");
