@@ -167,7 +167,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
             }
             finally
             {
-                dmsDocument.AsDmsDocumentInternal().ReadOnly = true;
+                if (dmsDocument != null)
+                    dmsDocument.AsDmsDocumentInternal().ReadOnly = true;
             }
 
             return dmsDocument;
@@ -228,7 +229,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
                     // Any failure in connecting, binding, reading or mapping is recorded and
                     // rethrown as a DmsDataAccessException that carries the statement text and the
                     // original exception. No partial list is returned.
-                    DmsRecorder.RecordError(DataModelManagerModule.Insert, ex);
+                    DmsRecorder.RecordError(DocumentDataModelManagersModule.ExecuteStatementWithParameters, ex);
                     throw new DmsDataAccessException(
                         $"ERROR while executing modified read '{sqlStatement}'", ex);
                 }
