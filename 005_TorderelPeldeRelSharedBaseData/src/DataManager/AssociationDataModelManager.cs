@@ -113,7 +113,10 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
             {
                 // The finally block sets ReadOnly back to true, so a document leaves this method
                 // with the flag set.
-                dmsDocument.AsDmsDocumentInternal().ReadOnly = true;
+                if (dmsDocument != null)
+                {
+                    dmsDocument.AsDmsDocumentInternal().ReadOnly = true;
+                }
             }
 
             return dmsDocument;
