@@ -451,7 +451,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
 				}
 				catch(Exception ex)
 				{
-					DmsRecorder.RecordError(DataModelManagerModule.Insert, ex);
+					DmsRecorder.RecordError(DataModelManagerModule.ExecuteScalar, ex);
 
 					throw new DmsDataAccessException("ERROR while executing scalar-operation '" + sqlStatement + "'", ex);
 				}
