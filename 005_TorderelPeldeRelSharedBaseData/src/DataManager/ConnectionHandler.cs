@@ -128,9 +128,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
                     // dispose of any uncommitted / not rolled-back transactions we started
                     if (TransactionBegunByThisHandler || SavePointExists)
                     {
-                        // After this handler commits or rolls back, the shared transaction is null
-                        // while the begun flag stays set, so this check stops Dispose from rolling
-                        // back a second time.
+                        // When no shared transaction is running any more, this check stops Dispose
+                        // from rolling back a second time.
                         if (SqlTransaction != null)
                         {
                             // A nested handler with a savepoint rolls back only to that savepoint;
@@ -222,6 +221,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
                     // starts a new transaction instead of adding a savepoint.
                     _sqlTransaction.Dispose();
                     _sqlTransaction = null;
+                    transactionBegunByThisHandler = false;
                 }
 
                 //make sure that an last savepoint isn't rolled back on dispose. Commit removes ALL Savepoints, so we clear it, too.
@@ -253,6 +253,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
                     // terminate the transaction
                     _sqlTransaction.Dispose();
                     _sqlTransaction = null;
+                    transactionBegunByThisHandler = false;
                 }
             }
         }
