@@ -33,7 +33,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
                 // Example: FROM [dbo].[N_KAMMER_EREIGNIS] with the condition ([EREIGNIS_AKTIV] =
                 // @P0) gives SELECT COUNT(*) FROM [dbo].[N_KAMMER_EREIGNIS] WHERE
                 // ([EREIGNIS_AKTIV] = @P0).
-                string lCompleteStatement = SelectCommand + " COUNT(*) " + FromClause + " WHERE " + WhereClause;
+                string lCompleteStatement = SelectCommand + " COUNT(*) " + FromClause +
+                    (string.IsNullOrWhiteSpace(WhereClause) ? string.Empty : " WHERE " + WhereClause);
 
                 // Without a manager the call is skipped, the result is null and the count stays 0.
                 object lResult = DataModelManager?.ExecuteScalar(lCompleteStatement, Parameters);
