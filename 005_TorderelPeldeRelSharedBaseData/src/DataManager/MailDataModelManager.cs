@@ -179,8 +179,10 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
             }
             finally
             {
-                // ReSharper disable once PossibleNullReferenceException
-                dto.AsDmsDocumentInternal().ReadOnly = true;
+                if (dto != null)
+                {
+                    dto.AsDmsDocumentInternal().ReadOnly = true;
+                }
             }
             return dto;
         }
