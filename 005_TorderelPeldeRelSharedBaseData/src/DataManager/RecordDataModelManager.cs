@@ -152,7 +152,10 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataManager
             }
             finally
             {
-                dmsDocument.AsDmsDocumentInternal().ReadOnly = true;
+                if (dmsDocument != null)
+                {
+                    dmsDocument.AsDmsDocumentInternal().ReadOnly = true;
+                }
             }
 
             return dmsDocument;
