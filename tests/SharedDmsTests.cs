@@ -162,6 +162,15 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void DataModelAccess_SearchesTheTextOfContainsAsItIs()
+        {
+            var access = CreateAccessService().AsDataModelAccess<IClientGroup>();
+
+            Assert.AreEqual("Sued", access.Read(group => group.Name.Contains("ue")).Single().Name);
+            Assert.AreEqual(0, access.Read(group => group.Name.Contains("ue_")).Count());
+        }
+
+        [TestMethod]
         public void ClientConsistencyManager_ReplacesAllClientGuidsFromTheMappingXml()
         {
             var root = new WorkItem();

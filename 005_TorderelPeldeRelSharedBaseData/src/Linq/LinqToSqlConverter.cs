@@ -116,7 +116,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Linq
                 {
                     whereCondition += " AND " + partialWhereClause;
                 }
-                else
+                else if (!string.IsNullOrEmpty(partialWhereClause))
                 {
                     whereCondition = partialWhereClause;
                 }
@@ -255,7 +255,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Linq
                 // NAME and two parameters already present writes ([NAME] LIKE @P2) and stores ab%.
                 string constantKey = string.Format("@P{0}", this._parameters.Count);
 
-                this._parameters.Add(constantKey, string.Format(CultureInfo.CurrentCulture, likeParameterFormat, rightValue));
+                this._parameters.Add(constantKey, string.Format(CultureInfo.CurrentCulture, likeParameterFormat, rightValue.Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]")));
                 this._whereClause.Append(" LIKE ");
                 this._whereClause.Append(constantKey);
             }
@@ -274,7 +274,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Linq
 
         /// <summary>
         /// Reads the LIKE search value from the first argument: either a literal constant, or a
-        /// field read by reflection from a captured constant object, as happens for a local
+        /// field or property read by reflection from a captured constant object, as happens for a local
         /// variable used in the lambda.
         /// </summary>
         private string ResolveNodeValue(MethodCallExpression methodNode)
@@ -296,6 +296,12 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Linq
                         FieldInfo fieldInfo = expression.Member as FieldInfo;
                         ConstantExpression constantExpression = (ConstantExpression)expression.Expression;
                         rightValue = Convert.ToString(fieldInfo.GetValue(constantExpression.Value));
+                    }
+                    else if (expression.Member as PropertyInfo != null)
+                    {
+                        PropertyInfo propertyInfo = expression.Member as PropertyInfo;
+                        ConstantExpression constantExpression = (ConstantExpression)expression.Expression;
+                        rightValue = Convert.ToString(propertyInfo.GetValue(constantExpression.Value, null));
                     }
                 }
                 else
