@@ -42,7 +42,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Mapping
             // The using block disposes the scope on every exit path, including an exception from
             // MapPhysicalData.
             using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.MappingOp,
-                                                                          DataModelMappingModule.Map, "ICompanyCostCentre"))
+                                                                          DataModelMappingModule.Map, "ICompanyCommodity"))
             {
                 MapPhysicalData(companyCommodity, physicalData);
                 recorderScope.RecordInformation("physical data mapped");

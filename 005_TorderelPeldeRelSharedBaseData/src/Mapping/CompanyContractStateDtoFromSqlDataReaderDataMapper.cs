@@ -39,7 +39,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Mapping
             }
 
             using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.MappingOp,
-                                                                          DataModelMappingModule.Map, "ICompanyCostCentre"))
+                                                                          DataModelMappingModule.Map, "ICompanyContractState"))
             {
                 MapPhysicalData(companyContractState, physicalData);
                 recorderScope.RecordInformation("physical data mapped");

@@ -42,7 +42,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Mapping
             // The scope is disposed at the end of the using block even when an exception leaves
             // it.
             using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.MappingOp,
-                                                                          DataModelMappingModule.Map, "ICompanyCostCentre"))
+                                                                          DataModelMappingModule.Map, "ICompanyIncident"))
             {
                 MapPhysicalData(companyIncident, physicalData);
                 recorderScope.RecordInformation("physical data mapped");

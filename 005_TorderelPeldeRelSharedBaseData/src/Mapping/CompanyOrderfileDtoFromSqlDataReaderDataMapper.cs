@@ -40,7 +40,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Mapping
             }
 
             using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.MappingOp,
-                                                                          DataModelMappingModule.Map, "ICompanyCostCentre"))
+                                                                          DataModelMappingModule.Map, "ICompanyOrderfile"))
             {
                 MapPhysicalData(companyOrderfile, physicalData);
                 // Runs only when MapPhysicalData returned without throwing.
