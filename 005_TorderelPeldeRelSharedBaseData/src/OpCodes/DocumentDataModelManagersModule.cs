@@ -132,17 +132,17 @@ namespace Torderel.PeldeRel.Shared.Base.Data.OpCodes
         /// <summary>
         ///  Code of mail read operation
         /// </summary>
-        public static readonly OPCode MailRead = Create(31);
+        public static readonly OPCode MailRead = Create(35);
 
         /// <summary>
         ///  Code of mail update operation
         /// </summary>
-        public static readonly OPCode MailUpdate = Create(32);
+        public static readonly OPCode MailUpdate = Create(36);
 
         /// <summary>
         ///  Code of mail insert operation
         /// </summary>
-        public static readonly OPCode MailInsert = Create(33);
+        public static readonly OPCode MailInsert = Create(37);
 
         /// <summary>
         ///  Code of mail delete operation
