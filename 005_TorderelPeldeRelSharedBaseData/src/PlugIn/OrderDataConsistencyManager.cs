@@ -465,7 +465,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.PlugIn
                     // The failure is recorded and rethrown wrapped with the case file number
                     // attached to the message.
                     DmsRecorder.RecordError(OrderDataConsistencyManagerModule.RefreshRelationToCaseFile, exception);
-                    throw new DmsDataAccessException("Error while refreshing redundant order data - number: {0}" + number, exception);
+                    throw new DmsDataAccessException("Error while refreshing redundant order data - number: " + number, exception);
                 }
             }
         }
