@@ -35,6 +35,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Services
         private const string MetadataResourceName = "Torderel.PeldeRel.Shared.Base.Data.PlugIn.Mapping.MappingMetadata.DmsDataMappingMetadata.xml";
 
         private static DmsDataMappingMetadata _mappingMetadata;
+        private static bool _mappingMetadataLoaded;
+        private static object _mappingMetadataLock;
 
         /// <summary>
         /// Keyed by master table, master column and related table; the value holds the related
@@ -141,11 +143,13 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Services
             {
                 if (_mappingMetadata == null)
                 {
-                    // The factory both assigns the field and returns the value; EnsureInitialized
-                    // then stores the returned value only if the field is still null.
+                    // EnsureInitialized runs the factory once under a lock and stores its result,
+                    // even when that result is null.
                     _mappingMetadata = LazyInitializer.EnsureInitialized(
                         ref _mappingMetadata,
-                            () => _mappingMetadata = DeserializeMappingMetadata());
+                            ref _mappingMetadataLoaded,
+                            ref _mappingMetadataLock,
+                            DeserializeMappingMetadata);
                 }
 
                 return _mappingMetadata;
@@ -235,10 +239,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Services
                             scope.RecordInformation("mappingMetadata = {0}", mappingMetadata != null ? "OK" : "<null>");
                         }
 
-                        // Fills the lookups only after the whole document is read. Add throws on
-                        // an existing key, so two relations with the same key stop loading at that
-                        // point. The catch below records the error, entries added before it stay
-                        // in place, and the metadata object read so far is still returned.
+                        // Fills the lookups only after the whole document is read. A relation with
+                        // an existing key replaces the earlier entry, so loading continues.
                         ConvertToDictionaryForRelatedInfos(mappingMetadata);
                         ConvertToDictionaryForMasterColumn(mappingMetadata);
                     }
@@ -270,7 +272,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Services
                     // of the related-infos key, so the master column can be found from the related
                     // side.
                     var key = MakeKeyForDestinationColumn(mapping.RelatedTable, mapping.RelatedColumn, mapping.MasterTable);
-                    TargetMasterColumns.Add(key, mapping.MasterColumn);
+                    TargetMasterColumns[key] = mapping.MasterColumn;
                 }
             }
         }
@@ -291,8 +293,8 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Services
                     // master-column loop stores the same field under C_D_A as B.
                     string key = MakeKeyForDestinationColumn(fieldMapping.MasterTable, fieldMapping.MasterColumn, fieldMapping.RelatedTable);
 
-                    TargetRelatedInfos
-                        .Add(key, new Tuple<string, string>(fieldMapping.RelatedColumn, fieldMapping.RelatedPropertyName));
+                    TargetRelatedInfos[key] =
+                        new Tuple<string, string>(fieldMapping.RelatedColumn, fieldMapping.RelatedPropertyName);
                 }
             }
         }
@@ -303,14 +305,15 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Services
 
         private static void EnsureValidMetadata()
         {
-            // Runs the same deserialization as the MappingMetadata property. Once the field holds
-            // a value, later calls do nothing, so the lookups are filled at most once per
-            // successful load.
+            // Runs the same deserialization as the MappingMetadata property. Once loading has
+            // run, later calls do nothing, so the lookups are filled at most once.
             if (_mappingMetadata == null)
             {
                 _mappingMetadata = LazyInitializer.EnsureInitialized(
                     ref _mappingMetadata,
-                        () => _mappingMetadata = DeserializeMappingMetadata());
+                        ref _mappingMetadataLoaded,
+                        ref _mappingMetadataLock,
+                        DeserializeMappingMetadata);
             }
         }
 
