@@ -64,7 +64,7 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
     {
       if (string.IsNullOrWhiteSpace(userName))
         return false;
-      ManagementObject serviceObject = new ManagementObject(new ManagementPath($"Win32_Service.Name='{this.ServiceName}'"));
+      using ManagementObject serviceObject = new ManagementObject(new ManagementPath($"Win32_Service.Name='{this.ServiceName}'"));
       return string.Compare($"{MigrationServiceManager.Domain}\\{userName}", serviceObject["startname"].ToString(), StringComparison.InvariantCultureIgnoreCase) == 0 && !MigrationServiceManager.HasUserPasswordChanged(userName, windowsServiceConfigurationTime);
     }
 
@@ -110,7 +110,9 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
       {
         // A user who is not found in the domain yields MaxValue, which counts as a changed
         // password, so the registration check fails.
-        return UserPrincipal.FindByIdentity(new PrincipalContext(ContextType.Domain), userName)?.LastPasswordSet ?? DateTime.MaxValue;
+        using PrincipalContext context = new PrincipalContext(ContextType.Domain);
+        using UserPrincipal? principal = UserPrincipal.FindByIdentity(context, userName);
+        return principal?.LastPasswordSet ?? DateTime.MaxValue;
       }
       catch (Exception ex) when (!ex.IsSystemException())
       {
