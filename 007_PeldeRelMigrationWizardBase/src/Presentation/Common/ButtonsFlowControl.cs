@@ -109,6 +109,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common
 			if (disposing)
 			{
 				// Disposes every control still in the panel together with this control.
+				DetachButtonEvents(this._buttons);
 				ClearButtonsFlowControlItems();
 				components?.Dispose();
 			}
@@ -158,7 +159,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common
 			switch (e.ListChangedType)
 			{
 			case ListChangedType.ItemAdded:
-				AddButton(Buttons[e.NewIndex]);
+				AddButton(Buttons[e.NewIndex], e.NewIndex);
 				break;
 
 			case ListChangedType.ItemDeleted:
@@ -171,6 +172,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common
 
 			case ListChangedType.Reset:
 				ClearButtonsFlowControlItems();
+				AddButtons(_buttons);
 				break;
 
 			default:
@@ -194,10 +196,10 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common
 
 			foreach (Control control in controls)
 			{
-				// for the buttons, detach the MouseClick handler:
+				// for the buttons, detach the Click handler:
 				if (control is TButton tButton)
 				{
-					tButton.MouseClick -= OnButtonClick;
+					tButton.Click -= OnButtonClick;
                 }
 
 				// dispose the button in any case:
