@@ -90,7 +90,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common
         // The inspection layout and bold caption are applied only when an image is set and are not
         // undone if it is cleared later. That layout reads the flows' visibility at this moment,
         // so assign ActionsButton and ActionsLinkLabel before CaptionImage.
-        if (_pictureBoxImage.Visible)
+        if (value != null)
         {
           SetControlOrientationForInspectionView();
           IsCaptionBold = true;
