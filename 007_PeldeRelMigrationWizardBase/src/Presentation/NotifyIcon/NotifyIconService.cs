@@ -62,6 +62,7 @@ public class NotifyIconService : INotifyIconService, IDisposable
                 }
             }
 
+            _notifyIcon?.ContextMenu?.Dispose();
             _notifyIcon?.Dispose();
         }
     }
