@@ -5,12 +5,13 @@
 using System.Drawing;
 
 using PeldeRel.Migration.Wizard.Base.Interface.BusinessObjects;
+using PeldeRel.Migration.Wizard.Base.Presentation.Common;
 
 namespace PeldeRel.Migration.Wizard.Base.Presentation.Waiting.ViewModels;
 /// <summary>
 /// Does view stuff. View Models are the direct source of information for the views.
 /// </summary>
-public class WaitingViewModel
+public class WaitingViewModel : ViewModelBase
 {
     /// <summary>
     /// Gets the configuration.
@@ -34,10 +35,12 @@ public class WaitingViewModel
     public void SetConfiguration(WaitingConfiguration waitingConfiguration)
     {
         // Reads both members directly from the argument, so a non-null configuration is expected;
-        // no change event is raised, so bound controls pick up the new values only when they next
-        // read the source.
+        // a change event is raised for each property so bound controls pick up the new values.
         Configuration = waitingConfiguration;
         WaitingText = waitingConfiguration.WaitingText;
         WaitingImage = waitingConfiguration.WaitingImage;
+        FirePropertyChanged(nameof(Configuration));
+        FirePropertyChanged(nameof(WaitingText));
+        FirePropertyChanged(nameof(WaitingImage));
     }
 }
