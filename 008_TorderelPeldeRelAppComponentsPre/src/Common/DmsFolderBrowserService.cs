@@ -34,16 +34,17 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Common
             {
                 // New folders cannot be created from the dialog, defaultPath only preselects a
                 // folder, and description is shown as the dialog's text.
-                var browserDialog = new System.Windows.Forms.FolderBrowserDialog
+                using (var browserDialog = new System.Windows.Forms.FolderBrowserDialog
                                        {
                                            ShowNewFolderButton = false,
                                            SelectedPath = defaultPath,
                                            Description = description
-                                       };
-                if (browserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                                       })
                 {
-                    ret = browserDialog.SelectedPath;
-                    browserDialog.Dispose();
+                    if (browserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        ret = browserDialog.SelectedPath;
+                    }
                 }
             }
             catch (Exception ex)
