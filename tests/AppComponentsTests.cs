@@ -228,6 +228,25 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        [Timeout(60000)]
+        public void CommandLineHelp_WithOnlyTheOrdersSelectable_ShowsTheArgumentsWithoutACombinationExample()
+        {
+            var root = new UIWorkItem();
+            root.Services.Add(Mock.Of<IMasterDataTransferEnvironmentService>(s => s.IsOrderTransferSelectable()));
+            using (var form = new Form())
+            {
+                var deck = new DeckWorkspace { Dock = DockStyle.Fill };
+                form.Controls.Add(deck);
+                form.Show();
+                new ContentManager(root).StartCommandLineHelp(deck);
+                Application.DoEvents();
+
+                Assert.IsFalse(deck.Controls.Find("LabelCombinationExample", true).Single().Visible);
+                Assert.IsTrue(deck.Controls.Find("LabelOrdersArgument", true).Single().Visible);
+            }
+        }
+
+        [TestMethod]
         public void WaitDialogInOwnThread_IsActiveFromShowUntilClose()
         {
             var manager = new WaitDialogManager();

@@ -146,6 +146,8 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer
                 // A new Random is created on each read, so repeated reads can show different
                 // pairs.
                 System.Random random = new System.Random();
+                // With fewer than two arguments no pair can be drawn, and the hint is hidden.
+                if (CombinableArguments.Count < 2) return string.Empty;
                 // Next excludes its upper bound, so these first draws take indices 0 to Count - 2;
                 // with three entries, i and j both start as 0 or 1.
                 int i = random.Next(0, CombinableArguments.Count - 1);
