@@ -653,6 +653,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer
                                    Controller.LogLinkPath);
                     // The link's range refers to character positions in the text set on the next
                     // line, so both must be taken from the same LogMessage value.
+                    LinkLabelLogMessage.Links.Clear();
                     LinkLabelLogMessage.Links.Add(link);
 
                     LinkLabelLogMessage.Text = Controller.LogMessage;
