@@ -712,6 +712,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.MultiIndexDial
             HierarchicalData = InitializeHierarchicalDataViewModel(hierarchy);
             if (HierarchicalData != null)
                 FillHierarchicalDataViewModel(HierarchicalData, hierarchy);
+            FirePropertyChanged(new[] { PropertyTreeOfPossibleValues });
         }
 
         /// <summary>
