@@ -138,6 +138,8 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.Microparts
                     return BackendService.ExecuteMultiIndexing(fields, new SyncProgress(progress.Report), token);
                 }, token).ContinueWith(run =>
                 {
+                    // The backend's work is done: the dialog's own close below is no close while indexing runs.
+                    _run = run;
                     Results = run.Status == TaskStatus.RanToCompletion ? run.Result : null;
                     if (run.Exception != null)
                     {

@@ -1785,8 +1785,12 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.MultiIndexDial
                 // get current grid-row from grid-selection
                 GridRow gridRow = GetGridRowFromSelection( e.Selection );
 
+                // forget the previous row and disable its actions until a data row is selected
+                this.CurrentSelectedValueField = null;
+                EnableResultFieldAction( false );
+
                 // Group-by rows, disabled (hidden) rows and empty selections enable nothing and
-                // leave CurrentSelectedValueField as it was.
+                // leave CurrentSelectedValueField empty.
                 if ( gridRow != null &&
                     gridRow.Activation != Activation.Disabled )
                 {
@@ -2018,6 +2022,9 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.MultiIndexDial
             // when multi-index-thread is running and fully indexing ==> then ask user if really wanted to cancel close-action
             if ( this.Controller.IsMultiIndexingRunning() )
             {
+                // keep the form open; it is closed below only after the user agrees
+                e.Cancel = true;
+
                 // window-caption
                 String caption;
                 // The hosting form's caption is used when there is one; otherwise the caption text
