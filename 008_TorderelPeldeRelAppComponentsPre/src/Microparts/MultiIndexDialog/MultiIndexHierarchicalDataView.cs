@@ -196,15 +196,16 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.MultiIndexDial
                     var gridRow = selection.Rows[0];
                     if (gridRow != null && gridRow.BindedObject != null)
                     {
-                        // A row whose bound object is not a data item leaves the previous
-                        // selection and OK state unchanged. A missing row or bound object, a
-                        // non-grid selection or null arguments clear the selection instead.
+                        // A row whose bound object is not a data item clears the selection, as
+                        // do a missing row or bound object, a non-grid selection or null arguments.
                         if (gridRow.BindedObject is MultiIndexHierarchicalDataItem itemSelected)
                         {
                             CurrentSelection = itemSelected;
                             buttonOk.Enabled = true;
                             return;
                         }
+                        ResetSelectionInfo();
+                        return;
                     }
                     else
                     {
