@@ -433,12 +433,14 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
 			// OnDialogEnded first!
 			this.Controller.OnDialogHasEnded(Shared.Interfaces.NoteDialogResult.DialogCanceled);
 			this.Result = Shared.Interfaces.NoteDialogResult.DialogCanceled;
+			this.AttachControlEvents(false);
+			this.AttachParentClosing(false);
 			this.DoDialogClose();
 		}
 		
 		private void OnParentFormClosing(object sender, global::System.ComponentModel.CancelEventArgs e)
 		{
-			// Catches every close that did not go through OK, such as the window's close box.
+			// Catches every close that did not go through OK or cancel, such as the window's close box.
 			if (this.Result == Shared.Interfaces.NoteDialogResult.DialogCanceled)
 			{
 				this.Controller.OnDialogHasEnded(Shared.Interfaces.NoteDialogResult.DialogCanceled);
@@ -453,7 +455,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
 		{
 			try
 			{
-				if (this.StampInserted == false)
+				if (this.StampInserted == false && this.textBoxNote.ReadOnly == false)
 				{
 					this.StampInserted = true;
 
