@@ -157,8 +157,14 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
 
       // StartNotePrinting returns only after Print has run every page, so EndNotePrinting can then
       // clear the state and dispose the font and document.
-      StartNotePrinting(number, subject, note);
-      EndNotePrinting();
+      try
+      {
+        StartNotePrinting(number, subject, note);
+      }
+      finally
+      {
+        EndNotePrinting();
+      }
     }
     private void StartNotePrinting(string number, string subject, string note)
     {
@@ -234,7 +240,11 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
 
     private void PreparePrinting(PrintPageEventArgs e)
     {
-      PrintFont = new Font(new FontFamily("Segoe UI"), DefaultFontSize);
+      if (PrintFont != null)
+      {
+        PrintFont.Dispose();
+      }
+      PrintFont = new Font("Segoe UI", DefaultFontSize);
       // LineHeight is the font height on this page's Graphics rounded up, so 17.3 becomes 18; it
       // spaces the info rows and the paragraph gaps.
       LineHeight = (int)Math.Ceiling(PrintFont.GetHeight(e.Graphics));
@@ -328,7 +338,8 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
         // if measured height smaller then task region
         // means all text in current box could printed
         // else need next box - set has more pages true
-        if (sizeOfText.Height < size.Height)
+        // the first line of a page is always drawn, so a line taller than a page cannot stall
+        if (sizeOfText.Height < size.Height || i == CurrentIndex)
         {
           // The line is drawn wrapped inside a rectangle sized by its measurement, so a long line
           // takes several rows and CurrentY advances by its full height.
