@@ -1558,6 +1558,8 @@ namespace Torderel.PeldeRel.AppComponents.Presentation
                 // leaves the counter unchanged.
                 if (this.WaitForm != null && !this.WaitForm.IsClosed)
                 {
+                    bool alreadyCounted = this.closeRequested;
+
                     // Once Shown has run, closing is sent to the form's thread, and the caller
                     // waits until CloseForm returns.
                     if (this.SyncContextWaitForm != null)
@@ -1589,9 +1591,12 @@ namespace Torderel.PeldeRel.AppComponents.Presentation
                         this.closeRequested = true;
                     }
 
-                    // Lowered on both routes, so a deferred close counts as ended at the time of
-                    // the request, before the form actually closes.
-                    WaitingDialogInstanceCounter--;
+                    // Lowered once per dialog on either route, so a deferred close counts as ended
+                    // at the time of the request, before the form actually closes.
+                    if (!alreadyCounted)
+                    {
+                        WaitingDialogInstanceCounter--;
+                    }
                 }    
             }
         }
