@@ -120,6 +120,8 @@ namespace Torderel.PeldeRel.AppComponents.Presentation
                 Torderel.Framework.ResourceDataModel.IResourceDataManager attachedResourceData = ((WorkItem)this.parentWorkItem).Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>();
 
                 pictureBoxWaitSymbol.Image = (Image)attachedResourceData.Get<Bitmap>(@"Feedback.ModalDialogWorking_Image");
+
+                ((WorkItem)this.parentWorkItem).Terminated += OnParentWorkItemTerminated;
             }
 
             this.scaledFormSize = this.Size;
@@ -468,7 +470,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation
 
                     if (!showCancelButton)
                     {
-                        formHeight -= panelProgressBarSub.Bottom - buttonCancel.Top;
+                        formHeight -= buttonCancel.Top - panelProgressBarSub.Bottom;
                     }
                 }
                 break;
@@ -539,7 +541,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation
             if (showSubProgressText && progressStyle == ProgressStyle.None)
             {
                 subStatusTextLocation = new Point(textBoxSubStatusText.Location.X, 
-                                                  progressBarLocation.Y);
+                                                  progressBarLocation.IsEmpty ? panelProgressBar.Location.Y : progressBarLocation.Y);
             }
             else if (statusTextDifference > 0)
             {
