@@ -112,7 +112,7 @@ namespace PeldeRel.Pea.MatchingData.Data
 
 				// ExecuteScalar yields null when the command returns no result set or no rows, and
 				// that is reported as -1.
-				if (queryResult == null)
+				if (queryResult == null || queryResult == DBNull.Value)
 				{
 					return -1;
 				}
@@ -124,6 +124,7 @@ namespace PeldeRel.Pea.MatchingData.Data
 				// SQL errors are traced and reported as -1, the same value as "no result", so
 				// callers cannot tell the two apart.
 				Tracer.Error(Namespace.TraceCategory, sqlDb);
+				sqlCommand.Connection?.Close();
 				return -1;
 			}
 		}
