@@ -262,7 +262,7 @@ namespace PeldeRel.Pea.Diag.Presentation
 
         private void SetLifetimeStateSmartfixFailure()
         {
-            pictureBoxSystemState.Image = ImageSystemFailure;
+            pictureBoxSystemState.Image = ImageFailure;
             labelLifeTimeState.Text = resourceDataManager.Get<string>("PeldeRel.Pea.Diag.SmartfixFailure_Text", "PeldeRel.Pea.Diag.Resources");
         }
 
