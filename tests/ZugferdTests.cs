@@ -80,6 +80,13 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void CiiInvoiceWithoutTaxTotal_IsMappedWhole_AndPassesTheLegalCheck() {
+            var block = output["cii-invoice-without-tax-total.xml"];
+            StringAssert.Contains(block, "Invoice Number: RE-2026-0816");
+            StringAssert.Contains(block, "Legal check (§14): True");
+        }
+
+        [TestMethod]
         public void UblInvoice_IsTransformedToTheInternalCii_AndTwoCandidateCompaniesGiveNoMatch() {
             var block = output["ubl-invoice.xml"];
             StringAssert.Contains(block, "Invoice Number: UBL-4711");

@@ -149,9 +149,8 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 if (settlement != null && settlement.SpecifiedTradeSettlementHeaderMonetarySummation != null)
                 {
                     // GetMonetarySummation reads index 0 of GrandTotalAmount, TaxBasisTotalAmount
-                    // and TaxTotalAmount. If any of those arrays is null or empty, the exception
-                    // goes to the outer catch and later sections, including the lines, are not
-                    // mapped.
+                    // and TaxTotalAmount. If any of those arrays is null or empty, that total is
+                    // left null and mapping goes on with the later sections.
                     retObject.MonetarySummation = GetMonetarySummation(settlement.SpecifiedTradeSettlementHeaderMonetarySummation, globalCurrencyCode);
                 }
 
@@ -469,10 +468,10 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 AllowanceTotalAmount = GetAmount(summation.AllowanceTotalAmount, globalCurrencyCode),
                 ChargeTotalAmount = GetAmount(summation.ChargeTotalAmount, globalCurrencyCode),
                 DuePayableAmount = GetAmount(summation.DuePayableAmount, globalCurrencyCode),
-                GrandTotalAmount = GetAmount(summation.GrandTotalAmount[0], globalCurrencyCode),
+                GrandTotalAmount = summation.GrandTotalAmount == null || summation.GrandTotalAmount.Length == 0 ? null : GetAmount(summation.GrandTotalAmount[0], globalCurrencyCode),
                 LineTotalAmount = GetAmount(summation.LineTotalAmount, globalCurrencyCode),
-                TaxBasisTotalAmount = GetAmount(summation.TaxBasisTotalAmount[0], globalCurrencyCode),
-                TaxTotalAmount = GetAmount(summation.TaxTotalAmount[0], globalCurrencyCode),
+                TaxBasisTotalAmount = summation.TaxBasisTotalAmount == null || summation.TaxBasisTotalAmount.Length == 0 ? null : GetAmount(summation.TaxBasisTotalAmount[0], globalCurrencyCode),
+                TaxTotalAmount = summation.TaxTotalAmount == null || summation.TaxTotalAmount.Length == 0 ? null : GetAmount(summation.TaxTotalAmount[0], globalCurrencyCode),
                 TotalPrepaidAmount = GetAmount(summation.TotalPrepaidAmount, globalCurrencyCode)
             };
         }
