@@ -140,13 +140,13 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
 
                 // The header totals are mapped again here as a full summation; the Amount set
                 // above holds only the grand total.
-                if (headerTradeSettlement.SpecifiedTradeSettlementHeaderMonetarySummation != null)
+                if (headerTradeSettlement?.SpecifiedTradeSettlementHeaderMonetarySummation != null)
                 {
                     invoice.MonetarySummation = GetMonetarySummation(headerTradeSettlement.SpecifiedTradeSettlementHeaderMonetarySummation, globalInvoiceCurreny);
                 }
 
                 // Only the first tax entry of the header is mapped; see GetTradeTax.
-                if (headerTradeSettlement.ApplicableTradeTax != null)
+                if (headerTradeSettlement?.ApplicableTradeTax != null)
                 {
                     invoice.TradeTax = GetTradeTax(headerTradeSettlement.ApplicableTradeTax);
                 }
