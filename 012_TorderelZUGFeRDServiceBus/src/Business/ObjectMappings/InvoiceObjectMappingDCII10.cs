@@ -310,6 +310,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                     profile = Profile.Basic;
                     break;
                 case "comfort":
+                case "2017":
                     profile = Profile.Comfort;
                     break;
                 case "extended":

@@ -280,6 +280,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                             break;
 
                         case "comfort":
+                        case "2017":
                             profile = Torderel.ZUGFeRD.Interface.BusinessObjects.Profile.Comfort;
                             break;
 

@@ -162,14 +162,14 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                         invoice.DocumentType = GetDocumentType(deserializedObject.ExchangedDocument);
                     }
 
-                    if (applicableTradeSettlement.SpecifiedTradeSettlementHeaderMonetarySummation != null)
+                    if (applicableTradeSettlement != null && applicableTradeSettlement.SpecifiedTradeSettlementHeaderMonetarySummation != null)
                     {
                         // The header currency is passed so that every total without a currencyID
                         // inherits it.
                         invoice.MonetarySummation = GetMonetarySummation(applicableTradeSettlement.SpecifiedTradeSettlementHeaderMonetarySummation, globalInvoiceCurreny);
                     }
 
-                    if (applicableTradeSettlement.ApplicableTradeTax != null)
+                    if (applicableTradeSettlement != null && applicableTradeSettlement.ApplicableTradeTax != null)
                     {
                         // Only the first header tax entry is mapped; further tax breakdowns in the
                         // array are ignored.
@@ -308,6 +308,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                                     profile = Profile.Basic;
                                     break;
                                 case "comfort":
+                                case "2017":
                                     profile = Profile.Comfort;
                                     break;
                                 case "extended":
@@ -475,8 +476,8 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 DuePayableAmount = GetAmount(summation.DuePayableAmount, globalCurrencyCode),
                 GrandTotalAmount = GetAmount(summation.GrandTotalAmount[0], globalCurrencyCode),
                 LineTotalAmount = GetAmount(summation.LineTotalAmount, globalCurrencyCode),
-                TaxBasisTotalAmount = GetAmount(summation.TaxBasisTotalAmount[0], globalCurrencyCode),
-                TaxTotalAmount = GetAmount(summation.TaxTotalAmount[0], globalCurrencyCode),
+                TaxBasisTotalAmount = summation.TaxBasisTotalAmount == null ? null : GetAmount(summation.TaxBasisTotalAmount[0], globalCurrencyCode),
+                TaxTotalAmount = summation.TaxTotalAmount == null ? null : GetAmount(summation.TaxTotalAmount[0], globalCurrencyCode),
                 TotalPrepaidAmount = GetAmount(summation.TotalPrepaidAmount, globalCurrencyCode)
             };
         }
