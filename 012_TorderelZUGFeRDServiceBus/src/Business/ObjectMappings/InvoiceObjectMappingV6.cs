@@ -3,8 +3,8 @@
  * GetObject walks the header, settlement, agreement and line items in a fixed order and hands each
  * sub-structure to a small static helper, most of which return null for absent input. Only the
  * first element of repeated collections is used for agreements, payment terms, payment means,
- * taxes, notes and price allowances. Failures are logged through Tracer rather than thrown:
- * GetObject, GetDate, GetTradePrice and GetLineItem each catch exceptions and return a default, a
+ * taxes, notes and price allowances. Failures are logged through Tracer. GetObject rethrows after
+ * logging; GetDate, GetTradePrice and GetLineItem each catch exceptions and return a default, a
  * partly filled object or null.
  */
 using System;
@@ -23,8 +23,8 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
     {
         /// <summary>
         /// Builds the result step by step inside one try block. An exception stops mapping at that
-        /// step, and the caller still receives the invoice with every field assigned before it;
-        /// nothing is rethrown. Profile and Number are set before the transaction check, so even a
+        /// step; the exception is logged and rethrown to the caller. Profile and Number are set
+        /// before the transaction check, so even a
         /// document without a trade transaction yields those two values.
         /// </summary>
         public static Invoice GetObject(InvoiceType deserializedObject)
@@ -98,10 +98,9 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                     invoice.OccurenceDate = DateTime.MinValue;
                 }
 
-                // From here on, elements are read without null checks. If the currency code, the
-                // first agreement or a party name is absent, the NullReferenceException is caught
-                // below, and the remaining fields (DocumentType, summation, tax and lines) stay
-                // unset.
+                // From here on, most elements are read without null checks. If the currency code,
+                // the first agreement or a party name is absent, the NullReferenceException is
+                // logged below and rethrown to the caller.
                 invoice.Currency = transaction.ApplicableSupplyChainTradeSettlement.InvoiceCurrencyCode.Value;
                 // Buyer and seller both come from the first trade agreement only. Their IBANs come
                 // from the settlement's first payment means: the payer account for the buyer and
@@ -126,7 +125,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 invoice.DocumentType = new DocumentType
                 {
                     TypeId = int.Parse(deserializedObject.HeaderExchangedDocument.TypeCode.Value),
-                    Name = deserializedObject.HeaderExchangedDocument.Name[0].Value,
+                    Name = deserializedObject.HeaderExchangedDocument.Name != null && deserializedObject.HeaderExchangedDocument.Name.Length > 0 && deserializedObject.HeaderExchangedDocument.Name[0] != null ? deserializedObject.HeaderExchangedDocument.Name[0].Value : null,
                 };
 
                 // Reached only after DocumentType was set. Its TypeCode went through int.Parse, so
@@ -184,6 +183,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 // details.
                 Tracer.Error(Namespace.TraceCategory, "Error while generating business object");
                 Tracer.ErrorException(Namespace.TraceCategory, e);
+                throw;
             }
 
             return invoice;
@@ -360,8 +360,9 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
         }
 
         /// <summary>
-        /// Only the first address line is kept. A missing line, postcode, city or country element
-        /// throws NullReferenceException to the caller, where GetObject's catch ends the mapping.
+        /// Only the first address line is kept. A missing line, postcode or city leaves that field
+        /// null. A missing country element throws NullReferenceException to the caller, where
+        /// GetObject's catch ends the mapping.
         /// </summary>
         private static Address GetAddress(TradeAddressType addressType)
         {
@@ -372,9 +373,9 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
 
             return new Address
             {
-                Street = addressType.LineOne.Value,
-                Postcode = addressType.PostcodeCode.Value,
-                City = addressType.CityName.Value,
+                Street = addressType.LineOne != null ? addressType.LineOne.Value : null,
+                Postcode = addressType.PostcodeCode != null ? addressType.PostcodeCode.Value : null,
+                City = addressType.CityName != null ? addressType.CityName.Value : null,
                 CountryId = addressType.CountryID.Value,
             };
         }
