@@ -233,7 +233,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
             {
                 // Splits on comma, space and hyphen and drops empty pieces; e.g. "Muster-Bau GmbH"
                 // yields "Muster", "Bau" and "GmbH".
-                var split = adresseeName.Split(new[] { ',', ' ', '-' }, StringSplitOptions.RemoveEmptyEntries);
+                var split = (adresseeName ?? string.Empty).Split(new[] { ',', ' ', '-' }, StringSplitOptions.RemoveEmptyEntries);
 
                 var adresseeFilterComponents = string.Empty;
                 foreach (var adresseeNameFilterParameter in split)
@@ -288,6 +288,11 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
         {
             using (this.benchmarkTraceService.TraceScope("FilterCompaniesByStartOfIban"))
             {
+                if (string.IsNullOrWhiteSpace(iban) || iban.Length < 5)
+                {
+                    return companies;
+                }
+
                 var ibanFilterParameter = iban.Substring(0, iban.Length - 5) + "%";
                 var filterExpression = GetFilterExpression(FILTER_FINANCIAL_ACCOUNT_LIKE, companies, ibanFilterParameter);
                 var foundCompanies = this.GetCompaniesByFilter(BROWSE_FINANCIALACCOUNT_COMPANY, filterExpression, BROWSE_FINANCIALACCOUNT_COMPANY);
@@ -411,7 +416,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
 
             for (var i = 0; i < filterParams.Length; i++)
             {
-                escapedParams[i] = SecurityElement.Escape(filterParams[i].ToString());
+                escapedParams[i] = SecurityElement.Escape(filterParams[i]?.ToString() ?? string.Empty);
             }
 
             // Placeholders {0} to {n} in the template take the parameters in the order given.
@@ -720,8 +725,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
         }
 
         /// <summary>
-        /// Returns null when Buyer is missing; the name step splits this value without checking it
-        /// first.
+        /// Returns null when Buyer is missing; the name step treats that value as an empty name.
         /// </summary>
         private static string GetAdresseeName(Invoice plainInvoice)
         {
