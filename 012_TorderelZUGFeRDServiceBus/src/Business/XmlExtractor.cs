@@ -73,6 +73,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
                 if (string.IsNullOrWhiteSpace(pdfMetaData))
                 {
                     Tracer.Information(Namespace.TraceCategory, "No MetaData could be extracted");
+                    pdf.Dispose();
                     return false;
                 }
 
