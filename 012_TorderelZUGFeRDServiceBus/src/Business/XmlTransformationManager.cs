@@ -111,9 +111,6 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
                 // Only null counts as failure; an empty output file yields an empty string and
                 // therefore true.
                 var result = Transform(transformSteps) != null;
-                // The stylesheet streams were opened in ChainTransformSteps and belong to the
-                // steps, so they are closed here after the run.
-                transformSteps.ToList().ForEach(ts => ts.XslFile?.Dispose());
                 scope.Done();
                 return result;
             }
@@ -293,15 +290,23 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
 
             using var scope = new TraceScope(OpCodes.XmlTransformationManagerModule.ChainTransformSteps, $"{nameof(inputFile)}, {nameof(xslFiles)} #{xslFiles.Length}, {nameof(outputFile)}", Array.Empty<int>());
             var result = new List<TransformStep>();
-            for (var i = 0; i < xslFiles.Length; i++)
+            try
             {
-                var transformStep = new TransformStep
+                for (var i = 0; i < xslFiles.Length; i++)
                 {
-                    SourceFile = i == 0 ? inputFile : result[i - 1].TargetFile,
-                    XslFile = GetXslFileStream(xslFiles[i]),
-                    TargetFile = i == xslFiles.Length - 1 ? outputFile : GetTempFilePath()
-                };
-                result.Add(transformStep);
+                    var transformStep = new TransformStep
+                    {
+                        SourceFile = i == 0 ? inputFile : result[i - 1].TargetFile,
+                        XslFile = GetXslFileStream(xslFiles[i]),
+                        TargetFile = i == xslFiles.Length - 1 ? outputFile : GetTempFilePath()
+                    };
+                    result.Add(transformStep);
+                }
+            }
+            catch
+            {
+                result.ForEach(ts => ts.XslFile?.Dispose());
+                throw;
             }
 
             scope.Done();
@@ -434,6 +439,11 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
             }
             finally
             {
+                foreach (var transformStep in transformSteps)
+                {
+                    transformStep.XslFile?.Dispose();
+                }
+
                 DeleteTempFiles();
             }
         }
