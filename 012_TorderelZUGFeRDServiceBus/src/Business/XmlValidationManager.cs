@@ -104,7 +104,8 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
             var evidence = XmlSecureResolver.CreateEvidenceForUrl(new FileInfo(absolutePathToXsd).DirectoryName);
             var xmlResolver = new XmlSecureResolver(new XmlUrlResolver(), evidence);
             settings.Schemas.XmlResolver = xmlResolver;
-            using (var xsdReader = XmlReader.Create(new FileStream(absolutePathToXsd, FileMode.Open, FileAccess.Read), settings, absolutePathToXsd))
+            using (var xsdStream = new FileStream(absolutePathToXsd, FileMode.Open, FileAccess.Read))
+            using (var xsdReader = XmlReader.Create(xsdStream, settings, absolutePathToXsd))
             {
                 settings.Schemas.Add(null, xsdReader);
             }
