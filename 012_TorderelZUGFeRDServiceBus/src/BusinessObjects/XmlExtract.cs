@@ -175,7 +175,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.BusinessObjects
                         result.DocumentFileName = reader.ReadElementContentAsString();
                     }
 
-                    if (result.ConformanceLevel == null && startElementName == (result.Prefix + ":" + ConformanceLevelTag))
+                    if (result.ConformanceLevel == null && reader.NodeType == XmlNodeType.Element && reader.Name == (result.Prefix + ":" + ConformanceLevelTag))
                     {
                         result.ConformanceLevel = reader.ReadElementContentAsString();
                     }
