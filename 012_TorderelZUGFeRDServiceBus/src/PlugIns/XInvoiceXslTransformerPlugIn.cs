@@ -88,7 +88,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.PlugIns
             // paths themselves.
             using (var scope = new TraceScope(
                 XInvoiceXslTransformerPlugInModule.ExecuteXslt,
-                $"{nameof(inputFile)}, {nameof(xslFiles)} #{xslFiles.Length}, {nameof(outputFile)}"
+                $"{nameof(inputFile)}, {nameof(xslFiles)} #{xslFiles?.Length}, {nameof(outputFile)}"
                 ))
             {
                 try
