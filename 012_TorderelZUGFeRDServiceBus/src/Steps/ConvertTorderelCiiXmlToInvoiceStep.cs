@@ -77,8 +77,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Steps
             {
                 Invoice invoice = new Invoice();
 
-                // A Version matching no case leaves the new empty Invoice in place, which still
-                // goes through the test-invoice check and is marked Success.
+                // A Version matching no case returns an error Invoice without conversion.
                 switch (invoiceXml.Version)
                 {
                     case "urn:ferd:crossindustrydocument:invoice:1p0":
@@ -91,6 +90,10 @@ namespace Torderel.ZUGFeRD.ServiceBus.Steps
                     case "urn:cen.eu:en16931:2017#conformant#urn:torderel.de:1p0:dcii":
                         invoice = this.ConvertFromTorderelCii(invoiceXml);
                         break;
+
+                    default:
+                        Tracer.Information(Namespace.TraceCategory, "Keine Objekt-Generierung möglich, unbekannte Version: " + invoiceXml.Version);
+                        return new Invoice { ResultType = ResultType.Error, ResultMessage = "Unbekannte Version: " + invoiceXml.Version };
                 }
                 if (invoice.IsTestInvoice)
                 {
