@@ -50,8 +50,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Steps
                     InvoiceInfo xmlInvoiceInfo = GetInvoiceInfoByFileType(info);
 
                     // Null means either a reported failure, or a cause that adds nothing to the
-                    // result: an extension other than .xml or .pdf, or a missing ZUGFeRD scenario
-                    // document.
+                    // result: an extension other than .xml or .pdf.
                     if (xmlInvoiceInfo == null)
                     {
                         traceEvent.Done();
@@ -242,10 +241,11 @@ namespace Torderel.ZUGFeRD.ServiceBus.Steps
 
                     var scenarioXmlDocument = xmlExtractor.GetScenarioXmlDocument(Path.Combine("Zugferd", "scenarios.xml"));
 
-                    // Unlike the XML path, a missing ZUGFeRD scenario document returns null
-                    // without adding a failure to the result.
+                    // As on the XML path, a missing ZUGFeRD scenario document is reported as a
+                    // failure before returning null.
                     if (scenarioXmlDocument == null)
                     {
+                        ReturnFailure("Die Scenario Xml wurde nicht gefunden.", "No Scenario XML found");
                         traceEvent.Done();
                         return null;
                     }
