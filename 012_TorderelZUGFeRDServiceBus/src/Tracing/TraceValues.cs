@@ -466,6 +466,12 @@ namespace Torderel.ZUGFeRD.ServiceBus.Tracing
                     {
                         assemblyPlugins.ForEach(plugIn =>
                         {
+                            if (plugIn.PlugInAssembly.IsDynamic || string.IsNullOrEmpty(plugIn.PlugInAssembly.Location))
+                            {
+                                bld.AppendFormat(AssemblyPlugInTraceLineFormat, "?", plugIn.PlugInName, plugIn.PlugInAssembly.FullName);
+                                bld.AppendLine();
+                                return;
+                            }
                             var fi = new FileInfo(plugIn.PlugInAssembly.Location);
                             bld.AppendFormat(AssemblyPlugInTraceLineFormat, fi.Length / 1024, plugIn.PlugInName, plugIn.PlugInAssembly.Location);
                             bld.AppendLine();
