@@ -149,6 +149,45 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>Two offline test mailbox folders whose metadata names no file do not stop the read: each counts as an
+        /// error, and the mailbox's other document still comes into the import folder.</summary>
+        [TestMethod]
+        public void DivaDataProviderReportsMailboxDocumentsWithoutFileAndReadsTheOthers() {
+            var samples = new[] { "a", "b", "c" }.Select(n => Path.Combine(OfflineTestHelper.TestResourcesDirectoryPath, "Diva2_" + n + Guid.NewGuid().ToString("N"))).ToArray();
+            var inbox = Path.Combine(Path.GetTempPath(), "diva-in-" + Guid.NewGuid().ToString("N"));
+            var createdRoot = !Directory.Exists(OfflineTestHelper.TestResourcesDirectoryPath);
+            try {
+                foreach (var sample in samples) {
+                    Directory.CreateDirectory(sample);
+                    File.WriteAllText(Path.Combine(sample, "metatData.json"), "{\"tax-type\":\"ESt\",\"type\":\"Bescheid\",\"year\":2025,\"master-client-number\":\"10001\"}");
+                }
+                File.WriteAllText(Path.Combine(samples[2], "metatData.json"),
+                    "{\"tax-type\":\"ESt\",\"type\":\"Bescheid\",\"year\":2025,\"master-client-number\":\"10001\",\"date\":\"2026-03-01\",\"filename\":\"Bescheid.pdf\"}");
+                File.WriteAllBytes(Path.Combine(samples[2], "Bescheid.pdf"), new byte[] { 37, 80, 68, 70, 45 });
+                var root = new WorkItem();
+                var folders = new Mock<IImportFolderManager>();
+                folders.Setup(f => f.ImportFolders).Returns(new List<ImportFolderDefinition> { new ImportFolderDefinition { Path = inbox } });
+                root.Services.Add(folders.Object);
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Dokumentekorb.Communication.Diva2.Business");
+
+                var result = root.Services.Get<IDivaDataProviderExtender>(true).ProvideData(null);
+
+                Assert.AreEqual("Bescheid.pdf", Path.GetFileName(result.TransferredFiles.Single()));
+                Assert.AreEqual(2, result.Errors.Count(e => e.EndsWith(" has no file.", StringComparison.Ordinal)), string.Join("; ", result.Errors));
+            }
+            finally {
+                foreach (var sample in samples) {
+                    Directory.Delete(sample, true);
+                }
+                if (createdRoot) {
+                    Directory.Delete(OfflineTestHelper.TestResourcesDirectoryPath, true);
+                }
+                if (Directory.Exists(inbox)) {
+                    Directory.Delete(inbox, true);
+                }
+            }
+        }
+
         /// <summary>The Diva2 data provider reads the offline test mailbox (a Diva2_* folder with metatData.json and the
         /// file it names) into the tray's import folder.</summary>
         [TestMethod]

@@ -117,8 +117,11 @@ namespace Torderel.Tax.Diva2.Basis.Interface
                 Diva2DocumentMetaData diva2DocumentMetaData = OfflineTestHelper.ReadMetadataTestResources(path);
                 DocumentMetadata documentMetadata = Convert(diva2DocumentMetaData);
                 taxDocument.Metadata = documentMetadata;
+                // The document is identified by a new Guid generated for each scan, not by
+                // anything stored with the sample.
+                taxDocument.Id = Guid.NewGuid();
                 // Without a file name no content can be located, so the document keeps its
-                // metadata but neither its Id nor its Content is set.
+                // metadata and Id but no Content.
                 if (string.IsNullOrWhiteSpace(documentMetadata.FileName))      
                 {
                     Tracer.Error(Namespace.TraceCategory, "OfflineTestMode - Metadata has no FileName: " + path);
@@ -126,10 +129,6 @@ namespace Torderel.Tax.Diva2.Basis.Interface
                 else
                 {
                     string fileWithPath = System.IO.Path.Combine(path, documentMetadata.FileName);
-
-                    // The document is identified by a new Guid generated for each scan, not by
-                    // anything stored with the sample.
-                    taxDocument.Id = Guid.NewGuid();
                     taxDocument.Content = OfflineTestHelper.ReadDocumentTestResourcesAsStream(fileWithPath);
                 }
 
