@@ -52,16 +52,17 @@ namespace PeldeRel.Dokumentekorb.Communication.Diva2.Business.Utilities
 							result = configManager.Read<PresentationSettings>();
 							break;
 						default:
-							// This exception is caught by the filter below unless it is flagged as
-							// a system exception, so callers normally receive null instead.
+							// This exception is logged by the handler below and then passed on to
+							// the caller.
 							throw new NotSupportedException("current setting not supported");
 					}
 				}
 				catch (Exception ex) when (!DocTrayExceptionHelper.IsSystemException(ex))
 				{
-					// Configuration read failures also end here; the method then returns null, and
-					// HttpClientManager wraps that null without further checks.
+					// Configuration read failures also end here; they are logged and then passed
+					// on to the caller.
 					Tracer.ErrorException(Namespace.TraceCategory, ex);
+					throw;
 				}
 
 				Tracer.SetMethodReturnValue(methodTrace, result);
