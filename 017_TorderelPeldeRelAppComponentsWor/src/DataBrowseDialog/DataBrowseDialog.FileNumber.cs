@@ -263,6 +263,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                         if (tmpCnt > 0 && tmpCnt <= ContextInfo.CountThreshold)
                         {
                             scope.RecordInformation($"file number count > 0 and < {tmpCnt} - updating grid");
+                            UpdateDataCountMessage(tmpCnt);
                             tmpList = pFileNumberReader.ReadBrowseFileNumbers(filter);
                         }
                         else if (tmpCnt > ContextInfo.CountThreshold)
