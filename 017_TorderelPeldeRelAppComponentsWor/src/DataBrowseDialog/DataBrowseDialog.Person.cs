@@ -264,6 +264,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                         if (tmpCnt > 0 && tmpCnt <= ContextInfo.CountThreshold)
                         {
                             scope.RecordInformation($"person count > 0 and < {tmpCnt} - updating grid");
+                            UpdateDataCountMessage(tmpCnt);
                             tmpList = pPersonReader.ReadBrowsePersons(filter);
                         }
                         else if (tmpCnt > ContextInfo.CountThreshold)
