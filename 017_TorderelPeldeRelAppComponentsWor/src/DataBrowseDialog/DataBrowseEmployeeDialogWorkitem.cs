@@ -275,6 +275,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                   if (count > 0 && count <= ContextInfo.CountThreshold)
                   {
                      _.RecordInformation($"Employee count > 0 and < {count} - updating grid");
+                     UpdateDataCountMessage(count);
                      // Without a FilterDto the unfiltered overload is used, so employees of all
                      // clients are searched.
                      if (ContextInfo.FilterDto != null)
