@@ -261,6 +261,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                   if (count > 0 && count <= ContextInfo.CountThreshold)
                   {
                      _.RecordInformation($"kammerEvent count > 0 and < {count} - updating grid");
+                     UpdateDataCountMessage(count);
                      browseEventList = eventReader.ReadBrowseEvents(filter);
                   }
 
