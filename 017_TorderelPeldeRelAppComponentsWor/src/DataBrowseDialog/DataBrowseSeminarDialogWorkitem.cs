@@ -238,6 +238,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
 						if (seminarCount > 0 && seminarCount <= ContextInfo.CountThreshold)
 						{
 							recorderScope.RecordInformation($"seminar count > 0 and < {seminarCount} - updating grid");
+							UpdateDataCountMessage(seminarCount);
 							seminarBrowseList = dataBrowseSeminarReader.ReadBrowseSeminars(filter);
 						}
 						else if (seminarCount > ContextInfo.CountThreshold)
