@@ -294,7 +294,7 @@ namespace PeldeRel.Extensions.Scanning.Presentation
 
         /// <summary>
         /// The button's own DialogResult already set OK before this handler runs; the finally block
-        /// below overwrites it with OK or Cancel depending on the scan result.
+        /// below keeps OK when a document was scanned and otherwise resets it to None, so the form stays open.
         /// </summary>
         void CmdOkClick(object sender, EventArgs e)
         {
@@ -312,7 +312,7 @@ namespace PeldeRel.Extensions.Scanning.Presentation
                 if (!this.FillScanPropertiesFromDialog(out scanProperties))
                 {
                     // Leaving here still runs the finally block, so with no scanned document the
-                    // controls are re-enabled and DialogResult becomes Cancel.
+                    // controls are re-enabled and the form stays open.
                     return;
                 }
 
@@ -335,7 +335,7 @@ namespace PeldeRel.Extensions.Scanning.Presentation
             {
                 // HasDocumentScanned alone decides the outcome: true stores the settings and
                 // returns OK, anything else, including an exception or a missing ScanProcessing,
-                // re-enables the controls and returns Cancel.
+                // re-enables the controls and keeps the form open.
                 if (this.ScanProcessing != null && this.ScanProcessing.ScanResult.HasDocumentScanned)
                 {
                    this.AcquireFinished();
@@ -343,7 +343,7 @@ namespace PeldeRel.Extensions.Scanning.Presentation
                 else
                 {
                     this.AcquireCanceled();
-                    this.DialogResult = DialogResult.Cancel;
+                    this.DialogResult = DialogResult.None;
                 }
                 Tracer.Verbose(Namespace.TraceCategory, "<-- Scaneinstellung::cmdOK_Click");
             }
@@ -763,14 +763,17 @@ namespace PeldeRel.Extensions.Scanning.Presentation
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 if (key == null)
                 {
-                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings);
+                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings)?.Close();
                     key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 }
 
-                if (key != null)
+                using (key)
                 {
-                    key.SetValue(RegValueScanSource, currentScanSourceName);
-                    key.Close();
+                    if (key != null)
+                    {
+                        key.SetValue(RegValueScanSource, currentScanSourceName);
+                        key.Close();
+                    }
                 }
             }
             catch (Exception ex)
@@ -798,20 +801,23 @@ namespace PeldeRel.Extensions.Scanning.Presentation
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 if (key == null)
                 {
-                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings);
+                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings)?.Close();
                     key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 }
 
-                if (key != null)
+                using (key)
                 {
-                    // A missing value gives null, and source stays empty.
-                    object oSource = key.GetValue(RegValueScanSource);
-                    if (oSource != null)
+                    if (key != null)
                     {
-                        source = oSource.ToString();
-                    }
+                        // A missing value gives null, and source stays empty.
+                        object oSource = key.GetValue(RegValueScanSource);
+                        if (oSource != null)
+                        {
+                            source = oSource.ToString();
+                        }
 
-                    key.Close();
+                        key.Close();
+                    }
                 }
             }
             catch (Exception ex)
@@ -842,27 +848,30 @@ namespace PeldeRel.Extensions.Scanning.Presentation
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 if (key == null)
                 {
-                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings);
+                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings)?.Close();
                     key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 }
 
-                if (key != null)
+                using (key)
                 {
-                    object oRegKey = key.GetValue(RegValueScanSettings);
-                    if (oRegKey == null)
+                    if (key != null)
                     {
-                        // On first use the default is written into the registry so the value
-                        // exists from then on.
-                        key.SetValue(RegValueScanSettings, RegValueScanSettingsDefaultValue);
-                    }
-                    else
-                    {
-                        // The stored value is used as a string; only its first seven characters
-                        // are read by InitScanDialog, and longer values are not shortened.
-                        strRegKey = (string)oRegKey;
-                    }
+                        object oRegKey = key.GetValue(RegValueScanSettings);
+                        if (oRegKey == null)
+                        {
+                            // On first use the default is written into the registry so the value
+                            // exists from then on.
+                            key.SetValue(RegValueScanSettings, RegValueScanSettingsDefaultValue);
+                        }
+                        else
+                        {
+                            // The stored value is used as a string; only its first seven characters
+                            // are read by InitScanDialog, and longer values are not shortened.
+                            strRegKey = (string)oRegKey;
+                        }
 
-                    key.Close();
+                        key.Close();
+                    }
                 }
 
                 if (string.IsNullOrEmpty(strRegKey))
@@ -905,14 +914,17 @@ namespace PeldeRel.Extensions.Scanning.Presentation
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 if (key == null)
                 {
-                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings);
+                    Registry.CurrentUser.CreateSubKey(RegScanUserSettings)?.Close();
                     key = Registry.CurrentUser.OpenSubKey(RegScanUserSettings, true);
                 }
 
-                if (key != null)
+                using (key)
                 {
-                    key.SetValue(RegValueScanSettings, strRegKey);
-                    key.Close();
+                    if (key != null)
+                    {
+                        key.SetValue(RegValueScanSettings, strRegKey);
+                        key.Close();
+                    }
                 }
             }
             catch (Exception ex)
