@@ -92,7 +92,7 @@ namespace PeldeRel.Extensions.Scanning.Workflow
             using (Tracer.TraceMethod(Level.Info, PeldeRel.Extensions.Scanning.Namespace.TraceCategory, this))
             {
                 string workingDirectory = this.GetDokumentenkorbApplicationPath();
-                string scanModuleFile = Path.Combine(workingDirectory, "Dokumentenkorb.exe");
+                string scanModuleFile = workingDirectory != null ? Path.Combine(workingDirectory, "Dokumentenkorb.exe") : "Dokumentenkorb.exe";
                 var startInfo = new ProcessStartInfo(scanModuleFile);
                 startInfo.WorkingDirectory = workingDirectory;
 
