@@ -91,19 +91,19 @@ namespace PeldeRel.Extensions.Scanning.Workflow
             IComponent comp = environmentManager.GetComponent("K0005102");
             Guard.ArgumentNotNull(comp, "component");
             IResourceDataManager resourceDataManager = this.workItem.Services.Get<IResourceDataManager>(true);
-            // Created outside the try block: if it throws, no dialog exists, and the exception
-            // reaches the caller instead of the error dialog.
-            IScanProcessing scanProcessing = CreateScanProcessing(comp);
-
             // get path of lexinform
             IComponent compLexinform = environmentManager.GetComponent(LexConPro);
             string pathHelp = string.Empty;
             // When the help component is not successfully installed, the dialog gets an empty help
             // path.
-            if (compLexinform.IsSuccessfullyInstalled())
+            if (compLexinform != null && compLexinform.IsSuccessfullyInstalled())
             {
                 pathHelp = compLexinform.ProgPath;
             }
+
+            // Created outside the try block: if it throws, no dialog exists, and the exception
+            // reaches the caller instead of the error dialog.
+            IScanProcessing scanProcessing = CreateScanProcessing(comp);
 
             bool docAdded = false;
             Scaneinstellung scaneinstellung = null;
