@@ -84,7 +84,7 @@ namespace Torderel.DocumentViewer.ApplicationServer
                 using (var dispatchedTraceScope = new DispatchedTraceScope(OpCodes.ApplicationServerModule.ApplicationServer,
                     $"parameter: {nameof(parameter)}"))
                 {
-                    TraceNewProcessInitialized(dispatchedTraceScope, timeOutSpan, loggingConfigFullPath, clientProcessId);
+                    TraceNewProcessInitialized(dispatchedTraceScope, timeOut, loggingConfigFullPath, clientProcessId);
                 }
             }
 
