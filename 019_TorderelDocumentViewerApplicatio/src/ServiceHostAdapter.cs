@@ -1,7 +1,8 @@
 /*
- * Wraps a WCF ServiceHost for TService. Start builds the host once, rewriting every configured
- * endpoint so its address ends in the connection id, and then opens it. Stop closes the host and
- * falls back to Abort. IsRunning mirrors these calls rather than reading the host's own state.
+ * Wraps a WCF ServiceHost for TService. Start builds the host (again after Stop), rewriting every
+ * configured endpoint so its address ends in the connection id, and then opens it. Stop closes
+ * the host and falls back to Abort. IsRunning mirrors these calls rather than reading the host's
+ * own state.
  */
 using System;
 using System.ServiceModel;
@@ -55,8 +56,9 @@ namespace Torderel.DocumentViewer.ApplicationServer
                 dispatchedTraceScope.TraceInfo("Try to create and open service host with id: " + connectionId);
             }
 
-            // An existing host is reused, so a repeated Start keeps the first connection id.
-            if (Host == null)
+            // An existing host that is not closed or faulted is reused, so a repeated Start keeps the
+            // first connection id.
+            if (Host == null || Host.State == CommunicationState.Closed || Host.State == CommunicationState.Faulted)
             {
                 Host = CreateServiceHost(connectionId);
             }
