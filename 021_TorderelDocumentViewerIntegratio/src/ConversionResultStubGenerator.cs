@@ -15,7 +15,7 @@ namespace Torderel.DocumentViewer.Integration.Test
         {
             byte[] bytes;
             string path = TestDataFileManager.GetFullPath("i-can-has-cheezburger.jpg");
-            using (FileStream myFileStream = new FileStream(path, FileMode.Open))
+            using (FileStream myFileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 // The array is sized from the stream length so that it can take the whole file in
                 // one Read call.
