@@ -57,7 +57,9 @@ namespace Torderel.DocumentViewer.Integration.Test.Converting
         [TestMethod]
         public void If_Converting_A_Image_To_Jpeg___ConvertToImage_Of_ImageConverterServiceClient_Was_Called_And_Service_Is_Not_Stopped()
         {
+#if LAUNCH_DEBUGGER
             Debugger.Launch();
+#endif
             // A ConvertParameter with an empty PageParameter, which is enough for the stubbed
             // conversion call.
             var convertParameter = new IConverterService.ConvertParameter
