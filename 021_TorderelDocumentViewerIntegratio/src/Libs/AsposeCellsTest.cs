@@ -69,8 +69,10 @@ namespace Torderel.DocumentViewer.Integration.Test.Libs
                 File.Move(temp, tempPdf);
                 try
                 {
-                    var workbook = new Aspose.Cells.Workbook(excelTestFile);
-                    workbook.Save(tempPdf, new Aspose.Cells.PdfSaveOptions());
+                    using (var workbook = new Aspose.Cells.Workbook(excelTestFile))
+                    {
+                        workbook.Save(tempPdf, new Aspose.Cells.PdfSaveOptions());
+                    }
 
                     using (var converter = new AsposeExcelConverterAdapter(excelTestFile))
                     {
