@@ -1,13 +1,14 @@
 /*
  * Wraps a TraceScope so that code running in the background can record errors, text and return
- * values and then have the scope ended through a dispatcher. Dispose does not end the scope
- * itself: it posts Done and Dispose at Loaded priority to Dispatcher.CurrentDispatcher, which is
- * the calling thread's dispatcher and is created if the thread has none. The scope therefore
+ * values and then have the scope ended through a dispatcher. Dispose posts Done and Dispose at
+ * Loaded priority to the calling thread's existing dispatcher, or runs them at once if the thread
+ * has none. When posted, the scope
  * closes only when that thread processes its dispatcher queue. Done is skipped when the scope is
  * in an error state.
  */
 using System;
 using System.Diagnostics.CodeAnalysis;
+using System.Threading;
 using System.Windows.Threading;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 
@@ -98,7 +99,8 @@ namespace Torderel.DocumentViewer.Contracts.RealTimeTracing
                 // BeginInvoke returns at once. Loaded priority ranks below Render, DataBind and
                 // Normal, so work already queued at those levels runs first. The lambda holds this
                 // instance and its scope until it runs.
-                Dispatcher.CurrentDispatcher.BeginInvoke( DispatcherPriority.Loaded, new Action( () =>
+                Dispatcher dispatcher = Dispatcher.FromThread( Thread.CurrentThread );
+                Action complete = new Action( () =>
                     {
                         // After TraceError puts the scope in an error state, it is only disposed
                         // and not marked done.
@@ -108,7 +110,15 @@ namespace Torderel.DocumentViewer.Contracts.RealTimeTracing
                         }
 
                         traceScope.Dispose();
-                    } ) );
+                    } );
+                if (dispatcher != null)
+                {
+                    dispatcher.BeginInvoke( DispatcherPriority.Loaded, complete );
+                }
+                else
+                {
+                    complete();
+                }
             }
 
             isDisposed = true;
