@@ -211,6 +211,25 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void SwitchPeldeRelPro_Activate_EnablesTheDapNotificationsWithTheirValuesUnexpanded() {
+            const string infos = @"SOFTWARE\WOW6432Node\DATEVeG\Components\K0005161\Versions\1.0\AdditionalInfos";
+            using (var key = Registry.LocalMachine.CreateSubKey(infos + @"\CCInfo.disabled")) {
+                key.SetValue("Path", @"%STANDIN_PRINTERS_DIR%\CC", RegistryValueKind.ExpandString);
+            }
+            try {
+                Switch(Pro, "/activate");
+
+                Assert.IsFalse(Exists(Registry.LocalMachine, infos + @"\CCInfo.disabled"));
+                using (var key = Registry.LocalMachine.OpenSubKey(infos + @"\CCInfo")) {
+                    Assert.AreEqual(@"%STANDIN_PRINTERS_DIR%\CC", key.GetValue("Path", null, RegistryValueOptions.DoNotExpandEnvironmentNames));
+                    Assert.AreEqual(RegistryValueKind.ExpandString, key.GetValueKind("Path"));
+                }
+            } finally {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\WOW6432Node\DATEVeG", false);
+            }
+        }
+
+        [TestMethod]
         public void SwitchPeldeRelPro_AddInsFail_StopsWithSwitchExceptionBeforeTom() {
             WriteComponents(missing: "K0005161");
 

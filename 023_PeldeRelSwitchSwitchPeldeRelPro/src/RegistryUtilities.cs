@@ -42,10 +42,13 @@ namespace PeldeRel.Switch.SwitchPeldeRelPro
         {
             // CreateSubKey also opens an existing key, so copied values merge into a target that
             // already exists.
-            using (var newKey = key.CreateSubKey(newKeyName))
+            // Read access is enough for the source because it is only read.
+            using (var sourceKey = key.OpenSubKey(keyNameToCopy))
             {
-                // Read access is enough for the source because it is only read.
-                using (var sourceKey = key.OpenSubKey(keyNameToCopy))
+                if (sourceKey == null)
+                    return false;
+
+                using (var newKey = key.CreateSubKey(newKeyName))
                 {
                     CopyKeyRecursivly(sourceKey, newKey);
 
@@ -62,7 +65,7 @@ namespace PeldeRel.Switch.SwitchPeldeRelPro
             // Copy values
             foreach (var valueName in sourceKey.GetValueNames())
             {
-                var value = sourceKey.GetValue(valueName);
+                var value = sourceKey.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                 // The kind is read separately so that SetValue writes the same registry type.
                 var kind = sourceKey.GetValueKind(valueName);
 
