@@ -36,8 +36,11 @@ namespace PeldeRel.Recognition.ServiceContracts
         {
             // Messages raised while reading the schema are ignored. An unknown resource name gives
             // a null stream, which the reader rejects.
-            return XmlSchema.Read(new XmlTextReader(
-                Assembly.GetExecutingAssembly().GetManifestResourceStream(nameSpaceToResourceStream)), (sender, args) => { });
+            using (Stream xsdStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(nameSpaceToResourceStream))
+            using (var xsdReader = new XmlTextReader(xsdStream))
+            {
+                return XmlSchema.Read(xsdReader, (sender, args) => { });
+            }
         }
     }
 }
