@@ -76,6 +76,7 @@ namespace PeldeRel.Migration.Wizard.Business
             {
                 UnsubscribeFromTopics();
                 DisposeMessaging();
+                _messagingObserver.MessageReceived -= OnMessageReceived;
             }
         }
 

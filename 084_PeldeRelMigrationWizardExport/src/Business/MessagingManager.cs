@@ -51,6 +51,7 @@ namespace PeldeRel.Migration.Wizard.Export.Business
                 // DisposeMessaging finds nothing left and disposes nothing twice.
                 UnsubscribeFromTopics();
                 DisposeMessaging();
+                _messagingObserver.MessageReceived -= OnMessageReceived;
             }
         }
 
