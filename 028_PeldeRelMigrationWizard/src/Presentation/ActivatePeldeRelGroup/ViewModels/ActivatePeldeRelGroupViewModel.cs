@@ -131,7 +131,10 @@ namespace PeldeRel.Migration.Wizard.Presentation.ActivatePeldeRelGroup.ViewModel
 			ButtonCancelVisible = Configuration.MachineActivationStates.All(x => x.State != ActivationState.Finished);
 
 			UpdateMachineStates();
-			FirePropertyChanged(HeadlineText);
+			FirePropertyChanged(nameof(HeadlineText));
+			FirePropertyChanged(nameof(InstructionText));
+			FirePropertyChanged(nameof(InstructionVisible));
+			FirePropertyChanged(nameof(ButtonCancelVisible));
             }
 
 		private void UpdateMachineStates()

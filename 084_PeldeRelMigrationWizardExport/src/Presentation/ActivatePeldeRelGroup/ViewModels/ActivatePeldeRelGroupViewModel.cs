@@ -136,7 +136,10 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ActivatePeldeRelGroup.Vi
             this.ButtonCancelVisible = Configuration.MachineActivationStates.All(x => x.State != ActivationState.Finished);
             this.UpdateMachineStates();
 
-            this.FirePropertyChanged(this.HeadlineText);
+            this.FirePropertyChanged(nameof(this.HeadlineText));
+            this.FirePropertyChanged(nameof(this.InstructionText));
+            this.FirePropertyChanged(nameof(this.InstructionVisible));
+            this.FirePropertyChanged(nameof(this.ButtonCancelVisible));
         }
 
         private void UpdateMachineStates()
