@@ -891,6 +891,44 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>028 (area mapping): a further report of the engine without classic area 7 leaves one row on the
+        /// area-mapping page, that of area 8 ("Personal") on the area the engine holds (62).</summary>
+        [TestMethod]
+        public void AreaMappingPageShowsOnlyTheRemainingAreaWhenAReportDropsOne()
+        {
+            var wizard = WizardWithService();
+            var service = new Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService>();
+            var requirements = RequirementsOfTheEngine(wizard, service);
+            requirements.UpdateReport();
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.AreaMappingWorkItem>();
+            var view = (PeldeRel.Migration.Wizard.Presentation.AreaConfiguration.AreaMappingView)page.SmartPart.PlatformObject;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                var pushed = false;
+                view.Controller.AreaMappingViewModel.PropertyChanged += (sender, e) => pushed |= e.PropertyName == "IsCaseFileColumnVisible";
+
+                var report = service.Object.GetRequirementsReport();
+                report.AreaMappingConfiguration.AreasDmsClassic.RemoveAt(0);
+                report.AreaMappingConfiguration.AreaMappings.RemoveAt(0);
+                requirements.UpdateReport();
+                var until = DateTime.UtcNow.AddMinutes(1);
+                while (!pushed && DateTime.UtcNow < until)
+                {
+                    Application.DoEvents();
+                }
+
+                Application.DoEvents();
+                var list = Find<PeldeRel.Migration.Wizard.Presentation.AreaConfiguration.AreaMappingListControl>(view).Single();
+                var labels = Find<PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel>(list).Where(l => l.Visible).Select(l => l.Text).ToArray();
+                CollectionAssert.Contains(labels, "Personal");
+                CollectionAssert.DoesNotContain(labels, "Vertraege");
+                CollectionAssert.AreEqual(new object[] { 62 }, Find<Torderel.Framework.Windows.Controls.XGridComboBox>(list).Where(c => c.Visible).Select(c => c.SelectedValue).ToArray());
+            }
+        }
+
         /// <summary>028 (hints): the hints page shows the six hints the engine reports, ticked, in a panel that scrolls
         /// to those below the page's height.</summary>
         [TestMethod]

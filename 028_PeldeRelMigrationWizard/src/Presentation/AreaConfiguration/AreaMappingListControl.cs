@@ -224,6 +224,8 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
 
                 row.DmsClassicAreaIdLabel?.Dispose();
                 row.DmsClassicLabel?.Dispose();
+                row.DocumentsClientRelated?.Label?.Dispose();
+                row.DocumentsCaseFileRelated?.Label?.Dispose();
                 DisposeCreatedComboBox(row.DocumentsClientRelated);
                 DisposeCreatedComboBox(row.DocumentsCaseFileRelated);
             }
@@ -246,7 +248,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
             // All row and control changes are batched so the panel lays out once at the end.
             _tableLayoutPanelAreaMapping.SuspendLayout();
 
-            if (AreaMappings == null)
+            if (_areaMappings == null)
             {
                 ResetAreaMappingTable();
                 _tableLayoutPanelAreaMapping.ResumeLayout();
@@ -266,18 +268,42 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
             foreach (AreaMapping areaMapping in AreaMappings)
             {
                 currentRow++;
-                // An existing row at this index is reused, and only its two choice cells are
-                // reconfigured from the new mapping.
+                // An existing row at this index is reused and reconfigured from the new mapping.
                 if (!_rows.TryGetValue(currentRow, out AreaMappingListControlRow row))
                 {
                     row = CreateRow(currentRow, areaMapping);
                 }
                 UpdateRow(row, areaMapping);
             }
+
+            foreach (KeyValuePair<int, AreaMappingListControlRow> entry in _rows)
+            {
+                if (entry.Key > currentRow)
+                {
+                    RemoveRowControls(entry.Value);
+                }
+            }
+        }
+
+        private void RemoveRowControls(AreaMappingListControlRow row)
+        {
+            _tableLayoutPanelAreaMapping.Controls.Remove(row.DmsClassicAreaIdLabel);
+            _tableLayoutPanelAreaMapping.Controls.Remove(row.DmsClassicLabel);
+            _tableLayoutPanelAreaMapping.Controls.Remove(row.DocumentsClientRelated.ComboBox);
+            _tableLayoutPanelAreaMapping.Controls.Remove(row.DocumentsClientRelated.Label);
+            _tableLayoutPanelAreaMapping.Controls.Remove(row.DocumentsCaseFileRelated.ComboBox);
+            _tableLayoutPanelAreaMapping.Controls.Remove(row.DocumentsCaseFileRelated.Label);
         }
 
         private void UpdateRow(AreaMappingListControlRow row, AreaMapping areaMapping)
         {
+            AreaClassic areaClassic = _areasDmsClassic[areaMapping.AreaDmsClassic];
+            row.DmsClassicAreaIdLabel.Text = $"{areaClassic.Id}";
+            row.DmsClassicLabel.Text = areaClassic.Name;
+            row.DocumentsClientRelated.DataSource = AreasDocumentsClientRelated[areaClassic.Guid];
+            row.DocumentsCaseFileRelated.DataSource = AreasDocumentsCaseFileRelated[areaClassic.Guid];
+            _tableLayoutPanelAreaMapping.Controls.Add(row.DmsClassicAreaIdLabel, 0, row.DocumentsClientRelated.Row);
+            _tableLayoutPanelAreaMapping.Controls.Add(row.DmsClassicLabel, 1, row.DocumentsClientRelated.Row);
             ConfigureComboBox(row.DocumentsClientRelated, areaMapping.DocumentsClientRelated);
             ConfigureComboBox(row.DocumentsCaseFileRelated, areaMapping.DocumentsCaseFileRelated);
         }
@@ -432,12 +458,12 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
         /// </summary>
         private void ConfigureComboBox(AreaMappingListControlCell cell, AreaMappingChoice areaMappingChoice)
         {
-            if (cell.ComboBox.Visible != areaMappingChoice.Visible)
+            if (cell.ComboBox.Visible != areaMappingChoice.Visible || !areaMappingChoice.Visible)
             {
                 cell.ComboBox.Visible = areaMappingChoice.Visible;
             }
             
-            if (!(cell.ComboBox.Visible))
+            if (!(areaMappingChoice.Visible))
             {
                 // A hidden client choice always gets the placeholder. A hidden case-file choice
                 // gets one only while the case-file column is visible; otherwise the cell stays
@@ -452,13 +478,13 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
             
             // For a visible choice, the placeholder is swapped back out and the combo box is
             // returned to its fixed position.
-            if (cell.ComboBox.Visible)
+            if (areaMappingChoice.Visible)
             {
                 _tableLayoutPanelAreaMapping.Controls.Remove(cell.Label);
                 _tableLayoutPanelAreaMapping.Controls.Add(cell.ComboBox, cell.Column, cell.Row);
             }
             
-            if (!(cell.ComboBox.Visible))
+            if (!(areaMappingChoice.Visible))
             {
                 return;
             }
