@@ -102,7 +102,11 @@ namespace PeldeRel.Migration.Wizard.Presentation.ConfigureMigration
                 _checkBoxConfirmation.CheckedChanged -= OnCheckBoxCheckedChanged;
                 _radioButtonMigrationWithoutBreaks.CheckedChanged -= OnRadioButtonMigrationWithoutBreaksCheckedChanged;
                 _radioButtonMigrationWithBreaks.CheckedChanged -= OnRadioButtonMigrationWithBreaksCheckedChanged;
-                _xmlLabelNoConfigurationDuringMigration.LinkClicked -= Controller.OnLinkClicked;
+                if (Controller != null)
+                {
+                    _xmlLabelNoConfigurationDuringMigration.LinkClicked -= Controller.OnLinkClicked;
+                }
+
                 components?.Dispose();
             }
 

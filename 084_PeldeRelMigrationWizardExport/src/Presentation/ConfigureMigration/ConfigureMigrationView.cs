@@ -103,7 +103,11 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ConfigureMigration
                 _checkBoxConfirmation.CheckedChanged -= OnCheckBoxCheckedChanged;
                 _radioButtonMigrationWithoutBreaks.CheckedChanged -= OnRadioButtonMigrationWithoutBreaksCheckedChanged;
                 _radioButtonMigrationWithBreaks.CheckedChanged -= OnRadioButtonMigrationWithBreaksCheckedChanged;
-                _xmlLabelNoConfigurationDuringMigration.LinkClicked -= Controller.OnLinkClicked;
+                if (Controller != null)
+                {
+                    _xmlLabelNoConfigurationDuringMigration.LinkClicked -= Controller.OnLinkClicked;
+                }
+
                 components?.Dispose();
             }
 
