@@ -199,7 +199,10 @@ public partial class DataQualityView : UserControl
         {
             _roundedButtonOpenDqTool.Click -= Controller.OnOpenDqToolClicked;
             _roundedButtonUpdateDataQuality.Click -= Controller.OnUpdateDataQualityClicked;
-            _xmlLabelDataQualityDetailsManualDataClearing.LinkClicked -= Controller.OnLinkClicked;
+            if (_xmlLabelDataQualityDetailsManualDataClearing != null)
+            {
+                _xmlLabelDataQualityDetailsManualDataClearing.LinkClicked -= Controller.OnLinkClicked;
+            }
             _xmlLabelInstruction.LinkClicked -= Controller.OnLinkClicked;
             // The designer container is disposed here, because this override replaces the one the
             // designer usually generates.
