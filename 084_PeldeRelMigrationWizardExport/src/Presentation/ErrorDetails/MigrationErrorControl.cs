@@ -46,7 +46,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ErrorDetails
 
         private void FireLinkClicked(string linkText)
         {
-            if (LinkClicked != null)
+            if (LinkClicked != null && this.UiMigrationError != null)
             {
                 // ErrorType is read from the current item at click time, not when the row was
                 // created.
@@ -86,7 +86,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ErrorDetails
         {
             // The button reuses the link event and sends ButtonActionKey as the link text.
             // Subscribers can tell a button click from a link only by that text.
-            FireLinkClicked(UiMigrationError.ButtonActionKey);
+            FireLinkClicked(UiMigrationError?.ButtonActionKey);
         }
 
         #region Vom Komponenten-Designer generierter Code
