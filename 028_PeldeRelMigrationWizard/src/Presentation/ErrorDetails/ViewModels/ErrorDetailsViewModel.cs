@@ -241,7 +241,11 @@ namespace PeldeRel.Migration.Wizard.Presentation.ErrorDetails.ViewModels
                 // With excluded documents hidden, an error type with no remaining documents gets
                 // no row; for example All 5 and Excluded 5 give 0, so it is skipped.
                 if (!_errorDetailsViewConfiguration.ShowExcludedDocuments && errorItemDetail.All - errorItemDetail.Excluded <= 0)
+                {
+                    var hiddenRow = UiMigrationErrors.FirstOrDefault(x => x.ErrorType == errorItemDetail.ErrorType);
+                    if (hiddenRow != null) UiMigrationErrors.Remove(hiddenRow);
                     continue;
+                }
 
                 // A statistics entry with no matching content entry throws, which stops the loop
                 // before the remaining types and the removal step run.

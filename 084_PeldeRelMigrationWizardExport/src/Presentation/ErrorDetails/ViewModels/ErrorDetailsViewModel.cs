@@ -157,6 +157,11 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ErrorDetails.ViewModels
                 // row, for example All 3 and Excluded 3 give 0, so it is skipped.
                 if (!_errorDetailsViewConfiguration.ShowExcludedDocuments && documentErrorStatistic.All - documentErrorStatistic.Excluded <= 0)
                 {
+                    var hiddenRow = UiMigrationErrors.FirstOrDefault(x => x.ErrorType == documentErrorStatistic.ErrorType);
+                    if (hiddenRow != null)
+                    {
+                        UiMigrationErrors.Remove(hiddenRow);
+                    }
                     continue;
                 }
                 // Every error type in the statistics needs a matching content entry; if one is
