@@ -168,9 +168,10 @@ namespace PeldeRel.Migration.Wizard.Presentation.Hints.ViewModels
             return;
          }
 
-         // True when the enabled flag is about to flip. For example, if it is enabled now and
+         // True when the enabled or checked flag is about to flip. For example, if it is enabled now and
          // read-only has become active, the new value will be false.
-         bool checkedChangedSinceLastCheck = uiHintItem.CheckBoxEnabled == IsReadOnlyActive();
+         bool checkedChangedSinceLastCheck = uiHintItem.CheckBoxEnabled == IsReadOnlyActive() ||
+                                             uiHintItem.CheckBoxChecked != confirmationState.IsChecked;
          uiHintItem.CheckBoxChecked = confirmationState.IsChecked;
          uiHintItem.CheckBoxEnabled = !IsReadOnlyActive();
 
