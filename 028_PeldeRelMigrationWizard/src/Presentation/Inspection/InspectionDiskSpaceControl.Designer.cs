@@ -130,6 +130,12 @@ namespace PeldeRel.Migration.Wizard.Presentation.Inspection
 				afterMigrationLabel.ForeColor = PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.TorderelColors.Red;
 				afterMigrationLabel.Font = new System.Drawing.Font(PeldeRel.Migration.Wizard.Base.Presentation.Common.GuiHelper.Font, System.Drawing.FontStyle.Bold);
 			}
+			else
+			{
+				progressBar.ContourColor = PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.TorderelColors.MediumGrayA;
+				afterMigrationLabel.ResetForeColor();
+				afterMigrationLabel.Font = new System.Drawing.Font(afterMigrationLabel.Font, System.Drawing.FontStyle.Regular);
+			}
 		}
 
 		private void SetFontSize()
