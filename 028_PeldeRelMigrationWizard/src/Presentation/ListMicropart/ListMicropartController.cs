@@ -227,8 +227,13 @@ namespace PeldeRel.Migration.Wizard.Presentation.ListMicropart
             // rejects it.
             Guard.ArgumentNotNull(extendedCombo, nameof(extendedCombo));
 
-            // SelectedValue is unboxed to a non-nullable MigrationAction: a null selection throws
-            // NullReferenceException, and a value of another type throws InvalidCastException.
+            // An empty selection is ignored; otherwise SelectedValue is unboxed to a non-nullable
+            // MigrationAction, and a value of another type throws InvalidCastException.
+            if (extendedCombo.SelectedValue == null)
+            {
+                return;
+            }
+
             this.ListMicropartWorkItemHandler.PerformActionOnSelectedEntries(
                 (MigrationAction)extendedCombo.SelectedValue);
         }

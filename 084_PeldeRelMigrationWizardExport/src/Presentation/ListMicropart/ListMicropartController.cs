@@ -155,8 +155,13 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ListMicropart
             var extendedCombo = sender as ExtendedComboBox;
             Guard.ArgumentNotNull(extendedCombo, nameof(extendedCombo));
 
-            // Unboxing needs SelectedValue to hold a MigrationAction; a null value throws
-            // NullReferenceException.
+            // An empty selection is ignored; otherwise unboxing needs SelectedValue to hold a
+            // MigrationAction.
+            if (extendedCombo.SelectedValue == null)
+            {
+                return;
+            }
+
             ListMicropartWorkItemHandler.PerformActionOnSelectedEntries((MigrationAction)extendedCombo.SelectedValue);
         }
     }
