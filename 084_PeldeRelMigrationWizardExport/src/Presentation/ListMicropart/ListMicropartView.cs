@@ -176,7 +176,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ListMicropart
         this._xmlLabelBottomText.LinkClicked -= this.Controller.OnLinkClicked;
         this._xmlLabelInstructionText.LinkClicked -= this.Controller.OnLinkClicked;
         this._xmlLabelInstructionTextBottom.LinkClicked -= this.Controller.OnLinkClicked;
-        this._extendedLinkLabelInstruction.Click -= this.Controller.OnInstructionLinkClicked;
+        this._extendedLinkLabelInstruction.LinkClicked -= this.Controller.OnInstructionLinkClicked;
 
         this.components?.Dispose();
       }
