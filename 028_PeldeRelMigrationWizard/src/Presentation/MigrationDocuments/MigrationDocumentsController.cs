@@ -64,6 +64,12 @@ namespace PeldeRel.Migration.Wizard.Presentation.MigrationDocuments
             get { return ViewModel.MigrationDocumentsConfiguration; }
             set
             {
+                // A cleared or mistyped state entry arrives as null and is ignored.
+                if (value == null)
+                {
+                    return;
+                }
+
                 // The documents view model is updated first so that the error-details view model,
                 // which may be created on the next line, reads the new configuration.
                 ViewModel.SetMigrationDocumentsConfiguration(value);

@@ -51,6 +51,11 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationDocuments
             get => ViewModel.MigrationDocumentsConfiguration; 
             set
             {
+                if (value == null)
+                {
+                    return;
+                }
+
                 ViewModel.SetMigrationDocumentsConfiguration(value);
                 ErrorDetailsViewModel.SetMigrationErrorContent(MigrationDocumentsConfiguration.MigrationErrorsContent);
             }
