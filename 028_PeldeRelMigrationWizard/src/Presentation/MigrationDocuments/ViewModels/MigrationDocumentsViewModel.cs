@@ -44,6 +44,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.MigrationDocuments.ViewModels
             // the texts, so callers must pass a real object.
             UpdateTexts();
             
+            this.FirePropertyChanged(nameof(this.HeadlineText));
             this.FirePropertyChanged(nameof(this.TopHintText));
         }
 

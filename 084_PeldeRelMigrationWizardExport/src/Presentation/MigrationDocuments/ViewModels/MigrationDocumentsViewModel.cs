@@ -37,6 +37,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationDocuments.ViewM
         {
             MigrationDocumentsConfiguration = migrationDocumentsConfiguration;
             UpdateTexts();
+            FirePropertyChanged(nameof(HeadlineText));
             FirePropertyChanged(nameof(TopHintText));
         }
         #endregion
