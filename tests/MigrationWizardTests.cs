@@ -613,6 +613,25 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("Noch nicht alle Voraussetzungen sind erfüllt.", tile.Text);
         }
 
+        /// <summary>028 (overview): the post-migration tile reads that it is available after the migration while the
+        /// migration runs, and no longer once it has finished.</summary>
+        [TestMethod]
+        public void PostMigrationTileSaysAvailableAfterTheMigrationUntilItHasFinished()
+        {
+            var root = new UIWorkItem();
+            foreach (var key in new[] { "PeldeRel.Base", "PeldeRel.Migration.Wizard.Base", "PeldeRel.Migration.Wizard" })
+            {
+                root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            var tile = new PeldeRel.Migration.Wizard.Presentation.Overview.PostMigrationViewModel(root.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>(true), new Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem>().Object);
+            tile.SetMigrationReport(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationReport { State = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState.Running });
+            Assert.AreEqual("Verfügbar nach der Umstellung", tile.Text);
+
+            tile.SetMigrationReport(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationReport { State = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState.Finished });
+            Assert.IsNull(tile.Text);
+        }
+
         /// <summary>084 (hints): a hint confirmed outside the page (a served call) and reported by the next requirements
         /// report shows ticked.</summary>
         [TestMethod]

@@ -2,8 +2,8 @@
  * Drives the post-migration tile of the overview, which offers a single navigation item for
  * optional follow-up work. The constructor sets a disabled start state with the caption and that
  * item. SetMigrationReport refreshes the enabled flag from the navigation state on every call.
- * Only for a finished migration does it pass the report on to UpdateTopText. The item list is
- * never rebuilt after construction.
+ * UpdateTopText then shows the before-migration text until the migration has finished. The item
+ * list is never rebuilt after construction.
  */
 using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl;
 using PeldeRel.Migration.Wizard.Base.Presentation.Common;
@@ -32,13 +32,6 @@ namespace PeldeRel.Migration.Wizard.Presentation.Overview
         public override void SetMigrationReport(MigrationReport migrationReport)
         {
             UpdateEnabledState();
-            // A null report counts as not finished because of the null-conditional comparison, so
-            // both null and unfinished reports only refresh the enabled flag.
-            if (migrationReport?.State != MigrationState.Finished)
-            {
-                return;
-            }
-
             UpdateTopText(migrationReport);
         }
 
@@ -74,10 +67,15 @@ namespace PeldeRel.Migration.Wizard.Presentation.Overview
 
         private void UpdateTopText(MigrationReport migrationReport)
         {
+            // A null report counts as not finished because of the null-conditional comparison.
             if (migrationReport?.State != MigrationState.Finished)
             {
                 Text = ResourceDataManager.Get<string>("BeforeMigrationPostMigrationWorkText",
                     "PeldeRel.Migration.Wizard.Resources");
+            }
+            else
+            {
+                Text = null;
             }
         }
     }

@@ -1,8 +1,8 @@
 /*
  * Shows the follow-up work step of the overview as one tile with a single optional-work item. The
  * constructor sets the caption and the item with the tile disabled. Each migration report then
- * refreshes Enabled from the navigation state, and only a report in the Finished state goes on to
- * UpdateTopText.
+ * refreshes Enabled from the navigation state, and UpdateTopText shows the before-migration text
+ * until the migration has finished.
  */
 using PeldeRel.HelperLibrary.Controls.Winforms.Presentation.TileControl;
 using PeldeRel.Migration.Wizard.Base.Presentation.Common;
@@ -36,12 +36,6 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.Overview
         public override void SetMigrationReport(MigrationReport migrationReport)
         {
             UpdateEnabledState();
-            // A null report, or any state other than Finished, stops after the enabled refresh and
-            // leaves Text as it was.
-            if (migrationReport?.State != MigrationState.Finished)
-            {
-                return;
-            }
             UpdateTopText(migrationReport);
         }
 
@@ -76,6 +70,9 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.Overview
         {
             if (migrationReport?.State != MigrationState.Finished)  {
                 Text = ResourceDataManager.Get<string>("BeforeMigrationPostMigrationWorkText", ResourceFileName);
+            }
+            else {
+                Text = null;
             }
         }
     }
