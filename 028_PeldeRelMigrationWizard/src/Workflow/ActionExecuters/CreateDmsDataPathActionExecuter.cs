@@ -121,7 +121,9 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
                 // This blocks the calling thread until the helper exits; a non-zero exit code
                 // shows nothing here.
                 process.WaitForExit();
-                if (process.ExitCode == 0)
+                var exitCode = process.ExitCode;
+                process.Dispose();
+                if (exitCode == 0)
                 {
                     MessageManager.Show(_uiWorkItem, "DOK50010");
                     new UpdateInspectionsActionExecuter().Execute(parentWorkItem, null);

@@ -105,7 +105,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
             // Blocks the calling thread until the helper exits. Only exit code 0 shows the success
             // message and refreshes the inspections; any other code ends silently.
             process.WaitForExit();
-            if (process.ExitCode == 0)
+            var exitCode = process.ExitCode;
+            process.Dispose();
+            if (exitCode == 0)
             {
                MessageManager.Show(UiWorkItem, "DOK50010");
                new UpdateInspectionsActionExecuter().Execute(parentWorkItem, null);
