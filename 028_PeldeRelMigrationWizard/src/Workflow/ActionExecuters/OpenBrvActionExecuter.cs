@@ -31,7 +31,17 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
 
       try
       {
-        Task.Factory.StartNew(() => { StartUseApplauncher(parentWorkItem); });
+        Task.Factory.StartNew(() =>
+        {
+          try
+          {
+            StartUseApplauncher(parentWorkItem);
+          }
+          catch (Exception ex) when (!ex.IsSystemException())
+          {
+            Tracer.Error("PeldeRel.Migration.Wizard", ex);
+          }
+        });
       }
       catch (Exception e) when (!e.IsSystemException())
       {

@@ -31,7 +31,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
                 {
                     Task.Factory.StartNew(() => 
                     {
-                        StartUseApplauncher(parentWorkItem);
+                        try
+                        {
+                            StartUseApplauncher(parentWorkItem);
+                        }
+                        catch (Exception ex) when (!ex.IsSystemException())
+                        {
+                            Tracer.Error("PeldeRel.Migration.Wizard", ex);
+                        }
                     });
                 }
                 catch (Exception e) when (!e.IsSystemException())
