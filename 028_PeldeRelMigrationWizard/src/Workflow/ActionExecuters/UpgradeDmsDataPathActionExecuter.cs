@@ -111,6 +111,7 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
       }
 
       // With UseShellExecute, Process.Start can return null when no new process is started.
+      using (process)
       if (process != null)
       {
         // Wait till process will be finished

@@ -116,6 +116,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 
 			// Process.Start may return null when no new process was started; then nothing further
 			// happens.
+			using (process)
 			if (process != null)
 			{
 				// Blocks the calling thread until the helper exits, so the wizard waits for the
