@@ -1172,7 +1172,10 @@ namespace PeldeRel.Migration.Wizard.Workflow
                // Process.Start can return null, in which case the wait is skipped.
                // WaitForExit(30000) waits up to 30 seconds and its result is ignored, so
                // activation continues even if the exporter is still running.
-               Process.Start(processStartInfo)?.WaitForExit(30000);
+               using (Process process = Process.Start(processStartInfo))
+               {
+                  process?.WaitForExit(30000);
+               }
             }
             catch (Exception ex) when (!ex.IsSystemException())
             {
