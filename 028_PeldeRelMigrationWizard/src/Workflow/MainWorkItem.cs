@@ -486,9 +486,12 @@ namespace PeldeRel.Migration.Wizard.Workflow
 
                 foreach (Process process in Process.GetProcessesByName("LogFilter"))
                 {
-                    if (process.SessionId == sessionId)
+                    using (process)
                     {
-                        KillLogFilterProcess(process);
+                        if (process.SessionId == sessionId)
+                        {
+                            KillLogFilterProcess(process);
+                        }
                     }
                 }
 
@@ -519,7 +522,7 @@ namespace PeldeRel.Migration.Wizard.Workflow
                 FileName = logFilterPath,
                 WorkingDirectory = component.ProgPath,
                 UseShellExecute = false
-            });
+            })?.Dispose();
 
             // Saved only after Process.Start returned, so a failed launch leaves the restart
             // pending.
