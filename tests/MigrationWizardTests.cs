@@ -464,6 +464,26 @@ namespace PeldeRel.Suite.Tests
             control.Verify(c => c.ContinueMigrationWithRequirementsCheck());
         }
 
+        /// <summary>028 (migration tab): the report timer's tick fetches the migration report again once the last
+        /// fetch is more than a minute old.</summary>
+        [TestMethod]
+        public void ReportTimerRefreshesAMigrationReportFetchedMoreThanAMinuteAgo()
+        {
+            var wizard = WizardWithService();
+            var control = new Mock<PeldeRel.Migration.ServiceContracts.IMigrationControlService>();
+            control.Setup(c => c.GetMigrationReport()).Returns(new PeldeRel.Migration.ServiceContracts.RemoteMigrationReport());
+            wizard.Root.Services.Add(control.Object);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (var report = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.MigrationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.MigrationReportWorkItem"))
+            {
+                typeof(PeldeRel.Migration.Wizard.Workflow.MigrationReportWorkItem).GetField("_lastReportUpdate", flags).SetValue(report, DateTime.Now.AddSeconds(-90));
+
+                typeof(PeldeRel.Migration.Wizard.Workflow.MigrationReportWorkItem).GetMethod("OnUpdateTimer", flags).Invoke(report, new object[] { null });
+            }
+
+            control.Verify(c => c.GetMigrationReport(), Times.Once());
+        }
+
         /// <summary>028 (scheduling): a saved schedule reaches the service with its time slots.</summary>
         [TestMethod]
         public void SavedScheduleReachesTheServiceWithItsTimeSlots()

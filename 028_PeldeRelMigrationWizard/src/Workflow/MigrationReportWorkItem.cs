@@ -58,9 +58,9 @@ namespace PeldeRel.Migration.Wizard.Workflow
 
     private void OnUpdateTimer(object parameter)
     {
-      // Example: a last fetch 30 seconds ago gives a Minutes value of 0, so the report is
-      // refreshed. A last fetch 90 seconds ago gives 1, so this tick is skipped.
-      if (DateTime.Now.Subtract(_lastReportUpdate).Minutes >= 1)
+      // Example: a last fetch 30 seconds ago gives a TotalMinutes value of 0.5, so this tick is
+      // skipped. A last fetch 90 seconds ago gives 1.5, so the report is refreshed.
+      if (DateTime.Now.Subtract(_lastReportUpdate).TotalMinutes < 1)
         return;
       try
       {

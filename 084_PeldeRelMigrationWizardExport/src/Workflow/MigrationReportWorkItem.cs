@@ -2,7 +2,7 @@
  * Holds the migration progress report, loading it through CommunicationWorkItem and using the
  * generic report base with a fixed update message topic. A thread-pool timer also refreshes the
  * report: it first fires one minute after construction, then every 20 seconds, but refreshes only
- * while the last fetch is less than a minute old. GetReport stamps _lastReportUpdate on every
+ * once the last fetch is at least a minute old. GetReport stamps _lastReportUpdate on every
  * fetch, and that stamp is what the timer checks. Saving a confirmation forwards it and refreshes
  * at once, and disposing stops the timer.
  */
@@ -86,9 +86,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         private void OnUpdateTimer(object parameter)
         {
-            // Only the Minutes component of the elapsed time is checked. For example, a last fetch
-            // 40 s ago gives 0 and the refresh runs; 70 s ago gives 1 and the tick is skipped.
-            if (DateTime.Now.Subtract(_lastReportUpdate).Minutes >= 1)
+            // For example, a last fetch 40 s ago gives a TotalMinutes value of 0.67 and the tick is
+            // skipped; 70 s ago gives 1.17 and the refresh runs.
+            if (DateTime.Now.Subtract(_lastReportUpdate).TotalMinutes < 1)
             {
                 return;
             }
