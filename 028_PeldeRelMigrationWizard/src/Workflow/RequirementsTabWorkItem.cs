@@ -64,6 +64,12 @@ namespace PeldeRel.Migration.Wizard.Workflow
         private TabMicropartItem _areaMappingTab;
         private TabMicropartItem _accessProtectionTab;
 
+        /// <summary>
+        /// Scaled tab icons, created on first use and shared by all tabs afterwards.
+        /// </summary>
+        private Image _successfulWarningImage;
+        private Image _successfulImage;
+
         #endregion
 
         #region Properties
@@ -76,11 +82,11 @@ namespace PeldeRel.Migration.Wizard.Workflow
         private string LaterText => ResourceDataManager.Get<string>("ButtonNextPageLaterText", "PeldeRel.Migration.Wizard.Resources");
 
         /// <summary>
-        /// Every read fetches and scales the icon again, so each icon update creates a new Image.
+        /// The first read fetches and scales the icon; later reads return the same Image.
         /// </summary>
-        private Image SuccessfulWarningImage => DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<System.Drawing.Icon>("SI_OK_Warnung_ImageIcon", "PeldeRel.Migration.Wizard.Resources"));
+        private Image SuccessfulWarningImage => _successfulWarningImage ?? (_successfulWarningImage = DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<System.Drawing.Icon>("SI_OK_Warnung_ImageIcon", "PeldeRel.Migration.Wizard.Resources")));
 
-        private Image SuccessfulImage => DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<System.Drawing.Icon>("FI_Ok_ImageIcon", "PeldeRel.Migration.Wizard.Resources"));
+        private Image SuccessfulImage => _successfulImage ?? (_successfulImage = DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<System.Drawing.Icon>("FI_Ok_ImageIcon", "PeldeRel.Migration.Wizard.Resources")));
 
         #endregion
 

@@ -58,6 +58,12 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
         private TabMicropartItem _inspectionTab;
         private TabMicropartItem _accessProtectionTab;
 
+        /// <summary>
+        /// Scaled tab icons, created on first use and shared by all tabs afterwards.
+        /// </summary>
+        private Image _successfulWarningImage;
+        private Image _successfulImage;
+
         #endregion
 
         #region private properties
@@ -70,12 +76,12 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
         private string LaterText => ResourceDataManager.Get<string>("ButtonNextPageLaterText", "PeldeRel.Migration.Wizard.Export.Resources");
 
         /// <summary>
-        /// Each read loads the icon and builds a new scaled image. It marks inspections where every
-        /// result is migrateable but at least one has failed.
+        /// The first read loads the icon and scales it; later reads return the same Image. It marks
+        /// inspections where every result is migrateable but at least one has failed.
         /// </summary>
-        private Image SuccessfulWarningImage => DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<Icon>("SI_OK_Warnung_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources"));
+        private Image SuccessfulWarningImage => _successfulWarningImage ?? (_successfulWarningImage = DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<Icon>("SI_OK_Warnung_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources")));
 
-        private Image SuccessfulImage => DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<Icon>("FI_Ok_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources"));
+        private Image SuccessfulImage => _successfulImage ?? (_successfulImage = DpiDrawUtil.GetScaledImageFromIcon(ResourceDataManager.Get<Icon>("FI_Ok_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources")));
 
         #endregion
 
