@@ -301,10 +301,9 @@ namespace PeldeRel.Migration.Wizard.Workflow
       // they are enabled.
       TabMicropartItem firstEnabledItem = category?.Items.FirstOrDefault(x => x.Enabled && x.Visible);
 
-      // If the category is missing or has no qualifying item, the key of the first migration item
-      // is returned, whichever category was asked for. First() throws InvalidOperationException if
-      // that migration list is empty.
-      return firstEnabledItem == null ? _migrationCategory.Items.First().Key : firstEnabledItem.Key;
+      // If the category has no qualifying item, the key of its own first item is returned. If the
+      // category is missing or has no items, null is returned.
+      return firstEnabledItem == null ? category?.Items.FirstOrDefault()?.Key : firstEnabledItem.Key;
     }
 
     /// <summary>
@@ -621,8 +620,7 @@ namespace PeldeRel.Migration.Wizard.Workflow
       };
 
       // Items come from a virtual factory that returns an empty list by default. With an empty
-      // list, GetFirstEnabledCategoryItem falls back to the migration items, and First() throws if
-      // those are empty too.
+      // list, GetFirstEnabledCategoryItem returns null.
       _migrationCategory = new TabMicropartCategory
       {
         IsActive = migrationActive,

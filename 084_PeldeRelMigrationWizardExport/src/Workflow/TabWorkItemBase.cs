@@ -339,10 +339,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
             TabMicropartItem item = category?.Items.FirstOrDefault(x => x.Enabled && x.Visible);
 
-            // If no such item is found, the key of the migration category's first item is
-            // returned. This needs CreateCategoryConfiguration to have run and that category to
-            // hold at least one item; otherwise First throws.
-            return item?.Key ?? _migrationCategory.Items.First().Key;
+            // If no such item is found, the key of the category's own first item is returned; if
+            // the category is missing or has no items, null is returned.
+            return item?.Key ?? category?.Items.FirstOrDefault()?.Key;
         }
 
         private string GetLastEnabledCategoryItem(string category)
@@ -656,8 +655,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         protected virtual IList<TabMicropartItem> CreateMigrationTabConfiguration()
         {
-            // Empty by default; GetFirstEnabledCategoryItem falls back to the first item of this
-            // list, so that fallback needs it filled.
+            // Empty by default.
             return new List<TabMicropartItem>();
         }
 
