@@ -241,6 +241,7 @@ namespace PeldeRel.Migration.Workflow
 
 				// Polls every 10000 ms, that is every ten seconds. Tick runs on the UI thread,
 				// calls UpdateUi, and disposes the timer once _asyncResult is null again.
+				this._timer?.Dispose();
 				this._timer = new Timer();
 				this._timer.Tick += this.OnTimerOnTick;
 				this._timer.Interval = 10000;
@@ -274,6 +275,11 @@ namespace PeldeRel.Migration.Workflow
 		/// </summary>
 		private void SchedulerSettings_MigrationStepFinished(object sender, EventArgs e)
 		{
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new Action(this.UpdateUi));
+				return;
+			}
 			this.UpdateUi();
 		}
 
@@ -281,7 +287,7 @@ namespace PeldeRel.Migration.Workflow
 		{
 			try
 			{
-				// A null _asyncResult means no full or delta run is pending. The timer then stops,
+				// A null _asyncResult means no full, delta or follow-up run is pending. The timer then stops,
 				// unhooks its handler and is disposed, and the scroll panel is enabled again.
 				if (this._asyncResult == null)
 				{
@@ -337,12 +343,17 @@ namespace PeldeRel.Migration.Workflow
 			}
 		}
 		/// <summary>
-		/// Completion callback; it runs on the thread-pool thread that ran AsyncMigration.
-		/// EndInvoke completes the asynchronous call, and clearing _asyncResult lets the next timer
-		/// tick stop the timer.
+		/// Completion callback; it is raised on the thread-pool thread that ran AsyncMigration and
+		/// passed on to the UI thread. EndInvoke completes the asynchronous call, and clearing
+		/// _asyncResult lets the next timer tick stop the timer.
 		/// </summary>
 		private void OnMigrationFinished(IAsyncResult ar)
 		{
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new AsyncCallback(this.OnMigrationFinished), ar);
+				return;
+			}
 			this._asyncMigration.EndInvoke(ar);
 			this._asyncResult = null;
 
@@ -951,7 +962,7 @@ namespace PeldeRel.Migration.Workflow
 		private void buttonResetImportPath_Click(object sender, EventArgs e)
 		{
 			// Only a Yes answer resets the buttons and calls CleanImportPath(true); non-system
-			// errors from the reset are caught without a message.
+			// errors from the reset are shown in an error box.
 			if (MessageBox.Show("Die Einstellungen werden zurückgesetzt." + "\n" + "Möchten sie das wirklich?",
 			                    "Einstellungen zurücksetzen", MessageBoxButtons.YesNo,
 			                    MessageBoxIcon.Question) == DialogResult.Yes)
@@ -967,6 +978,7 @@ namespace PeldeRel.Migration.Workflow
 				}
 				catch (Exception ex) when (!ex.IsSystemException())
 				{
+					MessageBox.Show(ex.ToString(), "Einstellungen zurücksetzen", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -1042,6 +1054,7 @@ namespace PeldeRel.Migration.Workflow
 
 
 
+			this._timer?.Dispose();
 			this._timer = new Timer();
 			this._timer.Tick += this.OnTimerOnTick;
 			this._timer.Interval = 10000;
@@ -1049,21 +1062,34 @@ namespace PeldeRel.Migration.Workflow
 			this._migrationViewController.SchedulerSettings.MigrationStepFinished += this.SchedulerSettings_MigrationStepFinished;
 
 			this._asyncNachMigration = this.MigrationWorkItem.MigrateAllMissingDocuments;
-			// The IAsyncResult is not stored; OnNachMigrationFinished gets it as its argument for
-			// EndInvoke.
-			this._asyncNachMigration.BeginInvoke(this.OnNachMigrationFinished, this);
+			// The IAsyncResult is kept in _asyncResult so the timer keeps polling;
+			// OnNachMigrationFinished gets it as its argument for EndInvoke.
+			this._asyncResult = this._asyncNachMigration.BeginInvoke(this.OnNachMigrationFinished, this);
 
 			this.UpdateUi();
 		}
 
 		/// <summary>
 		/// Completion callback of the follow-up run. EndInvoke rethrows any exception from
-		/// MigrateAllMissingDocuments here, because no wrapper catches it.
+		/// MigrateAllMissingDocuments here, where it is turned into the MigrationBreak state.
 		/// </summary>
 		private void OnNachMigrationFinished(IAsyncResult ar)
 		{
-			this._asyncNachMigration.EndInvoke(ar);
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new AsyncCallback(this.OnNachMigrationFinished), ar);
+				return;
+			}
+			try
+			{
+				this._asyncNachMigration.EndInvoke(ar);
+			}
+			catch (Exception ex)
+			{
+				this.BreakMigrationWithException(ex);
+			}
 			this._asyncNachMigration = null;
+			this._asyncResult = null;
 
 			this.btnNachtrafo.BackColor = this._backColorFinishedMethod;
 
@@ -1158,6 +1184,7 @@ namespace PeldeRel.Migration.Workflow
 	    {
 		    this.ResetButtonColor();
 
+		    this._timer?.Dispose();
 		    this._timer = new Timer();
 		    this._timer.Tick += this.OnTimerOnTick;
 		    this._timer.Interval = 10000;
@@ -1190,6 +1217,11 @@ namespace PeldeRel.Migration.Workflow
 	    /// </summary>
 	    private void OnDeltaMigrationFinished(IAsyncResult ar)
 	    {
+		    if (this.InvokeRequired)
+		    {
+			    this.BeginInvoke(new AsyncCallback(this.OnDeltaMigrationFinished), ar);
+			    return;
+		    }
 		    this._asyncDeltaMigration.EndInvoke(ar);
 		    this._asyncResult = null;
 
@@ -1229,7 +1261,7 @@ namespace PeldeRel.Migration.Workflow
 		private Action _asyncNachMigration;
 		private Action<ISchedulerSettings> _asyncMigration;
 		/// <summary>
-		/// Shared by the full and delta runs; non-null means a run is pending and keeps the timer
+		/// Shared by the full, delta and follow-up runs; non-null means a run is pending and keeps the timer
 		/// alive.
 		/// </summary>
 		private IAsyncResult _asyncResult;
