@@ -210,7 +210,7 @@ namespace PeldeRel.Migration.Workflow
 
       // The file name is "MigrationException_", followed by the local date and time to the second,
       // then ".Log"; AlwaysNew mode and the same key are used to register the replacement.
-      var logName = "MigrationException_" + DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss") + ".Log";
+      var logName = "MigrationException_" + DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".Log";
       migrationTraceListener = new FormattedTextWriterTraceListener(StandardTraceListenerKey, logName, path, format, SessionFileMode.AlwaysNew);
       this.TraceManager.AddTraceListener(StandardTraceListenerKey, migrationTraceListener);
     }
