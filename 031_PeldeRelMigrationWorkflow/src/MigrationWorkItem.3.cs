@@ -462,7 +462,7 @@ namespace PeldeRel.Migration.Workflow
 
             // The export is read with code page 1252, and the text is deserialized into
             // XmlClassicAktenzeichenBereichListe before the areas are imported.
-            using (var fileStreamAktenzeichenBereiche = new FileStream(fileName, FileMode.Open))
+            using (var fileStreamAktenzeichenBereiche = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var fileAktenzeichenBereiche = new StreamReader(fileStreamAktenzeichenBereiche, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", (object)"AktenzeichenBereiche werden eingespielt");
@@ -535,7 +535,7 @@ namespace PeldeRel.Migration.Workflow
                 return;
             }
 
-            using (var fileStreamAktenzeichen = new FileStream(fileName, FileMode.Open))
+            using (var fileStreamAktenzeichen = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var fileAktenzeichen = new StreamReader(fileStreamAktenzeichen, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", (object)"Aktenzeichen werden eingespielt");
@@ -767,7 +767,7 @@ namespace PeldeRel.Migration.Workflow
                 return;
             }
 
-            using (var fileStreamPersonen = new FileStream(fileName, FileMode.Open))
+            using (var fileStreamPersonen = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var filePersonen = new StreamReader(fileStreamPersonen, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", (object)"Personen werden eingespielt");

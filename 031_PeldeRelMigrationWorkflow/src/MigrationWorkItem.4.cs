@@ -174,7 +174,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlSeminars(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Seminare werden eingespielt");
@@ -313,7 +313,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlPlacesOfFinding(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Fundstellen werden eingespielt");
@@ -329,7 +329,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlTopicTypes(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Ereignistypen werden eingespielt");
@@ -373,7 +373,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlTopics(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Ereignisse werden eingespielt");
@@ -433,7 +433,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlBoDocumentStates(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "BoDokumentStatus werden eingespielt");
@@ -538,7 +538,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlTopicBoards(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Ereignisgremien werden eingespielt");
