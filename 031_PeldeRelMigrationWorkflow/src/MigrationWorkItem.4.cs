@@ -512,7 +512,7 @@ namespace PeldeRel.Migration.Workflow
 
                             // The lifted comparison state?.Id > 0 is false when creation returned
                             // null, so only a state with a positive id is added to the mapping.
-                            if ((state?.Id > 0) && !XmlImport.BoDocumentStateMapping.ContainsKey(boState.Bezeichnung))
+                            if ((state?.Id > 0) && !XmlImport.BoDocumentStateMapping.ContainsKey(boState.Bezeichnung.ToUpper(System.Globalization.CultureInfo.CurrentCulture)))
                             {
                                 XmlImport.BoDocumentStateMapping.Add(boState.Bezeichnung.ToUpper(System.Globalization.CultureInfo.CurrentCulture), state.Id);
                             }
