@@ -126,8 +126,11 @@ namespace PeldeRel.Migration.Workflow
 					// Process.Start may return null, which the null-conditional call covers. The
 					// wait is capped at 30000 ms (30 seconds), and the method then returns without
 					// killing the process or reading its exit code.
-					Process controllerProcess = Process.Start(controllerProcessInfo);
-					controllerProcess?.WaitForExit(30000);
+					using (Process controllerProcess = Process.Start(controllerProcessInfo))
+					{
+						controllerProcess?.BeginOutputReadLine();
+						controllerProcess?.WaitForExit(30000);
+					}
 				}
 				catch (Exception ex)
 				{
