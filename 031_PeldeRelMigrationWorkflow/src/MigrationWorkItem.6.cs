@@ -630,7 +630,6 @@ namespace PeldeRel.Migration.Workflow
 						// After the wait, a process that still has not exited ends the migration
 						// with ProcessWouldNotClose, which throws.
 						exportProcesses[hangingProcess].process.WaitForExit(OptimizeDataPathIntervall);
-						this.AddExportTimeOfFinishedProcess(exportProcesses[hangingProcess]);
 						if (exportProcesses[hangingProcess].process.HasExited is false)
 						{
 							this.BreakMigration(EnumMigrationErrorCode.ProcessWouldNotClose);
@@ -806,7 +805,7 @@ namespace PeldeRel.Migration.Workflow
 
 		/// <summary>
 		/// Returns the indices of occupied slots that either exited with a non-zero code, or fail
-		/// the last-write-time check against the given minutes. The same index can appear twice.
+		/// the last-write-time check against the given minutes. Each index appears at most once.
 		/// </summary>
 		private List<int> GetHangingProcesses((Process process, int paketNr, int repetitions)[] exportProcesses, int minutes)
 		{
@@ -830,6 +829,7 @@ namespace PeldeRel.Migration.Workflow
 								continue;
 							}
 							hangingProcesses.Add(i);
+							continue;
 						}
 
 						if (this.CheckLastWriteTimeLessThanXMinutes(exportProcesses, i, minutes) is false)
