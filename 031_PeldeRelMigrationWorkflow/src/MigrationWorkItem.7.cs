@@ -49,8 +49,8 @@ namespace PeldeRel.Migration.Workflow
         /// Imports a whole group of packets at once, and does nothing until paketNr closes a group
         /// of parallelitaet packets. With parallelitaet 3, paketNr 6 imports packets 4, 5 and 6 in
         /// that order, while paketNr 5 returns at once. The counters grow by the full paketSize for
-        /// each packet, whatever the packet actually held. Afterwards only the directory of paketNr
-        /// itself is archived; then the data path is optimized and a new file database may be
+        /// each packet, whatever the packet actually held. Afterwards the directory of each packet
+        /// in the group is archived; then the data path is optimized and a new file database may be
         /// created.
         /// </summary>
         private void ImportDocumentsAndOptimizeDataPath(DocumentSourceClassic documentSource, int paketSize, int parallelitaet, int paketNr)
@@ -128,7 +128,10 @@ namespace PeldeRel.Migration.Workflow
 
                 // Files are archived before optimizing, and the split check runs last, so it sees
                 // the size after any growth done by CheckDbSizeAndIncreaseIfNeeded.
-                SavePacketFilesAndDeletePacketPath(paketNr);
+                for (int i = parallelitaet; i >= 1; i--)
+                {
+                    SavePacketFilesAndDeletePacketPath(paketNr - i + 1);
+                }
                 OptimizeDataPath();
                 CreateNewFileDataPath();
             }
@@ -563,9 +566,8 @@ namespace PeldeRel.Migration.Workflow
                     // run.
                     SchedulerSettings.DeltaMigrationLastStart = DateTime.Now;
 
-                    // The guard above returns when StartTimeMigration is unset, so this yields
-                    // DeltaMigrationLastRun.
-                    DateTime lastDeltaDokMigrationTime = SchedulerSettings.StartTimeMigration == DateTime.MinValue
+                    // Falls back to StartTimeMigration while DeltaMigrationLastRun is unset.
+                    DateTime lastDeltaDokMigrationTime = SchedulerSettings.DeltaMigrationLastRun == DateTime.MinValue
                         ? SchedulerSettings.StartTimeMigration
                         : SchedulerSettings.DeltaMigrationLastRun;
 
