@@ -90,8 +90,11 @@ namespace PeldeRel.Migration.Workflow {
 							var documentSource = GetDocumentSourceFromMigrationLogEntry(migrationLog, SchedulerSettings);
 
 							// kein Blockmodus beim Runterfahren, damit die DB nicht endlos wächst
+							// The old document's booking keeps the next ids of the sources as they were.
+							var nextIds = (SchedulerSettings.NextDocumentIdClassicArchive, SchedulerSettings.NextDocumentIdClassicBeleg, SchedulerSettings.NextDocumentIdClassicKammer);
 							ExportImportSingleDocument(migrationLog.DokNr, documentSource, true,
 							 SchedulerSettings.TimeoutExportNachtrafoProcess, SchedulerSettings);
+							(SchedulerSettings.NextDocumentIdClassicArchive, SchedulerSettings.NextDocumentIdClassicBeleg, SchedulerSettings.NextDocumentIdClassicKammer) = nextIds;
 						}
 						// Counts are refreshed and the method returns here, so the block-wise part
 						// below never runs in the automatic case.

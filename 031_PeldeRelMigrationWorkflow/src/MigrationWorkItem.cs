@@ -479,7 +479,7 @@ namespace PeldeRel.Migration.Workflow
                 {
                     // With 4 threads this records the start of each group of packets at packets 1,
                     // 5, 9 and so on.
-                    if (currentExportPaketNr % (numExportThreads) == 1)
+                    if ((currentExportPaketNr - 1) % numExportThreads == 0)
                         SchedulerSettings.LastBlockNumberStart = defaultStartPaketNr + currentExportPaketNr;
 
                     // Keep working while packets are queued, a process runs, or the next packet
@@ -800,8 +800,12 @@ namespace PeldeRel.Migration.Workflow
                 WriteSchedulerSettings();
 
                 // paketSize 1 and parallelitaet 1 make SimulateImportDocuments book exactly this
-                // packet and advance the source's next id by 1.
+                // packet; the next ids of the sources are kept as they were before the booking.
+                var nextIdArchive = SchedulerSettings.NextDocumentIdClassicArchive;
+                var nextIdBeleg = SchedulerSettings.NextDocumentIdClassicBeleg;
                 SimulateImportDocuments(documentSource, 1, 1, firstBlockId);
+                SchedulerSettings.NextDocumentIdClassicArchive = nextIdArchive;
+                SchedulerSettings.NextDocumentIdClassicBeleg = nextIdBeleg;
 
                 this.SchedulerSettings.GetStatistics().CurrentDocumentCountDms = GetMediaFileCount();
                 // GetProgress can exceed 100 and is clipped before display.
