@@ -175,8 +175,8 @@ namespace PeldeRel.Migration.Workflow
         catch (Exception ex) when (!ex.IsSystemException())
         {
           // Any exception for which IsSystemException returns false, such as malformed XML, is
-          // swallowed here and also yields an empty list; the rest propagate to the caller.
-          return new List<AclRuleEntry>();
+          // rethrown here, like the rest, so the caller never mistakes it for an empty list.
+          throw;
         }
       }
     }
