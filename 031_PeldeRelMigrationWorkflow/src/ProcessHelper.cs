@@ -13,7 +13,8 @@ namespace PeldeRel.Migration.Workflow
   {
     public static Process StartExportProcess(string exePath, string exportType, string xmlImportFilename, int? start = null, int? count = null)
     {
-      return Process.Start(GetProcessStartInfo(exePath, exportType, xmlImportFilename, start, count));
+      var startInfo = GetProcessStartInfo(exePath, exportType, xmlImportFilename, start, count);
+      return startInfo == null ? null : Process.Start(startInfo);
     }
 
     /// <summary>
