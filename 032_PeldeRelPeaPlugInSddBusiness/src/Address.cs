@@ -11,6 +11,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 
 	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 
 	using PeldeRel.Pea.PlugIn.Sdd.Interface;
 	#endregion
@@ -290,7 +291,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 				return false;
 			}
 
-			if (this.Usages != other.Usages)
+			if (!this.Usages.SequenceEqual(other.Usages))
 			{
 				return false;
 			}
@@ -325,7 +326,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 			address.POBox = this.POBox;
 			address.Street = this.Street;
 			address.DispatchAppendix = this.DispatchAppendix;
-			address.Usages = this.Usages;
+			address.Usages = new List<EnumUsage>(this.Usages);
 			address.DifferentDeliveryName = this.DifferentDeliveryName;
 			address.DifferentTitle = this.DifferentTitle;
 
