@@ -9,6 +9,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 
 	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 
 	using PeldeRel.Pea.PlugIn.Sdd.Interface;
 	#endregion
@@ -97,7 +98,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 				return false;
 			}
 
-			if (this.Usages != other.Usages)
+			if (other.Usages == null || !this.Usages.SequenceEqual(other.Usages))
 			{
 				return false;
 			}
@@ -114,7 +115,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 			CommunicationRelation communicationRelation = new CommunicationRelation();
 			communicationRelation.Media = this.Media;
 			communicationRelation.Number = this.Number;
-			communicationRelation.Usages = this.Usages;
+			communicationRelation.Usages = new List<EnumUsage>(this.Usages);
 
 			return communicationRelation;
 		}
