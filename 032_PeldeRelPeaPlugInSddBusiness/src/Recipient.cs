@@ -171,6 +171,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 				return false;
 			}
 
+			if (this.PersonDetail != other.PersonDetail)
+			{
+				return false;
+			}
+
 			if (this.CompanyDetail != other.CompanyDetail)
 			{
 				return false;
@@ -192,6 +197,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
 			recipient.TaxOfficeRelations = this.TaxOfficeRelations;
 			recipient.Addresses = this.Addresses;
 			recipient.CommunicationRelations = this.CommunicationRelations;
+			recipient.PersonDetail = this.PersonDetail;
 			recipient.CompanyDetail = this.CompanyDetail;
 
 			return recipient;
