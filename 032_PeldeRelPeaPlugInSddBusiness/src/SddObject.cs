@@ -409,6 +409,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
                 return false;
             }
 
+            if (this.SecurityGroup != sddObject.SecurityGroup)
+            {
+                return false;
+            }
+
             if (this.Type != sddObject.Type)
             {
                 return false;
@@ -470,6 +475,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
             sddObjectClone.Name = this.Name;
             sddObjectClone.Nation = this.Nation;
             sddObjectClone.Number = this.Number;
+            sddObjectClone.SecurityGroup = this.SecurityGroup;
             sddObjectClone.Type = this.Type;
             // These two assignments copy references, not contents, so a recipient or structure
             // added through either record shows up in both. Reading the source's properties here
