@@ -10,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Torderel.PeldeRel.AppComponents.Interfaces;
@@ -544,7 +545,12 @@ namespace PeldeRel.Configuration.Workflow
 
                         // RunWorkerCompleted is raised back on the starting UI thread, where it
                         // closes the dialog.
-                        worker.RunWorkerCompleted += (sender, e) => progress.Close();
+                        Exception workerError = null;
+                        worker.RunWorkerCompleted += (sender, e) =>
+                        {
+                            workerError = e.Error;
+                            progress.Close();
+                        };
                         // The cancel handler is attached before the worker starts so that a cancel
                         // click can never be missed.
                         if (progress != null)
@@ -554,6 +560,11 @@ namespace PeldeRel.Configuration.Workflow
                             // The smart part is passed as the owning control; the as cast yields
                             // null when the smart part is not a Control.
                             progress.Show(smartPart as Control);
+                        }
+                        if (workerError != null)
+                        {
+                            Terminate();
+                            ExceptionDispatchInfo.Capture(workerError).Throw();
                         }
                     }
                     // After a confirmed cancel there is no recount, so count keeps its earlier
