@@ -281,6 +281,14 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
                                                              // follow-up dialog opens.
                                                              waitingProgress.Close();
 
+                                                             // When the status change itself threw, its message is shown; the
+                                                             // status is neither deleted nor deactivated and no failure report is shown.
+                                                             if (e.Error != null)
+                                                             {
+                                                                 System.Windows.Forms.MessageBox.Show(e.Error.Message);
+                                                                 return;
+                                                             }
+
                                                              // The outcome is judged by a fresh query, not by
                                                              // errorList. Documents skipped after a cancel or
                                                              // whose change failed still carry the old status and
