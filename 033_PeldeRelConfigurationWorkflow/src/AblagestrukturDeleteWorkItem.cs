@@ -628,8 +628,12 @@ namespace PeldeRel.Configuration.Workflow
         {
             using (DmsRecorder.RecordScope(Reasons.Myself, KonfigToolWorkflowModule.AblagestrukturDeleteWorkItem, "WaitingProgressCanceled", "PeldeRel.Configuration", this))
             {
-                MessageResult result = MessageManager.Show<MessageResult>(this, "DMS90023");
                 IWaitingProgress progress = sender as IWaitingProgress;
+                if (progress != null)
+                {
+                    progress.IsQuestionAnswered = false;
+                }
+                MessageResult result = MessageManager.Show<MessageResult>(this, "DMS90023");
 
                 if (result == MessageResult.No && progress != null)
                 {

@@ -483,8 +483,12 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
             {
                 // Asks the user with the message keyed DMS90038; the answer decides whether the
                 // worker loop resumes.
-                var result = Services.Get<Framework.Messages.IMessageManager>().Show<Framework.Messages.MessageResult>(this, "DMS90038");
                 var progress = sender as IWaitingProgress;
+                if (progress != null)
+                {
+                    progress.IsQuestionAnswered = false;
+                }
+                var result = Services.Get<Framework.Messages.IMessageManager>().Show<Framework.Messages.MessageResult>(this, "DMS90038");
                 // Retry withdraws the cancel. IsCanceled is reset before IsQuestionAnswered is
                 // set, so the polling loop sees a run that is not cancelled when it leaves its
                 // wait.

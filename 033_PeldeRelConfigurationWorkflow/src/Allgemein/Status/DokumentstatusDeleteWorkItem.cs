@@ -202,9 +202,13 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 						// With a Windows Forms synchronization context, this handler runs back on
 						// the thread that called RunWorkerAsync, so it can open further work
 						// items.
-						worker.RunWorkerCompleted += delegate
+						worker.RunWorkerCompleted += delegate(object completedSender, RunWorkerCompletedEventArgs completedArgs)
 						{
 							waitingProgress.Close();
+							if (completedArgs.Error != null)
+							{
+								MessageBox.Show(completedArgs.Error.Message);
+							}
 							// Re-queries instead of trusting errorList, so documents skipped after
 							// a cancel also count as remaining.
 							IList<string> list = DmsDataManger.ExistDocumentsWithDokumentstatus(selectedStatus);
@@ -360,8 +364,12 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 			{
 				// A Yes answer continues processing; any other answer stops the remaining
 				// documents.
-				MessageResult messageResult = ((WorkItem)this).Services.Get<IMessageManager>().Show<MessageResult>((UIWorkItem)(object)this, "DMS90038");
 				IWaitingProgress waitingProgress = sender as IWaitingProgress;
+				if (waitingProgress != null)
+				{
+					waitingProgress.IsQuestionAnswered = false;
+				}
+				MessageResult messageResult = ((WorkItem)this).Services.Get<IMessageManager>().Show<MessageResult>((UIWorkItem)(object)this, "DMS90038");
 				if (messageResult == MessageResult.TorderelYesButton && waitingProgress != null)
 				{
 					// Clearing IsCanceled and marking the question answered releases the worker's
