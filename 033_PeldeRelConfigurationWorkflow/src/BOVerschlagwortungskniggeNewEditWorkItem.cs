@@ -481,11 +481,12 @@ namespace PeldeRel.Configuration.Workflow
 
                             }
 
-                            // The selector lists are cleared and rebuilt once for every row that
-                            // is looked at. When this row's KenntnisBez differs from the
-                            // summary's, the target list shows only the placeholder user.
+                            // The selector lists are rebuilt for each row until a row's
+                            // KenntnisBez differs from the summary's; from then on the target
+                            // list shows only the placeholder user.
                             if (edit.KenntnisBez != editbox.KenntnisBez && editbox.KenntnisBez != "<mehrfache Werte>")
                             {
+                                editbox.KenntnisBez = "<mehrfache Werte>";
                                 item?.DataProvider.SourceItems.Clear();
                                 item?.DataProvider.TargetItems.Clear();
 
@@ -517,7 +518,7 @@ namespace PeldeRel.Configuration.Workflow
 
                                 hItem.Presentation.Visible = false;
                             }
-                            else
+                            else if (editbox.KenntnisBez != "<mehrfache Werte>")
                             {
                                 item?.DataProvider.SourceItems.Clear();
                                 item?.DataProvider.TargetItems.Clear();
@@ -775,6 +776,8 @@ namespace PeldeRel.Configuration.Workflow
                             // to 99999 are never written.
                             if (selectedRow != null && selectedRow.Count > 1)
                             {
+                                saveData = ChangeKeineAngabeToNullValues(saveData);
+
                                 foreach (var row in selectedRow)
                                 {
                                     var editRow = row.BindedObject as IBoBetreff;
@@ -873,12 +876,12 @@ namespace PeldeRel.Configuration.Workflow
                                                 {
                                                     if (user != "<mehrfache Werte>")
                                                     {
-                                                        if (!editRow.KenntnisBez.Contains(user))
+                                                        if (!string.IsNullOrEmpty(user) && !(editRow.KenntnisBez ?? string.Empty).Split(';').Contains(user))
                                                         {
-                                                            // When the row's list does not end with ";", one is
+                                                            // When the row's list is not empty and does not end with ";", one is
                                                             // inserted before the new name, so names stay
                                                             // separated.
-                                                            if (editRow.KenntnisBez.EndsWith(";"))
+                                                            if (string.IsNullOrEmpty(editRow.KenntnisBez) || editRow.KenntnisBez.EndsWith(";"))
                                                             {
                                                                 editRow.KenntnisBez = editRow.KenntnisBez + user + ";";
                                                             }
