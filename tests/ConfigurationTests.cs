@@ -831,6 +831,38 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void OfficeProfileAccessShowsAsAssignedOnlyTheUsersAndGroupsTheProfileNamesWhole()
+        {
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+            data.Setup(d => d.GetDmsUsers(false)).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsUser>
+            {
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "meier", Vollname = "Hans Meier" },
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "hans", Vollname = "Hans" },
+            });
+            data.Setup(d => d.GetDmsGroupList()).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsGroup>
+            {
+                new PeldeRel.Configuration.Data.Business.DmsGroup { DisplayName = "Buchhaltung", Fullname = "DMS\\Buchhaltung" },
+                new PeldeRel.Configuration.Data.Business.DmsGroup { DisplayName = "Buch", Fullname = "DMS\\Buch" },
+            });
+            var profile = new Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileArchive(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiApplication.Word)
+            {
+                Name = "Rechnungen", UserList = "Hans Meier;", GroupList = "DMS\\Buchhaltung;", Mappings = new List<Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.FieldMapping>(),
+            };
+
+            // The configuration tool's part, as above; the user saves the access without changing it.
+            var root = new WorkItem();
+            root.Services.Add(data.Object);
+            root.Services.Get<Torderel.Framework.Collections.ITypeCatalog>(true).Register(typeof(Torderel.Framework.MicroParts.ItemSelector.IItemSelectorWorkItem).FullName, typeof(Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem));
+            root.Items.RegisterDependency(typeof(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileBase), "DependencyResolutionLocatorKey.OfficeIntegrationAccessProfile", profile);
+            var access = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessWorkItem>("PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessWorkItem");
+            access.Run();
+            access.Items.FindByType<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessActionContext>().Single().SaveAccess();
+
+            Assert.AreEqual("Hans Meier;", profile.UserList, "the user whose name is part of another's is not assigned");
+            Assert.AreEqual("DMS\\Buchhaltung;", profile.GroupList, "the group whose name is part of another's is not assigned");
+        }
+
+        [TestMethod]
         public void OfficeFieldMappingCancelPutsTheOpeningMappingsBackIntoTheProfileList()
         {
             var mapping = new Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.FieldMapping { MaskField = "BETREFF", SourceField = "Title" };

@@ -181,6 +181,21 @@ namespace PeldeRel.Configuration.Workflow.OfficeIntegration
         #region private methods
 
         /// <summary>
+        /// Tells whether one entry of a semicolon-joined list equals the given name.
+        /// </summary>
+        private static bool ListContainsEntry(string list, string name)
+        {
+            foreach (string entry in list.Split(';'))
+            {
+                if (entry == name || entry.Trim() == name)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// creates deck workspace access users 
         /// </summary>
         private void RunDeckWorkspaceAccessUsers()
@@ -241,13 +256,13 @@ namespace PeldeRel.Configuration.Workflow.OfficeIntegration
                                 new HierarchicalCollectionItem(null) { Data = user, Presentation = new GenericPresentation() { Text = user.Langname } };
                             itemSelectorDataUsers.DataProvider.SourceItems.Add(newItem);
 
-                            // UserList is one semicolon-joined string, so Contains is a text
-                            // search within it; a user counts as assigned if its Langname or its
-                            // Vollname occurs there. SaveAccess writes Vollname, so a list saved
+                            // UserList is one semicolon-joined string, so it is split into
+                            // entries; a user counts as assigned if its Langname or its
+                            // Vollname equals one of them. SaveAccess writes Vollname, so a list saved
                             // by this dialog is found again through the second test.
                             if (profile != null && profile.UserList != null)
                             {
-                                if (profile.UserList.Contains(user.Langname) || profile.UserList.Contains(user.Vollname))
+                                if (ListContainsEntry(profile.UserList, user.Langname) || ListContainsEntry(profile.UserList, user.Vollname))
                                 {
                                     // A clone goes to the target list while the original stays in
                                     // the source list but is hidden, so each assigned user is
@@ -316,9 +331,9 @@ namespace PeldeRel.Configuration.Workflow.OfficeIntegration
                             new HierarchicalCollectionItem(null) { Data = group, Presentation = new GenericPresentation() { Text = group.DisplayName } };
                         itemSelectorDataGroups.DataProvider.SourceItems.Add(newItem);
 
-                        // GroupList is a single string too, so this is a text search for Fullname
-                        // in the semicolon-joined list, the same value SaveAccess writes back.
-                        if (profile != null && profile.GroupList != null && profile.GroupList.Contains(group.Fullname))
+                        // GroupList is a single string too, so Fullname is compared with each entry
+                        // of the semicolon-joined list, the same value SaveAccess writes back.
+                        if (profile != null && profile.GroupList != null && ListContainsEntry(profile.GroupList, group.Fullname))
                         {
                             itemSelectorDataGroups.DataProvider.TargetItems.Add(newItem.Clone() as HierarchicalCollectionItem);
                             newItem.Presentation.Visible = false;
