@@ -288,10 +288,11 @@ namespace PeldeRel.Configuration.Workflow
                         {
                             if(row.BindedObject is IBetreff betreffRowValue)
                             {
-                                // Set once this row has already marked the area (or folder) as
-                                // mixed, so the narrower folder and register checks for the same
-                                // row are skipped, since their lists depend on the area.
-                                var mehrZlsWert = false;
+                                // Set when the area is already mixed or once this row has marked
+                                // the area (or folder) as mixed, so the narrower folder and register
+                                // checks for the same row are skipped, since their lists depend on
+                                // the area.
+                                var mehrZlsWert = betreff.ArpBereichBez == "<mehrfache Werte>";
                                 // The test is on the accumulated value, so the marker area is
                                 // added once; for example, with areas "A" then "B", the second row
                                 // sets the area to the marker and its id to 99999.
@@ -613,6 +614,8 @@ namespace PeldeRel.Configuration.Workflow
                                     var betreff = row.BindedObject as IBetreff;
                                     if(betreff != null)
                                     {
+                                        addBeschreibung = this.ChangeKeineAngabeToNullValues(addBeschreibung);
+
                                         // Area, folder and register are applied as a chain: the
                                         // folder is copied only when the area is not mixed, and
                                         // the register only when the folder is not mixed.
