@@ -114,7 +114,7 @@ namespace Torderel.PeldeRel.Shared.Saperion.HighLevel.Api
         /// <returns>Doc identifier.</returns>
         public string SelectDoc(string table, string mask, string condition)
         {
-            using var scope = DmsRecorder.RecordScope(Reasons.External, QueriesModule.SelectQuery, $"{table}/{mask}");
+            using var scope = DmsRecorder.RecordScope(Reasons.External, QueriesModule.SelectDoc, $"{table}/{mask}");
 
             // The refining condition is recorded before the call so it appears in the record even
             // when the low-level lookup throws.
