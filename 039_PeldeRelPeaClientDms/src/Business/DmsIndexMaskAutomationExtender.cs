@@ -554,7 +554,7 @@ namespace PeldeRel.Pea.Client.Dms.Business
 						}
 					}
 
-					foreach (var analyserDataItem in analyserDataItems.Where(i => i != null && i.Alternative.Count > 0))
+					foreach (var analyserDataItem in analyserDataItems.Where(i => i != null && i.Alternative != null && i.Alternative.Count > 0))
 					{
 						foreach (var alternative in analyserDataItem.Alternative)
 						{

@@ -241,7 +241,7 @@ namespace PeldeRel.Fred.ClientBase.Business
                 foreach (var item in analyserDataItems)
                 {
                     // Items without alternatives, or whose key has no index field, are skipped.
-                    if (item == null || item.Alternative.Count == 0 || !indexData.ContainsKey(item.Key)) { continue; }
+                    if (item == null || item.Alternative == null || item.Alternative.Count == 0 || !indexData.ContainsKey(item.Key)) { continue; }
 
                     // Invoice dates are compared by calendar day after parsing, so differently
                     // formatted strings for the same day still match. If parsing fails or the days

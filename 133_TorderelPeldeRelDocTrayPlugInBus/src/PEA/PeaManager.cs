@@ -128,7 +128,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA
             foreach (DokumentekorbData.AnalyserDataItem i in analyzerDataItems) /* PRQA S 28181 */
             {
                 // Null items and items without alternatives add nothing.
-                if (i != null && i.Alternative.Count > 0)   // PRQA S 3355
+                if (i != null && i.Alternative != null && i.Alternative.Count > 0)   // PRQA S 3355
                 {
                     foreach (var item in i.Alternative)
                     {
