@@ -33,7 +33,9 @@ namespace PeldeRel.Pea.Client.Dms.Business
                     CreateNoWindow = createNoWindow
                 };
 
-                Process.Start(psi);
+                using (Process.Start(psi))
+                {
+                }
 
                 // True means only that Process.Start did not throw. With UseShellExecute it can
                 // return without a Process object, and this still counts as success.
@@ -63,10 +65,20 @@ namespace PeldeRel.Pea.Client.Dms.Business
             {
                 Process[] pList = Process.GetProcessesByName(processName);
 
-                foreach (var process in pList)
+                try
                 {
-                    // If one Kill throws, the remaining processes in the list are not killed.
-                    process.Kill();
+                    foreach (var process in pList)
+                    {
+                        // If one Kill throws, the remaining processes in the list are not killed.
+                        process.Kill();
+                    }
+                }
+                finally
+                {
+                    foreach (var process in pList)
+                    {
+                        process.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
