@@ -69,7 +69,8 @@ namespace PeldeRel.Migration.CustomFieldMapper.Data
                 // Each DDC field of I_ARCHIV becomes a ClassicField with its name, Saperion type
                 // and lookup flag.
                 return application.GetDDCFields("I_ARCHIV")
-                                  .Select(ddcField => new ClassicField { Name = ddcField.GetName(), SaperionType = ddcField.GetFieldType(), IsLookupField = ddcField.GetHasLookupTable() });
+                                  .Select(ddcField => new ClassicField { Name = ddcField.GetName(), SaperionType = ddcField.GetFieldType(), IsLookupField = ddcField.GetHasLookupTable() })
+                                  .ToList();
             }
             catch (Exception ex) when (ex.IsCatchingAllowed())
             {
