@@ -219,6 +219,7 @@ namespace PeldeRel.Migration.CustomFieldMapper.Presentation
             SelectClassicField(null);
 
             this.FirePropertyChanged(nameof(FieldMappingsBindingList));
+            this.FirePropertyChanged(nameof(IsSaveMappingAllowed));
             this.FirePropertyChanged(nameof(AvailableClassicFields));
         }
 
@@ -236,6 +237,7 @@ namespace PeldeRel.Migration.CustomFieldMapper.Presentation
             AvailableClassicFields = GetAvailableClassicFields();
 
             this.FirePropertyChanged(nameof(FieldMappingsBindingList));
+            this.FirePropertyChanged(nameof(IsSaveMappingAllowed));
             this.FirePropertyChanged(nameof(AvailableClassicFields));
         }
 
