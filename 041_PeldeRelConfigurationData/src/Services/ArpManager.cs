@@ -132,6 +132,7 @@ namespace PeldeRel.Configuration.Data.Services
                             DataSetDms.N_ARP_BEREICHDataTable tableBereich = dataset.N_ARP_BEREICH;
                             DataSetDms.N_ARP_ORDNERDataTable tableOrdner = dataset.N_ARP_ORDNER;
                             DataSetDms.N_ARP_REGISTERDataTable tableRegister = dataset.N_ARP_REGISTER;
+                            dataset.EnforceConstraints = false;
 
                             //ARP_BEREICH
                             daBereich.Connection = ConnectionController.DocumentsConnection.Connection;
@@ -277,6 +278,7 @@ namespace PeldeRel.Configuration.Data.Services
                             DataSetBoDms.N_ARP_BEREICHDataTable tableBereich = dataset.N_ARP_BEREICH;
                             DataSetBoDms.N_ARP_ORDNERDataTable tableOrdner = dataset.N_ARP_ORDNER;
                             DataSetBoDms.N_ARP_REGISTERDataTable tableRegister = dataset.N_ARP_REGISTER;
+                            dataset.EnforceConstraints = false;
 
                             //ARP_BEREICH
                             daBereich.Connection = ConnectionController.DocumentsConnection.Connection;
@@ -1632,7 +1634,7 @@ namespace PeldeRel.Configuration.Data.Services
                         {
                             // With an empty table, the value comes from the access controller's
                             // counter under the key passed here, rather than defaulting to 0.
-                            id = SaperionAccessController.GetUxId("N_ARP_ORDNER.ARP_REGISTER_ID");
+                            id = SaperionAccessController.GetUxId("N_ARP_REGISTER.ARP_REGISTER_ID");
                         }
                     }
                     else if (context == "N_ARP_ORDNER.ARP_ORDNER_ID")
@@ -1659,7 +1661,7 @@ namespace PeldeRel.Configuration.Data.Services
                         {
                             // Empty Bereich table: the value is taken from the access controller
                             // under the key given here.
-                            id = SaperionAccessController.GetUxId("N_ARP_ORDNER.ARP_BEREICH_ID");
+                            id = SaperionAccessController.GetUxId("N_ARP_BEREICH.ARP_BEREICH_ID");
                         }
                     }
 
