@@ -164,9 +164,10 @@ namespace PeldeRel.Configuration.Data.Services
                 catch (ArgumentException ex)
                 {
                     // Only ArgumentException is caught and traced with its stack trace, after
-                    // which execution falls through to the null return; any other exception
-                    // propagates to the caller.
+                    // which it is rethrown to the caller; any other exception propagates to the
+                    // caller directly.
                     Torderel.Framework.Diagnostics.Tracer.Error("PeldeRel.Configuration.Data.Services.InitializeConnection(string key, string database)", "StackTrace: {0}", ex.StackTrace);
+                    throw;
                 }
             }
 
