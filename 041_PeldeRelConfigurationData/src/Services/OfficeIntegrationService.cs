@@ -722,7 +722,7 @@ namespace PeldeRel.Configuration.Data.Services
 			// The first component is used if it reports a successful installation; otherwise the
 			// second one is looked up.
 			IComponent officeIntegrationClient = EnvironmentManager.GetComponent("K0000128");
-			if(!officeIntegrationClient.IsSuccessfullyInstalled())
+			if(officeIntegrationClient == null || !officeIntegrationClient.IsSuccessfullyInstalled())
 				officeIntegrationClient = EnvironmentManager.GetComponent("K0000150");
 
 			if (officeIntegrationClient != null)
