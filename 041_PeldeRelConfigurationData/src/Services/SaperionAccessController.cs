@@ -685,6 +685,7 @@ namespace PeldeRel.Configuration.Data.Services
                                 // are stored in the same save as the filing fields.
                                 CreateRevisionComment(doc,"Ablagestruktur geändert (DMS Konfiguration)");
                                 doc.SaveChanges(true);
+                                return true;
                             }
                         }
                         catch (ArgumentException)
@@ -783,6 +784,7 @@ namespace PeldeRel.Configuration.Data.Services
                                         error = new ReturnFailChanges();
                                         return;
                                     }
+                                    doc.Unlock();
                                 }
 
                                 // The lock holder is looked up by the name TryLock returned, and
@@ -889,6 +891,7 @@ namespace PeldeRel.Configuration.Data.Services
                                         error = new ReturnFailChanges();
                                         return;
                                     }
+                                    doc.Unlock();
                                 }
 
                                 if (!string.IsNullOrEmpty(lockuser))
@@ -1307,6 +1310,7 @@ namespace PeldeRel.Configuration.Data.Services
                         cursor.Export(exportFileName, 1);
                     }
 
+                    cursor.Dispose();
                     return true;
                 }
             }
