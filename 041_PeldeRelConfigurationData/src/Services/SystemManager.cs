@@ -299,11 +299,13 @@ namespace PeldeRel.Configuration.Data.Services
             /// </summary>
             public bool IsOcrInstalled()
             {
-                return this.ConfigDb.GetComponent("K0000203").IsSuccessfullyInstalled();
+                var component = this.ConfigDb.GetComponent("K0000203");
+                return component != null && component.IsSuccessfullyInstalled();
             }
             public bool IsServerVersionInstalled()
             {
-                return this.ConfigDb.GetComponent("K0000128").IsSuccessfullyInstalled();
+                var component = this.ConfigDb.GetComponent("K0000128");
+                return component != null && component.IsSuccessfullyInstalled();
             }
 
 
@@ -375,7 +377,8 @@ namespace PeldeRel.Configuration.Data.Services
                 {
                     // These flags ask the environment manager on every read and are not cached,
                     // whereas IsOcrInstalled and IsServerVersionInstalled ask ConfigDb.
-                    return this.EnvironmentManager.GetComponent("K0005100").IsSuccessfullyInstalled();
+                    var component = this.EnvironmentManager.GetComponent("K0005100");
+                    return component != null && component.IsSuccessfullyInstalled();
                 }
             }
 
@@ -383,7 +386,8 @@ namespace PeldeRel.Configuration.Data.Services
             {
                 get
                 {
-                    return this.EnvironmentManager.GetComponent("K0005037").IsSuccessfullyInstalled();
+                    var component = this.EnvironmentManager.GetComponent("K0005037");
+                    return component != null && component.IsSuccessfullyInstalled();
                 }
             }
 
