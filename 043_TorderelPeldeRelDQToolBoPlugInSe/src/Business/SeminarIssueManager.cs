@@ -308,7 +308,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar.Business
                         // loop continues with the next row.
                         this.HandleSzenarioException(
                             e,
-                            SeminarIssueManagerModule.ExecuteSzenarioJoinLehrgangId,
+                            SeminarIssueManagerModule.ExecuteSzenarioJoinLehrgangSchluessel,
                             7,
                             idr);
                     }
@@ -391,7 +391,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar.Business
                     {
                         this.HandleSzenarioException(
                             e,
-                            SeminarIssueManagerModule.ExecuteSzenarioJoinLehrgangId,
+                            SeminarIssueManagerModule.ExecuteSzenarioJoinLehrgangSchluessel,
                             7,
                             idr);
                     }

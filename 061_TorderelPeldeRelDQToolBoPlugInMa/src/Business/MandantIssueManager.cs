@@ -230,7 +230,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Business
           {
             // Adds the exception to PlugInStatus and records it, then the loop continues with the
             // next row.
-            HandleSzenarioException(ex, MandantIssueManagerModule.ExecuteSzenarioJoinMandantNr, 7, docResult);
+            HandleSzenarioException(ex, MandantIssueManagerModule.ExecuteSzenarioMandantFehlerNr7, 7, docResult);
           }
         }
       }
@@ -362,7 +362,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Business
           }
           catch (Exception ex)
           {
-            HandleSzenarioException(ex, MandantIssueManagerModule.ExecuteSzenarioJoinMandantNr, 7, docResult);
+            HandleSzenarioException(ex, MandantIssueManagerModule.ExecuteSzenarioJoinMandantId, 7, docResult);
           }
         }
       }
@@ -425,7 +425,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Business
           }
           catch (Exception ex)
           {
-            HandleSzenarioException(ex, MandantIssueManagerModule.ExecuteSzenarioJoinMandantNr, 7, docResult);
+            HandleSzenarioException(ex, MandantIssueManagerModule.ExecuteSzenarioJoinMandantId, 7, docResult);
           }
         }
       }

@@ -289,7 +289,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.Business
                     }
                     catch (Exception e)
                     {
-                        HandleSzenarioException(e, OpCodes.PersonIssueManagerModule.ExecuteSzenarioJoinPersonNr, 7, documentResult);
+                        HandleSzenarioException(e, OpCodes.PersonIssueManagerModule.ExecuteSzenarioJoinPersonId, 7, documentResult);
                     }
                 }
             }
@@ -363,7 +363,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.Business
                     }
                     catch (Exception e)
                     {
-                        HandleSzenarioException(e, OpCodes.PersonIssueManagerModule.ExecuteSzenarioJoinPersonNr, 7, documentResult);
+                        HandleSzenarioException(e, OpCodes.PersonIssueManagerModule.ExecuteSzenarioJoinPersonId, 7, documentResult);
                     }
                 }
             }
