@@ -44,8 +44,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar.OpCodes
     public static readonly OPCode GetSeminarByLehrgangSchluessel = Create(19);
     public static readonly OPCode GetOrderByOrderNumber = Create(20);
     public static readonly OPCode GetOrderByOrderName = Create(21);
-    public static readonly OPCode GetCaseFileByCaseFileNumber = Create(20);
-    public static readonly OPCode GetCaseFileByCaseFileName = Create(21);
+    public static readonly OPCode GetCaseFileByCaseFileNumber = Create(48);
+    public static readonly OPCode GetCaseFileByCaseFileName = Create(49);
     public static readonly OPCode GetSeminarByOrderName = Create(22);
     public static readonly OPCode GetSeminarByCaseFileName = Create(23);
     public static readonly OPCode GetOrderByLehrgangsName = Create(24);

@@ -209,8 +209,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.OpCodes
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetClientByClientId = MandantSharedLayerAccessModule.Create(19);
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetOrderByOrderNumber = MandantSharedLayerAccessModule.Create(20);
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetOrderByOrderName = MandantSharedLayerAccessModule.Create(21);
-      public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetCaseFileByCaseFileNumber = MandantSharedLayerAccessModule.Create(20);
-      public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetCaseFileByCaseFileName = MandantSharedLayerAccessModule.Create(21);
+      public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetCaseFileByCaseFileNumber = MandantSharedLayerAccessModule.Create(48);
+      public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetCaseFileByCaseFileName = MandantSharedLayerAccessModule.Create(49);
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetClientByOrderName = MandantSharedLayerAccessModule.Create(22);
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetClientByCaseFileName = MandantSharedLayerAccessModule.Create(23);
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetOrderByClientName = MandantSharedLayerAccessModule.Create(24);
@@ -248,8 +248,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.OpCodes
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode FillExtendedValidationItemValuesFromCostCentre = MandantSharedLayerAccessModule.Create(45);
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetPlatzhalterClient = MandantSharedLayerAccessModule.Create(46);
       /// <summary>
-      /// GetClientByClientNumber takes operation number 47, the highest passed to Create in this
-      /// class.
+      /// GetClientByClientNumber takes operation number 47.
       /// </summary>
       public static readonly Torderel.Framework.Diagnostics.RealTimeTracing.OPCode GetClientByClientNumber = MandantSharedLayerAccessModule.Create(47);
    }

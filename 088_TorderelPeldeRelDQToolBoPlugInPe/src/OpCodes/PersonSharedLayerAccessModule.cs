@@ -55,8 +55,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.OpCodes
         public static readonly OPCode GetPersonByPersonId = Create( 19);
         public static readonly OPCode GetOrderByOrderNumber = Create( 20);
         public static readonly OPCode GetOrderByOrderName = Create( 21);
-        public static readonly OPCode GetCaseFileByCaseFileNumber = Create( 20);
-        public static readonly OPCode GetCaseFileByCaseFileName = Create( 21);
+        public static readonly OPCode GetCaseFileByCaseFileNumber = Create( 48);
+        public static readonly OPCode GetCaseFileByCaseFileName = Create( 49);
         public static readonly OPCode GetPersonByOrderName = Create( 22);
         public static readonly OPCode GetPersonByCaseFileName = Create( 23);
         public static readonly OPCode GetOrderByPersonName = Create( 24);
@@ -83,7 +83,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.OpCodes
         public static readonly OPCode FillExtendedValidationItemValuesFromCostCentre = Create( 45);
         public static readonly OPCode GetPlatzhalterPerson = Create( 46);
         /// <summary>
-        /// GetPersonByPersonNumber holds the highest number in the list, 47, and is declared last
+        /// GetPersonByPersonNumber holds the number 47 and is declared last
         /// rather than next to the other GetPersonBy codes.
         /// </summary>
         public static readonly OPCode GetPersonByPersonNumber = Create( 47);
