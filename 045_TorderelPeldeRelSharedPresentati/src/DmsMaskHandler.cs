@@ -253,13 +253,13 @@ namespace Torderel.PeldeRel.Shared.Presentation
         internal void RemoveNativeMaskWindow(IntPtr hwnd)
         {
             // The key is the container handle stored by SubclassNativeMask; unknown handles are
-            // ignored, and the initialized-handle set is left unchanged.
+            // ignored.
             if (NativeWindows.ContainsKey(hwnd))
             {
                 NativeWindows.Remove(hwnd);
-                // The mask state is removed by resolving the popup ancestor of this handle again,
-                // because the state was created under the top-level handle and not under the
-                // container handle.
+                // The mask state and the initialized-handle entry are removed by resolving the
+                // popup window of this handle again, because the state was created under the
+                // top-level handle and not under the container handle.
                 this.RemoveMaskStateObject(hwnd);
             }
         }
@@ -272,9 +272,12 @@ namespace Torderel.PeldeRel.Shared.Presentation
         {
             try
             {
-                // On a 64-bit process ToInt32 throws OverflowException for a handle outside the
-                // Int32 range; that exception ends in the catch below.
-                IntPtr topLevelWindow = GetViaChildControl(hwndControl.ToInt32(), null);
+                // The handle itself is used when it is a popup window, otherwise its popup
+                // ancestor. On a 64-bit process ToInt32 throws OverflowException for a handle
+                // outside the Int32 range; that exception ends in the catch below.
+                IntPtr topLevelWindow = CheckWindowStyle(hwndControl, (uint)WindowStyleFlags.WS_POPUP)
+                    ? hwndControl
+                    : GetViaChildControl(hwndControl.ToInt32(), null);
                 if (topLevelWindow != IntPtr.Zero)
                 {
                     DmsUiHelperService.ResetSetModal(topLevelWindow);
@@ -499,14 +502,22 @@ namespace Torderel.PeldeRel.Shared.Presentation
             {
                 try
                 {
+                    // A container that is already hooked keeps its first wrapper; no second
+                    // wrapper is attached to it.
+                    if (NativeWindows.ContainsKey(topLevelHwnd))
+                    {
+                        recorder.RecordInformation("container ALREADY subclassed!");
+                        return;
+                    }
+
                     // The wrapper gets this handler so it can reach RemoveNativeMaskWindow later.
                     var nativeMask = new DmsNativeMaskWindow(this);
                     // The wrapper is attached to the native window before being stored, so a
                     // failed attach leaves no dictionary entry.
                     nativeMask.AssignHandle(topLevelHwnd);
 
-                    // Add throws ArgumentException for a handle already present; the catch below
-                    // logs it and the first stored wrapper stays in the dictionary.
+                    // Handles already present were skipped above, so the first stored wrapper
+                    // stays in the dictionary.
                     NativeWindows.Add(topLevelHwnd, nativeMask);
                     recorder.RecordInformation("subclass done...");
                 }
@@ -618,10 +629,14 @@ namespace Torderel.PeldeRel.Shared.Presentation
         {
             using (IRecorderScope recorder = DmsRecorder.RecordScope(Reasons.Verification, OpCodes.MaskHandlingModule.InitializeMaskStateObject, "Control: {0:X8}", hwndControl))
             {
-                // Resolves the popup ancestor from the given handle; on a 64-bit process a handle
-                // beyond Int32 range makes ToInt32 throw, and this method has no catch for that. A
-                // zero result is still passed on to RemoveMaskState.
-                IntPtr topLevelHwnd = GetViaChildControl(hwndControl.ToInt32(), null);
+                // Uses the given handle when it is itself a popup window, otherwise resolves the
+                // popup ancestor; on a 64-bit process a handle beyond Int32 range makes ToInt32
+                // throw, and this method has no catch for that. A zero result is still passed on
+                // to RemoveMaskState.
+                IntPtr topLevelHwnd = CheckWindowStyle(hwndControl, (uint)WindowStyleFlags.WS_POPUP)
+                    ? hwndControl
+                    : GetViaChildControl(hwndControl.ToInt32(), null);
+                InitializationContainer.Remove(topLevelHwnd);
                 var maskStateHandler = DmsServiceProvider.GetService<IDmsMaskStateHandler>();
                 if (maskStateHandler != null)
                 {
@@ -666,16 +681,22 @@ namespace Torderel.PeldeRel.Shared.Presentation
         {
             try
             {
-                // Unlike the other two strategies, a missing strategy or any exception here
-                // produces no log entry at all.
+                // Unlike the other two strategies, no own log scope is opened; a missing strategy
+                // or any exception is logged under the PerformMaskInitialization code.
                 IDmsMaskInitializationStrategy strategy = DmsServiceProvider.GetService<IDmsMaskInitializationStrategy>("ExternalInformation");
                 if (strategy!= null)
                 {
                     strategy.Execute(saperionMask, hwndChildControl);
                 }
+                else
+                {
+                    DmsRecorder.RecordWarning(
+                        Reasons.Verification, OpCodes.MaskHandlingModule.PerformMaskInitialization, null, "could NOT get strategy 'ExternalInformation'!");
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DmsRecorder.RecordError(OpCodes.MaskHandlingModule.PerformMaskInitialization, ex);
             }
         }
 
