@@ -175,10 +175,12 @@ namespace Torderel.PeldeRel.AppComponents.Business.DataBrowseDialog
           if (preFilter == null)
           {
             string localFilter = string.Copy(filter);
-            // Text only: a case file qualifies when its reference number or rubrum contains the
-            // filter.
+            // Text only: a case file qualifies when its reference number, rubrum, client number or
+            // order year-number contains the filter.
             caseFiles = datamodel.Read(c => (c.CaseFileReference.Number.Contains(localFilter)
-            || c.CaseFileReference.Rubrum.Contains(localFilter))
+            || c.CaseFileReference.Rubrum.Contains(localFilter)
+            || c.Client.Number.Contains(localFilter)
+            || c.Order.YearNumber.Contains(localFilter))
             && c.SysIndexState < ((int)SysIndexState.WfTransformCaseFileToDoc)).ToList();
           }
           else
