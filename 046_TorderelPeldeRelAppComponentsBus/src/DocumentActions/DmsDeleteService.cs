@@ -215,20 +215,24 @@ namespace Torderel.PeldeRel.AppComponents.Business.DocumentActions
         /// </summary>
         public bool ComExecuteAction(MultiIndexRequestData requestData, int userId, DateTime startDateTime)
         {
-            IDmsReportBaseWorkItem dmsDeleteReportWorkItem = WorkItemManager.GetWorkItem(
-                WorkItem, 
-                "Torderel.PeldeRel.AppComponents.DocumentActions.DeleteReportDialogWorkitem") 
-                as IDmsReportBaseWorkItem;
-
-            IDmsPrerequisitesBaseWorkItem dmsDeletePrerequisitesWorkItem = WorkItemManager.GetWorkItem(
-                WorkItem, 
-                "Torderel.PeldeRel.AppComponents.DocumentActions.DeletePrerequisitesWorkitem") 
-                as IDmsPrerequisitesBaseWorkItem;
-
-            IDmsDeleteServiceWorkItem dmsDeleteServiceWorkItem = WorkItemManager.GetWorkItem<IDmsDeleteServiceWorkItem>(WorkItem);
+            IDmsReportBaseWorkItem dmsDeleteReportWorkItem = null;
+            IDmsPrerequisitesBaseWorkItem dmsDeletePrerequisitesWorkItem = null;
+            IDmsDeleteServiceWorkItem dmsDeleteServiceWorkItem = null;
 
             try
             {
+                dmsDeleteReportWorkItem = WorkItemManager.GetWorkItem(
+                    WorkItem, 
+                    "Torderel.PeldeRel.AppComponents.DocumentActions.DeleteReportDialogWorkitem") 
+                    as IDmsReportBaseWorkItem;
+
+                dmsDeletePrerequisitesWorkItem = WorkItemManager.GetWorkItem(
+                    WorkItem, 
+                    "Torderel.PeldeRel.AppComponents.DocumentActions.DeletePrerequisitesWorkitem") 
+                    as IDmsPrerequisitesBaseWorkItem;
+
+                dmsDeleteServiceWorkItem = WorkItemManager.GetWorkItem<IDmsDeleteServiceWorkItem>(WorkItem);
+
                 if (dmsDeleteReportWorkItem == null)
                 {
                     throw new DmsAppComponentsBusinessException("Workitem is <NULL> - dmsDeleteReportWorkItem");
