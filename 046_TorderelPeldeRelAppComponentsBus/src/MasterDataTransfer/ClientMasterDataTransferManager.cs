@@ -935,8 +935,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
 
             IList<Guid> clientGuids = new List<Guid>();
             foreach (var client in clientList) {
-                var clientGuid = new Guid(client.Guid);
-                if (clientGuid != Guid.Empty) {
+                if (Guid.TryParse(client.Guid, out Guid clientGuid) && clientGuid != Guid.Empty) {
                     clientGuids.Add(clientGuid);
                 }
             }
@@ -1077,7 +1076,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
                 {
                     if (DmsMasterDataTransferUnhandledExceptionHandler.IsDmsException(exception))
                     {
-                        ProtocolMasterDataTransferManager.ProtcolAndResultError(OpCodes.ClientMasterDataTransferManagerModule.ExecuteMasterDataTransfer, Namespace.TraceCategory, transferResult, exception, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_Transfer_ClientGroup_Read_Result_Error");
+                        ProtocolMasterDataTransferManager.ProtcolAndResultError(OpCodes.ClientMasterDataTransferManagerModule.GetClientGroupForClientList, Namespace.TraceCategory, transferResult, exception, "Torderel_PeldeRel_AppComponents_MasterDataTransfer_Transfer_ClientGroup_Read_Result_Error");
                     }
                     else
                     {
