@@ -332,8 +332,8 @@ namespace Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHand
 			else if(forceBrowsing)
 			{
 				var browseClient = GetDtoByBrowsing(typeof(IClient), 100) as IClient;
-				// Unlike the order and case-file paths, the row is created and added even when
-				// browsing returns no client, and its four cells are then left DBNull.
+				// The row is created up front, but like the order and case-file paths it is added
+				// only when browsing returns a client.
 				var clientRow = editingInfo.ListOfValues.Tables[Constants.Client.TableInformation.TableName].NewRow();
 				if (browseClient != null)
 				{
@@ -341,9 +341,8 @@ namespace Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHand
 					clientRow[Constants.Client.TableInformation.NameColumn] = browseClient.Name;
 					clientRow[Constants.Client.TableInformation.IdColumn] = browseClient.Identifier;
 					clientRow[Constants.Client.TableInformation.GroupColumn] = browseClient.Group;
+					editingInfo.ListOfValues.Tables[Constants.Client.TableInformation.TableName].Rows.Add(clientRow);
 				}
-
-				editingInfo.ListOfValues.Tables[Constants.Client.TableInformation.TableName].Rows.Add(clientRow);
 			}
 		}
 
@@ -778,7 +777,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHand
 
 					methodRecording.RecordInformation("Adding dependent company fields.");
 					// Must run after the loop, because AddDependentCompanyFields reads the first
-					// collected field and the MANDANT_ID field from this collection.
+					// collected non-client field and the MANDANT_ID field from this collection.
 					AddDependentCompanyFields(modifiableCollection);
 				}
 				catch (Exception ex)
@@ -1056,11 +1055,11 @@ namespace Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHand
 
 		private void AddDependentCompanyFields(ICollection<MultiIndexValueField> modifiableCollection)
 		{
-			// Takes the first field of the collection, whatever its name, as the order key and
-			// reads the order by that value as YearNumber. Only when that first value is empty
+			// Takes the first field of the collection that is not a client field as the order key
+			// and reads the order by that value as YearNumber. Only when that value is empty
 			// does it read the client through the MANDANT_ID field. With neither value present,
 			// twelve empty company fields are added.
-			var orderIdField = modifiableCollection.FirstOrDefault();
+			var orderIdField = modifiableCollection.FirstOrDefault(f => !DependentFieldsClient.Contains(f.PhysicalName));
 			var clientIdField = modifiableCollection.FirstOrDefault(f => f.PhysicalName == Constants.Client.BackendInformation.Id);
 
 			if (orderIdField != null && !string.IsNullOrEmpty(orderIdField.Value))
