@@ -1494,7 +1494,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHand
         /// Re-reads the case file by the guid stored in the picked row, then copies one attribute
         /// into dependentField according to its physical name. With no guid in the row, or no
         /// matching case file, the field is returned unchanged. Names not handled below, such as
-        /// RA_PROJEKT_NR, keep whatever value they already had.
+        /// RA_AKTEN_NR, keep whatever value they already had.
         /// </summary>
         private MultiIndexValueField SetCasefileFieldValueByDataBase(MultiIndexValueField currentField, MultiIndexValueField dependentField)
         {
@@ -1547,6 +1547,12 @@ namespace Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHand
                 {
                     dependentField.DisplayName = Constants.Casefile.DisplayNames.MainClerkNumber;
                     dependentField.Value = Convert.ToString(casefile.AccountingClerkNumber);
+                }
+
+                if (dependentField.PhysicalName == Constants.Casefile.BackendInformation.ProjectNumber)
+                {
+                    dependentField.DisplayName = Constants.Casefile.DisplayNames.ProjectNumber;
+                    dependentField.Value = casefile.ProjectNumber;
                 }
             }
 
