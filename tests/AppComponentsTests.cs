@@ -836,6 +836,31 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void MultiIndexDialog_ReminderFields_AcceptTheFlagAndAValidDate()
+        {
+            var workItem = new UIWorkItem().WorkItems.AddNew<Torderel.PeldeRel.AppComponents.Workflow.Microparts.DmsMultiIndexDialogWorkItem>();
+            try
+            {
+                // The follow-up date WV_DATUM and its flag WV_CHECK share the date-and-check handler.
+                var handlerKey = typeof(Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHandlers.DmsDateAndCheckFieldFieldHandler).FullName;
+                workItem.Services.Get<ITypeCatalog>(true).Register(handlerKey, typeof(Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHandlers.DmsDateAndCheckFieldFieldHandler));
+                Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexField Field(string name) => new Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexField
+                {
+                    PhysicalName = name,
+                    DisplayName = name,
+                    FieldHandler = new Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexFieldHandler { TypeKeyRef = handlerKey },
+                };
+
+                Assert.IsTrue(workItem.ValidateFieldValueForField(Field("WV_CHECK"), "1"));
+                Assert.IsTrue(workItem.ValidateFieldValueForField(Field("WV_DATUM"), "15.05.2025"));
+            }
+            finally
+            {
+                workItem.Terminate();
+            }
+        }
+
+        [TestMethod]
         public void OiProfileService_AddProfiles_GivesThoseWhoseGroupListHoldsAGroupTheSaperionClientGivesTheUser()
         {
             // The Saperion client's user list gives the user the groups GF and Sekretariat; of Word's two add profiles

@@ -408,8 +408,8 @@ public sealed class DmsDateAndCheckFieldFieldHandler : DmsBaseFieldHandler, IMul
     public bool ValidateValueForField(MultiIndexField field,
                                       String fieldValue)
     {
-        // Starting false means any field other than the date field fails validation.
-        var success = false;
+        // Starting true means any field other than the date field passes validation.
+        var success = true;
         if (field == null)
         {
             throw new ArgumentNullException(nameof(field), @"NO field given");
@@ -422,7 +422,7 @@ public sealed class DmsDateAndCheckFieldFieldHandler : DmsBaseFieldHandler, IMul
             success = FullDateValidator.ValidateFieldValue(field, fieldValue, field.DisplayName, true);
             }
 
-        // Returns the date validator's result for the date field and false for every other field.
+        // Returns the date validator's result for the date field and true for every other field.
         return success;
         }
 
