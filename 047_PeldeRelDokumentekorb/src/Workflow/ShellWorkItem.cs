@@ -284,12 +284,15 @@ namespace PeldeRel.Dokumentekorb.Workflow
                 catch( Exception ex )
                 {
                     Tracer.Error( Namespace.TraceCategory, ex );
-                    // Ordinary errors turn into a false result, which stops start-up without a
+                    // Ordinary errors turn into a false result, which stops start-up with a
                     // shutdown call; system exceptions are rethrown to OnRunStarted's handlers.
                     result = false;
                     if( DocTrayExceptionHelper.IsSystemException( ex ) )
                         throw;
                 }
+
+                if( !result )
+                    ShutDownApplicationAndProcessAppInfo( 0 );
         
                 methodTrace.SetMethodReturnValue( result );
                 return result;
@@ -405,12 +408,6 @@ namespace PeldeRel.Dokumentekorb.Workflow
                         }
                         parameterListToSave.Add( "AppId", appInfo.AppID.ToString() );
 
-                        // The existing object is passed in, so its AppID is kept, while its
-                        // process data and productivity are overwritten.
-                        CreateAndFillApplicationInfo( ref appInfo );
-
-                        this.appLauncherWorkItem.UpdateApplicationInfo( appInfo );
-
                         TargetProductivity targetProductivity = null;
                         if( this.appLauncherWorkItem.ApplicationInfo != null
                             && this.appLauncherWorkItem.ApplicationInfo.Productivity != null
@@ -420,6 +417,13 @@ namespace PeldeRel.Dokumentekorb.Workflow
                             // is passed on together with the parameters.
                             targetProductivity = this.appLauncherWorkItem.ApplicationInfo.Productivity.TargetProductivities[ 0 ];
                         }
+
+                        // The existing object is passed in, so its AppID is kept, while its
+                        // process data and productivity are overwritten.
+                        CreateAndFillApplicationInfo( ref appInfo );
+
+                        this.appLauncherWorkItem.UpdateApplicationInfo( appInfo );
+
                         DocTrayStartParametersManager.Init( targetProductivity, parameterListToSave );
 
                         result = true;
