@@ -46,7 +46,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId.Business
                 result.Add(issueDocument.Key);
             }
 
-            scope.SetScopeReturnValue(issueDocuments);
+            scope.SetScopeReturnValue(result);
             return result;
         }
     }
