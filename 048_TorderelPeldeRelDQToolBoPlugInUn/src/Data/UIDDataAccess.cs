@@ -215,7 +215,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId.Data
                 @"SELECT K.XXSYSID, K.UNIQUE_DOK_ID, K.DOKU_NR AS NUMMER, K.ARP_BEREICH_BEZ, K.ARP_ORDNER_BEZ,
                                         K.ARP_REGISTER_BEZ, K.MANDANT_NR, K.MANDANT_BEZ, K.XHDOC, (SELECT new_id from TORDEREL.v_dms_GetNewGUID) as NewUid 
                                     FROM I_KAMMER AS K
-                                    WHERE ((NOT K.UNIQUE_DOK_ID IS NULL) OR K.UNIQUE_DOK_ID != '') 
+                                    WHERE ((NOT K.UNIQUE_DOK_ID IS NULL) AND K.UNIQUE_DOK_ID != '') 
                                         AND K.SYSINDEXSTATE < 65000 
                                         AND K.UNIQUE_DOK_ID 
                                             IN (SELECT UNIQUE_DOK_ID FROM I_KAMMER 
