@@ -208,12 +208,14 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId
                 try
                 {
                     // If the query throws DQPlugInException, the initial empty list is returned
-                    // instead and only the message is recorded.
+                    // instead, the message is recorded and the exception is stored in the status.
                     result = UidDataAccess.ExecuteMultipleUidQuery();
                 }
                 catch (DQPlugInException exception)
                 {
                     DmsRecorder.RecordError(ValidationStrategyModule.CheckMultipleUiD, exception.Message);
+                    PlugInStatus.PlugInExceptions.Add(exception);
+                    PlugInStatus.HasErrors = true;
                 }
 
                 scope.SetScopeReturnValue(result);
@@ -234,6 +236,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId
                 catch (DQPlugInException exception)
                 {
                     DmsRecorder.RecordError(ValidationStrategyModule.CheckEmptyUiD, exception.Message);
+                    PlugInStatus.PlugInExceptions.Add(exception);
+                    PlugInStatus.HasErrors = true;
                 }
 
                 scope.SetScopeReturnValue(result);
@@ -254,6 +258,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.UniqueDocId
                 catch (DQPlugInException exception)
                 {
                     DmsRecorder.RecordError(ValidationStrategyModule.CheckCorrectUiD, exception.Message);
+                    PlugInStatus.PlugInExceptions.Add(exception);
+                    PlugInStatus.HasErrors = true;
                 }
 
                 scope.SetScopeReturnValue(result);

@@ -225,9 +225,11 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP
                 }
                 catch (DQPlugInException e)
                 {
-                    // A query failure is logged but not thrown, so FindPrinciples still runs, with
-                    // an empty list.
+                    // A query failure is logged and stored in the status but not thrown, so
+                    // FindPrinciples still runs, with an empty list.
                     DmsRecorder.RecordError(Torderel.PeldeRel.DQTool.Bo.PlugIn.ARP.OpCodes.ValidationStrategyModule.FindIssueDocumentsBySql, e.Message);
+                    this.PlugInStatus.PlugInExceptions.Add(e);
+                    this.PlugInStatus.HasErrors = true;
                 }
 
                 span.SetScopeReturnValue(list);
