@@ -133,6 +133,36 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("Gebucht", Field(ArchiveFile().Elements("document").First(), "BELEG_STATUS"));
         }
 
+        /// <summary>A receipt's keywords (STICHWORTE) with the quoted booking info first: the keywords after it still reach
+        /// the posting data.</summary>
+        [TestMethod]
+        public void BuchenWorkItemReadsTheKeywordsThatFollowTheBookingInfo()
+        {
+            Receipts(ArchiveDocument("I_BELEG", "0B05", "UNIQUE_DOK_ID=55555555-5555-5555-5555-555555555555", "BELEG_NR=5", "MANDANT_NR=4711",
+                "BELEGNUMMER=RE-79", "STICHWORTE=Buchungsinfo \"gebucht\" Konto 1200 BuText \"Miete Maerz\""));
+            var root = HostRoot();
+            root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
+            root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+            var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
+            buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+            IDocumentData selected = null;
+            buchen.SelectedDocumentChanged += (sender, args) => selected = args.Data;
+            ((WorkItem)buchen).Run();
+
+            using (CloseErrorBoxes())
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add((System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                buchen.Navigate(NavigationType.Next);
+            }
+
+            Assert.IsNotNull(selected, "no posting data reached the host");
+            Assert.AreEqual(1200, selected.Konto);
+            Assert.AreEqual("Miete Maerz", selected.Buchungstext);
+        }
+
         [TestMethod]
         public void AnzeigeWorkItemPutsTheReceiptWithItsRecognisedFieldsIntoTheViewerState()
         {

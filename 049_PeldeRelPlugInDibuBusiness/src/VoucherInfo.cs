@@ -196,9 +196,9 @@ namespace PeldeRel.PlugIn.Dibu.Business
 
 		public bool TryGetValue(VoucherKeyword keyword, out decimal value)
 		{
-			// Only digits and one comma decimal separator are allowed, so a sign, spaces or group
-			// separators make parsing fail.
-			return decimal.TryParse(GetText(keyword), NumberStyles.AllowDecimalPoint, NumberFormat, out value);
+			// Only digits, one comma decimal separator and the parentheses that mark a negative
+			// amount are allowed, so a sign, spaces or group separators make parsing fail.
+			return decimal.TryParse(GetText(keyword), NumberStyles.AllowDecimalPoint | NumberStyles.AllowParentheses, NumberFormat, out value);
 		}
 
 		public bool TryGetValue(VoucherKeyword keyword, out ViewerPosition value)
@@ -270,7 +270,7 @@ namespace PeldeRel.PlugIn.Dibu.Business
 			// it are not read as keywords.
 			if (text.Contains("Buchungsinfo"))
 			{
-				text = Regex.Replace(text, @"Buchungsinfo "".*""", string.Empty);
+				text = Regex.Replace(text, @"Buchungsinfo "".*?""", string.Empty);
 			}
 
 			var extractedValues = Parse(text);
