@@ -60,7 +60,11 @@ public abstract class AnnotationFactoryBase : IAnnotationFactory
             encoder.Frames.Add(frame);
             encoder.Save(stream);
 
-            result = new Bitmap(stream);
+            using (var decoded = new Bitmap(stream))
+            {
+                result = new Bitmap(decoded);
+                result.SetResolution(decoded.HorizontalResolution, decoded.VerticalResolution);
+            }
             frame = null;
             renderTargetBitmap.Clear();
         }
