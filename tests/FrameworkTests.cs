@@ -50,5 +50,23 @@ namespace PeldeRel.Suite.Tests {
             Publish(bus, RecognitionMessageTopics.AnalyseErrorOccurred, "u1");
             Assert.AreEqual(2, subscriber.Received.Count);
         }
+
+        /// <summary>A second Initialize for the user (the tray's extensions start messaging again) leaves one
+        /// subscription per topic: a message reaches the subscribers once.</summary>
+        [TestMethod]
+        public void RecognitionMessages_ReachNewInformationSubscribersOnce_AfterASecondInitialize() {
+            Environment.SetEnvironmentVariable("Torderel.Framework.MessagingFolder", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            var root = new WorkItem();
+            root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Recognition.ClientHelperPlugIn");
+            var messagingManager = root.Services.Get<IMessagingManager>(true);
+            var subscriber = root.Items.AddNew<NewInformationSubscriber>();
+            messagingManager.Initialize("u1");
+            messagingManager.Initialize("u1");
+
+            Publish(root.Services.Get<IMessagingService>(true), RecognitionMessageTopics.DocumentAnalysed, "u1");
+
+            Assert.AreEqual(1, subscriber.Received.Count);
+            messagingManager.DisposeMessaging("u1");
+        }
     }
 }

@@ -46,15 +46,25 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn.Messaging
             }
 
             // The observer is shared, so this value filters messages for every subscription it
-            // holds, including ones made for earlier users.
+            // holds.
             this.ddaObserver.ApplicationUser = userAccountIdentifier;
+
+            // The shared observer serves one user at a time, so earlier subscriptions are ended
+            // before new ones are made.
+            foreach (var existing in observerMessageEvents.Values)
+            {
+                foreach (var item in existing)
+                {
+                    item.Dispose();
+                }
+            }
+            observerMessageEvents.Clear();
 
             observerMessageEvents.TryGetValue(userAccountIdentifier, out IList<IDisposable> disposables);
             if (disposables == null)
             {
                 disposables = new List<IDisposable>();
-                // Calling again for the same user appends three more handles to this list, and
-                // DisposeMessaging releases all of them.
+                // DisposeMessaging releases every handle added to this list.
                 observerMessageEvents[userAccountIdentifier] = disposables;
             }
 
