@@ -228,6 +228,25 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        [Timeout(60000)]
+        public void CommandLineHelp_WithOnlyTheOrdersSelectable_ShowsTheArgumentsWithoutACombinationExample()
+        {
+            var root = new UIWorkItem();
+            root.Services.Add(Mock.Of<IMasterDataTransferEnvironmentService>(s => s.IsOrderTransferSelectable()));
+            using (var form = new Form())
+            {
+                var deck = new DeckWorkspace { Dock = DockStyle.Fill };
+                form.Controls.Add(deck);
+                form.Show();
+                new ContentManager(root).StartCommandLineHelp(deck);
+                Application.DoEvents();
+
+                Assert.IsFalse(deck.Controls.Find("LabelCombinationExample", true).Single().Visible);
+                Assert.IsTrue(deck.Controls.Find("LabelOrdersArgument", true).Single().Visible);
+            }
+        }
+
+        [TestMethod]
         public void WaitDialogInOwnThread_IsActiveFromShowUntilClose()
         {
             var manager = new WaitDialogManager();
@@ -813,6 +832,31 @@ namespace PeldeRel.Suite.Tests
                 workItem.Terminate();
                 ((Torderel.PeldeRel.Shared.Saperion.Interfaces.Infrastructure.INativeObjectSupplier)application).ResetNativeObject();
                 Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [TestMethod]
+        public void MultiIndexDialog_ReminderFields_AcceptTheFlagAndAValidDate()
+        {
+            var workItem = new UIWorkItem().WorkItems.AddNew<Torderel.PeldeRel.AppComponents.Workflow.Microparts.DmsMultiIndexDialogWorkItem>();
+            try
+            {
+                // The follow-up date WV_DATUM and its flag WV_CHECK share the date-and-check handler.
+                var handlerKey = typeof(Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHandlers.DmsDateAndCheckFieldFieldHandler).FullName;
+                workItem.Services.Get<ITypeCatalog>(true).Register(handlerKey, typeof(Torderel.PeldeRel.AppComponents.Business.MultiIndexMicropart.FieldHandlers.DmsDateAndCheckFieldFieldHandler));
+                Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexField Field(string name) => new Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexField
+                {
+                    PhysicalName = name,
+                    DisplayName = name,
+                    FieldHandler = new Torderel.PeldeRel.AppComponents.Interfaces.DomainModel.MultiIndexFieldHandler { TypeKeyRef = handlerKey },
+                };
+
+                Assert.IsTrue(workItem.ValidateFieldValueForField(Field("WV_CHECK"), "1"));
+                Assert.IsTrue(workItem.ValidateFieldValueForField(Field("WV_DATUM"), "15.05.2025"));
+            }
+            finally
+            {
+                workItem.Terminate();
             }
         }
 

@@ -133,6 +133,36 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual("Gebucht", Field(ArchiveFile().Elements("document").First(), "BELEG_STATUS"));
         }
 
+        /// <summary>A receipt's keywords (STICHWORTE) with the quoted booking info first: the keywords after it still reach
+        /// the posting data.</summary>
+        [TestMethod]
+        public void BuchenWorkItemReadsTheKeywordsThatFollowTheBookingInfo()
+        {
+            Receipts(ArchiveDocument("I_BELEG", "0B05", "UNIQUE_DOK_ID=55555555-5555-5555-5555-555555555555", "BELEG_NR=5", "MANDANT_NR=4711",
+                "BELEGNUMMER=RE-79", "STICHWORTE=Buchungsinfo \"gebucht\" Konto 1200 BuText \"Miete Maerz\""));
+            var root = HostRoot();
+            root.Services.Add<Torderel.Framework.PresentationModel.CommandBars.ICommandBarManager>(new Torderel.Framework.PresentationModel.CommandBars.CommandBarManager());
+            root.Services.Get<Torderel.Framework.ActionModel.IActionManager>(true);
+            var buchen = (IDibuBuchenDms)root.Services.Get<IWorkItemManager>(true).GetWorkItem(root, BuchenKey);
+            buchen.ContextData = new ContextData { ZmsdNumber = 4711 };
+            IDocumentData selected = null;
+            buchen.SelectedDocumentChanged += (sender, args) => selected = args.Data;
+            ((WorkItem)buchen).Run();
+
+            using (CloseErrorBoxes())
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add((System.Windows.Forms.Control)buchen.BelegUebersicht.PlatformObject);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                buchen.Navigate(NavigationType.Next);
+            }
+
+            Assert.IsNotNull(selected, "no posting data reached the host");
+            Assert.AreEqual(1200, selected.Konto);
+            Assert.AreEqual("Miete Maerz", selected.Buchungstext);
+        }
+
         [TestMethod]
         public void AnzeigeWorkItemPutsTheReceiptWithItsRecognisedFieldsIntoTheViewerState()
         {
@@ -828,6 +858,38 @@ namespace PeldeRel.Suite.Tests
 
             Assert.AreEqual("Hans Meier;Eva Schulz;", profile.UserList);
             Assert.AreEqual("DMS\\Buchhaltung;", profile.GroupList);
+        }
+
+        [TestMethod]
+        public void OfficeProfileAccessShowsAsAssignedOnlyTheUsersAndGroupsTheProfileNamesWhole()
+        {
+            var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();
+            data.Setup(d => d.GetDmsUsers(false)).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsUser>
+            {
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "meier", Vollname = "Hans Meier" },
+                new PeldeRel.Configuration.Data.Business.DmsUser { Langname = "hans", Vollname = "Hans" },
+            });
+            data.Setup(d => d.GetDmsGroupList()).Returns(new List<PeldeRel.Configuration.Interface.Business.IDmsGroup>
+            {
+                new PeldeRel.Configuration.Data.Business.DmsGroup { DisplayName = "Buchhaltung", Fullname = "DMS\\Buchhaltung" },
+                new PeldeRel.Configuration.Data.Business.DmsGroup { DisplayName = "Buch", Fullname = "DMS\\Buch" },
+            });
+            var profile = new Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileArchive(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiApplication.Word)
+            {
+                Name = "Rechnungen", UserList = "Hans Meier;", GroupList = "DMS\\Buchhaltung;", Mappings = new List<Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.FieldMapping>(),
+            };
+
+            // The configuration tool's part, as above; the user saves the access without changing it.
+            var root = new WorkItem();
+            root.Services.Add(data.Object);
+            root.Services.Get<Torderel.Framework.Collections.ITypeCatalog>(true).Register(typeof(Torderel.Framework.MicroParts.ItemSelector.IItemSelectorWorkItem).FullName, typeof(Torderel.Framework.MicroParts.ItemSelector.ItemSelectorWorkItem));
+            root.Items.RegisterDependency(typeof(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileBase), "DependencyResolutionLocatorKey.OfficeIntegrationAccessProfile", profile);
+            var access = root.WorkItems.AddNew<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessWorkItem>("PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessWorkItem");
+            access.Run();
+            access.Items.FindByType<PeldeRel.Configuration.Workflow.OfficeIntegration.OfficeIntegrationAccessActionContext>().Single().SaveAccess();
+
+            Assert.AreEqual("Hans Meier;", profile.UserList, "the user whose name is part of another's is not assigned");
+            Assert.AreEqual("DMS\\Buchhaltung;", profile.GroupList, "the group whose name is part of another's is not assigned");
         }
 
         [TestMethod]

@@ -464,6 +464,26 @@ namespace PeldeRel.Suite.Tests
             control.Verify(c => c.ContinueMigrationWithRequirementsCheck());
         }
 
+        /// <summary>028 (migration tab): the report timer's tick fetches the migration report again once the last
+        /// fetch is more than a minute old.</summary>
+        [TestMethod]
+        public void ReportTimerRefreshesAMigrationReportFetchedMoreThanAMinuteAgo()
+        {
+            var wizard = WizardWithService();
+            var control = new Mock<PeldeRel.Migration.ServiceContracts.IMigrationControlService>();
+            control.Setup(c => c.GetMigrationReport()).Returns(new PeldeRel.Migration.ServiceContracts.RemoteMigrationReport());
+            wizard.Root.Services.Add(control.Object);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (var report = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.MigrationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.MigrationReportWorkItem"))
+            {
+                typeof(PeldeRel.Migration.Wizard.Workflow.MigrationReportWorkItem).GetField("_lastReportUpdate", flags).SetValue(report, DateTime.Now.AddSeconds(-90));
+
+                typeof(PeldeRel.Migration.Wizard.Workflow.MigrationReportWorkItem).GetMethod("OnUpdateTimer", flags).Invoke(report, new object[] { null });
+            }
+
+            control.Verify(c => c.GetMigrationReport(), Times.Once());
+        }
+
         /// <summary>028 (scheduling): a saved schedule reaches the service with its time slots.</summary>
         [TestMethod]
         public void SavedScheduleReachesTheServiceWithItsTimeSlots()
@@ -611,6 +631,25 @@ namespace PeldeRel.Suite.Tests
             tile.SetRequirementsReport(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.RequirementsReport { ArpImported = new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ExtendedConfirmationState(), Hints = { new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ConfirmationState { Key = "DeactivatePeldeRelClassic" } } });
 
             Assert.AreEqual("Noch nicht alle Voraussetzungen sind erfüllt.", tile.Text);
+        }
+
+        /// <summary>028 (overview): the post-migration tile reads that it is available after the migration while the
+        /// migration runs, and no longer once it has finished.</summary>
+        [TestMethod]
+        public void PostMigrationTileSaysAvailableAfterTheMigrationUntilItHasFinished()
+        {
+            var root = new UIWorkItem();
+            foreach (var key in new[] { "PeldeRel.Base", "PeldeRel.Migration.Wizard.Base", "PeldeRel.Migration.Wizard" })
+            {
+                root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            var tile = new PeldeRel.Migration.Wizard.Presentation.Overview.PostMigrationViewModel(root.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>(true), new Mock<PeldeRel.Migration.Wizard.Interface.Workflow.INavigationStateWorkItem>().Object);
+            tile.SetMigrationReport(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationReport { State = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState.Running });
+            Assert.AreEqual("Verfügbar nach der Umstellung", tile.Text);
+
+            tile.SetMigrationReport(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationReport { State = PeldeRel.Migration.Wizard.Interface.BusinessObjects.MigrationState.Finished });
+            Assert.IsNull(tile.Text);
         }
 
         /// <summary>084 (hints): a hint confirmed outside the page (a served call) and reported by the next requirements
@@ -888,6 +927,44 @@ namespace PeldeRel.Suite.Tests
 
                 CollectionAssert.AreEqual(new object[] { 61, 62 }, areas());
                 service.Verify(s => s.UpdateAreaMappingChoice(It.IsAny<PeldeRel.Migration.ServiceContracts.RemoteAreaMappingChoice>()), Times.Never());
+            }
+        }
+
+        /// <summary>028 (area mapping): a further report of the engine without classic area 7 leaves one row on the
+        /// area-mapping page, that of area 8 ("Personal") on the area the engine holds (62).</summary>
+        [TestMethod]
+        public void AreaMappingPageShowsOnlyTheRemainingAreaWhenAReportDropsOne()
+        {
+            var wizard = WizardWithService();
+            var service = new Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService>();
+            var requirements = RequirementsOfTheEngine(wizard, service);
+            requirements.UpdateReport();
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.AreaMappingWorkItem>();
+            var view = (PeldeRel.Migration.Wizard.Presentation.AreaConfiguration.AreaMappingView)page.SmartPart.PlatformObject;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                var pushed = false;
+                view.Controller.AreaMappingViewModel.PropertyChanged += (sender, e) => pushed |= e.PropertyName == "IsCaseFileColumnVisible";
+
+                var report = service.Object.GetRequirementsReport();
+                report.AreaMappingConfiguration.AreasDmsClassic.RemoveAt(0);
+                report.AreaMappingConfiguration.AreaMappings.RemoveAt(0);
+                requirements.UpdateReport();
+                var until = DateTime.UtcNow.AddMinutes(1);
+                while (!pushed && DateTime.UtcNow < until)
+                {
+                    Application.DoEvents();
+                }
+
+                Application.DoEvents();
+                var list = Find<PeldeRel.Migration.Wizard.Presentation.AreaConfiguration.AreaMappingListControl>(view).Single();
+                var labels = Find<PeldeRel.HelperLibrary.Controls.Winforms.Presentation.XmlLabel>(list).Where(l => l.Visible).Select(l => l.Text).ToArray();
+                CollectionAssert.Contains(labels, "Personal");
+                CollectionAssert.DoesNotContain(labels, "Vertraege");
+                CollectionAssert.AreEqual(new object[] { 62 }, Find<Torderel.Framework.Windows.Controls.XGridComboBox>(list).Where(c => c.Visible).Select(c => c.SelectedValue).ToArray());
             }
         }
 

@@ -154,6 +154,23 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void AreaCompositeService_DeletesNothing_WhenNoAreaMatches()
+        {
+            var areas = CreateAccessService().AsDataModelAccess<IArea>();
+
+            Assert.AreEqual(0, areas.Delete(area => area.Identifier == 99));
+        }
+
+        [TestMethod]
+        public void DataModelAccess_SearchesTheTextOfContainsAsItIs()
+        {
+            var access = CreateAccessService().AsDataModelAccess<IClientGroup>();
+
+            Assert.AreEqual("Sued", access.Read(group => group.Name.Contains("ue")).Single().Name);
+            Assert.AreEqual(0, access.Read(group => group.Name.Contains("ue_")).Count());
+        }
+
+        [TestMethod]
         public void ClientConsistencyManager_ReplacesAllClientGuidsFromTheMappingXml()
         {
             var root = new WorkItem();

@@ -174,7 +174,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlSeminars(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Seminare werden eingespielt");
@@ -313,7 +313,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlPlacesOfFinding(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Fundstellen werden eingespielt");
@@ -329,7 +329,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlTopicTypes(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Ereignistypen werden eingespielt");
@@ -373,7 +373,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlTopics(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Ereignisse werden eingespielt");
@@ -433,7 +433,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlBoDocumentStates(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "BoDokumentStatus werden eingespielt");
@@ -512,7 +512,7 @@ namespace PeldeRel.Migration.Workflow
 
                             // The lifted comparison state?.Id > 0 is false when creation returned
                             // null, so only a state with a positive id is added to the mapping.
-                            if ((state?.Id > 0) && !XmlImport.BoDocumentStateMapping.ContainsKey(boState.Bezeichnung))
+                            if ((state?.Id > 0) && !XmlImport.BoDocumentStateMapping.ContainsKey(boState.Bezeichnung.ToUpper(System.Globalization.CultureInfo.CurrentCulture)))
                             {
                                 XmlImport.BoDocumentStateMapping.Add(boState.Bezeichnung.ToUpper(System.Globalization.CultureInfo.CurrentCulture), state.Id);
                             }
@@ -538,7 +538,7 @@ namespace PeldeRel.Migration.Workflow
         public void ImportXmlTopicBoards(string fileName)
         {
             if (!File.Exists(fileName)) return;
-            using (var fileStream = new FileStream(fileName, FileMode.Open))
+            using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fileStream, Encoding.GetEncoding(1252)))
             {
                 Tracer.Error("PeldeRel.Migration", "Ereignisgremien werden eingespielt");
