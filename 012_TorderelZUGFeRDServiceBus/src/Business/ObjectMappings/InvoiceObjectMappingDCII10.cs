@@ -12,6 +12,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Torderel.Framework.Diagnostics;
     using Torderel.ZUGFeRD.DCII10;
     using Torderel.ZUGFeRD.Interface.BusinessObjects;
@@ -469,10 +470,10 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 AllowanceTotalAmount = GetAmount(summation.AllowanceTotalAmount, globalCurrencyCode),
                 ChargeTotalAmount = GetAmount(summation.ChargeTotalAmount, globalCurrencyCode),
                 DuePayableAmount = GetAmount(summation.DuePayableAmount, globalCurrencyCode),
-                GrandTotalAmount = summation.GrandTotalAmount == null || summation.GrandTotalAmount.Length == 0 ? null : GetAmount(summation.GrandTotalAmount[0], globalCurrencyCode),
+                GrandTotalAmount = GetAmount(summation.GrandTotalAmount?.FirstOrDefault(), globalCurrencyCode),
                 LineTotalAmount = GetAmount(summation.LineTotalAmount, globalCurrencyCode),
-                TaxBasisTotalAmount = summation.TaxBasisTotalAmount == null || summation.TaxBasisTotalAmount.Length == 0 ? null : GetAmount(summation.TaxBasisTotalAmount[0], globalCurrencyCode),
-                TaxTotalAmount = summation.TaxTotalAmount == null || summation.TaxTotalAmount.Length == 0 ? null : GetAmount(summation.TaxTotalAmount[0], globalCurrencyCode),
+                TaxBasisTotalAmount = GetAmount(summation.TaxBasisTotalAmount?.FirstOrDefault(), globalCurrencyCode),
+                TaxTotalAmount = GetAmount(summation.TaxTotalAmount?.FirstOrDefault(), globalCurrencyCode),
                 TotalPrepaidAmount = GetAmount(summation.TotalPrepaidAmount, globalCurrencyCode)
             };
         }

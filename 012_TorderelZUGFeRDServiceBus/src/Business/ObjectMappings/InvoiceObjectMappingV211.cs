@@ -476,8 +476,8 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 DuePayableAmount = GetAmount(summation.DuePayableAmount, globalCurrencyCode),
                 GrandTotalAmount = GetAmount(summation.GrandTotalAmount[0], globalCurrencyCode),
                 LineTotalAmount = GetAmount(summation.LineTotalAmount, globalCurrencyCode),
-                TaxBasisTotalAmount = summation.TaxBasisTotalAmount == null ? null : GetAmount(summation.TaxBasisTotalAmount[0], globalCurrencyCode),
-                TaxTotalAmount = summation.TaxTotalAmount == null ? null : GetAmount(summation.TaxTotalAmount[0], globalCurrencyCode),
+                TaxBasisTotalAmount = GetAmount(summation.TaxBasisTotalAmount?[0], globalCurrencyCode),
+                TaxTotalAmount = GetAmount(summation.TaxTotalAmount?[0], globalCurrencyCode),
                 TotalPrepaidAmount = GetAmount(summation.TotalPrepaidAmount, globalCurrencyCode)
             };
         }
