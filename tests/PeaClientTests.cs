@@ -223,6 +223,23 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        // 053: under a Turkish culture "I" lowers to a dotless "ı"; an upper-case ".TIF" is still analysable.
+        [TestMethod]
+        public void AnalyseManager_TakesAnUpperCaseTifExtension_UnderATurkishCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                var manager = new UIWorkItem().Services.AddNew<PeaAnalyseManager, IPeaAnalyseManager>();
+                Assert.IsTrue(manager.IsDocumentAnalysable(".TIF"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // 051: the state a tray document shows (the tray extenders 101 and 122 ask the client helper): from the analyser
         // data the recognition wrote, with its error's text; without data, whether the document can be analysed.
         [TestMethod]

@@ -149,7 +149,7 @@ namespace PeldeRel.Pea.Client.Base.Business
         {
             // fileExtension must not be null and must include the dot: ".PDF" becomes ".pdf" and
             // is accepted, while "pdf" is rejected.
-            return analysableDocumentTypes.Contains(fileExtension.ToLower(CultureInfo.CurrentCulture));
+            return analysableDocumentTypes.Contains(fileExtension.ToLower(CultureInfo.InvariantCulture));
         }
 
         private List<RecognitionKeyValuePair> GetStackAttributes()

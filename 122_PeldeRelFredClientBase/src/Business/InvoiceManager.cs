@@ -375,9 +375,8 @@ namespace PeldeRel.Fred.ClientBase.Business
       using (IMethodTrace trace = Tracer.TraceMethod(Namespace.TraceCategory, this, fileExtension))
       {
         // Compares the lowered extension including its leading dot: ".PDF" becomes ".pdf" and
-        // matches, while "pdf" without the dot does not. ToLower uses the current culture, and a
-        // null extension throws.
-        bool isAnalysable = analysableDocumentTypes.Contains(fileExtension.ToLower());
+        // matches, while "pdf" without the dot does not. A null extension throws.
+        bool isAnalysable = analysableDocumentTypes.Contains(fileExtension.ToLower(CultureInfo.InvariantCulture));
         Tracer.SetMethodReturnValue(trace, isAnalysable);
         return isAnalysable;
       }
