@@ -224,7 +224,9 @@ namespace PeldeRel.Pea.Client.Base.Business
 
             // Process.Start can return null. In that case no exit handler is attached, and
             // CheckWatcherRunning reports false.
+            var previousWatcher = runningWatcher;
             runningWatcher = Process.Start(startInfo);
+            previousWatcher?.Dispose();
             if (runningWatcher != null)
             {
                 // Exited is raised only when EnableRaisingEvents is true. Removing the handler
