@@ -153,6 +153,51 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(AssignmentMappingType.Service, assignment.Type);
         }
 
+        // 053: a document type's mapping control of the assignment settings page, showing a mapping with three entries, gets
+        // the next mapping (as a reset of the mappings hands it over): the shown mapping keeps its entries untouched, no
+        // change is reported for it, and the control shows only the new mapping's entry.
+        [TestMethod]
+        public void AssignmentMappingControl_GivenTheNextMapping_LeavesTheShownMappingsEntriesAsTheyWere()
+        {
+            var root = new UIWorkItem();
+            var entries = new System.Data.DataTable();
+            entries.Columns.Add("Guid");
+            entries.Columns.Add("Name");
+            entries.Columns.Add("ShortName");
+            foreach (var guid in new[] { "g1", "g2", "g3", "g4" })
+            {
+                entries.Rows.Add(guid, "Auftrag " + guid, guid);
+            }
+
+            Assignment Entry(int id, string guid) => new Assignment { Id = id, Type = AssignmentMappingType.Assignment, Guid = guid, DokTypeId = 7 };
+            var shown = new AssignmentMapping { DocTypeDescription = "Rechnung", Assignments = new Dictionary<int, Assignment> { { 1, Entry(1, "g1") }, { 2, Entry(2, "g2") }, { 3, Entry(3, "g3") } } };
+            var next = new AssignmentMapping { DocTypeDescription = "Rechnung", Assignments = new Dictionary<int, Assignment> { { 1, Entry(1, "g4") } } };
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var control = new DoctypeAssignmentMappingControl(root.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>(true), root.Services.Get<Torderel.Framework.PresentationModel.Skinning.ISkinningManager>(true))
+                {
+                    BindingSource = new System.Windows.Forms.BindingSource { DataSource = new { Column1Width = 152 } },
+                    BindingSourceAssignmentEntries = new System.Windows.Forms.BindingSource { DataSource = entries },
+                    BindingSourceServiceTypeEntries = new System.Windows.Forms.BindingSource { DataSource = new Dictionary<string, string> { { "s1", "Leistung" } } },
+                    BindingSourceSourceTypes = new System.Windows.Forms.BindingSource { DataSource = new Dictionary<AssignmentMappingType, string> { { AssignmentMappingType.Assignment, "Auftrag" }, { AssignmentMappingType.ServiceType, "Leistung" } } }
+                };
+                form.Controls.Add(control);
+                form.Show();
+                control.InitializeBindings();
+                control.AssignmentMapping = new System.Collections.Generic.KeyValuePair<int, AssignmentMapping>(7, shown);
+                var reported = 0;
+                control.AssignmentChanged += (sender, e) => reported += e.Data.Value == shown ? 1 : 0;
+
+                control.AssignmentMapping = new System.Collections.Generic.KeyValuePair<int, AssignmentMapping>(7, next);
+
+                CollectionAssert.AreEqual(new[] { "g1", "g2", "g3" }, shown.Assignments.Values.Select(a => a.Guid).ToArray());
+                Assert.AreEqual(0, reported);
+                IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent) => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+                var boxes = All(control).OfType<Torderel.Framework.Windows.Controls.ExtendedGridComboBox>().Where(b => b.Name != "comboBoxAssignmentArt").ToArray();
+                CollectionAssert.AreEqual(new object[] { "g4" }, boxes.Select(b => b.SelectedValue).ToArray());
+            }
+        }
+
         // 053: the settings page of excluded clients (a tab the tray's PEA settings work item runs, 003/039; the user's
         // rights come from there too): it lists the clients marked ignored, and a client deleted from the list is no
         // longer ignored once the settings are saved.

@@ -84,6 +84,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
       _toolTip = new ToolTip();
 
       InitializeComponent();
+      components.Add( _toolTip );
       InitializeResourceStrings();
 
       DpiControlUtil.AdjustHeightToTextBoxAndVerticallyCenter( comboBoxAssignmentArt );
@@ -346,7 +347,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
         InitializeComboBoxBindingsAssignments( comboBoxAssignment );
       }
 
-      for( int i = 1; i < extendedTableLayoutPanelMapping.RowCount; i++ )
+      for( int i = extendedTableLayoutPanelMapping.RowCount - 2; i >= 1; i-- )
         RemoveAssignmentRow( i );
     }
 
@@ -382,11 +383,17 @@ namespace PeldeRel.Pea.Client.Base.Presentation
     /// </summary>
     private void RemoveAllAssignmentRows()
     {
+      comboBoxAssignment.SelectedItemChanged -= ExtendedGridComboBoxSelectedItemChanged;
       comboBoxAssignment.SelectedValue = string.Empty;
+      comboBoxAssignment.SelectedItemChanged += ExtendedGridComboBoxSelectedItemChanged;
       comboBoxAssignment.Tag = null;
 
-      for( int i = 1; i < extendedTableLayoutPanelMapping.RowCount; i++ )
+      for( int i = extendedTableLayoutPanelMapping.RowCount - 2; i >= 1; i-- )
+      {
+        if( extendedTableLayoutPanelMapping.GetControlFromPosition( 2, i ) is ExtendedGridComboBox rowBox )
+          rowBox.Tag = null;
         RemoveAssignmentRow( i );
+      }
     }
 
     /// <summary>
@@ -626,9 +633,12 @@ namespace PeldeRel.Pea.Client.Base.Presentation
     {
       // Rows added at run time are not in the components container, so the table's child controls
       // are disposed here directly.
-      foreach( var control in extendedTableLayoutPanelMapping.Controls.OfType<Control>() )
+      if( disposing )
       {
-        control.Dispose();
+        foreach( var control in extendedTableLayoutPanelMapping.Controls.OfType<Control>() )
+        {
+          control.Dispose();
+        }
       }
 
       if( disposing && ( components != null ) )
