@@ -191,7 +191,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
                 if (this.isTimeSpanNull != value)
                 {
                     this.isTimeSpanNull = value;
-                    this.NotifyPropertyChanged("TimeSpan");
+                    this.NotifyPropertyChanged("IsTimeSpanNull");
                 }
             }
         }
