@@ -29,6 +29,8 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 
 		private IList<DocumentTypeGroup> documentTypeGroups;
 
+		private bool areAssignmentMappingsEditable;
+
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		/// <summary>
@@ -105,11 +107,22 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 		}
 
 		/// <summary>
-		/// Unlike the other state properties, this auto-property raises no PropertyChanged, so
-		/// bound views are not told when it changes.
+		/// Like the other state properties, this property raises PropertyChanged, so bound views
+		/// are told when it changes.
 		/// </summary>
 		[State("AreAssignmentMappingsEditable")]
-		public bool AreAssignmentMappingsEditable { get; set; }
+		public bool AreAssignmentMappingsEditable
+		{
+			get
+			{
+				return areAssignmentMappingsEditable;
+			}
+			set
+			{
+				areAssignmentMappingsEditable = value;
+				FirePropertyChanged("AreAssignmentMappingsEditable");
+			}
+		}
 
 		[StateChanged("DocumentTypeGroups", ThreadOption.BackgroundThread)]
 		public void OnStateDocumentTypeGroupsChanged(object sender, StateChangedEventArgs e)
