@@ -49,6 +49,12 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 		/// </summary>
 		private bool disposed;
 
+		/// <summary>
+		/// Size handlers attached to the parent tab page, detached when the list is rebuilt or
+		/// the view is disposed.
+		/// </summary>
+		private readonly List<KeyValuePair<TabPage, EventHandler>> tabPageSizeHandlers = new List<KeyValuePair<TabPage, EventHandler>>();
+
 		private IContainer components;
 		private BindingSource bindingSourceAssignmentMappings;
 		private TabSmartPartInfo tabSmartPartInfoAssignmentMapping;
@@ -129,6 +135,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
                	// Detaching first stops the controller from calling back into a view that is being
                	// disposed.
                	Controller.PropertyChanged -= this.ControllerPropertyChanged;
+               	this.DetachTabPageSizeHandlers();
 				if (docTypeGroups != null)
 				{
 					// The mapping controls created at runtime are disposed group by group. The
@@ -210,13 +217,13 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 			if (e.PropertyName == "AssignmentTypes" && this.Controller.ServiceTypes != null)
 			{
 				this.InitializeDocTypeList();
-				this.flowLayoutPanelLoading.Visible = false;
+				this.flowLayoutPanelLoading.Visible = this.Controller.DocumentTypeGroups == null || this.Controller.AssignmentMappings == null;
 			}
 
 			if (e.PropertyName == "ServiceTypes" && this.Controller.AssignmentTypes != null)
 			{
 				this.InitializeDocTypeList();
-				this.flowLayoutPanelLoading.Visible = false;
+				this.flowLayoutPanelLoading.Visible = this.Controller.DocumentTypeGroups == null || this.Controller.AssignmentMappings == null;
 			}
 
 			// A mappings change only refreshes the values of the existing controls; it does not
@@ -238,12 +245,18 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 			// The table is reset to one auto-sized row before the null checks. Row 0 keeps the
 			// loading notice, and group rows are appended after it.
 			this.extendedTableLayoutPanelMappings.SuspendLayout();
+			this.DetachTabPageSizeHandlers();
+			foreach (var oldGroup in this.extendedTableLayoutPanelMappings.Controls.OfType<ExtendedGroupBox>().ToList())
+			{
+				oldGroup.Dispose();
+			}
 			this.extendedTableLayoutPanelMappings.RowStyles.Clear();
 			this.extendedTableLayoutPanelMappings.RowCount = 1;
 			this.extendedTableLayoutPanelMappings.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 
 			if (this.Controller.DocumentTypeGroups == null || this.Controller.AssignmentMappings == null || this.Controller.AssignmentTypes == null)
 			{
+				this.extendedTableLayoutPanelMappings.ResumeLayout(true);
 				return;
 			}
 
@@ -415,7 +428,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 			// control are set to AutoSize. Suspend and resume around this let layout run once.
 			if (this.Parent is TabPage parent)
 			{
-				parent.SizeChanged += (a, e) =>
+				EventHandler sizeHandler = (a, e) =>
 					                      {
 						                      baseDocTypeLists.SuspendLayout();
 						                      baseDocTypeLists.Width = parent.Width;
@@ -431,9 +444,20 @@ namespace PeldeRel.Pea.Client.Base.Presentation
                                               }
 						                      baseDocTypeLists.ResumeLayout();
 					                      };
+				parent.SizeChanged += sizeHandler;
+				this.tabPageSizeHandlers.Add(new KeyValuePair<TabPage, EventHandler>(parent, sizeHandler));
 			}
             
             return baseDocTypeLists;
+		}
+
+		private void DetachTabPageSizeHandlers()
+		{
+			foreach (var entry in this.tabPageSizeHandlers)
+			{
+				entry.Key.SizeChanged -= entry.Value;
+			}
+			this.tabPageSizeHandlers.Clear();
 		}
 
         private void UpdateSelectedMappingValues()
