@@ -112,7 +112,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 		{
 			if (e != null)
 			{
-				clientsToRemove = e.NewValue as BindingList<ITaxClient>;
+				ClientsToRemove = e.NewValue as BindingList<ITaxClient>;
 			}
 		}
 
