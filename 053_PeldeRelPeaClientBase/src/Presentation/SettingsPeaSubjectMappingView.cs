@@ -253,16 +253,24 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 			// Layout is suspended while rows are rebuilt and resumed with a forced layout at the
 			// end, so it runs once instead of once per added control.
 			this.extendedTableLayoutPanelMappings.SuspendLayout();
+			foreach (Control oldControl in this.extendedTableLayoutPanelMappings.Controls.Cast<Control>().ToList())
+			{
+				oldControl.Dispose();
+			}
 			this.extendedTableLayoutPanelMappings.RowStyles.Clear();
 			this.extendedTableLayoutPanelMappings.RowCount = 1;
 			this.extendedTableLayoutPanelMappings.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 
+			this.ClearTabPagesEventHandlers();
 			if (this.Parent is TabPage parentAsTabPage)
 			{
-				parentAsTabPage.Resize += (sender, args) =>
+				this.parentTabPage = parentAsTabPage;
+				EventHandler onParentResize = (sender, args) =>
 				{
 					this.panelMappings.Width = parentAsTabPage.Width;
 				};
+				parentAsTabPage.Resize += onParentResize;
+				this.tabPageResizeEventHandlers.Add(onParentResize);
 			}
 
 			// Drops the old name lookup; UpdateSelectedMappingValues then finds only the combo
@@ -287,7 +295,6 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 			ExtendedTableLayoutPanel groupTableLayoutPanel = null;
 
 			this.ClearEventHandlerDictionary(this.docTypeLabels);
-			this.ClearTabPagesEventHandlers();
 
 			// Groups are detected only by a change of GroupId between neighbours, so mappings must
 			// arrive sorted by group. With group ids 1,1,2 the result is group 1 at rows 1–2 and
@@ -458,6 +465,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
                 calculatedLabelHeight += size.Height;
             }
 
+            g.Dispose();
             label.Height = calculatedLabelHeight;
         }
 
