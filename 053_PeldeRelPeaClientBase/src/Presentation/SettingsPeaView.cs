@@ -224,7 +224,10 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 
       // The whole header cell is painted with the shared background colour first, so nothing of
       // the default header look remains under the text.
-      e.Graphics.FillRectangle(new System.Drawing.SolidBrush(backgroundColor), e.Bounds);
+      using (var backgroundBrush = new System.Drawing.SolidBrush(backgroundColor))
+      {
+        e.Graphics.FillRectangle(backgroundBrush, e.Bounds);
+      }
 
       // rectangle, where text should be placed
       System.Drawing.Rectangle paddedBounds = e.Bounds;
