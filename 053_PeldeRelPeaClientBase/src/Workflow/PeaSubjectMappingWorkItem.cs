@@ -132,10 +132,16 @@ namespace PeldeRel.Pea.Client.Base.Workflow
             // The flag stays true only while the manager call runs and is cleared after the
             // dictionary is written back.
             this.State[@"SuppressSubjectEntryChanges"] = true;
-            this.subjectMappingManager.TryAutoMapping(mappingStore, this.State[@"SubjectEntries"] as System.Collections.Generic.IDictionary<string, string>);
-            // Writes the same dictionary instance back into its slot after the manager call.
-            this.State[@"SubjectMappings"] = mappingStore;
-            this.State[@"SuppressSubjectEntryChanges"] = false;
+            try
+            {
+                this.subjectMappingManager.TryAutoMapping(mappingStore, this.State[@"SubjectEntries"] as System.Collections.Generic.IDictionary<string, string>);
+                // Writes the same dictionary instance back into its slot after the manager call.
+                this.State[@"SubjectMappings"] = mappingStore;
+            }
+            finally
+            {
+                this.State[@"SuppressSubjectEntryChanges"] = false;
+            }
 
             this.IsDirty = true;
         }
