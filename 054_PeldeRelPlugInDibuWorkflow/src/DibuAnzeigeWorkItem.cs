@@ -182,9 +182,11 @@ namespace PeldeRel.PlugIn.Dibu.Workflow
 
           // A null process counts as failure, which ShowBeleg reports as an invalid configuration
           // hint.
-          var process = SharedDibuTools.GetProcess(command, documentId);
-          process?.Start();
-          return process != null;
+          using (var process = SharedDibuTools.GetProcess(command, documentId))
+          {
+            process?.Start();
+            return process != null;
+          }
         }
         catch (Exception e)
         {
