@@ -51,7 +51,7 @@ namespace PeldeRel.PlugIn.Dibu.Workflow
 
         // Only a view that BelegDetail actually created is removed; if BelegDetail was never read,
         // nothing is done.
-        if (runningSmartPart != null)
+        if (!args.Cancel && runningSmartPart != null)
         {
           smartPartManager.RemoveSmartPart(runningSmartPart, this);
         }

@@ -159,6 +159,10 @@ namespace PeldeRel.PlugIn.Dibu.Workflow
       using (DmsRecorder.RecordScope(OpCodes.DibuBuchenWorkItemOpCodes.OnTerminating))
       {
         base.OnTerminating(args);
+        if (args.Cancel)
+        {
+          return;
+        }
 
         // Mirrors the subscriptions from OnRunStarted, so the document list stops calling into a
         // terminated work item.

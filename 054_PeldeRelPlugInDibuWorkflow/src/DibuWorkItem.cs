@@ -92,9 +92,10 @@ namespace PeldeRel.PlugIn.Dibu.Workflow
             base.OnTerminating(args);
 
             // unregister dokument management in WorkItem
-            if (dependencyDocumentManagement != null)
+            if (!args.Cancel && dependencyDocumentManagement != null)
             {
                 Items.UnregisterDependency(dependencyDocumentManagement);
+                dependencyDocumentManagement = null;
             }
         }
 
