@@ -210,6 +210,8 @@ namespace PeldeRel.PlugIn.Dibu.Workflow
             // copied, which bounds the loop below.
             var userNamePointer = Marshal.AllocHGlobal(32767);
             var returnList = new Dictionary<string, string>();
+            try
+            {
             var intRetVal = default(uint);
 
             intRetVal = GetPrivateProfileSection(strSectionName, userNamePointer, 32767, strIniFileName);
@@ -233,10 +235,13 @@ namespace PeldeRel.PlugIn.Dibu.Workflow
                     returnList.Add(keyValue[0].Trim(), keyValue[1].Trim());
                 strStartPosition += line.Length + 1;
             }
-
+            }
+            finally
+            {
             // Releasing the buffer here is possible because PtrToStringAnsi has already copied
             // every line into managed strings.
             Marshal.FreeHGlobal(userNamePointer);
+            }
 
             return returnList;
         }
