@@ -621,7 +621,7 @@ namespace PeldeRel.Migration.Service.Business
 
             // Each log entry becomes a repository entry holding only UniqueDokId; unlike
             // GetChangeLogEntriesForChangeReason, repeated guids are not collapsed.
-            return migrationLog.Select(entry => new RemoteDmsClassicRepositoryEntry { UniqueDokId = entry.UniqueDocId }).ToList();
+            return migrationLog?.Select(entry => new RemoteDmsClassicRepositoryEntry { UniqueDokId = entry.UniqueDocId }).ToList() ?? new List<RemoteDmsClassicRepositoryEntry>();
         }
 
         #endregion
