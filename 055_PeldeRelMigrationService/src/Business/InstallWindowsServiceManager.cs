@@ -190,8 +190,10 @@ namespace PeldeRel.Migration.Service.Business
 
       // Blocks the caller until the tool exits; the tool's exit code is not passed back, and a
       // null result from Process.Start is tolerated.
-      var process = Process.Start(startInfo);
-      process?.WaitForExit();
+      using (var process = Process.Start(startInfo))
+      {
+        process?.WaitForExit();
+      }
       }
 
       private static string EscapeArgument(string value)
