@@ -355,8 +355,8 @@ namespace PeldeRel.Migration.Service.Business
                 // wrote it.
                 StoreXmlFileInDb(ExportResultFilename);
 
-                // Mappings and logs are collected after the fixed list; Directory.GetFiles in both
-                // throws if a scanned directory is missing.
+                // Mappings and logs are collected after the fixed list; Directory.GetFiles throws
+                // if the mapping folder or the import folder is missing.
                 SaveMappingsInDb();
                 SaveLogFilesInDb();
             }
@@ -412,6 +412,20 @@ namespace PeldeRel.Migration.Service.Business
         }
 
         /// <summary>
+        /// Gesamten Inhalt einer Log-Datei zurückgeben, einschließlich der ersten Zeile.
+        /// </summary>
+        /// <param name="filename">Der Dateiname.</param>
+        /// <returns>Der Inhalt der Datei.</returns>
+        private static string GetLogFileContent(string filename)
+        {
+            using (var s = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var sr = new StreamReader(s, Encoding.Default))
+            {
+                return sr.ReadToEnd();
+            }
+        }
+
+        /// <summary>
         /// Inhalt in die MigrationInfos-Tabelle einfügen.
         /// </summary>
         /// <param name="fileName">Der Name der Datei aus der der Inhalt stammt.</param>
@@ -459,10 +473,13 @@ namespace PeldeRel.Migration.Service.Business
                 SaveLogFilesFromDirectoryInDb(ImportFolderPath, "Migration_*.log");
                 SaveLogFilesFromDirectoryInDb(ImportFolderPath, "MigrationException_*.log");
 
-                // A second log folder below the user's local application data folder; all *.log
-                // files found directly in it are stored as well.
+                // A second log folder below the user's local application data folder; if it
+                // exists, all *.log files found directly in it are stored as well.
                 var mssetupLogDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TORDEREL\\LOG\\K0000264");
-                SaveLogFilesFromDirectoryInDb(mssetupLogDirectory, "*.log");
+                if (Directory.Exists(mssetupLogDirectory))
+                {
+                    SaveLogFilesFromDirectoryInDb(mssetupLogDirectory, "*.log");
+                }
             }
         }
 
@@ -507,7 +524,7 @@ namespace PeldeRel.Migration.Service.Business
                     // SecurityElement.Escape replaces characters such as the angle brackets and
                     // the ampersand with entities, and the root element wraps the text, so any
                     // plain log text becomes a well-formed XML document.
-                    var logFileContentString = "<root>" + SecurityElement.Escape(GetFileContent(filepath)) + "</root>";
+                    var logFileContentString = "<root>" + SecurityElement.Escape(GetLogFileContent(filepath)) + "</root>";
                     if (string.IsNullOrEmpty(logFileContentString))
                     {
                         continue;
