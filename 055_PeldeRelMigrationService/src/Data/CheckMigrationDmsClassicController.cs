@@ -57,13 +57,13 @@ namespace PeldeRel.Migration.Service.Data
         /// </summary>
         private const string IsBrvEncodedStatement = "SELECT COUNT(*) FROM XSUSR WHERE SYSINDEXSTATE <= 65000 AND PASSWD LIKE '$%' AND GROUPS LIKE '$%' AND GROUPS IS NOT NULL";
         /// <summary>
-        /// The document counts keep SYSINDEXSTATE strictly below 65000, while the maximum and entry
-        /// queries also admit 65000 itself. A row with exactly 65000 is therefore fetched by the
-        /// entry queries but not counted here.
+        /// The document counts admit SYSINDEXSTATE up to and including 65000, as the maximum and
+        /// entry queries do. A row with exactly 65000 is therefore both fetched by the entry
+        /// queries and counted here.
         /// </summary>
-        private const string GetCountOfDmsClassicIArchivDocumentsStatement = "SELECT COUNT(*) FROM I_ARCHIV WHERE SYSINDEXSTATE < 65000 ";
-        private const string GetCountOfDmsClassicIBelegDocumentsStatement = "SELECT COUNT(*) FROM I_BELEG WHERE SYSINDEXSTATE < 65000 ";
-        private const string GetCountOfDmsClassicIKammerDocumentsStatement = "SELECT COUNT(*) FROM I_KAMMER WHERE SYSINDEXSTATE < 65000 ";
+        private const string GetCountOfDmsClassicIArchivDocumentsStatement = "SELECT COUNT(*) FROM I_ARCHIV WHERE SYSINDEXSTATE <= 65000 ";
+        private const string GetCountOfDmsClassicIBelegDocumentsStatement = "SELECT COUNT(*) FROM I_BELEG WHERE SYSINDEXSTATE <= 65000 ";
+        private const string GetCountOfDmsClassicIKammerDocumentsStatement = "SELECT COUNT(*) FROM I_KAMMER WHERE SYSINDEXSTATE <= 65000 ";
         private const string GetRepositoryEntriesForIArchivStatement = "SELECT UNIQUE_DOK_ID, DOKU_NR, CASE WHEN USER_MODIFYDATE IS NOT NULL AND USER_MODIFYTIME IS NOT NULL THEN CAST(USER_MODIFYDATE AS DATETIME) + CAST(USER_MODIFYTIME AS TIME) ELSE SYSTIMESTAMP END AS ModifyDate, 0, ARP_BEREICH_BEZ As Domain, BETREFF As Description, MANDANT_NR AS ClientId, MANDANT_BEZ AS ClientName FROM I_ARCHIV WHERE DOKU_NR >= @dokuNrVon AND DOKU_NR < @dokuNrBis AND SYSINDEXSTATE <= 65000 ORDER BY DOKU_NR";
         /// <summary>
         /// Same shape as the I_ARCHIV query, but keyed and sorted by BELEG_NR, with archive code 1,
