@@ -289,7 +289,7 @@ namespace PeldeRel.Migration.Service.Data
             using (var cmd = new SqlCommand(DeleteNotMidratedDocumentsStatement, connection.SqlConnection))
             {
                 cmd.CommandTimeout = SqlCommandTimeout;
-                cmd.Parameters.AddWithValue("nextDocumentId", nextDocumentId);
+                cmd.Parameters.AddWithValue("nextDocumentId", (object) nextDocumentId ?? DBNull.Value);
                 cmd.Parameters.AddWithValue("table", table);
                 cmd.ExecuteNonQuery();
             }
