@@ -31,7 +31,7 @@ namespace PeldeRel.Migration.Service.Data
         /// The save confirmation statement
         /// </summary>
         private const string SaveConfirmationStatement =
-            "MERGE [Torderel].[u_dmsmig_confirmations] WITH ( UPDLOCK ) AS target " +
+            "MERGE [Torderel].[u_dmsmig_confirmations] WITH ( UPDLOCK, HOLDLOCK ) AS target " +
             "USING (SELECT @key AS [key]) AS source " +
             "ON source.[key] = target.[key] " +
             "WHEN MATCHED THEN " +
@@ -61,7 +61,7 @@ namespace PeldeRel.Migration.Service.Data
         /// The save confirmation user specific statement
         /// </summary>
         private const string SaveConfirmationUserSpecificStatement =
-            "MERGE [Torderel].[u_dmsmig_confirmations] WITH ( UPDLOCK ) AS target " +
+            "MERGE [Torderel].[u_dmsmig_confirmations] WITH ( UPDLOCK, HOLDLOCK ) AS target " +
             "USING (SELECT @key AS [key]) AS source " +
             "ON source.[key] = target.[key] AND [userId] = @userId " +
             "WHEN MATCHED THEN " +
@@ -110,8 +110,8 @@ namespace PeldeRel.Migration.Service.Data
             command.Parameters.AddWithValue("userId", userId);
             // DateTime.Now records local server time, not UTC.
             command.Parameters.AddWithValue("timestamp", DateTime.Now);
-            // UPDLOCK on the MERGE target makes concurrent saves of the same key wait for each
-            // other, so they cannot both insert a row.
+            // UPDLOCK with HOLDLOCK on the MERGE target makes concurrent saves of the same key wait
+            // for each other, so they cannot both insert a row.
             CommandExecutionService.ExecuteNonQuery(command);
         }
 
