@@ -98,8 +98,8 @@ namespace PeldeRel.Migration.Service.Data;
                 lock (LockObject)
                 {
                     // The archive configuration reads DbPathDmsClassic at the moment it is first
-                    // built. A later change to that path affects the connection manager
-                    // registration, not this cached field.
+                    // built. A later change to that path clears this cached field and the
+                    // connection manager registration.
                     return _connectionDmsClassic ??
                            (_connectionDmsClassic =
                                InitializeConnection("MigrationWizard",
@@ -203,6 +203,7 @@ namespace PeldeRel.Migration.Service.Data;
             set
             {
                 _dbPathDmsClassic = value;
+                _connectionDmsClassic = null;
 
                 // Removing the registration under the archive key leaves no entry in the
                 // connection manager for it. A later InitializeConnection with that key can then
