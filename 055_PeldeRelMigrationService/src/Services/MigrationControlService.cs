@@ -375,10 +375,17 @@ namespace PeldeRel.Migration.Service.Services
                 // collaborators.
                 var checkExportResultWorkItem = _workItem.Services.Get<IWorkItemManager>(true).GetWorkItem<ICheckExportResultWorkItem>(_workItem);
 
-                var checkMigrationReport = checkExportResultWorkItem.RunGetExportResult();
-                // Terminate is called right after the result is fetched and before the result is
-                // used, so the check work item is finished whether or not documents are missing.
-                checkExportResultWorkItem.Terminate();
+                RemoteCheckMigrationReport checkMigrationReport;
+                try
+                {
+                    checkMigrationReport = checkExportResultWorkItem.RunGetExportResult();
+                }
+                finally
+                {
+                    // Terminate runs right after the result is fetched, or if the run throws, so
+                    // the check work item is finished whether or not documents are missing.
+                    checkExportResultWorkItem.Terminate();
+                }
 
                 // On any result other than Success the missing documents are written to the error
                 // log and the migration report is updated with true, so later report reads include

@@ -319,16 +319,19 @@ namespace PeldeRel.Migration.Service.Workflow
 
         /// <summary>
         /// Gets a fresh result work item for this owner, runs the export check and terminates the
-        /// work item before returning its report. If the run throws, Terminate is not reached.
+        /// work item before returning its report. Terminate also runs if the run throws.
         /// </summary>
         private RemoteCheckMigrationReport GetExportReport()
         {
             var checkExportResultWorkItem = WorkItemManager.GetWorkItem<ICheckExportResultWorkItem>(this);
-            var checkMigrationReport = checkExportResultWorkItem.RunGetExportResult();
-
-            checkExportResultWorkItem.Terminate();
-
-            return checkMigrationReport;
+            try
+            {
+                return checkExportResultWorkItem.RunGetExportResult();
+            }
+            finally
+            {
+                checkExportResultWorkItem.Terminate();
+            }
         }
 
         /// <summary>
@@ -337,11 +340,14 @@ namespace PeldeRel.Migration.Service.Workflow
         private RemoteCheckMigrationReport GetMigrationReport()
         {
             var checkMigrationResultFromDbWorkItem = WorkItemManager.GetWorkItem<ICheckMigrationResultFromDbWorkItem>(this);
-            var checkMigrationReport = checkMigrationResultFromDbWorkItem.RunGetMigrationResultFromDb();
-
-            checkMigrationResultFromDbWorkItem.Terminate();
-
-            return checkMigrationReport;
+            try
+            {
+                return checkMigrationResultFromDbWorkItem.RunGetMigrationResultFromDb();
+            }
+            finally
+            {
+                checkMigrationResultFromDbWorkItem.Terminate();
+            }
         }
 
         /// <summary>
