@@ -596,6 +596,28 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void ExportResultReportAlsoCountsTheMissingDocumentNumberedOnePastAThousand()
+        {
+            using (var archive = ClassicArchive.Make())
+            {
+                archive.WithDocumentsInTheArchive();
+                File.WriteAllText(Path.Combine(archive.Folder, "ubi", "saperion.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
+                Environment.SetEnvironmentVariable("Tracing.Listener.PeldeRel.TraceListeners.Standard", Path.Combine(archive.Folder, "log", "Standard.log"));
+                var engine = LoadPlugIns("Torderel.ConfigDB", "PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn", "PeldeRel.Migration.ExportBase");
+                var control = engine.RemoteServices.Get<IMigrationControlService>(true);
+                control.SetServiceMode(RemoteServiceMode.MigrationProcedure);
+                var initialization = engine.Services.Get<PeldeRel.Migration.Service.Interface.Workflow.IInitializationWorkItem>(true);
+                initialization.Init(false);
+                initialization.MigrationWorkItemAdapter.Migrate();
+                archive.WithTheIndexTablesTheCheckReads();
+                // a document filed after the run, the highest number: the check reads the numbers in chunks of 1000 from 1
+                archive.Execute("INSERT INTO I_ARCHIV VALUES (1001, 'Nachtrag', '10001', 'Muster GmbH', '3f2504e0-4f89-11d3-9a0c-0305e82c1001', 1, NULL, NULL, '2026-01-04T10:00:00', NULL)");
+
+                Assert.AreEqual(1, control.GetExportResultReport().MissingDocumentCount);
+            }
+        }
+
+        [TestMethod]
         public void FullRunRecordsTheDocumentTheClassicExportCouldNotExportInTheErrorReportTheSummaryReads()
         {
             using (var archive = ClassicArchive.Make())

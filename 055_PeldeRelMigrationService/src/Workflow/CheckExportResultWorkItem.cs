@@ -124,9 +124,9 @@ namespace PeldeRel.Migration.Service.Workflow
             var maxCount = archive == 0
                 ? CheckMigrationManager.GetMaxDokNrFromIArchiv()
                 : CheckMigrationManager.GetMaxBelegNrFromIBeleg();
-            // Starts at 1 and steps by ChunkSize while below maxCount; with maxCount 2500, the
+            // Starts at 1 and steps by ChunkSize while not above maxCount; with maxCount 2500, the
             // queries start at 1, 1001 and 2001.
-            for (int i = 1; i < maxCount; i+=ChunkSize)
+            for (int i = 1; i <= maxCount; i+=ChunkSize)
             {
                 var entries = archive == 0
                     ? CheckMigrationManager.GetRepositoryEntriesForIArchiv(i, ChunkSize)
