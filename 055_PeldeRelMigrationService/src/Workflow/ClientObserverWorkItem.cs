@@ -53,9 +53,9 @@ public class ClientObserverWorkItem : WorkItem, IClientObserverWorkItem
 		lock (this._lockObject)
 		{
 			var userId = this.UserManager.GetUserId();
-			// When the same process registers again for the same user, the call reports success
-			// without adding a second entry or checking the locks again.
-			if (this._connectedUsers.Any(x => x.process is not null && x.process.Id == processId && x.userId == userId))
+			// When the same process registers again for the same user after being granted a lock,
+			// the call reports success without adding a second entry or checking the locks again.
+			if (this._connectedUsers.Any(x => x.process is not null && x.process.Id == processId && x.userId == userId && x.migrationLock is not null))
 			{
 				return new RemoteClientRegistrationResult() { Successful = true };
 			}
