@@ -188,22 +188,28 @@ namespace PeldeRel.Migration.Service.Workflow.Inspections
             // \STANDARD. Nothing has been changed in that case, so no switch back is needed.
             if (SwitchToDataPath(availableStandardDirectory))
             {
-               // If we switch the platform then we need to reset the data path to retrieve the correct data path.
-               DataPathManager.ResetComponentActiveDataPath();
-               // IsDataPathEmpty resets the connections again, so this count runs against the
-               // STANDARD directory and not the original path. The result must be built before
-               // switching back, because the not-empty branch derives the backup folder name from
-               // the currently active path.
-               var result = IsDataPathEmpty()
-                               ? GetInspectionResultUpgradeStandardDataPath(availableStandardDirectory.Path)
-                               : GetRemoteInspectionForNotEmpyDataPath(availableStandardDirectory.Path);
-               // Restores the path saved in _previousDataPath. A second switch before this call
-               // would overwrite that saved value.
-               SwitchBackToPreviousDataPath();
+               try
+               {
+                  // If we switch the platform then we need to reset the data path to retrieve the correct data path.
+                  DataPathManager.ResetComponentActiveDataPath();
+                  // IsDataPathEmpty resets the connections again, so this count runs against the
+                  // STANDARD directory and not the original path. The result must be built before
+                  // switching back, because the not-empty branch derives the backup folder name from
+                  // the currently active path.
+                  var result = IsDataPathEmpty()
+                                  ? GetInspectionResultUpgradeStandardDataPath(availableStandardDirectory.Path)
+                                  : GetRemoteInspectionForNotEmpyDataPath(availableStandardDirectory.Path);
+                  return result;
+               }
+               finally
+               {
+                  // Restores the path saved in _previousDataPath. A second switch before this call
+                  // would overwrite that saved value.
+                  SwitchBackToPreviousDataPath();
 
-               // Don't forget to reset the data path because it is static inside the platform
-               DataPathManager.ResetComponentActiveDataPath();
-               return result;
+                  // Don't forget to reset the data path because it is static inside the platform
+                  DataPathManager.ResetComponentActiveDataPath();
+               }
             }
 
             // Reached when the configuration has no STANDARD directory; the active data path is
