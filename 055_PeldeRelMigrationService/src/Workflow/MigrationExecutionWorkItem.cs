@@ -489,17 +489,17 @@ namespace PeldeRel.Migration.Service.Workflow
                 // MigrateMissingDocuments receives the collection as the task's state object.
                 if (remoteMigrationDocumentCollection == null)
                 {
-                    StartMigrationTask(remoteMigrationContext);
-                    // In both branches the starting count and the Running state are set right
-                    // after the task is started, not before.
+                    // In both branches the starting count and the Running state are set before
+                    // the task is started, so a quick run's final state is not overwritten.
                     MigrationReportWorkItem.SetCurrentDocumentCountAsStart();
                     MigrationReportWorkItem.SetMigrationState( RemoteMigrationState.Running, true );
+                    StartMigrationTask(remoteMigrationContext);
                     return;
                 }
-                Task.Factory.StartNew( MigrationWorkItemAdapter.MigrateMissingDocuments,
-                    remoteMigrationDocumentCollection ).ContinueWith( OnMigrationFinished );
                 MigrationReportWorkItem.SetCurrentDocumentCountAsStart();
                 MigrationReportWorkItem.SetMigrationState( RemoteMigrationState.Running, true );
+                Task.Factory.StartNew( MigrationWorkItemAdapter.MigrateMissingDocuments,
+                    remoteMigrationDocumentCollection ).ContinueWith( OnMigrationFinished );
             }
         }
 
@@ -521,6 +521,7 @@ namespace PeldeRel.Migration.Service.Workflow
                     // A requirement failure sets RequirementFailed and returns without starting
                     // the delta run.
                     MigrationReportWorkItem.SetMigrationState( RemoteMigrationState.RequirementFailed, false );
+                    FireMigrationFinished( MigrationReportWorkItem.MigrationState );
                     return;
                 }
                 // The state object supplied by StartDeltaMigration is unboxed back to the repeat
