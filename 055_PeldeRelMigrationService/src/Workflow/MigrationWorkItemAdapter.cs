@@ -846,7 +846,7 @@ namespace PeldeRel.Migration.Service.Workflow
                     EnumDomains domain = GetDomain(areaMapping);
                     if (domain == EnumDomains.NoValidDomain)
                     {
-                        return;
+                        continue;
                     }
 
                     MigrationWorkItem.SetDomainMapping(areaMapping.AreaDmsClassicId, domain);
