@@ -506,6 +506,11 @@ namespace PeldeRel.Migration.Service.Workflow
                 GetRequirementsReportFromDb(true);
                 // Dropping the reference makes the next access build a new inspection work item
                 // that loads its inspections from the store again.
+                if (_inspectionWorkItem != null)
+                {
+                    _inspectionWorkItem.StateChanged -= OnInspectionStateChanged;
+                }
+
                 _inspectionWorkItem = null;
             }
         }
