@@ -238,6 +238,12 @@ namespace PeldeRel.Pea.FileSystemWatcher
           }
 
           this.FileSystemWatcherParameter = this.ParseArgs(this.CommandLineArgs);
+          if (this.FileSystemWatcherParameter == null || this.FileSystemWatcherParameter.ObservedDirectory == null)
+          {
+            Tracer.Error(Namespace.TraceCategory, "No observed directory given. Exit.");
+            return;
+          }
+
           // The stop flag always sits directly in the observed directory, so its path can only be
           // built after parsing.
           this.FileSystemWatcherParameter.StopFile = Path.Combine(
@@ -256,9 +262,10 @@ namespace PeldeRel.Pea.FileSystemWatcher
 
           // The timer is armed before the work item starts; its callback reaches the work item
           // through the same lazy property.
+          var workItem = this.FileSystemWatcherWorkItem;
           this.StartParentObservation();
 
-          this.FileSystemWatcherWorkItem.Start(this.FileSystemWatcherParameter);
+          workItem.Start(this.FileSystemWatcherParameter);
         }
       }
     }
