@@ -97,6 +97,7 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation
         toolTip.InitialDelay = ToolTipInitialDelay;
         toolTip.ReshowDelay = 0;
         cmbToolTip.Add(comboBox, toolTip);
+        toolTip.SetToolTip(comboBox, (string)comboBox.SelectedItem);
         return;
       }
 
@@ -124,6 +125,11 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation
       {
         this._buttonClose.Click -= this.CloseApplication;
         this._buttonExecute.Click -= this.ExecuteUserAndSenderMigration;
+        foreach (var toolTip in cmbToolTip.Values)
+        {
+          toolTip.Dispose();
+        }
+        cmbToolTip.Clear();
         components?.Dispose();
       }
       base.Dispose(disposing);
