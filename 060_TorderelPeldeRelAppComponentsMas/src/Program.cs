@@ -17,6 +17,7 @@ using Torderel.Framework.WorkItemModel;
 using System.Diagnostics;
 using System.Linq;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace Torderel.PeldeRel.AppComponents.MasterDataTransfer
 {
@@ -75,14 +76,24 @@ namespace Torderel.PeldeRel.AppComponents.MasterDataTransfer
                 }
                 string filename = Path.Combine(path, "MasterDataTransfer.exe");
                 // Element 0 is this launcher's own path, so only the caller's arguments are
-                // forwarded, joined by single spaces.
-                var args = string.Join(" ", Environment.GetCommandLineArgs().Skip(1));
+                // forwarded, quoted where needed and joined by single spaces.
+                var args = string.Join(" ", Environment.GetCommandLineArgs().Skip(1).Select(QuoteArgument));
                 Process.Start(new ProcessStartInfo(filename)
                 {
                     WorkingDirectory = path,
                     Arguments = args
                 });
             }
+        }
+
+        private static string QuoteArgument(string arg)
+        {
+            if (arg.Length > 0 && arg.IndexOfAny(new[] { ' ', '\t', '"' }) < 0)
+            {
+                return arg;
+            }
+            string escaped = Regex.Replace(arg, @"(\\*)""", @"$1$1\""");
+            return "\"" + Regex.Replace(escaped, @"(\\+)$", @"$1$1") + "\"";
         }
 
         private string GetAppComponentsApplicationPath()
