@@ -396,6 +396,22 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void Mandant_VoidsEveryDocumentOfAGroupWhoseClientIsNoLongerActive()
+        {
+            Execute(@"INSERT INTO N_MANDANT (MANDANT_ID, MANDANT_NR, MANDANT_BEZ, SYSINDEXSTATE, SYSROWID) VALUES ('000001901', '1901', 'Delta GmbH', 70000, 'M1901')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, MANDANT_ID, MANDANT_NR, MANDANT_BEZ, SYSINDEXSTATE) VALUES
+                (1901, 'M5', '05F20177-D3E5-4C6A-9123-2165F73C789D', 1901, '000001901', '1901', 'Delta', 0),
+                (1902, 'M6', '06F20177-D3E5-4C6A-9123-2165F73C789D', 1902, '000001901', '1901', 'Delta', 0)");
+
+            var issues = Run(new MandantEntryPoint(), 1900, out var status);
+
+            // one group; the provider finds no active client for it, so no document of it keeps a definite issue
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1901, 1902 }, issues.Select(i => i.XXSysId).ToList());
+            Assert.IsTrue(issues.All(i => i.Validation.ValidationType == DQToolValidationType.NoIssue));
+        }
+
+        [TestMethod]
         public void Seminar_FindsChamberDocumentsWhoseSeminarDisagreesWithTheSeminarMasterData()
         {
             Execute(@"INSERT INTO N_LEHRGANG (LEHRGANG_ID, LEHRGANG_SCHLUESSEL, LEHRGANG_KURZNAME, LEHRGANG_JAHR, SYSINDEXSTATE, SYSROWID) VALUES ('L1701', 'K1701', 'Grundkurs', 2025, 0, 'NL1701')");

@@ -465,13 +465,13 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Business
           }
           catch (MandantNotFoundException)
           {
-            // When no client is found, the first document is reset to NoIssue with no proposal and
-            // the group's document list is emptied. continue then skips synchronisation, since
+            // When no client is found, every document in the group is reset to NoIssue with no
+            // proposal and the group's document list is emptied. continue then skips synchronisation, since
             // nothing is left to copy to.
             foreach (var documentInGroup in group.Documents)
             {
-              item.Validation.ProposedData.Clear();
-              item.Validation.ValidationType = DQToolValidationType.NoIssue;
+              documentInGroup.Validation.ProposedData.Clear();
+              documentInGroup.Validation.ValidationType = DQToolValidationType.NoIssue;
             }
             group.Documents.Clear();
             continue;
