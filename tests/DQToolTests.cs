@@ -190,6 +190,20 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void Person_FindsChamberDocumentsAlsoWhenAMasterPersonHasNoShortName()
+        {
+            Execute(@"INSERT INTO N_PERSON (PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE, SYSROWID) VALUES
+                ('P2001', '20001', 'Dora', 0, 'NP2001'), ('P2002', '20002', NULL, 0, 'NP2002')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE) VALUES
+                (2001, 'N1', '01F20177-D3E5-4C6A-9123-2165F73C789D', 2001, 'P2001', '20001', 'Dori', 0)");
+
+            var issues = Run(new PersonEntryPoint(), 2000, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            Assert.AreEqual("Dora", issues.Single(i => i.XXSysId == 2001).Validation.ProposedData["PERSON_KURZNAME"]);
+        }
+
+        [TestMethod]
         public void Arp_FindsChamberDocumentsFiledOutsideTheFilingPlan()
         {
             Execute(@"INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSROWID) VALUES (601, 'Recht', 0, 'B601'), (602, 'Bildung', 0, 'B602')");
@@ -280,6 +294,19 @@ namespace PeldeRel.Suite.Tests
             Assert.IsFalse(status.HasErrors);
             CollectionAssert.AreEquivalent(new[] { 1002 }, issues.Select(i => i.XXSysId).ToList());
             StringAssert.Contains(issues[0].Validation.ErrorText, "Weg");
+        }
+
+        [TestMethod]
+        public void DeletedPerson_FindsChamberDocumentsOfDeletedPersonsAlsoWhenAPersonHasNoShortName()
+        {
+            Execute(@"INSERT INTO N_PERSON (PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE, SYSROWID) VALUES ('P1901', '19001', NULL, 0, 'NP1901')");
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, PERSON_ID, PERSON_KENNUMMER, PERSON_KURZNAME, SYSINDEXSTATE) VALUES
+                (1901, 'O1', 'E1F20177-D3E5-4C6A-9123-2165F73C789D', 1901, 'P1999', '19099', 'Fort', 0)");
+
+            var issues = Run(new DeletedPersonEntryPoint(), 1900, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            CollectionAssert.AreEquivalent(new[] { 1901 }, issues.Select(i => i.XXSysId).ToList());
         }
 
         [TestMethod]
@@ -426,6 +453,21 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(1702, issues.Single().XXSysId);
             Assert.AreEqual("Grundkurs", issues[0].Validation.ProposedData["LEHRGANG_KURZNAME"]);
             Assert.AreEqual("2025", issues[0].Validation.ProposedData["LEHRGANG_JAHR"]);
+        }
+
+        [TestMethod]
+        public void Seminar_FindsADocumentWhoseKeyIdAndNameOnlyConcatenateLikeAnotherSeminarsMasterRow()
+        {
+            Execute(@"INSERT INTO N_LEHRGANG (LEHRGANG_ID, LEHRGANG_SCHLUESSEL, LEHRGANG_KURZNAME, LEHRGANG_JAHR, SYSINDEXSTATE, SYSROWID) VALUES
+                ('L2001', 'K2', 'Aufbaukurs', 2025, 0, 'NL2001'), ('2001', 'KL', 'Aufbaukurs', 2025, 0, 'NL2002')");
+            // key K, id L2001: the seminar L2001 has key K2; K + L2001 + Aufbaukurs reads as KL + 2001 + Aufbaukurs
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, LEHRGANG_ID, LEHRGANG_SCHLUESSEL, LEHRGANG_KURZNAME, LEHRGANG_JAHR, SYSINDEXSTATE) VALUES
+                (2001, 'H4', '21F20177-D3E5-4C6A-9123-2165F73C789D', 2001, 'L2001', 'K', 'Aufbaukurs', 2025, 0)");
+
+            var issues = Run(new SeminarEntryPoint(), 2000, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            Assert.AreEqual(2001, issues.Single().XXSysId);
         }
     }
 }

@@ -85,7 +85,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar.Data
         "      )",
 
         "   -- wenn join in N-Tabelle mit nicht eindeutigem Prop, dann diese Erweiterung notwendig, damit keine falschen Ergebnisse kommen", 
-        "  AND (ISNULL(kam.LEHRGANG_SCHLUESSEL,'')+ISNULL(kam.LEHRGANG_ID,'')+ISNULL(kam.LEHRGANG_KURZNAME,'') NOT IN (SELECT DISTINCT ISNULL(LEHRGANG_SCHLUESSEL,'')+ISNULL(LEHRGANG_ID,'')+ISNULL(LEHRGANG_KURZNAME,'') FROM N_LEHRGANG))", 
+        "  AND NOT EXISTS (SELECT 1 FROM N_LEHRGANG AS m WHERE ISNULL(m.LEHRGANG_SCHLUESSEL,'') = ISNULL(kam.LEHRGANG_SCHLUESSEL,'') AND ISNULL(m.LEHRGANG_ID,'') = ISNULL(kam.LEHRGANG_ID,'') AND ISNULL(m.LEHRGANG_KURZNAME,'') = ISNULL(kam.LEHRGANG_KURZNAME,''))", 
 
         "  AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo;"
       };
@@ -183,7 +183,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar.Data
         "FROM I_KAMMER as kam INNER JOIN N_LEHRGANG as n ON (kam.LEHRGANG_KURZNAME = n.LEHRGANG_KURZNAME)",
         "WHERE kam.SYSINDEXSTATE < 65000",
         "   -- wenn join in N-Tabelle mit nicht eindeutigem Prop, dann diese Erweiterung notwendig, damit keine falschen Ergebnisse kommen", 
-        "   AND (ISNULL(kam.LEHRGANG_SCHLUESSEL,'')+ISNULL(kam.LEHRGANG_ID,'')+ISNULL(kam.LEHRGANG_KURZNAME,'') NOT IN (SELECT DISTINCT ISNULL(LEHRGANG_SCHLUESSEL,'')+ISNULL(LEHRGANG_ID,'')+ISNULL(LEHRGANG_KURZNAME,'') FROM N_LEHRGANG))",
+        "   AND NOT EXISTS (SELECT 1 FROM N_LEHRGANG AS m WHERE ISNULL(m.LEHRGANG_SCHLUESSEL,'') = ISNULL(kam.LEHRGANG_SCHLUESSEL,'') AND ISNULL(m.LEHRGANG_ID,'') = ISNULL(kam.LEHRGANG_ID,'') AND ISNULL(m.LEHRGANG_KURZNAME,'') = ISNULL(kam.LEHRGANG_KURZNAME,''))",
         "  --Ausschließen der Abfragemenge von ExecuteSzenarioJoinLehrgangSchluessel",
         "   AND kam.XXSYSID not in (",
         "     SELECT kam02.XXSYSID FROM I_KAMMER as kam02 INNER JOIN N_LEHRGANG AS n02 ON (kam02.LEHRGANG_SCHLUESSEL = n02.LEHRGANG_SCHLUESSEL)",

@@ -70,7 +70,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Data
                 #region build temp table 
 
                 //0 - create virtual table
-                var sqlCommandString = "CREATE TABLE N_STAMMDATEN_EINSTELLUNGEN (EINSTELLUNGEN xml)";
+                var sqlCommandString = "IF OBJECT_ID('N_STAMMDATEN_EINSTELLUNGEN') IS NULL CREATE TABLE N_STAMMDATEN_EINSTELLUNGEN (EINSTELLUNGEN xml)";
                 // The command is bound to the handler's current transaction because SqlCommand
                 // will not run on a connection with a pending local transaction unless that
                 // transaction is set. This step runs before the try block, so a failure here
@@ -108,9 +108,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Data
                     " ERSTELL_DATUM AS Kammer_ErstellDatum,",
                     " '7' as FehlerNummer",
                     " FROM I_KAMMER",
-                    " WHERE ISNULL(MANDANT_ID,'') + ISNULL(MANDANT_NR,'') + ISNULL(MANDANT_BEZ,'')" +
-                    "  NOT IN " +
-                    " (Select ISNULL(MANDANT_ID,'') + ISNULL(MANDANT_NR,'') + ISNULL(MANDANT_BEZ,'') FROM N_MANDANT)",
+                    " WHERE NOT EXISTS " +
+                    " (Select 1 FROM N_MANDANT AS m WHERE ISNULL(m.MANDANT_ID,'') = ISNULL(I_KAMMER.MANDANT_ID,'') AND ISNULL(m.MANDANT_NR,'') = ISNULL(I_KAMMER.MANDANT_NR,'') AND ISNULL(m.MANDANT_BEZ,'') = ISNULL(I_KAMMER.MANDANT_BEZ,''))",
                     " AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo",
                     " ORDER BY DOKU_NR DESC;",
 
@@ -137,8 +136,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Data
                 #endregion
 
                 // The batch drops and recreates TMP_DQTOOL_MdtFehlerNr7 and fills it with every
-                // I_KAMMER row in the range whose concatenated ID, number and name matches no
-                // concatenation in N_MANDANT. It then deletes every document number that a join on
+                // I_KAMMER row in the range whose ID, number and name together match no row in
+                // N_MANDANT. It then deletes every document number that a join on
                 // number, ID or name (with SYSINDEXSTATE below 65000) finds differing in one of
                 // the other two columns. That is the same condition the other scenarios use for
                 // errors 1 to 6.
@@ -154,10 +153,10 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Data
                         fillTempTable.Parameters.AddWithValue("@docFrom", status.CurrentDocumentPosition + 1);
                         fillTempTable.Parameters.AddWithValue("@docTo", status.CurrentDocumentPosition + status.PackageSize);
                         // Example for the insert filter: a document with ID 'A', number '10' and
-                        // name 'X' gives 'A10X', and it is inserted if no master row concatenates
-                        // to exactly 'A10X'. ISNULL around each column keeps every concatenation
-                        // non-NULL. Without it, a NULL on the document side would drop that row,
-                        // and a single NULL in the master list would make NOT IN match nothing.
+                        // name 'X' is inserted if no master row has exactly ID 'A', number '10'
+                        // and name 'X'. ISNULL around each column lets a NULL compare equal to an
+                        // empty string. Without it, a NULL column on either side would never
+                        // match, so such a document would always be inserted.
                         fillTempTable.ExecuteNonQuery();
 
                         // The read-back query has no range filter of its own, because the work
@@ -256,9 +255,9 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Data
                 "   WHERE lhs.SYSINDEXSTATE < 65000",
                 "     AND XXSYSID not in ( --Ausschließen der Abfragemenge von ExecuteSzenarioJoinMandantNr",
                 "       select XXSYSID from I_KAMMER as ilhs INNER JOIN N_MANDANT as irhs ON (ilhs.MANDANT_NR = irhs.MANDANT_NR)",
-                "         where lhs.SYSINDEXSTATE < 65000",
-                "           AND (ISNULL(lhs.MANDANT_BEZ,'') <> ISNULL(rhs.MANDANT_BEZ,'')",
-                "             OR ISNULL(lhs.MANDANT_ID,'') <> ISNULL(rhs.MANDANT_ID,''))",
+                "         where ilhs.SYSINDEXSTATE < 65000",
+                "           AND (ISNULL(ilhs.MANDANT_BEZ,'') <> ISNULL(irhs.MANDANT_BEZ,'')",
+                "             OR ISNULL(ilhs.MANDANT_ID,'') <> ISNULL(irhs.MANDANT_ID,''))",
                 "           AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo)",
                 "     AND (ISNULL(lhs.MANDANT_BEZ,'') <> ISNULL(rhs.MANDANT_BEZ,'')",
                 "       OR ISNULL(lhs.MANDANT_NR,'') <> ISNULL(rhs.MANDANT_NR,''))",
@@ -293,8 +292,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Mandant.Data
                 "   WHERE lhs.SYSINDEXSTATE < 65000",
                 "     AND XXSYSID not in ( --Ausschließen der Abfragemenge von ExecuteSzenarioJoinMandantID",
                 "       select XXSYSID from I_KAMMER as jlhs INNER JOIN N_MANDANT as jrhs ON (jlhs.MANDANT_ID = jrhs.MANDANT_ID)",
-                "         where lhs.SYSINDEXSTATE < 65000",
-                "           AND (ISNULL(lhs.MANDANT_BEZ,'') <> ISNULL(rhs.MANDANT_BEZ,'') OR ISNULL(lhs.MANDANT_NR,'') <> ISNULL(rhs.MANDANT_NR,''))",
+                "         where jlhs.SYSINDEXSTATE < 65000",
+                "           AND (ISNULL(jlhs.MANDANT_BEZ,'') <> ISNULL(jrhs.MANDANT_BEZ,'') OR ISNULL(jlhs.MANDANT_NR,'') <> ISNULL(jrhs.MANDANT_NR,''))",
                 "           AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo)",
                 "   AND (ISNULL(lhs.MANDANT_BEZ,'') <> ISNULL(rhs.MANDANT_BEZ,'') OR ISNULL(lhs.MANDANT_NR,'') <> ISNULL(rhs.MANDANT_NR,''))",
                 "     AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo;");
