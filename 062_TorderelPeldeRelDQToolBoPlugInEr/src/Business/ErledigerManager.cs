@@ -138,7 +138,7 @@ public class ErledigerManager
                 }
                 catch (Exception ex)
                 {
-                    DmsRecorder.RecordError(ErledigerManagerModule.ExecutErledigerSzenarioFour, ex);
+                    DmsRecorder.RecordError(ErledigerManagerModule.ExecuteErledigerNotInXsUsrSchema, ex);
                     throw new DQPlugInException(@"ErledigerNotInXsUsrSchema kann nicht ausgeführt werden", ex);
                 }
             }
