@@ -2,9 +2,8 @@
  * Forwards recorder scopes, messages and exceptions to the framework Tracer. GetScopeObject opens
  * a framework method trace, and BeginScope and EndScope then write ENTER and EXIT lines for it.
  * They name the method from the first parameter or, failing that, from the nearest stack frame
- * outside the recording subsystem. The name found at BeginScope is kept in ScopeMethodName for the
- * matching EndScope, so one instance holds only one such name at a time and nested or concurrent
- * scopes overwrite it.
+ * outside the recording subsystem. The name found at BeginScope is kept per scope object for the
+ * matching EndScope, so nested or concurrent scopes keep their own names.
  */
 using Torderel.PeldeRel.Shared.Interfaces;
 using Torderel.PeldeRel.Shared.Interfaces.Recorder;
@@ -15,6 +14,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Torderel.PeldeRel.Shared.Base.Dfl.Environment.Adapter
 {
@@ -31,9 +31,11 @@ namespace Torderel.PeldeRel.Shared.Base.Dfl.Environment.Adapter
                                                                         };
         /// <summary>
         /// Written only by BeginScope when it had to walk the stack; EndScope reads it when its own
-        /// parameters carry no name.
+        /// parameters carry no name and no name is kept for the scope object.
         /// </summary>
         private string ScopeMethodName { get; set; }
+
+        private readonly ConditionalWeakTable<IDisposable, string> scopeMethodNames = new ConditionalWeakTable<IDisposable, string>();
         public IDisposable GetScopeObject(string text, string configuration, object traceInstance, params object[] arguments)
         {
             // The text argument is not passed on; the returned object is what later BeginScope,
@@ -62,6 +64,11 @@ namespace Torderel.PeldeRel.Shared.Base.Dfl.Environment.Adapter
             {
                 callerMethodName = FindExternalCallerMethod();
                 ScopeMethodName = callerMethodName;
+                scopeMethodNames.Remove(nativeScopeObject);
+                if (callerMethodName != null)
+                {
+                    scopeMethodNames.Add(nativeScopeObject, callerMethodName);
+                }
             }
 
             // If the stack walk found nothing, no ENTER line is written.
@@ -86,9 +93,12 @@ namespace Torderel.PeldeRel.Shared.Base.Dfl.Environment.Adapter
 
             if (string.IsNullOrEmpty(callerMethodName))
             {
-                // May hold a name from an earlier BeginScope, or be null if no walk has happened
-                // yet.
-                callerMethodName = ScopeMethodName;
+                // Uses the name kept for this scope object; otherwise the last walked name, or null
+                // if no walk has happened yet.
+                if (!scopeMethodNames.TryGetValue(nativeScopeObject, out callerMethodName))
+                {
+                    callerMethodName = ScopeMethodName;
+                }
             }
 
             if (!string.IsNullOrEmpty(callerMethodName))
