@@ -9,6 +9,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security;
@@ -126,13 +127,13 @@ namespace Torderel.DocumentViewer.Utils.Configuration
 		}
 
 		/// <summary>
-		/// double.TryParse reads with the current culture, so the decimal separator it accepts
-		/// depends on the machine. A parsed value that fails the condition, such as 1.5 for
-		/// opacity, gives defaultValue.
+		/// double.TryParse reads with the invariant culture after a comma is turned into a dot, so
+		/// "0,5" and "0.5" both give 0.5 on every machine. A parsed value that fails the condition,
+		/// such as 1.5 for opacity, gives defaultValue.
 		/// </summary>
 		private static double AsDouble(string s, double defaultValue, Func<double, bool> condition = null)
 		{
-			if (!double.TryParse(s, out var i))
+			if (!double.TryParse(s?.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var i))
 			{
 				return defaultValue;
 			}
