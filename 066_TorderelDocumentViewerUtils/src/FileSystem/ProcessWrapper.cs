@@ -237,9 +237,9 @@ namespace Torderel.DocumentViewer.Utils.FileSystem
                 return false;
             }
 
-            // A plain ordinal, case-sensitive substring search anywhere in the text. A target
+            // A plain ordinal, case-insensitive substring search anywhere in the text. A target
             // ending in .json is therefore flagged, because it contains ".js".
-            if (!ListOfExecutableFileExtensions.Any(ext => fileContent.Contains(ext)))
+            if (!ListOfExecutableFileExtensions.Any(ext => fileContent.IndexOf(ext, StringComparison.OrdinalIgnoreCase) >= 0))
             {
                 return false;
             }
