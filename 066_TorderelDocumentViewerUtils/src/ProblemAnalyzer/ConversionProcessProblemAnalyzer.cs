@@ -75,8 +75,13 @@ namespace Torderel.DocumentViewer.Utils.ProblemAnalyzer
         /// even when analyze mode is off. A null source stays null and is traced under the label
         /// "Bitmap".
         /// </summary>
-        public static void SaveFileToTemp(BitmapSource file, string classAndMethodName, string operation, ImageFormat imageFormat) =>
-            SaveFileToTemp(file?.ToBitmap(), classAndMethodName, operation, imageFormat);
+        public static void SaveFileToTemp(BitmapSource file, string classAndMethodName, string operation, ImageFormat imageFormat)
+        {
+            using (var bitmap = file?.ToBitmap())
+            {
+                SaveFileToTemp(bitmap, classAndMethodName, operation, imageFormat);
+            }
+        }
 
         #endregion
 
