@@ -369,12 +369,15 @@ namespace Torderel.DocumentViewer.Model.Annotations
         #endregion
 
         /// <summary>
-        /// MemberwiseClone copies fields one to one, so the copy keeps the Id and shares the same
-        /// AdditionalInformation list instance.
+        /// MemberwiseClone copies fields one to one, so the copy keeps the Id. The copy gets its own
+        /// AdditionalInformation list and starts without change subscribers.
         /// </summary>
         public IAnnotation DeepCopy()
         {
-            return (IAnnotation)MemberwiseClone();
+            var copy = (AnnotationBase)MemberwiseClone();
+            copy.PropertyChanged = null;
+            copy._additionalInformation = _additionalInformation == null ? null : new List<string>(_additionalInformation);
+            return copy;
         }
 
         /// <summary>
