@@ -152,6 +152,7 @@ namespace Torderel.DocumentViewer.Model
             GeneralError = false;
             Attachments.Clear();
             AttachmentsView.Refresh();
+            RaisePropertyChanged(() => IsSet);
         }
 
         #endregion Internal Methods
