@@ -332,10 +332,15 @@ namespace Torderel.DocumentViewer.Model
 			// happens.
 			if (!(DocumentParts is IList<IDocumentPart> parts))
 				return;
-			// No renumbering happens on insert itself; page numbers update when a Pages change is
-			// reported.
+			// The same handlers as in the DocumentParts setter are attached, then pages are
+			// renumbered and Pages is reported.
 			documentPartBase.PropertyChanged += DocumentPartNotifyPropertyChanged;
+			documentPartBase.PropertyChanged += DocumentPartBaseOnPropertyChanged;
+			if (documentPartBase.Pages is INotifyCollectionChanged collectionChanged)
+				collectionChanged.CollectionChanged += PagesChangedNotifyCollectionChanged;
 			parts.Insert(index, documentPartBase);
+			RecalculatePageNumbers();
+			RaisePropertyChanged(() => Pages);
 		}
 
 		/// <summary>
