@@ -344,7 +344,13 @@ namespace Torderel.DocumentViewer.Model.DocumentParts
                     disposable.Dispose();
                 }
 
-                if (FileDefinition.InputStream != null)
+                if (_documentDownloader != null)
+                {
+                    _documentDownloader.DownloadCompleted -= AsyncDownloadCompleted;
+                    _documentDownloader.ProgressChanged -= DownloadProgressChanged;
+                }
+
+                if (FileDefinition?.InputStream != null)
                 {
                     // A caller-supplied stream source stays open and is rewound to position 0,
                     // while streams of other source types are closed here. Seek throws
