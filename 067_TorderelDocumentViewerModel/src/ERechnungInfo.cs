@@ -47,6 +47,7 @@ namespace Torderel.DocumentViewer.Model
                 RaisePropertyChanged(() => ERechnungType);
                 RaisePropertyChanged(() => StatusInfo);
                 RaisePropertyChanged(() => StatusInfoDescription);
+                RaisePropertyChanged(() => StatusCode);
             }
         }
 
