@@ -210,24 +210,30 @@ namespace Torderel.DocumentViewer.Model
         /// </summary>
         private void FlashTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (!this._focusedMarker.IsEmpty)
+            MarkerBase marker = this._focusedMarker.Marker;
+            if (marker != null)
             {
-                switch (this._focusedMarker.Marker.CursorPosition)
+                MarkerCursorPosition current = marker.CursorPosition;
+                if (marker != this._focusedMarker.Marker)
+                {
+                    return;
+                }
+                switch (current)
                 {
                     case MarkerCursorPosition.None:
                         this._flashTimer.Stop();
                         break;
                     case MarkerCursorPosition.TopLeft:
-                        this._focusedMarker.Marker.CursorPosition = MarkerCursorPosition.BottomLeft;
+                        marker.CursorPosition = MarkerCursorPosition.BottomLeft;
                         break;
                     case MarkerCursorPosition.BottomLeft:
-                        this._focusedMarker.Marker.CursorPosition = MarkerCursorPosition.TopLeft; ;
+                        marker.CursorPosition = MarkerCursorPosition.TopLeft; ;
                         break;
                     case MarkerCursorPosition.TopRight:
-                        this._focusedMarker.Marker.CursorPosition = MarkerCursorPosition.BottomRight;
+                        marker.CursorPosition = MarkerCursorPosition.BottomRight;
                         break;
                     case MarkerCursorPosition.BottomRight:
-                        this._focusedMarker.Marker.CursorPosition = MarkerCursorPosition.TopRight;;
+                        marker.CursorPosition = MarkerCursorPosition.TopRight;;
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -445,7 +451,7 @@ namespace Torderel.DocumentViewer.Model
         {
             List<Rect> rects = new List<Rect>();
 
-            if (this._fullTextMarkerList.Count > 0)
+            if (this._fullTextMarkerList.Count > 0 && !this._topLeft.IsEmpty && !this._bottomRight.IsEmpty)
             {
                 for (int r = this._topLeft.Row; r <= this._bottomRight.Row; r++)
                 {
@@ -819,6 +825,7 @@ namespace Torderel.DocumentViewer.Model
                     // one-word range with a left-side cursor.
                     if (oldMarker.IsCursorPositionLeft && !oldMarker.IsSelected)
                     {
+                        oldMarker.CursorPosition = MarkerCursorPosition.None;
                         this._focusedMarker.Marker.IsSelected = true;
                         this._topLeft.Marker = this._focusedMarker.Marker;
                         this._bottomRight.Marker = this._focusedMarker.Marker;
@@ -1103,6 +1110,11 @@ namespace Torderel.DocumentViewer.Model
         /// </summary>
         public void SelectAll()
         {
+            if (!this._focusedMarker.IsEmpty)
+            {
+                this._focusedMarker.Marker.CursorPosition = MarkerCursorPosition.None;
+            }
+            this._flashTimer.Stop();
             this._focusedMarker.SetEmpty();
             if (this._fullTextMarkerList != null)
             {
