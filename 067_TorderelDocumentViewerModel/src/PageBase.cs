@@ -480,6 +480,7 @@ namespace Torderel.DocumentViewer.Model
             set
             {
                 UnregisterFromObservableCollection(_fullTextMarkers as INotifyCollectionChanged);
+                _fullTextMarkerSelectionManager?.Dispose();
                 _fullTextMarkerSelectionManager = new FullTextMarkerSelectionManager(value);
                 _fullTextMarkers = value;
                 if (_fullTextMarkers != null)
@@ -687,6 +688,8 @@ namespace Torderel.DocumentViewer.Model
                     UnregisterFromObservableCollection(_fullTextMarkerSelectionManager?.FullTextMarkerList as INotifyCollectionChanged);
                     _markers = null;
                 }
+                UnregisterFromObservableCollection(_fullTextMarkers as INotifyCollectionChanged);
+                UnregisterFromObservableCollection(_searchMarkers as INotifyCollectionChanged);
                 CleanUpMarkers(RequestedMarkers);
                 ImageSource = null;
                 ThumbnailSource = null;
