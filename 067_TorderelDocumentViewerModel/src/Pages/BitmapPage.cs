@@ -117,7 +117,10 @@ namespace Torderel.DocumentViewer.Model.Pages
             // nor the error path runs.
             if (resourceStream != null)
             {
-                OnCreateImageCompleted(ReadCompleteStream(resourceStream.Stream));
+                using (var stream = resourceStream.Stream)
+                {
+                    OnCreateImageCompleted(ReadCompleteStream(stream));
+                }
             }
         }
 
@@ -132,12 +135,13 @@ namespace Torderel.DocumentViewer.Model.Pages
 
         private void LoadFromWeb()
         {
-            var client = new WebClient();
+            using (var client = new WebClient())
             // OpenRead blocks until the response starts, and the whole body is then read into
             // memory.
-            Stream inputStream = client.OpenRead(FileDefinition.FileUrl);
-
-            OnCreateImageCompleted(ReadCompleteStream(inputStream));
+            using (Stream inputStream = client.OpenRead(FileDefinition.FileUrl))
+            {
+                OnCreateImageCompleted(ReadCompleteStream(inputStream));
+            }
         }
 
         private void LoadFromStream()
