@@ -5,8 +5,10 @@
  * to end (its client ends, its idle time passes).
  */
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.ServiceModel;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Torderel.DocumentViewer.Contracts.Enums;
@@ -14,6 +16,7 @@ using Torderel.DocumentViewer.ConverterService;
 using Torderel.DocumentViewer.Converting;
 using Torderel.DocumentViewer.IConverterService;
 using Torderel.DocumentViewer.Utils;
+using Torderel.DocumentViewer.Utils.Configuration;
 using Torderel.DocumentViewer.Contracts.Controls.Enums;
 using Torderel.DocumentViewer.Interface.ViewerSettings;
 using Torderel.DocumentViewer.Model;
@@ -202,6 +205,40 @@ namespace PeldeRel.Suite.Tests
             // no display optimisation chosen: Build sets "none"
             Assert.IsTrue(built.IsKeineAnzeigeOptimierungEnabled.Value);
             Assert.IsTrue(built.ThumbnailTabPlacement.CanOverrideRegistry);
+        }
+
+        [TestMethod]
+        public void ViewerSettingsBuilder_KeepsTheHostsStrongOptimisationAlone()
+        {
+            var built = new ViewerSettingsBuilder(new ViewerSettings()).SetStarkeAnzeigeOptimierung(true).Build();
+
+            Assert.IsTrue(built.IsStarkeAnzeigeOptimierungEnabled.Value);
+            Assert.IsFalse(built.IsKeineAnzeigeOptimierungEnabled.Value);
+        }
+
+        [TestMethod]
+        public void ConfigurationFile_ReadsTheOverlayOpacityWithDotOrCommaOnAGermanMachine()
+        {
+            var configFile = Path.GetTempFileName();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                foreach (var text in new[] { "0.5", "0,5" })
+                {
+                    File.WriteAllText(configFile, "<WpfDocumentViewer><Light_Optimization><Second_Image_Overlay_Opacity>" + text
+                        + "</Second_Image_Overlay_Opacity></Light_Optimization></WpfDocumentViewer>");
+                    ConfigurationFile.Read(configFile);
+                    var light = ConfigurationFile.GetOptionValue<IEnumerable<KeyValuePair<ConfigurationSubOptionKeys, object>>>(ConfigurationOptionKeys.Light_Optimization);
+                    Assert.AreEqual(0.5, light.Single(pair => pair.Key == ConfigurationSubOptionKeys.Second_Image_Overlay_Opacity).Value, text);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(configFile);
+                ConfigurationFile.Read(configFile);
+            }
         }
     }
 }

@@ -380,6 +380,7 @@ namespace Torderel.DocumentViewer.Model
         {
             if (!_viewerSettings.IsLeichteAnzeigeOptimierungEnabled.Value && 
                 !_viewerSettings.IsKeineAnzeigeOptimierungEnabled.Value &&
+                !_viewerSettings.IsStarkeAnzeigeOptimierungEnabled.Value &&
                 !_viewerSettings.IsGrobAufloesungEnabled.Value)
             {
                 _viewerSettings.IsKeineAnzeigeOptimierungEnabled.Value = true;
