@@ -39,7 +39,7 @@ namespace PeldeRel.Migration.ExportDocuments
             return other.ServerId == ServerId
                 && other.MediumId == MediumId
                 && other.ObjektId == ObjektId
-                && (other.Filename?.Equals(Filename, StringComparison.OrdinalIgnoreCase) ?? false);
+                && string.Equals(other.Filename, Filename, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
