@@ -494,6 +494,33 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("Eingang", frame.SelectSingleNode("stamp/stampText")?.InnerText);
             Assert.AreEqual(1, Directory.GetFiles(Path.Combine(import, "MediaData", "Stamps")).Length);
         }
+
+        /// <summary>068 on a machine whose time zone is not UTC: a frame's archive timestamp is local time and is exported
+        /// as that same local time with the zone's offset, not shifted by it.</summary>
+        [TestMethod]
+        public void ExportDocuments_FrameTimestamp_KeepsTheLocalTimeOfTheArchive() {
+            var folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "ubi", "files"));
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "scan.tif"), "II*");
+            const string id = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            string import;
+            try {
+                import = ExportPackage(folder, $"<archive><document table='I_ARCHIV' uid='00A1' type='3' name='Scan'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                    "<document type='0' name='Scan' file='files/scan.tif' format='TIF' fileDate='02.01.2026' fileTime='10:00:00'>" +
+                    "<frame type='9' x='10' y='10' wx='100' wy='20' text='Eingang' creationDate='02.01.2026;10:00:00' /></document></document></archive>",
+                    $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>7</Externedokid><DokumenteId>7</DokumenteId><XhDoc>00A1</XhDoc></XmlDocument></XmlDokumentliste>",
+                    "I_ARCHIV");
+            } finally {
+                Environment.SetEnvironmentVariable("TZ", zone);
+            }
+
+            var document = new System.Xml.XmlDocument();
+            document.Load(Path.Combine(import, "MediaData", "Document_" + id + ".xml"));
+            Assert.AreEqual("2026-01-02T10:00:00.0000000+01:00", document.SelectSingleNode("//frames/frame/createdDate")?.InnerText, document.OuterXml);
+        }
+
             /// <summary>074: runs Configure.exe with the option on the migration database DMS_MIGRATION of a SQL Server stand-in
         /// and a config DB whose system path holds the ServiceManager stand-in; returns its output.</summary>
         private static string Configure(string folder, string configDb, params string[] args) {

@@ -33,7 +33,7 @@ namespace PeldeRel.Migration.ExportDocuments
             if (!string.IsNullOrEmpty(result))
             {
                 // Convert SYSTIMESTAMP with format dd.mm.yyyy hh:mm:ss to ISO 8601 format (local time with offset)
-                DateTime dt = DateTime.Parse(result, new CultureInfo("de-DE"));
+                DateTime dt = DateTime.Parse(result, new CultureInfo("de-DE"), DateTimeStyles.AssumeLocal);
                 result = dt.ToLocalTime().ToString("O");
             }
 
