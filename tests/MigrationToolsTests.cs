@@ -521,6 +521,25 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("2026-01-02T10:00:00.0000000+01:00", document.SelectSingleNode("//frames/frame/createdDate")?.InnerText, document.OuterXml);
         }
 
+        /// <summary>068 on a package list that an earlier run has already rewritten: the entry's old structure elements are
+        /// replaced, so each exported file is listed once.</summary>
+        [TestMethod]
+        public void ExportDocuments_ListOfAnEarlierRun_ListsEachStructureElementOnce() {
+            var folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "ubi", "files"));
+            File.WriteAllText(Path.Combine(folder, "ubi", "files", "brief.pdf"), "%PDF-1.4 letter");
+            const string id = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";
+
+            var import = ExportPackage(folder, $"<archive><document table='I_ARCHIV' uid='00A1' type='3' name='Brief'><property name='UNIQUE_DOK_ID'>{id}</property><property name='DOKU_NR'>7</property>" +
+                "<document type='1' name='Brief' file='files/brief.pdf' format='PDF' fileDate='02.01.2026' fileTime='10:00:00' /></document></archive>",
+                $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>7</Externedokid><DokumenteId>7</DokumenteId><XhDoc>00A1</XhDoc>" +
+                "<XmlStrukturElement><Dateiname>brief.pdf</Dateiname><Dateipfad>1\\MediaData\\0\\0\\0\\brief.pdf</Dateipfad></XmlStrukturElement></XmlDocument></XmlDokumentliste>",
+                "I_ARCHIV");
+
+            var list = new System.Xml.XmlDocument();
+            list.Load(Path.Combine(import, "1-Paket.xml"));
+            Assert.AreEqual(1, list.SelectNodes("/XmlDokumentliste/XmlDocument/XmlStrukturElement").Count, list.OuterXml);
+        }
             /// <summary>074: runs Configure.exe with the option on the migration database DMS_MIGRATION of a SQL Server stand-in
         /// and a config DB whose system path holds the ServiceManager stand-in; returns its output.</summary>
         private static string Configure(string folder, string configDb, params string[] args) {

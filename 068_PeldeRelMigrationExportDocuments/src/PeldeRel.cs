@@ -198,14 +198,17 @@ namespace PeldeRel.Migration.ExportDocuments
 
         /// <summary>
         /// Disposes the document just used unless it is the root, and returns a new, unloaded
-        /// document bound to nextRevisionUid. An empty UID disposes currentDoc and returns null,
+        /// document bound to nextRevisionUid. An empty UID returns null after the same disposal,
         /// which ends the caller's loop.
         /// </summary>
         private static Document GetNextDocumentRevision(Document rootDocument, Document currentDoc, string nextRevisionUid)
         {
             if (string.IsNullOrEmpty(nextRevisionUid))
             {
-                currentDoc.Dispose();
+                if (currentDoc != rootDocument)
+                {
+                    currentDoc.Dispose();
+                }
                 return null;
             }
 
@@ -278,7 +281,7 @@ namespace PeldeRel.Migration.ExportDocuments
                             throw new OperationCanceledException();
                         }
 
-                        var doc = SaperionAccess.SapApp.CreateDoc();
+                        using var doc = SaperionAccess.SapApp.CreateDoc();
                         doc.SetDirectUID(nextUid);
                         doc.Load();
                         return nextUid;
@@ -687,13 +690,14 @@ namespace PeldeRel.Migration.ExportDocuments
                 // The token cancels after GlobalProperties.TimeOut and is shared by the fallback
                 // revision walk and the whole history scan, so the limit covers the document as a
                 // whole.
-                var tokenSource = new System.Threading.CancellationTokenSource(GlobalProperties.TimeOut);
+                using var tokenSource = new System.Threading.CancellationTokenSource(GlobalProperties.TimeOut);
                 using (Document rootDocument = GetFirstNotCorruptedRevision(resultCursor, xhDoc, tokenSource.Token))
                 {
                     try
                     {
                         if (rootDocument == null)
                         {
+                            tokenSource.Token.ThrowIfCancellationRequested();
                             GlobalServices.MigrationLogger.CreateAndInsertNewErrorLogForPaket(GlobalProperties.PaketNr, EnumFehlerNummer.KeineMitDefektenRevisionen, $"Dokument: UNIQUE_DOK_ID= {GlobalProperties.XmlDocument.Uniquedokid}, " + $"DOKU_NR={GlobalProperties.XmlDocument.Externedokid} enthält nur defekte Revisionen.", GlobalProperties.XmlDocument);
                             Console.Error.WriteLine("Error: Could not read any revision: UNIQUE_DOK_ID={0}, DOKU_NR={1}", GlobalProperties.XmlDocument.Uniquedokid, GlobalProperties.XmlDocument.Externedokid);
                             IncreaseErrorCount();
@@ -771,7 +775,7 @@ namespace PeldeRel.Migration.ExportDocuments
         /// Loads the document the cursor points at. If that throws a UBIException, it walks XREVISE
         /// back from the input's XhDoc to the first loadable older revision and opens that one,
         /// writing a change log that the newest revision was not taken over. Null means nothing
-        /// loadable was found.
+        /// loadable was found or the walk timed out.
         /// </summary>
         private static Document GetFirstNotCorruptedRevision(Cursor cursor, string xhDoc, System.Threading.CancellationToken token)
         {
@@ -783,7 +787,16 @@ namespace PeldeRel.Migration.ExportDocuments
             }
             catch (UBIException ex) when (!ex.IsSystemException())
             {
-                string revisionUid = GetPreviousUidFromXRevise(xhDoc, token);
+                rootDocument.Dispose();
+                string revisionUid;
+                try
+                {
+                    revisionUid = GetPreviousUidFromXRevise(xhDoc, token);
+                }
+                catch (OperationCanceledException)
+                {
+                    return null;
+                }
                 if (string.IsNullOrEmpty(revisionUid))
                 {
                     return null;
@@ -1044,12 +1057,12 @@ namespace PeldeRel.Migration.ExportDocuments
         }
 
         /// <summary>
-        /// Removes the entry's direct XmlStruktur and XmlRevision children so the transformed nodes
+        /// Removes the entry's direct XmlStrukturElement and XmlRevision children so the transformed nodes
         /// do not duplicate them.
         /// </summary>
         private static void RemoveOldStructureNodes(XmlNode currentDoc)
         {
-            var oldStructureNodes = currentDoc.SelectNodes(@"XmlStruktur");
+            var oldStructureNodes = currentDoc.SelectNodes(@"XmlStrukturElement");
             if (oldStructureNodes is not null)
             {
                 foreach (XmlNode strukturNode in oldStructureNodes)
@@ -1149,7 +1162,7 @@ namespace PeldeRel.Migration.ExportDocuments
         private static string GetConditionToSelectDocument(string uniqueDokId, string dmsDokuNr)
         {
             string condition;
-            if (!dmsDokuNr.Equals("0", StringComparison.InvariantCultureIgnoreCase) && dmsDokuNr.All(char.IsDigit))
+            if (!dmsDokuNr.Equals("0", StringComparison.InvariantCultureIgnoreCase) && dmsDokuNr.Length > 0 && dmsDokuNr.All(char.IsDigit))
             {
                 condition = GlobalProperties.IsBeleg ? "BELEG_NR=" + dmsDokuNr : "DOKU_NR=" + dmsDokuNr;
             }
