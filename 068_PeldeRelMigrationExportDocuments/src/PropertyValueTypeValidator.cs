@@ -15,7 +15,7 @@ namespace PeldeRel.Migration.ExportDocuments
     {
         private const string SaperionDateFormat = "dd-MM-yyyy";
         private const string SaperionDateTimeFormat = "dd-MM-yyyy hh:mm:ss.fff";
-        private const string SaperionTimeFormat = "hh:mm:ss";
+        private const string SaperionTimeFormat = "HH:mm:ss";
 
         /// <summary>
         /// The lookup uses the dictionary's default ordinal, case-sensitive comparer, so
