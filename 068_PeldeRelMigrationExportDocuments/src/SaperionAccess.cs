@@ -78,7 +78,7 @@ namespace PeldeRel.Migration.ExportDocuments
             catch (Exception ex) when (!ex.IsSystemException())
             {
                 Console.Error.WriteLine("Error when logging into Saperion using OS user");
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
 
             // Errors are switched off after login. The user name check then decides success: an
