@@ -231,7 +231,7 @@ namespace PeldeRel.Migration.ExportDocuments
 							StructCounter++;
 							if (StructCounter > LastSuccessfulStructCounter)
 							{
-								Document linkedDoc = subDocument.ResolveLink();
+								using Document linkedDoc = subDocument.ResolveLink();
 								DocObject linkDocObject = ExportLinkDocObject(linkedDoc, currentDocObject, parentDocument, subDocument, subDocNo, revisionCounter);
 								// A non-empty name on the link element wins; otherwise the name is
 								// derived from the link target.
@@ -643,7 +643,7 @@ namespace PeldeRel.Migration.ExportDocuments
 
 			try
 			{
-				var emlStream = GlobalServices.MailRetrieveClient.RetrieveEmailAsStream(syselmid, false, revisionCounter);
+				using var emlStream = GlobalServices.MailRetrieveClient.RetrieveEmailAsStream(syselmid, false, revisionCounter);
 
 				CreateDirectoryForFile(destFilename);
 				using FileStream fileStream = new FileStream(destFilename, FileMode.Create, FileAccess.Write);
