@@ -78,7 +78,7 @@ namespace PeldeRel.Migration.ExportDocuments
                 {
                     // Only nodes typed Document are checked; every other node type is kept as it
                     // is.
-                    if(node.Attributes?["xsi:type"].Value != "Document")
+                    if(node.Attributes?["xsi:type"]?.Value != "Document")
                     {
                         continue;
                     }
@@ -163,7 +163,7 @@ namespace PeldeRel.Migration.ExportDocuments
                 return false;
             }
 
-            var parts = innerTrimmed.Replace("PELDEREL://", "").Split('/');
+            var parts = innerTrimmed.Substring("PELDEREL://".Length).Split('/');
             if (parts.Length != 2)
             {
                 return false;
