@@ -54,6 +54,19 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The plug-in's login wait (069) for a caller that asks for no group check (the index data provider
+        /// reading the current user): a logged-in user outside the DMS groups passes, and no message is shown.</summary>
+        [TestMethod]
+        public void LoginWaitWithoutGroupCheckPassesALoggedInUserOutsideTheGroups() {
+            var archive = new Mock<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>();
+            archive.Setup(a => a.IsUserLogged).Returns(true);
+            archive.Setup(a => a.IsCurrentUserMemberOfGroups()).Returns(false);
+            var messages = new Mock<Torderel.Framework.Messages.IMessageManager>();
+
+            Assert.IsTrue(ISaperionAccessControllerExtension.WaitForLogInAndShowMessage(archive.Object, messages.Object, new UIWorkItem(), false));
+            messages.Verify(m => m.Show(It.IsAny<WorkItem>(), It.IsAny<string>(), It.IsAny<object[]>()), Times.Never());
+        }
+
         /// <summary>The pick lists' grid helpers (071): a number typed with leading zeros finds its cell, a search ignores
         /// case and umlauts, and case-file numbers sort by year and number before their office part.</summary>
         [TestMethod]

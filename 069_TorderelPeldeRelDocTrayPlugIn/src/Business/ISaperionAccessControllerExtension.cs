@@ -81,6 +81,12 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
             Guid guid = Guid.NewGuid();
             lock (waitEvents)
             {
+                if (accessController.IsUserLogged || logInFailed)
+                {
+                    manualResetEvent.Dispose();
+                    return false;
+                }
+
                 if (!waitEvents.ContainsKey(guid))
                 {
                     waitEvents.Add(guid, manualResetEvent);
@@ -117,7 +123,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
                 return false;
             }
 
-            if (!accessController.IsCurrentUserMemberOfGroups())
+            if (checkUserMemberOfGroups && !accessController.IsCurrentUserMemberOfGroups())
             {
                 HourGlassWaitCursor.Enabled = false;
                 messageManager.Show(workItem, "DKO10007");
