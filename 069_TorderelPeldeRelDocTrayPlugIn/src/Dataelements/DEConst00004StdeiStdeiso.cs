@@ -21,7 +21,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Dataelements
 		/// <summary>
 		/// Brandenburg
 		/// </summary>
-		public const string Brandenburg = "DE-BR";
+		public const string Brandenburg = "DE-BB";
 
 		/// <summary>
 		/// Freie Hansestadt Bremen
