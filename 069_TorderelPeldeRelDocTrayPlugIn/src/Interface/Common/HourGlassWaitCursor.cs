@@ -6,6 +6,7 @@
  */
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.WorkItemModel;
@@ -16,6 +17,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Interface.Common
     {
         private WorkItem workItem;
         private EventTopic eventTopic;
+        private SynchronizationContext syncContext;
 
         #region WinApi Functions
 
@@ -32,6 +34,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Interface.Common
         public HourGlassWaitCursor(WorkItem workItem, string eventTopicKey)
         {
             this.workItem = workItem;
+            this.syncContext = SynchronizationContext.Current;
             if (workItem != null && !string.IsNullOrEmpty(eventTopicKey))
             {
                 // With no work item or an empty key, no topic is looked up, and the instance then
@@ -77,6 +80,13 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Interface.Common
             if (workItem != null && eventTopic != null && eventTopic.ContainsSubscription(this, nameof(OnEventTopicFired)))
             {
                 eventTopic.RemoveSubscription(this, nameof(OnEventTopicFired));
+            }
+
+            SynchronizationContext context = syncContext;
+            if (context != null && SynchronizationContext.Current != context)
+            {
+                context.Post(_ => Enabled = false, null);
+                return;
             }
 
             Enabled = false;
