@@ -334,7 +334,8 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 				{
 					return;
 				}
-				// Returns null when no work item is given, and then nothing is shown or logged.
+				// Returns null when no work item is given and no manager was set, and then nothing
+				// is shown or logged.
 				IMessageManager messageManager = GetMessageManager(workItem, ensureExists: false);
 				if (messageManager == null)
 				{
@@ -368,7 +369,8 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 		}
 
 		/// <summary>
-		/// Looks only in the given work item's services; there is no fallback to another source.
+		/// Looks in the given work item's services; without a work item the manager set through
+		/// Init or the setter is used.
 		/// </summary>
 		private static IMessageManager? GetMessageManager(WorkItem? workItem, bool ensureExists)
 		{
@@ -376,7 +378,7 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 			{
 				return workItem.Services.Get<IMessageManager>(ensureExists);
 			}
-			return null;
+			return _messageManager;
 		}
 
 		/// <summary>
