@@ -424,7 +424,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
                 {
                     // The null-conditional calls make this a no-op while the combo or its dropdown
                     // grid is not yet created or has been disposed.
-                    this.cmbPerson?.DropDownControl?.RefreshSort();
+                    this.cmbCourseOfLecture?.DropDownControl?.RefreshSort();
                 }
             }
         }
@@ -446,7 +446,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
                     || e.ListChangedType == ListChangedType.Reset
                     || e.ListChangedType == ListChangedType.ItemChanged)
                 {
-                    this.cmbPerson?.DropDownControl?.RefreshSort();
+                    this.cmbOccasion?.DropDownControl?.RefreshSort();
                 }
             }
         }
@@ -468,7 +468,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
                     || e.ListChangedType == ListChangedType.Reset
                     || e.ListChangedType == ListChangedType.ItemChanged)
                 {
-                    this.cmbPerson?.DropDownControl?.RefreshSort();
+                    this.cmbReferenceNumber?.DropDownControl?.RefreshSort();
                 }
             }
         }
