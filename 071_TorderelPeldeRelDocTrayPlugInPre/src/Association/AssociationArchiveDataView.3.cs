@@ -434,7 +434,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
                             // and in that case nothing below runs.
                             bool valueLoaded = false;
 
-                            if (e.PropertyName == "SelectedClient")
+                            if (e.PropertyName == "SelectedClientId")
                             {
                                 valueLoaded = lazyLoadCollection.LoadSingleValue(this.Controller.AssociationMaskPresentation, true);
                             }
