@@ -702,7 +702,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
             // dtDateOfOutboundCommunication
             // 
             this.dtDateOfOutboundCommunication.AutoSetCaption = false;
-            this.dtDateOfOutboundCommunication.Caption = "Posteingangsdatum:";
+            this.dtDateOfOutboundCommunication.Caption = "Postausgangsdatum:";
             this.dtDateOfOutboundCommunication.CaptionAlign = Torderel.Framework.Windows.Controls.CaptionAlignment.Top;
             this.dtDateOfOutboundCommunication.CaptionPaddingX = 0;
             this.dtDateOfOutboundCommunication.CaptionPaddingY = 0;
