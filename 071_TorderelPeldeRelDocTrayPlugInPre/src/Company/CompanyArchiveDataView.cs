@@ -788,6 +788,12 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company
 					Controller.CompanyMaskPresentation.PropertyChanged -= CompanyMaskPresentation_PropertyChanged;
 				}
 
+				ICompanyMaskPresentation boundPresentation = this.bindingSource.DataSource as ICompanyMaskPresentation;
+				if (boundPresentation != null)
+				{
+					boundPresentation.PropertyChanged -= PropertyChangedUpdateUI;
+				}
+
 				// The partner combo's current source may be one created in
 				// Controller_PropertyChangedBusinessPartnerBinding rather than a designer
 				// component, so it is released here explicitly.
@@ -853,7 +859,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company
 							// and the combo is left unchanged.
 							switch (e.PropertyName)
 							{
-								case "SelectedClient":
+								case "SelectedClientNumber":
 								case "SelectedLawfile":
 									isLoaded = collection.LoadSingleValue(Controller.CompanyMaskPresentation, true);
 									break;
