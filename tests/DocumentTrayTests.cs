@@ -87,6 +87,22 @@ namespace PeldeRel.Suite.Tests {
             CollectionAssert.AreEqual(new[] { "000001-0001/002:99", "000012-0005/003:07", "000009-0005/003:09" }, cells.Select(c => (string)c.Value).ToArray());
         }
 
+        /// <summary>The tray's extended tooltip (071) puts a word wider than a whole row, such as a long path, on a row of
+        /// its own and goes on with the next word, instead of wrapping it again and again.</summary>
+        [TestMethod]
+        [Timeout(60000)]
+        public void ExtendedTooltipPutsAWordWiderThanARowOnARowOfItsOwn() {
+            using (var form = new System.Windows.Forms.Form())
+            using (var tooltip = new Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip.DmsExtendedTooltip(null)) {
+                form.Controls.Add(tooltip);
+                var path = @"C:\Daten\" + new string('x', 120) + ".pdf";
+                tooltip.SetTooltipContent("Datei " + path + " fehlt", new List<string>(), new List<System.Windows.Forms.LinkLabelLinkClickedEventHandler>());
+
+                var panel = tooltip.Controls.Cast<System.Windows.Forms.Control>().Single().Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single();
+                CollectionAssert.AreEqual(new[] { "Datei", path, "fehlt" }, panel.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text).Where(t => t != "").ToArray());
+            }
+        }
+
         /// <summary>The plug-in's DMS lookups (117) read the data service's element collections (here the Sdd stand-in's
         /// data file): a client by number comes after the empty first entry, and the folders of one area are picked from
         /// the whole folder list, which the second call takes from the cache.</summary>

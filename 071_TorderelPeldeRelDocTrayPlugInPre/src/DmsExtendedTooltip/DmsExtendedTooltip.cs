@@ -331,18 +331,24 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip
       // here rather than in each handler.
       if (!this.Visible)
       {
+        _autoHideTimer?.Stop();
         if (_ownerWindow != null)
         {
           _ownerWindow.Resize -= OnOwnerWindowResize;
           _ownerWindow.KeyPress -= OnOwnerWindowKeyPress;
           _ownerWindow.Deactivate -= OnOwnerWindowDeactivate;
           // The listener exists only while shown; it is recreated by every ShowAtControl.
-          _listener.Dispose(); _listener = null;
+          _listener?.Dispose(); _listener = null;
           this.TooltipClosed?.Invoke(this, new EventArgs());
         }
       }
       else
       {
+        // The auto-hide timer stopped by a hide runs again when the owner form is shown again.
+        if (_autoHideDelay > 0)
+        {
+          _autoHideTimer?.Start();
+        }
         // Raised on every change to visible, including the one at the end of ShowAtControl.
         this.TooltipShowed?.Invoke(this, new EventArgs());
       }
@@ -657,8 +663,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip
     /// </summary>
     private void ClearControls()
     {
+      var oldControls = new Control[contentFlowPanel.Controls.Count];
+      contentFlowPanel.Controls.CopyTo(oldControls, 0);
       contentFlowPanel.Controls.Clear();
-      foreach (var control in contentFlowPanel.Controls)
+      foreach (var control in oldControls)
       {
         if (control is LinkLabel link)
         {
@@ -671,6 +679,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip
             }
           }
         }
+        control.Dispose();
       }
     }
 
@@ -699,6 +708,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip
         label.Height = size.Height + this.Lead;
 
         var rest = line;
+        var wrapped = false;
         // Wraps while the label would end past the panel's right edge; each pass keeps the words
         // that fit and moves the rest to a new label.
         while (startLookUp + label.Width > contentFlowPanel.Width)
@@ -727,6 +737,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip
           } while (size.Width < maxWidth);
 
           i--;
+          if (i == 0 && words.Length > 0 && (wrapped || startLookUp <= contentFlowPanel.Margin.Left))
+          {
+            // A word wider than a whole row is kept on its own row.
+            i = 1;
+          }
           for (int j1 = 0; j1 < i; j1++)
           {
             actualString += words[j1] + " ";
@@ -753,6 +768,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip
 
           // The next pass splits only the words that did not fit.
           rest = restString;
+          wrapped = true;
         }
 
         // Every line but the last ends its row, so a link following this text part continues on
