@@ -321,11 +321,13 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation
             {
                if (!string.IsNullOrEmpty(((BindingSource)extendedGrid.DataSource).DataMember))
                {
-                  typeOfDataSource = datasource.GetType().GetProperty(((BindingSource)extendedGrid.DataSource).DataMember).PropertyType;
+                  PropertyInfo memberProperty = datasource != null ? datasource.GetType().GetProperty(((BindingSource)extendedGrid.DataSource).DataMember) : null;
+                  typeOfDataSource = memberProperty != null ? memberProperty.PropertyType : null;
                }
                else if (!string.IsNullOrEmpty(extendedGrid.DataMember))
                {
-                  typeOfDataSource = datasource.GetType().GetProperty(extendedGrid.DataMember).PropertyType;
+                  PropertyInfo memberProperty = datasource != null ? datasource.GetType().GetProperty(extendedGrid.DataMember) : null;
+                  typeOfDataSource = memberProperty != null ? memberProperty.PropertyType : null;
                }
                else
                {
@@ -380,13 +382,13 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation
 
                if (localAttribute.Sort)
                {
-                  // SortPosition values must be unique for the same reason. A sort request without
+                  // A positioned sort request takes its slot from any holder. A sort request without
                   // a position takes slot 1 only while slot 1 is free, so of several unpositioned
                   // sort columns only the first one visited is kept; for example A and B, both
                   // with Sort and SortPosition 0, give only A as key 1.
                   if (localAttribute.SortPosition > 0)
                   {
-                     sortColumns.Add(localAttribute.SortPosition, new ColumnSort(column.Key, localAttribute.Descending) { ShowColumn = column.Visible });
+                     sortColumns[localAttribute.SortPosition] = new ColumnSort(column.Key, localAttribute.Descending) { ShowColumn = column.Visible };
                   }
                   else if (!sortColumns.ContainsKey(1))
                   {
