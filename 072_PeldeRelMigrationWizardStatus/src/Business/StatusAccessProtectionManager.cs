@@ -213,12 +213,15 @@ namespace PeldeRel.Migration.Wizard.Status.Business
             IsArpImported = ((RemoteConfirmation)ConfirmationsManager.GetConfirmation("ArpImported")).IsChecked;
 
             // When the file is missing, no rules are requested and AclRules stays empty.
+            AclRules = null;
             if (File.Exists(AclRulesFilename))
             {
                 AclRules = MigrationRequirementsWorkItem.GetAclRules(IsArpImported);
             }
 
             GetAccessProtectionHintsStatus();
+
+            _accessProtectionStatistics.Clear();
 
             // Called in this fixed order, which is also the order of the entries in the returned
             // list.
@@ -230,7 +233,7 @@ namespace PeldeRel.Migration.Wizard.Status.Business
             return new AccessProtection
             {
                 AccessProtectionHints = GetAccessProtectionHintsStatus(),
-                AccessProtectionStatistics = _accessProtectionStatistics,
+                AccessProtectionStatistics = _accessProtectionStatistics.ToList(),
             };
         }
 
