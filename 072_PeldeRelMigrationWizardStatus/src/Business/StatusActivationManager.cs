@@ -70,6 +70,7 @@ namespace PeldeRel.Migration.Wizard.Status.Business
             // This must run first: besides grouping, it sets _totalCountOfActivationSystems, which
             // the check below depends on.
             var categorizedMaschineActivations = GetCategorizedMaschineActivations();
+            _countOfActivationFailedSystems = _countOfActivatedSystems = _countOfManualActivations = _countOfIgnoredSystems = 0;
 
             foreach (KeyValuePair<RemoteActivationState, IList<RemoteMachineActivationState>> categorizedMaschineActivation in categorizedMaschineActivations)
             {
