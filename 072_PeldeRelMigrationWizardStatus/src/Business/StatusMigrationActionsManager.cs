@@ -46,6 +46,12 @@ namespace PeldeRel.Migration.Wizard.Status.Business
 
 		public List<MigrationAction> GetStatusActions()
 		{
+			_countOfMigrateActions = 0;
+			_countOfExcludedActions = 0;
+			_countOfMigrateWithBlackmarkerActions = 0;
+			_countOfMigrateWithoutRetrieveActions = 0;
+			migrationActions.Clear();
+
 			// Each group holds only documents with the same action, so every count below is
 			// non-zero in at most one group, and summing over all groups collects it from that
 			// group.
