@@ -55,6 +55,7 @@ namespace PeldeRel.Migration.Wizard.Status.Business
 			// This has to come first, because GetCountOfDocumentsInPostMigrationCategory reads the
 			// stored report instead of taking it as an argument.
 			_remotePostMigrationReport = PostMigrationWorkItem.GetPostMigrationReport();
+			postMigrationStatistics.Clear();
 
 			// These four calls fix the order of the result. DocumentAclEntries is not requested
 			// here and has no text in the mapping.
@@ -63,7 +64,7 @@ namespace PeldeRel.Migration.Wizard.Status.Business
 			CreatePostMigrationStatistic(PostMigrationCategory.FristDocumentsDms);
 			CreatePostMigrationStatistic(PostMigrationCategory.DmsClassicQueryCollection);
 
-			return postMigrationStatistics;
+			return new List<PostMigrationStatistic>(postMigrationStatistics);
 		}
 
 		private void CreatePostMigrationStatistic(PostMigrationCategory category)
