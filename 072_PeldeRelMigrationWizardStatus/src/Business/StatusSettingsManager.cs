@@ -65,6 +65,7 @@ namespace PeldeRel.Migration.Wizard.Status.Business
         {
             var settings = new Setting();
 
+            _statusSettings.Clear();
             CreateSettings(SettingsKeys.IsTimeConfigurationActive, dataPathSpecific: false);
             CreateSettings(SettingsKeys.WindowsServiceConfigurationTime, dataPathSpecific: false);
 
