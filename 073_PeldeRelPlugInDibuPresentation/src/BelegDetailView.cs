@@ -188,6 +188,12 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 					{
 						components?.Dispose();
 
+						if (_ownerForm != null)
+						{
+							_ownerForm.Closed -= OwnerFormOnClosed;
+							_ownerForm = null;
+						}
+
 						// Returning here still runs the finally block, so base.Dispose is always
 						// called.
 						if (this.Controller == null)
