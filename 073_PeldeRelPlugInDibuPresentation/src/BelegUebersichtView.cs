@@ -101,7 +101,7 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 				{
 					// Reports the error under the work item, with the control's Text as caption;
 					// only the steps completed before the failure stay in effect.
-					ExceptionInfo.ShowException(Controller.WorkItem, this.Text, ex);
+					ExceptionInfo.ShowException(this.Controller?.WorkItem, this.Text, ex);
 				}
 				finally
 				{
