@@ -182,11 +182,13 @@ namespace PeldeRel.Migration.Wizard.Configure.Business
             // using block.
             using (PrincipalContext context = new PrincipalContext(ContextType.Domain))
             {
-                UserPrincipal userPrincipal = UserPrincipal.FindByIdentity(context, userName);
-                // An unknown user, or one with no recorded password change, yields
-                // DateTime.MaxValue. That is later than any configuration time, so the check
-                // reports a changed password.
-                return userPrincipal?.LastPasswordSet ?? DateTime.MaxValue;
+                using (UserPrincipal userPrincipal = UserPrincipal.FindByIdentity(context, userName))
+                {
+                    // An unknown user, or one with no recorded password change, yields
+                    // DateTime.MaxValue. That is later than any configuration time, so the check
+                    // reports a changed password.
+                    return userPrincipal?.LastPasswordSet ?? DateTime.MaxValue;
+                }
             }
         }
     }
