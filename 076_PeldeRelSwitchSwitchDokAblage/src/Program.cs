@@ -267,6 +267,7 @@ namespace PeldeRel.Switch.SwitchDokAblage
                         // The boolean result is ignored; a process still running after 60000 ms is
                         // left running and the method returns.
                         process.WaitForExit(60000);
+                        process.Dispose();
                     }
                 }
                 else
