@@ -50,7 +50,7 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.ExceptionHandling
             // A null or empty id skips the lookup and goes straight to the fallback.
             if (!string.IsNullOrEmpty(MessageId))
             {
-                var messageManager = GetMessageManager(workItem, ensureExists: true);
+                var messageManager = GetMessageManager(workItem, ensureExists: false);
 
                 // The null-conditional call means a missing manager, or a null object from the
                 // lookup, leads to the fallback below.
@@ -74,7 +74,7 @@ namespace PeldeRel.Pea.Client.Base.InternalInterface.ExceptionHandling
         private static IMessageManager GetMessageManager(WorkItem workItem, bool ensureExists = false)
         {
             // A null work item or null Services yields null instead of throwing. ShowMessage
-            // passes ensureExists as true, and the flag goes straight to Services.Get.
+            // passes ensureExists as false, and the flag goes straight to Services.Get.
             return workItem?.Services?.Get<IMessageManager>(ensureExists);
         }
     }
