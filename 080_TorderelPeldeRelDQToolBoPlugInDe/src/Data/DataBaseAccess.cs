@@ -83,7 +83,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
                     "      t0.PERSON_KENNUMMER <> '' AND",
                     "      t0.PERSON_KURZNAME <> ''))",
                     "AND t0.PERSON_ID NOT IN (SELECT DISTINCT PERSON_ID FROM N_PERSON)",
-                    "AND t0.PERSON_KURZNAME NOT IN (SELECT DISTINCT PERSON_KURZNAME FROM N_PERSON)",
+                    "AND t0.PERSON_KURZNAME NOT IN (SELECT DISTINCT PERSON_KURZNAME FROM N_PERSON WHERE PERSON_KURZNAME IS NOT NULL)",
                     "AND t0.PERSON_KENNUMMER NOT IN (SELECT DISTINCT CAST((ISNULL(PERSON_KENNUMMER,0)) as varchar(13)) FROM N_PERSON)",
                     "AND t0.SYSINDEXSTATE < 65000",
                     "AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo",
