@@ -24,11 +24,13 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedPersonData.Data
 
         internal static IQueryable<Document> FilterNoPersonCondition(this IQueryable<Document> documents, IQueryable<DataModel.Person> persons)
         {
-            // DefaultIfEmpty keeps documents without a matching person; projecting back to the
-            // document yields one row per matching person, or one row when there is none.
+            // DefaultIfEmpty keeps documents without a matching person; only rows where no
+            // person matched are projected back to the document, one row per such document.
             return documents.GroupJoin(persons, doc => doc.PersonId, person => person.PersonId,
                                        (doc, personIds) => new { doc, personIds })
-                .SelectMany(t => t.personIds.DefaultIfEmpty(), (h, personId) => h.doc);
+                .SelectMany(t => t.personIds.DefaultIfEmpty(), (h, personId) => new { h.doc, personId })
+                .Where(r => r.personId == null)
+                .Select(r => r.doc);
         }
     }
 }
