@@ -4,8 +4,8 @@
  * office components with their source fields, and Outlook, infrastructure and diagnostics blocks.
  * Each block property fills itself on first read when nothing was set or deserialized, so callers
  * never see null. Lists start empty, and the other blocks fall back to a static Default instance
- * of their own class. Each Default is built once per process and then shared by every settings
- * object that falls back to it.
+ * of their own class. Each read of a Default builds a new instance, so no settings object shares
+ * its fallback block with another.
  */
 using System.Collections.Generic;
 using System.Xml.Serialization;
@@ -43,9 +43,9 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         public OiUseCaseParameter UseCaseParameter
         {
             // Never returns null: a null field, whether never set or set to null, is replaced by
-            // the shared Default on the next read. Since that instance is shared, writing its
-            // properties through one settings object changes what every other settings object that
-            // fell back to it sees.
+            // a new Default instance on the next read. Since that instance is not shared, writing
+            // its properties through one settings object does not change what any other settings
+            // object sees.
             get => _useCaseParameters ?? (_useCaseParameters = OiUseCaseParameter.Default);
             set => _useCaseParameters = value;
         }
@@ -60,7 +60,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
 
         public OutlookSettings OutlookSettings
         {
-            // Same fallback as UseCaseParameter, using the shared OutlookSettings.Default.
+            // Same fallback as UseCaseParameter, using a new OutlookSettings.Default instance.
             get => _outlookSettings ?? (_outlookSettings = OutlookSettings.Default);
             set => _outlookSettings = value;
         }
@@ -86,7 +86,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
     public sealed class OiUseCaseParameter
     {
         /// <summary>
-        /// Holds the Default instance once it has been built.
+        /// Not read; Default builds a new instance on every read.
         /// </summary>
         private static OiUseCaseParameter _defaultParameter;
 
@@ -109,7 +109,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         /// keeps its type default, 0 or false, not the value listed here. For example, an element
         /// with only MaskWaitDelay leaves MaskWaitDuration at 0.
         /// </summary>
-        internal static OiUseCaseParameter Default => _defaultParameter ?? (_defaultParameter = new OiUseCaseParameter
+        internal static OiUseCaseParameter Default => (new OiUseCaseParameter
         {
             MaskWaitDuration = 10000,
             MaskWaitDelay = 250,
@@ -250,7 +250,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
     public sealed class OutlookSettings
     {
         /// <summary>
-        /// Holds the Outlook Default once built.
+        /// Not read; Default builds a new Outlook instance on every read.
         /// </summary>
         private static OutlookSettings _defaultOutlookSettings;
 
@@ -259,7 +259,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         /// missing strings null and numbers 0, so SaveFormat would be null rather than the format
         /// text listed here.
         /// </summary>
-        internal static OutlookSettings Default => _defaultOutlookSettings ?? (_defaultOutlookSettings = new OutlookSettings
+        internal static OutlookSettings Default => (new OutlookSettings
         {
             SaveFormat = "olMSGUnicode",
             AttachmentPathDeleteTimeout = 500,
@@ -291,7 +291,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         /// is not merged into a partial element, so an element listing only DaysToRetainLogfiles
         /// leaves RepeatCountForFileDelete at 0.
         /// </summary>
-        internal static InfrastructureSettings Default => _defaultInfrastructureSettings ?? (_defaultInfrastructureSettings = new InfrastructureSettings
+        internal static InfrastructureSettings Default => (new InfrastructureSettings
         {
             DaysToRetainLogfiles = 2,
             DelayForWindowActivation = 50,
@@ -331,7 +331,7 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
         /// With DiagnosticsSettings missing, ShowDocumentMetadata is false, the same value a fresh
         /// deserialized instance has, so here the two paths agree.
         /// </summary>
-        internal static DiagnosticsSettings Default => _defaultDiagnosticsSettings ?? (_defaultDiagnosticsSettings = new DiagnosticsSettings
+        internal static DiagnosticsSettings Default => (new DiagnosticsSettings
         {
             ShowDocumentMetadata = false
         });
