@@ -187,18 +187,19 @@ namespace Torderel.PeldeRel.Shared.Interop.Adapter
 			{
 				// The old value is released and cleared before the new one is stored. An identical
 				// reference is left untouched, so it is not released from under the caller.
-				if (ReferenceEquals(nativeInterface, instance.ComServerInstance) == false)
+				if (ReferenceEquals(nativeInterface, instance.ComServer) == false)
 				{
-					if (instance.ComServerInstance != null)
+					if (instance.ComServer != null)
 					{
-						this.ReleaseComProxy(instance.ComServerInstance);
+						this.ReleaseComProxy(instance.ComServer);
 
-						instance.ComServerInstance = null; // => NULL
+						instance.ComServer = null; // => NULL
+						instance.ComServerInstance = null;
 
 						DmsRecorder.Record(Reasons.Interoperability, OpCodes.LegacyInfrastructureModule.FromNativeInterface, "native-interface RELEASED!");
 					}
 
-					instance.ComServerInstance = nativeInterface; // nativeInterface != null > nativeInterface; nativeInterface == null > NULL
+					instance.ComServer = nativeInterface; // nativeInterface != null > nativeInterface; nativeInterface == null > NULL
 				}
 				else
 				{
