@@ -21,6 +21,10 @@ namespace Torderel.PeldeRel.Shared.Interop.Adapter
             // The service is looked up on every call and exceptions are not caught, so they reach
             // the COM caller.
             var service = DmsServiceProvider.GetService<IDmsFinalizeHelper>();
+            if (service == null)
+            {
+                return;
+            }
             service.TriggerGarbageCollection();
             service.ShutdownApplication();
         }
