@@ -90,9 +90,9 @@ public partial class CGlobalVarsClass : BaseCoClass, CGlobalVars, _CGlobalVars
     [return: MarshalAs(UnmanagedType.BStr)]
     public string INIGetValue([In, MarshalAs(UnmanagedType.BStr)] string path, [In, MarshalAs(UnmanagedType.BStr)] string sect, [In, MarshalAs(UnmanagedType.BStr)] string key)
     {
-        // The logged text lists path, key and then sect, so the key appears before the section,
-        // unlike the order the server receives them.
-        using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Call, OpCodes.LegacyGlobalVarsModule.INIGetValue, "{0} | {1} | {2}", new object[] { path, key, sect }))
+        // The logged text lists path, sect and then key, the same order the server receives
+        // them.
+        using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Call, OpCodes.LegacyGlobalVarsModule.INIGetValue, "{0} | {1} | {2}", new object[] { path, sect, key }))
         {
             try
             {
