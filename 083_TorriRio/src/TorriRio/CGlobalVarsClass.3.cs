@@ -3,8 +3,8 @@
  * to ComServerInstance, so callers read and write values held there rather than on this object.
  * Each forwarded accessor first writes a trace entry through DmsRecorder.Record, using the
  * InitModules reason and an opcode named after the property, and only then reads or writes the
- * server value. The line-break properties never touch the server and are not traced: they always
- * return Environment.NewLine and ignore writes. Among the object properties, m_objProtokoll is the
+ * server value. The line-break properties never touch the server and are not traced: m_CRLF returns
+ * Environment.NewLine, m_LF a lone line feed, and both ignore writes. Among the object properties, m_objProtokoll is the
  * exception, kept on this instance in _protocol rather than on the server.
  */
 using System;
@@ -124,9 +124,8 @@ namespace TorriRio
             [DispId(1073938451)]
             get
             {
-                // Delegates to m_CRLF, so m_LF returns the same two-character sequence rather than
-                // a lone line feed, and any change to m_CRLF also changes this value.
-                return ((string)(m_CRLF));
+                // Returns a lone line feed, independent of m_CRLF.
+                return ((string)("\n"));
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938451)]
