@@ -629,6 +629,12 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void TorriRioMask_ClearActSapMaskWithoutAnActiveMaskSucceeds()
+        {
+            Assert.IsTrue(new TorriRio.CMaskClass().ClearActSapMask());
+        }
+
+        [TestMethod]
         public void RecycleBinClear_FromTorriRiosMaskPurgesTheWholeRecycleBinOfTheArchive()
         {
             this.Execute("INSERT INTO [dbo].[I_ARCHIV] ([XXSYSID], [XHDOC], [UNIQUE_DOK_ID], [SYSINDEXSTATE], [SYSROWID]) VALUES (7, 'H7', 'U7', 65002, 'R7'), (8, 'H8', 'U8', 0, 'R8'), (9, 'H9', 'U9', 65663, 'R9'); INSERT INTO [dbo].[I_ARCHIVSysACLUserList] ([MULTISYSID], [MULTIVAL]) VALUES (7, 7), (8, 7), (9, 7)");

@@ -170,7 +170,10 @@ namespace TorriRio
                     // Disposes the mask before dropping the reference, so the instance must not be
                     // used elsewhere after this call. If Dispose throws a non-system exception,
                     // the field keeps its reference and false is returned.
-                    _actualSaperionMask.Dispose();
+                    if (_actualSaperionMask != null)
+                    {
+                        _actualSaperionMask.Dispose();
+                    }
                     _actualSaperionMask = null;
                     returnValue = true;
                 }
