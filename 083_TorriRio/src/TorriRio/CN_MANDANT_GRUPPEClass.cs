@@ -136,10 +136,10 @@ namespace TorriRio
             [DispId(1610809345)]
             public bool Clear()
             {
-                // The scope is filed under Failures rather than CallsToComServers. Because the
+                // The scope is filed under CallsToComServers like the other members. Because the
                 // try/catch sits inside the using, the scope is disposed only after the error has
                 // been recorded and rethrown.
-                using (IRecorderScope _recorderScope = DmsRecorder.RecordScope(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.Failures, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.Clear, null))
+                using (IRecorderScope _recorderScope = DmsRecorder.RecordScope(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.Clear, null))
                 try {
                 // Assigning the dynamic result to bool converts it at run time; a result that
                 // cannot become bool throws here and is caught below.
