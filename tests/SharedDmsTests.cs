@@ -596,6 +596,23 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void VbaCollection_ByProgId_RemovesTheItemAtThePositionAlsoWhenAnEarlierItemEqualsIt()
+        {
+            var collection = CreateByProgId("Torderel.VBA.Collection");
+            object none = Type.Missing;
+            foreach (object item in new object[] { "Akte", "Mandant", "Akte" })
+            {
+                object value = item;
+                collection.Add(ref value, ref none, ref none, ref none);
+            }
+
+            object third = 3;
+            collection.Remove(ref third);
+
+            CollectionAssert.AreEqual(new object[] { "Akte", "Mandant" }, ((System.Collections.IEnumerable)collection).Cast<object>().ToArray());
+        }
+
+        [TestMethod]
         public void ContextContainer_ByProgId_SurvivesTheRoundTripThroughItsXmlSerializer()
         {
             var container = CreateByProgId("Torderel.PeldeRel.DmsContextContainer");

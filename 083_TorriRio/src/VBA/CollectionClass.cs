@@ -133,8 +133,7 @@ namespace VBA
           }
           if (num >= 0 && num < this.ObjectList.Count)
           {
-            object item = this.ObjectList[num];
-            this.ObjectList.Remove(item);
+            this.ObjectList.RemoveAt(num);
             // Returning inside the using block still disposes the scope, so the removal is logged
             // without an "INVALID index" note.
             return;
