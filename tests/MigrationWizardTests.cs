@@ -680,6 +680,42 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>084 (access protection): with the lawyer-file confirmation asked, the page's sections stand in their
+        /// order, client, ARP, documents, lawyer files, then the export transfer folder.</summary>
+        [TestMethod]
+        public void ExportWizardAccessProtectionSectionsStandInTheirOrder()
+        {
+            var root = new UIWorkItem();
+            foreach (var key in new[] { "PeldeRel.Base", "PeldeRel.Migration.Wizard.Base", "PeldeRel.Migration.Wizard" })
+            {
+                root.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true).LoadPlugIn(key);
+            }
+
+            var communication = new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.ICommunicationWorkItem>();
+            communication.Setup(c => c.GetActiveDataPath()).Returns(@"D:\DATA");
+            communication.Setup(c => c.GetExportPath()).Returns(@"D:\DATA\import");
+            var view = new export::PeldeRel.Migration.Wizard.Export.Presentation.AccessProtection.AccessProtectionView();
+            view.Controller = new export::PeldeRel.Migration.Wizard.Export.Presentation.AccessProtection.AccessProtectionController { ResourceDataManager = new export::PeldeRel.Migration.Wizard.Export.Business.MigrationWizardResourceManager(root.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>(true)), NavigationStateWorkItem = new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Workflow.INavigationStateWorkItem>().Object, CommunicationWorkItem = communication.Object };
+            var report = new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.RequirementsReport();
+            foreach (var key in new[] { "IsClientProtectionConfigured", "IsAccessProtectionConfigured", "IsDocumentProtectionConfigured", "IsLawyerFileProtectionConfigured", "IsExportTransferFolderProtectionConfigured" })
+            {
+                report.AccessProtectionConfirmations.Add(new export::PeldeRel.Migration.Wizard.Export.Interface.BusinessObjects.ConfirmationState { Key = key });
+            }
+
+            using (var form = new Form { ClientSize = new System.Drawing.Size(800, 1000) })
+            {
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                view.Controller.RequirementsReport = report;
+                form.Show();
+                Application.DoEvents();
+
+                var sections = new[] { "_tableLayoutPanelClientProtection", "_tableLayoutPanelArpProtection", "_tableLayoutPanelDocumentProtection", "_tableLayoutPanelLawyerFileProtection", "tableLayoutPanel1" };
+                var panels = Find<TableLayoutPanel>(view).Where(p => sections.Contains(p.Name)).ToList();
+                Assert.AreEqual(string.Join(", ", sections), string.Join(", ", panels.OrderBy(p => p.Top).Select(p => p.Name)));
+            }
+        }
+
         /// <summary>084 (inspections): the inspections an engine report hands over off the UI thread (the wizard's start
         /// and its reports run on pool threads) stand on the page, each in its row and the disk space with its bars, once
         /// the hand-over returns.</summary>

@@ -108,10 +108,10 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.AccessProtection
             this._tableLayoutPanelAccessProtection.ColumnCount = 1;
             this._tableLayoutPanelAccessProtection.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this._tableLayoutPanelAccessProtection.Controls.Add(this.tableLayoutPanel1, 0, 4);
-            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelClientProtection, 0, 1);
-            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelArpProtection, 0, 2);
-            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelDocumentProtection, 0, 3);
-            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelLawyerFileProtection, 0, 4);
+            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelClientProtection, 0, 0);
+            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelArpProtection, 0, 1);
+            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelDocumentProtection, 0, 2);
+            this._tableLayoutPanelAccessProtection.Controls.Add(this._tableLayoutPanelLawyerFileProtection, 0, 3);
             this._tableLayoutPanelAccessProtection.Dock = System.Windows.Forms.DockStyle.Fill;
             this._tableLayoutPanelAccessProtection.Location = new System.Drawing.Point(0, 122);
             this._tableLayoutPanelAccessProtection.Margin = new System.Windows.Forms.Padding(0);
