@@ -189,6 +189,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.AccessProtection
         _xmlLabelArpProtectionOverviewHint.LinkClicked -= Controller.OnLinkClicked;
         _xmlLabelDocumentProtectionHint.LinkClicked -= Controller.OnLinkClicked;
         _xmlLabelLawyerFileProtectionHint.LinkClicked -= Controller.OnLinkClicked;
+        _xmlLabelExportTransferFolderCaption.LinkClicked -= Controller.OnLinkClicked;
 
         _checkBoxControlArpProtection.CheckedChanged -= Controller.OnArpProtectionCheckBoxControlCheckedChanged;
         _checkBoxControlClientProtection.CheckedChanged -= Controller.OnClientProtectionCheckBoxControlCheckedChanged;
