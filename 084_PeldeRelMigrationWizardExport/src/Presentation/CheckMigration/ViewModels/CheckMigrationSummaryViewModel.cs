@@ -285,6 +285,10 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.CheckMigration.ViewModel
             DocumentCountMissingValue = string.Format("<b>{0}</b>", CheckMigrationReport.NotExistingDocumentList.Count);
             
             FirePropertyChanged(nameof(DocumentCountDmsClassicText));
+            FirePropertyChanged(nameof(DocumentCountDmsClassicValue));
+            FirePropertyChanged(nameof(DocumentCountDmsValue));
+            FirePropertyChanged(nameof(DocumentCountExcludedValue));
+            FirePropertyChanged(nameof(DocumentCountMissingValue));
         }
         #endregion
     }
