@@ -303,11 +303,13 @@ namespace PeldeRel.Migration.Wizard.Presentation.ListMicropart
             // EndLoadData turns them back on.
             DataTable.BeginLoadData();
 
+            var hasActionColumn = DataTable.PrimaryKey.Length > 0;
+
             foreach (var listMicropartData in listMicropartDataEntries)
             {
                 var rowData = new List<object> { listMicropartData.Key };
 
-                if (ActionsVisible)
+                if (hasActionColumn)
                 {
                     // An entry whose action matches no configured entry gets an empty action cell.
                     var actionEntry =
@@ -322,7 +324,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.ListMicropart
                 // Without actions there is no key lookup, so every call appends and a repeated
                 // entry adds another row. With actions, a known key has its row overwritten in
                 // place.
-                var current = ActionsVisible ? DataTable.Rows.Find(listMicropartData.Key) : null;
+                var current = hasActionColumn ? DataTable.Rows.Find(listMicropartData.Key) : null;
 
                 if (current == null)
                 {

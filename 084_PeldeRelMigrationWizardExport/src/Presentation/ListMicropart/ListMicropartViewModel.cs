@@ -471,6 +471,8 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ListMicropart
       // EndLoadData, so the whole batch is applied at once.
       DataTable.BeginLoadData();
 
+      var hasActionColumn = DataTable.PrimaryKey.Length > 0;
+
       foreach (var listMicropartData in listMicropartDataEntries)
       {
         // Each row array follows the column order: Key, then the action text when actions are
@@ -481,7 +483,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ListMicropart
                           listMicropartData.Key
                         };
 
-        if (ActionsVisible)
+        if (hasActionColumn)
         {
           var actionEntryText = ActionEntries.FirstOrDefault(x => x.Key == listMicropartData.Action)?.Text;
           // An action with no matching entry shows an empty cell instead of failing.
@@ -492,7 +494,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ListMicropart
 
         // Without actions the table has no primary key, so Find is not called and every entry is
         // appended; calling SetDataEntries twice then lists the same entries twice.
-        var row = ActionsVisible ? DataTable.Rows.Find(listMicropartData.Key) : null;
+        var row = hasActionColumn ? DataTable.Rows.Find(listMicropartData.Key) : null;
 
         if (row == null)
         {
