@@ -108,10 +108,10 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
             {
                 process = Process.Start(processStartInfo);
             }
-            catch (Win32Exception)
+            catch (Win32Exception e) when (e.NativeErrorCode == 1223)
             {
-                // Declining the elevation prompt raises Win32Exception; the command then ends
-                // without any message.
+                // Declining the elevation prompt raises Win32Exception with ERROR_CANCELLED; the
+                // command then ends without any message.
                 return;
             }
 

@@ -99,13 +99,13 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
 
       // Start CreateDmsDataPath.exe
       Process process;
-      // If the launch fails with Win32Exception, the method returns with no message and no
-      // recheck.
+      // If the user cancels the launch (Win32Exception with ERROR_CANCELLED), the method returns
+      // with no message and no recheck; other start failures are passed on to the caller.
       try
       {
         process = Process.Start(info);
       }
-      catch (System.ComponentModel.Win32Exception)
+      catch (System.ComponentModel.Win32Exception e) when (e.NativeErrorCode == 1223)
       {
         return;
       }

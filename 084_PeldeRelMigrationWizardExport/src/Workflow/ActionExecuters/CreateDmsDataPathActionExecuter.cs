@@ -90,11 +90,11 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
          Process process;
          try
          {
-            // Declining the elevation prompt, or a missing helper file, raises Win32Exception, and
-            // the action then ends without a message.
+            // Declining the elevation prompt raises Win32Exception with ERROR_CANCELLED, and the
+            // action then ends without a message; other start failures are passed on to the caller.
             process = Process.Start(startInfo);
          }
-         catch (Win32Exception)
+         catch (Win32Exception e) when (e.NativeErrorCode == 1223)
          {
             //User canceled
             return;

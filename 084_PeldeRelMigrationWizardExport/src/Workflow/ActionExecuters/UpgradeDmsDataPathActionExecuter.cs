@@ -104,11 +104,12 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 			Process process;
 			try
 			{
-				// With UseShellExecute a Win32Exception is raised when the user cancels the
-				// prompt, and the method ends without any message.
+				// With UseShellExecute a Win32Exception with ERROR_CANCELLED is raised when the user
+				// cancels the prompt, and the method ends without any message; other start failures
+				// are passed on to the caller.
 				process = Process.Start(info);
 			}
-			catch (System.ComponentModel.Win32Exception)
+			catch (System.ComponentModel.Win32Exception e) when (e.NativeErrorCode == 1223)
 			{
 				// user has cancelled the dialog
 				return;
