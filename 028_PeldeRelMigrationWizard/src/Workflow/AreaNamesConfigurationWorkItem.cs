@@ -46,7 +46,8 @@ public class AreaNamesConfigurationWorkItem : SmartPartWorkItemBase
 
     private void OnSmartPartClosed(object sender, WorkspaceEventArgs e)
     {
-        _workspace.SmartPartClosed -= OnSmartPartClosed;
-        WorkspaceManager.RemoveWorkspace(_workspace, this);
+        var workspace = sender as IWorkspace ?? _workspace;
+        workspace.SmartPartClosed -= OnSmartPartClosed;
+        WorkspaceManager.RemoveWorkspace(workspace, this);
     }
 }

@@ -17,8 +17,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
     #region Private fields
 
     /// <summary>
-    /// Holds the workspace of the most recent ShowDialog call; CloseDialog and OnSmartPartClosed
-    /// both act on it.
+    /// Holds the workspace of the most recent ShowDialog call; CloseDialog acts on it.
     /// </summary>
     private IWorkspace _workspace;
     private IWorkspaceManager _workspaceManager;
@@ -68,8 +67,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
     {
       // Unsubscribing before removing the workspace keeps one handler per workspace, since each
       // ShowDialog call subscribes to a new one.
-      _workspace.SmartPartClosed -= OnSmartPartClosed;
-      WorkspaceManager.RemoveWorkspace(_workspace, this);
+      var workspace = sender as IWorkspace ?? _workspace;
+      workspace.SmartPartClosed -= OnSmartPartClosed;
+      WorkspaceManager.RemoveWorkspace(workspace, this);
     }
     #endregion // Private methods
   }
