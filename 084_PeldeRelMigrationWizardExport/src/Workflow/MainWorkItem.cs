@@ -671,9 +671,12 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
                 foreach (var logFilterProcess in logFilterProcesses)
                 {
-                    if (logFilterProcess.SessionId == currentSessionId)
+                    using (logFilterProcess)
                     {
-                        this.KillLogFilterProcess(logFilterProcess);
+                        if (logFilterProcess.SessionId == currentSessionId)
+                        {
+                            this.KillLogFilterProcess(logFilterProcess);
+                        }
                     }
                 }
 
@@ -707,7 +710,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
                 UseShellExecute = false
             };
 
-            Process.Start(startInfo);
+            Process.Start(startInfo)?.Dispose();
             // Saving after Process.Start means a failed start leaves the confirmation unset.
             this.SaveRestartLogFilter();
         }
