@@ -166,12 +166,12 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
         { // pay attention: IsMigrationStarted does not mean finished but actually started
             // && binds tighter than ||, so the last clause means: all requirements fulfilled, or
             // state RequirementsError in a migration context. The requirements report must be
-            // Undefined, so this is false while the requirements state is Finished. Example: state
-            // RequirementsError, requirements Undefined and unfulfilled, context DeltaMigration
+            // Finished, so this is false while the requirements check has not finished. Example: state
+            // RequirementsError, requirements Finished and unfulfilled, context DeltaMigration
             // gives true.
             return (MigrationReport.State != MigrationState.Undefined &&
                     MigrationReport.State != MigrationState.Ready &&
-                    RequirementsReport.State == Interface.BusinessObjects.RequirementsState.Undefined &&
+                    RequirementsReport.State == Interface.BusinessObjects.RequirementsState.Finished &&
                     (RequirementsReport.AllRequirementsFulfilled ||
                      MigrationReport.State == MigrationState.RequirementsError && IsContextMigration()));
         }
