@@ -26,9 +26,10 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Data
         internal static IQueryable<Document> FilterNoEreignisCondition(this IQueryable<Document> documents, IQueryable<Ereignis> ereigniss)
         {
             // DefaultIfEmpty makes this a left outer join. A document with no matching event is
-            // still kept, and a document appears once for each event with its abbreviation.
+            // kept, and only documents without an event with their abbreviation are returned.
             return from doc in documents
                    from ereignisIds in ereigniss.Where(ereignis => ereignis.EreignisKuerzel == doc.EreignisKuerzel).DefaultIfEmpty()
+                   where ereignisIds == null
                    select doc;
         }
     }
