@@ -282,8 +282,8 @@ namespace PeldeRel.Configuration.Presentation.Allgemein
             }
 
             // A trailing '+', as drag and drop leaves, yields a final part of one space that trims
-            // to empty and is never replaced; it is dropped here.
-            formatregeln = formatregeln.Where(e => e != " ").ToArray();
+            // to empty and is never replaced; it and any other part that trims to empty are dropped here.
+            formatregeln = formatregeln.Where(e => e.Trim().Length > 0).ToArray();
 
             foreach (var formatregel in formatregeln)
             {
