@@ -58,9 +58,9 @@ namespace PeldeRel.Configuration.Presentation
                     OriginalValue = val
                 };
             // Keys join section and key with a dot, so section "a.b" with key "c" and section "a"
-            // with key "b.c" both give "a.b.c". Reading an existing key again makes Add throw
-            // ArgumentException before the value is returned.
-            DmsSettingsCollection.Add(section + "." + key, dmsSet);
+            // with key "b.c" both give "a.b.c". Reading an existing key again replaces the
+            // stored entry.
+            DmsSettingsCollection[section + "." + key] = dmsSet;
             return val;
         }
 
