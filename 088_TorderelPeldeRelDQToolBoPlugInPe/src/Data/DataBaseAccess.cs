@@ -106,7 +106,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.Data
                            "WHERE kam.SYSINDEXSTATE < 65000\n" +
                            "  AND (ISNULL(kam.PERSON_KURZNAME,'') <> ISNULL(n.PERSON_KURZNAME,'')\n" +
                            "    OR ISNULL(kam.PERSON_ID,'') <> ISNULL(n.PERSON_ID,''))\n" +
-                           "  AND (ISNULL(kam.PERSON_ID,'')+ISNULL(kam.PERSON_KURZNAME,'')+ISNULL(kam.PERSON_KENNUMMER,'') NOT IN (SELECT DISTINCT PERSON_ID+PERSON_KURZNAME+CAST(PERSON_KENNUMMER AS varchar(13)) FROM N_PERSON WITH (NOLOCK)))\n" +
+                           "  AND (ISNULL(kam.PERSON_ID,'')+ISNULL(kam.PERSON_KURZNAME,'')+ISNULL(kam.PERSON_KENNUMMER,'') NOT IN (SELECT DISTINCT ISNULL(PERSON_ID,'')+ISNULL(PERSON_KURZNAME,'')+ISNULL(CAST(PERSON_KENNUMMER AS varchar(13)),'') FROM N_PERSON WITH (NOLOCK)))\n" +
                            "  AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo;";
 
                 // Read binds @docFrom and @docTo and tags every row with DDCNAME 'I_KAMMER'; an
@@ -203,7 +203,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.Data
                        "    SELECT XXSYSID FROM I_KAMMER AS kam03 WITH (NOLOCK) INNER JOIN N_PERSON AS n03 WITH (NOLOCK) ON (kam03.PERSON_KENNUMMER = CAST(n03.PERSON_KENNUMMER AS varchar(13)))\n" +
                        "    WHERE kam03.SYSINDEXSTATE < 65000\n" +
                        "                     ) \n" +
-                       "  AND (ISNULL(kam.PERSON_ID,'')+ISNULL(kam.PERSON_KURZNAME,'')+ISNULL(kam.PERSON_KENNUMMER,'') NOT IN (SELECT DISTINCT PERSON_ID+PERSON_KURZNAME+CAST(PERSON_KENNUMMER AS varchar(13)) FROM N_PERSON WITH (NOLOCK)))\n" +
+                       "  AND (ISNULL(kam.PERSON_ID,'')+ISNULL(kam.PERSON_KURZNAME,'')+ISNULL(kam.PERSON_KENNUMMER,'') NOT IN (SELECT DISTINCT ISNULL(PERSON_ID,'')+ISNULL(PERSON_KURZNAME,'')+ISNULL(CAST(PERSON_KENNUMMER AS varchar(13)),'') FROM N_PERSON WITH (NOLOCK)))\n" +
                        "    AND DOKU_NR >= @docFrom AND DOKU_NR <= @docTo;";
 
                 IList<IDictionary<string, string>> listOfValuesIKammer = this.Read(sqlCheckScriptSzenarioJoinPersonBez,
