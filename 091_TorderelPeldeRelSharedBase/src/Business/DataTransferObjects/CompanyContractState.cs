@@ -9,7 +9,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business.DataTransferObjects
     /// Dto repräsentiert N_VERTRAGS_STATUS.
     /// </summary>
     [DmsDto(typeof(ICompanyContractState))]
-    [DmsDataModelTableName("N_VERTRAGS_STAT/US")]
+    [DmsDataModelTableName("N_VERTRAGS_STATUS")]
     public class CompanyContractState : DmsBaseDto, ICompanyContractState
     {
         /// <summary>
