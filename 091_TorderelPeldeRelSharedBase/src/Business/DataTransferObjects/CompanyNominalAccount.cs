@@ -41,7 +41,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business.DataTransferObjects
         /// <summary>
         /// Property für Typ (Erlös/Aufwand).
         /// </summary>
-        [DmsDataModelMapping("KONTO_ID")]
+        [DmsDataModelMapping("KONTO_ART")]
         public String Type { get; set; }
 
         /// <summary>
