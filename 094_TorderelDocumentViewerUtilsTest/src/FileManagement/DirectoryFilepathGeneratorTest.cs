@@ -106,7 +106,7 @@ namespace Torderel.DocumentViewer.Utils.Test.FileManagement
             try
             {
                 var directoryTempFileManger = CreateDirectoryTempFileManager();
-                path = directoryTempFileManger.Generate(null);
+                path = directoryTempFileManger.Generate("");
             }
             catch (System.Exception e)
             {
