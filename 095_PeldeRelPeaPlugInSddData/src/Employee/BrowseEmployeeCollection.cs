@@ -18,7 +18,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Employee
                 return base.Items[idx] as PeldeRel.Pea.PlugIn.Sdd.Data.Employee.BrowseEmployee;
             }
             set {
-                base.Items[idx] = value; 
+                base[idx] = value; 
                 if (value != null)
                     value.Parent = this;
             }
