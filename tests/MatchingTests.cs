@@ -499,5 +499,16 @@ namespace PeldeRel.Suite.Tests {
                 File.Delete(dataFile);
             }
         }
-    }
+
+        [TestMethod]
+        public void InstitutionAnswer_KeepsItsFbgRecords_AndWritesThemBack() {
+            var answer = System.Xml.Linq.XDocument.Parse("<Response><FIN Nr=\"9241\" Nation=\"DE\"><Bezeichnung1>Nürnberg-Nord</Bezeichnung1></FIN>"
+                + "<FBG Nr=\"4711\" Nation=\"DE\"><Bezeichnung1>Finanzgericht Nürnberg</Bezeichnung1></FBG></Response>");
+
+            var data = new XmlResponse(answer).Get<PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData>();
+
+            Assert.AreEqual(2, data.InstListe.Count);
+            Assert.AreEqual("Finanzgericht Nürnberg", data.FbgListe.Single().Bezeichnung1);
+            StringAssert.Contains(data.ToXmlString(), "<FBG Nr=\"4711\"");
+        }    }
 }

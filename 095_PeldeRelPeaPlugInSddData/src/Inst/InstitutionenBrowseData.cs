@@ -327,6 +327,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 		[XmlElement("BAF", typeof(BAF))]
 		[XmlElement("KRG", typeof(KRG))]
 		[XmlElement("FOG", typeof(FOG))]
+		[XmlElement("FBG", typeof(FBG))]
 		[XmlElement("INST", typeof(INST))]
 		public List<INST> InstListe
 		{
