@@ -70,7 +70,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.bankFil = value;
+                this.bankFil = value == "Ja" ? "1" : value;
                 // Setting "1" replaces Filialen with a new list holding one empty BAF, discarding
                 // any earlier list; other values leave Filialen unchanged.
                 if (this.bankFil == "1")

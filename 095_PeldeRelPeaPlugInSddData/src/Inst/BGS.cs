@@ -60,7 +60,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.niederlassung = value;
+                this.niederlassung = value == "Ja" ? "1" : value;
                 // Setting "1" replaces Niederlassungen with a new list holding one empty BGN, so a
                 // list assigned earlier is lost; other values keep the current list.
                 if (this.niederlassung == "1")

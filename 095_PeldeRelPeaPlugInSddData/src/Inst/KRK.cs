@@ -59,7 +59,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.geschaeftsstellen = value;
+                this.geschaeftsstellen = value == "Ja" ? "1" : value;
                 // Setting "1" replaces Filialen with a new list holding one empty KRG, so any list
                 // assigned earlier is dropped; other values leave Filialen as it is.
                 if (this.geschaeftsstellen == "1")

@@ -48,7 +48,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.niederlassung = value;
+                this.niederlassung = value == "Ja" ? "1" : value;
                 // Setting "1" replaces Niederlassungen with a new list holding one empty SVN, so
                 // any list assigned before is dropped; other values leave the list untouched.
                 if (this.niederlassung == "1")
