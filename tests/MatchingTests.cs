@@ -510,5 +510,17 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual(2, data.InstListe.Count);
             Assert.AreEqual("Finanzgericht Nürnberg", data.FbgListe.Single().Bezeichnung1);
             StringAssert.Contains(data.ToXmlString(), "<FBG Nr=\"4711\"");
+        }
+
+        [TestMethod]
+        public void InstitutionFlags_ShownAsJa_ReadBackAsSet() {
+            var data = new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData();
+            data.InstListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.VSW { Nr = "1", Nation = "DE", DUE = "1" });
+            data.InstListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.BGS { Nr = "2", Nation = "DE", DUE = "1" });
+
+            var back = PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData.FromXmlString(data.ToXmlString());
+
+            Assert.AreEqual("Ja", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.VSW)back.InstListe[0]).DUE);
+            Assert.AreEqual("Ja", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.BGS)back.InstListe[1]).DUE);
         }    }
 }

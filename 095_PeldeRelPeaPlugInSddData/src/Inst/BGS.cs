@@ -37,7 +37,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.due = value;
+                this.due = value == "Ja" ? "1" : value;
             }
         }
 

@@ -38,7 +38,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.due = value;
+                this.due = value == "Ja" ? "0" : value;
             }
         }
 

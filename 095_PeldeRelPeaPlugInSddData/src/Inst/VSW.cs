@@ -19,7 +19,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
         [XmlElement]
         public string DUE
         {
-            // The setter keeps the raw value; the getter shows "Ja" only for "1", and null or any
+            // The setter keeps the raw value, reading a stored "Ja" back as "1"; the getter shows "Ja" only for "1", and null or any
             // other value shows as empty text.
             get
             {
@@ -35,7 +35,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.due = value;
+                this.due = value == "Ja" ? "1" : value;
             }
         }
 
