@@ -33,7 +33,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                this.due = value;
+                this.due = value == "Ja" ? "1" : value;
             }
         }
 
