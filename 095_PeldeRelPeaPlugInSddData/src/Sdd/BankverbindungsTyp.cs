@@ -347,7 +347,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
       if (Parent == null) {
         return null;
       }
-      return ((BankkontoTypCollection)Parent.GetCollection("PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BankkontoTyp")).GetByID(BankkontoID);
+      BankkontoTypCollection bankkonten = (BankkontoTypCollection)Parent.GetCollection("PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BankkontoTyp");
+      if (bankkonten == null) {
+        return null;
+      }
+      return bankkonten.GetByID(BankkontoID);
     }
 
 
