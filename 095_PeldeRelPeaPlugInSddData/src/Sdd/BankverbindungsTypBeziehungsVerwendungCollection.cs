@@ -25,8 +25,10 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
             get { return this.Items[idx]; }
             set
             {
-               this.Items[idx] = value;
+               this.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+               base[idx] = value;
                if (value != null) value.Parent = this;
+               if (value != null) value.ManageObjectState(AktionArt.Einfuegen, false);
             }
         }
 
