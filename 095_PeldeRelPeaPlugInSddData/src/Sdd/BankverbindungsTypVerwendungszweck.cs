@@ -215,7 +215,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
             {
                 return SddHelper.Clone(this);
             }
-            return this._clone;
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit()
