@@ -25,7 +25,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
             get { return this.Items[idx]; }
             set
             {
-               this.Items[idx] = value;
+               base[idx] = value;
                if (value != null) value.Parent = this;
             }
         }
@@ -48,8 +48,10 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
 
         public override void CancelNew(int itemIndex)
         {
-            _cancelNewHasBeenCalled = true;
+            int countBefore = this.Count;
             base.CancelNew(itemIndex);
+            if (this.Count < countBefore)
+                _cancelNewHasBeenCalled = true;
         }
         public void CancelNew(BankverbindungsTypVerwendungszweck item)
         {
