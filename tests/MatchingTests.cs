@@ -522,5 +522,15 @@ namespace PeldeRel.Suite.Tests {
 
             Assert.AreEqual("Ja", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.VSW)back.InstListe[0]).DUE);
             Assert.AreEqual("Ja", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.BGS)back.InstListe[1]).DUE);
+        }
+
+        [TestMethod]
+        public void RelationShortInformation_ItsPartnerCanBeCleared() {
+            var relation = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseBeziehungKurzinformation();
+            relation.Kind = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseBeziehungKurzinformationKind();
+
+            relation.Kind = null;
+
+            Assert.IsNull(relation.Item);
         }    }
 }

@@ -54,6 +54,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
             set {
                 if ((value != this.Item)) {
                     this.itemField = value;
+                    if ((value != null)) {
                     if ((typeof(BrowseBeziehungKurzinformationAnsprechpartner) == value.GetType())) {
                         ((BrowseBeziehungKurzinformationAnsprechpartner)(value)).Parent = this;
                     }
@@ -107,6 +108,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
                     }
                     if ((typeof(BrowseBeziehungKurzinformationVertretungsbevollmaechtigter) == value.GetType())) {
                         ((BrowseBeziehungKurzinformationVertretungsbevollmaechtigter)(value)).Parent = this;
+                    }
                     }
                     this.NotifyPropertyChanged("Item");
                 }
