@@ -532,5 +532,18 @@ namespace PeldeRel.Suite.Tests {
             relation.Kind = null;
 
             Assert.IsNull(relation.Item);
-        }    }
+        }
+
+        [TestMethod]
+        public void ClientList_ReplacingAClient_TellsTheBoundViews() {
+            var clients = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseMandantCollection();
+            clients.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseMandant());
+            var changed = new List<System.ComponentModel.ListChangedType>();
+            clients.ListChanged += (sender, e) => changed.Add(e.ListChangedType);
+
+            clients[0] = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseMandant();
+
+            CollectionAssert.AreEqual(new[] { System.ComponentModel.ListChangedType.ItemChanged }, changed);
+        }
+    }
 }

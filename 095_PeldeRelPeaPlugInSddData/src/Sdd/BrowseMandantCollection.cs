@@ -29,7 +29,7 @@ public class BrowseMandantCollection : System.ComponentModel.BindingList<BrowseM
         }
         set
         {
-            this.Items[idx] = value;
+            base[idx] = value;
             if (value != null)
                 value.Parent = this;
         }
