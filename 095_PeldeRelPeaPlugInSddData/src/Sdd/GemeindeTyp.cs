@@ -171,7 +171,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
             if (_clone == null) {
                 return SddHelper.Clone(this);
             }
-            return _clone;
+            return SddHelper.Clone(this);
         }
         
         /// <summary>
