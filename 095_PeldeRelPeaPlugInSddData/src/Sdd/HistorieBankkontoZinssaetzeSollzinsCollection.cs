@@ -22,9 +22,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
                 return (HistorieBankkontoZinssaetzeSollzins)Items[idx];
             }
             set {
-                Items[idx] = value;
+                ((HistorieBankkontoZinssaetzeSollzins)Items[idx]).ManageObjectState(AktionArt.Loeschen, false);
+                base[idx] = value;
                 if (value != null) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }
             }
         }
