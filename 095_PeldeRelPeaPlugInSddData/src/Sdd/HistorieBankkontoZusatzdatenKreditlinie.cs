@@ -115,9 +115,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
        private HistorieBankkontoZusatzdatenKreditlinie _clone = null;
         public virtual object Clone()
         {
-            if (_clone == null)
-                return SddHelper.Clone(this);
-            return _clone;
+            return SddHelper.Clone(this);
         }
         public virtual void BeginEdit()
         {
