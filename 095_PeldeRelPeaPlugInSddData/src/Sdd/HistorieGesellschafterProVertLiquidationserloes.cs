@@ -126,7 +126,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
                 return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
 
