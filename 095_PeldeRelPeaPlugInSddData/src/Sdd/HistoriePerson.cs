@@ -163,7 +163,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
