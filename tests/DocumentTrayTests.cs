@@ -54,6 +54,19 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The plug-in's login wait (069) for a caller that asks for no group check (the index data provider
+        /// reading the current user): a logged-in user outside the DMS groups passes, and no message is shown.</summary>
+        [TestMethod]
+        public void LoginWaitWithoutGroupCheckPassesALoggedInUserOutsideTheGroups() {
+            var archive = new Mock<Torderel.PeldeRel.Data.Saperion.ISaperionAccessController>();
+            archive.Setup(a => a.IsUserLogged).Returns(true);
+            archive.Setup(a => a.IsCurrentUserMemberOfGroups()).Returns(false);
+            var messages = new Mock<Torderel.Framework.Messages.IMessageManager>();
+
+            Assert.IsTrue(ISaperionAccessControllerExtension.WaitForLogInAndShowMessage(archive.Object, messages.Object, new UIWorkItem(), false));
+            messages.Verify(m => m.Show(It.IsAny<WorkItem>(), It.IsAny<string>(), It.IsAny<object[]>()), Times.Never());
+        }
+
         /// <summary>The pick lists' grid helpers (071): a number typed with leading zeros finds its cell, a search ignores
         /// case and umlauts, and case-file numbers sort by year and number before their office part.</summary>
         [TestMethod]
@@ -72,6 +85,22 @@ namespace PeldeRel.Suite.Tests {
                 .Select(v => new Torderel.Framework.Windows.Controls.GridCell(v)).ToArray();
             Array.Sort(cells, lawfiles);
             CollectionAssert.AreEqual(new[] { "000001-0001/002:99", "000012-0005/003:07", "000009-0005/003:09" }, cells.Select(c => (string)c.Value).ToArray());
+        }
+
+        /// <summary>The tray's extended tooltip (071) puts a word wider than a whole row, such as a long path, on a row of
+        /// its own and goes on with the next word, instead of wrapping it again and again.</summary>
+        [TestMethod]
+        [Timeout(60000)]
+        public void ExtendedTooltipPutsAWordWiderThanARowOnARowOfItsOwn() {
+            using (var form = new System.Windows.Forms.Form())
+            using (var tooltip = new Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip.DmsExtendedTooltip(null)) {
+                form.Controls.Add(tooltip);
+                var path = @"C:\Daten\" + new string('x', 120) + ".pdf";
+                tooltip.SetTooltipContent("Datei " + path + " fehlt", new List<string>(), new List<System.Windows.Forms.LinkLabelLinkClickedEventHandler>());
+
+                var panel = tooltip.Controls.Cast<System.Windows.Forms.Control>().Single().Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single();
+                CollectionAssert.AreEqual(new[] { "Datei", path, "fehlt" }, panel.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text).Where(t => t != "").ToArray());
+            }
         }
 
         /// <summary>The plug-in's DMS lookups (117) read the data service's element collections (here the Sdd stand-in's

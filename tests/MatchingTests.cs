@@ -499,5 +499,51 @@ namespace PeldeRel.Suite.Tests {
                 File.Delete(dataFile);
             }
         }
+
+        [TestMethod]
+        public void InstitutionAnswer_KeepsItsFbgRecords_AndWritesThemBack() {
+            var answer = System.Xml.Linq.XDocument.Parse("<Response><FIN Nr=\"9241\" Nation=\"DE\"><Bezeichnung1>Nürnberg-Nord</Bezeichnung1></FIN>"
+                + "<FBG Nr=\"4711\" Nation=\"DE\"><Bezeichnung1>Finanzgericht Nürnberg</Bezeichnung1></FBG></Response>");
+
+            var data = new XmlResponse(answer).Get<PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData>();
+
+            Assert.AreEqual(2, data.InstListe.Count);
+            Assert.AreEqual("Finanzgericht Nürnberg", data.FbgListe.Single().Bezeichnung1);
+            StringAssert.Contains(data.ToXmlString(), "<FBG Nr=\"4711\"");
+        }
+
+        [TestMethod]
+        public void InstitutionFlags_ShownAsJa_ReadBackAsSet() {
+            var data = new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData();
+            data.InstListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.VSW { Nr = "1", Nation = "DE", DUE = "1" });
+            data.InstListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.BGS { Nr = "2", Nation = "DE", DUE = "1" });
+
+            var back = PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData.FromXmlString(data.ToXmlString());
+
+            Assert.AreEqual("Ja", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.VSW)back.InstListe[0]).DUE);
+            Assert.AreEqual("Ja", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.BGS)back.InstListe[1]).DUE);
+        }
+
+        [TestMethod]
+        public void RelationShortInformation_ItsPartnerCanBeCleared() {
+            var relation = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseBeziehungKurzinformation();
+            relation.Kind = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseBeziehungKurzinformationKind();
+
+            relation.Kind = null;
+
+            Assert.IsNull(relation.Item);
+        }
+
+        [TestMethod]
+        public void ClientList_ReplacingAClient_TellsTheBoundViews() {
+            var clients = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseMandantCollection();
+            clients.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseMandant());
+            var changed = new List<System.ComponentModel.ListChangedType>();
+            clients.ListChanged += (sender, e) => changed.Add(e.ListChangedType);
+
+            clients[0] = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseMandant();
+
+            CollectionAssert.AreEqual(new[] { System.ComponentModel.ListChangedType.ItemChanged }, changed);
+        }
     }
 }
