@@ -609,13 +609,13 @@ namespace PeldeRel.Configuration.Workflow
                             // those values that the user did not leave as the marker.
                             if(this.selectedRow.Count > 1)
                             {
+                                addBeschreibung = this.ChangeKeineAngabeToNullValues(addBeschreibung);
+
                                 foreach(var row in this.selectedRow)
                                 {
                                     var betreff = row.BindedObject as IBetreff;
                                     if(betreff != null)
                                     {
-                                        addBeschreibung = this.ChangeKeineAngabeToNullValues(addBeschreibung);
-
                                         // Area, folder and register are applied as a chain: the
                                         // folder is copied only when the area is not mixed, and
                                         // the register only when the folder is not mixed.

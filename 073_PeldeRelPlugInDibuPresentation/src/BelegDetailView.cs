@@ -188,11 +188,7 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 					{
 						components?.Dispose();
 
-						if (_ownerForm != null)
-						{
-							_ownerForm.Closed -= OwnerFormOnClosed;
-							_ownerForm = null;
-						}
+						OwnerFormOnClosed(this, EventArgs.Empty);
 
 						// Returning here still runs the finally block, so base.Dispose is always
 						// called.

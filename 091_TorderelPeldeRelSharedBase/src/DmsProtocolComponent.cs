@@ -57,7 +57,7 @@ namespace Torderel.PeldeRel.Shared.Base
         // it, so it must already be ready to write; only the header is written.
         if (protocolListener != null)
         {
-          this.ReplaceProtocolListener(protocolListener);
+          this.ProtocolListener = protocolListener;
           if ( this.SuppressHeader == false)
           {
             this.WriteHeader();
@@ -68,7 +68,7 @@ namespace Torderel.PeldeRel.Shared.Base
           // The property is assigned before initialization because writing the header reads
           // ProtocolListener. With the field already set, that read does not create a second,
           // default listener.
-          this.ReplaceProtocolListener(DmsServiceProvider.GetServiceComponent<IDmsProtocolListener>(listener.ToString()));
+          this.ProtocolListener = DmsServiceProvider.GetServiceComponent<IDmsProtocolListener>(listener.ToString());
           this.InititializeProtocolListener(this.ProtocolListener);
         }
       }
@@ -153,6 +153,10 @@ namespace Torderel.PeldeRel.Shared.Base
 
       set
       {
+        if (this._protocolListener != null && !ReferenceEquals(this._protocolListener, value))
+        {
+          this._protocolListener.Dispose();
+        }
         this._protocolListener = value;
       }
     }
@@ -188,16 +192,6 @@ namespace Torderel.PeldeRel.Shared.Base
           this.WriteHeader();
         }
       }
-    }
-
-
-    private void ReplaceProtocolListener( IDmsProtocolListener newListener)
-    {
-      if (this._protocolListener != null && !ReferenceEquals(this._protocolListener, newListener))
-      {
-        this._protocolListener.Dispose();
-      }
-      this._protocolListener = newListener;
     }
 
 

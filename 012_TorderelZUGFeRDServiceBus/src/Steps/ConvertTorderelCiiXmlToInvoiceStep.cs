@@ -75,7 +75,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Steps
 
             try
             {
-                Invoice invoice = new Invoice();
+                Invoice invoice;
 
                 // A Version matching no case returns an error Invoice without conversion.
                 switch (invoiceXml.Version)

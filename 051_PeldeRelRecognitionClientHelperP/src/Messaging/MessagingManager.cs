@@ -10,6 +10,7 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn.Messaging
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using PeldeRel.Recognition.ServiceContracts.Interfaces;
     using Torderel.Framework.EventModel;
     using Torderel.Framework.ObjectBuilder;
@@ -51,22 +52,14 @@ namespace PeldeRel.Recognition.ClientHelperPlugIn.Messaging
 
             // The shared observer serves one user at a time, so earlier subscriptions are ended
             // before new ones are made.
-            foreach (var existing in observerMessageEvents.Values)
+            foreach (var existingUser in observerMessageEvents.Keys.ToList())
             {
-                foreach (var item in existing)
-                {
-                    item.Dispose();
-                }
+                DisposeMessaging(existingUser);
             }
-            observerMessageEvents.Clear();
 
-            observerMessageEvents.TryGetValue(userAccountIdentifier, out IList<IDisposable> disposables);
-            if (disposables == null)
-            {
-                disposables = new List<IDisposable>();
-                // DisposeMessaging releases every handle added to this list.
-                observerMessageEvents[userAccountIdentifier] = disposables;
-            }
+            // DisposeMessaging releases every handle added to this list.
+            IList<IDisposable> disposables = new List<IDisposable>();
+            observerMessageEvents[userAccountIdentifier] = disposables;
 
             // Each handle is kept because disposing it is the only shown way to stop delivery from
             // that topic.

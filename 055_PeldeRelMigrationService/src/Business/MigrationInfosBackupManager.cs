@@ -384,8 +384,9 @@ namespace PeldeRel.Migration.Service.Business
         /// Inhalt der übergebenen Datei zurückgeben.
         /// </summary>
         /// <param name="filename">Der Dateiname.</param>
+        /// <param name="skipDeclarationLine">Ob die erste Zeile (die XML-Deklaration) entfernt wird.</param>
         /// <returns>Der Inhalt der Datei.</returns>
-        private static string GetFileContent(string filename)
+        private static string GetFileContent(string filename, bool skipDeclarationLine = true)
         {
             using (DmsRecorder.RecordScope(Reasons.Function, OpCodes.MigrationInfosBackupManagerModule.GetFileContent, filename))
             {
@@ -402,26 +403,15 @@ namespace PeldeRel.Migration.Service.Business
                 using (var sr = new StreamReader(s, Encoding.Default))
                 {
                     // die Deklarationszeile wird entfernt, da diese bei Dateien mit UTF-8 ohne BOM beim Einlesen durch das StreamReader-Objekt bereits in UTF-16 konvertiert wurde
-                    sr.ReadLine();
+                    if (skipDeclarationLine)
+                    {
+                        sr.ReadLine();
+                    }
 
-                    // Whatever remains after the first line is returned unchanged; the stored
-                    // content therefore never carries the XML declaration line.
+                    // Whatever remains is returned unchanged; with the first line skipped, the
+                    // stored content never carries the XML declaration line.
                     return sr.ReadToEnd();
                 }
-            }
-        }
-
-        /// <summary>
-        /// Gesamten Inhalt einer Log-Datei zurückgeben, einschließlich der ersten Zeile.
-        /// </summary>
-        /// <param name="filename">Der Dateiname.</param>
-        /// <returns>Der Inhalt der Datei.</returns>
-        private static string GetLogFileContent(string filename)
-        {
-            using (var s = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            using (var sr = new StreamReader(s, Encoding.Default))
-            {
-                return sr.ReadToEnd();
             }
         }
 
@@ -524,7 +514,7 @@ namespace PeldeRel.Migration.Service.Business
                     // SecurityElement.Escape replaces characters such as the angle brackets and
                     // the ampersand with entities, and the root element wraps the text, so any
                     // plain log text becomes a well-formed XML document.
-                    var logFileContentString = "<root>" + SecurityElement.Escape(GetLogFileContent(filepath)) + "</root>";
+                    var logFileContentString = "<root>" + SecurityElement.Escape(GetFileContent(filepath, skipDeclarationLine: false)) + "</root>";
                     if (string.IsNullOrEmpty(logFileContentString))
                     {
                         continue;

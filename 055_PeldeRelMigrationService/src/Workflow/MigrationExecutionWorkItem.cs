@@ -485,19 +485,17 @@ namespace PeldeRel.Migration.Service.Workflow
             using ( DmsRecorder.RecordScope( Reasons.Default,
                 MigrationExecutionWorkItemModule.StartMigrationWithDocumentListTask, string.Empty ) )
             {
+                // The starting count and the Running state are set before the task is started, so a
+                // quick run's final state is not overwritten.
+                MigrationReportWorkItem.SetCurrentDocumentCountAsStart();
+                MigrationReportWorkItem.SetMigrationState( RemoteMigrationState.Running, true );
                 // Without a list, the run is chosen by context. With a list, the adapter's
                 // MigrateMissingDocuments receives the collection as the task's state object.
                 if (remoteMigrationDocumentCollection == null)
                 {
-                    // In both branches the starting count and the Running state are set before
-                    // the task is started, so a quick run's final state is not overwritten.
-                    MigrationReportWorkItem.SetCurrentDocumentCountAsStart();
-                    MigrationReportWorkItem.SetMigrationState( RemoteMigrationState.Running, true );
                     StartMigrationTask(remoteMigrationContext);
                     return;
                 }
-                MigrationReportWorkItem.SetCurrentDocumentCountAsStart();
-                MigrationReportWorkItem.SetMigrationState( RemoteMigrationState.Running, true );
                 Task.Factory.StartNew( MigrationWorkItemAdapter.MigrateMissingDocuments,
                     remoteMigrationDocumentCollection ).ContinueWith( OnMigrationFinished );
             }

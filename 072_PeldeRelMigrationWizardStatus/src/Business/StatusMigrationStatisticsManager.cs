@@ -85,7 +85,8 @@ namespace PeldeRel.Migration.Wizard.Status.Business
 			// Only days, hours and minutes appear in this text; the seconds are used only for the
 			// end time.
 			statistic.EstimatedRemainingTime = $"Tage:{days} Stunden:{hours} Minuten:{minutes}";
-			statistic.EstimatedEndTime = new TimeSpan(days, hours, minutes, seconds) > TimeSpan.Zero ? (DateTime.Now + new TimeSpan(days, hours, minutes, seconds)).ToString("G", dateTimeFormat) : null;
+			var remainingTime = new TimeSpan(days, hours, minutes, seconds);
+			statistic.EstimatedEndTime = remainingTime > TimeSpan.Zero ? (DateTime.Now + remainingTime).ToString("G", dateTimeFormat) : null;
 
 			// A missing logger or error list counts as 0.
 			statistic.CountOfErrorDocuments = MigrationLogger?.DocumentErrorList?.Count ?? 0;

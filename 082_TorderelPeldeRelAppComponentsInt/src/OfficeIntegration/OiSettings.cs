@@ -86,11 +86,6 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
     public sealed class OiUseCaseParameter
     {
         /// <summary>
-        /// Not read; Default builds a new instance on every read.
-        /// </summary>
-        private static OiUseCaseParameter _defaultParameter;
-
-        /// <summary>
         /// Used for all three success delays in Default, so initial filing, archiving and adding to
         /// a document all start at 3.
         /// </summary>
@@ -250,11 +245,6 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
     public sealed class OutlookSettings
     {
         /// <summary>
-        /// Not read; Default builds a new Outlook instance on every read.
-        /// </summary>
-        private static OutlookSettings _defaultOutlookSettings;
-
-        /// <summary>
         /// Applies only when the XML lacks an OutlookSettings element. A partial element leaves
         /// missing strings null and numbers 0, so SaveFormat would be null rather than the format
         /// text listed here.
@@ -284,8 +274,6 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
     /// </summary>
     public sealed class InfrastructureSettings
     {
-        private static InfrastructureSettings _defaultInfrastructureSettings;
-
         /// <summary>
         /// Same rule as the other defaults: the block is used whole when the element is missing and
         /// is not merged into a partial element, so an element listing only DaysToRetainLogfiles
@@ -325,8 +313,6 @@ namespace Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration
     /// </summary>
     public sealed class DiagnosticsSettings
     {
-        private static DiagnosticsSettings _defaultDiagnosticsSettings;
-
         /// <summary>
         /// With DiagnosticsSettings missing, ShowDocumentMetadata is false, the same value a fresh
         /// deserialized instance has, so here the two paths agree.

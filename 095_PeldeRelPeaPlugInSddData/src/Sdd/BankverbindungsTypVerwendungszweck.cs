@@ -211,10 +211,6 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         
         public virtual object Clone()
         {
-            if (this._clone == null)
-            {
-                return SddHelper.Clone(this);
-            }
             return SddHelper.Clone(this);
         }
         

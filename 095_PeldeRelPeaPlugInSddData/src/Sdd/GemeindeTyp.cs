@@ -168,9 +168,6 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         /// </summary>
         /// <returns>SddOject: Clone of the object.</returns>
         public virtual object Clone() {
-            if (_clone == null) {
-                return SddHelper.Clone(this);
-            }
             return SddHelper.Clone(this);
         }
         

@@ -122,12 +122,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         }
 
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
 
         public virtual void BeginEdit() {

@@ -159,12 +159,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         // Typecasts sind zur Kompatibilitaet, falls der Rueckgabetype von SddHelper aendert 
         // (Version 1.2)
         public override object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public override void BeginEdit() {

@@ -9,6 +9,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Torderel.Framework.Diagnostics;
 using Torderel.ZUGFeRD.Interface.BusinessObjects;
 using Torderel.ZUGFeRD.v6;
@@ -125,7 +126,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                 invoice.DocumentType = new DocumentType
                 {
                     TypeId = int.Parse(deserializedObject.HeaderExchangedDocument.TypeCode.Value),
-                    Name = deserializedObject.HeaderExchangedDocument.Name != null && deserializedObject.HeaderExchangedDocument.Name.Length > 0 && deserializedObject.HeaderExchangedDocument.Name[0] != null ? deserializedObject.HeaderExchangedDocument.Name[0].Value : null,
+                    Name = deserializedObject.HeaderExchangedDocument.Name?.FirstOrDefault()?.Value,
                 };
 
                 // Reached only after DocumentType was set. Its TypeCode went through int.Parse, so
@@ -373,9 +374,9 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
 
             return new Address
             {
-                Street = addressType.LineOne != null ? addressType.LineOne.Value : null,
-                Postcode = addressType.PostcodeCode != null ? addressType.PostcodeCode.Value : null,
-                City = addressType.CityName != null ? addressType.CityName.Value : null,
+                Street = addressType.LineOne?.Value,
+                Postcode = addressType.PostcodeCode?.Value,
+                City = addressType.CityName?.Value,
                 CountryId = addressType.CountryID.Value,
             };
         }

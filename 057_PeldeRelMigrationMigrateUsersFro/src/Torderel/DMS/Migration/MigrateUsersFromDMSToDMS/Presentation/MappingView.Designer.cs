@@ -97,8 +97,6 @@ namespace PeldeRel.Migration.MigrateUsersFromDMSToDMS.Presentation
         toolTip.InitialDelay = ToolTipInitialDelay;
         toolTip.ReshowDelay = 0;
         cmbToolTip.Add(comboBox, toolTip);
-        toolTip.SetToolTip(comboBox, (string)comboBox.SelectedItem);
-        return;
       }
 
       cmbToolTip[comboBox].SetToolTip(comboBox, (string)comboBox.SelectedItem);
