@@ -107,7 +107,7 @@ public class AktionTypCollection : BindingList<AktionTyp>, IDataObject
     base.RemoveItem(index);
   }
 
-  protected virtual void ApplySortCore(PropertyDescriptor prop, ListSortDescription direction)
+  protected override void ApplySortCore(PropertyDescriptor prop, ListSortDirection direction)
   {
   }
 
