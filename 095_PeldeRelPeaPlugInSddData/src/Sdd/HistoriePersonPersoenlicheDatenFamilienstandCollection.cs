@@ -180,7 +180,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
         /// </summary>
         /// <param name="prop">The property to sort on</param>
         /// <param name="direction">The SortDirection</param>
-        protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction)
+        protected override void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDirection direction)
         {
         }
 
