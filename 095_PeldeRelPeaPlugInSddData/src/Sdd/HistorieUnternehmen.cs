@@ -542,10 +542,9 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
         /// </summary>
         public override object Clone()
         {
-            // While an edit is open, Clone returns the stored snapshot itself instead of calling
-            // SddHelper.Clone, so every Clone between BeginEdit and EndEdit yields the same
-            // reference.
-            return _clone != null? _clone : SddHelper.Clone(this);
+            // Clone always calls SddHelper.Clone, so each call yields a fresh copy of the current
+            // state and never the stored snapshot.
+            return SddHelper.Clone(this);
         }
         /// <summary>
         /// To create a clone of the current instance and put it in the _clone to rollback if necessary. 
@@ -556,9 +555,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
             // state at the first BeginEdit since the last EndEdit or CancelEdit.
             if (_clone == null)
             {
-                // The null test must stay in front of this call: while _clone is still null, Clone
-                // falls through to SddHelper.Clone and produces a fresh snapshot instead of
-                // returning an old one.
+                // Clone calls SddHelper.Clone and produces a fresh snapshot of the current state.
                 _clone = ((HistorieUnternehmen)(this.Clone()));
             }
         }
