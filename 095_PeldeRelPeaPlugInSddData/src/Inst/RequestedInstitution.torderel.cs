@@ -85,12 +85,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
         
         /// <remarks/>
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return PeldeRel.Pea.PlugIn.Sdd.Data.SddHelper.Clone(this);
-            }
-            else {
-                return this._clone;
-            }
+            return PeldeRel.Pea.PlugIn.Sdd.Data.SddHelper.Clone(this);
         }
         
         /// <remarks/>
