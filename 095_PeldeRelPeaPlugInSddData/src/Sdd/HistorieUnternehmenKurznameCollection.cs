@@ -29,9 +29,16 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         public HistorieUnternehmenKurzname this[int idx] {
             get => this.Items[idx];
             set {
-                this.Items[idx] = value;
+                var oldItem = this.Items[idx];
+                if (oldItem != null) {
+                    oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                }
                 if (value != null) {
                     value.Parent = this;
+                }
+                base[idx] = value;
+                if (value != null) {
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }
             }
         }
