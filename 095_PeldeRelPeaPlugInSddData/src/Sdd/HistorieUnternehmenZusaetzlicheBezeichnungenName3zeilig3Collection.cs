@@ -33,9 +33,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                this.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }
             }
         }
