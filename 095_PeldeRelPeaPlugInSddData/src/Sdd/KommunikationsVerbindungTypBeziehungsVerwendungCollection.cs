@@ -25,8 +25,10 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
             get { return this.Items[idx]; }
             set
             {
-               this.Items[idx] = value;
+               this.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
                if (value != null) value.Parent = this;
+               base[idx] = value;
+               if (value != null) value.ManageObjectState(AktionArt.Einfuegen, false);
             }
         }
 
