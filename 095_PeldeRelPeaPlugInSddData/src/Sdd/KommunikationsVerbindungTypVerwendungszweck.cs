@@ -199,11 +199,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         }
 
         public virtual object Clone() {
-            if (_clone == null) {
-                return SddHelper.Clone(this);
-            } else {
-                return _clone;
-            }
+            return SddHelper.Clone(this);
         }
 
         #region IEditableObject
