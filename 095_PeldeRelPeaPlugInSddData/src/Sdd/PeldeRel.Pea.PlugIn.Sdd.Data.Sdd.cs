@@ -255,7 +255,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
         public string Postfach {
             get {
                 if(((this.Item != null) 
-                    && (typeof(string) == this.Item.GetType()))) {
+                    && (typeof(string) == this.Item.GetType())
+                    && (this.ItemElementName == ItemChoiceType.Postfach))) {
                     return ((string)(this.Item));
                 }
                 return null;
@@ -279,7 +280,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
         public string Strasse {
             get {
                 if(((this.Item != null) 
-                    && (typeof(string) == this.Item.GetType()))) {
+                    && (typeof(string) == this.Item.GetType())
+                    && (this.ItemElementName == ItemChoiceType.Strasse))) {
                     return ((string)(this.Item));
                 }
                 return null;
@@ -336,10 +338,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
 
 
 	    public virtual Object Clone() {
-	        if(_clone == null) {                                                 	
-				return SddHelper.Clone(this);               
-	        }
-			return _clone;
+			return SddHelper.Clone(this);
 		}
 
 		
