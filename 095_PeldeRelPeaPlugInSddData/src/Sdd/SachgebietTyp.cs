@@ -182,10 +182,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
         }
 
         public virtual object Clone() {
-            if (_clone == null) {
-                return SddHelper.Clone(this);
-            }
-            return _clone;
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
