@@ -22,8 +22,10 @@ public class SachgebietTypCollection : BindingList<SachgebietTyp>, IDataObject
     }
     set
     {
-      base.Items[idx] = value;
+      base.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+      base[idx] = value;
       if (value != null) value.Parent = this;
+      if (value != null) value.ManageObjectState(AktionArt.Einfuegen, false);
     }
   }
   private IDataObject _parent;
