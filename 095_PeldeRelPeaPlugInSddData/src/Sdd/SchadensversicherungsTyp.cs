@@ -155,14 +155,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
         /// <remarks/>
         public virtual object Clone()
         {
-            if (this._clone == null)
-            {
-                return SddHelper.Clone(this);
-            }
-            else
-            {
-                return this._clone;
-            }
+            return SddHelper.Clone(this);
         }
 
         #endregion
