@@ -23,7 +23,7 @@ public class AktionTypCollection : BindingList<AktionTyp>, IDataObject
     }
     set
     {
-      base.Items[idx] = value;
+      base[idx] = value;
       if (value != null) value.Parent = this;
     }
   }

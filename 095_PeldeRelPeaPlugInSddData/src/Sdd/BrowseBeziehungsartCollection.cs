@@ -43,7 +43,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
             get => base.Items[idx];
             set
             {
-                base.Items[idx] = value;
+                base[idx] = value;
                 if (value != null) value.Parent = this;
             }
         }

@@ -38,7 +38,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
                 return this.Items[idx];
             }
 			set { 
-					this.Items[idx] = value;
+					base[idx] = value;
 					if (value != null) value.Parent = this;
 				}
         }

@@ -54,7 +54,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
             get => base.Items[idx];
             set
             {
-                base.Items[idx] = value;
+                base[idx] = value;
                 if (value != null) value.Parent = this;
             }
         }

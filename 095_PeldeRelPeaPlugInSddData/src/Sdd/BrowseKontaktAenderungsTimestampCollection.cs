@@ -29,7 +29,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd
             get { return Items[idx]; }
             set 
             {  
-                Items[idx] = value;
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
