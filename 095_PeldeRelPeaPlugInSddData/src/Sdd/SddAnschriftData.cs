@@ -335,10 +335,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            return this._clone;
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
