@@ -145,10 +145,7 @@ value.Parent = this;                }
         }
         
         public override object Clone() {
-            if((_clone == null))  {
-                return SddHelper.Clone(this);
-            }
-            return _clone;
+            return SddHelper.Clone(this);
         }
         
         public override void BeginEdit() {
