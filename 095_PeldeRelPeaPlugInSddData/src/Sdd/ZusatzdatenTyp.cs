@@ -36,10 +36,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
       }
       set {
         this.umsatzsteuerField = value;
+        ManageObjectState(AktionArt.Aendern, false);
         if (value != null) {
-          ManageObjectState(AktionArt.Aendern, false);
           value.Parent = this;
         }
+        this.NotifyPropertyChanged("Umsatzsteuer");
       }
     }
 
