@@ -545,5 +545,35 @@ namespace PeldeRel.Suite.Tests {
 
             CollectionAssert.AreEqual(new[] { System.ComponentModel.ListChangedType.ItemChanged }, changed);
         }
+
+        [TestMethod]
+        public void SddController_ReadsTheCustomersAndSuppliersOfTheGivenFirm_AlsoThoseWithoutAContact() {
+            var dataFile = Path.GetTempFileName();
+            File.WriteAllText(dataFile, "<Sdd>"
+                + "<Record Browsing=\"Mandant\" ID=\"6f1c2a10-0000-4000-8000-000000000803\"><Nummer>803</Nummer><Name>Firma 803</Name></Record>"
+                + "<Record Browsing=\"Mandant\" ID=\"6f1c2a10-0000-4000-8000-000000000804\"><Nummer>804</Nummer><Name>Firma 804</Name></Record>"
+                + "<Record Browsing=\"GeschaeftspartnerKunde\" ID=\"6f1c2a10-0000-4000-8000-000000000008\" FirmenID=\"6f1c2a10-0000-4000-8000-000000000803\"><Nummer>4711</Nummer></Record>"
+                + "<Record Browsing=\"GeschaeftspartnerLieferant\" ID=\"6f1c2a10-0000-4000-8000-000000000009\" FirmenID=\"6f1c2a10-0000-4000-8000-000000000803\"><Nummer>4712</Nummer></Record>"
+                + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var root = new Torderel.Framework.PresentationModel.UIWorkItem();
+                root.Services.AddNew(typeof(FileRequestHandler), typeof(IRequestHandler));
+                root.Services.AddNew(typeof(RequestHelper), typeof(IRequestHelper));
+                root.Services.Get<IPlugInManager>(true).LoadPlugIn("PeldeRel.Pea.PlugIn.Sdd");
+                var controller = root.Services.Get<ISddController>(true);
+                var customers = new SddObjectCollection(null);
+                var suppliers = new SddObjectCollection(null);
+
+                Assert.IsTrue(controller.FillSddObject((int)EnumDomains.Kunde, null, null, 803, DateTime.MinValue, customers));
+                Assert.IsTrue(controller.FillSddObject((int)EnumDomains.Lieferant, null, null, 803, DateTime.MinValue, suppliers));
+
+                Assert.AreEqual("4711", customers.Single().Number);
+                Assert.AreEqual("4712", suppliers.Single().Number);
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
     }
 }

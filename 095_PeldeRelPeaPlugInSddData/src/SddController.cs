@@ -1574,7 +1574,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data
 
                                 sddObject.DomainId = EnumDomains.Kunde;
                                 sddObject.Id = client.ID.ToString();
-                                sddObject.Name = client.Kontakt.Bezeichnung.TrimEnd(' ');
+                                sddObject.Name = client.Kontakt != null ? client.Kontakt.Bezeichnung.TrimEnd(' ') : string.Empty;
 
                                 // Number falls back to FremdLieferantnummer when Nummer is empty.
                                 // When both are empty, Number is not assigned.
@@ -1813,7 +1813,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data
 
                                 sddObject.DomainId = EnumDomains.Lieferant;
                                 sddObject.Id = client.ID.ToString();
-                                sddObject.Name = client.Kontakt.Bezeichnung.TrimEnd(' ');
+                                sddObject.Name = client.Kontakt != null ? client.Kontakt.Bezeichnung.TrimEnd(' ') : string.Empty;
 
                                 // Suppliers fall back to FremdKundennummer, mirroring the customer
                                 // reader's fallback. When both are empty, Number stays unassigned.
@@ -2109,8 +2109,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data
         }
 
         /// <summary>
-        /// Returns the firm only when the read yields exactly one client; zero or several results
-        /// give null.
+        /// With a number, returns the client whose number matches it. Otherwise returns the firm
+        /// only when the read yields exactly one client; zero or several results give null.
         /// </summary>
         private Firm GetFirm(string guid, string number)
         {
@@ -2118,6 +2118,19 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data
 
             if (browse != null)
             {
+                if (browse.Mandanten != null && !string.IsNullOrEmpty(number))
+                {
+                    foreach (BrowseMandant client in browse.Mandanten)
+                    {
+                        if (Convert.ToString(client.Nummer, CultureInfo.InvariantCulture) == number)
+                        {
+                            return new Firm(client.ID, client.Nummer, client.Name);
+                        }
+                    }
+
+                    return null;
+                }
+
                 if (browse.Mandanten != null && browse.Mandanten.Count == 1)
                 {
                     foreach (BrowseMandant client in browse.Mandanten)
@@ -2321,7 +2334,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data
                             Request data = this.ReadDataObjectCollection(filter, contractData);
                             // Measures only the building of the request, since the request runs
                             // later inside Deserialize.
-                            Tracer.Information("PeldeRel.Performance", string.Format(CultureInfo.InvariantCulture, "SddController.FillSddObject: {0} ms", (DateTime.Now - start).Milliseconds.ToString(CultureInfo.InvariantCulture)));
+                            Tracer.Information("PeldeRel.Performance", string.Format(CultureInfo.InvariantCulture, "SddController.FillSddObject: {0} ms", (DateTime.Now - start).TotalMilliseconds.ToString(CultureInfo.InvariantCulture)));
                             // The main read appends first, so the change scans below can use
                             // FindByGuid to skip objects it already produced.
                             this.Deserialize(domainId, data, sddObjectCollection);
