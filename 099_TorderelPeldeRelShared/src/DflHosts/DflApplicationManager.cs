@@ -284,22 +284,22 @@ namespace Torderel.PeldeRel.Shared.DflHosts
         private object GetDflService(string key)
         {
             // Returns null when neither an application nor a provider exists, or when the lookup
-            // fails. Exceptions from the lookup are recorded and not rethrown.
+            // fails. Security exceptions are rethrown; other lookup exceptions are recorded and not rethrown.
             object service = null;
             if (String.IsNullOrEmpty(key))
             {
-                throw new ArgumentNullException(key, @"service-key is <null>!");
+                throw new ArgumentNullException("key", @"service-key is <null>!");
             }
 
             using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Technical, OpCodes.DflHostsModule.GetDflService, key))
             {
                 try
                 {
-                    if (ApplicationInstance.Application != null)
+                    if (ApplicationInstance != null && ApplicationInstance.Application != null)
                     {
                         service = ApplicationInstance.Application.GetServiceFromKey(key);
                     }
-                    else if (ApplicationInstance.FunctionsProvider != null)
+                    else if (ApplicationInstance != null && ApplicationInstance.FunctionsProvider != null)
                     {
                         service = ApplicationInstance.FunctionsProvider.GetServiceFromKey(key);
                     }
@@ -310,6 +310,10 @@ namespace Torderel.PeldeRel.Shared.DflHosts
                     // Only the service's ToString text, or <null>, is attached to the scope, not
                     // the object itself.
                     scope.SetScopeReturnValue((service != null) ? service.ToString() : @"<null>");
+                }
+                catch (FrameworkSecurityException)
+                {
+                    throw;
                 }
                 catch (Exception exception)
                 {
@@ -331,11 +335,11 @@ namespace Torderel.PeldeRel.Shared.DflHosts
                 // Nothing is caught here, so failures from either ensure call propagate to
                 // GuardSecurityPlugin. With neither application nor provider, the result is false
                 // instead of an exception.
-                if (ApplicationInstance.Application != null)
+                if (ApplicationInstance != null && ApplicationInstance.Application != null)
                 {
                     result = ApplicationInstance.Application.EnsureSecurityPlugIn();
                 }
-                else if (ApplicationInstance.FunctionsProvider != null)
+                else if (ApplicationInstance != null && ApplicationInstance.FunctionsProvider != null)
                 {
                     result = ApplicationInstance.FunctionsProvider.EnsureSecurityPlugIn();
                 }
@@ -407,7 +411,7 @@ namespace Torderel.PeldeRel.Shared.DflHosts
             object service = null;
             if (String.IsNullOrEmpty(key))
             {
-                throw new ArgumentNullException(key, @"NO service-key-specified");
+                throw new ArgumentNullException("key", @"NO service-key-specified");
             }
             using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.Technical, OpCodes.DflHostsModule.GetDflServiceFromKey, key))
             {
