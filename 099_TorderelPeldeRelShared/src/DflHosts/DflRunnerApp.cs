@@ -117,7 +117,7 @@ namespace Torderel.PeldeRel.Shared.DflHosts
 			// Null and empty keys are both rejected before any recording scope is opened.
 			if (String.IsNullOrEmpty(key))
 			{
-				throw new ArgumentNullException(key, @"NO service-key given (<null>)!");
+				throw new ArgumentNullException("key", @"NO service-key given (<null>)!");
 			}
 
 			object service;
