@@ -93,6 +93,23 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void WindowsServiceReleasesTheCallerWhenItsCallFailsOnTheWorker()
+        {
+            var root = LoadPlugIns("PeldeRel.Migration.MigrationService");
+            var users = new Mock<IUserManager>();
+            users.Setup(u => u.GetCurrentMigrationUser()).Returns(new MigrationUser { TorderelUserId = "4711", TorderelUserName = "Admin" });
+            var confirmations = new Mock<IConfirmationService>();
+            confirmations.Setup(c => c.SaveConfirmation("MigrationFinished", true)).Throws(new InvalidOperationException("DMS_MIGRATION ist nicht erreichbar."));
+            root.Services.Add(users.Object);
+            root.Services.Add(confirmations.Object);
+
+            var windowsService = root.RemoteServices.Get<IConfirmationWindowsService>(true);
+            var call = System.Threading.Tasks.Task.Run(() => windowsService.SaveConfirmation("MigrationFinished", true));
+
+            Assert.IsTrue(call.Wait(TimeSpan.FromSeconds(30)), "the caller still waits for the worker");
+        }
+
+        [TestMethod]
         public void ActivationServiceRecordsItsResultAsRequestedForThisMachine()
         {
             var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));

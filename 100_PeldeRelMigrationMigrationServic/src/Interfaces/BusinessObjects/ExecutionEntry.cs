@@ -26,8 +26,14 @@ namespace PeldeRel.Migration.MigrationService.Interfaces.BusinessObjects
 
         public void Execute()
         {
-            _action.Invoke();
-            _manualResetEventSlim?.Set();
+            try
+            {
+                _action.Invoke();
+            }
+            finally
+            {
+                _manualResetEventSlim?.Set();
+            }
         }
 
         public void WaitForExecutionEnded()
