@@ -130,8 +130,14 @@ namespace PeldeRel.Migration.MigrationService.Workflow
 	        // which limits the changed value to this one call.
 	        var value = runningInGenericServiceAndSession0Field.GetValue(AuthenticationService);
 	        runningInGenericServiceAndSession0Field.SetValue(AuthenticationService, false);
-	        AuthenticationService.Authenticate();
-	        runningInGenericServiceAndSession0Field.SetValue(AuthenticationService, value);
+	        try
+	        {
+	            AuthenticationService.Authenticate();
+	        }
+	        finally
+	        {
+	            runningInGenericServiceAndSession0Field.SetValue(AuthenticationService, value);
+	        }
 	    }
 
         /// <summary>
