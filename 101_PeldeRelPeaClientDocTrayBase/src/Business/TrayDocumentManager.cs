@@ -165,6 +165,12 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Business
           this.FireUpdateDocumentGuid(trayDocument);
         }
 
+        var cachedFile = trayDocument.GetCachedFile();
+        if (cachedFile is null)
+        {
+          return;
+        }
+
         // The document is identified by its Guid, the file path of its cached copy and the tray
         // user's account; the component id and database name below match those
         // DocTrayFileSystemWatcherWorkItem uses for the tray database path, so both must change
@@ -172,7 +178,7 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Business
         DocumentMetaData documentMetaData = new DocumentMetaData
                                             {
                                               Guid = trayDocument.Guid.Value,
-                                              UncPath = trayDocument.GetCachedFile().FilePath,
+                                              UncPath = cachedFile.FilePath,
                                               UserId = this.DocTrayApplicationUser.UserAccountIdentifier
                                             };
 

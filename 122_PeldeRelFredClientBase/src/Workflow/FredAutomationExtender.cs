@@ -1318,6 +1318,7 @@ namespace PeldeRel.Fred.ClientBase.Workflow
                 // the document by it.
                 if ((trayDocument == null) ||
                     (!trayDocument.Guid.HasValue) ||
+                    (trayDocument.GetCachedFile() is null) ||
                     (!InvoiceManager.IsDocumentAnalysable(trayDocument.Application)))
                 {
                     return;
