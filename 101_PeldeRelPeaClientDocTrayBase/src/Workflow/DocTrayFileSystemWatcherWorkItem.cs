@@ -186,7 +186,7 @@ namespace PeldeRel.Pea.Client.DocTray.Base.Workflow
 
         // Masks are copied only when the first folder exists and has at least one; otherwise the
         // previous masks remain.
-        if (this.importFolderManager.ImportFolders.Any() && this.importFolderManager.ImportFolders[0] is not null && this.importFolderManager.ImportFolders[0].FileMasks is not null &&
+        if (this.importFolderManager.ImportFolders is { Count: > 0 } && this.importFolderManager.ImportFolders[0] is not null && this.importFolderManager.ImportFolders[0].FileMasks is not null &&
             this.importFolderManager.ImportFolders[0].FileMasks.Any())
         {
           this.fileMasks = this.importFolderManager.ImportFolders[0].FileMasks;
