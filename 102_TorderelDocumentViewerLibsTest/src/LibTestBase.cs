@@ -91,7 +91,7 @@ namespace Torderel.DocumentViewer.Libs.Test
 			}
 			// On success this logs the value's ToString(); on failure it logs only the exception
 			// message.
-			Builder.Append(", " + (error ?? ret.ToString()));
+			Builder.Append(", " + (error ?? ret?.ToString()));
 			return ret;
 		}
 
@@ -108,7 +108,7 @@ namespace Torderel.DocumentViewer.Libs.Test
 				error = e.Message;
 			}
 			// Logs the array length in invariant culture, so a 2048-byte result appends ", 2048".
-			Builder.Append(", " + (error ?? ret.Length.ToString(CultureInfo.InvariantCulture)));
+			Builder.Append(", " + (error ?? ret?.Length.ToString(CultureInfo.InvariantCulture)));
 		}
 
 		protected T Wrapf<T>(Func<T> func)
