@@ -50,14 +50,13 @@ namespace Torderel.DocumentViewer.Converting
             // example when the engine returns null because it was never started and reading
             // .Result fails.
             var result = Enumerable.Empty<string>();
-            // Select is deferred, so SaveToTempFile runs only when the caller enumerates the
-            // returned sequence, and each enumeration writes the files again; exceptions from
-            // writing therefore reach the enumerating caller.
+            // The sequence is materialized inside the handler, so SaveToTempFile runs once per
+            // attachment here and exceptions from writing are handled by CatchException.
             TryCatchHelper.TryCatch(
                 () =>
                     result =
                         convertingEngine.ExtractAttachments(file, fileType)
-                            .Result.Select(SaveToTempFile), CatchException);
+                            .Result.Select(SaveToTempFile).ToList(), CatchException);
 
             return result;
         }
