@@ -65,17 +65,23 @@ namespace Torderel.DocumentViewer.Converting
             return null;
         }
 
-        private static FixedPage GetFixedPage(string document, int pageNumber)
+        private static BitmapWrapper RenderXpsPage(string document, int pageNumber, int dpi)
         {
-            var xpsDoc = new XpsDocument(
+            using (var xpsDoc = new XpsDocument(
                document, FileAccess.Read,
-                CompressionOption.NotCompressed);
-
-            // A page number outside the sequence gives null here, so the following GetPageRoot
-            // call throws instead of returning a page.
-            var page = xpsDoc.GetFixedDocumentSequence().GetPageContent(pageNumber);
-            var fixedPage = page.GetPageRoot(false);
-            return fixedPage;
+                CompressionOption.NotCompressed))
+            {
+                // A page number outside the sequence gives null here, so the following GetPageRoot
+                // call throws instead of returning a page.
+                var page = xpsDoc.GetFixedDocumentSequence().GetPageContent(pageNumber);
+                var fixedPage = page.GetPageRoot(false);
+                // A FixedPage that isn't in a visual tree has no ActualWidth or ActualHeight
+                // until layout has run, so it is measured and arranged at its own size before
+                // rendering.
+                fixedPage.MeasureAndArrange(new Size(fixedPage.Width, fixedPage.Height));
+                return new BitmapWrapper(fixedPage.RenderBitmap(fixedPage.ActualWidth, fixedPage.ActualHeight, dpi)
+                        .ToJpegBytes());
+            }
         }
 
         private static BitmapSource GetBitmapSource(string image, int dpi)
@@ -162,13 +168,7 @@ namespace Torderel.DocumentViewer.Converting
 
                 case FileType.Xps:
                 {
-                    var fixedPage = GetFixedPage(document, pagenumber);
-                    // A FixedPage that isn't in a visual tree has no ActualWidth or ActualHeight
-                    // until layout has run, so it is measured and arranged at its own size before
-                    // rendering.
-                    fixedPage.MeasureAndArrange(new Size(fixedPage.Width, fixedPage.Height));
-                    return new BitmapWrapper(fixedPage.RenderBitmap(fixedPage.ActualWidth, fixedPage.ActualHeight, dpi)
-                            .ToJpegBytes());
+                    return RenderXpsPage(document, pagenumber, dpi);
                 }
 
                 // Every other type goes to the converter process as a JPEG request at quality 90
@@ -227,10 +227,7 @@ namespace Torderel.DocumentViewer.Converting
 
                 case FileType.Xps:
                     {
-                        var fixedPage = GetFixedPage(document, pagenumber);
-                        fixedPage.MeasureAndArrange(new Size(fixedPage.Width, fixedPage.Height));
-                        return new BitmapWrapper(fixedPage.RenderBitmap(fixedPage.ActualWidth, fixedPage.ActualHeight, dpi)
-                                .ToJpegBytes());
+                        return RenderXpsPage(document, pagenumber, dpi);
                     }
 
                 default:
