@@ -81,7 +81,7 @@ namespace Torderel.DocumentViewer.Converting
             var contextMenuClickArgs2 = new ContextMenuClickArgs()
             {
                 Bitmap = bitmapWrapper,
-                Dpi = 300,
+                Dpi = requestedDpi,
                 PageNumber = contextMenuClickArgs.PageNumber,
                 PageSize = contextMenuClickArgs.PageSize,
                 RotationAngleOfPage = contextMenuClickArgs.RotationAngleOfPage,
