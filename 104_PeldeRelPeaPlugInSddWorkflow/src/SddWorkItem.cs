@@ -358,12 +358,15 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Workflow
                     this.State["PeldeRel.Pea.PlugIn.Sdd.Presentation.SddObject"] = partner;
 
                     // Both selection fields are non-null only while ShowMailSelectionDialog has
-                    // its view open. NewMail is therefore set only when the edit dialog opens
-                    // during the selection dialog; otherwise the entry is not touched and keeps
-                    // any earlier value.
+                    // its view open. NewMail is therefore true only when the edit dialog opens
+                    // during the selection dialog; otherwise it is set to false.
                     if ((this.workspaceSelection != null) && (this.smartPartSelection != null))
                     {
                         this.State["PeldeRel.Pea.PlugIn.Sdd.Presentation.NewMail"] = true;
+                    }
+                    else
+                    {
+                        this.State["PeldeRel.Pea.PlugIn.Sdd.Presentation.NewMail"] = false;
                     }
 
                     this.workspaceEdit.Show(this.smartPartEdit);
