@@ -510,7 +510,15 @@ namespace PeldeRel.Imaging.ImageProcessing
                     // File.Move throws IOException if the target already exists, for example when
                     // pieces from an earlier split are still there. The exception propagates out
                     // of Split.
-                    File.Move(filenameTemp, nameTempFile);
+                    try
+                    {
+                        File.Move(filenameTemp, nameTempFile);
+                    }
+                    catch
+                    {
+                        File.Delete(filenameTemp);
+                        throw;
+                    }
                     splittedFiles.Add(nameTempFile);
                 }
             }
@@ -538,7 +546,15 @@ namespace PeldeRel.Imaging.ImageProcessing
                     string nameSplittedFile = string.Format(CultureInfo.InvariantCulture, "{0}_{1}{2}", fileNameWithoutExtension, iPage + 1, fileExtension);
                     string nameTempFile = Path.Combine(filePath, nameSplittedFile);
 
-                    File.Move(filenameTemp, nameTempFile);
+                    try
+                    {
+                        File.Move(filenameTemp, nameTempFile);
+                    }
+                    catch
+                    {
+                        File.Delete(filenameTemp);
+                        throw;
+                    }
                     splittedFiles.Add(nameTempFile);
                 }
             }
