@@ -61,7 +61,12 @@ namespace PeldeRel.Imaging.ImageProcessing
         public static IPdfFile FromStream(Stream stream)
         {
             var pdfFile = new PdfFile();
-            pdfFile.GdPicturePdf.LoadFromStream(stream);
+            var status = pdfFile.GdPicturePdf.LoadFromStream(stream);
+            if (status != GdPictureStatus.OK)
+            {
+                pdfFile.Dispose();
+                throw new IOException("Could not load PDF stream: " + status);
+            }
             pdfFile.GdPicturePdf.SetMeasurementUnit(PdfMeasurementUnit.PdfMeasurementUnitPoint);
             return pdfFile;
         }
@@ -289,13 +294,14 @@ namespace PeldeRel.Imaging.ImageProcessing
 
         public void Dispose()
         {
-            if (GdPicturePdf == null)
+            if (_gdPicturePdf == null)
             {
                 return;
             }
 
-            GdPicturePdf.CloseDocument();
-            GdPicturePdf.Dispose();
+            _gdPicturePdf.CloseDocument();
+            _gdPicturePdf.Dispose();
+            _gdPicturePdf = null;
         }
 
         /// <summary>
