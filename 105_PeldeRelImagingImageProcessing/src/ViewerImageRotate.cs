@@ -173,6 +173,11 @@ namespace PeldeRel.Imaging.ImageProcessing
 
                 if (status != GdPictureStatus.OK)
                 {
+                    if (position != "005")
+                    {
+                        gdImaging.ReleaseGdPictureImage(imageID);
+                    }
+
                     sInfo = position + " " + status;
                     return ConvertErrorCodes.O_NOSUCCESS;
                 }
@@ -269,6 +274,11 @@ namespace PeldeRel.Imaging.ImageProcessing
 
                     if (status != GdPictureStatus.OK)
                     {
+                        if (position != "005")
+                        {
+                            gdImaging.ReleaseGdPictureImage(imageID);
+                        }
+
                         sInfo = position + " " + status;
                         return ConvertErrorCodes.O_NOSUCCESS;
                     }
@@ -297,6 +307,7 @@ namespace PeldeRel.Imaging.ImageProcessing
                                 gdImaging.ReleaseGdPictureImage(nPageTiffAct);
                             }
 
+                            gdImaging.ReleaseGdPictureImage(imageID);
                             sInfo = "ERROR TiffSelectPage " + status;
                             return ConvertErrorCodes.TIFF_PAGE_READ;
                         }
@@ -336,6 +347,7 @@ namespace PeldeRel.Imaging.ImageProcessing
                             {
                                 status = gdImaging.TiffAddToMultiPageFile(nPageTiffNew, nPageTiffAct);
                                 gdImaging.ReleaseGdPictureImage(nPageTiffAct);
+                                nPageTiffAct = 0;
                             }
                         }
 
@@ -355,6 +367,7 @@ namespace PeldeRel.Imaging.ImageProcessing
                                 gdImaging.ReleaseGdPictureImage(nPageTiffAct);
                             }
 
+                            gdImaging.ReleaseGdPictureImage(imageID);
                             sInfo = "ERROR TiffRotateAndSave " + status;
                             return ConvertErrorCodes.TIFF_ADD_PAGE;
                         }
