@@ -194,7 +194,7 @@ namespace PeldeRel.Pea.DocTrayData
             {
                 // GetBytes with a null buffer copies nothing and returns the field's total byte
                 // length, e.g. 5000 for a 5000-byte value; this needs the read-mode reader.
-                return (int)this.dbDataReader.GetBytes(this.columnIndex, 0, null, 0, 0);
+                return this.dbDataReader.GetBytes(this.columnIndex, 0, null, 0, 0);
             }
         }
 
