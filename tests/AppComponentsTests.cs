@@ -895,5 +895,27 @@ namespace PeldeRel.Suite.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
             }
         }
+
+        [TestMethod]
+        public void OiProfileService_AddProfiles_GivesThoseWhoseUserListNamesTheUser()
+        {
+            // Word's add profiles as the configuration tool writes their user lists: the first names Hans Meier, the
+            // second Hans Meierhofer.
+            var ini = Path.Combine(this.work, "office.ini");
+            File.WriteAllText(ini, "[MsOffice.Word.Setup]\r\nAddCount=2\r\n[MsOffice.Word.Add.1]\r\nName=Brief\r\nUserList=Hans Meier;Eva Schulz;\r\n"
+                + "[MsOffice.Word.Add.2]\r\nName=Bilanz\r\nUserList=Hans Meierhofer;\r\n");
+            Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", ini);
+            try
+            {
+                var profiles = new Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProfileService.OiProfileService()
+                    .GetApplicationProfiles(OiApplication.MSWord, typeof(Torderel.PeldeRel.AppComponents.Interfaces.OfficeIntegration.OiProfileTypes.OiProfileAdd), "Hans Meier");
+
+                CollectionAssert.AreEqual(new[] { "Brief" }, profiles.Select(profile => profile.Name).ToList());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.PeldeRel.DmsConfigurationFile", null);
+            }
+        }
     }
 }

@@ -569,14 +569,13 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                 {
                     if (profile != null)
                     {
-                        // UserList and GroupList are tested with String.Contains, which is a
-                        // substring match: with UserList "userA;userB", both "userA" and "user"
-                        // pass. When UserList is not empty, a null userName makes Contains throw
-                        // ArgumentNullException, which the catch records and rethrows.
+                        // UserList and GroupList are split at ';' and each trimmed entry is
+                        // compared whole: with UserList "userA;userB", "userA" passes and "user"
+                        // does not. A null userName matches no entry.
                         if (String.IsNullOrEmpty(profile.UserList) && String.IsNullOrEmpty(profile.GroupList))
                             return true;
                         else
-                        if (!String.IsNullOrEmpty(profile.UserList) && profile.UserList.Contains(userName))
+                        if (!String.IsNullOrEmpty(profile.UserList) && profile.UserList.Split(';').Select(u => u.Trim()).Contains(userName))
                             return true;
                         else
                         if (!String.IsNullOrEmpty(profile.GroupList))
@@ -585,16 +584,17 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                             // match and a group list exists. If the user is not found, or has no
                             // Groups value, oGroups stays null and the method returns false.
                             IUser oUser = DmsServiceProvider.GetService<ISaperionApplication>().SearchUser(userName);
-                            // The user's groups arrive as one ';'-separated string, and each part
-                            // is tested as a substring of GroupList. With Groups "g1;g2" and
-                            // GroupList "g2;g3", the part "g2" matches and access is granted.
+                            // The user's groups arrive as one ';'-separated string, and each
+                            // non-blank part is compared with the entries of GroupList. With Groups
+                            // "g1;g2" and GroupList "g2;g3", the part "g2" matches and access is
+                            // granted.
                             IEnumerable<string> oGroups = oUser?.Groups?.Split(';').AsEnumerable();
 
                             if (oGroups != null)
                             {
                                 foreach (string e in oGroups)
                                 {
-                                    if (profile.GroupList.Contains(e))
+                                    if (!String.IsNullOrWhiteSpace(e) && profile.GroupList.Split(';').Select(g => g.Trim()).Contains(e.Trim()))
                                         return true;
                                 }
                             }
