@@ -169,7 +169,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
         // The reader is returned open, and the caller must dispose it, as ReadOiSettings does.
         // WhitespaceHandling.All keeps whitespace nodes, and a null XmlResolver stops external
         // resources such as DTDs from being fetched.
-        xmlTextReader = new XmlTextReader((TextReader) new StreamReader(oiSettingsFile))
+        xmlTextReader = new XmlTextReader((Stream) File.OpenRead(oiSettingsFile))
         {
           WhitespaceHandling = WhitespaceHandling.All,
           XmlResolver = null
