@@ -47,6 +47,7 @@ namespace PeldeRel.Migration.Wizard.ChangeServiceUser.Presentation.Password.View
     {
       set
       {
+        Password?.Dispose();
         Password = SecretsInMemoryHelpers.DangerousStringToSecureString(value);
       }
     }
