@@ -386,6 +386,24 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void ArpConsolidation_FindsAnAreaWhoseNameAndIdOnlyJoinLikeAnotherAreasMasterRow()
+        {
+            Execute(@"INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_BEZ, SYSINDEXSTATE, SYSROWID) VALUES (12, 'Nord', 0, 'B2112'), (2, 'Süd', 0, 'B2102')");
+            Execute(@"INSERT INTO N_ARP_ORDNER (ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_BEREICH_LINK, SYSINDEXSTATE, SYSROWID) VALUES (2111, 'Akten', 12, 0, 'O2111')");
+            Execute(@"INSERT INTO N_ARP_REGISTER (ARP_REGISTER_ID, ARP_REGISTER_BEZ, ARP_ORDNER_LINK, SYSINDEXSTATE, SYSROWID) VALUES (2121, 'Belege', 2111, 0, 'R2121')");
+            // Nord1 with id 2 reads Nord12 like the area Nord with id 12 when joined without a separator.
+            Execute(@"INSERT INTO I_KAMMER (XXSYSID, XHDOC, UNIQUE_DOK_ID, DOKU_NR, ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_REGISTER_ID, ARP_REGISTER_BEZ, SYSINDEXSTATE) VALUES
+                (2101, 'A1', 'A1E20177-D3E5-4C6A-9123-2165F73C789D', 2101, 12, 'Nord', 2111, 'Akten', 2121, 'Belege', 0),
+                (2102, 'A2', 'A2E20177-D3E5-4C6A-9123-2165F73C789D', 2102, 2, 'Nord1', 2111, 'Akten', 2121, 'Belege', 0)");
+
+            var issues = Run(new ArpConsolidationEntryPoint(), 2100, out var status);
+
+            Assert.IsFalse(status.HasErrors);
+            Assert.AreEqual(2102, issues.Single().XXSysId);
+            Assert.AreEqual("2", issues[0].Validation.ProposedData["ARP_BEREICH_ID"]);
+        }
+
+        [TestMethod]
         public void BereichToUpperCase_ProposesTheAreaDescriptionWhereTheDocumentsAreaNameDiffersOnlyInCase()
         {
             Execute(@"INSERT INTO N_ARP_BEREICH (ARP_BEREICH_ID, ARP_BEREICH_BEZ, ARP_BEREICH_BEZ_DMS, SYSINDEXSTATE, SYSROWID) VALUES (33, 'STEUERN', 'STEUERN', 0, 'B33')");

@@ -83,16 +83,16 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.Data
                     try
                     {
                         // Builds one text key per row by joining the name, or an empty string when
-                        // NULL, with the id as text, or 0 when NULL. It builds the same key for
+                        // NULL, a | separator and the id as text, or 0 when NULL. It builds the same key for
                         // every active master row and returns a document when its key is not in
-                        // that set. Example: name Nord with id 12 gives Nord12, and a row with
-                        // both values NULL gives 0. Since COALESCE and ISNULL keep every key
+                        // that set. Example: name Nord with id 12 gives Nord|12, and a row with
+                        // both values NULL gives |0. Since COALESCE and ISNULL keep every key
                         // non-NULL, NOT IN works as a plain absence test.
                         string sqlCommand = @"select XHDOC, XXSYSID, UNIQUE_DOK_ID, ARP_BEREICH_BEZ, ARP_BEREICH_ID, ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_REGISTER_ID, ARP_REGISTER_BEZ, DOKU_NR, SYSINDEXSTATE
                                from I_KAMMER
                                where SYSINDEXSTATE < 65000
-                               and (COALESCE (ARP_BEREICH_BEZ, '') + CONVERT (varchar (16), ISNULL (ARP_BEREICH_ID, 0))) not in
-                                   (select (COALESCE (ARP_BEREICH_BEZ, '') + CONVERT (varchar (16), ISNULL (ARP_BEREICH_ID, 0))) from N_ARP_BEREICH where SYSINDEXSTATE < 65000)
+                               and (COALESCE (ARP_BEREICH_BEZ, '') + '|' + CONVERT (varchar (16), ISNULL (ARP_BEREICH_ID, 0))) not in
+                                   (select (COALESCE (ARP_BEREICH_BEZ, '') + '|' + CONVERT (varchar (16), ISNULL (ARP_BEREICH_ID, 0))) from N_ARP_BEREICH where SYSINDEXSTATE < 65000)
                                     and DOKU_NR >= {0} AND DOKU_NR <= {1};";
                         // Binds the query to the transaction the handler holds on the shared
                         // connection, so it reads inside that transaction.
@@ -106,8 +106,8 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.Data
                     catch (Exception ex)
                     {
                         // Any failure is rethrown as the plug-in's exception type, carrying the
-                        // message and the inner exception of the caught one.
-                        throw new DQPlugInException(ex.Message, ex.InnerException);
+                        // message of the caught one and the caught one as inner exception.
+                        throw new DQPlugInException(ex.Message, ex);
                     }
                 }
             }
@@ -130,15 +130,15 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.Data
                         string sqlCommand = @"select XHDOC, XXSYSID, UNIQUE_DOK_ID, ARP_BEREICH_BEZ, ARP_BEREICH_ID, ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_REGISTER_ID, ARP_REGISTER_BEZ, DOKU_NR, SYSINDEXSTATE
                                from I_KAMMER
                                where SYSINDEXSTATE < 65000
-                               and (COALESCE (ARP_ORDNER_BEZ, '') + CONVERT (varchar (16), ISNULL (ARP_ORDNER_ID, 0))) not in
-                                   (select (COALESCE (ARP_ORDNER_BEZ, '') + CONVERT (varchar (16), ISNULL (ARP_ORDNER_ID, 0))) from N_ARP_ORDNER where SYSINDEXSTATE < 65000)
+                               and (COALESCE (ARP_ORDNER_BEZ, '') + '|' + CONVERT (varchar (16), ISNULL (ARP_ORDNER_ID, 0))) not in
+                                   (select (COALESCE (ARP_ORDNER_BEZ, '') + '|' + CONVERT (varchar (16), ISNULL (ARP_ORDNER_ID, 0))) from N_ARP_ORDNER where SYSINDEXSTATE < 65000)
                                     and DOKU_NR >= {0} AND DOKU_NR <= {1};";
                         ctx.Transaction = DataModelConnectionManager.GetConnectionHandler().SqlTransaction;
                         return ctx.ExecuteQuery<Document>(sqlCommand, status.CurrentDocumentPosition + 1, status.CurrentDocumentPosition + status.PackageSize).ToList();
                     }
                     catch (Exception ex)
                     {
-                        throw new DQPlugInException(ex.Message, ex.InnerException);
+                        throw new DQPlugInException(ex.Message, ex);
                     }
                 }
             }
@@ -161,15 +161,15 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.Data
                         string sqlCommand = @"select XHDOC, XXSYSID, UNIQUE_DOK_ID, ARP_BEREICH_BEZ, ARP_BEREICH_ID, ARP_ORDNER_ID, ARP_ORDNER_BEZ, ARP_REGISTER_ID, ARP_REGISTER_BEZ, DOKU_NR, SYSINDEXSTATE
                                from I_KAMMER
                                where SYSINDEXSTATE < 65000
-                               and (COALESCE (ARP_REGISTER_BEZ, '') + CONVERT (varchar (16), ISNULL (ARP_REGISTER_ID, 0))) not in
-                                   (select (COALESCE (ARP_REGISTER_BEZ, '') + CONVERT (varchar (16), ISNULL (ARP_REGISTER_ID, 0))) from N_ARP_REGISTER where SYSINDEXSTATE < 65000)
+                               and (COALESCE (ARP_REGISTER_BEZ, '') + '|' + CONVERT (varchar (16), ISNULL (ARP_REGISTER_ID, 0))) not in
+                                   (select (COALESCE (ARP_REGISTER_BEZ, '') + '|' + CONVERT (varchar (16), ISNULL (ARP_REGISTER_ID, 0))) from N_ARP_REGISTER where SYSINDEXSTATE < 65000)
                                     and DOKU_NR >= {0} AND DOKU_NR <= {1};";
                         ctx.Transaction = DataModelConnectionManager.GetConnectionHandler().SqlTransaction;
                         return ctx.ExecuteQuery<Document>(sqlCommand, status.CurrentDocumentPosition + 1, status.CurrentDocumentPosition + status.PackageSize).ToList();
                     }
                     catch (Exception ex)
                     {
-                        throw new DQPlugInException(ex.Message, ex.InnerException);
+                        throw new DQPlugInException(ex.Message, ex);
                     }
                 }
             }
@@ -244,7 +244,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.Data
                 catch (Exception ex)
                 {
                     DmsRecorder.RecordError(
-                        DataAccessModule.GetAreasFromSharedLayer, ex.Message);
+                        DataAccessModule.GetFoldersFromSharedLayer, ex.Message);
                     throw new DQPlugInException(Properties.Resources.Exc00003, ex);
                 }
             }
@@ -269,7 +269,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.Data
                 catch (Exception ex)
                 {
                     DmsRecorder.RecordError(
-                        DataAccessModule.GetAreasFromSharedLayer, ex.Message);
+                        DataAccessModule.GetRegistersFromSharedLayer, ex.Message);
                     throw new DQPlugInException(Properties.Resources.Exc00004, ex);
                 }
             }
