@@ -2,9 +2,9 @@
  * Maps a row of the I_KAMMER index table for LINQ to SQL. A row holds the document keys plus the
  * area, folder and register names and ids that the checks compare against the master tables. The
  * raw queries in DataAccess materialize rows into it by column name. The attributes mark the six
- * reference properties for the tool's display and grouping. Each column names its private field as
- * Storage, so LINQ to SQL reads and writes that field directly, and the setters run only when code
- * assigns the properties.
+ * reference properties for the tool's display and grouping. Each column except the three nullable ids
+ * names its private field as Storage, so LINQ to SQL reads and writes that field directly, and those
+ * setters run only when code assigns the properties.
  */
 using System.Data.Linq.Mapping;
 using Torderel.PeldeRel.DQTool.PlugIn.Interface.Helper;
@@ -100,7 +100,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.DataModel
         /// Bereich Id
         /// </summary>
         [DqToolPropertyItemAttribute(DisplayName = "BereichId", IsUsedForGroupKey = true)]
-        [Column(Name = "ARP_BEREICH_ID", Storage = "_bereichId", CanBeNull = true)]
+        [Column(Name = "ARP_BEREICH_ID", CanBeNull = true)]
         public int? BereichId
         {
             get { return _bereichId; }
@@ -130,7 +130,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.DataModel
         /// Ordner Id
         /// </summary>
         [DqToolPropertyItemAttribute(DisplayName = "OrdnerId", IsUsedForGroupKey = true)]
-        [Column(Name = "ARP_ORDNER_ID", Storage = "_ordnerId", CanBeNull = true)]
+        [Column(Name = "ARP_ORDNER_ID", CanBeNull = true)]
         public int? OrdnerId
         {
             get { return _ordnerId; }
@@ -159,7 +159,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.DataModel
         /// Register Id
         /// </summary>
         [DqToolPropertyItemAttribute(DisplayName = "RegisterId", IsUsedForGroupKey = true)]
-        [Column(Name = "ARP_REGISTER_ID", Storage = "_registerId", CanBeNull = true)]
+        [Column(Name = "ARP_REGISTER_ID", CanBeNull = true)]
         public int? RegisterId
         {
             get { return _registerId; }
