@@ -140,11 +140,11 @@ namespace Torderel.ZUGFeRD.TestConsole
                 }
 
                 /* Set conditions only before parsing arguments, otherwise they will be overwritten */
-                if (args.Length == 1 || args.Length == 4)
+                if (args.Length == 1 || args.Length == 4 || args.Length == 5)
                 {
                     // Contains compares whole elements, so "/copyfileset" and "/fileset" never
                     // match each other. The switch is looked for only when there is exactly one
-                    // argument or exactly four.
+                    // argument, four or five.
                     if (args.Contains("/copyfileset"))
                     {
                         useDefinitionFile = true;
@@ -152,7 +152,7 @@ namespace Torderel.ZUGFeRD.TestConsole
                     }
                 }
 
-                if (args.Length == 1 || args.Length == 4)
+                if (args.Length == 1 || args.Length == 4 || args.Length == 5)
                 {
                     // Both switch checks run before the parse block below. That block only touches
                     // the count and trace fields, so it cannot reset these two flags.
@@ -177,7 +177,7 @@ namespace Torderel.ZUGFeRD.TestConsole
                         amountOfExcecutions = int.Parse(args[0]);
                         enableInformationTrace = bool.Parse(args[1]);
                         enableShowDetails = bool.Parse(args[2]);
-                        enableCriteriaHistory = bool.Parse(args[3]);
+                        enableCriteriaHistory = args.Length > 3 ? bool.Parse(args[3]) : false;
                     }
                     catch
                     {
