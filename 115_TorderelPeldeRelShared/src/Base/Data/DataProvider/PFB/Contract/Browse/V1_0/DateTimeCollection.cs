@@ -34,7 +34,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
             }
             set
             {
-                this.Items[idx] = value;
+                base[idx] = value;
             }
         }
 

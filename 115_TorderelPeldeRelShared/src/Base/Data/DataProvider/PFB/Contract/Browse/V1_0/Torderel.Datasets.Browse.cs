@@ -32,7 +32,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -111,7 +111,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -190,7 +190,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -269,7 +269,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -348,7 +348,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -427,7 +427,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -506,7 +506,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -585,7 +585,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -664,7 +664,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -743,7 +743,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -822,7 +822,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -901,7 +901,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -980,7 +980,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -1059,7 +1059,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -1138,7 +1138,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -1217,7 +1217,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -1296,7 +1296,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -1375,7 +1375,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -1454,7 +1454,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
@@ -1533,7 +1533,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
 				}
 			set 
 				{
-				this.Items[idx] = value;
+				base[idx] = value;
 			}
 		}
         /// <summary>
