@@ -258,6 +258,10 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data
 				{
 					// wenn wir den Eltern-Container noch durchsuchen, müssen wir selbstverständlich auch den defined Parent eine Stufe höher schieben
 					currentParent = currentParent.Parent;
+					if (currentParent == null)
+					{
+						return;
+					}
 				}
 
 				// nun die Properties des Elternteils holen und mit der Klasse des value Property vergleichen, um ein Element zu finden 
@@ -294,7 +298,11 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data
 							foreach (object o in propInfo.GetCustomAttributes(typeof(XmlArrayItemAttribute), false)) 
 							{
 								// Each XmlArrayItem element name is prepended in turn and forms
-								// the list-item segment.
+								// the list-item segment; one naming another item type is skipped.
+								if ((o as XmlArrayItemAttribute).Type != null && (o as XmlArrayItemAttribute).Type != value.GetType())
+								{
+									continue;
+								}
 								string name = (o as XmlArrayItemAttribute).ElementName;
 								// Sonderbehandlung für Elemente in dieser Liste wenn das konkrete Objekt enthalten ist: [x]
 								if (value is IDataObject && ((IDataObject)value).Parent.GetType() == propInfo.PropertyType) 

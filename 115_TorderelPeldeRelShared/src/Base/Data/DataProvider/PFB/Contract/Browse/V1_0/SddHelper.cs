@@ -344,6 +344,10 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
                 if (curDataObject.GetType().BaseType.GetInterface("IList") != null)
                 {
                     curDataObject = curDataObject.Parent;
+                    if (curDataObject == null)
+                    {
+                        return;
+                    }
                 }
 
                 //Welches "Navigation-Property" verweist auf das aktuelle Objekt
@@ -382,12 +386,17 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider.PFB.Contract.Browse.V1
                                 // KommunikationID) in brackets. The property name is prepended
                                 // after that. For example, property Territories with item name
                                 // Territory and an ID gives Territories.Territory[id] in front of
-                                // the existing chain.
+                                // the existing chain. An attribute naming another item type is
+                                // skipped.
                                 foreach (object attributeItem in
                                     propertyInfo.GetCustomAttributes(typeof(XmlArrayItemAttribute), false))
                                 {
 
                                     XmlArrayItemAttribute xmlChildTypes = attributeItem as XmlArrayItemAttribute;
+                                    if ((xmlChildTypes.Type != null) && (xmlChildTypes.Type != value.GetType()))
+                                    {
+                                        continue;
+                                    }
                                     string childName = xmlChildTypes.ElementName;
 
                                     if ((value is IDataObject) && (((IDataObject)value).Parent.GetType() == propertyInfo.PropertyType))
