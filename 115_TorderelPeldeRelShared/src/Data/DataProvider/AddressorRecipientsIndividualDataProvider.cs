@@ -131,12 +131,17 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                                         }
                                         string name = string.Empty;
                                         // read element content for elements
-                                        xmlReader.ReadStartElement();
-                                        xmlReader.MoveToContent();
+                                        xmlReader.MoveToElement();
+                                        bool isEmptyKategorie = xmlReader.IsEmptyElement;
+                                        if (!isEmptyKategorie)
+                                        {
+                                            xmlReader.ReadStartElement();
+                                            xmlReader.MoveToContent();
+                                        }
                                         // Reads children until the KategorieArt end tag or the end
                                         // of input. If several Bezeichnung elements appear, the
                                         // last one read wins.
-                                        while (xmlReader.NodeType != System.Xml.XmlNodeType.EndElement && xmlReader.NodeType != System.Xml.XmlNodeType.None)
+                                        while (!isEmptyKategorie && xmlReader.NodeType != System.Xml.XmlNodeType.EndElement && xmlReader.NodeType != System.Xml.XmlNodeType.None)
                                         {
                                             if (xmlReader.NodeType == XmlNodeType.Element)
                                             {
