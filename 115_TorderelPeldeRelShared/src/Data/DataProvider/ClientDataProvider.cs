@@ -83,7 +83,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
         /// </summary>
         private const string FilterInClientDms =
             @"<FilterExpression> 
-            <ShowColumns list=""@ID,@Status,Nummer,Name,Straße,PLZ,Ort,SteuerNrBetriebWohnfinanzamt,HauptFax,HauptEmail,KnzUntId,KnzNlId,UStEGLand,UStId,UStEGLandPerson,UStIdPerson,KL_NR,KL,MV,BP,Fibu,Lohn,AB,SE,JA,SB,BB,RB,NA,WP"" />
+            <ShowColumns list=""@ID,@Status,Nummer,Name,Straße,PLZ,Ort,SteuerNrBetriebWohnfinanzamt,HauptFax,HauptEmail,KnzUntId,KnzNlId,KnzSgId,UStEGLand,UStId,UStEGLandPerson,UStIdPerson,KL_NR,KL,MV,BP,Fibu,Lohn,AB,SE,JA,SB,BB,RB,NA,WP"" />
             <InExpression>
                   <Value>
                     <Field name=""@ID""/>
@@ -688,7 +688,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                                         // so the element is recorded here and then skipped.
                                         if (!Guid.TryParse(clientGuidString, out clientGuid))
                                         {
-                                            DmsRecorder.RecordWarning(Reasons.Trace, OpCodes.ClientDataProviderModule.ReadClients, Namespace.TraceCategory, "Invalid ClientGuid found! Check the data for client at SDD! Guid: {0}", clientGuid);
+                                            DmsRecorder.RecordWarning(Reasons.Trace, OpCodes.ClientDataProviderModule.ReadClients, Namespace.TraceCategory, "Invalid ClientGuid found! Check the data for client at SDD! Guid: {0}", clientGuidString);
                                         }
                                     }
 
