@@ -471,13 +471,13 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 
                 if (result == 0)
                 {
-                    DmsRecorder.RecordInformation(Reasons.Information, OpCodes.FieldExchangeModule.GetTextValue, 
+                    DmsRecorder.RecordInformation(Reasons.Information, OpCodes.FieldExchangeModule.DeleteValue, 
                         Namespace.TraceCategory, fieldName);
 
                     return;
                 }
 
-                DmsRecorder.RecordInformation(Reasons.Information, OpCodes.FieldExchangeModule.GetTextValue, 
+                DmsRecorder.RecordInformation(Reasons.Information, OpCodes.FieldExchangeModule.DeleteValue, 
                     Namespace.TraceCategory, "DeleteValue - Value has no value in Db! fieldName: {0}, Result: {1}", fieldName, result);
             }
         }
