@@ -122,7 +122,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
              {
               DmsRecorder.RecordError(
                Reasons.Error,
-               IdGuidMappingModule.AssignGuidMappingforZmsdClients,
+               IdGuidMappingModule.GetGuidIdMappingsforZmsdClients,
                Namespace.TraceCategory,
                exp);
 
