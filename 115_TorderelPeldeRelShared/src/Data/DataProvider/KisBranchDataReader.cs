@@ -254,7 +254,16 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 				return;
 			}
 			fieldExchange = new FieldExchangeDataProvider();
-			fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISNiederlassung");
+			try
+			{
+				fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISNiederlassung");
+			}
+			catch
+			{
+				fieldExchange.Dispose();
+				fieldExchange = null;
+				throw;
+			}
 		}
 
 		private IBranch CreateBranchFromFieldExchange()

@@ -213,7 +213,16 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 				return;
 			}
 			fieldExchange = new FieldExchangeDataProvider();
-			fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISUnternehmen");
+			try
+			{
+				fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISUnternehmen");
+			}
+			catch
+			{
+				fieldExchange.Dispose();
+				fieldExchange = null;
+				throw;
+			}
 		}
 
 		private ICompany CreateCompanyFromFieldExchange()

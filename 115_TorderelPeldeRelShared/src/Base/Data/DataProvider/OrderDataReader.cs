@@ -157,7 +157,15 @@ namespace Torderel.PeldeRel.Shared.Base.Data.DataProvider
         private static FieldExchangeDataProvider Open(OrderType orderType, string[] filters)
         {
             var exchange = new FieldExchangeDataProvider();
-            exchange.ConnectAndLogin(ProgId);
+            try
+            {
+                exchange.ConnectAndLogin(ProgId);
+            }
+            catch
+            {
+                exchange.Dispose();
+                throw;
+            }
             int returnCode = exchange.Mode((int)orderType);
             if (returnCode != 0)
             {
