@@ -52,8 +52,8 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 		}
 
 		/// <summary>
-		/// Open has no catch, so a connect failure leaves the constructor as raised by the
-		/// provider, unlogged and unwrapped.
+		/// Open releases the provider and rethrows, so a connect failure leaves the constructor as
+		/// raised by the provider, unlogged and unwrapped.
 		/// </summary>
 		public KisCostCentreDataReader()
 		{
@@ -256,7 +256,16 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
 				return;
 			}
 			fieldExchange = new FieldExchangeDataProvider();
-			fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISKostenstelle");
+			try
+			{
+				fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISKostenstelle");
+			}
+			catch
+			{
+				fieldExchange.Dispose();
+				fieldExchange = null;
+				throw;
+			}
 		}
 
 		private ICostCentre CreateCostCentreFromFieldExchange()
