@@ -120,9 +120,18 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
             }
             //// connect to field exchange server and login
             fieldExchange = new FieldExchangeDataProvider();
-            // Connects under this fixed name. There is no try block here or in the constructor, so
-            // a failure here propagates out of the constructor.
-            fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISSachgebiet");
+            // Connects under this fixed name. A failure here releases the provider and then
+            // propagates out of the constructor.
+            try
+            {
+                fieldExchange.ConnectAndLogin("TORDEREL.FieldExchange.KISSachgebiet");
+            }
+            catch
+            {
+                fieldExchange.Dispose();
+                fieldExchange = null;
+                throw;
+            }
         }
         /// <summary>
         /// Gets the Count.
