@@ -98,9 +98,9 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
         /// </summary>
         private void CheckKisVersion()
         {
-            // Once a result is stored, later calls skip the check and return at once, whether that
-            // result was true or false.
-            if (!this.checkKisVersion.HasValue)
+            // Once a true result is stored, later calls skip the check and return at once; a false
+            // result lets the check run again.
+            if (this.checkKisVersion != true)
             {
                 using var scope = DmsRecorder.RecordScope(Reasons.Input, OpCodes.OrderDataProviderModule.CheckKisVersion, null, Namespace.TraceCategory, this);
                 try
