@@ -54,6 +54,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                 
                     // Passing true selects index 0 so that FindById in AssignGuid searches as
                     // expected.
+                    try {
                     Open(true);
                 
                     foreach (IClient client in clientList) {
@@ -67,8 +68,9 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                 
                         AssignGuid(client);
                     }
-                    
-                    Close();
+                    } finally {
+                        Close();
+                    }
                 } catch (DmsDataProviderException) {
                     throw;
                 } catch (Exception ex) {
@@ -94,6 +96,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                 try {
                     // Passing false keeps the connection's current index for a plain first-to-next
                     // iteration.
+                    try {
                     Open(false);
                     IGuidIdMapping guidIdMappings = GetFirst();
                     
@@ -108,8 +111,9 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                         }
                         guidIdMappings = GetNext();
                     }
-                
-                    Close();
+                    } finally {
+                        Close();
+                    }
                 
                     // On cancellation any partial results are discarded, so the logged count is
                     // always 0 in this branch.
@@ -288,16 +292,16 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
         }
         
         /// <summary>
-        /// Closing is the same as disposing: the connection is released and the instance is marked
-        /// disposed.
+        /// Closing releases the connection without marking the instance disposed, so it can be
+        /// opened again.
         /// </summary>
         private void Close() {
-            Dispose(true);
+            Dispose(false);
         }
 
         /// <summary>
         /// Releases the connection and sets it to null; the disposed flag is set only when
-        /// disposing is true, which both callers pass.
+        /// disposing is true, which only the public Dispose passes.
         /// </summary>
         private void Dispose(bool disposing) {
             if (! disposed) {
