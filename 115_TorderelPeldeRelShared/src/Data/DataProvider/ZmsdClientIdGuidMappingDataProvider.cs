@@ -133,6 +133,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                 if (retval != DeoDirectAccessError.Okay)
                 {
                     DmsRecorder.RecordError(Reasons.Tracing, Base.Data.DataProvider.OpCodes.IdGuidMappingZmsdClientModule.Open, Base.Data.DataProvider.Namespace.TraceCategory, String.Format("Open-SetDBName: DeoDirectAccessError: {0}", retval));
+                    Close(dacc);
                     throw new DmsDataProviderException("Open-SetDBName not succeed: DeoDirectAccessError: " + retval.ToString());
                 }
                 // These two column names must match the names read in GetClientId and
@@ -141,6 +142,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                 if (retval != DeoDirectAccessError.Okay)
                 {
                     DmsRecorder.RecordError(Reasons.Tracing, Base.Data.DataProvider.OpCodes.IdGuidMappingZmsdClientModule.Open, Base.Data.DataProvider.Namespace.TraceCategory, String.Format("Open-SetStatement: DeoDirectAccessError: {0}", retval));
+                    Close(dacc);
                     throw new DmsDataProviderException("Open-SetStatement not succeed: DeoDirectAccessError: " + retval.ToString());
                 }
 
@@ -148,6 +150,7 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                 if (retval != DeoDirectAccessError.Okay)
                 {
                     DmsRecorder.RecordError(Reasons.Tracing, Base.Data.DataProvider.OpCodes.IdGuidMappingZmsdClientModule.Open, Base.Data.DataProvider.Namespace.TraceCategory, String.Format("Open-Execute: DeoDirectAccessError: {0}", retval));
+                    Close(dacc);
                     throw new DmsDataProviderException("Open-Execute not succeed: DeoDirectAccessError: " + retval.ToString());
                 }
                 return dacc;
