@@ -133,6 +133,29 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The DMS lookups' ACL reads (117) ask the data service for each user's rights: a second user's folders
+        /// do not come from the list read for the first.</summary>
+        [TestMethod]
+        public void DmsAclFolderReadsGiveEachUserTheFoldersOfHisRights() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray2-acl-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>"
+                + "<Record Browsing=\"OrdnerAcl\" ID=\"o1\" Description=\"Steuern\" Link_ID=\"B1\" MultiValsAcl=\"(7)\"/>"
+                + "<Record Browsing=\"OrdnerAcl\" ID=\"o2\" Description=\"Personal\" Link_ID=\"B1\" MultiValsAcl=\"(8)\"/></Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var dms = new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsDataAccess(
+                    new Torderel.Sdd.Data.ClientInterfaces.DataObjectCollectionAccess(),
+                    new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(),
+                    null, new WorkItem());
+
+                Assert.AreEqual("Steuern", string.Join(",", dms.ReadOrdnerAcl("B1", "7").Where(o => o.ID != "").Select(o => o.Description)));
+                Assert.AreEqual("Personal", string.Join(",", dms.ReadOrdnerAcl("B1", "8").Where(o => o.ID != "").Select(o => o.Description)));
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
         /// <summary>The tray start in scan mode asks the app launcher for program 710 with the scan switch and the
         /// enterprise number; a firm number of 0 is left out.</summary>
         [TestMethod]

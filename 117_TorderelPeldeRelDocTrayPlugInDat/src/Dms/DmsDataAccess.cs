@@ -861,21 +861,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
             using (IMethodTrace methodTrace = Tracer.TraceMethod(Level.Function, Namespace.TraceCategory, this, linkID, userIds))
             using (TraceScope traceScope = new TraceScope(CommonComponent.DataModule.ReadDms, "ReadOrdnerAcl"))
             {
-                // Read from cache
-                IList<IOrdner> cachedList =
-                    this.cache.TryGetList<IOrdner>(o => string.IsNullOrEmpty(o.ID) ||
-                                                        string.IsNullOrEmpty(linkID) ||
-                                                        o.Link_ID == linkID);
-                // The predicate keeps entries without an ID, keeps every entry when linkID is
+                // The shared cache does not depend on userIds, so ACL reads always query the
+                // service.
+                // The linkID filter below keeps entries without an ID, keeps every entry when linkID is
                 // empty, and otherwise keeps only folders whose Link_ID equals linkID. For linkID
                 // B7 that is the ID-less entries plus the folders of B7.
-                if (cachedList != null)
-                {
-                    traceScope.Done();
-                    Tracer.SetMethodReturnValue(methodTrace, cachedList);
-                    return cachedList;
-                }
-
                 List<IOrdner> result = new List<IOrdner>
                 {
                     new EmptyOrdner()
@@ -883,7 +873,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
 
                 try
                 {
-                    // On a cache miss the ACL filter is built from userIds with its
+                    // The ACL filter is built from userIds with its
                     // FilterExpression wrapper.
                     string filterExpression = this.GetAclFilterExpression(true, userIds);
 
@@ -907,8 +897,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
                     // filter. Later lookups therefore filter the whole list, not this call's
                     // subset.
                     this.cache.RefreshCache(result);
-                    // Same predicate as the cache lookup, so a hit and a miss select the same
-                    // entries from the same data.
+                    // Keeps ID-less entries and the folders of linkID.
                     var ordnerList = result.Where(o =>
                         string.IsNullOrEmpty(o.ID) ||
                         string.IsNullOrEmpty(linkID) ||
@@ -1023,21 +1012,12 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
                        userIds))
             using (TraceScope traceScope = new TraceScope(CommonComponent.DataModule.ReadDms, "ReadRegisterAcl"))
             {
-                // Read from cache
-                IList<IRegister> cachedList = this.cache.TryGetList<IRegister>(r => string.IsNullOrEmpty(r.ID) ||
-                    ((string.IsNullOrEmpty(bereichLinkId) || r.Bereich_Link_ID == bereichLinkId) &&
-                     (string.IsNullOrEmpty(ordnerLinkId) || r.Ordner_Link_ID == ordnerLinkId)));
-                // The predicate keeps ID-less entries, and otherwise requires both conditions: the
+                // The shared cache does not depend on userIds, so ACL reads always query the
+                // service.
+                // The link filter below keeps ID-less entries, and otherwise requires both conditions: the
                 // area link matches when bereichLinkId is given, and the folder link matches when
                 // ordnerLinkId is given. For bereichLinkId A and no ordnerLinkId, every register
                 // of area A is kept.
-                if (cachedList != null)
-                {
-                    traceScope.Done();
-                    Tracer.SetMethodReturnValue(methodTrace, cachedList);
-                    return cachedList;
-                }
-
                 List<IRegister> result = new List<IRegister>
                 {
                     new EmptyRegister()
@@ -1045,7 +1025,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
 
                 try
                 {
-                    // The ACL filter is built only on a cache miss and covers the userIds plus the
+                    // The ACL filter covers the userIds plus the
                     // always-present 0.
                     var filterExpresssion = this.GetAclFilterExpression(true, userIds);
 
@@ -1068,7 +1048,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
                     // The unfiltered list goes into the cache, so later calls with other area or
                     // folder links can be answered by filtering it.
                     this.cache.RefreshCache(result);
-                    // Same predicate as the cache lookup. With both links empty, every register is
+                    // Area and folder link filter. With both links empty, every register is
                     // returned.
                     var registerList = result.Where(r =>
                             string.IsNullOrEmpty(r.ID) ||
@@ -1716,9 +1696,9 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
                     // false gives the bare OR group, because it is nested inside the AND template
                     // and must not carry its own FilterExpression.
                     var aclFilter = this.GetAclFilterExpression(false, userIds);
-                    // The bare comparison on @ReferenceNumber; referenceNumber is inserted as-is
-                    // into the value attribute.
-                    var filterExpresssion = string.Format(FILTER_EXPRESSION_AKTENZEICHEN_BY_ID, referenceNumber);
+                    // The bare comparison on @ReferenceNumber; referenceNumber is XML-escaped
+                    // and inserted into the value attribute.
+                    var filterExpresssion = string.Format(FILTER_EXPRESSION_AKTENZEICHEN_BY_ID, SecurityElement.Escape(referenceNumber));
                     // Example: referenceNumber AZ-1 and userIds 7 give FilterExpression
                     // AND(ReferenceNumber = AZ-1, AND(OR(MultiValsAcl LIKE %(7)%, MultiValsAcl
                     // LIKE %(0)%))).
@@ -3612,6 +3592,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
                 // dialog.
                 if (!(outerWorkItemManager.GetWorkItem(tempUIWorkItem, typeof(Torderel.Framework.MicroParts.ItemExplorer.IItemExplorerWorkItem)) is Torderel.Framework.MicroParts.ItemExplorer.IItemExplorerWorkItem))
                 {
+                    tempUIWorkItem.Terminate();
                     traceScope.Done();
                     Tracer.SetMethodReturnValue(methodTrace, userRedutionList);
                     return userRedutionList;
@@ -3698,10 +3679,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Dms
                         }
                     }
 
-                    // Ends the temporary work item that owns the workspace and smart part, after
-                    // the selection has been collected.
-                    tempUIWorkItem.Terminate();
                 }
+
+                // Ends the temporary work item that owns the workspace and smart part, after
+                // the selection has been collected.
+                tempUIWorkItem.Terminate();
 
                 traceScope.Done();
                 Tracer.SetMethodReturnValue(methodTrace, userRedutionList);
