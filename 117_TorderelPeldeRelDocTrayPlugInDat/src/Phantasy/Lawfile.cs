@@ -69,7 +69,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Phantasy
                             + year + "/"
                             + workplace.Substring(workplace.Length - 3, 3)
                             + ":"
-                            + this.LocationNumber.ToString(CultureInfo.InvariantCulture).Substring(this.LocationNumber.ToString(CultureInfo.InvariantCulture).Length - 2, 2);
+                            + this.LocationNumber.ToString("00", CultureInfo.InvariantCulture).Substring(this.LocationNumber.ToString("00", CultureInfo.InvariantCulture).Length - 2, 2);
                     }
 
                     method.SetReturnValue(this.formattedRegisterNumber);
