@@ -156,6 +156,19 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>A case file (117) whose answer holds an empty assignment is read, and its number shows a location
+        /// below 10 with two digits.</summary>
+        [TestMethod]
+        [Timeout(60000)]
+        public void CaseFileWithAnEmptyAssignmentIsReadAndShowsItsOneDigitLocation() {
+            var handler = new Mock<Torderel.Sdd.Data.ClientInterfaces.IRequestHandler>();
+            handler.Setup(h => h.Execute(It.IsAny<Torderel.Sdd.Data.ClientInterfaces.Request>())).Returns(new Torderel.Sdd.Data.ClientInterfaces.XmlResponse(
+                System.Xml.Linq.XDocument.Parse("<Response><Akte><RegisterNr>124000123</RegisterNr><StandortO>5</StandortO></Akte><AktenAuftraege><AktenAuftrag/></AktenAuftraege></Response>")));
+            var phantasy = new Torderel.PeldeRel.DocTrayPlugIn.Data.Phantasy.PhantasyDataAccess(new WorkItem(), handler.Object, new Torderel.Sdd.Data.ClientInterfaces.RequestHelper());
+
+            Assert.AreEqual("000123-2024/000:05", phantasy.ReadLawFile(Guid.NewGuid()).FormattedRegisterNumber);
+        }
+
         /// <summary>The tray start in scan mode asks the app launcher for program 710 with the scan switch and the
         /// enterprise number; a firm number of 0 is left out.</summary>
         [TestMethod]

@@ -254,6 +254,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Phantasy
                                                     lawfile.LawFileAssignments.Add((IComfortAssignment)assignment);
                                                 }
                                             }
+                                            else
+                                            {
+                                                reader.Skip();
+                                            }
 
                                             reader.MoveToContent();
                                         }
