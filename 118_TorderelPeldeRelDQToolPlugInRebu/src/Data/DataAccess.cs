@@ -53,7 +53,7 @@ namespace Torderel.PeldeRel.DQTool.PlugIn.RebuildAuftragAjNr.Data
                     {
                         // Failures leave as DQPlugInException, which ValidationStrategy.Execute
                         // records and rethrows without wrapping again.
-                        throw new DQPlugInException(ex.Message, ex.InnerException);
+                        throw new DQPlugInException(ex.Message, ex);
                     }
                 }
             }
