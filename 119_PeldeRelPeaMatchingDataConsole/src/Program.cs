@@ -20,6 +20,7 @@ using PeldeRel.Recognition.ServiceContracts.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -157,10 +158,10 @@ namespace PeldeRel.Pea.MatchingData.Console
 
         public void LockMatchingDataSync()
         {
-            // Example: machine PC1 and user alice give PC1|alice|<local time>; the time is
-            // formatted with the current culture and read back by DateTime.TryParse in
+            // Example: machine PC1 and user alice give PC1|alice|<UTC time>; the time is
+            // formatted in the culture-independent round-trip format and read back in
             // MatchingDataSyncIsRunning.
-            string lockEntry = $"{Environment.MachineName}|{Environment.UserName}|{DateTime.Now}";
+            string lockEntry = $"{Environment.MachineName}|{Environment.UserName}|{DateTime.UtcNow.ToString("o", CultureInfo.InvariantCulture)}";
             this.DiagnosticService.SetConfigDictionaryValue(ConfigDictionaryKey.FocusMatickLockTimestamp, lockEntry);
         }
 
@@ -231,7 +232,7 @@ namespace PeldeRel.Pea.MatchingData.Console
         /// </summary>
         private bool MatchingDataSyncIsRunning()
         {
-            string lockEntry = this.DiagnosticService.GetConfigDictionaryValue(ConfigDictionaryKey.FocusMatickLockTimestamp);
+            string lockEntry = this.DiagnosticService?.GetConfigDictionaryValue(ConfigDictionaryKey.FocusMatickLockTimestamp);
             if (string.IsNullOrEmpty(lockEntry))
             {
                 return false;
@@ -246,7 +247,8 @@ namespace PeldeRel.Pea.MatchingData.Console
             }
 
             // Wenn zeitstempel nicht valide ist, keine Befüllung der Tabelle zur Vermeidung von blockaden in ordnung 1 und 2.
-            if (!DateTime.TryParse(lockEntryValues[LockFieldTimeStamp], out DateTime configDictionaryDate))
+            if (!DateTime.TryParseExact(lockEntryValues[LockFieldTimeStamp], "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out DateTime configDictionaryDate)
+                && !DateTime.TryParse(lockEntryValues[LockFieldTimeStamp], out configDictionaryDate))
             {
                 Tracer.Error("PeldeRel.MatchingData.Console", "Lock-Entry TimeStamp was invalid, keep existing Lock on PEA-DB.");
                 return true;
@@ -254,7 +256,7 @@ namespace PeldeRel.Pea.MatchingData.Console
 
             // Example: with entry PC1|alice|10:00, user bob is blocked at 10:30 but not at 11:05;
             // alice is never blocked by it, on any machine.
-            if (lockEntryValues[LockFieldUsername] != Environment.UserName && configDictionaryDate.AddHours(1) > DateTime.Now)
+            if (lockEntryValues[LockFieldUsername] != Environment.UserName && configDictionaryDate.ToUniversalTime().AddHours(1) > DateTime.UtcNow)
             {
                 return true;
             }
