@@ -91,6 +91,8 @@ namespace PeldeRel.Migration.CheckDmsMigrationResult.Presentation
             if (CheckMigrationRevisionsReport != null)
             {
                 _labelDocumentsWithMissingRevisionsValue.Text = CheckMigrationRevisionsReport.MissingRevisionsList.Count.ToString(CultureInfo.CurrentCulture);                
+                _labelDocumentsWithMissingRevisionsText.Visible = true;
+                _labelDocumentsWithMissingRevisionsValue.Visible = true;
             }
             else
             {
