@@ -360,7 +360,7 @@ namespace PeldeRel.Fred.ClientBase.Business
 
             // The configured filter is applied as a case-insensitive regex over the whole
             // first-page text; a match anywhere in it makes the result true.
-            return Regex.IsMatch(firstPageDocument.Pages[0].Text, InvoiceFilter, RegexOptions.IgnoreCase);
+            return InvoiceFilter != null && Regex.IsMatch(firstPageDocument.Pages[0].Text, InvoiceFilter, RegexOptions.IgnoreCase);
           }
         }
       }
@@ -922,9 +922,19 @@ namespace PeldeRel.Fred.ClientBase.Business
 
         var ocrDocument = OcrEngineFactory.GetOcrDocumentFromXml(xmlFulltextList.First());
 
+        if (ocrDocument == null)
+        {
+          return null;
+        }
+
         for (int i = 1; i < xmlFulltextList.Count(); i++)
         {
-          ocrDocument.AddDocument(OcrEngineFactory.GetOcrDocumentFromXml(xmlFulltextList.ElementAt(i)));
+          var nextDocument = OcrEngineFactory.GetOcrDocumentFromXml(xmlFulltextList.ElementAt(i));
+
+          if (nextDocument != null)
+          {
+            ocrDocument.AddDocument(nextDocument);
+          }
         }
 
         return ocrDocument;
