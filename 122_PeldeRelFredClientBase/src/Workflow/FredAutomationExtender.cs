@@ -1126,7 +1126,7 @@ namespace PeldeRel.Fred.ClientBase.Workflow
 
         /// <summary>
         /// Handles imports in two background tasks started with Task.Factory.StartNew; neither is
-        /// awaited and neither waits for the other, so their relative order is not fixed.
+        /// awaited, and the analysis task starts only after the initial-state task has finished.
         /// </summary>
         private void ProcessTrayDocumentsAfterImport(IList<ITrayDocument> trayDocuments)
         {
@@ -1141,7 +1141,7 @@ namespace PeldeRel.Fred.ClientBase.Workflow
                     return;
                 }
 
-                Task.Factory.StartNew(action => SetInitialStateOfDocuments(trayDocuments), null);
+                var initialStateTask = Task.Factory.StartNew(action => SetInitialStateOfDocuments(trayDocuments), null);
 
                 // The switch is read when the import is handled: initial states are written even
                 // while inactive, but no analysis request is sent.
@@ -1151,7 +1151,7 @@ namespace PeldeRel.Fred.ClientBase.Workflow
                     return;
                 }
 
-                Task.Factory.StartNew(action => AnalyseTrayDocuments(trayDocuments), null);
+                initialStateTask.ContinueWith(task => AnalyseTrayDocuments(trayDocuments));
             }
         }
 
@@ -1843,7 +1843,7 @@ namespace PeldeRel.Fred.ClientBase.Workflow
                                 // If not every member is in Error, for example one Error among
                                 // three members, the contents differ and each member row gets its
                                 // own state below.
-                                isContainerAnalyserDataSetFromDocuments = !(detailedStates.Count(x => x.State == DocumentState.Error) ==
+                                isContainerAnalyserDataSetFromDocuments = !(detailedStates.Count(x => x != null && x.State == DocumentState.Error) ==
                                                                     detailedStates.Count);
                                 analysable = true;
                             }
