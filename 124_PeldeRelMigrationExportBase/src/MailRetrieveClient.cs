@@ -115,8 +115,8 @@ namespace PeldeRel.Migration.ExportBase
 				throw new ArgumentException(message: "Parameter address can not be null!");
 			}
 
-			// A new ChannelFactory is built on each call, so every probe and the final client get
-			// their own channel.
+			// A new ChannelFactory is built on each call, so the cached client gets its own
+			// channel.
 			ChannelFactory<IRetrieve> channelFactory = new ChannelFactory<IRetrieve>(binding: CreateBinding(), remoteAddress: address);
 
 			return channelFactory.CreateChannel();
@@ -173,7 +173,8 @@ namespace PeldeRel.Migration.ExportBase
 			// The probe calls RetrieveEmail with the document GUID "X". A FaultException means the
 			// service was reached, accepted the call and rejected the request, which counts as
 			// accessible.
-			IRetrieve client = CreateRetrieveClient(address: address);
+			ChannelFactory<IRetrieve> channelFactory = new ChannelFactory<IRetrieve>(binding: CreateBinding(), remoteAddress: address);
+			IRetrieve client = channelFactory.CreateChannel();
 			try
 			{
 				client.RetrieveEmail(DocGuid: "X", convertToEML: false, path: "", docVersion: 0);
@@ -185,6 +186,10 @@ namespace PeldeRel.Migration.ExportBase
 			catch (Exception)
 			{
 				//We don't really care about the exception, since we never expect the call not to fail
+			}
+			finally
+			{
+				channelFactory.Abort();
 			}
 			// Communication or security errors, and a call that succeeds without a fault, all end
 			// here as not accessible.
@@ -239,6 +244,7 @@ namespace PeldeRel.Migration.ExportBase
 		{
 			// Clearing both fields makes the next retrieval call run discovery again.
 			this._serviceChecked = false;
+			(this._retrieveService as ICommunicationObject)?.Abort();
 			this._retrieveService = null;
 		}
 
