@@ -25,17 +25,16 @@ namespace PeldeRel.Migration.ExportBase
 		{
 			StringBuilder sb = new StringBuilder(capacity: 512);
 			string iniPath = Path.Combine(path1: Environment.GetFolderPath(folder: Environment.SpecialFolder.CommonApplicationData), path2: @"PELDEREL\Program.ini");
-			// On a missing key the API copies defaultValue into the buffer, so with a non-empty
-			// default this first lookup already returns that default and the user file is never
-			// read.
-			long length = NativeMethods.GetPrivateProfileString(lpAppName: section, lpKeyName: key, lpDefault: defaultValue, lpReturnedString: sb, nSize: 512, lpFileName: iniPath);
+			// On a missing key the API copies the given default into the buffer, so this first
+			// lookup uses an empty default and leaves the user file to be read next.
+			long length = NativeMethods.GetPrivateProfileString(lpAppName: section, lpKeyName: key, lpDefault: string.Empty, lpReturnedString: sb, nSize: 512, lpFileName: iniPath);
 			if (sb.Length != 0 && length == sb.Length)
 			{
 				return sb.ToString();
 			}
 
-			// Reached when the common file gave nothing, for example a missing key with an empty
-			// default; the second call overwrites sb.
+			// Reached when the common file gave nothing, for example a missing key; the second
+			// call overwrites sb.
 			iniPath = Path.Combine(path1: Environment.GetFolderPath(folder: Environment.SpecialFolder.ApplicationData), path2: @"PELDEREL\INIS\SYS1.ini");
 			long userLength = NativeMethods.GetPrivateProfileString(lpAppName: section, lpKeyName: key, lpDefault: defaultValue, lpReturnedString: sb, nSize: 512, lpFileName: iniPath);
 			return sb.Length == 0 || userLength != sb.Length ? defaultValue : sb.ToString();
