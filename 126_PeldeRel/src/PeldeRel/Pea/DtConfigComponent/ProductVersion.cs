@@ -141,7 +141,7 @@ namespace PeldeRel.Pea.DtConfigComponent
 
     public override int GetHashCode()
     {
-      return Major ^ Minor ^ Build ^ Pilot.GetHashCode();
+      return Major ^ Minor ^ Build ^ StringComparer.OrdinalIgnoreCase.GetHashCode(Pilot);
     }
 
     #endregion Equals
