@@ -231,7 +231,12 @@ namespace PeldeRel.Pea.DtConfigComponent
       // Versionsfile im ConfigPath suchen
       try
       {
-        file = Path.Combine(GetConfigPath(componentId), file);
+        var configPath = GetConfigPath(componentId);
+        if (string.IsNullOrEmpty(configPath))
+        {
+          throw new DirectoryNotFoundException(string.Format("Config path for componentid '{0}' could not be determined.", componentId));
+        }
+        file = Path.Combine(configPath, file);
         // TryParse writes straight into the cache field. A read failure, such as a missing file,
         // throws ComponentApplicationException naming the file. The cache ignores componentId, so
         // once it is set every caller gets the same value.
