@@ -159,6 +159,9 @@ namespace Torderel.DocumentViewer.Controls
             // unchanged.
             if (AddModeActive && _selectedDocumentPart.ReadOnly == false)
             {
+                AssociatedObject.MouseLeftButtonUp -= AssociatedObject_PreviewMouseLeftButtonUp;
+                AssociatedObject.MouseLeftButtonDown -= AssociatedObject_PreviewMouseLeftButtonDown;
+                AssociatedObject.MouseMove -= AssociatedObject_PreviewMouseMove;
                 AssociatedObject.MouseLeftButtonUp += AssociatedObject_PreviewMouseLeftButtonUp;
                 AssociatedObject.MouseLeftButtonDown += AssociatedObject_PreviewMouseLeftButtonDown;
                 AssociatedObject.MouseMove += AssociatedObject_PreviewMouseMove;
@@ -407,6 +410,7 @@ namespace Torderel.DocumentViewer.Controls
                 // returning here adds nothing and leaves add mode on.
                 if (!AddAnnotationBehaviorBase.ValidateAnnotation(haftnotiz, pageIndex))
                 {
+                    AdornerLayer.GetAdornerLayer(AssociatedObject)?.Remove(_selectionRectangleAdorner);
                     return;
                 }
 

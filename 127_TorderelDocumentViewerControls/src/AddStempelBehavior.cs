@@ -144,6 +144,9 @@ namespace Torderel.DocumentViewer.Controls
                     stempelAnnotationTemplates = DocumentViewer.StempelAnnotationTemplates.ToList();
                 }
                 _selectedTemplate = stempelAnnotationTemplates?.FirstOrDefault(x => x.IsSelected);
+                AssociatedObject.MouseLeftButtonUp -= AssociatedObject_PreviewMouseLeftButtonUp;
+                AssociatedObject.MouseLeftButtonDown -= AssociatedObject_PreviewMouseLeftButtonDown;
+                AssociatedObject.MouseMove -= AssociatedObject_PreviewMouseMove;
                 AssociatedObject.MouseLeftButtonUp += AssociatedObject_PreviewMouseLeftButtonUp;
                 AssociatedObject.MouseLeftButtonDown += AssociatedObject_PreviewMouseLeftButtonDown;
                 AssociatedObject.MouseMove += AssociatedObject_PreviewMouseMove;
@@ -465,6 +468,7 @@ namespace Torderel.DocumentViewer.Controls
                 // When validation fails nothing is added and add mode stays on.
                 if (!AddAnnotationBehaviorBase.ValidateAnnotation(annotation, annotationDisplayPage))
                 {
+                    AdornerLayer.GetAdornerLayer(AssociatedObject)?.Remove(_selectionRectangleAdorner);
                     return;
                 }
 

@@ -473,6 +473,7 @@ namespace Torderel.DocumentViewer.Controls
                 // A marker that fails validation is dropped and nothing is added to the part.
                 if (!AddAnnotationBehaviorBase.ValidateAnnotation(newTextmarker, pageIndex))
                 {
+                    AdornerLayer.GetAdornerLayer(AssociatedObject)?.Remove(_selectionRectangleAdorner);
                     return;
                 }
 
