@@ -201,6 +201,7 @@ namespace Torderel.DocumentViewer.Controls
                 if (_selectionRectangleAdorner != null)
                 {
                     AdornerLayer.GetAdornerLayer(AssociatedObject)?.Remove(_selectionRectangleAdorner);
+                    _selectionRectangleAdorner = null;
                 }
             }
         }

@@ -192,6 +192,7 @@ namespace Torderel.DocumentViewer.Controls
                 {
                     var adornerLayer = AdornerLayer.GetAdornerLayer(AssociatedObject);
                     adornerLayer?.Remove(_selectionRectangleAdorner);
+                    _selectionRectangleAdorner = null;
                 }
             }
         }

@@ -176,6 +176,9 @@ namespace Torderel.DocumentViewer.Controls
                 // A null template source leaves the template null through the null-conditional
                 // call.
                 _selectedTemplate = textmarkerTemplates?.FirstOrDefault(x => x.IsSelected);
+                AssociatedObject.MouseLeftButtonUp -= AssociatedObject_PreviewMouseLeftButtonUp;
+                AssociatedObject.MouseLeftButtonDown -= AssociatedObject_PreviewMouseLeftButtonDown;
+                AssociatedObject.MouseMove -= AssociatedObject_PreviewMouseMove;
                 AssociatedObject.MouseLeftButtonUp += AssociatedObject_PreviewMouseLeftButtonUp;
                 AssociatedObject.MouseLeftButtonDown += AssociatedObject_PreviewMouseLeftButtonDown;
                 AssociatedObject.MouseMove += AssociatedObject_PreviewMouseMove;
@@ -498,6 +501,7 @@ namespace Torderel.DocumentViewer.Controls
                 {
                     var layer = AdornerLayer.GetAdornerLayer(AssociatedObject);
                     layer?.Remove(_selectionRectangleAdorner);
+                    _selectionRectangleAdorner = null;
                 }
             }
         }
