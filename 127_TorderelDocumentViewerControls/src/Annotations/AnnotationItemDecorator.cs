@@ -7,6 +7,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using System.Windows.Media;
 using Torderel.DocumentViewer.Controls.Annotations.Adorners;
 
 namespace Torderel.DocumentViewer.Controls.Annotations
@@ -76,7 +77,7 @@ namespace Torderel.DocumentViewer.Controls.Annotations
             if (_adorner == null)
                 return;
 
-            AdornerLayer? adornerLayer = AdornerLayer.GetAdornerLayer(this);
+            AdornerLayer? adornerLayer = VisualTreeHelper.GetParent(_adorner) as AdornerLayer;
             
             adornerLayer?.Remove(_adorner);
             // Clearing the field makes the next show build the adorner again on whatever layer the

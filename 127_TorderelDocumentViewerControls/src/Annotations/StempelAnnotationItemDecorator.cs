@@ -7,6 +7,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using System.Windows.Media;
 using Torderel.DocumentViewer.Controls.Annotations.Adorners;
 
 namespace Torderel.DocumentViewer.Controls.Annotations
@@ -78,7 +79,7 @@ namespace Torderel.DocumentViewer.Controls.Annotations
             if (_adorner == null)
                 return;
 
-            AdornerLayer? adornerLayer = AdornerLayer.GetAdornerLayer(this);
+            AdornerLayer? adornerLayer = VisualTreeHelper.GetParent(_adorner) as AdornerLayer;
             
             adornerLayer?.Remove(_adorner);
             // Nulling the field lets a later show or Loaded create a new adorner on the current
