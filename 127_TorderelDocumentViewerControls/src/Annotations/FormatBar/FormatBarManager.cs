@@ -11,6 +11,7 @@ using Torderel.DocumentViewer.Contracts.Interfaces;
 using Torderel.DocumentViewer.Controls.Annotations;
 using Torderel.DocumentViewer.Controls.Utils;
 using System;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -30,6 +31,8 @@ public class FormatBarManager : DependencyObject
                                             typeof(RichTextBox),
                                             new PropertyMetadata(OnFormatBarPropertyChanged));
 
+    private static readonly ConditionalWeakTable<BindableRichTextBox, FormatBarManager> _managers = new();
+
     private BindableRichTextBox _richTextBox;
     private FormatBarAdorner _adorner;
     private Torderel.DocumentViewer.Controls.Annotations.FormatBar.FormatBar _formatBar;
@@ -47,8 +50,26 @@ public class FormatBarManager : DependencyObject
             throw new Exception("A FormatBar can only applied to a RichTextBox.");
         }
 
+        if (_managers.TryGetValue(richTextBox, out var oldManager))
+        {
+            oldManager.DetachFromRichTextBox();
+            _managers.Remove(richTextBox);
+        }
+
+        var formatBar = e.NewValue as Torderel.DocumentViewer.Controls.Annotations.FormatBar.FormatBar;
+        if (formatBar == null)
+            return;
+
         var manager = new FormatBarManager();
-        manager.AttachFormatBarToRichTextBox(richTextBox, e.NewValue as Torderel.DocumentViewer.Controls.Annotations.FormatBar.FormatBar);
+        manager.AttachFormatBarToRichTextBox(richTextBox, formatBar);
+        _managers.Add(richTextBox, manager);
+    }
+
+    private void DetachFromRichTextBox()
+    {
+        HideAdorner();
+        _richTextBox.RemoveHandler(Mouse.MouseUpEvent, new MouseButtonEventHandler(RichTextBox_MouseButtonUp));
+        _richTextBox.KeyUp -= _richTextBox_KeyUp;
     }
 
     public static void SetFormatBar(DependencyObject element, Annotations.FormatBar.FormatBar value)
