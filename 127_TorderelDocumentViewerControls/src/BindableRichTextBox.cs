@@ -88,19 +88,25 @@ public class BindableRichTextBox : RichTextBox
     {
         if (_preventDocumentUpdate) return;
         _preventTextUpdate = true;
-        SetText(Document, Text);
-        // The tooltip gets the trimmed plain text only when the data context is a StempelControl
-        // and the document has text.
-        var dataContext = DataContext as StempelControl;
-        if (dataContext is not null)
+        try
         {
-            var textRange = new TextRange(Document.ContentStart, Document.ContentEnd);
-            if (!string.IsNullOrEmpty(textRange.Text))
+            SetText(Document, Text);
+            // The tooltip gets the trimmed plain text only when the data context is a StempelControl
+            // and the document has text.
+            var dataContext = DataContext as StempelControl;
+            if (dataContext is not null)
             {
-                ToolTipText = textRange.Text.Trim();
+                var textRange = new TextRange(Document.ContentStart, Document.ContentEnd);
+                if (!string.IsNullOrEmpty(textRange.Text))
+                {
+                    ToolTipText = textRange.Text.Trim();
+                }
             }
         }
-        _preventTextUpdate = false;
+        finally
+        {
+            _preventTextUpdate = false;
+        }
         CheckIfTextIsEmpty();
     }
 
@@ -163,17 +169,17 @@ public class BindableRichTextBox : RichTextBox
 
     private static void CheckIfPastingContainsBitmap(object sender, DataObjectPastingEventArgs e)
     {
-        // Checks the system clipboard rather than the pasted data object. An image or a file drop
+        // Checks the pasted or dropped data object. An image or a file drop
         // cancels the paste outright.
-        if (Clipboard.ContainsImage() || Clipboard.ContainsFileDropList())
+        if (e.DataObject.GetDataPresent(DataFormats.Bitmap) || e.DataObject.GetDataPresent(DataFormats.FileDrop))
         {
             e.CancelCommand();
             return;
         }
 
-        if (Clipboard.ContainsData(DataFormats.Rtf))
+        if (e.DataObject.GetDataPresent(DataFormats.Rtf))
         {
-            var clipboard = ClipboardWrapper.GetData(DataFormats.Rtf) as string;
+            var clipboard = e.DataObject.GetData(DataFormats.Rtf) as string;
             if (clipboard is null) return;
             // \pict and \object are the RTF control words for embedded pictures and objects, so
             // RTF that contains them is refused as well.
