@@ -7,6 +7,7 @@
   * Attaching inserts the current Items and detaching removes them.
   */
  using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Windows;
@@ -22,6 +23,11 @@ namespace Torderel.DocumentViewer.Controls
         /// reversed order.
         /// </summary>
         private const int BeforeFirstItem = 0;
+
+        /// <summary>
+        /// Elements this behavior has inserted into the menu and not yet removed.
+        /// </summary>
+        private readonly List<object> shownItems = new List<object>();
 
         public static readonly DependencyProperty ItemsProperty =
             DependencyProperty.Register("Items", typeof(ObservableCollection<UIElement>), typeof(ContextMenuPrependItemsInReverseBehavior), new PropertyMetadata(null, ItemsPropertyChangedCallback));
@@ -54,6 +60,12 @@ namespace Torderel.DocumentViewer.Controls
 
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs notifyCollectionChangedEventArgs)
         {
+            if (notifyCollectionChangedEventArgs.Action == NotifyCollectionChangedAction.Reset)
+            {
+                RemoveItems(new List<object>(shownItems));
+                PrependItems(Items, BeforeFirstItem);
+                return;
+            }
             // Items are removed from the menu by reference, which covers both Remove and Replace
             // notifications.
             RemoveItems(notifyCollectionChangedEventArgs.OldItems);
@@ -82,6 +94,7 @@ namespace Torderel.DocumentViewer.Controls
             foreach (var item in items)
             {
                 AssociatedObject.Items.Remove(item);
+                shownItems.Remove(item);
             }
         }
 
@@ -94,6 +107,7 @@ namespace Torderel.DocumentViewer.Controls
                 // Every element goes to the same index, so each one lands above the one inserted
                 // before it.
                 AssociatedObject.Items.Insert(startingIndex, item);
+                shownItems.Add(item);
             }
         }
 
