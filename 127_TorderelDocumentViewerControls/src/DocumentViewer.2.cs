@@ -264,8 +264,8 @@ namespace Torderel.DocumentViewer.Controls
         }
 
         /// <summary>
-        /// Enabling stamp mode switches off image selection, note add mode and textmarker mode;
-        /// disabling it changes nothing else.
+        /// Enabling stamp mode switches off image selection, full-text selection, note add mode and
+        /// textmarker mode; disabling it changes nothing else.
         /// </summary>
         private void IsStempelAddModeEnabledPropertyChangedCallback(bool newValue)
         {
@@ -274,6 +274,7 @@ namespace Torderel.DocumentViewer.Controls
                 return;
             }
             IsInImageSelectionMode = false;
+            IsInFullTextSelectionMode = false;
             IsAnnotationAddModeEnabled = false;
             IsTextmarkerAddModeEnabled = false;
        }
@@ -706,13 +707,14 @@ namespace Torderel.DocumentViewer.Controls
         /// <param name="e"> The details of the event. </param>
         private void OnDocumentsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Only Add, Remove and Replace refresh DocumentCount and recheck next and previous
-            // navigation; Move and Reset notifications fall through without any update here.
+            // Only Add, Remove, Replace and Reset refresh DocumentCount and recheck next and previous
+            // navigation; Move notifications fall through without any update here.
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add:
                 case NotifyCollectionChangedAction.Remove:
                 case NotifyCollectionChangedAction.Replace:
+                case NotifyCollectionChangedAction.Reset:
                     // Update count provider
                     DocumentCount = Documents.Count;
                     CanMoveToNextDocument();
