@@ -644,11 +644,10 @@ namespace Torderel.DocumentViewer.Controls
       if (TabPlacementChanged != null)
       {
         TabPlacementChanged(this, new TabPlacementChangedEventArgs("SearchTab", oldValue, newValue));
-        // The text and buttons are repositioned only when TabPlacementChanged has subscribers,
-        // because the call sits inside the null check; it is passed a null sender and null
-        // arguments.
-        SwitchPositionSearchTextAndButtonsOnSizeChanged(null, null);
       }
+      // The text and buttons are repositioned on every change; the call is passed a null sender
+      // and null arguments.
+      SwitchPositionSearchTextAndButtonsOnSizeChanged(null, null);
     }
 
     private static void OnSearchTabPlacementChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs eventArgs)
