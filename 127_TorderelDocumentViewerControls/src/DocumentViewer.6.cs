@@ -283,7 +283,7 @@ namespace Torderel.DocumentViewer.Controls
             {
                 // If the search tab is the selected one, the selection is cleared with index -1
                 // before the tab is collapsed, so a collapsed tab does not stay selected.
-                if (_searchTabItem.Parent is TabControl tabControl && tabControl.SelectedItem.Equals(_searchTabItem))
+                if (_searchTabItem.Parent is TabControl tabControl && Equals(tabControl.SelectedItem, _searchTabItem))
                 {
                     tabControl.SelectedIndex = -1;
                 }
