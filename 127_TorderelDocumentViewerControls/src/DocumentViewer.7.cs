@@ -61,7 +61,7 @@ namespace Torderel.DocumentViewer.Controls
 			    ActiveDocument == null || 
 			    ActiveDocument.DocumentParts == null)
 			{
-				_moveToPreviousPageButton.IsEnabled = ActiveDocument != null && ActiveDocument.DocumentParts != null && ActiveDocument
+				_moveToNextPageButton.IsEnabled = ActiveDocument != null && ActiveDocument.DocumentParts != null && ActiveDocument
 				                                          .DocumentParts.SelectMany(documentPart => documentPart.Pages).Count() > 0;
 			}
 			else
@@ -416,22 +416,24 @@ namespace Torderel.DocumentViewer.Controls
 
 			try
 			{
-				var inStream = documentPart.GetDocumentPartStream();
-
-				// An existing target file is deleted first, so OpenFile starts from an empty file.
-				if (File.Exists(saveFileDialog.FileName))
+				using (var inStream = documentPart.GetDocumentPartStream())
 				{
-					File.Delete(saveFileDialog.FileName);
-				}
+					// An existing target file is deleted first, so OpenFile starts from an empty file.
+					if (File.Exists(saveFileDialog.FileName))
+					{
+						File.Delete(saveFileDialog.FileName);
+					}
 
-				var outStream = saveFileDialog.OpenFile();
+					using (var outStream = saveFileDialog.OpenFile())
+					{
+						if (inStream != null)
+						{
+							inStream.CopyTo(outStream);
 
-				if (inStream != null)
-				{
-					inStream.CopyTo(outStream);
-
-					inStream.Close();
-					outStream.Close();
+							inStream.Close();
+							outStream.Close();
+						}
+					}
 				}
 			}
 			catch (Exception exception) when (!exception.IsSystemException())
