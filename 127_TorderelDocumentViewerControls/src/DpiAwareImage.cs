@@ -90,13 +90,18 @@ namespace Torderel.DocumentViewer.Controls
             using (var traceScope = new DispatchedTraceScope(OpCodes.DpiAwareImageModule.GetImageFromPath, $"bestSize: {bestSize}"))
             {
                 // get icon for size of control, IconPath is a Pack://... Uri to the .ico-file
-                var iconUri = new Uri(IconPath, System.UriKind.Relative);
+                var iconUri = new Uri(IconPath, System.UriKind.RelativeOrAbsolute);
 
                 try
                 {
                     // A missing resource gives a null stream, which makes the Icon constructor
                     // throw; the error is traced and null returned.
-                    return DpiDrawUtil.GetBitmapImageFromIcon(new Icon(Application.GetResourceStream(iconUri)?.Stream), bestSize);
+                    var resourceStream = Application.GetResourceStream(iconUri)?.Stream;
+                    using (resourceStream)
+                    using (var icon = new Icon(resourceStream))
+                    {
+                        return DpiDrawUtil.GetBitmapImageFromIcon(icon, bestSize);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -115,7 +120,10 @@ namespace Torderel.DocumentViewer.Controls
                 // stream.
                 _iconStream.Position = 0;
 
-                return DpiDrawUtil.GetBitmapImageFromIcon(new Icon(_iconStream), bestSize);
+                using (var icon = new Icon(_iconStream))
+                {
+                    return DpiDrawUtil.GetBitmapImageFromIcon(icon, bestSize);
+                }
             }
             catch (Exception)
             {
