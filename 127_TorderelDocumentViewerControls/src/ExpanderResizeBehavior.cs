@@ -3,7 +3,7 @@
   * width when it changes. If both columns plus a 30-unit gap fit, it only caps each column's
   * MaxWidth at the room left beside the other, clamped to MinWidth and MaxWidth. Otherwise it
   * shrinks both widths one unit per step, leaving a column alone while its expander is collapsed
-  * or has no width. It stops when the columns fit or both are at MinWidth, then fixes each
+  * or has no width. It stops when the columns fit or neither width can shrink, then fixes each
   * column's Width and MaxWidth to the result.
   */
  using System;
@@ -82,8 +82,12 @@ namespace Torderel.DocumentViewer.Controls
             while (leftWidth + rightWidth + 30 > totalSize && 
                    (leftWidth > MinWidth || rightWidth > MinWidth))
             {
-                leftWidth = DecrementAndBound(leftWidth, _leftExpander);
-                rightWidth = DecrementAndBound(rightWidth, _rightExpander);
+                double newLeftWidth = DecrementAndBound(leftWidth, _leftExpander);
+                double newRightWidth = DecrementAndBound(rightWidth, _rightExpander);
+                if (newLeftWidth == leftWidth && newRightWidth == rightWidth)
+                    break;
+                leftWidth = newLeftWidth;
+                rightWidth = newRightWidth;
             }
             // Width and MaxWidth are both set to the shrunk value, so the columns cannot grow back
             // until a later resize takes the fitting branch and raises the caps.
