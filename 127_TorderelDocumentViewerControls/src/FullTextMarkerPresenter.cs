@@ -233,6 +233,9 @@ namespace Torderel.DocumentViewer.Controls
             e.Handled = true;
             Focus();
 
+            // Ends any drag whose release never arrived, removing its adorner and handlers.
+            FullTextMarkerPresenter_PreviewMouseUp(sender, e);
+
             // Move and release handlers are attached only for the length of a drag; the release
             // handler detaches both.
             PreviewMouseMove += FullTextMarkerPresenter_PreviewMouseMove;
