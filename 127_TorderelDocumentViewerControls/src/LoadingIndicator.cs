@@ -141,9 +141,11 @@ namespace Torderel.DocumentViewer.Controls
             _loadingContent = GetTemplateChild("innerBorder") as Border;
 
             // Applies the states for the current IsActive value, since it may have been set before
-            // the template existed; rotation is not re-applied here.
+            // the template existed; the current rotation is re-applied for the same reason.
             VisualStateManager.GoToState(this, IsActive ? "Visible" : "Hidden", true);
             VisualStateManager.GoToState(this, IsActive ? "Loading" : "Idle", true);
+
+            OnRotationAngleChanged(0, RotationAngle);
         }
     }
 }
