@@ -287,8 +287,8 @@ namespace Torderel.DocumentViewer.Controls
       this._singleClickDetector = new SingleClickDetector(this.AssociatedObject, this.ToggleIsMagnifierAreaFixed);
       this._singleClickDetector.AttachToEvents();
 
-      // The ancestor may not exist yet; later methods retry the lookup with ??=, but
-      // ActiveDocumentChanged is subscribed only here.
+      // The ancestor may not exist yet; later methods retry the lookup with ??=, and
+      // ActiveDocumentChanged is subscribed here and again when the page viewer loads.
       this._documentViewer = this.AssociatedObject.GetVisualAncestor<DocumentViewer>();
       if (this._documentViewer != null)
       {
@@ -308,7 +308,7 @@ namespace Torderel.DocumentViewer.Controls
 
       this._singleClickDetector.DetachFromEvents();
 
-      this._documentViewer = this.AssociatedObject.GetVisualAncestor<DocumentViewer>();
+      this._documentViewer ??= this.AssociatedObject.GetVisualAncestor<DocumentViewer>();
       if (this._documentViewer != null)
       {
         this._documentViewer.ActiveDocumentChanged -= this.OnActiveDocumentChanged;
@@ -378,6 +378,13 @@ namespace Torderel.DocumentViewer.Controls
     /// </summary>
     private void OnAssociatedObjectLoaded(object sender, RoutedEventArgs e)
     {
+      this._documentViewer ??= this.AssociatedObject?.GetVisualAncestor<DocumentViewer>();
+      if (this._documentViewer != null)
+      {
+        this._documentViewer.ActiveDocumentChanged -= this.OnActiveDocumentChanged;
+        this._documentViewer.ActiveDocumentChanged += this.OnActiveDocumentChanged;
+      }
+
       this.LoadMagnifierSettings();
     }
 
