@@ -23,11 +23,10 @@ namespace Torderel.DocumentViewer.Controls
     {
         /// <summary>
         /// One Binding object shared by every item container; its path starts as the
-        /// PositionProperty default and is changed in place by the Position* callbacks. WPF refuses
-        /// changes to a Binding once a container has used it, so those properties need to be set
-        /// before items are generated.
+        /// PositionProperty default. WPF refuses changes to a Binding once a container has used it,
+        /// so the Position* callbacks replace it with a copy carrying the new value.
         /// </summary>
-        private readonly Binding _positionBinding;
+        private Binding _positionBinding;
         /// <summary>
         /// Adorner drawing the drag box; it exists only between a press and its release and is null
         /// otherwise.
@@ -129,7 +128,28 @@ namespace Torderel.DocumentViewer.Controls
                 return;
             }
 
-            _positionBinding.Path = new PropertyPath(newValue);
+            ReplacePositionBinding(binding => binding.Path = new PropertyPath(newValue));
+        }
+
+        private void ReplacePositionBinding(Action<Binding> change)
+        {
+            var binding = new Binding
+            {
+                Path = _positionBinding.Path,
+                Mode = _positionBinding.Mode,
+                Converter = _positionBinding.Converter,
+                ConverterParameter = _positionBinding.ConverterParameter
+            };
+            change(binding);
+            _positionBinding = binding;
+
+            foreach (var item in Items)
+            {
+                if (ItemContainerGenerator.ContainerFromItem(item) is FullTextMarkerPresenterItem container)
+                {
+                    container.SetBinding(FullTextMarkerPresenterItem.RectangleProperty, binding);
+                }
+            }
         }
 
         /// <summary>
@@ -165,7 +185,7 @@ namespace Torderel.DocumentViewer.Controls
                 return;
             }
 
-            _positionBinding.Converter = newValue;
+            ReplacePositionBinding(binding => binding.Converter = newValue);
         }
 
         /// <summary>
@@ -203,7 +223,7 @@ namespace Torderel.DocumentViewer.Controls
                 return;
             }
 
-            _positionBinding.ConverterParameter = newValue;
+            ReplacePositionBinding(binding => binding.ConverterParameter = newValue);
         }
 
         #endregion

@@ -52,10 +52,10 @@ namespace Torderel.DocumentViewer.Controls
             "PositionConverterParameter", typeof(object), typeof(MarkerPresenter), new PropertyMetadata(default(object), OnPositionConverterParameterChanged));
 
         /// <summary>
-        /// One Binding object shared by every item container; the three change handlers below edit
-        /// its path, converter and parameter.
+        /// One Binding object shared by every item container; the three change handlers below replace
+        /// it with a copy carrying the new path, converter or parameter.
         /// </summary>
-        private readonly Binding _positionBinding;
+        private Binding _positionBinding;
         /// <summary>
         /// Retry interval and limit for focusing a marker after scrolling: 50 attempts of 250 ms
         /// each give up after about 12.5 seconds.
@@ -129,7 +129,25 @@ namespace Torderel.DocumentViewer.Controls
                 return;
             }
 
-            this._positionBinding.Path = new PropertyPath(newValue);
+            this.ReplacePositionBinding(binding => binding.Path = new PropertyPath(newValue));
+        }
+
+        private void ReplacePositionBinding(Action<Binding> change)
+        {
+            var binding = new Binding
+            {
+                Path = this._positionBinding.Path,
+                Mode = this._positionBinding.Mode,
+                Converter = this._positionBinding.Converter,
+                ConverterParameter = this._positionBinding.ConverterParameter
+            };
+            change(binding);
+            this._positionBinding = binding;
+
+            foreach (var container in this._itemContainerDictionary.Values)
+            {
+                container.SetBinding(MarkerPresenterItem.RectangleProperty, binding);
+            }
         }
 
         private static void OnPositionConverterChanged(
@@ -150,7 +168,7 @@ namespace Torderel.DocumentViewer.Controls
                 return;
             }
 
-            this._positionBinding.Converter = newValue;
+            this.ReplacePositionBinding(binding => binding.Converter = newValue);
         }
 
         private static void OnPositionConverterParameterChanged(
@@ -169,7 +187,7 @@ namespace Torderel.DocumentViewer.Controls
                 return;
             }
 
-            this._positionBinding.ConverterParameter = newValue;
+            this.ReplacePositionBinding(binding => binding.ConverterParameter = newValue);
         }
 
         #region ItemContainerGenerator
