@@ -105,6 +105,7 @@ namespace Torderel.DocumentViewer.Controls
       this.AssociatedObject.DragCompleted += this.OnDragCompleted;
 
       this._rowDefinitionOfOptionalView = this.GetRowDefinitionOfOptionalView();
+      this.OnShowOptionalViewChanged(this.ShowOptionalView);
     }
 
     protected override void OnDetaching()
