@@ -373,6 +373,11 @@ namespace Torderel.DocumentViewer.Controls
         // Every non-null selection runs an animated fit. The offset only moves to the selected
         // page while the scroll canvas does not report IsPressed, so a selection made while
         // pressing does not scroll the page from under the pointer.
+        if (_scrollViewer == null)
+        {
+          return;
+        }
+
         this.FitPage(true, !_scrollViewer.GetScrollCanvas().IsPressed);
         if (this.IsFitToPageEnabled && !_scrollViewer.GetScrollCanvas().IsPressed)
         {
@@ -1398,7 +1403,7 @@ namespace Torderel.DocumentViewer.Controls
         return;
       }
 
-      if (Math.Truncate(this._scrollViewer.VerticalOffset) < 0.2 || Math.Truncate(this._scrollViewer.VerticalOffset) > 0.8)
+      if (this._scrollViewer.VerticalOffset - Math.Truncate(this._scrollViewer.VerticalOffset) < 0.2 || this._scrollViewer.VerticalOffset - Math.Truncate(this._scrollViewer.VerticalOffset) > 0.8)
       {
         // Scrolls back to the active page only if the fit that started the animation asked for an
         // offset change.
