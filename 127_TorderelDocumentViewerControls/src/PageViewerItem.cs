@@ -131,6 +131,7 @@ namespace Torderel.DocumentViewer.Controls
             // Hover changes only refresh the visual states and change no properties.
             MouseEnter += (d, e) => { UpdateVisualState(); };
             MouseLeave += (d, e) => { UpdateVisualState(); };
+            IsEnabledChanged += (d, e) => { UpdateVisualState(); };
             // Both buttons only ever set true, and nothing in this class sets IsSelected back to
             // false. Clicking an item that is already selected changes nothing, so no change
             // callback runs and no Selected event is raised.
