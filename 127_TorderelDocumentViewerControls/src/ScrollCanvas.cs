@@ -299,11 +299,12 @@ namespace Torderel.DocumentViewer.Controls
           // Stores the change actually applied after clamping, so a drag against an edge records
           // no speed.
           _previousDelta = new Point(HorizontalOffset - originalHorizontalOffset, VerticalOffset - originalVerticalOffset);
+
+          // Moves the anchor only by the applied amount converted back to pixels; movement lost to
+          // clamping therefore stays in the anchor and must be dragged back first.
+          _mousePosition = new Point(_mousePosition.Value.X - _previousDelta.X * ActualWidth, _mousePosition.Value.Y - _previousDelta.Y * ActualHeight / ViewportHeight);
         }
 
-        // Moves the anchor only by the applied amount converted back to pixels; movement lost to
-        // clamping therefore stays in the anchor and must be dragged back first.
-        _mousePosition = new Point(_mousePosition.Value.X - _previousDelta.X * ActualWidth, _mousePosition.Value.Y - _previousDelta.Y * ActualHeight / ViewportHeight);
         // Time between this move and the previous pointer event, used as the speed base for the
         // release fling.
         _lastMoveDuration = (DateTime.Now - _lastTouchTime).TotalMilliseconds;
@@ -1237,7 +1238,10 @@ namespace Torderel.DocumentViewer.Controls
       if (dependencyObject is ItemsControl)
       {
         var scrollCanvas = GetScrollCanvas(dependencyObject);
-        SetZoomStrategy(scrollCanvas, (ZoomStrategy)eventArgs.NewValue);
+        if (scrollCanvas != null)
+        {
+          SetZoomStrategy(scrollCanvas, (ZoomStrategy)eventArgs.NewValue);
+        }
       }
       else if (dependencyObject is ScrollCanvas)
       {
