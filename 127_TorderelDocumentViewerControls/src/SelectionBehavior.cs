@@ -192,6 +192,11 @@ public sealed class SelectionBehavior : Behavior<FrameworkElement>
         AssociatedObject.PreviewMouseLeftButtonUp -= My_OnLeftMouseButtonUp;
         AssociatedObject.PreviewMouseLeftButtonDown -= My_OnLeftMouseButtonDown;
         AssociatedObject.PreviewMouseMove -= My_OnMouseMove;
+        AdornerLayer.GetAdornerLayer(AssociatedObject)?.Remove(_selectionRectangleAdorner);
+        if (IsEnabled)
+        {
+            ChangeCursorBack();
+        }
         base.OnDetaching();
     }
 
@@ -220,7 +225,7 @@ public sealed class SelectionBehavior : Behavior<FrameworkElement>
     /// </summary>
     private void EndSelectionMode()
     {
-        if (AssociatedObject.IsMouseCaptured)
+        if (AssociatedObject != null && AssociatedObject.IsMouseCaptured)
         {
             AssociatedObject.ReleaseMouseCapture();
         }
