@@ -137,8 +137,14 @@ namespace Torderel.DocumentViewer.Controls
         /// </summary>
         private void ActivateDragAndDrop()
         {
-            if (ThumbnailViewer == null || DocumentViewer == null)
+            if (ThumbnailViewer == null)
             {
+                return;
+            }
+
+            if (DocumentViewer == null)
+            {
+                UnsubscribeDragEvents();
                 return;
             }
 
@@ -226,6 +232,11 @@ namespace Torderel.DocumentViewer.Controls
         /// </summary>
         private void ThumbnailViewer_DragOver(object sender, DragEventArgs e)
         {
+            if (e.Data.GetDataPresent(typeof(PageBase)) == false)
+            {
+                e.Effects = DragDropEffects.None;
+                return;
+            }
             // Identify the page which is the target of the drop operation.
             var dropTargetPageRepresentation = e.OriginalSource.GetVisualAncestor<ThumbnailViewerItem>();
 
