@@ -98,7 +98,7 @@ namespace Torderel.DocumentViewer.Controls
         {
             // Taking focus first triggers OnGotKeyboardFocus, which performs the selection.
             Keyboard.Focus(this);
-            base.OnMouseLeftButtonDown(e);
+            base.OnPreviewMouseLeftButtonDown(e);
 
             // Releases any mouse capture the parent list holds after the press, so the parent does
             // not keep hold of the mouse.
