@@ -38,6 +38,10 @@ public class TrennstrichBehavior : Behavior<System.Windows.Shapes.Rectangle>
     /// </summary>
     private void OnDocumentChanged(IDocument oldValue, IDocument newValue)
     {
+        if (oldValue is DocumentBase oldDocument)
+        {
+            oldDocument.PropertyChanged -= TrennstrichBehavior_PropertyChanged;
+        }
         if (AssociatedObject != null)
         {
             AssociatedObject.Visibility = _trennstrichVisibilityCalculator(CurrentPage, newValue);
@@ -99,6 +103,15 @@ public class TrennstrichBehavior : Behavior<System.Windows.Shapes.Rectangle>
             ((DocumentBase)Document).PropertyChanged -= TrennstrichBehavior_PropertyChanged;
             ((DocumentBase)Document).PropertyChanged += TrennstrichBehavior_PropertyChanged;
         }
+    }
+
+    protected override void OnDetaching()
+    {
+        if (Document is DocumentBase document)
+        {
+            document.PropertyChanged -= TrennstrichBehavior_PropertyChanged;
+        }
+        base.OnDetaching();
     }
 
     /// <summary>
