@@ -444,7 +444,7 @@ namespace Torderel.DocumentViewer.Controls.Utils
         {
             // Cut skips Textmarker objects and anything not selected. It also leaves annotations
             // in ReadOnly parts, or in no part at all, untouched.
-            if (annotation == null || !annotation.IsSelected || annotation.GetType() == typeof(Textmarker))
+            if (annotation == null || !annotation.IsSelected || annotation.GetType() == typeof(Textmarker) || !this._documentViewer.AnnotationsVisible || (annotation.GetType() != typeof(Haftnotiz) && annotation.GetType() != typeof(StempelAnnotation)))
             {
                 return;
             }
