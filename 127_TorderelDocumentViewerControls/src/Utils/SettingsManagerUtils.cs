@@ -1,6 +1,6 @@
 /*
  * Restores and persists view settings for elements that carry a SavedProperties list. When the
- * list is set, each named element property is mirrored into a per-element attached property
+ * list is set, each named element property is mirrored into an attached property, one per name,
  * through a two-way binding. That property's change callback saves the new value under the setting
  * name held in the element's Tag, but only once the element is loaded and only if that setting may
  * override the registry. When the element is initialized, a deferred call reads the setting's
@@ -22,11 +22,11 @@ namespace Torderel.DocumentViewer.Controls.Utils
     public static class SettingsManagerUtils
     {
         /// <summary>
-        /// Names of attached properties already registered, kept for the application's lifetime.
-        /// WPF rejects registering the same name twice for one owner type, so this list is checked
-        /// before each registration.
+        /// Attached properties already registered, by name, kept for the application's lifetime and
+        /// shared by all elements. WPF rejects registering the same name twice for one owner type,
+        /// so this dictionary is checked before each registration.
         /// </summary>
-        private static readonly IList<string> RegisteredProperties = new List<string>();
+        private static readonly IDictionary<string, DependencyProperty> RegisteredProperties = new Dictionary<string, DependencyProperty>();
 
         /// <summary>
         /// Holds a comma-separated list of property names on the element, such as "IsChecked" or
@@ -65,29 +65,27 @@ namespace Torderel.DocumentViewer.Controls.Utils
             var properties = GetSavedProperties(element).Split(',');
             foreach (var property in properties)
             {
-                // The key combines the property name with the element's hash code, so each element
-                // gets its own attached property per name. For "IsChecked" on an element whose
-                // hash is 42, the key is "ListenAttached_IsChecked_42".
-                var attachedPropertySelector = $"ListenAttached_{property}_{element.GetHashCode()}";
+                // The key is built from the property name only, so one attached property per name
+                // is shared by all elements. For "IsChecked", the key is "ListenAttached_IsChecked".
+                var attachedPropertySelector = $"ListenAttached_{property}";
 
-                DependencyProperty attachedProperty;
-                // When SavedProperties changes again, names already registered for this element
-                // are skipped, so no second binding is created.
-                if (!RegisteredProperties.Contains(attachedPropertySelector))
+                // Names already registered reuse their attached property; setting the binding again
+                // on the same element replaces the earlier one.
+                if (!RegisteredProperties.TryGetValue(attachedPropertySelector, out var attachedProperty))
                 {
-                    RegisteredProperties.Add(attachedPropertySelector);
                     attachedProperty = DependencyProperty.RegisterAttached(attachedPropertySelector, typeof(object),
                         typeof(FrameworkElement), new FrameworkPropertyMetadata(OnPropertyChanged));
-
-                    // Binding the attached property two-way to the element's own property means
-                    // every change of that property also changes the attached property, which is
-                    // what triggers OnPropertyChanged.
-                    element.SetBinding(attachedProperty, new Binding(property)
-                    {
-                        Mode = BindingMode.TwoWay,
-                        Source = element
-                    });
+                    RegisteredProperties.Add(attachedPropertySelector, attachedProperty);
                 }
+
+                // Binding the attached property two-way to the element's own property means
+                // every change of that property also changes the attached property, which is
+                // what triggers OnPropertyChanged.
+                element.SetBinding(attachedProperty, new Binding(property)
+                {
+                    Mode = BindingMode.TwoWay,
+                    Source = element
+                });
             }
         }
 
