@@ -22,6 +22,7 @@ namespace Torderel.DocumentViewer.Controls.Utils
         private readonly Action _onSingleClickDetected;
 
         private Point _lastMousePositionOnClick;
+        private bool _isLeftButtonPressed;
 
         public SingleClickDetector(UIElement element, Action onSingleClickDetected)
         {
@@ -44,12 +45,15 @@ namespace Torderel.DocumentViewer.Controls.Utils
         private void OnPreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             _lastMousePositionOnClick = e.GetPosition(_element);
+            _isLeftButtonPressed = true;
         }
 
         private void OnPreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             var currentClickedMousePosition = e.GetPosition(_element);
-            if (IsSingleClick(currentClickedMousePosition))
+            var wasPressed = _isLeftButtonPressed;
+            _isLeftButtonPressed = false;
+            if (wasPressed && IsSingleClick(currentClickedMousePosition))
             {
                 _onSingleClickDetected();
             }
