@@ -10,12 +10,6 @@ namespace Torderel.DocumentViewer.Controls.Utils
 {
     public static class SwitchContextMenuExtension
     {
-        /// <summary>
-        /// One static field is shared by every element and call, and the Closed handler restores
-        /// whatever it holds at closing time.
-        /// </summary>
-        private static ContextMenu _originalContextMenu;
-
         public static void ReplaceContextMenuForOneShowing(this FrameworkElement frameworkElement,
             ContextMenu contextMenu)
         {
@@ -24,8 +18,8 @@ namespace Torderel.DocumentViewer.Controls.Utils
                 throw new ArgumentException("contextMenu");
             }
 
-            _originalContextMenu = frameworkElement.ContextMenu;
-            contextMenu.Closed += (sender, args) => frameworkElement.ContextMenu = _originalContextMenu;
+            var originalContextMenu = frameworkElement.ContextMenu;
+            contextMenu.Closed += (sender, args) => frameworkElement.ContextMenu = originalContextMenu;
             frameworkElement.ContextMenu = contextMenu;
         }
     }
