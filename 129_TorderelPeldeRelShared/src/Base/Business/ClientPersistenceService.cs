@@ -224,6 +224,11 @@ namespace Torderel.PeldeRel.Shared.Base.Business
                 // Only the configured default's Identifier is used. The client itself is then read
                 // again from the database through GetClientById.
                 var advocateDefaultClient = this.ConfigurationService.GetAdvocateDefaultClient();
+                if (advocateDefaultClient.Identifier == null)
+                {
+                    return null;
+                }
+
                 // GetClientById already wraps its own read failures. A DmsDataAccessException
                 // reaching the catch below therefore comes from getting the configured default,
                 // not from the client read.
