@@ -1481,7 +1481,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
         // DmsBusinessException, so callers never receive null from this method.
         if (dataModelAccess != null)
         {
-          this.DocumentDataAccessServices.Add(documentContext, dataModelAccess);
+          this.DocumentDataAccessServices[documentContext] = dataModelAccess;
         }
         else
         {
