@@ -233,7 +233,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
         public DateTime? GetPropertyAsDateTime(string name)
         {
             using (var scope = DmsRecorder.RecordScope(Reasons.DomainModel,
-                                                      OpCodes.PropertyPersistenceServiceModule.SetPropertyAsDateTime, name))
+                                                      OpCodes.PropertyPersistenceServiceModule.GetPropertyAsDateTime, name))
             {
                 try
                 {
