@@ -283,8 +283,42 @@ namespace PeldeRel.Migration.Wizard.CreateDmsDataPath
         }
 
         var targetDirectory = Path.Combine(targetPath, directoryName);
-        MoveDirectory(directory, targetDirectory);
+        try
+        {
+          MoveDirectory(directory, targetDirectory);
+        }
+        catch (Exception excp) when (!excp.IsSystemException() && Directory.Exists(targetDirectory))
+        {
+          // A partly moved directory is brought back together in its source before the exception
+          // continues.
+          MergeDirectoryBack(targetDirectory, directory);
+          throw;
+        }
       }
+    }
+
+    /// <summary>
+    /// Moves the contents of movedPath back into originalPath. A file that still exists in
+    /// originalPath is kept there and its copy in movedPath is deleted.
+    /// </summary>
+    private void MergeDirectoryBack(string movedPath, string originalPath)
+    {
+      Directory.CreateDirectory(originalPath);
+      foreach (var file in Directory.GetFiles(movedPath))
+      {
+        var originalFile = Path.Combine(originalPath, Path.GetFileName(file));
+        if (!File.Exists(originalFile))
+        {
+          File.Copy(file, originalFile);
+        }
+        File.Delete(file);
+      }
+
+      foreach (var subdirectory in Directory.GetDirectories(movedPath))
+      {
+        MergeDirectoryBack(subdirectory, Path.Combine(originalPath, Path.GetFileName(subdirectory)));
+      }
+      Directory.Delete(movedPath);
     }
 
     /// <summary>
