@@ -73,9 +73,11 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
 
             if (imageId == 0)
             {
-                // GetStat is read while building the message, while the engine still holds the
+                // GetStat is read before the engine is disposed, while it still holds the
                 // status of the failed load.
-                throw new ConvertingException(string.Format("GdPictureImaging could not read file: {0}, status: {1}", fileName, gdPictureImaging.GetStat()));
+                GdPictureStatus loadStatus = gdPictureImaging.GetStat();
+                gdPictureImaging.Dispose();
+                throw new ConvertingException(string.Format("GdPictureImaging could not read file: {0}, status: {1}", fileName, loadStatus));
             }
 
             // Stored before the wrapper is built, so a snapshot exists even for input that is
@@ -102,6 +104,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
 
             if (imageId == 0)
             {
+                gdPictureImaging.Dispose();
                 throw new ConvertingException("GdPictureImaging could not read bitmap");
             }
 
@@ -759,12 +762,12 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
             // Taken before CheckStat, so the state after drawing is stored whatever status the
             // draw returned.
             ConversionProcessProblemAnalyzerInService.SaveFileToTemp(_gdPictureImaging, _imageId, "GdPictureImagingWrapper.DrawGdPictureImage", "draw image");
-            CheckStat("DrawGdPictureImage", gdPictureStatus);
 
             // Once drawn, the temporary image is released, leaving this wrapper's own image as the
             // only one it holds.
-            gdPictureStatus = _gdPictureImaging.ReleaseGdPictureImage(imageIdFromBitMap);
-            CheckStat("ReleaseGdPictureImage", gdPictureStatus);
+            GdPictureStatus releaseStatus = _gdPictureImaging.ReleaseGdPictureImage(imageIdFromBitMap);
+            CheckStat("DrawGdPictureImage", gdPictureStatus);
+            CheckStat("ReleaseGdPictureImage", releaseStatus);
 
             traceScope.Done();
             return this;
