@@ -70,7 +70,15 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 // The wrapper is built before the check because CheckStat is an instance method
                 // that also asks this new object's GetStat for the library's last status.
                 var gdPictureWrapper = new GdPicturePdfWrapper(pdf);
-                gdPictureWrapper.CheckStat("MergeDocuments", status);
+                try
+                {
+                    gdPictureWrapper.CheckStat("MergeDocuments", status);
+                }
+                catch
+                {
+                    pdf.Dispose();
+                    throw;
+                }
                 // The snapshot's return value is discarded, so whatever SaveFileToTemp reports
                 // never changes what this factory returns.
                 ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromMerge");
@@ -113,7 +121,15 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
                 // returned status goes to CheckStat once the wrapper exists.
                 var status = gdPicturePdf.LoadFromFile(filename, false);
                 var gdPictureWrapper = new GdPicturePdfWrapper(gdPicturePdf);
-                gdPictureWrapper.CheckStat("LoadFromFile", status);
+                try
+                {
+                    gdPictureWrapper.CheckStat("LoadFromFile", status);
+                }
+                catch
+                {
+                    gdPicturePdf.Dispose();
+                    throw;
+                }
                 ConversionProcessProblemAnalyzerInService.SaveFileToTemp(gdPictureWrapper._gdPicturePdf, "GdPicturePdfWrapper.FromFile");
                 traceScope.Done();
                 return gdPictureWrapper;
