@@ -1,11 +1,12 @@
 /*
- * Gives the wrappers one status check: CheckStat reports a non-OK status passed by the caller and
- * then a non-OK status from the subclass's GetStat, each recorded with the method name in a
- * dispatched trace scope.
+ * Gives the wrappers one status check: CheckStat reports a non-OK status passed by the caller, else
+ * a non-OK status from the subclass's GetStat, recorded with the method name in a
+ * dispatched trace scope and thrown.
  */
 using TorderelGdPicture;
 using System;
 using Torderel.DocumentViewer.Contracts.RealTimeTracing;
+using Torderel.DocumentViewer.IConverterService;
 
 namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
 {
@@ -13,7 +14,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
     {
         /// <summary>
         /// Calls that return no status rely on the OK default, so only GetStat is consulted; a
-        /// failure seen both ways is recorded twice.
+        /// failure passed by the caller is thrown before GetStat is consulted.
         /// </summary>
         protected void CheckStat(string methodName, GdPictureStatus status = GdPictureStatus.OK)
         {
@@ -35,6 +36,8 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper
             {
                 traceScope.TraceInfo($"Execution of GdPicture method {methodName} was not successfull. Statuscode: {status}");
             }
+
+            throw new ConvertingException($"Execution of GdPicture method {methodName} was not successfull. Statuscode: {status}");
         }
 
         protected abstract GdPictureStatus GetStat();
