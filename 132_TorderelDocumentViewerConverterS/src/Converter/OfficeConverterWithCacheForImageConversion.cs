@@ -107,6 +107,7 @@ namespace Torderel.DocumentViewer.ConverterService.Converter
                 // Disposes the previous adapter before creating a new one, so at most one adapter
                 // stays open.
                 _lastOfficeConverterAdapter?.Dispose();
+                _lastOfficeConverterAdapter = null;
                 converter = GetOfficeConverter(fileName);
                 _lastOfficeConverterAdapter = converter;
             }
