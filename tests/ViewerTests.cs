@@ -188,6 +188,26 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void TxtConverter_PrintReportsThePdfItCouldNotWrite()
+        {
+            var textFile = Path.GetTempFileName();
+            File.WriteAllText(textFile, "Rechnung 4711\n");
+            try
+            {
+                using (var print = new Torderel.DocumentViewer.ConverterService.Converter.TxtConverter().ForBatchExecution(textFile))
+                {
+                    // the pages reach GdPicture, which refuses its licence: the print must not pass as written
+                    var error = Assert.ThrowsException<InvalidOperationException>(() => print.ConvertToPdf(0, 1, textFile, textFile + ".pdf"));
+                    Assert.AreEqual("Invalid GdPicture license", error.Message);
+                }
+            }
+            finally
+            {
+                File.Delete(textFile);
+            }
+        }
+
+        [TestMethod]
         public void ViewerSettingsBuilder_FixesTheHostsChoicesInACopy()
         {
             var settings = new ViewerSettings();

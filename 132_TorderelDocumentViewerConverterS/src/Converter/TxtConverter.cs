@@ -163,8 +163,8 @@ namespace Torderel.DocumentViewer.ConverterService.Converter
             /// </summary>
             private static void MergeBitmapsIntoPdf(IList<Bitmap> files, string outputFile)
             {
-                // The wrappers are collected as they are created so the handler can release every
-                // one created so far.
+                // The wrappers are collected as they are created so the finally block can release
+                // every one created so far.
                 var disposables = new List<IGdPictureImagingWrapper>();
 
                 try
@@ -184,7 +184,7 @@ namespace Torderel.DocumentViewer.ConverterService.Converter
 
                     outputTiff.PdfCreateFromMultipageTiff(outputFile);
                 }
-                catch (Exception)
+                finally
                 {
                     disposables.ForEach(i => i.Dispose());
                 }
