@@ -137,15 +137,15 @@ namespace Torderel.DocumentViewer.ConverterService.Documents
         /// </summary>
         private static void ReplaceStrangeValues(ref float horizontalResolution, ref float verticalResolution)
         {
-            if ((horizontalResolution >= 4096 && verticalResolution < 4096) || (horizontalResolution <= 4 && verticalResolution > 4))
+            if ((horizontalResolution >= 4096 || horizontalResolution <= 4) && verticalResolution < 4096 && verticalResolution > 4)
             {
                 horizontalResolution = verticalResolution;
             }
-            else if ((verticalResolution >= 4096 && horizontalResolution < 4096) || (verticalResolution <= 4 && horizontalResolution > 4))
+            else if ((verticalResolution >= 4096 || verticalResolution <= 4) && horizontalResolution < 4096 && horizontalResolution > 4)
             {
                 verticalResolution = horizontalResolution;
             }
-            else if ((verticalResolution >= 4096 && horizontalResolution >= 4096) || (horizontalResolution <= 4 && verticalResolution <= 4))
+            else if ((verticalResolution >= 4096 || verticalResolution <= 4) && (horizontalResolution >= 4096 || horizontalResolution <= 4))
             {
                 horizontalResolution = 300;
                 verticalResolution = 300;
