@@ -58,7 +58,7 @@ namespace Torderel.DocumentViewer.ConverterService.Documents
                             Result = new Attachment
                                      {
                                          Filename = fileName,
-                                         Description = mimeType,
+                                         Description = description,
                                          FileContent = Convert.FromBase64String(fileContent),
                                          IsZugferd = false,
                                          ModificationDate = DateTime.Now
