@@ -104,7 +104,7 @@ namespace Torderel.DocumentViewer.ConverterService.OfficeConverters
 
         public void Dispose()
         {
-            
+            _workbook.Dispose();
         }
     }
 }
