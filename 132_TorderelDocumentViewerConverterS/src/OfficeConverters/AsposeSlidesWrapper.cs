@@ -51,7 +51,10 @@ namespace Torderel.DocumentViewer.ConverterService.OfficeConverters
                 var width = (int)_presentation.SlideSize.Size.Width / 96 * dpi;
                 var height = (int)_presentation.SlideSize.Size.Height / 96 * dpi;
 
-                _presentation.Slides[pageIndex].GetThumbnail(new Size(width, height)).Save(tiffFile, ImageFormat.Tiff);
+                using (var thumbnail = _presentation.Slides[pageIndex].GetThumbnail(new Size(width, height)))
+                {
+                    thumbnail.Save(tiffFile, ImageFormat.Tiff);
+                }
                 ConversionProcessProblemAnalyzer.CopyConvertedFileToTemp(tiffFile, nameof(AsposeSlidesWrapper)+ ".SaveToTiffFile"); 
             }
         }
