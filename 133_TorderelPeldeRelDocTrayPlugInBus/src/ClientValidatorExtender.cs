@@ -87,7 +87,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
           try
           {
             // Each character is parsed separately. A form such as "+12345" passes TryParse above
-            // but throws here, and the catch below then leaves valid at true.
+            // but throws here, and the catch below then sets valid to false.
             int[] iid =
             {
               int.Parse(numberString.Substring(0, 1)),
@@ -116,8 +116,9 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
           }
           catch (Exception exc)
           {
-            // Parse errors are only traced as a warning; valid keeps its initial true.
+            // Parse errors are traced as a warning and make the value invalid.
             Tracer.Warning(Namespace.TraceCategory, "Invalid client number!", exc);
+            valid = false;
           }
         }
         else
