@@ -383,7 +383,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
         var key = Convert.ToString(indexMaskPresentation.MailAction);
         var tableFound = this.setup.Tables.TryGetValue(key, out tableMappingSetup);
         if (!tableFound) {
-          tableFound = this.setup.Tables.TryGetValue(key, out tableMappingSetup);
+          tableFound = this.setup.Tables.TryGetValue("Default", out tableMappingSetup);
         }
 
         if ((selectedRuleSet != null) && (!string.IsNullOrEmpty(selectedRuleSet.ID)) && tableFound) {
@@ -536,9 +536,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
                 }
               }
               else if (target != null && !target.PropertyType.IsGenericType) {
-                // The property is looked up again by the plain TargetName on the form's runtime
-                // type.
-                PropertyInfo prop = sourceType.GetProperty(mrs.TargetName);
+                // The property found for the path is set on the object that owns its last
+                // segment.
+                PropertyInfo prop = target;
+                var owner = mrs.TargetName.Contains(".") ? GetValueForPath(indexMaskPresentation, mrs.TargetName.Substring(0, mrs.TargetName.LastIndexOf('.'))) : (object)indexMaskPresentation;
 
                 var value = selectedRuleSet.GetType().GetProperty(mrs.DataSourceName).GetValue(selectedRuleSet, null);
 
@@ -551,7 +552,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
                     // SpecialFieldFormatting always returns a string, so the direct assignment
                     // applies to string properties; other types are converted below.
                     if (valueReady != null && valueReady.GetType() == prop.PropertyType) {
-                      prop.SetValue(indexMaskPresentation, valueReady, null);
+                      prop.SetValue(owner, valueReady, null);
                     }
                     else {
                       if (prop.PropertyType.IsEnum) {
@@ -559,13 +560,17 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
                         // MailType text into the enum member, or into member 0 when the text names
                         // no member.
                         var searchEnumObj = this.TypeFormatting(valueReady, prop.PropertyType.Name);
-                        prop.SetValue(indexMaskPresentation, searchEnumObj, null);
+                        if (!(searchEnumObj is Enum)) {
+                          var enumText = Convert.ToString(searchEnumObj);
+                          searchEnumObj = Enum.IsDefined(prop.PropertyType, enumText) ? Enum.Parse(prop.PropertyType, enumText) : Enum.ToObject(prop.PropertyType, 0);
+                        }
+                        prop.SetValue(owner, searchEnumObj, null);
                       }
                       else {
                         var convertedValue = Convert.ToString(valueReady);
                         // Other types go through Convert.ChangeType from the string; for example,
                         // '5' becomes 5 for an int property.
-                        prop.SetValue(indexMaskPresentation, Convert.ChangeType(convertedValue, prop.PropertyType), null);
+                        prop.SetValue(owner, Convert.ChangeType(convertedValue, prop.PropertyType), null);
                       }
                     }
                   }
