@@ -16,7 +16,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
     /// <summary>
     /// Represents the setup of a BetreffKnigge
     /// </summary>
-    [ConfigurationSerializable(typeof(BetreffKniggeManagerTablesSetup))]
+    [ConfigurationSerializable(typeof(BetreffKniggeManagerTablesSetupXml))]
     public sealed class BetreffKniggeManagerTablesSetup
     {
         private string name;

@@ -13,7 +13,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge.Setup
 {
 	#region BetreffKniggeManagerMappingSetup class
 
-	[ConfigurationSerializable(typeof(BetreffKniggeManagerMappingSetup))]
+	[ConfigurationSerializable(typeof(BetreffKniggeManagerMappingSetupXml))]
 	public sealed class BetreffKniggeManagerMappingSetup
 	{
 		#region Properties
