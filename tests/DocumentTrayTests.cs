@@ -447,6 +447,25 @@ namespace PeldeRel.Suite.Tests {
             Assert.AreEqual("10001", company);
         }
 
+        /// <summary>The company mask's look-up tables (133): a read that failed once, as on a passing database error, is
+        /// done again on the next refresh for that company.</summary>
+        [TestMethod]
+        public void CompanyLookUpTableIsReadAgainAfterAFailedRead() {
+            var field = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms.IDmsBaseField>().Object;
+            var dms = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IDmsDataAccess>();
+            dms.SetupSequence(d => d.ReadSachkonto("4711")).Throws(new InvalidOperationException("timeout")).Returns(new[] { field });
+            var root = new WorkItem();
+            root.Services.Add(dms.Object);
+            var manager = new Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.Company.CompanyLookUpTableManager(root);
+            var cache = new Dictionary<string, IList<Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms.IDmsBaseField>>();
+            var bound = new System.ComponentModel.BindingList<Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms.IDmsBaseField>();
+
+            Assert.ThrowsException<InvalidOperationException>(() => manager.RefreshLookUpTable("Sachkonto", "4711", cache, bound));
+            manager.RefreshLookUpTable("Sachkonto", "4711", cache, bound);
+
+            CollectionAssert.AreEqual(new[] { field }, bound.ToList());
+        }
+
         /// <summary>The PEA results (133): the regions of the analysed value of a key become viewer regions, with the
         /// recognition's confidence and place; another alternative's regions are left out.</summary>
         [TestMethod]

@@ -146,11 +146,19 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.Company
                 }
 
                 // The empty list is stored before the read. If the reader throws, that empty entry
-                // stays in the dictionary, and later calls for the same company return early and
-                // bind an empty list.
+                // is removed again, so a later call for the same company reads again.
                 itemDictionary.Add(companyNumber, new List<IDmsBaseField>());
 
-                IList<IDmsBaseField> fields = GetLookUpTableDelegate(tableName).Invoke(companyNumber);
+                IList<IDmsBaseField> fields;
+                try
+                {
+                    fields = GetLookUpTableDelegate(tableName).Invoke(companyNumber);
+                }
+                catch
+                {
+                    itemDictionary.Remove(companyNumber);
+                    throw;
+                }
 
                 // Replaces the empty list with the rows that were read.
                 itemDictionary[companyNumber] = fields;
