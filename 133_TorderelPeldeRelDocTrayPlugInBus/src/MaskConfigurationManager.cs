@@ -226,7 +226,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
             IList<IMaskConfigurationProvider> maskConfigurationProviders = FindResponsibleProviders(configuration.ProgramPart);
             foreach (IMaskConfigurationProvider maskConfigurationProvider in maskConfigurationProviders)
             {
-                stateResult &= maskConfigurationProvider.SaveConfiguration(configuration);
+                stateResult = maskConfigurationProvider.SaveConfiguration(configuration);
 
                 if (stateResult)
                 {
@@ -598,6 +598,12 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
                 {
                     lock (lockMaskConfigurationProvider)
                     {
+                        if (this.maskConfigurationProviders.TryGetValue(maskConfigurationProviderSetup.Key, out IMaskConfigurationProvider cachedProvider))
+                        {
+                            maskConfigurationProviders.Add(cachedProvider);
+                            continue;
+                        }
+
                         // Setup entries whose type key the catalog does not know are skipped
                         // without a trace.
                         Type type = TypeCatalog.GetRegisteredType(maskConfigurationProviderSetup.TypeKeyRef);
