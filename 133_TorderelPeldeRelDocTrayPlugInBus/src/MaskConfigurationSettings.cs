@@ -285,7 +285,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
                 MetaKey = MetaKey,
                 Name = Name,
                 IsDefault = IsDefault,
-                CustomFields = customFields
+                CustomFields = customFields?
                     .Select(maskConfigurationCustomFieldSetting => maskConfigurationCustomFieldSetting
                         .Clone() as MaskConfigurationCustomFieldSettings)
                     .ToArray()
