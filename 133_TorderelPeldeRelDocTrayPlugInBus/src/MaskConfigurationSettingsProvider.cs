@@ -399,7 +399,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
             {
                 // Picks the first configuration whose DefaultConfiguration is true, in custom-mask
                 // order, and returns null when none is flagged.
-                IAvailableMaskConfiguration availableMaskConfiguration = GetProgramPart(programPart).Configurations.FirstOrDefault(
+                IAvailableMaskConfiguration availableMaskConfiguration = GetProgramPart(programPart)?.Configurations.FirstOrDefault(
                     availableMaskConfiguration1 => availableMaskConfiguration1.DefaultConfiguration);
                 trace.SetMethodReturnValue(availableMaskConfiguration);
                 return availableMaskConfiguration;
@@ -515,7 +515,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
                     return specificPosition;
                 }
 
-                int nonSpecificPosition = customFields.Max(f => f.Position) + 1;
+                int nonSpecificPosition = customFields.Select(f => f.Position).DefaultIfEmpty(0).Max() + 1;
                 trace.SetMethodReturnValue(nonSpecificPosition);
                 return nonSpecificPosition;
             }
