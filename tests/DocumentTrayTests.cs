@@ -354,6 +354,17 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(parameters[2], " 1 Zeichen");
         }
 
+        /// <summary>The invoice-number check (133) gives its answer for an empty invoice number too: no valid number.</summary>
+        [TestMethod]
+        public void InvoiceNumberCheckRejectsAnEmptyInvoiceNumber() {
+            var check = new Torderel.PeldeRel.DocTrayPlugIn.Business.Validator.Company.InvoiceNumberValidatorExtender { ObjectToValidate = null };
+            var e = new CustomValidationEventArgs(new IExtender[] { check }, new ExtenderContext(), new ValidationResult());
+
+            new CustomIndexDataValidator().CheckInvocieNumberValid(this, e);
+
+            Assert.IsFalse(e.IsValid);
+        }
+
         /// <summary>The company mask's invoice-check configuration (133) reads the account kind from the archive
         /// client's settings through the archive access (the user's SYS1.INI missing here): SACHKONTO_NR is a nominal
         /// account.</summary>

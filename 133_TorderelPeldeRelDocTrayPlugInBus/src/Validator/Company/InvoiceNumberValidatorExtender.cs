@@ -41,7 +41,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Validator.Company
       get
       {
         // The value is converted with ToString, so a non-string value is checked by its text form.
-        var match = Regex.Match(ObjectToValidate.ToString(), RegexPattern, RegexOptions.None);
+        var match = Regex.Match(Convert.ToString(ObjectToValidate), RegexPattern, RegexOptions.None);
         return match.Success;
       }
     }
