@@ -86,10 +86,9 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
             // again.
             IList<ScanSource> scanSources = new List<ScanSource>();
 
-            // Checks the field, not the getter, so TWAIN sources appear only after the TWAIN
-            // backend was created, for example by EnableTracing or an Open overload. A fresh
-            // instance lists WIA sources alone.
-            if (this.scanTwainProcessor != null)
+            // The getter creates the TWAIN backend on demand, so TWAIN sources are listed even on
+            // a fresh instance.
+            if (this.ScanTwainProcessor != null)
             {
                 try
                 {
