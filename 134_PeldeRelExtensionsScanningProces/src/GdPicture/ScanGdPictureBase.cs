@@ -1,7 +1,7 @@
 /*
  * Maps a quality level and colour mode onto a scan resolution, holds one licensed GdPicture
  * imaging object per instance, and writes scanned pages to PDF or multi-page TIFF files whose
- * names are built from the scan properties. Every save call that gets past its null check appends
+ * names are built from the scan properties. Every save call whose file is written successfully appends
  * the file name to a lazily created ScanResult and marks it as having a scanned document. The
  * imaging object is created in the constructor under a lock shared by all instances and registered
  * with the license key right after creation. It is recreated on demand through the Imaging
@@ -226,12 +226,13 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
             if (status != GdPictureStatus.OK)
             {
                 Tracer.Warning(Namespace.TraceCategory,  "SaveFileAsPdf::GdPictureStatus != GdPictureStatus.OK! " + status.ToString());
+                return;
             }
 
             // Result-Objekt kommunizieren
             ScanResult.ScannedFiles.Add(filename);
-            // The file name is appended and the flag is set after the status check, whatever
-            // status was returned, so ScanResult lists every name that was attempted.
+            // The file name is appended and the flag is set only after a successful save, so
+            // ScanResult lists only files that were written.
             ScanResult.HasDocumentScanned = true;
         }
 
@@ -328,8 +329,8 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
 
             string filename = FileName(scanProperties, imageCount);
 
-            // For any FormatTyp other than TIFF no file is written and no warning is logged, but
-            // the name is still recorded below.
+            // For any FormatTyp other than TIFF no file is written, no warning is logged and
+            // nothing is recorded.
             if (scanProperties.FormatTyp == FormatTyp.TIFF)
             {
                 // multipageId identifies a multi-page TIFF held by Imaging, and the whole page set
@@ -338,12 +339,17 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                 if (status != GdPictureStatus.OK)
                 {
                     Tracer.Warning(Namespace.TraceCategory, "SaveFileAsTiff::GdPictureStatus != GdPictureStatus.OK! " + status.ToString());
+                    return;
                 }
+            }
+            else
+            {
+                return;
             }
 
             // Result-Objekt kommunizieren
             this.ScanResult.ScannedFiles.Add(filename);
-            // As in SaveFileAsPdf, the name is recorded whatever status the save returned.
+            // As in SaveFileAsPdf, the name is recorded only after a successful save.
             this.ScanResult.HasDocumentScanned = true;
         }
 

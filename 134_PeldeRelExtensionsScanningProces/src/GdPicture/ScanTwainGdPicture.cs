@@ -285,8 +285,6 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                                 scanPdf.NewPDF(PdfConformance.PDF);
                                 AddImageFromGdPictureImage(scanPdf, imageId);
                                 Imaging.ReleaseGdPictureImage(imageId);
-                                // Set once, when the first page starts the combined document.
-                                this.ScanResult.HasDocumentScanned = true;
                                 firstImage = false;
                             }
                             else

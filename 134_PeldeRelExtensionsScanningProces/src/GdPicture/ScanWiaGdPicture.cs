@@ -251,7 +251,6 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                                 pdf.NewPDF();
                                 AddImageFromGdPictureImage(pdf, imageId);
                                 Imaging.ReleaseGdPictureImage(imageId);
-                                ScanResult.HasDocumentScanned = true;
                                 isFirstImage = false;
                             }
                             else
