@@ -379,7 +379,11 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
 
             // Closes the multi-page file opened on the first image once the loop has ended.
             Imaging.TiffCloseMultiPageFile(tiffImage);
-            Imaging.ReleaseGdPictureImage(imageId);
+            if (scanProperties.MultiTiff)
+            {
+                Imaging.ReleaseGdPictureImage(tiffImage);
+            }
+
             Tracer.Verbose(Namespace.TraceCategory, "<-- ScanTwainGdPicture::AcquireTiff");
         }
 
