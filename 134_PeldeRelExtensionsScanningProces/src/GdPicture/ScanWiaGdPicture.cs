@@ -136,10 +136,10 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                 Close();
             }
             string id = Imaging.WiaSelectSource(WiaSourceType.WIA_SOURCE_ALL_TYPES); //allow selecting other drivers than WIA v2.0
-            // Only a non-empty ID that differs from the current source's ID is opened, and it
+            // Only a non-empty ID is opened, including the one already current, and it
             // becomes the current source only when opening succeeds. Otherwise the current source
             // is cleared and IsOpen stays false, because any open source was closed above.
-            if (!string.IsNullOrEmpty(id) && (CurrentSource == null || string.Compare(CurrentSource.Id, id, StringComparison.Ordinal) != 0))
+            if (!string.IsNullOrEmpty(id))
             {
                 IsOpen = Imaging.WiaOpenSource(id);
                 SetCurrentSource(IsOpen ? id : null);
@@ -315,13 +315,18 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                         else
                         {
                             Imaging.TiffAddToMultiPageFile(multiPageGdPicImageId, imageId); // add the image for all the other pages
+                            Imaging.ReleaseGdPictureImage(imageId);
                         }
-                        Imaging.ReleaseGdPictureImage(imageId);
                     }
                 }
             } while (Imaging.WiaGetLastError() == WiaStatus.WiaErrorNone);
             // Finishes the multi-page file after the last page has been acquired.
             Imaging.TiffCloseMultiPageFile(multiPageGdPicImageId);
+            if (scanProperties.MultiTiff)
+            {
+                Imaging.ReleaseGdPictureImage(multiPageGdPicImageId);
+            }
+
             Tracer.Verbose(Namespace.TraceCategory, "<-- ScanWiaGdPicture::AcquireTiff");
         }
 
@@ -389,7 +394,7 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                 resolutiosY = GetResolutionValuesY();
                 for (int i = 0; i < resolutiosY.Length; i++)
                 {
-                    if (resolutiosY[i] >= x)
+                    if (resolutiosY[i] >= y)
                     {
                         y = resolutiosY[i];
                         break;
