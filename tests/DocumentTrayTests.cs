@@ -214,6 +214,22 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>Scan properties (134) given the file prefix before the folder, as in an object initializer: the
+        /// folder's highest number of that prefix is the counter to go on from.</summary>
+        [TestMethod]
+        public void ScanPropertiesTakeTheFilePrefixBeforeTheFolder() {
+            var folder = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try {
+                File.WriteAllBytes(Path.Combine(folder, "brief3.tif"), new byte[0]);
+                var properties = new PeldeRel.Extensions.Scanning.Processing.Interface.ScanProperties { FileName = "brief", Path = folder };
+                Assert.AreEqual(3, properties.FileCounterBegin);
+            }
+            finally {
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>Two offline test mailbox folders whose metadata names no file do not stop the read: each counts as an
         /// error, and the mailbox's other document still comes into the import folder.</summary>
         [TestMethod]

@@ -46,8 +46,8 @@ namespace PeldeRel.Extensions.Scanning.Processing.Interface
                 // Starts at zero, so a folder with no matching files gives 0 and no value carries
                 // over from an earlier folder or prefix.
                 this.FileCounterBegin = 0;
-                // Reads the folder from Path. If the FileName setter runs before any Path is set,
-                // this throws, and the catch below traces the exception and rethrows it.
+                // Reads the folder from Path. The FileName setter skips this call while no Path is
+                // set, and any other failure is traced and rethrown by the catch below.
                 System.IO.DirectoryInfo dirComposite = new System.IO.DirectoryInfo(this.Path);
                 foreach (System.IO.FileInfo file in dirComposite.GetFiles())
                 {
@@ -175,7 +175,10 @@ namespace PeldeRel.Extensions.Scanning.Processing.Interface
                 if (this.fileName != value)
                 {
                     this.fileName = value;
-                    DetermineBeginCounter();
+                    if (this.path != null)
+                    {
+                        DetermineBeginCounter();
+                    }
                 }
                 Tracer.Verbose(Namespace.TraceCategory, "<-- "+ nameof(ScanProperties)+ "::"+ nameof(FileName) +" (Property set)", new object[0]);
             }
