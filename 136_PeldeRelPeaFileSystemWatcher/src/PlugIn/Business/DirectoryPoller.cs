@@ -12,6 +12,8 @@ namespace PeldeRel.Pea.FileSystemWatcher.PlugIn.Business
   {
     private DirectoryWorker DirWorker { get; set; }
     private System.Timers.Timer PollTimer { get; set; }
+    private readonly object pollLock = new object();
+    private bool pollingActive;
 
     public DirectoryPoller(DirectoryWorker directoryWorker)
     {
@@ -30,8 +32,13 @@ namespace PeldeRel.Pea.FileSystemWatcher.PlugIn.Business
     {
       using (Tracer.TraceMethod(Namespace.TraceCategory, this))
       {
+        PollTimer.Elapsed -= new ElapsedEventHandler(PollTimerElapsed);
         PollTimer.Elapsed += new ElapsedEventHandler(PollTimerElapsed);
-        PollTimer.Start();
+        lock (pollLock)
+        {
+          pollingActive = true;
+          PollTimer.Start();
+        }
       }
     }
 
@@ -39,7 +46,11 @@ namespace PeldeRel.Pea.FileSystemWatcher.PlugIn.Business
     {
       using (Tracer.TraceMethod(Namespace.TraceCategory, this))
       {
-        PollTimer.Stop();
+        lock (pollLock)
+        {
+          pollingActive = false;
+          PollTimer.Stop();
+        }
       }
     }
 
@@ -50,8 +61,20 @@ namespace PeldeRel.Pea.FileSystemWatcher.PlugIn.Business
         // The timer is halted during the analysis so ticks don't pile up during a slow run. The
         // next interval counts from the end of the run.
         PollTimer.Stop();
-        DirWorker.ProcessDocumentAnalysis();
-        PollTimer.Start();
+        try
+        {
+          DirWorker.ProcessDocumentAnalysis();
+        }
+        finally
+        {
+          lock (pollLock)
+          {
+            if (pollingActive)
+            {
+              PollTimer.Start();
+            }
+          }
+        }
       }
     }
   }
