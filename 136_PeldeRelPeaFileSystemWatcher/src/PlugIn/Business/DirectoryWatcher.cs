@@ -174,6 +174,8 @@ namespace PeldeRel.Pea.FileSystemWatcher.PlugIn.Business
         {
           Tracer.Error(Namespace.TraceCategory, ex);
           // On a configuration error, no analysis runs and notifications are not enabled.
+          this.Fsw.Dispose();
+          this.Fsw = null;
           return;
         }
 
