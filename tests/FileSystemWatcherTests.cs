@@ -262,6 +262,19 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void FewTriesBeforeBlacklisting_StillLetTheFileBeTaken() {
+            var watcher = StartWatcher(_sqlPort, "DOCTRAY", "-maxtriesbeforeblacklisting:3");
+            try {
+                File.WriteAllText(Path.Combine(Inbox, "letter.txt"), "hello tray");
+
+                Assert.IsTrue(WaitFor(() => !File.Exists(Path.Combine(Inbox, "letter.txt")), 60), "the file was not taken");
+            }
+            finally {
+                Stop(watcher);
+            }
+        }
+
+        [TestMethod]
         public void StopFlag_InTheWatchedFolder_EndsTheWatcher_AndIsDeleted() {
             var watcher = StartWatcher(_sqlPort, "TRAYSTOP");
             try {

@@ -196,9 +196,11 @@ namespace PeldeRel.Pea.FileSystemWatcher.PlugIn.Business
 					}
 
 					// Find a file, that was not analyzed yet
-					for (int tryCounter = 5; tryCounter < this.Parameter.MaxTriesBeforeBlacklisting && fileName == null; tryCounter++)
+					var maxTries = this.Parameter.MaxTriesBeforeBlacklisting ?? 10;
+					for (int tryCounter = Math.Min( 5, maxTries - 1 ); tryCounter < maxTries && fileName == null; tryCounter++)
 					{
-						// Thresholds rise from 5 so that files with few errors are preferred. With
+						// Thresholds rise from 5, or from one below MaxTriesBeforeBlacklisting when
+						// that is lower, so that files with few errors are preferred. With
 						// MaxTriesBeforeBlacklisting 10, thresholds 5 to 9 are tried, and a file
 						// with ErrorCount 7 is chosen only when no file with 6 errors or fewer is
 						// queued. A file with ErrorCount 10 or more never qualifies.
