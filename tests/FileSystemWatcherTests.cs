@@ -275,6 +275,16 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void AllTypes_WithNoExcludedTypes_AreImportable() {
+            var file = Path.Combine(Inbox, "letter.txt");
+            File.WriteAllText(file, "hello tray");
+
+            var importable = PeldeRel.Pea.FileSystemWatcher.PlugIn.Business.FileImportHelper.GetImportableFiles(new List<string> { file }, new FileSystemWatcherParameter { IncludedFileTypes = "*.*" });
+
+            CollectionAssert.AreEqual(new[] { file }, importable);
+        }
+
+        [TestMethod]
         public void StopFlag_InTheWatchedFolder_EndsTheWatcher_AndIsDeleted() {
             var watcher = StartWatcher(_sqlPort, "TRAYSTOP");
             try {

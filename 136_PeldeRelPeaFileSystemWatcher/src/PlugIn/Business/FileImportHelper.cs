@@ -57,7 +57,7 @@ namespace PeldeRel.Pea.FileSystemWatcher.PlugIn.Business
         // A "*.*" anywhere in the included list, such as "*.*;*.pdf", means every type is
         // included. In that case only the excluded list is applied, and the other included entries
         // are ignored.
-        if (parameter.IncludedFileTypes.Contains("*.*")) { importableDocuments = GetSupportedFiles(importableDocuments, ConvertToFileTypes(parameter.ExcludedFileTypes), includedExtensions: null); }
+        if (parameter.IncludedFileTypes.Contains("*.*")) { importableDocuments = GetSupportedFiles(importableDocuments, string.IsNullOrEmpty(parameter.ExcludedFileTypes) ? null : ConvertToFileTypes(parameter.ExcludedFileTypes), includedExtensions: null); }
         else { importableDocuments = GetSupportedFiles(importableDocuments, excludedExtensions: null, includedExtensions: IncludedExtensions(parameter)); }
       }
       else if (!string.IsNullOrEmpty(parameter.ExcludedFileTypes))
