@@ -158,7 +158,7 @@ namespace PeldeRel.Fred.ClientBase.Business
                         // alternative; the break stops the loop after it.
                         foreach (var analyserDataItem in analyserData.Item.Where(analyserDataItem => analyserDataItem.Key == "PeldeRel.Fred.TorderelInfo"))
                         {
-                            torderelInfoJson = analyserDataItem.Alternative[0].Value;
+                            if (analyserDataItem.Alternative?.Count > 0) { torderelInfoJson = analyserDataItem.Alternative[0].Value; }
                             break;
                         }
                     }
@@ -196,7 +196,7 @@ namespace PeldeRel.Fred.ClientBase.Business
 
                 AnalyserData analyserData = Recognition.ServiceContracts.Business.AnalyserDataManager.DeserializeAnalyserData(serializedAnalyzerData, false);
 
-                if (RestoreAnalyzerData(indexDataAsDictionary, analyserData, false))
+                if (analyserData.Item == null || RestoreAnalyzerData(indexDataAsDictionary, analyserData, false))
                 {
                     return;
                 }
@@ -221,6 +221,7 @@ namespace PeldeRel.Fred.ClientBase.Business
                 if (!this.InvoiceManager.IsAccountingAssistantEnabled || string.IsNullOrEmpty(serializedAnalyzerData)) { return result; }
 
                 AnalyserData analyserData = Recognition.ServiceContracts.Business.AnalyserDataManager.DeserializeAnalyserData(serializedAnalyzerData, false);
+                if (analyserData.Item == null) { return result; }
 
                 var analyserDataItems = new List<AnalyserDataItem>();
                 // A blank key selects all items; any other key selects only the first item with

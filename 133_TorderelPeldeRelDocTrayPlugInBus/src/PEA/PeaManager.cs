@@ -114,11 +114,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA
             // Whitespace counts as blank here, so a key of "  " also selects all items.
             if (string.IsNullOrWhiteSpace(key))             // PRQA S 3355
             {
-                analyzerDataItems = analyzerData.Item;
+                analyzerDataItems = analyzerData.Item ?? analyzerDataItems;
             }
             else
             {
-                DokumentekorbData.AnalyserDataItem analyzerDataItem = analyzerData.Item.FirstOrDefault(i => i.Key == key);
+                DokumentekorbData.AnalyserDataItem analyzerDataItem = analyzerData.Item?.FirstOrDefault(i => i.Key == key);
                 if (analyzerDataItem != null)               /* PRQA S 3355 2 */
                 {
                     analyzerDataItems.Add(analyzerDataItem);
@@ -181,7 +181,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA
         /// </summary>
         public string GetAnalyserValue(string key, DokumentekorbData.AnalyserData analyserData)
         {
-            DokumentekorbData.AnalyserDataItem analyserDataItem = analyserData.Item.FirstOrDefault(i => i.Key == key);
+            DokumentekorbData.AnalyserDataItem analyserDataItem = analyserData.Item?.FirstOrDefault(i => i.Key == key);
             if (analyserDataItem != null && analyserDataItem.Alternative.Count > 0) // PRQA S 3355
             {
                 return analyserDataItem.Alternative[0].Value;
@@ -197,7 +197,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA
         /// </summary>
         public string GetAnalyserCustomParameter(string key, DokumentekorbData.AnalyserData analyserData, string customParameter)
         {
-            DokumentekorbData.AnalyserDataItem analyserDataItem = analyserData.Item.FirstOrDefault(i => i.Key == key);
+            DokumentekorbData.AnalyserDataItem analyserDataItem = analyserData.Item?.FirstOrDefault(i => i.Key == key);
             if (analyserDataItem == null || analyserDataItem.Alternative == null || analyserDataItem.Alternative.Count < 1) // PRQA S 3355
             {
                 return null;
@@ -216,7 +216,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA
 
         public bool HasAnalyserValue(string key, DokumentekorbData.AnalyserData analyserData)
         {
-            DokumentekorbData.AnalyserDataItem analyserDataItem = analyserData.Item.FirstOrDefault(i => i.Key == key);
+            DokumentekorbData.AnalyserDataItem analyserDataItem = analyserData.Item?.FirstOrDefault(i => i.Key == key);
             // True exactly when GetAnalyserValue would return a non-blank string for the same key.
             return analyserDataItem != null && analyserDataItem.Alternative.Count > 0 && !string.IsNullOrWhiteSpace(analyserDataItem.Alternative[0].Value);
         }
