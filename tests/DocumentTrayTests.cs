@@ -133,6 +133,42 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The DMS lookups' ACL reads (117) ask the data service for each user's rights: a second user's folders
+        /// do not come from the list read for the first.</summary>
+        [TestMethod]
+        public void DmsAclFolderReadsGiveEachUserTheFoldersOfHisRights() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray2-acl-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dataFile, "<Sdd>"
+                + "<Record Browsing=\"OrdnerAcl\" ID=\"o1\" Description=\"Steuern\" Link_ID=\"B1\" MultiValsAcl=\"(7)\"/>"
+                + "<Record Browsing=\"OrdnerAcl\" ID=\"o2\" Description=\"Personal\" Link_ID=\"B1\" MultiValsAcl=\"(8)\"/></Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var dms = new Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.DmsDataAccess(
+                    new Torderel.Sdd.Data.ClientInterfaces.DataObjectCollectionAccess(),
+                    new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(),
+                    null, new WorkItem());
+
+                Assert.AreEqual("Steuern", string.Join(",", dms.ReadOrdnerAcl("B1", "7").Where(o => o.ID != "").Select(o => o.Description)));
+                Assert.AreEqual("Personal", string.Join(",", dms.ReadOrdnerAcl("B1", "8").Where(o => o.ID != "").Select(o => o.Description)));
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
+        /// <summary>A case file (117) whose answer holds an empty assignment is read, and its number shows a location
+        /// below 10 with two digits.</summary>
+        [TestMethod]
+        [Timeout(60000)]
+        public void CaseFileWithAnEmptyAssignmentIsReadAndShowsItsOneDigitLocation() {
+            var handler = new Mock<Torderel.Sdd.Data.ClientInterfaces.IRequestHandler>();
+            handler.Setup(h => h.Execute(It.IsAny<Torderel.Sdd.Data.ClientInterfaces.Request>())).Returns(new Torderel.Sdd.Data.ClientInterfaces.XmlResponse(
+                System.Xml.Linq.XDocument.Parse("<Response><Akte><RegisterNr>124000123</RegisterNr><StandortO>5</StandortO></Akte><AktenAuftraege><AktenAuftrag/></AktenAuftraege></Response>")));
+            var phantasy = new Torderel.PeldeRel.DocTrayPlugIn.Data.Phantasy.PhantasyDataAccess(new WorkItem(), handler.Object, new Torderel.Sdd.Data.ClientInterfaces.RequestHelper());
+
+            Assert.AreEqual("000123-2024/000:05", phantasy.ReadLawFile(Guid.NewGuid()).FormattedRegisterNumber);
+        }
+
         /// <summary>The tray start in scan mode asks the app launcher for program 710 with the scan switch and the
         /// enterprise number; a firm number of 0 is left out.</summary>
         [TestMethod]
@@ -175,6 +211,22 @@ namespace PeldeRel.Suite.Tests {
             using (var scan = new ScanGdPicture()) {
                 Assert.AreEqual(0, scan.GetSources().Count);
                 Assert.IsFalse(scan.Open());
+            }
+        }
+
+        /// <summary>Scan properties (134) given the file prefix before the folder, as in an object initializer: the
+        /// folder's highest number of that prefix is the counter to go on from.</summary>
+        [TestMethod]
+        public void ScanPropertiesTakeTheFilePrefixBeforeTheFolder() {
+            var folder = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try {
+                File.WriteAllBytes(Path.Combine(folder, "brief3.tif"), new byte[0]);
+                var properties = new PeldeRel.Extensions.Scanning.Processing.Interface.ScanProperties { FileName = "brief", Path = folder };
+                Assert.AreEqual(3, properties.FileCounterBegin);
+            }
+            finally {
+                Directory.Delete(folder, true);
             }
         }
 
@@ -318,6 +370,17 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(parameters[2], " 1 Zeichen");
         }
 
+        /// <summary>The invoice-number check (133) gives its answer for an empty invoice number too: no valid number.</summary>
+        [TestMethod]
+        public void InvoiceNumberCheckRejectsAnEmptyInvoiceNumber() {
+            var check = new Torderel.PeldeRel.DocTrayPlugIn.Business.Validator.Company.InvoiceNumberValidatorExtender { ObjectToValidate = null };
+            var e = new CustomValidationEventArgs(new IExtender[] { check }, new ExtenderContext(), new ValidationResult());
+
+            new CustomIndexDataValidator().CheckInvocieNumberValid(this, e);
+
+            Assert.IsFalse(e.IsValid);
+        }
+
         /// <summary>The company mask's invoice-check configuration (133) reads the account kind from the archive
         /// client's settings through the archive access (the user's SYS1.INI missing here): SACHKONTO_NR is a nominal
         /// account.</summary>
@@ -409,6 +472,25 @@ namespace PeldeRel.Suite.Tests {
             var company = new Torderel.PeldeRel.DocTrayPlugIn.Business.Zugferd.ZugferdManager(root).FindCompany(result, null);
 
             Assert.AreEqual("10001", company);
+        }
+
+        /// <summary>The company mask's look-up tables (133): a read that failed once, as on a passing database error, is
+        /// done again on the next refresh for that company.</summary>
+        [TestMethod]
+        public void CompanyLookUpTableIsReadAgainAfterAFailedRead() {
+            var field = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms.IDmsBaseField>().Object;
+            var dms = new Mock<Torderel.PeldeRel.DocTrayPlugIn.Data.Dms.IDmsDataAccess>();
+            dms.SetupSequence(d => d.ReadSachkonto("4711")).Throws(new InvalidOperationException("timeout")).Returns(new[] { field });
+            var root = new WorkItem();
+            root.Services.Add(dms.Object);
+            var manager = new Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.Company.CompanyLookUpTableManager(root);
+            var cache = new Dictionary<string, IList<Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms.IDmsBaseField>>();
+            var bound = new System.ComponentModel.BindingList<Torderel.PeldeRel.DocTrayPlugIn.Public.Interface.Data.Dms.IDmsBaseField>();
+
+            Assert.ThrowsException<InvalidOperationException>(() => manager.RefreshLookUpTable("Sachkonto", "4711", cache, bound));
+            manager.RefreshLookUpTable("Sachkonto", "4711", cache, bound);
+
+            CollectionAssert.AreEqual(new[] { field }, bound.ToList());
         }
 
         /// <summary>The PEA results (133): the regions of the analysed value of a key become viewer regions, with the

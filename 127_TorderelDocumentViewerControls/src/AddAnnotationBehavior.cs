@@ -159,6 +159,9 @@ namespace Torderel.DocumentViewer.Controls
             // unchanged.
             if (AddModeActive && _selectedDocumentPart.ReadOnly == false)
             {
+                AssociatedObject.MouseLeftButtonUp -= AssociatedObject_PreviewMouseLeftButtonUp;
+                AssociatedObject.MouseLeftButtonDown -= AssociatedObject_PreviewMouseLeftButtonDown;
+                AssociatedObject.MouseMove -= AssociatedObject_PreviewMouseMove;
                 AssociatedObject.MouseLeftButtonUp += AssociatedObject_PreviewMouseLeftButtonUp;
                 AssociatedObject.MouseLeftButtonDown += AssociatedObject_PreviewMouseLeftButtonDown;
                 AssociatedObject.MouseMove += AssociatedObject_PreviewMouseMove;
@@ -198,6 +201,7 @@ namespace Torderel.DocumentViewer.Controls
                 if (_selectionRectangleAdorner != null)
                 {
                     AdornerLayer.GetAdornerLayer(AssociatedObject)?.Remove(_selectionRectangleAdorner);
+                    _selectionRectangleAdorner = null;
                 }
             }
         }
@@ -407,6 +411,7 @@ namespace Torderel.DocumentViewer.Controls
                 // returning here adds nothing and leaves add mode on.
                 if (!AddAnnotationBehaviorBase.ValidateAnnotation(haftnotiz, pageIndex))
                 {
+                    AdornerLayer.GetAdornerLayer(AssociatedObject)?.Remove(_selectionRectangleAdorner);
                     return;
                 }
 

@@ -285,8 +285,6 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                                 scanPdf.NewPDF(PdfConformance.PDF);
                                 AddImageFromGdPictureImage(scanPdf, imageId);
                                 Imaging.ReleaseGdPictureImage(imageId);
-                                // Set once, when the first page starts the combined document.
-                                this.ScanResult.HasDocumentScanned = true;
                                 firstImage = false;
                             }
                             else
@@ -381,7 +379,11 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
 
             // Closes the multi-page file opened on the first image once the loop has ended.
             Imaging.TiffCloseMultiPageFile(tiffImage);
-            Imaging.ReleaseGdPictureImage(imageId);
+            if (scanProperties.MultiTiff)
+            {
+                Imaging.ReleaseGdPictureImage(tiffImage);
+            }
+
             Tracer.Verbose(Namespace.TraceCategory, "<-- ScanTwainGdPicture::AcquireTiff");
         }
 
