@@ -57,7 +57,7 @@ namespace TorriRio
 				DmsRecorder.Record(Reasons.Log, OpCodes.LegacyGlobalVarsModule.m_intBeendigungsStatus, "getter");
 				// The member is resolved on ComServerInstance only at run time, so a missing
 				// member or a type mismatch fails when this getter runs, not at build time.
-				return ((dynamic)ComServerInstance).m_intBeendigungsStatus;
+				return ComServerInstance.m_intBeendigungsStatus;
 			}
 			[DispId(0x40030043)]
 			set
@@ -65,7 +65,7 @@ namespace TorriRio
 				// The value is logged before it is forwarded, so the log shows the attempted value
 				// even if the dynamic assignment throws.
 				DmsRecorder.Record(Reasons.Log, OpCodes.LegacyGlobalVarsModule.m_intBeendigungsStatus, "setter: {0}", value);
-				((dynamic)ComServerInstance).m_intBeendigungsStatus = value;
+				ComServerInstance.m_intBeendigungsStatus = value;
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace TorriRio
 			{
 				try
 				{
-					((dynamic)ComServerInstance).Missing52();
+					ComServerInstance.Missing52();
 				}
 				catch (Exception exception)
 				{
@@ -123,7 +123,7 @@ namespace TorriRio
 			{
 				try
 				{
-					((dynamic)ComServerInstance).Missing55();
+					ComServerInstance.Missing55();
 				}
 				catch (Exception exception)
 				{
@@ -144,7 +144,7 @@ namespace TorriRio
 			{
 				try
 				{
-					((dynamic)ComServerInstance).Missing58();
+					ComServerInstance.Missing58();
 				}
 				catch (Exception exception)
 				{
@@ -163,7 +163,7 @@ namespace TorriRio
 			{
 				try
 				{
-					((dynamic)ComServerInstance).Missing61();
+					ComServerInstance.Missing61();
 				}
 				catch (Exception exception)
 				{
@@ -182,7 +182,7 @@ namespace TorriRio
 			{
 				try
 				{
-					((dynamic)ComServerInstance).Missing64();
+					ComServerInstance.Missing64();
 				}
 				catch (Exception exception)
 				{
@@ -201,7 +201,7 @@ namespace TorriRio
 			{
 				try
 				{
-					((dynamic)ComServerInstance).Missing67();
+					ComServerInstance.Missing67();
 				}
 				catch (Exception exception)
 				{
@@ -220,7 +220,7 @@ namespace TorriRio
 			{
 				try
 				{
-					((dynamic)ComServerInstance).Missing70();
+					ComServerInstance.Missing70();
 				}
 				catch (Exception exception)
 				{
@@ -241,7 +241,7 @@ namespace TorriRio
 					// The dynamic result is converted to bool here, inside the try, so a return
 					// value that cannot be converted is recorded and rethrown like any other
 					// failure.
-					result = ((dynamic)ComServerInstance).FUB_POSTEIN_CHECK_TRUE();
+					result = ComServerInstance.FUB_POSTEIN_CHECK_TRUE();
 					// The value is attached before the scope closes, so the scope's log entry
 					// includes it.
 					scope.SetScopeReturnValue(result);
@@ -265,7 +265,7 @@ namespace TorriRio
 			{
 				try
 				{
-					result = ((dynamic)ComServerInstance).FUB_POSTAUS_CHECK_TRUE();
+					result = ComServerInstance.FUB_POSTAUS_CHECK_TRUE();
 					scope.SetScopeReturnValue(result);
 				}
 				catch (Exception exception)

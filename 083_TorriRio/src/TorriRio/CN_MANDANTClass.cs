@@ -1,7 +1,7 @@
 /*
  * Exposes a client master record to COM clients as a late-bound dispatch object whose data lives
- * entirely in another COM object. Every property getter and setter forwards by name through a
- * dynamic cast of the inherited ComServerInstance, so this class declares no fields and holds no
+ * entirely in another COM object. Every property getter and setter forwards by name through the
+ * dynamic inherited ComServerInstance, so this class declares no fields and holds no
  * copy of any value. Each accessor first writes a Verbose recorder entry naming its member, with
  * setters also including the new value, and only then calls the server, so an access that fails
  * there is still logged. Clear alone runs inside a Debug scope that stores the server's return
@@ -63,11 +63,11 @@ namespace TorriRio
                 // it. The returned value is not recorded, and no accessor catches errors, unlike
                 // Clear.
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strTableName, "getter");
-                // Casting to dynamic defers member lookup to run time through the Microsoft.CSharp
+                // The dynamic ComServerInstance defers member lookup to run time through the Microsoft.CSharp
                 // binder, which resolves m_strTableName by name on the COM object. A missing
                 // member, or a result that cannot convert to string, surfaces as an exception here
                 // rather than at compile time.
-                return ((dynamic) ComServerInstance).m_strTableName;
+                return ComServerInstance.m_strTableName;
             }
             // This marshals the incoming COM BSTR into the value string before the setter body
             // runs.
@@ -79,7 +79,7 @@ namespace TorriRio
                 // attempted write, including ones the server rejects. Every setter below logs its
                 // new value in the same way.
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strTableName, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strTableName = value;
+                ComServerInstance.m_strTableName = value;
             }
         }
 
@@ -98,14 +98,14 @@ namespace TorriRio
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_NR, "getter");
                 // Nothing is cached, so two successive reads make two server calls and write two
                 // log entries. A caller that reads in a loop pays the COM round trip every time.
-                return ((dynamic) ComServerInstance).m_strMANDANT_NR;
+                return ComServerInstance.m_strMANDANT_NR;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938433)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_NR, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_NR = value;
+                ComServerInstance.m_strMANDANT_NR = value;
             }
         }
 
@@ -121,7 +121,7 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_ACL, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_ACL;
+                return ComServerInstance.m_strMANDANT_ACL;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938434)]
@@ -129,7 +129,7 @@ namespace TorriRio
             {
                 // The value reaches the Verbose log verbatim, whatever its content.
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_ACL, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_ACL = value;
+                ComServerInstance.m_strMANDANT_ACL = value;
             }
         }
 
@@ -145,14 +145,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_BEZ, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_BEZ;
+                return ComServerInstance.m_strMANDANT_BEZ;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938435)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_BEZ, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_BEZ = value;
+                ComServerInstance.m_strMANDANT_BEZ = value;
             }
         }
 
@@ -168,7 +168,7 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_GRUPPE, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_GRUPPE;
+                return ComServerInstance.m_strMANDANT_GRUPPE;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938436)]
@@ -177,7 +177,7 @@ namespace TorriRio
                 // Every setter passes its own op code, so log entries can be told apart by member
                 // even though the message text repeats.
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_GRUPPE, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_GRUPPE = value;
+                ComServerInstance.m_strMANDANT_GRUPPE = value;
             }
         }
 
@@ -193,14 +193,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_ID, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_ID;
+                return ComServerInstance.m_strMANDANT_ID;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938437)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_ID, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_ID = value;
+                ComServerInstance.m_strMANDANT_ID = value;
             }
         }
 
@@ -216,14 +216,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_KATEGORIE, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_KATEGORIE;
+                return ComServerInstance.m_strMANDANT_KATEGORIE;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938438)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_KATEGORIE, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_KATEGORIE = value;
+                ComServerInstance.m_strMANDANT_KATEGORIE = value;
             }
         }
 
@@ -238,14 +238,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_ORT, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_ORT;
+                return ComServerInstance.m_strMANDANT_ORT;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938439)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_ORT, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_ORT = value;
+                ComServerInstance.m_strMANDANT_ORT = value;
             }
         }
 
@@ -261,14 +261,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PLZ, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_PLZ;
+                return ComServerInstance.m_strMANDANT_PLZ;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938440)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PLZ, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_PLZ = value;
+                ComServerInstance.m_strMANDANT_PLZ = value;
             }
         }
 
@@ -284,14 +284,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_STEUER, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_STEUER;
+                return ComServerInstance.m_strMANDANT_STEUER;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938441)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_STEUER, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_STEUER = value;
+                ComServerInstance.m_strMANDANT_STEUER = value;
             }
         }
 
@@ -307,14 +307,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_STR, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_STR;
+                return ComServerInstance.m_strMANDANT_STR;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938442)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_STR, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_STR = value;
+                ComServerInstance.m_strMANDANT_STR = value;
             }
         }
 
@@ -330,14 +330,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_VERANTW, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_VERANTW;
+                return ComServerInstance.m_strMANDANT_VERANTW;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938443)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_VERANTW, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_VERANTW = value;
+                ComServerInstance.m_strMANDANT_VERANTW = value;
             }
         }
 
@@ -353,14 +353,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_ABSCHLUSS, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_V_ABSCHLUSS;
+                return ComServerInstance.m_strMANDANT_V_ABSCHLUSS;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938444)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_ABSCHLUSS, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_V_ABSCHLUSS = value;
+                ComServerInstance.m_strMANDANT_V_ABSCHLUSS = value;
             }
         }
 
@@ -377,14 +377,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_FIBU, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_V_FIBU;
+                return ComServerInstance.m_strMANDANT_V_FIBU;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938445)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_FIBU, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_V_FIBU = value;
+                ComServerInstance.m_strMANDANT_V_FIBU = value;
             }
         }
 
@@ -400,14 +400,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_LOHN, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_V_LOHN;
+                return ComServerInstance.m_strMANDANT_V_LOHN;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938446)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_LOHN, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_V_LOHN = value;
+                ComServerInstance.m_strMANDANT_V_LOHN = value;
             }
         }
 
@@ -422,14 +422,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_STEUERN, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_V_STEUERN;
+                return ComServerInstance.m_strMANDANT_V_STEUERN;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938447)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_STEUERN, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_V_STEUERN = value;
+                ComServerInstance.m_strMANDANT_V_STEUERN = value;
             }
         }
 
@@ -445,14 +445,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_STATUS, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_STATUS;
+                return ComServerInstance.m_strMANDANT_STATUS;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938448)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_STATUS, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_STATUS = value;
+                ComServerInstance.m_strMANDANT_STATUS = value;
             }
         }
 
@@ -468,14 +468,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strSYSTIMESTAMP, "getter");
-                return ((dynamic) ComServerInstance).m_strSYSTIMESTAMP;
+                return ComServerInstance.m_strSYSTIMESTAMP;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938449)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strSYSTIMESTAMP, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strSYSTIMESTAMP = value;
+                ComServerInstance.m_strSYSTIMESTAMP = value;
             }
         }
 
@@ -490,14 +490,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_NL, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_NL;
+                return ComServerInstance.m_strMANDANT_NL;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938450)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_NL, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_NL = value;
+                ComServerInstance.m_strMANDANT_NL = value;
             }
         }
 
@@ -512,14 +512,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_UNTERNEHMEN, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_UNTERNEHMEN;
+                return ComServerInstance.m_strMANDANT_UNTERNEHMEN;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938451)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_UNTERNEHMEN, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_UNTERNEHMEN = value;
+                ComServerInstance.m_strMANDANT_UNTERNEHMEN = value;
             }
         }
 
@@ -536,14 +536,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_UNT_ID, "getter");
-                return ((dynamic) ComServerInstance).m_strKZL_UNT_ID;
+                return ComServerInstance.m_strKZL_UNT_ID;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938452)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_UNT_ID, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strKZL_UNT_ID = value;
+                ComServerInstance.m_strKZL_UNT_ID = value;
             }
         }
 
@@ -559,14 +559,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_UNT_NR, "getter");
-                return ((dynamic) ComServerInstance).m_strKZL_UNT_NR;
+                return ComServerInstance.m_strKZL_UNT_NR;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938453)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_UNT_NR, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strKZL_UNT_NR = value;
+                ComServerInstance.m_strKZL_UNT_NR = value;
             }
         }
 
@@ -581,14 +581,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_NL_ID, "getter");
-                return ((dynamic) ComServerInstance).m_strKZL_NL_ID;
+                return ComServerInstance.m_strKZL_NL_ID;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938454)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_NL_ID, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strKZL_NL_ID = value;
+                ComServerInstance.m_strKZL_NL_ID = value;
             }
         }
 
@@ -603,14 +603,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_NL_NR, "getter");
-                return ((dynamic) ComServerInstance).m_strKZL_NL_NR;
+                return ComServerInstance.m_strKZL_NL_NR;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938455)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_NL_NR, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strKZL_NL_NR = value;
+                ComServerInstance.m_strKZL_NL_NR = value;
             }
         }
 
@@ -626,14 +626,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_SG_ID, "getter");
-                return ((dynamic) ComServerInstance).m_strKZL_SG_ID;
+                return ComServerInstance.m_strKZL_SG_ID;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938456)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_SG_ID, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strKZL_SG_ID = value;
+                ComServerInstance.m_strKZL_SG_ID = value;
             }
         }
 
@@ -648,14 +648,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_SG_NR, "getter");
-                return ((dynamic) ComServerInstance).m_strKZL_SG_NR;
+                return ComServerInstance.m_strKZL_SG_NR;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938457)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_SG_NR, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strKZL_SG_NR = value;
+                ComServerInstance.m_strKZL_SG_NR = value;
             }
         }
 
@@ -670,14 +670,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_SG_BEZ, "getter");
-                return ((dynamic) ComServerInstance).m_strKZL_SG_BEZ;
+                return ComServerInstance.m_strKZL_SG_BEZ;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938458)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strKZL_SG_BEZ, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strKZL_SG_BEZ = value;
+                ComServerInstance.m_strKZL_SG_BEZ = value;
             }
         }
 
@@ -693,14 +693,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PARTNER_ID, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_PARTNER_ID;
+                return ComServerInstance.m_strMANDANT_PARTNER_ID;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938459)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PARTNER_ID, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_PARTNER_ID = value;
+                ComServerInstance.m_strMANDANT_PARTNER_ID = value;
             }
         }
 
@@ -715,14 +715,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PARTNER_NR, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_PARTNER_NR;
+                return ComServerInstance.m_strMANDANT_PARTNER_NR;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938460)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PARTNER_NR, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_PARTNER_NR = value;
+                ComServerInstance.m_strMANDANT_PARTNER_NR = value;
             }
         }
 
@@ -737,14 +737,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PARTNER_NAME, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_PARTNER_NAME;
+                return ComServerInstance.m_strMANDANT_PARTNER_NAME;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938461)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_PARTNER_NAME, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_PARTNER_NAME = value;
+                ComServerInstance.m_strMANDANT_PARTNER_NAME = value;
             }
         }
 
@@ -759,14 +759,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_STE_BER, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_V_STE_BER;
+                return ComServerInstance.m_strMANDANT_V_STE_BER;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938462)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_V_STE_BER, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_V_STE_BER = value;
+                ComServerInstance.m_strMANDANT_V_STE_BER = value;
             }
         }
 
@@ -781,14 +781,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_FAX, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_FAX;
+                return ComServerInstance.m_strMANDANT_FAX;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938463)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_FAX, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_FAX = value;
+                ComServerInstance.m_strMANDANT_FAX = value;
             }
         }
 
@@ -804,14 +804,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_EMAIL, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_EMAIL;
+                return ComServerInstance.m_strMANDANT_EMAIL;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938464)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_EMAIL, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_EMAIL = value;
+                ComServerInstance.m_strMANDANT_EMAIL = value;
             }
         }
 
@@ -828,14 +828,14 @@ namespace TorriRio
             get
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_GUID, "getter");
-                return ((dynamic) ComServerInstance).m_strMANDANT_GUID;
+                return ComServerInstance.m_strMANDANT_GUID;
             }
             [param: MarshalAs(UnmanagedType.BStr)]
             [DispId(1073938465)]
             set
             {
                 DmsRecorder.Record(Reasons.Verbose, OpCodes.LegacyMandantModule.m_strMANDANT_GUID, "setter: {0}", value);
-                ((dynamic) ComServerInstance).m_strMANDANT_GUID = value;
+                ComServerInstance.m_strMANDANT_GUID = value;
             }
         }
 
@@ -860,7 +860,7 @@ namespace TorriRio
             {
                 // _result is dynamic because the call is late-bound, and it holds whatever the
                 // server's Clear returns.
-                var _result = ((dynamic) ComServerInstance).Clear();
+                var _result = ComServerInstance.Clear();
                 // Because its argument is dynamic, this call is itself bound at run time. It
                 // stores the raw server result before the bool conversion below, so the scope
                 // shows even a result that later fails to convert.

@@ -51,9 +51,9 @@ namespace TorriRio
                 get
                 {
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strTableName, "getter");
-                // The dynamic cast resolves the member when the call runs, so a name the COM
+                // The dynamic ComServerInstance resolves the member when the call runs, so a name the COM
                 // object lacks fails only at run time, not at compile time.
-                return ((dynamic)this.ComServerInstance).m_strTableName;
+                return this.ComServerInstance.m_strTableName;
                 }
                 [param: MarshalAs(UnmanagedType.BStr)]
                 [DispId(1073938432)]
@@ -62,7 +62,7 @@ namespace TorriRio
                     // The new value goes to the recorder with a {0} template before it is
                     // forwarded.
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strTableName, "setter: {0}", value);
-                ((dynamic)this.ComServerInstance).m_strTableName = value;
+                this.ComServerInstance.m_strTableName = value;
                 }
             }
             
@@ -77,14 +77,14 @@ namespace TorriRio
                 get
                 {
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strMANDANT_GRUPPE_ACL, "getter");
-                return ((dynamic)this.ComServerInstance).m_strMANDANT_GRUPPE_ACL;
+                return this.ComServerInstance.m_strMANDANT_GRUPPE_ACL;
                 }
                 [param: MarshalAs(UnmanagedType.BStr)]
                 [DispId(1073938433)]
                 set
                 {
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strMANDANT_GRUPPE_ACL, "setter: {0}", value);
-                ((dynamic)this.ComServerInstance).m_strMANDANT_GRUPPE_ACL = value;
+                this.ComServerInstance.m_strMANDANT_GRUPPE_ACL = value;
                 }
             }
             
@@ -99,14 +99,14 @@ namespace TorriRio
                 get
                 {
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strMANDANT_GRUPPE, "getter");
-                return ((dynamic)this.ComServerInstance).m_strMANDANT_GRUPPE;
+                return this.ComServerInstance.m_strMANDANT_GRUPPE;
                 }
                 [param: MarshalAs(UnmanagedType.BStr)]
                 [DispId(1073938434)]
                 set
                 {
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strMANDANT_GRUPPE, "setter: {0}", value);
-                ((dynamic)this.ComServerInstance).m_strMANDANT_GRUPPE = value;
+                this.ComServerInstance.m_strMANDANT_GRUPPE = value;
                 }
             }
             
@@ -122,14 +122,14 @@ namespace TorriRio
                 get
                 {
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strSYSTIMESTAMP, "getter");
-                return ((dynamic)this.ComServerInstance).m_strSYSTIMESTAMP;
+                return this.ComServerInstance.m_strSYSTIMESTAMP;
                 }
                 [param: MarshalAs(UnmanagedType.BStr)]
                 [DispId(1073938435)]
                 set
                 {
                     DmsRecorder.Record(global::Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.CallsToComServers, global::Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyMandantGruppeModule.m_strSYSTIMESTAMP, "setter: {0}", value);
-                ((dynamic)this.ComServerInstance).m_strSYSTIMESTAMP = value;
+                this.ComServerInstance.m_strSYSTIMESTAMP = value;
                 }
             }
             
@@ -143,7 +143,7 @@ namespace TorriRio
                 try {
                 // Assigning the dynamic result to bool converts it at run time; a result that
                 // cannot become bool throws here and is caught below.
-                bool returnValue = ((dynamic)this.ComServerInstance).Clear();
+                bool returnValue = this.ComServerInstance.Clear();
                 // This line is reached only on success, so a failed call leaves no return value on
                 // the scope.
                 _recorderScope.SetScopeReturnValue(returnValue);

@@ -26,7 +26,7 @@ namespace TorriRio
             try
             {
               // Late-bound call; both ref arguments carry the server's writes back to the caller.
-              bool result = ((dynamic) this.ComServerInstance).VerifyN_ABS_EMPF(objN_ABS_EMPF, ref bVorhanden, ref objBasicTools);
+              bool result = this.ComServerInstance.VerifyN_ABS_EMPF(objN_ABS_EMPF, ref bVorhanden, ref objBasicTools);
               scope.SetScopeReturnValue((object) result);
               return result;
             }
