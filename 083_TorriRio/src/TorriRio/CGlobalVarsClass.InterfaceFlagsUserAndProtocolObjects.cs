@@ -106,7 +106,7 @@ namespace TorriRio
             {
                 // On Windows Environment.NewLine is carriage return plus line feed; the value
                 // comes from the runtime, not from the server, and is not traced.
-                return ((string)(Environment.NewLine));
+                return Environment.NewLine;
             }
             // The setter body is empty: a COM write succeeds without error but has no effect, and
             // the next read still returns Environment.NewLine.
@@ -150,7 +150,7 @@ namespace TorriRio
             {
                 // Unlike the password below, the user name is written to the trace as given.
                 Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.Record(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.InitModules, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyGlobalVarsModule.m_strDMSUser, "setter: {0}", value);
-                ComServerInstance.m_strDMSUser = ((string)(value));
+                ComServerInstance.m_strDMSUser = value;
             }
         }
 
@@ -171,7 +171,7 @@ namespace TorriRio
                 // The literal "***" replaces value in the trace so the password is not passed to
                 // the recorder; the real value is still forwarded on the next line.
                 Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.Record(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.InitModules, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyGlobalVarsModule.m_strDMSUserPW, "setter: {0}", "***");
-                ComServerInstance.m_strDMSUserPW = ((string)(value));
+                ComServerInstance.m_strDMSUserPW = value;
             }
         }
 
@@ -211,7 +211,7 @@ namespace TorriRio
                 Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.Record(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.InitModules, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacyGlobalVarsModule.m_objLogbuch, "getter");
                 // The logbook object, by contrast, is read from ComServerInstance, the same place
                 // the setter below writes it.
-                return ((object)(ComServerInstance.m_objLogbuch));
+                return ComServerInstance.m_objLogbuch;
             }
             [param: MarshalAs(UnmanagedType.IDispatch)]
             [DispId(1073938455)]

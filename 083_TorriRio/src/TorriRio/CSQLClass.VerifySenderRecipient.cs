@@ -27,7 +27,7 @@ namespace TorriRio
             {
               // Late-bound call; both ref arguments carry the server's writes back to the caller.
               bool result = this.ComServerInstance.VerifyN_ABS_EMPF(objN_ABS_EMPF, ref bVorhanden, ref objBasicTools);
-              scope.SetScopeReturnValue((object) result);
+              scope.SetScopeReturnValue(result);
               return result;
             }
             catch (Exception ex)

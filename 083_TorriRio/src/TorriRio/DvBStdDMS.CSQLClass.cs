@@ -208,7 +208,7 @@ namespace TorriRio
                     init = ComServerInstance.Init(ref objGlobalVars);
                     // The result is attached only after a successful call; when the server throws,
                     // the scope never gets a return value.
-                    recorderScope.SetScopeReturnValue((object)init);
+                    recorderScope.SetScopeReturnValue(init);
                 }
                 catch (Exception e)
                 {
