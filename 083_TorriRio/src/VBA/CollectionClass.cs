@@ -48,24 +48,24 @@ namespace VBA
     public object Item([In] [MarshalAs(UnmanagedType.Struct)] ref object Index)
     {
       // Stays null unless a valid position is found, so every failure path returns null.
-      object obj = (object) null;
+      object item = null;
       using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.AdapterClassMethodCall, OpCodes.LegacyVbaCollectionModule.Item, Index == null ? "<null>" : Index.ToString()))
       {
         if (Index != null)
         {
-          int num = -1;
+          int listIndex = -1;
           try
           {
             // A string such as "3" converts to 3. A fractional double is rounded to the nearest
             // even integer, so 2.5 becomes 2.
-            num = Convert.ToInt32(Index);
+            listIndex = Convert.ToInt32(Index);
             // Converts from one-based to zero-based, so position 1 reads list index 0 and position
             // 0 becomes -1, which is rejected.
-            --num;
+            --listIndex;
           }
           catch (Exception ex)
           {
-            // System-level exceptions are rethrown; any other conversion error is logged and num
+            // System-level exceptions are rethrown; any other conversion error is logged and listIndex
             // stays -1.
             if (DmsExceptionHelper.IsSystemException(ex))
               throw;
@@ -73,15 +73,15 @@ namespace VBA
           }
           // Example: with 2 items, positions 1 and 2 map to indexes 0 and 1, and position 3 maps
           // to 2, which fails this check.
-          if (num >= 0 && num < this.ObjectList.Count)
-            obj = this.ObjectList[num];
+          if (listIndex >= 0 && listIndex < this.ObjectList.Count)
+            item = this.ObjectList[listIndex];
           else
             scope.RecordInformation("INVALID index");
         }
         else
           scope.RecordInformation("NO index (<null>)");
       }
-      return obj;
+      return item;
     }
 
     [DispId(1)]
@@ -100,14 +100,14 @@ namespace VBA
     [DispId(2)]
     public int Count()
     {
-      int num;
+      int count;
       using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.AdapterClassMethodCall, OpCodes.LegacyVbaCollectionModule.Count))
       {
-        num = this.ObjectList.Count;
+        count = this.ObjectList.Count;
         // The count is recorded on the scope before it is disposed.
-        scope.SetScopeReturnValue((object) num);
+        scope.SetScopeReturnValue(count);
       }
-      return num;
+      return count;
     }
 
     [DispId(3)]
@@ -117,13 +117,13 @@ namespace VBA
       {
         if (Index != null)
         {
-          int num = -1;
+          int listIndex = -1;
           try
           {
             // The conversion rules are the same as in Item, so a given position means the same
             // thing to both methods.
-            num = Convert.ToInt32(Index);
-            --num;
+            listIndex = Convert.ToInt32(Index);
+            --listIndex;
           }
           catch (Exception ex)
           {
@@ -131,9 +131,9 @@ namespace VBA
               throw;
             DmsRecorder.RecordError(OpCodes.LegacyVbaCollectionModule.Remove, ex);
           }
-          if (num >= 0 && num < this.ObjectList.Count)
+          if (listIndex >= 0 && listIndex < this.ObjectList.Count)
           {
-            this.ObjectList.RemoveAt(num);
+            this.ObjectList.RemoveAt(listIndex);
             // Returning inside the using block still disposes the scope, so the removal is logged
             // without an "INVALID index" note.
             return;
@@ -153,14 +153,14 @@ namespace VBA
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler")]
     public IEnumerator GetEnumerator()
     {
-      IEnumerator objectList;
+      IEnumerator enumerator;
       using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.AdapterClassMethodCall, OpCodes.LegacyVbaCollectionModule.GetEnumerator))
       {
-        objectList = (IEnumerator) this.ObjectList.GetEnumerator();
+        enumerator = (IEnumerator) this.ObjectList.GetEnumerator();
         // Only the enumerator's text form is recorded, not the items.
-        scope.SetScopeReturnValue((object) ((object) objectList).ToString());
+        scope.SetScopeReturnValue(enumerator.ToString());
       }
-      return objectList;
+      return enumerator;
     }
 
     private List<object> ObjectList
