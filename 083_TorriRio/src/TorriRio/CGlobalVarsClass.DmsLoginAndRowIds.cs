@@ -29,7 +29,7 @@ namespace TorriRio
         {
             // No argument text is given to the scope here, so the user name, password and contexts
             // are not part of the recorded call.
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.StartDMS2, (string)null))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.StartDMS2, (string)null))
             {
                 try
                 {
@@ -37,7 +37,7 @@ namespace TorriRio
 
                     // The return value is recorded only on the normal path; when an exception is
                     // thrown, the catch records the error instead.
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -53,13 +53,13 @@ namespace TorriRio
         [DispId(1610809443)]
         public bool StartDMSforInstall(ref string Par_strUser, ref string Par_strUserPW, ref short Par_iKontext, ref bool Par_bUserRequired)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.StartDMSforInstall, (string)null))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.StartDMSforInstall, (string)null))
             {
                 try
                 {
                     bool ret = ComServerInstance.StartDMSforInstall(ref Par_strUser, ref Par_strUserPW, ref Par_iKontext, ref Par_bUserRequired);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -75,7 +75,7 @@ namespace TorriRio
         {
             // Both contexts are formatted into the recording; for example, context 3 with client
             // context "1000" is recorded as "3 | 1000".
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.StartDMSSync, "{0} | {1}", Par_iKontext, Par_strMandantContext))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.StartDMSSync, "{0} | {1}", Par_iKontext, Par_strMandantContext))
             {
                 try
                 {
@@ -90,7 +90,7 @@ namespace TorriRio
                     if (ret)
                         objDMS = SaperionApplication.AsNativeObjectSupplier().NativeObject;
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -115,7 +115,7 @@ namespace TorriRio
         [DispId(1610809451)]
         public string GetExecFromFileExtension(ref string strFileName)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.GetExecFromFileExtension, strFileName))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.GetExecFromFileExtension, strFileName))
             {
                 try
                 {
@@ -123,7 +123,7 @@ namespace TorriRio
                     // passed back unchanged.
                     var ret = DmsSystemInfo.GetExecutableFromFile(strFileName);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -142,7 +142,7 @@ namespace TorriRio
         [DispId(1610809455)]
         public bool GetSYSROWID(ref string strSysrowId)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.GetSYSROWID, (string)null))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.GetSYSROWID, (string)null))
             {
                 try
                 {
@@ -156,8 +156,8 @@ namespace TorriRio
                     var ret = !string.IsNullOrEmpty(strSysrowId) && strSysrowId.Length == 44;
                     // The id is logged whether it is valid or not, and the result is true only for
                     // a non-empty id of exactly 44 characters.
-                    reop.RecordInformation(strSysrowId);
-                    reop.SetScopeReturnValue(ret);
+                    scope.RecordInformation(strSysrowId);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -171,13 +171,13 @@ namespace TorriRio
         [DispId(1610809456)]
         public string ClearFromChars(ref string aStr, ref string CharsToClear)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.ClearFromChars, "{0} | {1}", aStr, CharsToClear))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.ClearFromChars, "{0} | {1}", aStr, CharsToClear))
             {
                 try
                 {
                     string ret = ComServerInstance.ClearFromChars(ref aStr, ref CharsToClear);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -193,7 +193,7 @@ namespace TorriRio
         {
             // The scope records the value the caller passed in, which is then overwritten by the
             // new id.
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.GetNewSYSROWID, strSysrowId))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.GetNewSYSROWID, strSysrowId))
             {
                 try
                 {
@@ -205,7 +205,7 @@ namespace TorriRio
 
                     strSysrowId = ret;
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -221,7 +221,7 @@ namespace TorriRio
         {
             // The scope is still opened, so calls to this method appear in the recording even
             // though it does nothing else.
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.Show_DidYouAlreadyKnow, (string)null))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.Show_DidYouAlreadyKnow, (string)null))
             {
                 // -> alte Dummy Funktion, die immer true zurückliefert
                 return true;
@@ -232,7 +232,7 @@ namespace TorriRio
         public bool IsPhxDummyAuftrag(string strAuftrag)
         {
             // This method and the next one record under the RecOps op codes rather than RecOps2.
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps.IsPhxDummyAuftrag, strAuftrag))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps.IsPhxDummyAuftrag, strAuftrag))
             {
                 try
                 {
@@ -240,7 +240,7 @@ namespace TorriRio
                     // unlike the client number below, which is passed by ref.
                     bool ret = ComServerInstance.IsPhxDummyAuftrag(strAuftrag);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -254,7 +254,7 @@ namespace TorriRio
         [DispId(1610809469)]
         public bool IsPhxDummyMandantNr(ref string strMandantNr)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps.IsPhxDummyMandantNr, strMandantNr))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps.IsPhxDummyMandantNr, strMandantNr))
             {
                 try
                 {
@@ -262,7 +262,7 @@ namespace TorriRio
                     // it reaches the COM caller.
                     bool ret = ComServerInstance.IsPhxDummyMandantNr(ref strMandantNr);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)

@@ -37,14 +37,14 @@ namespace TorriRio
         {
             // The password is traced only as "***" or "<null>", never as its value, while the user
             // name, context and flag are traced in clear.
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.StartDMS1, "{0} | {1} | {2} | {3}", Par_strUser, Par_strUserPW != null ? "***" : "<null>", Par_iKontext, Par_bUserRequired))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.StartDMS1, "{0} | {1} | {2} | {3}", Par_strUser, Par_strUserPW != null ? "***" : "<null>", Par_iKontext, Par_bUserRequired))
             {
                 try
                 {
                     // The arguments are passed by ref, so any values the server writes back to the
                     // user, password, context or flag reach the COM caller.
                     bool result = ComServerInstance.StartDMS1(ref Par_strUser, ref Par_strUserPW, ref Par_iKontext, ref Par_bUserRequired);
-                    @this.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception e)
@@ -61,12 +61,12 @@ namespace TorriRio
         public bool SaperionUserIsAdmin([MarshalAs(UnmanagedType.IDispatch), In] object objSaperionApp)
         {
             // Only whether the application object is present is traced, not its contents.
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.SaperionUserIsAdmin, objSaperionApp != null ? "OK" : "<null>"))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.SaperionUserIsAdmin, objSaperionApp != null ? "OK" : "<null>"))
             {
                 try
                 {
                     bool result = ComServerInstance.SaperionUserIsAdmin(objSaperionApp);
-                    @this.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception e)
@@ -82,12 +82,12 @@ namespace TorriRio
         {
             // The trace shows the incoming value of the ref output as well as the input, before
             // the server overwrites it.
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatWithPoints, "{0} | {1}", strDatumWithoutPoints, strDatumWithPoints))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatWithPoints, "{0} | {1}", strDatumWithoutPoints, strDatumWithPoints))
             {
                 try
                 {
                     bool result = ComServerInstance.GiveDateFormatWithPoints(strDatumWithoutPoints, ref strDatumWithPoints);
-                    @this.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception e)
@@ -101,12 +101,12 @@ namespace TorriRio
         [DispId(1610809373)]
         public bool GiveDateFormatWithoutPoints([MarshalAs(UnmanagedType.BStr), In] string strDatumWithPoints, [MarshalAs(UnmanagedType.BStr), In, Out] ref string strDatumWithoutPoints)
         {
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatWithoutPoints, "{0} | {1}", strDatumWithPoints, strDatumWithoutPoints))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatWithoutPoints, "{0} | {1}", strDatumWithPoints, strDatumWithoutPoints))
             {
                 try
                 {
                     bool result = ComServerInstance.GiveDateFormatWithoutPoints(strDatumWithPoints, ref strDatumWithoutPoints);
-                    @this.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception e)
@@ -121,14 +121,14 @@ namespace TorriRio
         [return: MarshalAs(UnmanagedType.BStr)]
         public string GiveDateFormatForASE([MarshalAs(UnmanagedType.BStr), In] string strDatum)
         {
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatForASE, strDatum))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatForASE, strDatum))
             {
                 try
                 {
                     // The server's string is returned unchanged, including null if the server
                     // returns null.
                     string result = ComServerInstance.GiveDateFormatForASE(strDatum);
-                    @this.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception e)
@@ -143,13 +143,13 @@ namespace TorriRio
         [return: MarshalAs(UnmanagedType.BStr)]
         public string GiveDateFormatForSYSTIMESTAMP()
         {
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatForSYSTIMESTAMP, (string)null))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.GiveDateFormatForSYSTIMESTAMP, (string)null))
             {
                 try
                 {
                     // The format comes from the local DateTimeHelperService, not from the server.
                     var result = DateTimeHelperService.GiveDateFormatForSysTimeStamp();
-                    @this.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception e) when(!e.IsSystemException())
@@ -170,7 +170,7 @@ namespace TorriRio
             // The output starts empty, so a null or empty list, an index past the end, or a
             // swallowed error all return "".
             var output = string.Empty;
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.F_selectdoc, "{0} | {1}", strDocs, iIndex))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.F_selectdoc, "{0} | {1}", strDocs, iIndex))
             {
                 try
                 {
@@ -213,7 +213,7 @@ namespace TorriRio
                 }
                 // The scope's return value is set after the try block, so both a normal result and
                 // the empty fallback are traced.
-                @this.SetScopeReturnValue(output);
+                scope.SetScopeReturnValue(output);
             }
 
             return output;
@@ -223,7 +223,7 @@ namespace TorriRio
         public short F_Anzahldoc([MarshalAs(UnmanagedType.BStr), In, Out] ref string strDocs)
         {
             short output = 0;
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.F_Anzahldoc, strDocs))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.F_Anzahldoc, strDocs))
             {
                 try
                 {
@@ -246,7 +246,7 @@ namespace TorriRio
                     // as a null or empty list.
                     output = 0;
                 }
-                @this.SetScopeReturnValue(output);
+                scope.SetScopeReturnValue(output);
             }
 
             return output;
@@ -257,7 +257,7 @@ namespace TorriRio
         {
             // A non-null document is traced through its ToString result, and a null one as
             // "<null>".
-            using (var @this = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.ReadDocumentInfos, objDocument != null ? objDocument.ToString() : "<null>"))
+            using (var scope = DmsRecorder.RecordScope(Reasons.PublicApi, OpCodes.LegacyGlobalVarsModule.ReadDocumentInfos, objDocument != null ? objDocument.ToString() : "<null>"))
             {
                 try
                 {
@@ -265,7 +265,7 @@ namespace TorriRio
                     // replaces the caller's reference even though the parameter is ref. Any
                     // details the server reads are applied to that same object.
                     bool result = ComServerInstance.ReadDocumentInfos(objDocument);
-                    @this.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception e)

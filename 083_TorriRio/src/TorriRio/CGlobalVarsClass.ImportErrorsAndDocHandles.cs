@@ -51,13 +51,13 @@ namespace TorriRio
         [DispId(16)]
         public int InitErrorLog(ref int lStatusBar, ref bool bShowDialog)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.InitErrorLog, "{0} | {1}", lStatusBar, bShowDialog))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.InitErrorLog, "{0} | {1}", lStatusBar, bShowDialog))
             {
                 try
                 {
                     int ret = ComServerInstance.InitErrorLog(ref lStatusBar, ref bShowDialog);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -71,13 +71,13 @@ namespace TorriRio
         [DispId(17)]
         public int ParseGlobalVars(string strUser, ref string strImportstatus, ref string strFehlermeldung)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.ParseGlobalVars, strUser))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.ParseGlobalVars, strUser))
             {
                 try
                 {
                     int ret = ComServerInstance.ParseGlobalVars(strUser, ref strImportstatus, ref strFehlermeldung);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)
@@ -91,13 +91,13 @@ namespace TorriRio
         [DispId(18)]
         public int set_strzVorlageName(ref string strArchivname, ref int lErrorNum, ref string strErrorDescr)
         {
-            using (IRecorderScope reop = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.set_strzVorlageName, strArchivname))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.LegacyGlobalVarsModule, RecOps2.set_strzVorlageName, strArchivname))
             {
                 try
                 {
                     int ret = ComServerInstance.set_strzVorlageName(ref strArchivname, ref lErrorNum, ref strErrorDescr);
 
-                    reop.SetScopeReturnValue(ret);
+                    scope.SetScopeReturnValue(ret);
                     return ret;
                 }
                 catch (Exception ex)

@@ -34,7 +34,7 @@ namespace TorriRio{
       // The using statement takes the whole try statement as its body, so the scope is disposed
       // after both the normal return and the rethrow, and the error is recorded while the scope is
       // still open.
-      using (var rs = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.GetGetMdtInfosFromBez, strMANDANT_BEZ))
+      using (var scope = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.GetGetMdtInfosFromBez, strMANDANT_BEZ))
         try
         {
           // All sixteen ref strings and objBasicTools go out with the caller's current values and
@@ -43,7 +43,7 @@ namespace TorriRio{
           bool scopeReturnValue = ComServerInstance.GetGetMdtInfosFromBez(strMANDANT_BEZ, ref strMANDANT_ID, ref strMANDANT_NR, ref strMANDANT_ACL, ref strMANDANT_GRUPPE, ref strMANDANT_KATEGORIE, ref strMANDANT_PLZ, ref strMANDANT_ORT, ref strMANDANT_STR, ref strMANDANT_VERANTW, ref strMANDANT_V_ABSCHLUSS, ref strMANDANT_V_FIBU, ref strMANDANT_V_LOHN, ref strMANDANT_V_STEUERN, ref strMANDANT_STATUS, ref strMANDANT_STEUER, ref strSYSTIMESTAMP, ref objBasicTools);
           // The result is stored on the scope before returning so the recording includes it, and
           // when the call throws this line is never reached.
-          rs.SetScopeReturnValue(scopeReturnValue);
+          scope.SetScopeReturnValue(scopeReturnValue);
           return scopeReturnValue;
         }
         catch (Exception ex)
@@ -61,13 +61,13 @@ namespace TorriRio{
       // The cast to object makes this a plain reference check, so a null argument is logged as
       // "<null>" instead of failing in ToString, while null is still passed on to the server
       // unchanged.
-      using (var rs = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.FillN_PA_ART, ((object)objN_PA_ART) != null ? objN_PA_ART.ToString() : "<null>"))
+      using (var scope = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.FillN_PA_ART, ((object)objN_PA_ART) != null ? objN_PA_ART.ToString() : "<null>"))
         try
         {
           // objBasicTools is the ref parameter, so any replacement the server makes is returned to
           // the caller.
           bool scopeReturnValue = ComServerInstance.FillN_PA_ART(objN_PA_ART, ref objBasicTools);
-          rs.SetScopeReturnValue(scopeReturnValue);
+          scope.SetScopeReturnValue(scopeReturnValue);
           return scopeReturnValue;
         }
         catch (Exception ex)
@@ -82,11 +82,11 @@ namespace TorriRio{
     {
       // This method uses the same null-safe summary and recording pattern as FillN_PA_ART, with a
       // different op code and row type.
-      using (var rs = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.FillN_PA_DOKUART, ((object)objN_PA_DOKUART) != null ? objN_PA_DOKUART.ToString() : "<null>"))
+      using (var scope = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.FillN_PA_DOKUART, ((object)objN_PA_DOKUART) != null ? objN_PA_DOKUART.ToString() : "<null>"))
         try
         {
           bool scopeReturnValue = ComServerInstance.FillN_PA_DOKUART(objN_PA_DOKUART, ref objBasicTools);
-          rs.SetScopeReturnValue(scopeReturnValue);
+          scope.SetScopeReturnValue(scopeReturnValue);
           return scopeReturnValue;
         }
         catch (Exception ex)
@@ -100,11 +100,11 @@ namespace TorriRio{
     public bool FillN_PE_DOKUART([MarshalAs(UnmanagedType.Interface), In] CN_PE_DOKUART objN_PE_DOKUART, [MarshalAs(UnmanagedType.Interface), In, Out] ref CGlobalVars objBasicTools)
     {
       // This method follows the same pattern again for the CN_PE_DOKUART type.
-      using (var rs = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.FillN_PE_DOKUART, ((object)objN_PE_DOKUART) != null ? objN_PE_DOKUART.ToString() : "<null>"))
+      using (var scope = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.FillN_PE_DOKUART, ((object)objN_PE_DOKUART) != null ? objN_PE_DOKUART.ToString() : "<null>"))
         try
         {
           bool scopeReturnValue = ComServerInstance.FillN_PE_DOKUART(objN_PE_DOKUART, ref objBasicTools);
-          rs.SetScopeReturnValue(scopeReturnValue);
+          scope.SetScopeReturnValue(scopeReturnValue);
           return scopeReturnValue;
         }
         catch (Exception ex)
@@ -119,11 +119,11 @@ namespace TorriRio{
     {
       // The insert is recorded under its own op code, so its results and errors can be told apart
       // from the fill call on the same row type.
-      using (var rs = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.InsertN_PA_ART, ((object)objN_PA_ART) != null ? objN_PA_ART.ToString() : "<null>"))
+      using (var scope = Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.LegacyStubCall, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.InsertN_PA_ART, ((object)objN_PA_ART) != null ? objN_PA_ART.ToString() : "<null>"))
         try
         {
           bool scopeReturnValue = ComServerInstance.InsertN_PA_ART(objN_PA_ART, ref objBasicTools);
-          rs.SetScopeReturnValue(scopeReturnValue);
+          scope.SetScopeReturnValue(scopeReturnValue);
           return scopeReturnValue;
         }
         catch (Exception ex)

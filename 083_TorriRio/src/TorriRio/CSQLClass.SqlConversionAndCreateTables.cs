@@ -36,7 +36,7 @@ namespace TorriRio
 		{
             // Only strParString is traced as the scope's argument, and objBasicTools is not
             // traced.
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.ConvToSQL, strParString))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.ConvToSQL, strParString))
 			{
 				try
 				{
@@ -46,7 +46,7 @@ namespace TorriRio
                     // The result is attached before returning, so the scope holds it when the
                     // using block disposes it. On an exception this line is skipped and the scope
                     // carries no return value.
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
@@ -73,14 +73,14 @@ namespace TorriRio
 		[return: MarshalAs(UnmanagedType.BStr)]
 		public string ConvFromSQL([In][MarshalAs(UnmanagedType.BStr)] string strParString, [In][Out][MarshalAs(UnmanagedType.Interface)] ref CGlobalVars objBasicTools)
 		{
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.ConvFromSQL, strParString))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.ConvFromSQL, strParString))
 			{
 				try
 				{
 					// The ref argument works as in ConvToSQL: a replaced reference flows back to
 					// the caller.
 					string returnValue = ComServerInstance.ConvFromSQL(strParString, ref objBasicTools);
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
@@ -101,14 +101,14 @@ namespace TorriRio
             // The null check is needed because calling ToString on a null objN_AUFTRAG would throw
             // before the scope opens. A null argument is therefore traced as the text "<null>" and
             // is still forwarded to the server unchanged.
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_AUFTRAG, objN_AUFTRAG != null ? objN_AUFTRAG.ToString() : "<null>"))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_AUFTRAG, objN_AUFTRAG != null ? objN_AUFTRAG.ToString() : "<null>"))
 			{
 				try
 				{
 					// A false result is an ordinary outcome here: it is traced and returned, and
 					// only a thrown exception reaches RecordError.
 					bool returnValue = ComServerInstance.CreateN_AUFTRAG(objN_AUFTRAG, ref objBasicTools);
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
@@ -128,14 +128,14 @@ namespace TorriRio
 		{
             // Same null-guarded tracing as CreateN_AUFTRAG. The traced text is whatever ToString
             // of the passed object yields.
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_KZL_KST, objN_KZL_KST != null ? objN_KZL_KST.ToString() : "<null>"))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_KZL_KST, objN_KZL_KST != null ? objN_KZL_KST.ToString() : "<null>"))
 			{
 				try
 				{
 					// Any validation of objN_KZL_KST is left to the server call, because this
 					// method forwards it unchecked.
 					bool returnValue = ComServerInstance.CreateN_KZL_KST(objN_KZL_KST, ref objBasicTools);
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
@@ -155,12 +155,12 @@ namespace TorriRio
 		{
             // Each Create method pairs with its own LegacySqlModule op code. Copying a block
             // without changing the code would merge traces of different calls.
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PE_ART, objN_PE_ART != null ? objN_PE_ART.ToString() : "<null>"))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PE_ART, objN_PE_ART != null ? objN_PE_ART.ToString() : "<null>"))
 			{
 				try
 				{
 					bool returnValue = ComServerInstance.CreateN_PE_ART(objN_PE_ART, ref objBasicTools);
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
@@ -179,13 +179,13 @@ namespace TorriRio
 		public bool CreateN_PA_ART([In][MarshalAs(UnmanagedType.Interface)] CN_PA_ART objN_PA_ART, [In][Out][MarshalAs(UnmanagedType.Interface)] ref CGlobalVars objBasicTools)
 		{
             // Null input is traced as "<null>" so that opening the scope cannot throw.
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PA_ART, objN_PA_ART != null ? objN_PA_ART.ToString() : "<null>"))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PA_ART, objN_PA_ART != null ? objN_PA_ART.ToString() : "<null>"))
 			{
 				try
 				{
 					// Both arguments pass straight through, and only the bool result is recorded.
 					bool returnValue = ComServerInstance.CreateN_PA_ART(objN_PA_ART, ref objBasicTools);
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
@@ -205,12 +205,12 @@ namespace TorriRio
 		{
             // The op code given to RecordScope must match the one given to RecordError below, so
             // that an error pairs with its call in the trace.
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PE_DOKUART, objN_PE_DOKUART != null ? objN_PE_DOKUART.ToString() : "<null>"))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PE_DOKUART, objN_PE_DOKUART != null ? objN_PE_DOKUART.ToString() : "<null>"))
 			{
 				try
 				{
 					bool returnValue = ComServerInstance.CreateN_PE_DOKUART(objN_PE_DOKUART, ref objBasicTools);
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
@@ -230,12 +230,12 @@ namespace TorriRio
 		{
             // This follows the same scope, forward, record and rethrow pattern as the other Create
             // methods.
-            using (IRecorderScope op = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PA_DOKUART, objN_PA_DOKUART != null ? objN_PA_DOKUART.ToString() : "<null>"))
+            using (IRecorderScope scope = DmsRecorder.RecordScope(Reasons.ComIn, LegacySqlModule.CreateN_PA_DOKUART, objN_PA_DOKUART != null ? objN_PA_DOKUART.ToString() : "<null>"))
 			{
 				try
 				{
 					bool returnValue = ComServerInstance.CreateN_PA_DOKUART(objN_PA_DOKUART, ref objBasicTools);
-                    op.SetScopeReturnValue(returnValue);
+                    scope.SetScopeReturnValue(returnValue);
                     return returnValue;
 
 				}
