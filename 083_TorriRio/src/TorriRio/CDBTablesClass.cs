@@ -367,14 +367,14 @@ namespace TorriRio
                         // Null and empty entries are skipped and not counted. For example, a
                         // returned list of "12", "", null and "15" gives strNrList "12;15" and
                         // lngCountNr 2, while an empty list gives "" and 0.
-                        foreach (string num in resultingList)
+                        foreach (string archiveNumber in resultingList)
                         {
-                            if (!string.IsNullOrEmpty(num))
+                            if (!string.IsNullOrEmpty(archiveNumber))
                             {
                                 // A separator is added only before the second and later numbers,
                                 // so the result never starts or ends with a semicolon.
                                 if (nrListBuilder.Length > 0) nrListBuilder.Append(";");
-                                nrListBuilder.Append(num);
+                                nrListBuilder.Append(archiveNumber);
                                 countTrueVals++;
                             }
                         }

@@ -35,11 +35,11 @@ namespace TorriRio
 										// records it like a server failure. Passing objBasicTools
 										// by ref lets the server replace the object and have the
 										// caller see the new reference.
-										bool __retVal = (bool)(ComServerInstance.CreateN_KZL_NL(objN_KZL_NL, ref objBasicTools));
+										bool result = (bool)(ComServerInstance.CreateN_KZL_NL(objN_KZL_NL, ref objBasicTools));
 					// This is reached only after the call and the cast succeed, so a failed call
 					// closes its scope with no return value set.
-					scope.SetScopeReturnValue(__retVal);
-					return __retVal;
+					scope.SetScopeReturnValue(result);
+					return result;
 				}
 				catch (Exception __ex)
 				{
@@ -61,9 +61,9 @@ namespace TorriRio
 				{
 										// Same pattern as the other create methods, differing only
 										// in the server method and op code.
-										bool __retVal = (bool)(ComServerInstance.CreateN_KZL_SACHGEBIET(objN_KZL_SACHGEBIET, ref objBasicTools));
-					scope.SetScopeReturnValue(__retVal);
-					return __retVal;
+										bool result = (bool)(ComServerInstance.CreateN_KZL_SACHGEBIET(objN_KZL_SACHGEBIET, ref objBasicTools));
+					scope.SetScopeReturnValue(result);
+					return result;
 				}
 				catch (Exception __ex)
 				{
@@ -80,9 +80,9 @@ namespace TorriRio
 			{
 				try
 				{
-										bool __retVal = (bool)(ComServerInstance.CreateN_KZL_UNTERNEHMEN(objN_KZL_UNTERNEHMEN, ref objBasicTools));
-					scope.SetScopeReturnValue(__retVal);
-					return __retVal;
+										bool result = (bool)(ComServerInstance.CreateN_KZL_UNTERNEHMEN(objN_KZL_UNTERNEHMEN, ref objBasicTools));
+					scope.SetScopeReturnValue(result);
+					return result;
 				}
 				catch (Exception __ex)
 				{
@@ -101,9 +101,9 @@ namespace TorriRio
 				{
 										// A false result is returned and recorded like true; only
 										// exceptions take the error path.
-										bool __retVal = (bool)(ComServerInstance.CreateN_MANDANT(objN_MANDANT, ref objBasicTools));
-					scope.SetScopeReturnValue(__retVal);
-					return __retVal;
+										bool result = (bool)(ComServerInstance.CreateN_MANDANT(objN_MANDANT, ref objBasicTools));
+					scope.SetScopeReturnValue(result);
+					return result;
 				}
 				catch (Exception __ex)
 				{
@@ -120,9 +120,9 @@ namespace TorriRio
 			{
 				try
 				{
-										bool __retVal = (bool)(ComServerInstance.CreateN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref objBasicTools));
-					scope.SetScopeReturnValue(__retVal);
-					return __retVal;
+										bool result = (bool)(ComServerInstance.CreateN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref objBasicTools));
+					scope.SetScopeReturnValue(result);
+					return result;
 				}
 				catch (Exception __ex)
 				{
@@ -139,9 +139,9 @@ namespace TorriRio
 			{
 				try
 				{
-										bool __retVal = (bool)(ComServerInstance.CreateN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref objBasicTools));
-					scope.SetScopeReturnValue(__retVal);
-					return __retVal;
+										bool result = (bool)(ComServerInstance.CreateN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref objBasicTools));
+					scope.SetScopeReturnValue(result);
+					return result;
 				}
 				catch (Exception __ex)
 				{
@@ -162,9 +162,9 @@ namespace TorriRio
 				{
 										// The name reaches the server without being checked or
 										// changed here.
-										bool __retVal = (bool)(ComServerInstance.DeleteDMS_Table(strTableName, ref objBasicTools));
-					scope.SetScopeReturnValue(__retVal);
-					return __retVal;
+										bool result = (bool)(ComServerInstance.DeleteDMS_Table(strTableName, ref objBasicTools));
+					scope.SetScopeReturnValue(result);
+					return result;
 				}
 				catch (Exception __ex)
 				{

@@ -45,11 +45,11 @@ namespace TorriRio
                     // Both arguments are passed by ref, so any value the server assigns to the
                     // table name or the global-vars reference flows back through this method's own
                     // ref parameters to the COM caller.
-                    bool flag = (bool) ComServerInstance.DeleteTable(ref m_strDMS_TABLENAME, ref objBasicTools);
+                    bool result = (bool) ComServerInstance.DeleteTable(ref m_strDMS_TABLENAME, ref objBasicTools);
                     // The return value is attached only on this success path. A scope that ends by
                     // exception carries no return value.
-                    scope.SetScopeReturnValue(flag);
-                    return flag;
+                    scope.SetScopeReturnValue(result);
+                    return result;
                 }
                 catch (Exception exception)
                 {
@@ -87,9 +87,9 @@ namespace TorriRio
                     // The table object is passed by value, so the server cannot replace the
                     // caller's reference. Only objBasicTools is passed by ref and can come back
                     // changed.
-                    bool flag = (bool) ComServerInstance.FillN_MANDANT(objN_MANDANT, ref objBasicTools);
-                    scope.SetScopeReturnValue(flag);
-                    return flag;
+                    bool result = (bool) ComServerInstance.FillN_MANDANT(objN_MANDANT, ref objBasicTools);
+                    scope.SetScopeReturnValue(result);
+                    return result;
                 }
                 catch (Exception exception)
                 {
@@ -124,9 +124,9 @@ namespace TorriRio
                 {
                     // The reply is cast to bool inside the try, so an unexpected reply type ends
                     // in the catch below.
-                    bool flag = (bool) ComServerInstance.FillN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref objBasicTools);
-                    scope.SetScopeReturnValue(flag);
-                    return flag;
+                    bool result = (bool) ComServerInstance.FillN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref objBasicTools);
+                    scope.SetScopeReturnValue(result);
+                    return result;
                 }
                 catch (Exception exception)
                 {
@@ -161,11 +161,11 @@ namespace TorriRio
                 {
                     // objBasicTools is passed by ref so that server changes to it reach the
                     // caller.
-                    bool flag = (bool) ComServerInstance.FillN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref objBasicTools);
+                    bool result = (bool) ComServerInstance.FillN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref objBasicTools);
                     // This stores the same value that is returned, so the trace and the caller
                     // always see the same result.
-                    scope.SetScopeReturnValue(flag);
-                    return flag;
+                    scope.SetScopeReturnValue(result);
+                    return result;
                 }
                 catch (Exception exception)
                 {
@@ -198,9 +198,9 @@ namespace TorriRio
                 {
                     // A false reply is returned as a normal result and is not treated as an error;
                     // only exceptions reach the catch.
-                    bool flag = (bool) ComServerInstance.FillN_AUFTRAG(objN_AUFTRAG, ref objBasicTools);
-                    scope.SetScopeReturnValue(flag);
-                    return flag;
+                    bool result = (bool) ComServerInstance.FillN_AUFTRAG(objN_AUFTRAG, ref objBasicTools);
+                    scope.SetScopeReturnValue(result);
+                    return result;
                 }
                 catch (Exception exception)
                 {
@@ -233,9 +233,9 @@ namespace TorriRio
                 {
                     // The object goes to the server as received, with no check beyond the null
                     // guard used for tracing.
-                    bool flag = (bool) ComServerInstance.FillN_KZL_UNTERNEHMEN(objN_KZL_UNTERNEHMEN, ref objBasicTools);
-                    scope.SetScopeReturnValue(flag);
-                    return flag;
+                    bool result = (bool) ComServerInstance.FillN_KZL_UNTERNEHMEN(objN_KZL_UNTERNEHMEN, ref objBasicTools);
+                    scope.SetScopeReturnValue(result);
+                    return result;
                 }
                 catch (Exception exception)
                 {
@@ -268,9 +268,9 @@ namespace TorriRio
                 {
                     // The server's reply is cast to bool, and any reply that is not a bool throws
                     // here and is caught below.
-                    bool flag = (bool) ComServerInstance.FillN_KZL_NL(objN_KZL_NL, ref objBasicTools);
-                    scope.SetScopeReturnValue(flag);
-                    return flag;
+                    bool result = (bool) ComServerInstance.FillN_KZL_NL(objN_KZL_NL, ref objBasicTools);
+                    scope.SetScopeReturnValue(result);
+                    return result;
                 }
                 catch (Exception exception)
                 {

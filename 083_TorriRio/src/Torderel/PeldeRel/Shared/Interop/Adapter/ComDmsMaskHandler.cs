@@ -46,12 +46,12 @@ namespace Torderel.PeldeRel.Shared.Interop.Adapter
 					mhSvc.Init(saperionMask, hwndChildControl, windowTitle);
 
 					// get real state of mask-attributes
-					var syncwh = DmsServiceProvider.GetService<IMaskSynchronizerService>();
+					var maskSynchronizer = DmsServiceProvider.GetService<IMaskSynchronizerService>();
 					// Synchronizing happens only after the mask handler was found and initialised;
 					// without the handler no sync is attempted.
-					if (syncwh != null)
+					if (maskSynchronizer != null)
 					{
-						syncwh.SynchronizeMaskStateByWindowHandle(saperionMask, hwndChildControl);
+						maskSynchronizer.SynchronizeMaskStateByWindowHandle(saperionMask, hwndChildControl);
 					}
 				}
 			}

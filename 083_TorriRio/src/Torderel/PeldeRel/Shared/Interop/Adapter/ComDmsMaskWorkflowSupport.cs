@@ -62,10 +62,10 @@ namespace Torderel.PeldeRel.Shared.Interop.Adapter
 													   OpCodes.LegacyInfrastructureModule.SynchronizeMaskState,
 													   hwndChildControl.ToString(CultureInfo.CurrentCulture)))
 			{
-				var synWin = DmsServiceProvider.GetService<IMaskSynchronizerService>();
-				if (synWin != null)
+				var maskSynchronizer = DmsServiceProvider.GetService<IMaskSynchronizerService>();
+				if (maskSynchronizer != null)
 				{
-					synWin.SynchronizeMaskStateByWindowHandle(saperionMask, hwndChildControl);
+					maskSynchronizer.SynchronizeMaskStateByWindowHandle(saperionMask, hwndChildControl);
 					scope.RecordInformation("sync DONE");
 				}
 				else
