@@ -27,7 +27,7 @@ namespace TorriRio
             {
             // Left unassigned on purpose: the catch always rethrows, so the compiler only allows
             // the final return because every normal path assigns this in the try.
-            bool _tempVal;
+            bool result;
             // The label is computed before the forwarded call, so it shows the argument as passed
             // in; the null-conditional keeps a null argument from throwing here instead of
             // reaching the server.
@@ -37,10 +37,10 @@ namespace TorriRio
                 {
                     // objBasicTools goes through by ref, so if the server replaces the reference,
                     // the adapter's caller receives the replacement.
-                    _tempVal = ComServerInstance.UpdateN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref objBasicTools);
+                    result = ComServerInstance.UpdateN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref objBasicTools);
                     // This runs only if the server call returned, so a scope closed by an
                     // exception never gets a return value.
-                    _recorderScope.SetScopeReturnValue(_tempVal);
+                    _recorderScope.SetScopeReturnValue(result);
                     }
                     catch (Exception _ex)
                     {
@@ -52,7 +52,7 @@ namespace TorriRio
                     throw;
                     }
                 }
-            return _tempVal;
+            return result;
             }
 
         /// <summary>
@@ -62,13 +62,13 @@ namespace TorriRio
         [DispId(1610809402)]
         public bool UpdateN_MANDANT_KATEGORIE([In, MarshalAs(UnmanagedType.Interface)] CN_MANDANT_KATEGORIE objN_MANDANT_KATEGORIE, [In, MarshalAs(UnmanagedType.Interface), Out] ref CGlobalVars objBasicTools)
             {
-            bool _tempVal;
+            bool result;
             using (var _recorderScope = DmsRecorder.RecordScope(Reasons.Adapter, LegacySql2Module.UpdateN_MANDANT_KATEGORIE, objN_MANDANT_KATEGORIE?.ToString() ?? "<null>"))
                 {
                 try
                 {
-                    _tempVal = ComServerInstance.UpdateN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref objBasicTools);
-                    _recorderScope.SetScopeReturnValue(_tempVal);
+                    result = ComServerInstance.UpdateN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref objBasicTools);
+                    _recorderScope.SetScopeReturnValue(result);
                     }
                     catch (Exception _ex)
                     {
@@ -76,7 +76,7 @@ namespace TorriRio
                     throw;
                     }
                 }
-            return _tempVal;
+            return result;
             }
 
         /// <summary>
@@ -86,13 +86,13 @@ namespace TorriRio
         [DispId(1610809403)]
         public bool UpdateN_MANDANT([In, MarshalAs(UnmanagedType.Interface)] CN_MANDANT objN_MANDANT, [In, MarshalAs(UnmanagedType.Interface), Out] ref CGlobalVars objBasicTools)
             {
-            bool _tempVal;
+            bool result;
             using (var _recorderScope = DmsRecorder.RecordScope(Reasons.Adapter, LegacySql2Module.UpdateN_MANDANT, objN_MANDANT?.ToString() ?? "<null>"))
                 {
                 try
                 {
-                    _tempVal = ComServerInstance.UpdateN_MANDANT(objN_MANDANT, ref objBasicTools);
-                    _recorderScope.SetScopeReturnValue(_tempVal);
+                    result = ComServerInstance.UpdateN_MANDANT(objN_MANDANT, ref objBasicTools);
+                    _recorderScope.SetScopeReturnValue(result);
                     }
                     catch (Exception _ex)
                     {
@@ -100,7 +100,7 @@ namespace TorriRio
                     throw;
                     }
                 }
-            return _tempVal;
+            return result;
             }
 
         /// <summary>
@@ -110,15 +110,15 @@ namespace TorriRio
         [DispId(1610809404)]
         public bool UpdateSYS_TORDERELInfos([In, MarshalAs(UnmanagedType.Interface), Out] ref CGlobalVars objBasicTools)
             {
-            bool _tempVal;
+            bool result;
             // If the server replaces objBasicTools, the recorded label still describes the object
             // that came in.
             using (var _recorderScope = DmsRecorder.RecordScope(Reasons.Adapter, LegacySql2Module.UpdateSYS_TORDERELInfos, objBasicTools?.ToString() ?? "<null>"))
                 {
                 try
                 {
-                    _tempVal = ComServerInstance.UpdateSYS_TORDERELInfos(ref objBasicTools);
-                    _recorderScope.SetScopeReturnValue(_tempVal);
+                    result = ComServerInstance.UpdateSYS_TORDERELInfos(ref objBasicTools);
+                    _recorderScope.SetScopeReturnValue(result);
                     }
                     catch (Exception _ex)
                     {
@@ -126,7 +126,7 @@ namespace TorriRio
                     throw;
                     }
                 }
-            return _tempVal;
+            return result;
             }
 
         /// <summary>
@@ -136,17 +136,17 @@ namespace TorriRio
         [DispId(1610809405)]
         public bool VerifyN_MANDANT([In, MarshalAs(UnmanagedType.Interface)] CN_MANDANT objN_MANDANT, [In, Out] ref bool bVorhanden, [In, MarshalAs(UnmanagedType.Interface), Out] ref CGlobalVars objBasicTools)
             {
-            bool _tempVal;
+            bool result;
             using (var _recorderScope = DmsRecorder.RecordScope(Reasons.Adapter, LegacySql2Module.VerifyN_MANDANT, objN_MANDANT?.ToString() ?? "<null>"))
                 {
                 try
                 {
                     // bVorhanden is passed through untouched in both directions, so its value on
                     // entry is what the server sees.
-                    _tempVal = ComServerInstance.VerifyN_MANDANT(objN_MANDANT, ref bVorhanden, ref objBasicTools);
+                    result = ComServerInstance.VerifyN_MANDANT(objN_MANDANT, ref bVorhanden, ref objBasicTools);
                     // Only the method's boolean result is stored on the scope, so the bVorhanden
                     // value written back never appears in the recording.
-                    _recorderScope.SetScopeReturnValue(_tempVal);
+                    _recorderScope.SetScopeReturnValue(result);
                     }
                     catch (Exception _ex)
                     {
@@ -154,7 +154,7 @@ namespace TorriRio
                     throw;
                     }
                 }
-            return _tempVal;
+            return result;
             }
 
         /// <summary>
@@ -164,13 +164,13 @@ namespace TorriRio
         [DispId(1610809406)]
         public bool VerifyN_MANDANT_GRUPPE([In, MarshalAs(UnmanagedType.Interface)] CN_MANDANT_GRUPPE objN_MANDANT_GRUPPE, [In, Out] ref bool bVorhanden, [In, MarshalAs(UnmanagedType.Interface), Out] ref CGlobalVars objBasicTools)
             {
-            bool _tempVal;
+            bool result;
             using (var _recorderScope = DmsRecorder.RecordScope(Reasons.Adapter, LegacySql2Module.VerifyN_MANDANT_GRUPPE, objN_MANDANT_GRUPPE?.ToString() ?? "<null>"))
                 {
                 try
                 {
-                    _tempVal = ComServerInstance.VerifyN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref bVorhanden, ref objBasicTools);
-                    _recorderScope.SetScopeReturnValue(_tempVal);
+                    result = ComServerInstance.VerifyN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref bVorhanden, ref objBasicTools);
+                    _recorderScope.SetScopeReturnValue(result);
                     }
                     catch (Exception _ex)
                     {
@@ -178,7 +178,7 @@ namespace TorriRio
                     throw;
                     }
                 }
-            return _tempVal;
+            return result;
             }
 
         /// <summary>
@@ -188,13 +188,13 @@ namespace TorriRio
         [DispId(1610809407)]
         public bool VerifyN_MANDANT_KATEGORIE([In, MarshalAs(UnmanagedType.Interface)] CN_MANDANT_KATEGORIE objN_MANDANT_KATEGORIE, [In, Out] ref bool bVorhanden, [In, MarshalAs(UnmanagedType.Interface), Out] ref CGlobalVars objBasicTools)
             {
-            bool _tempVal;
+            bool result;
             using (var _recorderScope = DmsRecorder.RecordScope(Reasons.Adapter, LegacySql2Module.VerifyN_MANDANT_KATEGORIE, objN_MANDANT_KATEGORIE?.ToString() ?? "<null>"))
                 {
                 try
                 {
-                    _tempVal = ComServerInstance.VerifyN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref bVorhanden, ref objBasicTools);
-                    _recorderScope.SetScopeReturnValue(_tempVal);
+                    result = ComServerInstance.VerifyN_MANDANT_KATEGORIE(objN_MANDANT_KATEGORIE, ref bVorhanden, ref objBasicTools);
+                    _recorderScope.SetScopeReturnValue(result);
                     }
                     catch (Exception _ex)
                     {
@@ -202,7 +202,7 @@ namespace TorriRio
                     throw;
                     }
                 }
-            return _tempVal;
+            return result;
             }
         }
     }

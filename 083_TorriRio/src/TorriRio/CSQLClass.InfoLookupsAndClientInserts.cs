@@ -35,7 +35,7 @@ namespace TorriRio
         {
             // Only the incoming name is traced; the using block disposes the scope on both the
             // return path and the rethrow path.
-            using (var recorderScope2297520394 = DmsRecorder.RecordScope(Reasons.VBMethodCalled,
+            using (var scope = DmsRecorder.RecordScope(Reasons.VBMethodCalled,
                 Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.GetPA_DOKUART_INFOS_FROM_PA_DOKUART_BEZ, strPA_DOKUART_BEZ))
             {
                 try
@@ -43,7 +43,7 @@ namespace TorriRio
                     bool result = ComServerInstance.GetPA_DOKUART_INFOS_FROM_PA_DOKUART_BEZ(ref strPA_DOKUART_BEZ, ref strPA_DOKUART_NR, ref objBasicTools);
                     // Set only when the server returned normally, so a scope ending by exception
                     // carries no return value.
-                    recorderScope2297520394.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception ex)
@@ -82,7 +82,7 @@ namespace TorriRio
             ref CGlobalVars objBasicTools)
         {
             // The trace carries only the number, not the sixteen detail strings or the timestamp.
-            using (var recorderScope19 = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.GetGetMdtInfosFromNr, strMANDANT_NR))
+            using (var scope = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.GetGetMdtInfosFromNr, strMANDANT_NR))
             {
                 try
                 {
@@ -90,7 +90,7 @@ namespace TorriRio
                     // same-typed strings would still compile but would put values into the wrong
                     // fields.
                     bool result = ComServerInstance.GetGetMdtInfosFromNr(strMANDANT_NR, ref strMANDANT_ID, ref strMANDANT_BEZ, ref strMANDANT_ACL, ref strMANDANT_GRUPPE, ref strMANDANT_KATEGORIE, ref strMANDANT_PLZ, ref strMANDANT_ORT, ref strMANDANT_STR, ref strMANDANT_VERANTW, ref strMANDANT_V_ABSCHLUSS, ref strMANDANT_V_FIBU, ref strMANDANT_V_LOHN, ref strMANDANT_V_STEUERN, ref strMANDANT_STATUS, ref strMANDANT_STEUER, ref strSYSTIMESTAMP, ref objBasicTools);
-                    recorderScope19.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception ex)
@@ -115,12 +115,12 @@ namespace TorriRio
         {
             // The area id is the only traced argument; the object references are not part of the
             // trace.
-            using (var recorderScope1171201936 = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.GetSYS_BEREICH_INFOS_FROM_BEREICH_ID, strBEREICH_ID))
+            using (var scope = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.GetSYS_BEREICH_INFOS_FROM_BEREICH_ID, strBEREICH_ID))
             {
                 try
                 {
                     bool result = ComServerInstance.GetSYS_BEREICH_INFOS_FROM_BEREICH_ID(strBEREICH_ID, ref objBereich, ref objBasicTools);
-                    recorderScope1171201936.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception ex)
@@ -143,14 +143,14 @@ namespace TorriRio
         {
             // The trace text is the record's ToString, or "<null>" when none was given; a null is
             // still forwarded to the server unchanged.
-            using (var recorderScope1726558801 = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.InsertN_MANDANT, objN_MANDANT != null ? objN_MANDANT.ToString() : "<null>"))
+            using (var scope = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.InsertN_MANDANT, objN_MANDANT != null ? objN_MANDANT.ToString() : "<null>"))
             {
                 try
                 {
                     // The insert's outcome is the server's boolean, returned as is once the scope
                     // has stored it.
                     bool result = ComServerInstance.InsertN_MANDANT(objN_MANDANT, ref objBasicTools);
-                    recorderScope1726558801.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception ex)
@@ -167,14 +167,14 @@ namespace TorriRio
             ref CGlobalVars objBasicTools)
         {
             // Traced like the client insert: ToString text, or "<null>" for a missing group.
-            using (var recorderScope1726558832 = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.InsertN_MANDANT_GRUPPE, objN_MANDANT_GRUPPE != null ? objN_MANDANT_GRUPPE.ToString() : "<null>"))
+            using (var scope = DmsRecorder.RecordScope(Reasons.VBMethodCalled, Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes.LegacySql2Module.InsertN_MANDANT_GRUPPE, objN_MANDANT_GRUPPE != null ? objN_MANDANT_GRUPPE.ToString() : "<null>"))
             {
                 try
                 {
                     // objBasicTools stays passed by reference here too, so the server may replace
                     // it.
                     bool result = ComServerInstance.InsertN_MANDANT_GRUPPE(objN_MANDANT_GRUPPE, ref objBasicTools);
-                    recorderScope1726558832.SetScopeReturnValue(result);
+                    scope.SetScopeReturnValue(result);
                     return result;
                 }
                 catch (Exception ex)

@@ -126,25 +126,25 @@ namespace TorriRio
                 {
                     // This flag holds the lookup's result only for the trace, since the method
                     // returns the path and not the flag.
-                    var retType = false;
+                    var pathFound = false;
                     // The component ids are the enum member names, because ToString on an enum
                     // value yields its name.
-                    var entrakteComonentId = global::Torderel.PeldeRel.Shared.Interfaces.DmsComponentId.Entrakte.ToString();
+                    var entrakteComponentId = global::Torderel.PeldeRel.Shared.Interfaces.DmsComponentId.Entrakte.ToString();
                     var interfacetestComponentId = global::Torderel.PeldeRel.Shared.Interfaces.DmsComponentId.Interfacetest.ToString();
 
                     // Entrakte is checked first and wins when both components are installed, and
                     // Interfacetest is checked only when Entrakte is not. If neither is installed,
-                    // no lookup runs, retType stays false and ret stays null, and both values are
+                    // no lookup runs, pathFound stays false and ret stays null, and both values are
                     // still recorded below.
-                    if (IsInstalled_Component(entrakteComonentId))
-                        retType = GetProgPathOfComponent(entrakteComonentId, ref ret);
+                    if (IsInstalled_Component(entrakteComponentId))
+                        pathFound = GetProgPathOfComponent(entrakteComponentId, ref ret);
                     else if (IsInstalled_Component(interfacetestComponentId))
-                        retType = GetProgPathOfComponent(interfacetestComponentId, ref ret);
+                        pathFound = GetProgPathOfComponent(interfacetestComponentId, ref ret);
 
                     // This line is reached on every path that doesn't throw, including the one
                     // where no component matched, so the flag and path in the trace tell a found
                     // path from an empty result.
-                    __dmsScope.RecordInformation("success {0} -> {1}", retType, ret);
+                    __dmsScope.RecordInformation("success {0} -> {1}", pathFound, ret);
                     __dmsScope.SetScopeReturnValue(ret);
                 }
                 catch (global::System.Exception ex)

@@ -40,10 +40,10 @@ namespace Torderel.PeldeRel.Shared.Interop.Adapter
 										   hwndChildControl,
 										   windowTitle))
 			{
-				var mhSvc = DmsServiceProvider.GetService<IDmsMaskHandler>();
-				if (mhSvc != null)
+				var maskHandler = DmsServiceProvider.GetService<IDmsMaskHandler>();
+				if (maskHandler != null)
 				{
-					mhSvc.Init(saperionMask, hwndChildControl, windowTitle);
+					maskHandler.Init(saperionMask, hwndChildControl, windowTitle);
 
 					// get real state of mask-attributes
 					var maskSynchronizer = DmsServiceProvider.GetService<IMaskSynchronizerService>();
