@@ -40,18 +40,18 @@ namespace Torderel.PeldeRel.Shared.Interop.Adapter
 										   hwndChildControl,
 										   windowTitle))
 			{
-				var mhSvc = DmsServiceProvider.GetService<IDmsMaskHandler>();
-				if (mhSvc != null)
+				var maskHandler = DmsServiceProvider.GetService<IDmsMaskHandler>();
+				if (maskHandler != null)
 				{
-					mhSvc.Init(saperionMask, hwndChildControl, windowTitle);
+					maskHandler.Init(saperionMask, hwndChildControl, windowTitle);
 
 					// get real state of mask-attributes
-					var syncwh = DmsServiceProvider.GetService<IMaskSynchronizerService>();
+					var maskSynchronizer = DmsServiceProvider.GetService<IMaskSynchronizerService>();
 					// Synchronizing happens only after the mask handler was found and initialised;
 					// without the handler no sync is attempted.
-					if (syncwh != null)
+					if (maskSynchronizer != null)
 					{
-						syncwh.SynchronizeMaskStateByWindowHandle(saperionMask, hwndChildControl);
+						maskSynchronizer.SynchronizeMaskStateByWindowHandle(saperionMask, hwndChildControl);
 					}
 				}
 			}
