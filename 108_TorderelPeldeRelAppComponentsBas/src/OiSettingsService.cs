@@ -45,7 +45,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
     public OiSettings ReadOiSettings()
     {
       OiSettings oiSettings = null;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.ReadOiSettings, null, ((object) this)))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.ReadOiSettings, null, this))
       {
         string existingOiSettingsFileName = GetExistingOiSettingsFileName();
         // GetOiSettingsReader throws ArgumentException for a missing file, so this check stops
@@ -59,7 +59,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
             // The "as" cast yields null instead of throwing on a type mismatch. A malformed file
             // makes Deserialize throw InvalidOperationException, which is not caught here and
             // leaves the method.
-            oiSettings = xmlSerializer.Deserialize((XmlReader) oiSettingsReader) as OiSettings;
+            oiSettings = xmlSerializer.Deserialize(oiSettingsReader) as OiSettings;
             recorderScope.RecordInformation("OI-settings DE-serialized!");
           }
         }
@@ -79,7 +79,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       // The null check runs before any scope or file is opened, so nothing is written.
       if (settings == null)
         throw new ArgumentNullException(nameof (settings), "NO OI-settings given!");
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.WriteOiSettings, null, ((object) this)))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.WriteOiSettings, null, this))
       {
         // The writer is null only when no user configuration path is known. The call then returns
         // normally and only records the failure.
@@ -91,7 +91,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
           using (oiSettingsWriter)
           {
             // Disposing the writer at the end of the using block flushes and closes the file.
-            xmlSerializer.Serialize((XmlWriter) oiSettingsWriter, (object) settings);
+            xmlSerializer.Serialize(oiSettingsWriter, settings);
             recorderScope.RecordInformation("OI-settings serialized to XML!");
           }
         }
@@ -106,7 +106,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       // Undefined is rejected before the lookup, so it never reaches the search.
       if (application == OiApplication.Undefined)
         throw new ArgumentException("NO OI-application specified!", nameof (application));
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOfficeComponent, application.ToString(), ((object) this)))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOfficeComponent, application.ToString(), this))
       {
         // Passing settings bypasses the cache. Without them, the first call may trigger a disk
         // read through the OiSettings property.
@@ -114,19 +114,19 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
         // SingleOrDefault returns null when nothing matches. It throws InvalidOperationException
         // when two components share the same ApplicationName.
         if (oiSettings != null)
-          officeComponent = (OfficeComponent) Enumerable.Where<OfficeComponent>((IEnumerable<OfficeComponent>) oiSettings.OfficeComponents, (Func<OfficeComponent, bool>) (component => component.ApplicationName == application)).SingleOrDefault<OfficeComponent>();
+          officeComponent = Enumerable.Where<OfficeComponent>(oiSettings.OfficeComponents, component => component.ApplicationName == application).SingleOrDefault<OfficeComponent>();
         else
           recorderScope.RecordInformation("WARNING: NO settings retrieved!!!");
         // The recorded return value shows only whether a component was found: "OK" or "<null>".
-        recorderScope.SetScopeReturnValue((object) (string) (officeComponent == null ? "<null>" : "OK"));
+        recorderScope.SetScopeReturnValue(officeComponent == null ? "<null>" : "OK");
       }
       return officeComponent;
     }
 
     private XmlTextWriter GetOiSettingsWriter()
     {
-      XmlTextWriter xmlTextWriter = (XmlTextWriter) null;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsWriter, null, ((object) this)))
+      XmlTextWriter xmlTextWriter = null;
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsWriter, null, this))
       {
         string configOiSettingsPath = GetUserConfigOiSettingsPath();
         if (!string.IsNullOrEmpty(configOiSettingsPath))
@@ -164,12 +164,12 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       if (!File.Exists(oiSettingsFile))
         throw new ArgumentException("OI-settings-file " + oiSettingsFile + " does NOT exist!");
       XmlTextReader xmlTextReader;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsReader, oiSettingsFile, ((object) this)))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetOiSettingsReader, oiSettingsFile, this))
       {
         // The reader is returned open, and the caller must dispose it, as ReadOiSettings does.
         // WhitespaceHandling.All keeps whitespace nodes, and a null XmlResolver stops external
         // resources such as DTDs from being fetched.
-        xmlTextReader = new XmlTextReader((Stream) File.OpenRead(oiSettingsFile))
+        xmlTextReader = new XmlTextReader(File.OpenRead(oiSettingsFile))
         {
           WhitespaceHandling = WhitespaceHandling.All,
           XmlResolver = null
@@ -190,12 +190,12 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
     /// </summary>
     private string GetUserConfigOiSettingsFile()
     {
-      string oiSettingsFile = (string) null;
+      string oiSettingsFile = null;
       string configPath = DmsConfigDb.GetComponentUserConfigPath(DmsComponentId.AppComponents_OfficeIntegration.ToString());
       if (!string.IsNullOrEmpty(configPath))
       {
         string candidateFile = Path.Combine(configPath, "DMSClassicOISettings.xml");
-        oiSettingsFile = !File.Exists(candidateFile) ? (string) null : candidateFile;
+        oiSettingsFile = !File.Exists(candidateFile) ? null : candidateFile;
       }
       return oiSettingsFile;
     }
@@ -206,12 +206,12 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
     /// </summary>
     private string GetConfigOiSettingsFile()
     {
-      string oiSettingsFile = (string) null;
+      string oiSettingsFile = null;
       string configPath = DmsConfigDb.GetComponentConfigPath(DmsComponentId.AppComponents_OfficeIntegration.ToString());
       if (!string.IsNullOrEmpty(configPath))
       {
         string candidateFile = Path.Combine(configPath, "DMSClassicOISettings.xml");
-        oiSettingsFile = !File.Exists(candidateFile) ? (string) null : candidateFile;
+        oiSettingsFile = !File.Exists(candidateFile) ? null : candidateFile;
       }
       return oiSettingsFile;
     }
@@ -224,7 +224,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
     private string GetExistingOiSettingsFileName()
     {
       string oiSettingsFile;
-      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetExistingOiSettingsFileName, null, ((object) this)))
+      using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.InternalFlow, BaseServicesModule.GetExistingOiSettingsFileName, null, this))
       {
         oiSettingsFile = GetUserConfigOiSettingsFile();
         if (string.IsNullOrEmpty(oiSettingsFile))
@@ -238,7 +238,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
           if (!File.Exists(oiSettingsFile))
           {
             recorderScope.RecordInformation("OI-settings-file " + oiSettingsFile + " does NOT exist!");
-            return (string) null;
+            return null;
           }
         }
         else
