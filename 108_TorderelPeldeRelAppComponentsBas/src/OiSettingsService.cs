@@ -137,7 +137,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
             Directory.CreateDirectory(configOiSettingsPath);
             recorderScope.RecordInformation("directory " + configOiSettingsPath + " CREATED!");
           }
-          string path = Path.Combine(configOiSettingsPath, "DMSClassicOISettings.xml");
+          string path = Path.Combine(configOiSettingsPath, OiSettingsFileName);
           recorderScope.RecordInformation("OI-settings-file: " + path);
           // Constructing the writer from a path creates the file or overwrites an existing one.
           // Encoding.Default is the system ANSI code page on .NET Framework, and nested elements
@@ -194,7 +194,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       string configPath = DmsConfigDb.GetComponentUserConfigPath(DmsComponentId.AppComponents_OfficeIntegration.ToString());
       if (!string.IsNullOrEmpty(configPath))
       {
-        string candidateFile = Path.Combine(configPath, "DMSClassicOISettings.xml");
+        string candidateFile = Path.Combine(configPath, OiSettingsFileName);
         oiSettingsFile = !File.Exists(candidateFile) ? null : candidateFile;
       }
       return oiSettingsFile;
@@ -210,7 +210,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
       string configPath = DmsConfigDb.GetComponentConfigPath(DmsComponentId.AppComponents_OfficeIntegration.ToString());
       if (!string.IsNullOrEmpty(configPath))
       {
-        string candidateFile = Path.Combine(configPath, "DMSClassicOISettings.xml");
+        string candidateFile = Path.Combine(configPath, OiSettingsFileName);
         oiSettingsFile = !File.Exists(candidateFile) ? null : candidateFile;
       }
       return oiSettingsFile;
@@ -233,7 +233,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services
         {
           recorderScope.RecordInformation("falling back to program-path...");
           string progPath = DmsConfigDb.GetComponentProgPath(DmsComponentId.AppComponents_OfficeIntegration.ToString());
-          oiSettingsFile = Path.Combine(progPath, "DMSClassicOISettings.xml");
+          oiSettingsFile = Path.Combine(progPath, OiSettingsFileName);
           recorderScope.RecordInformation("OI-settings-file in program-path: " + oiSettingsFile);
           if (!File.Exists(oiSettingsFile))
           {
