@@ -48,8 +48,7 @@ namespace Torderel.DocumentViewer.TestFramework.StubGenerators
         public static BitmapSource CreateBitmapSource(int width, int height)
         {
             // The stride equals the width because each Gray8 pixel takes exactly one byte.
-            var bitmapSource = BitmapSource.Create(width, height, DefaultDpi, DefaultDpi, PixelFormats.Gray8, null, CreateBitmapByteArray(width, height), width);
-            return bitmapSource;
+            return BitmapSource.Create(width, height, DefaultDpi, DefaultDpi, PixelFormats.Gray8, null, CreateBitmapByteArray(width, height), width);
         }
     }
 }
