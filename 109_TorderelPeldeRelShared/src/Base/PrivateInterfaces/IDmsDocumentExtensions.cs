@@ -10,8 +10,7 @@ namespace Torderel.PeldeRel.Shared.Base.PrivateInterfaces
     {
         public static IDmsDocumentInternal AsDmsDocumentInternal(this IDmsDocument document)
         {
-            var docInternal = document as IDmsDocumentInternal;
-            return docInternal;
+            return document as IDmsDocumentInternal;
         }
     }
 } //ns
