@@ -308,7 +308,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     // Counts are parsed as short. Text that is not a whole number, or a value
                     // above 32767, fails TryParse and yields no profiles of that kind, and a zero
                     // or negative count leaves the loop unrun.
-                    short i = 0;
+                    short profileCount = 0;
 
                     // Kinds are chosen by exact type equality, so at most one block runs; a
                     // TProfile that is a subclass, or OiProfileBase itself, matches none of them
@@ -317,12 +317,12 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     // generic parameter, and the equality test makes them succeed at run time.
                     if (typeof(TProfile) == typeof(OiProfileAdd))
                     {
-                        if (short.TryParse(add, out i))
+                        if (short.TryParse(add, out profileCount))
                         {
                             // Entries are numbered from 1, so for Word an AddCount of "3" reads
                             // MsOffice.Word.Add.1 through MsOffice.Word.Add.3. Every profile read
                             // is added; there is no null, activity or rights check here.
-                            for (int n = 1; n <= i; n++)
+                            for (int n = 1; n <= profileCount; n++)
                             {
                                 profiles.Add((TProfile)(object)ReadAddProfiles(application, sectionKeyOfApplication, n));
                             }
@@ -336,9 +336,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     {
                         if (typeof(TProfile) == typeof(OiProfileArchiveMail))
                         {
-                            if (short.TryParse(archive, out i))
+                            if (short.TryParse(archive, out profileCount))
                             {
-                                for (int n = 1; n <= i; n++)
+                                for (int n = 1; n <= profileCount; n++)
                                 {
                                     profiles.Add((TProfile)(object)ReadArchiveMailProfiles(application, sectionKeyOfApplication, n));
                                 }
@@ -349,9 +349,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     {
                         if (typeof(TProfile) == typeof(OiProfileArchive))
                         {
-                            if (short.TryParse(archive, out i))
+                            if (short.TryParse(archive, out profileCount))
                             {
-                                for (int n = 1; n <= i; n++)
+                                for (int n = 1; n <= profileCount; n++)
                                 {
                                     profiles.Add((TProfile)(object)ReadArchiveProfiles(application, sectionKeyOfApplication, n));
                                 }
@@ -361,9 +361,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
 
                     if (typeof(TProfile) == typeof(OiProfileInsert))
                     {
-                        if (short.TryParse(insert, out i))
+                        if (short.TryParse(insert, out profileCount))
                         {
-                            for (int n = 1; n <= i; n++)
+                            for (int n = 1; n <= profileCount; n++)
                             {
                                 profiles.Add((TProfile)(object)ReadInsertProfiles(application, sectionKeyOfApplication, n));
                             }
@@ -372,9 +372,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
 
                     if (typeof(TProfile) == typeof(OiProfileQuery))
                     {
-                        if (short.TryParse(query, out i))
+                        if (short.TryParse(query, out profileCount))
                         {
-                            for (int n = 1; n <= i; n++)
+                            for (int n = 1; n <= profileCount; n++)
                             {
                                 profiles.Add((TProfile)(object)ReadQueryProfiles(application, sectionKeyOfApplication, n));
                             }
@@ -421,14 +421,14 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     var query = configHander.GetConfigurationValue(sectionKeyOfApplication + ".Setup", "QueryCount", "0");
                     // Counts are parsed as Int32 here, so values above 32767, which the generic
                     // reader rejects, are accepted.
-                    Int32 n = 0;
+                    Int32 profileCount = 0;
 
                     if (oiProfileType == typeof(OiProfileAdd))
                     {
                         IList<OiProfileAdd> lOiProfileAdd = new List<OiProfileAdd>();
-                        if (Int32.TryParse(add, out n))
+                        if (Int32.TryParse(add, out profileCount))
                         {
-                            for (int z = 1; z <= n; z++)
+                            for (int z = 1; z <= profileCount; z++)
                             {
                                 OiProfileAdd oOiProfileAdd = ReadAddProfiles(application, sectionKeyOfApplication, z);
 
@@ -451,9 +451,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                         if (oiProfileType == typeof(OiProfileArchiveMail))
                         {
                             IList<OiProfileArchiveMail> lOiProfileArchive = new List<OiProfileArchiveMail>();
-                            if (Int32.TryParse(archive, out n))
+                            if (Int32.TryParse(archive, out profileCount))
                             {
-                                for (int z = 1; z <= n; z++)
+                                for (int z = 1; z <= profileCount; z++)
                                 {
                                     OiProfileArchiveMail oOiProfileArchieve = ReadArchiveMailProfiles(application, sectionKeyOfApplication, z);
 
@@ -478,9 +478,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     else if (oiProfileType == typeof(OiProfileArchive))
                     {
                         IList<OiProfileArchive> lOiProfileArchive = new List<OiProfileArchive>();
-                        if (Int32.TryParse(archive, out n))
+                        if (Int32.TryParse(archive, out profileCount))
                         {
-                            for (int z = 1; z <= n; z++)
+                            for (int z = 1; z <= profileCount; z++)
                             {
                                 OiProfileArchive oOiProfileArchieve = ReadArchiveProfiles(application, sectionKeyOfApplication, z);
 
@@ -501,9 +501,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     if (oiProfileType == typeof(OiProfileInsert))
                     {
                         IList<OiProfileInsert> lOiProfileInsert = new List<OiProfileInsert>();
-                        if (Int32.TryParse(insert, out n))
+                        if (Int32.TryParse(insert, out profileCount))
                         {
-                            for (int z = 1; z <= n; z++)
+                            for (int z = 1; z <= profileCount; z++)
                             {
                                 OiProfileInsert oOiProfileInsert = ReadInsertProfiles(application, sectionKeyOfApplication, z);
 
@@ -519,9 +519,9 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OfficeIntegration.OiProf
                     if (oiProfileType == typeof(OiProfileQuery))
                     {
                         IList<OiProfileQuery> lOiProfileQuery = new List<OiProfileQuery>();
-                        if (Int32.TryParse(query, out n))
+                        if (Int32.TryParse(query, out profileCount))
                         {
-                            for (int z = 1; z <= n; z++)
+                            for (int z = 1; z <= profileCount; z++)
                             {
                                 OiProfileQuery oOiProfileQuery = ReadQueryProfiles(application, sectionKeyOfApplication, z);
 
