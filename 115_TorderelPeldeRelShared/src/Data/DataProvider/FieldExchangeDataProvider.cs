@@ -418,12 +418,12 @@ namespace Torderel.PeldeRel.Shared.Data.DataProvider
                     textValue = textValue.Trim();
                     if (!string.IsNullOrEmpty(textValue))
                     {
-                        int result2;
+                        int parsedValue;
                         // For example, " 42 " trims to "42" and yields 42; "4.5" or a value above
                         // Int32.MaxValue such as "3000000000" fails TryParse and throws.
-                        if (int.TryParse(textValue, out result2))
+                        if (int.TryParse(textValue, out parsedValue))
                         {
-                            intValue = result2;
+                            intValue = parsedValue;
                         }
                         else
                         {
