@@ -543,9 +543,9 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 				{
 					foreach (INST inst in liste)
 					{
-						FBG item2 = inst as FBG;
-						if (item2 != null)
-							fbgListe.Add(item2);
+						FBG item = inst as FBG;
+						if (item != null)
+							fbgListe.Add(item);
 					}
 				}
 
