@@ -308,8 +308,8 @@ namespace Torderel.ZUGFeRD.TestConsole
             {
                 Console.WriteLine();
                 Console.Write("=> Show result details (j/n): ");
-                ConsoleKeyInfo key1 = Console.ReadKey();
-                if (key1.Key == ConsoleKey.J)
+                ConsoleKeyInfo key = Console.ReadKey();
+                if (key.Key == ConsoleKey.J)
                 {
                     enableShowResults = true;
                 }
