@@ -78,7 +78,7 @@ namespace Torderel.DocumentViewer.Converting
                 convertingEngine);
             // The click arguments are rebuilt with the new bitmap and copied page, selection and
             // document fields; only the fields set here reach the wrapped action.
-            var contextMenuClickArgs2 = new ContextMenuClickArgs()
+            var convertedClickArgs = new ContextMenuClickArgs()
             {
                 Bitmap = bitmapWrapper,
                 Dpi = requestedDpi,
@@ -91,7 +91,7 @@ namespace Torderel.DocumentViewer.Converting
             };
             // The original action runs only after the conversion returned; if the engine throws,
             // the exception propagates and the action is skipped.
-            action(contextMenuClickArgs2);
+            action(convertedClickArgs);
         }
 
         private static BitmapWrapper Convert(string path, int pageNumber, System.Windows.Rect rect, int rotationAngle, int originalDpi, int requestedDpi, IConvertingEngine convertingEngine)
