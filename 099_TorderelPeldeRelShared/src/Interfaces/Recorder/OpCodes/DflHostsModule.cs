@@ -21,7 +21,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces.Recorder.OpCodes
         /// <summary>
         /// The module-constant (33 = DflHosts namespace)
         /// </summary>
-        private const Module MODULE = (Module)0x21; //33
+        private const Module MODULE = Module.DflHosts;
 
         #endregion
 
