@@ -17,7 +17,7 @@ namespace Torderel.PeldeRel.AppComponents.Base.Services.OpCodes
     /// </summary>
     private static OPCode Create(int code, OPCodeTags tags = 0)
     {
-      return new OPCode((OPDomain) 15, 9, 13, 5, code, tags);
+      return new OPCode((OPDomain) 15, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
     }
 
     /// <summary>
