@@ -35,7 +35,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.OpCodes
       // Every code here shares the domain, the fixed 9, the component and module 2, and only the
       // number passed in tells them apart; a new code needs an unused number, the next free being
       // 8.
-      return new OPCode(OPDomain.dms, 9, (int)COMPONENT, (int)MODULE, code, tags);
+      return new OPCode(OPDomain.dms, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
     }
 
     public static readonly OPCode GetAreaIssueDocuments = Create(1);
@@ -54,7 +54,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.ArpConsolidation.OpCodes
     private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None)
     {
       // Built the same way with module 3; numbers 1 to 12 are taken, so the next free one is 13.
-      return new OPCode(OPDomain.dms, 9, (int)COMPONENT, (int)MODULE, code, tags);
+      return new OPCode(OPDomain.dms, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
     }
 
     public static readonly OPCode GetAreaIssues = Create(1);
