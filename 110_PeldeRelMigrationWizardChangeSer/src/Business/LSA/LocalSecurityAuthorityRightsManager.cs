@@ -55,11 +55,11 @@ namespace PeldeRel.Migration.Wizard.ChangeServiceUser.Business.LSA
       objectAttributes.SecurityQualityOfService = IntPtr.Zero;
       objectAttributes.Length = Marshal.SizeOf(typeof(LsaObjectAttributes));
 
-      IntPtr h;
+      IntPtr policyHandle;
       // A null system name opens the local machine's policy.
-      HandleResult(Win32Sec.LsaOpenPolicy(null, ref objectAttributes, (int)Access.PolicyAllAccess, out h));
+      HandleResult(Win32Sec.LsaOpenPolicy(null, ref objectAttributes, (int)Access.PolicyAllAccess, out policyHandle));
 
-      return h;
+      return policyHandle;
     }
 
     private static void AddAccountRights(IntPtr lsaHandle, string account, string privilege)
@@ -75,12 +75,12 @@ namespace PeldeRel.Migration.Wizard.ChangeServiceUser.Business.LSA
       }
     }
 
-    private static void HandleResult(uint ret)
+    private static void HandleResult(uint ntStatus)
     {
       // Zero is success. Access denied maps to UnauthorizedAccessException, both memory statuses
       // map to OutOfMemoryException, and anything else becomes a Win32Exception through
       // LsaNtStatusToWinError.
-      switch (ret)
+      switch (ntStatus)
       {
         case 0:
           return;
@@ -91,7 +91,7 @@ namespace PeldeRel.Migration.Wizard.ChangeServiceUser.Business.LSA
           throw new OutOfMemoryException();
         default:
           {
-            throw new Win32Exception(Win32Sec.LsaNtStatusToWinError((int)ret));
+            throw new Win32Exception(Win32Sec.LsaNtStatusToWinError((int)ntStatus));
           }
       }
     }
