@@ -59,7 +59,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Business
 				return null;
 			}
 			IComfortAssignment result = null;
-			int num = 0;
+			int matchCount = 0;
 			if (!this.CheckVersionManager.IsDbVersionOk())
 			{
 				this.CheckVersionManager.UpdateDatabase();
@@ -67,7 +67,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Business
 			IList<Assignment> mapping = this.PeaAssignmentMappingManager.GetMapping(topic);
 			foreach (IComfortAssignment comfortAssignment in comfortAssignments)
 			{
-				bool flag = false;
+				bool isMatch = false;
 				if (mapping != null && mapping.Count > 0)
 				{
 					foreach (Assignment assignment in mapping)
@@ -76,28 +76,28 @@ namespace PeldeRel.Pea.Client.DmsClassic.Business
 						// so the type mapping alone can select an order.
 						if (assignment.Type == AssignmentMappingType.NukoService && this.PeaAssignmentMappingManager.IsServiceTypeMappedToAssignmentType(assignment.Guid, comfortAssignment.OrderType) && this.IsMatchingAssignment(comfortAssignment.YearOfAssessment, yearOfAssessment, true))
 						{
-							flag = true;
+							isMatch = true;
 						}
 						else if (assignment.Type == AssignmentMappingType.NukoAssignment && this.PeaAssignmentMappingManager.GetTypeName(assignment) == comfortAssignment.OrderType && this.IsMatchingAssignment(comfortAssignment.YearOfAssessment, yearOfAssessment, true))
 						{
-							flag = true;
+							isMatch = true;
 						}
 					}
 				}
 				else if (this.IsMatchingAssignment(comfortAssignment.YearOfAssessment, yearOfAssessment, false))
 				{
-					flag = true;
+					isMatch = true;
 				}
-				if (flag)
+				if (isMatch)
 				{
 					result = comfortAssignment;
 					// Set on every matching order, including when the final count leads to a null
 					// result.
 					comfortAssignment.Dummy = 1;
-					num++;
+					matchCount++;
 				}
 			}
-			if (num == 1 && result != null)
+			if (matchCount == 1 && result != null)
 			{
 				return result;
 			}
@@ -115,11 +115,11 @@ namespace PeldeRel.Pea.Client.DmsClassic.Business
 			{
 				return defaultReturn;
 			}
-			int? num = (yearOfAssessment != null) ? new int?((int)yearOfAssessment.GetValueOrDefault()) : null;
-			int? num2 = (selectedYearOfAssessment != null) ? new int?((int)selectedYearOfAssessment.GetValueOrDefault()) : null;
+			int? orderYear = (yearOfAssessment != null) ? new int?((int)yearOfAssessment.GetValueOrDefault()) : null;
+			int? selectedYear = (selectedYearOfAssessment != null) ? new int?((int)selectedYearOfAssessment.GetValueOrDefault()) : null;
 			// The & with the presence test makes a missing order year fail even against a selected
 			// year of 0, which GetValueOrDefault alone would treat as equal.
-			return num.GetValueOrDefault() == num2.GetValueOrDefault() & num != null == (num2 != null);
+			return orderYear.GetValueOrDefault() == selectedYear.GetValueOrDefault() & orderYear != null == (selectedYear != null);
 		}
 
 		private IPeaAssignmentMappingManager peaAssignmentMappingManager;
