@@ -2645,19 +2645,19 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                         var autoCompleteYearOfAssessment = new StringBuilder();
                         foreach (var yearOfAssessment in separatedAssessmentYears)
                         {
-                            if (int.TryParse(yearOfAssessment, out var result2))
+                            if (int.TryParse(yearOfAssessment, out var year))
                             {
-                                if (result2 >= 0 && result2 <= 80)
+                                if (year >= 0 && year <= 80)
                                 {
-                                    result2 += 2000;
+                                    year += 2000;
                                 }
 
-                                if (result2 > 80 && result2 <= 99)
+                                if (year > 80 && year <= 99)
                                 {
-                                    result2 += 1900;
+                                    year += 1900;
                                 }
 
-                                autoCompleteYearOfAssessment.Append(Convert.ToString(result2));
+                                autoCompleteYearOfAssessment.Append(Convert.ToString(year));
                                 autoCompleteYearOfAssessment.Append(Convert.ToString(";"));
                             }
                             else if (!string.IsNullOrEmpty(yearOfAssessment))
