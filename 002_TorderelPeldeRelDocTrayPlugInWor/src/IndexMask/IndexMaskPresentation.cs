@@ -2658,7 +2658,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                                 }
 
                                 autoCompleteYearOfAssessment.Append(Convert.ToString(year));
-                                autoCompleteYearOfAssessment.Append(Convert.ToString(";"));
+                                autoCompleteYearOfAssessment.Append(";");
                             }
                             else if (!string.IsNullOrEmpty(yearOfAssessment))
                             {
