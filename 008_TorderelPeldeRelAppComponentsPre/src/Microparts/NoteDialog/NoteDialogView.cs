@@ -463,7 +463,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
 					// already set.
 					if (string.IsNullOrEmpty(this.Controller.StateHandler.ModifyStamp) == false)
 					{
-						global::System.Text.StringBuilder sb1 = new global::System.Text.StringBuilder(this.Controller.StateHandler.ModifyStamp);
+						global::System.Text.StringBuilder stampBuilder = new global::System.Text.StringBuilder(this.Controller.StateHandler.ModifyStamp);
 
 						// a typed line break already starts the new line
 						bool isNewLineKey = false;
@@ -476,25 +476,25 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.Microparts.NoteDialog
 						}
 						// Example with stamp "ABC" and key 'x': the builder becomes "ABC\r\n" and
 						// the caret goes to 5; with Enter it stays "ABC" and the caret goes to 3.
-						if (!(sb1.ToString().EndsWith(global::System.Environment.NewLine)) && !isNewLineKey)
+						if (!(stampBuilder.ToString().EndsWith(global::System.Environment.NewLine)) && !isNewLineKey)
 						{
-							sb1.Append(global::System.Environment.NewLine);
+							stampBuilder.Append(global::System.Environment.NewLine);
 						}
 
 						// cursor goes behind the stamp, an empty line separates it from the original text
-						int cursorPosition = sb1.Length;
+						int cursorPosition = stampBuilder.Length;
 						// The two line breaks end the caret's line and leave one empty line before
 						// the original text.
-						sb1.Append(global::System.Environment.NewLine);
-						sb1.Append(global::System.Environment.NewLine);
+						stampBuilder.Append(global::System.Environment.NewLine);
+						stampBuilder.Append(global::System.Environment.NewLine);
 
 						// originally given text
-						global::System.Text.StringBuilder sb2 = new global::System.Text.StringBuilder(this.OriginalNoteText);
-						sb2.Insert(0, sb1.ToString());
+						global::System.Text.StringBuilder noteBuilder = new global::System.Text.StringBuilder(this.OriginalNoteText);
+						noteBuilder.Insert(0, stampBuilder.ToString());
 						// The handler does not mark the key as handled, so after this replacement
 						// the pressed character is inserted at the new caret. With "ABC" and 'x'
 						// the result is "ABC\r\nx\r\n\r\n" followed by the original note.
-						this.textBoxNote.Text = sb2.ToString();
+						this.textBoxNote.Text = noteBuilder.ToString();
 
 						// proper cursor position
 						this.textBoxNote.SelectionStart = cursorPosition;
