@@ -278,9 +278,9 @@ namespace Torderel.ZUGFeRD.ServiceBus.Tracing
                     Tracer.Information(Benchmark, builder.ToString());
                     if (moduleTracingEnabled)
                     {
-                        var builder2 = new StringBuilder();
-                        builder2.AppendFormat(ModuleTraceLineFormat, moduleLink, value.ModulesToString(true));
-                        Tracer.Information(ModuleBenchmark, builder2.ToString());
+                        var moduleBuilder = new StringBuilder();
+                        moduleBuilder.AppendFormat(ModuleTraceLineFormat, moduleLink, value.ModulesToString(true));
+                        Tracer.Information(ModuleBenchmark, moduleBuilder.ToString());
                     }
                 }
                 catch
