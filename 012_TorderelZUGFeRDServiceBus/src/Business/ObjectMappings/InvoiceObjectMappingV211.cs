@@ -300,9 +300,9 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business.ObjectMappings
                         IDType guidelineParameter = exchangedDocumentContextType.GuidelineSpecifiedDocumentContextParameter.ID;
                         if (!string.IsNullOrWhiteSpace(guidelineParameter.Value))
                         {
-                            var value = guidelineParameter.Value.Split(':');
-                            string tmp = value[value.Length - 1];
-                            switch (tmp.ToLower())
+                            var parts = guidelineParameter.Value.Split(':');
+                            string typeId = parts[parts.Length - 1];
+                            switch (typeId.ToLower())
                             {
                                 case "basic":
                                     profile = Profile.Basic;
