@@ -360,13 +360,13 @@ namespace PeldeRel.Pea.MatchingData.Business
             {
                 if (sddObjectCollection.Count > 0 && domain != EnumDomains.Branch && domain != EnumDomains.Role)
                 {
-                    var list = sddObjectCollection.GetEnumerator();
+                    var enumerator = sddObjectCollection.GetEnumerator();
                     var importableSddObjectCollection = this.sddManager.NewSddObjectCollection();
 
                     int numberOfInsertedRows = 0;
-                    while (list.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        importableSddObjectCollection.Add(list.Current);
+                        importableSddObjectCollection.Add(enumerator.Current);
 
                         if (importableSddObjectCollection.Count == 100)
                         {
