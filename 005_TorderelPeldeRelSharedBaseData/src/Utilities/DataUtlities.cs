@@ -49,8 +49,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.Utilities
             lSb.Append(lAccessTableStatements);
             lSb.Append(")");
 
-            string result = lSb.ToString();
-            return result;
+            return lSb.ToString();
         }
 
         private string GetEmbeddedStatementForTable(string accessTableName, string searchValueColumn,

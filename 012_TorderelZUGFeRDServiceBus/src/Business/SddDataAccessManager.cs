@@ -464,8 +464,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
 
             newFilter += @"</In></InExpression>";
 
-            var result = filter.Replace("<FilterExpression>", newFilter);
-            return result;
+            return filter.Replace("<FilterExpression>", newFilter);
         }
 
         #region Fields

@@ -32,8 +32,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Business
             using var tracingMethod = Tracer.TraceMethod(Namespace.TraceCategory, Level.Information);
             var perfTrace = workItem.Services.Get<IBenchmarkTraceService>();
             using var scope = perfTrace.TraceScope("GetXmlInvoiceType");
-            var invoiceInfoFromXml = ReadInvoiceInfoFromXml(xmlExtract, scenarioXml);
-            return invoiceInfoFromXml;
+            return ReadInvoiceInfoFromXml(xmlExtract, scenarioXml);
         }
 
         /// <summary>

@@ -172,8 +172,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
                 // The list counts as too large only when the total strictly exceeds the configured
                 // maximum, for example 800 against a limit of 500 gives true, while 500 against
                 // 500 gives false.
-                var isDataToLarge = ConfigurationManager.GetConfigurationValue("DQ.ProviderMaxCount") < anzahlAlleEintraege;
-                return isDataToLarge;
+                return ConfigurationManager.GetConfigurationValue("DQ.ProviderMaxCount") < anzahlAlleEintraege;
             }
         }
 

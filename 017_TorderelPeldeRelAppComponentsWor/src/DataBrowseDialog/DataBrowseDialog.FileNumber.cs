@@ -324,8 +324,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                 return null;
             }
 
-            var tmpDto = ReadFileNumberDtoFromBrowseObject(selectedData as IBrowseFileNumber);
-            return tmpDto;
+            return ReadFileNumberDtoFromBrowseObject(selectedData as IBrowseFileNumber);
         }
 
         private object ReadFileNumberDtoFromBrowseObject(Object selectedData)

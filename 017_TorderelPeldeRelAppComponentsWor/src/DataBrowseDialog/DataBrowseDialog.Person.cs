@@ -325,8 +325,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                 return null;
             }
 
-            var tmpDto = ReadPersonDtoFromBrowseObject(selectedData as IBrowsePerson);
-            return tmpDto;
+            return ReadPersonDtoFromBrowseObject(selectedData as IBrowsePerson);
         }
 
         private object ReadPersonDtoFromBrowseObject(Object selectedData)

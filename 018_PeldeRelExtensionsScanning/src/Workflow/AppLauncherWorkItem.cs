@@ -20,8 +20,7 @@ namespace PeldeRel.Extensions.Scanning.Workflow
                 var launchApp = (IProcessStep)this.Items.AddNew(this.TypeCatalog.GetRegisteredType("Torderel.Framework.AppLauncher.Utilities.LaunchStep"));
                 // The step type is resolved by name from the type catalog and added to Items, then
                 // chained after firstStep; the returned step ends the chain.
-                IProcessStep nextStep = this.AppendStep(firstStep, launchApp);
-                return nextStep;
+                return this.AppendStep(firstStep, launchApp);
             }
         }
     }
