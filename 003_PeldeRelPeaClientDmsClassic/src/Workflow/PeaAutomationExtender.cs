@@ -63,22 +63,22 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 		{
 			// Resolves the service from Services on the first read and caches it; later reads
 			// return the cached instance.
-			get => this.clientHelper ?? (this.clientHelper = (IClientHelper) this.Services.Get<IClientHelper>(true));
+			get => this.clientHelper ?? (this.clientHelper = this.Services.Get<IClientHelper>(true));
 		}
 
 		private IPeaSaveManager PeaSaveManager
 		{
-			get => this.peaSaveManager ?? (this.peaSaveManager = (IPeaSaveManager) this.Services.Get<IPeaSaveManager>(true));
+			get => this.peaSaveManager ?? (this.peaSaveManager = this.Services.Get<IPeaSaveManager>(true));
 		}
 
 		private ISmartfixManager SmartfixManager
 		{
-			get => this.smartfixManager ?? (this.smartfixManager = (ISmartfixManager) this.Services.Get<ISmartfixManager>(true));
+			get => this.smartfixManager ?? (this.smartfixManager = this.Services.Get<ISmartfixManager>(true));
 		}
 
 		private IPeaSettingsWorkItem PeaSettingsWorkItem
 		{
-			get => this.peaSettingsWorkItem ?? (this.peaSettingsWorkItem = (IPeaSettingsWorkItem) this.Services.Get<IPeaSettingsWorkItem>(true));
+			get => this.peaSettingsWorkItem ?? (this.peaSettingsWorkItem = this.Services.Get<IPeaSettingsWorkItem>(true));
 			// DisposeSettingsWorkItem sets this to null, so the next read resolves the settings
 			// work item from Services again.
 			set => this.peaSettingsWorkItem = value;
@@ -86,7 +86,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 
 		private IResourceDataManager ResourceDataManager
 		{
-			get => this.resourceDataManager ?? (this.resourceDataManager = (IResourceDataManager) this.Services.Get<IResourceDataManager>(true));
+			get => this.resourceDataManager ?? (this.resourceDataManager = this.Services.Get<IResourceDataManager>(true));
 		}
 
 		private IPeaLicenseManager PeaLicenseManager
@@ -96,22 +96,22 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 
 		private IPeaStateManager PeaStateManager
 		{
-			get => this.peaStateManager ?? (this.peaStateManager = (IPeaStateManager) this.Services.Get<IPeaStateManager>(true));
+			get => this.peaStateManager ?? (this.peaStateManager = this.Services.Get<IPeaStateManager>(true));
 		}
 
 		private IDocTraySettingsManager DocTraySettingsManager
 		{
-			get => this.docTraySettingsManager ?? (this.docTraySettingsManager = (IDocTraySettingsManager) this.Services.Get<IDocTraySettingsManager>(true));
+			get => this.docTraySettingsManager ?? (this.docTraySettingsManager = this.Services.Get<IDocTraySettingsManager>(true));
 		}
 
 		private IEnvironmentManager EnvironmentManager
 		{
-			get => this.environmentManager ?? (this.environmentManager = (IEnvironmentManager) this.Services.Get<IEnvironmentManager>(true));
+			get => this.environmentManager ?? (this.environmentManager = this.Services.Get<IEnvironmentManager>(true));
 		}
 
 		private IWorkItemManager WorkItemManager
 		{
-			get => this.workItemManager ?? (this.workItemManager = (IWorkItemManager) this.Services.Get<IWorkItemManager>(true));
+			get => this.workItemManager ?? (this.workItemManager = this.Services.Get<IWorkItemManager>(true));
 		}
 
 		private IAutomationExtenderBase AutomationExtenderBase
@@ -123,8 +123,8 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 				// happens only once per cached instance.
 				if (this.automationExtenderBase == null)
 				{
-					this.automationExtenderBase = (IAutomationExtenderBase) this.WorkItemManager.GetWorkItem<IAutomationExtenderBase>((WorkItem) this);
-					((WorkItem) (object) this.automationExtenderBase).Run();
+					this.automationExtenderBase = this.WorkItemManager.GetWorkItem<IAutomationExtenderBase>(this);
+					((WorkItem) this.automationExtenderBase).Run();
 				}
 				return this.automationExtenderBase;
 			}
@@ -132,7 +132,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 
 		private ITrayDocumentManager TrayDocumentManager
 		{
-			get => this.trayDocumentManager ?? (this.trayDocumentManager = (ITrayDocumentManager) this.Services.Get<ITrayDocumentManager>(true));
+			get => this.trayDocumentManager ?? (this.trayDocumentManager = this.Services.Get<ITrayDocumentManager>(true));
 		}
 
 		private bool IsPeaInstalled
@@ -157,7 +157,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 		/// </summary>
 		protected override void OnRunStarted()
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				base.OnRunStarted();
 				if (!this.ClientHelper.CheckDbVersion() || !this.IsPeaInstalled)
@@ -180,7 +180,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 
 		protected override void OnTerminating(CancelEventArgs args)
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				// If the base handling cancels termination, the subscription and the base work
 				// item are left in place.
@@ -188,7 +188,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 				if (args.Cancel)
 					return;
 				this.TrayDocumentManager.UpdateDocumentGuid -= new EventHandler<DataEventArgs<ITrayDocument>>(this.OnTrayDocumentManagerUpdateDocumentGuid);
-				((object) this.AutomationExtenderBase as WorkItem)?.Terminate();
+				(this.AutomationExtenderBase as WorkItem)?.Terminate();
 			}
 		}
 
@@ -287,18 +287,18 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 		/// </summary>
 		public void LoadSettingsWorkItem(ISettingsDialogItem settingsDialogItem)
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				if (!this.IsPeaInstalled)
 					return;
 				if (settingsDialogItem == null)
 					return;
-				UIWorkItem uiWorkItem = (object) this.PeaSettingsWorkItem as UIWorkItem;
+				UIWorkItem uiWorkItem = this.PeaSettingsWorkItem as UIWorkItem;
 				if (uiWorkItem != null)
 				{
-					((WorkItem) uiWorkItem).Run();
+					uiWorkItem.Run();
 					ISettingsDialogSmartPart smartPart = uiWorkItem.SmartParts["Options.Pea"] as ISettingsDialogSmartPart;
-					ISettingsDialogItem peaSettingsItem = settingsDialogItem.AddItem("Options.Pea", this.ResourceDataManager.Get<string>("SettingsPeaTitle_Text", "PeldeRel.Pea.Client.Base.Resources.Common"), smartPart, (WorkItem) (object) this.PeaSettingsWorkItem);
+					ISettingsDialogItem peaSettingsItem = settingsDialogItem.AddItem("Options.Pea", this.ResourceDataManager.Get<string>("SettingsPeaTitle_Text", "PeldeRel.Pea.Client.Base.Resources.Common"), smartPart, (WorkItem) this.PeaSettingsWorkItem);
 					peaSettingsItem.Description = this.ResourceDataManager.Get<string>("SettingsPeaDescription_Text", "PeldeRel.Pea.Client.Base.Resources.Common");
 					Icon icon = this.ResourceDataManager.Get<Icon>("FI_Automatisch_ImageIcon", "PeldeRel.Pea.Client.Base.Resources.Common");
 					if (icon == null)
@@ -310,22 +310,22 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 
 		public void DisposeSettingsWorkItem()
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				// Reading the property resolves the work item if it was cleared; anything that is
 				// not a UIWorkItem is left undisposed.
-				if (!((object) this.PeaSettingsWorkItem is UIWorkItem peaSettingsWorkItem))
+				if (!(this.PeaSettingsWorkItem is UIWorkItem peaSettingsWorkItem))
 					return;
-				((WorkItem) peaSettingsWorkItem).Dispose();
+				peaSettingsWorkItem.Dispose();
 				// Clearing the field lets the next LoadSettingsWorkItem get a fresh settings work
 				// item from Services.
-				this.PeaSettingsWorkItem = (IPeaSettingsWorkItem) null;
+				this.PeaSettingsWorkItem = null;
 			}
 		}
 
 		public void SaveSettings()
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				// The settings work item writes its values first; reloading them afterwards shows
 				// what was actually stored.
@@ -374,25 +374,25 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 
 		private void FireAutomationEnablingEvent(bool enabled)
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				// Copying the delegate to a local first means an unsubscribe between the null
 				// check and the call cannot cause a call on null.
 				EventHandler<DataEventArgs<bool>> automationEnablingChanged = this.AutomationEnablingChanged;
 				if (automationEnablingChanged == null)
 					return;
-				automationEnablingChanged((object) this, new DataEventArgs<bool>(enabled));
+				automationEnablingChanged(this, new DataEventArgs<bool>(enabled));
 			}
 		}
 
 		private void FireNewTrayInformationReceived()
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				EventHandler trayInformationReceived = this.NewTrayInformationReceived;
 				if (trayInformationReceived == null)
 					return;
-				trayInformationReceived((object) this, EventArgs.Empty);
+				trayInformationReceived(this, EventArgs.Empty);
 			}
 		}
 
@@ -405,14 +405,14 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 		  object sender,
 		  DataEventArgs<ITopicMessage> topicMessage)
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 				this.FireNewTrayInformationReceived();
 		}
 
 		[EventSubscription("Torderel.PeldeRel.DocTrayPlugIn.Globals.DocTrayGlobalsEventKeys.NewClientCreated")]
 		public void OnNewClientCreated(object sender, DataEventArgs<Guid> clientId)
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				// Client changes reach SmartfixManager only while automation is enabled; otherwise
 				// the event is dropped.
@@ -425,7 +425,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 		[EventSubscription("Torderel.PeldeRel.DocTrayPlugIn.Globals.DocTrayGlobalsEventKeys.ClientUpdated")]
 		public void OnClientUpdated(object sender, DataEventArgs<Guid> clientId)
 		{
-			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, (object) this))
+			using (Tracer.TraceMethod(Level.Extended, Namespace.TraceCategory, this))
 			{
 				// Same rule as OnNewClientCreated: the client id is forwarded only while
 				// automation is enabled.
@@ -451,12 +451,12 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 		  object sender,
 		  DataEventArgs<ITrayDocument> e)
 		{
-			EventHandler<DataEventArgs<ITrayDocument>> documentGuid = this.UpdateDocumentGuid;
-			if (documentGuid == null)
+			EventHandler<DataEventArgs<ITrayDocument>> updateDocumentGuid = this.UpdateDocumentGuid;
+			if (updateDocumentGuid == null)
 				return;
 			// Republishes with this class as the sender; a null argument is forwarded as null data
 			// instead of throwing.
-			documentGuid((object) this, new DataEventArgs<ITrayDocument>(e?.Data));
+			updateDocumentGuid(this, new DataEventArgs<ITrayDocument>(e?.Data));
 		}
 	}
 }
