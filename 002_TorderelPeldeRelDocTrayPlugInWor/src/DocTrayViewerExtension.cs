@@ -43,14 +43,14 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow
 
         private void FireNewOcrNoteAvailable(string content)
         {
-            using (Tracer.TraceMethod(Torderel.Framework.Diagnostics.Level.Texts, Namespace.TraceCategory, (object)this, new object[0]))
+            using (Tracer.TraceMethod(Torderel.Framework.Diagnostics.Level.Texts, Namespace.TraceCategory, this, new object[0]))
             {
                 // Copied to a local so that a handler removed between the null check and the call
                 // cannot make the invocation fail.
                 var newOcrNoteAvailable = this.NewOcrNoteAvailable;
                 if (newOcrNoteAvailable == null)
                     return;
-                newOcrNoteAvailable((object)this, new DataEventArgs<string>(content));
+                newOcrNoteAvailable(this, new DataEventArgs<string>(content));
             }
         }
 

@@ -89,7 +89,7 @@ namespace PeldeRel.Pea.Diag.Presentation
     {
       // The grid is rebound to whatever list the controller now holds, and GetSelectedGuids later
       // reads the GUID column of this list.
-      this.extendedGridQueueEntries.DataSource = (object)this.DdaQueueController.QueueEntries;
+      this.extendedGridQueueEntries.DataSource = this.DdaQueueController.QueueEntries;
       this.extendedGridQueueEntries.GroupByBoxVisible = true;
       this.extendedGridQueueEntries.PerformAutoSize(0);
     }

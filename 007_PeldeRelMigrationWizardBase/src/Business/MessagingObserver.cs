@@ -26,6 +26,6 @@ public class MessagingObserver : IMessagingObserver, IObserver<ITopicMessage>
     EventHandler<DataEventArgs<ITopicMessage>> messageReceived = MessageReceived;
     if (messageReceived == null)
       return;
-    messageReceived((object) this, new DataEventArgs<ITopicMessage>(topicMessage));
+    messageReceived(this, new DataEventArgs<ITopicMessage>(topicMessage));
   }
 }

@@ -72,6 +72,6 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }

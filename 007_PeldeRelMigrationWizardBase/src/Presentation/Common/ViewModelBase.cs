@@ -19,7 +19,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.Common;
 public class ViewModelBase : INotifyPropertyChanged
 {
   public event PropertyChangedEventHandler? PropertyChanged;
-  protected virtual void FirePropertyChanged([CallerMemberName] string? propertyName = null) => PropertyChanged?.Invoke((object) this, new PropertyChangedEventArgs(propertyName));
+  protected virtual void FirePropertyChanged([CallerMemberName] string? propertyName = null) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
   internal class ChangedEventsProvider() : TypeDescriptionProvider(TypeDescriptor.GetProvider(typeof(object)))
   {
