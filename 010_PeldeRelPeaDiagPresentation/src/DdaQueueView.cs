@@ -68,13 +68,13 @@ namespace PeldeRel.Pea.Diag.Presentation
       // the enum names that buttonShowEntries_Click parses back with Enum.TryParse.
       this.extendedComboBoxStatus.Items.Clear();
       foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionStatus)))
-        this.extendedComboBoxStatus.Items.Add((object)str);
+        this.extendedComboBoxStatus.Items.Add(str);
       this.extendedComboBoxProgress.Items.Clear();
       foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionProgress)))
-        this.extendedComboBoxProgress.Items.Add((object)str);
+        this.extendedComboBoxProgress.Items.Add(str);
       this.extendedComboBoxErrorType.Items.Clear();
       foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.ErrorType)))
-        this.extendedComboBoxErrorType.Items.Add((object)str);
+        this.extendedComboBoxErrorType.Items.Add(str);
     }
 
     private void DdaQueueController_PropertyChanged(object sender, PropertyChangedEventArgs e)

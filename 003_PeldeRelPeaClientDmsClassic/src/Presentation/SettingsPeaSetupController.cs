@@ -73,7 +73,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Presentation
                 // marked dirty.
                 if (WorkItem != null)
                 {
-                    ((WorkItem)WorkItem).State["PeaSettings"] = newPeaSettings;
+                    WorkItem.State["PeaSettings"] = newPeaSettings;
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Presentation
 
                 if (WorkItem != null)
                 {
-                    ((WorkItem)WorkItem).State["PeaSettings"] = newPeaSettings;
+                    WorkItem.State["PeaSettings"] = newPeaSettings;
                 }
             }
         }

@@ -32,7 +32,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer
         {
             // Looked up from the work item's services on each access, not cached like the
             // environment service below.
-            get { return ((WorkItem)WorkItem).Services.Get<IResourceDataManager>(true); }
+            get { return WorkItem.Services.Get<IResourceDataManager>(true); }
         }
 
         private ICommandLineHelpWorkItem workItemHandler;
@@ -41,14 +41,14 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer
         {
             // If the work item does not implement the interface, the result is null and the cast
             // is tried again on the next read.
-            get { return workItemHandler ?? (workItemHandler = (object)WorkItem as ICommandLineHelpWorkItem); }
+            get { return workItemHandler ?? (workItemHandler = WorkItem as ICommandLineHelpWorkItem); }
         }
 
         private IMasterDataTransferEnvironmentService masterDataTransferEnvironmentService;
 
         private IMasterDataTransferEnvironmentService MasterDataTransferEnvironmentService
         {
-            get { return masterDataTransferEnvironmentService ?? (masterDataTransferEnvironmentService = ((WorkItem)WorkItem).Services.Get<IMasterDataTransferEnvironmentService>(true)); }
+            get { return masterDataTransferEnvironmentService ?? (masterDataTransferEnvironmentService = WorkItem.Services.Get<IMasterDataTransferEnvironmentService>(true)); }
         }
 
         public string ArgumentsHeadline
