@@ -67,14 +67,14 @@ namespace PeldeRel.Pea.Diag.Presentation
       // Clearing first replaces any items set in InitializeComponent, so each list always matches
       // the enum names that buttonShowEntries_Click parses back with Enum.TryParse.
       this.extendedComboBoxStatus.Items.Clear();
-      foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionStatus)))
-        this.extendedComboBoxStatus.Items.Add(str);
+      foreach (string name in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionStatus)))
+        this.extendedComboBoxStatus.Items.Add(name);
       this.extendedComboBoxProgress.Items.Clear();
-      foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionProgress)))
-        this.extendedComboBoxProgress.Items.Add(str);
+      foreach (string name in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionProgress)))
+        this.extendedComboBoxProgress.Items.Add(name);
       this.extendedComboBoxErrorType.Items.Clear();
-      foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.ErrorType)))
-        this.extendedComboBoxErrorType.Items.Add(str);
+      foreach (string name in Enum.GetNames(typeof(PeldeRel.Recognition.ErrorType)))
+        this.extendedComboBoxErrorType.Items.Add(name);
     }
 
     private void DdaQueueController_PropertyChanged(object sender, PropertyChangedEventArgs e)
