@@ -117,11 +117,11 @@ namespace Torderel.PeldeRel.AppComponents.Presentation
             {
                 // The wait image comes from the work item's resource data service, so without a
                 // parent work item the picture box stays empty.
-                Torderel.Framework.ResourceDataModel.IResourceDataManager attachedResourceData = ((WorkItem)this.parentWorkItem).Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>();
+                Torderel.Framework.ResourceDataModel.IResourceDataManager attachedResourceData = this.parentWorkItem.Services.Get<Torderel.Framework.ResourceDataModel.IResourceDataManager>();
 
-                pictureBoxWaitSymbol.Image = (Image)attachedResourceData.Get<Bitmap>(@"Feedback.ModalDialogWorking_Image");
+                pictureBoxWaitSymbol.Image = attachedResourceData.Get<Bitmap>(@"Feedback.ModalDialogWorking_Image");
 
-                ((WorkItem)this.parentWorkItem).Terminated += OnParentWorkItemTerminated;
+                this.parentWorkItem.Terminated += OnParentWorkItemTerminated;
             }
 
             this.scaledFormSize = this.Size;
@@ -148,7 +148,7 @@ namespace Torderel.PeldeRel.AppComponents.Presentation
         {
             if (disposing && !this.IsDisposed && this.parentWorkItem != null)
             {
-                ((WorkItem)this.parentWorkItem).Terminated -= OnParentWorkItemTerminated;
+                this.parentWorkItem.Terminated -= OnParentWorkItemTerminated;
                 this.parentWorkItem = null;
             }
 

@@ -133,7 +133,7 @@ namespace PeldeRel.Pea.Diag.Presentation
       ErrorType errorType = 0;
       Enum.TryParse(this.extendedComboBoxErrorType.Text, out errorType);
       // An empty user box is passed as null rather than as an empty string.
-      this.DdaQueueController.ShowQueueEntries(!string.IsNullOrEmpty(this.extendedTextBoxUserId.Text) ? this.extendedTextBoxUserId.Text : (string)null, status, progress, errorType);
+      this.DdaQueueController.ShowQueueEntries(!string.IsNullOrEmpty(this.extendedTextBoxUserId.Text) ? this.extendedTextBoxUserId.Text : null, status, progress, errorType);
     }
 
     private void buttonResetStatus_Click(object sender, EventArgs e)

@@ -1037,7 +1037,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                     // Extender items come between the mask's own items and the topic items.
                     // RestoreIndexData later passes all items to the extenders as one dictionary.
                     foreach (var extenderItem in GetActiveExtenders<IIndexMaskPresentationExtender>()
-                        .SelectMany((Func<IIndexMaskPresentationExtender, IEnumerable<KeyValuePair<string, string>>>)(presentationExtender => presentationExtender.StoreIndexData())))
+                        .SelectMany(presentationExtender => presentationExtender.StoreIndexData()))
                     {
                         StoredIndexData.IndexDataItems.Add(new IndexDataItem(extenderItem.Key, extenderItem.Value));
                     }

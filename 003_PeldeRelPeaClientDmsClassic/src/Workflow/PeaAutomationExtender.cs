@@ -303,7 +303,7 @@ namespace PeldeRel.Pea.Client.DmsClassic.Workflow
 					Icon icon = this.ResourceDataManager.Get<Icon>("FI_Automatisch_ImageIcon", "PeldeRel.Pea.Client.Base.Resources.Common");
 					if (icon == null)
 						return;
-					peaSettingsItem.ItemImage = (Image) DpiDrawUtil.GetScaledImageFromIcon(icon, new Size(32, 32));
+					peaSettingsItem.ItemImage = DpiDrawUtil.GetScaledImageFromIcon(icon, new Size(32, 32));
 				}
 			}
 		}

@@ -16,7 +16,7 @@ public class MessagingObserver : IMessagingObserver, IObserver<ITopicMessage>
   /// <summary>
   /// Completion is signalled as a null message, so handlers must accept null.
   /// </summary>
-  public void OnCompleted() => FireMessageReceived((ITopicMessage) null);
+  public void OnCompleted() => FireMessageReceived(null);
   public void OnError(Exception error)
   {
   }
