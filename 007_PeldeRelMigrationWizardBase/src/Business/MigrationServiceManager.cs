@@ -52,7 +52,7 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
         return isServiceInstalled.Value;
       // The first call scans all installed services for an exact name match. The answer then stays
       // cached for this instance, so a service installed later is not seen.
-      this._isServiceInstalled = new bool?(((IEnumerable<ServiceController>) ServiceController.GetServices()).Any<ServiceController>((Func<ServiceController, bool>) (serviceController => serviceController.ServiceName == this.ServiceName)));
+      this._isServiceInstalled = new bool?(ServiceController.GetServices().Any<ServiceController>(serviceController => serviceController.ServiceName == this.ServiceName));
       return this._isServiceInstalled.Value;
     }
 

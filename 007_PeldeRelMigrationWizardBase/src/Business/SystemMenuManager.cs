@@ -26,7 +26,7 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
     private const int MF_SEPARATOR = 2048;
     private const int MF_BYPOSITION = 1024;
 
-    public SystemMenuManager() => Application.AddMessageFilter((IMessageFilter) this);
+    public SystemMenuManager() => Application.AddMessageFilter(this);
 
     [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = false, SetLastError = true)]
     private static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
@@ -56,7 +56,7 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
     {
       // Only WM_SYSCOMMAND messages that carry a registered id are handled. Returning true keeps
       // them from reaching the window.
-      if (m.Msg != 274 || !((IEnumerable<int>) this._actions.Keys).Contains<int>((int) m.WParam))
+      if (m.Msg != 274 || !this._actions.Keys.Contains<int>((int) m.WParam))
         return false;
       this._actions[(int) m.WParam]();
       return true;
@@ -66,7 +66,7 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
     {
       if (!disposing)
         return;
-      Application.RemoveMessageFilter((IMessageFilter) this);
+      Application.RemoveMessageFilter(this);
     }
 
     public void Dispose()
