@@ -42,12 +42,12 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
     /// <summary>
     /// Flag 3072 is MF_SEPARATOR plus MF_BYPOSITION, so index is a zero-based position in the menu.
     /// </summary>
-    public void InsertSeperator(IntPtr handle, int index) => SystemMenuManager.InsertMenu(SystemMenuManager.GetSystemMenu(handle, false), index, 3072, 0, string.Empty);
+    public void InsertSeperator(IntPtr handle, int index) => SystemMenuManager.InsertMenu(SystemMenuManager.GetSystemMenu(handle, false), index, MF_SEPARATOR | MF_BYPOSITION, 0, string.Empty);
 
     public void InsertMenu(IntPtr handle, int index, string text, Action action)
     {
       // Flag 1024 is MF_BYPOSITION with MF_STRING.
-      SystemMenuManager.InsertMenu(SystemMenuManager.GetSystemMenu(handle, false), index, 1024, this._currentActionId, text);
+      SystemMenuManager.InsertMenu(SystemMenuManager.GetSystemMenu(handle, false), index, MF_BYPOSITION | MF_STRING, this._currentActionId, text);
       this._actions.Add(this._currentActionId, action);
       this._currentActionId += 16;
     }
@@ -56,7 +56,7 @@ namespace PeldeRel.Migration.Wizard.Base.Business;
     {
       // Only WM_SYSCOMMAND messages that carry a registered id are handled. Returning true keeps
       // them from reaching the window.
-      if (m.Msg != 274 || !this._actions.Keys.Contains<int>((int) m.WParam))
+      if (m.Msg != WM_SYSCOMMAND || !this._actions.Keys.Contains<int>((int) m.WParam))
         return false;
       this._actions[(int) m.WParam]();
       return true;
