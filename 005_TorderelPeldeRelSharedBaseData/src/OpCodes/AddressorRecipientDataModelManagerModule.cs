@@ -21,7 +21,7 @@ namespace Torderel.PeldeRel.Shared.Base.Data.OpCodes
     /// </summary>
     private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.Default)
     {
-      return new OPCode(OPDomain.DMS_APPLICATION, 9, (int)COMPONENT, (int)MODULE, code, tags);
+      return new OPCode(OPDomain.DMS_APPLICATION, (int)APPLICATION, (int)COMPONENT, (int)MODULE, code, tags);
     }
   }
 }
