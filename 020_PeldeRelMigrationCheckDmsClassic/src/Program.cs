@@ -66,13 +66,13 @@ namespace PeldeRel.Migration.CheckDmsClassicUser
 
     private string GetProgPathOfComponent( string componentId )
     {
-      IComponent sapDmsProtCompID = EnvironmentManager.GetComponent( componentId );
-      if ( sapDmsProtCompID != null )
+      IComponent component = EnvironmentManager.GetComponent( componentId );
+      if ( component != null )
       {
         // A component counts only if it exists and reports a successful installation.
-        if ( sapDmsProtCompID.IsSuccessfullyInstalled() )
+        if ( component.IsSuccessfullyInstalled() )
         {
-          return sapDmsProtCompID.ProgPath;
+          return component.ProgPath;
         }
       }
       return null;
