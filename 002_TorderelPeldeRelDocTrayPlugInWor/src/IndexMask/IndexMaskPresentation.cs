@@ -1836,7 +1836,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                         continue;
                     }
 
-                    var cnt = 100;
+                    var sortOrder = 100;
                     if (item != null && item.Alternative != null && item.Alternative.Count > 0)
                     {
                         foreach (var an in item.Alternative)
@@ -1845,13 +1845,13 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                             // matches no client.
                             if (c.Number.ToString() == an.Value)
                             {
-                                cnt = item.Alternative.IndexOf(an) + 1;
+                                sortOrder = item.Alternative.IndexOf(an) + 1;
                                 break;
                             }
                         }
                     }
 
-                    c.SortOrder = cnt;
+                    c.SortOrder = sortOrder;
                 }
             }
         }
