@@ -119,9 +119,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.FileNumber.Business
         {
             using (DmsRecorder.RecordScope(OpCodes.FileNumberDataProviderModule.GetValidationItem))
             {
-                var validationItemResult = GetValidationItemForIKammer(document, filledControls);
-
-                return validationItemResult;
+                return GetValidationItemForIKammer(document, filledControls);
             }
         }
 

@@ -333,9 +333,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
 
             // If no reader is registered, the null-conditional operator yields null rather than
             // throwing.
-            var tmpFileNumber = pReader?.ReadFileNumberByBrowseFileNumber(selectedData as IBrowseFileNumber);
-
-            return tmpFileNumber;
+            return pReader?.ReadFileNumberByBrowseFileNumber(selectedData as IBrowseFileNumber);
         }
 
         /// <summary>

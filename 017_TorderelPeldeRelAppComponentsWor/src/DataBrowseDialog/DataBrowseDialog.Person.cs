@@ -334,9 +334,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
 
             // When no reader is registered, the null-conditional call returns null instead of
             // throwing.
-            var tmpPerson = pReader?.ReadPersonByBrowsePerson(selectedData as IBrowsePerson);
-
-            return tmpPerson;
+            return pReader?.ReadPersonByBrowsePerson(selectedData as IBrowsePerson);
         }
 
         /// <summary>
