@@ -169,19 +169,19 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                     }
 
                     scope.RecordInformation("Reading file number DTO by GridSelection.");
-                    var tmpDto = GetDtoFromSelectedData(selectedData);
+                    var dto = GetDtoFromSelectedData(selectedData);
 
-                    if (tmpDto == null)
+                    if (dto == null)
                     {
                         scope.RecordInformation("NO file number DTO FOUND! Returning.");
                         return;
                     }
 
-                    scope.RecordInformation($"Setting DTO of type {tmpDto.GetType()} at ContextInfo-Object.");
-                    ContextInfo.ResultDto = tmpDto;
+                    scope.RecordInformation($"Setting DTO of type {dto.GetType()} at ContextInfo-Object.");
+                    ContextInfo.ResultDto = dto;
                     // Records the concrete runtime type of the DTO, so the caller can tell which
                     // object came back.
-                    ContextInfo.ResultDtoType = tmpDto.GetType();
+                    ContextInfo.ResultDtoType = dto.GetType();
                 }
                 catch (Exception ex)
                 {
@@ -251,7 +251,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                     // The reader is looked up on each refresh. Without one, the grid receives an
                     // empty list and the notice keeps its previous text.
                     var pFileNumberReader = Services.Get<IDataBrowseFileNumberReader>();
-                    IList<IBrowseFileNumber> tmpList = new List<IBrowseFileNumber>();
+                    IList<IBrowseFileNumber> browseFileNumbers = new List<IBrowseFileNumber>();
 
                     if (pFileNumberReader != null)
                     {
@@ -259,17 +259,17 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                         // The count is fetched before any rows are read. For example, with
                         // CountThreshold 50, a count of 50 loads the rows, 51 gives the too-many
                         // notice and an empty grid, and 0 gives the no-results notice.
-                        var tmpCnt = pFileNumberReader.GetFileNumberCount(filter);
-                        if (tmpCnt > 0 && tmpCnt <= ContextInfo.CountThreshold)
+                        var count = pFileNumberReader.GetFileNumberCount(filter);
+                        if (count > 0 && count <= ContextInfo.CountThreshold)
                         {
-                            scope.RecordInformation($"file number count > 0 and < {tmpCnt} - updating grid");
-                            UpdateDataCountMessage(tmpCnt);
-                            tmpList = pFileNumberReader.ReadBrowseFileNumbers(filter);
+                            scope.RecordInformation($"file number count > 0 and < {count} - updating grid");
+                            UpdateDataCountMessage(count);
+                            browseFileNumbers = pFileNumberReader.ReadBrowseFileNumbers(filter);
                         }
-                        else if (tmpCnt > ContextInfo.CountThreshold)
+                        else if (count > ContextInfo.CountThreshold)
                         {
-                            UpdateDataCountMessage(tmpCnt);
-                            tmpList = pFileNumberReader.GetEmptyList();
+                            UpdateDataCountMessage(count);
+                            browseFileNumbers = pFileNumberReader.GetEmptyList();
                             scope.RecordInformation(
                                 $"file number count greater than threshold ({ContextInfo.CountThreshold}) - updating message only");
                         }
@@ -278,13 +278,13 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                             // Passes -1, which UpdateDataCountMessage turns into the no-results
                             // text. Both zero and negative counts reach this branch.
                             UpdateDataCountMessage(-1);
-                            tmpList = pFileNumberReader.GetEmptyList();
+                            browseFileNumbers = pFileNumberReader.GetEmptyList();
                         }
                     }
 
                     // Copies into a new List<object>, so the setter publishes a fresh list for
                     // binding on every refresh, including empty ones.
-                    BrowseList = tmpList.Cast<object>().ToList();
+                    BrowseList = browseFileNumbers.Cast<object>().ToList();
                 }
                 catch (Exception ex)
                 {
@@ -301,18 +301,18 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
         /// </summary>
         private void UpdateDataCountMessage(Int32 fileNumberCount)
         {
-            String tmpResult = null;
+            String messageText = null;
             if (fileNumberCount > ContextInfo.CountThreshold)
             {
-                tmpResult = "Die Suche hat zu viele Ergebnisse geliefert. Schränken Sie Ihre Suche ein.";
+                messageText = "Die Suche hat zu viele Ergebnisse geliefert. Schränken Sie Ihre Suche ein.";
             }
 
             if (fileNumberCount == -1)
             {
-                tmpResult = "Die Suche hat keine Ergebnisse geliefert.";
+                messageText = "Die Suche hat keine Ergebnisse geliefert.";
             }
 
-            TooManyRecordsFoundText = tmpResult;
+            TooManyRecordsFoundText = messageText;
         }
 
         private object GetDtoFromSelectedData(object selectedData)

@@ -170,19 +170,19 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                     }
 
                     scope.RecordInformation("Reading person DTO by GridSelection.");
-                    var tmpDto = GetDtoFromSelectedData(selectedData);
+                    var dto = GetDtoFromSelectedData(selectedData);
 
-                    if (tmpDto == null)
+                    if (dto == null)
                     {
                         scope.RecordInformation("NO Person DTO FOUND! Returning.");
                         return;
                     }
 
-                    scope.RecordInformation($"Setting DTO of type {tmpDto.GetType()} at ContextInfo-Object.");
-                    ContextInfo.ResultDto = tmpDto;
+                    scope.RecordInformation($"Setting DTO of type {dto.GetType()} at ContextInfo-Object.");
+                    ContextInfo.ResultDto = dto;
                     // Stores the runtime type of the returned DTO, not the browse row type, so the
                     // caller knows which concrete object it received.
-                    ContextInfo.ResultDtoType = tmpDto.GetType();
+                    ContextInfo.ResultDtoType = dto.GetType();
                 }
                 catch (Exception ex)
                 {
@@ -252,7 +252,7 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                     // The reader is resolved on every call. If none is registered, the grid gets
                     // an empty list and the notice is not touched.
                     var pPersonReader = Services.Get<IDataBrowsePersonReader>();
-                    IList<IBrowsePerson> tmpList = new List<IBrowsePerson>();
+                    IList<IBrowsePerson> browsePersons = new List<IBrowsePerson>();
 
                     if (pPersonReader != null)
                     {
@@ -260,17 +260,17 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                         // Counting first avoids reading rows that would be discarded. For example,
                         // with CountThreshold 100, a count of 100 reads the rows, 101 shows the
                         // too-many notice over an empty grid, and 0 shows the no-results notice.
-                        var tmpCnt = pPersonReader.GetPersonCount(filter);
-                        if (tmpCnt > 0 && tmpCnt <= ContextInfo.CountThreshold)
+                        var count = pPersonReader.GetPersonCount(filter);
+                        if (count > 0 && count <= ContextInfo.CountThreshold)
                         {
-                            scope.RecordInformation($"person count > 0 and < {tmpCnt} - updating grid");
-                            UpdateDataCountMessage(tmpCnt);
-                            tmpList = pPersonReader.ReadBrowsePersons(filter);
+                            scope.RecordInformation($"person count > 0 and < {count} - updating grid");
+                            UpdateDataCountMessage(count);
+                            browsePersons = pPersonReader.ReadBrowsePersons(filter);
                         }
-                        else if (tmpCnt > ContextInfo.CountThreshold)
+                        else if (count > ContextInfo.CountThreshold)
                         {
-                            UpdateDataCountMessage(tmpCnt);
-                            tmpList = pPersonReader.GetEmptyList();
+                            UpdateDataCountMessage(count);
+                            browsePersons = pPersonReader.GetEmptyList();
                             scope.RecordInformation(
                                 $"Person count greater than threshold ({ContextInfo.CountThreshold}) - updating message only");
                         }
@@ -279,13 +279,13 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
                             // -1 is the value UpdateDataCountMessage maps to the no-results text.
                             // Both zero and negative counts end up here.
                             UpdateDataCountMessage(-1);
-                            tmpList = pPersonReader.GetEmptyList();
+                            browsePersons = pPersonReader.GetEmptyList();
                         }
                     }
 
                     // Builds a new List<object> each time, so the setter republishes a fresh list
                     // for binding even when it is empty.
-                    BrowseList = tmpList.Cast<object>().ToList();
+                    BrowseList = browsePersons.Cast<object>().ToList();
                 }
                 catch (Exception ex)
                 {
@@ -302,18 +302,18 @@ namespace Torderel.PeldeRel.AppComponents.Workflow.DataBrowseDialog
         /// </summary>
         private void UpdateDataCountMessage(Int32 personCount)
         {
-            String tmpResult = null;
+            String messageText = null;
             if (personCount > ContextInfo.CountThreshold)
             {
-                tmpResult = "Die Suche hat zu viele Ergebnisse geliefert. Schränken Sie Ihre Suche ein.";
+                messageText = "Die Suche hat zu viele Ergebnisse geliefert. Schränken Sie Ihre Suche ein.";
             }
 
             if (personCount == -1)
             {
-                tmpResult = "Die Suche hat keine Ergebnisse geliefert.";
+                messageText = "Die Suche hat keine Ergebnisse geliefert.";
             }
 
-            TooManyRecordsFoundText = tmpResult;
+            TooManyRecordsFoundText = messageText;
         }
 
         private object GetDtoFromSelectedData(object selectedData)
