@@ -67,14 +67,14 @@ namespace PeldeRel.Pea.Diag.Presentation
       // Clearing first replaces any items set in InitializeComponent, so each list always matches
       // the enum names that buttonShowEntries_Click parses back with Enum.TryParse.
       this.extendedComboBoxStatus.Items.Clear();
-      foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionStatus)))
-        this.extendedComboBoxStatus.Items.Add((object)str);
+      foreach (string name in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionStatus)))
+        this.extendedComboBoxStatus.Items.Add(name);
       this.extendedComboBoxProgress.Items.Clear();
-      foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionProgress)))
-        this.extendedComboBoxProgress.Items.Add((object)str);
+      foreach (string name in Enum.GetNames(typeof(PeldeRel.Recognition.RecognitionProgress)))
+        this.extendedComboBoxProgress.Items.Add(name);
       this.extendedComboBoxErrorType.Items.Clear();
-      foreach (string str in Enum.GetNames(typeof(PeldeRel.Recognition.ErrorType)))
-        this.extendedComboBoxErrorType.Items.Add((object)str);
+      foreach (string name in Enum.GetNames(typeof(PeldeRel.Recognition.ErrorType)))
+        this.extendedComboBoxErrorType.Items.Add(name);
     }
 
     private void DdaQueueController_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -89,7 +89,7 @@ namespace PeldeRel.Pea.Diag.Presentation
     {
       // The grid is rebound to whatever list the controller now holds, and GetSelectedGuids later
       // reads the GUID column of this list.
-      this.extendedGridQueueEntries.DataSource = (object)this.DdaQueueController.QueueEntries;
+      this.extendedGridQueueEntries.DataSource = this.DdaQueueController.QueueEntries;
       this.extendedGridQueueEntries.GroupByBoxVisible = true;
       this.extendedGridQueueEntries.PerformAutoSize(0);
     }
@@ -133,7 +133,7 @@ namespace PeldeRel.Pea.Diag.Presentation
       ErrorType errorType = 0;
       Enum.TryParse(this.extendedComboBoxErrorType.Text, out errorType);
       // An empty user box is passed as null rather than as an empty string.
-      this.DdaQueueController.ShowQueueEntries(!string.IsNullOrEmpty(this.extendedTextBoxUserId.Text) ? this.extendedTextBoxUserId.Text : (string)null, status, progress, errorType);
+      this.DdaQueueController.ShowQueueEntries(!string.IsNullOrEmpty(this.extendedTextBoxUserId.Text) ? this.extendedTextBoxUserId.Text : null, status, progress, errorType);
     }
 
     private void buttonResetStatus_Click(object sender, EventArgs e)

@@ -1037,7 +1037,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                     // Extender items come between the mask's own items and the topic items.
                     // RestoreIndexData later passes all items to the extenders as one dictionary.
                     foreach (var extenderItem in GetActiveExtenders<IIndexMaskPresentationExtender>()
-                        .SelectMany((Func<IIndexMaskPresentationExtender, IEnumerable<KeyValuePair<string, string>>>)(presentationExtender => presentationExtender.StoreIndexData())))
+                        .SelectMany(presentationExtender => presentationExtender.StoreIndexData()))
                     {
                         StoredIndexData.IndexDataItems.Add(new IndexDataItem(extenderItem.Key, extenderItem.Value));
                     }
@@ -1836,7 +1836,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                         continue;
                     }
 
-                    var cnt = 100;
+                    var sortOrder = 100;
                     if (item != null && item.Alternative != null && item.Alternative.Count > 0)
                     {
                         foreach (var an in item.Alternative)
@@ -1845,13 +1845,13 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                             // matches no client.
                             if (c.Number.ToString() == an.Value)
                             {
-                                cnt = item.Alternative.IndexOf(an) + 1;
+                                sortOrder = item.Alternative.IndexOf(an) + 1;
                                 break;
                             }
                         }
                     }
 
-                    c.SortOrder = cnt;
+                    c.SortOrder = sortOrder;
                 }
             }
         }
@@ -2645,20 +2645,20 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Workflow.IndexMask
                         var autoCompleteYearOfAssessment = new StringBuilder();
                         foreach (var yearOfAssessment in separatedAssessmentYears)
                         {
-                            if (int.TryParse(yearOfAssessment, out var result2))
+                            if (int.TryParse(yearOfAssessment, out var year))
                             {
-                                if (result2 >= 0 && result2 <= 80)
+                                if (year >= 0 && year <= 80)
                                 {
-                                    result2 += 2000;
+                                    year += 2000;
                                 }
 
-                                if (result2 > 80 && result2 <= 99)
+                                if (year > 80 && year <= 99)
                                 {
-                                    result2 += 1900;
+                                    year += 1900;
                                 }
 
-                                autoCompleteYearOfAssessment.Append(Convert.ToString(result2));
-                                autoCompleteYearOfAssessment.Append(Convert.ToString(";"));
+                                autoCompleteYearOfAssessment.Append(Convert.ToString(year));
+                                autoCompleteYearOfAssessment.Append(";");
                             }
                             else if (!string.IsNullOrEmpty(yearOfAssessment))
                             {
