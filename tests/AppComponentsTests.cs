@@ -32,7 +32,7 @@ using Torderel.PeldeRel.AppComponents.Workflow.RestoreService;
 namespace PeldeRel.Suite.Tests
 {
     /// <summary>
-    /// The application components (issue 9): MasterDataTransfer.exe's batch transfer and its proxy launcher, run as
+    /// The application components: MasterDataTransfer.exe's batch transfer and its proxy launcher, run as
     /// programs against the SQL Server stand-in (a fresh DMS database per test from the stand-in's schema
     /// stubs/SqlServer/schemas/DMSDB.sql; the document-type tests add one outdated inbound document type) and the IRW
     /// stand-in's data file tests/AppComponents/Irw.MasterData.xml.

@@ -27,7 +27,7 @@ using Torderel.PeldeRel.DocTrayPlugIn.Interface.Business.Dms;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
-    /// The document tray's parts (issue 14): the scan add-on (018/134) and the Diva2 mailbox (013), each loaded by its
+    /// The document tray's parts: the scan add-on (018/134) and the Diva2 mailbox (013), each loaded by its
     /// plug-in key into a root work item that does the host's part.
     /// </summary>
     [TestClass]
@@ -1229,7 +1229,7 @@ namespace PeldeRel.Suite.Tests {
     }
 
     /// <summary>
-    /// Filing in the document tray (issue 14): the tray's main work item with its documents and the plug-in's tax-office
+    /// Filing in the document tray: the tray's main work item with its documents and the plug-in's tax-office
     /// mask, the mask's external-data provider and viewer extension, the pick lists' grid helpers (071). The tests do the
     /// host's part: the import folders and the plug-in's data services that no plug-in key registers here.
     /// </summary>

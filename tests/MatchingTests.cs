@@ -101,7 +101,7 @@ namespace PeldeRel.Suite.Tests {
         }
     }
 
-    /// <summary>Master-data matching (issue 11): 119's console, 001's matching DB manager, 009's controller.</summary>
+    /// <summary>Master-data matching: 119's console, 001's matching DB manager, 009's controller.</summary>
     [TestClass]
     public class MatchingTests {
         private static SqlServerStandIn _sql;

@@ -1,4 +1,4 @@
-// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the Windows service's single
+// Tests of the migration service: the broker's forwarding and shutdown (135), the Windows service's single
 // worker (100), the activation service's database bookkeeping (092) and the export of the classic DMS's saved searches
 // (124) against the SQL Server stand-in, the engine's configuration service and migration log (055, 031).
 namespace PeldeRel.Suite.Tests

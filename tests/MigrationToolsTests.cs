@@ -13,7 +13,7 @@ using Torderel.Framework.WorkItemModel;
 
 namespace PeldeRel.Suite.Tests {
     /// <summary>
-    /// The migration tools (issue 17), each started from its own output folder as its callers start it, on input made
+    /// The migration tools, each started from its own output folder as its callers start it, on input made
     /// in a temp folder.
     /// </summary>
     [TestClass]

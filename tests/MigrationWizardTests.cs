@@ -19,7 +19,7 @@ using Torderel.Framework.WorkItemModel;
 
 namespace PeldeRel.Suite.Tests
 {
-    /// <summary>The migration wizards (issue 16): the wizard base's dialogs and tabbed pages (WinForms, run under xvfb).</summary>
+    /// <summary>The migration wizards: the wizard base's dialogs and tabbed pages (WinForms, run under xvfb).</summary>
     [TestClass]
     public class MigrationWizardTests
     {
@@ -221,7 +221,7 @@ namespace PeldeRel.Suite.Tests
             messages.VerifyNoOtherCalls();
         }
 
-        /// <summary>The requirements check's user inspections (issue 15): 078's readiness service reaches its work item,
+        /// <summary>The requirements check's user inspections: 078's readiness service reaches its work item,
         /// which logs in to the classic client (component K0000150) as the Windows user and probes its ACL rights.</summary>
         [TestMethod]
         public void RequirementsServiceFindsASynchronizedClassicUserWithoutAdminRights()
@@ -343,7 +343,7 @@ namespace PeldeRel.Suite.Tests
         }
     
 
-        /// <summary>The requirements check's data-path inspection (issue 15, 055): an active data path of the new DMS
+        /// <summary>The requirements check's data-path inspection (055): an active data path of the new DMS
         /// without a database holds no documents, so the check proposes to prepare it there (action UpgradeDmsDataPath,
         /// which the wizard runs behind its licence check).</summary>
         [TestMethod]

@@ -1,4 +1,4 @@
-// PEA clients (issue 13): the client base's licence check and PEA database access (053), the PEA database version
+// PEA clients: the client base's licence check and PEA database access (053), the PEA database version
 // check and upgrade in the app and for the data-adaption console over its COM interface (126).
 namespace PeldeRel.Suite.Tests
 {

@@ -15,7 +15,7 @@ using Torderel.PeldeRel.Shared.Interfaces.Services.Data;
 namespace PeldeRel.Suite.Tests
 {
     /// <summary>
-    /// The shared DMS layer (issue 8): 005's data access through DmsDataModelAccessService, the service locator
+    /// The shared DMS layer: 005's data access through DmsDataModelAccessService, the service locator
     /// DmsServiceProvider and DmsDataModelConnectionManager, against the SQL Server stand-in (started here on a free
     /// port with its own data folder; the DMS configuration INI names the database path).
     /// </summary>

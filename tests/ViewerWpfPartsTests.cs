@@ -1,5 +1,5 @@
 /*
- * Document viewer, WPF parts (issue 6): the jobs of the controls 127 that run without WPF, through
+ * Document viewer, WPF parts: the jobs of the controls 127 that run without WPF, through
  * the controls' own classes: "save as" prepares its dialog from the part's file definition, "e-mail"
  * writes an .eml draft of the document's parts and opens it (or reports an error), and the viewer's
  * settings go to and come back from the registry (Mono keeps a file-backed one).
