@@ -22,7 +22,7 @@ namespace Torderel.PeldeRel.DQTool.Host
         }
 
         public IFileNumber GetFileNumberByAktenzeichen(string aktenzeichen) =>
-            _accessService.AsDataModelAccess<IFileNumber>().Read(f => f.Identifier == aktenzeichen).FirstOrDefault(f => f.SysIndexState < 65000);
+            _accessService.AsDataModelAccess<IFileNumber>().Read(f => f.Identifier == aktenzeichen).FirstOrDefault(f => f.SysIndexState < IndexState.Deleted);
 
         public IFileNumber GetFileNumberByFields(string bereich, string bereichNr, string jahr) =>
             ActiveFileNumbers().FirstOrDefault(f => f.Area == bereich && f.Number.ToString() == bereichNr && f.Year == jahr);
@@ -35,6 +35,6 @@ namespace Torderel.PeldeRel.DQTool.Host
             DQToolMandantSharedLayerAccess.Table(new[] { "AKTENZEICHEN", "AZ_BEREICH", "AZ_BEREICHNR", "AZ_JAHR", "AZ_ZUSATZ", "AZ_BEZEICHNUNG" },
                 fileNumbers.Where(f => f != null).Select(f => new object[] { f.Identifier, f.Area, f.Number, f.Year, f.Addition, f.Description }));
 
-        private IList<IFileNumber> ActiveFileNumbers() => _accessService.AsDataModelAccess<IFileNumber>().Read().Where(f => f.SysIndexState < 65000).ToList();
+        private IList<IFileNumber> ActiveFileNumbers() => _accessService.AsDataModelAccess<IFileNumber>().Read().Where(f => f.SysIndexState < IndexState.Deleted).ToList();
     }
 }

@@ -26,16 +26,16 @@ namespace Torderel.PeldeRel.DQTool.Host
         }
 
         public IClient GetClientByClientId(string clientId) =>
-            _accessService.AsDataModelAccess<IClient>().Read(c => c.Identifier == clientId).FirstOrDefault(c => c.SysIndexState < 65000);
+            _accessService.AsDataModelAccess<IClient>().Read(c => c.Identifier == clientId).FirstOrDefault(c => c.SysIndexState < IndexState.Deleted);
 
         public IClient GetClientByClientNumber(string clientNumber) =>
-            _accessService.AsDataModelAccess<IClient>().Read(c => c.Number == clientNumber).FirstOrDefault(c => c.SysIndexState < 65000);
+            _accessService.AsDataModelAccess<IClient>().Read(c => c.Number == clientNumber).FirstOrDefault(c => c.SysIndexState < IndexState.Deleted);
 
         public IOrder GetOrderByOrderNumber(string orderNumber) =>
-            _accessService.AsDataModelAccess<IOrder>().Read(o => o.YearNumber == orderNumber).FirstOrDefault(o => o.SysIndexState < 65000);
+            _accessService.AsDataModelAccess<IOrder>().Read(o => o.YearNumber == orderNumber).FirstOrDefault(o => o.SysIndexState < IndexState.Deleted);
 
         public ICaseFile GetCaseFileByCaseFileNumber(string caseFileNumber) =>
-            _accessService.AsDataModelAccess<ICaseFile>().Read(c => c.CaseFileReference.Number == caseFileNumber).FirstOrDefault(c => c.SysIndexState < 65000);
+            _accessService.AsDataModelAccess<ICaseFile>().Read(c => c.CaseFileReference.Number == caseFileNumber).FirstOrDefault(c => c.SysIndexState < IndexState.Deleted);
 
         public DataSet GetAllClients() => FillClientDataSet(ActiveClients());
 
@@ -56,7 +56,7 @@ namespace Torderel.PeldeRel.DQTool.Host
         public DataSet FillFileCaseDataSet(IList<ICaseFile> caseFiles) =>
             Table(new[] { "RA_AKTEN_NR", "RA_RUBRUM" }, caseFiles.Where(c => c != null).Select(c => new object[] { c.CaseFileReference?.Number, c.CaseFileReference?.Rubrum }));
 
-        private IList<IClient> ActiveClients() => _accessService.AsDataModelAccess<IClient>().Read().Where(c => c.SysIndexState < 65000).ToList();
+        private IList<IClient> ActiveClients() => _accessService.AsDataModelAccess<IClient>().Read().Where(c => c.SysIndexState < IndexState.Deleted).ToList();
 
         private int Count(string table, string column, string value)
         {

@@ -22,10 +22,10 @@ namespace Torderel.PeldeRel.DQTool.Host
         }
 
         public ISeminar GetSeminarByLehrgangId(string lehrgangId) =>
-            _accessService.AsDataModelAccess<ISeminar>().Read(s => s.Number == lehrgangId).FirstOrDefault(s => s.SysIndexState < 65000);
+            _accessService.AsDataModelAccess<ISeminar>().Read(s => s.Number == lehrgangId).FirstOrDefault(s => s.SysIndexState < IndexState.Deleted);
 
         public ISeminar GetSeminarByLehrgangSchluessel(string lehrgangSchluessel) =>
-            _accessService.AsDataModelAccess<ISeminar>().Read(s => s.Identifier == lehrgangSchluessel).FirstOrDefault(s => s.SysIndexState < 65000);
+            _accessService.AsDataModelAccess<ISeminar>().Read(s => s.Identifier == lehrgangSchluessel).FirstOrDefault(s => s.SysIndexState < IndexState.Deleted);
 
         public DataSet GetAllSeminars() => FillSeminarDataSet(ActiveSeminars());
 
@@ -35,6 +35,6 @@ namespace Torderel.PeldeRel.DQTool.Host
             DQToolMandantSharedLayerAccess.Table(new[] { "LEHRGANG_SCHLUESSEL", "LEHRGANG_ID", "LEHRGANG_KURZNAME", "LEHRGANG_JAHR" },
                 seminars.Where(s => s != null).Select(s => new object[] { s.Identifier, s.Number, s.Name, s.Year }));
 
-        private IList<ISeminar> ActiveSeminars() => _accessService.AsDataModelAccess<ISeminar>().Read().Where(s => s.SysIndexState < 65000).ToList();
+        private IList<ISeminar> ActiveSeminars() => _accessService.AsDataModelAccess<ISeminar>().Read().Where(s => s.SysIndexState < IndexState.Deleted).ToList();
     }
 }

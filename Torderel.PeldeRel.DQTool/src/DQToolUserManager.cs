@@ -20,6 +20,6 @@ namespace Torderel.PeldeRel.DQTool.Host
         }
 
         public IList<IUserSchema> GetFiltedredActiveUsers() =>
-            _accessService.AsDataModelAccess<IUserSchema>().Read().Where(user => user.SysIndexState < 65000).ToList();
+            _accessService.AsDataModelAccess<IUserSchema>().Read().Where(user => user.SysIndexState < IndexState.Deleted).ToList();
     }
 }
