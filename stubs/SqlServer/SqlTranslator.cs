@@ -366,7 +366,6 @@ namespace SqlServer
                 }
                 if (k.IsName && next != null && next.Kind == SqlTokenKind.Dot)
                 {
-                    int parts = ChainLength(t, i);
                     var names = new List<SqlToken>();
                     int j = i;
                     while (true)
@@ -784,8 +783,8 @@ namespace SqlServer
             }
             foreach (var pk in primaryKeys)
             {
-                int open2 = pk.FindIndex(x => x.Kind == SqlTokenKind.Open);
-                var cols = open2 < 0 ? new List<SqlToken>() : pk.GetRange(open2 + 1, MatchClose(pk, open2) - open2 - 1);
+                int columnsOpen = pk.FindIndex(x => x.Kind == SqlTokenKind.Open);
+                var cols = columnsOpen < 0 ? new List<SqlToken>() : pk.GetRange(columnsOpen + 1, MatchClose(pk, columnsOpen) - columnsOpen - 1);
                 var names = cols.Where(x => x.IsName && !x.Is("ASC") && !x.Is("DESC")).Select(x => x.Text).ToList();
                 if (identity != null && names.Count == 1 && names[0].Equals(identity, StringComparison.OrdinalIgnoreCase)) continue;
                 if (identity != null) { int at = pk.FindIndex(x => x.Is("PRIMARY")); pk.RemoveAt(at + 1); pk[at] = W("UNIQUE"); }
