@@ -1167,7 +1167,7 @@ namespace PeldeRel.Suite.Tests {
                     Assert.AreEqual(3, ((System.Windows.Forms.BindingSource)companies.DataSource).Count);
                     companies.SelectedValue = "1000";
                     Assert.AreEqual("1000", mask.SelectedCompany);
-                    Assert.AreEqual(3, ((System.Collections.IList)((System.Windows.Forms.BindingSource)partners.DataSource).List).Count);
+                    Assert.AreEqual(3, ((System.Windows.Forms.BindingSource)partners.DataSource).List.Count);
                 }
             } finally {
                 Environment.SetEnvironmentVariable("Sdd.DataFile", null);

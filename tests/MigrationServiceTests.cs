@@ -155,12 +155,12 @@ namespace PeldeRel.Suite.Tests
                     var service = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
                     service.SetMigrationConfiguration(new RemoteMigrationServiceConfiguration { DiskSpaceFactorMedias = 2.5, SkipMediaInspection = true });
 
-                    var service2 = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
-                    var read = service2.GetMigrationConfiguration();
+                    var reloadedService = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
+                    var read = reloadedService.GetMigrationConfiguration();
                     Assert.AreEqual(2.5, read.DiskSpaceFactorMedias);
                     Assert.IsTrue(read.SkipMediaInspection);
 
-                    service2.ResetMigrationConfiguration();
+                    reloadedService.ResetMigrationConfiguration();
                     read = service.GetMigrationConfiguration();
                     Assert.AreEqual(1.0, read.DiskSpaceFactorMedias);
                     Assert.IsFalse(read.SkipMediaInspection);
