@@ -53,7 +53,7 @@ namespace SqlServer
             if (t[0].Is("CREATE") && t.Count > 2 && t[1].Is("TABLE")) return TranslateCreateTable(t);
             if (t[0].Is("CREATE") && (t.Skip(1).Take(3).Any(x => x.Is("INDEX")))) t.RemoveAll(x => x.Is("CLUSTERED") || x.Is("NONCLUSTERED"));
             if (t[0].Is("CREATE") && t.Count > 1 && t[1].Is("DATABASE")) return "";
-            if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string a = TranslateAlterTable(t); if (a != null) return a; }
+            if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string alterTable = TranslateAlterTable(t); if (alterTable != null) return alterTable; }
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
             if (t[0].Is("UPDATE")) t = UpdateFrom(t);
             if (t[0].Is("DELETE")) t = DeleteFrom(t);
