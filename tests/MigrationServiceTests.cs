@@ -1,4 +1,4 @@
-// Tests of the migration service (issue 15): the broker's forwarding and shutdown (135), the Windows service's single
+// Tests of the migration service: the broker's forwarding and shutdown (135), the Windows service's single
 // worker (100), the activation service's database bookkeeping (092) and the export of the classic DMS's saved searches
 // (124) against the SQL Server stand-in, the engine's configuration service and migration log (055, 031).
 namespace PeldeRel.Suite.Tests
@@ -155,12 +155,12 @@ namespace PeldeRel.Suite.Tests
                     var service = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
                     service.SetMigrationConfiguration(new RemoteMigrationServiceConfiguration { DiskSpaceFactorMedias = 2.5, SkipMediaInspection = true });
 
-                    var service2 = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
-                    var read = service2.GetMigrationConfiguration();
+                    var reloadedService = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<IMigrationConfigurationService>(true);
+                    var read = reloadedService.GetMigrationConfiguration();
                     Assert.AreEqual(2.5, read.DiskSpaceFactorMedias);
                     Assert.IsTrue(read.SkipMediaInspection);
 
-                    service2.ResetMigrationConfiguration();
+                    reloadedService.ResetMigrationConfiguration();
                     read = service.GetMigrationConfiguration();
                     Assert.AreEqual(1.0, read.DiskSpaceFactorMedias);
                     Assert.IsFalse(read.SkipMediaInspection);

@@ -53,7 +53,7 @@ namespace SqlServer
             if (t[0].Is("CREATE") && t.Count > 2 && t[1].Is("TABLE")) return TranslateCreateTable(t);
             if (t[0].Is("CREATE") && (t.Skip(1).Take(3).Any(x => x.Is("INDEX")))) t.RemoveAll(x => x.Is("CLUSTERED") || x.Is("NONCLUSTERED"));
             if (t[0].Is("CREATE") && t.Count > 1 && t[1].Is("DATABASE")) return "";
-            if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string a = TranslateAlterTable(t); if (a != null) return a; }
+            if (t[0].Is("ALTER") && t.Count > 3 && t[1].Is("TABLE")) { string alterTable = TranslateAlterTable(t); if (alterTable != null) return alterTable; }
             if (t[0].Is("TRUNCATE") && t.Count > 1 && t[1].Is("TABLE")) { t[0] = W("DELETE"); t[1] = W("FROM"); }
             if (t[0].Is("UPDATE")) t = UpdateFrom(t);
             if (t[0].Is("DELETE")) t = DeleteFrom(t);
@@ -366,7 +366,6 @@ namespace SqlServer
                 }
                 if (k.IsName && next != null && next.Kind == SqlTokenKind.Dot)
                 {
-                    int parts = ChainLength(t, i);
                     var names = new List<SqlToken>();
                     int j = i;
                     while (true)
@@ -784,8 +783,8 @@ namespace SqlServer
             }
             foreach (var pk in primaryKeys)
             {
-                int open2 = pk.FindIndex(x => x.Kind == SqlTokenKind.Open);
-                var cols = open2 < 0 ? new List<SqlToken>() : pk.GetRange(open2 + 1, MatchClose(pk, open2) - open2 - 1);
+                int columnsOpen = pk.FindIndex(x => x.Kind == SqlTokenKind.Open);
+                var cols = columnsOpen < 0 ? new List<SqlToken>() : pk.GetRange(columnsOpen + 1, MatchClose(pk, columnsOpen) - columnsOpen - 1);
                 var names = cols.Where(x => x.IsName && !x.Is("ASC") && !x.Is("DESC")).Select(x => x.Text).ToList();
                 if (identity != null && names.Count == 1 && names[0].Equals(identity, StringComparison.OrdinalIgnoreCase)) continue;
                 if (identity != null) { int at = pk.FindIndex(x => x.Is("PRIMARY")); pk.RemoveAt(at + 1); pk[at] = W("UNIQUE"); }
