@@ -413,7 +413,7 @@ namespace Torderel.DocumentViewer.Model
 
 		#endregion 
 
-		// TFS 323872 : Open in default application => Dokumentenansicht
+		// Open in default application => Dokumentenansicht
 		public void OpenInDefaultApplication()
 		{
 			try

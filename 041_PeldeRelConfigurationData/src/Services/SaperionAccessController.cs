@@ -1346,7 +1346,7 @@ namespace PeldeRel.Configuration.Data.Services
                            "Es konnte keine Verbindung zum DMS Broker-Server hergestellt werden");
         }
 
-        // ISSUE 43: Local OCR bei Logoff setzen
+        // Local OCR bei Logoff setzen
         /// <summary>
         /// Versuch die OCR Flag zu zurück zu setzen, in dem Fall wenn die Anwendung im Kontext einer 
         /// Anwendung läuft, die die lokale OCR benutzt

@@ -165,7 +165,7 @@ namespace PeldeRel.Dokumentekorb.Workflow
 
                     if( dokumentekorbType != null )
                     {
-                        // get rid of the "Add parameter from xml"-method, -> just register Service IWorkspace: #8081
+                        // get rid of the "Add parameter from xml"-method, -> just register Service IWorkspace
                         WorkItem dokumentekorbWorkItem;
                         // The shell workspace is registered as an IWorkspace dependency only while
                         // the main work item is being built, so the new work item can resolve it

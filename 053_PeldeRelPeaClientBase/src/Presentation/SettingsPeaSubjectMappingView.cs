@@ -505,10 +505,10 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 				comboBox.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 				comboBox.MinimumSize = DpiDrawUtil.GetScaledSize(new Size(200, 21));
 				comboBox.Size = DpiDrawUtil.GetScaledSize(new Size(200, 21));
-				comboBox.AutoSize = true; // ALM 237191: Control should scale with high dpi values.
+				comboBox.AutoSize = true; // Control should scale with high dpi values.
 				comboBox.Dock = DockStyle.Top;
 				comboBox.Margin = new Padding(0, DpiDrawUtil.GetScaledValue(3), 0, DpiDrawUtil.GetScaledValue(2));
-				//ALM #242432 // Deactivate Autoresize, because this could produce a freeze ui in case of many DocumentTypeGroups
+				// Deactivate Autoresize, because this could produce a freeze ui in case of many DocumentTypeGroups
 				comboBox.PerformColumnsAutoResizeOnDropDown = false;
 
 				// Each call also switches the shared buttons and the warning panel, so they end in

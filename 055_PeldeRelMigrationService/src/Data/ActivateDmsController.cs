@@ -262,7 +262,7 @@ namespace PeldeRel.Migration.Service.Data
         /// </summary>
         private static void RestoreLogFile(string fileName, string content)
         {
-            //#15943 Gleiches Problem, wie bei RestoreXml ... 
+            // Gleiches Problem, wie bei RestoreXml ... 
             if (content.StartsWith("<root>", StringComparison.InvariantCultureIgnoreCase))
             {
 #pragma warning disable HAA0601 // Value type to reference type conversion causing boxing allocation
@@ -289,7 +289,7 @@ namespace PeldeRel.Migration.Service.Data
         /// </summary>
         private static void RestoreXmlFile(string fileName, string content)
         {
-            // #15943: Sehr merkwürdiges verhalten des XmlDocuments:
+            // Sehr merkwürdiges verhalten des XmlDocuments:
             // Die LogFiles enthalten ein "Byte order mark" BOM (0xfeff bzw 0xefbbbf als einzigen inhalt).
             // Ich gehe davon aus, dass diese Zeichen für die DBs verlustfrei schreibbar sind (Nachweis dafür fehlt noch;-)
             // Jedenfall fehlen die Zeichen in der content-Variablen!!
