@@ -13,8 +13,7 @@ namespace Torderel.DocumentViewer.Utils
 
         public static StreamReader GetTextReader(string fileName)
         {
-            var reader = new StreamReader(fileName, DefaultEncoding, true);
-            return reader;
+            return new StreamReader(fileName, DefaultEncoding, true);
         }
     }
 }

@@ -172,8 +172,7 @@ namespace PeldeRel.Migration.ExportDocuments
             {
                 // If there is no "=", indexing [1] throws. Exceptions that pass the filter return
                 // the default.
-                int timeOut = Convert.ToInt32(arg.Split('=')[1]) * 60000;
-                return timeOut;
+                return Convert.ToInt32(arg.Split('=')[1]) * 60000;
             }
             catch (Exception e) when (!e.IsSystemException())
             {

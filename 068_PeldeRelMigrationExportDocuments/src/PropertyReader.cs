@@ -61,8 +61,7 @@ namespace PeldeRel.Migration.ExportDocuments
                 string fieldValue = TryReadingSystimeProperty(document);
                 fieldValue = NormalizeSystimeStampWithFallBack(document, fieldValue);
 
-                DateTime result = DateTime.Parse(fieldValue);
-                return result;
+                return DateTime.Parse(fieldValue);
             }
             catch (Exception e) when (!e.IsSystemException())
             {

@@ -679,8 +679,7 @@ namespace PeldeRel.Configuration.Data.Services
             {
                 // Builds an unsaved Register linked to the given Ordner, with no ID allocated and
                 // no database access.
-                ArpRegister result = new ArpRegister(ordner);
-                return result;
+                return new ArpRegister(ordner);
             }
         }
 

@@ -150,8 +150,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.DataBrowseDialog
         /// </summary>
         public IList<IBrowseCompanyNominalAccount> GetEmptyList()
         {
-            List<IBrowseCompanyNominalAccount> list = new List<IBrowseCompanyNominalAccount> {new EmptyBrowseNominalAccount()};
-            return list;
+            return new List<IBrowseCompanyNominalAccount> {new EmptyBrowseNominalAccount()};
         }
 
         /// <summary>

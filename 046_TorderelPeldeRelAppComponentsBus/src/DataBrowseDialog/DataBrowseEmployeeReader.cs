@@ -139,8 +139,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.DataBrowseDialog
         /// </summary>
         public IList<IBrowseEmployee> GetEmptyList()
         {
-            List<IBrowseEmployee> list = new List<IBrowseEmployee> {new EmptyBrowseEmployee()};
-            return list;
+            return new List<IBrowseEmployee> {new EmptyBrowseEmployee()};
         }
 
         /// <summary>

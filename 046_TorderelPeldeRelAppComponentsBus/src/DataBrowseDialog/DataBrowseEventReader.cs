@@ -111,8 +111,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.DataBrowseDialog
         /// </summary>
         public IList<IBrowseEvent> GetEmptyList()
         {
-            List<IBrowseEvent> list = new List<IBrowseEvent> {new EmptyBrowseEvent()};
-            return list;
+            return new List<IBrowseEvent> {new EmptyBrowseEvent()};
         }
 
         /// <summary>

@@ -805,8 +805,7 @@ namespace Torderel.PeldeRel.AppComponents.Business.MasterDataTransfer
         {
             string caseFileBez = ResourceDataManager.Get<String>(
                 "Torderel_PeldeRel_AppComponents_MasterDataTransfer_ItemName_SingleCaseFile", "Torderel.PeldeRel.AppComponents.Resources");
-            string bez = String.Format(caseFileBez, caseFileGuid);
-            return bez;
+            return String.Format(caseFileBez, caseFileGuid);
         }
 
         /// <summary>

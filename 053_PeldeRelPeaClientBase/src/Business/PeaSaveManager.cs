@@ -82,8 +82,7 @@ namespace PeldeRel.Pea.Client.Base.Business
         /// </summary>
         public SettingsSaveError SaveSettings(IPeaSettings peaSetupSettings)
         {
-            var result = PeaSettingsManager.SaveSettings(peaSetupSettings);
-            return result;
+            return PeaSettingsManager.SaveSettings(peaSetupSettings);
         }
 
         /// <summary>

@@ -95,8 +95,7 @@ namespace PeldeRel.Migration.Service.Data
             using (var ubiApplication = new Application())
             {
                 ubiApplication.SetErrorsEnabled(false);
-                var dbPath = ubiApplication.ReadString("TORDEREL Database", "Database", "");
-                return dbPath;
+                return ubiApplication.ReadString("TORDEREL Database", "Database", "");
             }
         }
     }
