@@ -2406,52 +2406,52 @@ namespace PeldeRel.Configuration.Data.Services
 
                         foreach (DataSetDms.K_STEMPELRow row in dataset.K_STEMPEL)
                         {
-                            IStempel tmp = new Stempel();
-                            tmp.Id = row.STEMPEL_ID;
+                            IStempel stempel = new Stempel();
+                            stempel.Id = row.STEMPEL_ID;
                             // One extra query per stamp fetches its assigned user ids.
-                            tmp.UserIds = this.GetStempelZuordnung(tmp.Id);
+                            stempel.UserIds = this.GetStempelZuordnung(stempel.Id);
                             // Validity 1 means the stamp is bound to users: more than one
                             // assignment gives "mehrere Benutzer", exactly one gives that user's
                             // Langname, and none leaves GueltigkeitText unset. Any other stored
                             // validity is reported as 0 with "Kanzleiweit".
                             if (row.STEMPEL_GUELTIGKEIT == 1)
                             {
-                                tmp.Gueltigkeit = 1;
-                                if (tmp.UserIds.Count > 1)
+                                stempel.Gueltigkeit = 1;
+                                if (stempel.UserIds.Count > 1)
                                 {
-                                    tmp.GueltigkeitText = "mehrere Benutzer";
+                                    stempel.GueltigkeitText = "mehrere Benutzer";
                                 }
-                                else if (tmp.UserIds.Count == 1)
+                                else if (stempel.UserIds.Count == 1)
                                 {
                                     // GetDmsUsers(false) loads the whole user table for each stamp
                                     // with exactly one user. When the id is not found, the text
                                     // stays unset.
-                                    var user = this.GetDmsUsers(false)?.FirstOrDefault(u => u.Id == tmp.UserIds[0]);
+                                    var user = this.GetDmsUsers(false)?.FirstOrDefault(u => u.Id == stempel.UserIds[0]);
                                     if (user != null)
                                     {
-                                        tmp.GueltigkeitText = user.Langname;
+                                        stempel.GueltigkeitText = user.Langname;
                                     }
                                 }
                             }
                             else
                             {
-                                tmp.Gueltigkeit = 0;
-                                tmp.GueltigkeitText = "Kanzleiweit";
+                                stempel.Gueltigkeit = 0;
+                                stempel.GueltigkeitText = "Kanzleiweit";
                             }
 
                             // The remaining fields are copied one to one from the row.
-                            tmp.Name = row.STEMPEL_NAME;
-                            tmp.Pfad = row.STEMPEL_PFAD;
-                            tmp.Position = row.STEMPEL_POSITION;
-                            tmp.Schriftart = row.STEMPEL_TEXT_ART;
-                            tmp.Skaliert = row.STEMPEL_SKALIERUNG;
-                            tmp.TextForm = row.STEMPEL_TEXT_FORM;
-                            tmp.Textfarbe = row.STEMPEL_TEXT_FARBE;
-                            tmp.Textgroesse = row.STEMPEL_TEXT_GROESSE;
-                            tmp.Text = row.STEMPEL_TEXT;
-                            tmp.Guid = row.STEMPEL_GUID;
+                            stempel.Name = row.STEMPEL_NAME;
+                            stempel.Pfad = row.STEMPEL_PFAD;
+                            stempel.Position = row.STEMPEL_POSITION;
+                            stempel.Schriftart = row.STEMPEL_TEXT_ART;
+                            stempel.Skaliert = row.STEMPEL_SKALIERUNG;
+                            stempel.TextForm = row.STEMPEL_TEXT_FORM;
+                            stempel.Textfarbe = row.STEMPEL_TEXT_FARBE;
+                            stempel.Textgroesse = row.STEMPEL_TEXT_GROESSE;
+                            stempel.Text = row.STEMPEL_TEXT;
+                            stempel.Guid = row.STEMPEL_GUID;
 
-                            result.Add(tmp);
+                            result.Add(stempel);
                         }
                     }
 

@@ -288,39 +288,39 @@ namespace PeldeRel.Migration.Service.Data
                 // Example with 1,200 documents: a block is sent once the count exceeds
                 // RemoveStatementDocumentCount, so blocks of 501, 501 and a final 198 are deleted.
                 var count = 0;
-                IList<MigrationActionDocument> tempList = new List<MigrationActionDocument>();
+                IList<MigrationActionDocument> documentBlock = new List<MigrationActionDocument>();
                 foreach (var document in documents)
                 {
-                    tempList.Add(document);
+                    documentBlock.Add(document);
                     count++;
 
                     if (count > RemoveStatementDocumentCount)
                     {
-                        RemoveDocumentBlock(connectionHandler, tempList, dataPathId);
+                        RemoveDocumentBlock(connectionHandler, documentBlock, dataPathId);
 
                         // Clearing the list and resetting the count after each send lets the next
                         // block start empty. RemoveDocumentBlock has already turned the list into
                         // SQL text by then.
-                        tempList.Clear();
+                        documentBlock.Clear();
                         count = 0;
                     }
                 }
 
                 // The remainder is sent only if it is non-empty. An empty input list therefore
                 // issues no statement, and GetDocumentBlockParameter never receives an empty list.
-                if (tempList.Any())
+                if (documentBlock.Any())
                 {
-                    RemoveDocumentBlock(connectionHandler, tempList, dataPathId);
+                    RemoveDocumentBlock(connectionHandler, documentBlock, dataPathId);
                 }
             }
         }
 
         private void RemoveDocumentBlock(IConnectionHandler connectionHandler,
-            IList<MigrationActionDocument> tempList, int dataPathId)
+            IList<MigrationActionDocument> documentBlock, int dataPathId)
         {
             using (DmsRecorder.RecordScope(Reasons.Default, MigrationActionsControllerModule.RemoveDocumentBlock, string.Empty))
             {
-                var parameterBuilder = GetDocumentBlockParameter(tempList, dataPathId);
+                var parameterBuilder = GetDocumentBlockParameter(documentBlock, dataPathId);
                 // The tuple list is formatted into the statement text. Every block runs on the
                 // connection and transaction of the handler that was passed in.
                 using (var command = new SqlCommand(string.Format(CultureInfo.InvariantCulture, RemoveStatement, parameterBuilder),

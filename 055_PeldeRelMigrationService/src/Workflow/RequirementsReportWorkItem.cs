@@ -573,15 +573,15 @@ namespace PeldeRel.Migration.Service.Workflow
                 return inspectionAclRights;
             }
 
-            var tempElement = new List<RemoteAclEntryTransfer>();
+            var aclEntries = new List<RemoteAclEntryTransfer>();
             // If the stored inspection is not a RemoteInspectionAclRights or has no rules, an
             // empty list is still compressed and returned.
-            var list = (inspection as RemoteInspectionAclRights)?.AclRules;
-            if (list != null)
+            var aclRules = (inspection as RemoteInspectionAclRights)?.AclRules;
+            if (aclRules != null)
             {
-                foreach (var remoteAclEntry in list)
+                foreach (var remoteAclEntry in aclRules)
                 {
-                    tempElement.Add(new RemoteAclEntryTransfer
+                    aclEntries.Add(new RemoteAclEntryTransfer
                     {
                         AclRights = remoteAclEntry.AclRights,
                         AclMember = remoteAclEntry.AclMember,
@@ -599,7 +599,7 @@ namespace PeldeRel.Migration.Service.Workflow
 
             // The rules are copied into RemoteAclEntryTransfer items field by field and then sent
             // as one compressed byte array.
-            var bytes = ObjectToCompressedByteArray(tempElement);
+            var bytes = ObjectToCompressedByteArray(aclEntries);
             inspectionAclRights.CompressedBytesData = bytes;
             return inspectionAclRights;
         }
