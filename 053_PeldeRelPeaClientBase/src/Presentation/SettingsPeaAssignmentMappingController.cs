@@ -41,12 +41,12 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 		{
 			get
 			{
-				IPeaAssignmentMappingWorkItem val = assignmentMappingWorkItem;
-				if (val == null)
+				IPeaAssignmentMappingWorkItem workItem = assignmentMappingWorkItem;
+				if (workItem == null)
 				{
-					val = (assignmentMappingWorkItem = ((WorkItem)(object)base.WorkItem)?.Services.Get<IPeaAssignmentMappingWorkItem>(true));
+					workItem = (assignmentMappingWorkItem = base.WorkItem?.Services.Get<IPeaAssignmentMappingWorkItem>(true));
 				}
-				return val;
+				return workItem;
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 
 		private IPeaSubjectMappingWorkItem SubjectMappingWorkItem
 		{
-			get { return subjectMappingWorkItem ?? (subjectMappingWorkItem = ((WorkItem)(object)base.WorkItem)?.Services.Get<IPeaSubjectMappingWorkItem>(true)); }
+			get { return subjectMappingWorkItem ?? (subjectMappingWorkItem = base.WorkItem?.Services.Get<IPeaSubjectMappingWorkItem>(true)); }
 		}
 
 		[State("DocumentTypeGroups")]

@@ -262,7 +262,7 @@ public sealed class MaskConfigurationPresentation : IMaskConfigurationPresentati
                 // overwrites it.
                 if (!this.canReset.HasValue)
                     this.canReset = new bool?(this.maskConfigurationManager.CanResetConfiguration());
-                Tracer.SetMethodReturnValue(localMethodTrace, (object)this.canReset.Value);
+                Tracer.SetMethodReturnValue(localMethodTrace, this.canReset.Value);
                 return this.canReset.Value;
             }
         }

@@ -164,9 +164,9 @@ public class MaskConfigurationWorkItem : UIWorkItem, IToolPageEntry, IMaskConfig
         using (IMethodTrace localMethodTrace = Tracer.TraceMethod(Level.Info, Namespace.TraceCategory, this))
         {
             // False before the first activation, when no presentation exists.
-            bool flag = this.maskConfigurationPresentation != null && this.maskConfigurationPresentation.CanReset;
-            Tracer.SetMethodReturnValue(localMethodTrace, (object)flag);
-            return flag;
+            bool canReset = this.maskConfigurationPresentation != null && this.maskConfigurationPresentation.CanReset;
+            Tracer.SetMethodReturnValue(localMethodTrace, canReset);
+            return canReset;
         }
     }
 

@@ -84,7 +84,7 @@ public sealed class GlobalSettingsPresentation : IGlobalSettingsPresentation, IN
     {
         if (this.PropertyChanged != null)
         {
-            this.PropertyChanged((object)this, new PropertyChangedEventArgs(property));
+            this.PropertyChanged(this, new PropertyChangedEventArgs(property));
         }
     }
 }
