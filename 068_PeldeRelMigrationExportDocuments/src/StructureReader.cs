@@ -355,7 +355,7 @@ namespace PeldeRel.Migration.ExportDocuments
 					Thread.Sleep(500);
 					subDocument.Load();
 				}
-				catch (Exception ex1) when (!ex1.IsSystemException())
+				catch (Exception retryException) when (!retryException.IsSystemException())
 				{
 					Thread.Sleep(500);
 					subDocument.Load();

@@ -341,12 +341,12 @@ namespace PeldeRel.Configuration.Data.Services
                                     return true;
                                 }
                             }
-                            catch (UBIRCException ex2)
+                            catch (UBIRCException ubiException)
                             {
                                 // A UBIRCException here is logged and shown to the user. Control
                                 // then reaches the lock below and the method returns false.
                                 Tracer.Error(
-                                    "PeldeRel.Configuration.Data.Services.SaperionAccessController.UserLogin()", ex2);
+                                    "PeldeRel.Configuration.Data.Services.SaperionAccessController.UserLogin()", ubiException);
 
                                 MessageBox.Show(
                                     "Es konnte keine Verbindung zu TORDEREL DMS aufgebaut werden! Eventuell fehlt eine gültige Anmeldung.",
@@ -354,13 +354,13 @@ namespace PeldeRel.Configuration.Data.Services
                                     MessageBoxIcon.Asterisk);
                             }
                         }
-                        catch (ArgumentException ex3)
+                        catch (ArgumentException argumentException)
                         {
                             // Catches an ArgumentException from anywhere in the login attempt
                             // above, including the dialog path. It is only logged, and the lock
                             // below follows.
                             Tracer.Error(
-                                "PeldeRel.Configuration.Data.Services.SaperionAccessController.UserLogin()", ex3);
+                                "PeldeRel.Configuration.Data.Services.SaperionAccessController.UserLogin()", argumentException);
                         }
                     }
 

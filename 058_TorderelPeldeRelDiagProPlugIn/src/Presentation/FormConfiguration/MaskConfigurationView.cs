@@ -207,30 +207,30 @@ namespace Torderel.PeldeRel.DiagPro.PlugIn.Presentation.FormConfiguration
                     }
                 }
 
-                this.grdControlConfiguration.SelectionChanged += (sender2, e2) =>
+                this.grdControlConfiguration.SelectionChanged += (sender, e) =>
                                                                      {
                                                                          // Selecting exactly one row recomputes the buttons
                                                                          // and updates currentSelectedRow; a selection of
                                                                          // zero or several rows leaves both untouched.
-                                                                         if (e2.Selection.Rows != null && e2.Selection.Rows.Count == 1)
+                                                                         if (e.Selection.Rows != null && e.Selection.Rows.Count == 1)
                                                                          {
-                                                                             this.RefreshUpDownButtons(e2.Selection.Rows[0]);
+                                                                             this.RefreshUpDownButtons(e.Selection.Rows[0]);
                                                                          }
                                                                          return;
                                                                      };
 
-                this.grdControlConfiguration.AfterCellActivate += (sender3, e3) =>
+                this.grdControlConfiguration.AfterCellActivate += (sender, e) =>
                                                                       {
                                                                           // Activating a cell, including the row.Activate call
                                                                           // in the move handlers, also updates the buttons for
                                                                           // the row that owns that cell.
-                                                                          this.RefreshUpDownButtons(e3.CurrentCell.GridRow);
+                                                                          this.RefreshUpDownButtons(e.CurrentCell.GridRow);
                                                                           return;
                                                                       };
 
                 // Whenever the bound control list reports a change, the cell locks and enabled
                 // states are reapplied to the rows present at that moment.
-                maskControlConfigurationsBinding.ListChanged += (sender1, e1) =>
+                maskControlConfigurationsBinding.ListChanged += (sender, e) =>
                                                                     {
                                                                         this.SetControlConfigurationGrid();
                                                                         return;

@@ -132,9 +132,9 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 				DmsRecorder.RecordError(Reasons.Exception, opCode, traceCategory, ex);
 				successful = HandleException(ex, parentForm, workItem, exceptionAppendix, opCode, traceCategory);
 			}
-			catch (Exception ex2)
+			catch (Exception handlerException)
 			{
-				ShowExceptionInfoDialog(parentForm, workItem, ex2, string.Empty, opCode, traceCategory);
+				ShowExceptionInfoDialog(parentForm, workItem, handlerException, string.Empty, opCode, traceCategory);
 			}
 			finally
 			{
@@ -237,35 +237,35 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 					ShutDown(-2, opCode, traceCategory);
 					return true;
 				}
-				if (FindException(ex, typeof(DmsDataProviderException)) is DmsDataProviderException ex2)
+				if (FindException(ex, typeof(DmsDataProviderException)) is DmsDataProviderException dataProviderException)
 				{
 					// The message box appears only with a user present, but the text is logged in
 					// both modes.
 					if (Environment.UserInteractive)
 					{
-						ex2.ShowMessage(workItem, throwException: false);
+						dataProviderException.ShowMessage(workItem, throwException: false);
 					}
-					IMessageObject? containedMessageObject = ex2.GetContainedMessageObject(workItem, throwException: false);
+					IMessageObject? containedMessageObject = dataProviderException.GetContainedMessageObject(workItem, throwException: false);
 					if (containedMessageObject != null && !string.IsNullOrWhiteSpace(containedMessageObject.TextWithReplacedParameters))
 					{
 						DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, containedMessageObject.TextWithReplacedParameters);
 					}
 					return true;
 				}
-				string text = string.Empty;
+				string errorMessage = string.Empty;
 				// An UnauthorizedAccessException is looked at only when the chain holds no
 				// COMException.
-				if (FindException(ex, typeof(System.Runtime.InteropServices.COMException)) is System.Runtime.InteropServices.COMException ex3)
+				if (FindException(ex, typeof(System.Runtime.InteropServices.COMException)) is System.Runtime.InteropServices.COMException comException)
 				{
-					text = ex3.Message;
+					errorMessage = comException.Message;
 				}
-				else if (FindException(ex, typeof(UnauthorizedAccessException)) is UnauthorizedAccessException ex4)
+				else if (FindException(ex, typeof(UnauthorizedAccessException)) is UnauthorizedAccessException accessException)
 				{
-					text = ex4.Message;
+					errorMessage = accessException.Message;
 				}
 				// Matches substrings of the exception message, so any wording that contains either
 				// fragment triggers the -3 exit.
-				if (!string.IsNullOrEmpty(text) && (text.Contains("CLSID {42A01000-7CD8-11CF-BF51-00AA0057893A}") || text.Contains("0x80080005 (CO_E_SERVER_EXEC_FAILURE)")))
+				if (!string.IsNullOrEmpty(errorMessage) && (errorMessage.Contains("CLSID {42A01000-7CD8-11CF-BF51-00AA0057893A}") || errorMessage.Contains("0x80080005 (CO_E_SERVER_EXEC_FAILURE)")))
 				{
 					try
 					{
@@ -273,10 +273,10 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 						string message = string.Format("Appendix: No access to saperion to get DMS-DB-Connection Environment.UserInteractive: {0}", Environment.UserInteractive);
 						DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, message);
 					}
-					catch (Exception ex5)
+					catch (Exception messageException)
 					{
 						DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, "Exception while handle dmsDataAccessException.");
-						DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, ex5);
+						DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, messageException);
 					}
 					finally
 					{
@@ -313,12 +313,12 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 					IncludeExpensiveInformation = true
 				});
 			}
-			catch (Exception ex2)
+			catch (Exception sendException)
 			{
 				// Failures of the send are logged and swallowed, so the handler never throws from
 				// here.
 				DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, "Exception in Tracer.ForceDefaultExceptionTraceAndSend ", exceptionReportAppendix);
-				DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, ex2);
+				DmsRecorder.RecordError(Reasons.Information, opCode, traceCategory, sendException);
 			}
 		}
 
@@ -466,12 +466,12 @@ namespace Torderel.PeldeRel.AppComponents.PrivateInterface.Exceptions.MasterData
 				// before the walk continues with its InnerException.
 				if (ex is EventTopicException { Exceptions: var exceptions })
 				{
-					foreach (Exception exception2 in exceptions)
+					foreach (Exception topicException in exceptions)
 					{
-						Exception ex2 = FindException(exception2, exceptionType);
-						if (ex2 != null)
+						Exception match = FindException(topicException, exceptionType);
+						if (match != null)
 						{
-							return ex2;
+							return match;
 						}
 					}
 				}
