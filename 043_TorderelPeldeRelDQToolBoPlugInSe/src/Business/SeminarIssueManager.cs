@@ -691,15 +691,15 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar.Business
                 SeminarIssueManagerModule.SynchronizeGroupDocuments,
                 $"{document} - {group}"))
             {
-                foreach (var grouporgroupdoc in group.Documents)
+                foreach (var groupDocument in group.Documents)
                 {
-                    if (grouporgroupdoc.Guid != document.Guid)
+                    if (groupDocument.Guid != document.Guid)
                     {
                         //Wir synchronisieren zuerst den Validierungstyp
-                        grouporgroupdoc.Validation.ValidationType = document.Validation.ValidationType;
+                        groupDocument.Validation.ValidationType = document.Validation.ValidationType;
                         // Clearing first makes the copy a replacement and not a merge, and keeps
                         // the Add calls below from meeting keys left from before.
-                        grouporgroupdoc.Validation.ProposedData.Clear();
+                        groupDocument.Validation.ProposedData.Clear();
 
                         //Wenn noch Vorschläge existieren synchronisieren wir mit der Issue Group
                         if (document.Validation.ValidationType != DQToolValidationType.NoProposal)
@@ -709,13 +709,13 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Seminar.Business
                             // same proposal set.
                             foreach (var entry in document.Validation.ProposedData)
                             {
-                                grouporgroupdoc.Validation.ProposedData.Add(
+                                groupDocument.Validation.ProposedData.Add(
                                     entry.Key,
                                     entry.Value);
                             }
                         }
 
-                        grouporgroupdoc.Validation.ErrorText = document.Validation.ErrorText;
+                        groupDocument.Validation.ErrorText = document.Validation.ErrorText;
                     }
                 }
             }

@@ -432,9 +432,9 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 					                      {
 						                      baseDocTypeLists.SuspendLayout();
 						                      baseDocTypeLists.Width = parent.Width;
-						                      foreach (var groupv in baseDocTypeLists.Controls)
+						                      foreach (var control in baseDocTypeLists.Controls)
                                               {
-                                                  if (groupv is DoctypeAssignmentMappingControl updateControl && updateControl.Controls.Count >= 1)
+                                                  if (control is DoctypeAssignmentMappingControl updateControl && updateControl.Controls.Count >= 1)
                                                   {
                                                       foreach (var comboBox in updateControl.Controls[0].Controls.OfType<ExtendedGridComboBox>())
                                                       {

@@ -38,16 +38,16 @@ namespace PeldeRel.Migration.Service.Workflow.Inspections
 
     public override RemoteInspection Execute()
     {
-      var mignstedAcls = MigrationRequirementsService.GetMissingAclRights();
+      var missingAcls = MigrationRequirementsService.GetMissingAclRights();
       // A non-empty list gives Warning and a visible entry carrying the converted entries. For
       // example, two missing entries yield Warning, Visible true and two remote entries, while an
       // empty list yields Success and a hidden entry.
       return new RemoteInspectionMissingAcls()
       {
         Key = "MissingAclRightsCheck",
-        Result = mignstedAcls.Any() ? RemoteInspectionResult.Warning : RemoteInspectionResult.Success,
-        MissingAclEntries = mignstedAcls.ConvertToRemoteMissingAclEntries(),
-        Visible = mignstedAcls.Any()
+        Result = missingAcls.Any() ? RemoteInspectionResult.Warning : RemoteInspectionResult.Success,
+        MissingAclEntries = missingAcls.ConvertToRemoteMissingAclEntries(),
+        Visible = missingAcls.Any()
       };
     }
   }
