@@ -35,11 +35,11 @@ namespace PeldeRel.Migration.Service.Workflow
   public class MigrationReportWorkItem : WorkItemBase, IMigrationReportWorkItem
   {
     /// <summary>
-    /// Despite its name, this lock guards the main report as well as the error report wherever
+    /// Guards the main report as well as the error report wherever
     /// either is rebuilt or copied. Since C# locks are re-entrant, nested calls such as
     /// UpdateMigrationReport into UpdateErrors and UpdateDocumentStatistics do not deadlock.
     /// </summary>
-    private readonly object _remoteMigrationErrorReportLock = new object();
+    private readonly object _reportsLock = new object();
 
     /// <summary>
     /// Backing fields for the two reports; each is created empty on first read through its
@@ -273,7 +273,7 @@ namespace PeldeRel.Migration.Service.Workflow
       {
         // The finishing date is recalculated under the lock just before copying, so the caller
         // gets a consistent snapshot with a current estimate rather than the live object.
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           UpdateMigrationFinishingDate();
           return RemoteMigrationReport.Clone();  
@@ -289,7 +289,7 @@ namespace PeldeRel.Migration.Service.Workflow
     {
       using (DmsRecorder.RecordScope(Reasons.Misc, OpCodes.MigrationReportWorkItemModule.SerializeMigrationErrorReportToStream))
       {
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           // Holding the lock keeps UpdateErrors or UpdateChangedIndexData from clearing the lists
           // while they are being written to the stream.
@@ -475,7 +475,7 @@ namespace PeldeRel.Migration.Service.Workflow
     {
       using (DmsRecorder.RecordScope(Reasons.Misc, OpCodes.MigrationReportWorkItemModule.UpdateMigrationReport))
       {
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           // Values come from the adapter each time; nothing is accumulated here, so the report
           // mirrors the adapter's current counters.
@@ -531,7 +531,7 @@ namespace PeldeRel.Migration.Service.Workflow
     {
       using (DmsRecorder.RecordScope(Reasons.Misc, OpCodes.MigrationReportWorkItemModule.UpdateErrors))
       {
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           // When the activation confirmation is checked, the logger's error data is first
           // refreshed from the database; otherwise the logger's current in-memory list is used as
@@ -589,7 +589,7 @@ namespace PeldeRel.Migration.Service.Workflow
       {
         Guard.ArgumentNotNull(documents, "documents");
 
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           // One list is searched for the whole batch: if any document in it is excluded, only
           // ExcludedDocuments is searched, otherwise only Errors. A mixed batch therefore updates
@@ -704,7 +704,7 @@ namespace PeldeRel.Migration.Service.Workflow
     {
       using (DmsRecorder.RecordScope(Reasons.Misc, OpCodes.MigrationReportWorkItemModule.UpdateMigrationReportTimes))
       {
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           // Both values are copied under the lock so that a concurrent GetMigrationReport never
           // sees one updated and the other not.
@@ -754,7 +754,7 @@ namespace PeldeRel.Migration.Service.Workflow
     {
       using (DmsRecorder.RecordScope(Reasons.Misc, OpCodes.MigrationReportWorkItemModule.UpdateChangedIndexData))
       {
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           // The changed-index list is replaced entirely, and its count is taken from the statistic
           // manager's distinct document count rather than the list's own Count.
@@ -817,7 +817,7 @@ namespace PeldeRel.Migration.Service.Workflow
     {
       using (DmsRecorder.RecordScope(Reasons.Misc, OpCodes.MigrationReportWorkItemModule.UpdateDocumentStatistics))
       {
-        lock (_remoteMigrationErrorReportLock)
+        lock (_reportsLock)
         {
           // Each of the three lists feeds its own statistics object, so actions on excluded or
           // changed documents are counted apart from actions on plain errors.
