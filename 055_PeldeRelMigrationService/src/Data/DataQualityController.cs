@@ -31,9 +31,9 @@ namespace PeldeRel.Migration.Service.Data
 
         /// <summary>
         /// Counts the rows for one plug-in id and one DDC name, leaving out rows whose State is 2.
-        /// Although named for master data, every area count uses this statement.
+        /// Every area count uses this statement.
         /// </summary>
-        private const string GetNumberOfStammdatenErrorsStatement =
+        private const string GetNumberOfIssuesForDdcStatement =
             @"SELECT COUNT(*) FROM [dbo].[P_DATENQUALITAET_DOKUMENT] WHERE PlugInId = @plugInId AND DDCNAME = @ddcName AND State <> 2";
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace PeldeRel.Migration.Service.Data
             // CreateConnection.
             using (var connectionHandler = ConnectionController.CreateDmsClassicConnection())
             using (
-                var command = new SqlCommand(GetNumberOfStammdatenErrorsStatement, connectionHandler.SqlConnection,
+                var command = new SqlCommand(GetNumberOfIssuesForDdcStatement, connectionHandler.SqlConnection,
                     connectionHandler.SqlTransaction))
             {
                 // The parameter names are given without the @ prefix; SqlClient still matches them

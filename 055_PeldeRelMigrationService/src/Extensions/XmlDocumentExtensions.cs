@@ -45,23 +45,23 @@ namespace PeldeRel.Migration.Service.Extensions
         }
 
         /// <summary>
-        /// Despite the parameter name, the input items are MigrationLog entries. DokNr,
+        /// The input items are MigrationLog entries. DokNr,
         /// Beschreibung and the correspondence partner number and name fill the remote item.
         /// </summary>
         public static RemoteDocumentsWithShortenBemerkungCollection ConvertToRemoteDocumentsWithShortenBemerkung(
-            this IList<MigrationLog> xmlDocuments)
+            this IList<MigrationLog> migrationLogs)
         {
-            Guard.ArgumentNotNull(xmlDocuments, "xmlDocuments");
+            Guard.ArgumentNotNull(migrationLogs, "migrationLogs");
             var result = new RemoteDocumentsWithShortenBemerkungCollection();
 
-            foreach (var xmlDocument in xmlDocuments)
+            foreach (var migrationLog in migrationLogs)
             {
                 var shortenBemerkung = new RemoteDocumentWithShortenBemerkung
                 {
-                    DocumentNrClassic = xmlDocument.DokNr,
-                    Description = xmlDocument.Beschreibung,
-                    ClientNr = xmlDocument.KorrespondenzPartnerNummer,
-                    ClientName = xmlDocument.KorrespondenzPartnerBezeichung
+                    DocumentNrClassic = migrationLog.DokNr,
+                    Description = migrationLog.Beschreibung,
+                    ClientNr = migrationLog.KorrespondenzPartnerNummer,
+                    ClientName = migrationLog.KorrespondenzPartnerBezeichung
                 };
                 result.Add(shortenBemerkung);
             }
