@@ -95,7 +95,7 @@ namespace PeldeRel.Migration.Service.Business
       if (!timerActive)
       {
         foreach (RemoteMachineActivationState remoteMachineActivationState in
-          (IEnumerable<RemoteMachineActivationState>) remoteMachineActivationStatesCollection)
+          remoteMachineActivationStatesCollection)
         {
           if (remoteMachineActivationState.State == RemoteActivationState.Activating)
           {

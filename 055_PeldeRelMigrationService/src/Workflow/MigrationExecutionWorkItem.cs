@@ -130,7 +130,7 @@ namespace PeldeRel.Migration.Service.Workflow
                 MigrationExecutionWorkItemModule.SetExcludeFlagOfDocuments,
                 string.Empty ) )
             {
-                foreach (RemoteMigrationDocument remoteMigrationDocument in (Collection<RemoteMigrationDocument>)documentsToExclude)
+                foreach (RemoteMigrationDocument remoteMigrationDocument in documentsToExclude)
                 {
                     remoteMigrationDocument.Action = RemoteMigrationAction.Leave;
                     remoteMigrationDocument.IsExcluded = isExcluded;

@@ -50,7 +50,7 @@ public sealed class MaskConfigurationPresentation : IMaskConfigurationPresentati
             IList<string> maskPartWhitelist = GetMaskPartWhitelist();
             // The order follows the manager's list, and a whitelisted key that the manager does
             // not offer is never added.
-            foreach (string maskPartKey in (IEnumerable<string>)availableMaskParts)
+            foreach (string maskPartKey in availableMaskParts)
             {
                 if (maskPartWhitelist.Contains(maskPartKey))
                 {
@@ -204,7 +204,7 @@ public sealed class MaskConfigurationPresentation : IMaskConfigurationPresentati
             // With no part selected the list stays empty.
             if (selectedProgramPart != null)
             {
-                foreach (IAvailableMaskConfiguration configuration in (IEnumerable<IAvailableMaskConfiguration>)selectedProgramPart.Configurations)
+                foreach (IAvailableMaskConfiguration configuration in selectedProgramPart.Configurations)
                     configurations.Add(configuration);
             }
             configurations.RaiseListChangedEvents = true;
