@@ -73,7 +73,7 @@ namespace PeldeRel.Configuration.Data.Business.ARP
         /// </summary>
         public object Clone()
         {
-            var c = new ArpBereich
+            return new ArpBereich
                         {
                             FubId = FubId, 
                             Id = Id, 
@@ -83,7 +83,6 @@ namespace PeldeRel.Configuration.Data.Business.ARP
                             Zugriffsliste = Zugriffsliste, 
                             SysrowId = SysrowId
                         };
-            return c;
         }
 
         #endregion

@@ -59,7 +59,7 @@ namespace PeldeRel.Configuration.Data.Business.ARP
         /// </summary>
         public object Clone()
         {
-            var c = new ArpOrdner(Bereich)
+            return new ArpOrdner(Bereich)
                         {
                             Id = Id, 
                             Name = Name, 
@@ -67,7 +67,6 @@ namespace PeldeRel.Configuration.Data.Business.ARP
                             Zugriffsliste = Zugriffsliste, 
                             SysrowId = SysrowId
                         };
-            return c;
         }
 
         #endregion

@@ -42,14 +42,13 @@ namespace PeldeRel.Configuration.Data.Business.ARP
         /// </summary>
         public object Clone()
         {
-            var c = new ArpRegister(Ordner)
+            return new ArpRegister(Ordner)
                         {
                             Id = Id, 
                             Name = Name, 
                             Zugriffsliste = Zugriffsliste, 
                             SysrowId = SysrowId
                         };
-            return c;
         }
 
         #endregion
