@@ -40,7 +40,7 @@ namespace PeldeRel.Switch.SwitchDokAblage
 
             // The path is passed into .reg32 templates, and in .reg syntax a backslash inside a
             // quoted value is written as two, so C:\Prog becomes C:\\Prog.
-            string str = progPath.Replace("\\", "\\\\");
+            string escapedProgPath = progPath.Replace("\\", "\\\\");
             // The ODMA entries are imported first and unconditionally; the other calls follow in a
             // fixed order, some passing template values as a string array.
             RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_ODMA.reg32");
@@ -49,12 +49,12 @@ namespace PeldeRel.Switch.SwitchDokAblage
             if (String.IsNullOrEmpty(nopool))
             {
                 // DMS without NOPOOL
-                RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_StartInfo.reg32", new string[] { str });
+                RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_StartInfo.reg32", new string[] { escapedProgPath });
             }
             else
             {
                 // DMS smart 
-                RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_DMS_StartInfo.reg32", new string[] { str });
+                RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_DMS_StartInfo.reg32", new string[] { escapedProgPath });
             }
 
             RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_PH.reg32");
@@ -70,7 +70,7 @@ namespace PeldeRel.Switch.SwitchDokAblage
             RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_DIAG.reg32");
             // The shell template gets two values: the escaped program path and the literal %1,
             // which Windows shell command lines replace with the path of the file being opened.
-            RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_SHELL.reg32", new string[] { str, "%1" });
+            RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_SHELL.reg32", new string[] { escapedProgPath, "%1" });
             RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_DK.reg32");
             RegEdit.Run(regPath, "SWITCH_ADD_DOKABLAGE_LINKS.reg32");
 

@@ -140,11 +140,11 @@ namespace PeldeRel.Migration.Wizard.Export.Business
             // text, and 0 also takes the plural because only exactly 1 uses the singular form.
             if (timeLeft.TotalMinutes < 60.0)
             {
-                string str = timeLeft.Minutes.Equals(1) ? this.SingleMinuteText : this.MinutesText;
+                string minutesText = timeLeft.Minutes.Equals(1) ? this.SingleMinuteText : this.MinutesText;
                 result = string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} {1}", new object[]
 				{
 					timeLeft.Minutes,
-					str
+					minutesText
 				});
             }
             else
@@ -154,14 +154,14 @@ namespace PeldeRel.Migration.Wizard.Export.Business
                 // text.
                 if (timeLeft.TotalHours < 24.0)
                 {
-                    string str = timeLeft.Minutes.Equals(1) ? this.SingleMinuteText : this.MinutesText;
-                    string str2 = timeLeft.Hours.Equals(1) ? this.SingleHourText : this.HoursText;
+                    string minutesText = timeLeft.Minutes.Equals(1) ? this.SingleMinuteText : this.MinutesText;
+                    string hoursText = timeLeft.Hours.Equals(1) ? this.SingleHourText : this.HoursText;
                     result = string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} {1} {2} {3}", new object[]
 					{
 						timeLeft.Hours,
-						str2,
+						hoursText,
 						timeLeft.Minutes,
-						str
+						minutesText
 					});
                 }
                 else
@@ -171,26 +171,26 @@ namespace PeldeRel.Migration.Wizard.Export.Business
                     // with the plural hour text.
                     if (timeLeft.TotalDays < 2.0)
                     {
-                        string str2 = timeLeft.Hours.Equals(1) ? this.SingleHourText : this.HoursText;
+                        string hoursText = timeLeft.Hours.Equals(1) ? this.SingleHourText : this.HoursText;
                         result = string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} {1} {2} {3}", new object[]
 						{
 							(int)timeLeft.TotalDays,
 							this.DaySingleText,
 							timeLeft.Hours,
-							str2
+							hoursText
 						});
                     }
                     else
                     {
                         // Two days or more use the plural day text; for example, 3 days 1 h shows
                         // 3, the plural day text, 1 and the singular hour text.
-                        string str2 = timeLeft.Hours.Equals(1) ? this.SingleHourText : this.HoursText;
+                        string hoursText = timeLeft.Hours.Equals(1) ? this.SingleHourText : this.HoursText;
                         result = string.Format(System.Globalization.CultureInfo.CurrentUICulture, "{0} {1} {2} {3}", new object[]
 						{
 							(int)timeLeft.TotalDays,
 							this.DaysText,
 							timeLeft.Hours,
-							str2
+							hoursText
 						});
                     }
                 }
