@@ -46,15 +46,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		{
 			get
 			{
-				IWorkspaceManager obj = this._workspaceManager;
-				if (obj == null)
+				IWorkspaceManager workspaceManager = this._workspaceManager;
+				if (workspaceManager == null)
 				{
 					IWorkspaceManager requiredService = base.Services.Get<IWorkspaceManager>(true);
-					IWorkspaceManager workspaceManager = requiredService;
 					this._workspaceManager = requiredService;
-					obj = workspaceManager;
+					workspaceManager = requiredService;
 				}
-				return obj;
+				return workspaceManager;
 			}
 		}
 
@@ -62,15 +61,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		{
 			get
 			{
-				IResourceDataManager obj = this._resourceDataManager;
-				if (obj == null)
+				IResourceDataManager resourceDataManager = this._resourceDataManager;
+				if (resourceDataManager == null)
 				{
 					IResourceDataManager requiredService = base.Services.Get<IResourceDataManager>(true);
-					IResourceDataManager resourceDataManager = requiredService;
 					this._resourceDataManager = requiredService;
-					obj = resourceDataManager;
+					resourceDataManager = requiredService;
 				}
-				return obj;
+				return resourceDataManager;
 			}
 		}
 

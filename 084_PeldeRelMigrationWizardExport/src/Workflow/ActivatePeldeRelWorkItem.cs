@@ -35,15 +35,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		{
 			get
 			{
-				IResourceDataManager obj = this._resourceDataManager;
-				if (obj == null)
+				IResourceDataManager resourceDataManager = this._resourceDataManager;
+				if (resourceDataManager == null)
 				{
 					IResourceDataManager requiredService = base.Services.Get<IResourceDataManager>(true);
-					IResourceDataManager resourceDataManager = requiredService;
 					this._resourceDataManager = requiredService;
-					obj = resourceDataManager;
+					resourceDataManager = requiredService;
 				}
-				return obj;
+				return resourceDataManager;
 			}
 		}
 

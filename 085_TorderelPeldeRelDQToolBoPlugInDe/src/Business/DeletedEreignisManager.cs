@@ -163,7 +163,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
             {
                 // Each row maps column names such as Kammer_XXSYSID to their string values.
                 var szenarioDocuments = DataBaseAccess.ReadSzenarioDeletedEreignis(Status);
-                var str = Properties.Resources.DeletedEreignisDocuments;
+                var issueKey = Properties.Resources.DeletedEreignisDocuments;
                 foreach (var issueDocument in szenarioDocuments)
                 {
                     // Stays null if MapStandardFields throws, so the error handler then logs the
@@ -184,7 +184,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
                         // written into result.Validation.IncorrectData.
                         AddIncorrectFields(result, issueDocument);
 
-                        result.IssueKeys.Add(str);
+                        result.IssueKeys.Add(issueKey);
                         value.ValidationType = DQToolValidationType.Cleansable;
                         // The indexer throws if the row has no Kammer_EreignisKuerzel; that lands
                         // in the catch below. For the value X1 the text reads: Ereignis 'X1'
@@ -296,14 +296,14 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
 
         private void ModifyDocumentScenario(IList<DQToolDocumentResult> results)
         {
-            var str = Properties.Resources.DeletedEreignisDocuments;
+            var issueKey = Properties.Resources.DeletedEreignisDocuments;
             foreach (var result in results)
             {
                 result.Validation.ValidationType = DQToolValidationType.Cleansable;
                 // Expects the factory to have filled IncorrectData under EREIGNIS_KÜRZEL; a
                 // missing key throws out of this method, since nothing here catches it.
                 result.Validation.ErrorText = "Ereignis " + result.Validation.IncorrectData["EREIGNIS_KÜRZEL"].Value + " existiert nicht";
-                result.IssueKeys.Add(str);
+                result.IssueKeys.Add(issueKey);
             }
         }
 

@@ -121,8 +121,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 				listMicropartDataEntry.RowData[5] = item.ClientName;
 				listMicropartDataEntry.RowData[6] = item.Area;
 				listMicropartDataEntry.RowData[7] = (item.IsBeleg ? ArchiveInvoiceText : ArchiveDocumentText);
-				ListMicropartDataEntry item2 = listMicropartDataEntry;
-				list.Add(item2);
+				list.Add(listMicropartDataEntry);
 			}
 			return list;
 		}

@@ -40,10 +40,10 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 
 		private static void StartProcess(UIWorkItem uiWorkItem, WorkItem parentWorkItem, string exePath, string exe)
 		{
-			string text = Path.Combine(exePath, exe);
+			string exeFilePath = Path.Combine(exePath, exe);
 			// A missing executable shows the DOK50001 message, with the UI work item from the
 			// constructor as owner, and starts nothing.
-			if (!File.Exists(text))
+			if (!File.Exists(exeFilePath))
 			{
 				parentWorkItem.Services.Get<IDmsMessageManager>().Show(uiWorkItem, "DOK50001");
 				return;
@@ -52,7 +52,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 			// wait for the process.
 			ProcessStartInfo startInfo = new ProcessStartInfo
 			{
-				FileName = text,
+				FileName = exeFilePath,
 				WorkingDirectory = exePath,
 				UseShellExecute = true
 			};
