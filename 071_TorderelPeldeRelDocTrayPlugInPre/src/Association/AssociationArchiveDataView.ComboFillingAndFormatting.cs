@@ -764,7 +764,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
 
                 // The topic description is auto-sized on every opening, as well as on a Reset,
                 // because its filtered list can change between openings.
-                if (gridComboBox == (ExtendedGridComboBox)cmbTopicDescription)
+                if (gridComboBox == cmbTopicDescription)
                 {
                     PerformAutoSizeTopicExtension(gridComboBox);
                 }

@@ -56,11 +56,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
             {
                 foreach (var gridColumn in columns)
                 {
-                    string s = gridColumn.Key;
+                    string columnKey = gridColumn.Key;
                     // Membership is decided by the list's own Contains on the column key, and
                     // unnamed columns keep their current visibility. Example: names {"Number"}
                     // with visible false hides the Number column and leaves Description as it was.
-                    if (propertyNames.Contains(s))
+                    if (propertyNames.Contains(columnKey))
                     {
                         gridColumn.Visible = visible;
                     }
@@ -101,11 +101,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Association
                         continue;
                     }
 
-                    string s = gridColumn.Key;
+                    string columnKey = gridColumn.Key;
 
                     // The ordinal comparison is case-sensitive: "description" does not match a
                     // column keyed "Description".
-                    if (string.CompareOrdinal(propertyName, s) == 0)
+                    if (string.CompareOrdinal(propertyName, columnKey) == 0)
                     {
                         // The given width is not assigned directly. It is passed with the
                         // horizontal part of this.ResizingFactor through the helper, and only the
