@@ -78,7 +78,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         protected override void OnDisposed()
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnDisposed);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnDisposed);
             base.OnDisposed();
 
             // These loops reach _actionContext only when the lists have items, and items are only
@@ -101,7 +101,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         protected override void OnActivated()
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnActivated);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnActivated);
             base.OnActivated();
             // The context is null until SetConfiguration runs, and it follows this item's
             // activation so that its targets answer commands only while the item is active.
@@ -110,14 +110,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         protected override void OnDeactivated()
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnDeactivated);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnDeactivated);
             base.OnDeactivated();
             _actionContext?.Deactivate();
         }
 
         public void SetConfiguration(ListMicropartConfiguration listMicropartConfiguration)
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.SetConfiguration);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.SetConfiguration);
             Configuration = listMicropartConfiguration;
             // The context has to exist before AddAction, because AddAction adds targets and
             // statuses to it.
@@ -139,14 +139,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         public void SetDataEntries(IList<ListMicropartDataEntry> listMicropartDataEntries)
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.SetDataEntries);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.SetDataEntries);
             DataEntries = listMicropartDataEntries;
             State["PeldeRel.Migration.Wizard.Export.Presentation.StateKeys.ListMicropartView.DataEntries"] = listMicropartDataEntries;
         }
 
         public void ShowDialog()
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.ShowDialog);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.ShowDialog);
             // The default key is used when the configured WorkspaceKey is null, empty or
             // whitespace.
             _listMicropartWorkspace = WorkspaceManager.AddNewWorkspace(string.IsNullOrWhiteSpace(Configuration.WorkspaceKey) ? "PeldeRel.Migration.WorkspaceKeys.ListMicropart" : Configuration.WorkspaceKey, "Torderel.Framework.PresentationModel.Workspaces.SdiWorkspace", this);
@@ -156,7 +156,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         public override void ExecuteAction(string actionKey, object parameter)
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.ExecuteAction);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.ExecuteAction);
             if (actionKey == "CloseDialog")
             {
                 // Closing the smart part raises SmartPartClosed, and OnSmartPartClosed then
@@ -172,7 +172,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         public void UpdateSelectedEntries(HashSet<object> selectedEntries)
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.UpdateSelectedEntries);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.UpdateSelectedEntries);
             // The caller's set becomes the live selection that later calls read.
             SelectedEntries = selectedEntries;
             UpdateSelectedAction();
@@ -181,7 +181,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         public void PerformActionOnSelectedEntries(MigrationAction migrationAction)
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.PerformActionOnSelectedEntries);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.PerformActionOnSelectedEntries);
             // Entries are matched by Key. For example, with A=Skip, B=Skip, C=Export, selection
             // {A, C} and action Export, A and C end up as Export and B stays Skip.
             foreach (var dataEntry in DataEntries)
@@ -202,7 +202,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
         #region Methods
         private void OnSmartPartClosed(object sender, WorkspaceEventArgs e)
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnSmartPartClosed);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.OnSmartPartClosed);
             // The handler is detached first, so a later close event cannot run this teardown a
             // second time.
             _listMicropartWorkspace.SmartPartClosed -= OnSmartPartClosed;
@@ -212,7 +212,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         private void UpdateSelectedAction()
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.UpdateSelectedAction);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.UpdateSelectedAction);
             // The result is null when nothing is selected, the common action when all selected
             // entries agree, and null when they differ.
             MigrationAction? selectedAction = default;
@@ -236,13 +236,13 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         private void CallOnSelectedActionChanged()
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.CallOnSelectedActionChanged);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.CallOnSelectedActionChanged);
             Configuration.OnSelectedActionChanged?.Invoke(this);
         }
 
         private void CreateActionContext()
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.CreateActionContext);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.CreateActionContext);
             // The level and the context are looked up by fixed names and created only when absent,
             // so every instance shares the same context.
             var actionContextLevel = ActionManager.GetActionContextLevel("ListMicropartActionContextLevel") ?? ActionManager.AddNewActionContextLevel("ListMicropartActionContextLevel");
@@ -252,7 +252,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 
         private void AddAction(ContextMenuEntry contextMenuEntry)
         {
-            using var reasons = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.AddAction);
+            using var scope = DmsRecorder.RecordScope(Reasons.Informational, ListMicropartWorkItemModule.AddAction);
 
             // Actions and action sources are keyed globally and created only when missing. They
             // are not tracked, so disposal leaves them in place.

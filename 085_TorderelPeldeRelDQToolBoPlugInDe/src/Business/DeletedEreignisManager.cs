@@ -129,7 +129,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         /// <returns></returns>
         public DQToolPlugInStatus Execute()
         {
-            using (var re = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.Execute, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
+            using (var scope = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.Execute, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
                 try
                 {
@@ -150,7 +150,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
                     // FindIssueEntriesBySql.
                     throw new DQPlugInException("Error while executing dataanalysis check inner exception", plugInException);
                 }
-                re.SetScopeReturnValue(Status);
+                scope.SetScopeReturnValue(Status);
                 return Status;
             }
         }
@@ -159,7 +159,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         /// </summary>
         internal void FindIssueEntriesBySql()
         {
-            using (var re = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.FindIssueEntriesBySql, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
+            using (var scope = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.FindIssueEntriesBySql, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
                 // Each row maps column names such as Kammer_XXSYSID to their string values.
                 var szenarioDocuments = DataBaseAccess.ReadSzenarioDeletedEreignis(Status);
@@ -212,7 +212,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         /// <returns></returns>
         private DQToolDocumentResult MapStandardFields(IDictionary<string, string> issueDocument)
         {
-            using (var re = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.MapStandardFields, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
+            using (var scope = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.MapStandardFields, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
                 var result = new DQToolDocumentResult();
 
@@ -252,7 +252,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
                     throw new DQPlugInException($"Document '{result.DocumentNumber}' has no xxsysid");
                 }
 
-                re.SetScopeReturnValue(result);
+                scope.SetScopeReturnValue(result);
                 return result;
             }
         }
