@@ -257,8 +257,7 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 				return DibuDocumentManagement.ProvideFiles(DocId);
 			}
 
-			IEnumerable<string> files = new Collection<string>();
-			return files;
+			return new Collection<string>();
 		}
 
 		private IEnumerable<DibuStructureElement> ProvideDocumentFilesWithExtension()
@@ -268,8 +267,7 @@ namespace PeldeRel.PlugIn.Dibu.Presentation
 				return DibuDocumentManagementExtension.ProvideDocument(DocId);
 			}
 
-			IEnumerable<DibuStructureElement> structureElements = new Collection<DibuStructureElement>();
-			return structureElements;
+			return new Collection<DibuStructureElement>();
 		}
 
 		#endregion

@@ -98,8 +98,7 @@ namespace Torderel.PeldeRel.Shared.Base
       {
         // Reading ProtocolListener may create and open the default text-file listener, so asking
         // for store information can itself start a log file.
-        var protocolStoreInformation = (this.ProtocolListener != null) ? this.ProtocolListener.GetProtocolStoreInformation() : throw new DmsInfrastructureException("NO protocol-listener!");
-        return protocolStoreInformation;
+        return (this.ProtocolListener != null) ? this.ProtocolListener.GetProtocolStoreInformation() : throw new DmsInfrastructureException("NO protocol-listener!");
       }
     }
     #endregion

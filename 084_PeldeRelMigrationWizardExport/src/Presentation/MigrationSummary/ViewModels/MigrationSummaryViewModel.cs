@@ -240,8 +240,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.MigrationSummary.ViewMod
             var valueTemplate = _resourceDataManager.Get<string>(resourceKey, ResourceFileName);
             // The invariant culture is used, so the number is formatted the same under every UI
             // language.
-            string valueText = string.Format(CultureInfo.InvariantCulture, valueTemplate, value);
-            return valueText;
+            return string.Format(CultureInfo.InvariantCulture, valueTemplate, value);
         }
 
         private void UpdateInstructionHint(string resourceKeyInstructionHint)
