@@ -237,42 +237,42 @@ namespace PeldeRel.Configuration.Presentation.Allgemein
             var i = 0;
             foreach (var entry in formatregeln)
             {
-                var f = entry.Trim();
-                if (f.Length > 0)
+                var part = entry.Trim();
+                if (part.Length > 0)
                 {
                     // A quote at both ends marks a literal; a quote at only one end is an error.
-                    if ((f[0].ToString(CultureInfo.InvariantCulture) == "\"") && (f[f.Length - 1].ToString(CultureInfo.InvariantCulture) == "\""))
+                    if ((part[0].ToString(CultureInfo.InvariantCulture) == "\"") && (part[part.Length - 1].ToString(CultureInfo.InvariantCulture) == "\""))
                     {
                         //kein Check
                     }
-                    else if ((f[0].ToString(CultureInfo.InvariantCulture) == "\"") && (f[f.Length - 1].ToString(CultureInfo.InvariantCulture) != "\""))
+                    else if ((part[0].ToString(CultureInfo.InvariantCulture) == "\"") && (part[part.Length - 1].ToString(CultureInfo.InvariantCulture) != "\""))
                     {
-                        MessageBox.Show(@"Fehler in der Formatregel: \nDer Wert <" + f + @"> konnte nicht validiert werden. Bitte prüfen Sie den Wert.", "Validierung Formatregel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(@"Fehler in der Formatregel: \nDer Wert <" + part + @"> konnte nicht validiert werden. Bitte prüfen Sie den Wert.", "Validierung Formatregel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
-                    else if ((f[0].ToString(CultureInfo.InvariantCulture) != "\"") && (f[f.Length - 1].ToString(CultureInfo.InvariantCulture) == "\""))
+                    else if ((part[0].ToString(CultureInfo.InvariantCulture) != "\"") && (part[part.Length - 1].ToString(CultureInfo.InvariantCulture) == "\""))
                     {
-                        MessageBox.Show(@"Fehler in der Formatregel: \nDer Wert <" + f + @"> konnte nicht validiert werden. Bitte prüfen Sie den Wert.", "Validierung Formatregel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(@"Fehler in der Formatregel: \nDer Wert <" + part + @"> konnte nicht validiert werden. Bitte prüfen Sie den Wert.", "Validierung Formatregel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                     }
-                    if (f[0].ToString() != "\"")
+                    if (part[0].ToString() != "\"")
                     {
                         var parameter = "I_ARCHIV";
                         if (((WorkItem)Controller.WorkItem).Services.Get<IDmsDataManger>().IsBo())
                         {
                             parameter = "I_KAMMER";
                         }
-                        if (((WorkItem)Controller.WorkItem).Services.Get<ISaperionAccessController>().IsDdcField(f.ToUpper(), parameter))
+                        if (((WorkItem)Controller.WorkItem).Services.Get<ISaperionAccessController>().IsDdcField(part.ToUpper(), parameter))
                         {
                             // Valid field names replace their part upper-cased without spaces,
                             // e.g. ' ve' becomes 'VE'; literals keep their padding.
-                            formatregeln[i] = f.ToUpper().Replace(" ", "");
+                            formatregeln[i] = part.ToUpper().Replace(" ", "");
                         }
                         else
                         {
-                            if (f[0].ToString() !="\"")
+                            if (part[0].ToString() !="\"")
                             {
-                                MessageBox.Show(@"Fehler in der Formatregel: \n<" + f + @"> konnte nicht als Tabellenfeld in I_ARCHIV identifiziert werden. Bitte überprüfen Sie den Wert. Wenn der Wert kein Tabellenfeld, sondern eine Zeichenkette darstellen soll, muss er in Anführungszeichen geschrieben werden.", "Formatregel Validierung", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MessageBox.Show(@"Fehler in der Formatregel: \n<" + part + @"> konnte nicht als Tabellenfeld in I_ARCHIV identifiziert werden. Bitte überprüfen Sie den Wert. Wenn der Wert kein Tabellenfeld, sondern eine Zeichenkette darstellen soll, muss er in Anführungszeichen geschrieben werden.", "Formatregel Validierung", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
                             }
                         }
