@@ -418,18 +418,18 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company
 				// The UI handler is removed from the previous presentation before the source is
 				// replaced. A replaced presentation therefore stops calling
 				// PropertyChangedUpdateUI, and repeated calls do not stack handlers.
-				var ds = bindingSource.DataSource as ICompanyMaskPresentation;
-				if (ds != null)
+				var previousPresentation = bindingSource.DataSource as ICompanyMaskPresentation;
+				if (previousPresentation != null)
 				{
-					ds.PropertyChanged -= PropertyChangedUpdateUI;
+					previousPresentation.PropertyChanged -= PropertyChangedUpdateUI;
 				}
 
 				bindingSource.DataSource = Controller.CompanyMaskPresentation;
 
-				ICompanyMaskPresentation dds = bindingSource.DataSource as ICompanyMaskPresentation;
-				if (dds != null)
+				ICompanyMaskPresentation currentPresentation = bindingSource.DataSource as ICompanyMaskPresentation;
+				if (currentPresentation != null)
 				{
-					dds.PropertyChanged += PropertyChangedUpdateUI;
+					currentPresentation.PropertyChanged += PropertyChangedUpdateUI;
 				}
 
 				// The dates, the reminder, the note and its show flag write back on every property
@@ -846,10 +846,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company
 					return;
 				}
 
-				BindingSource bs = comboBox.DataSource as BindingSource;
-				if (bs != null)
+				BindingSource comboBindingSource = comboBox.DataSource as BindingSource;
+				if (comboBindingSource != null)
 				{
-					ILazyLoadCollection collection = bs.DataSource as ILazyLoadCollection;
+					ILazyLoadCollection collection = comboBindingSource.DataSource as ILazyLoadCollection;
 					if (collection != null)
 					{
 						if (!collection.IsLoaded)
@@ -875,7 +875,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company
 								// Reassigning the same source lets the combo show the newly loaded
 								// rows. ReadValue then pulls the model's values into the combo's
 								// bound properties.
-								comboBox.DataSource = bs;
+								comboBox.DataSource = comboBindingSource;
 								foreach (Binding binding in comboBox.DataBindings)
 								{
 									binding.ReadValue();
@@ -889,7 +889,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.Company
 							if (!comboBox.DropDownControl.AutoColumnFormatting)
 							{
 								comboBox.DropDownControl.AutoColumnFormatting = true;
-								comboBox.DataSource = bs;
+								comboBox.DataSource = comboBindingSource;
 							}
 						}
 					}

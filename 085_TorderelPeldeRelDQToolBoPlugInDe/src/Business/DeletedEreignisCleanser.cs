@@ -41,19 +41,19 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         {
             // The recorder scope logs this call; the return value is reported to it before
             // returning.
-            using (var mrs = DmsRecorder.RecordScope(Reasons.Fine, () => AddValidationInformationToDocumentResults(issues)))
+            using (var scope = DmsRecorder.RecordScope(Reasons.Fine, () => AddValidationInformationToDocumentResults(issues)))
             {
-                foreach (DQToolDocumentResult t in issues)
+                foreach (DQToolDocumentResult issue in issues)
                 {
-                    t.Validation.ProposedDataProvider = _provider.ProvideProposedData;
+                    issue.Validation.ProposedDataProvider = _provider.ProvideProposedData;
 					// These are the same four event column names that ProvideDmsData uses for the
 					// columns of its drop-down table.
-					t.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_VIRTP);
-					t.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_FEREIGNIS_TYP);
-					t.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_FEREIGNIS_GREMIUM);
-					t.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_FEREIGNISJAHR);
+					issue.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_VIRTP);
+					issue.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_FEREIGNIS_TYP);
+					issue.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_FEREIGNIS_GREMIUM);
+					issue.Validation.IncorrectData[OuterDataConstants.DOCUMENT_COLUMNNAME_EREIGNIS_KUERZEL].VisibleColumnsInManualCleansingDropDown.Add(OuterDataConstants.EREIGNIS_COLUMNNAME_FEREIGNISJAHR);
 				}
-                mrs.SetScopeReturnValue(issues);
+                scope.SetScopeReturnValue(issues);
                 return issues;
             }
         }

@@ -45,7 +45,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         /// </summary>
         internal DataSet ProvideDmsData(string property, string changedProperty, IDictionary<string, string> filledControls)
         {
-            using (var mrs = DmsRecorder.RecordScope(Reasons.Fine, () => ProvideDmsData(property, changedProperty, filledControls)))
+            using (var scope = DmsRecorder.RecordScope(Reasons.Fine, () => ProvideDmsData(property, changedProperty, filledControls)))
             {
                 DataSet result = new DataSet();
 
@@ -63,7 +63,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
 					DataBaseAccess.FillEreignisDataSetLinq(result);
                 }                                           
 
-                mrs.SetScopeReturnValue(result);
+                scope.SetScopeReturnValue(result);
                 return result;
             }
         }
@@ -88,7 +88,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         public DataSet OnBrowsingRequested(string property, IDictionary<string, string> filledControls)
         {
             // The property is also passed to the scope, with null replaced by an empty string.
-            using (var mrs = DmsRecorder.RecordScope(Reasons.Fine, () => OnBrowsingRequested(property, filledControls), property ?? ""))
+            using (var scope = DmsRecorder.RecordScope(Reasons.Fine, () => OnBrowsingRequested(property, filledControls), property ?? ""))
             {
                 DataSet result = null;
 
@@ -134,7 +134,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
 					}
                 }
 
-                mrs.SetScopeReturnValue(result);
+                scope.SetScopeReturnValue(result);
                 return result;
             }
         }
