@@ -48,20 +48,20 @@ namespace PeldeRel.Configuration.Presentation
 
         public string ReadSetting(string section, string key, int iniFile)
         {
-            var val = SaperionAccessController.ReadString(section, key, "");
+            var storedValue = SaperionAccessController.ReadString(section, key, "");
             var dmsSet = new DmsSetting
                 {
                     Section = section,
                     Key = key,
-                    Value = val,
+                    Value = storedValue,
                     IniFile = iniFile,
-                    OriginalValue = val
+                    OriginalValue = storedValue
                 };
             // Keys join section and key with a dot, so section "a.b" with key "c" and section "a"
             // with key "b.c" both give "a.b.c". Reading an existing key again replaces the
             // stored entry.
             DmsSettingsCollection[section + "." + key] = dmsSet;
-            return val;
+            return storedValue;
         }
 
         #region INotifyPropertyChanged Members

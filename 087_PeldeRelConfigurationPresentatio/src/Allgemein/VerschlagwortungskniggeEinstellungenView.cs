@@ -112,8 +112,8 @@ namespace PeldeRel.Configuration.Presentation.Allgemein
             // ChkDisableBetreffCheckedChanged; an empty value leaves it as designed.
             if (!String.IsNullOrEmpty(Controller.DmsSettingsCollection[pfad + "." + chkDisableBetreff.Tag].Value))
             {
-                var val = bool.Parse(Controller.DmsSettingsCollection[pfad + "." + chkDisableBetreff.Tag].Value);
-                chkDisableBetreff.Checked = !val;
+                var disableBetreff = bool.Parse(Controller.DmsSettingsCollection[pfad + "." + chkDisableBetreff.Tag].Value);
+                chkDisableBetreff.Checked = !disableBetreff;
             }
         }
 
