@@ -969,7 +969,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
             // than an exception.
             object serviceInstance = null;
 
-            using (IRecorderScope r = DmsRecorder.RecordScope(Reasons.Performance,
+            using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Performance,
                 OpCodes.ServiceProviderModule.CreateNetServiceInstance,
                 serviceTypeInfo.Key))
             {
@@ -982,7 +982,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 }
                 else
                 {
-                    r.RecordInformation("service-assembly NOT loaded!");
+                    recorderScope.RecordInformation("service-assembly NOT loaded!");
                 }
             }
 
@@ -1000,7 +1000,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
             // ServiceType is set here, so DFL services never enter the type-info cache.
             object serviceInstance = null;
 
-            using (IRecorderScope r = DmsRecorder.RecordScope(Reasons.Performance,
+            using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Performance,
                 OpCodes.ServiceProviderModule.CreateDflServiceInstance,
                 serviceTypeInfo.Key))
             {
@@ -1024,7 +1024,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                     serviceInstance = DflEnvironmentManager.
                         GetService(serviceTypeInfo.Key, out continueSearch);
 
-                    r.RecordInformation("continueSearch = {0}", continueSearch);
+                    recorderScope.RecordInformation("continueSearch = {0}", continueSearch);
 
                     // The retry after loading ignores the new value of continueSearch and returns
                     // whatever the second lookup gives.
@@ -1044,12 +1044,12 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                         }
                         else
                         {
-                            r.RecordInformation("NO plugin-info given! (service is <null>)");
+                            recorderScope.RecordInformation("NO plugin-info given! (service is <null>)");
                         }
                     }
                 }
 
-                r.SetScopeReturnValue(serviceInstance != null ?
+                recorderScope.SetScopeReturnValue(serviceInstance != null ?
                     serviceInstance.ToString() : "<null>");
             }
 
@@ -1069,13 +1069,13 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 throw new ArgumentNullException("serviceTypeInfo", "serviceTypeinfo is <null>");
             }
 
-            using (IRecorderScope r = DmsRecorder.RecordScope(Reasons.LiveRecording,
+            using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.LiveRecording,
                 OpCodes.ServiceProviderModule.GuardConfiguredComponentPlugIn,
                 serviceTypeInfo.PlugInType))
             {
                 var plugInType = GetDflPlugInType(serviceTypeInfo.PlugInType);
 
-                r.RecordInformation(plugInType.ToString());
+                recorderScope.RecordInformation(plugInType.ToString());
 
                 if (plugInType == DflPlugInType.ComponentPlugIn)
                 {
@@ -1107,7 +1107,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 throw new ArgumentException("serviceTypeInfo.PlugInLocation is <null>!");
             }
 
-            using (IRecorderScope r = DmsRecorder.RecordScope(Reasons.Performance,
+            using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Performance,
                 OpCodes.ServiceProviderModule.TriggerLoadOfDflPlugIn,
                 "{0} | {1}", serviceTypeInfo.PlugInName, serviceTypeInfo.PlugInLocation))
             {
@@ -1120,7 +1120,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                 DflEnvironmentManager.LoadPlugIn(serviceTypeInfo.PlugInName,
                     serviceTypeInfo.PlugInLocation, plugInType);
 
-                r.RecordInformation("plugin '{0}' loaded.", serviceTypeInfo.PlugInName);
+                recorderScope.RecordInformation("plugin '{0}' loaded.", serviceTypeInfo.PlugInName);
             }
         }
 
@@ -1153,7 +1153,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
         {
             Assembly serviceAssembly;
 
-            using (IRecorderScope r = DmsRecorder.RecordScope(Reasons.LiveRecording,
+            using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.LiveRecording,
                 OpCodes.ServiceProviderModule.GetServiceAssembly,
                 assemblyName))
             {
@@ -1172,7 +1172,7 @@ namespace Torderel.PeldeRel.Shared.Interfaces
                     serviceAssembly = DmsAssemblyLoader.LoadAssembly(assemblyName, location);
                     // The return value is recorded only on the load path; when a loaded assembly
                     // is reused, the scope value stays unset.
-                    r.SetScopeReturnValue(serviceAssembly);
+                    recorderScope.SetScopeReturnValue(serviceAssembly);
                 }
             }
             
