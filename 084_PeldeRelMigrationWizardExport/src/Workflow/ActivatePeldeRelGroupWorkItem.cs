@@ -89,7 +89,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			this._workspace.SmartPartClosed += new EventHandler<WorkspaceEventArgs>(this.OnSmartPartClosed);
 			// The work item's own SmartPart, cast to IWindow, supplies the PlatformObject passed
 			// to Show, and the window info from CreateWindowSmartPartInfo makes the window modal.
-			this._workspace.Show(((IWindow)this.SmartPart).PlatformObject, (Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo)this.CreateWindowSmartPartInfo());
+			this._workspace.Show(((IWindow)this.SmartPart).PlatformObject, this.CreateWindowSmartPartInfo());
 		}
 
 		/// <summary>
@@ -99,9 +99,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		/// </summary>
 		public void UpdateMachineStates(IDictionary<string, string> statesToUpdate)
 		{
-			Torderel.Framework.Diagnostics.Guard.ArgumentNotNull((object)statesToUpdate, nameof(statesToUpdate));
+			Torderel.Framework.Diagnostics.Guard.ArgumentNotNull(statesToUpdate, nameof(statesToUpdate));
 			foreach (KeyValuePair<string, string> keyValuePair in (IEnumerable<KeyValuePair<string, string>>)statesToUpdate)
-				this.ActionHandlerWorkItem.ExecuteAction((Torderel.Framework.WorkItemModel.WorkItem)this, keyValuePair.Value, (object)keyValuePair.Key);
+				this.ActionHandlerWorkItem.ExecuteAction(this, keyValuePair.Value, keyValuePair.Key);
 		}
 
 		public void CloseDialog()
@@ -114,7 +114,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			// Unsubscribing first stops the handler from running again for this workspace before
 			// the workspace is removed and the work item disposed.
 			this._workspace.SmartPartClosed -= new EventHandler<WorkspaceEventArgs>(this.OnSmartPartClosed);
-			this.WorkspaceManager.RemoveWorkspace(this._workspace, (Torderel.Framework.PresentationModel.UIWorkItem)this);
+			this.WorkspaceManager.RemoveWorkspace(this._workspace, this);
 			this.Dispose();
 		}
 
@@ -122,7 +122,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		{
 			// The window is modal, not shown in the taskbar, centred on its parent and never
 			// smaller than 740 by 515.
-			return (ISmartPartInfo)new WindowSmartPartInfo()
+			return new WindowSmartPartInfo()
 			{
 				Title = this.ResourceDataManager.Get<string>("ActivateDmsGroupWindowTitle", "PeldeRel.Migration.Wizard.Export.Resources"),
 				Modal = true,
@@ -140,7 +140,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			{
 				HeadlineText = this.GetHeadlineText(activationState),
 				InstructionText = this.GetInstructionText(activationState),
-				MachineActivationStates = this.ActivationReportWorkItem.Report.MachineActivationStates.Where<MachineActivationState>((Func<MachineActivationState, bool>)(x => x.State == activationState))
+				MachineActivationStates = this.ActivationReportWorkItem.Report.MachineActivationStates.Where<MachineActivationState>(x => x.State == activationState)
 			};
 		}
 

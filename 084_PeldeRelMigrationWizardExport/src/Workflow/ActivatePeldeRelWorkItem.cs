@@ -94,7 +94,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		private void SetConfiguration(ActivatePeldeRelConfiguration activatePeldeRelConfiguration)
 		{
 			// Replaces the stored configuration object as a whole rather than changing its fields.
-			base.State["PeldeRel.Migration.Wizard.Export.Presentation.StateKeys.ActivatePeldeRelView.Configuration"] = (object)activatePeldeRelConfiguration;
+			base.State["PeldeRel.Migration.Wizard.Export.Presentation.StateKeys.ActivatePeldeRelView.Configuration"] = activatePeldeRelConfiguration;
 		}
 
 		private void UpdateUiConfiguration()
@@ -233,7 +233,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 				ProgramImage = DpiDrawUtil.GetScaledImageFromIcon(this.ResourceDataManager.Get<Icon>("PI_Dokumentenorganisation_ImageIcon_disable", "PeldeRel.Migration.Wizard.Export.Resources"), new Size(96, 96)),
 				HeadlineText = this.ResourceDataManager.Get<string>("ActivateDmsHeadlineText", "PeldeRel.Migration.Wizard.Export.Resources"),
 				HeadlineColor = TorderelColors.Petrol,
-				DescriptionImage = !this.ActivationReportWorkItem.Report.MachineActivationStates.Any<MachineActivationState>() ? this.WaitingImage : (Image)null,
+				DescriptionImage = !this.ActivationReportWorkItem.Report.MachineActivationStates.Any<MachineActivationState>() ? this.WaitingImage : null,
 				Report = this.ActivationReportWorkItem.Report
 			};
 			if (this.DeltaMigrationReportWorkItem.Report.DocumentCount > 0)
@@ -265,9 +265,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			// An Error machine takes precedence over a Manual one, so the states {Error, Manual}
 			// give the error icon. Only Manual states give the other icon, and neither gives no
 			// image.
-			if (this.ActivationReportWorkItem.Report.MachineActivationStates.Any<MachineActivationState>((System.Func<MachineActivationState, bool>)(x => x.State == ActivationState.Error)))
+			if (this.ActivationReportWorkItem.Report.MachineActivationStates.Any<MachineActivationState>(x => x.State == ActivationState.Error))
 				return DpiDrawUtil.GetScaledImageFromIcon(this.ResourceDataManager.Get<Icon>("FI_Fehler_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources"), new Size(24, 24));
-			return this.ActivationReportWorkItem.Report.MachineActivationStates.Any<MachineActivationState>((System.Func<MachineActivationState, bool>)(x => x.State == ActivationState.Manual)) ? DpiDrawUtil.GetScaledImageFromIcon(this.ResourceDataManager.Get<Icon>("FI_Stellwerk_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources"), new Size(24, 24)) : (Image)null;
+			return this.ActivationReportWorkItem.Report.MachineActivationStates.Any<MachineActivationState>(x => x.State == ActivationState.Manual) ? DpiDrawUtil.GetScaledImageFromIcon(this.ResourceDataManager.Get<Icon>("FI_Stellwerk_ImageIcon", "PeldeRel.Migration.Wizard.Export.Resources"), new Size(24, 24)) : (Image)null;
 		}
 
 		private string GetErrorHeadline()
@@ -275,18 +275,18 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			// Both Error and Manual count as failed, and the total counts all machines. For
 			// example, 5 machines with 1 Error, 1 Manual and 3 Finished give arguments 2 and 5 for
 			// the format string.
-			int failedMachineCount = this.ActivationReportWorkItem.Report.MachineActivationStates.Count<MachineActivationState>((System.Func<MachineActivationState, bool>)(x => x.State == ActivationState.Error || x.State == ActivationState.Manual));
+			int failedMachineCount = this.ActivationReportWorkItem.Report.MachineActivationStates.Count<MachineActivationState>(x => x.State == ActivationState.Error || x.State == ActivationState.Manual);
 			int count = this.ActivationReportWorkItem.Report.MachineActivationStates.Count;
 			string headlineFormat = this.ResourceDataManager.Get<string>("PeldeRelActivationFailedViewHeadlineText", "PeldeRel.Migration.Wizard.Export.Resources");
 			// The invariant culture fixes how the two counts are formatted into the resource text.
-			IFormatProvider invariantCulture = (IFormatProvider)CultureInfo.InvariantCulture;
-			return string.Format(invariantCulture, headlineFormat, (object)failedMachineCount, (object)count);
+			IFormatProvider invariantCulture = CultureInfo.InvariantCulture;
+			return string.Format(invariantCulture, headlineFormat, failedMachineCount, count);
 		}
 
 		private void ShowActiveDmsUserView(IList<DmsClassicUser> activeDmsClassicUsers)
 		{
 			// Goes through this class's ExecuteAction, which hands the key on to the base class.
-			this.ExecuteAction("ShowActiveDmsClassicUsers", (object)activeDmsClassicUsers);
+			this.ExecuteAction("ShowActiveDmsClassicUsers", activeDmsClassicUsers);
 		}
 
 		private void ShowDeltaMigrationView()
