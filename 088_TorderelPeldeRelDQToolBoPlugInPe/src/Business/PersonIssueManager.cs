@@ -454,7 +454,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.Business
             {
                 // Starts as true, so any property name other than PERSON_KENNUMMER is always
                 // accepted without a lookup.
-                var retVal = true;
+                var isValid = true;
                 switch (propertyName)
                 {
                     case "PERSON_KENNUMMER":
@@ -462,14 +462,14 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.Person.Business
                         // for it; an unknown number makes the method return false.
                         if (PersonSharedLayerAccess.GetPersonByPersonNumber(value) == null)
                         {
-                            retVal = false;
+                            isValid = false;
                         }
                         break;
                 }
 
-                scope.SetScopeReturnValue(retVal);
+                scope.SetScopeReturnValue(isValid);
 
-                return retVal;
+                return isValid;
             }
         }
         #endregion
