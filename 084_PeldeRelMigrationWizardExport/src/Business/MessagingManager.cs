@@ -94,9 +94,9 @@ namespace PeldeRel.Migration.Wizard.Export.Business
         /// </summary>
         public void DisposeMessaging()
         {
-            foreach (IDisposable subscriptions in observerMessageEvents)
+            foreach (IDisposable subscription in observerMessageEvents)
             {
-                subscriptions.Dispose();
+                subscription.Dispose();
             }
 
             observerMessageEvents.Clear();

@@ -58,9 +58,9 @@ namespace PeldeRel.Migration.ActivateDmsService.Business
         {
             using (DmsRecorder.RecordScope(Reasons.Debug, MessagingObserverModule.UnsubscribeFromMessages))
             {
-                foreach (IDisposable observable in this.observerMessageEvents)
+                foreach (IDisposable subscription in this.observerMessageEvents)
                 {
-                    observable.Dispose();
+                    subscription.Dispose();
                 }
 
                 // Clearing after disposal lets a later subscribe start fresh and stops a second
