@@ -907,9 +907,9 @@ namespace Torderel.PeldeRel.Shared.Interfaces
             {
                 lock (LockObject)
                 {
-                    foreach (var DtoCreationStrategy in DtoCreationStrategies)
+                    foreach (var creationStrategy in DtoCreationStrategies)
                     {
-                        dataTransferObject = DtoCreationStrategy(typeOfDto.FullName, context);
+                        dataTransferObject = creationStrategy(typeOfDto.FullName, context);
                         if (dataTransferObject != null)
                         {
                             break;//no more checks needed

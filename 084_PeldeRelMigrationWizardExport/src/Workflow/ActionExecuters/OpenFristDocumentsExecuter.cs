@@ -96,7 +96,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
             IList<ListMicropartDataEntry> dataEntries =
                  new List<ListMicropartDataEntry>();
             // If the report has no deadline documents, the dialog opens with no rows.
-            foreach (FristDocumentsDms fristDocume in parentWorkItem.PostMigrationReportWorkItem.Report.FristDocumentsDms)
+            foreach (FristDocumentsDms fristDocument in parentWorkItem.PostMigrationReportWorkItem.Report.FristDocumentsDms)
             {
                 var tableRow = new ListMicropartDataEntry();
                 // The subject value comes from an explicit cast of the entry to
@@ -105,11 +105,11 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
                 // are literal, so the culture passed in does not change them.
                 tableRow.RowData = new object[]
                 {
-                    fristDocume.DokuNr,
-                    ((OptionalMigrationWorkType)fristDocume).Description,
-                    fristDocume.MandantenNummer,
-                    fristDocume.MandantenName,
-                    fristDocume.Date.ToString("dd.MM.yyyy", System.Globalization.CultureInfo.CurrentCulture)
+                    fristDocument.DokuNr,
+                    ((OptionalMigrationWorkType)fristDocument).Description,
+                    fristDocument.MandantenNummer,
+                    fristDocument.MandantenName,
+                    fristDocument.Date.ToString("dd.MM.yyyy", System.Globalization.CultureInfo.CurrentCulture)
                 };
                 dataEntries.Add(tableRow);
             }

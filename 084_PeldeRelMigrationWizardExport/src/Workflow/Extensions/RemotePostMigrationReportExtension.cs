@@ -129,15 +129,15 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.Extensions
             // The loop variable holds a RemoteFristDocumentsDms entry. Besides the number,
             // description and client fields, it copies Date, the one field the note and Bemerkung
             // lists lack.
-            foreach (RemoteFristDocumentsDms remoteDocumentWithShortenNote in remoteFristDocumentsDmsCollection)
+            foreach (RemoteFristDocumentsDms remoteFristDocument in remoteFristDocumentsDmsCollection)
             {
                 var fristDocumentsDms = new FristDocumentsDms
                 {
-                    DokuNr = remoteDocumentWithShortenNote.DokuNr,
-                    Description = remoteDocumentWithShortenNote.Description,
-                    MandantenNummer = remoteDocumentWithShortenNote.MandantenNummer,
-                    MandantenName = remoteDocumentWithShortenNote.MandantenName,
-                    Date = remoteDocumentWithShortenNote.Date
+                    DokuNr = remoteFristDocument.DokuNr,
+                    Description = remoteFristDocument.Description,
+                    MandantenNummer = remoteFristDocument.MandantenNummer,
+                    MandantenName = remoteFristDocument.MandantenName,
+                    Date = remoteFristDocument.Date
                 };
 
                 result.Add(fristDocumentsDms);

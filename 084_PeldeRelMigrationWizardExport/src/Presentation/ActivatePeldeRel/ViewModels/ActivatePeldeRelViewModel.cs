@@ -324,9 +324,9 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ActivatePeldeRel.ViewMod
         private void SetUiMachineActivationGroups(IEnumerable<UiMachineActivationGroup> machineActivationGroups)
         {
             MachineStateGroups.Clear();
-            foreach (var state in machineActivationGroups)
+            foreach (var machineActivationGroup in machineActivationGroups)
             {
-                MachineStateGroups.Add(state);
+                MachineStateGroups.Add(machineActivationGroup);
             }
         }
 
