@@ -95,35 +95,35 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 		/// </summary>
 		private IList<ListMicropartDataEntry> CreateDataEntries(MigrationErrorReport migrationErrorReport, MigrationErrorType migrationErrorType)
 		{
-			IList<ListMicropartDataEntry> list = new List<ListMicropartDataEntry>();
+			IList<ListMicropartDataEntry> dataEntries = new List<ListMicropartDataEntry>();
 			// A null report and a null DocumentsIndexDataChanged list both return the empty list,
 			// so the dialog then shows no rows.
 			if (migrationErrorReport?.DocumentsIndexDataChanged == null)
 			{
-				return list;
+				return dataEntries;
 			}
 			// Only errors whose ErrorType compares equal with == to the requested type are listed;
 			// all others in the collection are skipped.
-			foreach (MigrationError item in migrationErrorReport.DocumentsIndexDataChanged.Where((MigrationError x) => x.ErrorType == migrationErrorType))
+			foreach (MigrationError migrationError in migrationErrorReport.DocumentsIndexDataChanged.Where((MigrationError x) => x.ErrorType == migrationErrorType))
 			{
 				ListMicropartDataEntry listMicropartDataEntry = new ListMicropartDataEntry
 				{
 					RowData = new object[8]
 				};
-				listMicropartDataEntry.RowData[0] = item.DocumentIdClassic;
-				listMicropartDataEntry.RowData[1] = item.Description;
+				listMicropartDataEntry.RowData[0] = migrationError.DocumentIdClassic;
+				listMicropartDataEntry.RowData[1] = migrationError.Description;
 				// Reason and comment are both derived from the same ChangeReason;
 				// GetChangedIndexDataComment replaces the stored comment for two reasons that get
 				// no reason text.
-				listMicropartDataEntry.RowData[2] = GetChangedIndexDataReason(item.ErrorType.ChangeReason);
-				listMicropartDataEntry.RowData[3] = GetChangedIndexDataComment(item.ErrorType.ChangeReason, item.Comment);
-				listMicropartDataEntry.RowData[4] = item.ClientId;
-				listMicropartDataEntry.RowData[5] = item.ClientName;
-				listMicropartDataEntry.RowData[6] = item.Area;
-				listMicropartDataEntry.RowData[7] = (item.IsBeleg ? ArchiveInvoiceText : ArchiveDocumentText);
-				list.Add(listMicropartDataEntry);
+				listMicropartDataEntry.RowData[2] = GetChangedIndexDataReason(migrationError.ErrorType.ChangeReason);
+				listMicropartDataEntry.RowData[3] = GetChangedIndexDataComment(migrationError.ErrorType.ChangeReason, migrationError.Comment);
+				listMicropartDataEntry.RowData[4] = migrationError.ClientId;
+				listMicropartDataEntry.RowData[5] = migrationError.ClientName;
+				listMicropartDataEntry.RowData[6] = migrationError.Area;
+				listMicropartDataEntry.RowData[7] = (migrationError.IsBeleg ? ArchiveInvoiceText : ArchiveDocumentText);
+				dataEntries.Add(listMicropartDataEntry);
 			}
-			return list;
+			return dataEntries;
 		}
 
 		private IList<ListMicropartColumn> CreateDataColumns()

@@ -155,28 +155,28 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 		/// </summary>
 		private IList<ListMicropartColumn> CreateAclDataColumns()
 		{
-			List<ListMicropartColumn> list = new List<ListMicropartColumn>();
-			list.Add(new ListMicropartColumn
+			List<ListMicropartColumn> columns = new List<ListMicropartColumn>();
+			columns.Add(new ListMicropartColumn
 			{
 				Text = ResourceDataManager.Get<string>("AclListViewColumnNameText", "PeldeRel.Migration.Wizard.Export.Resources")
 			});
-			list.Add(new ListMicropartColumn
+			columns.Add(new ListMicropartColumn
 			{
 				Text = ResourceDataManager.Get<string>("AclListViewColumnDescriptionText", "PeldeRel.Migration.Wizard.Export.Resources")
 			});
-			list.Add(new ListMicropartColumn
+			columns.Add(new ListMicropartColumn
 			{
 				Text = ResourceDataManager.Get<string>("AclListViewColumnAssignmentText", "PeldeRel.Migration.Wizard.Export.Resources")
 			});
-			list.Add(new ListMicropartColumn
+			columns.Add(new ListMicropartColumn
 			{
 				Text = ResourceDataManager.Get<string>("AclListViewColumnMemberText", "PeldeRel.Migration.Wizard.Export.Resources")
 			});
-			list.Add(new ListMicropartColumn
+			columns.Add(new ListMicropartColumn
 			{
 				Text = ResourceDataManager.Get<string>("AclListViewColumnRightsText", "PeldeRel.Migration.Wizard.Export.Resources")
 			});
-			return list;
+			return columns;
 		}
 
 		/// <summary>
@@ -197,26 +197,26 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 		/// </summary>
 		private static IList<ListMicropartDataEntry> CreateAclDataEntries(WorkItemBase parentWorkItem)
 		{
-			IList<ListMicropartDataEntry> list = new List<ListMicropartDataEntry>();
+			IList<ListMicropartDataEntry> dataEntries = new List<ListMicropartDataEntry>();
 			IEnumerable<AclEntry> aclRules = GetAclRules(parentWorkItem.CommunicationWorkItem);
 			if (aclRules == null)
 			{
-				return list;
+				return dataEntries;
 			}
-			foreach (AclEntry item in aclRules)
+			foreach (AclEntry aclRule in aclRules)
 			{
 				ListMicropartDataEntry listMicropartDataEntry = new ListMicropartDataEntry
 				{
 					RowData = new object[5]
 				};
-				listMicropartDataEntry.RowData[0] = item.Name;
-				listMicropartDataEntry.RowData[1] = item.Description;
-				listMicropartDataEntry.RowData[2] = item.Rule;
-				listMicropartDataEntry.RowData[3] = item.AclMember;
-				listMicropartDataEntry.RowData[4] = item.AclRights;
-				list.Add(listMicropartDataEntry);
+				listMicropartDataEntry.RowData[0] = aclRule.Name;
+				listMicropartDataEntry.RowData[1] = aclRule.Description;
+				listMicropartDataEntry.RowData[2] = aclRule.Rule;
+				listMicropartDataEntry.RowData[3] = aclRule.AclMember;
+				listMicropartDataEntry.RowData[4] = aclRule.AclRights;
+				dataEntries.Add(listMicropartDataEntry);
 			}
-			return list;
+			return dataEntries;
 		}
 
 		private static IEnumerable<AclEntry> GetAclRules(CommunicationWorkItem communicationWorkItem)

@@ -83,26 +83,26 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
 
 		private static IList<ListMicropartDataEntry> CreateDataEntries(WorkItemBase parentWorkItem)
 		{
-			IList<ListMicropartDataEntry> list = new List<ListMicropartDataEntry>();
+			IList<ListMicropartDataEntry> dataEntries = new List<ListMicropartDataEntry>();
 			// Only the first inspection of this type is used, and any later ones are ignored.
 			// RequirementsReportWorkItem, Report and Inspections are read without null checks.
 			InspectionDefectMediaState inspectionDefectMediaState = parentWorkItem.RequirementsReportWorkItem.Report.Inspections.FirstOrDefault((InspectionState x) => x is InspectionDefectMediaState) as InspectionDefectMediaState;
 			// Without such an inspection the list stays empty and the dialog shows no rows.
 			if (inspectionDefectMediaState == null)
 			{
-				return list;
+				return dataEntries;
 			}
 			// Each entry becomes its own row in list order; duplicates are listed as often as they
 			// occur.
 			foreach (string defectMedia in inspectionDefectMediaState.DefectMedias)
 			{
-				ListMicropartDataEntry item = new ListMicropartDataEntry
+				ListMicropartDataEntry dataEntry = new ListMicropartDataEntry
 				{
 					RowData = new object[1] { defectMedia }
 				};
-				list.Add(item);
+				dataEntries.Add(dataEntry);
 			}
-			return list;
+			return dataEntries;
 		}
 	}
 }
