@@ -443,8 +443,8 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
                 {
                     // The serializer expects a RemoteMigrationErrorReport as the root object of
                     // the stream.
-                    var dcs = new DataContractSerializer(typeof(RemoteMigrationErrorReport));
-                    return (dcs.ReadObject(remoteStream) as RemoteMigrationErrorReport).ConvertToMigrationErrorReport();
+                    var serializer = new DataContractSerializer(typeof(RemoteMigrationErrorReport));
+                    return (serializer.ReadObject(remoteStream) as RemoteMigrationErrorReport).ConvertToMigrationErrorReport();
                 }
             }
         }
