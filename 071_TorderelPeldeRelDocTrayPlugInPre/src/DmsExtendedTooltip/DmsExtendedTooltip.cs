@@ -881,15 +881,15 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Presentation.DmsExtendedTooltip
       // Starts from the bound control's top-left in screen coordinates and converts to Parent
       // client coordinates at the end, so the tooltip is placed correctly even when the control
       // sits deep in nested panels.
-      Point tempPoint = _controlToBind.PointToScreen(Point.Empty);
+      Point screenPoint = _controlToBind.PointToScreen(Point.Empty);
       // Under places the top edge Offset below the control; otherwise the bottom edge ends Offset
       // above it. For a control at screen Y 100, 20 high, Offset 3 and tooltip height 80: Under
       // gives 123, above gives 17.
-      tempPoint.Y = _position == DmsExtendedTooltipPosition.Under ? tempPoint.Y + _controlToBind.Height + this.Offset : tempPoint.Y - this.Height - this.Offset;
+      screenPoint.Y = _position == DmsExtendedTooltipPosition.Under ? screenPoint.Y + _controlToBind.Height + this.Offset : screenPoint.Y - this.Height - this.Offset;
       // Right expand aligns the left edges; otherwise the right edges align. For a control at X
       // 200, 50 wide, and a 300-wide tooltip, the left expand gives 200 - (300 - 50) = -50.
-      tempPoint.X = _expandDirection == DmsExtendedTooltipExpand.Right ? tempPoint.X : tempPoint.X - (this.Width - _controlToBind.Width);
-      var clientpoint = this.Parent.PointToClient(tempPoint);
+      screenPoint.X = _expandDirection == DmsExtendedTooltipExpand.Right ? screenPoint.X : screenPoint.X - (this.Width - _controlToBind.Width);
+      var clientpoint = this.Parent.PointToClient(screenPoint);
 
       this.Top = clientpoint.Y;
       this.Left = clientpoint.X;
