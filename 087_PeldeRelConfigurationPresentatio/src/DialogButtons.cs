@@ -16,16 +16,16 @@ namespace PeldeRel.Configuration.Presentation
     {
         public static WindowSmartPartInfo Add(Control view, WorkItem workItem, string title, string saveAction, string closeAction, Size size)
         {
-            var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Name = "buttons" };
+            var buttonBar = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Name = "buttons" };
             var sources = workItem.Services.Get<IActionSourceHost>(true);
             foreach (var (text, action) in new[] { ("Abbrechen", closeAction), ("OK", saveAction) })
             {
                 var button = new Button { Text = text, Name = text };
                 (sources.GetActionSource(action) ?? sources.AddNewActionSource(action)).AddNewActionTargetBinding(button, "Click");
-                bar.Controls.Add(button);
+                buttonBar.Controls.Add(button);
             }
 
-            view.Controls.Add(bar);
+            view.Controls.Add(buttonBar);
             return new WindowSmartPartInfo { Title = title, Modal = true, Size = size };
         }
     }

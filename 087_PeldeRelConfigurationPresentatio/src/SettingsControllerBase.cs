@@ -49,7 +49,7 @@ namespace PeldeRel.Configuration.Presentation
         public string ReadSetting(string section, string key, int iniFile)
         {
             var storedValue = SaperionAccessController.ReadString(section, key, "");
-            var dmsSet = new DmsSetting
+            var setting = new DmsSetting
                 {
                     Section = section,
                     Key = key,
@@ -60,7 +60,7 @@ namespace PeldeRel.Configuration.Presentation
             // Keys join section and key with a dot, so section "a.b" with key "c" and section "a"
             // with key "b.c" both give "a.b.c". Reading an existing key again replaces the
             // stored entry.
-            DmsSettingsCollection[section + "." + key] = dmsSet;
+            DmsSettingsCollection[section + "." + key] = setting;
             return storedValue;
         }
 
