@@ -46,15 +46,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		{
 			get
 			{
-				IWorkspaceManager obj = this._workspaceManager;
-				if (obj == null)
+				IWorkspaceManager workspaceManager = this._workspaceManager;
+				if (workspaceManager == null)
 				{
 					IWorkspaceManager requiredService = base.Services.Get<IWorkspaceManager>(true);
-					IWorkspaceManager workspaceManager = requiredService;
 					this._workspaceManager = requiredService;
-					obj = workspaceManager;
+					workspaceManager = requiredService;
 				}
-				return obj;
+				return workspaceManager;
 			}
 		}
 
@@ -62,15 +61,14 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		{
 			get
 			{
-				IResourceDataManager obj = this._resourceDataManager;
-				if (obj == null)
+				IResourceDataManager resourceDataManager = this._resourceDataManager;
+				if (resourceDataManager == null)
 				{
 					IResourceDataManager requiredService = base.Services.Get<IResourceDataManager>(true);
-					IResourceDataManager resourceDataManager = requiredService;
 					this._resourceDataManager = requiredService;
-					obj = resourceDataManager;
+					resourceDataManager = requiredService;
 				}
-				return obj;
+				return resourceDataManager;
 			}
 		}
 
@@ -91,7 +89,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			this._workspace.SmartPartClosed += new EventHandler<WorkspaceEventArgs>(this.OnSmartPartClosed);
 			// The work item's own SmartPart, cast to IWindow, supplies the PlatformObject passed
 			// to Show, and the window info from CreateWindowSmartPartInfo makes the window modal.
-			this._workspace.Show(((IWindow)this.SmartPart).PlatformObject, (Torderel.Framework.PresentationModel.SmartParts.ISmartPartInfo)this.CreateWindowSmartPartInfo());
+			this._workspace.Show(((IWindow)this.SmartPart).PlatformObject, this.CreateWindowSmartPartInfo());
 		}
 
 		/// <summary>
@@ -101,9 +99,9 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		/// </summary>
 		public void UpdateMachineStates(IDictionary<string, string> statesToUpdate)
 		{
-			Torderel.Framework.Diagnostics.Guard.ArgumentNotNull((object)statesToUpdate, nameof(statesToUpdate));
+			Torderel.Framework.Diagnostics.Guard.ArgumentNotNull(statesToUpdate, nameof(statesToUpdate));
 			foreach (KeyValuePair<string, string> keyValuePair in (IEnumerable<KeyValuePair<string, string>>)statesToUpdate)
-				this.ActionHandlerWorkItem.ExecuteAction((Torderel.Framework.WorkItemModel.WorkItem)this, keyValuePair.Value, (object)keyValuePair.Key);
+				this.ActionHandlerWorkItem.ExecuteAction(this, keyValuePair.Value, keyValuePair.Key);
 		}
 
 		public void CloseDialog()
@@ -116,7 +114,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			// Unsubscribing first stops the handler from running again for this workspace before
 			// the workspace is removed and the work item disposed.
 			this._workspace.SmartPartClosed -= new EventHandler<WorkspaceEventArgs>(this.OnSmartPartClosed);
-			this.WorkspaceManager.RemoveWorkspace(this._workspace, (Torderel.Framework.PresentationModel.UIWorkItem)this);
+			this.WorkspaceManager.RemoveWorkspace(this._workspace, this);
 			this.Dispose();
 		}
 
@@ -124,7 +122,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 		{
 			// The window is modal, not shown in the taskbar, centred on its parent and never
 			// smaller than 740 by 515.
-			return (ISmartPartInfo)new WindowSmartPartInfo()
+			return new WindowSmartPartInfo()
 			{
 				Title = this.ResourceDataManager.Get<string>("ActivateDmsGroupWindowTitle", "PeldeRel.Migration.Wizard.Export.Resources"),
 				Modal = true,
@@ -142,7 +140,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 			{
 				HeadlineText = this.GetHeadlineText(activationState),
 				InstructionText = this.GetInstructionText(activationState),
-				MachineActivationStates = this.ActivationReportWorkItem.Report.MachineActivationStates.Where<MachineActivationState>((Func<MachineActivationState, bool>)(x => x.State == activationState))
+				MachineActivationStates = this.ActivationReportWorkItem.Report.MachineActivationStates.Where<MachineActivationState>(x => x.State == activationState)
 			};
 		}
 

@@ -129,7 +129,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         /// <returns></returns>
         public DQToolPlugInStatus Execute()
         {
-            using (var re = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.Execute, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
+            using (var scope = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.Execute, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
                 try
                 {
@@ -150,7 +150,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
                     // FindIssueEntriesBySql.
                     throw new DQPlugInException("Error while executing dataanalysis check inner exception", plugInException);
                 }
-                re.SetScopeReturnValue(Status);
+                scope.SetScopeReturnValue(Status);
                 return Status;
             }
         }
@@ -159,11 +159,11 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         /// </summary>
         internal void FindIssueEntriesBySql()
         {
-            using (var re = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.FindIssueEntriesBySql, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
+            using (var scope = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.FindIssueEntriesBySql, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
                 // Each row maps column names such as Kammer_XXSYSID to their string values.
                 var szenarioDocuments = DataBaseAccess.ReadSzenarioDeletedEreignis(Status);
-                var str = Properties.Resources.DeletedEreignisDocuments;
+                var issueKey = Properties.Resources.DeletedEreignisDocuments;
                 foreach (var issueDocument in szenarioDocuments)
                 {
                     // Stays null if MapStandardFields throws, so the error handler then logs the
@@ -184,7 +184,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
                         // written into result.Validation.IncorrectData.
                         AddIncorrectFields(result, issueDocument);
 
-                        result.IssueKeys.Add(str);
+                        result.IssueKeys.Add(issueKey);
                         value.ValidationType = DQToolValidationType.Cleansable;
                         // The indexer throws if the row has no Kammer_EreignisKuerzel; that lands
                         // in the catch below. For the value X1 the text reads: Ereignis 'X1'
@@ -212,7 +212,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
         /// <returns></returns>
         private DQToolDocumentResult MapStandardFields(IDictionary<string, string> issueDocument)
         {
-            using (var re = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.MapStandardFields, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
+            using (var scope = DmsRecorder.RecordScope(OpCodeConstatns.Reason, DeletedEreignisManagerModule.MapStandardFields, "", "Torderel.PeldeRel.DQTool.PlugIn", this))
             {
                 var result = new DQToolDocumentResult();
 
@@ -252,7 +252,7 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
                     throw new DQPlugInException($"Document '{result.DocumentNumber}' has no xxsysid");
                 }
 
-                re.SetScopeReturnValue(result);
+                scope.SetScopeReturnValue(result);
                 return result;
             }
         }
@@ -296,14 +296,14 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedEreignisData.Business
 
         private void ModifyDocumentScenario(IList<DQToolDocumentResult> results)
         {
-            var str = Properties.Resources.DeletedEreignisDocuments;
+            var issueKey = Properties.Resources.DeletedEreignisDocuments;
             foreach (var result in results)
             {
                 result.Validation.ValidationType = DQToolValidationType.Cleansable;
                 // Expects the factory to have filled IncorrectData under EREIGNIS_KÜRZEL; a
                 // missing key throws out of this method, since nothing here catches it.
                 result.Validation.ErrorText = "Ereignis " + result.Validation.IncorrectData["EREIGNIS_KÜRZEL"].Value + " existiert nicht";
-                result.IssueKeys.Add(str);
+                result.IssueKeys.Add(issueKey);
             }
         }
 
