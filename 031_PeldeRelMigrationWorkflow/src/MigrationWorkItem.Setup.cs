@@ -233,13 +233,13 @@ namespace PeldeRel.Migration.Workflow
     /// </summary>
     private FormattedTraceListenerBase GetTraceListener(string listenerKey)
     {
-      System.Diagnostics.TraceListener tmp;
-      if (!this.TraceManager.TryGetTraceListener(listenerKey, out tmp))
+      System.Diagnostics.TraceListener traceListener;
+      if (!this.TraceManager.TryGetTraceListener(listenerKey, out traceListener))
       {
         return null;
       }
 
-      var wrapper = tmp as FormattedTraceListenerWrapperBase;
+      var wrapper = traceListener as FormattedTraceListenerWrapperBase;
       if (wrapper == null)
       {
         return null;

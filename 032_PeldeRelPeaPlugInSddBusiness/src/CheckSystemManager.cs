@@ -206,31 +206,31 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Business
             if (this.specialProcessRunning.ContainsKey(specialProcess))
                 return this.specialProcessRunning[specialProcess];
 
-            bool flag;
+            bool isRunning;
             // Only Hist2Dms is recognised; any other value is recorded as false.
             if (specialProcess == EnumSpecialProcess.Hist2Dms)
             {
-                var str = GetProgPath("K0000039");
-                if (!string.IsNullOrEmpty(str))
+                var progPath = GetProgPath("K0000039");
+                if (!string.IsNullOrEmpty(progPath))
                 {
                     // The expected directory is the component's program path plus a "bin"
                     // subfolder.
-                    flag = this.CheckProcess("Hist2DMS.exe", Path.Combine(str, "bin"));
+                    isRunning = this.CheckProcess("Hist2DMS.exe", Path.Combine(progPath, "bin"));
                 }
                 else
                 {
-                    flag = false;
+                    isRunning = false;
                 }
             }
             else
-                flag = false;
+                isRunning = false;
 
             // Runs only on the first evaluation for each process, because later calls return from
             // the cache above.
-            Tracer.Information(Namespace.TraceCategory, "Special process {0}: {1}", specialProcess, flag);
+            Tracer.Information(Namespace.TraceCategory, "Special process {0}: {1}", specialProcess, isRunning);
             // Stores the answer so the path lookup and module inspection are not repeated.
-            this.specialProcessRunning[specialProcess] = flag;
-            return flag;
+            this.specialProcessRunning[specialProcess] = isRunning;
+            return isRunning;
         }
 
 	    #endregion

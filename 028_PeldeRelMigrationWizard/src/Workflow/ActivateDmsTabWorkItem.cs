@@ -252,20 +252,20 @@ public class ActivateDmsTabWorkItem : TabWorkItemBase
     private DecisionDialogConfiguration CreateDecisionDialogConfigurationForMigrationError()
     {
         MigrationReport report = MigrationReportWorkItem.Report;
-        string text = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogWindowTitleText");
-        string text2 = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogHeadlineText");
+        string windowTitle = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogWindowTitleText");
+        string headlineFormat = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogHeadlineText");
         // The headline resource is a format string whose placeholder receives the failed document
         // count of the current migration report, e.g. DocumentsError 12 turns "{0}" into "12". The
         // invariant culture keeps this formatting independent of the user's locale.
-        string text3 = string.Format(System.Globalization.CultureInfo.InvariantCulture, text2, report.DocumentStatistics.DocumentsError);
-        string text4 = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogTopHintText");
-        string text5 = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogQuestionText");
+        string headline = string.Format(System.Globalization.CultureInfo.InvariantCulture, headlineFormat, report.DocumentStatistics.DocumentsError);
+        string topHint = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogTopHintText");
+        string question = MigrationWizardResourceManager.Get<string>("DeltaMigrationErrorQuestionDialogQuestionText");
         return new DecisionDialogConfiguration
         {
-            WindowTitleText = text,
-            HeadlineText = text3,
-            TopHintText = text4,
-            QuestionText = text5,
+            WindowTitleText = windowTitle,
+            HeadlineText = headline,
+            TopHintText = topHint,
+            QuestionText = question,
             Buttons = CreateButtonConfiguration()
         };
     }

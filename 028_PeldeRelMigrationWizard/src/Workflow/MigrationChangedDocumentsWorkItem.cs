@@ -66,21 +66,21 @@ namespace PeldeRel.Migration.Wizard.Workflow
 
     private MigrationDocumentsConfiguration CreateMigrationDocumentsConfiguration()
     {
-      string str1 =
+      string headline =
           MigrationWizardResourceManager
               .Get<string>("OverviewMigrationChangedDocumentsText");
-      string str2 = MigrationWizardResourceManager
+      string topHintFormat = MigrationWizardResourceManager
                     .Get<string>("MigrationChangedDocumentsViewTopHintText");
       // The hint resource is used as a composite format string whose {0} placeholder receives the
       // changed-document count. For example, a count of 7 replaces {0} with 7. The count is
       // formatted with the invariant culture whatever the user's locale is.
-      string str3
-          = string.Format(CultureInfo.InvariantCulture, str2,
+      string topHint
+          = string.Format(CultureInfo.InvariantCulture, topHintFormat,
                           MigrationReportWorkItem.Report.DocumentChangedStatistics.All);
       return new MigrationDocumentsConfiguration()
       {
-          HeadlineText                 = str1,
-          TopHintText                  = str3,
+          HeadlineText                 = headline,
+          TopHintText                  = topHint,
           ErrorDetailsViewConfiguration=CreateErrorDetailsViewConfiguration(),
           MigrationErrorsContent       = TextsManager.GetMigrationErrorsContent()
       };

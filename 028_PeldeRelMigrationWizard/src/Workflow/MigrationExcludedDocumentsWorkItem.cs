@@ -81,22 +81,22 @@ namespace PeldeRel.Migration.Wizard.Workflow
 
     private MigrationDocumentsConfiguration CreateMigrationDocumentsConfiguration()
     {
-      string str1 =
+      string headline =
           MigrationWizardResourceManager
               .Get<string>("OverviewMigrationExcludedDocumentsText");
-      string str2 = MigrationWizardResourceManager
+      string topHintFormat = MigrationWizardResourceManager
                     .Get<string>("MigrationExcludedDocumentsViewTopHintText");
       // The hint is formatted with the invariant culture. The same count is then recorded so that
       // the next report change can tell whether the hint is out of date.
-      string str3 =
-          string.Format(CultureInfo.InvariantCulture, str2,
+      string topHint =
+          string.Format(CultureInfo.InvariantCulture, topHintFormat,
                         MigrationReportWorkItem.Report.DocumentExcludedStatistics.All);
       _excludedDocumentsCount =
           MigrationReportWorkItem.Report.DocumentExcludedStatistics.All;
       return new MigrationDocumentsConfiguration()
       {
-          HeadlineText                 = str1,
-          TopHintText                  = str3,
+          HeadlineText                 = headline,
+          TopHintText                  = topHint,
           ErrorDetailsViewConfiguration=CreateErrorDetailsViewConfiguration(),
           MigrationErrorsContent       = TextsManager.GetMigrationErrorsContent()
       };

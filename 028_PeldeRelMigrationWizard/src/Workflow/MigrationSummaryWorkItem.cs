@@ -100,8 +100,8 @@ namespace PeldeRel.Migration.Wizard.Workflow
       // A new child work item is created on every call, and ShowDialog returns a result string.
       // Any result other than "StartDeltaMigration", including null, ends here without starting
       // anything.
-      string str = WorkItems.AddNew<DeltaMigrationWorkItem>().ShowDialog();
-      if (!(str == "StartDeltaMigration"))
+      string dialogResult = WorkItems.AddNew<DeltaMigrationWorkItem>().ShowDialog();
+      if (!(dialogResult == "StartDeltaMigration"))
         return;
       CommunicationWorkItem.StartDeltaMigration();
     }

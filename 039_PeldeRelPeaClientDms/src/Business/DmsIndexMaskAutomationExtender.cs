@@ -313,13 +313,13 @@ namespace PeldeRel.Pea.Client.Dms.Business
 				AutomationDataItem clientAutomationDataItem = new AutomationDataItem { AlternativeValues = this.GetClientAlternatives(item) };
 				foreach (AnalyserDataItemAlternative analyserDataItemAlternative in item.Alternative)
 				{
-					int num;
-					if (analyserDataItemAlternative.Preassign && int.TryParse(analyserDataItemAlternative.Value, out num) && 0 < num)
+					int clientNumber;
+					if (analyserDataItemAlternative.Preassign && int.TryParse(analyserDataItemAlternative.Value, out clientNumber) && 0 < clientNumber)
 					{
 						clientAutomationDataItem.Preassign = true;
 						// Re-formatting the parsed number normalizes the text, for example "007"
 						// becomes "7".
-						clientAutomationDataItem.Value = num.ToString();
+						clientAutomationDataItem.Value = clientNumber.ToString();
 						// PEA00102 is added only for the alternative that was actually chosen.
 						if (analyserDataItemAlternative.PreassignBecauseOfDocumentType)
 						{
@@ -405,12 +405,12 @@ namespace PeldeRel.Pea.Client.Dms.Business
 		{
 			using (Tracer.TraceMethod(Level.Verbose, Namespace.TraceCategory, this))
 			{
-				short num;
-				if (short.TryParse(analyserDataItem.Alternative[0].Value, out num) && 0 < num)
+				short year;
+				if (short.TryParse(analyserDataItem.Alternative[0].Value, out year) && 0 < year)
 				{
 					result.Add("Indexing.YearOfAssessment", new AutomationDataItem
 					{
-						Value = num.ToString(DateTimeHelper.CultureInfoDe)
+						Value = year.ToString(DateTimeHelper.CultureInfoDe)
 					});
 				}
 			}
@@ -424,12 +424,12 @@ namespace PeldeRel.Pea.Client.Dms.Business
 		{
 			using (Tracer.TraceMethod(Level.Verbose, Namespace.TraceCategory, this))
 			{
-				int num;
-				if (int.TryParse(analyserDataItem.Alternative[0].Value, out num) && 0 < num)
+				int documentNumber;
+				if (int.TryParse(analyserDataItem.Alternative[0].Value, out documentNumber) && 0 < documentNumber)
 				{
 					result.Add("Indexing.DocumentNumber", new AutomationDataItem
 					{
-						Value = num.ToString(CultureInfo.InvariantCulture)
+						Value = documentNumber.ToString(CultureInfo.InvariantCulture)
 					});
 				}
 			}

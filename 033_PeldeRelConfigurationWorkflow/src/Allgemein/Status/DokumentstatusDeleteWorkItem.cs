@@ -310,7 +310,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 			{
 				// Always starts from an empty list, so entries come only from this run.
 				errorList = new List<IReturnFailChanges>();
-				int num = 0;
+				int processedCount = 0;
 				foreach (string item in dokuNrList)
 				{
 					// While a cancel question is open, the worker polls once per second until it
@@ -347,12 +347,10 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 							errorList.Add(returnValue);
 						}
 					}
-					IProgress obj = progress;
-					int num2 = num + 1;
-					num = num2;
+					processedCount++;
 					// For example, after the third of ten documents the text reads "3 von 10
 					// Dokumenten sind bearbeitet".
-					obj.Text = num2 + " von " + progress.Maximum.ToString() + " Dokumenten sind bearbeitet";
+					progress.Text = processedCount + " von " + progress.Maximum.ToString() + " Dokumenten sind bearbeitet";
 					progress.PerformStep();
 				}
 			}
