@@ -330,20 +330,20 @@ namespace PeldeRel.Migration.Wizard.Workflow
         {
             PostMigrationTabWorkItem.ShowSmartPart("PostMigrationCategory", key);
             SetActiveSmartPart(PostMigrationTabWorkItem.SmartPart);
-            ((WorkItem)PostMigrationTabWorkItem).Activate();
+            PostMigrationTabWorkItem.Activate();
         }
 
         public void ShowFirstEnabledPostMigrationSmartPartInMainSmartPart()
         {
             PostMigrationTabWorkItem.ShowFirstEnabledPostMigrationSmartPart();
-            ((WorkItem)PostMigrationTabWorkItem).Activate();
+            PostMigrationTabWorkItem.Activate();
         }
 
         public void ShowActivateDmsSmartPartInMainSmartPart(string key)
         {
             ActivateDmsTabWorkItem.ShowSmartPart("ActivateDmsCategory", key);
             SetActiveSmartPart(ActivateDmsTabWorkItem.SmartPart);
-            ((WorkItem)ActivateDmsTabWorkItem).Activate();
+            ActivateDmsTabWorkItem.Activate();
         }
 
         /// <summary>

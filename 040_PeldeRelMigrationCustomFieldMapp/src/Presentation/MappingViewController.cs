@@ -32,9 +32,9 @@ namespace PeldeRel.Migration.CustomFieldMapper.Presentation
         /// Resolved from the work item's services on first read and cached in the field afterwards;
         /// MessageManager uses the same lazy lookup.
         /// </summary>
-        private IMappingManager MappingManager => _mappingManager ?? (_mappingManager = ((WorkItem)WorkItem).Services.Get<IMappingManager>(true));
+        private IMappingManager MappingManager => _mappingManager ?? (_mappingManager = WorkItem.Services.Get<IMappingManager>(true));
 
-        private IDmsMessageManager MessageManager => _messageManager ?? (_messageManager = ((WorkItem)WorkItem).Services.Get<IDmsMessageManager>(true));
+        private IDmsMessageManager MessageManager => _messageManager ?? (_messageManager = WorkItem.Services.Get<IDmsMessageManager>(true));
 
         private IEnumerable<ClassicField> ClassicFields { get; set; }
 

@@ -71,7 +71,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
         {
             // The service is resolved on first use from the owner work item's services.
             // OwnerWorkItem must therefore be set before the first combo box is created.
-            get { return _skinningManager ?? (_skinningManager = ((WorkItem) OwnerWorkItem).Services.Get<ISkinningManager>(true)); }
+            get { return _skinningManager ?? (_skinningManager = OwnerWorkItem.Services.Get<ISkinningManager>(true)); }
         }
 
         public UIWorkItem OwnerWorkItem { get; set; }

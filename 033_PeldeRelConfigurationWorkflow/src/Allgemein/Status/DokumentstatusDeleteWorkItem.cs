@@ -95,7 +95,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 				base.OnInitialized();
 				// The action context is owned by the Items collection, which ties its lifetime to
 				// this work item.
-				actionContext = ((ManagedObjectCollection<object>)(object)base.Items).AddNew<DokumentstatusDeleteActionContext>();
+				actionContext = base.Items.AddNew<DokumentstatusDeleteActionContext>();
 			}
 		}
 
@@ -104,24 +104,24 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 			using (DmsRecorder.RecordScope(Reasons.CloudEnterpriseUseCase, OpCodes.KonfigToolWorkflowModule.DokumentstatusDeleteWorkItem, "OnRunStarted", "PeldeRel.Configuration", this))
 			{
 				base.OnRunStarted();
-				IWorkspaceManager workspaceManager = ((UIWorkItem)this).Services.Get<IWorkspaceManager>();
+				IWorkspaceManager workspaceManager = base.Services.Get<IWorkspaceManager>();
 				// A fresh GUID name gives each delete dialog its own SDI workspace, so several can
 				// exist side by side.
-				shellWorkspace = workspaceManager.AddNewWorkspace(Guid.NewGuid().ToString(), typeof(ISdiWorkspace).ToString(), (UIWorkItem)(object)this) as IShellWorkspace;
+				shellWorkspace = workspaceManager.AddNewWorkspace(Guid.NewGuid().ToString(), typeof(ISdiWorkspace).ToString(), this) as IShellWorkspace;
 				if (shellWorkspace != null)
 				{
 					((Form)shellWorkspace.MainWindow.PlatformObject).Name = "DokumentstatusDeleteView";
-					((IWorkspace)shellWorkspace).SmartPartClosing += ShellWorkspaceSmartPartClosing;
+					shellWorkspace.SmartPartClosing += ShellWorkspaceSmartPartClosing;
 				}
-				smartPart = ((UIWorkItem)this).Services.Get<ISmartPartManager>().AddNewSmartPart(Guid.NewGuid().ToString(), "PeldeRel.Configuration.Presentation.DokumentstatusDeleteView", (UIWorkItem)(object)this);
+				smartPart = base.Services.Get<ISmartPartManager>().AddNewSmartPart(Guid.NewGuid().ToString(), "PeldeRel.Configuration.Presentation.DokumentstatusDeleteView", this);
 				// The view gets a clone under this state key, not the selected row instance
 				// itself.
-				base.State["PeldeRel.Configuration.DokumentstatusDeleteSelectedData"] = ((ICloneable)(object)selectedStatus).Clone();
+				base.State["PeldeRel.Configuration.DokumentstatusDeleteSelectedData"] = ((ICloneable)selectedStatus).Clone();
 				// Show only when both the workspace and the view exist; otherwise the work item
 				// runs without a visible window.
 				if (shellWorkspace != null && smartPart != null)
 				{
-					((IWorkspace)shellWorkspace).Show((object)smartPart);
+					shellWorkspace.Show(smartPart);
 				}
 			}
 		}
@@ -133,7 +133,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 				base.OnActivated();
 				// Each lifecycle step publishes its matching action manager topic with the same
 				// context, so activation, deactivation and removal stay paired.
-				this.ActivateActionContext?.Invoke(this, new ActionContextEventArgs((object)actionContext, true, true));
+				this.ActivateActionContext?.Invoke(this, new ActionContextEventArgs(actionContext, true, true));
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 			using (DmsRecorder.RecordScope(Reasons.CloudEnterpriseUseCase, OpCodes.KonfigToolWorkflowModule.DokumentstatusDeleteWorkItem, "OnDeactivated", "PeldeRel.Configuration", this))
 			{
 				base.OnDeactivated();
-				this.DeactivateActionContext?.Invoke(this, new ActionContextEventArgs((object)actionContext, true, true));
+				this.DeactivateActionContext?.Invoke(this, new ActionContextEventArgs(actionContext, true, true));
 			}
 		}
 
@@ -151,7 +151,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 			using (DmsRecorder.RecordScope(Reasons.CloudEnterpriseUseCase, OpCodes.KonfigToolWorkflowModule.DokumentstatusDeleteWorkItem, "OnTerminated", "PeldeRel.Configuration", this))
 			{
 				base.OnTerminated();
-				this.RemoveActionContext?.Invoke(this, new ActionContextEventArgs((object)actionContext, true, true));
+				this.RemoveActionContext?.Invoke(this, new ActionContextEventArgs(actionContext, true, true));
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 					// Queried once before the worker starts; its Count is later reported as the
 					// total number of documents, e.g. "10".
 					IList<string> dokuNrList = DmsDataManger.ExistDocumentsWithDokumentstatus(selectedStatus);
-					using (IWaitingProgress waitingProgress = ((UIWorkItem)this).Services.Get<IWaitingManager>().AddNewWaitingProgress((UIWorkItem)(object)this))
+					using (IWaitingProgress waitingProgress = base.Services.Get<IWaitingManager>().AddNewWaitingProgress(this))
 					{
 						worker.WorkerSupportsCancellation = true;
 						// DoWork runs on a thread-pool thread. The out argument replaces the
@@ -218,18 +218,18 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 								DmsDataManger.DeleteDokumentstatus(selectedStatus);
 								// Filters whose Document.DokuStatus condition uses the old status
 								// name are handed to the filter update work item.
-								if (((WorkItem)this).Services.Get<IDmsDataManger>().GetFilterWhereStatusChange("Document.DokuStatus", selectedStatus.StatusBez).Count > 0)
+								if (base.Services.Get<IDmsDataManger>().GetFilterWhereStatusChange("Document.DokuStatus", selectedStatus.StatusBez).Count > 0)
 								{
 									// The values are registered under named keys so the child work
 									// item can resolve them, and they are unregistered right after
 									// Run returns.
-									DependencyResolutionLocatorKey dependencyResolutionLocatorKey = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateOldStatus", selectedStatus);
-									DependencyResolutionLocatorKey dependencyResolutionLocatorKey3 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", oldStatus);
-									DependencyResolutionLocatorKey dependencyResolutionLocatorKey2 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusIsDeleteProcessStatus", "1");
-									((WorkItem)((WorkItem)this).WorkItems.AddNew<DokumentstatusFilterUpdateWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusFilterUpdateWorkItem")).Run();
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey);
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey2);
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey3);
+									DependencyResolutionLocatorKey oldStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateOldStatus", selectedStatus);
+									DependencyResolutionLocatorKey newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", oldStatus);
+									DependencyResolutionLocatorKey isDeleteProcessKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusIsDeleteProcessStatus", "1");
+									base.WorkItems.AddNew<DokumentstatusFilterUpdateWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusFilterUpdateWorkItem").Run();
+									base.Items.UnregisterDependency(oldStatusKey);
+									base.Items.UnregisterDependency(isDeleteProcessKey);
+									base.Items.UnregisterDependency(newStatusKey);
 								}
 							}
 							else
@@ -246,42 +246,42 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 										Error = ErrorType.DOKUMENTSTATUS_LOESCHANFORDERUNG_ABBRUCH
 									});
 								}
-								((WorkItem)this).Services.Get<IDmsDataManger>().DeactivateDokumentstatus(selectedStatus);
-								DependencyResolutionLocatorKey dependencyResolutionLocatorKey4 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusChangesFailOldStatus", selectedStatus);
-								DependencyResolutionLocatorKey dependencyResolutionLocatorKey5 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusChangesFailNewStatus", oldStatus);
+								base.Services.Get<IDmsDataManger>().DeactivateDokumentstatus(selectedStatus);
+								DependencyResolutionLocatorKey oldStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusChangesFailOldStatus", selectedStatus);
+								DependencyResolutionLocatorKey newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusChangesFailNewStatus", oldStatus);
 								// Both counts are passed as strings. For example, 10 documents
 								// with 3 still on the old status give "3" here and "10" as the
 								// total.
-								DependencyResolutionLocatorKey dependencyResolutionLocatorKey6 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusChangesFailCountOfFailedDocuments", list.Count.ToString());
-								DependencyResolutionLocatorKey dependencyResolutionLocatorKey7 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(List<IReturnFailChanges>), "DependencyResolutionLocatorKey.DokumentstatusChangesFailErrorList", errorList);
-								DependencyResolutionLocatorKey dependencyResolutionLocatorKey8 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusChangesFailCountOfDocumentsKey", dokuNrList.Count.ToString());
-								DependencyResolutionLocatorKey dependencyResolutionLocatorKey9 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFailedIsDeleteProcessStatus", "1");
-								((WorkItem)((WorkItem)this).WorkItems.AddNew<DokumentstatusChangesFailWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusChangesFailWorkItem")).Run();
-								((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey4);
-								((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey5);
-								((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey6);
-								((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey7);
-								((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey8);
-								((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey9);
+								DependencyResolutionLocatorKey failedCountKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusChangesFailCountOfFailedDocuments", list.Count.ToString());
+								DependencyResolutionLocatorKey errorListKey = base.Items.RegisterDependency(typeof(List<IReturnFailChanges>), "DependencyResolutionLocatorKey.DokumentstatusChangesFailErrorList", errorList);
+								DependencyResolutionLocatorKey documentCountKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusChangesFailCountOfDocumentsKey", dokuNrList.Count.ToString());
+								DependencyResolutionLocatorKey isDeleteProcessKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFailedIsDeleteProcessStatus", "1");
+								base.WorkItems.AddNew<DokumentstatusChangesFailWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusChangesFailWorkItem").Run();
+								base.Items.UnregisterDependency(oldStatusKey);
+								base.Items.UnregisterDependency(newStatusKey);
+								base.Items.UnregisterDependency(failedCountKey);
+								base.Items.UnregisterDependency(errorListKey);
+								base.Items.UnregisterDependency(documentCountKey);
+								base.Items.UnregisterDependency(isDeleteProcessKey);
 								// Filters are updated even on partial failure, this time with
 								// failure flags and the same two counts.
-								if (((WorkItem)this).Services.Get<IDmsDataManger>().GetFilterWhereStatusChange("Document.DokuStatus", selectedStatus.StatusBez).Count > 0)
+								if (base.Services.Get<IDmsDataManger>().GetFilterWhereStatusChange("Document.DokuStatus", selectedStatus.StatusBez).Count > 0)
 								{
 									// The same local variables are reused for new registrations
 									// because the previous keys were already unregistered.
-									dependencyResolutionLocatorKey4 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateOldStatus", selectedStatus);
-									dependencyResolutionLocatorKey5 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", oldStatus);
-									dependencyResolutionLocatorKey9 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusIsDeleteProcessStatus", "1");
-									DependencyResolutionLocatorKey dependencyResolutionLocatorKey10 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFailedIsFailedProcess", "1");
-									dependencyResolutionLocatorKey6 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFilterFailCountOfFailedDocuments", list.Count.ToString());
-									dependencyResolutionLocatorKey8 = ((ManagedObjectCollection<object>)(object)base.Items).RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFilterFailCountOfDocumentsKey", dokuNrList.Count.ToString());
-									((WorkItem)((WorkItem)this).WorkItems.AddNew<DokumentstatusFilterUpdateWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusFilterUpdateWorkItem")).Run();
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey4);
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey9);
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey5);
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey10);
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey8);
-									((ManagedObjectCollection<object>)(object)base.Items).UnregisterDependency(dependencyResolutionLocatorKey6);
+									oldStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateOldStatus", selectedStatus);
+									newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", oldStatus);
+									isDeleteProcessKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusIsDeleteProcessStatus", "1");
+									DependencyResolutionLocatorKey isFailedProcessKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFailedIsFailedProcess", "1");
+									failedCountKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFilterFailCountOfFailedDocuments", list.Count.ToString());
+									documentCountKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFilterFailCountOfDocumentsKey", dokuNrList.Count.ToString());
+									base.WorkItems.AddNew<DokumentstatusFilterUpdateWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusFilterUpdateWorkItem").Run();
+									base.Items.UnregisterDependency(oldStatusKey);
+									base.Items.UnregisterDependency(isDeleteProcessKey);
+									base.Items.UnregisterDependency(newStatusKey);
+									base.Items.UnregisterDependency(isFailedProcessKey);
+									base.Items.UnregisterDependency(documentCountKey);
+									base.Items.UnregisterDependency(failedCountKey);
 								}
 							}
 						};
@@ -295,7 +295,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 							worker.RunWorkerAsync();
 							// The view is passed as the owner; the "as" cast yields null if the
 							// smart part is not a Control.
-							waitingProgress.Show((object)(smartPart as System.Windows.Forms.Control));
+							waitingProgress.Show(smartPart as System.Windows.Forms.Control);
 						}
 					}
 				}
@@ -367,7 +367,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 				{
 					waitingProgress.IsQuestionAnswered = false;
 				}
-				MessageResult messageResult = ((WorkItem)this).Services.Get<IMessageManager>().Show<MessageResult>((UIWorkItem)(object)this, "DMS90038");
+				MessageResult messageResult = base.Services.Get<IMessageManager>().Show<MessageResult>(this, "DMS90038");
 				if (messageResult == MessageResult.TorderelYesButton && waitingProgress != null)
 				{
 					// Clearing IsCanceled and marking the question answered releases the worker's
