@@ -1019,35 +1019,35 @@ namespace PeldeRel.Configuration.Workflow
 
                 // Padding with spaces before splitting means a leading '+' yields a part that is
                 // exactly one space. The build step below drops that part.
-                var array = value.Replace("+", " + ").Split('+');
+                var parts = value.Replace("+", " + ").Split('+');
 
                 //Testen ob values korrekt sind
-                for (var loop = 0; loop < array.Length; loop++)
+                for (var loop = 0; loop < parts.Length; loop++)
                 {
-                    var v = array[loop].Trim();
+                    var part = parts[loop].Trim();
 
 
                     // Parts that are empty after trimming are skipped. For example, a+ gives a
                     // trailing part of one space.
-                    if (v.Length > 0)
+                    if (part.Length > 0)
                     {
                         // A part with a quote at both ends is a literal and is kept without
                         // changes.
-                        if (v[0].ToString(CultureInfo.InvariantCulture) == "\"")
+                        if (part[0].ToString(CultureInfo.InvariantCulture) == "\"")
                         {
-                            if (v[v.Length - 1].ToString(CultureInfo.InvariantCulture) == "\"")
+                            if (part[part.Length - 1].ToString(CultureInfo.InvariantCulture) == "\"")
                             {
                                 continue;
                             }
                         }
 
-                        if (v[0].ToString(CultureInfo.InvariantCulture) == "\"")
+                        if (part[0].ToString(CultureInfo.InvariantCulture) == "\"")
                         {
-                            if (v[v.Length - 1].ToString(CultureInfo.InvariantCulture) != "\"")
+                            if (part[part.Length - 1].ToString(CultureInfo.InvariantCulture) != "\"")
                             {
 
                                 MessageBox.Show(
-                                    "Fehler in der Formatregel: \nDer Wert <" + v +
+                                    "Fehler in der Formatregel: \nDer Wert <" + part +
                                     "> konnte nicht validiert werden. Bitte prüfen Sie den Wert.",
                                     "Validierung Formatregel", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return false;
@@ -1056,12 +1056,12 @@ namespace PeldeRel.Configuration.Workflow
 
                         // Only a quote at both ends is accepted. A quote at just one end of the
                         // part fails.
-                        if (v[0].ToString(CultureInfo.InvariantCulture) != "\"")
+                        if (part[0].ToString(CultureInfo.InvariantCulture) != "\"")
                         {
-                            if (v[v.Length - 1].ToString(CultureInfo.InvariantCulture) == "\"")
+                            if (part[part.Length - 1].ToString(CultureInfo.InvariantCulture) == "\"")
                             {
                                 MessageBox.Show(
-                                    "Fehler in der Formatregel: \nDer Wert <" + v +
+                                    "Fehler in der Formatregel: \nDer Wert <" + part +
                                     "> konnte nicht validiert werden. Bitte prüfen Sie den Wert.",
                                     "Validierung Formatregel", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return false;
@@ -1069,7 +1069,7 @@ namespace PeldeRel.Configuration.Workflow
 
                         }
 
-                        if (v[0].ToString() != "\"")
+                        if (part[0].ToString() != "\"")
                         {
                             // Unquoted parts are looked up as fields of I_ARCHIV, or of I_KAMMER
                             // when IsBo returns true.
@@ -1083,14 +1083,14 @@ namespace PeldeRel.Configuration.Workflow
                             // The lookup uses the uppercased part with its inner spaces kept. The
                             // stored part is uppercased with every space removed, so doc nr is
                             // checked as DOC NR and stored as DOCNR.
-                            if (SaperionAccessController.IsDdcField(v.ToUpper(), table))
+                            if (SaperionAccessController.IsDdcField(part.ToUpper(), table))
                             {
-                                array[loop] = v.ToUpper().Replace(" ", "");
+                                parts[loop] = part.ToUpper().Replace(" ", "");
                             }
                             else
                             {
                                 MessageBox.Show(
-                                    "Fehler in der Formatregel: \n<" + v + "> konnte nicht als Tabellenfeld in " + table + " identifiziert werden. Bitte überprüfen Sie den Wert. Wenn der Wert kein Tabellenfeld, sondern eine Zeichenkette darstellen soll, muss er in Anführungszeichen geschrieben werden.",
+                                    "Fehler in der Formatregel: \n<" + part + "> konnte nicht als Tabellenfeld in " + table + " identifiziert werden. Bitte überprüfen Sie den Wert. Wenn der Wert kein Tabellenfeld, sondern eine Zeichenkette darstellen soll, muss er in Anführungszeichen geschrieben werden.",
                                     "Formatregel Validierung", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return false;
                             }
@@ -1100,7 +1100,7 @@ namespace PeldeRel.Configuration.Workflow
                 }
 
                 //SQL String bauen 
-                foreach (var item in array)
+                foreach (var item in parts)
                 {
                     // Drops the single-space parts produced by a leading plus. Every kept part is
                     // followed by '+'.
