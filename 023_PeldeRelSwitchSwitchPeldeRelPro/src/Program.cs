@@ -288,14 +288,14 @@ namespace PeldeRel.Switch.SwitchPeldeRelPro
                                     return;
                                 }
 
-                                foreach (var v in oldKey.GetValueNames())
+                                foreach (var valueName in oldKey.GetValueNames())
                                 {
-                                    var o = oldKey.GetValue(v);
-                                    if (o != null)
+                                    var value = oldKey.GetValue(valueName);
+                                    if (value != null)
                                     {
                                         // Keeps the original value kind, for example a DWORD stays
                                         // a DWORD.
-                                        newKey.SetValue(v, o, oldKey.GetValueKind(v));
+                                        newKey.SetValue(valueName, value, oldKey.GetValueKind(valueName));
                                     }
                                 }
                             }

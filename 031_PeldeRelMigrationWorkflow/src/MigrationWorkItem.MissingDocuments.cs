@@ -340,11 +340,11 @@ namespace PeldeRel.Migration.Workflow {
 
         // The source folder is the active directory of the DATA category of component K0000264.
         // The file keeps its name when it is copied into SettingsPath.
-        var oldFileName1 = ConfigDbManager.ConfigDB.GetComponent("K0000264")
+        var sourceFolder = ConfigDbManager.ConfigDB.GetComponent("K0000264")
           .GetDataCategory("DATA").GetActiveDirectory().Path;
 
         // check if old file exists
-        var oldPath = Path.Combine(oldFileName1, oldFileName);
+        var oldPath = Path.Combine(sourceFolder, oldFileName);
 				if (!File.Exists(oldPath)) {
 					return; // if old file not exists end the task
 				}

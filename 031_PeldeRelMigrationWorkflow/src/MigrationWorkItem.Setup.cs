@@ -616,10 +616,10 @@ namespace PeldeRel.Migration.Workflow
         {
           var peaConnectionController = this.Services.Get<IPeaConnectionController>();
           IList<MigrationPeaSubjectDmsIdMap> subjectIdMappings = mapping
-            .Select(mapping1 => new MigrationPeaSubjectDmsIdMap
+            .Select(entry => new MigrationPeaSubjectDmsIdMap
             {
-              OldId = mapping1.Key,
-              NewId = mapping1.Value.ToString(CultureInfo.InvariantCulture)
+              OldId = entry.Key,
+              NewId = entry.Value.ToString(CultureInfo.InvariantCulture)
             }).ToList();
 
           // The subject mappings are updated before their type is changed to user-defined.

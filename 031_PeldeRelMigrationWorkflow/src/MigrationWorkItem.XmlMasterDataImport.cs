@@ -466,10 +466,10 @@ namespace PeldeRel.Migration.Workflow
                         // the XML matches a stored label "ENTWURF".
                         var state = states.FirstOrDefault(s => s.Label.ToUpper(System.Globalization.CultureInfo.CurrentCulture) == boState.Bezeichnung.ToUpper(System.Globalization.CultureInfo.CurrentCulture));
 
-                        // Despite its name, this list holds the ids of the document classes
+                        // This list holds the ids of the document classes
                         // assigned to the state followed by the two lock reason values. It is
                         // rebuilt for every entry.
-                        ICollection<int> states1 = new List<int>();
+                        ICollection<int> assignedIds = new List<int>();
                         if (!string.IsNullOrEmpty(state?.Label))
                         {
                             // FirstOrDefault on key-value pairs returns the default pair when
@@ -478,27 +478,27 @@ namespace PeldeRel.Migration.Workflow
                             if (XmlImport.BoDocumentStateMapping.FirstOrDefault(s => s.Key.ToUpper(System.Globalization.CultureInfo.CurrentCulture) == boState.Bezeichnung.ToUpper(System.Globalization.CultureInfo.CurrentCulture)).Equals(default(KeyValuePair<string, int>)))
                                 XmlImport.BoDocumentStateMapping.Add(boState.Bezeichnung.ToUpper(System.Globalization.CultureInfo.CurrentCulture), state.Id);
                             foreach (var cl in documentStateManager.GetDocumentClassesAssignedToState(state))
-                                states1.Add(cl.Id);
+                                assignedIds.Add(cl.Id);
                             // The lock reasons are appended after the state's existing document
                             // class ids, so the update keeps those assignments.
-                            states1.Add((int)LockReason.ArchiveLocked);
-                            states1.Add((int)LockReason.ManuallyLocked);
+                            assignedIds.Add((int)LockReason.ArchiveLocked);
+                            assignedIds.Add((int)LockReason.ManuallyLocked);
                             // The state's current forbidden target states are read and passed back
                             // unchanged, so the update does not clear them.
                             documentStateManager.UpdateDocumentState(
                                     state,
-                                    states1,
+                                    assignedIds,
                                     documentStateManager.GetForbiddenTargetStates(state.Id));
                         }
                         else
                         {
-                            states1.Add((int)LockReason.ArchiveLocked);
-                            states1.Add((int)LockReason.ManuallyLocked);
+                            assignedIds.Add((int)LockReason.ArchiveLocked);
+                            assignedIds.Add((int)LockReason.ManuallyLocked);
                             // Kontextmenue and Kontextlink are stored as integers in the XML; only
                             // the value 1 becomes true.
                             state = documentStateManager.CreateNewDocumentState(
                                 boState.Bezeichnung,
-                                states1,
+                                assignedIds,
                                 boState.Kontextmenue == 1,
                                 boState.Kontextlink == 1,
                                 new List<int>(),
@@ -507,7 +507,7 @@ namespace PeldeRel.Migration.Workflow
                             // list of forbidden target states.
                             documentStateManager.UpdateDocumentState(
                                 state,
-                                states1,
+                                assignedIds,
                                 new List<int>());
 
                             // The lifted comparison state?.Id > 0 is false when creation returned

@@ -159,14 +159,14 @@ namespace PeldeRel.Configuration.Workflow
             {
                 // The selected row is read from State; if the entry is missing or is not a
                 // GridRow, no dialog opens, but the list is still refreshed.
-                object obj = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
-                if (obj is Framework.Windows.Controls.GridRow selectedRow)
+                object selectedEntry = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
+                if (selectedEntry is Framework.Windows.Controls.GridRow selectedRow)
                 {
                     // Branching uses the simple runtime type name, so a bound type with any other
                     // name, even one that implements the same interface, takes the final else
                     // branch.
-                    var boundRow = selectedRow.BindedObject.GetType();
-                    if (boundRow.Name == "ArpBereich")
+                    var boundType = selectedRow.BindedObject.GetType();
+                    if (boundType.Name == "ArpBereich")
                     {
                         var bereich = selectedRow.BindedObject as IArpBereich;
                         if (bereich != null)
@@ -184,7 +184,7 @@ namespace PeldeRel.Configuration.Workflow
                             this.Items.UnregisterDependency(registerIndependecyKey);
                         }
                     }
-                    else if (boundRow.Name == "ArpOrdner")
+                    else if (boundType.Name == "ArpOrdner")
                     {
                         var ordner = selectedRow.BindedObject as IArpOrdner;
                         if (ordner != null)
@@ -198,7 +198,7 @@ namespace PeldeRel.Configuration.Workflow
                             this.Items.UnregisterDependency(registerIndependecyKey);
                         }
                     }
-                    else if (boundRow.Name == "ArpRegister")
+                    else if (boundType.Name == "ArpRegister")
                     {
                         var register = selectedRow.BindedObject as IArpRegister;
                         if (register != null)
@@ -228,13 +228,13 @@ namespace PeldeRel.Configuration.Workflow
         {
             using (Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.DiagnosticInfo, OpCodes.KonfigToolWorkflowModule.AblagestrukturWorkItem, (object)nameof(OpenNewRegisterView), "PeldeRel.Configuration", (object)this))
             {
-                object obj = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
-                if (obj is Framework.Windows.Controls.GridRow selectedRow)
+                object selectedEntry = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
+                if (selectedEntry is Framework.Windows.Controls.GridRow selectedRow)
                 {
-                    var boundRow = selectedRow.BindedObject.GetType();
+                    var boundType = selectedRow.BindedObject.GetType();
                     // There is no separate branch for an area row here, so selecting an area opens
                     // the register dialog through the else branch with no folder registered.
-                    if (boundRow.Name == "ArpOrdner")
+                    if (boundType.Name == "ArpOrdner")
                     {
                         var ordner = selectedRow.BindedObject as IArpOrdner;
                         if (ordner != null)
@@ -249,7 +249,7 @@ namespace PeldeRel.Configuration.Workflow
                             this.Items.UnregisterDependency(registerIndependecyKey);
                         }
                     }
-                    else if (boundRow.Name == "ArpRegister")
+                    else if (boundType.Name == "ArpRegister")
                     {
                         var register = selectedRow.BindedObject as IArpRegister;
                         if (register != null)
@@ -276,14 +276,14 @@ namespace PeldeRel.Configuration.Workflow
         {
             using (Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.DiagnosticInfo, OpCodes.KonfigToolWorkflowModule.AblagestrukturWorkItem, (object)nameof(DeleteEntry), "PeldeRel.Configuration", (object)this))
             {
-                object obj = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
-                if (obj is Framework.Windows.Controls.GridRow selectedRow)
+                object selectedEntry = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
+                if (selectedEntry is Framework.Windows.Controls.GridRow selectedRow)
                 {
-                    var boundRow = selectedRow.BindedObject.GetType();
+                    var boundType = selectedRow.BindedObject.GetType();
                     // The duplicate-id check comes before the delete dialog: any area, folder or
                     // register whose id is used more than once shows message DMS90031 and returns
                     // without deleting or refreshing.
-                    switch (boundRow.Name)
+                    switch (boundType.Name)
                     {
                         case "ArpBereich":
                             var bereich = selectedRow.BindedObject as IArpBereich;
@@ -335,15 +335,15 @@ namespace PeldeRel.Configuration.Workflow
         {
             using(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.DmsRecorder.RecordScope(Torderel.PeldeRel.Shared.Interfaces.Recorder.Implementation.Reasons.DiagnosticInfo, OpCodes.KonfigToolWorkflowModule.AblagestrukturWorkItem, (object)nameof(EditEntry), "PeldeRel.Configuration", (object)this))
             {
-                object obj = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
-                if (obj is Framework.Windows.Controls.GridRow selectedRow)
+                object selectedEntry = this.State["PeldeRel.Configuration.Ablagestruktur.AblagestrukturSelectedRow"];
+                if (selectedEntry is Framework.Windows.Controls.GridRow selectedRow)
                 {
-                    var boundRow = selectedRow.BindedObject.GetType();
+                    var boundType = selectedRow.BindedObject.GetType();
                     // Edit uses its own dependency keys, SelectedBereichId, SelectedOrdnerId and
                     // SelectedRegisterId, which are separate from the parent keys used when
                     // creating. The same dialog type can then resolve either the entry to edit or
                     // the parent of a new entry.
-                    switch (boundRow.Name)
+                    switch (boundType.Name)
                     {
                         case "ArpBereich":
                             var bereich = selectedRow.BindedObject as IArpBereich;
