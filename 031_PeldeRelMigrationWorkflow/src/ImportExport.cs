@@ -558,10 +558,10 @@ namespace PeldeRel.Migration.Workflow
                     return;
                 }
 
-                using (TextReader tw = new StreamReader(fileName, Encoding.UTF8))
+                using (TextReader reader = new StreamReader(fileName, Encoding.UTF8))
                 {
-                    var s = new XmlSerializer(typeof (TDto));
-                    deserializedData = (TDto) s.Deserialize(tw);
+                    var serializer = new XmlSerializer(typeof (TDto));
+                    deserializedData = (TDto) serializer.Deserialize(reader);
                 }
             }
         }

@@ -134,9 +134,9 @@ namespace PeldeRel.Migration.CustomFieldMapper.Data
                 return Path.Combine(dmsDataComponent.ActiveDataPathData, "DEFS");
             }
 
-            // ApplicationData is the roaming profile folder, despite the variable name.
-            var localAppDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL");
-            var sysFileCachePath = Path.Combine(localAppDataPath, "SYSFILECACHE");
+            // ApplicationData is the roaming profile folder.
+            var appDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PELDEREL");
+            var sysFileCachePath = Path.Combine(appDataPath, "SYSFILECACHE");
             if (Directory.Exists(sysFileCachePath))
             {
                 // Unlike the other probes, the cache folder itself is returned, without a DEFS
@@ -144,7 +144,7 @@ namespace PeldeRel.Migration.CustomFieldMapper.Data
                 return sysFileCachePath;
             }
 
-            var sysIniPath = Path.Combine(localAppDataPath, "INIS", "Sys1.ini");
+            var sysIniPath = Path.Combine(appDataPath, "INIS", "Sys1.ini");
             if (File.Exists(sysIniPath))
             {
                 // Read returns null for an empty value, and GetDirectoryName(null) is null, so the

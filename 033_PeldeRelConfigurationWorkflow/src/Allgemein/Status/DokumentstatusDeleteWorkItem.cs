@@ -174,11 +174,11 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 		{
 			using (DmsRecorder.RecordScope(Reasons.CloudEnterpriseUseCase, OpCodes.KonfigToolWorkflowModule.DokumentstatusDeleteWorkItem, "SaveNewEntry", "PeldeRel.Configuration", this))
 			{
-				// Despite the name, this is the target status that documents are moved to. When
+				// This is the target status that documents are moved to. When
 				// the view stored none, nothing is changed and the work item just terminates.
-				IStatus oldStatus = base.State["PeldeRel.Configuration.DokumentstatusDeleteDocsMoveTo"] as IStatus;
+				IStatus targetStatus = base.State["PeldeRel.Configuration.DokumentstatusDeleteDocsMoveTo"] as IStatus;
 				List<IReturnFailChanges> errorList = new List<IReturnFailChanges>();
-				if (oldStatus != null)
+				if (targetStatus != null)
 				{
 					// The delete window is hidden so that only the progress dialog remains while
 					// documents are processed.
@@ -197,7 +197,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 						// ChangeStatusInDocuments, not the empty one from above.
 						worker.DoWork += delegate
 						{
-							ChangeStatusInDocuments(dokuNrList, oldStatus, waitingProgress, out errorList);
+							ChangeStatusInDocuments(dokuNrList, targetStatus, waitingProgress, out errorList);
 						};
 						// With a Windows Forms synchronization context, this handler runs back on
 						// the thread that called RunWorkerAsync, so it can open further work
@@ -224,7 +224,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 									// item can resolve them, and they are unregistered right after
 									// Run returns.
 									DependencyResolutionLocatorKey oldStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateOldStatus", selectedStatus);
-									DependencyResolutionLocatorKey newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", oldStatus);
+									DependencyResolutionLocatorKey newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", targetStatus);
 									DependencyResolutionLocatorKey isDeleteProcessKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusIsDeleteProcessStatus", "1");
 									base.WorkItems.AddNew<DokumentstatusFilterUpdateWorkItem>("PeldeRel.Configuration.Workflow.DokumentstatusFilterUpdateWorkItem").Run();
 									base.Items.UnregisterDependency(oldStatusKey);
@@ -248,7 +248,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 								}
 								base.Services.Get<IDmsDataManger>().DeactivateDokumentstatus(selectedStatus);
 								DependencyResolutionLocatorKey oldStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusChangesFailOldStatus", selectedStatus);
-								DependencyResolutionLocatorKey newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusChangesFailNewStatus", oldStatus);
+								DependencyResolutionLocatorKey newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusChangesFailNewStatus", targetStatus);
 								// Both counts are passed as strings. For example, 10 documents
 								// with 3 still on the old status give "3" here and "10" as the
 								// total.
@@ -270,7 +270,7 @@ namespace PeldeRel.Configuration.Workflow.Allgemein.Status
 									// The same local variables are reused for new registrations
 									// because the previous keys were already unregistered.
 									oldStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateOldStatus", selectedStatus);
-									newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", oldStatus);
+									newStatusKey = base.Items.RegisterDependency(typeof(IStatus), "DependencyResolutionLocatorKey.DokumentstatusFilterUpdateNewStatus", targetStatus);
 									isDeleteProcessKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusIsDeleteProcessStatus", "1");
 									DependencyResolutionLocatorKey isFailedProcessKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFailedIsFailedProcess", "1");
 									failedCountKey = base.Items.RegisterDependency(typeof(string), "DependencyResolutionLocatorKey.DokumentstatusFilterFailCountOfFailedDocuments", list.Count.ToString());

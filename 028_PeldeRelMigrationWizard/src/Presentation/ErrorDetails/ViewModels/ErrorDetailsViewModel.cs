@@ -36,10 +36,10 @@ namespace PeldeRel.Migration.Wizard.Presentation.ErrorDetails.ViewModels
         private readonly ErrorDetailsViewConfiguration _errorDetailsViewConfiguration;
         private string _estimatedTimeText;
         /// <summary>
-        /// Despite its name, this caches the selected-actions format text read by
+        /// Caches the selected-actions format text read by
         /// ErrorItemDetailsSelectedActionsText.
         /// </summary>
-        private string _errorItemDetailsOfExcludedDocumentsText;
+        private string _errorItemDetailsSelectedActionsText;
 
         /// <summary>
         /// Gets the text of the open overview button.
@@ -68,7 +68,7 @@ namespace PeldeRel.Migration.Wizard.Presentation.ErrorDetails.ViewModels
         {
             // The resource is read on first use and then served from the field, so the same format
             // string is used for the life of this instance.
-            get { return _errorItemDetailsOfExcludedDocumentsText ?? (_errorItemDetailsOfExcludedDocumentsText = _resourceMigrationWizardDataManager.Get<string>("ErrorDetailsViewErrorItemDetailsSelectedActionsText")); }
+            get { return _errorItemDetailsSelectedActionsText ?? (_errorItemDetailsSelectedActionsText = _resourceMigrationWizardDataManager.Get<string>("ErrorDetailsViewErrorItemDetailsSelectedActionsText")); }
         }
 
         /// <summary>
