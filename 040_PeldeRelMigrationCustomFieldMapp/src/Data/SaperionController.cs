@@ -123,8 +123,7 @@ namespace PeldeRel.Migration.CustomFieldMapper.Data
                 return dmsRuntimeComponent.ProgPath;
             }
 
-            var dmsBasePath = Environment.GetEnvironmentVariable("pelderelprog");
-            return dmsBasePath;
+            return Environment.GetEnvironmentVariable("pelderelprog");
         }
 
         private static Application CreateSaperionApplication()
