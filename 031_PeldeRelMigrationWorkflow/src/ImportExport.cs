@@ -313,11 +313,11 @@ namespace PeldeRel.Migration.Workflow
                 // runs instead and no entries are deleted.
                 if (File.Exists(Path.Combine(_migrationWorkItem.ImportPath, FileNameKnigges)))
                 {
-                    IKniggeCollection iKnigeCollection = _migrationWorkItem.KniggeManager.GetKnigge("");
+                    IKniggeCollection kniggeCollection = _migrationWorkItem.KniggeManager.GetKnigge("");
                     Tracer.Error(TraceCategoryString, "Knigge löschen");
-                    foreach (IKnigge iKnigge in iKnigeCollection)
+                    foreach (IKnigge knigge in kniggeCollection)
                     {
-                        _migrationWorkItem.KniggeManager.Delete(iKnigge);
+                        _migrationWorkItem.KniggeManager.Delete(knigge);
                     }
                 }
                 else

@@ -4,7 +4,7 @@
  * the element. With no documents it asks once, deletes directly and terminates; otherwise, for
  * permitted users, it puts the element, the area collection and a label into State for the view.
  * SaveChanges then confirms, runs ChangeArpValues on a BackgroundWorker behind a progress dialog,
- * and recounts afterwards. WaitingProgressCanceled shares the bCaneled flag with SaveChanges, and
+ * and recounts afterwards. WaitingProgressCanceled shares the canceled flag with SaveChanges, and
  * every path ends in Terminate.
  */
 using System;
@@ -80,7 +80,7 @@ namespace PeldeRel.Configuration.Workflow
         /// Set to true when the user confirms the cancel question during the background run;
         /// SaveChanges skips the recount while it is true.
         /// </summary>
-        private bool bCaneled;
+        private bool canceled;
 
         /// <summary>
         /// The dependency attribute lets the object builder supply the row selected in the grid
@@ -569,7 +569,7 @@ namespace PeldeRel.Configuration.Workflow
                     }
                     // After a confirmed cancel there is no recount, so count keeps its earlier
                     // value.
-                    if (!bCaneled)
+                    if (!canceled)
                     {
                         switch (objectType.Name)
                         {
@@ -639,13 +639,13 @@ namespace PeldeRel.Configuration.Workflow
                 {
                     // Resuming clears both the flag and the dialog's cancel state and marks the
                     // question as answered.
-                    bCaneled = false;
+                    canceled = false;
                     progress.IsCanceled = false;
                     progress.IsQuestionAnswered = true;
                 }
                 else
                 {
-                    bCaneled = true;
+                    canceled = true;
                     if (progress != null)
                     {
                         // A sender that is not an IWaitingProgress skips this step but still leads

@@ -147,13 +147,13 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
 
             listMicropartWorkItem.SetDataEntries(CreateErrorDetailsEntries(migrationErrorItems));
 
-            // SetProStPostix is called only after this call returns, so the tracking postfix is
+            // SetProStPostfix is called only after this call returns, so the tracking postfix is
             // set after the dialog has been shown.
             listMicropartWorkItem.ShowDialog();
 
             // The postfix depends on isEditingEnabled, so it is computed from the same flag that
             // shaped the dialog.
-            SetProStPostix(migrationErrorType, isEditingEnabled);
+            SetProStPostfix(migrationErrorType, isEditingEnabled);
         }
 
         /// <summary>
@@ -678,7 +678,7 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
         /// Information if editing is enabled to know in what context
         /// the error list should be shown.
         /// </param>
-        private void SetProStPostix(MigrationErrorType migrationErrorType, bool isEditingEnabled)
+        private void SetProStPostfix(MigrationErrorType migrationErrorType, bool isEditingEnabled)
         {
             // The branch depends only on the editing flag, so a dialog shown without editing gets
             // the DuringMigration postfix even after the migration has stopped.
