@@ -219,11 +219,11 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedSeminarData.Business
                 }
                 if (issueDocument.ContainsKey("Kammer_DokuNr"))
                 {
-                    int i;
-                    // TryParse sets i to 0 on failure, so a value such as '12a' gives
+                    int documentNumber;
+                    // TryParse sets documentNumber to 0 on failure, so a value such as '12a' gives
                     // DocumentNumber 0 rather than an error.
-                    Int32.TryParse(issueDocument["Kammer_DokuNr"], out i);
-                    docResult.DocumentNumber = i;
+                    Int32.TryParse(issueDocument["Kammer_DokuNr"], out documentNumber);
+                    docResult.DocumentNumber = documentNumber;
                 }
 
                 docResult.PlugInId = Int32.Parse(Resources.PlugInId);
@@ -233,9 +233,9 @@ namespace Torderel.PeldeRel.DQTool.Bo.PlugIn.DeletedSeminarData.Business
                 // gives XXSysId 0.
                 if (issueDocument.ContainsKey("Kammer_XXSYSID"))
                 {
-                    int i;
-                    Int32.TryParse(issueDocument["Kammer_XXSYSID"], out i);
-                    docResult.XXSysId = i;
+                    int xxSysId;
+                    Int32.TryParse(issueDocument["Kammer_XXSYSID"], out xxSysId);
+                    docResult.XXSysId = xxSysId;
                 }
                 else
                 {
