@@ -117,7 +117,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
       listMicroPartWorkitem.ShowDialog();
 
       // Runs only after the ShowDialog call has returned.
-      SetProStPostix(migrationErrorType, isEditingEnabled);
+      SetProStPostfix(migrationErrorType, isEditingEnabled);
     }
 
     /// <summary>
@@ -578,7 +578,7 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow.ActionExecuters
     /// labelled DuringMigration, even when it is read-only for another reason than a running
     /// migration.
     /// </summary>
-    private void SetProStPostix(MigrationErrorType migrationErrorType, bool isEditingEnabled)
+    private void SetProStPostfix(MigrationErrorType migrationErrorType, bool isEditingEnabled)
     {
       if (!isEditingEnabled)
       {

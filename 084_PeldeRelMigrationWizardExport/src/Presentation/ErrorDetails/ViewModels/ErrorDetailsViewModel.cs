@@ -31,7 +31,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ErrorDetails.ViewModels
         /// <summary>
         /// Holds the selected-actions text template once it has been looked up.
         /// </summary>
-        private string _errorItemDetailsOfExcludedDocumentsText;
+        private string _errorItemDetailsSelectedActionsText;
 
         private string OpenOverviewButtonText =>
             _resourceMigrationWizardDataManager.Get<string>("ErrorDetailsViewOpenOverviewButtonText");
@@ -41,7 +41,7 @@ namespace PeldeRel.Migration.Wizard.Export.Presentation.ErrorDetails.ViewModels
         /// Looked up on first use and then reused from the field, while the two button texts above
         /// are fetched from the resource manager on every access.
         /// </summary>
-        private string ErrorItemDetailsSelectedActionsText => _errorItemDetailsOfExcludedDocumentsText ?? (_errorItemDetailsOfExcludedDocumentsText =
+        private string ErrorItemDetailsSelectedActionsText => _errorItemDetailsSelectedActionsText ?? (_errorItemDetailsSelectedActionsText =
             _resourceMigrationWizardDataManager.Get<string>("ErrorDetailsViewErrorItemDetailsSelectedActionsText"));
 
         public DocumentErrorStatistics DocumentErrorStatistics { get; private set; }
