@@ -98,7 +98,7 @@ namespace Torderel.PeldeRel.Shared.Business
           this.anwaltDatenBasisInstalled = new bool?(this.IsPhantasyPro());
         else
           this.anwaltDatenBasisInstalled = new bool?(false);
-        recorderScope.SetScopeReturnValue((object) this.anwaltDatenBasisInstalled);
+        recorderScope.SetScopeReturnValue(this.anwaltDatenBasisInstalled);
         return this.anwaltDatenBasisInstalled.Value;
       }
     }
@@ -115,7 +115,7 @@ namespace Torderel.PeldeRel.Shared.Business
       {
         IComponent component = this.EnvironmentManager.GetComponent("K0005001");
         this.postFristenUndBescheideInstalled = new bool?(component != null && component.IsSuccessfullyInstalled());
-        recorderScope.SetScopeReturnValue((object) this.postFristenUndBescheideInstalled);
+        recorderScope.SetScopeReturnValue(this.postFristenUndBescheideInstalled);
         return this.postFristenUndBescheideInstalled.Value;
       }
     }
@@ -131,7 +131,7 @@ namespace Torderel.PeldeRel.Shared.Business
       {
         IComponent component = this.EnvironmentManager.GetComponent("K0000009");
         this.zmsdMainKomponentInstalled = new bool?(component != null && component.IsSuccessfullyInstalled());
-        recorderScope.SetScopeReturnValue((object) this.zmsdMainKomponentInstalled);
+        recorderScope.SetScopeReturnValue(this.zmsdMainKomponentInstalled);
         return this.zmsdMainKomponentInstalled.Value;
       }
     }
@@ -150,7 +150,7 @@ namespace Torderel.PeldeRel.Shared.Business
         // GetComponent is not null-checked here because the guard above returns true only when
         // this id resolved to an installed component.
         string activeDataPath = this.EnvironmentManager.GetComponent("K0000009").GetActiveDataPath("Data");
-        recorderScope.SetScopeReturnValue((object) activeDataPath);
+        recorderScope.SetScopeReturnValue(activeDataPath);
         return activeDataPath;
       }
     }
@@ -166,7 +166,7 @@ namespace Torderel.PeldeRel.Shared.Business
       {
         IComponent component = this.EnvironmentManager.GetComponent("K0000249");
         this.individuelleTabellenInstalled = new bool?(component != null && component.IsSuccessfullyInstalled());
-        recorderScope.SetScopeReturnValue((object) this.individuelleTabellenInstalled);
+        recorderScope.SetScopeReturnValue(this.individuelleTabellenInstalled);
         return this.individuelleTabellenInstalled.Value;
       }
     }
@@ -185,7 +185,7 @@ namespace Torderel.PeldeRel.Shared.Business
           this.unternehmensstrukturenInstalled = new bool?(this.IsCompanyStructures());
         else
           this.unternehmensstrukturenInstalled = new bool?(false);
-        recorderScope.SetScopeReturnValue((object) this.unternehmensstrukturenInstalled);
+        recorderScope.SetScopeReturnValue(this.unternehmensstrukturenInstalled);
         return this.unternehmensstrukturenInstalled.Value;
       }
     }
@@ -217,7 +217,7 @@ namespace Torderel.PeldeRel.Shared.Business
               throw;
           }
         }
-        recorderScope.SetScopeReturnValue((object) this.eoInstalled);
+        recorderScope.SetScopeReturnValue(this.eoInstalled);
         return this.eoInstalled.Value;
       }
     }
@@ -236,7 +236,7 @@ namespace Torderel.PeldeRel.Shared.Business
           this.eoComfortOrEoComfortProInstalled = new bool?(this.IsEOComfort());
         else
           this.eoComfortOrEoComfortProInstalled = new bool?(false);
-        recorderScope.SetScopeReturnValue((object) this.eoComfortOrEoComfortProInstalled);
+        recorderScope.SetScopeReturnValue(this.eoComfortOrEoComfortProInstalled);
         return this.eoComfortOrEoComfortProInstalled.Value;
       }
     }
@@ -320,12 +320,12 @@ namespace Torderel.PeldeRel.Shared.Business
     {
       using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Specification, OpCodes.EnvironmentServiceModule.IsPhantasyPro, (string) null, Namespace.TraceCategory, (object) this, Array.Empty<object>()))
       {
-        bool flag = false;
+        bool isPhantasyPro = false;
         try
         {
           Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager service = this.workItem.Services.Get<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(false);
           if (service != null)
-            flag = service.GetInstalledEnvironment().IsPhantasyPro;
+            isPhantasyPro = service.GetInstalledEnvironment().IsPhantasyPro;
           else
             recorderScope.RecordInformation("IsPhantasyPro: The IInstalledEnvironmentManager-Service does not exist!", Array.Empty<object>());
         }
@@ -335,8 +335,8 @@ namespace Torderel.PeldeRel.Shared.Business
           if (DmsExceptionHelper.IsSystemException(ex))
             throw;
         }
-        recorderScope.SetScopeReturnValue((object) flag);
-        return flag;
+        recorderScope.SetScopeReturnValue(isPhantasyPro);
+        return isPhantasyPro;
       }
     }
 
@@ -347,12 +347,12 @@ namespace Torderel.PeldeRel.Shared.Business
     {
       using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Specification, OpCodes.EnvironmentServiceModule.IsCompanyStructures, (string) null, Namespace.TraceCategory, (object) this, Array.Empty<object>()))
       {
-        bool flag = false;
+        bool isCompanyStructures = false;
         try
         {
           Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager service = this.workItem.Services.Get<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(false);
           if (service != null)
-            flag = service.GetInstalledEnvironment().IsCompanyStructures;
+            isCompanyStructures = service.GetInstalledEnvironment().IsCompanyStructures;
           else
             recorderScope.RecordInformation("IsCompanyStructures: The IInstalledEnvironmentManager-Service does not exist!", Array.Empty<object>());
         }
@@ -362,8 +362,8 @@ namespace Torderel.PeldeRel.Shared.Business
           if (DmsExceptionHelper.IsSystemException(ex))
             throw;
         }
-        recorderScope.SetScopeReturnValue((object) flag);
-        return flag;
+        recorderScope.SetScopeReturnValue(isCompanyStructures);
+        return isCompanyStructures;
       }
     }
 
@@ -374,14 +374,14 @@ namespace Torderel.PeldeRel.Shared.Business
     {
       using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Specification, OpCodes.EnvironmentServiceModule.IsEOComfort, (string) null, Namespace.TraceCategory, (object) this, Array.Empty<object>()))
       {
-        bool flag = false;
+        bool isEOComfort = false;
         try
         {
           Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager service = this.workItem.Services.Get<Torderel.Arbeitsplatz.IEO.InstalledEnvironmentManager.Services.IInstalledEnvironmentManager>(false);
           // GetInstalledEnvironment is called a second time only when the first result reports
           // IsEOComfort as false.
           if (service != null)
-            flag = service.GetInstalledEnvironment().IsEOComfort || service.GetInstalledEnvironment().IsEOComfortPro;
+            isEOComfort = service.GetInstalledEnvironment().IsEOComfort || service.GetInstalledEnvironment().IsEOComfortPro;
           else
             recorderScope.RecordInformation("IsEOComfort: The IInstalledEnvironmentManager-Service does not exist!", Array.Empty<object>());
         }
@@ -391,8 +391,8 @@ namespace Torderel.PeldeRel.Shared.Business
           if (DmsExceptionHelper.IsSystemException(ex))
             throw;
         }
-        recorderScope.SetScopeReturnValue((object) flag);
-        return flag;
+        recorderScope.SetScopeReturnValue(isEOComfort);
+        return isEOComfort;
       }
     }
   }

@@ -152,12 +152,12 @@ namespace Torderel.PeldeRel.Shared.Base.Business
         throw new ArgumentNullException(nameof (rootDocument), "NO root-document given!");
       if (subDocument == null)
         throw new ArgumentNullException(nameof (subDocument), "NO sub-document given!");
-      bool flag;
+      bool isStructure;
       using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Specification, OpCodes.DocumentComposerServiceModule.CheckDmsDocumentIsStructure, rootDocument.Subject, (string) null, (object) this, Array.Empty<object>()))
       {
         try
         {
-          flag = this.NativeDocumentComposer.CheckDmsDocumentIsStructure(rootDocument, subDocument);
+          isStructure = this.NativeDocumentComposer.CheckDmsDocumentIsStructure(rootDocument, subDocument);
         }
         catch (Exception ex)
         {
@@ -168,10 +168,10 @@ namespace Torderel.PeldeRel.Shared.Base.Business
           DmsRecorder.RecordError(Reasons.Specification, OpCodes.DocumentComposerServiceModule.CheckDmsDocumentIsStructure, (string) null, ex);
           throw new DmsBusinessException("Bei der Ermittlung, ob es sich beim Dokument '" + rootDocument.Subject + "' um eine Dokumentenstruktur handelt, ist ein schwerwiegender Fehler (Exception) aufgetreten.", ex);
         }
-        recorderScope.SetScopeReturnValue((object) flag);
+        recorderScope.SetScopeReturnValue(isStructure);
       }
       // Always assigned when reached, because the catch block never completes normally.
-      return flag;
+      return isStructure;
     }
 
     /// <summary>

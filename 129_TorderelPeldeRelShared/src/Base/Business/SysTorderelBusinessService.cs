@@ -20,14 +20,14 @@ namespace Torderel.PeldeRel.Shared.Base.Business
     /// </summary>
     public FormatTypeResponsibleEmployeeOrPartner GetFormatTypeResponsibleEmployeeOrPartner(ISysTorderel sysTorderel)
     {
-      Torderel.Framework.Diagnostics.Guard.ArgumentNotNull((object) sysTorderel, nameof (sysTorderel));
-      string str = sysTorderel.Scheme;
-      string s = !string.IsNullOrEmpty(str) ? str.Trim() : string.Empty;
-      if (sysTorderel.MasterDataSystem == MasterDataSystems.A9_03_59 || s == "02_RA" || s == "03_STB_RA_MIT_PROGVERB" || s == "04_STB_RA_OHNE_PROGVERB")
+      Torderel.Framework.Diagnostics.Guard.ArgumentNotNull(sysTorderel, nameof (sysTorderel));
+      string scheme = sysTorderel.Scheme;
+      string trimmedScheme = !string.IsNullOrEmpty(scheme) ? scheme.Trim() : string.Empty;
+      if (sysTorderel.MasterDataSystem == MasterDataSystems.A9_03_59 || trimmedScheme == "02_RA" || trimmedScheme == "03_STB_RA_MIT_PROGVERB" || trimmedScheme == "04_STB_RA_OHNE_PROGVERB")
       {
         string employeeOrder = sysTorderel.EmployeeOrder;
-        string str1 = !string.IsNullOrEmpty(employeeOrder) ? employeeOrder.Trim() : string.Empty;
-        if (string.Compare(str1, "VORNAME NACHNAME", StringComparison.InvariantCultureIgnoreCase) == 0)
+        string trimmedEmployeeOrder = !string.IsNullOrEmpty(employeeOrder) ? employeeOrder.Trim() : string.Empty;
+        if (string.Compare(trimmedEmployeeOrder, "VORNAME NACHNAME", StringComparison.InvariantCultureIgnoreCase) == 0)
           return FormatTypeResponsibleEmployeeOrPartner.Vorname_Nachname;
         return FormatTypeResponsibleEmployeeOrPartner.Nachname_Komma_Vorname;
       }
@@ -40,7 +40,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
     /// </summary>
     public bool GetFormatTypeClientCompetenceTwoBlanks(ISysTorderel sysTorderel)
     {
-      Torderel.Framework.Diagnostics.Guard.ArgumentNotNull((object) sysTorderel, nameof (sysTorderel));
+      Torderel.Framework.Diagnostics.Guard.ArgumentNotNull(sysTorderel, nameof (sysTorderel));
       bool informationTwoBlanks = false;
       if (sysTorderel.MasterDataSystem == MasterDataSystems.Zmsd && (string.Compare(sysTorderel.EmployeeOrder, "NACHNAME,<BLANK><BLANK>VORNAME", StringComparison.InvariantCultureIgnoreCase) == 0 || string.Compare(sysTorderel.EmployeeOrder, "NACHNAME,  VORNAME", StringComparison.InvariantCultureIgnoreCase) == 0))
       {
