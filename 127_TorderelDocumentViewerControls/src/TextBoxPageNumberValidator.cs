@@ -27,8 +27,8 @@ public class TextBoxPageNumberValidator
 
     public bool IsNumberGreaterThanTotalPageCount(string input, int totalPageCount)
     {
-        if (!int.TryParse(input, out var num)) return false;
-        return num > totalPageCount;
+        if (!int.TryParse(input, out var pageNumber)) return false;
+        return pageNumber > totalPageCount;
     }
 
     public void UpdateLastValidPageNumberTo(string text)

@@ -78,11 +78,11 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
         if (this.ClientManager.IsBuchungsassistentInstalled == true)
           return true;
 
-        int num;
+        int clientNumber;
 
         // Requires exactly six characters that int.TryParse accepts and that give a non-negative
         // value; "12345" or "1234567" fail at once.
-        if (numberString.Length == 6 && int.TryParse(numberString, out num) && (num >= 0))
+        if (numberString.Length == 6 && int.TryParse(numberString, out clientNumber) && (clientNumber >= 0))
         {
           try
           {

@@ -81,8 +81,8 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper.Xsl
         {
             get
             {
-                bool tmp;
-                return bool.TryParse(ConverterServiceAppSettings.Read("EnableXmlTransformer") ?? "true", out tmp) && tmp;
+                bool isEnabled;
+                return bool.TryParse(ConverterServiceAppSettings.Read("EnableXmlTransformer") ?? "true", out isEnabled) && isEnabled;
             }
         }
 

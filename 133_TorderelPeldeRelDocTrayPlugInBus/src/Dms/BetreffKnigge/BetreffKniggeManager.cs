@@ -981,27 +981,27 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
           var sourceType = indexMaskPresentation.GetType();
           PropertyInfo propertyInfoTargetGet = sourceType.GetProperty(mappingSetup.TargetName);
 
-          object result1 = null;
+          object targetValue = null;
 
           if (propertyInfoTargetGet == null) {
             Tracer.Error(Namespace.TraceCategory, "ReplaceFieldsWithValues: Property '{0}' does not exist in PresentationObject: {1}", mappingSetup.TargetName, sourceType);
           }
           else {
-            result1 = propertyInfoTargetGet.GetValue(indexMaskPresentation, null);
+            targetValue = propertyInfoTargetGet.GetValue(indexMaskPresentation, null);
           }
 
           // A generic value means a selection list. The entry whose TargetNameValue equals the
           // current value of TargetPropertyToSet is found, and its TargetNameDisplay text is
           // returned, so the subject shows the display text rather than the stored key.
-          if (result1 != null && result1.GetType().IsGenericType) {
+          if (targetValue != null && targetValue.GetType().IsGenericType) {
             var propertyInfoTargetSet = sourceType.GetProperty(mappingSetup.TargetPropertyToSet);
             if (propertyInfoTargetSet == null) {
               Tracer.Error(Namespace.TraceCategory, "ReplaceFieldsWithValues: Property '{0}' to set the value does not exist in PresentationObject: {1}", mappingSetup.TargetPropertyToSet, sourceType);
             }
             else if (propertyInfoTargetSet.GetValue(indexMaskPresentation, null) != null) {
               List<object> results = new List<object>();
-              if (result1 is System.Collections.IEnumerable) {
-                results.AddRange((IEnumerable<object>)result1);
+              if (targetValue is System.Collections.IEnumerable) {
+                results.AddRange((IEnumerable<object>)targetValue);
               }
               
               if (results.Count > 0) {
@@ -1026,10 +1026,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
               }
             }
           }
-          else if (result1 != null && !result1.GetType().IsGenericType) {
+          else if (targetValue != null && !targetValue.GetType().IsGenericType) {
             // Any other value is formatted by its runtime type; for example, a DateTime becomes
             // DMS date text.
-            result = this.ConvertValueToProperString(result1);
+            result = this.ConvertValueToProperString(targetValue);
           }
           else {
             result = string.Empty;
@@ -1077,10 +1077,10 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
             Tracer.Error(Namespace.TraceCategory, "ConvertValueToProperString: propertyInfo == null: '{0}' to get the value does not exist in Type: {1}", targetNameDisplay, result);
           }
           else {
-            object result1 = propertyInfo.GetValue(result, null);
-            if (result1 != null) {
-              var type = result1.GetType();
-              returnValue = Convert.ToString(this.TypeFormatting(result1, type.Name));
+            object displayValue = propertyInfo.GetValue(result, null);
+            if (displayValue != null) {
+              var type = displayValue.GetType();
+              returnValue = Convert.ToString(this.TypeFormatting(displayValue, type.Name));
             }
           }
         }

@@ -246,9 +246,9 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.RulesEngine.Rules
 			uint? employee = null;
 			// A null, empty or non-numeric responsibility string fails TryParse and gives null.
 			var employeeString = taxClient != null ? SddDataAccess.GetEmployeeForResponsibility(taxClient.ID, zustaendigkeit) : string.Empty;
-			if (uint.TryParse(employeeString, out var tmp))
+			if (uint.TryParse(employeeString, out var employeeNumber))
 			{
-				employee = tmp;
+				employee = employeeNumber;
 			}
 			return employee;
 		}
