@@ -289,7 +289,7 @@ public partial class DocumentViewer :
             {
                 // Finds the part that owns the page; a page that belongs to no part is skipped
                 // without any change.
-                IDocumentPart selectedDocumentPart = ActiveDocument.DocumentParts?.FirstOrDefault<IDocumentPart>((Func<IDocumentPart, bool>)(x => x.Pages.Contains(iPage)));
+                IDocumentPart selectedDocumentPart = ActiveDocument.DocumentParts?.FirstOrDefault<IDocumentPart>(x => x.Pages.Contains(iPage));
                 if (selectedDocumentPart != null)
                 {
                     // The page is marked deleted before it leaves the collections, so its record
@@ -357,7 +357,7 @@ public partial class DocumentViewer :
       IDocumentPart selectedDocumentPart,
       IPage page)
     {
-        IModifiedPage modifiedPage = selectedDocumentPart.ModifiedPages.FirstOrDefault<IModifiedPage>((Func<IModifiedPage, bool>)(x => x.Page.Equals((object)page)));
+        IModifiedPage modifiedPage = selectedDocumentPart.ModifiedPages.FirstOrDefault<IModifiedPage>(x => x.Page.Equals((object)page));
         if (modifiedPage == null)
         {
             modifiedPage = (IModifiedPage)new ModifiedPage(page);
@@ -393,7 +393,7 @@ public partial class DocumentViewer :
     {
         int pageIndex = ((PageBase)possibleChangedPaged).PageIndex;
         int index = pages.IndexOf(possibleChangedPaged);
-        IModifiedPage modifiedPage = selectedDocumentPart.ModifiedPages.FirstOrDefault<IModifiedPage>((Func<IModifiedPage, bool>)(x => x.Page.Equals((object)possibleChangedPaged)));
+        IModifiedPage modifiedPage = selectedDocumentPart.ModifiedPages.FirstOrDefault<IModifiedPage>(x => x.Page.Equals((object)possibleChangedPaged));
         if (modifiedPage != null)
             modifiedPage.PageIndex = index;
         if (pageIndex != index && modifiedPage == null)
@@ -429,10 +429,10 @@ public partial class DocumentViewer :
                 if (this.ActiveDocument != null && thumbnail != null)
                 {
                     int angle = thumbnail.RotationAngle;
-                    IDocumentPart selectedDocumentPart = this.ActiveDocument.DocumentParts?.FirstOrDefault<IDocumentPart>((Func<IDocumentPart, bool>)(x => x.Pages.Contains(thumbnail)));
+                    IDocumentPart selectedDocumentPart = this.ActiveDocument.DocumentParts?.FirstOrDefault<IDocumentPart>(x => x.Pages.Contains(thumbnail));
                     if (selectedDocumentPart != null)
                     {
-                        IModifiedPage modifiedPage = selectedDocumentPart.ModifiedPages.FirstOrDefault<IModifiedPage>((Func<IModifiedPage, bool>)(x => x.Page.Equals((object)thumbnail)));
+                        IModifiedPage modifiedPage = selectedDocumentPart.ModifiedPages.FirstOrDefault<IModifiedPage>(x => x.Page.Equals((object)thumbnail));
                         // A new record is created only for pages that are not read-only while
                         // AllowEditing is true; an existing record is reused regardless of those
                         // flags.
@@ -555,15 +555,15 @@ public partial class DocumentViewer :
     /// Removes the annotation only if a part that is not read-only holds it and one of that part's
     /// pages lists it; otherwise it returns without any change.
     /// </summary>
-    private void DeleteAnnotation(IAnnotation obj)
+    private void DeleteAnnotation(IAnnotation annotation)
     {
-        IDocumentPart documentPart = this.ActiveDocument.DocumentParts.FirstOrDefault<IDocumentPart>((Func<IDocumentPart, bool>)(x => x.AllAnnotations.Contains(obj)));
+        IDocumentPart documentPart = this.ActiveDocument.DocumentParts.FirstOrDefault<IDocumentPart>(x => x.AllAnnotations.Contains(annotation));
         if (documentPart == null || documentPart.ReadOnly)
             return;
-        if (documentPart.Pages.FirstOrDefault<IPage>((Func<IPage, bool>)(x => x.Annotations.Contains(obj))) == null)
+        if (documentPart.Pages.FirstOrDefault<IPage>(x => x.Annotations.Contains(annotation)) == null)
             return;
-        documentPart.RemoveAnnotation(obj);
-        obj = (IAnnotation)null;
+        documentPart.RemoveAnnotation(annotation);
+        annotation = null;
         // Takes keyboard focus back to the viewer after the removal.
         this.Focus();
     }
@@ -607,7 +607,7 @@ public partial class DocumentViewer :
             // Unlike the other commands, this one takes a can-execute check from the manager, so
             // bound controls follow CanCopySelectedMarkers.
             if (_copyFullTextMarkersCommand == null)
-                _copyFullTextMarkersCommand = (ICommand)new RelayCommand(new Action(_fullTextMarkerManager.CopySelectedMarkers), new Func<bool>(_fullTextMarkerManager.CanCopySelectedMarkers));
+                _copyFullTextMarkersCommand = new RelayCommand(new Action(_fullTextMarkerManager.CopySelectedMarkers), new Func<bool>(_fullTextMarkerManager.CanCopySelectedMarkers));
             return _copyFullTextMarkersCommand;
         }
     }
@@ -644,7 +644,7 @@ public partial class DocumentViewer :
         }
         set
         {
-            this.SetValue(LeftExpanderExpandedProperty, (object)value);
+            this.SetValue(LeftExpanderExpandedProperty, value);
         }
     }
 
@@ -676,7 +676,7 @@ public partial class DocumentViewer :
         }
         set
         {
-            this.SetValue(BottomExpanderExpandedProperty, (object)value);
+            this.SetValue(BottomExpanderExpandedProperty, value);
         }
     }
 
