@@ -74,8 +74,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Sdd
       public string GetBusinessPartnerNumberById(Guid id, BusinessPartnerTypes businessPartnerType)
       {
          // Passes id and type straight to the data access and returns its value unchanged.
-         var businessPartnerNumber = this.SddDataAccess.ReadSddBusinesspartnerNumberById(id, businessPartnerType);
-         return businessPartnerNumber;
+         return this.SddDataAccess.ReadSddBusinesspartnerNumberById(id, businessPartnerType);
       }
    }
 }

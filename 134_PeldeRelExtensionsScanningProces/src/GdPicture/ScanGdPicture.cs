@@ -624,11 +624,9 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
         {
             get
             {
-                int result = 0;
                 // Each read runs a full GetSources query of the drivers, with its traces, so read
                 // it once when the count is needed repeatedly.
-                result = this.GetSources().Count;
-                return result;
+                return this.GetSources().Count;
             }
         }
 

@@ -61,8 +61,7 @@ namespace Torderel.DocumentViewer.Controls.Annotations.FormatBar
         {
             get
             {
-                var collection = new ObservableCollection<FontFamily>(Fonts.SystemFontFamilies.OrderBy(x => x.Source));
-                return collection;
+                return new ObservableCollection<FontFamily>(Fonts.SystemFontFamilies.OrderBy(x => x.Source));
             }
         }
 
