@@ -254,22 +254,22 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.PEA
 
                 if (!string.IsNullOrEmpty(entryPointName))
                 {
-                    Type t = _workItem.Services.Get<ITypeCatalog>(true).GetRegisteredType(entryPointName);
+                    Type entryPointType = _workItem.Services.Get<ITypeCatalog>(true).GetRegisteredType(entryPointName);
 
-                    object o = Utilities.FindItemByType(_workItem, t);
+                    object foundItem = Utilities.FindItemByType(_workItem, entryPointType);
 
                     // The object found for the resolved type is kept only if it implements
                     // IAutomationExtender; anything else is logged and ignored.
-                    if (o is IAutomationExtender)   // PRQA S 3404
+                    if (foundItem is IAutomationExtender)   // PRQA S 3404
                     {
-                        PeaAutomationExtender = (IAutomationExtender)o;
+                        PeaAutomationExtender = (IAutomationExtender)foundItem;
                     }
                     else
                     {
-                        if (o != null)  // PRQA S 3355
-                            Tracer.Information(Namespace.TraceCategory, "PeaManager.InitPeaAutomationExtender - Type of PeaAutomationExtender '{0}' is not expected type: '{1}'", o.GetType(), t);
+                        if (foundItem != null)  // PRQA S 3355
+                            Tracer.Information(Namespace.TraceCategory, "PeaManager.InitPeaAutomationExtender - Type of PeaAutomationExtender '{0}' is not expected type: '{1}'", foundItem.GetType(), entryPointType);
                         else
-                            Tracer.Information(Namespace.TraceCategory, "PeaManager.InitPeaAutomationExtender - No PeaAutomationExtender for type: '{0}' found.", t);
+                            Tracer.Information(Namespace.TraceCategory, "PeaManager.InitPeaAutomationExtender - No PeaAutomationExtender for type: '{0}' found.", entryPointType);
                     }
                 }
                 else

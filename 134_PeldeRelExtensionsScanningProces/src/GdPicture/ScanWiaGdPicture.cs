@@ -377,30 +377,30 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
                 // in the driver's list order. If none qualifies or the list is empty, the request
                 // is set unchanged. With a list of 100, 200, 300: 250 becomes 300, 200 stays 200,
                 // and 600 stays 600.
-                int x = value;
+                int horizontalResolution = value;
                 int[] resolutiosX = GetResolutionValuesX();
-                int y;
+                int verticalResolution;
                 int[] resolutiosY;
                 for (int i = 0; i < resolutiosX.Length; i++)
                 {
-                    if (resolutiosX[i] >= x)
+                    if (resolutiosX[i] >= horizontalResolution)
                     {
-                        x = resolutiosX[i];
+                        horizontalResolution = resolutiosX[i];
                         break;
                     }
                 }
-                Imaging.WiaSetHorizontalResolution(x);
-                y = value;
+                Imaging.WiaSetHorizontalResolution(horizontalResolution);
+                verticalResolution = value;
                 resolutiosY = GetResolutionValuesY();
                 for (int i = 0; i < resolutiosY.Length; i++)
                 {
-                    if (resolutiosY[i] >= y)
+                    if (resolutiosY[i] >= verticalResolution)
                     {
-                        y = resolutiosY[i];
+                        verticalResolution = resolutiosY[i];
                         break;
                     }
                 }
-                Imaging.WiaSetVerticalResolution(y);
+                Imaging.WiaSetVerticalResolution(verticalResolution);
             }
         }
 

@@ -70,16 +70,16 @@ namespace PeldeRel.Extensions.Scanning.Processing.Interface
                             {
                                 zahl = zahl.Substring(0, zahl.IndexOf("_", StringComparison.OrdinalIgnoreCase));
                             }
-                            int n;
+                            int fileNumber;
                             // Non-numeric remainders such as 'x' are skipped silently. Negative
                             // numbers parse but never exceed the starting 0.
-                            if (int.TryParse(zahl, out n))
+                            if (int.TryParse(zahl, out fileNumber))
                             {
                                 // Keeps the maximum: with 'image12.tif' and 'image7_2.tif'
                                 // present, the result is 12.
-                                if (n > this.FileCounterBegin)
+                                if (fileNumber > this.FileCounterBegin)
                                 {
-                                    this.FileCounterBegin = n;
+                                    this.FileCounterBegin = fileNumber;
                                 }
                             }
                         }

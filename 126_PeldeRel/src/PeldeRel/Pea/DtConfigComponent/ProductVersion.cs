@@ -60,13 +60,13 @@ namespace PeldeRel.Pea.DtConfigComponent
     /// <summary>
     /// Consumes digits up to and including the first non-digit, so "12.3" yields 12 with the dot
     /// consumed. A letter stops the scan without being consumed, so ExtractPilot can read it. While
-    /// f is 0, leading zeros are skipped and the first digit is added unscaled: "05" gives 5 and
+    /// significantDigits is 0, leading zeros are skipped and the first digit is added unscaled: "05" gives 5 and
     /// "10" gives 10.
     /// </summary>
     private static int ExtractVersion(string input, ref int index)
     {
       var result = 0;
-      var f = 0;
+      var significantDigits = 0;
 
       foreach (var ch in input.Substring(index))
       {
@@ -82,9 +82,9 @@ namespace PeldeRel.Pea.DtConfigComponent
           break;
         }
 
-        if ((f != 0) || (ch != '0'))
+        if ((significantDigits != 0) || (ch != '0'))
         {
-          result = (result * (f++ == 0 ? 1 : 10)) + (int)char.GetNumericValue(ch);
+          result = (result * (significantDigits++ == 0 ? 1 : 10)) + (int)char.GetNumericValue(ch);
         }
       }
 
