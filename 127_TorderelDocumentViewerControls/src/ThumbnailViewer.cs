@@ -202,7 +202,7 @@ namespace Torderel.DocumentViewer.Controls
             // container is cleared.
             if (item is IVirtualizedItem virtualizedItem && VirtualizeModel)
             {
-                virtualizedItem.Realize((object)RequestedFields.Thumbnails);
+                virtualizedItem.Realize(RequestedFields.Thumbnails);
             }
             base.PrepareContainerForItemOverride(element, item);
         }
@@ -212,7 +212,7 @@ namespace Torderel.DocumentViewer.Controls
             _containerElements.Remove((ContentControl)element);
             if (item is IVirtualizedItem virtualizedItem && VirtualizeModel)
             {
-                virtualizedItem.Virtualize((object)RequestedFields.Thumbnails);
+                virtualizedItem.Virtualize(RequestedFields.Thumbnails);
             }
             base.ClearContainerForItemOverride(element, item);
         }

@@ -140,7 +140,7 @@ namespace Torderel.DocumentViewer.ConverterService.ApiWrapper.Aspose
                 {
                     try
                     {
-                        var content = (string)annotation.Contents;
+                        var content = annotation.Contents;
                         var annotationType = annotation.AnnotationType;
 
                         if (string.IsNullOrEmpty(content) || (annotationType == AsposeAnnotationType.FreeText))
