@@ -292,9 +292,9 @@ namespace Torderel.PeldeRel.Shared.Business
         this.initNuko = true;
         recorderScope.RecordInformation("InitNuko: NukoActive: {0} , IsNukoAdminOrSuperAdmin: {1}, InitNuko: {2}", new object[3]
         {
-          (object) this.nukoActive,
-          (object) this.isNukoAdminOrSuperAdmin,
-          (object) this.initNuko
+          this.nukoActive,
+          this.isNukoAdminOrSuperAdmin,
+          this.initNuko
         });
       }
     }

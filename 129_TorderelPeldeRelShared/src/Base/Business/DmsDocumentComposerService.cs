@@ -47,7 +47,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
             throw;
           // The message names the document, with "<null>" when Name is null or empty. The error is
           // recorded twice: once as the exception and once as this message.
-          string message = string.Format((IFormatProvider) CultureInfo.CurrentCulture, "error creating native doc: '{0}'", (object) (!string.IsNullOrEmpty(document.Name) ? document.Name : "<null>"));
+          string message = string.Format(CultureInfo.CurrentCulture, "error creating native doc: '{0}'", (!string.IsNullOrEmpty(document.Name) ? document.Name : "<null>"));
           DmsRecorder.RecordError(OpCodes.DocumentComposerServiceModule.CreateInitialNativeDocument, message);
           throw new DmsBusinessException(message, ex);
         }
@@ -183,7 +183,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
       get
       {
         if (this._nativeDocumentComposer == null)
-          this._nativeDocumentComposer = LazyInitializer.EnsureInitialized<IDmsNativeDocumentComposer>(ref this._nativeDocumentComposer, (Func<IDmsNativeDocumentComposer>) (() => DmsServiceProvider.GetService<IDmsNativeDocumentComposer>((string) null)));
+          this._nativeDocumentComposer = LazyInitializer.EnsureInitialized<IDmsNativeDocumentComposer>(ref this._nativeDocumentComposer, () => DmsServiceProvider.GetService<IDmsNativeDocumentComposer>((string) null));
         return this._nativeDocumentComposer;
       }
     }
@@ -198,7 +198,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
         throw new ArgumentNullException(nameof (physicalFileName), "NO physical file-name");
       if (File.Exists(physicalFileName))
         return;
-      string message = string.Format((IFormatProvider) CultureInfo.CurrentCulture, "physical file {0} does NOT exist!", (object) physicalFileName);
+      string message = string.Format(CultureInfo.CurrentCulture, "physical file {0} does NOT exist!", physicalFileName);
       DmsRecorder.RecordError(OpCodes.DocumentComposerServiceModule.GuardPhysicalFile, message);
       throw new DmsBusinessException(message);
     }
