@@ -737,11 +737,11 @@ namespace Torderel.DocumentViewer.Controls
                 DispatcherPriority.Background);
         }
 
-        void SetMagnifierZoomLevel(object o)
+        void SetMagnifierZoomLevel(object zoomLevel)
         {
             // The parameter must be a string holding an integer, so "3" gives 3. Another type
             // throws InvalidCastException, and non-numeric text throws FormatException.
-            MagnifierZoomLevel = int.Parse((string)o);
+            MagnifierZoomLevel = int.Parse((string)zoomLevel);
         }
 
         /// <summary>

@@ -206,7 +206,7 @@ public partial class DocumentViewer : Control, IDocumentViewerUC, IDisposable
   /// <summary>
   /// Same pattern for the magnifier zoom level. The boxed value must be an int, or the cast throws.
   /// </summary>
-  private static object OnIsMagnifierZoomLevelSet(DependencyObject dependencyObject, object value)
+  private static object OnMagnifierZoomLevelSet(DependencyObject dependencyObject, object value)
   {
     var viewer = (DocumentViewer)dependencyObject;
     if (!viewer._canOverrideRegistry)
@@ -232,7 +232,7 @@ public partial class DocumentViewer : Control, IDocumentViewerUC, IDisposable
   /// CanOverrideRegistry is set to true, only while the control is loaded and UpdateViewerSettings
   /// is running. At any other time the value is returned without being stored.
   /// </summary>
-  private static object OnIsMagnifierAreaHeightSet(DependencyObject dependencyObject, object value)
+  private static object OnMagnifierAreaHeightSet(DependencyObject dependencyObject, object value)
   {
     var documentViewer = (DocumentViewer)dependencyObject;
     if (documentViewer.IsLoaded && documentViewer._canOverrideRegistry)

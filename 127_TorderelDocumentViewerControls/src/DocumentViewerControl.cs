@@ -598,21 +598,21 @@ namespace Torderel.DocumentViewer.Controls
 
         /// <summary>
         /// The type is int with a default of 200, and the value passes through
-        /// OnIsMagnifierZoomLevelSet on each set. No validate callback is registered, so any range
+        /// OnMagnifierZoomLevelSet on each set. No validate callback is registered, so any range
         /// check can only happen in that coerce callback.
         /// </summary>
         public static readonly DependencyProperty MagnifierZoomLevelProperty =
             DependencyProperty.Register(nameof(MagnifierZoomLevel), typeof(int), typeof(DocumentViewer),
-                new PropertyMetadata(200, null, OnIsMagnifierZoomLevelSet));
+                new PropertyMetadata(200, null, OnMagnifierZoomLevelSet));
 
         /// <summary>
         /// The 200d literal is needed because a dependency property's default must match its
         /// registered type exactly. An int 200 would make registration throw an ArgumentException
-        /// when the type is initialized. OnIsMagnifierAreaHeightSet coerces each assigned height.
+        /// when the type is initialized. OnMagnifierAreaHeightSet coerces each assigned height.
         /// </summary>
         public static readonly DependencyProperty MagnifierAreaHeightProperty =
             DependencyProperty.Register(nameof(MagnifierAreaHeight), typeof(double), typeof(DocumentViewer),
-                new PropertyMetadata(200d, null, OnIsMagnifierAreaHeightSet));
+                new PropertyMetadata(200d, null, OnMagnifierAreaHeightSet));
 
         /// <summary>
         /// Has both callbacks and defaults to false. OnShowPagesOfAttachmentsSet coerces each

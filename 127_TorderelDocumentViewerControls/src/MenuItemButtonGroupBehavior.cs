@@ -52,13 +52,13 @@ namespace Torderel.DocumentViewer.Controls
         /// Prüft auf Ungleichheit der Referenzen.
         /// </summary>
         /// <param name="item">Knopf 1</param>
-        /// <param name="item2">Knopf 2</param>
+        /// <param name="otherItem">Knopf 2</param>
         /// <returns>Ob die Knöpfe verschiedene Instanzen sind.</returns>
-        private static bool AreNotEqual(MenuItem item, MenuItem item2)
+        private static bool AreNotEqual(MenuItem item, MenuItem otherItem)
         {
             // MenuItem does not overload the operator, so this compares references; two different
             // entries with equal content still count as different.
-            return item != item2;
+            return item != otherItem;
         }
 
         private static void Uncheck(MenuItem item)
