@@ -96,7 +96,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Setup
 					return false;
 				}
 
-				var rv = false;
+				var useResponsibilityBpFolderTax = false;
 				try
 				{
 					var infoValue = DocTrayPlugIn.GetDetailInfo(DetailInfoLocation.ConfigurationDatabase, DetailInfoSection.Custom, 
@@ -108,7 +108,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Setup
 						// " 1 " gives true, while "true" or "0" gives false.
 						if (value != null && string.Compare(value.Trim(), "1", StringComparison.OrdinalIgnoreCase) == 0)
 						{
-							rv = true;
+							useResponsibilityBpFolderTax = true;
 						}
 						else
 						{
@@ -129,8 +129,8 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Setup
 					if (DocTrayExceptionHelper.IsSystemException(e)) throw;
 				}
 
-				Tracer.SetMethodReturnValue(methodTrace, rv);
-				return rv;
+				Tracer.SetMethodReturnValue(methodTrace, useResponsibilityBpFolderTax);
+				return useResponsibilityBpFolderTax;
 			}
 		}
 

@@ -520,8 +520,8 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.Dms.BetreffKnigge {
                   }
                 }
                 catch (Exception ex) {
-                  var sb = string.Format("Exception bei SetFields: {0}; BetreffKniggeManagerMappingSetup: {1}", selectedRuleSet, mrs);
-                  Tracer.Error(Namespace.TraceCategory, ex, sb);
+                  var message = string.Format("Exception bei SetFields: {0}; BetreffKniggeManagerMappingSetup: {1}", selectedRuleSet, mrs);
+                  Tracer.Error(Namespace.TraceCategory, ex, message);
 
                   // After a failure, the target is cleared when both settings allow it.
                   if (this.CheckValueFromRuleAllowed(null) && this.CheckSetFieldToIndexMaskAllowed(indexMaskPresentation, mrs)) {
