@@ -153,9 +153,9 @@ namespace Torderel.DocumentViewer.ConverterService
                     return false;
                 }
 
-                var res = XslWrapper.ConvertXmlInvoiceToHtml(filePath, outputFilePath);
+                var isConverted = XslWrapper.ConvertXmlInvoiceToHtml(filePath, outputFilePath);
                 ts.Done();
-                return res;
+                return isConverted;
             }
         }
 
@@ -164,9 +164,9 @@ namespace Torderel.DocumentViewer.ConverterService
             using (var ts = new Torderel.Framework.Diagnostics.RealTimeTracing.TraceScope(ImageConverterModule.XInvoiceToHtmlSupported, string.Empty))
             {
                 // Reading the flag creates the wrapper if none exists yet.
-                var res = XslWrapper.XmlToHtmlConvertEnabled;
+                var isEnabled = XslWrapper.XmlToHtmlConvertEnabled;
                 ts.Done();
-                return res;
+                return isEnabled;
             }
         }
 

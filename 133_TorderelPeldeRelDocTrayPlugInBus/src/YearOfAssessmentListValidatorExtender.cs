@@ -84,9 +84,9 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
         {
           if (yearOfAssessment.Length > 0)
           {
-            int val;
+            int year;
 
-            var numericValid = int.TryParse(yearOfAssessment, out val);
+            var numericValid = int.TryParse(yearOfAssessment, out year);
 
             // Only the length and the upper bound are checked, so four-character forms that
             // int.TryParse accepts, such as "0999" or "-123", pass.
@@ -94,7 +94,7 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business
             {
               // Example: "2019;2090" fails at 2090, even though 2019 had already set valid to
               // true.
-              if (val > 2080)
+              if (year > 2080)
               {
                 valid = false;
                 break;
