@@ -172,29 +172,29 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Business.RulesEngine.Rules
 				// "STEUERERKLÄRUNGEN" and asks for BP.
 				if (IsEoClassicInstalled && employee == null && client != null && folder != null && !string.IsNullOrEmpty(folder.Description))
 				{
-					var res = string.Empty;
+					var zustaendigkeit = string.Empty;
 					if (folder.Description.ToUpper().Contains("LOHN"))
 					{
-						res = "Lohn";
+						zustaendigkeit = "Lohn";
 					}
 					else if (folder.Description.ToUpper().Contains("FINANZ") || folder.Description.ToUpper().Contains("FIBU"))
 					{
-						res = "Fibu";
+						zustaendigkeit = "Fibu";
 					}
 					else if (folder.Description.ToUpper().Contains("ABSCHL"))
 					{
-						res = "JA";
+						zustaendigkeit = "JA";
 					}
 					else if (folder.Description.ToUpper().Contains("STEUER"))
 					{
 						if (UseResponsibilityBpFolderTax)
-							res = "BP";
+							zustaendigkeit = "BP";
 						else
-							res = "SE";
+							zustaendigkeit = "SE";
 					}
-					if (!string.IsNullOrEmpty(res))
+					if (!string.IsNullOrEmpty(zustaendigkeit))
 					{
-						employee = GetEmployeeForTaxClient(client, res);
+						employee = GetEmployeeForTaxClient(client, zustaendigkeit);
 					}
 					// With the BP setting on, a tax folder whose client has no BP responsibility
 					// falls back to SE, the code used when the setting is off.
