@@ -538,16 +538,16 @@ namespace Torderel.DocumentViewer.Controls
             else if (position.X < 0)
             {
                 relativeLeft = 0;
-                var width2 = width + position.X;
+                var visibleWidth = width + position.X;
 
-                if (width2 < stempelMinWidth)
+                if (visibleWidth < stempelMinWidth)
                 {
                     relativeWidth = stempelMinWidth / canvasActualWidth;
                     relativeHeight = relativeWidth / templateRatio / canvasRatio;
                 }
                 else
                 {
-                    relativeWidth = width2 / canvasActualWidth;
+                    relativeWidth = visibleWidth / canvasActualWidth;
                     relativeHeight = relativeWidth / templateRatio / canvasRatio;
                 }
             }

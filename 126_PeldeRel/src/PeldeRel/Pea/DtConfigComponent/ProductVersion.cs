@@ -277,15 +277,15 @@ namespace PeldeRel.Pea.DtConfigComponent
         return new ProductVersion();
       }
 
-      var input2 = input.Trim();
+      var trimmedInput = input.Trim();
       var index = 0;
 
-      var major = ExtractVersion(input2, ref index);
-      var minor = ExtractVersion(input2, ref index);
-      var pilot = ExtractPilot(input2, ref index);
+      var major = ExtractVersion(trimmedInput, ref index);
+      var minor = ExtractVersion(trimmedInput, ref index);
+      var pilot = ExtractPilot(trimmedInput, ref index);
       // Trace for "12.3B (456)": major reads "12." and gives 12. Minor stops at B and gives 3.
       // Pilot takes "B". Build trims " (456)" to 456.
-      var build = ExtractBuild(input2, ref index);
+      var build = ExtractBuild(trimmedInput, ref index);
 
       return new ProductVersion { Major = major, Minor = minor, Pilot = pilot, Build = build };
     }
