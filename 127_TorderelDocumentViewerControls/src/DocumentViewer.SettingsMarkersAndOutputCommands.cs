@@ -503,7 +503,7 @@ public partial class DocumentViewer : Control, IDocumentViewerUC, IDisposable
   {
     var delayedKeyboardFocusDispatcherTimer = new DispatcherTimer
                                               {
-                                                Interval = TimeSpan.FromMilliseconds(250)
+                                                Interval = TimeSpan.FromMilliseconds(SetFocusToFirstMarkerWaitInMillisecondsBetweenRetries)
                                               };
 
     var counter = 0;
@@ -600,7 +600,7 @@ public partial class DocumentViewer : Control, IDocumentViewerUC, IDisposable
   {
     var delayedKeyboardFocusDispatcherTimer = new DispatcherTimer
                                               {
-                                                Interval = TimeSpan.FromMilliseconds(250)
+                                                Interval = TimeSpan.FromMilliseconds(SetFocusToFirstMarkerWaitInMillisecondsBetweenRetries)
                                               };
 
     var counter = 0;

@@ -140,7 +140,7 @@ namespace Torderel.DocumentViewer.Controls
         /// The int default of 255 is stored as given. No coerce or validate callback is registered,
         /// so zero, negative or very large values are accepted as they are.
         /// </summary>
-        public static readonly DependencyProperty MaxLengthOfNoteProperty = DependencyProperty.Register(nameof(MaxLengthOfNote), typeof(int), typeof(DocumentViewer), new PropertyMetadata(255));
+        public static readonly DependencyProperty MaxLengthOfNoteProperty = DependencyProperty.Register(nameof(MaxLengthOfNote), typeof(int), typeof(DocumentViewer), new PropertyMetadata(DefaultMaxNoteLength));
 
         /// <summary>
         /// This is a plain flag that defaults to false and has no callbacks. Entering or leaving
