@@ -47,7 +47,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
             throw;
           // The message names the document, with "<null>" when Name is null or empty. The error is
           // recorded twice: once as the exception and once as this message.
-          string message = string.Format((IFormatProvider) CultureInfo.CurrentCulture, "error creating native doc: '{0}'", (object) (!string.IsNullOrEmpty(document.Name) ? document.Name : "<null>"));
+          string message = string.Format(CultureInfo.CurrentCulture, "error creating native doc: '{0}'", (!string.IsNullOrEmpty(document.Name) ? document.Name : "<null>"));
           DmsRecorder.RecordError(OpCodes.DocumentComposerServiceModule.CreateInitialNativeDocument, message);
           throw new DmsBusinessException(message, ex);
         }
@@ -152,12 +152,12 @@ namespace Torderel.PeldeRel.Shared.Base.Business
         throw new ArgumentNullException(nameof (rootDocument), "NO root-document given!");
       if (subDocument == null)
         throw new ArgumentNullException(nameof (subDocument), "NO sub-document given!");
-      bool flag;
+      bool isStructure;
       using (IRecorderScope recorderScope = DmsRecorder.RecordScope(Reasons.Specification, OpCodes.DocumentComposerServiceModule.CheckDmsDocumentIsStructure, rootDocument.Subject, (string) null, (object) this, Array.Empty<object>()))
       {
         try
         {
-          flag = this.NativeDocumentComposer.CheckDmsDocumentIsStructure(rootDocument, subDocument);
+          isStructure = this.NativeDocumentComposer.CheckDmsDocumentIsStructure(rootDocument, subDocument);
         }
         catch (Exception ex)
         {
@@ -168,10 +168,10 @@ namespace Torderel.PeldeRel.Shared.Base.Business
           DmsRecorder.RecordError(Reasons.Specification, OpCodes.DocumentComposerServiceModule.CheckDmsDocumentIsStructure, (string) null, ex);
           throw new DmsBusinessException("Bei der Ermittlung, ob es sich beim Dokument '" + rootDocument.Subject + "' um eine Dokumentenstruktur handelt, ist ein schwerwiegender Fehler (Exception) aufgetreten.", ex);
         }
-        recorderScope.SetScopeReturnValue((object) flag);
+        recorderScope.SetScopeReturnValue(isStructure);
       }
       // Always assigned when reached, because the catch block never completes normally.
-      return flag;
+      return isStructure;
     }
 
     /// <summary>
@@ -183,7 +183,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
       get
       {
         if (this._nativeDocumentComposer == null)
-          this._nativeDocumentComposer = LazyInitializer.EnsureInitialized<IDmsNativeDocumentComposer>(ref this._nativeDocumentComposer, (Func<IDmsNativeDocumentComposer>) (() => DmsServiceProvider.GetService<IDmsNativeDocumentComposer>((string) null)));
+          this._nativeDocumentComposer = LazyInitializer.EnsureInitialized<IDmsNativeDocumentComposer>(ref this._nativeDocumentComposer, () => DmsServiceProvider.GetService<IDmsNativeDocumentComposer>((string) null));
         return this._nativeDocumentComposer;
       }
     }
@@ -198,7 +198,7 @@ namespace Torderel.PeldeRel.Shared.Base.Business
         throw new ArgumentNullException(nameof (physicalFileName), "NO physical file-name");
       if (File.Exists(physicalFileName))
         return;
-      string message = string.Format((IFormatProvider) CultureInfo.CurrentCulture, "physical file {0} does NOT exist!", (object) physicalFileName);
+      string message = string.Format(CultureInfo.CurrentCulture, "physical file {0} does NOT exist!", physicalFileName);
       DmsRecorder.RecordError(OpCodes.DocumentComposerServiceModule.GuardPhysicalFile, message);
       throw new DmsBusinessException(message);
     }

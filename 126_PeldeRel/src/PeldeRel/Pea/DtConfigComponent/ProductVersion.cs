@@ -60,13 +60,13 @@ namespace PeldeRel.Pea.DtConfigComponent
     /// <summary>
     /// Consumes digits up to and including the first non-digit, so "12.3" yields 12 with the dot
     /// consumed. A letter stops the scan without being consumed, so ExtractPilot can read it. While
-    /// f is 0, leading zeros are skipped and the first digit is added unscaled: "05" gives 5 and
+    /// significantDigits is 0, leading zeros are skipped and the first digit is added unscaled: "05" gives 5 and
     /// "10" gives 10.
     /// </summary>
     private static int ExtractVersion(string input, ref int index)
     {
       var result = 0;
-      var f = 0;
+      var significantDigits = 0;
 
       foreach (var ch in input.Substring(index))
       {
@@ -82,9 +82,9 @@ namespace PeldeRel.Pea.DtConfigComponent
           break;
         }
 
-        if ((f != 0) || (ch != '0'))
+        if ((significantDigits != 0) || (ch != '0'))
         {
-          result = (result * (f++ == 0 ? 1 : 10)) + (int)char.GetNumericValue(ch);
+          result = (result * (significantDigits++ == 0 ? 1 : 10)) + (int)char.GetNumericValue(ch);
         }
       }
 
@@ -277,15 +277,15 @@ namespace PeldeRel.Pea.DtConfigComponent
         return new ProductVersion();
       }
 
-      var input2 = input.Trim();
+      var trimmedInput = input.Trim();
       var index = 0;
 
-      var major = ExtractVersion(input2, ref index);
-      var minor = ExtractVersion(input2, ref index);
-      var pilot = ExtractPilot(input2, ref index);
+      var major = ExtractVersion(trimmedInput, ref index);
+      var minor = ExtractVersion(trimmedInput, ref index);
+      var pilot = ExtractPilot(trimmedInput, ref index);
       // Trace for "12.3B (456)": major reads "12." and gives 12. Minor stops at B and gives 3.
       // Pilot takes "B". Build trims " (456)" to 456.
-      var build = ExtractBuild(input2, ref index);
+      var build = ExtractBuild(trimmedInput, ref index);
 
       return new ProductVersion { Major = major, Minor = minor, Pilot = pilot, Build = build };
     }
