@@ -74,7 +74,7 @@ namespace PeldeRel.Suite.Tests
             // application components (K0005198, where the proxy finds MasterDataTransfer.exe).
             var components = Path.Combine(this.work, "Components.xml");
             File.WriteAllText(components, "<components><component id=\"SpDms\" userConfigPath=\"" + this.protocolFolder + "\" />"
-                + "<component id=\"K0005198\" installed=\"true\" progPath=\"" + Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48") + "\" /></components>");
+                + "<component id=\"K0005198\" installed=\"true\" progPath=\"" + Path.Combine(Root, "Torderel.PeldeRel.AppComponents.MasterDataTransfer", "bin", "Debug", "net48") + "\" /></components>");
             this.environment = new Dictionary<string, string>
             {
                 { "MONO_IOMAP", "all" },
@@ -98,7 +98,7 @@ namespace PeldeRel.Suite.Tests
         public void MasterDataTransfer_BatchGesamt_ReplacesTheDocumentTypesOfTheDmsWithTheAccountingSystemsAndWritesTheProtocol()
         {
             this.Execute("INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_GUID], [SYSINDEXSTATE], [SYSROWID]) VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', 0, 'OLD1')");
-            Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/BATCH GESAMT"));
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "Torderel.PeldeRel.AppComponents.MasterDataTransfer", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/BATCH GESAMT"));
 
             CollectionAssert.AreEqual(new[] { "1 Rechnung J", "2 Gutschrift N", "3 Lieferschein J" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART] ORDER BY [PE_DOKUART_NR]"));
             CollectionAssert.AreEqual(new[] { "Brief J", "E-Mail N" }, this.Rows("SELECT [PA_ART_BEZ], [PA_ART_AKTIV] FROM [dbo].[N_PA_ART] ORDER BY [PA_ART_BEZ]"));
@@ -112,7 +112,7 @@ namespace PeldeRel.Suite.Tests
             this.Execute("INSERT INTO [dbo].[N_PE_DOKUART] ([PE_DOKUART_FRI_CHECK], [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_GUID], [SYSINDEXSTATE], [SYSROWID]) VALUES ('N', 99, 'Veraltet', '00000000-0000-0000-0000-000000000099', 0, 'OLD1')");
             // /MANDANTEN is a switch of the new mode (clients only): the batch runs and ends, the document types stay; its
             // first step, the companies the clients refer to, finds no master data here and stops the run.
-            Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN GESAMT"));
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "Torderel.PeldeRel.AppComponents.MasterDataTransfer", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN GESAMT"));
 
             CollectionAssert.AreEqual(new[] { "99 Veraltet N" }, this.Rows("SELECT [PE_DOKUART_NR], [PE_DOKUART_BEZ], [PE_DOKUART_FRI_CHECK] FROM [dbo].[N_PE_DOKUART]"));
             StringAssert.Contains(this.Protocol(), "Fehler beim Lesen der Unternehmen");
@@ -131,7 +131,7 @@ namespace PeldeRel.Suite.Tests
             // A setting stored by an earlier run (bulk save of clients on) is read back through the shared layer.
             this.Execute("INSERT INTO [dbo].[u_dms_eigenschaften] ([eigenschaft], [wert]) VALUES ('TransClientXml', '1')");
 
-            Assert.AreEqual(0, this.Run(Path.Combine(Root, "121_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN /AKTEN"));
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "Torderel.PeldeRel.AppComponents.MasterDataTransfer", "bin", "Debug", "net48", "MasterDataTransfer.exe"), "/MANDANTEN /AKTEN"));
 
             var client = this.Rows("SELECT [MANDANT_ID], [MANDANT_NR], [MANDANT_BEZ], [MANDANT_STATUS], [MANDANT_ORT] FROM [dbo].[N_MANDANT] WHERE [MANDANT_GUID] = '3f0c9a52-7d1e-4a2b-9c3d-5e6f7a8b9c01'").Single();
             StringAssert.EndsWith(client, " 10001 Muster GmbH aktiv Nürnberg");
@@ -155,7 +155,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void Proxy_StartsMasterDataTransferFromTheComponentFolderWithItsArguments()
         {
-            Assert.AreEqual(0, this.Run(Path.Combine(Root, "060_TorderelPeldeRelAppComponentsMas", "bin", "Debug", "net48", "MasterDataTransferProxy.exe"), "/BATCH GESAMT"));
+            Assert.AreEqual(0, this.Run(Path.Combine(Root, "Torderel.PeldeRel.AppComponents.MasterDataTransferProxy", "bin", "Debug", "net48", "MasterDataTransferProxy.exe"), "/BATCH GESAMT"));
 
             // The proxy does not wait for the program it starts: wait for that program's protocol.
             var deadline = DateTime.UtcNow.AddSeconds(90);

@@ -230,7 +230,7 @@ namespace PeldeRel.Suite.Tests
         public void DokumentstatusDeleteMovesTheDocumentsToTheChosenStatusAndThenDeletesIt()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -271,7 +271,7 @@ namespace PeldeRel.Suite.Tests
         public void BelegstatusDeleteMovesTheReceiptsToTheChosenStatusAndThenDeletesIt()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -384,7 +384,7 @@ namespace PeldeRel.Suite.Tests
         public void FilingStructureRenamedFolderIsSavedInItsOwnRowAndListedUnderTheNewName()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -422,7 +422,7 @@ namespace PeldeRel.Suite.Tests
         public void FilingStructureNewFolderSavedAsItsDialogOpensIsListed()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -464,7 +464,7 @@ namespace PeldeRel.Suite.Tests
                 dialog.BeginInvoke((Action)dialog.Close);
             });
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -510,7 +510,7 @@ namespace PeldeRel.Suite.Tests
                 dialog.BeginInvoke((Action)Descendants(dialog).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "OK").PerformClick);
             });
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -544,7 +544,7 @@ namespace PeldeRel.Suite.Tests
         public void FilingStructureFolderMovedToAnotherAreaTakesItsDocumentsAlong()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -654,7 +654,7 @@ namespace PeldeRel.Suite.Tests
             var messages = new Moq.Mock<Torderel.Framework.Messages.IMessageManager>();
             messages.Setup(m => m.Show<Torderel.Framework.Messages.MessageResult>(Moq.It.IsAny<WorkItem>(), "DMS90024", Moq.It.IsAny<object[]>())).Returns(Torderel.Framework.Messages.MessageResult.Yes);
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -752,7 +752,7 @@ namespace PeldeRel.Suite.Tests
         public void FilingRuleSavedWithoutAFolderIsReadBackByTheRuleList()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 try
                 {
@@ -1083,7 +1083,7 @@ namespace PeldeRel.Suite.Tests
             File.WriteAllText(Path.Combine(work, "ConfigDB.xml"), "<configDB><component id=\"K0000150\" progPath=\"" + client + "\" /></configDB>");
             Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(work, "ConfigDB.xml"));
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "041_PeldeRelConfigurationData", "Database")))
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
             {
                 Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
                 try

@@ -309,7 +309,7 @@ namespace PeldeRel.Suite.Tests {
                 root = root.Parent;
             }
 
-            var exe = Path.Combine(root.FullName, "047_PeldeRelDokumentekorb", "bin", "Debug", "net48", "Dokumentenkorb.exe");
+            var exe = Path.Combine(root.FullName, "PeldeRel.Dokumentekorb", "bin", "Debug", "net48", "Dokumentenkorb.exe");
             var log = Path.Combine(Path.GetTempPath(), "dko-" + Guid.NewGuid().ToString("N") + ".log");
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : string.Empty) + "-splash:no") {
@@ -918,7 +918,7 @@ namespace PeldeRel.Suite.Tests {
             var work = Path.Combine(Path.GetTempPath(), "traymgr-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(work);
             File.WriteAllText(Path.Combine(work, "Components.xml"), "<components><component id=\"K0005210\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + work + "\"><directory path=\"" + work + "\" /></dataCategory></component></components>");
-            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(dir.FullName, "107_PeldeRelPeaDocTrayData", "src", "Schema"))) {
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(dir.FullName, "PeldeRel.Pea.DocTrayData", "src", "Schema"))) {
                 Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + server.Port);
                 Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(work, "Components.xml"));
                 try {

@@ -50,7 +50,7 @@ namespace PeldeRel.Suite.Tests {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Suite.sln"))) dir = dir.Parent;
             _root = dir?.FullName ?? throw new FileNotFoundException("Suite.sln above " + AppDomain.CurrentDomain.BaseDirectory);
-            _sqlServer = SqlServerStandIn.Start(schemaDirectory: Path.Combine(_root, "107_PeldeRelPeaDocTrayData", "src", "Schema"));
+            _sqlServer = SqlServerStandIn.Start(schemaDirectory: Path.Combine(_root, "PeldeRel.Pea.DocTrayData", "src", "Schema"));
             _sqlPort = _sqlServer.Port;
         }
 
@@ -75,7 +75,7 @@ namespace PeldeRel.Suite.Tests {
 
         /// <summary>As above, watched over by the given parent process (checked every second).</summary>
         private Process StartWatcher(int sqlPort, string database, int parentProcessId, string more) =>
-            Start(Program("056_PeldeRelPeaFileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
+            Start(Program("PeldeRel.Pea.FileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
                 "-observeddirectory:" + Inbox + " -databasefilename:" + Path.Combine(_work, database) + ".MDF -username:tester" +
                 " -forcepolling:true -pollinginterval:1 -minfileagebeforeanalyzing:0 -waittimebetweendocuments:100 -analysefiletypes:.tif" +
                 " -parentprocessid:" + parentProcessId + " -parentcheckinterval:1 " + more,
@@ -211,7 +211,7 @@ namespace PeldeRel.Suite.Tests {
             // The default analyse types (.tif;.tiff;.pdf); the tray's data path (K0005210) names the database to analyse.
             File.WriteAllText(Path.Combine(_work, "Components.xml"), "<components><component id=\"K0005210\"><dataCategory name=\"DATA\" active=\"" + _work + "\" /></component></components>");
             using (var recognition = RecognitionServerStandIn.Start()) {
-                var watcher = Start(Program("056_PeldeRelPeaFileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
+                var watcher = Start(Program("PeldeRel.Pea.FileSystemWatcher", "PeldeRel.Pea.FileSystemWatcher.exe"),
                     "-observeddirectory:" + Inbox + " -databasefilename:" + Path.Combine(_work, "DOCTRAY.MDF") + " -username:tester -forcepolling:true -pollinginterval:1" +
                     " -minfileagebeforeanalyzing:0 -waittimebetweendocuments:100 -parentprocessid:" + Process.GetCurrentProcess().Id,
                     s => {

@@ -111,7 +111,7 @@ namespace PeldeRel.Suite.Tests {
         public static void StartServers(TestContext context) {
             _sql = SqlServerStandIn.Start();
             _recognition = RecognitionServerStandIn.Start();
-            var schema = File.ReadAllText(Path.Combine(RecognitionServerStandIn.Root(), "009_PeldeRelPeaMatchingDataData", "Database", "PEA.sql"));
+            var schema = File.ReadAllText(Path.Combine(RecognitionServerStandIn.Root(), "PeldeRel.Pea.MatchingData.Data", "Database", "PEA.sql"));
             using (var c = Open()) {
                 foreach (var batch in Regex.Split(schema, @"^GO\s*$", RegexOptions.Multiline).Where(b => b.Contains("CREATE")))
                     using (var command = new SqlCommand(batch, c)) command.ExecuteNonQuery();
@@ -141,7 +141,7 @@ namespace PeldeRel.Suite.Tests {
 
         /// <summary>Runs 119's console from its output folder (with its app.config and Sdd data file) against the stand-ins.</summary>
         private static string RunConsole(string arguments) {
-            var exe = RecognitionServerStandIn.Program("119_PeldeRelPeaMatchingDataConsole", "PeldeRel.Pea.MatchingData.Console.exe");
+            var exe = RecognitionServerStandIn.Program("PeldeRel.Pea.MatchingData.Console", "PeldeRel.Pea.MatchingData.Console.exe");
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments) {
                 UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Path.GetDirectoryName(exe)
@@ -242,7 +242,7 @@ namespace PeldeRel.Suite.Tests {
             Execute("DELETE FROM smartfix.MANDANT");
             Execute("INSERT INTO smartfix.MANDANT (MANDANT_ID, NUMMER, ORT, IGNORE) VALUES ('" + client + "', '10001', 'Altstadt', 'True'), ('other', '20000', 'Fürth', 'False')");
             var settings = new Dictionary<string, string> {
-                { "Sdd.DataFile", Path.Combine(RecognitionServerStandIn.Root(), "119_PeldeRelPeaMatchingDataConsole", "Sdd.Data.xml") },
+                { "Sdd.DataFile", Path.Combine(RecognitionServerStandIn.Root(), "PeldeRel.Pea.MatchingData.Console", "Sdd.Data.xml") },
                 { "Torderel.Framework.SqlServer", "127.0.0.1," + _sql.Port },
                 { "PeldeRel.Recognition.Port", _recognition.Port.ToString() } };
             foreach (var setting in settings) Environment.SetEnvironmentVariable(setting.Key, setting.Value);
@@ -471,7 +471,7 @@ namespace PeldeRel.Suite.Tests {
         [TestMethod]
         public void MailEditDialog_WritesTheNewAddressToTheMasterData_WhereTheNextReadFindsIt() {
             var dataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(RecognitionServerStandIn.Root(), "119_PeldeRelPeaMatchingDataConsole", "Sdd.Data.xml"), dataFile, true);
+            File.Copy(Path.Combine(RecognitionServerStandIn.Root(), "PeldeRel.Pea.MatchingData.Console", "Sdd.Data.xml"), dataFile, true);
             Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
             try {
                 // The host's part: the Sdd client as services, the plug-in loaded, its dialog work item from the work item manager.

@@ -937,7 +937,7 @@ namespace PeldeRel.Suite.Tests
             {
                 var repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
                 var prog = Directory.CreateDirectory(Path.Combine(this.Folder, "prog")).FullName;
-                foreach (var bin in new[] { Path.Combine(repo, "stubs", "ExportXmlMetaData", "bin", "Debug", "net48"), Path.Combine(repo, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48") })
+                foreach (var bin in new[] { Path.Combine(repo, "stubs", "ExportXmlMetaData", "bin", "Debug", "net48"), Path.Combine(repo, "PeldeRel.Migration.ExportDocuments", "bin", "Debug", "net48") })
                 {
                     foreach (var file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
                     {
@@ -1119,7 +1119,7 @@ namespace PeldeRel.Suite.Tests
                 var start = new ProcessStartInfo("mono")
                 {
                     Arguments = "\"" + Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net48", "SqlServer.exe") + "\" -port 0 -data \"" + Path.Combine(folder, "sql")
-                                + "\" -schemas \"" + Path.Combine(root, "055_PeldeRelMigrationService", "src", "Schema") + "\"",
+                                + "\" -schemas \"" + Path.Combine(root, "PeldeRel.Migration.Service", "src", "Schema") + "\"",
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
                 };

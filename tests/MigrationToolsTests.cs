@@ -56,7 +56,7 @@ namespace PeldeRel.Suite.Tests {
             var components = Path.Combine(folder, "Components.xml");
             File.WriteAllText(components, $"<components><component id='K0000128' installed='true' progPath='{prog}' /></components>");
 
-            var code = Run("020_PeldeRelMigrationCheckDmsClassic", "PeldeRel.Migration.CheckDmsClassicUser.exe", "/Admin", out var output,
+            var code = Run("PeldeRel.Migration.CheckDmsClassicUser", "PeldeRel.Migration.CheckDmsClassicUser.exe", "/Admin", out var output,
                 "Torderel.Framework.ComponentsFile=" + components);
 
             Assert.AreEqual(4, code, output);
@@ -91,7 +91,7 @@ namespace PeldeRel.Suite.Tests {
                 File.WriteAllText(ini, "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
                 var csv = Path.Combine(folder, "filter.csv");
 
-                var code = Run("038_PeldeRelMigrationReadIndividualU", "PeldeRel.Migration.ReadIndividualUserFilter.exe", "\"" + csv + "\"", out var output,
+                var code = Run("PeldeRel.Migration.ReadIndividualUserFilter", "PeldeRel.Migration.ReadIndividualUserFilter.exe", "\"" + csv + "\"", out var output,
                     "Torderel.Framework.SqlServer=127.0.0.1," + port);
 
                 Assert.AreEqual(0, code, output);
@@ -173,7 +173,7 @@ namespace PeldeRel.Suite.Tests {
             var components = Path.Combine(folder, "Components.xml");
             File.WriteAllText(components, $"<components><component id='K0005100' installed='true'><dataCategory name='DATA' active='{Win(standard)}' /></component></components>");
             using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"))) {
-                var code = Run("131_PeldeRelMigrationWizardCreateDms", "PeldeRel.Migration.Wizard.CreateDmsDataPath.exe",
+                var code = Run("PeldeRel.Migration.Wizard.CreateDmsDataPath", "PeldeRel.Migration.Wizard.CreateDmsDataPath.exe",
                     "\"/CreateDataPath:" + Win(Path.Combine(folder, "BACKUP")) + "\"", out var output,
                     "Torderel.Framework.ComponentsFile=" + components, "Torderel.ConfigDB.File=" + configDb,
                     "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port, "MONO_IOMAP=all");
@@ -193,13 +193,13 @@ namespace PeldeRel.Suite.Tests {
             var folder = NewFolder();
             var components = Path.Combine(folder, "Components.xml");
             File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component></components>");
-            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "PeldeRel.Migration.Service", "src", "Schema"))) {
                 using (var connection = new SqlConnection(sql.ConnectionString("DMS_MIGRATION"))) {
                     connection.Open();
                     new SqlCommand("INSERT INTO [Torderel].[u_dmsmig_users] (torderelUserId, torderelUserName, windowsUserId) VALUES ('4711', 'Admin', 'S-1');" +
                         "INSERT INTO [Torderel].[u_dmsmig_confirmations] ([key], [checked], [userId], [timestamp]) VALUES ('IsPeldeRelActivated', 1, 1, GETDATE())", connection).ExecuteNonQuery();
                 }
-                var code = Run("072_PeldeRelMigrationWizardStatus", "Status.exe", "\"" + Path.Combine(folder, "status") + "\" /ACTIVATIONSTATE", out var output,
+                var code = Run("PeldeRel.Migration.Wizard.Status", "Status.exe", "\"" + Path.Combine(folder, "status") + "\" /ACTIVATIONSTATE", out var output,
                     "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port);
 
                 Assert.AreEqual(0, code, output);
@@ -216,7 +216,7 @@ namespace PeldeRel.Suite.Tests {
         public void Status_FullStatus_NamesInspectionsAndHintsByTheAssistantTexts() {
             var folder = NewFolder();
             var schemas = Directory.CreateDirectory(Path.Combine(folder, "schemas")).FullName;
-            foreach (var file in Directory.GetFiles(Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"), "*.sql")) {
+            foreach (var file in Directory.GetFiles(Path.Combine(Root, "PeldeRel.Migration.Service", "src", "Schema"), "*.sql")) {
                 File.Copy(file, Path.Combine(schemas, Path.GetFileName(file)));
             }
             File.WriteAllText(Path.Combine(schemas, "DMSDB.sql"),
@@ -230,7 +230,7 @@ namespace PeldeRel.Suite.Tests {
             File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component>" +
                 $"<component id='K0005100' installed='true'><dataCategory name='DATA' active='{standard}' /></component></components>");
             using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), schemas)) {
-                var code = Run("072_PeldeRelMigrationWizardStatus", "Status.exe", "\"" + Path.Combine(folder, "status") + "\" x", out var output,
+                var code = Run("PeldeRel.Migration.Wizard.Status", "Status.exe", "\"" + Path.Combine(folder, "status") + "\" x", out var output,
                     "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port,
                     "XDG_CONFIG_HOME=" + Path.Combine(folder, "cfg"));
 
@@ -322,7 +322,7 @@ namespace PeldeRel.Suite.Tests {
             var components = Path.Combine(folder, "Components.xml");
             File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component>" +
                 $"<component id='K0005100' installed='true'><dataCategory name='DATA' active='{Path.Combine(folder, "STANDARD")}' /></component></components>");
-            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "PeldeRel.Migration.Service", "src", "Schema"))) {
                 using (var connection = new SqlConnection(sql.ConnectionString("DMS_MIGRATION"))) {
                     connection.Open();
                     new SqlCommand("INSERT INTO [Torderel].[u_dmsmig_users] (torderelUserId, torderelUserName, windowsUserId) VALUES ('4711', 'Admin', 'S-1');" +
@@ -367,7 +367,7 @@ namespace PeldeRel.Suite.Tests {
             var components = Path.Combine(folder, "Components.xml");
             File.WriteAllText(components, $"<components><component id='K0005100' installed='true'><dataCategory name='DATA' active='{Win(backup)}' /></component></components>");
 
-            var code = Run("131_PeldeRelMigrationWizardCreateDms", "PeldeRel.Migration.Wizard.CreateDmsDataPath.exe",
+            var code = Run("PeldeRel.Migration.Wizard.CreateDmsDataPath", "PeldeRel.Migration.Wizard.CreateDmsDataPath.exe",
                 "\"/UpgradeDataPath:" + Win(standard) + "\"", out var output,
                 "Torderel.Framework.ComponentsFile=" + components, "Torderel.ConfigDB.File=" + configDb, "MONO_IOMAP=all");
 
@@ -398,7 +398,7 @@ namespace PeldeRel.Suite.Tests {
             File.WriteAllText(Path.Combine(import, "1-Paket.xml"),
                 $"<XmlDokumentliste><XmlDocument><Uniquedokid>{id}</Uniquedokid><Externedokid>7</Externedokid><DokumenteId>7</DokumenteId><XhDoc>00A1</XhDoc></XmlDocument></XmlDokumentliste>");
 
-            var path = Path.Combine(Root, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
+            var path = Path.Combine(Root, "PeldeRel.Migration.ExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : path, (mono ? "\"" + path + "\" " : "") + "1-Paket.xml I_ARCHIV") {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = import };
@@ -431,7 +431,7 @@ namespace PeldeRel.Suite.Tests {
             File.WriteAllText(components, $"<components><component id='K0000150' installed='true' progPath='{ubi}' /></components>");
             var import = Directory.CreateDirectory(Path.Combine(folder, "import")).FullName;
             File.WriteAllText(Path.Combine(import, "1-Paket.xml"), list);
-            var path = Path.Combine(Root, "068_PeldeRelMigrationExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
+            var path = Path.Combine(Root, "PeldeRel.Migration.ExportDocuments", "bin", "Debug", "net48", "ExportDocuments.exe");
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : path, (mono ? "\"" + path + "\" " : "") + "1-Paket.xml " + table) {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = import };
@@ -545,8 +545,8 @@ namespace PeldeRel.Suite.Tests {
         private static string Configure(string folder, string configDb, params string[] args) {
             var components = Path.Combine(folder, "Components.xml");
             File.WriteAllText(components, $"<components><component id='K0000264' installed='true'><dataCategory name='DATA' active='{folder}' /></component></components>");
-            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "055_PeldeRelMigrationService", "src", "Schema"))) {
-                var code = Run("074_PeldeRelMigrationWizardConfigure", "Configure.exe", string.Join(" ", args.Select(a => "\"" + a + "\"")), out var output,
+            using (var sql = SqlServerStandIn.Start(Path.Combine(folder, "sql"), Path.Combine(Root, "PeldeRel.Migration.Service", "src", "Schema"))) {
+                var code = Run("PeldeRel.Migration.Wizard.Configure", "Configure.exe", string.Join(" ", args.Select(a => "\"" + a + "\"")), out var output,
                     "Torderel.Framework.ComponentsFile=" + components, "Torderel.Framework.SqlServer=127.0.0.1," + sql.Port, "Torderel.ConfigDB.File=" + configDb,
                     "ServiceManager.File=" + Path.Combine(folder, "services.txt"));
                 Assert.AreEqual(0, code, output);

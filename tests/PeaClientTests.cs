@@ -53,7 +53,7 @@ namespace PeldeRel.Suite.Tests
             Directory.CreateDirectory(progPath);
             File.WriteAllText(Path.Combine(configPath, "DBVersion.ver"), "12.3B (456)");
             File.WriteAllText(Path.Combine(progPath, "DimitraData.xml"), "<dimitra />");
-            File.Copy(Path.Combine(Root(), "056_PeldeRelPeaFileSystemWatcher", "src", "App.config"), Path.Combine(progPath, "PeldeRel.Pea.FileSystemWatcher.exe.config"));
+            File.Copy(Path.Combine(Root(), "PeldeRel.Pea.FileSystemWatcher", "src", "App.config"), Path.Combine(progPath, "PeldeRel.Pea.FileSystemWatcher.exe.config"));
             File.WriteAllText(Path.Combine(folder, "Components.xml"),
                 "<components><component id=\"K0008031\" progPath=\"" + progPath + "\" configPath=\"" + configPath + "\">"
                 + "<dataCategory name=\"DATA\" active=\"" + dataPath + "\" /></component>"
@@ -67,10 +67,10 @@ namespace PeldeRel.Suite.Tests
             Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(folder, "ConfigDB.xml"));
 
             var root = Root();
-            RunScript(Path.Combine(root, "009_PeldeRelPeaMatchingDataData", "Database", "PEA.sql"));
-            RunScript(Path.Combine(root, "053_PeldeRelPeaClientBase", "Database", "PEA.sql"));
-            RunScript(Path.Combine(root, "126_PeldeRel", "Database", "PEA.sql"));
-            RunScript(Path.Combine(root, "096_PeldeRelPeaDiag", "Database", "PEA.sql"));
+            RunScript(Path.Combine(root, "PeldeRel.Pea.MatchingData.Data", "Database", "PEA.sql"));
+            RunScript(Path.Combine(root, "PeldeRel.Pea.Client.Base", "Database", "PEA.sql"));
+            RunScript(Path.Combine(root, "PeldeRel", "Database", "PEA.sql"));
+            RunScript(Path.Combine(root, "PeldeRel.Pea.Diag", "Database", "PEA.sql"));
         }
 
         // At the end of this class, not of the run: the settings it sets must not reach the other classes' tests.
@@ -608,7 +608,7 @@ namespace PeldeRel.Suite.Tests
         [TestMethod]
         public void DokumentenkorbExe_CreatesTheFredExtenderOfItsConfiguration_StoppedByTheOcrActivation()
         {
-            var exe = Path.Combine(Root(), "047_PeldeRelDokumentekorb", "bin", "Debug", "net48", "Dokumentenkorb.exe");
+            var exe = Path.Combine(Root(), "PeldeRel.Dokumentekorb", "bin", "Debug", "net48", "Dokumentenkorb.exe");
             var log = Path.Combine(folder, "dko-fred.log");
             var mono = Type.GetType("Mono.Runtime") != null;
             var start = new System.Diagnostics.ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : string.Empty) + "-splash:no")

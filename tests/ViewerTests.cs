@@ -27,7 +27,7 @@ namespace PeldeRel.Suite.Tests
     public class ViewerTests
     {
         private static readonly string HostExe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "..", "019_TorderelDocumentViewerApplicatio", "bin", "Debug", "net48", "Torderel.DocumentViewer.ApplicationServer.exe"));
+            "..", "..", "..", "..", "Torderel.DocumentViewer.ApplicationServer", "bin", "Debug", "net48", "Torderel.DocumentViewer.ApplicationServer.exe"));
 
         // The host as README's start line runs it, without a terminal (input and output are pipes).
         private static Process StartHost(string connectionId, int clientProcessId, string timeout)

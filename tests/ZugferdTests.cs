@@ -33,7 +33,7 @@ namespace PeldeRel.Suite.Tests {
             foreach (var file in Directory.GetFiles(Path.Combine(root, "tests", "ZugferdInvoices"))) {
                 File.Copy(file, Path.Combine(input, Path.GetFileName(file)));
             }
-            var exe = Path.Combine(root, "114_TorderelZUGFeRDTestConsole", "bin", "Debug", "net48", "Torderel.ZUGFeRD.TestConsole.exe");
+            var exe = Path.Combine(root, "Torderel.ZUGFeRD.TestConsole", "bin", "Debug", "net48", "Torderel.ZUGFeRD.TestConsole.exe");
             var mono = Type.GetType("Mono.Runtime") != null;
             // 1 pass, no information trace, result details and criteria history shown.
             var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + "1 false true true") {

@@ -1,5 +1,5 @@
 // Stand-in for the recognition server's analysis queue, which the server keeps in its PEA database (table
-// smartfix.QUEUE, 096_PeldeRelPeaDiag/Database/PEA.sql): one row per analysis asked for, with its result. This machine
+// smartfix.QUEUE, PeldeRel.Pea.Diag/Database/PEA.sql): one row per analysis asked for, with its result. This machine
 // has no recognition engine, so an entry ends at once with the error InsidersNotAvailable, and its result is the
 // analyser data that says so. The database is the connection string of the setting RecognitionServer.QueueDatabase
 // (environment); without it the server keeps no queue.
