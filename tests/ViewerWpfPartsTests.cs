@@ -5,6 +5,7 @@
  * settings go to and come back from the registry (Mono keeps a file-backed one).
  */
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -125,6 +126,20 @@ namespace PeldeRel.Suite.Tests
             {
                 Registry.CurrentUser.DeleteSubKeyTree(SettingsManager.RegistryKeyPath, false);
             }
+        }
+
+        private static IEnumerable PagesOf(params string[] names)
+        {
+            foreach (var name in names)
+            {
+                yield return name;
+            }
+        }
+
+        [TestMethod]
+        public void Count_of_an_items_source_made_by_an_iterator_gives_its_items()
+        {
+            Assert.AreEqual(3, PagesOf("Seite 1", "Seite 2", "Seite 3").Count());
         }
     }
 }

@@ -236,12 +236,12 @@ namespace Torderel.DocumentViewer.Controls
                 if (shouldFlip)
                 {
                     primarilyFlippedVector.Y = primarilyFlippedVector.X * -templateRatio;
-                    secondaryflippedVector.Y = secondaryflippedVector.X / -templateRatio;
+                    secondaryflippedVector.X = secondaryflippedVector.Y / -templateRatio;
                 }
                 else
                 {
                     primarilyFlippedVector.X = primarilyFlippedVector.Y * -templateRatio;
-                    secondaryflippedVector.X = secondaryflippedVector.Y / -templateRatio;
+                    secondaryflippedVector.Y = secondaryflippedVector.X / -templateRatio;
                 }
             }
 

@@ -311,7 +311,7 @@ namespace Torderel.DocumentViewer.Controls
             this.OnOcrTabPlacementChanged(this.OcrTabPlacement, this.OcrTabPlacement);
             this.OnAttachmentTabPlacementChanged(this.AttachmentTabPlacement, this.AttachmentTabPlacement);
             this.OnRechnungTabPlacementChanged(this.RechnungTabPlacement, this.RechnungTabPlacement);
-            this.OnThumbnailTabPlacementChanged(this.AttachmentTabPlacement, this.ThumbnailTabPlacement);
+            this.OnThumbnailTabPlacementChanged(this.ThumbnailTabPlacement, this.ThumbnailTabPlacement);
             this.OnSearchTabPlacementChanged(this.SearchTabPlacement, this.SearchTabPlacement);
 
             // These fixed widths are set each time the template is applied, so they replace any
@@ -342,11 +342,11 @@ namespace Torderel.DocumentViewer.Controls
             }
             else if (this.OcrTabPlacement == TabPlacement.Right)
             {
-                bottom.Add(this.OcrTabMinimized);
+                right.Add(this.OcrTabMinimized);
             }
             else if (this.OcrTabPlacement == TabPlacement.Bottom)
             {
-                right.Add(this.OcrTabMinimized);
+                bottom.Add(this.OcrTabMinimized);
             }
 
             if (this.ThumbnailTabPlacement == TabPlacement.Left)
@@ -355,11 +355,11 @@ namespace Torderel.DocumentViewer.Controls
             }
             else if (this.ThumbnailTabPlacement == TabPlacement.Right)
             {
-                bottom.Add(this.ThumbnailTabMinimized);
+                right.Add(this.ThumbnailTabMinimized);
             }
             else if (this.ThumbnailTabPlacement == TabPlacement.Bottom)
             {
-                right.Add(this.ThumbnailTabMinimized);
+                bottom.Add(this.ThumbnailTabMinimized);
             }
 
             if (this.RechnungTabPlacement == TabPlacement.Left)
@@ -368,11 +368,11 @@ namespace Torderel.DocumentViewer.Controls
             }
             else if (this.RechnungTabPlacement == TabPlacement.Right)
             {
-                bottom.Add(this.RechnungTabMinimized);
+                right.Add(this.RechnungTabMinimized);
             }
             else if (this.RechnungTabPlacement == TabPlacement.Bottom)
             {
-                right.Add(this.RechnungTabMinimized);
+                bottom.Add(this.RechnungTabMinimized);
             }
 
             if (this.AttachmentTabPlacement == TabPlacement.Left)
@@ -381,11 +381,11 @@ namespace Torderel.DocumentViewer.Controls
             }
             else if (this.AttachmentTabPlacement == TabPlacement.Right)
             {
-                bottom.Add(this.AttachmentTabMinimized);
+                right.Add(this.AttachmentTabMinimized);
             }
             else if (this.AttachmentTabPlacement == TabPlacement.Bottom)
             {
-                right.Add(this.AttachmentTabMinimized);
+                bottom.Add(this.AttachmentTabMinimized);
             }
 
             // An expander changes only if at least one tab feeds it, and it opens if any of those

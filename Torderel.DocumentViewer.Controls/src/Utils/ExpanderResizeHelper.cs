@@ -70,23 +70,25 @@ namespace Torderel.DocumentViewer.Controls.Utils
         /// </summary>
         private void ExpanderOnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
+            // Previous and PreviousMin are set before IsExpanded, because expanding raises the
+            // Expanded handler at once and it sizes the panel from them.
+            PreviousMin = MinWidth;
+
             if (Expander.Tag + "Expanded" == "LeftExpanderExpanded")
             {
-                Expander.IsExpanded = DocumentViewer.ViewerSettings.LeftExpanderExpanded.Value;
                 Previous = DocumentViewer.ViewerSettings.LeftExpanderWidth.Value;
+                Expander.IsExpanded = DocumentViewer.ViewerSettings.LeftExpanderExpanded.Value;
             }
             else if (Expander.Tag + "Expanded" == "RightExpanderExpanded")
             {
-                Expander.IsExpanded = DocumentViewer.ViewerSettings.RightExpanderExpanded.Value;
                 Previous = DocumentViewer.ViewerSettings.RightExpanderWidth.Value;
+                Expander.IsExpanded = DocumentViewer.ViewerSettings.RightExpanderExpanded.Value;
             }
             else if (Expander.Tag + "Expanded" == "BottomExpanderExpanded")
             {
-                Expander.IsExpanded = DocumentViewer.ViewerSettings.BottomExpanderExpanded.Value;
                 Previous = DocumentViewer.ViewerSettings.BottomExpanderHeight.Value;
+                Expander.IsExpanded = DocumentViewer.ViewerSettings.BottomExpanderExpanded.Value;
             }
-
-            PreviousMin = MinWidth;
         }
     }
 

@@ -25,7 +25,6 @@ namespace Torderel.DocumentViewer.Controls.Utils
             // Counts by walking the enumerator once, so it needs no Count property.
             var count = 0;
             var enumerator = collection.GetEnumerator();
-            enumerator.Reset();
             while (enumerator.MoveNext())
             {
                 count++;

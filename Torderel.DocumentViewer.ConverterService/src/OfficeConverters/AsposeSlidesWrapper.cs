@@ -46,10 +46,10 @@ namespace Torderel.DocumentViewer.ConverterService.OfficeConverters
         {
             using (new TraceScope(AsposeSlidesWrapperModule.SaveToTiffFile, "#Analyze Saves slides as tiff"))
             {
-                // The cast applies before the division, so the division by 96 truncates. For
-                // example, a width of 720 gives 7, and at 150 dpi that is 1050 pixels.
-                var width = (int)_presentation.SlideSize.Size.Width / 96 * dpi;
-                var height = (int)_presentation.SlideSize.Size.Height / 96 * dpi;
+                // The slide size is in points (72 per inch) and is cast only after scaling. For
+                // example, a width of 720 points is 10 inches, and at 150 dpi that is 1500 pixels.
+                var width = (int)(_presentation.SlideSize.Size.Width / 72 * dpi);
+                var height = (int)(_presentation.SlideSize.Size.Height / 72 * dpi);
 
                 using (var thumbnail = _presentation.Slides[pageIndex].GetThumbnail(new Size(width, height)))
                 {
