@@ -214,6 +214,26 @@ namespace PeldeRel.Suite.Tests {
             }
         }
 
+        /// <summary>The scan source dialog (134): a selection cleared in the list turns OK off again, so OK cannot close
+        /// the dialog without a source.</summary>
+        [TestMethod]
+        public void ScanSourceDialogTurnsOkOffWhenTheSelectionIsCleared() {
+            var flatbed = new PeldeRel.Extensions.Scanning.Processing.Interface.ScanSource("1", "Flachbett", PeldeRel.Extensions.Scanning.Processing.Interface.ScanSourceDrivertyp.GdPictureTwain);
+            var feeder = new PeldeRel.Extensions.Scanning.Processing.Interface.ScanSource("2", "Einzug", PeldeRel.Extensions.Scanning.Processing.Interface.ScanSourceDrivertyp.GdPictureTwain);
+            using (var dialog = new ScanSourceSelector()) {
+                var ok = dialog.Controls.Find("btnOK", true).Single();
+                var list = (System.Windows.Forms.ListView)dialog.Controls.Find("lvSource", true).Single();
+                // Mono's list reports its selection once its window exists, as it does while the dialog is shown.
+                Assert.AreNotEqual(IntPtr.Zero, list.Handle);
+                dialog.SetData(new List<PeldeRel.Extensions.Scanning.Processing.Interface.ScanSource> { flatbed, feeder }, flatbed);
+                Assert.IsTrue(ok.Enabled);
+
+                list.SelectedItems[0].Selected = false;
+
+                Assert.IsFalse(ok.Enabled);
+            }
+        }
+
         /// <summary>Scan properties (134) given the file prefix before the folder, as in an object initializer: the
         /// folder's highest number of that prefix is the counter to go on from.</summary>
         [TestMethod]
@@ -424,6 +444,25 @@ namespace PeldeRel.Suite.Tests {
             finally {
                 Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>The tray's ini file (069): deleting an entry of one section leaves the entry of that name in the other
+        /// sections.</summary>
+        [TestMethod]
+        public void IniFileDeletesTheEntryOfTheNamedSectionOnly() {
+            var file = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllText(file, "[Scanner]\nPfad=/scan\n[Import]\nPfad=/import\n");
+            try {
+                var ini = new PeldeRel.Dokumentekorb.Base.IniFile(file);
+
+                ini.DeleteSetting("Scanner", "Pfad");
+
+                Assert.IsNull(ini.ReadSetting("Scanner", "Pfad"));
+                Assert.AreEqual("/import", ini.ReadSetting("Import", "Pfad"));
+            }
+            finally {
+                File.Delete(file);
             }
         }
 
@@ -819,6 +858,27 @@ namespace PeldeRel.Suite.Tests {
                     new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), null);
 
                 CollectionAssert.AreEqual(new[] { "Eins", "Zwei" }, access.ReadAllClients(Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.ClientState.AllClients).Skip(1).Select(c => c.Name).ToList());
+            } finally {
+                Environment.SetEnvironmentVariable("Sdd.DataFile", null);
+                File.Delete(dataFile);
+            }
+        }
+
+        /// <summary>The company structure of a central client (117's SddDataAccess) holds every company of the client that
+        /// the master data lists, after the empty entry.</summary>
+        [TestMethod]
+        public void SddCompanyListHoldsEveryCompanyOfTheClient() {
+            var dataFile = Path.Combine(Path.GetTempPath(), "tray-sdd-" + Guid.NewGuid().ToString("N") + ".xml");
+            var client = Guid.NewGuid();
+            const string Company = "<Record Browsing=\"Kanzleistruktur\" Element=\"Kanzleistruktur/Kanzleiunternehmen\" ID=\"{0}\" MandantIDderKanzlei=\"{1}\">"
+                + "<Nummer>{2}</Nummer><Bezeichnung>{3}</Bezeichnung></Record>";
+            File.WriteAllText(dataFile, "<Sdd>" + string.Format(Company, Guid.NewGuid(), client, 1, "Steuerberatung") + string.Format(Company, Guid.NewGuid(), client, 2, "Lohnbuero") + "</Sdd>");
+            Environment.SetEnvironmentVariable("Sdd.DataFile", dataFile);
+            try {
+                var access = new Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd.SddDataAccess(new WorkItem(), new Torderel.Sdd.Data.ClientInterfaces.FileRequestHandler(),
+                    new Torderel.Sdd.Data.ClientInterfaces.RequestHelper(), null);
+
+                CollectionAssert.AreEqual(new[] { "Steuerberatung", "Lohnbuero" }, access.ReadCompanyForClient(client.ToString()).Skip(1).Select(c => c.Name).ToList());
             } finally {
                 Environment.SetEnvironmentVariable("Sdd.DataFile", null);
                 File.Delete(dataFile);

@@ -525,6 +525,17 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void InstitutionStreetAssignments_ReadBackWithoutAnExtraEntry() {
+            var data = new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData();
+            data.ZuoListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.ZUO { Postleitzahl = "90402", Strassenmerkmal = "1",
+                Strassenzuordnungen = new List<PeldeRel.Pea.PlugIn.Sdd.Data.Inst.ZUS> { new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.ZUS { Strasse = "Königstraße" } } });
+
+            var back = PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData.FromXmlString(data.ToXmlString());
+
+            Assert.AreEqual("Königstraße", back.ZuoListe.Single().Strassenzuordnungen.Single().Strasse);
+        }
+
+        [TestMethod]
         public void RelationShortInformation_ItsPartnerCanBeCleared() {
             var relation = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseBeziehungKurzinformation();
             relation.Kind = new PeldeRel.Pea.PlugIn.Sdd.Data.Sdd.BrowseBeziehungKurzinformationKind();

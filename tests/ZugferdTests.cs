@@ -106,6 +106,17 @@ namespace PeldeRel.Suite.Tests {
             StringAssert.Contains(incomplete, "Legal check (§14): False");
             StringAssert.Contains(incomplete, "In den Rechnungsinformationen fehlen relevante Daten.");
         }
+
+        /// <summary>The generation step called for a version it has no type for makes no invoice: the result is an error.</summary>
+        [TestMethod]
+        public void BusinessObjectGeneration_OfAnUnknownVersion_IsAnError() {
+            var info = new Torderel.ZUGFeRD.Interface.BusinessObjects.InvoiceInfo { Version = "urn:oasis:names:specification:ubl:schema:xsd:Invoice-2", Xml = "<Invoice/>" };
+            var invoice = new Torderel.ZUGFeRD.Interface.BusinessObjects.Invoice();
+            using (var step = new Torderel.ZUGFeRD.ServiceBus.Steps.BusinessObjectGenerationStep()) {
+                step.GenerateBusinessObject(info, ref invoice, null, null);
+            }
+            Assert.AreEqual(Torderel.Framework.ServiceBus.Crosscut.ResultType.Error, invoice.ResultType);
+        }
     
         /// <summary>
         /// The XSLT exports the viewer's converter imports through MEF (as its XslWrapper does): the stylesheet chain for a

@@ -179,11 +179,9 @@ namespace PeldeRel.Extensions.Scanning.Processing.GdPicture
         /// <param name="e">Eventargumente</param>
         private void LvSourceItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
-            // Only selection events refresh the button; deselection events leave it as it is.
-            if (e.IsSelected)
-            {
-                this.SetStatusForOk();
-            }
+            // Selection and deselection events both refresh the button, so clearing the selection
+            // disables OK.
+            this.SetStatusForOk();
         }
 
         /// <summary>

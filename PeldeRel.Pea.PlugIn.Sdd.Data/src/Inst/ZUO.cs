@@ -1,7 +1,7 @@
 /*
  * Maps one postal code and place to the number and nation of each of its responsible courts. When
  * the street marker is "1", the assignment is refined per street through a list of ZUS entries,
- * which the Strassenmerkmal setter seeds with one empty entry.
+ * which the Strassenmerkmal setter starts empty.
  */
 namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 {
@@ -83,13 +83,12 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
             set
             {
                 this.strassenmerkmal = value;
-                // Setting "1" replaces Strassenzuordnungen with a new list holding one empty ZUS,
-                // dropping any list assigned before; other values leave it unchanged, and the
-                // getter returns the raw value.
+                // Setting "1" replaces Strassenzuordnungen with a new empty list, dropping any list
+                // assigned before; the serializer adds the stored street entries to it. Other values
+                // leave it unchanged, and the getter returns the raw value.
                 if (this.strassenmerkmal == "1")
                 {
                     this.Strassenzuordnungen = new List<ZUS>();
-                    this.Strassenzuordnungen.Add(new ZUS());
                 }
             }
         }

@@ -479,13 +479,12 @@ namespace Torderel.PeldeRel.DocTrayPlugIn.Data.Sdd
                                        reader.ReadState == ReadState.Interactive)
                                 {
                                     // Company entries are Kanzleiunternehmen elements at depth 2.
-                                    // Closing the reader after one is parsed moves ReadState away
-                                    // from Interactive, and that ends the loop.
+                                    // ReadXmlCompanyInformation leaves the reader past each entry's
+                                    // end tag, so the next sibling entry is tested next.
                                     if (reader.Depth == 2 && reader.Name == @"Kanzleiunternehmen")
                                     {
                                         // Unerer Container
                                         result.Add(ReadXmlCompanyInformation(reader));
-                                        reader.Close();
                                     }
                                     else
                                     {

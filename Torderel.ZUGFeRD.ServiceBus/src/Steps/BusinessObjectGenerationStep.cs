@@ -126,7 +126,7 @@ namespace Torderel.ZUGFeRD.ServiceBus.Steps
         /// Public entry that works without ExecuteInternal: the caller supplies the trace service
         /// and repository, and the Invoice variable it passes is overwritten when the version
         /// matches. Failures are never thrown. They are recorded in the Invoice's ResultType and
-        /// ResultMessage and appended to zugferdXml.InfoText.
+        /// ResultMessage and, except for an unknown version, appended to zugferdXml.InfoText.
         /// </summary>
         public void GenerateBusinessObject(InvoiceInfo zugferdXml,  ref Invoice invoice,  IBenchmarkTraceService _benchmarkTraceService,  IRepository repository)
         {
@@ -155,6 +155,12 @@ namespace Torderel.ZUGFeRD.ServiceBus.Steps
                     case NamespaceV20:
                         this.GetInvoiceV20(zugferdXml.Xml, ref invoice, repository);
                         break;
+
+                    default:
+                        // No type fits this version, so no object is generated.
+                        invoice.ResultType = ResultType.Error;
+                        invoice.ResultMessage = "Unbekannte Version: " + zugferdXml.Version;
+                        return;
                 }
 
                 

@@ -315,6 +315,7 @@ namespace PeldeRel.Dokumentekorb.Base
             using (StreamWriter sw = new StreamWriter(tempFile, false))
             {
                 bool sectionFound = false;
+                bool entrySectionFound = false;
                 using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read)))
                 {
                     string curLine;
@@ -334,7 +335,8 @@ namespace PeldeRel.Dokumentekorb.Base
                         {
                             // Both sides are upper-cased, so case does not matter. In
                             // whole-section mode the matching header is not copied and
-                            // sectionFound drops its following lines as well.
+                            // sectionFound drops its following lines as well. In entry mode it is
+                            // copied and entrySectionFound marks the lines the entry is sought in.
                             if (curLine.ToUpper() == ("[" + section.ToUpper() + "]"))
                             {
                                 if (string.IsNullOrEmpty(entry))
@@ -342,19 +344,21 @@ namespace PeldeRel.Dokumentekorb.Base
                                     sectionFound = true;
                                     continue;
                                 }
+                                entrySectionFound = true;
                                 sw.WriteLine(curLine);
                                 continue;
                             }
                             // Any other header ends a deleted section and is kept.
                             sectionFound = false;
+                            entrySectionFound = false;
                             sw.WriteLine(curLine);
                         }
                         else
                         {
                             // Lines inside a section being deleted are dropped. With an entry
-                            // given, a line is dropped when its trimmed, upper-cased text starts
-                            // with the upper-cased entry followed by '='. Entry "port" drops
-                            // "PORT=80" but keeps "port = 80".
+                            // given, a line of the named section is dropped when its trimmed,
+                            // upper-cased text starts with the upper-cased entry followed by '='.
+                            // Entry "port" drops "PORT=80" but keeps "port = 80".
                             if (!sectionFound)
                             {
                                 if (string.IsNullOrEmpty(entry))
@@ -362,7 +366,7 @@ namespace PeldeRel.Dokumentekorb.Base
                                     sw.WriteLine(curLine);
                                     continue;
                                 }
-                                if (!curLine.ToUpper().StartsWith((entry.ToUpper() + "=")))
+                                if (!entrySectionFound || !curLine.ToUpper().StartsWith((entry.ToUpper() + "=")))
                                 {
                                     sw.WriteLine(curLine);
                                 }
