@@ -1080,6 +1080,53 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(1, clicks, "the list did not close");
         }
 
+        /// <summary>028 (access protection): the client rules list, opened while the wizard still holds an older
+        /// requirements report, lists the rule types of the engine's current report (no longer Mittelstand: the client's
+        /// rule, not the company's).</summary>
+        [TestMethod]
+        public void ClientAclListShowsTheRulesOfTheRefreshedReport()
+        {
+            var wizard = WizardWithService();
+            var service = new Mock<PeldeRel.Migration.ServiceContracts.IRequirementsService>();
+            var report = new PeldeRel.Migration.ServiceContracts.RemoteRequirementsReport { IsMittelstand = true, ArpImported = new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation(), DoNotShowInformationForAccessProtectionAgain = new PeldeRel.Migration.ServiceContracts.RemoteExtendedConfirmation() };
+            service.Setup(s => s.GetRequirementsReport()).Returns(report);
+            var rules = new System.IO.MemoryStream();
+            using (var zip = new System.IO.Compression.GZipStream(rules, System.IO.Compression.CompressionMode.Compress))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(zip, new List<PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntryTransfer>
+                {
+                    new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntryTransfer { Name = "Mandant 10001", Type = PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntryType.Mandant },
+                    new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntryTransfer { Name = "Unternehmen 1", Type = PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteAclEntryType.Unternehmen },
+                });
+            }
+
+            service.Setup(s => s.GetInspection("AclRights")).Returns(new PeldeRel.Migration.ServiceContracts.BusinessObjects.RemoteInspectionAclRights { Key = "AclRights", CompressedBytesData = rules.ToArray() });
+            wizard.Root.Services.Add(service.Object);
+            var requirements = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.RequirementsReportWorkItem>("PeldeRel.Migration.WorkItemKeys.RequirementsReportWorkItem");
+            requirements.UpdateReport();
+            report.IsMittelstand = false;
+            var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.WorkItemBase>();
+            string[] listed = null;
+
+            using (Poll(() =>
+            {
+                var list = page.WorkItems.FindByType<PeldeRel.Migration.Wizard.Workflow.ListMicropartWorkItem>().FirstOrDefault();
+                if (list == null || !Application.OpenForms.Cast<Form>().Any(f => f.Visible && Find<PeldeRel.Migration.Wizard.Base.Presentation.Common.RoundedButtonFlowControl>(f).Any()))
+                {
+                    return false;
+                }
+
+                listed = list.DataEntries.Select(e => (string)e.RowData[0]).ToArray();
+                list.ExecuteAction("CloseDialog", null);
+                return true;
+            }))
+            {
+                new OpenClientAclListActionExecuter { ResourceDataManager = new Mock<Torderel.Framework.ResourceDataModel.IResourceDataManager>().Object }.Execute(page, false);
+            }
+
+            CollectionAssert.AreEqual(new[] { "Mandant 10001" }, listed);
+        }
+
         /// <summary>028 (activation page): a machine whose activation is under way is counted in one row, though its
         /// state has several names (the engine's among them).</summary>
         [TestMethod]
@@ -1094,6 +1141,40 @@ namespace PeldeRel.Suite.Tests
             model.SetConfiguration(new PeldeRel.Migration.Wizard.Interface.BusinessObjects.ActivatePeldeRelConfiguration { Report = report });
 
             Assert.AreEqual(1, model.MachineStateGroups.Count);
+        }
+
+        /// <summary>028 and 084 (activation): the check summary asked for again while its dialog is still open closes
+        /// once with that dialog, and its workspace goes.</summary>
+        [TestMethod]
+        public void CheckMigrationSummaryShownAgainWhileOpenClosesOnce()
+        {
+            foreach (var export in new[] { false, true })
+            {
+                var root = new UIWorkItem { MainSynchronizationContext = new SynchronizationContext() };
+                var workspace = new Mock<Torderel.Framework.PresentationModel.Workspaces.IWorkspace>();
+                var workspaces = new Mock<Torderel.Framework.PresentationModel.Workspaces.IWorkspaceManager>();
+                workspaces.Setup(w => w.AddNewWorkspace(It.IsAny<string>(), It.IsAny<string>(), It.IsAny<WorkItem>())).Returns(workspace.Object);
+                root.Services.Add(workspaces.Object);
+                Action show;
+                if (export)
+                {
+                    root.Services.Add(new Mock<export::PeldeRel.Migration.Wizard.Export.Interface.Business.IMessagingManager>().Object);
+                    root.WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.ActivationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.ActivationReportWorkItem");
+                    show = root.WorkItems.AddNew<export::PeldeRel.Migration.Wizard.Export.Workflow.CheckMigrationSummaryWorkItem>().ShowDialog;
+                }
+                else
+                {
+                    root.Services.Add(new Mock<PeldeRel.Migration.Wizard.Interface.Business.IMessagingManager>().Object);
+                    root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.ActivationReportWorkItem>("PeldeRel.Migration.WorkItemKeys.ActivationReportWorkItem");
+                    show = root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.CheckMigrationSummaryWorkItem>().ShowDialog;
+                }
+
+                show();
+                show();
+                workspace.Raise(w => w.SmartPartClosed += null, new Torderel.Framework.PresentationModel.Workspaces.WorkspaceEventArgs(null));
+
+                workspaces.Verify(w => w.RemoveWorkspace(workspace.Object, It.IsAny<WorkItem>()), Times.Once(), export ? "084" : "028");
+            }
         }
 
         /// <summary>028 (activation page): starting the activation has the DMS's classic export program, as it lies in

@@ -62,8 +62,8 @@ namespace PeldeRel.Migration.Wizard.Export.Workflow
 				if (_workspace == null)
 				{
 					_workspace = WorkspaceManager.AddNewWorkspace("PeldeRel.Migration.WorkspaceKeys.CheckMigration", "Torderel.Framework.PresentationModel.Workspaces.SdiWorkspace", this);
+					_workspace.SmartPartClosed += OnSmartPartClosed;
 				}
-				_workspace.SmartPartClosed += OnSmartPartClosed;
 
 				UpdateCheckMigrationReport(ActivationReportWorkItem.Report);
 

@@ -79,9 +79,8 @@ public class CheckMigrationSummaryWorkItem : SmartPartWorkItemBase
 				_workspace = WorkspaceManager.AddNewWorkspace("PeldeRel.Migration.WorkspaceKeys.CheckMigration",
 															  "Torderel.Framework.PresentationModel.Workspaces.SdiWorkspace",
 															  this);
+				_workspace.SmartPartClosed += OnSmartPartClosed;
 			}
-
-			_workspace.SmartPartClosed += OnSmartPartClosed;
 
 			UpdateCheckMigrationReport(ActivationReportWorkItem.Report);
 			_workspace.Show(SmartPart);

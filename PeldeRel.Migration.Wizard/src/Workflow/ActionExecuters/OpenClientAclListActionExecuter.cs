@@ -1,11 +1,11 @@
 /*
  * Shows the access rules that an earlier inspection collected, in a modal list dialog, so the user
- * can review them before migrating. Execute first opens a wait dialog. That dialog's action loads
- * the rows into AclDataEntries through ParentWorkItem. Only then does Execute build the list
- * configuration and hand it those rows, so the order of these steps matters. The parameter picks
- * one of two layouts, and only the enabled layout offers a button keyed OpenBrv. The IsMittelstand
- * flag from the requirements report chooses the caption texts and also which rule types are
- * listed.
+ * can review them before migrating. Execute first refreshes the requirements report, then opens a
+ * wait dialog. That dialog's action loads the rows into AclDataEntries through ParentWorkItem. Only
+ * then does Execute build the list configuration and hand it those rows, so the order of these
+ * steps matters. The parameter picks one of two layouts, and only the enabled layout offers a
+ * button keyed OpenBrv. The IsMittelstand flag from the requirements report chooses the caption
+ * texts and also which rule types are listed.
  */
 using System;
 using System.Collections.Generic;
@@ -86,10 +86,6 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
             var isBrvEnabled = (bool)(parameter ?? false);
             var waitWorkItem = CreateActionWaitDialogConfiguration();
 
-            // AclDataEntries is read further down, so this dialog's action must have filled it by
-            // the time ShowDialog returns.
-            parentWorkItem.WorkItems.AddNew<ActionWaitDialogWorkItem>().ShowDialog(waitWorkItem);
-
             var listMicroPartWorkItem = parentWorkItem.WorkItems.AddNew<ListMicropartWorkItem>();
 
             var wizardParentWorkItem = parentWorkItem.WorkItems.AddNew<WorkItemBase>();
@@ -97,6 +93,10 @@ namespace PeldeRel.Migration.Wizard.Workflow.ActionExecuters
             // The report is refreshed first so that the IsMittelstand flag read for captions and
             // rule filtering is current.
             wizardParentWorkItem.RequirementsReportWorkItem.UpdateReport();
+
+            // AclDataEntries is read further down, so this dialog's action must have filled it by
+            // the time ShowDialog returns.
+            parentWorkItem.WorkItems.AddNew<ActionWaitDialogWorkItem>().ShowDialog(waitWorkItem);
 
             listMicroPartWorkItem.SetConfiguration(CreateAclListMicroPartConfiguration(isBrvEnabled, wizardParentWorkItem));
             listMicroPartWorkItem.SetDataEntries(AclDataEntries);
