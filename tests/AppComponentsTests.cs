@@ -228,6 +228,32 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void WizardSelectionController_TracesUnderTheClientDomainOfTheOtherWizardPages()
+        {
+            var tracing = Torderel.Framework.Diagnostics.Tracer.TraceManager;
+            bool wasEnabled = tracing.TracingEnabled;
+            var wasLevel = tracing.TraceLevel;
+            var text = new StringWriter();
+            var listener = new TextWriterTraceListener(text);
+            Trace.Listeners.Add(listener);
+            tracing.TracingEnabled = true;
+            tracing.TraceLevel = Torderel.Framework.Diagnostics.Level.Verbose;
+            try
+            {
+                new Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.WizardMasterDataSelectionController();
+            }
+            finally
+            {
+                tracing.TracingEnabled = wasEnabled;
+                tracing.TraceLevel = wasLevel;
+                Trace.Listeners.Remove(listener);
+            }
+
+            // Like the selection page's view (module 40), its controller (module 39) files its lines under the client domain.
+            StringAssert.Contains(text.ToString(), " Client.9.12.39.1: >> ENTER");
+        }
+
+        [TestMethod]
         [Timeout(60000)]
         public void CommandLineHelp_WithOnlyTheOrdersSelectable_ShowsTheArgumentsWithoutACombinationExample()
         {

@@ -785,6 +785,35 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void AddingAStoredUserStampThatNobodyHasYetAssignsItToTheGivenUsers()
+        {
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var server = SqlServerStandIn.Start(Path.Combine(work, "sql"), Path.Combine(RepoRoot(), "PeldeRel.Configuration.Data", "Database")))
+            {
+                try
+                {
+                    // A stamp for chosen users (validity 1) without assignment rows; the same stamp is added again for two users.
+                    var root = ConfigurationData(server, string.Empty,
+                        "INSERT INTO K_STEMPEL (STEMPEL_GUID, STEMPEL_TEXT, STEMPEL_TEXT_GROESSE, STEMPEL_TEXT_FORM, STEMPEL_TEXT_FARBE, STEMPEL_SKALIERUNG, STEMPEL_GUELTIGKEIT, STEMPEL_NAME, STEMPEL_TEXT_ART, STEMPEL_PFAD, STEMPEL_POSITION) "
+                        + "VALUES ('11111111-2222-3333-4444-555555555555', 'Eingegangen', 12, 0, 255, 100, 1, 'Eingang', 'Arial', 'stempel', 1)");
+                    root.Services.Get<PeldeRel.Configuration.Interface.Services.IDmsDataManger>().AddStempel(new PeldeRel.Configuration.Data.Business.Stempel
+                    {
+                        Text = "Eingegangen", Textgroesse = 12, TextForm = 0, Textfarbe = 255, Skaliert = 100, Gueltigkeit = 1,
+                        Name = "Eingang", Schriftart = "Arial", Pfad = "stempel", Position = 1, UserIds = new List<int> { 5, 7 },
+                    });
+
+                    Assert.AreEqual("1:5|1:7", Query(server, "SELECT STEMPEL_ID, USER_ID FROM K_STEMPEL_ZUORDNUNG ORDER BY USER_ID"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
+                    Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", null);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            }
+        }
+
+        [TestMethod]
         public void FilingRuleBoNewRuleIsAddedWithTheUsersMovedIntoItsSelectorsTargetList()
         {
             var data = new Moq.Mock<PeldeRel.Configuration.Interface.Services.IDmsDataManger>();

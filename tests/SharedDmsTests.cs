@@ -197,6 +197,27 @@ namespace PeldeRel.Suite.Tests
         }
 
         [TestMethod]
+        public void ConfigurationService_ReadsThePlaceholdersAgainAfterTheSystemRecordCouldNotBeRead()
+        {
+            var record = Moq.Mock.Of<ISysTorderel>(s => s.PlaceholderClientIdentifier == "P1" && s.PlaceholderClientName == "Platzhalter"
+                && s.PlaceholderClientNumber == "99999" && s.PlaceholderOrderName == "Platzhalterauftrag" && s.PlaceholderOrderYearNumber == "2026 - 000001");
+            var persistence = new Moq.Mock<ISysTorderelPersistenceService>();
+            persistence.SetupSequence(p => p.GetSysTorderel())
+                .Throws(new DmsBusinessException("Error while reading sysdatev.")).Throws(new DmsBusinessException("Error while reading sysdatev."))
+                .Returns(record).Returns(record);
+            var root = new WorkItem();
+            root.Services.Add(persistence.Object);
+            var service = new Torderel.PeldeRel.Shared.Business.ConfigurationService(root);
+
+            Assert.ThrowsException<DmsBusinessException>(() => service.GetAdvocateDefaultClient());
+            Assert.ThrowsException<DmsBusinessException>(() => service.GetAdvocateDefaultOrder());
+
+            var client = service.GetAdvocateDefaultClient();
+            Assert.AreEqual("P1 Platzhalter 99999", client.Identifier + " " + client.Name + " " + client.Number);
+            Assert.AreEqual("Platzhalterauftrag", service.GetAdvocateDefaultOrder().Name);
+        }
+
+        [TestMethod]
         public void EnvironmentService_AnswersFromTheInstalledComponentsAndEditions()
         {
             var components = Path.Combine(_dataDirectory, "Components.xml");

@@ -2573,9 +2573,9 @@ namespace PeldeRel.Configuration.Data.Services
                                         // the previous user.
                                         tableAdapterZuordnung.FillByStempelId(dataset.K_STEMPEL_ZUORDNUNG, row.STEMPEL_ID);
 
+                                        bool found = false;
                                         if (dataset.K_STEMPEL_ZUORDNUNG.Rows.Count > 0)
                                         {
-                                            bool found = false;
                                             // found turns true when any assignment row holds this
                                             // user id.
                                             foreach (DataSetDms.K_STEMPEL_ZUORDNUNGRow currRow in dataset.K_STEMPEL_ZUORDNUNG)
@@ -2585,11 +2585,11 @@ namespace PeldeRel.Configuration.Data.Services
                                                     found = true;
                                                 }
                                             }
+                                        }
 
-                                            if (!found)
-                                            {
-                                                tableAdapterZuordnung.Insert(row.STEMPEL_ID, currUserId);
-                                            }
+                                        if (!found)
+                                        {
+                                            tableAdapterZuordnung.Insert(row.STEMPEL_ID, currUserId);
                                         }
 
                                         tableAdapter.Connection.Close();

@@ -203,17 +203,16 @@ namespace PeldeRel.Migration.Service.Data
         }
 
         /// <summary>
-        /// A machine whose stored state is Success or DeactivationSuccess but whose activation is
-        /// no longer requested is reported as MustBeDeactivated. For example, (Success, false)
-        /// gives MustBeDeactivated, while (Success, true) stays Success. Every other stored state
-        /// passes through unchanged.
+        /// A machine whose stored state is Success but whose activation is no longer requested is
+        /// reported as MustBeDeactivated. For example, (Success, false) gives MustBeDeactivated,
+        /// while (Success, true) stays Success. Every other stored state, DeactivationSuccess
+        /// included, passes through unchanged.
         /// </summary>
         private static RemoteActivationState GetMachineState(RemoteActivationState activationState, bool activateRequested)
         {
             switch (activationState)
             {
                 case RemoteActivationState.Success:
-                case RemoteActivationState.DeactivationSuccess:
                     if (!activateRequested)
                     {
                         return RemoteActivationState.MustBeDeactivated;

@@ -162,10 +162,11 @@ namespace Torderel.PeldeRel.Shared.Business
 					Namespace.TraceCategory,
 					this))
 				{
-					advocateDefaultClient = new AdvocateDefaultClient();
 					// Takes the placeholder values from the current system record, copying
-					// identifier, name and number one field at a time.
+					// identifier, name and number one field at a time. The record is read first, so
+					// a failed read leaves no empty placeholder behind and the next call reads again.
 					ISysTorderel sysTorderelHelper = GetSysTorderel();
+					advocateDefaultClient = new AdvocateDefaultClient();
 
 					advocateDefaultClient.Identifier = sysTorderelHelper.PlaceholderClientIdentifier;
 					advocateDefaultClient.Name = sysTorderelHelper.PlaceholderClientName;
@@ -198,8 +199,8 @@ namespace Torderel.PeldeRel.Shared.Business
 					Namespace.TraceCategory,
 					this))
 				{
-					advocateDefaultOrder = new AdvocateDefaultOrder();
 					ISysTorderel sysTorderelHelper = GetSysTorderel();
+					advocateDefaultOrder = new AdvocateDefaultOrder();
 
 					// The order placeholder carries only a year number and a name.
 					advocateDefaultOrder.YearNumber = sysTorderelHelper.PlaceholderOrderYearNumber;

@@ -33,12 +33,12 @@ namespace Torderel.PeldeRel.AppComponents.Presentation.MasterDataTransfer.OpCode
         public static readonly OPCode SelectedOptionsOnPropertyChanged = Create(3);
 
         /// <summary>
-        /// The fixed arguments match the other modules in this folder that derive from
-        /// MasterDataTransferComponent. Only the module number, the code and the optional tags,
-        /// which default to None, tell this module's opcodes apart.
+        /// The fixed arguments, the client domain included, match the other wizard page modules
+        /// in this folder that derive from MasterDataTransferComponent. Only the module number,
+        /// the code and the optional tags, which default to None, tell this module's opcodes apart.
         /// </summary>
         private static OPCode Create(int code, OPCodeTags tags = OPCodeTags.None) => new OPCode(
-            OPDomain.PELDEREL_COMPONENT,
+            OPDomain.Client,
             9,
             12,
             (byte)MODULE,
