@@ -100,6 +100,24 @@ namespace PeldeRel.Suite.Tests
             Assert.AreEqual(openForms, Application.OpenForms.Count);
         }
 
+        /// <summary>007 (action wait dialog): what the action throws reaches the caller of ShowDialog once the dialog has
+        /// closed.</summary>
+        [TestMethod]
+        public void ActionWaitDialogHandsTheFailureOfItsActionToItsCaller()
+        {
+            var dialog = new WorkItem().WorkItems.AddNew<ActionWaitDialogWorkItem>();
+            var openForms = Application.OpenForms.Count;
+
+            var error = Assert.ThrowsException<InvalidOperationException>(() => dialog.ShowDialog(new ActionWaitDialogConfiguration
+            {
+                WaitingText = "Bitte warten",
+                Action = () => throw new InvalidOperationException("Dienst nicht erreichbar"),
+            }));
+
+            Assert.AreEqual("Dienst nicht erreichbar", error.Message);
+            Assert.AreEqual(openForms, Application.OpenForms.Count);
+        }
+
         [TestMethod]
         public void TabSectionShowsItsConfigurationAndHandsButtonClicksToItsWorkItem()
         {
@@ -131,6 +149,25 @@ namespace PeldeRel.Suite.Tests
                 Find<RoundedButton>(view).Single(b => b.Text == "Weiter").PerformClick();
                 Assert.AreEqual("Next", clicked);
             }
+        }
+
+        /// <summary>007 (tabbed section): the tabs of an inactive category stay out of the one tab list, which shows the
+        /// active category's tabs.</summary>
+        [TestMethod]
+        public void TabSectionShowsTheTabsOfTheActiveCategoryBesideAnInactiveOneWithTabs()
+        {
+            var model = new PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart.ViewModels.TabMicropartViewModel();
+
+            model.UpdateConfiguration(new TabMicropartConfiguration
+            {
+                Categories =
+                {
+                    new TabMicropartCategory { Key = "Requirements", Text = "Voraussetzungen", Items = new List<TabMicropartItem> { new TabMicropartItem { Key = "Inspections", Text = "Prüfungen" } } },
+                    new TabMicropartCategory { Key = "Migration", Text = "Umstellung", IsActive = true, Items = new List<TabMicropartItem> { new TabMicropartItem { Key = "Schedule", Text = "Zeitsteuerung" } } },
+                },
+            });
+
+            CollectionAssert.AreEqual(new[] { "Schedule" }, model.TabItems.Select(i => i.Key).ToArray());
         }
 
         /// <summary>007 (tabbed section): the page the work item shows reaches the view through its view model's
@@ -201,6 +238,21 @@ namespace PeldeRel.Suite.Tests
                 var bar = Find<PeldeRel.HelperLibrary.Controls.Winforms.Presentation.Common.ProgressBar>(control).Single();
                 Assert.AreEqual("16/20", bar.Value + "/" + bar.Maximum);
             }
+        }
+
+        /// <summary>007 (waiting page, action wait dialog): a configuration cleared from the state clears the text the
+        /// page shows.</summary>
+        [TestMethod]
+        public void WaitingPagesTakeAConfigurationClearedFromTheState()
+        {
+            var waiting = new PeldeRel.Migration.Wizard.Base.Presentation.Waiting.WaitingController { WaitingConfiguration = new WaitingConfiguration { WaitingText = "Bitte warten" } };
+            var actionWait = new PeldeRel.Migration.Wizard.Base.Presentation.ActionWaitDialog.ActionWaitDialogController { ActionWaitDialogConfiguration = new ActionWaitDialogConfiguration { WaitingText = "Bitte warten" } };
+
+            waiting.OnMigrationReportChanged(null, new Torderel.Framework.StateModel.StateChangedEventArgs("PeldeRel.Migration.Wizard.Base.Presentation.StateKeys.WaitingView.Configuration", null, waiting.WaitingConfiguration));
+            actionWait.OnActionWaitDialogConfigurationChanged(null, new Torderel.Framework.StateModel.StateChangedEventArgs("PeldeRel.Migration.Wizard.Base.Presentation.StateKeys.ActionWaitDialogView.Configuration", null, actionWait.ActionWaitDialogConfiguration));
+
+            Assert.IsNull(waiting.WaitingViewModel.WaitingText);
+            Assert.IsNull(actionWait.ActionWaitDialogViewModel.WaitingText);
         }
 
         /// <summary>028: creating and upgrading the DMS data path stop at the licence check (component K0005300 is

@@ -51,16 +51,17 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.ActionWaitDialog
         public void RunAction()
         {
             // The action is read only when the task starts, so the configuration must already be
-            // set. The continuation runs whether the action completed or threw. It is scheduled
-            // with TaskScheduler.Current, which is the thread pool when RunAction is called from
-            // the UI thread, so ActionFinished is not raised on the UI thread.
+            // set. The continuation runs whether the action completed or threw, and passes what
+            // it threw (null when it completed) with ActionFinished. It is scheduled with
+            // TaskScheduler.Current, which is the thread pool when RunAction is called from the UI
+            // thread, so ActionFinished is not raised on the UI thread.
             Task.Run(() =>
             {
                 // run the action. ONLY GUI blocking methods here!
                 ActionWaitDialogConfiguration.Action.Invoke();
-            }).ContinueWith(_=>
+            }).ContinueWith(task =>
             {
-                ActionFinished?.Invoke(this, EventArgs.Empty);
+                ActionFinished?.Invoke(this, new DataEventArgs<Exception>(task.Exception?.InnerException));
             });
         }
 

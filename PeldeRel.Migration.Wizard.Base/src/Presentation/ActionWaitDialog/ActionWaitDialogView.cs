@@ -93,11 +93,11 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.ActionWaitDialog
 
 		/// <summary>
 		/// The view never closes itself, since AllowClose and ControlBox are off; it only forwards
-		/// the finish as the work-item event.
+		/// the finish, with what the action threw, as the work-item event.
 		/// </summary>
 		private void Controller_ActionFinished(object sender, EventArgs e)
 		{
-			this.CloseDialogEvent?.Invoke(this, EventArgs.Empty);
+			this.CloseDialogEvent?.Invoke(this, e);
 		}
 		#endregion
 		#endregion

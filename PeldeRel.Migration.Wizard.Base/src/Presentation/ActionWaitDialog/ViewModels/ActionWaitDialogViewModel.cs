@@ -26,7 +26,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.ActionWaitDialog.ViewModel
 
 		/// <summary>
 		/// Stores the configuration and copies its values at once, so later changes to that object
-		/// show only after this is called again; a null argument throws in Update.
+		/// show only after this is called again; a null argument clears them.
 		/// </summary>
 		public void SetActionWaitDialogConfiguration(ActionWaitDialogConfiguration actionWaitDialogConfiguration)
 		{
@@ -36,8 +36,8 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.ActionWaitDialog.ViewModel
 
 		private void Update()
 		{
-    		WaitingText = ActionWaitDialogConfiguration.WaitingText;
-			WaitingImage = ActionWaitDialogConfiguration.WaitingImage;
+    		WaitingText = ActionWaitDialogConfiguration?.WaitingText;
+			WaitingImage = ActionWaitDialogConfiguration?.WaitingImage;
 		}
 	}
 }

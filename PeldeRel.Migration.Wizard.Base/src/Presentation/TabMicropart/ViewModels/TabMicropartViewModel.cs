@@ -238,14 +238,15 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart.ViewModels
                         : null);
                 }
 
-                UpdateTabs(navigationCategory.Items, tabMicropartCategory);
+                UpdateTabs(NavigationCategories[i].Items, tabMicropartCategory);
             }
         }
 
         private void UpdateTabs(BindingList<NavigationItem> tabItems, TabMicropartCategory tabMicropartCategory)
         {
-            // A null category or a category without items leaves the tab list untouched.
-            if (tabMicropartCategory?.Items is null)
+            // A null category, a category without items or an entry without a tab list (an
+            // inactive category) leaves the tab list untouched.
+            if (tabItems is null || tabMicropartCategory?.Items is null)
             {
                 return;
             }

@@ -32,13 +32,13 @@ public class WaitingViewModel : ViewModelBase
     /// Sets the waiting configuration.
     /// </summary>
     /// <param name="waitingConfiguration"></param>
-    public void SetConfiguration(WaitingConfiguration waitingConfiguration)
+    public void SetConfiguration(WaitingConfiguration? waitingConfiguration)
     {
-        // Reads both members directly from the argument, so a non-null configuration is expected;
-        // a change event is raised for each property so bound controls pick up the new values.
+        // A null configuration (the state cleared) clears the text and image; a change event is
+        // raised for each property so bound controls pick up the new values.
         Configuration = waitingConfiguration;
-        WaitingText = waitingConfiguration.WaitingText;
-        WaitingImage = waitingConfiguration.WaitingImage;
+        WaitingText = waitingConfiguration?.WaitingText;
+        WaitingImage = waitingConfiguration?.WaitingImage;
         FirePropertyChanged(nameof(Configuration));
         FirePropertyChanged(nameof(WaitingText));
         FirePropertyChanged(nameof(WaitingImage));
