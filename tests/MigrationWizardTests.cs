@@ -111,7 +111,11 @@ namespace PeldeRel.Suite.Tests
             var error = Assert.ThrowsException<InvalidOperationException>(() => dialog.ShowDialog(new ActionWaitDialogConfiguration
             {
                 WaitingText = "Bitte warten",
-                Action = () => throw new InvalidOperationException("Dienst nicht erreichbar"),
+                Action = () =>
+                {
+                    Thread.Sleep(500);
+                    throw new InvalidOperationException("Dienst nicht erreichbar");
+                },
             }));
 
             Assert.AreEqual("Dienst nicht erreichbar", error.Message);
