@@ -830,9 +830,10 @@ namespace PeldeRel.Suite.Tests
                 archive.WithPeaDatabase();
                 InitializedEngine(archive).Migrate();
                 // the classic database as the archive client's configuration names it, a config DB with no DMS station to wait for
+                // and the new DMS's active data path (the activation's import-path cleanup reads it)
                 File.WriteAllText(Path.Combine(archive.Folder, "ubi", "saperion.ini"), "[TORDEREL Database]\r\nDatabase=DMSDB\r\n");
                 archive.WithTheIndexTablesTheCheckReads();
-                File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB />");
+                File.WriteAllText(Path.Combine(archive.Folder, "ConfigDB.xml"), "<configDB><component id=\"K0005100\" /><directory component=\"K0005100\" category=\"DATA\" path=\"" + archive.DataPath + "\" active=\"true\" /></configDB>");
                 Environment.SetEnvironmentVariable("Torderel.ConfigDB.File", Path.Combine(archive.Folder, "ConfigDB.xml"));
                 // the installation's log folder (Mono: below XDG_DATA_HOME)
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(archive.Folder, "data"));
