@@ -130,31 +130,9 @@ namespace PeldeRel.Suite.Tests
                     database.SaveResult(RemoteActivationState.Activated);
 
                     Assert.IsTrue(database.IsActivateRequested());
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
-                    Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", null);
-                }
-            }
-        }
 
-        [TestMethod]
-        public void MachineDeactivatedWithoutActivationRequestedIsReadBackAsDeactivated()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "MigrationServiceTests." + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(folder, "K0000264"));
-            File.WriteAllText(Path.Combine(folder, "Components.xml"),
-                "<components><component id=\"K0000264\" installed=\"true\"><dataCategory name=\"DATA\" active=\"" + Path.Combine(folder, "K0000264") + "\" /></component></components>");
-            using (var sqlServer = SqlServerStandIn.Start(folder))
-            {
-                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(folder, "Components.xml"));
-                Environment.SetEnvironmentVariable("Torderel.Framework.SqlServer", "127.0.0.1," + sqlServer.Port);
-                try
-                {
-                    // The activation service records this machine's finished deactivation; the engine's user no longer
-                    // requests the activation.
-                    LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.ActivateDmsService").Services.Get<IDatabaseController>(true).SaveResult(RemoteActivationState.DeactivationSuccess);
+                    // A finished deactivation, read back by the engine once the activation is no longer requested, stays as it is.
+                    database.SaveResult(RemoteActivationState.DeactivationSuccess);
                     var engine = LoadPlugIns("PeldeRel.HelperLibrary", "PeldeRel.Migration.PlugIn").Services.Get<PeldeRel.Migration.Service.Interface.Business.IActivateDmsManager>(true);
                     engine.ChangeActivateRequested(Environment.MachineName, false);
 
