@@ -35,7 +35,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         }
 
         /// <remarks/>
-        [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfo(Style=global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.GUID, ShortHandExpression="BOOL", DeId="2328", Description="Datenelement 2328")]
+        [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfo(Style=global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.Guid, ShortHandExpression="BOOL", DeId="2328", Description="Datenelement 2328")]
         [global::Torderel.Framework.Dataelements.Dataelement(2328, "PeldeRel.Pea.PlugIn.Sdd.Data.Sdd")]
         [System.ComponentModel.TypeConverter(typeof(global::Torderel.Framework.Dataelements.DataelementValueTypeConverter))]
         public byte IstBeraterBevollmaechtigt {
@@ -64,7 +64,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Sdd {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfo(Style=global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.GUID, ShortHandExpression="GUID", DeId="2358", Description="Datenelement 2358")]
+        [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfo(Style=global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.Guid, ShortHandExpression="GUID", DeId="2358", Description="Datenelement 2358")]
         [global::Torderel.Framework.Dataelements.Dataelement(2358, "PeldeRel.Pea.PlugIn.Sdd.Data.Sdd")]
         public System.Guid ID {
             get {
