@@ -1144,6 +1144,23 @@ namespace PeldeRel.Suite.Tests
             }
         }
 
+        /// <summary>The configuration tool's system manager (041) on a server-only installation: the log path is the
+        /// server component's, as the program folder is.</summary>
+        [TestMethod]
+        public void SystemManagerGivesTheServerLogPathWithoutTheClientComponent()
+        {
+            File.WriteAllText(Path.Combine(work, "Components.xml"), "<components><component id=\"K0000128\" installed=\"true\" logPath=\"/srv/log\" /></components>");
+            Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", Path.Combine(work, "Components.xml"));
+            try
+            {
+                Assert.AreEqual("/srv/log", new PeldeRel.Configuration.Data.Services.SystemManager { WorkItem = new WorkItem() }.LogPath);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("Torderel.Framework.ComponentsFile", null);
+            }
+        }
+
         /// <summary>The user's part in the dialog window the framework shows (modal: the run waits for it): once the window
         /// of that name is shown, fill it, then click its OK; a dialog window still open after 10 s is closed.</summary>
         private static System.Windows.Forms.Timer InDialog(string name, Action<System.Windows.Forms.Form> fill)

@@ -452,7 +452,7 @@ namespace PeldeRel.Suite.Tests {
         [TestMethod]
         public void IniFileDeletesTheEntryOfTheNamedSectionOnly() {
             var file = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N") + ".ini");
-            File.WriteAllText(file, "[Scanner]\nPfad=/scan\n[Import]\nPfad=/import\n");
+            File.WriteAllText(file, "; Pfade\n[Scanner]\nPfad = /scan\n[Import]\nPfad=/import\n");
             try {
                 var ini = new PeldeRel.Dokumentekorb.Base.IniFile(file);
 
@@ -460,6 +460,27 @@ namespace PeldeRel.Suite.Tests {
 
                 Assert.IsNull(ini.ReadSetting("Scanner", "Pfad"));
                 Assert.AreEqual("/import", ini.ReadSetting("Import", "Pfad"));
+                StringAssert.StartsWith(File.ReadAllText(file), "; Pfade");
+            }
+            finally {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>The tray's ini file (069): writing an entry replaces the one the reader finds, whatever the case of
+        /// section and key and the spaces around '=', and the file stays Windows-1252 as the reader reads it.</summary>
+        [TestMethod]
+        public void IniFileWriteReplacesTheEntryTheReaderFinds() {
+            var file = Path.Combine(Path.GetTempPath(), "DocumentTrayTests." + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllText(file, "[scanner]\nPfad = /scan\nName=M\u00fcller\n", System.Text.Encoding.GetEncoding(1252));
+            try {
+                var ini = new PeldeRel.Dokumentekorb.Base.IniFile(file);
+
+                ini.WriteSetting("Scanner", "pfad", "/neu");
+                ini.WriteSetting("Scanner", "Ort", "K\u00f6ln");
+
+                Assert.AreEqual("/neu|M\u00fcller|K\u00f6ln", ini.ReadSetting("Scanner", "Pfad") + "|" + ini.ReadSetting("Scanner", "Name") + "|" + ini.ReadSetting("Scanner", "Ort"));
+                Assert.AreEqual(1, ini.GetSections().Count);
             }
             finally {
                 File.Delete(file);

@@ -337,7 +337,10 @@ namespace PeldeRel.Configuration.Data.Services
                 {
                     if (this.logPath == null)
                     {
-                        this.logPath = this.PeldeRelClientComponent.LogPath;
+                        // As in PeldeRelProgramDir, the server component is used when the client
+                        // component is absent or not successfully installed.
+                        var clientComponent = this.PeldeRelClientComponent;
+                        this.logPath = clientComponent != null && clientComponent.IsSuccessfullyInstalled() ? clientComponent.LogPath : this.PeldeRelServerComponent.LogPath;
                     }
                     return this.logPath;
                 }

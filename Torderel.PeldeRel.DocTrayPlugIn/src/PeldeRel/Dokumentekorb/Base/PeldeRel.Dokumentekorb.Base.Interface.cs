@@ -29,8 +29,8 @@ namespace PeldeRel.Dokumentekorb.Base
         /// </summary>
         private const int MAX_LINES_COUNT = 10000;
         /// <summary>
-        /// Windows-1252 code page; only ReadSetting decodes with it, while the other readers and
-        /// the writer use the StreamReader/StreamWriter default encoding.
+        /// Windows-1252 code page; every method reads the file with it, and WriteSetting and
+        /// DeleteSetting write their copy with it.
         /// </summary>
         private const int AnsiCodePage = 1252;
         /// <summary>
@@ -188,7 +188,7 @@ namespace PeldeRel.Dokumentekorb.Base
                 File.Delete(tempFile);
             }
 
-            using (StreamWriter sw = new StreamWriter(tempFile, false))
+            using (StreamWriter sw = new StreamWriter(tempFile, false, Encoding.GetEncoding(AnsiCodePage)))
             {
                 bool sectionFound = false;
                 bool entryWritten = false;
@@ -199,7 +199,7 @@ namespace PeldeRel.Dokumentekorb.Base
                     File.Create(this.FileName).Close();
                 }
 
-                using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read)))
+                using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read), Encoding.GetEncoding(AnsiCodePage)))
                 {
                     string curLine;
                     int count = 0;
@@ -211,7 +211,7 @@ namespace PeldeRel.Dokumentekorb.Base
                             sw.WriteLine(curLine);
                             continue;
                         }
-                        if (curLine.StartsWith("[") && curLine.EndsWith("]"))
+                        if (curLine.Trim().StartsWith("[") && curLine.Trim().EndsWith("]"))
                         {
                             // Reaching the header that follows the target section without having
                             // replaced the entry inserts it there, so it lands at the end of its
@@ -222,18 +222,18 @@ namespace PeldeRel.Dokumentekorb.Base
                                 entryWritten = true;
                             }
                             sw.WriteLine(curLine);
-                            // sectionFound is set only when this header equals "[" + section + "]"
-                            // exactly, with case and spacing as given.
-                            sectionFound = !sectionFound && curLine == ("[" + section + "]");
+                            // As in ReadSetting, the trimmed header matches "[" + section + "]"
+                            // ignoring case.
+                            sectionFound = !sectionFound && string.Equals(curLine.Trim(), ("[" + section + "]"), StringComparison.OrdinalIgnoreCase);
                         }
                         else
                         {
                             if (!entryWritten)
                             {
-                                // A line is replaced only when it starts with the entry name
-                                // followed directly by '='. Once the entry is written, all
-                                // remaining lines are copied unchanged.
-                                if (sectionFound && curLine.StartsWith(entry + "="))
+                                // As in ReadSetting, a line is replaced when its trimmed key before
+                                // the first '=' equals the entry, ignoring case. Once the entry is
+                                // written, all remaining lines are copied unchanged.
+                                if (sectionFound && curLine.IndexOf('=') > -1 && string.Equals(curLine.Substring(0, curLine.IndexOf('=')).Trim(), entry, StringComparison.OrdinalIgnoreCase))
                                 {
                                     sw.WriteLine(entry + "=" + value);
                                     entryWritten = true;
@@ -312,11 +312,11 @@ namespace PeldeRel.Dokumentekorb.Base
                 File.Delete(tempFile);
             }
 
-            using (StreamWriter sw = new StreamWriter(tempFile, false))
+            using (StreamWriter sw = new StreamWriter(tempFile, false, Encoding.GetEncoding(AnsiCodePage)))
             {
                 bool sectionFound = false;
                 bool entrySectionFound = false;
-                using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read)))
+                using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read), Encoding.GetEncoding(AnsiCodePage)))
                 {
                     string curLine;
                     int count = 0;
@@ -324,10 +324,11 @@ namespace PeldeRel.Dokumentekorb.Base
                     {
                         // Comments will not be parsed.
                         curLine = curLine.Trim();
-                        // The loop skips these lines without writing them, so the rewritten file
-                        // contains no comment lines.
+                        // Comment lines are copied as in WriteSetting, so the rewritten file
+                        // keeps them.
                         if (curLine.StartsWith(INI_COMMENT))
                         {
+                            sw.WriteLine(curLine);
                             continue;
                         }
 
@@ -356,9 +357,9 @@ namespace PeldeRel.Dokumentekorb.Base
                         else
                         {
                             // Lines inside a section being deleted are dropped. With an entry
-                            // given, a line of the named section is dropped when its trimmed,
-                            // upper-cased text starts with the upper-cased entry followed by '='.
-                            // Entry "port" drops "PORT=80" but keeps "port = 80".
+                            // given, a line of the named section is dropped when, as in
+                            // ReadSetting, its trimmed key before the first '=' equals the entry
+                            // ignoring case. Entry "port" drops "PORT=80" and "port = 80".
                             if (!sectionFound)
                             {
                                 if (string.IsNullOrEmpty(entry))
@@ -366,7 +367,7 @@ namespace PeldeRel.Dokumentekorb.Base
                                     sw.WriteLine(curLine);
                                     continue;
                                 }
-                                if (!entrySectionFound || !curLine.ToUpper().StartsWith((entry.ToUpper() + "=")))
+                                if (!entrySectionFound || curLine.IndexOf('=') < 0 || !string.Equals(curLine.Substring(0, curLine.IndexOf('=')).Trim(), entry, StringComparison.OrdinalIgnoreCase))
                                 {
                                     sw.WriteLine(curLine);
                                 }
@@ -406,7 +407,7 @@ namespace PeldeRel.Dokumentekorb.Base
                 throw new FileNotFoundException("File <" + this._fileName + "> not found");
             }
 
-            using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read)))
+            using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read), Encoding.GetEncoding(AnsiCodePage)))
             {
                 string curLine;
                 int count = 0;
@@ -441,7 +442,7 @@ namespace PeldeRel.Dokumentekorb.Base
             }
 
             bool bSectionFound = false;
-            using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read)))
+            using (StreamReader sr = new StreamReader(File.Open(this._fileName, FileMode.Open, FileAccess.Read, FileShare.Read), Encoding.GetEncoding(AnsiCodePage)))
             {
                 string curLine;
                 int count = 0;
