@@ -253,12 +253,12 @@ namespace PeldeRel.Imaging.ImageProcessing
                     if (status == GdPictureStatus.OK)
                     {
                         position = "004";
-                        // A JPEG-compressed TIFF is saved through SaveAsJPEG at
+                        // A JPEG-compressed TIFF is saved as a TIFF with its JPEG compression at
                         // DefaultJpegQuality. Any other compression is passed back to SaveAsTIFF,
                         // so the output keeps the source's encoding.
                         if (tiffCompression == TiffCompression.TIFF_COMPRESSION_JPEG || tiffCompression == TiffCompression.TIFF_COMPRESSION_JPEG_OBJECT)
                         {
-                            status = gdImaging.SaveAsJPEG(imageID, sFileOut, DefaultJpegQuality);
+                            status = gdImaging.SaveAsTIFF(imageID, sFileOut, tiffCompression, DefaultJpegQuality);
                         }
                         else
                         {

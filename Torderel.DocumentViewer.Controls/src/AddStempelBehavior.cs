@@ -93,7 +93,8 @@ namespace Torderel.DocumentViewer.Controls
         /// <summary>
         /// Returns without touching handlers or cursor when the viewer, canvas, page container,
         /// page or owning part is missing. Otherwise one of three states applies. Active on a
-        /// writable part hooks the handlers and loads the custom cursor. Active on a read-only part
+        /// writable part hooks the handlers and loads the custom cursor when a template is
+        /// selected, and only unhooks them when none is. Active on a read-only part
         /// shows Cursors.No and unhooks. Inactive shows Cursors.Hand, unhooks, releases capture and
         /// removes the preview.
         /// </summary>
@@ -137,7 +138,7 @@ namespace Torderel.DocumentViewer.Controls
             if (AddModeActive && !_selectedDocumentPart.ReadOnly)
             {
                 // Without a templates collection the list stays null and _selectedTemplate becomes
-                // null.
+                // null; without a selected template the handlers stay unhooked.
                 List<IStempelAnnotationTemplate> stempelAnnotationTemplates = null;
                 if (DocumentViewer.StempelAnnotationTemplates != null)
                 {
@@ -147,6 +148,10 @@ namespace Torderel.DocumentViewer.Controls
                 AssociatedObject.MouseLeftButtonUp -= AssociatedObject_PreviewMouseLeftButtonUp;
                 AssociatedObject.MouseLeftButtonDown -= AssociatedObject_PreviewMouseLeftButtonDown;
                 AssociatedObject.MouseMove -= AssociatedObject_PreviewMouseMove;
+                if (_selectedTemplate == null)
+                {
+                    return;
+                }
                 AssociatedObject.MouseLeftButtonUp += AssociatedObject_PreviewMouseLeftButtonUp;
                 AssociatedObject.MouseLeftButtonDown += AssociatedObject_PreviewMouseLeftButtonDown;
                 AssociatedObject.MouseMove += AssociatedObject_PreviewMouseMove;

@@ -270,10 +270,10 @@ namespace Torderel.DocumentViewer.Controls
             var ocrTabControl = this.GetTemplateChild("OcrTabControl") as TabControl;
             var ocrRightTabControl = this.GetTemplateChild("OcrRightTabControl") as TabControl;
             var thumbnailTabControl = this.GetTemplateChild("ThumbnailViewTabControl") as TabControl;
-            // The helper is initialised with the expanders above and with the value
-            // _thumbnailTabItem holds at this point, because the tab items are read only after
-            // this call.
-            _tabPlacementHelper.Init(ocrTabControl, ocrRightTabControl, thumbnailTabControl, _ocrViewExpander, _ocrRightExpander, _lowerExpander, _thumbnailTabItem);
+            // The helper is initialised with the expanders above and with this template's
+            // thumbnail tab, looked up here because the tab item fields are read only after this
+            // call.
+            _tabPlacementHelper.Init(ocrTabControl, ocrRightTabControl, thumbnailTabControl, _ocrViewExpander, _ocrRightExpander, _lowerExpander, this.GetTemplateChild("ThumbnailTab") as TabItem);
 
             _ocrTabItem = this.GetTemplateChild("OcrTab") as TabItem;
             _thumbnailTabItem = this.GetTemplateChild("ThumbnailTab") as TabItem;

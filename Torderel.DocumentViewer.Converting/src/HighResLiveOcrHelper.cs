@@ -70,11 +70,12 @@ namespace Torderel.DocumentViewer.Converting
             // action is never called.
             var converted = ConversionHelper.ConvertSelectionOfPage(contextMenuClickArgs);
 
-            // Copies every field of the click arguments, replacing only the bitmap with the
-            // high-resolution crop.
+            // Copies every field of the click arguments, replacing the bitmap with the
+            // high-resolution crop and the dpi with the 300 it was rendered at.
             ContextMenuClickArgs highResArgs = new ContextMenuClickArgs
             {
                 Bitmap = converted,
+                Dpi = 300,
                 PageNumber = contextMenuClickArgs.PageNumber,
                 PageSize = contextMenuClickArgs.PageSize,
                 RotationAngleOfPage = contextMenuClickArgs.RotationAngleOfPage,
