@@ -525,6 +525,23 @@ namespace PeldeRel.Suite.Tests {
         }
 
         [TestMethod]
+        public void HealthInsurerValidity_WrittenUnderOneCultureReadsBackUnderAnother_EmptyStaysEmpty() {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                var data = new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData();
+                data.InstListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.KRK { Nr = "1", Nation = "DE", GueltigBis = "2024-02-01" });
+                var xml = data.ToXmlString();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+
+                Assert.AreEqual("01.02.2024", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.KRK)PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData.FromXmlString(xml).InstListe[0]).GueltigBis);
+                Assert.AreEqual("", new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.KRK { GueltigBis = "" }.GueltigBis);
+            } finally {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [TestMethod]
         public void InstitutionStreetAssignments_ReadBackWithoutAnExtraEntry() {
             var data = new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData();
             data.ZuoListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.ZUO { Postleitzahl = "90402", Strassenmerkmal = "1",

@@ -155,7 +155,8 @@ namespace PeldeRel.Suite.Tests
 
         // 053: a document type's mapping control of the assignment settings page, showing a mapping with three entries, gets
         // the next mapping (as a reset of the mappings hands it over): the shown mapping keeps its entries untouched, no
-        // change is reported for it, and the control shows only the new mapping's entry.
+        // change is reported for it, and the control shows only the new mapping's entry; a mapping without entries takes
+        // the one the user picks.
         [TestMethod]
         public void AssignmentMappingControl_GivenTheNextMapping_LeavesTheShownMappingsEntriesAsTheyWere()
         {
@@ -195,6 +196,13 @@ namespace PeldeRel.Suite.Tests
                 IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent) => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
                 var boxes = All(control).OfType<Torderel.Framework.Windows.Controls.ExtendedGridComboBox>().Where(b => b.Name != "comboBoxAssignmentArt").ToArray();
                 CollectionAssert.AreEqual(new object[] { "g4" }, boxes.Select(b => b.SelectedValue).ToArray());
+
+                // A mapping without an entry dictionary gets one when the user picks an entry.
+                var empty = new AssignmentMapping { DocTypeDescription = "Beleg" };
+                control.AssignmentMapping = new System.Collections.Generic.KeyValuePair<int, AssignmentMapping>(8, empty);
+                All(control).OfType<Torderel.Framework.Windows.Controls.ExtendedGridComboBox>().Single(b => b.Name == "comboBoxAssignmentArt").SelectedValue = AssignmentMappingType.Assignment;
+                boxes[0].SelectedValue = "g2";
+                Assert.AreEqual("g2", empty.Assignments.Values.Single().Guid);
             }
         }
 
@@ -524,13 +532,15 @@ namespace PeldeRel.Suite.Tests
         }
 
         // 039: the new DMS's index mask asks the PEA extender for suggestions: the recognised year of assessment and
-        // document number of a tray document's analyser data as "Indexing.*" values.
+        // document number of a tray document's analyser data as "Indexing.*" values; of a key given twice the first counts.
         [TestMethod]
         public void DmsIndexMaskExtender_SuggestsTheRecognisedYearAndDocumentNumber()
         {
             var data = new AnalyserData { State = DocumentState.AnalysisCompleted, Item = new List<AnalyserDataItem>() };
             data.Item.Add(new AnalyserDataItem { Key = "IndexMask.YearOfAssessment", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "2023" } } });
             data.Item.Add(new AnalyserDataItem { Key = "IndexMask.DocumentNumber", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "17" } } });
+            // A known key given twice: the first stays, as for any other key.
+            data.Item.Add(new AnalyserDataItem { Key = "IndexMask.YearOfAssessment", Alternative = new List<AnalyserDataItemAlternative> { new AnalyserDataItemAlternative { Value = "2024" } } });
             var serialized = PeldeRel.Recognition.ServiceContracts.Business.AnalyserDataManager.SerializeAnalyserData(data);
 
             var suggestions = new PeldeRel.Pea.Client.Dms.Business.DmsIndexMaskAutomationExtender().DeserializeAnalyzerData(serialized);
@@ -689,11 +699,12 @@ namespace PeldeRel.Suite.Tests
 
         // 010/096: the diagnostics tool's subject mapping page: a subject chosen for a document type is written to the
         // PEA database (an existing mapping is updated), and the automatic mapping maps an unmapped document type to
-        // the DMS subject of its name.
+        // the DMS subject of its name. A group without document types does not hinder reading the mappings.
         [TestMethod]
         public void DiagnosticsSubjectMappingPage_WritesAChosenSubject_AndMapsAutomaticallyByName()
         {
             Execute("INSERT INTO smartfix.DOKTYP_GRUPPEN (Id, DisplayName, SortOrder) VALUES (5, 'Bank', 5)");
+            Execute("INSERT INTO smartfix.DOKTYP_GRUPPEN (Id, DisplayName, SortOrder) VALUES (6, 'Leer', 6)");
             Execute("INSERT INTO smartfix.DOKTYP (Id, Bezeichnung, DisplayName, GroupId, IsBaseType) VALUES (21, 'Kontoauszug', 'Kontoauszug', 5, 0)");
             Execute("INSERT INTO smartfix.DOKTYP (Id, Bezeichnung, DisplayName, GroupId, IsBaseType) VALUES (22, 'Lieferschein', 'Lieferschein', 5, 0)");
             Execute("INSERT INTO smartfix.DOKTYP_BETREFFKNIGGE (Doktyp_ID, DMS_ID, MappingType) VALUES (21, 'old-subject', 1)");

@@ -46,7 +46,8 @@ namespace PeldeRel.Pea.Client.Base.Data
             lock (this.lockDocType)
             {
                 SubjectMappingDictionary subjectDict = new SubjectMappingDictionary();
-                // The outer joins keep doc types that have no mapping row. Rows come sorted by
+                // The outer joins keep doc types that have no mapping row, and groups that have
+                // no doc types (the reader loop skips these). Rows come sorted by
                 // group SortOrder, then IsBaseType, then Bezeichnung, and are added to the
                 // dictionary in that order.
                 string sqlQuery = @"SELECT 
@@ -76,6 +77,13 @@ namespace PeldeRel.Pea.Client.Base.Data
                             {
                                 while (rowReader.Read())
                                 {
+                                    // A group without doc types comes as one row with no doc type;
+                                    // it holds no mapping and is skipped.
+                                    if (rowReader.IsDBNull(0))
+                                    {
+                                        continue;
+                                    }
+
                                     SubjectMapping sm = new SubjectMapping();
                                     sm.Id = rowReader.GetInt32(0);
                                     sm.Description = rowReader.GetString(1);

@@ -529,6 +529,8 @@ namespace PeldeRel.Pea.Client.Base.Presentation
 
         // hohe Id kann sich anders als gewünscht positionieren, d. h. Dictionary hinzufügen genügt nicht - schade
         // entweder vorher löschen und neu anlegen oder etwas schwerfällig so.
+        if( AssignmentMapping.Value.Assignments == null )
+          AssignmentMapping.Value.Assignments = new Dictionary<int, Assignment>();
         AssignmentMapping.Value.Assignments[currentAssignment.Id] = currentAssignment;
 
         // Storing the entry back in Tag makes later changes in this box update the same Id instead

@@ -115,9 +115,8 @@ namespace PeldeRel.Pea.Client.Dms.Business
 						foreach (var analyserDataItem in analyzerData.Item)
 						{
 							// Skipping items without alternatives lets the setters read
-							// Alternative[0] without checking. If the same known key appears
-							// twice, the second result.Add throws; only SetValue checks for
-							// duplicates.
+							// Alternative[0] without checking. If the same key appears twice, the
+							// setters keep the entry already stored.
 							if (analyserDataItem.Alternative == null || analyserDataItem.Alternative.Count == 0)
 							{
 								continue;
@@ -310,6 +309,10 @@ namespace PeldeRel.Pea.Client.Dms.Business
 		{
 			using (Tracer.TraceMethod(Level.Verbose, Namespace.TraceCategory, this))
 			{
+				if (result.ContainsKey("Indexing.Client"))
+				{
+					return;
+				}
 				AutomationDataItem clientAutomationDataItem = new AutomationDataItem { AlternativeValues = this.GetClientAlternatives(item) };
 				foreach (AnalyserDataItemAlternative analyserDataItemAlternative in item.Alternative)
 				{
@@ -406,7 +409,7 @@ namespace PeldeRel.Pea.Client.Dms.Business
 			using (Tracer.TraceMethod(Level.Verbose, Namespace.TraceCategory, this))
 			{
 				short year;
-				if (short.TryParse(analyserDataItem.Alternative[0].Value, out year) && 0 < year)
+				if (!result.ContainsKey("Indexing.YearOfAssessment") && short.TryParse(analyserDataItem.Alternative[0].Value, out year) && 0 < year)
 				{
 					result.Add("Indexing.YearOfAssessment", new AutomationDataItem
 					{
@@ -425,7 +428,7 @@ namespace PeldeRel.Pea.Client.Dms.Business
 			using (Tracer.TraceMethod(Level.Verbose, Namespace.TraceCategory, this))
 			{
 				int documentNumber;
-				if (int.TryParse(analyserDataItem.Alternative[0].Value, out documentNumber) && 0 < documentNumber)
+				if (!result.ContainsKey("Indexing.DocumentNumber") && int.TryParse(analyserDataItem.Alternative[0].Value, out documentNumber) && 0 < documentNumber)
 				{
 					result.Add("Indexing.DocumentNumber", new AutomationDataItem
 					{
@@ -444,7 +447,7 @@ namespace PeldeRel.Pea.Client.Dms.Business
 			using (Tracer.TraceMethod(Level.Verbose, Namespace.TraceCategory, this))
 			{
 				DateTime dateTime;
-				if (DateTimeHelper.TryParse(analyserDataItem.Alternative[0].Value, out dateTime) &&
+				if (!result.ContainsKey("Indexing.VoucherDate") && DateTimeHelper.TryParse(analyserDataItem.Alternative[0].Value, out dateTime) &&
 				    DateTime.MinValue < dateTime)
 				{
 					result.Add("Indexing.VoucherDate", new AutomationDataItem
@@ -465,7 +468,7 @@ namespace PeldeRel.Pea.Client.Dms.Business
 			{
 				if (analyserDataItem.Alternative == null || analyserDataItem.Alternative.Count == 0 ||
 				    analyserDataItem.Alternative[0].Parameters == null ||
-				    analyserDataItem.Alternative[0].Parameters.Count == 0)
+				    analyserDataItem.Alternative[0].Parameters.Count == 0 || result.ContainsKey("Indexing.DocumentType"))
 				{
 					return;
 				}
