@@ -156,7 +156,8 @@ namespace PeldeRel.Suite.Tests
         }
 
         /// <summary>007 (tabbed section): the tabs of an inactive category stay out of the one tab list, which shows the
-        /// active category's tabs.</summary>
+        /// active category's tabs; a later configuration (another active category, fewer categories or tabs, a tab
+        /// hidden) is shown as it is.</summary>
         [TestMethod]
         public void TabSectionShowsTheTabsOfTheActiveCategoryBesideAnInactiveOneWithTabs()
         {
@@ -172,6 +173,17 @@ namespace PeldeRel.Suite.Tests
             });
 
             CollectionAssert.AreEqual(new[] { "Schedule" }, model.TabItems.Select(i => i.Key).ToArray());
+
+            var requirements = new TabMicropartConfiguration { Categories = { new TabMicropartCategory { Key = "Requirements", Text = "Voraussetzungen", IsActive = true, Items = new List<TabMicropartItem> { new TabMicropartItem { Key = "Inspections", Text = "Prüfungen" } } } } };
+            model.UpdateConfiguration(requirements);
+            CollectionAssert.AreEqual(new[] { "Requirements" }, model.NavigationCategories.Select(c => c.Key).ToArray());
+            CollectionAssert.AreEqual(new[] { "Inspections" }, model.TabItems.Select(i => i.Key).ToArray());
+            requirements.Categories[0].Items[0].Visible = false;
+            model.UpdateConfiguration(requirements);
+            Assert.IsFalse(model.TabItems.Single().Visible);
+            requirements.Categories[0].Items.Clear();
+            model.UpdateConfiguration(requirements);
+            Assert.AreEqual(0, model.TabItems.Count);
         }
 
         /// <summary>007 (tabbed section): the page the work item shows reaches the view through its view model's
@@ -635,6 +647,24 @@ namespace PeldeRel.Suite.Tests
             var page = wizard.Root.WorkItems.AddNew<PeldeRel.Migration.Wizard.Workflow.WorkItemBase>();
 
             Assert.AreSame(main, page.MainWorkItem);
+        }
+
+        /// <summary>028 (area names): an area's row shows the area's type and takes the name typed into it.</summary>
+        [TestMethod]
+        public void AreaNamesRowShowsTheAreasTypeAndTakesTheNameTyped()
+        {
+            var area = new PeldeRel.Migration.Wizard.Interface.BusinessObjects.AreaDms { Name = "Lohn", Enabled = true, Type = PeldeRel.Migration.Wizard.Interface.BusinessObjects.AreaMappingType.CaseFileRelated };
+            using (var form = new Form())
+            {
+                var row = new PeldeRel.Migration.Wizard.Presentation.AreaConfiguration.AreaNamesConfigurationEntryControl { AreaDms = area };
+                form.Controls.Add(row);
+                form.Show();
+                Application.DoEvents();
+
+                Assert.AreEqual("Akten", Find<Torderel.Framework.Windows.Controls.XGridComboBox>(row).Single().Text);
+                Find<TextBox>(row).Single().Text = "Lohnakten";
+                Assert.AreEqual("Lohnakten", area.Name);
+            }
         }
 
         /// <summary>084 (area names): the area-names work item shows the area-names configuration view its smart-part

@@ -46,9 +46,9 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
         {
             base.OnLoad(e);
 
-            AttachEvents();
-
             ConfigureComboBox();
+
+            AttachEvents();
 
             // The combo box must already hold its items here, so that selecting the entry's type
             // can find a matching row.
@@ -120,8 +120,9 @@ namespace PeldeRel.Migration.Wizard.Presentation.AreaConfiguration
        }, null);
 
             _xGridComboBoxType.DataSource = _bindingSource;
-            // The items are the dictionary's key/value pairs, and only the text part is displayed.
+            // The items are the dictionary's key/value pairs: the text part is displayed, the key is the selected value.
             _xGridComboBoxType.DisplayMember = "value";
+            _xGridComboBoxType.ValueMember = "key";
 
             _xGridComboBoxType.DropDownControl.GetColumn(0, 0).Visible = false; //Key-Column
         }

@@ -2,10 +2,11 @@
  * Turns a TabMicropartConfiguration into the bindable lists and values that the tab page view
  * shows: navigation categories with their tab items, the left and right button rows, the
  * navigation selection and the active smart part. UpdateConfiguration reconciles the existing
- * lists in place instead of rebuilding them. Categories and tabs are matched by position and only
- * the entries that differ are replaced, while a button row is rebuilt as a whole once any button
- * differs by key or content. The list properties always return the same instances, so bindings
- * made once by the view keep seeing every later update.
+ * lists in place instead of rebuilding them. Categories and tabs are matched by position, only
+ * the entries that differ are replaced and those beyond the configured ones are removed, while a
+ * button row is rebuilt as a whole once any button differs by key or content. The list
+ * properties always return the same instances, so bindings made once by the view keep seeing
+ * every later update.
  */
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -229,16 +230,24 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart.ViewModels
                     NavigationCategories.Add(navigationCategory);
                 }
                 else if (navigationCategory.Enabled != tabMicropartCategory.Enabled
-                    || navigationCategory.Text != tabMicropartCategory.Text)
+                    || navigationCategory.Text != tabMicropartCategory.Text
+                    || navigationCategory.IsActive != tabMicropartCategory.IsActive
+                    || navigationCategory.Key != tabMicropartCategory.Key
+                    || !Equals(navigationCategory.Image, tabMicropartCategory.Image))
                 {
-                    // An entry is replaced only when Enabled or Text differ, so a change to only
-                    // IsActive, Key or Image leaves the existing entry in place.
+                    // An entry is replaced when any shown property differs: Enabled, Text,
+                    // IsActive, Key or Image.
                     NavigationCategories[i] = CreateNavigationCategory(tabMicropartCategory, tabMicropartCategory.IsActive
                         ? TabItems
                         : null);
                 }
 
                 UpdateTabs(NavigationCategories[i].Items, tabMicropartCategory);
+            }
+
+            while (NavigationCategories.Count > configuration.Categories.Count)
+            {
+                NavigationCategories.RemoveAt(NavigationCategories.Count - 1);
             }
         }
 
@@ -251,9 +260,9 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart.ViewModels
                 return;
             }
 
-            // Tabs are matched by position, and an entry is replaced only when Enabled, Text or
-            // Image differ. For example, a new image for the second item replaces tabItems[1]
-            // alone, while a change to only Visible keeps the old entry.
+            // Tabs are matched by position, and an entry is replaced when Enabled, Text, Image,
+            // Visible or Key differ. For example, a new image for the second item replaces
+            // tabItems[1] alone. Tabs beyond the configured ones are removed.
             for (int i = 0; i < tabMicropartCategory.Items.Count; i++)
             {
                 TabMicropartItem tabMicropartItem = tabMicropartCategory.Items[i];
@@ -265,10 +274,16 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart.ViewModels
                     tabItems.Add(CreateTabItem(tabMicropartItem));
                 }
                 else if (tabItem.Enabled != tabMicropartItem.Enabled || tabItem.Text != tabMicropartItem.Text
-                    || !Equals(tabItem.Image, tabMicropartItem.Image))
+                    || !Equals(tabItem.Image, tabMicropartItem.Image) || tabItem.Visible != tabMicropartItem.Visible
+                    || tabItem.Key != tabMicropartItem.Key)
                 {
                     tabItems[i] = CreateTabItem(tabMicropartItem);
                 }
+            }
+
+            while (tabItems.Count > tabMicropartCategory.Items.Count)
+            {
+                tabItems.RemoveAt(tabItems.Count - 1);
             }
         }
 
@@ -388,7 +403,7 @@ namespace PeldeRel.Migration.Wizard.Base.Presentation.TabMicropart.ViewModels
 
         private NavigationItem CreateTabItem(TabMicropartItem tabMicropartItem)
         {
-            // Copies Visible as well, although UpdateTabs does not compare it.
+            // Copies the five properties that UpdateTabs compares.
             return new NavigationItem
             {
                 Text = tabMicropartItem.Text,
