@@ -1038,11 +1038,13 @@ namespace PeldeRel.Suite.Tests
                 form.Controls.Add(view);
                 form.Show();
                 Application.DoEvents();
+                var pushed = false;
+                view.Controller.AreaMappingViewModel.PropertyChanged += (sender, e) => pushed |= e.PropertyName == "IsCaseFileColumnVisible";
 
                 requirements.UpdateReport();
                 Func<object[]> areas = () => Find<Torderel.Framework.Windows.Controls.XGridComboBox>(view).Where(c => c.Visible).Select(c => c.SelectedValue).ToArray();
                 var until = DateTime.UtcNow.AddMinutes(1);
-                while ((view.Controller.AreaMappingViewModel.RequirementsReport != requirements.Report || !areas().SequenceEqual(new object[] { 61, 62 })) && DateTime.UtcNow < until)
+                while ((!pushed || !areas().SequenceEqual(new object[] { 61, 62 })) && DateTime.UtcNow < until)
                 {
                     Application.DoEvents();
                 }
