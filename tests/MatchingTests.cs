@@ -531,11 +531,13 @@ namespace PeldeRel.Suite.Tests {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 var data = new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData();
                 data.InstListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.KRK { Nr = "1", Nation = "DE", GueltigBis = "2024-02-01" });
+                data.InstListe.Add(new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.GEM { Nr = "2", Nation = "DE", GewerbesteuerGueltigAb = "2024-02-01" });
                 var xml = data.ToXmlString();
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
 
                 Assert.AreEqual("01.02.2024", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.KRK)PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData.FromXmlString(xml).InstListe[0]).GueltigBis);
                 Assert.AreEqual("", new PeldeRel.Pea.PlugIn.Sdd.Data.Inst.KRK { GueltigBis = "" }.GueltigBis);
+                Assert.AreEqual("01.02.2024", ((PeldeRel.Pea.PlugIn.Sdd.Data.Inst.GEM)PeldeRel.Pea.PlugIn.Sdd.Data.Inst.InstitutionenBrowseData.FromXmlString(xml).InstListe[1]).GewerbesteuerGueltigAb);
             } finally {
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }

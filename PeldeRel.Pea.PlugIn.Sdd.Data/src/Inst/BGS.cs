@@ -8,6 +8,7 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Xml.Serialization;
 
     [Serializable]
@@ -83,11 +84,18 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                // DateTime.Parse throws for an empty or malformed value, so reading such a record
-                // fails; a valid value keeps only its date, in the current culture's short
-                // pattern.
-                DateTime tmpDate = DateTime.Parse(value);
-                this.gueltigBis = tmpDate.ToShortDateString();
+                // As in KRK, an empty element stays empty. Otherwise the date is read and kept in the
+                // German short date pattern, so text written under one culture reads the same under
+                // another; unparsable text throws.
+                if (string.IsNullOrEmpty(value))
+                {
+                    this.gueltigBis = value;
+                    return;
+                }
+
+                CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
+                DateTime tmpDate = DateTime.Parse(value, german);
+                this.gueltigBis = tmpDate.ToString("d", german);
             }
         }
 

@@ -1152,13 +1152,18 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 			}
 			set
 			{
-				// DateTime.Parse uses the current culture and throws on null or unparseable text,
-				// and during deserialization that error surfaces wrapped in
-				// InvalidOperationException. The value is stored as the current culture's short
-				// date without time, so the string read back, and written by ToXmlString, can
-				// differ from the input and depends on the culture of the thread that set it.
-				DateTime datum = DateTime.Parse(value);
-				gwstGueltigAb = datum.ToShortDateString();
+				// As in KRK, an empty element stays empty. Otherwise the date is read and kept in the
+				// German short date pattern, so text written under one culture reads the same under
+				// another; unparsable text throws.
+				if (string.IsNullOrEmpty(value))
+				{
+					gwstGueltigAb = value;
+					return;
+				}
+
+				CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
+				DateTime datum = DateTime.Parse(value, german);
+				gwstGueltigAb = datum.ToString("d", german);
 			}
 		}
 
@@ -1174,10 +1179,18 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 			}
 			set
 			{
-				// Parses and reformats exactly as GewerbesteuerGueltigAb does, with the same
-				// culture dependence and exceptions.
-				DateTime datum = DateTime.Parse(value);
-				grdstGueltigAb = datum.ToShortDateString();
+				// As in KRK, an empty element stays empty. Otherwise the date is read and kept in the
+				// German short date pattern, so text written under one culture reads the same under
+				// another; unparsable text throws.
+				if (string.IsNullOrEmpty(value))
+				{
+					grdstGueltigAb = value;
+					return;
+				}
+
+				CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
+				DateTime datum = DateTime.Parse(value, german);
+				grdstGueltigAb = datum.ToString("d", german);
 			}
 		}
 

@@ -4,6 +4,7 @@
 namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 {
     using System;
+    using System.Globalization;
     using System.Xml.Serialization;
 
     [Serializable]
@@ -21,10 +22,18 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                // Throws for null, empty or unparsable text; a time part is dropped and the date
-                // is kept in the current culture's short format.
-                DateTime tmpDate = DateTime.Parse(value);
-                this.gueltigAb = tmpDate.ToShortDateString();
+                // As in KRK, an empty element stays empty. Otherwise the date is read and kept in the
+                // German short date pattern, so text written under one culture reads the same under
+                // another; unparsable text throws.
+                if (string.IsNullOrEmpty(value))
+                {
+                    this.gueltigAb = value;
+                    return;
+                }
+
+                CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
+                DateTime tmpDate = DateTime.Parse(value, german);
+                this.gueltigAb = tmpDate.ToString("d", german);
             }
         }
         private string gueltigAb;
