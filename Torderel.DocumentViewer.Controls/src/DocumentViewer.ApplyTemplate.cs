@@ -271,12 +271,11 @@ namespace Torderel.DocumentViewer.Controls
             var ocrRightTabControl = this.GetTemplateChild("OcrRightTabControl") as TabControl;
             var thumbnailTabControl = this.GetTemplateChild("ThumbnailViewTabControl") as TabControl;
             // The helper is initialised with the expanders above and with this template's
-            // thumbnail tab, looked up here because the tab item fields are read only after this
-            // call.
-            _tabPlacementHelper.Init(ocrTabControl, ocrRightTabControl, thumbnailTabControl, _ocrViewExpander, _ocrRightExpander, _lowerExpander, this.GetTemplateChild("ThumbnailTab") as TabItem);
+            // thumbnail tab, so that tab item is read before this call.
+            _thumbnailTabItem = this.GetTemplateChild("ThumbnailTab") as TabItem;
+            _tabPlacementHelper.Init(ocrTabControl, ocrRightTabControl, thumbnailTabControl, _ocrViewExpander, _ocrRightExpander, _lowerExpander, _thumbnailTabItem);
 
             _ocrTabItem = this.GetTemplateChild("OcrTab") as TabItem;
-            _thumbnailTabItem = this.GetTemplateChild("ThumbnailTab") as TabItem;
             _rechnungTabItem = this.GetTemplateChild("RechnungTab") as TabItem;
             _attachmentTabItem = this.GetTemplateChild("AttachmentTab") as TabItem;
 

@@ -994,6 +994,20 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 			}
 		}
 
+		/// <summary>
+		/// Reads a validity date of a record: an empty element stays empty; any other date loses its
+		/// time part and is kept in the German short date pattern, the one it is read back with, so
+		/// text written under one culture reads the same under another. Unparsable text throws.
+		/// </summary>
+		internal static string ValidityDate(string value) {
+			if (string.IsNullOrEmpty(value)) {
+				return value;
+			}
+
+			CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
+			return DateTime.Parse(value, german).ToString("d", german);
+		}
+
 		#endregion Methods
 	}
 
@@ -1152,18 +1166,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 			}
 			set
 			{
-				// As in KRK, an empty element stays empty. Otherwise the date is read and kept in the
-				// German short date pattern, so text written under one culture reads the same under
-				// another; unparsable text throws.
-				if (string.IsNullOrEmpty(value))
-				{
-					gwstGueltigAb = value;
-					return;
-				}
-
-				CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
-				DateTime datum = DateTime.Parse(value, german);
-				gwstGueltigAb = datum.ToString("d", german);
+				// See InstitutionenBrowseData.ValidityDate.
+				gwstGueltigAb = InstitutionenBrowseData.ValidityDate(value);
 			}
 		}
 
@@ -1179,18 +1183,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 			}
 			set
 			{
-				// As in KRK, an empty element stays empty. Otherwise the date is read and kept in the
-				// German short date pattern, so text written under one culture reads the same under
-				// another; unparsable text throws.
-				if (string.IsNullOrEmpty(value))
-				{
-					grdstGueltigAb = value;
-					return;
-				}
-
-				CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
-				DateTime datum = DateTime.Parse(value, german);
-				grdstGueltigAb = datum.ToString("d", german);
+				// See InstitutionenBrowseData.ValidityDate.
+				grdstGueltigAb = InstitutionenBrowseData.ValidityDate(value);
 			}
 		}
 

@@ -8,7 +8,6 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using System.Globalization;
     using System.Xml.Serialization;
 
     [Serializable]
@@ -83,18 +82,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                // An empty element stays empty. Otherwise any time part is dropped and the date is
-                // kept in the German short date pattern, the one it is read back with, so text
-                // written under one culture reads the same under another; unparsable text throws.
-                if (string.IsNullOrEmpty(value))
-                {
-                    this.gueltigBis = value;
-                    return;
-                }
-
-                CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
-                DateTime tmpDate = DateTime.Parse(value, german);
-                this.gueltigBis = tmpDate.ToString("d", german);
+                // See InstitutionenBrowseData.ValidityDate.
+                this.gueltigBis = InstitutionenBrowseData.ValidityDate(value);
             }
         }
 

@@ -4,7 +4,6 @@
 namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 {
     using System;
-    using System.Globalization;
     using System.Xml.Serialization;
 
     [Serializable]
@@ -22,18 +21,8 @@ namespace PeldeRel.Pea.PlugIn.Sdd.Data.Inst
 
             set
             {
-                // As in KRK, an empty element stays empty. Otherwise the date is read and kept in the
-                // German short date pattern, so text written under one culture reads the same under
-                // another; unparsable text throws.
-                if (string.IsNullOrEmpty(value))
-                {
-                    this.gueltigAb = value;
-                    return;
-                }
-
-                CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
-                DateTime tmpDate = DateTime.Parse(value, german);
-                this.gueltigAb = tmpDate.ToString("d", german);
+                // See InstitutionenBrowseData.ValidityDate.
+                this.gueltigAb = InstitutionenBrowseData.ValidityDate(value);
             }
         }
         private string gueltigAb;

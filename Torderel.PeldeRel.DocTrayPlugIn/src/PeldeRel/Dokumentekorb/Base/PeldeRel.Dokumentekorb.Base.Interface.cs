@@ -233,7 +233,7 @@ namespace PeldeRel.Dokumentekorb.Base
                                 // As in ReadSetting, a line is replaced when its trimmed key before
                                 // the first '=' equals the entry, ignoring case. Once the entry is
                                 // written, all remaining lines are copied unchanged.
-                                if (sectionFound && curLine.IndexOf('=') > -1 && string.Equals(curLine.Substring(0, curLine.IndexOf('=')).Trim(), entry, StringComparison.OrdinalIgnoreCase))
+                                if (sectionFound && IsEntryLine(curLine, entry))
                                 {
                                     sw.WriteLine(entry + "=" + value);
                                     entryWritten = true;
@@ -367,7 +367,7 @@ namespace PeldeRel.Dokumentekorb.Base
                                     sw.WriteLine(curLine);
                                     continue;
                                 }
-                                if (!entrySectionFound || curLine.IndexOf('=') < 0 || !string.Equals(curLine.Substring(0, curLine.IndexOf('=')).Trim(), entry, StringComparison.OrdinalIgnoreCase))
+                                if (!entrySectionFound || !IsEntryLine(curLine, entry))
                                 {
                                     sw.WriteLine(curLine);
                                 }
@@ -486,5 +486,15 @@ namespace PeldeRel.Dokumentekorb.Base
         }
 
         #endregion
+
+        /// <summary>
+        /// True when the line's trimmed key before the first '=' equals the entry, ignoring case,
+        /// the match ReadSetting makes; WriteSetting and DeleteSetting use it.
+        /// </summary>
+        private static bool IsEntryLine(string line, string entry)
+        {
+            int index = line.IndexOf('=');
+            return index > -1 && string.Equals(line.Substring(0, index).Trim(), entry, StringComparison.OrdinalIgnoreCase);
+        }
     }
 }
